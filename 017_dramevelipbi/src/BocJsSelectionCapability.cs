@@ -1,4 +1,4 @@
-using System;using pritatix.lang.annotation;using IKVM.Attributes;namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
+using System;using java.lang.annotation;using IKVM.Attributes;namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
 {
 
 
@@ -14,7 +14,7 @@ using IInaSelectionCapability = dramevel.ip.bi.bics.poly.ina.api.IInaSelectionCa
 [SourceFile("BocJsConnection.java")]
 [InnerClass(null, default(Modifiers))]
 [EnclosingMethod("dramevel.ip.bi.bics.poly.conn.boc.json.connection.BocJsConnection$1", "getSelectionCapability", "()Ldramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability;")]
-internal sealed class BocJsSelectionCapability : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability
+internal sealed class BocJsSelectionCapability : java.lang.Object, dramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability
 {
 	internal BocJsConnection connection;
 

@@ -1,4 +1,4 @@
-using System;using pritatix.lang.annotation;using IKVM.Attributes;namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv{
+using System;using java.lang.annotation;using IKVM.Attributes;namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv{
 
 
 using FileProviderCharacteristic = dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.FileProviderCharacteristic;
@@ -17,12 +17,12 @@ using IResource = dramevel.ip.bi.@base.application.service.connection.file.IReso
 /// Call method addHierarchyInfo such as methods <seealso cref="#addLevelHierarchyInfo(String[], CSVCharacteristicInfo)"/> and <seealso cref="#addCustomHierarchyInfo(CSVRelationalProvider, String[], CSVCharacteristicInfo)"/> 
 /// for each hierarchy type.
 /// </summary>
-internal abstract class CSVHierarchyInfo : pritatix.lang.Object
+internal abstract class CSVHierarchyInfo : java.lang.Object
 {
 
 	[Modifiers(Modifiers.Final | Modifiers.Static)]
 	[Signature("Ljava/util/List<Ljava/lang/String;>;")]
-	private static pritatix.util.List SUPPORTED_TYPES = pritatix.util.Arrays.asList(new string[]
+	private static java.util.List SUPPORTED_TYPES = java.util.Arrays.asList(new string[]
 	{
 		"LEVEL",
 		"CUSTOM"
@@ -42,18 +42,18 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	/// LEVEL nor CUSTOM are skipped silently.
 	/// </summary>
 	[LineNumberTable(new byte[]{159, 172, 120, 114, 103, 119, 232, 60, 232, 71})]
-	public static void addHierarchyInfo(CSVRelationalProvider provider, pritatix.util.List rows, CSVCharacteristicInfo characteristicInfo)
+	public static void addHierarchyInfo(CSVRelationalProvider provider, java.util.List rows, CSVCharacteristicInfo characteristicInfo)
 	{
-	pritatix.util.Iterator iterator = rows.iterator();
+	java.util.Iterator iterator = rows.iterator();
 	while (iterator.hasNext())
 	{
 		// An empty row array throws here because column 0 is read without a length check.
 		string[] array = (string[])iterator.next();
-		if (pritatix.lang.String.instancehelper_equals(array[0], "LEVEL"))
+		if (java.lang.String.instancehelper_equals(array[0], "LEVEL"))
 		{
 			dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVHierarchyInfo.addLevelHierarchyInfo(array, characteristicInfo);
 		}
-		else if (pritatix.lang.String.instancehelper_equals(array[0], "CUSTOM"))
+		else if (java.lang.String.instancehelper_equals(array[0], "CUSTOM"))
 		{
 			dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVHierarchyInfo.addCustomHierarchyInfo(provider, array, characteristicInfo);
 		}
@@ -61,7 +61,7 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	}
 
 	[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-	public static pritatix.util.List getSupportedHierarchyTypes()
+	public static java.util.List getSupportedHierarchyTypes()
 	{
 	return SUPPORTED_TYPES;
 	}
@@ -78,7 +78,7 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	characteristic.addHierarchy(fileProviderLevelHierarchy);
 	// A non-numeric count throws a number format exception, and a count larger than the columns
 	// present throws an index error.
-	int levelCount = pritatix.lang.Integer.parseInt(elements[3]);
+	int levelCount = java.lang.Integer.parseInt(elements[3]);
 	for (int i = 0; i < levelCount; i++)
 	{
 		string name = elements[i + 4];
@@ -107,7 +107,7 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 		string referenceName;
 		// When column 3 is absent or empty, the hierarchy name is used as the reference name for
 		// locating the description.
-		if (elements.Length > 3 && !pritatix.lang.String.instancehelper_isEmpty(elements[3]))
+		if (elements.Length > 3 && !java.lang.String.instancehelper_isEmpty(elements[3]))
 		{
 			referenceName = elements[3];
 		}
@@ -136,13 +136,13 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	[LineNumberTable(new byte[]{29, 123, 109, 102, 130, 123, 109, 102, 130, 115, 102, 130, 127, 18, 102, 130})]
 	private static IResource getHierarchyResource(CSVRelationalProvider provider, string[] elements, string referenceCharName)
 	{
-	string resourceName = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(referenceCharName)).append("_hierarchy").ToString();
+	string resourceName = new java.lang.StringBuilder(java.lang.String.valueOf(referenceCharName)).append("_hierarchy").ToString();
 	IResource resource = provider.getConnection().getResource(resourceName);
 	if (resource != null)
 	{
 		return resource;
 	}
-	resourceName = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(resourceName)).append(".csv").ToString();
+	resourceName = new java.lang.StringBuilder(java.lang.String.valueOf(resourceName)).append(".csv").ToString();
 	resource = provider.getConnection().getResource(resourceName);
 	if (resource != null)
 	{
@@ -153,7 +153,7 @@ internal abstract class CSVHierarchyInfo : pritatix.lang.Object
 	{
 		return resource;
 	}
-	resource = provider.getConnection().getResourceWithPostfix(provider.name, new pritatix.lang.StringBuilder("_").append(referenceCharName).append("_hierarchy").ToString());
+	resource = provider.getConnection().getResourceWithPostfix(provider.name, new java.lang.StringBuilder("_").append(referenceCharName).append("_hierarchy").ToString());
 	if (resource != null)
 	{
 		return resource;

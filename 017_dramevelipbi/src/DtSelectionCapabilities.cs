@@ -1,11 +1,11 @@
-using System;using ikvm.@internal;using IKVM.Attributes;using pritatix;namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
+using System;using ikvm.@internal;using IKVM.Attributes;using java;namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 {
 
 	/// <summary>
 	/// Adapter that answers each member-selection question by asking the wrapped provider
 	/// capabilities about one capability constant; it holds no state of its own.
 	/// </summary>
-	public class DtSelectionCapabilities : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtSelectionCapabilities
+	public class DtSelectionCapabilities : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtSelectionCapabilities
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSelectionCapabilities providerCapabilities;
@@ -91,7 +91,7 @@ using System;using ikvm.@internal;using IKVM.Attributes;using pritatix;namespace
 
 		[LineNumberTable(79)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		public virtual pritatix.util.List getSupportedLiteralPresentations()
+		public virtual java.util.List getSupportedLiteralPresentations()
 		{
 			// Returns the provider's list directly, so callers see whatever list object the
 			// provider hands out.
@@ -99,13 +99,13 @@ using System;using ikvm.@internal;using IKVM.Attributes;using pritatix;namespace
 		}
 
 		[LineNumberTable(89)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Lists one line per supported capability, each ending in a newline, and an empty
 			// string when none is supported. Excluding of nodes and exits are not included, so
 			// this text does not cover every capability.
-			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(supportsMultipleComponents() ? "Multiple" + "\n" : "")).append(supportsSingleMember() ? "Single member" + "\n" : "").append(supportsInterval() ? "Interval" + "\n" : "").append(supportsExcluding() ? "Excluding" + "\n" : "").append(supportsRange() ? "Range" + "\n" : "").append(supportsPattern() ? "Pattern" + "\n" : "").append(supportsNodeSelection() ? "Node" + "\n" : "").append(supportsMultipleHierarchies() ? "Multiple hierarchies" + "\n" : "").append(supportsAttributeSelections() ? "Attribute selection" + "\n" : "")
+			return new java.lang.StringBuilder(java.lang.String.valueOf(supportsMultipleComponents() ? "Multiple" + "\n" : "")).append(supportsSingleMember() ? "Single member" + "\n" : "").append(supportsInterval() ? "Interval" + "\n" : "").append(supportsExcluding() ? "Excluding" + "\n" : "").append(supportsRange() ? "Range" + "\n" : "").append(supportsPattern() ? "Pattern" + "\n" : "").append(supportsNodeSelection() ? "Node" + "\n" : "").append(supportsMultipleHierarchies() ? "Multiple hierarchies" + "\n" : "").append(supportsAttributeSelections() ? "Attribute selection" + "\n" : "")
 				.ToString();
 		}
 	}

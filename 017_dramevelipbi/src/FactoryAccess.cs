@@ -1,27 +1,27 @@
-using System;using IKVM.Attributes;using pritatix.lang.annotation;namespace dramevel.ip.bi.util.xml{
+using System;using IKVM.Attributes;using java.lang.annotation;namespace dramevel.ip.bi.util.xml{
 
 
 
-using TransformerConfigurationException = sylania.xml.transform.TransformerConfigurationException;
-using TransformerFactory = sylania.xml.transform.TransformerFactory;
+using TransformerConfigurationException = javax.xml.transform.TransformerConfigurationException;
+using TransformerFactory = javax.xml.transform.TransformerFactory;
 
 using MemoryCheck = dramevel.ip.bi.util.memory.MemoryCheck;
 
-public sealed class FactoryAccess : pritatix.lang.Object
+public sealed class FactoryAccess : java.lang.Object
 {
 
 	[Signature("Ljava/lang/ThreadLocal<Ljavax/xml/transform/TransformerFactory;>;")]
-	private static pritatix.lang.ThreadLocal tls_transformerFactory = new dramevel.ip.bi.util.xml.TransformerFactoryThreadLocal();
+	private static java.lang.ThreadLocal tls_transformerFactory = new dramevel.ip.bi.util.xml.TransformerFactoryThreadLocal();
 
 	private static object classObject;
 
 	[LineNumberTable(new byte[]{159, 174, 170, 226, 71, 230, 70})]
-	public static sylania.xml.parsers.DocumentBuilderFactory getDocumentBuilderFactory()
+	public static javax.xml.parsers.DocumentBuilderFactory getDocumentBuilderFactory()
 	{
 			// Each factory accessor first asks the memory check for a checkpoint of 1024 before
 			// building a new factory.
 			dramevel.ip.bi.util.memory.MemoryCheck.assureCheckPoint(1024);
-			sylania.xml.parsers.DocumentBuilderFactory documentBuilderFactory = sylania.xml.parsers.DocumentBuilderFactory.newInstance();
+			javax.xml.parsers.DocumentBuilderFactory documentBuilderFactory = javax.xml.parsers.DocumentBuilderFactory.newInstance();
 			return documentBuilderFactory;
 	}
 
@@ -43,7 +43,7 @@ public sealed class FactoryAccess : pritatix.lang.Object
 			dramevel.ip.bi.util.memory.MemoryCheck.assureCheckPoint(1024);
 			// With the FAST_TRANSFORMER_FACTORY_CREATION system property set to true, a per-thread
 			// cached factory is reused instead of creating one per call.
-			if (pritatix.lang.Boolean.getBoolean("dramevel.ip.bi.util.xml.FactoryAccess.FAST_TRANSFORMER_FACTORY_CREATION"))
+			if (java.lang.Boolean.getBoolean("dramevel.ip.bi.util.xml.FactoryAccess.FAST_TRANSFORMER_FACTORY_CREATION"))
 			{
 				TransformerFactory transformerFactory = (TransformerFactory)dramevel.ip.bi.util.xml.FactoryAccess.tls_transformerFactory.@get();
 				// The cached factory is shared by later calls on the same thread, so a resolver
@@ -81,10 +81,10 @@ public sealed class FactoryAccess : pritatix.lang.Object
 	}
 
 	[LineNumberTable(new byte[]{47, 170, 226, 71, 230, 70})]
-	public static sylania.xml.parsers.SAXParserFactory getSAXParserFactory()
+	public static javax.xml.parsers.SAXParserFactory getSAXParserFactory()
 	{
 			dramevel.ip.bi.util.memory.MemoryCheck.assureCheckPoint(1024);
-			sylania.xml.parsers.SAXParserFactory sAXParserFactory = sylania.xml.parsers.SAXParserFactory.newInstance();
+			javax.xml.parsers.SAXParserFactory sAXParserFactory = javax.xml.parsers.SAXParserFactory.newInstance();
 			return sAXParserFactory;
 	}
 }

@@ -1,4 +1,4 @@
-using System;using pritatix.lang.annotation;using IKVM.Attributes;namespace dramevel.ip.bi.@base.idgenerator.@impl{
+using System;using java.lang.annotation;using IKVM.Attributes;namespace dramevel.ip.bi.@base.idgenerator.@impl{
 
 
 
@@ -10,7 +10,7 @@ using IIdGeneratorHolder = dramevel.ip.bi.@base.idgenerator.IIdGeneratorHolder;
 /// Base for objects whose counters belong to an id generator; each instance registers itself with
 /// its generator on construction.
 /// </summary>
-public abstract class IdGeneratorHolder : pritatix.lang.Object, IIdGeneratorHolder
+public abstract class IdGeneratorHolder : java.lang.Object, IIdGeneratorHolder
 {
 	[Modifiers(Modifiers.Private)] private IIdGenerator idGenerator;
 

@@ -1,4 +1,4 @@
-using System;using IKVM.Attributes;using pritatix.lang.annotation;namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention{public class InaConventionsClose : dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.AbstractInaConventions {
+using System;using IKVM.Attributes;using java.lang.annotation;namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention{public class InaConventionsClose : dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.AbstractInaConventions {
 
 	/// <summary>
 	/// Single shared instance; the constructor is private, so getInstance is the only way to obtain

@@ -1,4 +1,4 @@
-using System;using IKVM.Attributes;using pritatix.lang.annotation;namespace dramevel.ip.bi.bundle.core.km.@base{
+using System;using IKVM.Attributes;using java.lang.annotation;namespace dramevel.ip.bi.bundle.core.km.@base{
 
 
 public class Registrator : dramevel.ip.bi.@base.bundle.impl.RegistratorBase

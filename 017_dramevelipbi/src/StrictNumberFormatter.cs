@@ -1,16 +1,16 @@
-using System;using pritatix.lang.annotation;using IKVM.Attributes;namespace dramevel.ip.bi.@base.service.formatter.@impl{
+using System;using java.lang.annotation;using IKVM.Attributes;namespace dramevel.ip.bi.@base.service.formatter.@impl{
 
 
 
-using DecimalFormat = pritatix.text.DecimalFormat;
-using DecimalFormatSymbols = pritatix.text.DecimalFormatSymbols;
+using DecimalFormat = java.text.DecimalFormat;
+using DecimalFormatSymbols = java.text.DecimalFormatSymbols;
 
 
 /// <summary>
 /// Number format subclass that only passes patterns and symbols on to the base format; it adds no
 /// behaviour of its own.
 /// </summary>
-internal sealed class StrictNumberFormatter : pritatix.text.DecimalFormat
+internal sealed class StrictNumberFormatter : java.text.DecimalFormat
 {
 			/// <summary>
 			/// Fixed serial version so serialized instances stay compatible while the class shape

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi{
 		    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)8, (byte)104, (byte)102, (byte)130, (byte)107, (byte)139 })]
 		    [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/formulas/variable/TdDataCellVariable;")]
 		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		    public static TdDataCellVariable deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map addLineOperationsMap) {
+		    public static TdDataCellVariable deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, java.util.Map addLineOperationsMap) {
 			    dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress pointAddress = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.getPointAddress(domReader, addLineOperationsMap);
 			    // A missing address yields null rather than an error, so callers must handle an
 			    // absent variable.
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi{
 			    }
 			    // Any other address kind means the serialized data does not describe a data cell.
 			    if (!(pointAddress is dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdDataCellExpanding)) {
-				    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+				    throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
 			    }
 			    return new TdDataCellVariable((dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdDataCellExpanding) pointAddress);
 		    }
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi{
 			    // type check.
 			    dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress pointAddress = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress)((dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base.IMxGridMatrixLineAddableSemantic)engine.getMatrix()).getPointAddresses(point).get(0);
 			    if (!(pointAddress is dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdDataCellSingle)) {
-				    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException((new pritatix.lang.StringBuilder("Invalid Variable: Point(")).append(point.getX()).append(", ").append(point.getY()).append(") is not a data cell!").ToString()));
+				    throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException((new java.lang.StringBuilder("Invalid Variable: Point(")).append(point.getX()).append(", ").append(point.getY()).append(") is not a data cell!").ToString()));
 			    }
 			    return new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdDataCellExpanding((dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdDataCellSingle) pointAddress);
 		    }
@@ -53,13 +53,13 @@ namespace dramevel.ip.bi{
 		    [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/common/IMatrixInformation;Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement<*>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement<*>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/line/ITdTupleLine;")]
 		    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)34, (byte)102, (byte)99, (byte)98, (byte)98, (byte)123, (byte)114, (byte)101, (byte)110, (byte)100, (byte)112, (byte)107, (byte)107, (byte)101, (byte)127, (byte)1, (byte)133, (byte)111, (byte)108, (byte)127, (byte)15, (byte)99, (byte)133, (byte)137, (byte)235, (byte)44, (byte)236, (byte)87 })]
 		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		    internal virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine combineTupleLines(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation, pritatix.util.Collection characteristics, pritatix.util.Map rightElements, pritatix.util.Map leftElements, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement resultVirtualElement, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement rightVirtualElement) {
-			    pritatix.util.HashMap elements = new pritatix.util.HashMap();
+		    internal virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine combineTupleLines(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation, java.util.Collection characteristics, java.util.Map rightElements, java.util.Map leftElements, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement resultVirtualElement, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement rightVirtualElement) {
+			    java.util.HashMap elements = new java.util.HashMap();
 			    dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement = rightVirtualElement;
 			    bool foundResult = false;
 			    int leftElementsCount = 0;
 			    {
-			    pritatix.util.Iterator i0 = characteristics.iterator()  ;
+			    java.util.Iterator i0 = characteristics.iterator()  ;
 			    dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural characteristic;
 			    while (i0.hasNext()) {
 				    characteristic = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural) i0.next();
@@ -102,18 +102,18 @@ namespace dramevel.ip.bi{
 		    [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/common/IMatrixInformation;Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/line/ITdTupleLine;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/line/ITdTupleLine;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/line/ITdTupleLine;")]
 		    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)19, (byte)102, (byte)171, (byte)107, (byte)130, (byte)103, (byte)121, (byte)117 })]
 		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		    internal virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine combineTupleLines(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation, pritatix.util.Collection characteristics, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine resultTupleLine, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine sourceTupleLine) {
+		    internal virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine combineTupleLines(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation, java.util.Collection characteristics, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine resultTupleLine, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine sourceTupleLine) {
 			    if (resultTupleLine == null) {
 				    // A result line is required; the source line may be null and counts as having
 				    // no elements.
-				    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+				    throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
 			    }
 			    if (characteristics.isEmpty()) {
 				    // With no characteristics on the opposite axis, there is nothing to combine.
 				    return resultTupleLine;
 			    }
-			    pritatix.util.Map leftElements = resultTupleLine.getNaturalElements();
-			    pritatix.util.Map rightElements = ((sourceTupleLine != null) ? sourceTupleLine.getNaturalElements() : pritatix.util.Collections.emptyMap());
+			    java.util.Map leftElements = resultTupleLine.getNaturalElements();
+			    java.util.Map rightElements = ((sourceTupleLine != null) ? sourceTupleLine.getNaturalElements() : java.util.Collections.emptyMap());
 			    dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement rightVirtualElement = (sourceTupleLine != null) ? sourceTupleLine.getVirtualElement() : null;
 			    // The source's virtual element takes the rightVirtualElement slot and the result
 			    // line's takes resultVirtualElement.
@@ -136,9 +136,9 @@ namespace dramevel.ip.bi{
 		    [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)77, (byte)103, (byte)120, (byte)107, (byte)2, (byte)232, (byte)69 })]
 		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		    internal virtual bool containsPlanningElements(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine line) {
-			    pritatix.util.Collection naturalLineElements = line.getElements();
+			    java.util.Collection naturalLineElements = line.getElements();
 			    {
-			    pritatix.util.Iterator i1 = naturalLineElements.iterator()  ;
+			    java.util.Iterator i1 = naturalLineElements.iterator()  ;
 			    dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural tupleElement;
 			    while (i1.hasNext()) {
 				    tupleElement = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural) i1.next();
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi{
 				    }
 				    return new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint(inputLines.getFirstLine(), outputLines.getLastLine());
 			    }
-			    pritatix.util.List lineIntersections = inputLines.getLineIntersections(outputLines);
+			    java.util.List lineIntersections = inputLines.getLineIntersections(outputLines);
 			    // For planning, more than one intersection is ambiguous, so no result is returned.
 			    if (lineIntersections.size() > 1 && planningFlag != 0) {
 				    return null;
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi{
 			    if (resultPoint.Equals(inputPoint)) {
 				    return null;
 			    }
-			    return new TdVariableResult(pritatix.util.Arrays.asList(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint[] { resultPoint }), this, matrixInformation.getTableDesignManager());
+			    return new TdVariableResult(java.util.Arrays.asList(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint[] { resultPoint }), this, matrixInformation.getTableDesignManager());
 		    }
 
 		    [IKVM.Attributes.LineNumberTableAttribute(198)]

@@ -14,7 +14,7 @@ namespace Program.Tests.Dramevelipbi017
         {
             for (int level = 0; level <= 4; level++)
             {
-                ILocation location = new DefaultLogging(pritatix.util.Locale.ENGLISH, level).getLocation(null);
+                ILocation location = new DefaultLogging(java.util.Locale.ENGLISH, level).getLocation(null);
                 Assert.True(location.isActivated(Severity.ERROR));
                 Assert.True(location.isActivated(Severity.FATAL));
                 Assert.Equal(level >= 2, location.isActivated(Severity.WARNING));

@@ -13,7 +13,7 @@ namespace Program.Tests.Dramevelipbi017
     {
         private static IResourceConnection Connect(params string[] settings)
         {
-            var parameters = new pritatix.util.Properties();
+            var parameters = new java.util.Properties();
             parameters.put("CONNECTION_TYPE", "FILE");
             for (int i = 0; i < settings.Length; i += 2)
             {

@@ -44,7 +44,7 @@ namespace Program.Tests.Dramevelipbi017
 
         private static IPolyCloseable Connect(dramevel.ip.bi.bics.poly.api.connection.IPolyConnectionFactory factory, Server server)
         {
-            var properties = new pritatix.util.Properties();
+            var properties = new java.util.Properties();
             properties.put(PolyConnectionProperty.HTTP_CONNECTION.name(), server);
             return factory.createConnectionResource(properties, null, null).getConnectionObject();
         }
@@ -55,8 +55,8 @@ namespace Program.Tests.Dramevelipbi017
             return ((BocJsConnection)Connect(BoclyConnectionFactory.INSTANCE, server), server);
         }
 
-        private static string[] Names(pritatix.util.Collection items) =>
-            items.toArray().Select(item => item is InaCapabilityType capability ? capability.getName() : ((pritatix.lang.Enum)item).name()).OrderBy(name => name).ToArray();
+        private static string[] Names(java.util.Collection items) =>
+            items.toArray().Select(item => item is InaCapabilityType capability ? capability.getName() : ((java.lang.Enum)item).name()).OrderBy(name => name).ToArray();
 
         [Fact]
         public void ConnectingReadsTheCapabilitiesOfTheAnalyticsService()
@@ -93,7 +93,7 @@ namespace Program.Tests.Dramevelipbi017
         private static string[] Operators(params string[] functionNames)
         {
             var (connection, server) = ConnectSac(FunctionNames(functionNames));
-            pritatix.util.List operators = connection.getConnectionCapabilities().getFormulaCapabilities().newSupportedOperatorsViaRequest();
+            java.util.List operators = connection.getConnectionCapabilities().getFormulaCapabilities().newSupportedOperatorsViaRequest();
             JObject request = JObject.Parse(server.Requests.Last().Payload);
             Assert.Equal("$$FormulaFunctions$$", (string)request["Metadata"]["DataSource"]["ObjectName"]);
             Assert.Equal("FunctionName", (string)request["Metadata"]["Definition"]["Dimensions"][0]["Attributes"][0]["Name"]);
@@ -118,7 +118,7 @@ namespace Program.Tests.Dramevelipbi017
         public void AnErrorMessageInAResponseRaisesItsNumberAndText()
         {
             var (connection, _) = ConnectSac("{'Messages':[{'Type':1,'Text':'Only a warning'},{'Type':2,'Number':'042','Text':'EPM : Model not found'},{'Type':3,'Text':'Bad formula'}]}");
-            var e = Assert.Throws<pritatix.lang.IllegalStateException>(() => BocJsConnectionDispatcher.getInstance().getQuerySetup(connection, "MODEL", "SCHEMA"));
+            var e = Assert.Throws<java.lang.IllegalStateException>(() => BocJsConnectionDispatcher.getInstance().getQuerySetup(connection, "MODEL", "SCHEMA"));
             Assert.Equal("Message 042\nModel not found\nBad formula", e.getMessage());
         }
 
@@ -145,7 +145,7 @@ namespace Program.Tests.Dramevelipbi017
         {
             IJsonObject json = InaJsonServiceFactory.newJsonObject("{'Grids':[{'CellArraySizes':[1,2],'Cells':{'Exceptions':{'Encoding':'RunLength','Values':[0],'RunLengths':[2,1]}}}]}");
             var response = InaResponseFactoryService.INSTANCE.getFactory().newResultResponse(json, null);
-            Assert.Throws<pritatix.lang.IllegalStateException>(() => response.getDataAxis());
+            Assert.Throws<java.lang.IllegalStateException>(() => response.getDataAxis());
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace Program.Tests.Dramevelipbi017
                 private readonly string payload;
                 public Response(string payload) => this.payload = payload;
                 public string getPayload() => payload;
-                public pritatix.util.List getCookies() => throw new NotSupportedException();
+                public java.util.List getCookies() => throw new NotSupportedException();
                 public string getCsrfToken() => throw new NotSupportedException();
             }
         }
@@ -219,7 +219,7 @@ namespace Program.Tests.Dramevelipbi017
                     case JArray a: return new JsonArray(a);
                 }
                 object value = ((JValue)token).Value;
-                return value is long l ? pritatix.lang.Integer.valueOf((int)l) : value is double d ? pritatix.lang.Double.valueOf(d) : value;
+                return value is long l ? java.lang.Integer.valueOf((int)l) : value is double d ? java.lang.Double.valueOf(d) : value;
             }
 
             internal static JToken Token(object value) => value is JsonObject o ? o.Value : value is JsonArray a ? (JToken)a.Value : new JValue(value);
@@ -251,10 +251,10 @@ namespace Program.Tests.Dramevelipbi017
             public bool isNull(string s) => throw new NotSupportedException();
             public double getDouble(string s) => throw new NotSupportedException();
             public long getLong(string s) => throw new NotSupportedException();
-            public pritatix.util.Iterator keys() => throw new NotSupportedException();
-            public IJsonObject put(string s, pritatix.util.Collection c) => throw new NotSupportedException();
+            public java.util.Iterator keys() => throw new NotSupportedException();
+            public IJsonObject put(string s, java.util.Collection c) => throw new NotSupportedException();
             public IJsonObject put(string s, long l) => throw new NotSupportedException();
-            public IJsonObject put(string s, pritatix.util.Map m) => throw new NotSupportedException();
+            public IJsonObject put(string s, java.util.Map m) => throw new NotSupportedException();
             public IJsonObject put(object key, object value) => throw new NotSupportedException();
             public IJsonArray toJSONArray(IJsonArray ija) => throw new NotSupportedException();
             public void setInternalJSONObject(object o) => throw new NotSupportedException();
@@ -278,10 +278,10 @@ namespace Program.Tests.Dramevelipbi017
             public IJsonObject getJSONObjectWithEntry(string s1, string s2) =>
                 Value.OfType<JObject>().Where(o => (string)o[s1] == s2).Select(o => new JsonObject(o)).FirstOrDefault();
 
-            public pritatix.util.Iterator iterator() => throw new NotSupportedException();
+            public java.util.Iterator iterator() => throw new NotSupportedException();
             public IJsonArray put(double d) => throw new NotSupportedException();
             public IJsonArray put(int i, string s) => throw new NotSupportedException();
-            public pritatix.util.List convertToStringList() => throw new NotSupportedException();
+            public java.util.List convertToStringList() => throw new NotSupportedException();
             public bool getBoolean(int i) => throw new NotSupportedException();
             public double getDouble(int i) => throw new NotSupportedException();
             public IJsonArray getJSONArray(int i) => throw new NotSupportedException();
@@ -289,24 +289,24 @@ namespace Program.Tests.Dramevelipbi017
             public bool isNull(int i) => throw new NotSupportedException();
             public string join(string s) => throw new NotSupportedException();
             public IJsonArray put(bool b) => throw new NotSupportedException();
-            public IJsonArray put(pritatix.util.Collection c) => throw new NotSupportedException();
+            public IJsonArray put(java.util.Collection c) => throw new NotSupportedException();
             public IJsonArray put(int i) => throw new NotSupportedException();
             public IJsonArray put(int i, bool b) => throw new NotSupportedException();
-            public IJsonArray put(int i, pritatix.util.Collection c) => throw new NotSupportedException();
+            public IJsonArray put(int i, java.util.Collection c) => throw new NotSupportedException();
             public IJsonArray put(int i, double d) => throw new NotSupportedException();
             public IJsonArray put(int i1, int i2) => throw new NotSupportedException();
             public IJsonArray put(int i, long l) => throw new NotSupportedException();
-            public IJsonArray put(int i, pritatix.util.Map m) => throw new NotSupportedException();
+            public IJsonArray put(int i, java.util.Map m) => throw new NotSupportedException();
             public IJsonArray put(int i, IJsonObject ijo) => throw new NotSupportedException();
             public IJsonArray put(long l) => throw new NotSupportedException();
-            public IJsonArray put(pritatix.util.Map m) => throw new NotSupportedException();
+            public IJsonArray put(java.util.Map m) => throw new NotSupportedException();
             public IJsonArray put(IJsonArray ija) => throw new NotSupportedException();
             public object remove(int i) => throw new NotSupportedException();
             public void setInternalJSONArray(object o) => throw new NotSupportedException();
             public object getInternalJSONArray() => throw new NotSupportedException();
             public string getJSONString() => throw new NotSupportedException();
-            public pritatix.util.List convertToIntegerList() => throw new NotSupportedException();
-            public pritatix.util.List convertToList() => throw new NotSupportedException();
+            public java.util.List convertToIntegerList() => throw new NotSupportedException();
+            public java.util.List convertToList() => throw new NotSupportedException();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Program.Tests.Dramevelipbi017
     /// </summary>
     public class ModifiableListTests
     {
-        private sealed class Listener : pritatix.lang.Object, IEventListener
+        private sealed class Listener : java.lang.Object, IEventListener
         {
             public int Heard;
             public void onEvent(IEvent ie) => Heard++;

@@ -33,7 +33,7 @@ namespace Program.Tests.Dramevelipbi017
             string queryString = ParameterConverter.convertToQueryString(CreateList(), true);
 
             Assert.Equal("COUNT=3&FILTER=a+b%26c%3D%C3%BC&FILTER-MEMBER=x%2Fy", queryString);
-            AssertSameValues(ParameterConverter.createFromQueryString(queryString, (pritatix.util.Set)null));
+            AssertSameValues(ParameterConverter.createFromQueryString(queryString, (java.util.Set)null));
         }
 
         [Fact]

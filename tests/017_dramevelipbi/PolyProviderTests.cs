@@ -12,7 +12,7 @@ using dramevel.ip.bi.bics.poly.provider.qv.variables;
 using dramevel.ip.bi.bics.poly.provider.rs;
 using dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning;
 using dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value;
-using pritatix.util;
+using java.util;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
@@ -23,7 +23,7 @@ namespace Program.Tests.Dramevelipbi017
     /// </summary>
     public class PolyProviderTests
     {
-        private sealed class Listener : pritatix.lang.Object, IEventListener
+        private sealed class Listener : java.lang.Object, IEventListener
         {
             public int Heard;
             public void onEvent(IEvent ie) => Heard++;
@@ -81,8 +81,8 @@ namespace Program.Tests.Dramevelipbi017
         public void ARevertedCellGivesItsOriginalValueAgain()
         {
             var cell = new PlanningCell();
-            cell.Planned = new MokuPlannedValue(null, new pritatix.lang.Double(5), false, 0, 0, new ArrayList());
-            var common = new MokuRsDataCellPlanningCommon(InterfaceFake<IMokuRsDataCellPlanning>.Of(cell), new pritatix.lang.Double(1), cell.Planned);
+            cell.Planned = new MokuPlannedValue(null, new java.lang.Double(5), false, 0, 0, new ArrayList());
+            var common = new MokuRsDataCellPlanningCommon(InterfaceFake<IMokuRsDataCellPlanning>.Of(cell), new java.lang.Double(1), cell.Planned);
             Assert.Equal(5, common.getValue());
 
             common.revertValue();
@@ -112,7 +112,7 @@ namespace Program.Tests.Dramevelipbi017
                 two = new MokuRsAxisTuple(Arrays.asList(new object[] { element, element }));
             var oldRs = new ResultSet { Rows = AxisOf(none, one), Columns = AxisOf(none, one, two) };
             var newRs = new ResultSet { Rows = AxisOf(one), Columns = AxisOf(none, two) };
-            var planned = new MokuPlannedValue(InterfaceFake<IMokuResultSet>.Of(oldRs), new pritatix.lang.Double(5), false, 2, 1, new ArrayList());
+            var planned = new MokuPlannedValue(InterfaceFake<IMokuResultSet>.Of(oldRs), new java.lang.Double(5), false, 2, 1, new ArrayList());
 
             MokuPlannedValue moved = planned.newUpdate(InterfaceFake<IMokuResultSet>.Of(newRs));
             Assert.Equal(1, moved.getX());

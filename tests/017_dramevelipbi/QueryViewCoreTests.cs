@@ -23,12 +23,12 @@ namespace Program.Tests.Dramevelipbi017
             ApplicationFactory.initializeOfficeLayer();
             IApplicationServiceDescription appDescription = ApplicationFactory.createApplicationServiceDescription();
             var landscape = new StandaloneConnectorLandscape(((ISessionBoundObject)appDescription).getSessionAnchor());
-            var system = new pritatix.util.Properties();
+            var system = new java.util.Properties();
             system.put("CONNECTION_TYPE", "FILE");
             system.put("PATH", System.IO.Path.GetTempPath());
             landscape.setSystem("FILES", system);
             appDescription.setConnectorLandscape(landscape);
-            appDescription.setLocale(pritatix.util.Locale.ENGLISH);
+            appDescription.setLocale(java.util.Locale.ENGLISH);
             IApplicationBase application = ApplicationFactory.createApplication(appDescription);
             var description = (IQvServiceDescription)IQueryView.SERVICE_TYPE_QUERY_VIEW.createServiceDescription((ISessionBoundObject)application);
             description.setSystemAlias("FILES");
@@ -79,11 +79,11 @@ namespace Program.Tests.Dramevelipbi017
             var a = new DataGridHeader(grid, "A");
             var b = new DataGridHeader(grid, "B");
             var c = new DataGridHeader(grid, "C");
-            grid.createHeaders(new pritatix.util.ArrayList(ListOf(a)));
+            grid.createHeaders(new java.util.ArrayList(ListOf(a)));
             var line = new DataGridLine(grid, new[] { "1" });
             grid.addLine(line);
 
-            Assert.True(grid.updateHeaders(new pritatix.util.ArrayList(ListOf(a, b, c))));
+            Assert.True(grid.updateHeaders(new java.util.ArrayList(ListOf(a, b, c))));
             Assert.Equal(3, line.getCells().size());
 
             a.setFillUnassignedEmpty(true);
@@ -91,6 +91,6 @@ namespace Program.Tests.Dramevelipbi017
             Assert.True(a.isFillUnassignedEmpty());
         }
 
-        private static pritatix.util.Collection ListOf(params object[] items) => pritatix.util.Arrays.asList(items);
+        private static java.util.Collection ListOf(params object[] items) => java.util.Arrays.asList(items);
     }
 }

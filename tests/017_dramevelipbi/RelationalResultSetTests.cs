@@ -24,12 +24,12 @@ namespace Program.Tests.Dramevelipbi017
             ApplicationFactory.initializeOfficeLayer();
             IApplicationServiceDescription description = ApplicationFactory.createApplicationServiceDescription();
             var landscape = new StandaloneConnectorLandscape(((ISessionBoundObject)description).getSessionAnchor());
-            var system = new pritatix.util.Properties();
+            var system = new java.util.Properties();
             system.put("CONNECTION_TYPE", "FILE");
             system.put("PATH", System.IO.Path.GetTempPath());
             landscape.setSystem("FILES", system);
             description.setConnectorLandscape(landscape);
-            description.setLocale(pritatix.util.Locale.ENGLISH);
+            description.setLocale(java.util.Locale.ENGLISH);
             return ApplicationFactory.createApplication(description);
         }
 
@@ -41,7 +41,7 @@ namespace Program.Tests.Dramevelipbi017
             return (IQueryView)application.createService(description, application);
         }
 
-        private static IProviderInfoObjectMemberBase Member(pritatix.util.List elements, int index) =>
+        private static IProviderInfoObjectMemberBase Member(java.util.List elements, int index) =>
             (IProviderInfoObjectMemberBase)((IProviderRsAxisTupleElement)elements.get(index)).getCharacteristicMember();
 
         [Fact]
@@ -51,8 +51,8 @@ namespace Program.Tests.Dramevelipbi017
             queryView.getAxis(Axis.ROWS).getCharacteristics().add(queryView.getCharacteristics().get(4));
             queryView.getAxis(Axis.ROWS).getCharacteristics().add(queryView.getCharacteristics().get(5));
 
-            pritatix.util.List tuples = ((IQueryViewInternal)queryView).getProviderObject().getResultSet().getAxis(Axis.ROWS).getTuples();
-            pritatix.util.List overall = ((IProviderRsAxisTuple)tuples.get(tuples.size() - 1)).getElements();
+            java.util.List tuples = ((IQueryViewInternal)queryView).getProviderObject().getResultSet().getAxis(Axis.ROWS).getTuples();
+            java.util.List overall = ((IProviderRsAxisTuple)tuples.get(tuples.size() - 1)).getElements();
 
             Assert.Equal("LOWERCASE", Member(overall, 0).getInfoObject().getName());
             Assert.Equal("UPPERCASE", Member(overall, 1).getInfoObject().getName());

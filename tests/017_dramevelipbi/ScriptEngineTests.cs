@@ -40,10 +40,10 @@ namespace Program.Tests.Dramevelipbi017
             IEcsInterpreter interpreter = EcsInterpreter2.create(new EcsFactory(), context);
             interpreter.runStaticCode();
 
-            Assert.Equal(10, EcsObjectConversion.convertScriptObjectToInteger(interpreter.runStaticScriptMethod("sum", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Integer.valueOf(4)) }), "sum"));
-            Assert.Equal(-1, EcsObjectConversion.convertScriptObjectToInteger(interpreter.runStaticScriptMethod("sign", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Integer.valueOf(-3)) }), "sign"));
+            Assert.Equal(10, EcsObjectConversion.convertScriptObjectToInteger(interpreter.runStaticScriptMethod("sum", new object[] { EcsObjectConversion.convertNativeToScript(java.lang.Integer.valueOf(4)) }), "sum"));
+            Assert.Equal(-1, EcsObjectConversion.convertScriptObjectToInteger(interpreter.runStaticScriptMethod("sign", new object[] { EcsObjectConversion.convertNativeToScript(java.lang.Integer.valueOf(-3)) }), "sign"));
             Assert.False(interpreter.existsStaticMethod("product", new object[0]));
-            Assert.Throws<pritatix.lang.RuntimeException>(() => interpreter.runStaticScriptMethod("product", new object[0]));
+            Assert.Throws<java.lang.RuntimeException>(() => interpreter.runStaticScriptMethod("product", new object[0]));
         }
 
         [Fact]
@@ -62,9 +62,9 @@ namespace Program.Tests.Dramevelipbi017
             IEcsInterpreter interpreter = EcsInterpreter2.create(new EcsFactory(), context);
             interpreter.runStaticCode();
 
-            Assert.Equal(1.5f, EcsObjectConversion.convertScriptObjectToFloatObject(interpreter.runStaticScriptMethod("half", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Float.valueOf(3f)) }), "half").floatValue());
-            Assert.Equal(4f, EcsObjectConversion.convertScriptObjectToFloatObject(interpreter.runStaticScriptMethod("plusOne", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Float.valueOf(3f)) }), "plusOne").floatValue());
-            Assert.Equal(6.5, EcsObjectConversion.convertScriptObjectToDoubleObject(interpreter.runStaticScriptMethod("twice", new object[] { EcsObjectConversion.convertNativeToScript(pritatix.lang.Double.valueOf(3.25)) }), "twice").doubleValue());
+            Assert.Equal(1.5f, EcsObjectConversion.convertScriptObjectToFloatObject(interpreter.runStaticScriptMethod("half", new object[] { EcsObjectConversion.convertNativeToScript(java.lang.Float.valueOf(3f)) }), "half").floatValue());
+            Assert.Equal(4f, EcsObjectConversion.convertScriptObjectToFloatObject(interpreter.runStaticScriptMethod("plusOne", new object[] { EcsObjectConversion.convertNativeToScript(java.lang.Float.valueOf(3f)) }), "plusOne").floatValue());
+            Assert.Equal(6.5, EcsObjectConversion.convertScriptObjectToDoubleObject(interpreter.runStaticScriptMethod("twice", new object[] { EcsObjectConversion.convertNativeToScript(java.lang.Double.valueOf(3.25)) }), "twice").doubleValue());
         }
 
         [Fact]

@@ -18,12 +18,12 @@ namespace Program.Tests.Dramevelipbi017
             ApplicationFactory.initializeOfficeLayer();
             IApplicationServiceDescription application = ApplicationFactory.createApplicationServiceDescription();
             var landscape = new StandaloneConnectorLandscape(((ISessionBoundObject)application).getSessionAnchor());
-            var system = new pritatix.util.Properties();
+            var system = new java.util.Properties();
             system.put("CONNECTION_TYPE", "FILE");
             system.put("PATH", System.IO.Path.GetTempPath());
             landscape.setSystem("FILES", system);
             application.setConnectorLandscape(landscape);
-            application.setLocale(pritatix.util.Locale.ENGLISH);
+            application.setLocale(java.util.Locale.ENGLISH);
             IApplicationBase app = ApplicationFactory.createApplication(application);
             var description = (IQvServiceDescription)IQueryView.SERVICE_TYPE_QUERY_VIEW.createServiceDescription((ISessionBoundObject)app);
             description.setSystemAlias("FILES");
@@ -39,7 +39,7 @@ namespace Program.Tests.Dramevelipbi017
             Sorting.Type before = sorting.getType();
             Assert.NotEqual(Sorting.Type.MEMBERS, before);
 
-            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => sorting.setSortByMembersPresentation(characteristic, Presentation.LONG_TEXT));
+            Assert.Throws<java.lang.UnsupportedOperationException>(() => sorting.setSortByMembersPresentation(characteristic, Presentation.LONG_TEXT));
 
             Assert.Equal(before, sorting.getType());
         }

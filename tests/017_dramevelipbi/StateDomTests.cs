@@ -28,7 +28,7 @@ namespace Program.Tests.Dramevelipbi017
             writer.addNode("VARIABLE", "V2");
             writer.addNodeAttribute("value", "NULL");
             writer.nodeCompleted();
-            var output = new pritatix.io.ByteArrayOutputStream();
+            var output = new java.io.ByteArrayOutputStream();
             writer.writeXml(output, 3);
 
             IDomReader reader = DomReaderWriterFactory.createDomReader(output.ToString("UTF-8"), "STATE");
@@ -50,8 +50,8 @@ namespace Program.Tests.Dramevelipbi017
         public void ADateTimeBefore1970IsWrittenWithItsTimeOfDay()
         {
             IDomWriter writer = DomReaderWriterFactory.createDomWriter("STATE");
-            writer.addNodeAttributeDateTime("at", new pritatix.util.Date(-144674955000L));
-            var output = new pritatix.io.ByteArrayOutputStream();
+            writer.addNodeAttributeDateTime("at", new java.util.Date(-144674955000L));
+            var output = new java.io.ByteArrayOutputStream();
             writer.writeXml(output, 3);
 
             IDomReader reader = DomReaderWriterFactory.createDomReader(output.ToString("UTF-8"), "STATE");

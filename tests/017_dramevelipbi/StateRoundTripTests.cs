@@ -25,12 +25,12 @@ namespace Program.Tests.Dramevelipbi017
             ApplicationFactory.initializeOfficeLayer();
             IApplicationServiceDescription description = ApplicationFactory.createApplicationServiceDescription();
             var landscape = new StandaloneConnectorLandscape(((ISessionBoundObject)description).getSessionAnchor());
-            var system = new pritatix.util.Properties();
+            var system = new java.util.Properties();
             system.put("CONNECTION_TYPE", "FILE");
             system.put("PATH", System.IO.Path.GetTempPath());
             landscape.setSystem("FILES", system);
             description.setConnectorLandscape(landscape);
-            description.setLocale(pritatix.util.Locale.ENGLISH);
+            description.setLocale(java.util.Locale.ENGLISH);
             return ApplicationFactory.createApplication(description);
         }
 

@@ -32,12 +32,12 @@ namespace Program.Tests.Dramevelipbi017
             ApplicationFactory.initializeOfficeLayer();
             IApplicationServiceDescription description = ApplicationFactory.createApplicationServiceDescription();
             var landscape = new StandaloneConnectorLandscape(((ISessionBoundObject)description).getSessionAnchor());
-            var system = new pritatix.util.Properties();
+            var system = new java.util.Properties();
             system.put("CONNECTION_TYPE", "FILE");
             system.put("PATH", System.IO.Path.GetTempPath());
             landscape.setSystem("FILES", system);
             description.setConnectorLandscape(landscape);
-            description.setLocale(pritatix.util.Locale.ENGLISH);
+            description.setLocale(java.util.Locale.ENGLISH);
             return ApplicationFactory.createApplication(description);
         }
 
@@ -62,7 +62,7 @@ namespace Program.Tests.Dramevelipbi017
             ITableDesignMatrix matrix = tdm.getMatrix();
             ITableDesignFormulaVariable integer = matrix.getDataCell(KeyFigure(queryView, "INTEGER")).toFormulaVariable();
             var location = (ITableDesignSemanticPoint)matrix.getPoint(2, 1);
-            tdm.getFormulaManager().createNonExpandingFormula(location, "|<0>|*2", pritatix.util.Arrays.asList(new object[] { integer }));
+            tdm.getFormulaManager().createNonExpandingFormula(location, "|<0>|*2", java.util.Arrays.asList(new object[] { integer }));
             return tdm;
         }
 
@@ -87,9 +87,9 @@ namespace Program.Tests.Dramevelipbi017
         /// The caller's parser factory: its variable parser puts the values in place of the
         /// placeholders, and its formula parser answers with the formula it was given.
         /// </summary>
-        private sealed class CallerParserFactory : pritatix.lang.Object, ITdParserFactory
+        private sealed class CallerParserFactory : java.lang.Object, ITdParserFactory
         {
-            private sealed class Parsed : pritatix.lang.Object, ITdParser
+            private sealed class Parsed : java.lang.Object, ITdParser
             {
                 private readonly string result;
                 public Parsed(string result) { this.result = result; }
@@ -101,7 +101,7 @@ namespace Program.Tests.Dramevelipbi017
 
             public ITdParser getFormulaParser(string formula) => new Parsed("=" + formula);
 
-            public ITdParser getVariableParser(string formula, pritatix.util.List values)
+            public ITdParser getVariableParser(string formula, java.util.List values)
             {
                 for (int i = 0; i < values.size(); i++)
                 {
@@ -148,7 +148,7 @@ namespace Program.Tests.Dramevelipbi017
             ITableDesignManager tdm = TableDesignOf(queryView);
             ITableDesignFormulaVariable range = tdm.getFormulaManager().createRangeVariable((IQvCharacteristic)queryView.getCharacteristics().get(7), new IQvCharacteristicMember[0]);
             var location = (ITableDesignSemanticPoint)tdm.getMatrix().getPoint(2, 1);
-            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => tdm.getFormulaManager().createNonExpandingFormula(location, "SUM(|<0>|)", pritatix.util.Arrays.asList(new object[] { range })));
+            Assert.Throws<java.lang.UnsupportedOperationException>(() => tdm.getFormulaManager().createNonExpandingFormula(location, "SUM(|<0>|)", java.util.Arrays.asList(new object[] { range })));
             Assert.Equal("0.000", CellText(tdm.getMatrix(), 2, 1));
         }
 
@@ -159,14 +159,14 @@ namespace Program.Tests.Dramevelipbi017
             var tdm = (TableDesignManager)TableDesignOf(queryView);
             tdm.getFormulaManager().setParserFactory(new CallerParserFactory());
             var range = (TableDesignFormulaVariable)tdm.getFormulaManager().createRangeVariable((IQvCharacteristic)queryView.getCharacteristics().get(7), new IQvCharacteristicMember[0]);
-            var variables = new pritatix.util.ArrayList();
+            var variables = new java.util.ArrayList();
             variables.add(range.getVariable());
             var sum = new TdFormulaDescription(null, "SUM(|<0>|)", new TdVariableState(variables));
             var product = new TdFormulaDescription(null, "|<0>|*2", new TdVariableState(variables));
             tdm.getMatrix();
             sum.emptyCache(tdm.getEngine());
             product.emptyCache(tdm.getEngine());
-            var values = pritatix.util.Arrays.asList(new object[] { "1", "2", "3" });
+            var values = java.util.Arrays.asList(new object[] { "1", "2", "3" });
 
             Assert.Equal("=SUM(1,2,3)", sum.getFormulaComputer().refreshFormulaResultUnscaled(values));
             Assert.Equal("=1*2", product.getFormulaComputer().refreshFormulaResultUnscaled(values));
@@ -179,14 +179,14 @@ namespace Program.Tests.Dramevelipbi017
             var tdm = (TableDesignManager)TableDesignOf(queryView);
             tdm.getFormulaManager().setParserFactory(new CallerParserFactory());
             var range = (TableDesignFormulaVariable)tdm.getFormulaManager().createRangeVariable((IQvCharacteristic)queryView.getCharacteristics().get(7), new IQvCharacteristicMember[0]);
-            var variables = new pritatix.util.ArrayList();
+            var variables = new java.util.ArrayList();
             variables.add(range.getVariable());
             var rounded = new TdFormulaDescription(null, "ROUND(SUM(|<0>|),1)", new TdVariableState(variables));
             tdm.getMatrix();
             rounded.emptyCache(tdm.getEngine());
 
-            Assert.Equal("=ROUND(SUM(1,2),1)", rounded.getFormulaComputer().refreshFormulaResultUnscaled(pritatix.util.Arrays.asList(new object[] { "1", "2" })));
-            Assert.Equal("=ROUND(SUM(),1)", rounded.getFormulaComputer().refreshFormulaResultUnscaled(pritatix.util.Arrays.asList(new object[0])));
+            Assert.Equal("=ROUND(SUM(1,2),1)", rounded.getFormulaComputer().refreshFormulaResultUnscaled(java.util.Arrays.asList(new object[] { "1", "2" })));
+            Assert.Equal("=ROUND(SUM(),1)", rounded.getFormulaComputer().refreshFormulaResultUnscaled(java.util.Arrays.asList(new object[0])));
         }
 
         [Fact]
@@ -216,7 +216,7 @@ namespace Program.Tests.Dramevelipbi017
             Assert.False(TableDesignSemanticPointModifiable.hasInstance(tdm, 0, rows));
         }
 
-        private sealed class Counter : pritatix.lang.Object, IEventListener
+        private sealed class Counter : java.lang.Object, IEventListener
         {
             public int Count;
 
@@ -233,7 +233,7 @@ namespace Program.Tests.Dramevelipbi017
             tdm.registerEventListener(TableDesignEventTypes.FORMULA_CHANGE, changes);
             ITableDesignMatrix matrix = tdm.getMatrix();
             ITableDesignFormulaVariable integer = matrix.getDataCell(KeyFigure(queryView, "INTEGER")).toFormulaVariable();
-            tdm.getFormulaManager().createNonExpandingFormula((ITableDesignSemanticPoint)matrix.getPoint(2, 1), "|<0>|*2", pritatix.util.Arrays.asList(new object[] { integer }));
+            tdm.getFormulaManager().createNonExpandingFormula((ITableDesignSemanticPoint)matrix.getPoint(2, 1), "|<0>|*2", java.util.Arrays.asList(new object[] { integer }));
 
             Assert.Equal(1, changes.Count);
         }

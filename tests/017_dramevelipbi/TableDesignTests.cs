@@ -38,7 +38,7 @@ namespace Program.Tests.Dramevelipbi017
         {
             IDomWriter writer = DomReaderWriterFactory.createDomWriter("TD");
             content(writer);
-            var output = new pritatix.io.ByteArrayOutputStream();
+            var output = new java.io.ByteArrayOutputStream();
             writer.writeXml(output, 0);
             return output.ToString("UTF-8");
         }
@@ -65,13 +65,13 @@ namespace Program.Tests.Dramevelipbi017
             return reader;
         }
 
-        private static ITdPointAddress ReadPoint(string xml) => TdAddressDeserializer.getPointAddress(Read(xml), new pritatix.util.HashMap());
+        private static ITdPointAddress ReadPoint(string xml) => TdAddressDeserializer.getPointAddress(Read(xml), new java.util.HashMap());
 
-        private static ITdLineAddress ReadLine(string xml) => TdAddressDeserializer.getLineAddress(Read(xml), new pritatix.util.HashMap());
+        private static ITdLineAddress ReadLine(string xml) => TdAddressDeserializer.getLineAddress(Read(xml), new java.util.HashMap());
 
-        private static pritatix.util.HashMap Elements(ITdCharacteristicNatural characteristic, ITdTupleElementNatural element)
+        private static java.util.HashMap Elements(ITdCharacteristicNatural characteristic, ITdTupleElementNatural element)
         {
-            var elements = new pritatix.util.HashMap();
+            var elements = new java.util.HashMap();
             elements.put(characteristic, element);
             return elements;
         }
@@ -93,7 +93,7 @@ namespace Program.Tests.Dramevelipbi017
             var measures = new TdCharacteristicNaturalStructure("0MEASURES");
             var elements = Elements(month, AbstractTdTupleElementNatural.getInstance("202401", null, true, month));
             elements.put(measures, AbstractTdTupleElementNatural.getInstance("AMOUNT", "Node", false, measures));
-            var cell = new TdDataCellSingle(elements, new pritatix.util.ArrayList());
+            var cell = new TdDataCellSingle(elements, new java.util.ArrayList());
             string xml = WriteAddress(cell);
             ITdPointAddress read = ReadPoint(xml);
             Assert.Equal<object>(cell, read);
@@ -122,9 +122,9 @@ namespace Program.Tests.Dramevelipbi017
                 w.nodeCompleted();
             });
             IDomReader reader = Read(xml);
-            Assert.Null(TdAddressDeserializer.getPointAddress(reader, new pritatix.util.HashMap()));
+            Assert.Null(TdAddressDeserializer.getPointAddress(reader, new java.util.HashMap()));
             Assert.True(reader.next());
-            Assert.IsType<TdStaticPointAddress>(TdAddressDeserializer.getPointAddress(reader, new pritatix.util.HashMap()));
+            Assert.IsType<TdStaticPointAddress>(TdAddressDeserializer.getPointAddress(reader, new java.util.HashMap()));
         }
 
         [Fact]
@@ -165,7 +165,7 @@ namespace Program.Tests.Dramevelipbi017
                 w.nodeCompleted();
             });
             IDomReader reader = Read(xml);
-            var operations = new pritatix.util.HashMap();
+            var operations = new java.util.HashMap();
             TdOperation operation = TdOperation.deserialize(reader, operations, null);
             Assert.Equal(headerLine.getId(), operation.getId());
             Assert.True(reader.next());
@@ -196,7 +196,7 @@ namespace Program.Tests.Dramevelipbi017
         {
             Assert.Null(ReadPoint(Write(w => { w.addNode("ADDRESS"); w.nodeCompleted(); })));
             Assert.Null(ReadPoint(Write(w => { w.addNode("ADDRESS"); w.addNodeAttribute("super_type", "NO_SUCH_POINT"); w.nodeCompleted(); })));
-            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => ReadPoint(Write(w => { w.addNode("ADDRESS"); w.addNodeAttribute("super_type", "SPAN_FILTERED"); w.nodeCompleted(); })));
+            Assert.Throws<java.lang.UnsupportedOperationException>(() => ReadPoint(Write(w => { w.addNode("ADDRESS"); w.addNodeAttribute("super_type", "SPAN_FILTERED"); w.nodeCompleted(); })));
         }
 
         [Fact]
@@ -205,18 +205,18 @@ namespace Program.Tests.Dramevelipbi017
             var month = new TdCharacteristicNatural("0CALMONTH");
             var tuple = new TdTupleLine(Elements(month, AbstractTdTupleElementNatural.getInstance("202401", null, true, month)), null);
             string xml = WriteAddress(tuple).Replace("type=\"TUPLE_ELEMENT\"", "type=\"HEADERLINE\"");
-            Assert.Throws<pritatix.lang.UnsupportedOperationException>(() => ReadLine(xml));
+            Assert.Throws<java.lang.UnsupportedOperationException>(() => ReadLine(xml));
         }
 
         [Fact]
         public void AFormulaDescriptionReadsBackWithItsVariables()
         {
-            var variables = new pritatix.util.ArrayList();
+            var variables = new java.util.ArrayList();
             variables.add(new TdNonExpandingStaticVariable(TdStaticPointAddress.getInstance(0, 1), "first"));
             variables.add(new TdExpandingStaticVariable(TdStaticPointAddress.getInstance(0, 2), (string)null));
             var formula = new TdFormulaDescription(TdStaticPointAddress.getInstance(3, 1), "|<0>|+|<1>|", new TdVariableState(variables));
             string xml = WriteFormula(formula);
-            TdFormulaDescription read = TdFormulaDescription.deserialize(Read(xml), new pritatix.util.HashMap());
+            TdFormulaDescription read = TdFormulaDescription.deserialize(Read(xml), new java.util.HashMap());
             Assert.Equal("|<0>|+|<1>|", read.getFormulaString());
             Assert.Equal(xml, WriteFormula(read));
             Assert.Equal("first", ((AbstractTdStaticVariable)read.getVariableList().get(0)).getLocationCommenText());
@@ -226,16 +226,16 @@ namespace Program.Tests.Dramevelipbi017
         [Fact]
         public void AFormulaWithAVariableOfAnUnknownKindDoesNotReadBack()
         {
-            var variables = new pritatix.util.ArrayList();
+            var variables = new java.util.ArrayList();
             variables.add(new TdNonExpandingStaticVariable(TdStaticPointAddress.getInstance(0, 1), (string)null));
             string xml = WriteFormula(new TdFormulaDescription(TdStaticPointAddress.getInstance(3, 1), "|<0>|", new TdVariableState(variables)));
-            Assert.Null(TdFormulaDescription.deserialize(Read(xml.Replace("type=\"STATIC\"", "type=\"NO_SUCH_VARIABLE\"")), new pritatix.util.HashMap()));
+            Assert.Null(TdFormulaDescription.deserialize(Read(xml.Replace("type=\"STATIC\"", "type=\"NO_SUCH_VARIABLE\"")), new java.util.HashMap()));
         }
 
         [Fact]
         public void OnlyAFormulaThatDividesIsLeftUnscaled()
         {
-            var variables = new TdVariableState(new pritatix.util.ArrayList());
+            var variables = new TdVariableState(new java.util.ArrayList());
             Assert.True(new TdFormulaDescription(null, "|<0>|/|<1>|", variables).isDivisionFormula());
             Assert.False(new TdFormulaDescription(null, "|<0>|*|<1>|", variables).isDivisionFormula());
         }
@@ -243,7 +243,7 @@ namespace Program.Tests.Dramevelipbi017
         [Fact]
         public void AFormulaIsNotParsedWithoutAParserFactory()
         {
-            var e = Assert.Throws<pritatix.lang.IllegalArgumentException>(() => new TdFormulaParserNonAntlr("|<0>|+1", pritatix.util.Arrays.asList(new object[] { "2" }), null));
+            var e = Assert.Throws<java.lang.IllegalArgumentException>(() => new TdFormulaParserNonAntlr("|<0>|+1", java.util.Arrays.asList(new object[] { "2" }), null));
             Assert.Equal("Invalid Parser Factory.", e.getMessage());
         }
 
@@ -252,11 +252,11 @@ namespace Program.Tests.Dramevelipbi017
         /// placeholders and fails on a placeholder without a value; its formula parser answers
         /// with the formula it was given.
         /// </summary>
-        private sealed class CallerParserFactory : pritatix.lang.Object, ITdParserFactory
+        private sealed class CallerParserFactory : java.lang.Object, ITdParserFactory
         {
             public int FormulasParsed;
 
-            private sealed class Parsed : pritatix.lang.Object, ITdParser
+            private sealed class Parsed : java.lang.Object, ITdParser
             {
                 private readonly string result, log;
                 public Parsed(string result, string log) { this.result = result; this.log = log; }
@@ -272,7 +272,7 @@ namespace Program.Tests.Dramevelipbi017
                 return new Parsed("=" + formula, "formula");
             }
 
-            public ITdParser getVariableParser(string formula, pritatix.util.List values)
+            public ITdParser getVariableParser(string formula, java.util.List values)
             {
                 for (int i = 0; i < values.size(); i++)
                 {
@@ -286,7 +286,7 @@ namespace Program.Tests.Dramevelipbi017
         public void AFormulaIsParsedOnceItsVariablesHaveValues()
         {
             var factory = new CallerParserFactory();
-            var values = pritatix.util.Arrays.asList(new object[] { "2", "3" });
+            var values = java.util.Arrays.asList(new object[] { "2", "3" });
             var parser = new TdFormulaParserNonAntlr("|<0>|*|<1>|", values, factory);
             Assert.True(parser.isValid());
             Assert.Equal("2*3", parser.getFormula());
@@ -300,12 +300,12 @@ namespace Program.Tests.Dramevelipbi017
         public void AFormulaWithAVariableWithoutValueIsNotParsed()
         {
             var factory = new CallerParserFactory();
-            var parser = new TdFormulaParserNonAntlr("|<0>|*|<2>|", pritatix.util.Arrays.asList(new object[] { "2", "3" }), factory);
+            var parser = new TdFormulaParserNonAntlr("|<0>|*|<2>|", java.util.Arrays.asList(new object[] { "2", "3" }), factory);
             Assert.False(parser.isValid());
             Assert.Null(parser.getFormula());
             Assert.Equal("no value", parser.getErrorLog());
             Assert.Equal(0, factory.FormulasParsed);
-            Assert.Throws<pritatix.lang.IllegalArgumentException>(() => parser.getResult());
+            Assert.Throws<java.lang.IllegalArgumentException>(() => parser.getResult());
         }
     }
 }

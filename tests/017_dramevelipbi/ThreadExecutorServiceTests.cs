@@ -1,5 +1,5 @@
 using dramevel.ip.bi.bics.dataaccess.preparation.threading;
-using pritatix.util.concurrent;
+using java.util.concurrent;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
@@ -10,7 +10,7 @@ namespace Program.Tests.Dramevelipbi017
     /// </summary>
     public class ThreadExecutorServiceTests
     {
-        private sealed class Work : pritatix.lang.Object, Callable
+        private sealed class Work : java.lang.Object, Callable
         {
             private readonly System.Func<object> work;
 
@@ -24,19 +24,19 @@ namespace Program.Tests.Dramevelipbi017
         {
             var service = new ThreadExecutorService();
             service.initialization();
-            var tasks = new pritatix.util.ArrayList();
+            var tasks = new java.util.ArrayList();
             for (int i = 1; i <= 4; i++)
             {
                 int n = i;
-                tasks.add(new Work(() => pritatix.lang.Integer.valueOf(n * n)));
+                tasks.add(new Work(() => java.lang.Integer.valueOf(n * n)));
             }
 
-            pritatix.util.Collection results = service.submitTasks(tasks, null);
+            java.util.Collection results = service.submitTasks(tasks, null);
 
             Assert.Equal(4, results.size());
             foreach (int square in new[] { 1, 4, 9, 16 })
             {
-                Assert.True(results.contains(pritatix.lang.Integer.valueOf(square)));
+                Assert.True(results.contains(java.lang.Integer.valueOf(square)));
             }
             service.destroy();
         }
@@ -47,10 +47,10 @@ namespace Program.Tests.Dramevelipbi017
             var service = new ThreadExecutorService();
             service.initialization();
 
-            Future future = service.submitTask(new Work(() => throw new pritatix.lang.IllegalArgumentException("no value")));
+            Future future = service.submitTask(new Work(() => throw new java.lang.IllegalArgumentException("no value")));
 
             var e = Assert.Throws<ExecutionException>(() => future.get());
-            Assert.IsType<pritatix.lang.IllegalArgumentException>(e.InnerException);
+            Assert.IsType<java.lang.IllegalArgumentException>(e.InnerException);
             Assert.True(future.isDone());
             service.destroy();
         }

@@ -16,10 +16,10 @@ namespace Program.Tests.Dramevelipbi017
                 list.add("0COUNTRY");
             }
 
-            Assert.True(((pritatix.util.List)first).Equals(second));
-            Assert.Equal(((pritatix.util.Collection)first).GetHashCode(), ((pritatix.util.List)second).GetHashCode());
+            Assert.True(((java.util.List)first).Equals(second));
+            Assert.Equal(((java.util.Collection)first).GetHashCode(), ((java.util.List)second).GetHashCode());
             second.add("0MATERIAL");
-            Assert.False(((pritatix.util.Collection)first).Equals(second));
+            Assert.False(((java.util.Collection)first).Equals(second));
         }
     }
 }

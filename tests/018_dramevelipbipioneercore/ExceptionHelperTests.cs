@@ -13,7 +13,7 @@ namespace Program.Tests.BiCore
         public void ExceptionWithoutMessageNeedsNoReconnect()
         {
             var helper = new CrExceptionHelper();
-            var exception = new pritatix.lang.Exception();
+            var exception = new java.lang.Exception();
 
             Assert.False(helper.IsConnectionLostException(exception));
             Assert.False(helper.DoesExceptionRequireReconnect(exception));

@@ -18,7 +18,7 @@ namespace Program.Tests.Dramevel020
             description.setNumberGroupingSymbol('.');
             description.setDateFormatMask("dd.MM.yyyy");
             description.setTimeFormatMask("HH:mm:ss");
-            description.setLocale(pritatix.util.Locale.US);
+            description.setLocale(java.util.Locale.US);
             var factory = new FormatterFactory();
             factory.initialization(description);
             return factory;
@@ -30,10 +30,10 @@ namespace Program.Tests.Dramevel020
             var doubles = Factory().createDoubleFormatter();
             var integers = Factory().createIntegerFormatter();
 
-            Assert.Equal("1.234,5", doubles.formatObject(new pritatix.lang.Double(1234.5)));
-            Assert.Equal(1234.5, ((pritatix.lang.Double)doubles.parseObject("1.234,5")).doubleValue());
-            Assert.Equal("-1.234", integers.formatObject(new pritatix.lang.Long(-1234)));
-            Assert.Equal(-1234L, ((pritatix.lang.Long)integers.parseObject("-1.234")).longValue());
+            Assert.Equal("1.234,5", doubles.formatObject(new java.lang.Double(1234.5)));
+            Assert.Equal(1234.5, ((java.lang.Double)doubles.parseObject("1.234,5")).doubleValue());
+            Assert.Equal("-1.234", integers.formatObject(new java.lang.Long(-1234)));
+            Assert.Equal(-1234L, ((java.lang.Long)integers.parseObject("-1.234")).longValue());
             Assert.Throws<ParseException>(() => integers.parseObject("12,5"));
         }
 
@@ -45,11 +45,11 @@ namespace Program.Tests.Dramevel020
             var days = factory.createCalendarDayFormatter();
 
             // 26 hours, 2 minutes and 3 seconds: the hours are the total hours.
-            Assert.Equal("26:02:03", timeSpans.formatObject(new pritatix.lang.Long(93723000L)));
-            Assert.Equal("-00:01:30", timeSpans.formatObject(new pritatix.lang.Long(-90000L)));
-            Assert.Equal(3723000L, ((pritatix.lang.Long)timeSpans.parseObject("01:02:03")).longValue());
+            Assert.Equal("26:02:03", timeSpans.formatObject(new java.lang.Long(93723000L)));
+            Assert.Equal("-00:01:30", timeSpans.formatObject(new java.lang.Long(-90000L)));
+            Assert.Equal(3723000L, ((java.lang.Long)timeSpans.parseObject("01:02:03")).longValue());
 
-            var day = (pritatix.util.Date)days.parseObject("24.12.2023");
+            var day = (java.util.Date)days.parseObject("24.12.2023");
             Assert.Equal("24.12.2023", days.formatObject(day));
             Assert.Throws<ParseException>(() => days.parseObject("2023-12-24"));
         }

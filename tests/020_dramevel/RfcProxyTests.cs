@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BaliBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
+using JavaBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.application.service.rfcproxy.@base.impl;
 using dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3;
@@ -102,7 +102,7 @@ namespace Program.Tests.Dramevel020
             rows.insertRow(0);
             Assert.Equal(3, rows.size());
             Assert.Equal("", rows.getString("NAME"));
-            Assert.Throws<pritatix.lang.IndexOutOfBoundsException>(() => rows.setRow(3));
+            Assert.Throws<java.lang.IndexOutOfBoundsException>(() => rows.setRow(3));
         }
 
         private IRfcTable RowsNamed(params string[] names)
@@ -135,7 +135,7 @@ namespace Program.Tests.Dramevel020
         public void RemovingEveryRowThroughTheIteratorEmptiesTheTable()
         {
             IRfcTable rows = RowsNamed("A", "B", "C");
-            pritatix.util.Iterator it = rows.iterator();
+            java.util.Iterator it = rows.iterator();
             for (int step = 0; it.hasNext() && step < 10; step++)
             {
                 it.next();

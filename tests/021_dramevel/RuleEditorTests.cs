@@ -28,7 +28,7 @@ namespace Program.Tests.BiExcelBase
             ICrDataProvider dp = WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
             ITableDesignManager tableDesign = ((IModuleManager)dp.CrQueryView.QueryView.getModuleManager()).getTableDesignManager();
             ITableDesignSemanticPoint dataCell = tableDesign.getAddressManager().getPoint(1, 1, true);
-            ITableDesignOperationFormula operation = tableDesign.getFormulaManager().createNonExpandingFormula(dataCell, "2*3", new pritatix.util.ArrayList());
+            ITableDesignOperationFormula operation = tableDesign.getFormulaManager().createNonExpandingFormula(dataCell, "2*3", new java.util.ArrayList());
 
             var rule = new FormulaRule(operation, operation.getSubType().getGroup(), tableDesign, dp.CrQueryView.QueryView) { IsActive = true, IsPresent = true };
             var formulaView = new FormulaViewModel { FormulaRule = rule };
@@ -44,7 +44,7 @@ namespace Program.Tests.BiExcelBase
             ICrDataProvider dp = WorkbookWithCsvSource.Open(new FakeWorkbook(), "DS_1", "Region");
             ITableDesignManager tableDesign = ((IModuleManager)dp.CrQueryView.QueryView.getModuleManager()).getTableDesignManager();
             ITableDesignSemanticPoint dataCell = tableDesign.getAddressManager().getPoint(1, 1, true);
-            ITableDesignOperationFormula operation = tableDesign.getFormulaManager().createNonExpandingFormula(dataCell, "2<=3", new pritatix.util.ArrayList());
+            ITableDesignOperationFormula operation = tableDesign.getFormulaManager().createNonExpandingFormula(dataCell, "2<=3", new java.util.ArrayList());
 
             var rule = new FormulaRule(operation, operation.getSubType().getGroup(), tableDesign, dp.CrQueryView.QueryView);
 

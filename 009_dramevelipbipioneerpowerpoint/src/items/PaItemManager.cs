@@ -6,7 +6,7 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.core.commands;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.common.Configuration;
@@ -1032,7 +1032,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.items
                     }
                 }
 
-                pritatix.util.List lList = new pritatix.util.ArrayList();
+                java.util.List lList = new java.util.ArrayList();
                 foreach (ICrDataProvider lDataProvider in lDataProviders.Values)
                 {
                     if (lDataProvider.IsQueryViewReady())

@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.pioneer.common.exceptions
         /// <returns>An according string with the java references substituted for dotnet equivalents.</returns>
         protected string ReplaceJavaReferences(string input)
         {
-            // ".java" is removed first; if the order were swapped it would become ".bali" and stay
+            // ".java" is removed first; if the order were swapped it would become ".java" and stay
             // in the text.
             return input.Replace(".java", "").Replace("java", "bali");
         }

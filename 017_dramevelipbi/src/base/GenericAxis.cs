@@ -11,7 +11,7 @@ public class GenericAxis : global::dramevel.ip.bi.@base.constants.Constant {
   internal static GenericAxis freeAxis;
 
 private readonly bool drill;
-private static global::pritatix.util.Map instances;
+private static global::java.util.Map instances;
 
     internal GenericAxis(string name, bool drill) :
       base(name)
@@ -21,7 +21,7 @@ private static global::pritatix.util.Map instances;
       // any field initializer could be relied on. A second instance with the same name would
       // replace the earlier entry.
       if (instances == null) {
-        instances = new global::pritatix.util.TreeMap();
+        instances = new global::java.util.TreeMap();
       }
       instances.put(name, this);
     }
@@ -76,7 +76,7 @@ private static global::pritatix.util.Map instances;
 /// <summary>
 /// Wraps a provider hierarchy definition. Validation is passed on to the provider.
 /// </summary>
-public abstract class TransientHierarchyDefinition : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchyDefinition, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchySelectionElement {
+public abstract class TransientHierarchyDefinition : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchyDefinition, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchySelectionElement {
 
   internal global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyDefinition providerDefinition;
   private global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchy transientHierarchy;

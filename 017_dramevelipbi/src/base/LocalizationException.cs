@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base { namespace service { namespace localization {
 /// <summary>
 /// Exception type for the localization service, with no message or cause.
 /// </summary>
-public class LocalizationException : global::pritatix.lang.Exception {
+public class LocalizationException : global::java.lang.Exception {
 
   private const long serialVersionUID = -148250998774595419L;
 

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using System;
 using dramevel.ip.bi.bundle.bics;
 using IKVM.Attributes;
@@ -7,7 +7,7 @@ using dramevel.ip.bi.util;
 
 namespace dramevel.ip.bi.bics
 {
-    public class RevisionInfo : pritatix.lang.Object
+    public class RevisionInfo : java.lang.Object
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(11)]

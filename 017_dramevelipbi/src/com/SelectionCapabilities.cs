@@ -29,7 +29,7 @@ namespace dramevel
                                         using dramevel.ip.bi.@base.application.@base;
                                         using ModifiableList = dramevel.ip.bi.@base.application.@base.impl.ModifiableList;
                                         using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
-                                        using Object = pritatix.lang.Object;
+                                        using Object = java.lang.Object;
 
 
                                         /// <summary>
@@ -174,7 +174,7 @@ namespace dramevel
                                                 // supportsAttributeSelections first.
                                                 if (!supportsAttributeSelections())
                                                 {
-                                                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                                                    throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
                                                 }
                                                 else
                                                 {
@@ -184,13 +184,13 @@ namespace dramevel
                                                     IAttributeContainer filterByAttributes = (IAttributeContainer)memberAccessor;
                                                     if (attributes == null)
                                                     {
-                                                        pritatix.util.List providerAttributes = providerCapabilities.getAttributesForSelection();
+                                                        java.util.List providerAttributes = providerCapabilities.getAttributesForSelection();
                                                         if (providerAttributes == null)
                                                         {
                                                             // A provider that claims support but returns a null
                                                             // list is treated as not supported. Nothing is
                                                             // cached, so the next call asks the provider again.
-                                                            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                                                            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
                                                         }
                                                         else
                                                         {
@@ -198,7 +198,7 @@ namespace dramevel
                                                             // the consumer-side attribute, keeping the
                                                             // provider's order.
                                                             attributes = ModifiableList.createModifiableList(getApplication());
-                                                            pritatix.util.Iterator it = providerAttributes.iterator();
+                                                            java.util.Iterator it = providerAttributes.iterator();
                                                             while (it.hasNext())
                                                             {
                                                                 ((IModifiableList)attributes).add(filterByAttributes.getAttribute((String)((IProviderAttribute)it.next()).getName()));
@@ -240,7 +240,7 @@ namespace dramevel
                                                 // Unlike getAttributesForSelection, this makes no
                                                 // support check and no null check on the provider
                                                 // list.
-                                                pritatix.util.Iterator it = providerCapabilities.getAttributesForSelection().iterator();
+                                                java.util.Iterator it = providerCapabilities.getAttributesForSelection().iterator();
                                                 while (it.hasNext())
                                                 {
                                                     IProviderAttribute providerAttribute = (IProviderAttribute)it.next();
@@ -256,14 +256,14 @@ namespace dramevel
                                                 return null;
                                             }
 
-                                            [NameSig("toString", "()Lbali.lang.String;")]
+                                            [NameSig("toString", "()Ljava.lang.String;")]
                                             [LineNumberTable(172)]
                                             public override System.String ToString()
                                             {
                                                 // Lists one line for each supported feature and
                                                 // leaves out unsupported ones. Exits, excluding of
                                                 // nodes and flat node variables are not included.
-                                                return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(!supportsIntersectSelection() ? "" : "Intersect\n")).append(!supportsUnionSelection() ? "" : "Union\n").append(!supportsMultipleComponents() ? "" : "Multiple\n").append(!supportsSingleMember() ? "" : "Single member\n").append(!supportsInterval() ? "" : "Interval\n").append(!supportsExcluding() ? "" : "Excluding\n").append(!supportsRange() ? "" : "Range\n").append(!supportsPattern() ? "" : "Pattern\n").append(!supportsNodeSelection() ? "" : "Node\n").append(!supportsMultipleHierarchies() ? "" : "Multiple hierarchies\n").append(!supportsAttributeSelections() ? "" : "Attribute selection\n").append(!supportsSingleMemberLiterals() ? "" : "Single member literal\n").ToString();
+                                                return new java.lang.StringBuilder(java.lang.String.valueOf(!supportsIntersectSelection() ? "" : "Intersect\n")).append(!supportsUnionSelection() ? "" : "Union\n").append(!supportsMultipleComponents() ? "" : "Multiple\n").append(!supportsSingleMember() ? "" : "Single member\n").append(!supportsInterval() ? "" : "Interval\n").append(!supportsExcluding() ? "" : "Excluding\n").append(!supportsRange() ? "" : "Range\n").append(!supportsPattern() ? "" : "Pattern\n").append(!supportsNodeSelection() ? "" : "Node\n").append(!supportsMultipleHierarchies() ? "" : "Multiple hierarchies\n").append(!supportsAttributeSelections() ? "" : "Attribute selection\n").append(!supportsSingleMemberLiterals() ? "" : "Single member literal\n").ToString();
                                             }
 
                                             [LineNumberTable(192)]

@@ -1,4 +1,4 @@
-using pritatix.io;
+using java.io;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.parameter;

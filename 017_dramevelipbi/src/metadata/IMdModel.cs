@@ -3,9 +3,9 @@ namespace dramevel.ip.bi.metadata
 	
 	using Int32 = System.Int32;
 
-	using Locale = pritatix.util.Locale;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
+	using Locale = java.util.Locale;
+	using List = java.util.List;
+	using Map = java.util.Map;
 	using Signature = IKVM.Attributes.SignatureAttribute;
 
 

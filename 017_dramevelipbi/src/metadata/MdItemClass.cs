@@ -3,22 +3,22 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.text;
+using java.util;
 
 namespace dramevel.ip.bi.metadata
 {
     /// <summary>
     /// Registry of metadata item classes, kept unique by their code.
     /// </summary>
-    public sealed class MdItemClass : pritatix.lang.Object
+    public sealed class MdItemClass : java.lang.Object
     {
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return itemClass;

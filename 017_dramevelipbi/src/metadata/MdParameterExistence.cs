@@ -4,9 +4,9 @@ using IKVM.Attributes;
 
 using ikvm.@internal;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.metadata
 {
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.metadata
 	/// Two fixed markers for whether a parameter is optional or mandatory; the constructor is not
 	/// public, so these are the only instances.
 	/// </summary>
-	public class MdParameterExistence : pritatix.lang.Object
+	public class MdParameterExistence : java.lang.Object
 	{
 		[LineNumberTable(new byte[] { 159, 175, 104, 103 })]
 		MdParameterExistence(string constant)
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.metadata
 		/// <summary>
 		/// Returns the display text "Optional" or "Mandatory" given at construction.
 		/// </summary>
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.m_constant;

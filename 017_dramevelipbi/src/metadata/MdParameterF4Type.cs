@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 
@@ -484,7 +484,7 @@ namespace dramevel.ip.bi.metadata
         /// Returns the short code, the same value as getName(), which can differ from
         /// mapToConstant().
         /// </summary>
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return this.m_constant;

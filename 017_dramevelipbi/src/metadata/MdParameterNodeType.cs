@@ -1,12 +1,12 @@
 using System;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.metadata;
 namespace dramevel.ip.bi.metadata
 {
 	/// <summary>
 	/// Fixed set of node kinds; callers compare the shared ROOT and NESTED objects by reference.
 	/// </summary>
-	public class MdParameterNodeType : pritatix.lang.Object
+	public class MdParameterNodeType : java.lang.Object
 	{
 		internal static MdParameterNodeType root;
 		internal static MdParameterNodeType nested;

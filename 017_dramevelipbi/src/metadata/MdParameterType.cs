@@ -2,23 +2,23 @@ namespace dramevel.ip.bi.metadata {
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
 
     /// <summary>
     /// One instance per type code, shared through the static registry. ToString gives the short
     /// code used in metadata, and mapToConstant gives the constant name, which differs from the
     /// code for OPAQUEXML, TECHNAME, MCTECHTEXT, TECHTEXT and MCTECHNAME.
     /// </summary>
-    public sealed class MdParameterType : pritatix.lang.Object {
+    public sealed class MdParameterType : java.lang.Object {
         internal static dramevel.ip.bi.metadata.MdParameterType commandType = null;
         internal static dramevel.ip.bi.metadata.MdParameterType textType = null;
         internal static dramevel.ip.bi.metadata.MdParameterType boolType = null;
         internal static dramevel.ip.bi.metadata.MdParameterType hiddenType = null;
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/metadata/MdParameterType;>;")]
-        private static pritatix.util.Map types = null;
+        private static java.util.Map types = null;
         internal static dramevel.ip.bi.metadata.MdParameterType integerType = null;
         internal static dramevel.ip.bi.metadata.MdParameterType integerWithAutoType = null;
         internal static dramevel.ip.bi.metadata.MdParameterType unsignedIntegerType = null;
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.metadata {
             }
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             return this.type;
         }
@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.metadata {
         static MdParameterType() {
             // The registry must exist before any create call below; every create reads and writes
             // it, so moving this line after them would fail on the first lookup.
-            dramevel.ip.bi.metadata.MdParameterType.types = new pritatix.util.HashMap();
+            dramevel.ip.bi.metadata.MdParameterType.types = new java.util.HashMap();
             dramevel.ip.bi.metadata.MdParameterType.boolType = dramevel.ip.bi.metadata.MdParameterType.create("BOOL");
             dramevel.ip.bi.metadata.MdParameterType.textType = dramevel.ip.bi.metadata.MdParameterType.create("TEXT");
             dramevel.ip.bi.metadata.MdParameterType.integerType = dramevel.ip.bi.metadata.MdParameterType.create("INTEGER");

@@ -4,333 +4,333 @@ using System;
 using dramevel.ip.bi.shared;
 using dramevel.ip.bi.@base.service.resource;
 
-public class SharedMimes: pritatix.lang.Object {
-	internal static string typeBiMime = new pritatix.lang.StringBuilder(TYPE_PORTAL_MIME).append(getMimeRootPath()).ToString();
+public class SharedMimes: java.lang.Object {
+	internal static string typeBiMime = new java.lang.StringBuilder(TYPE_PORTAL_MIME).append(getMimeRootPath()).ToString();
 	/// <summary>
 	/// Each folder constant ends in "/" so file names can be appended directly. Moving one below a
 	/// field that uses it would make that field build its path before the folder is assigned.
 	/// </summary>
-	private static string ACTIVITY_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/activities/").ToString();
-	private static string ELEMENT_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/elements/").ToString();
-	private static string GENERIC_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/generic/").ToString();
-	private static string OPERATORS_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/operators/").ToString();
-	private static string TEMPLATE_IMAGES = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/templates/").ToString();
-	private static string SUBITEM_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/subitems/").ToString();
-	private static string CHART_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/chart/").ToString();
-	private static string SORT_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/sort/").ToString();
-	private static string HIERARCHY_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/hierarchy/").ToString();
+	private static string ACTIVITY_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/activities/").ToString();
+	private static string ELEMENT_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/elements/").ToString();
+	private static string GENERIC_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/generic/").ToString();
+	private static string OPERATORS_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/operators/").ToString();
+	private static string TEMPLATE_IMAGES = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/templates/").ToString();
+	private static string SUBITEM_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/subitems/").ToString();
+	private static string CHART_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/chart/").ToString();
+	private static string SORT_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/sort/").ToString();
+	private static string HIERARCHY_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/hierarchy/").ToString();
 	/// <summary>
 	/// This folder sits outside "base/images/" under a dialog resource path, so its files follow
 	/// that dialog's layout rather than the shared image tree.
 	/// </summary>
-	private static string VARSCREEN_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("web.ui.dialogs.variablescreen/resources/images/").ToString();
+	private static string VARSCREEN_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("web.ui.dialogs.variablescreen/resources/images/").ToString();
 	/// <summary>
 	/// These depend on OPERATORS_ICONS and must stay below it. Including operators use the "blue/"
 	/// subfolder and excluding operators use "red/".
 	/// </summary>
-	private static string OPERATORS_ICONS_INCLUDE = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS)).append("blue/").ToString();
-	private static string OPERATORS_ICONS_EXCLUDE = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS)).append("red/").ToString();
-	private static string EXCEPTIONS_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/exceptions/").ToString();
-	private static string PATTERNS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/patterns/").ToString();
+	private static string OPERATORS_ICONS_INCLUDE = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS)).append("blue/").ToString();
+	private static string OPERATORS_ICONS_EXCLUDE = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS)).append("red/").ToString();
+	private static string EXCEPTIONS_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/exceptions/").ToString();
+	private static string PATTERNS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/patterns/").ToString();
 	/// <summary>
 	/// Every icon field below is fixed during type initialization. Changing the root through the
 	/// file reader later does not affect paths already built.
 	/// </summary>
-	internal static string hierarchyLeaf = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append(
+	internal static string hierarchyLeaf = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append(
 			"hierarchy_leaf.gif").ToString();
-	internal static string hierarchyTop = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hierarchy_top.gif").ToString();
-	internal static string hierarchyBottom = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hierarchy_bottom.gif").ToString();
-	internal static string hierarchyLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hierarchy_left.gif").ToString();
-	internal static string hierarchyRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hierarchy_right.gif").ToString();
-	internal static string hierarchyUniversalTop = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hieruni_top.gif").ToString();
-	internal static string hierarchyUniversalBottom = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hieruni_bottom.gif")
+	internal static string hierarchyTop = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hierarchy_top.gif").ToString();
+	internal static string hierarchyBottom = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hierarchy_bottom.gif").ToString();
+	internal static string hierarchyLeft = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hierarchy_left.gif").ToString();
+	internal static string hierarchyRight = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hierarchy_right.gif").ToString();
+	internal static string hierarchyUniversalTop = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hieruni_top.gif").ToString();
+	internal static string hierarchyUniversalBottom = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hieruni_bottom.gif")
 			.ToString();
-	internal static string hierarchyUniversalLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hieruni_left.gif").ToString();
-	internal static string hierarchyUniversalRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hieruni_right.gif").ToString();
-	internal static string hierarchyNoDefaultTop = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hiernodefault_top.gif").ToString();
-	internal static string hierarchyNoDefaultBottom = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hiernodefault_bottom.gif")
+	internal static string hierarchyUniversalLeft = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hieruni_left.gif").ToString();
+	internal static string hierarchyUniversalRight = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hieruni_right.gif").ToString();
+	internal static string hierarchyNoDefaultTop = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hiernodefault_top.gif").ToString();
+	internal static string hierarchyNoDefaultBottom = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hiernodefault_bottom.gif")
 			.ToString();
-	internal static string hierarchyNoDefaultLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hiernodefault_left.gif").ToString();
-	internal static string hierarchyNoDefaultRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(HIERARCHY_ICONS)).append("hiernodefault_right.gif")
+	internal static string hierarchyNoDefaultLeft = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hiernodefault_left.gif").ToString();
+	internal static string hierarchyNoDefaultRight = new java.lang.StringBuilder(java.lang.String.valueOf(HIERARCHY_ICONS)).append("hiernodefault_right.gif")
 			.ToString();
-	internal static string loadingAni = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("loading_ani.gif").ToString();
-	internal static string pixel = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("pixel.gif").ToString();
-	internal static string vline = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("vline.gif").ToString();
-	internal static string pdfHierarchyDistance = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("pdfhierarchydist.gif").ToString();
-	internal static string dropOut = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("dropout.gif").ToString();
-	internal static string windowShrink = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("window_shrink.gif").ToString();
-	internal static string windowEnlarge = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("window_enlarge.gif").ToString();
-	internal static string windowClose = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("window_close.gif").ToString();
-	internal static string settings = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("settings.gif").ToString();
-	internal static string help = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("help.gif").ToString();
-	internal static string undo = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("undo.gif").ToString();
-	internal static string redo = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("redo.gif").ToString();
-	internal static string open = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("open.gif").ToString();
-	internal static string close = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("close.gif").ToString();
-	internal static string save = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("save.gif").ToString();
-	internal static string saveFancy48x48 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append(
+	internal static string loadingAni = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("loading_ani.gif").ToString();
+	internal static string pixel = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("pixel.gif").ToString();
+	internal static string vline = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("vline.gif").ToString();
+	internal static string pdfHierarchyDistance = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("pdfhierarchydist.gif").ToString();
+	internal static string dropOut = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("dropout.gif").ToString();
+	internal static string windowShrink = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("window_shrink.gif").ToString();
+	internal static string windowEnlarge = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("window_enlarge.gif").ToString();
+	internal static string windowClose = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("window_close.gif").ToString();
+	internal static string settings = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("settings.gif").ToString();
+	internal static string help = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("help.gif").ToString();
+	internal static string undo = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("undo.gif").ToString();
+	internal static string redo = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("redo.gif").ToString();
+	internal static string open = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("open.gif").ToString();
+	internal static string close = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("close.gif").ToString();
+	internal static string save = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("save.gif").ToString();
+	internal static string saveFancy48x48 = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append(
 			"save_fancy_48x48.gif").ToString();
-	internal static string saveAs = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("saveas.gif").ToString();
-	internal static string fullsizeFancy48x48 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("fullsize_fancy_48x48.gif")
+	internal static string saveAs = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("saveas.gif").ToString();
+	internal static string fullsizeFancy48x48 = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("fullsize_fancy_48x48.gif")
 			.ToString();
-	internal static string print = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("print.gif").ToString();
-	internal static string clipboard = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("clipboard.gif").ToString();
-	internal static string clipboardEmpty = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("clipboard_empty.gif").ToString();
-	internal static string documentKm = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("document_km.gif").ToString();
-	internal static string documentKm14x14 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("document_km_14x14.gif")
+	internal static string print = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("print.gif").ToString();
+	internal static string clipboard = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("clipboard.gif").ToString();
+	internal static string clipboardEmpty = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("clipboard_empty.gif").ToString();
+	internal static string documentKm = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("document_km.gif").ToString();
+	internal static string documentKm14x14 = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("document_km_14x14.gif")
 			.ToString();
-	internal static string locked = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("locked.gif").ToString();
-	internal static string brokenDocumentKm = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("broken_document_km.gif")
+	internal static string locked = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("locked.gif").ToString();
+	internal static string brokenDocumentKm = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("broken_document_km.gif")
 			.ToString();
-	internal static string brokenDocumentKm14x14 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append(
+	internal static string brokenDocumentKm14x14 = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append(
 			"broken_document_km_14x14.gif").ToString();
-	internal static string techNames = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("techname_on.gif").ToString();
-	internal static string edit = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("edit_readwrite.gif").ToString();
-	internal static string deleteCross = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("delete_cross.gif").ToString();
-	internal static string f4 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("f4.gif").ToString();
-	internal static string filter = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("filter.gif").ToString();
-	internal static string activeFilter = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("active_filter.gif").ToString();
-	internal static string cut = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("cut.gif").ToString();
-	internal static string copy = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("copy.gif").ToString();
-	internal static string paste = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("paste.gif").ToString();
-	internal static string run = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("run.gif").ToString();
-	internal static string query = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("newquery.gif").ToString();
-	internal static string adhoc = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("adhoc.gif").ToString();
-	internal static string newIcon = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("new.gif").ToString();
-	internal static string headMenu = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("headmenu.gif").ToString();
-	internal static string web = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("web.gif").ToString();
-	internal static string trashBin = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("trashbin_large.gif").ToString();
-	internal static string trashBinSmall = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("trashbin_small.gif").ToString();
-	internal static string broadcasting = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("broadcasting.gif").ToString();
-	internal static string chart = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("chart.gif").ToString();
-	internal static string bookmark = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("bookmark.gif").ToString();
-	internal static string excel = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("excel.gif").ToString();
-	internal static string csv = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("csv.gif").ToString();
-	internal static string exceptions = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("exceptions.gif").ToString();
-	internal static string conditions = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("conditions.gif").ToString();
-	internal static string variables = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("variables.gif").ToString();
-	internal static string queryProperties = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("queryprop.gif").ToString();
-	internal static string errorRed = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("ErrorRed.gif").ToString();
-	internal static string errorYellow = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("ErrorYellow.gif").ToString();
-	internal static string lamp = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("EdisonLamp.gif").ToString();
-	internal static string history = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("History.gif").ToString();
-	internal static string infoArea = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("InfoArea.gif").ToString();
-	internal static string pdf = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("pdf.gif").ToString();
-	internal static string queryView = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("QueryView.gif").ToString();
-	internal static string characteristic = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("Characteristic.gif").ToString();
-	internal static string queryStructure = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("QueryStructure.gif").ToString();
-	internal static string member = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("KeyfigureMetadata.gif").ToString();
-	internal static string folderClose = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("FolderClose.gif").ToString();
-	internal static string folderOpen = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("FolderOpen.gif").ToString();
-	internal static string folderUp = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("folderUp.gif").ToString();
-	internal static string folderUpDisabled = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("folderUp_disabled.gif").ToString();
-	internal static string externalCube = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("VirtualCube.gif").ToString();
-	internal static string document = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("Document.gif").ToString();
-	internal static string documentHtml = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("DocumentHTML.gif").ToString();
-	internal static string report = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("Report.gif").ToString();
-	internal static string workbook = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("Workbook.gif").ToString();
-	internal static string relCatalog = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("RelationalCatalog.gif").ToString();
-	internal static string relSchema = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("RelationalSchema.gif").ToString();
-	internal static string relTable = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("RelationalTable.gif").ToString();
-	internal static string planningFunction = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("plse.gif").ToString();
-	internal static string planningSequence = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("plsq.gif").ToString();
-	internal static string aggr = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("aggr.gif").ToString();
-	internal static string infoCube = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("InfoCubeBasic.gif").ToString();
-	internal static string infoObject = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("InfoObjectCHA.gif").ToString();
-	internal static string infoSet = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("InfoSet.gif").ToString();
-	internal static string multiProvider = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("MultiProvider.gif").ToString();
-	internal static string odso = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("ODS.gif").ToString();
-	internal static string calMonthPrevious = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("dn_prev_item.gif").ToString();
-	internal static string calMonthNext = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("dn_next_item.gif").ToString();
-	internal static string calYearPrevious = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("dn_prev_year.gif").ToString();
-	internal static string calYearNext = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("dn_next_year.gif").ToString();
-	internal static string selInclude = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("sel_include.gif").ToString();
-	internal static string selExclude = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ELEMENT_ICONS)).append("sel_exclude.gif").ToString();
-	internal static string microdot = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("microdot.gif").ToString();
-	internal static string dragArea = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("dragarea.gif").ToString();
-	internal static string horizontalBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("horizontalbar.gif").ToString();
-	internal static string horizontalSeparator = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("horizontal_separator1x2.gif")
+	internal static string techNames = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("techname_on.gif").ToString();
+	internal static string edit = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("edit_readwrite.gif").ToString();
+	internal static string deleteCross = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("delete_cross.gif").ToString();
+	internal static string f4 = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("f4.gif").ToString();
+	internal static string filter = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("filter.gif").ToString();
+	internal static string activeFilter = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("active_filter.gif").ToString();
+	internal static string cut = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("cut.gif").ToString();
+	internal static string copy = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("copy.gif").ToString();
+	internal static string paste = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("paste.gif").ToString();
+	internal static string run = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("run.gif").ToString();
+	internal static string query = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("newquery.gif").ToString();
+	internal static string adhoc = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("adhoc.gif").ToString();
+	internal static string newIcon = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("new.gif").ToString();
+	internal static string headMenu = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("headmenu.gif").ToString();
+	internal static string web = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("web.gif").ToString();
+	internal static string trashBin = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("trashbin_large.gif").ToString();
+	internal static string trashBinSmall = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("trashbin_small.gif").ToString();
+	internal static string broadcasting = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("broadcasting.gif").ToString();
+	internal static string chart = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("chart.gif").ToString();
+	internal static string bookmark = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("bookmark.gif").ToString();
+	internal static string excel = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("excel.gif").ToString();
+	internal static string csv = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("csv.gif").ToString();
+	internal static string exceptions = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("exceptions.gif").ToString();
+	internal static string conditions = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("conditions.gif").ToString();
+	internal static string variables = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("variables.gif").ToString();
+	internal static string queryProperties = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("queryprop.gif").ToString();
+	internal static string errorRed = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("ErrorRed.gif").ToString();
+	internal static string errorYellow = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("ErrorYellow.gif").ToString();
+	internal static string lamp = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("EdisonLamp.gif").ToString();
+	internal static string history = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("History.gif").ToString();
+	internal static string infoArea = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("InfoArea.gif").ToString();
+	internal static string pdf = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("pdf.gif").ToString();
+	internal static string queryView = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("QueryView.gif").ToString();
+	internal static string characteristic = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("Characteristic.gif").ToString();
+	internal static string queryStructure = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("QueryStructure.gif").ToString();
+	internal static string member = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("KeyfigureMetadata.gif").ToString();
+	internal static string folderClose = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("FolderClose.gif").ToString();
+	internal static string folderOpen = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("FolderOpen.gif").ToString();
+	internal static string folderUp = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("folderUp.gif").ToString();
+	internal static string folderUpDisabled = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("folderUp_disabled.gif").ToString();
+	internal static string externalCube = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("VirtualCube.gif").ToString();
+	internal static string document = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("Document.gif").ToString();
+	internal static string documentHtml = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("DocumentHTML.gif").ToString();
+	internal static string report = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("Report.gif").ToString();
+	internal static string workbook = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("Workbook.gif").ToString();
+	internal static string relCatalog = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("RelationalCatalog.gif").ToString();
+	internal static string relSchema = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("RelationalSchema.gif").ToString();
+	internal static string relTable = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("RelationalTable.gif").ToString();
+	internal static string planningFunction = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("plse.gif").ToString();
+	internal static string planningSequence = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("plsq.gif").ToString();
+	internal static string aggr = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("aggr.gif").ToString();
+	internal static string infoCube = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("InfoCubeBasic.gif").ToString();
+	internal static string infoObject = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("InfoObjectCHA.gif").ToString();
+	internal static string infoSet = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("InfoSet.gif").ToString();
+	internal static string multiProvider = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("MultiProvider.gif").ToString();
+	internal static string odso = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("ODS.gif").ToString();
+	internal static string calMonthPrevious = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("dn_prev_item.gif").ToString();
+	internal static string calMonthNext = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("dn_next_item.gif").ToString();
+	internal static string calYearPrevious = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("dn_prev_year.gif").ToString();
+	internal static string calYearNext = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("dn_next_year.gif").ToString();
+	internal static string selInclude = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("sel_include.gif").ToString();
+	internal static string selExclude = new java.lang.StringBuilder(java.lang.String.valueOf(ELEMENT_ICONS)).append("sel_exclude.gif").ToString();
+	internal static string microdot = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("microdot.gif").ToString();
+	internal static string dragArea = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("dragarea.gif").ToString();
+	internal static string horizontalBar = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("horizontalbar.gif").ToString();
+	internal static string horizontalSeparator = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("horizontal_separator1x2.gif")
 			.ToString();
-	internal static string verticalBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("verticalbar.gif").ToString();
-	internal static string arrowLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("hoverarrowleft.gif").ToString();
-	internal static string arrowRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("hoverarrowright.gif").ToString();
-	internal static string arrowTop = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("hoverarrowtop.gif").ToString();
-	internal static string arrowBottom = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("hoverarrowbottom.gif").ToString();
-	internal static string sortUndefined = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SORT_ICONS)).append("unsorted.gif").ToString();
-	internal static string sortUndefinedNy = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SORT_ICONS)).append("unsortedNY.gif").ToString();
-	internal static string sortAscending = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SORT_ICONS)).append("sort_asc.gif").ToString();
-	internal static string sortDescending = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SORT_ICONS)).append("sort_desc.gif").ToString();
-	internal static string smartHoverLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_left.gif").ToString();
-	internal static string smartHoverRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_right.gif").ToString();
-	internal static string smartHoverTop = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_top.gif").ToString();
-	internal static string smartHoverBottom = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_bottom.gif").ToString();
-	internal static string smartHoverVerticalLine = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_vline.gif").ToString();
-	internal static string smartHoverHorizontalLine = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_hline.gif").ToString();
-	internal static string operatorEqualIncluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_EQUA.gif").ToString();
-	internal static string operatorEqualExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BREQUA.gif")
+	internal static string verticalBar = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("verticalbar.gif").ToString();
+	internal static string arrowLeft = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("hoverarrowleft.gif").ToString();
+	internal static string arrowRight = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("hoverarrowright.gif").ToString();
+	internal static string arrowTop = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("hoverarrowtop.gif").ToString();
+	internal static string arrowBottom = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("hoverarrowbottom.gif").ToString();
+	internal static string sortUndefined = new java.lang.StringBuilder(java.lang.String.valueOf(SORT_ICONS)).append("unsorted.gif").ToString();
+	internal static string sortUndefinedNy = new java.lang.StringBuilder(java.lang.String.valueOf(SORT_ICONS)).append("unsortedNY.gif").ToString();
+	internal static string sortAscending = new java.lang.StringBuilder(java.lang.String.valueOf(SORT_ICONS)).append("sort_asc.gif").ToString();
+	internal static string sortDescending = new java.lang.StringBuilder(java.lang.String.valueOf(SORT_ICONS)).append("sort_desc.gif").ToString();
+	internal static string smartHoverLeft = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_left.gif").ToString();
+	internal static string smartHoverRight = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_right.gif").ToString();
+	internal static string smartHoverTop = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_top.gif").ToString();
+	internal static string smartHoverBottom = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_bottom.gif").ToString();
+	internal static string smartHoverVerticalLine = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_vline.gif").ToString();
+	internal static string smartHoverHorizontalLine = new java.lang.StringBuilder(java.lang.String.valueOf(GENERIC_ICONS)).append("smart_hover_hline.gif").ToString();
+	internal static string operatorEqualIncluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_EQUA.gif").ToString();
+	internal static string operatorEqualExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BREQUA.gif")
 			.ToString();
-	internal static string operatorNotEqualIncluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_NEQU.gif").ToString();
-	internal static string operatorNotEqualExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRNEQU.gif")
+	internal static string operatorNotEqualIncluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_NEQU.gif").ToString();
+	internal static string operatorNotEqualExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRNEQU.gif")
 			.ToString();
-	internal static string operatorGreaterInclude = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_GREA.gif").ToString();
-	internal static string operatorGreaterExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRGREA.gif")
+	internal static string operatorGreaterInclude = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_GREA.gif").ToString();
+	internal static string operatorGreaterExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRGREA.gif")
 			.ToString();
-	internal static string operatorGreaterOrEqualIncluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_GREQ.gif").ToString();
-	internal static string operatorNodeEqualIncluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append(
+	internal static string operatorGreaterOrEqualIncluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_GREQ.gif").ToString();
+	internal static string operatorNodeEqualIncluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append(
 			"ST_NODE_FIX_EQ_IN2.gif").ToString();
-	internal static string operatorNodeEqualExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append(
+	internal static string operatorNodeEqualExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append(
 			"ST_NODE_FIX_EQ_EX.gif").ToString();
-	internal static string operatorGreaterOrEqualExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRGREQ.gif").ToString();
-	internal static string operatorLowerInclude = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_LESS.gif").ToString();
-	internal static string operatorLowerExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRLESS.gif").ToString();
-	internal static string operatorLowerOrEqualIncluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_LEEQ.gif").ToString();
-	internal static string operatorLowerOrEqualExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRLEEQ.gif")
+	internal static string operatorGreaterOrEqualExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRGREQ.gif").ToString();
+	internal static string operatorLowerInclude = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_LESS.gif").ToString();
+	internal static string operatorLowerExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRLESS.gif").ToString();
+	internal static string operatorLowerOrEqualIncluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_LEEQ.gif").ToString();
+	internal static string operatorLowerOrEqualExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRLEEQ.gif")
 			.ToString();
-	internal static string operatorBetweenIncluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_IVIN.gif").ToString();
-	internal static string operatorBetweenExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRIVIN.gif")
+	internal static string operatorBetweenIncluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_IVIN.gif").ToString();
+	internal static string operatorBetweenExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRIVIN.gif")
 			.ToString();
-	internal static string operatorBetweenPatternIncluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_PATT.gif").ToString();
-	internal static string operatorBetweenPatternExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRPATT.gif")
+	internal static string operatorBetweenPatternIncluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_PATT.gif").ToString();
+	internal static string operatorBetweenPatternExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRPATT.gif")
 			.ToString();
-	internal static string operatorNotBetweenIncluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_IVEX.gif").ToString();
-	internal static string operatorNotBetweenExcluding = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRIVEX.gif")
+	internal static string operatorNotBetweenIncluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_INCLUDE)).append("S_B_IVEX.gif").ToString();
+	internal static string operatorNotBetweenExcluding = new java.lang.StringBuilder(java.lang.String.valueOf(OPERATORS_ICONS_EXCLUDE)).append("S_BRIVEX.gif")
 			.ToString();
-	internal static string alertGood = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(EXCEPTIONS_ICONS)).append("led_green.gif").ToString();
-	internal static string alertCritical = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(EXCEPTIONS_ICONS)).append("led_yellow.gif").ToString();
-	internal static string alertBad = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(EXCEPTIONS_ICONS)).append("led_red.gif").ToString();
-	internal static string trendUp = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_up.gif").ToString();
-	internal static string trendDown = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_down.gif").ToString();
-	internal static string trendConstant = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_constant.gif").ToString();
-	internal static string trendIncreasing = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_increasing.gif").ToString();
-	internal static string trendDecreasing = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_decreasing.gif")
+	internal static string alertGood = new java.lang.StringBuilder(java.lang.String.valueOf(EXCEPTIONS_ICONS)).append("led_green.gif").ToString();
+	internal static string alertCritical = new java.lang.StringBuilder(java.lang.String.valueOf(EXCEPTIONS_ICONS)).append("led_yellow.gif").ToString();
+	internal static string alertBad = new java.lang.StringBuilder(java.lang.String.valueOf(EXCEPTIONS_ICONS)).append("led_red.gif").ToString();
+	internal static string trendUp = new java.lang.StringBuilder(java.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_up.gif").ToString();
+	internal static string trendDown = new java.lang.StringBuilder(java.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_down.gif").ToString();
+	internal static string trendConstant = new java.lang.StringBuilder(java.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_constant.gif").ToString();
+	internal static string trendIncreasing = new java.lang.StringBuilder(java.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_increasing.gif").ToString();
+	internal static string trendDecreasing = new java.lang.StringBuilder(java.lang.String.valueOf(EXCEPTIONS_ICONS)).append("trend_decreasing.gif")
 			.ToString();
-	internal static string moveUp = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("move_up_12.gif").ToString();
-	internal static string moveUpDisabled = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("move_up_12_disabled.gif")
+	internal static string moveUp = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("move_up_12.gif").ToString();
+	internal static string moveUpDisabled = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("move_up_12_disabled.gif")
 			.ToString();
-	internal static string moveDown = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("move_down_12.gif").ToString();
-	internal static string moveDownDisabled = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(ACTIVITY_ICONS)).append("move_down_12_disabled.gif")
+	internal static string moveDown = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("move_down_12.gif").ToString();
+	internal static string moveDownDisabled = new java.lang.StringBuilder(java.lang.String.valueOf(ACTIVITY_ICONS)).append("move_down_12_disabled.gif")
 			.ToString();
 	/// <summary>
 	/// Only this icon is built from the root with a literal subfolder instead of a folder constant.
 	/// </summary>
-	internal static string tabClose = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/tab/close.gif").ToString();
-	internal static string layout1Row = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout1Row.gif").ToString();
-	internal static string layout2Rows = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout2Rows.gif").ToString();
-	internal static string layout3Rows = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout3Rows.gif").ToString();
-	internal static string layout4Rows = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout4Rows.gif").ToString();
-	internal static string layout1Col = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout1Col.gif").ToString();
-	internal static string layout2Cols = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout2Cols.gif").ToString();
-	internal static string layout3Cols = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout3Cols.gif").ToString();
-	internal static string layout4Cols = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout4Cols.gif").ToString();
-	internal static string layout2ColsWithHeader = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout2ColsWithHeader.gif")
+	internal static string tabClose = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/tab/close.gif").ToString();
+	internal static string layout1Row = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout1Row.gif").ToString();
+	internal static string layout2Rows = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout2Rows.gif").ToString();
+	internal static string layout3Rows = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout3Rows.gif").ToString();
+	internal static string layout4Rows = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout4Rows.gif").ToString();
+	internal static string layout1Col = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout1Col.gif").ToString();
+	internal static string layout2Cols = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout2Cols.gif").ToString();
+	internal static string layout3Cols = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout3Cols.gif").ToString();
+	internal static string layout4Cols = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout4Cols.gif").ToString();
+	internal static string layout2ColsWithHeader = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout2ColsWithHeader.gif")
 			.ToString();
-	internal static string layout2ColsWithFooter = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout2ColsWithFooter.gif")
+	internal static string layout2ColsWithFooter = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout2ColsWithFooter.gif")
 			.ToString();
-	internal static string layout3ColsWithHeader = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout3ColsWithHeader.gif")
+	internal static string layout3ColsWithHeader = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout3ColsWithHeader.gif")
 			.ToString();
-	internal static string layout3ColsWithFooter = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout3ColsWithFooter.gif")
+	internal static string layout3ColsWithFooter = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("Layout3ColsWithFooter.gif")
 			.ToString();
-	internal static string layout2RowsWithLeftBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layout2RowsWithLeftBar = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"Layout2RowsWithLeftBar.gif").ToString();
-	internal static string layout2RowsWithRightBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layout2RowsWithRightBar = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"Layout2RowsWithRightBar.gif").ToString();
-	internal static string layout3RowsWithLeftBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layout3RowsWithLeftBar = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"Layout3RowsWithLeftBar.gif").ToString();
-	internal static string layout3RowsWithRightBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layout3RowsWithRightBar = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"Layout3RowsWithRightBar.gif").ToString();
-	internal static string layoutQuadrat = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutQuadrat.gif").ToString();
-	internal static string layoutQuadratWithHeader = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layoutQuadrat = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutQuadrat.gif").ToString();
+	internal static string layoutQuadratWithHeader = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"LayoutQuadratWithHeader.gif").ToString();
-	internal static string layoutQuadratWithFooter = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layoutQuadratWithFooter = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"LayoutQuadratWithFooter.gif").ToString();
-	internal static string layoutQuadratWithLeftBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layoutQuadratWithLeftBar = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"LayoutQuadratWithLeftBar.gif").ToString();
-	internal static string layoutQuadratWithRightBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layoutQuadratWithRightBar = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"LayoutQuadratWithRightBar.gif").ToString();
-	internal static string layoutQuadratWithHeaderLeftBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layoutQuadratWithHeaderLeftBar = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"LayoutQuadratWithHeaderLeftBar.gif").ToString();
-	internal static string layoutQuadratWithHeaderRightBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append(
+	internal static string layoutQuadratWithHeaderRightBar = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append(
 			"LayoutQuadratWithHeaderRightBar.gif").ToString();
-	internal static string layoutSixpack = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutSixpack.gif").ToString();
-	internal static string layoutFloatingRows = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutFloatingRows.gif")
+	internal static string layoutSixpack = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutSixpack.gif").ToString();
+	internal static string layoutFloatingRows = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutFloatingRows.gif")
 			.ToString();
-	internal static string layoutFloatingColumns = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutFloatingCols.gif")
+	internal static string layoutFloatingColumns = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutFloatingCols.gif")
 			.ToString();
-	internal static string webAnalyzer = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("WebAnalyzer.gif").ToString();
-	internal static string layoutFullWidth = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutFullWidth.gif").ToString();
-	internal static string layoutDetailNavFullWidth = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutDetailNavFullWidth.gif")
+	internal static string webAnalyzer = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("WebAnalyzer.gif").ToString();
+	internal static string layoutFullWidth = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutFullWidth.gif").ToString();
+	internal static string layoutDetailNavFullWidth = new java.lang.StringBuilder(java.lang.String.valueOf(TEMPLATE_IMAGES)).append("LayoutDetailNavFullWidth.gif")
 			.ToString();
-	internal static string subitemFloatingColumnsIcon = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("LayoutFloatingColsIcon.gif")
+	internal static string subitemFloatingColumnsIcon = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("LayoutFloatingColsIcon.gif")
 			.ToString();
-	internal static string subitemFloatingRowsIcon = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("LayoutFloatingRowsIcon.gif")
+	internal static string subitemFloatingRowsIcon = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("LayoutFloatingRowsIcon.gif")
 			.ToString();
-	internal static string subitemFlexIcon = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("FlexIcon.gif").ToString();
-	internal static string subitemGroupPrimaryColor = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("GroupPrimary.gif").ToString();
-	internal static string subitemGroupSapColor = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("GroupSapColor.gif").ToString();
-	internal static string subitemGroupModern = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("GroupModern.gif").ToString();
-	internal static string itemGroupUiControls = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupControls.gif")
+	internal static string subitemFlexIcon = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("FlexIcon.gif").ToString();
+	internal static string subitemGroupPrimaryColor = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("GroupPrimary.gif").ToString();
+	internal static string subitemGroupSapColor = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("GroupSapColor.gif").ToString();
+	internal static string subitemGroupModern = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("GroupModern.gif").ToString();
+	internal static string itemGroupUiControls = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupControls.gif")
 			.ToString();
-	internal static string itemGroupContainer = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupContainer.gif")
+	internal static string itemGroupContainer = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupContainer.gif")
 			.ToString();
-	internal static string itemGroupData = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupTable.gif").ToString();
-	internal static string itemGroupFilter = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupFilter.gif").ToString();
-	internal static string itemGroupMisc = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupMisc.gif").ToString();
-	internal static string itemGroupCharts = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupChart.gif").ToString();
-	internal static string itemGroupDocs = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupDocs.gif").ToString();
-	internal static string chartArea = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Area.gif").ToString();
-	internal static string chartBar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Bar.gif").ToString();
-	internal static string chartColumns = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Columns.gif").ToString();
-	internal static string chartDelta = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("DeltaChart.gif").ToString();
-	internal static string chartDoughnut = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Doughnut.gif").ToString();
-	internal static string chartGantt = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Gantt.gif").ToString();
-	internal static string chartHeatmap = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("HeatMap.gif").ToString();
-	internal static string chartHistogram = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Histogram.gif").ToString();
-	internal static string chartLines = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Lines.gif").ToString();
-	internal static string chartMta = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("MTA.gif").ToString();
-	internal static string chartPie = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Pie.gif").ToString();
-	internal static string chartPolar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Polar.gif").ToString();
-	internal static string chartPortfolio = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Portfolio.gif").ToString();
-	internal static string chartProfileArea = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("ProfileArea.gif").ToString();
-	internal static string chartProfiles = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Profiles.gif").ToString();
-	internal static string chartRadar = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Radar.gif").ToString();
-	internal static string chartScatter = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Scatter.gif").ToString();
-	internal static string chartSpeedometer = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("Speedometer.gif").ToString();
-	internal static string chartSplitPie = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("SplitPie.gif").ToString();
-	internal static string chartTimeScatter = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(CHART_ICONS)).append("TimeScatter.gif").ToString();
+	internal static string itemGroupData = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupTable.gif").ToString();
+	internal static string itemGroupFilter = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupFilter.gif").ToString();
+	internal static string itemGroupMisc = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupMisc.gif").ToString();
+	internal static string itemGroupCharts = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupChart.gif").ToString();
+	internal static string itemGroupDocs = new java.lang.StringBuilder(java.lang.String.valueOf(SUBITEM_ICONS)).append("ImageGroupDocs.gif").ToString();
+	internal static string chartArea = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Area.gif").ToString();
+	internal static string chartBar = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Bar.gif").ToString();
+	internal static string chartColumns = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Columns.gif").ToString();
+	internal static string chartDelta = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("DeltaChart.gif").ToString();
+	internal static string chartDoughnut = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Doughnut.gif").ToString();
+	internal static string chartGantt = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Gantt.gif").ToString();
+	internal static string chartHeatmap = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("HeatMap.gif").ToString();
+	internal static string chartHistogram = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Histogram.gif").ToString();
+	internal static string chartLines = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Lines.gif").ToString();
+	internal static string chartMta = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("MTA.gif").ToString();
+	internal static string chartPie = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Pie.gif").ToString();
+	internal static string chartPolar = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Polar.gif").ToString();
+	internal static string chartPortfolio = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Portfolio.gif").ToString();
+	internal static string chartProfileArea = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("ProfileArea.gif").ToString();
+	internal static string chartProfiles = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Profiles.gif").ToString();
+	internal static string chartRadar = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Radar.gif").ToString();
+	internal static string chartScatter = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Scatter.gif").ToString();
+	internal static string chartSpeedometer = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("Speedometer.gif").ToString();
+	internal static string chartSplitPie = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("SplitPie.gif").ToString();
+	internal static string chartTimeScatter = new java.lang.StringBuilder(java.lang.String.valueOf(CHART_ICONS)).append("TimeScatter.gif").ToString();
 	/// <summary>
 	/// This is declared in the middle of the class, but it is still above its first use, which is
 	/// all textual initialization order needs.
 	/// </summary>
-	private static string MAP_ICONS = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(typeBiMime)).append("base/images/map/").ToString();
-	internal static string mapWestLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_west.gif").ToString();
-	internal static string mapEastRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_east.gif").ToString();
-	internal static string mapNorthUp = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_north.gif").ToString();
-	internal static string mapSouthDown = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_south.gif").ToString();
-	internal static string mapZoomIn = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_zoin.gif").ToString();
-	internal static string mapZoomOut = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_zout.gif").ToString();
-	internal static string mapFullExtent = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_full_extent.gif").ToString();
-	internal static string mapPan = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_pan.gif").ToString();
-	internal static string mapSelect = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(MAP_ICONS)).append("s_geo_select.gif").ToString();
-	private static string PATTERN_MODERN = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERNS)).append("modern/").ToString();
+	private static string MAP_ICONS = new java.lang.StringBuilder(java.lang.String.valueOf(typeBiMime)).append("base/images/map/").ToString();
+	internal static string mapWestLeft = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_west.gif").ToString();
+	internal static string mapEastRight = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_east.gif").ToString();
+	internal static string mapNorthUp = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_north.gif").ToString();
+	internal static string mapSouthDown = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_south.gif").ToString();
+	internal static string mapZoomIn = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_zoin.gif").ToString();
+	internal static string mapZoomOut = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_zout.gif").ToString();
+	internal static string mapFullExtent = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_full_extent.gif").ToString();
+	internal static string mapPan = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_pan.gif").ToString();
+	internal static string mapSelect = new java.lang.StringBuilder(java.lang.String.valueOf(MAP_ICONS)).append("s_geo_select.gif").ToString();
+	private static string PATTERN_MODERN = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERNS)).append("modern/").ToString();
 	/// <summary>
 	/// This is the only ".jpg" here. getDisabled and getHover would turn it into a ".gif" name.
 	/// </summary>
-	internal static string patternModernBackground = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("background_top.jpg").ToString();
-	internal static string patternModernCornerTopLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("corner_top_left.gif").ToString();
-	internal static string patternModernCornerTopRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("corner_top_right.gif")
+	internal static string patternModernBackground = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("background_top.jpg").ToString();
+	internal static string patternModernCornerTopLeft = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("corner_top_left.gif").ToString();
+	internal static string patternModernCornerTopRight = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("corner_top_right.gif")
 			.ToString();
-	internal static string patternModernCornerBottomLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("corner_bottom_left.gif")
+	internal static string patternModernCornerBottomLeft = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("corner_bottom_left.gif")
 			.ToString();
-	internal static string patternModernCornerBottomRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("corner_bottom_right.gif")
+	internal static string patternModernCornerBottomRight = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("corner_bottom_right.gif")
 			.ToString();
-	internal static string patternModernLineTop = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("line_top.gif").ToString();
-	internal static string patternModernLineBottom = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("line_bottom.gif").ToString();
-	internal static string patternModernLineLeft = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("line_left.gif").ToString();
-	internal static string patternModernLineRight = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(PATTERN_MODERN)).append("line_right.gif").ToString();
-	internal static string personalizeIcon = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(VARSCREEN_ICONS)).append("h_add.gif").ToString();
-	internal static string unpersonalizeIcon = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(VARSCREEN_ICONS)).append("h_remove.gif").ToString();
-	internal static string personalizeAllIcon = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(VARSCREEN_ICONS)).append("h_add_all.gif").ToString();
-	internal static string unpersonalizeAllIcon = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(VARSCREEN_ICONS)).append("h_remove_all.gif").ToString();
+	internal static string patternModernLineTop = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("line_top.gif").ToString();
+	internal static string patternModernLineBottom = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("line_bottom.gif").ToString();
+	internal static string patternModernLineLeft = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("line_left.gif").ToString();
+	internal static string patternModernLineRight = new java.lang.StringBuilder(java.lang.String.valueOf(PATTERN_MODERN)).append("line_right.gif").ToString();
+	internal static string personalizeIcon = new java.lang.StringBuilder(java.lang.String.valueOf(VARSCREEN_ICONS)).append("h_add.gif").ToString();
+	internal static string unpersonalizeIcon = new java.lang.StringBuilder(java.lang.String.valueOf(VARSCREEN_ICONS)).append("h_remove.gif").ToString();
+	internal static string personalizeAllIcon = new java.lang.StringBuilder(java.lang.String.valueOf(VARSCREEN_ICONS)).append("h_add_all.gif").ToString();
+	internal static string unpersonalizeAllIcon = new java.lang.StringBuilder(java.lang.String.valueOf(VARSCREEN_ICONS)).append("h_remove_all.gif").ToString();
 	/// <summary>
 	/// The const scheme prefixes are compile-time values and do not depend on the configured root.
 	/// </summary>
@@ -1337,8 +1337,8 @@ public class SharedMimes: pritatix.lang.Object {
 	/// or none is found at all.
 	/// </summary>
 	public static string getDisabled(string mime) {
-		return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(mime, 0,
-				pritatix.lang.String.instancehelper_lastIndexOf(mime, 46)))).append("_disabled.gif").ToString();
+		return new java.lang.StringBuilder(java.lang.String.valueOf(java.lang.String.instancehelper_substring(mime, 0,
+				java.lang.String.instancehelper_lastIndexOf(mime, 46)))).append("_disabled.gif").ToString();
 	}
 
 	/// <summary>
@@ -1347,7 +1347,7 @@ public class SharedMimes: pritatix.lang.Object {
 	/// and nothing here checks that the file exists.
 	/// </summary>
 	public static string getHover(string mime) {
-		return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(mime, 0,
-				pritatix.lang.String.instancehelper_lastIndexOf(mime, 46)))).append("_hover.gif").ToString();
+		return new java.lang.StringBuilder(java.lang.String.valueOf(java.lang.String.instancehelper_substring(mime, 0,
+				java.lang.String.instancehelper_lastIndexOf(mime, 46)))).append("_hover.gif").ToString();
 	}
 }

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.shared
     /// value therefore only reaches callers once they are rebuilt. Until then, old and new keys can
     /// be in use side by side.
     /// </summary>
-    public class SharedText : pritatix.lang.Object
+    public class SharedText : java.lang.Object
     {
         // Fields
         public const string _0004_NEW = "0004_new";

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.util
 	/// Base64 encoding of byte arrays, in the standard alphabet with "=" padding and no line
 	/// breaks.
 	/// </summary>
-	public sealed class Base64 : pritatix.lang.Object
+	public sealed class Base64 : java.lang.Object
 	{
 		private Base64()
 		{

@@ -7,10 +7,10 @@ using IKVM.Attributes;
 
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.util;
 
 
 //namespace: dramevel.ip.bi.util
@@ -20,11 +20,11 @@ namespace dramevel.ip.bi.util
 	/// Static diagnostic console that only writes while switched on; the nested out and err classes
 	/// prefix each line with elapsed time and, in multithreading mode, the thread id.
 	/// </summary>
-	public class BiConsole : pritatix.lang.Object
+	public class BiConsole : java.lang.Object
 	{
 	
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-		private static pritatix.lang.CharSequence PID_BR;
+		private static java.lang.CharSequence PID_BR;
 	
 		/// <summary>
 		/// Captured once in the static constructor, so every elapsed time is measured from class
@@ -59,20 +59,20 @@ namespace dramevel.ip.bi.util
  				long elapsedSeconds = (end - start) / 1000L;
  				// Builds the format "%02d", so each part gets at least two digits with a leading
  				// zero; hours are not wrapped at 24 and can run to three or more digits.
- 				string format = pritatix.lang.String.format("%%0%dd", new object[]{
+ 				string format = java.lang.String.format("%%0%dd", new object[]{
  							    Integer.valueOf(2)
  							});
- 				string seconds = pritatix.lang.String.format(format, new object[]{
+ 				string seconds = java.lang.String.format(format, new object[]{
  							    Long.valueOf(elapsedSeconds % 60L)
  							});
- 				string minutes = pritatix.lang.String.format(format, new object[]{
+ 				string minutes = java.lang.String.format(format, new object[]{
  							    Long.valueOf(elapsedSeconds % 3600L / 60L)
  							});
- 				string hours = pritatix.lang.String.format(format, new object[]{
+ 				string hours = java.lang.String.format(format, new object[]{
  							     Long.valueOf(elapsedSeconds / 
  									  3600L)
  							 });
- 				return new StringBuilder(pritatix.lang.String.valueOf((object)hours)).append(":").append(minutes).append(":").append(seconds).ToString();
+ 				return new StringBuilder(java.lang.String.valueOf((object)hours)).append(":").append(minutes).append(":").append(seconds).ToString();
  			}
 
  		[LineNumberTable(new byte[] { 119, 106, 106, 130, 112, 191, 4, 112, 144,
@@ -88,32 +88,32 @@ namespace dramevel.ip.bi.util
  							{
  								return id;
  							}
- 							timeString = getElapsedTime(start, pritatix.lang.System2.currentTimeMillis());
- 							return new StringBuilder(pritatix.lang.String.valueOf((object)timeString)).append(PID_E).append(id).ToString();
+ 							timeString = getElapsedTime(start, java.lang.System2.currentTimeMillis());
+ 							return new StringBuilder(java.lang.String.valueOf((object)timeString)).append(PID_E).append(id).ToString();
  						}
- 						string threadId = pritatix.lang.String.valueOf(pritatix.lang.Thread.currentThread().getId());
- 						timeString = getElapsedTime(start, pritatix.lang.System2.currentTimeMillis());
+ 						string threadId = java.lang.String.valueOf(java.lang.Thread.currentThread().getId());
+ 						timeString = getElapsedTime(start, java.lang.System2.currentTimeMillis());
  						 if (id != null)
  						 {
  							 // Every output line is wrapped as "<PID:id| time| text |PID:id>", so
  							 // multithreaded lines from different threads can be told apart.
  							 string prefix = new StringBuilder(PID_START).append(threadId).append(PID_E).append(timeString).append(PID_E).ToString();
- 							 StringBuilder result = new StringBuilder(pritatix.lang.String.valueOf((object)prefix));
- 							 pritatix.lang.CharSequence target = PID_BR;
- 							 pritatix.lang.CharSequence replacement;
+ 							 StringBuilder result = new StringBuilder(java.lang.String.valueOf((object)prefix));
+ 							 java.lang.CharSequence target = PID_BR;
+ 							 java.lang.CharSequence replacement;
  							 // Each newline is first followed by a fresh prefix; the later "\n"
  							 // replacement then adds "<PID:" before it, so continuation lines
  							 // carry the same thread id and time.
  							 replacement.__ref = new StringBuilder().append((object)PID_BR.__ref).append(prefix).ToString();
- 							 string tagged = pritatix.lang.String.instancehelper_replace(id.ToString(), target, replacement);
+ 							 string tagged = java.lang.String.instancehelper_replace(id.ToString(), target, replacement);
  							 // Carriage returns are removed before newlines are handled, so "\r\n"
  							 // input does not leave stray "\r" inside the tagged lines.
  							 target.__ref = "\r";
  							 replacement.__ref = "";
- 							 tagged = pritatix.lang.String.instancehelper_replace(tagged, target, replacement);
+ 							 tagged = java.lang.String.instancehelper_replace(tagged, target, replacement);
  							 target.__ref = "\n";
  							 replacement.__ref = "\n" + PID_START;
- 							 tagged = pritatix.lang.String.instancehelper_replace(tagged, target, replacement);
+ 							 tagged = java.lang.String.instancehelper_replace(tagged, target, replacement);
  							 return result.append(tagged).append(PID_MID).append(threadId).append(PID_CLOSE).ToString();
  						 }
  						// A null value still gives a complete tagged line, so the thread id shows
@@ -126,10 +126,10 @@ namespace dramevel.ip.bi.util
  		{
  			object objj1 = 
  				(object)"\n";
- 			pritatix.lang.CharSequence cseq;
+ 			java.lang.CharSequence cseq;
  			cseq.__ref = objj1;
  			PID_BR = cseq;
- 			start = pritatix.lang.System2.currentTimeMillis();
+ 			start = java.lang.System2.currentTimeMillis();
  			working = false;
  			// Starts in plain mode and switched off; both setOn and some setPlain(false) call are
  			// needed before lines carry time stamps.
@@ -155,10 +155,10 @@ namespace dramevel.ip.bi.util
  			if (!plain)
  			{
  				string timeString = 
- 				getElapsedTime(start, pritatix.lang.System2.currentTimeMillis());
+ 				getElapsedTime(start, java.lang.System2.currentTimeMillis());
  				// This goes through out.println after working was set, so the header is itself
  				// prefixed and sent to the file or the console.
- 				BiConsole.@out.println(new StringBuilder(pritatix.lang.String.valueOf((object)
+ 				BiConsole.@out.println(new StringBuilder(java.lang.String.valueOf((object)
  					    timeString)).append(PID_E).append("<PID|TIME|STRING|PAR1|PAR2|PAR3|PAR4|PAR5|PAR6|PAR7|PAR8|PAR9|PAR10").ToString());
  			}
  		}
@@ -218,13 +218,13 @@ namespace dramevel.ip.bi.util
 
 		[SourceFile("BiConsole.java")]
 		[InnerClass(null, Modifiers.Public | Modifiers.Static)]
-		public class @out : pritatix.lang.Object
+		public class @out : java.lang.Object
 		{
 
 			internal static bool useFile;
-			internal static pritatix.io.FileOutputStream outputStream;
+			internal static java.io.FileOutputStream outputStream;
 			internal static byte[] lineBreak;
-			internal static pritatix.io.StringWriter stringWriter;
+			internal static java.io.StringWriter stringWriter;
 
 			[LineNumberTable(new byte[] { 159, 158, 106, 139 })]
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -260,14 +260,14 @@ namespace dramevel.ip.bi.util
 
 			[LineNumberTable(new byte[] { 69, 107, 111, 139 })]
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public static void printStackTrace(pritatix.lang.Exception throwable)
+			public static void printStackTrace(java.lang.Exception throwable)
 			{
 				// Nothing is printed when the stack trace array is null; the trace itself always
 				// goes to standard output, never to the log file.
-				if (pritatix.lang.Throwable.instancehelper_getStackTrace((System.Exception)throwable) != null)
+				if (java.lang.Throwable.instancehelper_getStackTrace((System.Exception)throwable) != null)
 				{
 					printOut(BiConsole.formatThreadId("<exception>"));
-					((pritatix.lang.Throwable)throwable).printStackTrace(pritatix.lang.System2.@out);
+					((java.lang.Throwable)throwable).printStackTrace(java.lang.System2.@out);
 				}
 			}
 
@@ -291,13 +291,13 @@ namespace dramevel.ip.bi.util
                 // standard output unless some other code sets it.
                 if (!useFile)
                 {
-                    pritatix.lang.System2.@out.println(a);
+                    java.lang.System2.@out.println(a);
                     return;
                 }
                 // Double-checked creation: the volatile read skips the lock once the stream
                 // exists, and the second read under the lock keeps two threads from each creating
                 // the file.
-                pritatix.io.FileOutputStream stream = System.Threading.Volatile.Read(ref outputStream);
+                java.io.FileOutputStream stream = System.Threading.Volatile.Read(ref outputStream);
                 try
                 {
                     if (stream == null)
@@ -315,8 +315,8 @@ namespace dramevel.ip.bi.util
                                 StringUtils.string2File(name, "");
                                 // lineBreak must be set before the stream is published, since
                                 // other threads write it as soon as they see a non-null stream.
-                                lineBreak = pritatix.lang.String.instancehelper_getBytes("\r\n", "UTF-8");
-                                stream = new pritatix.io.FileOutputStream(name);
+                                lineBreak = java.lang.String.instancehelper_getBytes("\r\n", "UTF-8");
+                                stream = new java.io.FileOutputStream(name);
                                 System.Threading.Volatile.Write(ref outputStream, stream);
                             }
                         }
@@ -332,19 +332,19 @@ namespace dramevel.ip.bi.util
                         // prints it to standard output instead.
                         line = a.ToString();
                     }
-                    stream.write(pritatix.lang.String.instancehelper_getBytes(line, "UTF-8"));
+                    stream.write(java.lang.String.instancehelper_getBytes(line, "UTF-8"));
                     stream.write(lineBreak);
-                    ((pritatix.io.OutputStream)stream).flush();
+                    ((java.io.OutputStream)stream).flush();
                 }
                 catch (System.Exception ex)
                 {
                     // Only exceptions that map to the Java Exception type fall back to the
                     // console; any other error is rethrown.
-                    if (pritatix.lang.Throwable.__map(ex, typeof(pritatix.lang.Exception), true) == null)
+                    if (java.lang.Throwable.__map(ex, typeof(java.lang.Exception), true) == null)
                     {
                         throw;
                     }
-                    pritatix.lang.System2.@out.println(a);
+                    java.lang.System2.@out.println(a);
                 }
             }
 
@@ -353,7 +353,7 @@ namespace dramevel.ip.bi.util
  				useFile = false;
  				System.Threading.Volatile.Write(ref outputStream, null);
  				lineBreak = (byte[])null;
- 				stringWriter = (pritatix.io.StringWriter)null;
+ 				stringWriter = (java.io.StringWriter)null;
  			}
 
 			[LineNumberTable(8)]
@@ -364,7 +364,7 @@ namespace dramevel.ip.bi.util
 
 			[LineNumberTable(new byte[] { 159, 170, 106, 144 })]
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public static void    println(pritatix.lang.Exception objectToPrintOut)
+			public static void    println(java.lang.Exception objectToPrintOut)
 			{
 				if (BiConsole.isWorking())
 				{
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.util
 					i = 0;
 				if (BiConsole.isWorking())
 				{
-					printOut(BiConsole.formatThreadId(pritatix.lang.Boolean.valueOf(i != 0)));
+					printOut(BiConsole.formatThreadId(java.lang.Boolean.valueOf(i != 0)));
 				}
 			}
 
@@ -394,7 +394,7 @@ namespace dramevel.ip.bi.util
 			{
 				if (BiConsole.isWorking())
 				{
-					printOut(BiConsole.formatThreadId(pritatix.lang.Integer.valueOf(intToPrintOut)));
+					printOut(BiConsole.formatThreadId(java.lang.Integer.valueOf(intToPrintOut)));
 				}
 			}
 
@@ -430,7 +430,7 @@ namespace dramevel.ip.bi.util
 					i = 0;
 				if (BiConsole.isWorking())
 				{
-					printOut(BiConsole.formatThreadId(pritatix.lang.Boolean.valueOf(i != 0)));
+					printOut(BiConsole.formatThreadId(java.lang.Boolean.valueOf(i != 0)));
 				}
 			}
 
@@ -440,7 +440,7 @@ namespace dramevel.ip.bi.util
 			{
 				if (BiConsole.isWorking())
 				{
-					printOut(BiConsole.formatThreadId(pritatix.lang.Integer.valueOf(intToPrintOut)));
+					printOut(BiConsole.formatThreadId(java.lang.Integer.valueOf(intToPrintOut)));
 				}
 			}
 
@@ -457,7 +457,7 @@ namespace dramevel.ip.bi.util
 
 		[SourceFile("BiConsole.java")]
 		[InnerClass(null, Modifiers.Public | Modifiers.Static)]
-		public class err : pritatix.lang.Object
+		public class err : java.lang.Object
 		{
 
             [LineNumberTable(new byte[] { 78, 106, 106, 112, 101, 171 })]
@@ -470,7 +470,7 @@ namespace dramevel.ip.bi.util
 					// lines from all threads stay together in one stream.
 					if (!BiConsole.isMultithreading())
 					{
-						pritatix.lang.System2.err.println(BiConsole.formatThreadId(
+						java.lang.System2.err.println(BiConsole.formatThreadId(
 										       stringToPrintOut));
 					}
 
@@ -490,7 +490,7 @@ namespace dramevel.ip.bi.util
 				{
 					if (!BiConsole.isMultithreading())
 					{
-						pritatix.lang.System2.err.print(BiConsole.formatThreadId(
+						java.lang.System2.err.print(BiConsole.formatThreadId(
 										    stringToPrintOut));
 					}
 

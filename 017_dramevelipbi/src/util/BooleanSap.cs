@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.util
 
     using IKVM.Attributes;
 
-    public class BooleanSap : pritatix.lang.Object
+    public class BooleanSap : java.lang.Object
     {
         [LineNumberTable(8)]
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.util
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool getBoolean(string value)
         {
-            return pritatix.lang.String.instancehelper_equalsIgnoreCase("X", value) ? true : pritatix.lang.String.instancehelper_length(value) == 0 ? false : pritatix.lang.Boolean.valueOf(value).booleanValue();
+            return java.lang.String.instancehelper_equalsIgnoreCase("X", value) ? true : java.lang.String.instancehelper_length(value) == 0 ? false : java.lang.Boolean.valueOf(value).booleanValue();
         }
     }
 }

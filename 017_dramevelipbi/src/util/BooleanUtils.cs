@@ -10,12 +10,12 @@ using __StringComparison = System.StringComparison;
 namespace dramevel.ip.bi.util
 {
 
-	using Boolean = pritatix.lang.Boolean;
+	using Boolean = java.lang.Boolean;
 
 	/// <summary>
 	/// Utility methods for <seealso cref="Boolean"/> values.
 	/// </summary>
-	public sealed class BooleanUtils : pritatix.lang.Object
+	public sealed class BooleanUtils : java.lang.Object
 	{
 
 		/// <summary>

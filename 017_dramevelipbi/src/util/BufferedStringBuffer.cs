@@ -2,9 +2,9 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.util
 {
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.util
 			99, 107, 166, 140, 
 			98, 103, 114, 10, 
 			237, 69, 136
-		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// No entries means no allocation and an empty result.

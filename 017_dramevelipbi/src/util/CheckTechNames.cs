@@ -1,12 +1,12 @@
 using System;
 using System.Runtime;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.util
 {
-	public class CheckTechNames : pritatix.lang.Object
+	public class CheckTechNames : java.lang.Object
 	{
 		/// <summary>
 		/// The check method uses the literal 30 instead of this constant, so both must be changed
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.util
 		public static bool check(string techName)
 		{
 			// A null techName is not guarded here.
-			char[] array = pritatix.lang.String.instancehelper_toCharArray(techName);
+			char[] array = java.lang.String.instancehelper_toCharArray(techName);
 			// An empty name fails the check, and so does any name longer than 30 characters.
 			if (array.Length == 0 || array.Length > 30)
 			{

@@ -8,21 +8,21 @@ using __StringComparison = System.StringComparison;
 
 namespace dramevel.ip.bi.util
 {
-	using ArrayList = pritatix.util.ArrayList;
-	using HashMap = pritatix.util.HashMap;
-	using Hashtable = pritatix.util.Hashtable;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
-	using Set = pritatix.util.Set;
-	using Vector = pritatix.util.Vector;
-	using Math = pritatix.lang.Math;
+	using ArrayList = java.util.ArrayList;
+	using HashMap = java.util.HashMap;
+	using Hashtable = java.util.Hashtable;
+	using List = java.util.List;
+	using Map = java.util.Map;
+	using Set = java.util.Set;
+	using Vector = java.util.Vector;
+	using Math = java.lang.Math;
 
 	/// <summary>
 	/// A set of helper methods to calculate the initial capacity of <seealso cref="List"/>,
 	/// <seealso cref="Set"/> and <seealso cref="Map"/> objects.
 	/// <para> An example of a typical usage is given in the <seealso cref="#calculateHashMapSize(int)"/> method. </para>
 	/// </summary>
-	public sealed partial class CollectionUtils : pritatix.lang.Object
+	public sealed partial class CollectionUtils : java.lang.Object
 	{
 
 

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.util {
     /// <summary>
     /// Properties that ignore null values instead of rejecting them.
     /// </summary>
-    public class ConvenienceProperties : pritatix.util.Properties {
+    public class ConvenienceProperties : java.util.Properties {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute((ushort)10)]
         public ConvenienceProperties() {

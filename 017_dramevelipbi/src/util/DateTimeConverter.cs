@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.util.builder.bi;
 
@@ -9,10 +9,10 @@ namespace dramevel.ip.bi.util {
     /// Static helpers that write and read GMT text forms: a day as yyyyMMdd, a time of day as
     /// HHmmss, and a timestamp as the day, a space and the time of day.
     /// </summary>
-    public class DateTimeConverter : pritatix.lang.Object {
+    public class DateTimeConverter : java.lang.Object {
         [IKVM.Attributes.LineNumberTable(12)]
         static DateTimeConverter() {
-            gmtTimeZone = pritatix.util.TimeZone.getTimeZone("GMT");
+            gmtTimeZone = java.util.TimeZone.getTimeZone("GMT");
         }
 
         [IKVM.Attributes.LineNumberTable(10)]
@@ -21,13 +21,13 @@ namespace dramevel.ip.bi.util {
 
         [IKVM.Attributes.LineNumberTable(new byte[] {159, 157, 102, 134, 159, 6, 147, 103, 104, 106, 104, 113, 104, 137, 104, 137, 107, 137, 
             104, 104, 137, 104, 104, 137, 104})]
-        public static string calendarDayToString(pritatix.util.Calendar gmtCalendar, pritatix.util.Date calendarDay) {
+        public static string calendarDayToString(java.util.Calendar gmtCalendar, java.util.Date calendarDay) {
             if (calendarDay == null)
                 return "";
             // Any calendar not already in GMT is replaced by a fresh GMT calendar, so a caller's
             // calendar in another zone is never changed and the day is always read in GMT.
-            if (gmtCalendar == null || !pritatix.lang.String.instancehelper_equals(gmtTimeZone.getID(), gmtCalendar.getTimeZone().getID()))
-                return DateTimeConverter.calendarDayToString(pritatix.util.Calendar.getInstance(gmtTimeZone), calendarDay);
+            if (gmtCalendar == null || !java.lang.String.instancehelper_equals(gmtTimeZone.getID(), gmtCalendar.getTimeZone().getID()))
+                return DateTimeConverter.calendarDayToString(java.util.Calendar.getInstance(gmtTimeZone), calendarDay);
             // This overwrites the time held by the caller's calendar.
             gmtCalendar.setTime(calendarDay);
             int year = gmtCalendar.@get(1);
@@ -53,14 +53,14 @@ namespace dramevel.ip.bi.util {
         }
 
         [IKVM.Attributes.LineNumberTable(new byte[] {24, 102, 134, 159, 6, 147})]
-        public static string dateTimeToString(pritatix.util.Calendar gmtCalendar, pritatix.util.Date dateTime) {
+        public static string dateTimeToString(java.util.Calendar gmtCalendar, java.util.Date dateTime) {
             if (dateTime == null)
                 return "";
-            if (gmtCalendar == null || !pritatix.lang.String.instancehelper_equals(gmtTimeZone.getID(), gmtCalendar.getTimeZone().getID()))
-                return DateTimeConverter.dateTimeToString(pritatix.util.Calendar.getInstance(gmtTimeZone), dateTime);
+            if (gmtCalendar == null || !java.lang.String.instancehelper_equals(gmtTimeZone.getID(), gmtCalendar.getTimeZone().getID()))
+                return DateTimeConverter.dateTimeToString(java.util.Calendar.getInstance(gmtTimeZone), dateTime);
             // The day part is built through the same GMT path, then a space and the time part
             // follow it.
-            pritatix.lang.StringBuilder stringBuilder = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(DateTimeConverter.calendarDayToString(gmtCalendar, dateTime))).append(" ");
+            java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder(java.lang.String.valueOf(DateTimeConverter.calendarDayToString(gmtCalendar, dateTime))).append(" ");
             long time = dateTime.getTime();
             ulong millisPerDay = 86400000UL;
             long timeOfDay;
@@ -101,22 +101,22 @@ namespace dramevel.ip.bi.util {
         }
 
         [IKVM.Attributes.LineNumberTable(new byte[] {35, 102, 130, 159, 6, 147, 127, 3, 127, 16, 137})]
-        public static pritatix.util.Date stringToCalendarDay(pritatix.util.Calendar gmtCalendar, string value) {
+        public static java.util.Date stringToCalendarDay(java.util.Calendar gmtCalendar, string value) {
             if (value == null)
                 return null;
-            if (gmtCalendar == null || !pritatix.lang.String.instancehelper_equals(gmtTimeZone.getID(), gmtCalendar.getTimeZone().getID()))
+            if (gmtCalendar == null || !java.lang.String.instancehelper_equals(gmtTimeZone.getID(), gmtCalendar.getTimeZone().getID()))
             {
-                pritatix.util.Calendar freshCalendar = pritatix.util.Calendar.getInstance(gmtTimeZone);
+                java.util.Calendar freshCalendar = java.util.Calendar.getInstance(gmtTimeZone);
                 freshCalendar.clear();
                 return DateTimeConverter.stringToCalendarDay(freshCalendar, value);
             }
             // Only an eight-digit yyyyMMdd string that is not all zeros is parsed. Any other
             // length, and the all-zero string, give null.
-            if (value != null && pritatix.lang.String.instancehelper_length(value) == 8 && !pritatix.lang.String.instancehelper_equals("00000000", value)) {
+            if (value != null && java.lang.String.instancehelper_length(value) == 8 && !java.lang.String.instancehelper_equals("00000000", value)) {
                 // The month is written from one but stored from zero, hence the minus one. Fields
                 // the set call does not touch, such as the time of day, keep what the calendar
                 // held before.
-                gmtCalendar.@set(pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(value, 0, 4)), pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(value, 4, 6)) - 1, pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(value, 6, 8)));
+                gmtCalendar.@set(java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(value, 0, 4)), java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(value, 4, 6)) - 1, java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(value, 6, 8)));
                 return gmtCalendar.getTime();
             }
             return null;
@@ -124,14 +124,14 @@ namespace dramevel.ip.bi.util {
 
         [IKVM.Attributes.LineNumberTable(new byte[] {50, 114, 105, 110, 112, 114, 147})]
         public static long stringToTimeSpan(string value) {
-            if (value != null && pritatix.lang.String.instancehelper_length(value) >= 6) {
+            if (value != null && java.lang.String.instancehelper_length(value) >= 6) {
                 // The last four characters are minutes and seconds. Everything before them is the
                 // hour count, so "1000000" reads as 100 hours. Strings shorter than six characters
                 // give 0.
-                int minutesStart = pritatix.lang.String.instancehelper_length(value) - 4;
-                int hours = pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(value, 0, minutesStart));
-                int minutes = pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(value, minutesStart, minutesStart + 2));
-                int seconds = pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(value, minutesStart + 2, minutesStart + 4));
+                int minutesStart = java.lang.String.instancehelper_length(value) - 4;
+                int hours = java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(value, 0, minutesStart));
+                int minutes = java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(value, minutesStart, minutesStart + 2));
+                int seconds = java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(value, minutesStart + 2, minutesStart + 4));
                 // The sum is computed in int before the cast to long, so about 596 hours or more
                 // overflows.
                 return (long) (((hours * 60 + minutes) * 60 + seconds) * 1000);
@@ -140,19 +140,19 @@ namespace dramevel.ip.bi.util {
         }
 
         [IKVM.Attributes.LineNumberTable(new byte[] {61, 113, 130, 105, 98, 103, 111, 111, 102, 103, 101, 142, 101, 136})]
-        public static pritatix.util.Date stringToDateTime(pritatix.util.Calendar gmtCalendar, string value) {
-            if (value == null || pritatix.lang.String.instancehelper_length(value) == 0)
+        public static java.util.Date stringToDateTime(java.util.Calendar gmtCalendar, string value) {
+            if (value == null || java.lang.String.instancehelper_length(value) == 0)
                 return null;
             // Code 32 is the space that separates the day from the time of day.
-            int spaceIndex = pritatix.lang.String.instancehelper_indexOf(value, 32);
-            pritatix.util.Date date;
+            int spaceIndex = java.lang.String.instancehelper_indexOf(value, 32);
+            java.util.Date date;
             if (spaceIndex >= 0) {
-                date = DateTimeConverter.stringToCalendarDay(gmtCalendar, pritatix.lang.String.instancehelper_substring(value, 0, spaceIndex));
-                long timeSpan = DateTimeConverter.stringToTimeSpan(pritatix.lang.String.instancehelper_substring(value, spaceIndex + 1));
+                date = DateTimeConverter.stringToCalendarDay(gmtCalendar, java.lang.String.instancehelper_substring(value, 0, spaceIndex));
+                long timeSpan = DateTimeConverter.stringToTimeSpan(java.lang.String.instancehelper_substring(value, spaceIndex + 1));
                 // A missing or unparsable day leaves only the time span as an offset from the
                 // epoch.
                 if (date == null)
-                    date = new pritatix.util.Date(timeSpan);
+                    date = new java.util.Date(timeSpan);
                 else
                     date.setTime(date.getTime() + timeSpan);
             }
@@ -161,6 +161,6 @@ namespace dramevel.ip.bi.util {
             return date;
         }
 
-        internal static pritatix.util.TimeZone gmtTimeZone;
+        internal static java.util.TimeZone gmtTimeZone;
     }
 }

@@ -3,11 +3,11 @@ using dramevel.ip.bi.util;
 
 namespace dramevel.ip.bi.util
 {
-    public class DateUtils : pritatix.lang.Object
+    public class DateUtils : java.lang.Object
     {
         #region Static Fields
 
-        private static pritatix.util.TimeZone gmtTimeZone;
+        private static java.util.TimeZone gmtTimeZone;
 
         #endregion
 
@@ -22,14 +22,14 @@ namespace dramevel.ip.bi.util
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[]
             {159, 160, 102, 134, 107, 103, 104, 106, 104})]
-        public static System.String dateToString(pritatix.util.Date date)
+        public static System.String dateToString(java.util.Date date)
         {
             if (date == null)
             {
                 return "";
             }
             // Both conversions use GMT so that a date read back matches the text written.
-            pritatix.util.Calendar calendar = pritatix.util.Calendar.getInstance(gmtTimeZone);
+            java.util.Calendar calendar = java.util.Calendar.getInstance(gmtTimeZone);
             calendar.setTime(date);
             int i = calendar.get(1);
             // Calendar months are 0-based, so one is added; March (2) becomes 3.
@@ -40,16 +40,16 @@ namespace dramevel.ip.bi.util
             return i +
                    (j <= 9
                        ? "0" + j
-                       : new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(j)).ToString()) +
+                       : new java.lang.StringBuilder(java.lang.String.valueOf(j)).ToString()) +
                    (k <= 9
                        ? "0" + k
-                       : new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(k)).ToString());
+                       : new java.lang.StringBuilder(java.lang.String.valueOf(k)).ToString());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[]
             {159, 178, 127, 3, 107, 127, 16, 137})]
-        public static pritatix.util.Date stringToDate(System.String dateString)
+        public static java.util.Date stringToDate(System.String dateString)
         {
             // Null, any length other than eight, or the all-zero text yields no date instead of
             // being parsed.
@@ -59,14 +59,14 @@ namespace dramevel.ip.bi.util
             }
             else
             {
-                pritatix.util.Calendar calendar = pritatix.util.Calendar.getInstance(gmtTimeZone);
+                java.util.Calendar calendar = java.util.Calendar.getInstance(gmtTimeZone);
                 // Month text is 1-based but the calendar field is 0-based, so one is subtracted;
                 // "20240315" sets month index 2. The fields are cleared first, so the time of day
                 // is midnight.
                 calendar.clear();
-                calendar.set(pritatix.lang.Integer.parseInt(dateString.Substring(0, 4)),
-                    pritatix.lang.Integer.parseInt(dateString.Substring(4, 2)) - 1,
-                    pritatix.lang.Integer.parseInt(dateString.Substring(6, 2)));
+                calendar.set(java.lang.Integer.parseInt(dateString.Substring(0, 4)),
+                    java.lang.Integer.parseInt(dateString.Substring(4, 2)) - 1,
+                    java.lang.Integer.parseInt(dateString.Substring(6, 2)));
                 return calendar.getTime();
             }
         }
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.util
         [IKVM.Attributes.LineNumberTable(9)]
         static DateUtils()
         {
-            gmtTimeZone = pritatix.util.TimeZone.getTimeZone("GMT");
+            gmtTimeZone = java.util.TimeZone.getTimeZone("GMT");
         }
 
         [IKVM.Attributes.LineNumberTable(7)]

@@ -7,17 +7,17 @@ namespace dramevel.ip.bi.util
 	using INestableException = dramevel.ip.bi.@base.exception.INestableException;
 	using BiStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilder;
 	using BiStringBuilderFactory = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory;
-	using PrintWriter = global::pritatix.io.PrintWriter;
-	using StringWriter = global::pritatix.io.StringWriter;
-	using ClassLoader = global::pritatix.lang.ClassLoader;
-	using Object = global::pritatix.lang.Object;
-	using Exception = global::pritatix.lang.Exception;
-	using Class = global::pritatix.lang.Class;
-	using Method = global::pritatix.lang.reflect.Method;
-	using ArrayList = global::pritatix.util.ArrayList;
-	using List = global::pritatix.util.List;
-	using Locale = global::pritatix.util.Locale;
-	using StringTokenizer = global::pritatix.util.StringTokenizer;
+	using PrintWriter = global::java.io.PrintWriter;
+	using StringWriter = global::java.io.StringWriter;
+	using ClassLoader = global::java.lang.ClassLoader;
+	using Object = global::java.lang.Object;
+	using Exception = global::java.lang.Exception;
+	using Class = global::java.lang.Class;
+	using Method = global::java.lang.reflect.Method;
+	using ArrayList = global::java.util.ArrayList;
+	using List = global::java.util.List;
+	using Locale = global::java.util.Locale;
+	using StringTokenizer = global::java.util.StringTokenizer;
 
 	/// <summary>
 	/// Utilities for exceptions

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.util
 	/// <summary>
 	/// Static helpers only; the private constructor blocks instances.
 	/// </summary>
-	public class FileUtils : global::pritatix.lang.Object
+	public class FileUtils : global::java.lang.Object
 	{
 		public const char FILE_SEPARATOR = '/';
 
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.util
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void deleteFile(string iFilePath)
 		{
-			global::pritatix.io.File file = new global::pritatix.io.File(iFilePath);
+			global::java.io.File file = new global::java.io.File(iFilePath);
 			if (file.exists() && file.canRead())
 			{
 				if (file.isFile())
@@ -39,13 +39,13 @@ namespace dramevel.ip.bi.util
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void deleteFolder(string iFilePath)
 		{
-			global::pritatix.io.File file = new global::pritatix.io.File(iFilePath);
+			global::java.io.File file = new global::java.io.File(iFilePath);
 			if (file.exists() && file.canRead())
 			{
 				if (file.isDirectory())
 				{
-					global::pritatix.io.File[] children = file.listFiles();
-					foreach (global::pritatix.io.File child in children)
+					global::java.io.File[] children = file.listFiles();
+					foreach (global::java.io.File child in children)
 					{
 						if (child.exists() && child.canRead())
 						{
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.util
 		/// matches.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static void copyFolder(global::pritatix.io.File iSourceLocation, global::pritatix.io.File iTargetLocation, string iFileExtension, bool iRemove)
+		private static void copyFolder(global::java.io.File iSourceLocation, global::java.io.File iTargetLocation, string iFileExtension, bool iRemove)
 		{
 			if (iSourceLocation.isDirectory())
 			{
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.util
 				string[] children = iSourceLocation.list();
 				foreach (string iName in children)
 				{
-					copyFolder(new global::pritatix.io.File(iSourceLocation, iName), new global::pritatix.io.File(iTargetLocation, iName), iFileExtension, iRemove);
+					copyFolder(new global::java.io.File(iSourceLocation, iName), new global::java.io.File(iTargetLocation, iName), iFileExtension, iRemove);
 				}
 				// With iRemove, the source folder is deleted only after all of its children were
 				// handled.
@@ -91,15 +91,15 @@ namespace dramevel.ip.bi.util
 					deleteFolder(iSourceLocation.getAbsolutePath());
 				}
 			}
-			else if (global::pritatix.lang.String.instancehelper_length(iFileExtension) == 0 || global::pritatix.lang.String.instancehelper_endsWith(iSourceLocation.getCanonicalPath(), iFileExtension))
+			else if (global::java.lang.String.instancehelper_length(iFileExtension) == 0 || global::java.lang.String.instancehelper_endsWith(iSourceLocation.getCanonicalPath(), iFileExtension))
 			{
-				global::pritatix.io.FileInputStream fileInputStream = new global::pritatix.io.FileInputStream(iSourceLocation);
-				global::pritatix.io.FileOutputStream fileOutputStream;
+				global::java.io.FileInputStream fileInputStream = new global::java.io.FileInputStream(iSourceLocation);
+				global::java.io.FileOutputStream fileOutputStream;
 				try
 				{
-					fileOutputStream = new global::pritatix.io.FileOutputStream(iTargetLocation);
+					fileOutputStream = new global::java.io.FileOutputStream(iTargetLocation);
 				}
-				catch (global::pritatix.io.FileNotFoundException)
+				catch (global::java.io.FileNotFoundException)
 				{
 					// The input stream is already open here, so it is closed before the failure is
 					// passed on.
@@ -139,24 +139,24 @@ namespace dramevel.ip.bi.util
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static global::pritatix.util.List readZipFile(string fileName)
+		public static global::java.util.List readZipFile(string fileName)
 		{
-			global::pritatix.util.List list = new global::pritatix.util.ArrayList();
-			global::pritatix.util.zip.ZipInputStream zipInputStream = null;
-			global::pritatix.io.FileInputStream fileInputStream = null;
+			global::java.util.List list = new global::java.util.ArrayList();
+			global::java.util.zip.ZipInputStream zipInputStream = null;
+			global::java.io.FileInputStream fileInputStream = null;
 			try
 			{
-				fileInputStream = new global::pritatix.io.FileInputStream(fileName);
-				zipInputStream = new global::pritatix.util.zip.ZipInputStream(fileInputStream);
-				for (global::pritatix.util.zip.ZipEntry zipEntry = zipInputStream.getNextEntry(); zipEntry != null; zipEntry = zipInputStream.getNextEntry())
+				fileInputStream = new global::java.io.FileInputStream(fileName);
+				zipInputStream = new global::java.util.zip.ZipInputStream(fileInputStream);
+				for (global::java.util.zip.ZipEntry zipEntry = zipInputStream.getNextEntry(); zipEntry != null; zipEntry = zipInputStream.getNextEntry())
 				{
 				}
 			}
-			catch (global::pritatix.io.FileNotFoundException exception)
+			catch (global::java.io.FileNotFoundException exception)
 			{
 				exception.printStackTrace();
 			}
-			catch (global::pritatix.io.IOException exception)
+			catch (global::java.io.IOException exception)
 			{
 				exception.printStackTrace();
 			}
@@ -183,23 +183,23 @@ namespace dramevel.ip.bi.util
 			}
 			// Names with neither '/' nor '\\' are returned unchanged, skipping the slash
 			// conversion and trimming below.
-			if (global::pritatix.lang.String.instancehelper_indexOf(fileName, 47) == -1 && global::pritatix.lang.String.instancehelper_indexOf(fileName, 92) == -1)
+			if (global::java.lang.String.instancehelper_indexOf(fileName, 47) == -1 && global::java.lang.String.instancehelper_indexOf(fileName, 92) == -1)
 			{
 				return fileName;
 			}
 			string result = null;
 			// A path with ".." is resolved through the file system, so it must exist. A missing
 			// path or a failed resolution yields an empty string, not the input.
-			if (global::pritatix.lang.String.instancehelper_indexOf(fileName, PARENT_DIRECTORY) != -1)
+			if (global::java.lang.String.instancehelper_indexOf(fileName, PARENT_DIRECTORY) != -1)
 			{
-				global::pritatix.io.File file = new global::pritatix.io.File(fileName);
+				global::java.io.File file = new global::java.io.File(fileName);
 				if (file.exists())
 				{
 					try
 					{
 						result = file.getCanonicalPath();
 					}
-					catch (global::pritatix.io.IOException)
+					catch (global::java.io.IOException)
 					{
 						result = "";
 					}
@@ -214,36 +214,36 @@ namespace dramevel.ip.bi.util
 				result = fileName;
 			}
 			// Backslashes become forward slashes, so "a\\b\\" ends as "a/b".
-			result = global::pritatix.lang.String.instancehelper_replace(result, '\\', '/');
+			result = global::java.lang.String.instancehelper_replace(result, '\\', '/');
 			// Only one trailing and one leading slash are removed, so "/a/b/" becomes "a/b" but
 			// "//a" becomes "/a".
-			int length = global::pritatix.lang.String.instancehelper_length(result);
+			int length = global::java.lang.String.instancehelper_length(result);
 			if (length > 0)
 			{
-				if (global::pritatix.lang.String.instancehelper_charAt(result, length - 1) == '/')
+				if (global::java.lang.String.instancehelper_charAt(result, length - 1) == '/')
 				{
-					result = global::pritatix.lang.String.instancehelper_substring(result, 0, length - 1);
+					result = global::java.lang.String.instancehelper_substring(result, 0, length - 1);
 					length += -1;
 				}
-				if (length > 0 && global::pritatix.lang.String.instancehelper_charAt(result, 0) == '/')
+				if (length > 0 && global::java.lang.String.instancehelper_charAt(result, 0) == '/')
 				{
-					result = global::pritatix.lang.String.instancehelper_substring(result, 1);
+					result = global::java.lang.String.instancehelper_substring(result, 1);
 				}
 			}
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static byte[] readFile(global::pritatix.io.File file)
+		public static byte[] readFile(global::java.io.File file)
 		{
-			global::pritatix.io.FileInputStream fileInputStream = new global::pritatix.io.FileInputStream(file);
+			global::java.io.FileInputStream fileInputStream = new global::java.io.FileInputStream(file);
 			byte[] result = global::dramevel.ip.bi.util.StreamUtils.readInputStream(fileInputStream);
 			fileInputStream.close();
 			return result;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void writeFile(global::pritatix.io.File file, byte[] content)
+		public static void writeFile(global::java.io.File file, byte[] content)
 		{
 			// Parent folders are made only for a new file. The file is then overwritten, not
 			// appended to.
@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.util
 			{
 				file.getParentFile().mkdirs();
 			}
-			global::pritatix.io.FileOutputStream fileOutputStream = new global::pritatix.io.FileOutputStream(file);
+			global::java.io.FileOutputStream fileOutputStream = new global::java.io.FileOutputStream(file);
 			try
 			{
 				fileOutputStream.write(content);
@@ -264,31 +264,31 @@ namespace dramevel.ip.bi.util
 				{
 					fileOutputStream.close();
 				}
-				catch (global::pritatix.io.IOException)
+				catch (global::java.io.IOException)
 				{
 				}
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static string readStringFromFile(global::pritatix.io.File file, int bufferSize)
+		public static string readStringFromFile(global::java.io.File file, int bufferSize)
 		{
 			if (file.exists())
 			{
 				// The buffer is sized from the file length at this moment, cast to int.
 				byte[] buffer = new byte[(int)file.length()];
-				global::pritatix.io.BufferedInputStream bufferedInputStream = null;
+				global::java.io.BufferedInputStream bufferedInputStream = null;
 				try
 				{
 					try
 					{
 						// A size of zero or less keeps the stream's default buffer size.
-						bufferedInputStream = ((bufferSize <= 0) ? new global::pritatix.io.BufferedInputStream(new global::pritatix.io.FileInputStream(file)) : new global::pritatix.io.BufferedInputStream(new global::pritatix.io.FileInputStream(file), bufferSize));
+						bufferedInputStream = ((bufferSize <= 0) ? new global::java.io.BufferedInputStream(new global::java.io.FileInputStream(file)) : new global::java.io.BufferedInputStream(new global::java.io.FileInputStream(file), bufferSize));
 						bufferedInputStream.read(buffer, 0, buffer.Length);
 					}
-					catch (global::pritatix.io.IOException exception)
+					catch (global::java.io.IOException exception)
 					{
-						throw new global::pritatix.lang.RuntimeException(exception);
+						throw new global::java.lang.RuntimeException(exception);
 					}
 				}
 				finally
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.util
 					}
 				}
 				// Bytes are decoded as UTF-8, matching what writeStringToFile always writes.
-				return global::pritatix.lang.String.newhelper(buffer, "UTF-8");
+				return global::java.lang.String.newhelper(buffer, "UTF-8");
 			}
 			// A missing file gives null rather than an exception.
 			return null;
@@ -310,9 +310,9 @@ namespace dramevel.ip.bi.util
 		/// be positive, because a zero-length buffer gives reads of zero bytes.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static string readStringFromStream(global::pritatix.io.InputStream stream, int bufferSize)
+		public static string readStringFromStream(global::java.io.InputStream stream, int bufferSize)
 		{
-			global::pritatix.io.ByteArrayOutputStream byteArrayOutputStream = new global::pritatix.io.ByteArrayOutputStream();
+			global::java.io.ByteArrayOutputStream byteArrayOutputStream = new global::java.io.ByteArrayOutputStream();
 			byte[] buffer = new byte[bufferSize];
 			try
 			{
@@ -325,9 +325,9 @@ namespace dramevel.ip.bi.util
 					}
 					byteArrayOutputStream.flush();
 				}
-				catch (global::pritatix.io.IOException exception)
+				catch (global::java.io.IOException exception)
 				{
-					throw new global::pritatix.lang.RuntimeException("Failed to read String from InputStream", exception);
+					throw new global::java.lang.RuntimeException("Failed to read String from InputStream", exception);
 				}
 			}
 			finally
@@ -336,31 +336,31 @@ namespace dramevel.ip.bi.util
 				{
 					byteArrayOutputStream.close();
 				}
-				catch (global::pritatix.io.IOException)
+				catch (global::java.io.IOException)
 				{
 				}
 			}
-			return global::pritatix.lang.String.newhelper(byteArrayOutputStream.toByteArray());
+			return global::java.lang.String.newhelper(byteArrayOutputStream.toByteArray());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void writeStringToFile(global::pritatix.io.File targetFile, string stringToWrite, int bufferSize)
+		public static void writeStringToFile(global::java.io.File targetFile, string stringToWrite, int bufferSize)
 		{
-			global::pritatix.io.BufferedWriter bufferedWriter = null;
-			global::pritatix.io.FileOutputStream fileOutputStream = null;
+			global::java.io.BufferedWriter bufferedWriter = null;
+			global::java.io.FileOutputStream fileOutputStream = null;
 			try
 			{
 				// Parent folders are created first, so a new file can be placed in a deep path.
 				targetFile.getParentFile().mkdirs();
 				targetFile.createNewFile();
-				fileOutputStream = new global::pritatix.io.FileOutputStream(targetFile);
-				bufferedWriter = ((bufferSize <= 0) ? new global::pritatix.io.BufferedWriter(new global::pritatix.io.OutputStreamWriter(fileOutputStream, "UTF-8")) : new global::pritatix.io.BufferedWriter(new global::pritatix.io.OutputStreamWriter(fileOutputStream, "UTF-8"), bufferSize));
+				fileOutputStream = new global::java.io.FileOutputStream(targetFile);
+				bufferedWriter = ((bufferSize <= 0) ? new global::java.io.BufferedWriter(new global::java.io.OutputStreamWriter(fileOutputStream, "UTF-8")) : new global::java.io.BufferedWriter(new global::java.io.OutputStreamWriter(fileOutputStream, "UTF-8"), bufferSize));
 				bufferedWriter.write(stringToWrite);
 				bufferedWriter.flush();
 			}
-			catch (global::pritatix.io.IOException exception)
+			catch (global::java.io.IOException exception)
 			{
-				throw new global::pritatix.lang.RuntimeException(exception);
+				throw new global::java.lang.RuntimeException(exception);
 			}
 			finally
 			{
@@ -372,7 +372,7 @@ namespace dramevel.ip.bi.util
 					{
 						bufferedWriter.close();
 					}
-					catch (global::pritatix.io.IOException)
+					catch (global::java.io.IOException)
 					{
 					}
 				}
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.util
 					{
 						fileOutputStream.close();
 					}
-					catch (global::pritatix.io.IOException)
+					catch (global::java.io.IOException)
 					{
 					}
 				}
@@ -390,7 +390,7 @@ namespace dramevel.ip.bi.util
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool copyFileBin(global::pritatix.io.File sourceFile, global::pritatix.io.File targetFile)
+		public static bool copyFileBin(global::java.io.File sourceFile, global::java.io.File targetFile)
 		{
 			// The copy is skipped only when both the modification time and the length already
 			// match the source. Content is not compared.
@@ -400,7 +400,7 @@ namespace dramevel.ip.bi.util
 			{
 				if (!targetFile.exists())
 				{
-					global::pritatix.io.File parentFolder = targetFile.getParentFile();
+					global::java.io.File parentFolder = targetFile.getParentFile();
 					// The parent is created only when missing. False is returned if it cannot be
 					// created, and nothing is written.
 					if (!parentFolder.isDirectory() && !parentFolder.mkdirs())
@@ -418,31 +418,31 @@ namespace dramevel.ip.bi.util
 				{
 					targetFile.createNewFile();
 				}
-				catch (global::pritatix.io.IOException)
+				catch (global::java.io.IOException)
 				{
 					return false;
 				}
-				global::pritatix.io.FileOutputStream fileOutputStream;
+				global::java.io.FileOutputStream fileOutputStream;
 				try
 				{
-					fileOutputStream = new global::pritatix.io.FileOutputStream(targetFile.getAbsolutePath(), true);
+					fileOutputStream = new global::java.io.FileOutputStream(targetFile.getAbsolutePath(), true);
 				}
-				catch (global::pritatix.io.FileNotFoundException)
+				catch (global::java.io.FileNotFoundException)
 				{
 					return false;
 				}
-				global::pritatix.io.FileInputStream fileInputStream;
+				global::java.io.FileInputStream fileInputStream;
 				try
 				{
-					fileInputStream = new global::pritatix.io.FileInputStream(sourceFile);
+					fileInputStream = new global::java.io.FileInputStream(sourceFile);
 				}
-				catch (global::pritatix.io.FileNotFoundException)
+				catch (global::java.io.FileNotFoundException)
 				{
 					try
 					{
 						fileOutputStream.close();
 					}
-					catch (global::pritatix.io.IOException)
+					catch (global::java.io.IOException)
 					{
 					}
 					return false;
@@ -459,20 +459,20 @@ namespace dramevel.ip.bi.util
 					fileOutputStream.flush();
 					fileOutputStream.close();
 				}
-				catch (global::pritatix.io.IOException)
+				catch (global::java.io.IOException)
 				{
 					try
 					{
 						fileInputStream.close();
 					}
-					catch (global::pritatix.io.IOException)
+					catch (global::java.io.IOException)
 					{
 					}
 					try
 					{
 						fileOutputStream.close();
 					}
-					catch (global::pritatix.io.IOException)
+					catch (global::java.io.IOException)
 					{
 					}
 					return false;
@@ -489,46 +489,46 @@ namespace dramevel.ip.bi.util
 		{
 			// Paths are relative to a "bex" folder under the JVM temp directory, e.g. "x.txt"
 			// becomes "<tmpdir>/bex/x.txt".
-			deleteFile(global::pritatix.lang.System2.getProperty("java.io.tmpdir") + '/' + "bex" + '/' + iFileName);
+			deleteFile(global::java.lang.System2.getProperty("java.io.tmpdir") + '/' + "bex" + '/' + iFileName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void deleteFolderTemp(string iFileName)
 		{
-			deleteFolder(global::pritatix.lang.System2.getProperty("java.io.tmpdir") + '/' + "bex" + '/' + iFileName);
+			deleteFolder(global::java.lang.System2.getProperty("java.io.tmpdir") + '/' + "bex" + '/' + iFileName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void moveFolder(global::pritatix.io.File sourceLocation, global::pritatix.io.File targetLocation)
+		public static void moveFolder(global::java.io.File sourceLocation, global::java.io.File targetLocation)
 		{
 			copyFolder(sourceLocation, targetLocation, "", true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void copyFolder(global::pritatix.io.File sourceLocation, global::pritatix.io.File targetLocation)
+		public static void copyFolder(global::java.io.File sourceLocation, global::java.io.File targetLocation)
 		{
 			copyFolder(sourceLocation, targetLocation, "", false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void copyFolder(global::pritatix.io.File sourceLocation, global::pritatix.io.File targetLocation, string fileExtension)
+		public static void copyFolder(global::java.io.File sourceLocation, global::java.io.File targetLocation, string fileExtension)
 		{
 			copyFolder(sourceLocation, targetLocation, fileExtension, false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static global::pritatix.util.Properties loadProperties(string fileName)
+		public static global::java.util.Properties loadProperties(string fileName)
 		{
-			global::pritatix.util.Properties properties = new global::pritatix.util.Properties();
-			global::pritatix.io.InputStreamReader inputStreamReader = null;
-			global::pritatix.io.FileInputStream fileInputStream = null;
+			global::java.util.Properties properties = new global::java.util.Properties();
+			global::java.io.InputStreamReader inputStreamReader = null;
+			global::java.io.FileInputStream fileInputStream = null;
 			try
 			{
-				fileInputStream = new global::pritatix.io.FileInputStream(fileName);
-				inputStreamReader = new global::pritatix.io.InputStreamReader(fileInputStream, "UTF-8");
+				fileInputStream = new global::java.io.FileInputStream(fileName);
+				inputStreamReader = new global::java.io.InputStreamReader(fileInputStream, "UTF-8");
 				properties.load(inputStreamReader);
 			}
-			catch (global::pritatix.io.IOException)
+			catch (global::java.io.IOException)
 			{
 				// Any read failure, including a missing file, yields null rather than empty
 				// properties.
@@ -551,20 +551,20 @@ namespace dramevel.ip.bi.util
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void saveProperties(string fileName, global::pritatix.util.Properties properties)
+		public static void saveProperties(string fileName, global::java.util.Properties properties)
 		{
-			global::pritatix.io.OutputStreamWriter outputStreamWriter = null;
-			global::pritatix.io.FileOutputStream fileOutputStream = null;
+			global::java.io.OutputStreamWriter outputStreamWriter = null;
+			global::java.io.FileOutputStream fileOutputStream = null;
 			try
 			{
-				fileOutputStream = new global::pritatix.io.FileOutputStream(fileName);
-				outputStreamWriter = new global::pritatix.io.OutputStreamWriter(fileOutputStream, "UTF-8");
+				fileOutputStream = new global::java.io.FileOutputStream(fileName);
+				outputStreamWriter = new global::java.io.OutputStreamWriter(fileOutputStream, "UTF-8");
 				// Stored as UTF-8 with an empty comment line.
 				properties.store(outputStreamWriter, "");
 			}
-			catch (global::pritatix.io.IOException exception)
+			catch (global::java.io.IOException exception)
 			{
-				throw new global::pritatix.lang.RuntimeException(exception);
+				throw new global::java.lang.RuntimeException(exception);
 			}
 			finally
 			{
@@ -587,19 +587,19 @@ namespace dramevel.ip.bi.util
 		{
 			try
 			{
-				global::pritatix.io.File file = new global::pritatix.io.File(iFolderName);
+				global::java.io.File file = new global::java.io.File(iFolderName);
 				if (!file.exists())
 				{
 					file.mkdirs();
 				}
 			}
-			catch (global::pritatix.lang.Exception)
+			catch (global::java.lang.Exception)
 			{
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static global::pritatix.io.FilenameFilter getFileNameFilter(string fileType)
+		public static global::java.io.FilenameFilter getFileNameFilter(string fileType)
 		{
 			return new global::dramevel.ip.bi.util.FileUtils.InternalFilenameFilter(fileType);
 		}
@@ -608,7 +608,7 @@ namespace dramevel.ip.bi.util
 		/// Matches names ending with fileType, ignoring case. The name must be strictly longer than
 		/// the ending, so ".xml" itself is rejected while "a.xml" and "A.XML" pass.
 		/// </summary>
-		internal sealed class InternalFilenameFilter : global::pritatix.lang.Object, global::pritatix.io.FilenameFilter
+		internal sealed class InternalFilenameFilter : global::java.lang.Object, global::java.io.FilenameFilter
 		{
 			private readonly string fileType;
 
@@ -620,14 +620,14 @@ namespace dramevel.ip.bi.util
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public bool accept(global::pritatix.io.File dir, string name)
+			public bool accept(global::java.io.File dir, string name)
 			{
 				bool accepted = false;
-				if (global::pritatix.lang.String.instancehelper_length(name) > global::pritatix.lang.String.instancehelper_length(fileType))
+				if (global::java.lang.String.instancehelper_length(name) > global::java.lang.String.instancehelper_length(fileType))
 				{
-					int suffixStart = global::pritatix.lang.String.instancehelper_length(name) - global::pritatix.lang.String.instancehelper_length(fileType);
-					string suffix = global::pritatix.lang.String.instancehelper_substring(name, suffixStart);
-					accepted = global::pritatix.lang.String.instancehelper_equalsIgnoreCase(fileType, suffix);
+					int suffixStart = global::java.lang.String.instancehelper_length(name) - global::java.lang.String.instancehelper_length(fileType);
+					string suffix = global::java.lang.String.instancehelper_substring(name, suffixStart);
+					accepted = global::java.lang.String.instancehelper_equalsIgnoreCase(fileType, suffix);
 				}
 				return accepted;
 			}

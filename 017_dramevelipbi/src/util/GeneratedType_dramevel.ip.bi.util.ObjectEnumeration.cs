@@ -8,16 +8,16 @@ namespace dramevel.ip.bi.util
 	/// <summary>
 	/// Walks a collection in Enumeration style and offers string-array views of it.
 	/// </summary>
-	public class ObjectEnumeration : global::pritatix.lang.Object
+	public class ObjectEnumeration : global::java.lang.Object
 	{
 		
 		[global::IKVM.Attributes.Signature("Ljava/util/Collection<Ljava/lang/Object;>;")]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::pritatix.util.Collection collection;
+		private global::java.util.Collection collection;
 		
 		[global::IKVM.Attributes.Signature("Ljava/util/Iterator<Ljava/lang/Object;>;")]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::pritatix.util.Iterator iterator;
+		private global::java.util.Iterator iterator;
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 171, 104, 108, 113 })]
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.util
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/Collection<Ljava/lang/Object;>;)V")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 181, 104, 103, 113 })]
-		public ObjectEnumeration(global::pritatix.util.Collection collection) 
+		public ObjectEnumeration(global::java.util.Collection collection) 
 		{
 			this.collection = collection;
 			this.iterator = this.collection.iterator();

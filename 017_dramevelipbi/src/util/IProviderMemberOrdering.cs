@@ -14,6 +14,6 @@ namespace dramevel.ip.bi.util
 		/// <returns> the first member which matches the request. </returns>
 		[IKVM.Attributes.Signature("<T::Lcom/sap/ip/bi/base/application/base/IObject;P:Lcom/sap/ip/bi/base/constants/Constant;" +
 	">(Ljava/lang/String;TP;Ljava/util/Collection<TT;>;)TT;")]
-		ApplicationObject getFirstMember(System.String memberName, Constant constant, pritatix.util.Collection members);
+		ApplicationObject getFirstMember(System.String memberName, Constant constant, java.util.Collection members);
 	}
 }

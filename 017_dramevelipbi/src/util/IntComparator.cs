@@ -1,22 +1,22 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.util
 {
 	[Signature("Ljava/lang/Object;Ljava/util/Comparator<Ljava/lang/Integer;>;")]
-	[Implements(new string[] { "bali.util.Comparator" })]
-	public class IntComparator : pritatix.lang.Object, pritatix.util.Comparator
+	[Implements(new string[] { "java.util.Comparator" })]
+	public class IntComparator : java.lang.Object, java.util.Comparator
 	{
 		internal bool m_isAscending;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 158, 107, 138 })]
-		public virtual int compare(pritatix.lang.Integer o1, pritatix.lang.Integer o2)
+		public virtual int compare(java.lang.Integer o1, java.lang.Integer o2)
 		{
 			if (m_isAscending)
 			{
@@ -42,11 +42,11 @@ namespace dramevel.ip.bi.util
 		public virtual int compare(object o1, object o2)
 		{
 			// Casts throw when either argument is not an Integer.
-			return compare((pritatix.lang.Integer)o1, (pritatix.lang.Integer)o2);
+			return compare((java.lang.Integer)o1, (java.lang.Integer)o2);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Comparator.Equals(object other)
+		bool java.util.Comparator.Equals(object other)
 		{
 			return Equals(other);
 		}

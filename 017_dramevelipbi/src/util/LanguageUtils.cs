@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 using IKVM.Attributes;
 
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.util
 	/// Converts between two-letter language and country codes and the vendor's two-letter language
 	/// keys, in both directions.
 	/// </summary>
-	public class LanguageUtils : global::pritatix.lang.Object
+	public class LanguageUtils : global::java.lang.Object
 	{
 		[LineNumberTable(new byte[]
 		{

@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using pritatix.security;
-using pritatix.util;
+using java.security;
+using java.util;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util.builder.bi;
 
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.util
 	/// <summary>
 	/// utility class for computing MD5 of strings.
 	/// </summary>
-	public class MD5Utils : pritatix.lang.Object
+	public class MD5Utils : java.lang.Object
 	{
 		/// <summary>
 		/// Index equals nibble value, so entry 10 is "A"; output digits are upper case.
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.util
 			try
 			{
 				MD5Utils.MESSAGE_DIGEST.reset();
-				return MD5Utils.byteArrayToHexString(MD5Utils.MESSAGE_DIGEST.digest(pritatix.lang.String.instancehelper_getBytes(value, "UTF-8")));
+				return MD5Utils.byteArrayToHexString(MD5Utils.MESSAGE_DIGEST.digest(java.lang.String.instancehelper_getBytes(value, "UTF-8")));
 			}
 			finally
 			{
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.util
 				while (iterator.hasNext())
 				{
 					object item = iterator.next();
-					MD5Utils.MESSAGE_DIGEST.update(item as byte[] ?? pritatix.lang.String.instancehelper_getBytes(pritatix.lang.String.valueOf(item), "UTF-8"));
+					MD5Utils.MESSAGE_DIGEST.update(item as byte[] ?? java.lang.String.instancehelper_getBytes(java.lang.String.valueOf(item), "UTF-8"));
 				}
 				return MD5Utils.byteArrayToHexString(MD5Utils.MESSAGE_DIGEST.digest());
 			}

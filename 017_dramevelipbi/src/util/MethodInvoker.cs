@@ -1,7 +1,7 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.lang.reflect;
-using pritatix.util;
+using java;
+using java.lang;
+using java.lang.reflect;
+using java.util;
 using dramevel.ip.bi;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util.builder.bi;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.util
 			103, 139, 137, 127, 51, 98, 105, 108, 137, 104, 108, 137, 168,
 			127, 17, 98
 		})]
-		public static object callMethod(object targetObject, pritatix.lang.reflect.Method method, object parameterObject)
+		public static object callMethod(object targetObject, java.lang.reflect.Method method, object parameterObject)
 		{
 			try {
 				object[] parameters = new object[] {
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.util
 			}
 			catch (InvocationTargetException invocationException) {
 				Throwable.__map(invocationException, true);
-				pritatix.lang.Exception cause = (pritatix.lang.Exception)invocationException.getTargetException();
+				java.lang.Exception cause = (java.lang.Exception)invocationException.getTargetException();
 				if (cause is RuntimeException) {
 					throw Throwable.__unmap((RuntimeException) cause);
 				}
@@ -67,12 +67,12 @@ namespace dramevel.ip.bi.util
 			109, 103, 247, 61, 255, 16, 71, 141, 172, 127,
 			10, 102, 109, 45, 255, 16, 70
 		})]
-		public static pritatix.lang.reflect.Method getMethod(object targetObject, string methodName, Class parameterClass)
+		public static java.lang.reflect.Method getMethod(object targetObject, string methodName, Class parameterClass)
 		{
 			Class targetClass = Object.instancehelper_getClass(targetObject);
-			pritatix.lang.reflect.Method method = null;
+			java.lang.reflect.Method method = null;
 			// For example, "a.b.C:setValue". Only one parameter class is remembered per key.
-			string key = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(targetClass.getName())).append(":").append(methodName).ToString();
+			string key = new java.lang.StringBuilder(java.lang.String.valueOf(targetClass.getName())).append(":").append(methodName).ToString();
 			bool sameParameterClass = false;
 			bool known;
 			lock (doNotLookupMethodMap) {
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.util
 			// A lookup with a parameter class other than the cached one is retried, and a new
 			// failure overwrites the cached class. The lookup runs outside the lock.
 			if (!known || !sameParameterClass) {
-				Class[] parameterTypes = new pritatix.lang.Class[] {
+				Class[] parameterTypes = new java.lang.Class[] {
 					parameterClass
 				};
 				try {
@@ -113,8 +113,8 @@ namespace dramevel.ip.bi.util
 			string transferName;
 			// PVTR is special-cased. For example, prefix "set", name "PVTR" and suffix "" give
 			// "setPassiveValueTransfer".
-			if (pritatix.lang.String.instancehelper_equals(name, PVTR)) {
-				transferBuilder = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof (MethodInvoker).TypeHandle), pritatix.lang.String.instancehelper_length(prefix) + pritatix.lang.String.instancehelper_length(name) + pritatix.lang.String.instancehelper_length(suffix));
+			if (java.lang.String.instancehelper_equals(name, PVTR)) {
+				transferBuilder = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof (MethodInvoker).TypeHandle), java.lang.String.instancehelper_length(prefix) + java.lang.String.instancehelper_length(name) + java.lang.String.instancehelper_length(suffix));
 				transferBuilder.append(prefix);
 				transferBuilder.append(PASSIVE_VALUE_TRANSFER);
 				transferBuilder.append(suffix);
@@ -124,18 +124,18 @@ namespace dramevel.ip.bi.util
 			// Other names are lowercased and split on '_' and '.', and each word is capitalised.
 			// For example, "set" and "MEASURE_TYPE" give "setMeasureType". StringTokenizer returns
 			// no empty tokens, so charAt(0) always has a character.
-			string lowerName = pritatix.lang.String.instancehelper_toLowerCase(name, Locale.ENGLISH);
+			string lowerName = java.lang.String.instancehelper_toLowerCase(name, Locale.ENGLISH);
 			// The summed lengths serve only as a capacity hint for the pooled builder.
-			BiStringBuilder builder = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof (MethodInvoker).TypeHandle), pritatix.lang.String.instancehelper_length(prefix) + pritatix.lang.String.instancehelper_length(lowerName) + pritatix.lang.String.instancehelper_length(suffix));
+			BiStringBuilder builder = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof (MethodInvoker).TypeHandle), java.lang.String.instancehelper_length(prefix) + java.lang.String.instancehelper_length(lowerName) + java.lang.String.instancehelper_length(suffix));
 			builder.append(prefix);
-			pritatix.util.StringTokenizer tokenizer = new pritatix.util.StringTokenizer(lowerName, "_.");
+			java.util.StringTokenizer tokenizer = new java.util.StringTokenizer(lowerName, "_.");
 			string word;
 			while (tokenizer.hasMoreTokens()) {
 				word = tokenizer.nextToken();
-				int firstChar = pritatix.lang.String.instancehelper_charAt(word, 0);
-				int upperChar = pritatix.lang.Character.toUpperCase((char) firstChar);
+				int firstChar = java.lang.String.instancehelper_charAt(word, 0);
+				int upperChar = java.lang.Character.toUpperCase((char) firstChar);
 				builder.append((char) upperChar);
-				string rest = pritatix.lang.String.instancehelper_substring(word, 1, pritatix.lang.String.instancehelper_length(word));
+				string rest = java.lang.String.instancehelper_substring(word, 1, java.lang.String.instancehelper_length(word));
 				builder.append(rest);
 			}
 			builder.append(suffix);
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.util
 		[IKVM.Attributes.LineNumberTable(29)]
 		static MethodInvoker()
 		{
-			doNotLookupMethodMap = new pritatix.util.HashMap();
+			doNotLookupMethodMap = new java.util.HashMap();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -165,13 +165,13 @@ namespace dramevel.ip.bi.util
 		})]
 		[IKVM.Attributes.Throws(new string[]
 		{
-			"bali.lang.NoSuchMethodException"
+			"java.lang.NoSuchMethodException"
 		})]
 		public static object callMethod(object targetObject, string methodName, Class parameterClass, object parameterObject)
 		{
 			// A null method means the lookup failed now or earlier, and the caller gets an error
 			// instead of an invocation.
-			pritatix.lang.reflect.Method method = getMethod(targetObject, methodName, parameterClass);
+			java.lang.reflect.Method method = getMethod(targetObject, methodName, parameterClass);
 			if (method == null) {
 				throw Throwable.__unmap(new NoSuchMethodException(methodName));
 			}

@@ -2,9 +2,9 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
 using dramevel.ip.bi.@base.application.@base;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.util
 {

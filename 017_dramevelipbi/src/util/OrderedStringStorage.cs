@@ -8,14 +8,14 @@ namespace dramevel.ip.bi.util
     /// Keeps strings in insertion order and allows duplicates; addElement rejects null, but the
     /// insert methods do not check for it.
     /// </summary>
-    public class OrderedStringStorage : pritatix.lang.Object
+    public class OrderedStringStorage : java.lang.Object
     {
         [Signature("Ljava/util/ArrayList<Ljava/lang/String;>;")]
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.ArrayList strings;
+        private java.util.ArrayList strings;
 
         [Signature("()Ljava/util/Collection<Ljava/lang/String;>;")]
-        public virtual pritatix.util.Collection elements()
+        public virtual java.util.Collection elements()
         {
             // Returns the live backing list, so changes made through it show up in this storage.
             return strings;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.util
         public OrderedStringStorage()
         {
             OrderedStringStorage orderedStringStorage = this;
-            strings = new pritatix.util.ArrayList();
+            strings = new java.util.ArrayList();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.util
             // the exact size is made; a clone is returned either way, so the caller's array and
             // the result are different objects.
             strings = (string[])(object[])this.strings.toArray((object[])strings);
-            return (string[])(object)pritatix.lang.Object.instancehelper_clone((object)strings);
+            return (string[])(object)java.lang.Object.instancehelper_clone((object)strings);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.util
         public OrderedStringStorage(int initialSize)
         {
             OrderedStringStorage orderedStringStorage = this;
-            strings = new pritatix.util.ArrayList(initialSize);
+            strings = new java.util.ArrayList(initialSize);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.util
             // added this way is non-null.
             if (@string == null)
             {
-                throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.NullPointerException("String to store is null."));
+                throw java.lang.Throwable.__unmap((Exception)new java.lang.NullPointerException("String to store is null."));
             }
             strings.@add((object)@string);
         }
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.util
         {
             // Appends a copy of the other storage's elements in their order; the other storage is
             // not changed.
-            strings.addAll((pritatix.util.Collection)(object)stringStorage.strings);
+            strings.addAll((java.util.Collection)(object)stringStorage.strings);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.util
         {
             // Inserts all of the other storage's elements as one block starting at index, keeping
             // their order.
-            strings.addAll(index, (pritatix.util.Collection)(object)stringStorage.strings);
+            strings.addAll(index, (java.util.Collection)(object)stringStorage.strings);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.util
         {
             // Despite the plural name, only the first equal string is removed; true if one was
             // found.
-            return ((pritatix.util.AbstractCollection)strings).@remove((object)@string);
+            return ((java.util.AbstractCollection)strings).@remove((object)@string);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -171,20 +171,20 @@ namespace dramevel.ip.bi.util
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [LineNumberTable(new byte[] { 160, 101, 139, 98, 110, 110, 102, 99, 101, 254, 59, 232, 73 })]
         public override string ToString()
         {
             // Elements are joined with the platform line separator, with none before the first or
             // after the last.
-            string property = pritatix.lang.System2.getProperty("line.separator");
+            string property = java.lang.System2.getProperty("line.separator");
             // Stays null when the storage is empty, so an empty storage prints as null rather than
             // "".
             string joined = null;
             for (int i = 0; i < size(); i++)
             {
-                string element = pritatix.lang.String.instancehelper_toString(elementAt(i));
-                joined = ((joined == null) ? element : new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)joined)).append(property).append(element)
+                string element = java.lang.String.instancehelper_toString(elementAt(i));
+                joined = ((joined == null) ? element : new java.lang.StringBuilder(java.lang.String.valueOf((object)joined)).append(property).append(element)
                     .ToString());
             }
 

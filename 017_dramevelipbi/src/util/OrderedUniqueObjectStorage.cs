@@ -9,16 +9,16 @@ namespace dramevel.ip.bi.util
 	/// Keeps keys and values in insertion order in two parallel lists, with a map for key lookup;
 	/// all three must change together to stay aligned.
 	/// </summary>
-	public class OrderedUniqueObjectStorage : pritatix.lang.Object
+	public class OrderedUniqueObjectStorage : java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/ArrayList<Ljava/lang/Object;>;")]
-		private pritatix.util.ArrayList keysStorage;
+		private java.util.ArrayList keysStorage;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/ArrayList<Ljava/lang/Object;>;")]
-		private pritatix.util.ArrayList values;
+		private java.util.ArrayList values;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/HashMap<Ljava/lang/Object;Ljava/lang/Object;>;")]
-		private pritatix.util.HashMap content;
+		private java.util.HashMap content;
 
 		[LineNumberTable(70), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int size()
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.util
 		{
 			keys = this.keysStorage.toArray(keys);
 			// The result is cloned, so the caller gets a different array from the one passed in.
-			return (object[])pritatix.lang.Object.instancehelper_clone(keys);
+			return (object[])java.lang.Object.instancehelper_clone(keys);
 		}
 
 		[LineNumberTable(new byte[]
@@ -58,11 +58,11 @@ namespace dramevel.ip.bi.util
 			// Nulls are refused because a null from getElement is what marks an absent key.
 			if (key == null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException("Key for inserting String is null."));
+				throw java.lang.Throwable.__unmap(new java.lang.NullPointerException("Key for inserting String is null."));
 			}
 			if (objectValue == null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException("String for inserting is null."));
+				throw java.lang.Throwable.__unmap(new java.lang.NullPointerException("String for inserting is null."));
 			}
 			object element = this.getElement(key);
 			int insertIndex = index;
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.util
 		{
 			// New keys are counted first so capacity grows once, not once per insert.
 			int newKeyCount = 0;
-			pritatix.util.Iterator iterator = objectValueStorage.keysStorage.iterator();
+			java.util.Iterator iterator = objectValueStorage.keysStorage.iterator();
 			while (iterator.hasNext())
 			{
 				object key = iterator.next();
@@ -179,9 +179,9 @@ namespace dramevel.ip.bi.util
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public OrderedUniqueObjectStorage()
 		{
-			this.keysStorage = new pritatix.util.ArrayList();
-			this.values = new pritatix.util.ArrayList();
-			this.content = new pritatix.util.HashMap();
+			this.keysStorage = new java.util.ArrayList();
+			this.values = new java.util.ArrayList();
+			this.content = new java.util.HashMap();
 		}
 
 		[LineNumberTable(new byte[]
@@ -190,9 +190,9 @@ namespace dramevel.ip.bi.util
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		public OrderedUniqueObjectStorage(int initialSize)
 		{
-			this.keysStorage = new pritatix.util.ArrayList(initialSize);
-			this.values = new pritatix.util.ArrayList(initialSize);
-			this.content = new pritatix.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
+			this.keysStorage = new java.util.ArrayList(initialSize);
+			this.values = new java.util.ArrayList(initialSize);
+			this.content = new java.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
 		}
 
 		[LineNumberTable(80), MethodImpl(MethodImplOptions.NoInlining)]
@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.util
 		}
 
 		[Signature("()Ljava/util/Collection<Ljava/lang/Object;>;")]
-		public virtual pritatix.util.Collection elements()
+		public virtual java.util.Collection elements()
 		{
 			// The live value list is returned, so changes made through it bypass the key list and
 			// map.
@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.util
 		}
 
 		[Signature("()Ljava/util/Collection<Ljava/lang/Object;>;")]
-		public virtual pritatix.util.Collection keys()
+		public virtual java.util.Collection keys()
 		{
 			return this.keysStorage;
 		}
@@ -339,11 +339,11 @@ namespace dramevel.ip.bi.util
 		{
 			161, 34, 139, 98, 110, 110, 102, 99,
 			101, 254, 59, 232, 73
-		}), NameSig("toString", "()Lbali.lang.String;"), MethodImpl(MethodImplOptions.NoInlining)]
+		}), NameSig("toString", "()Ljava.lang.String;"), MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			// Returns null, not an empty string, when the storage is empty.
-			string property = pritatix.lang.System2.getProperty("line.separator");
+			string property = java.lang.System2.getProperty("line.separator");
 			string joined = null;
 			int i = 0;
 			int count = this.size();

@@ -11,15 +11,15 @@ namespace dramevel.ip.bi.util
     /// </summary>
     public class OrderedUniqueStringStorage
     {
-        private pritatix.util.ArrayList keyList;
-        private pritatix.util.ArrayList values;
-        private pritatix.util.HashMap strings;
+        private java.util.ArrayList keyList;
+        private java.util.ArrayList values;
+        private java.util.HashMap strings;
         public virtual int size()
         {
             return keyList.size();
         }
 
-        public virtual pritatix.util.Collection keys()
+        public virtual java.util.Collection keys()
         {
             return keyList;
         }
@@ -77,11 +77,11 @@ namespace dramevel.ip.bi.util
             // Key must not be null
             if (key == null)
             {
-                throw new pritatix.lang.NullPointerException("Key for inserting String is null.");
+                throw new java.lang.NullPointerException("Key for inserting String is null.");
             }
             if (@string == null)
             {
-                throw new pritatix.lang.NullPointerException("String for inserting is null.");
+                throw new java.lang.NullPointerException("String for inserting is null.");
             }
 
             // Because null strings are rejected above, a null lookup result here reliably means
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.util
         {
             // Start by ensuring that we have the correct capacity
             int additionalKeys = 0;
-            pritatix.util.Iterator enumerator = stringStorage.keyList.iterator();
+            java.util.Iterator enumerator = stringStorage.keyList.iterator();
             while (enumerator.hasNext())
             {
                 System.String key = (System.String)enumerator.next();
@@ -180,17 +180,17 @@ namespace dramevel.ip.bi.util
         // Create an instance with a default initial size
         public OrderedUniqueStringStorage()
         {
-            keyList = new pritatix.util.ArrayList();
-            values = new pritatix.util.ArrayList();
-            strings = new pritatix.util.HashMap();
+            keyList = new java.util.ArrayList();
+            values = new java.util.ArrayList();
+            strings = new java.util.HashMap();
         }
 
         // Create an instance with a specified initial size
         public OrderedUniqueStringStorage(int initialSize)
         {
-            keyList = new pritatix.util.ArrayList(initialSize);
-            values = new pritatix.util.ArrayList(initialSize);
-            strings = new pritatix.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
+            keyList = new java.util.ArrayList(initialSize);
+            values = new java.util.ArrayList(initialSize);
+            strings = new java.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
         }
 
         public virtual bool isEmpty()
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.util
             return (System.String)keyList.get(index);
         }
 
-        public virtual pritatix.util.Collection elements()
+        public virtual java.util.Collection elements()
         {
             return values;
         }

@@ -1,14 +1,14 @@
 using System;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.util
 {
 	/// <summary>
 	/// Both static checks have empty bodies; calling them does nothing.
 	/// </summary>
-	public class PerformanceCheck : pritatix.lang.Object
+	public class PerformanceCheck : java.lang.Object
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(7)]

@@ -2,15 +2,15 @@ using System;
 using IKVM.Runtime;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.service.resource;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.util
 {
 
-	public class PropertiesUtils : pritatix.lang.Object
+	public class PropertiesUtils : java.lang.Object
 	{
 		[LineNumberTable(new byte[]
 	{
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.util
 	})]
 		public static Properties convertToProperties(byte[] byteArray)
 		{
-			pritatix.io.ByteArrayInputStream byteArrayInputStream = new pritatix.io.ByteArrayInputStream(byteArray);
+			java.io.ByteArrayInputStream byteArrayInputStream = new java.io.ByteArrayInputStream(byteArray);
 			Properties properties = new Properties();
 			try
 			{
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.util
 			}
 			catch (IOException oex)
 			{
-				string str = pritatix.lang.String.newhelper(byteArray);
+				string str = java.lang.String.newhelper(byteArray);
 				ResourceException.ng();
 				throw Throwable.__unmap(new ResourceException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PropertiesUtils).TypeHandle), "0001", new object[]
 				{

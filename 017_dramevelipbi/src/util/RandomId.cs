@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.util {
     using System;
 
-    using pritatix;
+    using java;
 
     using dramevel.ip.bi.util.builder.bi;
 
@@ -11,12 +11,12 @@ namespace dramevel.ip.bi.util {
     /// Builds random identifiers made of digits and ASCII letters. It is not a cryptographic
     /// generator.
     /// </summary>
-    public class RandomId : pritatix.lang.Object {
+    public class RandomId : java.lang.Object {
         /// <summary>
         /// One generator is shared by all calls. It is seeded with the clock, so two processes that
         /// start in the same millisecond produce the same sequence.
         /// </summary>
-        private static pritatix.util.Random m_pRandomGenerator;
+        private static java.util.Random m_pRandomGenerator;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         public static void EnsureInitialized() {
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.util {
         }
         [IKVM.Attributes.LineNumberTableAttribute(17)]
         static RandomId() {
-            m_pRandomGenerator = new pritatix.util.Random(pritatix.lang.System2.currentTimeMillis());
+            m_pRandomGenerator = new java.util.Random(java.lang.System2.currentTimeMillis());
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 164, 134 })]

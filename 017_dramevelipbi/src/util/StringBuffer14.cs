@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.util
 {
-    using pritatix;
+    using java;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
     using dramevel.ip.bi.@base.exception;
@@ -10,32 +10,32 @@ namespace dramevel.ip.bi.util
     /// Wraps a runtime StringBuffer that is looked up and driven only through reflection, so no
     /// compile-time reference to that type is needed.
     /// </summary>
-    public class StringBuffer14 : pritatix.lang.Object
+    public class StringBuffer14 : java.lang.Object
     {
         
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-        private static pritatix.lang.Class[] CONSTRUCTOR_SIGNATURE;
+        private static java.lang.Class[] CONSTRUCTOR_SIGNATURE;
         
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-        private static pritatix.lang.Class[] APPEND_SIGNATURE;
+        private static java.lang.Class[] APPEND_SIGNATURE;
         
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-        private static pritatix.lang.Class[] REPLACE_SIGNATURE;
+        private static java.lang.Class[] REPLACE_SIGNATURE;
         
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-        private static pritatix.lang.Class[] INDEX_OF_SIGNATUR;
+        private static java.lang.Class[] INDEX_OF_SIGNATUR;
         
-        private static pritatix.lang.Class CLASS;
+        private static java.lang.Class CLASS;
         
-        private static pritatix.lang.reflect.Constructor CONSTRUCTOR;
+        private static java.lang.reflect.Constructor CONSTRUCTOR;
         
         private object o;
         
-        private static pritatix.lang.reflect.Method APPEND_METHOD;
+        private static java.lang.reflect.Method APPEND_METHOD;
         
-        private static pritatix.lang.reflect.Method REPLACE_METHOD;
+        private static java.lang.reflect.Method REPLACE_METHOD;
         
-        private static pritatix.lang.reflect.Method INDEX_OF_METHOD;
+        private static java.lang.reflect.Method INDEX_OF_METHOD;
         
         [LineNumberTable(new byte[] {
                 159, 155, 147, 152, 159, 9, 248, 74})]
@@ -43,16 +43,16 @@ namespace dramevel.ip.bi.util
         {
             // Parameter type lists used to resolve the reflected members; each must match the
             // target method's signature exactly or the lookup fails.
-            CONSTRUCTOR_SIGNATURE = new pritatix.lang.Class[] {
-                    pritatix.lang.Integer.TYPE};
-            APPEND_SIGNATURE = new pritatix.lang.Class[] {
-                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(pritatix.lang.String).TypeHandle)};
-            REPLACE_SIGNATURE = new pritatix.lang.Class[] {
-                    pritatix.lang.Integer.TYPE,
-                    pritatix.lang.Integer.TYPE,
-                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(pritatix.lang.String).TypeHandle)};
-            INDEX_OF_SIGNATUR = new pritatix.lang.Class[] {
-                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(pritatix.lang.String).TypeHandle)};
+            CONSTRUCTOR_SIGNATURE = new java.lang.Class[] {
+                    java.lang.Integer.TYPE};
+            APPEND_SIGNATURE = new java.lang.Class[] {
+                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(java.lang.String).TypeHandle)};
+            REPLACE_SIGNATURE = new java.lang.Class[] {
+                    java.lang.Integer.TYPE,
+                    java.lang.Integer.TYPE,
+                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(java.lang.String).TypeHandle)};
+            INDEX_OF_SIGNATUR = new java.lang.Class[] {
+                    ikvm.runtime.Util.getClassFromTypeHandle(typeof(java.lang.String).TypeHandle)};
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.util
                         // instances; nothing here synchronizes the first lookup.
                         if (CLASS == null)
                         {
-                            CLASS = pritatix.lang.Class.forName("java.lang.StringBuffer");
+                            CLASS = java.lang.Class.forName("java.lang.StringBuffer");
                         }
                         if (CONSTRUCTOR == null)
                         {
@@ -77,8 +77,8 @@ namespace dramevel.ip.bi.util
                         }
                         // The size is boxed because reflective construction takes its arguments as
                         // an object array.
-                        o = CONSTRUCTOR.newInstance(new pritatix.lang.Integer[] {
-                                    new pritatix.lang.Integer(size)});
+                        o = CONSTRUCTOR.newInstance(new java.lang.Integer[] {
+                                    new java.lang.Integer(size)});
                         return;
                     }
                 }
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.util
                     // Checked exceptions thrown by the reflective calls are mapped and rewrapped
                     // as an unchecked internal error; anything that does not map is rethrown as it
                     // is.
-                    pritatix.lang.Exception t = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(e, typeof(pritatix.lang.Exception), true)));
+                    java.lang.Exception t = ((java.lang.Exception)(java.lang.Throwable.__map(e, typeof(java.lang.Exception), true)));
                     if (t == null)
                     {
                         throw;
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.util
                 }
                 catch (System.Exception e)
                 {
-                    pritatix.lang.Exception t = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(e, typeof(pritatix.lang.Exception), true)));
+                    java.lang.Exception t = ((java.lang.Exception)(java.lang.Throwable.__map(e, typeof(java.lang.Exception), true)));
                     if (t == null)
                     {
                         throw;
@@ -149,8 +149,8 @@ namespace dramevel.ip.bi.util
                             REPLACE_METHOD = CLASS.getMethod("replace", REPLACE_SIGNATURE);
                         }
                         arguments = new object[] {
-                                new pritatix.lang.Integer(start),
-                                new pritatix.lang.Integer(end),
+                                new java.lang.Integer(start),
+                                new java.lang.Integer(end),
                                 r};
                         REPLACE_METHOD.invoke(o, arguments);
                         return;
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.util
                 }
                 catch (System.Exception e)
                 {
-                    pritatix.lang.Exception t = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(e, typeof(pritatix.lang.Exception), true)));
+                    java.lang.Exception t = ((java.lang.Exception)(java.lang.Throwable.__map(e, typeof(java.lang.Exception), true)));
                     if (t == null)
                     {
                         throw;
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.util
                 {
                     object[] arguments;
                     object result;
-                    pritatix.lang.Integer integerValue;
+                    java.lang.Integer integerValue;
                     int idx;
                     {
                         if (INDEX_OF_METHOD == null)
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.util
                         // returning, so a missing match comes back as whatever negative value the
                         // buffer reports.
                         result = INDEX_OF_METHOD.invoke(o, arguments);
-                        integerValue = ((pritatix.lang.Integer)(result));
+                        integerValue = ((java.lang.Integer)(result));
                         int value = integerValue.intValue();
                         idx = value;
                         return ((int)(idx));
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.util
                 }
                 catch (System.Exception e)
                 {
-                    pritatix.lang.Exception t = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(e, typeof(pritatix.lang.Exception), true)));
+                    java.lang.Exception t = ((java.lang.Exception)(java.lang.Throwable.__map(e, typeof(java.lang.Exception), true)));
                     if (t == null)
                     {
                         throw;
@@ -211,12 +211,12 @@ namespace dramevel.ip.bi.util
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(112)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             // Delegates to the wrapped buffer, so the text built so far is returned, not this
             // wrapper's identity.
-            return pritatix.lang.Object.instancehelper_toString(this.o);
+            return java.lang.Object.instancehelper_toString(this.o);
         }
     }
 }

@@ -1,9 +1,9 @@
 using System;
 using dramevel.ip.bi.util;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
-using Collection = pritatix.util.Collection;
-using Iterator = pritatix.util.Iterator;
+using Collection = java.util.Collection;
+using Iterator = java.util.Iterator;
 
 
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.util
 	/// Wraps a string collection with one iterator created at construction, so the enumeration can
 	/// be walked only once, while size, contains and toArray always see the whole collection.
 	/// </summary>
-	public class StringEnumeration:pritatix.lang.Object
+	public class StringEnumeration:java.lang.Object
 	{
 		[LineNumberTable(137)]
 		public virtual string nextElement()

@@ -1,7 +1,7 @@
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.util.zip;
+using java.io;
+using java.lang;
+using java.util;
+using java.util.zip;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util.builder.bi;
 using ikvm.runtime;
@@ -610,7 +610,7 @@ namespace dramevel.ip.bi.util
 
 		private static bool CharisSurrogate(char c)
 		{
-			throw new NoClassDefFoundError("bali.lang.Character$UnicodeBlock");
+			throw new NoClassDefFoundError("java.lang.Character$UnicodeBlock");
 		}
 
 		/// <summary>
@@ -711,7 +711,7 @@ namespace dramevel.ip.bi.util
 
 		public static bool matchStar(string source, string pattern, bool wildcardEnd)
 		{
-			throw new IllegalAccessError("Try to access method bali.util.StringTokenizer.<init>(Lbali.lang.String;Lbali.lang.String;Z)V from class dramevel.ip.bi.util.StringUtils");
+			throw new IllegalAccessError("Try to access method java.util.StringTokenizer.<init>(Ljava.lang.String;Ljava.lang.String;Z)V from class dramevel.ip.bi.util.StringUtils");
 		}
 
 		public static string encodeUrl(string @string)
@@ -721,7 +721,7 @@ namespace dramevel.ip.bi.util
 				return null;
 			}
 
-			return pritatix.net.URLEncoder.encode(@string, "UTF-8");
+			return java.net.URLEncoder.encode(@string, "UTF-8");
 		}
 
 		public static string decodeUrl(string @string)
@@ -731,7 +731,7 @@ namespace dramevel.ip.bi.util
 				return null;
 			}
 
-			return pritatix.net.URLDecoder.decode(@string, "UTF-8");
+			return java.net.URLDecoder.decode(@string, "UTF-8");
 		}
 
 		public static byte[] compress(byte[] bytes)

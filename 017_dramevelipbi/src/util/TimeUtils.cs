@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java.lang;
+using java.text;
+using java.util;
 using dramevel.ip.bi.util.builder.bi;
 using ikvm.runtime;
 using IKVM.Attributes;

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.util
 	/// Flag with the values TRUE, FALSE and DEFAULT. DEFAULT reads as false through getBoolean but
 	/// keeps its own name.
 	/// </summary>
-	public class TriStateBool : pritatix.lang.Object
+	public class TriStateBool : java.lang.Object
 	{
 		
 		internal static TriStateBool s_default;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.util
 		
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
 		[IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/util/TriStateBool;>;")]
-		private static pritatix.util.Map s_all;
+		private static java.util.Map s_all;
 		
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private string m_constant;
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.util
 		static TriStateBool()
 		{
 			// The map is created first, because the constructors below put into it.
-			TriStateBool.s_all = new pritatix.util.HashMap();
+			TriStateBool.s_all = new java.util.HashMap();
 			TriStateBool.s_true = new TriStateBool("TRUE", true);
 			TriStateBool.s_false = new TriStateBool("FALSE", false);
 			// DEFAULT maps to false, so getBoolean and getAsStringX cannot tell it apart from
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.util
 			TriStateBool.s_default = new TriStateBool("DEFAULT", false);
 		}
 		
-		[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.m_constant;

@@ -3,24 +3,24 @@ namespace dramevel.ip.bi.util {
 using System;
 using System.Runtime.CompilerServices;
 
-using Comparable = pritatix.lang.Comparable;
-using ArrayList  = pritatix.util.ArrayList;
-using Collections = pritatix.util.Collections;
-using List       = pritatix.util.List;
-using Map        = pritatix.util.Map;
+using Comparable = java.lang.Comparable;
+using ArrayList  = java.util.ArrayList;
+using Collections = java.util.Collections;
+using List       = java.util.List;
+using Map        = java.util.Map;
 
 //*!
 //* !Program UniqueAndSortedStorage
 //*
 //* ! unique and sorted storage
 //*!*/
-public class UniqueAndSortedStorage : pritatix.lang.Object
+public class UniqueAndSortedStorage : java.lang.Object
 {
   [MethodImpl(MethodImplOptions.NoInlining)]
   public UniqueAndSortedStorage() 
   {
     this.map = null;
-    this.map = new pritatix.util.HashMap();
+    this.map = new java.util.HashMap();
   }
 
   /// <summary>
@@ -49,12 +49,12 @@ public class UniqueAndSortedStorage : pritatix.lang.Object
   public virtual string[] get()
   {
     var list = new ArrayList(this.map.values());
-    Collections.sort((pritatix.util.List) list);
+    Collections.sort((java.util.List) list);
     string[] array;
     int index = 0;
 
-    for (array = new string[((pritatix.util.List) list).size()]; index < array.Length; ++index)
-      array[index] = ((UniqueAndSortedStorage.PositionedValue) ((pritatix.util.List) list).get(index)).value;
+    for (array = new string[((java.util.List) list).size()]; index < array.Length; ++index)
+      array[index] = ((UniqueAndSortedStorage.PositionedValue) ((java.util.List) list).get(index)).value;
     return array;
   }
 
@@ -67,7 +67,7 @@ public class UniqueAndSortedStorage : pritatix.lang.Object
 
 private   Map map;
 
-  internal sealed class PositionedValue : pritatix.lang.Object, Comparable, System.IComparable
+  internal sealed class PositionedValue : java.lang.Object, Comparable, System.IComparable
   {
   [MethodImpl(MethodImplOptions.NoInlining)]
     public PositionedValue(UniqueAndSortedStorage outer, int position, int ordinalNumber, string value) 

@@ -3,17 +3,17 @@ namespace dramevel.ip.bi.util
   /**
    * The Class UniqueStringStorage.
    */
-  public class UniqueStringStorage : pritatix.lang.Object
+  public class UniqueStringStorage : java.lang.Object
   {
     /** The strings. */
-    private readonly pritatix.util.HashMap strings;
+    private readonly java.util.HashMap strings;
 
     /**
      * Instantiates a new unique string storage.
      */
     public UniqueStringStorage()
     {
-      strings = new pritatix.util.HashMap();
+      strings = new java.util.HashMap();
     }
 
     /**
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.util
     {
       // The requested size is passed through CollectionUtils.calculateHashMapSize rather than used
       // directly as the map capacity.
-      strings = new pritatix.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
+      strings = new java.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
     }
 
     /**
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.util
      * Keys.
      * @return the collection
      */
-    public virtual pritatix.util.Collection keys()
+    public virtual java.util.Collection keys()
     {
       return strings.keySet();
     }
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.util
      * Elements.
      * @return the collection
      */
-    public virtual pritatix.util.Collection elements()
+    public virtual java.util.Collection elements()
     {
       return strings.values();
     }
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.util
       // Null values are refused, so getElement returning null always means the key is absent,
       // never a stored null.
       if (@string != null) return (string)strings.put(key, @string);
-      else throw new pritatix.lang.NullPointerException("String to store is null.");
+      else throw new java.lang.NullPointerException("String to store is null.");
     }
 
     /**
@@ -232,10 +232,10 @@ namespace dramevel.ip.bi.util
      */
     public override string ToString()
     {
-      string lineBreak = pritatix.lang.System2.getProperty("line.separator");
+      string lineBreak = java.lang.System2.getProperty("line.separator");
 
       string nameList = null;
-      pritatix.util.Iterator iterator = strings.keySet().iterator();
+      java.util.Iterator iterator = strings.keySet().iterator();
       while (iterator.hasNext())
       {
         object key = iterator.next();

@@ -1,7 +1,7 @@
 using dramevel.ip.bi.util.builder.bi;
 
 namespace dramevel.ip.bi.util {
-   public class XSSBaseEncoder : pritatix.lang.Object {
+   public class XSSBaseEncoder : java.lang.Object {
       public static string escapeXmlFull(string unescaped) {
          if (unescaped == null) {
             return null;
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.util {
                if (character > 4095) {
                   builder.append('\\');
                   builder.append('u');
-                  hex = pritatix.lang.Integer.toHexString(character).ToUpperInvariant();
+                  hex = java.lang.Integer.toHexString(character).ToUpperInvariant();
 
                   for (int hexIndex = 0; hexIndex < hex.Length; ++hexIndex) {
                      builder.append(hex[hexIndex]);
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.util {
                   builder.append('\\');
                   builder.append('u');
                   builder.append('0');
-                  hex = pritatix.lang.Integer.toHexString(character).ToUpperInvariant();
+                  hex = java.lang.Integer.toHexString(character).ToUpperInvariant();
 
                   for (int hexIndex = 0; hexIndex < hex.Length; ++hexIndex) {
                      builder.append(hex[hexIndex]);
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.util {
                   builder.append('u');
                   builder.append('0');
                   builder.append('0');
-                  hex = pritatix.lang.Integer.toHexString(character).ToUpperInvariant();
+                  hex = java.lang.Integer.toHexString(character).ToUpperInvariant();
 
                   for (int hexIndex = 0; hexIndex < hex.Length; ++hexIndex) {
                      builder.append(hex[hexIndex]);
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.util {
                            builder.append('u');
                            builder.append('0');
                            builder.append('0');
-                           hex = pritatix.lang.Integer.toHexString(character).ToUpperInvariant();
+                           hex = java.lang.Integer.toHexString(character).ToUpperInvariant();
 
                            for (int hexIndex = 0; hexIndex < hex.Length; ++hexIndex) {
                               builder.append(hex[hexIndex]);
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.util {
                            builder.append('0');
                            builder.append('0');
                            builder.append('0');
-                           hex = pritatix.lang.Integer.toHexString(character).ToUpperInvariant();
+                           hex = java.lang.Integer.toHexString(character).ToUpperInvariant();
 
                            for (int hexIndex = 0; hexIndex < hex.Length; ++hexIndex) {
                               builder.append(hex[hexIndex]);

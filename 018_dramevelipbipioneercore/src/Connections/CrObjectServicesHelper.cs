@@ -29,8 +29,8 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.BwIna;
 using DrameVel.Cof.Framework.Extensions;
 using DrameVel.Cof.Interfaces.Logging;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.pioneer.core.Connections
 {

@@ -4,8 +4,8 @@ using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.@base.service.connection;
 using dramevel.ip.bi.@base.service.connection.impl;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.pioneer.common.connectivity;
 
 /// <summary>

@@ -4,7 +4,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.command;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.command;
 using System;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.@base.command;
 

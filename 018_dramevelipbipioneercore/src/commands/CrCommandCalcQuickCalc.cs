@@ -619,7 +619,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             IQvStructure lOtherStruct = null;
             // When the loop ends, lOtherStruct holds the last structure that differs from the
             // selected one. With exactly two structures, that is the other structure.
-            pritatix.util.Iterator lStructIterator = ((pritatix.util.List)((ISelector)lJavaQueryView).getStructures()).iterator();
+            java.util.Iterator lStructIterator = ((java.util.List)((ISelector)lJavaQueryView).getStructures()).iterator();
             while (lStructIterator.hasNext())
             {
                 IQvStructure lStruct = lStructIterator.next() as IQvStructure;
@@ -634,7 +634,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 return false;
             }
             bool lIsCompatible = true;
-            pritatix.util.Iterator lMemberIterator = ((IInfoObjectMemberAccessor)lOtherStruct).getMembers().iterator();
+            java.util.Iterator lMemberIterator = ((IInfoObjectMemberAccessor)lOtherStruct).getMembers().iterator();
             while (lMemberIterator.hasNext())
             {
                 if (lIsCompatible == false)
@@ -650,7 +650,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 {
                     continue;
                 }
-                pritatix.util.Iterator lCellIterator = ((pritatix.lang.Iterable)lStructMember.getDataCells()).iterator();
+                java.util.Iterator lCellIterator = ((java.lang.Iterable)lStructMember.getDataCells()).iterator();
                 DataCellCurrencyOrUnitAwareness.AwarenessState lOldState = DataCellCurrencyOrUnitAwareness.AwarenessState.None;
                 while (lCellIterator.hasNext())
                 {
@@ -695,7 +695,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             List<Boolean> lListOfCurrencyAwareness = new List<Boolean>();
             foreach (IQvStructureMember iStructureMember in iStructureMembers)
             {
-                pritatix.util.Iterator lCellIterator = ((pritatix.lang.Iterable)iStructureMember.getDataCells()).iterator();
+                java.util.Iterator lCellIterator = ((java.lang.Iterable)iStructureMember.getDataCells()).iterator();
                 while (lCellIterator.hasNext())
                 {
                     IQvDataCell lDataCell = lCellIterator.next() as IQvDataCell;

@@ -93,10 +93,10 @@ namespace dramevel.ip.bi.pioneer.core.commands
         private List<KeyValuePair<string, string>> GetVariableValues(IVariableProcessor variableProcessor)
         {
             List<KeyValuePair<string, string>> variableValues = new List<KeyValuePair<string, string>>();
-            pritatix.util.List inputVariables = variableProcessor.getInputVariables();
-            for (int index = 0; index < ((pritatix.util.List)inputVariables).size(); ++index)
+            java.util.List inputVariables = variableProcessor.getInputVariables();
+            for (int index = 0; index < ((java.util.List)inputVariables).size(); ++index)
             {
-                if (((pritatix.util.List)inputVariables).get(index) is IProcessorVariable processorVariable)
+                if (((java.util.List)inputVariables).get(index) is IProcessorVariable processorVariable)
                     variableValues.Add(new KeyValuePair<string, string>(processorVariable.getTechnicalName(), processorVariable.getInputString()));
             }
             return variableValues;
@@ -109,11 +109,11 @@ namespace dramevel.ip.bi.pioneer.core.commands
             dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector selector = iPlanningFunction?.BicsPlanningFunction?.getSelector();
             if (selector == null)
                 return filterValues;
-            pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)selector.getEffectiveSelection().getCartesianProduct().getComponents()).unmodifiableIterator();
+            java.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)selector.getEffectiveSelection().getCartesianProduct().getComponents()).unmodifiableIterator();
             dramevel.ip.bi.@base.application.@base.IUnmodifiableList characteristicsExt = selector.getCharacteristicsExt();
-            while (((pritatix.util.Iterator)iterator).hasNext())
+            while (((java.util.Iterator)iterator).hasNext())
             {
-                dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent component = (dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)((pritatix.util.Iterator)iterator).next();
+                dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent component = (dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)((java.util.Iterator)iterator).next();
                 // Components whose characteristic cannot hold a selection state are skipped,
                 // because the generated SetFilterInputString returns false for them and the test
                 // assert would fail.

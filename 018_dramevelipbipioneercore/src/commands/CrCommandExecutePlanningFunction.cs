@@ -26,8 +26,8 @@ using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.@base.application.service.@base;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.planning;
 using String = System.String;
 using Exception = System.Exception;
@@ -240,7 +240,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                     // The content and name go into the service description's extended properties,
                     // so the planning function picks up the upload when it executes later, not at
                     // this point.
-                    pritatix.util.Map propsExt = planningObjectBicsObject.getServiceDescription().getPropertiesExt();
+                    java.util.Map propsExt = planningObjectBicsObject.getServiceDescription().getPropertiesExt();
                     // It is ok to write the file entirely in memory, 
                     // for the scenario defining a maximum file size is within the versions etc.
                     // The service receives UTF-8; a file that is not UTF-8 is read in the system code page.

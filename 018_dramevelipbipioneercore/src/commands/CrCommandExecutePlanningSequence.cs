@@ -11,7 +11,7 @@ using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.planning.impl;
 
 namespace dramevel.ip.bi.pioneer.core.commands

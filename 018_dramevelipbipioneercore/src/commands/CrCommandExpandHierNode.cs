@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         /// True only when both lists exist and hold the same distinct member strings, regardless of
         /// order.
         /// </summary>
-        protected bool CheckIfOuterCharMembersAreEqual(pritatix.util.Iterator dependentOuterCharMembersIterator, pritatix.util.Iterator masterOuterCharMembersStringListIterator)
+        protected bool CheckIfOuterCharMembersAreEqual(java.util.Iterator dependentOuterCharMembersIterator, java.util.Iterator masterOuterCharMembersStringListIterator)
         {
             List<string> dependentOuterCharMembersList = GetOuterCharMembersAsStringList(dependentOuterCharMembersIterator);
             List<string> masterOuterCharMembersList = GetOuterCharMembersAsStringList(masterOuterCharMembersStringListIterator);
@@ -287,7 +287,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         /// Returns null for a null iterator and an empty list for an empty one; duplicates by
         /// string are dropped and first order is kept.
         /// </summary>
-        protected List<string> GetOuterCharMembersAsStringList(pritatix.util.Iterator iIterator)
+        protected List<string> GetOuterCharMembersAsStringList(java.util.Iterator iIterator)
         {
             List<string> backList = null;
             if (iIterator != null)

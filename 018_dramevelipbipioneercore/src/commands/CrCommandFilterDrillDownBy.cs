@@ -465,7 +465,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 // axis.
                 Values.Clear();
                 IModifiableList characteristics = null;
-                pritatix.util.Iterator iter = null;
+                java.util.Iterator iter = null;
                 IQvCharacteristic characteristic = null;
                 CoCommandValue commandValue = null;
                 //Create SortedList for free dimensions only.

@@ -8,7 +8,7 @@ using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.main;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

@@ -1,7 +1,7 @@
 /*preserve-biConsumerServices-references*/
 using System;
 using System.Threading;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.pioneer.common.commands;

@@ -474,7 +474,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
 		private void AddCharacteristicAndParameter(IQueryView iBICSQueryView, IQvCharacteristic iBICSCharacteristic)
 		{
-			pritatix.util.List lList = null;
+			java.util.List lList = null;
 
 			if ((iBICSQueryView != null) && (iBICSCharacteristic != null))
 			{

@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                             // full attribute list, with no duplicates of attributes that were
                             // already shown.
                             qvCharacteristic.getResultSetAttributes().clear();
-                            pritatix.util.Iterator enumerator = qvCharacteristic.getAttributes().iterator();
+                            java.util.Iterator enumerator = qvCharacteristic.getAttributes().iterator();
                             while (enumerator.hasNext())
                             {
                                 IQvAttribute attribute = (IQvAttribute)enumerator.next();

@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                           // so the entry appears disabled rather than missing.
                           doShowContextMenu = true;
                           IQvFormula theIQvFormula = (IQvFormula)theOlapMember;
-                          pritatix.util.List theIciQueryViewError = theIQvStructure.getFormulaCapabilities().checkFormulaDependencies(theIQvFormula, true);
+                          java.util.List theIciQueryViewError = theIQvStructure.getFormulaCapabilities().checkFormulaDependencies(theIQvFormula, true);
                           // A non-null error from checkFormulaDependencies means other parts of
                           // the structure still depend on this formula, so deleting it stays
                           // disabled.

@@ -14,9 +14,9 @@ namespace dramevel.ip.bi.pioneer.core.commands
     using dramevel.ip.bi.pioneer.common.utils;
     using dramevel.ip.bi.pioneer.common.views;
     using dramevel.ip.bi.pioneer.core.models;
-    using pritatix.util;
+    using java.util;
     using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
-    using pritatix;
+    using java;
 
     /// <summary>
     /// Moves the selected characteristic before another one on the same axis, or to the last

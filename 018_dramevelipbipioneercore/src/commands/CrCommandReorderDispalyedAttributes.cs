@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
             if (mCharacteristic.Characteristic == null) return false;
 
-            pritatix.util.List l = ((IQvAttributeContainer)mCharacteristic.Characteristic).getResultSetAttributes();
+            java.util.List l = ((IQvAttributeContainer)mCharacteristic.Characteristic).getResultSetAttributes();
             int sIdx = l.indexOf(mSource.Attribute);
             int tIdx = l.indexOf(mTarget.Attribute);
             // Both attributes must currently be in the result-set attribute list, or the list is

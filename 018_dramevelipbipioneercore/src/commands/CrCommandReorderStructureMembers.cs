@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
             if (!(src.getCharacteristic() is IQvStructure)) return false;
 
             IQvStructure c = (IQvStructure)src.getCharacteristic();
-            pritatix.util.List l = c.getResultSetSorting().getPredefinedMembersOrder();
+            java.util.List l = c.getResultSetSorting().getPredefinedMembersOrder();
 
             // Both members must be present in the predefined order list.
             int sIdx = l.indexOf(src);

@@ -1,13 +1,13 @@
 using System;
-using pritatix;
+using java;
 using System.Collections.Generic;
-//BaliPackageImportsBegin - Do not remove this line!
+//JavaPackageImportsBegin - Do not remove this line!
 
 using BiCommon;
 
 
 
-//BaliPackageImportsEnd - Do not remove this line!
+//JavaPackageImportsEnd - Do not remove this line!
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
                 // Allowed statuses depend on the cell context. An empty or missing list produces a
                 // notification instead of an empty menu.
-                pritatix.util.List workStatusList = mWorkStatusManager.GetWorkStatusListForContext(CrWorkStatusContext.ExtractCellContext(mModel, mWorkStatusManager, false));
+                java.util.List workStatusList = mWorkStatusManager.GetWorkStatusListForContext(CrWorkStatusContext.ExtractCellContext(mModel, mWorkStatusManager, false));
                 if (workStatusList == null || workStatusList.size() == 0)
                 {
                     Values.Clear();
@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 return false;
             }
                 
-            pritatix.util.List lockCharacteristics = mWorkStatusManager.GetLockCharacteristics() as pritatix.util.List;
+            java.util.List lockCharacteristics = mWorkStatusManager.GetLockCharacteristics() as java.util.List;
             // No lock characteristics means there is nothing to lock, so the status cannot be set.
             if (lockCharacteristics == null || lockCharacteristics.size() == 0)
             {

@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-//BaliPackageImportsBegin - Do not remove this line!
+using java;
+//JavaPackageImportsBegin - Do not remove this line!
 
 using BiCommon;
 
@@ -10,7 +10,7 @@ using DrameVel.Cof.Interfaces.Logging;
 
 
 
-//BaliPackageImportsEnd - Do not remove this line!
+//JavaPackageImportsEnd - Do not remove this line!
 
 
 namespace dramevel.ip.bi.pioneer.core.commands

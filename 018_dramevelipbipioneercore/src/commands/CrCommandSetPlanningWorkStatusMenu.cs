@@ -1,12 +1,12 @@
 using System;
-using pritatix;
-//BaliPackageImportsBegin - Do not remove this line!
+using java;
+//JavaPackageImportsBegin - Do not remove this line!
 
 using BiCommon;
 
 
 
-//BaliPackageImportsEnd - Do not remove this line!
+//JavaPackageImportsEnd - Do not remove this line!
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {

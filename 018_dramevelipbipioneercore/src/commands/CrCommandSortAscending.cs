@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.pioneer.core.commands {
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
     using dramevel.ip.bi.@base.application.@base;
     using dramevel.ip.bi.@base.constants;
-    using pritatix.util;
+    using java.util;
     using Sorting = bics.dataaccess.@base.constants.Sorting;
     using ArrayList = System.Collections.ArrayList;
 

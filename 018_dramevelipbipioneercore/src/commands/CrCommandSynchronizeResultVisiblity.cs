@@ -1,12 +1,12 @@
 using System;
-using pritatix;
-//BaliPackageImportsBegin - Do not remove this line!
+using java;
+//JavaPackageImportsBegin - Do not remove this line!
 
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models.grid;
 using dramevel.ip.bi.pioneer.core.utils;
 using Diag = System.Diagnostics;
-//BaliPackageImportsEnd - Do not remove this line!
+//JavaPackageImportsEnd - Do not remove this line!
 
 namespace dramevel.ip.bi.pioneer.core.commands
 {

@@ -22,8 +22,8 @@ namespace dramevel.ip.bi.pioneer.core.commands
         /// first, the remaining master members are not checked, so a shorter dependent list still
         /// counts as equal.
         /// </summary>
-        private static bool CheckIfOuterCharMembersAreEqual(pritatix.util.Iterator dependentOuterCharMembersIterator,
-            pritatix.util.Iterator iMasterOuterCharMembersIterator)
+        private static bool CheckIfOuterCharMembersAreEqual(java.util.Iterator dependentOuterCharMembersIterator,
+            java.util.Iterator iMasterOuterCharMembersIterator)
         {
             // A missing iterator on either side never counts as a match.
             if (dependentOuterCharMembersIterator == null || iMasterOuterCharMembersIterator == null) return false;
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 return false;
             }
 
-            pritatix.util.Iterator levelIterator = levels.iterator();
+            java.util.Iterator levelIterator = levels.iterator();
             while (levelIterator.hasNext())
             {
                 if (levelIterator.next() is ILevel currentLevel)

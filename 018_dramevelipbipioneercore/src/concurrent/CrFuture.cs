@@ -1,5 +1,5 @@
-using pritatix.util;
-using pritatix.util.concurrent;
+using java.util;
+using java.util.concurrent;
 using dramevel.ip.bi.pioneer.common.Logging;
 using System;
 using System.Threading;

@@ -1,4 +1,4 @@
-using pritatix.util.concurrent;
+using java.util.concurrent;
 using dramevel.ip.bi.pioneer.common.Logging;
 using System.Threading;
 

@@ -1,5 +1,5 @@
-using pritatix.util;
-using pritatix.util.concurrent;
+using java.util;
+using java.util.concurrent;
 using dramevel.ip.bi.bics.dataaccess.preparation.threading;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.@base;

@@ -1,5 +1,5 @@
-using pritatix.util;
-using pritatix.util.concurrent;
+using java.util;
+using java.util.concurrent;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.Logging;
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.pioneer.core.concurrent
             // the scheduler below is bypassed entirely.
             if (CrSession.Instance.CancelableAction != null)
             {
-                var lActionList = new List<pritatix.globals.ExecuteFunction>();
+                var lActionList = new List<java.globals.ExecuteFunction>();
                 var lIterator = iCallableCollection.iterator();
                 while (lIterator.hasNext())
                 {

@@ -7,7 +7,7 @@ using dramevel.ip.bi.pioneer.common.exceptions;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.core.Connections.Http;
 using DrameVel.Cof.Interfaces.Logging;
-using pritatix;
+using java;
 using System;
 using System.Collections.Generic;
 using dramevel.ip.bi.pioneer.common.Logging;
@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
         }
 
         /// <summary>
-        /// Matches the error-number text in both the .NET message and the bali localized message,
+        /// Matches the error-number text in both the .NET message and the java localized message,
         /// then recurses into InnerException. iEx must not be null.
         /// </summary>
         public bool IsConnectionLostException(Exception iEx)
@@ -160,10 +160,10 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
                 return true;
             }
 
-            pritatix.lang.Exception lBaliEx = iEx as pritatix.lang.Exception;
-            if (lBaliEx != null)
+            java.lang.Exception lJavaEx = iEx as java.lang.Exception;
+            if (lJavaEx != null)
             {
-                String lMessage = lBaliEx.getLocalizedMessage() ?? "";
+                String lMessage = lJavaEx.getLocalizedMessage() ?? "";
                 if (lMessage.Contains("ERRNO       10051") ||
                     lMessage.Contains("ERRNO       10053") ||
                     lMessage.Contains("ERRNO       10054") ||
@@ -195,10 +195,10 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
             }
 
 
-            pritatix.lang.Exception lBaliEx = iEx as pritatix.lang.Exception;
-            if (lBaliEx != null)
+            java.lang.Exception lJavaEx = iEx as java.lang.Exception;
+            if (lJavaEx != null)
             {
-                String lMessage = lBaliEx.getLocalizedMessage() ?? "";
+                String lMessage = lJavaEx.getLocalizedMessage() ?? "";
                 if (lMessage.Contains("RFC_ERROR_SYSTEM_FAILURE: no SAP ErrInfo available") ||
                     lMessage.Contains("RFC_ERROR_SYSTEM_FAILURE: System received an expired SSO ticket"))
                 {
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
         }
 
         /// <summary>
-        /// For bali exceptions the output is the arguments of a nested BI cause first, then the
+        /// For java exceptions the output is the arguments of a nested BI cause first, then the
         /// message and the stack frames. The message falls back to ToString, and to the type name
         /// if reading it throws.
         /// </summary>
@@ -219,9 +219,9 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
             string lRetval = "";
             if (exception != null)
             { 
-                if (exception is pritatix.lang.Exception)
+                if (exception is java.lang.Exception)
                 {
-                    pritatix.lang.Exception lException = (pritatix.lang.Exception)exception;
+                    java.lang.Exception lException = (java.lang.Exception)exception;
                     
                     BIBaseRuntimeException lBasetrex = lException.GetBaseException() as BIBaseRuntimeException;
                     if (lBasetrex != null)
@@ -253,7 +253,7 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
                     {
                             lRetval = lRetval  + lException.GetType().ToString() + Environment.NewLine;
                     }
-                    foreach (pritatix.lang.StackTraceElement lElement in lException.getStackTrace())
+                    foreach (java.lang.StackTraceElement lElement in lException.getStackTrace())
                     {
                         if (lElement.ToString() != "")
                         {
@@ -266,7 +266,7 @@ namespace dramevel.ip.bi.pioneer.core.exceptions
                     lRetval = base.GetExceptionDetailsSingle(exception);
                 }
             }
-            // Applies to every result, including non-bali details from the base class.
+            // Applies to every result, including non-java details from the base class.
             lRetval = lRetval.Replace(".java", "").Replace("java", "bali");
             return lRetval;
         }

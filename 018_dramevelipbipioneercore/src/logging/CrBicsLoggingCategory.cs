@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.service.localization;
 using dramevel.ip.bi.@base.service.logging;
 using dramevel.ip.bi.pioneer.common.Configuration;
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
             _loggingConfiguration = new LoggingConfiguration();
         }
 
-        public void catching(pritatix.lang.Exception ex)
+        public void catching(java.lang.Exception ex)
         {
             this.catching(Severity.FATAL, null, ex);
         }
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
         /// <summary>
         /// Logs an exception
         /// </summary>
-        public void catching(Severity severity, ICategory category, pritatix.lang.Exception ex)
+        public void catching(Severity severity, ICategory category, java.lang.Exception ex)
         {
             if (!_loggingConfiguration.ShowBicsEntries.Value)
             {
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
             this.exiting(null);
         }
 
-        public pritatix.lang.Class getLocationClass()
+        public java.lang.Class getLocationClass()
         {
             return null;
         }
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
         /// Logs an exception that is about to be thrown
         /// </summary>
         /// <param name="ex"></param>
-        public string throwing(Severity severity, ICategory category, pritatix.lang.Exception ex)
+        public string throwing(Severity severity, ICategory category, java.lang.Exception ex)
         {
             // Returns the same string whether or not the entry was written.
             if (!_loggingConfiguration.ShowBicsEntries.Value)
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.pioneer.core.logging
             return "AnalysisOffice";
         }
 
-        public string throwing(pritatix.lang.Exception ex)
+        public string throwing(java.lang.Exception ex)
         {
             return this.throwing(Severity.FATAL, null, ex);
         }

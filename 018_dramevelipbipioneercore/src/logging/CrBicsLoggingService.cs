@@ -21,12 +21,12 @@ namespace dramevel.ip.bi.pioneer.core.logging
         {
         }
 
-        protected override ICategory createCategory(CategoryName cn, pritatix.util.Locale l)
+        protected override ICategory createCategory(CategoryName cn, java.util.Locale l)
         {
             return CrBicsLoggingCategory.Instance;
         }
 
-        protected override ILocation createLocation(pritatix.lang.Class c, pritatix.util.Locale l)
+        protected override ILocation createLocation(java.lang.Class c, java.util.Locale l)
         {
             return CrBicsLoggingLocation.Instance;
         }

@@ -23,7 +23,7 @@ using dramevel.ip.bi.pioneer.core.statistic;
 using DrameVel.Cof.Interfaces.Logging;
 using DrameVel.Cof.Interfaces.Profiling;
 
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.pioneer.core.main
 {

@@ -13,8 +13,8 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Runtime.Versioning;
 
-using pritatix.globals;
-using pritatix.util;
+using java.globals;
+using java.util;
 
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service;
@@ -25,7 +25,7 @@ using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.session.impl;
 
-using BaliBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
+using JavaBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
 
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -404,7 +404,7 @@ namespace dramevel.ip.bi.pioneer.core.main
             // forced to UTC. Otherwise the user's time zone from GetUser applies.
             if (new DateTimeConfiguration().ShowUtcTimeStampsInDataCells.Value)
             {
-                appServDesc.setTimeZone(pritatix.util.TimeZone.getTimeZone("UTC"));
+                appServDesc.setTimeZone(java.util.TimeZone.getTimeZone("UTC"));
             }
     
             // Values written into this map after the description is created go to the application
@@ -873,7 +873,7 @@ namespace dramevel.ip.bi.pioneer.core.main
             }
             // Takes the process default time zone. GetBicsAppDescription overrides it with UTC
             // only for descriptions where UTC time stamps are configured.
-            _user.JavaTimeZone = pritatix.util.TimeZone.getDefault();
+            _user.JavaTimeZone = java.util.TimeZone.getDefault();
 
             return _user;
         }

@@ -1,10 +1,10 @@
 using System;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.service.session.impl;
-using TimeZone = pritatix.util.TimeZone;
+using TimeZone = java.util.TimeZone;
 
 namespace dramevel.ip.bi.pioneer.core.main
 {

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.message;
@@ -279,7 +279,7 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
             return base.GetMessageQueue();
         }
 
-        public static List<CoMessage> MessagesFromBicsMessages(pritatix.util.List bicsMessages, IApplication bicsApplication)
+        public static List<CoMessage> MessagesFromBicsMessages(java.util.List bicsMessages, IApplication bicsApplication)
         {
             List<CoMessage> messages = new List<CoMessage>();
 
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.pioneer.core.messagehandling
         {
             // Non-BICS exceptions go to the base handling. For BICS exceptions, a message is
             // produced only when the localized message is non-empty.
-            if (!(exception is pritatix.lang.Exception bicsException))
+            if (!(exception is java.lang.Exception bicsException))
             {
                 base.AddMessageForException(messageConfig, newMessages, exception, topLevel, details);
                 return;

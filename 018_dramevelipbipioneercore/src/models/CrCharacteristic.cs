@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// </summary>
         private void PasteClipboardsElements(CrClipboardElements clipboardElements)
         {
-            var convertedListToUse = default(pritatix.util.List);
+            var convertedListToUse = default(java.util.List);
             var useTextRepresentation = false;
             var useExternalKey = false;
 
@@ -253,10 +253,10 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// </summary>
         private void CreateEqualToRanges(IComponentList targetComponentList, IComponentList sourceComponentList, RangeSign rangeSign)
         {
-            if (!pritatix.util.IteratorAdapter.Any(sourceComponentList))
+            if (!java.util.IteratorAdapter.Any(sourceComponentList))
                 return;
 
-            foreach (IInfoObjectMember member in pritatix.util.IteratorAdapter.OfType<IInfoObjectMember>(this.Characteristic.getMembers(sourceComponentList, false)))
+            foreach (IInfoObjectMember member in java.util.IteratorAdapter.OfType<IInfoObjectMember>(this.Characteristic.getMembers(sourceComponentList, false)))
             {
                 var createdRange = (IRange)this.Characteristic.createSelectionComponent(Selection.ComponentType.RANGE);
                 createdRange.setOperator(RangeOperator.EQUAL);
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// Returns true if all entries of the converted list are literal members or ranges of
         /// literal members and literal member selections are allowed.
         /// </summary>
-        private static bool DoSkipVerbosePasteMessages(pritatix.util.List convertedListToUse)
+        private static bool DoSkipVerbosePasteMessages(java.util.List convertedListToUse)
         {
             // A null or empty list never counts as conclusive.
             if (convertedListToUse == null)
@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// with low 1 and high 5 gives "1 - 5". A compound characteristic adds a second string in
         /// the non-compound key presentation.
         /// </summary>
-        private List<string> GetDisplayStrings(pritatix.util.List convertedListToUse, bool useTextRepresentation, bool useExternalKey)
+        private List<string> GetDisplayStrings(java.util.List convertedListToUse, bool useTextRepresentation, bool useExternalKey)
         {
             List<string> displayStrings = new List<string>();
 
@@ -547,10 +547,10 @@ namespace dramevel.ip.bi.pioneer.core.models
             }
             if (iSelection.isOnlySingleMembersSelection(true))
             {
-                pritatix.util.List listSingleMemberSelection = iSelection.getSingleMembers();
+                java.util.List listSingleMemberSelection = iSelection.getSingleMembers();
                 if (listSingleMemberSelection != null)
                 {
-                    pritatix.util.List membersOfResultSet = characteristic.getMembers();
+                    java.util.List membersOfResultSet = characteristic.getMembers();
                     if (membersOfResultSet != null)
                     {
                         if (listSingleMemberSelection.size().Equals(membersOfResultSet.size()))
@@ -731,7 +731,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// stops at the first component that is not an excluding range, so later exclusions are
         /// ignored. Returns an empty list for null input or an index out of range.
         /// </summary>
-        private static List<IInfoObjectMember> GetExcludedMembers(pritatix.util.List components, int startIndex)
+        private static List<IInfoObjectMember> GetExcludedMembers(java.util.List components, int startIndex)
         {
             var excludedMembers = new List<IInfoObjectMember>();
             if (components == null)

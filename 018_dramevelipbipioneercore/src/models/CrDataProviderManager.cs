@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.dataarea;
 using dramevel.ip.bi.bics.dataaccess.preparation;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -398,7 +398,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 return;
             }
             var performBundled = DataSourceConfiguration.Instance.RfcBundling.Value;
-            pritatix.util.List releaseQueryViews = new pritatix.util.ArrayList();
+            java.util.List releaseQueryViews = new java.util.ArrayList();
             IPreparationService preparationService = null; 
             try
             {

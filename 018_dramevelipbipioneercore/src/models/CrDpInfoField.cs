@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 			_valueType = CreValueType.String;
 			
 			if (mQueryView.QueryView.hasVariables() == true) {
-				pritatix.util.List vars = mQueryView.QueryView.getVariableProcessor().getVariables();
+				java.util.List vars = mQueryView.QueryView.getVariableProcessor().getVariables();
 				if (vars != null) {
 					List<String> names = new List<String>();
 					List<String> values = new List<String>();
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 			_valueType = CreValueType.String;
 		
 			dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection selFilters = mQueryView.QueryView.getEffectiveSelection();
-			pritatix.util.List selComponents = null;
+			java.util.List selComponents = null;
 			if (selFilters != null) {
 				// The selection may be a cartesian product, a component list or a single
 				// component; each is normalised to a list so one loop handles all three.
@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 					selComponents = ((IComponentList)selFilters.getRootComponent()).getComponents();
 				}
 				else if (selFilters.getRootComponent() is dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent) {
-					selComponents = new pritatix.util.ArrayList();
+					selComponents = new java.util.ArrayList();
 					selComponents.add(selFilters.getRootComponent());
 				}
 			}

@@ -16,7 +16,7 @@ using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.commands;
 using System.Linq.Expressions;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 
 namespace dramevel.ip.bi.pioneer.core.models

@@ -563,7 +563,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 //Instantiate BICS query views for data providers first and selectors second for multi workbook selection
                 //modification.
                 #region Multiple dps
-                pritatix.util.List qvDescriptions = new pritatix.util.ArrayList();
+                java.util.List qvDescriptions = new java.util.ArrayList();
 
                 foreach (string dpName in completeDpList)
                 {
@@ -610,7 +610,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                     }
                 }
 
-                pritatix.util.List preparedQvList = null;
+                java.util.List preparedQvList = null;
                 {
                     IPreparationServiceDescription psd = (IPreparationServiceDescription)IPreparationService.SERVICE_TYPE.createServiceDescription(BicsApplication);
                     preparedQvList =

@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
 
             //need ALL variables
-            pritatix.util.List javaList = VariableProcessor.getInputVariables();
+            java.util.List javaList = VariableProcessor.getInputVariables();
 
             int maxProcessingPriority = 0;
 

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.variableprocessor;
@@ -1182,7 +1182,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                 // Build the rows
                 ModifiableList collection = new ModifiableList();
                 // BIS: Currently, variant implementation only allows values of mandatory variables
-                pritatix.util.List allVariables = variableProcessor.getVariables();
+                java.util.List allVariables = variableProcessor.getVariables();
                 for (int varIndex = 0; varIndex < allVariables.size(); varIndex++)
                 {
                     IProcessorVariable v = (IProcessorVariable)allVariables.get(varIndex);

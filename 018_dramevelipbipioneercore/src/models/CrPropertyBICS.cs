@@ -15,7 +15,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.common.messagehandling;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {

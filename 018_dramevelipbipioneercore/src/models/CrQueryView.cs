@@ -436,7 +436,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
                 if (mCharDic.Count != charsEnum.size())
                 {
-                    pritatix.util.Iterator it = charsEnum.iterator();
+                    java.util.Iterator it = charsEnum.iterator();
 
                     while (it.hasNext())
                     {
@@ -859,7 +859,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             // Unlike GetResultSetState, there is no null check, so this throws when no result set
             // exists, for example before the variable screen is completed. The same applies to the
             // other getters based on the result set.
-            pritatix.util.Date childDate = GetResultSet().getDataUpToDateness();
+            java.util.Date childDate = GetResultSet().getDataUpToDateness();
 
             if (childDate != null)
             {
@@ -877,7 +877,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             DateTime? dateTime = null;
 
-            pritatix.util.Date childDate = GetResultSet().getMaximumDataUpToDateness();
+            java.util.Date childDate = GetResultSet().getMaximumDataUpToDateness();
 
             if (childDate != null)
             {
@@ -895,7 +895,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             DateTime? dateTime = null;
 
-            pritatix.util.Date childDate = QueryView.getDueDate();
+            java.util.Date childDate = QueryView.getDueDate();
 
             if (childDate != null)
             {
@@ -958,7 +958,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
             // The query view is cast to ILifeCycleInformation, so the bound view must implement
             // it. Otherwise the cast throws.
-            pritatix.util.Date childDate = ((dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation)QueryView).getCreatedOn();
+            java.util.Date childDate = ((dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation)QueryView).getCreatedOn();
 
             if (childDate != null)
             {
@@ -994,7 +994,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             DateTime? dateTime = null;
 
-            pritatix.util.Date childDate = ((dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation)QueryView).getUpdatedOn();
+            java.util.Date childDate = ((dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation)QueryView).getUpdatedOn();
 
             if (childDate != null)
             {
@@ -1012,7 +1012,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             DateTime? dateTime = null;
 
-            pritatix.util.Date childDate = GetResultSet().getDataAccessDate();
+            java.util.Date childDate = GetResultSet().getDataAccessDate();
 
             if (childDate != null)
             {
@@ -1161,8 +1161,8 @@ namespace dramevel.ip.bi.pioneer.core.models
                                 secondStructure = iQuery.getStructure(0);
                             }
 
-                            pritatix.util.Iterator membersIterator = null;
-                            pritatix.util.List members = null;
+                            java.util.Iterator membersIterator = null;
+                            java.util.List members = null;
                             IQvStructureMember childMember = null;
                             members = secondStructure.getMembers();
                             if (members != null)
@@ -1233,7 +1233,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
             if (iAxis != null)
             {
-                pritatix.util.Iterator axisChars = ((pritatix.util.List)iAxis.getCharacteristics()).iterator();
+                java.util.Iterator axisChars = ((java.util.List)iAxis.getCharacteristics()).iterator();
 
                 while (axisChars.hasNext())
                 {

@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                             {
                                 break;
                             }
-                            pritatix.util.Iterator iterator = ((pritatix.util.List)characteristics).iterator();
+                            java.util.Iterator iterator = ((java.util.List)characteristics).iterator();
                             if (iterator == null)
                             {
                                 break;
@@ -250,7 +250,7 @@ namespace dramevel.ip.bi.pioneer.core.models
                                 {
                                     break;
                                 }
-                                pritatix.util.Iterator iterator = ((pritatix.util.List)characteristics).iterator();
+                                java.util.Iterator iterator = ((java.util.List)characteristics).iterator();
                                 if (iterator == null)
                                 {
                                     break;
@@ -718,7 +718,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         public bool HasBreakHierarchy()
         {
             bool breakHier = false;
-            pritatix.util.List chars = this.Axis.getCharacteristics();
+            java.util.List chars = this.Axis.getCharacteristics();
             IQvCharacteristic charPers = null;
 
             // The result reflects only the last hierarchized, non-structure characteristic on the
@@ -742,7 +742,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// </summary>
         public void SetBreakHierarchy(bool iBreakHierarchy)
         {
-            pritatix.util.List chars = this.Axis.getCharacteristics();
+            java.util.List chars = this.Axis.getCharacteristics();
             IQvCharacteristic charPers = null;
           
             for (int i = 0; i < chars.size(); i++)
@@ -786,7 +786,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             CrQvDataCell lSortingDataCell = null;
             dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction lSortingDirection = dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.ASCENDING;
 
-            pritatix.util.List lChars = Axis.getCharacteristics();
+            java.util.List lChars = Axis.getCharacteristics();
             IQvSorting lSort = null;
             IQvCharacteristic lChar = null;
             // Only the first sortable non-structure characteristic is examined; the loop stops
@@ -844,7 +844,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         {
             bool lResult = true;
             lPossible = true;
-            pritatix.util.List lChars = Axis.getCharacteristics();
+            java.util.List lChars = Axis.getCharacteristics();
             IQvCharacteristic lChar = null;
             CrQvCharacteristic lCrQvChar = null;
             // An empty axis, or one holding only a structure, cannot have measure sorting;
@@ -893,7 +893,7 @@ namespace dramevel.ip.bi.pioneer.core.models
         /// </summary>
         public void SetMeasureSorting(CrQvDataCell iCrQvDataCell, dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction iDirection, bool iBreakHierarchy)
         {
-            pritatix.util.List chars = this.Axis.getCharacteristics();
+            java.util.List chars = this.Axis.getCharacteristics();
             IQvCharacteristic charPers = null;
             IQvSorting resultSort = null;
             CrQvCharacteristic lCrQvChar = null;

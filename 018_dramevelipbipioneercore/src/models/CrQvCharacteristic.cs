@@ -5,9 +5,9 @@ namespace dramevel.ip.bi.pioneer.core.models
 	using System.Collections.ObjectModel;
 	using System.Linq;
 	using System.Xml.Linq;
-	using pritatix;
-    using pritatix.lang;
-	using pritatix.util;
+	using java;
+    using java.lang;
+	using java.util;
 	using dramevel.ip.bi.@base.application.@base;
 	using dramevel.ip.bi.@base.application.impl;
 	using dramevel.ip.bi.@base.application.message;

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.common.models;
@@ -18,7 +18,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.pioneer.common.utils;
-using Iterator = pritatix.util.Iterator;
+using Iterator = java.util.Iterator;
 
 namespace dramevel.ip.bi.pioneer.core.models
 {

@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.pioneer.core.models
 
             // The cast throws InvalidCastException if the structure does not implement
             // IInfoObjectMemberAccessor.
-            pritatix.util.Iterator iIterQvStructureMembers = ((IInfoObjectMemberAccessor)iStructure).getMembers().iterator();
+            java.util.Iterator iIterQvStructureMembers = ((IInfoObjectMemberAccessor)iStructure).getMembers().iterator();
 
             Dictionary<String, IQvStructureMember> iMemberNamesDict = new Dictionary<string, IQvStructureMember>();
 
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             if (iMember == null)
                 return false;
 
-            pritatix.util.Iterator iIterQvStructureMembers = ((IInfoObjectMemberAccessor)iStructure).getMembers().iterator();
+            java.util.Iterator iIterQvStructureMembers = ((IInfoObjectMemberAccessor)iStructure).getMembers().iterator();
 
             while (iIterQvStructureMembers.hasNext())
             {
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.pioneer.core.models
             if (iMembersToEvaluate == null)
                 return false;
 
-            pritatix.util.Iterator iIterQvStructureMembers = ((IInfoObjectMemberAccessor)iStructure).getMembers().iterator();
+            java.util.Iterator iIterQvStructureMembers = ((IInfoObjectMemberAccessor)iStructure).getMembers().iterator();
 
             while (iIterQvStructureMembers.hasNext())
             {

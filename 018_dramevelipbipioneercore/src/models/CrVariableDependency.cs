@@ -68,14 +68,14 @@ namespace dramevel.ip.bi.pioneer.core.models
                         // by its ToString value.
                         foreach (
                             var variable in
-                                pritatix.util.IteratorAdapter.OfType
+                                java.util.IteratorAdapter.OfType
                                     <dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable
                                         .IDtVariableDependency>(query.getVariablesOrderedByDependency()))
                         {
                             if (variable.isDependingOnVariables())
                             {
                                 var objectList = variable.getDependingOnObjects();
-                                foreach (var o in pritatix.util.IteratorAdapter.OfType<object>(objectList))
+                                foreach (var o in java.util.IteratorAdapter.OfType<object>(objectList))
                                 {
                                     Add(o.ToString(),
                                         variable.ToString());

@@ -8,11 +8,11 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.@base.application.@base;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.core.models;
 using DrameVel.Cof.Framework.Extensions;
-using Iterator = pritatix.util.Iterator;
+using Iterator = java.util.Iterator;
 
 namespace dramevel.ip.bi.pioneer.core.selector
 {
@@ -276,7 +276,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
 
 			if (SingleValueSelection)
 			{
-				pritatix.util.List compList = mComponentList;
+				java.util.List compList = mComponentList;
 				bool lGetAllMembers = true;
 				if (compList != null && compList.size() > 0)
 				{
@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.pioneer.core.selector
 		/// <summary>
 		/// Gets the ancestor path nodes of the provided members and adds them to the cache.
 		/// </summary>
-		public List<List<object>> GetAncestorPathNodesAndAddToCache(pritatix.util.List members)
+		public List<List<object>> GetAncestorPathNodesAndAddToCache(java.util.List members)
 		{
 			List<List<object>> allAncestorPathNodesLists = new List<List<object>>();
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using pritatix.util;
+using java.util;
 using DrameVel.Cof.Interfaces.Logging;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.constants;

@@ -7,8 +7,8 @@ using dramevel.ip.bi.pioneer.common.statistic;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
             
 using dramevel.ip.bi.pioneer.core.SortingEditor;
 using static dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;

@@ -808,7 +808,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
                         DateTime dateTime = (DateTime)iValue;
                         changeResult.ValueChanged = true;
                         changeResult.SyntaxOk = true;
-                        pritatix.util.Date bDate = new pritatix.util.Date();
+                        java.util.Date bDate = new java.util.Date();
                         // The DateTime is taken as UTC when converted to the backend date.
                         bDate.FromUtcDateTime(dateTime);
                         iDataCell.setValue(bDate);
@@ -1180,12 +1180,12 @@ namespace dramevel.ip.bi.pioneer.core.utils
 
         /// <returns>
         ///   the UTC dateTime of the cell if DisplayCellAsUtcTimeStamp is enabled in the Settings. Otherwise returns the backend machine local time.
-        ///   Returns DateTime.MinValue if the returned bali.util.Date of the cell is not set.
+        ///   Returns DateTime.MinValue if the returned java.util.Date of the cell is not set.
         /// </returns>
         internal static DateTime GetDateTimeFromCell(IRsDataCell iDataCell)
         {
-            pritatix.util.Date baliLocalMachineTime = iDataCell.getDate();
-            if (baliLocalMachineTime == null)
+            java.util.Date javaLocalMachineTime = iDataCell.getDate();
+            if (javaLocalMachineTime == null)
             {
                 // DateTime.MinValue stands for "no date". Callers pass it to IsDateTimeSupported,
                 // which decides whether the cell falls back to its formatted text.
@@ -1198,19 +1198,19 @@ namespace dramevel.ip.bi.pioneer.core.utils
                 // through the machine's time zone offset.
                 if (!mShowUtcTimeStampsInDataCells && iDataCell.getValueType().Equals(ValueType.DATE_TIME))
                 {
-                    return baliLocalMachineTime.ToDateTime();
+                    return javaLocalMachineTime.ToDateTime();
                 }
-                return baliLocalMachineTime.ToUtcDateTime();
+                return javaLocalMachineTime.ToUtcDateTime();
             }
         }
 
         /// <returns>
         ///   the UTC dateTime of the member 
-        ///   Returns DateTime.MinValue if the returned bali.util.Date of the cell is not set.
+        ///   Returns DateTime.MinValue if the returned java.util.Date of the cell is not set.
         /// </returns>
         internal static DateTime GetDateTimeFromMember(IInfoObjectMember iMember)
         {
-            pritatix.util.Date memberDateDate = iMember.getDate();
+            java.util.Date memberDateDate = iMember.getDate();
             if (memberDateDate == null)
             {
                 return DateTime.MinValue;

@@ -10,7 +10,7 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
 using System.Collections.Generic;
 using System.Text;
-using pritatix.io;
+using java.io;
 
 namespace dramevel.ip.bi.pioneer.core.utils
 {
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
       }
       // Support means the service exists and returns at least one document application for the
       // query view.
-      pritatix.util.List list = TryGetDocumentApplicationManagerService(dataProvider)?.getDocumentApplications(queryView);
+      java.util.List list = TryGetDocumentApplicationManagerService(dataProvider)?.getDocumentApplications(queryView);
       if (list == null)
       {
         return false;
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
       }
 
       // Create read list from resultset contents
-      pritatix.util.List readList = documentApplication.getRsDataCellsWithDocuments();
+      java.util.List readList = documentApplication.getRsDataCellsWithDocuments();
       // No cells with documents counts as success; the server is not called.
       if (readList.size() == 0)
       {
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
         return false;
       }
 
-      pritatix.util.List tagList = documentApplication.getDocumentApplicationTagHandler().getAllDocumentApplicationTags();
+      java.util.List tagList = documentApplication.getDocumentApplicationTagHandler().getAllDocumentApplicationTags();
       if (tagList == null)
       {
         return false;
@@ -365,7 +365,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
       return dataCell.GetHashCode() + "_" + documentId;
     }
 
-        private static string ReadStringFromStream(pritatix.io.InputStream inputStream)
+        private static string ReadStringFromStream(java.io.InputStream inputStream)
     {
       char[] tempChars = new char[1024];
       StringBuilder stringBuilder = new StringBuilder();

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies;

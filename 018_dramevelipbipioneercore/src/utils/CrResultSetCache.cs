@@ -310,7 +310,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
             }
 
             // FreeStructure-Cache: Build cache form CURRENT query view
-            pritatix.util.List characteristics = _queryView.getAxis(Axis.FREE).getCharacteristics();
+            java.util.List characteristics = _queryView.getAxis(Axis.FREE).getCharacteristics();
             for (int i = 0, size = characteristics.size(); i < size; i++)
             {
                 var characteristic = (IQvCharacteristic)characteristics.get(i);
@@ -348,7 +348,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
         {
             _singleSelectionDictionary = new Dictionary<string, string>();
 
-            var iterator = (_queryView.getCharacteristicsExt() as pritatix.util.List).iterator();
+            var iterator = (_queryView.getCharacteristicsExt() as java.util.List).iterator();
             while (iterator.hasNext())
             {
                 var element = iterator.next();
@@ -852,14 +852,14 @@ namespace dramevel.ip.bi.pioneer.core.utils
             {
                 _dimensionsByKey.Add(dimensionKey, dimension);
 
-                pritatix.util.List presentations = ((IQvInfoObject)dimension).getResultSetPresentations();
+                java.util.List presentations = ((IQvInfoObject)dimension).getResultSetPresentations();
                 int availablePresentation = GetAvailablePresentation(dimension, presentations);
                 _presentationAvailabilityInGrid.Add(dimensionKey, availablePresentation);
 
                 // Cache available presentations of hierarchy nodes
                 if (dimension.isHierarchyAssigned())
                 {
-                    pritatix.util.List nodeTypes = (pritatix.util.List)dimension.getHierarchy().getNodeTypesExt();
+                    java.util.List nodeTypes = (java.util.List)dimension.getHierarchy().getNodeTypesExt();
                     for (int i = 0, size = nodeTypes.size(); i < size; ++i)
                     {
                         INodeType nodeType = (INodeType)nodeTypes.get(i);
@@ -886,7 +886,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
             }
         }
 
-        private int GetAvailablePresentation(IInfoObject dimension, pritatix.util.List presentations)
+        private int GetAvailablePresentation(IInfoObject dimension, java.util.List presentations)
         {
             // The result is a bit set: 1 = a display key presentation (non-compound dimensions), 2
             // = any text presentation, 4 = the mixed compoundment display key (compound dimensions
@@ -935,7 +935,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
             return result;
         }
 
-        private static Presentation GetFirstTextPresentation(pritatix.util.List presentations)
+        private static Presentation GetFirstTextPresentation(java.util.List presentations)
         {
             // Falls back to Presentation.TEXT when the list has no text presentation.
             Presentation result = Presentation.TEXT;
@@ -1392,7 +1392,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
 
             // Try all available presentations of dimension.
             var presentationList = new List<Presentation>();
-            pritatix.util.List availablePresentations = ((IQvInfoObject)dimension).getResultSetPresentations();
+            java.util.List availablePresentations = ((IQvInfoObject)dimension).getResultSetPresentations();
             // Only the first result set presentation is tried, and only if it is a key or text
             // presentation. If the first one is neither, presentationList stays empty and
             // GetMember returns null. Both TEXT and KEY are tried only when no presentations exist
@@ -1465,7 +1465,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
         {
             IQvHierarchy hierarchy = dimension.getHierarchy();
             IQvCharacteristicMember maybeMember = null;
-            var nodeTypeIterator = (hierarchy.getNodeTypesExt() as pritatix.util.List).iterator();
+            var nodeTypeIterator = (hierarchy.getNodeTypesExt() as java.util.List).iterator();
             while (maybeMember == null && nodeTypeIterator.hasNext())
             {
                 INodeType nodeType = nodeTypeIterator.next() as INodeType;

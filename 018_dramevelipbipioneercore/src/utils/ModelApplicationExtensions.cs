@@ -607,7 +607,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
             bool bundling = pioneer.common.Configuration.DataSourceConfiguration.Instance.RfcBundling.Value;
 
             //remember the query views to be "released" together
-            pritatix.util.List releasableQueryViews = new pritatix.util.ArrayList();
+            java.util.List releasableQueryViews = new java.util.ArrayList();
 
             foreach (string dpKey in dpList)
             {

@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
             }
 
             // if version characteristic is on Page Axis or Free Axis with single selection, search at Result Set
-            var versionChar = pritatix.util.IteratorAdapter.OfType<dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic>(pivotQueryView.getCharacteristicsExt()).FirstOrDefault(v => SemanticValueType.VERSION.Equals(v.getSemanticalType()));
+            var versionChar = java.util.IteratorAdapter.OfType<dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic>(pivotQueryView.getCharacteristicsExt()).FirstOrDefault(v => SemanticValueType.VERSION.Equals(v.getSemanticalType()));
             if (versionChar == null)
             {
                 return versionNames; // version char can be an attribute of an other char at the exceptional case of multi d
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.pioneer.core.utils
             {
                 return versionNames;
             }
-            var changedDataCellsEnumerable = pritatix.util.IteratorAdapter.OfType<dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell>(dataCellArr);
+            var changedDataCellsEnumerable = java.util.IteratorAdapter.OfType<dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell>(dataCellArr);
             if (dataCellArr.size() > 0)
             {
                 versionNames = GetVersionNames(versionChar, changedDataCellsEnumerable);

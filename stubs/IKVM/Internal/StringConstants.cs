@@ -3,6 +3,6 @@ namespace IKVM.Internal
 {
     public static class StringConstants
     {
-        public const string NAMESPACEPREFIX = "pritatix";
+        public const string NAMESPACEPREFIX = "java";
     }
 }

@@ -87,25 +87,25 @@ namespace dramevel.ip.bi.@base.application
 				}
 				catch (System.Exception exception)
 				{
-					// Only exceptions that map to a bali Exception destroy the half-built
+					// Only exceptions that map to a java Exception destroy the half-built
 					// application and are rethrown as BIBaseRuntimeException. An existing
 					// BIBaseRuntimeException is passed through unchanged, and anything else is
 					// wrapped.
-					pritatix.lang.Exception exception1 = (pritatix.lang.Exception)pritatix.lang.Throwable.__map(exception, typeof(pritatix.lang.Exception), true);
+					java.lang.Exception exception1 = (java.lang.Exception)java.lang.Throwable.__map(exception, typeof(java.lang.Exception), true);
 					if (exception1 != null)
 					{
 						retVal.destroy();
 						if (exception1 is BIBaseRuntimeException)
 						{
-							throw pritatix.lang.Throwable.__unmap((BIBaseRuntimeException)exception1);
+							throw java.lang.Throwable.__unmap((BIBaseRuntimeException)exception1);
 						}
 						else
 						{
 							BIBaseRuntimeException.ne();
-							throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(exception1));
+							throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(exception1));
 						}
 					}
-					// Exceptions that do not map to a bali Exception are rethrown unchanged, and
+					// Exceptions that do not map to a java Exception are rethrown unchanged, and
 					// the application is not destroyed first.
 					throw;
 				}
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.@base.application
 		/// <param name="mappingProperties"> the mapping properties. </param>
 		/// <returns> a new <see cref="IObjectFactory"/>. </returns>
 		[Obsolete]
-		public static dramevel.ip.bi.@base.service.objectfactory.IObjectFactory createObjectFactory(pritatix.util.Properties mappingProperties)
+		public static dramevel.ip.bi.@base.service.objectfactory.IObjectFactory createObjectFactory(java.util.Properties mappingProperties)
 		{
 			return BaseObjectFactory.init(mappingProperties);
 		}
@@ -148,20 +148,20 @@ namespace dramevel.ip.bi.@base.application
 		/// <returns> a new <see cref="IObjectFactory"/>. </returns>
 		/// <deprecated>As of BICS_SP 12, this method is not needed any longer slince the Base Layer does not access a mapping file anymore.</deprecated>
 		[Obsolete]
-		public static dramevel.ip.bi.@base.service.objectfactory.IObjectFactory createObjectFactory(pritatix.io.InputStream[] mappingPropertiesStreams)
+		public static dramevel.ip.bi.@base.service.objectfactory.IObjectFactory createObjectFactory(java.io.InputStream[] mappingPropertiesStreams)
 		{
-			pritatix.util.Properties mergedProperties = new pritatix.util.Properties();
-			foreach (pritatix.io.InputStream mappingPropertiesStream in mappingPropertiesStreams)
+			java.util.Properties mergedProperties = new java.util.Properties();
+			foreach (java.io.InputStream mappingPropertiesStream in mappingPropertiesStreams)
 			{
-				pritatix.util.Properties newMapping = new pritatix.util.Properties();
+				java.util.Properties newMapping = new java.util.Properties();
 				try
 				{
 					newMapping.load(mappingPropertiesStream);
 				}
-				catch (pritatix.io.IOException)
+				catch (java.io.IOException)
 				{
 					ApplicationProgramErrorException.cvh();
-					throw pritatix.lang.Throwable.__unmap(new ApplicationProgramErrorException("No mapping properties found!"));
+					throw java.lang.Throwable.__unmap(new ApplicationProgramErrorException("No mapping properties found!"));
 				}
 				// Streams are merged in array order, so a key in a later stream overwrites the
 				// same key from an earlier one. An empty array yields a factory built from empty
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.@base.application
 		/// <returns> a new <code>ObjectFactoryService</code> </returns>
 		/// <deprecated>As of BICS_SP 12, this method is not needed any longer slince the Base Layer does not access a mapping file anymore.</deprecated>
 		[Obsolete]
-		public static dramevel.ip.bi.@base.service.objectfactory.IObjectFactory createObjectFactory(pritatix.lang.Class mappingPropertiesLocation)
+		public static dramevel.ip.bi.@base.service.objectfactory.IObjectFactory createObjectFactory(java.lang.Class mappingPropertiesLocation)
 		{
 			return createObjectFactory(mappingPropertiesLocation, null);
 		}
@@ -195,14 +195,14 @@ namespace dramevel.ip.bi.@base.application
 		/// <returns> a new <see cref="ObjectFactoryService"/>. </returns>
 		/// <deprecated>As of BICS_SP 12, this method is not needed any longer slince the Base Layer does not access a mapping file anymore.</deprecated>
 		[Obsolete]
-		public static dramevel.ip.bi.@base.service.objectfactory.IObjectFactory createObjectFactory(pritatix.lang.Class mappingPropertiesLocation, pritatix.util.Properties additionalProperties)
+		public static dramevel.ip.bi.@base.service.objectfactory.IObjectFactory createObjectFactory(java.lang.Class mappingPropertiesLocation, java.util.Properties additionalProperties)
 		{
 			// The resource is looked up relative to the given class, so the file must sit in that
 			// class's package.
-			pritatix.io.InputStream inputStream = mappingPropertiesLocation.getResourceAsStream("mapping.properties");
+			java.io.InputStream inputStream = mappingPropertiesLocation.getResourceAsStream("mapping.properties");
 			try
 			{
-				pritatix.util.Properties properties = new pritatix.util.Properties();
+				java.util.Properties properties = new java.util.Properties();
 				properties.load(inputStream);
 				if (additionalProperties != null)
 				{
@@ -212,10 +212,10 @@ namespace dramevel.ip.bi.@base.application
 				}
 				return createObjectFactory(properties);
 			}
-			catch (pritatix.io.IOException)
+			catch (java.io.IOException)
 			{
 				ApplicationProgramErrorException.cvh();
-				throw pritatix.lang.Throwable.__unmap(new ApplicationProgramErrorException("No mapping properties found!"));
+				throw java.lang.Throwable.__unmap(new ApplicationProgramErrorException("No mapping properties found!"));
 			}
 			finally
 			{
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.@base.application
 					{
 						inputStream.close();
 					}
-					catch (pritatix.io.IOException)
+					catch (java.io.IOException)
 					{
 						// Ignore
 					}
@@ -257,25 +257,25 @@ namespace dramevel.ip.bi.@base.application
 				// touched.
 				if (bundles == null)
 				{
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException("Bundle Layer not specified"));
+					throw java.lang.Throwable.__unmap(new java.lang.RuntimeException("Bundle Layer not specified"));
 				}
 				// Each call initializes the object factory again before any bundles are read. The
 				// instance returned here is the one created by this call.
 				IObjectFactoryBase retVal = dramevel.ip.bi.@base.factory.BundleRegistrationFactory.initializeObjectFactory();
-				pritatix.util.Properties properties = new pritatix.util.Properties();
+				java.util.Properties properties = new java.util.Properties();
 				// Bundle lists are resolved as resources relative to the base Activator class, not
 				// relative to this class.
-				pritatix.io.InputStream isSettings = ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bundle.@base.Activator).TypeHandle).getResourceAsStream(bundles);
+				java.io.InputStream isSettings = ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bundle.@base.Activator).TypeHandle).getResourceAsStream(bundles);
 				try
 				{
 					properties.load(isSettings);
 				}
-				catch (pritatix.io.IOException e)
+				catch (java.io.IOException e)
 				{
 					// The IOException is mapped first so it can be wrapped as the cause of an
 					// unchecked RuntimeException.
-					pritatix.lang.Throwable.__map(e, true);
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(e));
+					java.lang.Throwable.__map(e, true);
+					throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(e));
 				}
 				finally
 				{
@@ -285,7 +285,7 @@ namespace dramevel.ip.bi.@base.application
 						{
 							isSettings.close();
 						}
-						catch (pritatix.io.IOException)
+						catch (java.io.IOException)
 						{
 							//Ignore
 						}
@@ -294,29 +294,29 @@ namespace dramevel.ip.bi.@base.application
 				// Entries are copied into a TreeMap so that bundles are activated in ascending key
 				// order rather than in hash order. Keys compare as strings, so a key "10" sorts
 				// before a key "2".
-				pritatix.util.Iterator iterator = properties.entrySet().iterator();
-				pritatix.util.TreeMap orderProperties = new pritatix.util.TreeMap();
+				java.util.Iterator iterator = properties.entrySet().iterator();
+				java.util.TreeMap orderProperties = new java.util.TreeMap();
 				while (iterator.hasNext())
 				{
-					pritatix.util.MapEntry entry = (pritatix.util.MapEntry)iterator.next();
-					((pritatix.util.Map)orderProperties).put((string)entry.getKey(), (string)entry.getValue());
+					java.util.MapEntry entry = (java.util.MapEntry)iterator.next();
+					((java.util.Map)orderProperties).put((string)entry.getKey(), (string)entry.getValue());
 				}
-				for (pritatix.util.Iterator iterator2 = ((pritatix.util.Map)orderProperties).keySet().iterator(); iterator2.hasNext();)
+				for (java.util.Iterator iterator2 = ((java.util.Map)orderProperties).keySet().iterator(); iterator2.hasNext();)
 				{
 					string key = (string)iterator2.next();
 
 					// The activator is fetched again on every iteration, so each bundle is added
 					// to whatever activator the factory holds at that moment.
 					dramevel.ip.bi.@base.bundle.IRegistrationActivator levelBundle = retVal.getRegistrationActivator();
-					string className = (string)((pritatix.util.Map)orderProperties).get(key);
+					string className = (string)((java.util.Map)orderProperties).get(key);
 
-					pritatix.lang.Class c;
+					java.lang.Class c;
 
 					try
 					{
-						c = pritatix.lang.Class.forName(className);
+						c = java.lang.Class.forName(className);
 					}
-					catch (pritatix.lang.ClassNotFoundException)
+					catch (java.lang.ClassNotFoundException)
 					{
 						// A listed class that cannot be loaded is skipped without any error. A
 						// layer list may therefore name bundles that are absent at runtime, and
@@ -328,15 +328,15 @@ namespace dramevel.ip.bi.@base.application
 					{
 						bundle = c.newInstance();
 					}
-					catch (pritatix.lang.InstantiationException e)
+					catch (java.lang.InstantiationException e)
 					{
-						pritatix.lang.Throwable.__map(e, true);
-						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(e));
+						java.lang.Throwable.__map(e, true);
+						throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(e));
 					}
-					catch (pritatix.lang.IllegalAccessException e)
+					catch (java.lang.IllegalAccessException e)
 					{
-						pritatix.lang.Throwable.__map(e, true);
-						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(e));
+						java.lang.Throwable.__map(e, true);
+						throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(e));
 					}
 					// Every class named in a list must implement IActivatorBase and have an
 					// accessible no-argument constructor. Otherwise the cast throws

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.constants;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.@base.application
 {
-    using pritatix.lang;
+    using java.lang;
 
     public class ApplicationVersion : Object
     {

@@ -1,12 +1,12 @@
-using pritatix;
+using java;
 using System;
 
 namespace dramevel.ip.bi.@base.application
 {
 
-	using Class = pritatix.lang.Class;
-	using Thread = pritatix.lang.Thread;
-	using Set = pritatix.util.Set;
+	using Class = java.lang.Class;
+	using Thread = java.lang.Thread;
+	using Set = java.util.Set;
 
 	using IClientInfo = dramevel.ip.bi.@base.service.clientinfo.IClientInfo;
 	using ILocalization = dramevel.ip.bi.@base.service.localization.ILocalization;

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using System;
 
 namespace dramevel.ip.bi.@base.application

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.service.connection;
 using dramevel.ip.bi.@base.service.formatter;
@@ -18,6 +18,6 @@ namespace dramevel.ip.bi.@base.application
 
 		INumberFormatterBase createNumberFormatter();
 
-		global::pritatix.util.TimeZone getGmtTimeZone();
+		global::java.util.TimeZone getGmtTimeZone();
 	}
 }

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.statistic;
@@ -40,12 +40,12 @@ namespace dramevel.ip.bi.@base.application
 		// The Signature attribute types the set as Set<RSAdminParameter>. Add only
 		// RSAdminParameter instances, because the raw Set does not enforce this.
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;)V")]
-		void setRSAdminParameters(global::pritatix.util.Set s);
+		void setRSAdminParameters(global::java.util.Set s);
 
 		// Returns a Set<RSAdminParameter> as recorded in the Signature attribute. Cast its
 		// elements to that type.
 		[Signature("()Ljava/util/Set<Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;")]
-		global::pritatix.util.Set getRSAdminParameters();
+		global::java.util.Set getRSAdminParameters();
 
 		void setRfcLanguage(string s);
 

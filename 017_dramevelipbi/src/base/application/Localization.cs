@@ -1,6 +1,6 @@
 using ikvm.@internal;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application {

@@ -1,8 +1,8 @@
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.util;
 namespace dramevel.ip.bi.@base.bundle {
     /// <summary>
     /// Bundle activator providing build information, resources, a life cycle and a link to the

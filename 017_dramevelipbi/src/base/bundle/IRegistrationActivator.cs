@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.parameter;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.@base.bundle {
         /// </summary>
         TreeMap/*<String, IActivatorBase>*/ getRegisteredBundles();
         Collection/*<? extends RSAdminParameter>*/ getRegisteredRsAdmins();
-        void log(Severity s, pritatix.lang.Exception t);
+        void log(Severity s, java.lang.Exception t);
         /// <summary>
         /// Check this before building log text for a severity.
         /// </summary>

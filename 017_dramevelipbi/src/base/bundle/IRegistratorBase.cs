@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 namespace dramevel.ip.bi.@base.bundle {
     /// <summary>
     /// Initializes itself and exposes its properties.

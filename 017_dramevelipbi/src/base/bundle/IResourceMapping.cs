@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 namespace dramevel.ip.bi.@base.bundle {
     /// <summary>
     /// Maps an alias to the resource name it stands for.

@@ -4,8 +4,8 @@ namespace dramevel.ip.bi.@base.command
 	using dramevel.ip.bi.@base.application.rri;
 	using dramevel.ip.bi.@base.command.impl;
 	using IKVM.Attributes;
-	using pritatix.lang;
-	using pritatix.io;
+	using java.lang;
+	using java.io;
 
 	/// <summary>
 	/// Static entry points for commands and command results.

@@ -1,6 +1,6 @@
 using System;
 
-namespace dramevel.ip.bi.@base.command { public class CommandResultType : global::pritatix.lang.Object {
+namespace dramevel.ip.bi.@base.command { public class CommandResultType : global::java.lang.Object {
   private readonly string result;
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.constants
 	/// Named constant whose name is the identity string. It can also carry a localization class and
 	/// key used to fetch a translated text.
 	/// </summary>
-	public class Constant : pritatix.lang.Object
+	public class Constant : java.lang.Object
 	{
 		/// <summary>
 		/// Text is available only when both the localization class and the key were supplied
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.@base.constants
 		[LineNumberTable(new byte[]{159, 179, 104, 103, 103, 103})]
 		[Signature("(Ljava/lang/String;Ljava/lang/Class<*>;Ljava/lang/String;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal Constant(string constant, pritatix.lang.Class classForLocalization, string keyForLocalization)
+		protected internal Constant(string constant, java.lang.Class classForLocalization, string keyForLocalization)
 			: base()
 		{
 			Constant _ = this;
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.@base.constants
 			this.keyForLocalization = keyForLocalization;
 		}
 		
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return constant;
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.@base.constants
 		{
 			if (!supportsText())
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			return localization.getLocalizedString(classForLocalization, keyForLocalization);
 		}
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.@base.constants
 		private string constant;
 		
 		[Signature("Ljava/lang/Class<*>;")]
-		private pritatix.lang.Class classForLocalization;
+		private java.lang.Class classForLocalization;
 		
 		private string keyForLocalization;
 	}

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.@base.constants {
 
     using IKVM.Attributes;
 
-    using pritatix.lang;
+    using java.lang;
 
     /// <summary>
     /// Release identifiers; the combined strings below repeat the constants literally and must be

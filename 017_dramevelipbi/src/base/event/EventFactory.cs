@@ -7,7 +7,7 @@ using dramevel.ip.bi.@base.@event.impl;
 namespace dramevel.ip.bi.@base.@event
 {
     ///  Single point of creation for IEvent classes.
-public sealed class EventFactory : pritatix.lang.Object
+public sealed class EventFactory : java.lang.Object
 {
     //[JAVA2CS-GENERATED]
     /// Constructor of the EventFactory class.

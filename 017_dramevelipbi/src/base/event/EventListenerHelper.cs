@@ -1,16 +1,16 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.@event
 {
 	
-	public sealed class EventListenerHelper : pritatix.lang.Object
+	public sealed class EventListenerHelper : java.lang.Object
 	{
 		/// <summary>
 		/// Shared by every helper instance and keyed by listener class name plus event type, so it
 		/// is only touched under its own lock.
 		/// </summary>
-		private static pritatix.util.Map eventMethodNameMap = new pritatix.util.HashMap();
+		private static java.util.Map eventMethodNameMap = new java.util.HashMap();
 
 		
 		public const string DEFAULT_EVENT_HANDLER = "doOnEvent";
@@ -32,19 +32,19 @@ namespace dramevel.ip.bi.@base.@event
 		/// Holds every source this listener is registered with, so destroy can unregister from each
 		/// one.
 		/// </summary>
-		private pritatix.util.Set sourceRegistrations;
+		private java.util.Set sourceRegistrations;
 
 		
-		private pritatix.util.Map eventMethodMap;
+		private java.util.Map eventMethodMap;
 
 		
-		private pritatix.util.Map methodNameMap;
+		private java.util.Map methodNameMap;
 
 		
-		private pritatix.util.Map methodMap;
+		private java.util.Map methodMap;
 
 		
-		private pritatix.lang.reflect.Method defaultMethod;
+		private java.lang.reflect.Method defaultMethod;
 
 		
 		public static void eoe()
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.@base.@event
 			
 			this.eventListener = eventListener;
 			this.defaultEventHandler = defaultEventHandler;
-			this.sourceRegistrations = new pritatix.util.HashSet();
+			this.sourceRegistrations = new java.util.HashSet();
 			return;
 		}
 
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.@base.@event
 			// with a null reference.
 			this.defaultEventHandler = null;
 			this.eventListener = (IEventListener) null;
-			this.sourceRegistrations = (pritatix.util.Set) null;
+			this.sourceRegistrations = (java.util.Set) null;
 			return;
 		}
 
@@ -111,14 +111,14 @@ namespace dramevel.ip.bi.@base.@event
 			{
 				EventType type = @event.getType();
 				int handled = 0;
-				pritatix.lang.reflect.Method method = null;
+				java.lang.reflect.Method method = null;
 			
 				// The key is listener class name, a colon, then the event type text, so listeners
 				// of one class share the cached method name.
 				dramevel.ip.bi.util.builder.bi.BiStringBuilder eventMethodKeyBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(typeof(EventListenerHelper));
-				eventMethodKeyBuilder.append(((pritatix.lang.Object)this.eventListener).getClass().getName());
+				eventMethodKeyBuilder.append(((java.lang.Object)this.eventListener).getClass().getName());
 				eventMethodKeyBuilder.append(":");
-				eventMethodKeyBuilder.append(((pritatix.lang.Object)type).ToString());
+				eventMethodKeyBuilder.append(((java.lang.Object)type).ToString());
 				string eventMethodKey = eventMethodKeyBuilder.resolveAndRelease();
 
 				
@@ -126,16 +126,16 @@ namespace dramevel.ip.bi.@base.@event
 				// lookup is skipped.
 				if (this.eventMethodMap == null)
 				{
-					this.eventMethodMap = new pritatix.util.HashMap();
+					this.eventMethodMap = new java.util.HashMap();
 				}
 				else
 				{
-					method = (pritatix.lang.reflect.Method)this.eventMethodMap.get(eventMethodKey);
+					method = (java.lang.reflect.Method)this.eventMethodMap.get(eventMethodKey);
 				}
 
 				if (method != null)
 				{
-					dramevel.ip.bi.util.MethodInvoker.callMethod((pritatix.lang.Object) this.eventListener, method, (pritatix.lang.Object) @event);
+					dramevel.ip.bi.util.MethodInvoker.callMethod((java.lang.Object) this.eventListener, method, (java.lang.Object) @event);
 					return;
 				}
 				string methodName = null;
@@ -152,11 +152,11 @@ namespace dramevel.ip.bi.@base.@event
 				{
 					// The shared cache stores only the method name, because a Method object is
 					// resolved against this instance's listener.
-					method = dramevel.ip.bi.util.MethodInvoker.getMethod((pritatix.lang.Object) this.eventListener, methodName, typeof(IEvent));
+					method = dramevel.ip.bi.util.MethodInvoker.getMethod((java.lang.Object) this.eventListener, methodName, typeof(IEvent));
 
 					if (method != null)
 					{
-						dramevel.ip.bi.util.MethodInvoker.callMethod((pritatix.lang.Object) this.eventListener, method, (pritatix.lang.Object) @event);
+						dramevel.ip.bi.util.MethodInvoker.callMethod((java.lang.Object) this.eventListener, method, (java.lang.Object) @event);
 						if (!this.eventMethodMap.containsKey(eventMethodKey))
 						{
 							this.eventMethodMap.put(eventMethodKey, method);
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.@base.@event
 
 					if (this.methodNameMap == null)
 					{
-						this.methodNameMap = new pritatix.util.HashMap();
+						this.methodNameMap = new java.util.HashMap();
 					}
 					else
 					{
@@ -193,18 +193,18 @@ namespace dramevel.ip.bi.@base.@event
 
 					if (this.methodMap == null)
 					{
-						this.methodMap = new pritatix.util.HashMap();
+						this.methodMap = new java.util.HashMap();
 					}
 					else
 					{
 						// Method is reset only here, so after a failed lookup a cached value from
 						// the previous level could be reused.
-						method = (pritatix.lang.reflect.Method) this.methodMap.get(methodName);
+						method = (java.lang.reflect.Method) this.methodMap.get(methodName);
 					}
 
 					if (method == null)
 					{
-						method = dramevel.ip.bi.util.MethodInvoker.getMethod((pritatix.lang.Object) this.eventListener, methodName, typeof(IEvent));
+						method = dramevel.ip.bi.util.MethodInvoker.getMethod((java.lang.Object) this.eventListener, methodName, typeof(IEvent));
 					}
 
 					if (method != null)
@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.@base.@event
 							}
 						}
 
-						dramevel.ip.bi.util.MethodInvoker.callMethod((pritatix.lang.Object) this.eventListener, method, (pritatix.lang.Object) @event);
+						dramevel.ip.bi.util.MethodInvoker.callMethod((java.lang.Object) this.eventListener, method, (java.lang.Object) @event);
 						handled = 1;
 						break;
 					}
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.@base.@event
 					{
 						// Resolved once and kept; if the listener lacks the default handler this
 						// stays null and the name lookup below throws.
-						this.defaultMethod = dramevel.ip.bi.util.MethodInvoker.getMethod((pritatix.lang.Object) this.eventListener, this.defaultEventHandler, typeof(IEvent));
+						this.defaultMethod = dramevel.ip.bi.util.MethodInvoker.getMethod((java.lang.Object) this.eventListener, this.defaultEventHandler, typeof(IEvent));
 					}
 
 					// Event types without a matching handler are cached to the default method, so
@@ -259,24 +259,24 @@ namespace dramevel.ip.bi.@base.@event
 						}
 					}
 
-					dramevel.ip.bi.util.MethodInvoker.callMethod((pritatix.lang.Object) this.eventListener, this.defaultMethod, (pritatix.lang.Object) @event);
+					dramevel.ip.bi.util.MethodInvoker.callMethod((java.lang.Object) this.eventListener, this.defaultMethod, (java.lang.Object) @event);
 				}
 			}
-			catch (pritatix.lang.VirtualMachineError)
+			catch (java.lang.VirtualMachineError)
 			{
 				// Errors and runtime exceptions pass through unchanged; only checked exceptions
 				// are wrapped with the handler name.
 				throw;
 			}
-			catch (pritatix.lang.ThreadDeath)
+			catch (java.lang.ThreadDeath)
 			{
 				throw;
 			}
-			catch (pritatix.lang.RuntimeException)
+			catch (java.lang.RuntimeException)
 			{
 				throw;
 			}
-			catch (pritatix.lang.Exception inner)
+			catch (java.lang.Exception inner)
 			{
 				// eventHandlerName holds the last name tried, or the default handler name once the
 				// fallback is reached.
@@ -286,7 +286,7 @@ namespace dramevel.ip.bi.@base.@event
 
 		public override string ToString()
 		{
-			string result = ((pritatix.lang.StringBuilder)((pritatix.lang.StringBuilder)((pritatix.lang.StringBuilder)((pritatix.lang.StringBuilder)(new pritatix.lang.StringBuilder("Listener: ")).append(((pritatix.lang.Object)this.eventListener).ToString())).append("\n")).append("Default handler: ")).append(this.defaultEventHandler)).ToString();
+			string result = ((java.lang.StringBuilder)((java.lang.StringBuilder)((java.lang.StringBuilder)((java.lang.StringBuilder)(new java.lang.StringBuilder("Listener: ")).append(((java.lang.Object)this.eventListener).ToString())).append("\n")).append("Default handler: ")).append(this.defaultEventHandler)).ToString();
 			return result;
 		}
 
@@ -295,7 +295,7 @@ namespace dramevel.ip.bi.@base.@event
 		/// <summary>
 		/// Value object pairing an event type with a source; equality and hash use only those two.
 		/// </summary>
-		internal sealed class SourceRegistration : pritatix.lang.Object
+		internal sealed class SourceRegistration : java.lang.Object
 		{
 			private EventType type;
 
@@ -341,14 +341,14 @@ namespace dramevel.ip.bi.@base.@event
 			public override int hashCode()
 			{
 				int result = 17;
-				result = 37 * result + ((pritatix.lang.Object)this.eventSource).GetHashCode();
-				result = 37 * result + ((pritatix.lang.Object)this.type).GetHashCode();
+				result = 37 * result + ((java.lang.Object)this.eventSource).GetHashCode();
+				result = 37 * result + ((java.lang.Object)this.type).GetHashCode();
 				return result;
 			}
 
 			public override string ToString()
 			{
-				string result = ((pritatix.lang.StringBuilder)((pritatix.lang.StringBuilder)((pritatix.lang.StringBuilder)((pritatix.lang.StringBuilder)(new pritatix.lang.StringBuilder("Type: ")).append((object)this.type)).append("\n")).append("Source: ")).append(((pritatix.lang.Object)this.eventSource).ToString())).append("\n").ToString();
+				string result = ((java.lang.StringBuilder)((java.lang.StringBuilder)((java.lang.StringBuilder)((java.lang.StringBuilder)(new java.lang.StringBuilder("Type: ")).append((object)this.type)).append("\n")).append("Source: ")).append(((java.lang.Object)this.eventSource).ToString())).append("\n").ToString();
 				return result;
 			}
 		}

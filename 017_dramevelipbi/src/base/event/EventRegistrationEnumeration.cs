@@ -10,11 +10,11 @@ namespace dramevel.ip.bi.@base.@event
     /// </summary>
     [ImplementsAttribute(new string[] { "dramevel.ip.bi.base.event.IEventRegistrationEnumeration" })]
     public class EventRegistrationEnumeration
-    : pritatix.lang.Object, IEventRegistrationEnumeration
+    : java.lang.Object, IEventRegistrationEnumeration
     {
-        private pritatix.util.Collection collection = null;
+        private java.util.Collection collection = null;
 
-        private pritatix.util.Iterator iterator = null;
+        private java.util.Iterator iterator = null;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 172, 104, 108, 113 })]
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.@base.@event
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 182, 104, 103, 113 })]
-        public EventRegistrationEnumeration(pritatix.util.Collection collection)
+        public EventRegistrationEnumeration(java.util.Collection collection)
         {
             this.collection = collection;
             iterator = this.collection.iterator();

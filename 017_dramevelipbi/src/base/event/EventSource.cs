@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.@event.impl;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.@event
     /// supply only getSessionAnchor().
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.base.event.IEventSourceBase", "dramevel.ip.bi.base.event.IEventSourceHelper", "dramevel.ip.bi.base.service.session.ISessionBoundObject" })]
-    public abstract class EventSource : pritatix.lang.Object, IEventSourceBase, IEventSource, IEventSourceHelper, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+    public abstract class EventSource : java.lang.Object, IEventSourceBase, IEventSource, IEventSourceHelper, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
         /**
    * This method return the SessionAnchor of this object.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.@base.@event
 	/// cannot register listeners or raise events through it.
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.base.event.IEventSourceHelper"})]
-	public sealed class EventSourceHelper : pritatix.lang.Object, IEventSourceHelper
+	public sealed class EventSourceHelper : java.lang.Object, IEventSourceHelper
 	{
 
 		// Shared empty registration enumeration, built once in the static constructor and exposed

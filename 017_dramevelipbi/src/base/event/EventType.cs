@@ -2,7 +2,7 @@ using System;
 
 namespace dramevel.ip.bi.@base.@event
 {
-	using pritatix;
+	using java;
 	using System.Runtime.CompilerServices;
 	
 	
@@ -10,11 +10,11 @@ namespace dramevel.ip.bi.@base.@event
 	/// Interned event kind: create and createChild hand out one instance per lower-cased name, so
 	/// kinds can be compared by reference.
 	/// </summary>
-	public sealed class EventType : pritatix.lang.Object
+	public sealed class EventType : java.lang.Object
 	{
-		private static pritatix.util.Hashtable eventTypes;
+		private static java.util.Hashtable eventTypes;
 		
-		private pritatix.util.Hashtable childEventTypes;
+		private java.util.Hashtable childEventTypes;
 		
 		private string type;
 		
@@ -70,11 +70,11 @@ namespace dramevel.ip.bi.@base.@event
 			// A null name is rejected before any lookup, so null never becomes a key.
 			if (eventName == null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+				throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
 			}
 			// A fixed English locale keeps lower-casing the same on every machine, so "EVENT" and
 			// "event" always map to one key.
-			return pritatix.lang.String.instancehelper_toLowerCase(eventName, pritatix.util.Locale.ENGLISH);
+			return java.lang.String.instancehelper_toLowerCase(eventName, java.util.Locale.ENGLISH);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.@base.@event
 		private EventType(string type, dramevel.ip.bi.@base.@event.EventType parent) : 
 				base()
 		{
-			this.childEventTypes = new pritatix.util.Hashtable();
+			this.childEventTypes = new java.util.Hashtable();
 			this.type = type;
 			this.parent = parent;
 		}
@@ -91,10 +91,10 @@ namespace dramevel.ip.bi.@base.@event
 		[IKVM.Attributes.LineNumberTable(15)]
 		static EventType()
 		{
-			dramevel.ip.bi.@base.@event.EventType.eventTypes = new pritatix.util.Hashtable();
+			dramevel.ip.bi.@base.@event.EventType.eventTypes = new java.util.Hashtable();
 		}
 		
-		[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.type;

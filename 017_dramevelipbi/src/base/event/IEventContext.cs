@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 namespace dramevel.ip.bi.@base.@event {
     /// <summary>
     /// Method name and arguments that describe an event's origin.

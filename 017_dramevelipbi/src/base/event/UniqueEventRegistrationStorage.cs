@@ -3,16 +3,16 @@ namespace dramevel.ip.bi.@base.@event
 	using dramevel.ip.bi.@base.@event.impl;
 	using dramevel.ip.bi.util;
 	using System.Runtime.CompilerServices;
-	using pritatix.util;
+	using java.util;
 	using ikvm.runtime;
 	using IKVM.Attributes;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// UniqueEventRegistrationStorage is an Intuitive Collection Class. It stores<br/>
 	/// each EventRegistration under the key it is put with.<br/>
 	/// </summary>
-	public class UniqueEventRegistrationStorage : global::pritatix.lang.Object
+	public class UniqueEventRegistrationStorage : global::java.lang.Object
 	{
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.@base.@event
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(97)]
 		[Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/base/event/IEventRegistration;>;")]
-		public virtual pritatix.util.Collection elements()
+		public virtual java.util.Collection elements()
 		{
 			// The returned collection is a live view of the map, so later changes to the storage
 			// show through it.
@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.@base.@event
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(106)]
 		[Signature("()Ljava/util/Collection<Ljava/lang/Object;>;")]
-		public virtual pritatix.util.Collection keys()
+		public virtual java.util.Collection keys()
 		{
 			// The key set is a live view of the map, so removing a key from it also removes the
 			// registration.
@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.@base.@event
 			// absent.
 			if (eventRegistration == null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.NullPointerException("EventRegistration to store is null."));
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.NullPointerException("EventRegistration to store is null."));
 			}
 			// A second put with an existing key replaces the old registration and returns it.
 			// Otherwise the result is null.
@@ -396,14 +396,14 @@ namespace dramevel.ip.bi.@base.@event
 		/// </para>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 160, 137, 139, 98, 113, 101, 103, 110, 102, 99, 101, 254, 58, 232, 74 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			string lineSeparator = global::pritatix.lang.System2.getProperty("line.separator");
+			string lineSeparator = global::java.lang.System2.getProperty("line.separator");
 			string result = null;
 			// The order of entries follows the map's iteration order, which is not insertion
 			// order.
-			global::pritatix.util.Iterator events = eventRegistrations.keySet().iterator();
+			global::java.util.Iterator events = eventRegistrations.keySet().iterator();
 			while (events.hasNext())
 			{
 				object o = events.next();
@@ -416,7 +416,7 @@ namespace dramevel.ip.bi.@base.@event
 				{
 					// A line separator is added only between entries, so there is none after the
 					// last one.
-					result = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(result)).append(lineSeparator).append(currentEventString).ToString();
+					result = new global::java.lang.StringBuilder(global::java.lang.String.valueOf(result)).append(lineSeparator).append(currentEventString).ToString();
 				}
 			}
 			// An empty storage returns null, not an empty string.

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.@base.exception
 	/// doNotLog is set, creating it logs a throwing record and an error entry.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.base.exception.INestableException" })]
-	public class BIBaseRuntimeException : global::pritatix.lang.RuntimeException, INestableException
+	public class BIBaseRuntimeException : global::java.lang.RuntimeException, INestableException
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
 		public static void ne()
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.exception
 
 		[LineNumberTable(65)]
 		
-		public BIBaseRuntimeException(string text, global::pritatix.lang.Exception @throwable)
+		public BIBaseRuntimeException(string text, global::java.lang.Exception @throwable)
 			: this(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseRuntimeException).TypeHandle), "ERROR", (object[])new string[1] { text }, @throwable)
 		{
 			
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.@base.exception
 
 		[LineNumberTable(70)]
 		
-		public BIBaseRuntimeException(global::pritatix.lang.Exception @throwable)
+		public BIBaseRuntimeException(global::java.lang.Exception @throwable)
 			: this(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseRuntimeException).TypeHandle), "UNKNOWN_ERROR", @throwable)
 		{
 			
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.@base.exception
 
 		[LineNumberTable(120)]
 		
-		public BIBaseRuntimeException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments)
+		public BIBaseRuntimeException(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments)
 			: this(classForExceptionAndLocalization, key, arguments, CATEGORY_BASE_APPLICATION_BI)
 		{
 			
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.@base.exception
 
 		[LineNumberTable(160)]
 		
-		public BIBaseRuntimeException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::pritatix.lang.Exception rootCause)
+		public BIBaseRuntimeException(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::java.lang.Exception rootCause)
 			: this(classForExceptionAndLocalization, key, arguments, rootCause, CATEGORY_BASE_APPLICATION_BI)
 		{
 			
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.@base.exception
 
 		[LineNumberTable(84)]
 		
-		public BIBaseRuntimeException(global::pritatix.lang.Class classForExceptionAndLocalization, string key)
+		public BIBaseRuntimeException(global::java.lang.Class classForExceptionAndLocalization, string key)
 			: this(classForExceptionAndLocalization, key, CATEGORY_BASE_APPLICATION_BI)
 		{
 			
@@ -70,13 +70,13 @@ namespace dramevel.ip.bi.@base.exception
 
 		[LineNumberTable(160)]
 		
-		public BIBaseRuntimeException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, global::pritatix.lang.Exception rootCause)
+		public BIBaseRuntimeException(global::java.lang.Class classForExceptionAndLocalization, string key, global::java.lang.Exception rootCause)
 			: this(classForExceptionAndLocalization, key, rootCause, CATEGORY_BASE_APPLICATION_BI)
 		{
 			
 		}
 
-		public global::pritatix.lang.Class getClassForExceptionAndLocalization()
+		public global::java.lang.Class getClassForExceptionAndLocalization()
 		{
 			return classForExceptionAndLocalization;
 		}
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.@base.exception
 			102, 232, 159, 181, 231, 160, 76, 108
 		})]
 		
-		protected internal BIBaseRuntimeException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
+		protected internal BIBaseRuntimeException(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
 		{
 			// Passing categoryName has no effect on where the entry is logged; getCategory always
 			// uses CATEGORY_BASE_APPLICATION_BI.
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.@base.exception
 
 		[LineNumberTable(41)]
 		
-		protected internal BIBaseRuntimeException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
+		protected internal BIBaseRuntimeException(global::java.lang.Class classForExceptionAndLocalization, string key, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
 			: this(classForExceptionAndLocalization, key, new object[0], categoryName)
 		{
 			
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.@base.exception
 			138, 183
 		})]
 		
-		private void initialize(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::pritatix.lang.Exception rootCause, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
+		private void initialize(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::java.lang.Exception rootCause, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
 		{
 			this.rootCause = rootCause;
 			this.classForExceptionAndLocalization = classForExceptionAndLocalization;
@@ -153,8 +153,8 @@ namespace dramevel.ip.bi.@base.exception
 				{
 					// The category entry is always built in English, whatever locale callers later
 					// request.
-					string englishMessage = getLocalizedMessage(global::pritatix.util.Locale.ENGLISH);
-					appLocalizableText = LocalizationService.getInstance().getLocalization(global::pritatix.util.Locale.ENGLISH).getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseRuntimeException).TypeHandle), "BI_EXC_OCCURRED", new object[3] { global::pritatix.lang.Object.instancehelper_getClass(this).getSimpleName(), englishMessage, logId });
+					string englishMessage = getLocalizedMessage(global::java.util.Locale.ENGLISH);
+					appLocalizableText = LocalizationService.getInstance().getLocalization(global::java.util.Locale.ENGLISH).getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseRuntimeException).TypeHandle), "BI_EXC_OCCURRED", new object[3] { global::java.lang.Object.instancehelper_getClass(this).getSimpleName(), englishMessage, logId });
 					category.log(SEVERITY, getLocation(), appLocalizableText);
 				}
 			}
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.@base.exception
 			109
 		})]
 		
-		protected internal BIBaseRuntimeException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::pritatix.lang.Exception rootCause, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
+		protected internal BIBaseRuntimeException(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::java.lang.Exception rootCause, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
 		{
 			initialize(classForExceptionAndLocalization, key, arguments, rootCause, categoryName);
 		}
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.@base.exception
 			160, 72, 113
 		})]
 		
-		protected internal BIBaseRuntimeException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, global::pritatix.lang.Exception rootCause, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
+		protected internal BIBaseRuntimeException(global::java.lang.Class classForExceptionAndLocalization, string key, global::java.lang.Exception rootCause, global::dramevel.ip.bi.@base.service.logging.CategoryName categoryName)
 			: this(classForExceptionAndLocalization, key, new object[0], rootCause, categoryName)
 		{
 			
@@ -220,13 +220,13 @@ namespace dramevel.ip.bi.@base.exception
 			126, 127, 22, 103, 188, 167
 		})]
 		
-		public string getLocalizedMessage(global::pritatix.util.Locale locale)
+		public string getLocalizedMessage(global::java.util.Locale locale)
 		{
-			global::pritatix.util.Locale locale2 = locale;
+			global::java.util.Locale locale2 = locale;
 			if (locale2 == null)
 			{
 				// A null locale falls back to English; getMessage relies on this.
-				locale2 = global::pritatix.util.Locale.ENGLISH;
+				locale2 = global::java.util.Locale.ENGLISH;
 			}
 			global::dramevel.ip.bi.@base.service.localization.ILocalization localization = global::dramevel.ip.bi.@base.service.localization.LocalizationService.getInstance(locale2);
 			if (localization != null && classForExceptionAndLocalization != null && key != null)
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.@base.exception
 				{
 					// A localization failure yields a plain diagnostic message instead of throwing
 					// from inside exception construction.
-					return new global::pritatix.lang.StringBuilder("Failed to localize the text. ").append(t.getMessage()).ToString();
+					return new global::java.lang.StringBuilder("Failed to localize the text. ").append(t.getMessage()).ToString();
 				}
 				// Escaped so the localized text, which may include caller arguments, can be
 				// embedded in XML or HTML output.
@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.@base.exception
 			}
 			// Reached when the localization service, class or key is null, for example before
 			// localization has been set up.
-			return new global::pritatix.lang.StringBuilder("No message text provided. Localization=").append((object)localization).append(" ClassForExceptionAndLocalization=").append((object)classForExceptionAndLocalization).append(" Key=").append(key).ToString();
+			return new global::java.lang.StringBuilder("No message text provided. Localization=").append((object)localization).append(" ClassForExceptionAndLocalization=").append((object)classForExceptionAndLocalization).append(" Key=").append(key).ToString();
 		}
 
 		[LineNumberTable(new byte[]
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.@base.exception
 			197, 103, 125
 		})]
 		
-		protected internal BIBaseRuntimeException(global::pritatix.lang.Exception rootCause, bool doNotLog)
+		protected internal BIBaseRuntimeException(global::java.lang.Exception rootCause, bool doNotLog)
 		{
 			int noLog = (doNotLog ? 1 : 0);
 			// The field must hold the flag before initialize runs, because initialize reads it to
@@ -316,7 +316,7 @@ namespace dramevel.ip.bi.@base.exception
 			return rootCause;
 		}
 
-		global::pritatix.lang.Exception INestableException.getCause()
+		global::java.lang.Exception INestableException.getCause()
 		{
 			return rootCause;
 		}
@@ -342,10 +342,10 @@ namespace dramevel.ip.bi.@base.exception
 		/// has no cause, class or arguments and getMessage falls back to the no-text diagnostic.
 		/// </summary>
 		[NonSerialized]
-		private global::pritatix.lang.Exception rootCause;
+		private global::java.lang.Exception rootCause;
 
 		[NonSerialized]
-		private global::pritatix.lang.Class classForExceptionAndLocalization;
+		private global::java.lang.Class classForExceptionAndLocalization;
 
 		private string key;
 

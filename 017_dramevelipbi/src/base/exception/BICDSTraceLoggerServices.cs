@@ -4,25 +4,25 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.text;
-using pritatix.lang.annotation;
-using pritatix.lang.reflect;
+using java;
+using java.lang;
+using java.util;
+using java.text;
+using java.lang.annotation;
+using java.lang.reflect;
 
 namespace dramevel.ip.bi.@base.exception
 {
     using CategoryName = dramevel.ip.bi.@base.service.logging.CategoryName;
-    using Class = pritatix.lang.Class;
-    using Exception = pritatix.lang.Exception;
+    using Class = java.lang.Class;
+    using Exception = java.lang.Exception;
     using ICategory = dramevel.ip.bi.@base.service.logging.ICategory;
     using ILocalizableText = dramevel.ip.bi.@base.service.localization.ILocalizableText;
     using LocalizationService = dramevel.ip.bi.@base.service.localization.LocalizationService;
     using ILocalization = dramevel.ip.bi.@base.service.localization.ILocalization;
-    using Locale = pritatix.util.Locale;
+    using Locale = java.util.Locale;
     using LocalizationException = dramevel.ip.bi.@base.service.localization.LocalizationException;
-    using Object = pritatix.lang.Object;
+    using Object = java.lang.Object;
     using ILocation = dramevel.ip.bi.@base.service.logging.ILocation;
     using Severity = dramevel.ip.bi.@base.service.logging.Severity;
     [Implements(new string[] { "dramevel.ip.bi.base.exception.INestableException" })]
@@ -319,7 +319,7 @@ namespace dramevel.ip.bi.@base.exception
             return this.rootCause;
         }
 
-        global::pritatix.lang.Exception INestableException.getCause()
+        global::java.lang.Exception INestableException.getCause()
         {
             return this.rootCause;
         }
@@ -331,9 +331,9 @@ namespace dramevel.ip.bi.@base.service.connection.impl
     using ISystemDescription = dramevel.ip.bi.@base.service.connection.ISystemDescription;
     using IStandaloneConnectionFactory = dramevel.ip.bi.@base.service.connection.IStandaloneConnectionFactory;
     using BIBaseRuntimeException = dramevel.ip.bi.@base.exception.BIBaseRuntimeException;
-    using Object = pritatix.lang.Object;
-    using List = pritatix.util.List;
-    using ArrayList = pritatix.util.ArrayList;
+    using Object = java.lang.Object;
+    using List = java.util.List;
+    using ArrayList = java.util.ArrayList;
     [Implements(new string[] { "dramevel.ip.bi.base.service.connection.IConnectionContainerBase" })]
     public class GenericConnectionContainer : Object, IConnectionContainerBase, IConnectionContainer
     {

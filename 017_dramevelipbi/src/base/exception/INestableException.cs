@@ -1,14 +1,14 @@
 using System;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.util;
 namespace dramevel.ip.bi.@base.exception {
     /// <summary>
     /// Exception that exposes a nested cause.
     /// </summary>
     public interface INestableException {
-        pritatix.lang.Exception getCause();
+        java.lang.Exception getCause();
     }
 }

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.@base.factory
 	/// Registers plug-in bundles with the shared object factory. All static entry points serialise
 	/// on the class object, which is created lazily as classLock.
 	/// </summary>
-	public class BundleRegistrationFactory : pritatix.lang.Object
+	public class BundleRegistrationFactory : java.lang.Object
 	{
 		private static bool isEmptyInitialized;
 		
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.@base.factory
 					if (dramevel.ip.bi.@base.service.logging.LoggingService.getInstance() == null)
 					{
 						// The default logger uses English and a fixed level argument of 1.
-						dramevel.ip.bi.@base.service.logging.impl.DefaultLoggingService.init(pritatix.util.Locale.ENGLISH, 1);
+						dramevel.ip.bi.@base.service.logging.impl.DefaultLoggingService.init(java.util.Locale.ENGLISH, 1);
 					}
 					if (dramevel.ip.bi.@base.service.classloader.ClassLoaderService.getInstance() == null)
 					{
@@ -194,20 +194,20 @@ namespace dramevel.ip.bi.@base.factory
 		}
 		
 		[LineNumberTable(new byte[]{3, 135, 135, 130, 191, 31, 127, 9, 198, 198, 127, 51, 103, 109, 98, 173, 137, 136}), MethodImpl(MethodImplOptions.NoInlining)]
-		public static void registerBundleWithCorePart(dramevel.ip.bi.@base.bundle.IActivatorBase apiActivator, global::pritatix.lang.Class classLoaderClass)
+		public static void registerBundleWithCorePart(dramevel.ip.bi.@base.bundle.IActivatorBase apiActivator, global::java.lang.Class classLoaderClass)
 		{
 			// Runs outside classLock, unlike the other entry points, so the API bundle and the
 			// core bundle are registered in two separate locked steps.
 			registerBundle(apiActivator);
-			pritatix.lang.ClassLoader loader = classLoaderClass.getClassLoader();
-			global::pritatix.lang.Class coreClass = null;
-			string name = pritatix.lang.Object.instancehelper_getClass(apiActivator).getName();
+			java.lang.ClassLoader loader = classLoaderClass.getClassLoader();
+			global::java.lang.Class coreClass = null;
+			string name = java.lang.Object.instancehelper_getClass(apiActivator).getName();
 			string coreClassName = name.Replace(".bundle", ".bundle.core");
 			try
 			{
 				coreClass = loader.loadClass(coreClassName);
 			}
-			catch (global::pritatix.lang.ClassNotFoundException)
+			catch (global::java.lang.ClassNotFoundException)
 			{
 				// A missing core class is normal; only the API bundle is registered.
 				return;
@@ -219,15 +219,15 @@ namespace dramevel.ip.bi.@base.factory
 				{
                     actBase = coreClass.newInstance();
 				}
-				catch (global::pritatix.lang.InstantiationException instantiationException)
+				catch (global::java.lang.InstantiationException instantiationException)
 				{
 					// A core class that exists but cannot be created is an error, and the API
 					// bundle stays registered.
-					throw new global::pritatix.lang.RuntimeException(instantiationException);
+					throw new global::java.lang.RuntimeException(instantiationException);
 				}
-				catch (global::pritatix.lang.IllegalAccessException illegalAccessException)
+				catch (global::java.lang.IllegalAccessException illegalAccessException)
 				{
-					throw new global::pritatix.lang.RuntimeException(illegalAccessException);
+					throw new global::java.lang.RuntimeException(illegalAccessException);
 				}
 				// The core class must implement IActivatorBase; otherwise the cast throws after
 				// the API bundle has already been registered.
@@ -276,7 +276,7 @@ namespace dramevel.ip.bi.@base.factory
 		
 		[LineNumberTable(new byte[]{159, 109, 127, 3, 135, 135, 130, 191, 35, 127, 9, 198, 198, 127, 51, 103, 109, 98, 173, 137, 136}), MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Synchronized)]
-		public static void unregisterBundleWithCorePart(dramevel.ip.bi.@base.bundle.IActivatorBase apiActivator, global::pritatix.lang.Class classLoaderClass)
+		public static void unregisterBundleWithCorePart(dramevel.ip.bi.@base.bundle.IActivatorBase apiActivator, global::java.lang.Class classLoaderClass)
 		{
 			if (classLock == null)
 			{
@@ -289,15 +289,15 @@ namespace dramevel.ip.bi.@base.factory
 				// The API bundle is removed first, so a failure while loading the core part leaves
 				// only the core bundle registered.
 				unregisterBundle(apiActivator);
-				pritatix.lang.ClassLoader loader = classLoaderClass.getClassLoader();
-				global::pritatix.lang.Class coreClass = null;
-				string name = pritatix.lang.Object.instancehelper_getClass(apiActivator).getName();
+				java.lang.ClassLoader loader = classLoaderClass.getClassLoader();
+				global::java.lang.Class coreClass = null;
+				string name = java.lang.Object.instancehelper_getClass(apiActivator).getName();
 				string coreClassName = name.Replace(".bundle", ".bundle.core");
 				try
 				{
 					coreClass = loader.loadClass(coreClassName);
 				}
-				catch (global::pritatix.lang.ClassNotFoundException)
+				catch (global::java.lang.ClassNotFoundException)
 				{
 					return;
 				}
@@ -308,13 +308,13 @@ namespace dramevel.ip.bi.@base.factory
 					{
 						actBase = coreClass.newInstance();
 					}
-					catch (global::pritatix.lang.InstantiationException instantiationException)
+					catch (global::java.lang.InstantiationException instantiationException)
 					{
-						throw new global::pritatix.lang.RuntimeException(instantiationException);
+						throw new global::java.lang.RuntimeException(instantiationException);
 					}
-					catch (global::pritatix.lang.IllegalAccessException illegalAccessException)
+					catch (global::java.lang.IllegalAccessException illegalAccessException)
 					{
-						throw new global::pritatix.lang.RuntimeException(illegalAccessException);
+						throw new global::java.lang.RuntimeException(illegalAccessException);
 					}
 					dramevel.ip.bi.@base.bundle.IActivatorBase activator = (dramevel.ip.bi.@base.bundle.IActivatorBase) actBase;
 					unregisterBundle(activator);
@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.@base.factory
 			try
 			{
 				// Uses the activator's own class loader to look for the core class.
-				registerBundleWithCorePart(apiActivator, pritatix.lang.Object.instancehelper_getClass(apiActivator));
+				registerBundleWithCorePart(apiActivator, java.lang.Object.instancehelper_getClass(apiActivator));
 			}
 			finally
 			{
@@ -364,7 +364,7 @@ namespace dramevel.ip.bi.@base.factory
 			global::System.Threading.Monitor.Enter(lockObject);
 			try
 			{
-				unregisterBundleWithCorePart(apiActivator, pritatix.lang.Object.instancehelper_getClass(apiActivator));
+				unregisterBundleWithCorePart(apiActivator, java.lang.Object.instancehelper_getClass(apiActivator));
 			}
 			finally
 			{

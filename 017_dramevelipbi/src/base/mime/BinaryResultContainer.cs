@@ -4,18 +4,18 @@ namespace dramevel.ip.bi.@base.mime {
     /// deflated bytes, and 4 streams from a source or into a caller's stream. For strategies 1 and
     /// 2, reads only work once isComplete is set; before that they return null or -1.
     /// </summary>
-    public class BinaryResultContainer : pritatix.lang.Object {
+    public class BinaryResultContainer : java.lang.Object {
         private readonly int storeStrategy;
-        private pritatix.io.ByteArrayOutputStream outputStream;
-        private readonly pritatix.util.zip.DeflaterOutputStream deflaterOutputStream;
-        private pritatix.io.OutputStream directOutputStream;
+        private java.io.ByteArrayOutputStream outputStream;
+        private readonly java.util.zip.DeflaterOutputStream deflaterOutputStream;
+        private java.io.OutputStream directOutputStream;
         private bool isComplete;
         private string encoding;
-        private pritatix.util.zip.Deflater deflater;
+        private java.util.zip.Deflater deflater;
         private IStreamingContent streamingContent;
         private bool isStreamResolved;
         private int outputStreamResolvedLength;
-        private pritatix.io.ByteArrayOutputStream outputStreamResolved;
+        private java.io.ByteArrayOutputStream outputStreamResolved;
         public const int INITIAL_SIZE_FOR_STREAM = 2000000;
         public const int STORE_STRATEGY_DEFAULT = 1;
         public const int STORE_STRATEGY_COMPRESS = 2;
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.@base.mime {
             }
             return false;
         }
-        public virtual pritatix.io.OutputStream getOutputStream() {
+        public virtual java.io.OutputStream getOutputStream() {
             if (isActiveStrategy(storeStrategy, 1)) {
                 if (!isComplete) {
                     return outputStream;
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.@base.mime {
                     return outputStream;
                 }
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new pritatix.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
+                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new java.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
             }
             // Strategies 1 and 2 give no stream once the container is complete, so writing after
             // close fails on null.
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.@base.mime {
                 return -1;
             }
             dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-            throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new pritatix.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
+            throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new java.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
         }
         public virtual byte[] getUncompressedBytes() {
             if (isActiveStrategy(storeStrategy, 1)) {
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.@base.mime {
                     if (dramevel.ip.bi.util.memory.MemoryCheck.isActive(512)) {
                         // Both terms equal twice the size, so about twice the stored byte count is
                         // reserved for the copy.
-                        int requiredMemory = pritatix.lang.Math.max(outputStream.size() << 1, outputStream.size() + outputStream.size());
+                        int requiredMemory = java.lang.Math.max(outputStream.size() << 1, outputStream.size() + outputStream.size());
                         dramevel.ip.bi.util.memory.MemoryCheck.assureMemory(outputStream.size(), outputStream.size(), outputStream.size(), requiredMemory, 512);
                         dramevel.ip.bi.util.memory.MemoryCheck.assureCheckPoint(512);
                     }
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.@base.mime {
                         // The deflater's total input is the unpacked size; this is what the result
                         // will take up once decompressed.
                         int uncompressedSize = deflater.getTotalIn();
-                        int requiredMemory = pritatix.lang.Math.max(outputStream.size() << 1, outputStream.size() + outputStream.size());
+                        int requiredMemory = java.lang.Math.max(outputStream.size() << 1, outputStream.size() + outputStream.size());
                         dramevel.ip.bi.util.memory.MemoryCheck.assureMemory(uncompressedSize, uncompressedSize, uncompressedSize, requiredMemory, 512);
                         dramevel.ip.bi.util.memory.MemoryCheck.assureCheckPoint(512);
                     }
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.@base.mime {
                     throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Content not yet provided by stream or still unresolved");
                 }
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new pritatix.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
+                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new java.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
             }
             return null;
         }
@@ -149,11 +149,11 @@ namespace dramevel.ip.bi.@base.mime {
             if (content != null) {
                 size = content.Length;
             }
-            outputStream = new pritatix.io.ByteArrayOutputStream(size);
+            outputStream = new java.io.ByteArrayOutputStream(size);
             if (content != null) {
                 try {
                     outputStream.write(content);
-                } catch (pritatix.io.IOException e) {
+                } catch (java.io.IOException e) {
                     dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
                     throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Issue on Array Write", e);
                 }
@@ -175,12 +175,12 @@ namespace dramevel.ip.bi.@base.mime {
             }
             if (isActiveStrategy(storeStrategy, 4)) {
                 if (!isStreamResolved) {
-                    outputStreamResolved = new pritatix.io.ByteArrayOutputStream();
+                    outputStreamResolved = new java.io.ByteArrayOutputStream();
                     try {
                         // readInto writes into this buffer and also sets it as the direct stream,
                         // so the length is taken from the buffer itself.
                         readInto(outputStreamResolved);
-                    } catch (pritatix.io.IOException e) {
+                    } catch (java.io.IOException e) {
                         dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
                         throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Issue on Array Read", e);
                     }
@@ -189,14 +189,14 @@ namespace dramevel.ip.bi.@base.mime {
                     isStreamResolved = true;
                     try {
                         outputStreamResolved.flush();
-                    } catch (pritatix.io.IOException e) {
+                    } catch (java.io.IOException e) {
                         dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
                         throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Issue on Array Flush", e);
                     } finally {
                         if (outputStreamResolved != null) {
                             try {
                                 outputStreamResolved.close();
-                            } catch (pritatix.io.IOException) {
+                            } catch (java.io.IOException) {
                             }
                         }
                     }
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.@base.mime {
                 return;
             }
             dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-            throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new pritatix.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
+            throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new java.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
         }
         public virtual bool containsContent() {
             int length = getContentLength();
@@ -226,7 +226,7 @@ namespace dramevel.ip.bi.@base.mime {
         /// For strategy 4 the target becomes the direct stream. Content already buffered is moved
         /// across and then released, so this should run only once per source.
         /// </summary>
-        public virtual void readInto(pritatix.io.OutputStream outputStream) {
+        public virtual void readInto(java.io.OutputStream outputStream) {
             if (isActiveStrategy(storeStrategy, 1)) {
                 if (isComplete) {
                     outputStream.write(this.outputStream.toByteArray(), 0, this.outputStream.size());
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.@base.mime {
                 }
             } else {
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new pritatix.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
+                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new java.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
             }
         }
         public BinaryResultContainer(int exportStrategy, string encoding) {
@@ -268,24 +268,24 @@ namespace dramevel.ip.bi.@base.mime {
             isComplete = false;
             if (isActiveStrategy(exportStrategy, 1)) {
                 // Starts with a 2,000,000-byte buffer, which is set aside even for small content.
-                outputStream = new pritatix.io.ByteArrayOutputStream(INITIAL_SIZE_FOR_STREAM);
+                outputStream = new java.io.ByteArrayOutputStream(INITIAL_SIZE_FOR_STREAM);
                 deflaterOutputStream = null;
                 directOutputStream = null;
             } else if (isActiveStrategy(exportStrategy, 2)) {
-                outputStream = new pritatix.io.ByteArrayOutputStream(INITIAL_SIZE_FOR_STREAM);
+                outputStream = new java.io.ByteArrayOutputStream(INITIAL_SIZE_FOR_STREAM);
                 // Level 9 gives the best compression, at the cost of speed.
-                deflater = new pritatix.util.zip.Deflater(9);
-                deflaterOutputStream = new pritatix.util.zip.DeflaterOutputStream(outputStream, deflater);
+                deflater = new java.util.zip.Deflater(9);
+                deflaterOutputStream = new java.util.zip.DeflaterOutputStream(outputStream, deflater);
                 directOutputStream = null;
             } else if (isActiveStrategy(exportStrategy, 4)) {
-                outputStream = new pritatix.io.ByteArrayOutputStream(20000);
+                outputStream = new java.io.ByteArrayOutputStream(20000);
                 deflaterOutputStream = null;
             } else {
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new pritatix.lang.StringBuilder("Unknown Binary Content Strategy: ").append(exportStrategy).ToString());
+                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new java.lang.StringBuilder("Unknown Binary Content Strategy: ").append(exportStrategy).ToString());
             }
         }
-        public BinaryResultContainer(pritatix.io.OutputStream outputStream) {
+        public BinaryResultContainer(java.io.OutputStream outputStream) {
             storeStrategy = 4;
             this.outputStream = null;
             deflaterOutputStream = null;
@@ -293,15 +293,15 @@ namespace dramevel.ip.bi.@base.mime {
             isComplete = false;
         }
         public virtual void close() {
-            pritatix.io.OutputStream stream = getOutputStream();
+            java.io.OutputStream stream = getOutputStream();
             if (stream != null) {
                 try {
                     stream.flush();
-                } catch (pritatix.io.IOException) {
+                } catch (java.io.IOException) {
                 } finally {
                     try {
                         stream.close();
-                    } catch (pritatix.io.IOException) {
+                    } catch (java.io.IOException) {
                     }
                 }
             }
@@ -319,14 +319,14 @@ namespace dramevel.ip.bi.@base.mime {
             if (isComplete) {
                 if (isActiveStrategy(storeStrategy, 1) || isActiveStrategy(storeStrategy, 2)) {
                     bytes = new byte[binaryLength];
-                    pritatix.lang.System2.arraycopy(getUncompressedBytes(), 0, bytes, 0, binaryLength);
+                    java.lang.System2.arraycopy(getUncompressedBytes(), 0, bytes, 0, binaryLength);
                     return new BinaryResultContainer(bytes);
                 }
             }
             if (isComplete && isActiveStrategy(storeStrategy, 4)) {
                 resolveStreamedContent();
                 bytes = new byte[binaryLength];
-                pritatix.lang.System2.arraycopy(getUncompressedBytes(), 0, bytes, 0, binaryLength);
+                java.lang.System2.arraycopy(getUncompressedBytes(), 0, bytes, 0, binaryLength);
                 return new BinaryResultContainer(bytes);
             }
             return this;
@@ -368,7 +368,7 @@ namespace dramevel.ip.bi.@base.mime {
                 }
             } else {
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new pritatix.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
+                throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new java.lang.StringBuilder("Unknown Binary Content Strategy: ").append(storeStrategy).ToString());
             }
             dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
             throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Content not yet provided by stream or still open");
@@ -382,8 +382,8 @@ namespace dramevel.ip.bi.@base.mime {
         public virtual void write(byte[] bytes) {
             getOutputStream().write(bytes);
         }
-        public virtual void write(pritatix.io.InputStream inputStream) {
-            pritatix.io.OutputStream output = getOutputStream();
+        public virtual void write(java.io.InputStream inputStream) {
+            java.io.OutputStream output = getOutputStream();
             // Copies the stream in 1 KB chunks until read returns -1. The input stream is not
             // closed here.
             byte[] buffer = new byte[1024];

@@ -6,18 +6,18 @@ namespace dramevel.ip.bi.@base.mime
 	/// Writer that encodes text into a stream, flushes after every print, and turns write failures
 	/// into a BIBaseRuntimeException so callers need not handle checked I/O errors.
 	/// </summary>
-	public class EncodingPrintWriter : pritatix.io.OutputStreamWriter
+	public class EncodingPrintWriter : java.io.OutputStreamWriter
 	{
-		private pritatix.io.ByteArrayOutputStream outputStream;
+		private java.io.ByteArrayOutputStream outputStream;
 		private int initialSize;
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 170, 107, 108, 139 })]
-		private void setupWriter(global::pritatix.io.OutputStream outputStream)
+		private void setupWriter(global::java.io.OutputStream outputStream)
 		{
 			// The buffer is kept only when the target is a byte array stream; for any other stream
 			// getOutputStream returns null.
-			if (outputStream is pritatix.io.ByteArrayOutputStream)
+			if (outputStream is java.io.ByteArrayOutputStream)
 			{
-				this.outputStream = (pritatix.io.ByteArrayOutputStream)outputStream;
+				this.outputStream = (java.io.ByteArrayOutputStream)outputStream;
 				// initialSize is set here but not read by anything in this class.
 				initialSize = 2000000;
 			}
@@ -25,8 +25,8 @@ namespace dramevel.ip.bi.@base.mime
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 160, 106, 103 })]
-		[global::IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.UnsupportedEncodingException" })]
-		public EncodingPrintWriter(pritatix.io.OutputStream outputStream, string encoding)
+		[global::IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.UnsupportedEncodingException" })]
+		public EncodingPrintWriter(java.io.OutputStream outputStream, string encoding)
 			: base(outputStream, encoding)
 		{
 			// Runs after the base constructor, so an unknown encoding throws before any field is
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.@base.mime
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 165, 105, 103 })]
-		public EncodingPrintWriter(pritatix.io.OutputStream outputStream)
+		public EncodingPrintWriter(java.io.OutputStream outputStream)
 			: base(outputStream)
 		{
 			setupWriter(outputStream);
@@ -48,17 +48,17 @@ namespace dramevel.ip.bi.@base.mime
 		{
 			try
 			{
-				int length = pritatix.lang.String.instancehelper_length(stringUtf16);
+				int length = java.lang.String.instancehelper_length(stringUtf16);
 				// A null string fails on the length call, before anything is written.
 				base.write(stringUtf16, 0, length);
-				((global::pritatix.io.Writer)this).flush();
+				((global::java.io.Writer)this).flush();
 			}
-			catch (pritatix.io.IOException ex)
+			catch (java.io.IOException ex)
 			{
-				global::pritatix.lang.Throwable.__map(ex, true);
+				global::java.lang.Throwable.__map(ex, true);
 				dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
 				// The I/O error is kept as the cause of the runtime exception.
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Write Exception", ex));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Write Exception", ex));
 			}
 		}
 
@@ -70,17 +70,17 @@ namespace dramevel.ip.bi.@base.mime
 			try
 			{
 				base.write(code);
-				((global::pritatix.io.Writer)this).flush();
+				((global::java.io.Writer)this).flush();
 			}
-			catch (pritatix.io.IOException ex)
+			catch (java.io.IOException ex)
 			{
-				global::pritatix.lang.Throwable.__map(ex, true);
+				global::java.lang.Throwable.__map(ex, true);
 				dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Write Exception", ex));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Write Exception", ex));
 			}
 		}
 
-		public virtual pritatix.io.ByteArrayOutputStream getOutputStream()
+		public virtual java.io.ByteArrayOutputStream getOutputStream()
 		{
 			return outputStream;
 		}

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.parameter;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.@base.parameter
     /// Default factory for parameters and parameter lists; each create call returns a new instance.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.base.parameter.IParameterFactory" })]
-    public class DefaultParameterFactory : pritatix.lang.Object, IParameterFactory 
+    public class DefaultParameterFactory : java.lang.Object, IParameterFactory 
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(8)]

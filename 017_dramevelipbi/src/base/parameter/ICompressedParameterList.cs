@@ -1,8 +1,8 @@
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.util;
 namespace dramevel.ip.bi.@base.parameter {
     /// <summary>
     /// Compressed form that expands to a parameter list.

@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.@base.parameter
         /// difference.
         /// </summary>
         dramevel.ip.bi.@base.parameter.IParameterList subtractEqualParameters(dramevel.ip.bi.@base.parameter.IParameterList ipl);
-        global::pritatix.util.ArrayList getPathsFor(string s);
+        global::java.util.ArrayList getPathsFor(string s);
 
         public sealed class __Fields
         {

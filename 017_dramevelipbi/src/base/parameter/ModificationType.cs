@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.@base.parameter
             get { return ModificationType.merge; }
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             // Returns the same string that convert accepts, so convert(x.ToString()) yields x.

@@ -1,8 +1,8 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 using global::dramevel.ip.bi.@base.parameter;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.@base.parameter {
 	/// <summary>
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.@base.parameter {
 		
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] {160, 101, 139, 98, 110, 110, 102, 99, 101, 254, 59, 232, 73})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString() {
 			string separator;
 			// The separator comes from the platform's line.separator property, so the output
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.@base.parameter {
 				// without that check.
 				string entry = ((Object)this.elementAt(i)).ToString();
 				if (result != null) {
-					result = new pritatix.lang.StringBuilder(result).append(separator).append(entry).ToString();
+					result = new java.lang.StringBuilder(result).append(separator).append(entry).ToString();
 				} else {
 					result = entry;
 				}

@@ -2,24 +2,24 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using MString                                = pritatix.lang.String;
-using MInteger                               = pritatix.lang.Integer;
-using Throwable                              = pritatix.lang.Throwable;
-using System2                                = pritatix.lang.System2;
-using MStringTokenizer                       = pritatix.util.StringTokenizer;
-using MArrays                                = pritatix.util.Arrays;
-using MHashMap                               = pritatix.util.HashMap;
-using MTreeMap                               = pritatix.util.TreeMap;
-using MSortedMap                             = pritatix.util.SortedMap;
-using MIterator                              = pritatix.util.Iterator;
-using MLocale                                = pritatix.util.Locale;
-using MProperties                            = pritatix.util.Properties;
-using MHashtable                             = pritatix.util.Hashtable;
-using MEnumeration                           = pritatix.util.Enumeration;
-using MSet                                   = pritatix.util.Set;
-using MIOException                           = pritatix.io.IOException;
-using MUnsupportedEncodingException          = pritatix.io.UnsupportedEncodingException;
-using MByteArrayOutputStream                 = pritatix.io.ByteArrayOutputStream;
+using MString                                = java.lang.String;
+using MInteger                               = java.lang.Integer;
+using Throwable                              = java.lang.Throwable;
+using System2                                = java.lang.System2;
+using MStringTokenizer                       = java.util.StringTokenizer;
+using MArrays                                = java.util.Arrays;
+using MHashMap                               = java.util.HashMap;
+using MTreeMap                               = java.util.TreeMap;
+using MSortedMap                             = java.util.SortedMap;
+using MIterator                              = java.util.Iterator;
+using MLocale                                = java.util.Locale;
+using MProperties                            = java.util.Properties;
+using MHashtable                             = java.util.Hashtable;
+using MEnumeration                           = java.util.Enumeration;
+using MSet                                   = java.util.Set;
+using MIOException                           = java.io.IOException;
+using MUnsupportedEncodingException          = java.io.UnsupportedEncodingException;
+using MByteArrayOutputStream                 = java.io.ByteArrayOutputStream;
 using MElement                               = org.w3c.dom.Element;
 using MNode                                  = org.w3c.dom.Node;
 using MNodeList                              = org.w3c.dom.NodeList;
@@ -47,7 +47,7 @@ using MBiStringWriter                        = dramevel.ip.bi.util.writers.BiStr
 namespace dramevel.ip.bi.@base.parameter {
     
     
-    public class ParameterConverter : pritatix.lang.Object {
+    public class ParameterConverter : java.lang.Object {
         
         public const string XML_TAG_PARAMETER_LIST = "parameterList";
         
@@ -1070,7 +1070,7 @@ namespace dramevel.ip.bi.@base.parameter {
         [LineNumberTable(new byte[] {
                     158, 49, 67, 105})]
         [Throws(new string[] {
-                "bali.io.IOException"})]
+                "java.io.IOException"})]
         public static void writeParameterListAsJsArrayOfArray(MBiStringWriter @out, IParameterList parameterList, bool doXmlEscaping) {
             ParameterConverter.writeParameterListAsJsArrayOfArray(@out, parameterList, doXmlEscaping, true);
         }
@@ -1081,7 +1081,7 @@ namespace dramevel.ip.bi.@base.parameter {
                     130, 104, 138, 99, 119, 103, 140, 99, 108, 236, 58, 
                     236, 54, 235, 85, 108})]
         [Throws(new string[] {
-                "bali.io.IOException"})]
+                "java.io.IOException"})]
         public static void writeParameterListAsJsArrayOfArray(MBiStringWriter @out, IParameterList parameterList, bool doXmlEscaping, bool doJsEscaping) {
             // needComma starts true and is set to false after the first name, so a comma goes
             // before every name except the first.
@@ -1116,7 +1116,7 @@ namespace dramevel.ip.bi.@base.parameter {
                     135, 134, 199, 102, 199, 112, 108, 101, 108, 104, 172, 
                     101, 172, 108, 136, 107, 108, 174, 108})]
         [Throws(new string[] {
-                "bali.io.IOException"})]
+                "java.io.IOException"})]
         public static void writeParameterAsArrayOfArray(MBiStringWriter @out, int index, IParameter param, bool doXmlEscaping, bool doJsEscaping) {
             bool isPathValue = param.isPathValue();
             // Each entry is written as ['NAME', value, index] with an optional fourth element
@@ -1252,7 +1252,7 @@ namespace dramevel.ip.bi.@base.parameter {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Throws(new string[] {
-                "bali.io.IOException"})]
+                "java.io.IOException"})]
         [LineNumberTable(new byte[] {
                     164, 254, 104})]
         public static void writeParameterListAsJsArrayOfArray(MBiStringWriter @out, IParameterList parameterList) {
@@ -1261,7 +1261,7 @@ namespace dramevel.ip.bi.@base.parameter {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Throws(new string[] {
-                "bali.io.IOException"})]
+                "java.io.IOException"})]
         [LineNumberTable(new byte[] {
                     158, 39, 131, 106})]
         public static void writeParameterAsArrayOfArray(MBiStringWriter @out, int index, IParameter param, bool doXmlEscaping) {

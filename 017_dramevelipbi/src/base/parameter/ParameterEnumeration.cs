@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.parameter.impl;
 using ikvm.runtime;
@@ -13,17 +13,17 @@ namespace dramevel.ip.bi.@base.parameter
 	/// Enumerates parameters over a collection; counting, lookup and array export read the
 	/// collection, while nextElement and hasMoreElements read the current iterator.
 	/// </summary>
-	public class ParameterEnumeration : global::pritatix.lang.Object
+	public class ParameterEnumeration : global::java.lang.Object
 	{
 		[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/base/parameter/IParameter;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.Collection collection;
+		private java.util.Collection collection;
 
 		/// <summary>
 		/// Kept separate from the collection so a subclass can supply an iterator that does not
 		/// come from it, as the grouped variant does.
 		/// </summary>
-		internal pritatix.util.Iterator currentIterator;
+		internal java.util.Iterator currentIterator;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(129)]
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.@base.parameter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/base/parameter/IParameter;>;)V")]
 		[LineNumberTable(new byte[] { 159, 190, 109 })]
-		public ParameterEnumeration(pritatix.util.Collection collection)
+		public ParameterEnumeration(java.util.Collection collection)
 			: this(collection, collection.iterator())
 		{
 		}
@@ -52,13 +52,13 @@ namespace dramevel.ip.bi.@base.parameter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 1, 104, 103, 103 })]
 		[Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/base/parameter/IParameter;>;Ljava/util/Iterator<Lcom/sap/ip/bi/base/parameter/IParameter;>;)V")]
-		protected internal ParameterEnumeration(pritatix.util.Collection collection, pritatix.util.Iterator iterator)
+		protected internal ParameterEnumeration(java.util.Collection collection, java.util.Iterator iterator)
 		{
 			this.collection = collection;
 			this.currentIterator = iterator;
 		}
 
-		protected internal pritatix.util.Iterator iterator
+		protected internal java.util.Iterator iterator
 		{
 			[Signature("Ljava/util/Iterator<Lcom/sap/ip/bi/base/parameter/IParameter;>;")]
 			[IKVM.Attributes.HideFromJava]
@@ -139,12 +139,12 @@ namespace dramevel.ip.bi.@base.parameter.impl
 	{
 		[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/base/parameter/IParamterListEntry;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.Collection paramterListEntries;
+		private java.util.Collection paramterListEntries;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/base/parameter/IParamterListEntry;>;)Lcom/sap/ip/bi/base/parameter/impl/ParameterEnumeration$ParameterIterator;")]
 		[LineNumberTable(68)]
-		private static ParameterIterator createNewIterator(pritatix.util.Collection entries)
+		private static ParameterIterator createNewIterator(java.util.Collection entries)
 		{
 			// Forces the iterator's static setup to run so its empty starting iterator is assigned
 			// before construction.
@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
 		[LineNumberTable(new byte[] { 91, 102, 103, 101, 45, 168 })]
 		public override IParameter[] toArray(IParameter[] array)
 		{
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
 			// Each call takes a fresh iterator, so exporting never advances the enumeration held
 			// by nextElement.
 			ParameterIterator parameterIterator = createNewIterator();
@@ -173,14 +173,14 @@ namespace dramevel.ip.bi.@base.parameter.impl
 			}
 			// An array shorter than the gathered count is replaced by a new one; the result must
 			// be used, not the argument.
-			return (IParameter[])((pritatix.util.List)arrayList).toArray((object[])array);
+			return (IParameter[])((java.util.List)arrayList).toArray((object[])array);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/base/parameter/IParamterListEntry;>;)V")]
 		[LineNumberTable(new byte[] { 13, 111, 103 })]
-		public ParameterEnumeration(pritatix.util.Collection collection)
-			: base((pritatix.util.Collection)null, (pritatix.util.Iterator)createNewIterator(collection))
+		public ParameterEnumeration(java.util.Collection collection)
+			: base((java.util.Collection)null, (java.util.Iterator)createNewIterator(collection))
 		{
 			paramterListEntries = collection;
 		}
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
 			// Sums the sizes of each entry's parameter collection; entries with 2, 0 and 3
 			// parameters give 5.
 			int total = 0;
-			pritatix.util.Iterator iterator = paramterListEntries.iterator();
+			java.util.Iterator iterator = paramterListEntries.iterator();
 			while (iterator.hasNext())
 			{
 				IParamterListEntry paramterListEntry = (IParamterListEntry)iterator.next();
@@ -265,21 +265,21 @@ namespace dramevel.ip.bi.@base.parameter.impl
 		}
 
 		[InnerClass(null, Modifiers.Public | Modifiers.Static)]
-		[Implements(new string[] { "bali.util.Iterator" })]
+		[Implements(new string[] { "java.util.Iterator" })]
 		[Signature("Ljava/lang/Object;Ljava/util/Iterator<Lcom/sap/ip/bi/base/parameter/IParameter;>;")]
 		[SourceFile("ParameterEnumeration.java")]
-		public class ParameterIterator : pritatix.lang.Object, pritatix.util.Iterator
+		public class ParameterIterator : java.lang.Object, java.util.Iterator
 		{
 			[Signature("Ljava/util/Iterator<Lcom/sap/ip/bi/base/parameter/IParameter;>;")]
 			[Modifiers(Modifiers.Static | Modifiers.Private | Modifiers.Final)]
-			private static pritatix.util.Iterator EMPTY_ITERATOR;
+			private static java.util.Iterator EMPTY_ITERATOR;
 
 			[Signature("Ljava/util/Iterator<Lcom/sap/ip/bi/base/parameter/IParamterListEntry;>;")]
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
-			private pritatix.util.Iterator currentEntry;
+			private java.util.Iterator currentEntry;
 
 			[Signature("Ljava/util/Iterator<Lcom/sap/ip/bi/base/parameter/IParameter;>;")]
-			private pritatix.util.Iterator currentParameter;
+			private java.util.Iterator currentParameter;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[Signature("(Ljava/util/Iterator<Lcom/sap/ip/bi/base/parameter/IParamterListEntry;>;)V")]
 			[LineNumberTable(new byte[] { 159, 172, 104, 103, 107 })]
-			public ParameterIterator(pritatix.util.Iterator iterator)
+			public ParameterIterator(java.util.Iterator iterator)
 			{
 				currentEntry = iterator;
 				// Starts on an empty iterator so the first hasNext call moves straight to the
@@ -328,7 +328,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
 				// parameter.
 				if (!hasNext())
 				{
-					throw pritatix.lang.Throwable.__unmap(new pritatix.util.NoSuchElementException());
+					throw java.lang.Throwable.__unmap(new java.util.NoSuchElementException());
 				}
 				return (IParameter)currentParameter.next();
 			}
@@ -336,20 +336,20 @@ namespace dramevel.ip.bi.@base.parameter.impl
 			[LineNumberTable(26)]
 			static ParameterIterator()
 			{
-				EMPTY_ITERATOR = pritatix.util.Collections.emptyList().iterator();
+				EMPTY_ITERATOR = java.util.Collections.emptyList().iterator();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[LineNumberTable(55)]
 			public virtual void remove()
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[EditorBrowsable(EditorBrowsableState.Never)]
 			[LineNumberTable(1)]
-			[NameSig("next", "()Lbali.lang.Object;")]
+			[NameSig("next", "()Ljava.lang.Object;")]
 			[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 			public virtual object nextBridge()
 			{
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
 			}
 
 			[HideFromJava]
-			object pritatix.util.Iterator.next()
+			object java.util.Iterator.next()
 			{
 				return nextBridge();
 			}

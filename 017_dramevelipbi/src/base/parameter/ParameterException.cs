@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using com;
 using dramevel;
 using dramevel.ip;
@@ -52,12 +52,12 @@ namespace dramevel.ip.bi.@base.parameter
 		}
 
 		[LineNumberTable(new byte[] { 13, 110 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public ParameterException(Class classForExceptionAndLocalization, string key, pritatix.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, rootCause, ParameterException.CATEGORY_PARAMETER) 
+		public ParameterException(Class classForExceptionAndLocalization, string key, java.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, rootCause, ParameterException.CATEGORY_PARAMETER) 
 		{
 		}
 
 		[LineNumberTable(new byte[] { 31, 112 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public ParameterException(Class classForExceptionAndLocalization, string key, object[] arguments, pritatix.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, arguments, rootCause, ParameterException.CATEGORY_PARAMETER) 
+		public ParameterException(Class classForExceptionAndLocalization, string key, object[] arguments, java.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, arguments, rootCause, ParameterException.CATEGORY_PARAMETER) 
 		{
 		}
 
@@ -76,12 +76,12 @@ namespace dramevel.ip.bi.@base.parameter
 		}
 
 		[LineNumberTable(new byte[] { 80, 107 }), MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal ParameterException(Class classForExceptionAndLocalization, string key, pritatix.lang.Exception rootCause, CategoryName categoryName) : base(classForExceptionAndLocalization, key, rootCause, categoryName) 
+		protected internal ParameterException(Class classForExceptionAndLocalization, string key, java.lang.Exception rootCause, CategoryName categoryName) : base(classForExceptionAndLocalization, key, rootCause, categoryName) 
 		{
 		}
 
 		[LineNumberTable(new byte[] { 99, 109 }), MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal ParameterException(Class classForExceptionAndLocalization, string key, object[] arguments, pritatix.lang.Exception rootCause, CategoryName categoryName) : base(classForExceptionAndLocalization, key, arguments, rootCause, categoryName) 
+		protected internal ParameterException(Class classForExceptionAndLocalization, string key, object[] arguments, java.lang.Exception rootCause, CategoryName categoryName) : base(classForExceptionAndLocalization, key, arguments, rootCause, categoryName) 
 		{
 		}
 		#endregion

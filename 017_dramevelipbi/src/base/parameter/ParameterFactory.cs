@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.@base.parameter
 	/// Static front end that hands every call to the current IParameterFactory, which can be
 	/// replaced through setInstance.
 	/// </summary>
-	public sealed class ParameterFactory : global::pritatix.lang.Object
+	public sealed class ParameterFactory : global::java.lang.Object
 	{
 		internal static IParameterList emptyParameterList;
 

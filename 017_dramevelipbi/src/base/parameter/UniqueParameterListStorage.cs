@@ -1,9 +1,9 @@
 using System;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.@base.parameter
 {
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.parameter
 	/// Map from arbitrary keys to parameter lists; a key holds one list, and putting it again
 	/// replaces the old one.
 	/// </summary>
-	public class UniqueParameterListStorage : pritatix.lang.Object
+	public class UniqueParameterListStorage : java.lang.Object
 	{
 		[LineNumberTable(new byte[]
 	{
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.parameter
 		public UniqueParameterListStorage()
 			: base()
 		{
-			this.parameterLists = new pritatix.util.HashMap();
+			this.parameterLists = new java.util.HashMap();
 		}
 
 		[LineNumberTable(87)]
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.@base.parameter
 		}
 
 		[LineNumberTable(96), Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/base/parameter/IParameterList;>;")]
-		public virtual pritatix.util.Collection elements()
+		public virtual java.util.Collection elements()
 		{
 			return this.parameterLists.values();
 		}
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.@base.parameter
 			// Fills or grows the caller's array as Collection.toArray does, then returns a clone,
 			// so the caller's array and the returned array are distinct objects.
 			parameterLists = (IParameterList[])this.parameterLists.values().toArray(parameterLists);
-			return (IParameterList[])pritatix.lang.Object.instancehelper_clone(parameterLists);
+			return (IParameterList[])java.lang.Object.instancehelper_clone(parameterLists);
 		}
 
 		[LineNumberTable(new byte[]
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.@base.parameter
 			: base()
 		{
 			// The requested element count is converted to a map capacity before sizing the map.
-			this.parameterLists = new pritatix.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
+			this.parameterLists = new java.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
 		}
 
 		[LineNumberTable(56)]
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.@base.parameter
 		}
 
 		[LineNumberTable(105), Signature("()Ljava/util/Collection<Ljava/lang/Object;>;")]
-		public virtual pritatix.util.Collection keys()
+		public virtual java.util.Collection keys()
 		{
 			return this.parameterLists.keySet();
 		}
@@ -207,12 +207,12 @@ namespace dramevel.ip.bi.@base.parameter
 	{
 		160, 134, 139, 98, 113, 101, 103, 110, 
 		102, 99, 101, 254, 58, 232, 74
-	}), NameSig("toString", "()Lbali.lang.String;")]
+	}), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			string property = System2.getProperty("line.separator");
 			string joined = null;
-			pritatix.util.Iterator iterator = this.parameterLists.keySet().iterator();
+			java.util.Iterator iterator = this.parameterLists.keySet().iterator();
 			while (iterator.hasNext())
 			{
 				object key = iterator.next();
@@ -224,13 +224,13 @@ namespace dramevel.ip.bi.@base.parameter
 				}
 				else
 				{
-					joined = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(joined)).append(property).append(listText).ToString();
+					joined = new java.lang.StringBuilder(java.lang.String.valueOf(joined)).append(property).append(listText).ToString();
 				}
 			}
 			return joined;
 		}
 
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/HashMap<Ljava/lang/Object;Lcom/sap/ip/bi/base/parameter/IParameterList;>;")]
-		private pritatix.util.HashMap parameterLists;
+		private java.util.HashMap parameterLists;
 	}
 }

@@ -1,19 +1,19 @@
 using System;
 using System.Text;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.parameter {
 	using System.Text;
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.util;
 	
-	public class UniqueParameterStorage : pritatix.lang.Object {
+	public class UniqueParameterStorage : java.lang.Object {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 159, 167, 104, 107 })]
 		public UniqueParameterStorage() {
-			parameters = new pritatix.util.HashMap();
+			parameters = new java.util.HashMap();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.parameter {
 		public UniqueParameterStorage(int initialSize) {
 			// The requested count is turned into a map capacity by the helper rather than used
 			// directly.
-			parameters = new pritatix.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
+			parameters = new java.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -64,14 +64,14 @@ namespace dramevel.ip.bi.@base.parameter {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/base/parameter/IParameter;>;")]
 		[LineNumberTable(96)]
-		public virtual pritatix.util.Collection elements() {
+		public virtual java.util.Collection elements() {
 			return parameters.values();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/Collection<Ljava/lang/Object;>;")]
 		[LineNumberTable(105)]
-		public virtual pritatix.util.Collection keys() {
+		public virtual java.util.Collection keys() {
 			return parameters.keySet();
 		}
 		
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.@base.parameter {
 			// Null values are refused so every value read back from the map is a real parameter; a
 			// null key is passed through to the map.
 			if (parameter == null) {
-				throw Throwable.__unmap(new pritatix.lang.NullPointerException("IParameter to store is null."));
+				throw Throwable.__unmap(new java.lang.NullPointerException("IParameter to store is null."));
 			}
 			else {
 				// A key already present has its parameter replaced, and the replaced parameter is
@@ -178,13 +178,13 @@ namespace dramevel.ip.bi.@base.parameter {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 160, 134, 139, 98, 113, 101, 103, 110, 102, 99, 101, 254, 58, 232, 74 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString() {
 			string lineSeparator = System2.getProperty("line.separator");
 			// Starts as null so no separator precedes the first line; an empty store therefore
 			// returns null rather than an empty string.
 			string result = null;
-			pritatix.util.Iterator iterator = parameters.keySet().iterator();
+			java.util.Iterator iterator = parameters.keySet().iterator();
 			while (iterator.hasNext()) {
 				object key = (object) iterator.next();
 				string entry = ((Object) getElement(key)).ToString();
@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.@base.parameter {
 				else {
 					// A new string is built per entry, so the cost grows with the square of the
 					// number of parameters.
-					result = new pritatix.lang.StringBuilder(String.valueOf(result)).append(lineSeparator).append(entry).ToString();
+					result = new java.lang.StringBuilder(String.valueOf(result)).append(lineSeparator).append(entry).ToString();
 				}
 			}
 			return result;
@@ -202,6 +202,6 @@ namespace dramevel.ip.bi.@base.parameter {
 		
 		[Signature("Ljava/util/HashMap<Ljava/lang/Object;Lcom/sap/ip/bi/base/parameter/IParameter;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.HashMap parameters;
+		private java.util.HashMap parameters;
 	}
 }

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.rsadmin
     /// Named admin setting with a description and a reference note number; identity is the name
     /// alone.
     /// </summary>
-    public class RSAdminParameter : pritatix.lang.Object {
+    public class RSAdminParameter : java.lang.Object {
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private string name;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.@base.rsadmin
         /// <summary>
         /// Returns the bare name, which also lets equals match against a plain string.
         /// </summary>
-        [IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             return name;
         }
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.@base.rsadmin
                 return ((string)obj).Equals(getName());
             }
             else {
-                return ((obj is RSAdminParameter) && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.rsadmin.RSAdminParameter)(obj)).getName(), getName()));
+                return ((obj is RSAdminParameter) && java.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.rsadmin.RSAdminParameter)(obj)).getName(), getName()));
             }
         }
         

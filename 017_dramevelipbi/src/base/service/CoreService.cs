@@ -1,7 +1,7 @@
 using dramevel.ip.bi.@base.service;
 using IKVM.Attributes;
 using Boolean = System.Boolean;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 using String = System.String;
 namespace dramevel.ip.bi.@base.service
 {

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.logging;
 using ikvm.runtime;

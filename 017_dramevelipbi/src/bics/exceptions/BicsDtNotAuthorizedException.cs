@@ -4,7 +4,7 @@ using IKVM.Runtime;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.exceptions
 {

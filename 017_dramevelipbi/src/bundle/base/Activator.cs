@@ -14,12 +14,12 @@ namespace dramevel.ip.bi.bundle.@base
 		// activator.
 		[IKVM.Attributes.Signature("Ljava/util/TreeMap<Ljava/lang/String;Lcom/sap/ip/bi/base/bundle/IActivatorBase;>;")]
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.TreeMap registeredBundles;
+		private java.util.TreeMap registeredBundles;
 		// A set, so a parameter registered by several bundles is held once. Removing it once drops
 		// it for all of them.
 		[IKVM.Attributes.Signature("Ljava/util/Set<Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;")]
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.Set registeredRsAdmins;
+		private java.util.Set registeredRsAdmins;
 		// These logging fields are static, so every Activator instance shares them. The last start
 		// or stop call decides their state.
 		private static dramevel.ip.bi.@base.service.logging.ICategory category;
@@ -35,8 +35,8 @@ namespace dramevel.ip.bi.bundle.@base
 			159, 174, 232, 71, 139, 235, 55})]
 		public Activator()
 		{
-			registeredBundles = new pritatix.util.TreeMap();
-			registeredRsAdmins = new pritatix.util.HashSet();
+			registeredBundles = new java.util.TreeMap();
+			registeredRsAdmins = new java.util.HashSet();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			2, 107})]
-		public virtual void registerClasses(pritatix.lang.ClassLoader classLoader)
+		public virtual void registerClasses(java.lang.ClassLoader classLoader)
 		{
 			dramevel.ip.bi.@base.service.classloader.ClassLoaderService.getInstance().addClassLoader(classLoader);
 		}
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			6, 108})]
-		public virtual void registerClasses(pritatix.lang.ClassLoader classLoader, string[] classNames)
+		public virtual void registerClasses(java.lang.ClassLoader classLoader, string[] classNames)
 		{
 			dramevel.ip.bi.@base.service.classloader.ClassLoaderService.getInstance().addClassLoader(classLoader, classNames);
 		}
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			10, 109})]
-		public virtual void registerClasses(pritatix.lang.ClassLoader classLoader, string[] classNames, string[] classNamesToLoad)
+		public virtual void registerClasses(java.lang.ClassLoader classLoader, string[] classNames, string[] classNamesToLoad)
 		{
 			dramevel.ip.bi.@base.service.classloader.ClassLoaderService.getInstance().addClassLoader(classLoader
 				, classNames, classNamesToLoad);
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			14, 107})]
-		public virtual void unregisterClasses(pritatix.lang.ClassLoader classLoader)
+		public virtual void unregisterClasses(java.lang.ClassLoader classLoader)
 		{
 			dramevel.ip.bi.@base.service.classloader.ClassLoaderService.getInstance().removeClassLoader(classLoader
 				);
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			18, 107})]
-		public virtual void registerMappings(pritatix.util.Properties mappings)
+		public virtual void registerMappings(java.util.Properties mappings)
 		{
 			dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstanceBase().addMappings(mappings);
 		}
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			22, 107})]
-		public virtual void unregisterMappings(pritatix.util.Properties mappings)
+		public virtual void unregisterMappings(java.util.Properties mappings)
 		{
 			dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstanceBase().removeMappings(mappings
 				);
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			31, 102, 103})]
-		public static void removeMappingsStatic(pritatix.util.Properties mappings)
+		public static void removeMappingsStatic(java.util.Properties mappings)
 		{
 			dramevel.ip.bi.@base.service.objectfactory.IObjectFactoryBase instance = dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstanceBase();
 			instance.removeMappings(mappings);
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			41, 102, 103})]
-		public static void addMappingsStatic(pritatix.util.Properties mappings)
+		public static void addMappingsStatic(java.util.Properties mappings)
 		{
 			dramevel.ip.bi.@base.service.objectfactory.IObjectFactoryBase instance = dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstanceBase();
 			instance.addMappings(mappings);
@@ -213,7 +213,7 @@ namespace dramevel.ip.bi.bundle.@base
 		}
 
 		[IKVM.Attributes.Signature("()Ljava/util/TreeMap<Ljava/lang/String;Lcom/sap/ip/bi/base/bundle/IActivatorBase;>;")]
-		public virtual pritatix.util.TreeMap getRegisteredBundles()
+		public virtual java.util.TreeMap getRegisteredBundles()
 		{
 			// Returns the live map, not a copy. Changes made through it alter the registry.
 			return registeredBundles;
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.bundle.@base
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			160, 67, 106, 193, 113})]
-		public void log(dramevel.ip.bi.@base.service.logging.Severity severity, pritatix.lang.Exception throwable)
+		public void log(dramevel.ip.bi.@base.service.logging.Severity severity, java.lang.Exception throwable)
 		{
 			if (!loggingInitialized)
 			{
@@ -272,22 +272,22 @@ namespace dramevel.ip.bi.bundle.@base
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			160, 85, 109})]
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;)V")]
-		public virtual void registerRsAdmins(pritatix.util.List rsAdmins)
+		public virtual void registerRsAdmins(java.util.List rsAdmins)
 		{
-			registeredRsAdmins.addAll((pritatix.util.Collection) rsAdmins);
+			registeredRsAdmins.addAll((java.util.Collection) rsAdmins);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {
 			160, 90, 109})]
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;)V")]
-		public virtual void unregisterRsAdmins(pritatix.util.List rsAdmins)
+		public virtual void unregisterRsAdmins(java.util.List rsAdmins)
 		{
-			registeredRsAdmins.removeAll((pritatix.util.Collection) rsAdmins);
+			registeredRsAdmins.removeAll((java.util.Collection) rsAdmins);
 		}
 
 		[IKVM.Attributes.Signature("()Ljava/util/Collection<+Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;")]
-		public virtual pritatix.util.Collection getRegisteredRsAdmins()
+		public virtual java.util.Collection getRegisteredRsAdmins()
 		{
 			// Returns the live set, not a copy.
 			return registeredRsAdmins;

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.bundle.impl;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl;

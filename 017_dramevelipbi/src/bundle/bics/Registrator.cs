@@ -1,11 +1,11 @@
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.nio;
-using pritatix.util;
+using java;
+using java.lang;
+using java.io;
+using java.nio;
+using java.util;
 
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;

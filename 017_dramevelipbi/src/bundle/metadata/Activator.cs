@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bundle.metadata
 		{
 			159, 175, 109, 102
 		})]
-		protected internal override global::pritatix.util.Properties readGeneratedProperties()
+		protected internal override global::java.util.Properties readGeneratedProperties()
 		{
 			// The registrator must be registered and initialized before its properties are read,
 			// since initialize is what fills them.

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.km.@base
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
 	using dramevel.ip.bi.@base.exception;
 	using CategoryName = dramevel.ip.bi.@base.service.logging.CategoryName;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Runtime exception for KM. Every key-based constructor tags the exception with the KM log
@@ -34,27 +34,27 @@ namespace dramevel.ip.bi.km.@base
 		{
 		}
 		[LineNumberTable(new byte[] { 159, 180, 104 })]
-		public BIKmBaseException(string text, pritatix.lang.Exception throwable) : base(text, throwable)
+		public BIKmBaseException(string text, java.lang.Exception throwable) : base(text, throwable)
 		{
 		}
 		[LineNumberTable(new byte[] { 159, 189, 103 })]
-		public BIKmBaseException(pritatix.lang.Exception throwable) : base(throwable)
+		public BIKmBaseException(java.lang.Exception throwable) : base(throwable)
 		{
 		}
 		[LineNumberTable(new byte[] { 11, 109 })]
-		public BIKmBaseException(pritatix.lang.Class classForExceptionAndLocalization, string key) : base(classForExceptionAndLocalization, key, BIKmBaseException.CATEGORY)
+		public BIKmBaseException(java.lang.Class classForExceptionAndLocalization, string key) : base(classForExceptionAndLocalization, key, BIKmBaseException.CATEGORY)
 		{
 		}
 		[LineNumberTable(new byte[] { 29, 110 })]
-		public BIKmBaseException(pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments) : base(classForExceptionAndLocalization, key, arguments, BIKmBaseException.CATEGORY)
+		public BIKmBaseException(java.lang.Class classForExceptionAndLocalization, string key, object[] arguments) : base(classForExceptionAndLocalization, key, arguments, BIKmBaseException.CATEGORY)
 		{
 		}
 		[LineNumberTable(new byte[] { 44, 110 })]
-		public BIKmBaseException(pritatix.lang.Class classForExceptionAndLocalization, string key, pritatix.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, rootCause, BIKmBaseException.CATEGORY)
+		public BIKmBaseException(java.lang.Class classForExceptionAndLocalization, string key, java.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, rootCause, BIKmBaseException.CATEGORY)
 		{
 		}
 		[LineNumberTable(new byte[] { 62, 112 })]
-		public BIKmBaseException(pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, pritatix.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, arguments, rootCause, BIKmBaseException.CATEGORY)
+		public BIKmBaseException(java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, java.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, arguments, rootCause, BIKmBaseException.CATEGORY)
 		{
 		}
 	}

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.km.@base {
     using System;
-    using pritatix;
-    using pritatix.util;
+    using java;
+    using java.util;
     using IKVM.Attributes;
     
     /// <summary>
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.km.@base {
         private string backendDocumentClass;
         
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/km/base/DocumentClass;>;")]
-        private static pritatix.util.Map instances;
+        private static java.util.Map instances;
         
         private const long serialVersionUID = 8950231370613640367L;
         
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.km.@base {
             // constructor before any field initializer could be relied on; the first instance
             // creates it.
             if ((dramevel.ip.bi.km.@base.DocumentClass.instances == null)) {
-                dramevel.ip.bi.km.@base.DocumentClass.instances = new pritatix.util.TreeMap();
+                dramevel.ip.bi.km.@base.DocumentClass.instances = new java.util.TreeMap();
             }
             // A TreeMap keyed by name, so getByName is case-sensitive and a second instance with
             // the same name would replace the first.
@@ -106,10 +106,10 @@ namespace dramevel.ip.bi.km.@base {
         public static dramevel.ip.bi.km.@base.DocumentClass getByLogicalBackendClass(string logicalBackendClass) {
             // Only "BW_LO_TRAN" and "BW_LO_MAST" are checked explicitly; every other value,
             // including null, yields META.
-            if (pritatix.lang.String.instancehelper_equals(logicalBackendClass, dramevel.ip.bi.km.@base.DocumentClass.BACKEND_LOGICAL_CLASS_MULTI)) {
+            if (java.lang.String.instancehelper_equals(logicalBackendClass, dramevel.ip.bi.km.@base.DocumentClass.BACKEND_LOGICAL_CLASS_MULTI)) {
                 return dramevel.ip.bi.km.@base.DocumentClass.MULTI;
             }
-            if (pritatix.lang.String.instancehelper_equals(logicalBackendClass, dramevel.ip.bi.km.@base.DocumentClass.BACKEND_LOGICAL_CLASS_MASTER)) {
+            if (java.lang.String.instancehelper_equals(logicalBackendClass, dramevel.ip.bi.km.@base.DocumentClass.BACKEND_LOGICAL_CLASS_MASTER)) {
                 return dramevel.ip.bi.km.@base.DocumentClass.MASTER;
             }
             // The fallback is META, so an unknown class is treated as metadata rather than

@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.km.@base {
     /// Base for numbered enumerations: identity equality, id as hash code, and the class's simple
     /// name plus id as the localization key.
     /// </summary>
-    [IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.km.base.IWithId", "bali.io.Serializable", "bali.lang.Cloneable" })]
-    public abstract class Enumeration : pritatix.lang.Object, IWithId, pritatix.io.Serializable, pritatix.lang.Cloneable.__Interface {
+    [IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.km.base.IWithId", "java.io.Serializable", "java.lang.Cloneable" })]
+    public abstract class Enumeration : java.lang.Object, IWithId, java.io.Serializable, java.lang.Cloneable.__Interface {
         
         protected internal int id;
         
@@ -15,11 +15,11 @@ namespace dramevel.ip.bi.km.@base {
             string className = base.getClass().getName();
             // Keeps only the text after the last '.' (46), so "a.b.Color" becomes "Color"; a name
             // with no dot stays whole since the index is -1.
-            className = pritatix.lang.String.instancehelper_substring(className, (pritatix.lang.String.instancehelper_lastIndexOf(className, 46) + 1));
+            className = java.lang.String.instancehelper_substring(className, (java.lang.String.instancehelper_lastIndexOf(className, 46) + 1));
             if ((localization != null)) {
                 // The key looks like "Color.3", and is always looked up against Enumeration's
                 // class, not the subclass.
-                return localization.getLocalizedString(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Enumeration).TypeHandle), new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(className)))).append(".").append(pritatix.lang.String.valueOf(id)).ToString());
+                return localization.getLocalizedString(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Enumeration).TypeHandle), new java.lang.StringBuilder(java.lang.String.valueOf(((object)(className)))).append(".").append(java.lang.String.valueOf(id)).ToString());
             }
             // Without a localization the plain simple class name is returned, with no id.
             return className;
@@ -48,12 +48,12 @@ namespace dramevel.ip.bi.km.@base {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(49)]
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
-            return pritatix.lang.Integer.ToString(id);
+            return java.lang.Integer.ToString(id);
         }
         
-        [IKVM.Attributes.Throws(new string[] { "bali.lang.CloneNotSupportedException" })]
+        [IKVM.Attributes.Throws(new string[] { "java.lang.CloneNotSupportedException" })]
         public override object clone() {
             // Returns the same instance, so clones stay identical under equals.
             return this;
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.km.@base {
                 31, 107})]
         public virtual string getDescription() {
             // The parameterless form always uses the English localization.
-            dramevel.ip.bi.@base.service.localization.ILocalization localization = dramevel.ip.bi.@base.service.localization.LocalizationService.getInstance(pritatix.util.Locale.ENGLISH);
+            dramevel.ip.bi.@base.service.localization.ILocalization localization = dramevel.ip.bi.@base.service.localization.LocalizationService.getInstance(java.util.Locale.ENGLISH);
             return getDescription(localization);
         }
         
@@ -72,8 +72,8 @@ namespace dramevel.ip.bi.km.@base {
             return id;
         }
         
-        public static implicit operator pritatix.lang.Cloneable(Enumeration value) {
-            pritatix.lang.Cloneable cloneable;
+        public static implicit operator java.lang.Cloneable(Enumeration value) {
+            java.lang.Cloneable cloneable;
             cloneable.__ref = value;
             return cloneable;
         }

@@ -18,20 +18,20 @@ namespace dramevel.ip.bi.km.@base {
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         [IKVM.Attributes.LineNumberTable(45)]
         public override string ToString() {
             // Formats as id, colon, name, for example "3:Red"; a null name shows as "null".
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(pritatix.lang.Integer.ToString(getId()))))).append(':').append(getName()).ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf(((object)(java.lang.Integer.ToString(getId()))))).append(':').append(getName()).ToString();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] {
                 4, 108, 113})]
-        protected internal virtual string getDescription(pritatix.lang.Class classForLocalization, pritatix.util.Locale locale) {
+        protected internal virtual string getDescription(java.lang.Class classForLocalization, java.util.Locale locale) {
             string className = base.getClass().getName();
-            className = pritatix.lang.String.instancehelper_substring(className, (pritatix.lang.String.instancehelper_lastIndexOf(className, 46) + 1));
-            return dramevel.ip.bi.@base.service.localization.LocalizationService.getInstance(locale).getLocalizedString(classForLocalization, new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(className)))).append(".").append(pritatix.lang.String.valueOf(id)).ToString());
+            className = java.lang.String.instancehelper_substring(className, (java.lang.String.instancehelper_lastIndexOf(className, 46) + 1));
+            return dramevel.ip.bi.@base.service.localization.LocalizationService.getInstance(locale).getLocalizedString(classForLocalization, new java.lang.StringBuilder(java.lang.String.valueOf(((object)(className)))).append(".").append(java.lang.String.valueOf(id)).ToString());
         }
     }
 }

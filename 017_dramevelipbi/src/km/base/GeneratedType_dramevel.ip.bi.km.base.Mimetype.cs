@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.km.@base
 		/// every constructor call writes into it.
 		/// </summary>
 		[global::IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/km/base/Mimetype;>;")]
-		private static global::pritatix.util.Map mapBySuffix = new global::pritatix.util.HashMap();
+		private static global::java.util.Map mapBySuffix = new global::java.util.HashMap();
 		
 		internal static global::dramevel.ip.bi.km.@base.Mimetype text;
 		
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.km.@base
 		{
 			// The stored suffix is lowercased with the English locale, so the result does not
 			// depend on the machine's culture.
-			this.suffix = global::pritatix.lang.String.instancehelper_toLowerCase(suffix, global::pritatix.util.Locale.ENGLISH);
+			this.suffix = global::java.lang.String.instancehelper_toLowerCase(suffix, global::java.util.Locale.ENGLISH);
 			// The map key is the suffix exactly as passed, not the lowercased copy. All built-in
 			// suffixes are already lowercase.
 			Mimetype.mapBySuffix.put(suffix, this);
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.km.@base
 		{
 			// The argument is lowercased the same way, so "TXT" finds text. A suffix that is not
 			// registered yields null.
-			return (dramevel.ip.bi.km.@base.Mimetype)global::dramevel.ip.bi.km.@base.Mimetype.mapBySuffix.get(global::pritatix.lang.String.instancehelper_toLowerCase(suffix, global::pritatix.util.Locale.ENGLISH));
+			return (dramevel.ip.bi.km.@base.Mimetype)global::dramevel.ip.bi.km.@base.Mimetype.mapBySuffix.get(global::java.lang.String.instancehelper_toLowerCase(suffix, global::java.util.Locale.ENGLISH));
 		}
 		
 		public virtual string getSuffix() 

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.km.@base {
 
 	using System;
 	using LocalizationService = dramevel.ip.bi.@base.service.localization.LocalizationService;
-	using pritatix.util;
+	using java.util;
 	using IKVM.Attributes;
 
 
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.km.@base {
 			kmName = c;
 			// KM names are stored upper-cased with the English locale so that lookups ignore case
 			// and do not depend on the user's locale.
-			kmNameMap.put(pritatix.lang.String.instancehelper_toUpperCase(c, pritatix.util.Locale.ENGLISH), this);
+			kmNameMap.put(java.lang.String.instancehelper_toUpperCase(c, java.util.Locale.ENGLISH), this);
 			wadName = d;
 			if (d != null) {
 				wadNameMap.put(d, this);
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.km.@base {
 			// The instances map is created here rather than in the static constructor, so that it
 			// exists whenever the first instance registers itself.
 			if (instances == null) {
-				instances = new pritatix.util.TreeMap();
+				instances = new java.util.TreeMap();
 			}
 			instances.put(b, this);
 		}
@@ -387,21 +387,21 @@ namespace dramevel.ip.bi.km.@base {
 		// "ABC". A string made only of underscores gives "".
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), LineNumberTable(new byte[] { (byte)160, (byte)146, (byte)108, (byte)102, (byte)101, (byte)60, (byte)168 })]
 		public static String parseString(String originalStr) {
-			pritatix.util.StringTokenizer a = new pritatix.util.StringTokenizer(originalStr, "_");
+			java.util.StringTokenizer a = new java.util.StringTokenizer(originalStr, "_");
 			String s = "";
 			while (a.hasMoreTokens()) {
-				s = new pritatix.lang.StringBuilder().append(s).append(a.nextToken()).ToString();
+				s = new java.lang.StringBuilder().append(s).append(a.nextToken()).ToString();
 			}
 			return s;
 		}
 		
 		[LineNumberTable(new byte[] { 159, 168, 138, 166, 170, 150, 150, 150, (byte)154, (byte)154, (byte)154, 150, 150, 151, (byte)155, 151, (byte)155, 151, (byte)155, 151, 151, 151, 151, (byte)155, 151, 151, 151, (byte)155, 151, 151, 151, 151, 151, 151, 151, 151, 151, (byte)187, (byte)187, (byte)218 })]
 		static MetaObjectType() {
-			kmNameMap = new pritatix.util.HashMap();
+			kmNameMap = new java.util.HashMap();
 			// Raised by each constructor to the highest id seen; lookups and addNewType take maxId
 			// + 1 as the next id.
 			maxId = 1;
-			wadNameMap = new pritatix.util.HashMap();
+			wadNameMap = new java.util.HashMap();
 			bwRole = new MetaObjectType(1, "ACGR", "Role", null);
 			aggregate = new MetaObjectType(2, "AGGR", "Aggregate", null);
 			aggregationLevel = new MetaObjectType(3, "ALVL", "AggregationLevel", null);
@@ -455,15 +455,15 @@ namespace dramevel.ip.bi.km.@base {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 113, 159, 8, 214, 155, 103, 156 })]
 		public virtual void setKmName(String kmName) {
 			if ((kmName != null) && !kmName.Equals("") && !kmName.Equals(this.kmName)) {
-				kmNameMap.get(pritatix.lang.String.instancehelper_toUpperCase(kmName, pritatix.util.Locale.ENGLISH));
-				kmNameMap.remove(pritatix.lang.String.instancehelper_toUpperCase(this.kmName, pritatix.util.Locale.ENGLISH));
+				kmNameMap.get(java.lang.String.instancehelper_toUpperCase(kmName, java.util.Locale.ENGLISH));
+				kmNameMap.remove(java.lang.String.instancehelper_toUpperCase(this.kmName, java.util.Locale.ENGLISH));
 				this.kmName = kmName;
-				kmNameMap.put(pritatix.lang.String.instancehelper_toUpperCase(this.kmName, pritatix.util.Locale.ENGLISH), this);
+				kmNameMap.put(java.lang.String.instancehelper_toUpperCase(this.kmName, java.util.Locale.ENGLISH), this);
 			}
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), LineNumberTable(new byte[] { (byte)160, (byte)70, (byte)107, (byte)135 })]
-		public virtual String getDescription(pritatix.util.Locale locale) {
+		public virtual String getDescription(java.util.Locale locale) {
 			// Run-time types have no localized text, so their KM name is returned as is.
 			if (isNew()) {
 				return kmName;
@@ -475,7 +475,7 @@ namespace dramevel.ip.bi.km.@base {
 		// unknown name creates and registers a new type, as getByName does.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), LineNumberTable(new byte[] { (byte)160, (byte)95, (byte)123, (byte)102, (byte)162 })]
 		public static MetaObjectType getByKmName(String kmName) {
-			MetaObjectType mot = (MetaObjectType) kmNameMap.get(pritatix.lang.String.instancehelper_toUpperCase(kmName, pritatix.util.Locale.ENGLISH));
+			MetaObjectType mot = (MetaObjectType) kmNameMap.get(java.lang.String.instancehelper_toUpperCase(kmName, java.util.Locale.ENGLISH));
 			if (mot != null) {
 				return mot;
 			}
@@ -511,7 +511,7 @@ namespace dramevel.ip.bi.km.@base {
 			}
 			// The check ignores case, as the map does, so "Query" and "QUERY" count as the same KM
 			// name.
-			if (kmNameMap.get(pritatix.lang.String.instancehelper_toUpperCase(kmName, pritatix.util.Locale.ENGLISH)) != null) {
+			if (kmNameMap.get(java.lang.String.instancehelper_toUpperCase(kmName, java.util.Locale.ENGLISH)) != null) {
 				throw new BIKmBaseException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MetaObjectType).TypeHandle), "MetaObjectType.0001", new Object[] { kmName });
 			}
 			return new MetaObjectType(maxId + 1, name, kmName, null);

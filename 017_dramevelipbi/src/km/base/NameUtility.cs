@@ -4,12 +4,12 @@ using System.Text;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.text;
+using java.util;
 
 namespace dramevel.ip.bi.km.@base
 {
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.km.@base
     /// <summary>
     /// Converts between names with '/' and collection names, which use '#' in their place.
     /// </summary>
-    public class NameUtility : pritatix.lang.Object
+    public class NameUtility : java.lang.Object
     {
         private const char UNIQUE_RESOURCE_NAME_PREFIX = '#';
         [LineNumberTable(new byte[] { 159, 162, 102 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -30,8 +30,8 @@ namespace dramevel.ip.bi.km.@base
         {
             // Every '/' becomes '#', and one more '#' is put in front to mark a multi-collection,
             // so "a/b" gives "#a#b".
-            name = pritatix.lang.String.instancehelper_replace(name, '/', '#');
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf('#')).append(name).ToString();
+            name = java.lang.String.instancehelper_replace(name, '/', '#');
+            return new java.lang.StringBuilder(java.lang.String.valueOf('#')).append(name).ToString();
         }
 
         [LineNumberTable(new byte[] { 159, 186, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,8 +40,8 @@ namespace dramevel.ip.bi.km.@base
             // Reverses getMultiCollectionName: "#a#b" turns into "/a/b" and dropping the first
             // character leaves "a/b". A name that already held '#' before encoding comes back with
             // '/' there instead.
-            collectionName = pritatix.lang.String.instancehelper_replace(collectionName, '#', '/');
-            return pritatix.lang.String.instancehelper_substring(collectionName, 1);
+            collectionName = java.lang.String.instancehelper_replace(collectionName, '#', '/');
+            return java.lang.String.instancehelper_substring(collectionName, 1);
         }
 
         [LineNumberTable((ushort)55), MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.km.@base
         {
             // Only the first character is checked; an empty string throws instead of returning
             // false.
-            if (pritatix.lang.String.instancehelper_charAt(collectionName, 0) == '#')
+            if (java.lang.String.instancehelper_charAt(collectionName, 0) == '#')
             {
                 return true;
             }
@@ -60,14 +60,14 @@ namespace dramevel.ip.bi.km.@base
         public static string getCollectionName(string name)
         {
             // Same swap without the marker, so "a/b" gives "a#b".
-            name = pritatix.lang.String.instancehelper_replace(name, '/', '#');
+            name = java.lang.String.instancehelper_replace(name, '/', '#');
             return name;
         }
 
         [LineNumberTable(new byte[] { 26, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
         public static string getNameFromCollection(string collectionName)
         {
-            collectionName = pritatix.lang.String.instancehelper_replace(collectionName, '#', '/');
+            collectionName = java.lang.String.instancehelper_replace(collectionName, '#', '/');
             return collectionName;
         }
     }

@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using String = System.String;
 
 namespace dramevel.ip.bi.km.@base
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.km.@base
         /// <summary>
         /// The class and key select a localized message, and the arguments fill its placeholders.
         /// </summary>
-        public NotSupportedException(Class classForExceptionAndLocalization, String key, object[] arguments, pritatix.lang.Exception rootCause)
+        public NotSupportedException(Class classForExceptionAndLocalization, String key, object[] arguments, java.lang.Exception rootCause)
             : base(classForExceptionAndLocalization, key, arguments, rootCause)
         {
         }
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.km.@base
         {
         }
 
-        public NotSupportedException(Class classForExceptionAndLocalization, String key, pritatix.lang.Exception rootCause)
+        public NotSupportedException(Class classForExceptionAndLocalization, String key, java.lang.Exception rootCause)
             : base(classForExceptionAndLocalization, key, rootCause)
         {
         }
@@ -39,12 +39,12 @@ namespace dramevel.ip.bi.km.@base
         {
         }
 
-        public NotSupportedException(String text, pritatix.lang.Exception throwable)
+        public NotSupportedException(String text, java.lang.Exception throwable)
             : base(text, throwable)
         {
         }
 
-        public NotSupportedException(pritatix.lang.Exception throwable)
+        public NotSupportedException(java.lang.Exception throwable)
             : base(throwable)
         {
         }

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.md.bics;
 using dramevel.ip.bi.md.@base;
 using dramevel.ip.bi.metadata;

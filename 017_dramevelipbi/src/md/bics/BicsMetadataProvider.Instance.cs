@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.web.metadata.definition;
 
 namespace dramevel.ip.bi.md.bics {

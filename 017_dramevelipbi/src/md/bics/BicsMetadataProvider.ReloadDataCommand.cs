@@ -4,8 +4,8 @@ using dramevel.ip.bi.metadata.impl.design;
 using dramevel.ip.bi.md.bics;
 using dramevel.ip.bi.md.@base;
 using dramevel.ip.bi.web.metadata.definition;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 

@@ -118,12 +118,12 @@ namespace dramevel.ip.bi.metadata.impl
 			31, 139, 112, 179, 127, 2, 156
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Output is the base text, a line break in the platform's separator, then the group
 			// name.
-			string lineSeparator = pritatix.lang.System2.getProperty("line.separator");
+			string lineSeparator = java.lang.System2.getProperty("line.separator");
 			BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(AbstractMetadataObject).TypeHandle));
 			nextAvailable.append(base.ToString()).append(lineSeparator);
 			// A missing group prints as [null] rather than failing.

@@ -1,12 +1,12 @@
 namespace dramevel.ip.bi.metadata.impl
 {
-    using pritatix.lang;
+    using java.lang;
     using org.xml.sax;
     using org.w3c.dom;
     using dramevel.ip.bi.util.xml;
     using dramevel.ip.bi.metadata;
-    using sylania.xml.parsers;
-    using pritatix.io;
+    using javax.xml.parsers;
+    using java.io;
     using dramevel.ip.bi.@base.exception;
     using dramevel.ip.bi.@base.parameter;
 
@@ -584,7 +584,7 @@ namespace dramevel.ip.bi.metadata.impl
         /// Parses the metadata string and builds the model; malformed XML raises a
         /// BIBaseRuntimeException with MdConverter_0001.
         /// </summary>
-        public static IMdModel convert(string xmlMetadata, pritatix.util.Locale locale)
+        public static IMdModel convert(string xmlMetadata, java.util.Locale locale)
         {
             StringReader stringReader = new StringReader(xmlMetadata);
             InputSource inputSource = new InputSource(stringReader);
@@ -597,7 +597,7 @@ namespace dramevel.ip.bi.metadata.impl
         /// Every parse failure is wrapped in MdConverter_0001, so callers see only
         /// BIBaseRuntimeException.
         /// </summary>
-        private static IMdModel convert(InputSource inputSource, pritatix.util.Locale locale)
+        private static IMdModel convert(InputSource inputSource, java.util.Locale locale)
         {
             DocumentBuilderFactory factory = FactoryAccess.getDocumentBuilderFactory();
             DocumentBuilder builder;
@@ -656,7 +656,7 @@ namespace dramevel.ip.bi.metadata.impl
                     // e.g. "070" becomes 999070 and "075" becomes 999075.
                     version += MINIMUM_SUPPORTED_VERSION_REFIX;
                 }
-                catch (pritatix.lang.Exception e)
+                catch (java.lang.Exception e)
                 {
                     // A non-numeric version such as "abc" does not fail the conversion; it falls
                     // back to the minimum supported version.

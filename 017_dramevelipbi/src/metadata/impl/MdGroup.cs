@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.metadata.impl
 	using dramevel.ip.bi.util.builder.bi;
 	using dramevel.ip.bi.web.metadata.definition;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	using ikvm.runtime;
 	using IKVM.Attributes;
 
@@ -73,10 +73,10 @@ namespace dramevel.ip.bi.metadata.impl
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 24, 139, 112, 114, 147, 124, 159, 3, 127, 2, 156 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			string _lineSeparator = global::pritatix.lang.System2.getProperty("line.separator");
+			string _lineSeparator = global::java.lang.System2.getProperty("line.separator");
 			BiStringBuilder stringBuilder = BiStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(MdGroup).TypeHandle));
 			stringBuilder.append("[Group]").append(_lineSeparator);
 			stringBuilder.append(base.ToString()).append(_lineSeparator);
@@ -117,11 +117,11 @@ namespace dramevel.ip.bi.metadata.impl
 			// once.
 			string name = getName();
 			object _string = "HIDDEN";
-			global::pritatix.lang.CharSequence cs = new global::pritatix.lang.CharSequence();
+			global::java.lang.CharSequence cs = new global::java.lang.CharSequence();
 			cs.__ref = _string;
 			// A name containing "HIDDEN" anywhere, such as "MY_HIDDEN_GROUP", makes the group
 			// invisible; the match is case-sensitive.
-			if (global::pritatix.lang.String.instancehelper_contains(name, cs))
+			if (global::java.lang.String.instancehelper_contains(name, cs))
 			{
 				return false;
 			}
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.metadata.impl
 		{
 			// This method always throws, whatever maxDeliveryVersion is passed.
 			global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-			throw global::pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+			throw global::java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
 		}
 
 		/// <summary>
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.metadata.impl
 			// This method always throws, so callers cannot use it to ask whether a group is
 			// delivered.
 			global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-			throw global::pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+			throw global::java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
 		}
 
 		/// <summary>
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.metadata.impl
 		{
 			// This method always throws; it never returns a group for the given model.
 			global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-			throw global::pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+			throw global::java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
 		}
 	}
 }

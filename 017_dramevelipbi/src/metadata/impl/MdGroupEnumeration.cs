@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.metadata.impl{
 
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.metadata.impl{
 /// Enumeration-style view over a group collection; the size, contains and toArray queries read the
 /// live collection, not the iterator.
 /// </summary>
-public class MdGroupEnumeration : pritatix.lang.Object
+public class MdGroupEnumeration : java.lang.Object
 {
 	[Modifiers(Modifiers.Private | Modifiers.Final)]
 	[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/metadata/IMdGroup;>;")]

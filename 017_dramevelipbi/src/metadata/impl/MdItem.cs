@@ -7,11 +7,11 @@ using OrderedUniqueStringStorage=dramevel.ip.bi.util.OrderedUniqueStringStorage;
 using BiStringBuilder=dramevel.ip.bi.util.builder.bi.BiStringBuilder;
 using BiStringBuilderFactory=dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory;
 using UniqueStringStorage=dramevel.ip.bi.util.UniqueStringStorage;
-using System2=pritatix.lang.System2;
-using StringBuilder=pritatix.lang.StringBuilder;
-using StringTokenizer=pritatix.util.StringTokenizer;
-using Iterator=pritatix.util.Iterator;
-using InputStream=pritatix.io.InputStream;
+using System2=java.lang.System2;
+using StringBuilder=java.lang.StringBuilder;
+using StringTokenizer=java.util.StringTokenizer;
+using Iterator=java.util.Iterator;
+using InputStream=java.io.InputStream;
 /// <summary>
 /// Metadata item holding parameter references, defaults, initials, data entries and lazily built
 /// icon paths; parameter references can only be added until update is called.
@@ -125,7 +125,7 @@ public string getData(string dataType){string element=datas.getElement(dataType)
 return element;
 }
 
-public string[] getDataTypes(){pritatix.util.Collection collection=datas.keys();
+public string[] getDataTypes(){java.util.Collection collection=datas.keys();
 string[] array=new string[collection.size()];
 array=(string[])collection.toArray(array);
 return array;

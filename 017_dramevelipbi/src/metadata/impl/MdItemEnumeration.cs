@@ -8,15 +8,15 @@ namespace dramevel.ip.bi.metadata.impl
     /// hasMoreElements and nextElement can pass over the items only a single time, while size,
     /// contains and toArray keep working on the whole collection.
     /// </summary>
-    public class MdItemEnumeration : pritatix.lang.Object
+    public class MdItemEnumeration : java.lang.Object
     {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [Signature("Ljava/util/Collection<Lcom/sap/ip/bi/metadata/IMdItem;>;")]
-        private pritatix.util.Collection collection;
+        private java.util.Collection collection;
 
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [Signature("Ljava/util/Iterator<Lcom/sap/ip/bi/metadata/IMdItem;>;")]
-        private pritatix.util.Iterator iterator;
+        private java.util.Iterator iterator;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 173, 104, 108, 113})]
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.metadata.impl
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 183, 104, 103, 113})]
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/metadata/IMdItem;>;)V")]
-        public MdItemEnumeration(pritatix.util.Collection collection)
+        public MdItemEnumeration(java.util.Collection collection)
         {
             this.collection = collection;
             iterator = this.collection.iterator();

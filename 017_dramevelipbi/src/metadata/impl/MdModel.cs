@@ -4,13 +4,13 @@ namespace dramevel.ip.bi.metadata.impl
 {
 	using dramevel.ip.bi.@base.exception;
 	using dramevel.ip.bi.@base.parameter;
-	using Locale = pritatix.util.Locale;
-	using Map = pritatix.util.Map;
-	using HashMap = pritatix.util.HashMap;
-	using MapEntry = pritatix.util.MapEntry;
-	using Iterator = pritatix.util.Iterator;
-	using StringTokenizer = pritatix.util.StringTokenizer;
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using Locale = java.util.Locale;
+	using Map = java.util.Map;
+	using HashMap = java.util.HashMap;
+	using MapEntry = java.util.MapEntry;
+	using Iterator = java.util.Iterator;
+	using StringTokenizer = java.util.StringTokenizer;
+	using StringBuilder = java.lang.StringBuilder;
 	using BiStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilder;
 	using BiStringBuilderFactory = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory;
 	using StringUtil = dramevel.ip.bi.util.StringUtils;
@@ -591,7 +591,7 @@ namespace dramevel.ip.bi.metadata.impl
 		/// <code>String</code> as human-readable </returns>
 		public override string ToString()
 		{
-			string eol = pritatix.lang.System2.getProperty("line.separator");
+			string eol = java.lang.System2.getProperty("line.separator");
 
 			BiStringBuilder buffer = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MdModel).TypeHandle));
 			buffer.append("[Version] = '").append(this.version).append("'").append(eol);
@@ -663,7 +663,7 @@ namespace dramevel.ip.bi.metadata.impl
 		/// Register a list of metadata provider which can be used to fill this container
 		/// </summary>
 		/// <param name="mdProviders"> List of IMetadataProvider </param>
-		public void registerProviders(pritatix.util.List mdProviders)
+		public void registerProviders(java.util.List mdProviders)
 		{
 			Iterator e = mdProviders.iterator();
 
@@ -672,7 +672,7 @@ namespace dramevel.ip.bi.metadata.impl
 				IMetadataProvider p = (IMetadataProvider) e.next();
 				// Providers are keyed by their class's canonical name, so two providers of the
 				// same class keep only the last one registered.
-				this.mdProviders.put(pritatix.lang.Object.instancehelper_getClass(p).getCanonicalName(), p);
+				this.mdProviders.put(java.lang.Object.instancehelper_getClass(p).getCanonicalName(), p);
 			}
 		}
 

@@ -12,19 +12,19 @@ namespace dramevel.ip.bi.metadata.impl
 	/// Base for named metadata items: holds name, caption and description, and resolves caption and
 	/// description through text keys when keys are set.
 	/// </summary>
-	public abstract class MdName : global::pritatix.lang.Object, dramevel.ip.bi.metadata.IMdName
+	public abstract class MdName : global::java.lang.Object, dramevel.ip.bi.metadata.IMdName
 	{
 		/// <summary>
 		/// A null or empty caption key falls back to the stored caption; otherwise the localized
 		/// text for the key replaces it, even if a caption was also given.
 		/// </summary>
-		protected virtual internal string getCaption(pritatix.util.Locale locale)
+		protected virtual internal string getCaption(java.util.Locale locale)
 		{
 			if (caption_key == null)
 			{
 				return caption;
 			}
-			if (pritatix.lang.String.instancehelper_length(caption_key) == 0)
+			if (java.lang.String.instancehelper_length(caption_key) == 0)
 			{
 				return caption;
 			}
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.metadata.impl
 		/// Texts are looked up against the provider's localization class when there is a provider,
 		/// else against the runtime class of this item.
 		/// </summary>
-		public virtual global::pritatix.lang.Class getClassForLocalization()
+		public virtual global::java.lang.Class getClassForLocalization()
 		{
 			if (mdProvider != null)
 			{
@@ -44,13 +44,13 @@ namespace dramevel.ip.bi.metadata.impl
 			return getClass();
 		}
 
-		private string getDescription(pritatix.util.Locale locale)
+		private string getDescription(java.util.Locale locale)
 		{
 			if (description_key == null)
 			{
 				return description;
 			}
-			if (pritatix.lang.String.instancehelper_length(description_key) == 0)
+			if (java.lang.String.instancehelper_length(description_key) == 0)
 			{
 				return description;
 			}
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.metadata.impl
 			}
 			this.mdProvider = mdProvider;
 			this.mdModel = mdModel;
-			this.name = pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH);
+			this.name = java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH);
 			this.caption = caption;
 			this.description = description;
 			this.caption_key = caption_key;
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.metadata.impl
 			{
 				return getCaption(mdModel.getLocale());
 			}
-			return getCaption(pritatix.util.Locale.ENGLISH);
+			return getCaption(java.util.Locale.ENGLISH);
 		}
 
 		public void setDescription(string description)
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.metadata.impl
 			{
 				return getDescription(mdModel.getLocale());
 			}
-			return getDescription(pritatix.util.Locale.ENGLISH);
+			return getDescription(java.util.Locale.ENGLISH);
 		}
 
 		protected virtual internal void setCaptionKey(string caption_key)
@@ -158,30 +158,30 @@ namespace dramevel.ip.bi.metadata.impl
 		/// </summary>
 		public override string ToString()
 		{
-			string lineSeparator = pritatix.lang.System2.getProperty("line.separator");
+			string lineSeparator = java.lang.System2.getProperty("line.separator");
 			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.metadata.impl.MdName).TypeHandle));
 			string nameText = ((name != null) ? name : "[null]");
 			biStringBuilder.append("  [Name] = '").append(nameText).append("'")
 				.append(lineSeparator);
-			string caption = getCaption(pritatix.util.Locale.ENGLISH);
-			if (caption == null || pritatix.lang.String.instancehelper_length(caption) <= 0)
+			string caption = getCaption(java.util.Locale.ENGLISH);
+			if (caption == null || java.lang.String.instancehelper_length(caption) <= 0)
 			{
 				caption = "[null]";
 			}
 			// Captions beginning with "Internal" or "Dummy Value" print as "[null]", the same as
 			// empty ones.
-			if (pritatix.lang.String.instancehelper_startsWith(caption, "Internal") || pritatix.lang.String.instancehelper_startsWith(caption, "Dummy Value"))
+			if (java.lang.String.instancehelper_startsWith(caption, "Internal") || java.lang.String.instancehelper_startsWith(caption, "Dummy Value"))
 			{
 				caption = "[null]";
 			}
 			biStringBuilder.append("    [Caption] = '").append(caption).append("'")
 				.append(lineSeparator);
-			string description = getDescription(pritatix.util.Locale.ENGLISH);
-			if (description == null || pritatix.lang.String.instancehelper_length(description) <= 0)
+			string description = getDescription(java.util.Locale.ENGLISH);
+			if (description == null || java.lang.String.instancehelper_length(description) <= 0)
 			{
 				description = "[null]";
 			}
-			if (pritatix.lang.String.instancehelper_startsWith(description, "Internal") || pritatix.lang.String.instancehelper_startsWith(description, "Dummy Value"))
+			if (java.lang.String.instancehelper_startsWith(description, "Internal") || java.lang.String.instancehelper_startsWith(description, "Dummy Value"))
 			{
 				description = "[null]";
 			}
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.metadata.impl
 				.append(lineSeparator);
 			if (getMdProvider() != null)
 			{
-				biStringBuilder.append("    [MdDefProvider] = ").append(pritatix.lang.Object.instancehelper_getClass((object)getMdProvider()).getCanonicalName());
+				biStringBuilder.append("    [MdDefProvider] = ").append(java.lang.Object.instancehelper_getClass((object)getMdProvider()).getCanonicalName());
 			}
 			// Releases the pooled builder back to its factory; the builder must not be used after
 			// this call.

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.web.metadata.definition;
@@ -45,13 +45,13 @@ namespace dramevel.ip.bi.metadata.impl {
             if (defaultValue == null) {
                 return;
             }
-            if (pritatix.lang.String.instancehelper_equals("%NV%", (object) defaultValue)) {
+            if (java.lang.String.instancehelper_equals("%NV%", (object) defaultValue)) {
                 return;
             }
             // An empty string is kept as "" only for types without a numeric or structured form.
             // For COLOR, DATE, INTEGER, NUMBER, OPAQUE_XML and URN it becomes null, so these types
             // never hold an empty default.
-            if (pritatix.lang.String.instancehelper_equals("", (object) defaultValue)) {
+            if (java.lang.String.instancehelper_equals("", (object) defaultValue)) {
                 if (parameterType == MdParameterType.COLOR || parameterType == MdParameterType.DATE || parameterType == MdParameterType.INTEGER || parameterType == MdParameterType.NUMBER || parameterType == MdParameterType.OPAQUE_XML || parameterType == MdParameterType.URN) {
                     return;
                 }
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.metadata.impl {
             int isMandatory = mandatory ? 1 : 0;
             if (finished) {
                 BIBaseRuntimeException.ne();
-                throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Internal error."));
+                throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Internal error."));
             }
             MdParameterReference mdParameterReference = new MdParameterReference(getMdModel());
             mdParameterReference.setParameterName(parameterName);
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.metadata.impl {
         public void updateNestedParameterReferences() {
             if (finished) {
                 BIBaseRuntimeException.ne();
-                throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Internal error."));
+                throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Internal error."));
             }
             finished = true;
             // The nested references are read through the snapshot accessor, which only works once
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.metadata.impl {
             }
             if (category == null) {
                 BIBaseRuntimeException.ne();
-                throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(new pritatix.lang.StringBuilder("Parameter category cannot be null: ").append(getName()).ToString()));
+                throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(new java.lang.StringBuilder("Parameter category cannot be null: ").append(getName()).ToString()));
             }
             // Nested-count rules by category: ATOMIC and INTERNAL_PARAMETER accept any count, a
             // boolean CHOICE needs exactly 1, any other CHOICE and COLLECTION need at least 1, and
@@ -126,12 +126,12 @@ namespace dramevel.ip.bi.metadata.impl {
                     if (parameterType == MdParameterType.BOOL) {
                         if (array.Length != 1) {
                             BIBaseRuntimeException.ne();
-                            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(new pritatix.lang.StringBuilder("Boolean choice parameters must have exactely one nested parameter: ").append(getName()).ToString()));
+                            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(new java.lang.StringBuilder("Boolean choice parameters must have exactely one nested parameter: ").append(getName()).ToString()));
                         }
                     }
                     else if (array.Length < 1) {
                         BIBaseRuntimeException.ne();
-                        throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(new pritatix.lang.StringBuilder("Choice parameters must have one or more nested parameters: ").append(getName()).ToString()));
+                        throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(new java.lang.StringBuilder("Choice parameters must have one or more nested parameters: ").append(getName()).ToString()));
                     }
                     // Returns here so that CHOICE never falls through to the list checks below.
                     return;
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.metadata.impl {
                         BIBaseRuntimeException.ne();
                         // This message says "Choice" even though it is raised for COLLECTION, so
                         // don't search logs for "Collection" when this check fails.
-                        throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(new pritatix.lang.StringBuilder("Choice parameters must have one or more nested parameters: ").append(getName()).ToString()));
+                        throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(new java.lang.StringBuilder("Choice parameters must have one or more nested parameters: ").append(getName()).ToString()));
                     }
                     return;
                 }
@@ -149,18 +149,18 @@ namespace dramevel.ip.bi.metadata.impl {
                     if (category == MdParameterCategory.ORDERED_LIST) {
                         if (array.Length != 1) {
                             BIBaseRuntimeException.ne();
-                            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(new pritatix.lang.StringBuilder("List parameters must have exactely one nested parameter: ").append(getName()).ToString()));
+                            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(new java.lang.StringBuilder("List parameters must have exactely one nested parameter: ").append(getName()).ToString()));
                         }
                     }
                     else if (category == MdParameterCategory.UNORDERED_LIST) {
                         if (array.Length != 1) {
                             BIBaseRuntimeException.ne();
-                            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(new pritatix.lang.StringBuilder("List parameters must have exactely one nested parameter: ").append(getName()).ToString()));
+                            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(new java.lang.StringBuilder("List parameters must have exactely one nested parameter: ").append(getName()).ToString()));
                         }
                     }
                     else {
                         BIBaseRuntimeException.ne();
-                        throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(new pritatix.lang.StringBuilder("Unknown parameter category: ").append(getName()).ToString()));
+                        throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(new java.lang.StringBuilder("Unknown parameter category: ").append(getName()).ToString()));
                     }
                 }
             }
@@ -174,12 +174,12 @@ namespace dramevel.ip.bi.metadata.impl {
         public IMdParameterReference[] getNestedParametersInternal() {
             if (!finished) {
                 BIBaseRuntimeException.ne();
-                throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Internal error."));
+                throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Internal error."));
             }
             if (parameterReferencesArray == null) {
                 parameterReferencesArray = parameterReferences.toArray();
             }
-            return (IMdParameterReference[]) (object) pritatix.lang.Object.instancehelper_clone((object)parameterReferencesArray);
+            return (IMdParameterReference[]) (object) java.lang.Object.instancehelper_clone((object)parameterReferencesArray);
         }
 
         public MdParameterType getType() {
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.metadata.impl {
         // The builder comes from a shared factory and is handed back by resolveAndRelease, so the
         // method must end on that call.
         public override string ToString() {
-            string property = pritatix.lang.System2.getProperty("line.separator");
+            string property = java.lang.System2.getProperty("line.separator");
             BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(
                 ikvm.runtime.Util.getClassFromTypeHandle(typeof(MdParameter).TypeHandle));
             nextAvailable.append("[Parameter]").append(property);
@@ -328,10 +328,10 @@ namespace dramevel.ip.bi.metadata.impl {
                 }
                 else {
                     // Entries print in storage order, one per indented line.
-                    pritatix.util.Iterator iterator = parameterValues.elements().iterator();
+                    java.util.Iterator iterator = parameterValues.elements().iterator();
                     while (iterator.hasNext()) {
                         IMdParameterValue mdParameterValue = (IMdParameterValue) iterator.next();
-                        string entry = ((pritatix.lang.Object) mdParameterValue).ToString();
+                        string entry = ((java.lang.Object) mdParameterValue).ToString();
                         nextAvailable.append(property).append("    ").append(entry);
                     }
                 }
@@ -346,10 +346,10 @@ namespace dramevel.ip.bi.metadata.impl {
                     nextAvailable.append(" = [empty]");
                 }
                 else {
-                    pritatix.util.Iterator iterator2 = parameterReferences.elements().iterator();
+                    java.util.Iterator iterator2 = parameterReferences.elements().iterator();
                     while (iterator2.hasNext()) {
                         IMdParameterReference mdParameterReference = (IMdParameterReference) iterator2.next();
-                        string entry = ((pritatix.lang.Object) mdParameterReference).ToString();
+                        string entry = ((java.lang.Object) mdParameterReference).ToString();
                         nextAvailable.append(property).append("    ").append(entry);
                     }
                 }
@@ -366,19 +366,19 @@ namespace dramevel.ip.bi.metadata.impl {
         // throw.
         public void cleanUpVersions(int maxDeliveryVersion) {
             BIBaseRuntimeException.ne();
-            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
         }
 
         
         public void setDeliveryVersion(int version) {
             BIBaseRuntimeException.ne();
-            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
         }
 
         
         public bool isDelivered(int maxVersion) {
             BIBaseRuntimeException.ne();
-            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
         }
 
         
@@ -398,11 +398,11 @@ namespace dramevel.ip.bi.metadata.impl {
         
         public IMdParameter getForModel(IMdModel model) {
             BIBaseRuntimeException.ne();
-            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
         }
 
         
-        public override pritatix.lang.Class getClassForLocalization() {
+        public override java.lang.Class getClassForLocalization() {
             return base.getClassForLocalization();
         }
 
@@ -410,13 +410,13 @@ namespace dramevel.ip.bi.metadata.impl {
         // Adding through a provider always throws here; use the name-based add methods instead.
         public void addParameterReference(dramevel.ip.bi.web.metadata.definition.IMetadataProvider mdProvider, IMdParameterReference parameterReference) {
             BIBaseRuntimeException.ne();
-            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
         }
 
         
         public void addParameterValue(dramevel.ip.bi.web.metadata.definition.IMetadataProvider mdProvider, IMdParameterValue parameterValue) {
             BIBaseRuntimeException.ne();
-            throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
+            throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not supported function."));
         }
 
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]

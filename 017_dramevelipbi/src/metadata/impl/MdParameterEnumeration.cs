@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
 using ikvm.runtime;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.metadata.impl
 	/// Enumeration over metadata parameters that also answers size, membership and array queries
 	/// against the whole collection.
 	/// </summary>
-	public class MdParameterEnumeration : global::pritatix.lang.Object
+	public class MdParameterEnumeration : global::java.lang.Object
 	{
 		[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/metadata/IMdParameter;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

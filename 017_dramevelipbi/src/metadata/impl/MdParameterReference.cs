@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.metadata.impl;
 using dramevel.ip.bi.util.builder;
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.metadata.impl
             69, 112, 159, 7, 123, 156,
             123, 156
         })]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {

@@ -7,16 +7,16 @@ namespace dramevel.ip.bi.metadata.impl
     /// construction, so nextElement and hasMoreElements walk the collection exactly once and are
     /// never reset.
     /// </summary>
-    public class MdParameterReferenceEnumeration : pritatix.lang.Object
+    public class MdParameterReferenceEnumeration : java.lang.Object
     {
         
         [IKVM.Attributes.Signature("Ljava/util/Collection<Lcom/sap/ip/bi/metadata/IMdParameterReference;>;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-        private pritatix.util.Collection collection;
+        private java.util.Collection collection;
 
         [IKVM.Attributes.Signature("Ljava/util/Iterator<Lcom/sap/ip/bi/metadata/IMdParameterReference;>;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-        private pritatix.util.Iterator iterator;
+        private java.util.Iterator iterator;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] {49, 147})]
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.metadata.impl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/metadata/IMdParameterReference;>;)V")]
         [IKVM.Attributes.LineNumberTable(new byte[] {159, 185, 104, 103, 113})]
-        public MdParameterReferenceEnumeration(pritatix.util.Collection collection) {
+        public MdParameterReferenceEnumeration(java.util.Collection collection) {
             // The collection is held by reference rather than copied. Changing it after
             // construction affects size, contains and toArray, and can disturb the open iterator.
             this.collection = collection;

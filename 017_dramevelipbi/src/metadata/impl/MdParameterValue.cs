@@ -1,7 +1,7 @@
-#if !BALI_NO_REFLECTION
+#if !JAVA_NO_REFLECTION
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.util.builder;
 using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.web.metadata.definition;
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.metadata.impl {
 
 		[LineNumberTable(new byte[] { 159, 183, 112, 159, 2, 123, 156, 127, 2, 159, 2})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
             BiStringBuilder retString = BiStringBuilderFactory

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.metadata.impl{
 
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.metadata.impl{
 /// Same pattern as MdGroupEnumeration, but for parameter values: a one-pass iterator alongside live
 /// queries on the collection.
 /// </summary>
-public class MdParameterValueEnumeration : pritatix.lang.Object
+public class MdParameterValueEnumeration : java.lang.Object
 {
 	[Modifiers(Modifiers.Private | Modifiers.Final)]
 	[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/metadata/IMdParameterValue;>;")]

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.metadata.impl
 {
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.metadata.impl
     /// Holds a template text with its localization text and localization info. All three are
     /// mutable and may be null.
     /// </summary>
-    public class MdTemplatesCollection : pritatix.lang.Object
+    public class MdTemplatesCollection : java.lang.Object
     {
         private string template;
 

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.exception;

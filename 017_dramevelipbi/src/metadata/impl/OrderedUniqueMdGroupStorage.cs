@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.metadata;
 using dramevel.ip.bi.util;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.metadata.impl {
     /// same positions, and mdGroups maps each key to its group. Every mutation must update all
     /// three together or index lookups drift apart.
     /// </summary>
-    public class OrderedUniqueMdGroupStorage : pritatix.lang.Object {
+    public class OrderedUniqueMdGroupStorage : java.lang.Object {
         public OrderedUniqueMdGroupStorage() {
             this.fnk = new ArrayList();
             this.values = new ArrayList();

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util;
@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.metadata.impl
         /// An empty storage prints "[empty]". Otherwise each item is printed on its own line, using
         /// the platform line separator.
         /// </summary>
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [LineNumberTable(new byte[] { 161, 74, 139, 112, 110, 110, 108, 136, 233, 59, 232, 72, 107, 172 }), MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {

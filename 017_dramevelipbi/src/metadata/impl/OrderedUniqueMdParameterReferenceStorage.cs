@@ -11,28 +11,28 @@ namespace dramevel.ip.bi.metadata.impl
     ///         In der Map {@link OrderedUniqueMdParameterReferenceStorage#mdNestedParameterReferences} liegt der Parametername als Schlüssel
     ///         und der REferenz als Werte. Die Liste {@link OrderedUniqueMdParameterReferenceStorage#keys} enthält die Schlüssel der Map.
     ///         </remarks>
-    public class OrderedUniqueMdParameterReferenceStorage : global::pritatix.lang.Object
+    public class OrderedUniqueMdParameterReferenceStorage : global::java.lang.Object
     {
         /// <summary>
         /// Holds the keys in storage order; position i here always belongs to position i in values.
         /// </summary>
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/ArrayList<Ljava/lang/String;>;")]
-        private global::pritatix.util.ArrayList keyList;
+        private global::java.util.ArrayList keyList;
 
         /// <summary>
         /// Parallel to keyList: every mutating method changes both lists at the same index.
         /// </summary>
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/ArrayList<Lcom/sap/ip/bi/metadata/IMdParameterReference;>;")]
-        private global::pritatix.util.ArrayList values;
+        private global::java.util.ArrayList values;
 
         /// <summary>
         /// Name-to-reference lookup; it holds the same pairs as the two lists, so keys stay unique.
         /// </summary>
         [Signature("Ljava/util/HashMap<Ljava/lang/String;Lcom/sap/ip/bi/metadata/IMdParameterReference;>;")]
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private global::pritatix.util.HashMap mdNestedParameterReferences;
+        private global::java.util.HashMap mdNestedParameterReferences;
 
         /// <summary>
         /// Constructs an empty <tt>OrderedUniqueMdParameterReferenceStorage</tt> with an initial capacity of 10.
@@ -43,9 +43,9 @@ namespace dramevel.ip.bi.metadata.impl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OrderedUniqueMdParameterReferenceStorage()
         {
-            this.keyList = new global::pritatix.util.ArrayList();
-            this.values = new global::pritatix.util.ArrayList();
-            this.mdNestedParameterReferences = new global::pritatix.util.HashMap();
+            this.keyList = new global::java.util.ArrayList();
+            this.values = new global::java.util.ArrayList();
+            this.mdNestedParameterReferences = new global::java.util.HashMap();
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.metadata.impl
         {
             // Names are collected first and removed afterwards, because removing while walking by
             // index would shift later elements and skip some.
-            global::pritatix.util.ArrayList keysToRemove = new global::pritatix.util.ArrayList();
+            global::java.util.ArrayList keysToRemove = new global::java.util.ArrayList();
             int index;
             int size;
             for (index = 0, size = this.size(); index < size; index++)
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.metadata.impl
                 }
             }
 
-            global::pritatix.util.Iterator keysIt = ((global::pritatix.util.AbstractList)keysToRemove).iterator();
+            global::java.util.Iterator keysIt = ((global::java.util.AbstractList)keysToRemove).iterator();
             while (keysIt.hasNext())
             {
                 string key = (string)keysIt.next();
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.metadata.impl
         /// a collection view of the keys which specifies the order of the <tt>IMdParameterReference</tt> in this storage.
         /// </returns>
         [Signature("()Ljava/util/Collection<Ljava/lang/String;>;")]
-        public virtual global::pritatix.util.Collection keys()
+        public virtual global::java.util.Collection keys()
         {
             return this.keyList;
         }
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.metadata.impl
         /// a collection view of the <tt>IMdParameterReference</tt> in this storage.
         /// </returns>
         [Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/metadata/IMdParameterReference;>;")]
-        public virtual global::pritatix.util.Collection elements()
+        public virtual global::java.util.Collection elements()
         {
             return this.values;
         }
@@ -233,12 +233,12 @@ namespace dramevel.ip.bi.metadata.impl
         {
             if (key == null)
             {
-                throw new global::pritatix.lang.NullPointerException("Key for inserting IMdNestedParameterReference is null.");
+                throw new global::java.lang.NullPointerException("Key for inserting IMdNestedParameterReference is null.");
             }
 
             if (mdNestedParameterReference == null)
             {
-                throw new global::pritatix.lang.NullPointerException("IMdNestedParameterReference for inserting is null.");
+                throw new global::java.lang.NullPointerException("IMdNestedParameterReference for inserting is null.");
             }
 
             // A key that already exists is taken out of all three structures first, so the key
@@ -287,7 +287,7 @@ namespace dramevel.ip.bi.metadata.impl
             // Only keys new to this storage add to the final size; replaced keys move and add
             // nothing.
             int diff = 0;
-            global::pritatix.util.Iterator it = ((global::pritatix.util.AbstractList)mdNestedParameterReferenceStorage.keyList).iterator();
+            global::java.util.Iterator it = ((global::java.util.AbstractList)mdNestedParameterReferenceStorage.keyList).iterator();
             string key;
             while (it.hasNext())
             {
@@ -434,11 +434,11 @@ namespace dramevel.ip.bi.metadata.impl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OrderedUniqueMdParameterReferenceStorage(int initialSize)
         {
-            this.keyList = new global::pritatix.util.ArrayList(initialSize);
-            this.values = new global::pritatix.util.ArrayList(initialSize);
+            this.keyList = new global::java.util.ArrayList(initialSize);
+            this.values = new global::java.util.ArrayList(initialSize);
             // The map gets a capacity computed from the element count instead of using the count
             // directly.
-            this.mdNestedParameterReferences = new global::pritatix.util.HashMap(global::dramevel.ip.bi.util.CollectionUtils.calculateHashMapSize(initialSize));
+            this.mdNestedParameterReferences = new global::java.util.HashMap(global::dramevel.ip.bi.util.CollectionUtils.calculateHashMapSize(initialSize));
         }
 
         /// <summary>
@@ -554,7 +554,7 @@ namespace dramevel.ip.bi.metadata.impl
             {
                 global::dramevel.ip.bi.metadata.IMdParameterReference currentValue = this.elementAt(index);
                 // Uses Equals on the stored element, not reference identity.
-                if (((global::pritatix.lang.Object)currentValue).Equals(mdNestedParameterReference))
+                if (((global::java.lang.Object)currentValue).Equals(mdNestedParameterReference))
                 {
                     this.removeElementAt(index);
                     result = true;
@@ -578,7 +578,7 @@ namespace dramevel.ip.bi.metadata.impl
             this.mdNestedParameterReferences.clear();
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [LineNumberTable(new byte[] {
            161, 41, 139, 112, 110, 110, 108, 136, 233, 59, 232, 72, 107, 172
         })]
@@ -586,11 +586,11 @@ namespace dramevel.ip.bi.metadata.impl
         public override string ToString()
         {
             // Each element's text goes on its own line, using the platform line separator.
-            string separatorString = global::pritatix.lang.System2.getProperty("line.separator");
+            string separatorString = global::java.lang.System2.getProperty("line.separator");
             global::dramevel.ip.bi.util.builder.bi.BiStringBuilder buffer = global::dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.metadata.impl.OrderedUniqueMdParameterReferenceStorage).TypeHandle));
             for (int i = 0, size = this.size(); i < size; i++)
             {
-                string itemString = ((global::pritatix.lang.Object)this.elementAt(i)).ToString();
+                string itemString = ((global::java.lang.Object)this.elementAt(i)).ToString();
                 if (buffer.length() > 0)
                 {
                     buffer.append(separatorString);

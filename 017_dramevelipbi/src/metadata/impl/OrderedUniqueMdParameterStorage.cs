@@ -9,21 +9,21 @@ namespace dramevel.ip.bi.metadata.impl
   /// Ordered store with unique keys: keyList and values stay index-aligned and mdParameters mirrors
   /// them by key, so every change has to update all three together.
   /// </summary>
-  public class OrderedUniqueMdParameterStorage : global::pritatix.lang.Object
+  public class OrderedUniqueMdParameterStorage : global::java.lang.Object
   {
     /// <summary>
     /// When set, inserting an existing key throws instead of replacing the old entry.
     /// </summary>
     private bool doNotReplace = false;
-    private readonly global::pritatix.util.ArrayList keyList;
-    private global::pritatix.util.ArrayList values;
-    private readonly global::pritatix.util.HashMap mdParameters;
+    private readonly global::java.util.ArrayList keyList;
+    private global::java.util.ArrayList values;
+    private readonly global::java.util.HashMap mdParameters;
 
     public OrderedUniqueMdParameterStorage()
     {
-      keyList = new global::pritatix.util.ArrayList();
-      values = new global::pritatix.util.ArrayList();
-      mdParameters = new global::pritatix.util.HashMap();
+      keyList = new global::java.util.ArrayList();
+      values = new global::java.util.ArrayList();
+      mdParameters = new global::java.util.HashMap();
     }
 
     public virtual IMdParameter addElement(string key, IMdParameter mdParameter)
@@ -37,9 +37,9 @@ namespace dramevel.ip.bi.metadata.impl
     /// </summary>
     public virtual void sort()
     {
-      global::pritatix.util.Collections.sort(keyList);
-      values = new global::pritatix.util.ArrayList();
-      global::pritatix.util.Iterator iter = keyList.iterator();
+      global::java.util.Collections.sort(keyList);
+      values = new global::java.util.ArrayList();
+      global::java.util.Iterator iter = keyList.iterator();
       while (iter.hasNext())
       {
         string key = (string)iter.next();
@@ -75,9 +75,9 @@ namespace dramevel.ip.bi.metadata.impl
     public virtual IMdParameter insertElementAt(string key, IMdParameter mdParameter, int index)
     {
       if (key == null)
-        throw new global::pritatix.lang.NullPointerException("Key for inserting IMdParameter is null.");
+        throw new global::java.lang.NullPointerException("Key for inserting IMdParameter is null.");
       if (mdParameter == null)
-        throw new global::pritatix.lang.NullPointerException("IMdParameter for inserting is null.");
+        throw new global::java.lang.NullPointerException("IMdParameter for inserting is null.");
       // An existing key is detected through the map, and the list index is looked up only after
       // that.
       IMdParameter oldMdParameter = getElement(key);
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.metadata.impl
     public virtual void insertStorageAt(OrderedUniqueMdParameterStorage mdParameterStorage, int index)
     {
       int additionalEntries = 0;
-      global::pritatix.util.Iterator iter = mdParameterStorage.keyList.iterator();
+      global::java.util.Iterator iter = mdParameterStorage.keyList.iterator();
       while (iter.hasNext())
       {
         string key = (string)iter.next();
@@ -197,9 +197,9 @@ namespace dramevel.ip.bi.metadata.impl
 
     public OrderedUniqueMdParameterStorage(int initialSize)
     {
-      keyList = new global::pritatix.util.ArrayList(initialSize);
-      values = new global::pritatix.util.ArrayList(initialSize);
-      mdParameters = new global::pritatix.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
+      keyList = new global::java.util.ArrayList(initialSize);
+      values = new global::java.util.ArrayList(initialSize);
+      mdParameters = new global::java.util.HashMap(CollectionUtils.calculateHashMapSize(initialSize));
     }
 
     public virtual bool isEmpty()
@@ -225,12 +225,12 @@ namespace dramevel.ip.bi.metadata.impl
     /// <summary>
     /// Returns the live internal list, so changes made through it bypass the key list and the map.
     /// </summary>
-    public virtual global::pritatix.util.Collection elements()
+    public virtual global::java.util.Collection elements()
     {
       return values;
     }
 
-    public virtual global::pritatix.util.Collection keys()
+    public virtual global::java.util.Collection keys()
     {
       return keyList;
     }
@@ -295,7 +295,7 @@ namespace dramevel.ip.bi.metadata.impl
     public override string ToString()
     {
       // Parameters are joined by the platform line separator, and an empty store prints "[empty]".
-      string newLine = global::pritatix.lang.System2.getProperty("line.separator");
+      string newLine = global::java.lang.System2.getProperty("line.separator");
       BiStringBuilder sb = BiStringBuilderFactory.getNextAvailable(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(OrderedUniqueMdParameterStorage).TypeHandle));
       for (int i = 0, iCount = size(); i < iCount; i++)
       {
@@ -314,7 +314,7 @@ namespace dramevel.ip.bi.metadata.impl
     {
       // Names are collected first and removed afterwards, because removing inside the loop would
       // shift the indexes and the loop bound.
-      global::pritatix.util.ArrayList delParams = new global::pritatix.util.ArrayList();
+      global::java.util.ArrayList delParams = new global::java.util.ArrayList();
       for (int i = 0, iCount = size(); i < iCount; i++)
       {
         if (elementAt(i).isDelivered(maxDeliveryVersion))
@@ -326,7 +326,7 @@ namespace dramevel.ip.bi.metadata.impl
           delParams.@add(elementAt(i).getName());
         }
       }
-      global::pritatix.util.Iterator it = delParams.iterator();
+      global::java.util.Iterator it = delParams.iterator();
       while (it.hasNext())
       {
         string paramId = (string)it.next();

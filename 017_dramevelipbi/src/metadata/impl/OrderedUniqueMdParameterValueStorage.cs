@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.util;
 using dramevel.ip.bi.util.builder.bi;
 
@@ -148,12 +148,12 @@ namespace dramevel.ip.bi.metadata.impl
         {
             if (key == null)
             {
-                throw new pritatix.lang.NullPointerException("Key for inserting IMdParameterValue is null.");
+                throw new java.lang.NullPointerException("Key for inserting IMdParameterValue is null.");
             }
 
             if (mdParameterValue == null)
             {
-                throw new pritatix.lang.NullPointerException("IMdParameterValue for inserting is null.");
+                throw new java.lang.NullPointerException("IMdParameterValue for inserting is null.");
             }
 
             // A value that already exists for the key is removed first, so the key stays unique
@@ -409,7 +409,7 @@ namespace dramevel.ip.bi.metadata.impl
 
         public override string ToString()
         {
-            string lineSeparator = pritatix.lang.System2.getProperty("line.separator");
+            string lineSeparator = java.lang.System2.getProperty("line.separator");
             BiStringBuilder sb = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(OrderedUniqueMdParameterValueStorage).TypeHandle));
             for (int valueIndex = 0, valueCount = size(); valueIndex < valueCount; valueIndex++)
             {

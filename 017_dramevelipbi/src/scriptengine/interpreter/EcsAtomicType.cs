@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.scriptengine.parser.impl;
 using IKVM.Attributes;
 using System;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter
     /// Closed set of the five atomic script types. Each registers itself in a lookup keyed by the
     /// name of its token type.
     /// </summary>
-    public sealed class EcsAtomicType : pritatix.lang.Object
+    public sealed class EcsAtomicType : java.lang.Object
     {
         internal static EcsAtomicType s_boolean;
         internal static EcsAtomicType s_int;
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter
             get { return s_double; }
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return m_name;

@@ -20,12 +20,12 @@ namespace dramevel.ip.bi.scriptengine.interpreter
 		float getFloatValue();
 		double getDoubleValue();
 		/// <summary>
-		/// The convertTo methods return bali.lang box objects, next to the primitive getters above.
+		/// The convertTo methods return java.lang box objects, next to the primitive getters above.
 		/// </summary>
-		pritatix.lang.Integer convertToIntegerObject();
-		pritatix.lang.Long convertToLongObject();
-		pritatix.lang.Float convertToFloatObject();
-		pritatix.lang.Double convertToDoubleObject();
-		pritatix.lang.Boolean convertToBooleanObject();
+		java.lang.Integer convertToIntegerObject();
+		java.lang.Long convertToLongObject();
+		java.lang.Float convertToFloatObject();
+		java.lang.Double convertToDoubleObject();
+		java.lang.Boolean convertToBooleanObject();
 	}
 }

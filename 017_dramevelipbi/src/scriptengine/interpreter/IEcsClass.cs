@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
-using pritatix;
+using java;
 
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.scriptengine.parser;
 
 namespace dramevel.ip.bi.scriptengine.interpreter
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter
 		/// </summary>
 		[InnerClass(null, Modifiers.Public | Modifiers.Final | Modifiers.Static)]
 		[SourceFile("IEcsClass.java")]
-		public sealed class SuperclassType : pritatix.lang.Object
+		public sealed class SuperclassType : java.lang.Object
 		{
 			public static SuperclassType NATIVE
 			{
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter
 			/// <summary>
 			/// Returns the display name given at creation, such as "Native" for NATIVE.
 			/// </summary>
-			[NameSig("toString", "()Lbali.lang.String;")]
+			[NameSig("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
 				return this.m_type;

@@ -8,13 +8,13 @@ namespace dramevel.ip.bi.scriptengine.interpreter
 
         parser.IEcsExpDeclareMethod getScriptMethod();
 
-        pritatix.lang.reflect.Method getNativeMethod();
+        java.lang.reflect.Method getNativeMethod();
 
         /// <summary>
         /// Two fixed instances only; the constructor is private, so reference comparison against
         /// SCRIPT or NATIVE is enough.
         /// </summary>
-        public sealed class Type : pritatix.lang.Object
+        public sealed class Type : java.lang.Object
         {
             internal static IEcsMethod.Type scriptType;
             internal static IEcsMethod.Type nativeType;

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter
 	public interface IEcsNativeClassFactory
 	{
 
-		object createInstance(pritatix.lang.Class c, object[] oarr);
-		pritatix.lang.Class getNativeClass(string s);
+		object createInstance(java.lang.Class c, object[] oarr);
+		java.lang.Class getNativeClass(string s);
     }
 }

@@ -1,6 +1,6 @@
 using IKVM.Attributes;
 
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.scriptengine.interpreter
 {

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 
 using dramevel.ip.bi.scriptengine.parser;
 
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter {
 
     IEcsClass getScriptClass();
 
-    pritatix.lang.Class getNativeClass();
+    java.lang.Class getNativeClass();
 
     void setValue(object o);
 

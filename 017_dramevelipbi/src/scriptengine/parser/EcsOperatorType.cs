@@ -1,9 +1,9 @@
 using System;
-using pritatix;
+using java;
 using ikvm.runtime;
 using ikvm.@internal;
 using IKVM.Attributes;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 namespace dramevel.ip.bi.scriptengine.parser
 {
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.scriptengine.parser
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override String ToString()
 		{
 			return m_constant;

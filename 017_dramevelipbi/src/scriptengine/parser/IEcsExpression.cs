@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.scriptengine.parser
                 this.m_constant = constant;
             }
 
-            [NameSig("toString", "()Lbali.lang.String;")]
+            [NameSig("toString", "()Ljava.lang.String;")]
             public override string ToString()
             {
                 return this.m_constant;

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.util.build
 {
@@ -7,23 +7,23 @@ namespace dramevel.ip.bi.util.build
 	/// Build step that either deletes or marks read-only the three generated renderer source
 	/// folders, chosen by the first argument.
 	/// </summary>
-	public class WebRenderersPrePostBuild : pritatix.lang.Object
+	public class WebRenderersPrePostBuild : java.lang.Object
 	{
 		/// <summary>
 		/// Children are removed before the directory itself, because a directory can only be
 		/// deleted once it is empty.
 		/// </summary>
-		private static void deleteRecursive(pritatix.io.File file)
+		private static void deleteRecursive(java.io.File file)
 		{
 			if (file.isDirectory())
 			{
-				pritatix.io.File[] children = file.listFiles();
-				pritatix.io.File[] files;
+				java.io.File[] children = file.listFiles();
+				java.io.File[] files;
 				int count = (files = children).Length;
 				int i = 0;
 				for (; i < count; i++)
 				{
-					pritatix.io.File child = files[i];
+					java.io.File child = files[i];
 					deleteRecursive(child);
 				}
 			}
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.util.build
 			// stops the build.
 			if (!file.delete())
 			{
-				raiseError(new pritatix.lang.StringBuilder().append("Error while deleting file: ").append(file.getAbsoluteFile().getPath()).ToString());
+				raiseError(new java.lang.StringBuilder().append("Error while deleting file: ").append(file.getAbsoluteFile().getPath()).ToString());
 				return;
 			}
 		}
@@ -41,35 +41,35 @@ namespace dramevel.ip.bi.util.build
 		/// </summary>
 		private static void raiseError(string message)
 		{
-			BiConsole.err.println(new pritatix.lang.StringBuilder().append(ikvm.runtime.Util.getClassFromTypeHandle(typeof(WebRenderersPrePostBuild).TypeHandle)).append(": ").append(message).ToString());
-			pritatix.lang.System2.exit(1);
+			BiConsole.err.println(new java.lang.StringBuilder().append(ikvm.runtime.Util.getClassFromTypeHandle(typeof(WebRenderersPrePostBuild).TypeHandle)).append(": ").append(message).ToString());
+			java.lang.System2.exit(1);
 		}
 		/// <summary>
 		/// Only files are marked read-only; directories are walked but left writable.
 		/// </summary>
-		private static void setReadOnlyRecursive(pritatix.io.File file)
+		private static void setReadOnlyRecursive(java.io.File file)
 		{
 			if (file.isDirectory())
 			{
-				pritatix.io.File[] children = file.listFiles();
-				pritatix.io.File[] files;
+				java.io.File[] children = file.listFiles();
+				java.io.File[] files;
 				int count = (files = children).Length;
 				int i = 0;
 				for (; i < count; i++)
 				{
-					pritatix.io.File child = files[i];
+					java.io.File child = files[i];
 					setReadOnlyRecursive(child);
 				}
 			}
 			else if (!file.setReadOnly())
 			{
-				raiseError(new pritatix.lang.StringBuilder().append("Error marking file as read-only: ").append(file.getAbsoluteFile().getPath()).ToString());
+				raiseError(new java.lang.StringBuilder().append("Error marking file as read-only: ").append(file.getAbsoluteFile().getPath()).ToString());
 				return;
 			}
 		}
 		private static void writeStatus(string message)
 		{
-			BiConsole.@out.println(new pritatix.lang.StringBuilder().append(ikvm.runtime.Util.getClassFromTypeHandle(typeof(WebRenderersPrePostBuild).TypeHandle)).append(": ").append(message).ToString());
+			BiConsole.@out.println(new java.lang.StringBuilder().append(ikvm.runtime.Util.getClassFromTypeHandle(typeof(WebRenderersPrePostBuild).TypeHandle)).append(": ").append(message).ToString());
 		}
 		public WebRenderersPrePostBuild() : base()
 		{
@@ -92,14 +92,14 @@ namespace dramevel.ip.bi.util.build
 			string command = firstArgument;
 			// Paths are relative to the working directory, so the tool has to be started from the
 			// folder beside "src".
-			pritatix.io.File controlInterfacesDir = new pritatix.io.File("../src/_unifiedrendering/eppar/src.api/com/sap/ip/bi/webapplications/ui/unifiedrendering/controlinterfaces");
-			writeStatus(new pritatix.lang.StringBuilder().append("controlinterfaces located at: ").append(controlInterfacesDir.getAbsoluteFile().getPath()).ToString());
-			pritatix.io.File controlsDir = new pritatix.io.File("../src/_unifiedrendering/eppar/src.api/com/sap/ip/bi/webapplications/ui/unifiedrendering/controls");
-			writeStatus(new pritatix.lang.StringBuilder().append("controls located at: ").append(controlsDir.getAbsoluteFile().getPath()).ToString());
-			pritatix.io.File enumerationsDir = new pritatix.io.File("../src/_unifiedrendering/eppar/src.api/com/sap/ip/bi/webapplications/ui/unifiedrendering/enumerations");
-			writeStatus(new pritatix.lang.StringBuilder().append("enumerations located at: ").append(enumerationsDir.getAbsoluteFile().getPath()).ToString());
+			java.io.File controlInterfacesDir = new java.io.File("../src/_unifiedrendering/eppar/src.api/com/sap/ip/bi/webapplications/ui/unifiedrendering/controlinterfaces");
+			writeStatus(new java.lang.StringBuilder().append("controlinterfaces located at: ").append(controlInterfacesDir.getAbsoluteFile().getPath()).ToString());
+			java.io.File controlsDir = new java.io.File("../src/_unifiedrendering/eppar/src.api/com/sap/ip/bi/webapplications/ui/unifiedrendering/controls");
+			writeStatus(new java.lang.StringBuilder().append("controls located at: ").append(controlsDir.getAbsoluteFile().getPath()).ToString());
+			java.io.File enumerationsDir = new java.io.File("../src/_unifiedrendering/eppar/src.api/com/sap/ip/bi/webapplications/ui/unifiedrendering/enumerations");
+			writeStatus(new java.lang.StringBuilder().append("enumerations located at: ").append(enumerationsDir.getAbsoluteFile().getPath()).ToString());
 			// Commands are compared ignoring case, so "DELETE" and "ReadOnly" are accepted too.
-			if (pritatix.lang.String.instancehelper_equalsIgnoreCase("delete", command))
+			if (java.lang.String.instancehelper_equalsIgnoreCase("delete", command))
 			{
 				writeStatus("Deleting potential old generated files");
 				// A missing folder is skipped silently; only a failed delete or read-only mark is
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.util.build
 					deleteRecursive(enumerationsDir);
 				}
 			}
-			else if (pritatix.lang.String.instancehelper_equalsIgnoreCase("readonly", command))
+			else if (java.lang.String.instancehelper_equalsIgnoreCase("readonly", command))
 			{
 				writeStatus("Marking generated files as read-only");
 				if (controlInterfacesDir.exists())
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.util.build
 			}
 			else
 			{
-				raiseError(new pritatix.lang.StringBuilder().append("Unknown command: ").append(command).ToString());
+				raiseError(new java.lang.StringBuilder().append("Unknown command: ").append(command).ToString());
 			}
 			// Reached only on success, since every error path exits the process first.
 			writeStatus("Done");

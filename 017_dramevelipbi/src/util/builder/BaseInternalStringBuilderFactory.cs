@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.util.builder.bi;
 
 namespace dramevel.ip.bi.util.builder

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.util.builder
 {
-	public abstract class BaseStringBuilder : pritatix.lang.Object
+	public abstract class BaseStringBuilder : java.lang.Object
 	{
 		/// <summary>
 		/// whether this builder is used. </summary>
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.util.builder
 		/// <summary>
 		/// The actual builder to create content
 		/// </summary>
-		protected internal pritatix.lang.StringBuilder internalBuilder;
+		protected internal java.lang.StringBuilder internalBuilder;
 
 		/// <summary>
 		/// whether to reuse, else not the cache is not used

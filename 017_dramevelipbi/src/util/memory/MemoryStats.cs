@@ -1,6 +1,6 @@
 using System;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.util.memory
 {
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.util.memory
 	/// <summary>
 	/// Holds one used-memory ratio as an int; reset replaces it.
 	/// </summary>
-	public class MemoryStats : pritatix.lang.Object
+	public class MemoryStats : java.lang.Object
 	{
 		[LineNumberTable(new byte[]
 	{

@@ -7,13 +7,13 @@ namespace dramevel.ip.bi.util.objfact
 	/// Shared pool of released objects; freeObjects is static, so every factory instance uses the
 	/// same pool.
 	/// </summary>
-	public class BiGeneralObjectFactory : pritatix.lang.Object
+	public class BiGeneralObjectFactory : java.lang.Object
 	{
 
 		[LineNumberTable(9)]
 		static BiGeneralObjectFactory()
 		{
-			freeObjects = new pritatix.util.ArrayList(100);
+			freeObjects = new java.util.ArrayList(100);
 		}
 
 		[LineNumberTable(new byte[]
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.util.objfact
 
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
 		[Signature("Ljava/util/ArrayList<Lcom/sap/ip/bi/util/objfact/IBiReleasableObject;>;")]
-		private static pritatix.util.ArrayList freeObjects;
+		private static java.util.ArrayList freeObjects;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[ConstantValue(100)]

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.util.regex
 	/// methods through reflection.
 	/// </summary>
 	[global::System.Obsolete()]
-	public class Pattern : pritatix.lang.Object
+	public class Pattern : java.lang.Object
 	{
 		[global::IKVM.Attributes.LineNumberTable(12)]
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -29,10 +29,10 @@ namespace dramevel.ip.bi.util.regex
 			// between calls.
 			try
 			{
-				global::pritatix.lang.Class patternClass = global::pritatix.lang.Class.forName("java.util.regex.Pattern");
-				global::pritatix.lang.Class stringClass = global::pritatix.lang.Class.forName("java.lang.String");
-				global::pritatix.lang.Class charSequenceClass = global::pritatix.lang.Class.forName("java.lang.CharSequence");
-				global::pritatix.lang.reflect.Method matchesMethod = patternClass.getMethod("matches", new global::pritatix.lang.Class[]
+				global::java.lang.Class patternClass = global::java.lang.Class.forName("java.util.regex.Pattern");
+				global::java.lang.Class stringClass = global::java.lang.Class.forName("java.lang.String");
+				global::java.lang.Class charSequenceClass = global::java.lang.Class.forName("java.lang.CharSequence");
+				global::java.lang.reflect.Method matchesMethod = patternClass.getMethod("matches", new global::java.lang.Class[]
 				{
 					stringClass,
 					charSequenceClass
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.util.regex
 					regex,
 					input
 				});
-				bool result = ((global::pritatix.lang.Boolean)matched).booleanValue();
+				bool result = ((global::java.lang.Boolean)matched).booleanValue();
 				return result;
 			}
 			catch (global::System.Exception exception)
@@ -51,14 +51,14 @@ namespace dramevel.ip.bi.util.regex
 				// A Java exception, including a bad pattern reported through reflection, is
 				// wrapped in BIBaseRuntimeException with key "Pattern_0001". Any other exception
 				// is rethrown unchanged.
-				global::pritatix.lang.Exception cause;
-				if ((cause = (global::pritatix.lang.Exception)global::pritatix.lang.Throwable.__map(exception, typeof(global::pritatix.lang.Exception), true)) == null)
+				global::java.lang.Exception cause;
+				if ((cause = (global::java.lang.Exception)global::java.lang.Throwable.__map(exception, typeof(global::java.lang.Exception), true)) == null)
 				{
 					throw;
 				}
 			
 				global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
+				throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
 			}
 		}
 		
@@ -75,10 +75,10 @@ namespace dramevel.ip.bi.util.regex
 		{
 			try
 			{
-				global::pritatix.lang.Class patternClass = global::pritatix.lang.Class.forName("java.util.regex.Pattern");
-				global::pritatix.lang.Class stringClass = global::pritatix.lang.Class.forName("java.lang.String");
-				global::pritatix.lang.Class charSequenceClass = global::pritatix.lang.Class.forName("java.lang.CharSequence");
-				global::pritatix.lang.reflect.Method compileMethod = patternClass.getMethod("compile", new global::pritatix.lang.Class[]
+				global::java.lang.Class patternClass = global::java.lang.Class.forName("java.util.regex.Pattern");
+				global::java.lang.Class stringClass = global::java.lang.Class.forName("java.lang.String");
+				global::java.lang.Class charSequenceClass = global::java.lang.Class.forName("java.lang.CharSequence");
+				global::java.lang.reflect.Method compileMethod = patternClass.getMethod("compile", new global::java.lang.Class[]
 				{
 					stringClass
 				});
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.util.regex
 				{
 					regex
 				});
-				global::pritatix.lang.reflect.Method splitMethod = patternClass.getMethod("split", new global::pritatix.lang.Class[]
+				global::java.lang.reflect.Method splitMethod = patternClass.getMethod("split", new global::java.lang.Class[]
 				{
 					charSequenceClass
 				});
@@ -101,14 +101,14 @@ namespace dramevel.ip.bi.util.regex
 			}
 			catch (global::System.Exception exception)
 			{
-				global::pritatix.lang.Exception cause;
-				if ((cause = (global::pritatix.lang.Exception)global::pritatix.lang.Throwable.__map(exception, typeof(global::pritatix.lang.Exception), true)) == null)
+				global::java.lang.Exception cause;
+				if ((cause = (global::java.lang.Exception)global::java.lang.Throwable.__map(exception, typeof(global::java.lang.Exception), true)) == null)
 				{
 					throw;
 				}
 			
 				global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
+				throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
 			}
 		}
 		
@@ -131,10 +131,10 @@ namespace dramevel.ip.bi.util.regex
 			}
 			try
 			{
-				global::pritatix.lang.reflect.Method replaceAllMethod = global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::pritatix.lang.String).TypeHandle).getMethod("replaceAll", new global::pritatix.lang.Class[]
+				global::java.lang.reflect.Method replaceAllMethod = global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::java.lang.String).TypeHandle).getMethod("replaceAll", new global::java.lang.Class[]
 				{
-					global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::pritatix.lang.String).TypeHandle),
-					global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::pritatix.lang.String).TypeHandle)
+					global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::java.lang.String).TypeHandle),
+					global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::java.lang.String).TypeHandle)
 				});
 				object[] arguments = new object[2];
 				arguments[0] = regex;
@@ -148,14 +148,14 @@ namespace dramevel.ip.bi.util.regex
 				// Same wrapping as the other helpers: Java exceptions become
 				// BIBaseRuntimeException "Pattern_0001", and other exceptions are rethrown
 				// unchanged.
-				global::pritatix.lang.Exception cause;
-				if ((cause = (global::pritatix.lang.Exception)global::pritatix.lang.Throwable.__map(exception, typeof(global::pritatix.lang.Exception), true)) == null)
+				global::java.lang.Exception cause;
+				if ((cause = (global::java.lang.Exception)global::java.lang.Throwable.__map(exception, typeof(global::java.lang.Exception), true)) == null)
 				{
 					throw;
 				}
 		
 				global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
+				throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.util.regex.Pattern).TypeHandle), "Pattern_0001", cause));
 			}
 		}
 	}

@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.util.writers {
-    public class BiStringWriter : pritatix.lang.Object {
+    public class BiStringWriter : java.lang.Object {
         private readonly dramevel.ip.bi.util.builder.bi.BiStringBuilder internalBuilder;
         private const string lineSeparator = "\n";
 
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.util.writers {
         /// </summary>
         public virtual void write(char[] cbuf, int off, int len) {
             if (off < 0 || off > cbuf.Length || len < 0 || off + len > cbuf.Length || off + len < 0) {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
             if (len == 0) {
                 return;

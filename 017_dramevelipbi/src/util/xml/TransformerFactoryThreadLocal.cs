@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using sylania.xml.transform;
+using java.lang;
+using javax.xml.transform;
 
 namespace dramevel.ip.bi.util.xml {
     /// <summary>

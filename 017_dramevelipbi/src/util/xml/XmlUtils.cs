@@ -1,10 +1,10 @@
 using System;
 
-using sylania.xml.parsers;
+using javax.xml.parsers;
 
-using sylania.xml.transform;
-using sylania.xml.transform.dom;
-using sylania.xml.transform.stream;
+using javax.xml.transform;
+using javax.xml.transform.dom;
+using javax.xml.transform.stream;
 
 using org.w3c.dom;
 
@@ -12,7 +12,7 @@ using org.xml.sax;
 
 using dramevel.ip.bi.@base.exception;
 
-using pritatix.io;
+using java.io;
 
 namespace dramevel.ip.bi.util.xml
 {
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.util.xml
 	/// Static helpers over W3C DOM nodes; the private constructor keeps the class from being
 	/// instantiated.
 	/// </summary>
-	public sealed class XmlUtils : pritatix.lang.Object
+	public sealed class XmlUtils : java.lang.Object
 	{
 		public const string UTF_8 = "UTF-8";
 
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.util.xml
 					string nodeName = childNode.getNodeName();
 					// The comparison is case-sensitive and uses the qualified name, so a prefixed
 					// child such as "ns:item" does not match "item".
-					if (pritatix.lang.String.instancehelper_equals(childNodeName, nodeName))
+					if (java.lang.String.instancehelper_equals(childNodeName, nodeName))
 					{
 						return childNode;
 					}
@@ -73,10 +73,10 @@ namespace dramevel.ip.bi.util.xml
 		160, 70, 135, 103, 103, 104, 107, 104, 109, 232,
 		59, 237, 73
 	})]
-		public static pritatix.util.List getChildElementNodes(Node node, string childNodeName)
+		public static java.util.List getChildElementNodes(Node node, string childNodeName)
 		{
 			// Always returns a list, empty when nothing matches, so callers need no null check.
-			pritatix.util.ArrayList list = new pritatix.util.ArrayList(1);
+			java.util.ArrayList list = new java.util.ArrayList(1);
 			NodeList childNodes = node.getChildNodes();
 			for (int i = 0; i < childNodes.getLength(); i++)
 			{
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.util.xml
 				if (isElementNode(childNode))
 				{
 					string nodeName = childNode.getNodeName();
-					if (pritatix.lang.String.instancehelper_equals(childNodeName, nodeName))
+					if (java.lang.String.instancehelper_equals(childNodeName, nodeName))
 					{
 						list.add(childNode);
 					}
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.util.xml
 				{
 					// Only the first text child is used and trimmed; text after an inner element
 					// or comment is ignored.
-					value = pritatix.lang.String.instancehelper_trim(childNode.getNodeValue());
+					value = java.lang.String.instancehelper_trim(childNode.getNodeValue());
 					break;
 				}
 			}
@@ -215,9 +215,9 @@ namespace dramevel.ip.bi.util.xml
 	})]
 		[IKVM.Attributes.Throws(new string[]
 	{
-		"sylania.xml.parsers.ParserConfigurationException",
+		"javax.xml.parsers.ParserConfigurationException",
 		"org.xml.sax.SAXException",
-		"bali.io.IOException"
+		"java.io.IOException"
 	})]
 		public static Node toNode(string xmlString)
 		{
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.util.xml
 			if (isElementNode(node))
 			{
 				string nodeName = node.getNodeName();
-				return pritatix.lang.String.instancehelper_equals(nodeName, name);
+				return java.lang.String.instancehelper_equals(nodeName, name);
 			}
 			return false;
 		}
@@ -311,11 +311,11 @@ namespace dramevel.ip.bi.util.xml
 	{
 		160, 95, 135, 104, 102, 136
 	})]
-		public static pritatix.util.List getGrandChildElementNodes(Node node, string childNodeName, string grandChildNodeName)
+		public static java.util.List getGrandChildElementNodes(Node node, string childNodeName, string grandChildNodeName)
 		{
 			// Starts from an empty list so that a missing intermediate child gives an empty
 			// result, never null.
-			pritatix.util.List list = new pritatix.util.ArrayList(1);
+			java.util.List list = new java.util.ArrayList(1);
 			Node firstChildElementNodeOfName = getFirstChildElementNodeOfName(node, childNodeName);
 			if (firstChildElementNodeOfName != null)
 			{
@@ -420,7 +420,7 @@ namespace dramevel.ip.bi.util.xml
 		{
 			// A null or empty string yields null instead of a parse error, so callers must handle
 			// a null document.
-			if (xml == null || pritatix.lang.String.instancehelper_length(xml) == 0)
+			if (xml == null || java.lang.String.instancehelper_length(xml) == 0)
 			{
 				return null;
 			}

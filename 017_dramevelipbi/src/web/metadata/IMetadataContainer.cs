@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.web.metadata
 		
 		[IKVM.Attributes.Signature("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/web/metadata/IMetadataParameter;>;"
 	)]
-		pritatix.util.Map getMetadataParameter();
+		java.util.Map getMetadataParameter();
 		
 		/// <summary>
 		/// Get localized caption for this metadata.

@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.web.metadata
 		/// </summary>
 		[IKVM.Attributes.Signature("()Ljava/util/Map<Ljava/lang/Integer;Lcom/sap/ip/bi/web/metadata/IMetadataParameter;" +
 	">;")]
-		pritatix.util.Map getChildren();
+		java.util.Map getChildren();
 
 		/// <summary>
 		/// Child Parameter which is described for an unlimited amount of parameters, e.g., parameters

@@ -1,4 +1,4 @@
-using BaliBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
+using JavaBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
 using DrameVel.Cof.Interfaces.Connection.BusinessWarehouse;
 using System;
 

@@ -22,7 +22,7 @@ using DrameVel.Cof.ConnectionService.ViewModel.Implementation;
 using Newtonsoft.Json;
 using DrameVel.Cof.ConnectionService.Http.WebAdapters;
 using DrameVel.Cof.ConnectionService.Security;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Http
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 using System.Threading.Tasks;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.provider.conn;
 using dramevel.ip.bi.@base.service.connection;
 using DrameVel.Cof.ConnectionService;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using pritatix.lang;
+using java.lang;
 
 using dramevel.ip.bi.bics.json.api;
 
@@ -201,9 +201,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         {
             CoLogger.Write(ex, CoLogger.Severity.Error);
 
-            // The error is logged and thrown again as a bali.lang.Exception that carries only the
+            // The error is logged and thrown again as a java.lang.Exception that carries only the
             // message, so the original exception type and stack are lost.
-            throw new pritatix.lang.Exception(ex.Message);
+            throw new java.lang.Exception(ex.Message);
         }
         #region ================ IHttpConnectionDebug ================
 

@@ -1,5 +1,5 @@
 using System.Windows;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.service.connection;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices;
 using dramevel.ip.bi.bics.service.generic;

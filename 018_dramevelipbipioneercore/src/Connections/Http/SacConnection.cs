@@ -40,11 +40,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http
         /// A new Properties object is built on each read, but the BICS HTTP connection inside it is
         /// created once and then reused, so every landscape read hands out the same instance.
         /// </summary>
-        public override pritatix.util.Properties LandscapeProperties
+        public override java.util.Properties LandscapeProperties
         {
             get
             {
-                var properties = new pritatix.util.Properties();
+                var properties = new java.util.Properties();
                 properties.put(dramevel.ip.bi.@base.service.connection.ConnectionParameter.CONNECTION_TYPE.getName(), "SAC");
 
                 // The tenant is put in only when it is set; a null or empty tenant leaves the key

@@ -11,11 +11,11 @@ namespace dramevel.ip.bi.pioneer.core.profiling.adapters {
         private IProfilingEntry _profilingEntry;
 
         public bool CanWorkWith(object iEventSender) {
-            return iEventSender is pritatix.globals.BaliGlobals;
+            return iEventSender is java.globals.JavaGlobals;
         }
 
         public void UnregisterFromEvents() {
-            pritatix.globals.BaliGlobals instance = pritatix.globals.BaliGlobals.Instance;
+            java.globals.JavaGlobals instance = java.globals.JavaGlobals.Instance;
             instance.ExecutionStarting -= this.Statement_ExecutionStarting;
             instance.ExecutionEnded -= this.Statement_ExecutionEnded;
         }
@@ -24,19 +24,19 @@ namespace dramevel.ip.bi.pioneer.core.profiling.adapters {
             // Removing first keeps repeated registration from subscribing the handlers twice;
             // removing a handler that was never added has no effect.
             this.UnregisterFromEvents();
-            pritatix.globals.BaliGlobals instance = pritatix.globals.BaliGlobals.Instance;
+            java.globals.JavaGlobals instance = java.globals.JavaGlobals.Instance;
             instance.ExecutionStarting += this.Statement_ExecutionStarting;
             instance.ExecutionEnded += this.Statement_ExecutionEnded;
         }
 
-        private void Statement_ExecutionStarting(object sender, pritatix.globals.BaliProfilingEventArgs args) {
+        private void Statement_ExecutionStarting(object sender, java.globals.JavaProfilingEventArgs args) {
             String eventMessage = args.Message;
             ProfilingTimeType profilingTimeType = MapEnumTypes(args.EventType);
             _profilingEntry =
-                CrCofGlobals.CofApplication?.ProfilingService?.Start(pritatix.globals.BaliGlobals.Instance, profilingTimeType, eventMessage);
+                CrCofGlobals.CofApplication?.ProfilingService?.Start(java.globals.JavaGlobals.Instance, profilingTimeType, eventMessage);
         }
 
-        private void Statement_ExecutionEnded(object sender, pritatix.globals.BaliProfilingEventArgs args) {
+        private void Statement_ExecutionEnded(object sender, java.globals.JavaProfilingEventArgs args) {
             // Disposing the entry ends its timing after the final message is set; a null entry is
             // allowed, as using skips disposal.
             using (_profilingEntry) {
@@ -44,10 +44,10 @@ namespace dramevel.ip.bi.pioneer.core.profiling.adapters {
             }
         }
 
-        private static ProfilingTimeType MapEnumTypes(pritatix.globals.ProfilingEventType iEventType) {
+        private static ProfilingTimeType MapEnumTypes(java.globals.ProfilingEventType iEventType) {
             // Every event type other than the one checked below maps to this default value.
             ProfilingTimeType result = (ProfilingTimeType)0;
-            if (iEventType == (pritatix.globals.ProfilingEventType)1) {
+            if (iEventType == (java.globals.ProfilingEventType)1) {
                 result = (ProfilingTimeType)3;
             }
 

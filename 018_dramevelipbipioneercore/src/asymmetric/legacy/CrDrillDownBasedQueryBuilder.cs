@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.pioneer.core.asymmetric.legacy
             var selectionState = characteristic.getSelectionState();
             if (selectionState != null)
             {
-                var selectionComponents = new pritatix.util.ArrayList(members.Count);
+                var selectionComponents = new java.util.ArrayList(members.Count);
                 foreach (var characteristicMember in members)
                 {
                     // Virtual members are never added as restrictions.

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using System.Collections.Generic;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl;

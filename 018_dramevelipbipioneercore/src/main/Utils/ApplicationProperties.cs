@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.service.impl;
 
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.pioneer.core.main.Utils
         public void AddBwRfcProvider()
         {
             // rfc proxy (nco3)
-            props.setProperty("OBJECT_TYPE.RFC_PROXY.NCO", "dramevel.ip.bi.base.application.service.rfcproxy.impl.nco3.Nco3Proxy@BaliBicsImpl.dll");
+            props.setProperty("OBJECT_TYPE.RFC_PROXY.NCO", "dramevel.ip.bi.base.application.service.rfcproxy.impl.nco3.Nco3Proxy@JavaBicsImpl.dll");
 
             // nco3 connection
             props.setProperty("OBJECT_TYPE.STANDALONE_CONNECTION_FACTORY.NCO", "dramevel.ip.bi.pioneer.core.Connections.CrStandaloneConnectionFactory@BiCore.dll");
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.pioneer.core.main.Utils
         {
             // formatter
             props.setProperty("OBJECT_TYPE.FORMATTER_FACTORY",
-                    "dramevel.ip.bi.base.application.formatter.impl.FormatterFactory@BaliBicsImpl.dll");
+                    "dramevel.ip.bi.base.application.formatter.impl.FormatterFactory@JavaBicsImpl.dll");
         }
 
         public void AddHanaInaProvider()
@@ -193,10 +193,10 @@ namespace dramevel.ip.bi.pioneer.core.main.Utils
         {
             // object type for stream based transportlayer
             props.setProperty("OBJECT_TYPE.RC_TRANSPORT_LAYER_STREAM_BASED",
-                    "dramevel.ip.bi.base.proxy.transport.impl.TransportLayerStreamBased@BaliBicsImpl.dll");
+                    "dramevel.ip.bi.base.proxy.transport.impl.TransportLayerStreamBased@JavaBicsImpl.dll");
             // object type for http stream based transportlayer
             props.setProperty("OBJECT_TYPE.RC_TRANSPORT_LAYER_STREAM_BASED_HTTP",
-                    "dramevel.ip.bi.base.proxy.transport.impl.TransportLayerStreamBasedHttp@BaliBicsImpl.dll");
+                    "dramevel.ip.bi.base.proxy.transport.impl.TransportLayerStreamBasedHttp@JavaBicsImpl.dll");
         }
     }
 }

@@ -427,7 +427,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
                 lConditions = iQueryView.getConditions();
                 if (lConditions != null)
                 {
-                    pritatix.util.Iterator lIter = null;
+                    java.util.Iterator lIter = null;
                     lIter = lConditions.iterator();
 
                     if (lIter != null)
@@ -528,7 +528,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
 
             if (lDataCellConditions != null)
             {
-                pritatix.util.Iterator lIter = null;
+                java.util.Iterator lIter = null;
                 lIter = lDataCellConditions.iterator();
 
                 if (lIter != null)
@@ -625,7 +625,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
                         lBicsConditions = iQueryView.getConditions();
                         if (lBicsConditions != null && lBicsConditions.size() > 0)
                         {
-                            pritatix.util.Iterator lIter = null;
+                            java.util.Iterator lIter = null;
 
                             lConditions = new List<IQvCondition>();
                             lIter = lBicsConditions.iterator();
@@ -672,7 +672,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
 
                     if (lBicsConditions != null && lBicsConditions.size() > 0)
                     {
-                        pritatix.util.Iterator lIter = null;
+                        java.util.Iterator lIter = null;
 
                         lConditions = new List<IQvCondition>();
                         lIter = lBicsConditions.iterator();
@@ -706,8 +706,8 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
             List<IQvStructureMember> lBICSMembers = null;
 
             IQvStructureMember lIQvStructureMember = null;
-            pritatix.util.List lMembers = null;
-            pritatix.util.Iterator lMemberIterator = null;
+            java.util.List lMembers = null;
+            java.util.Iterator lMemberIterator = null;
 
             if (iKyfStructure == true)
             {
@@ -1073,7 +1073,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
                 return lResult;
             }
 
-            pritatix.util.List lConditions = lQv.getConditions();
+            java.util.List lConditions = lQv.getConditions();
             for (int i = lConditions.size() - 1; i >= 0; i--)
             {
                 IQvCondition lCondition = lConditions.get(i) as IQvCondition;
@@ -1095,7 +1095,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
                 return false;
             }
 
-            pritatix.util.Iterator lIterator = lDataCellConditions.iterator();
+            java.util.Iterator lIterator = lDataCellConditions.iterator();
             if ((lIterator == null))
             {
                 return false;

@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
                             // are ORed, e.g. one condition with 2 rules gives Or.
                             if (lstConditions.Count == 1)
                             {
-                                pritatix.util.List baseList = (pritatix.util.List)lstConditions[0].getDataCellConditions();
+                                java.util.List baseList = (java.util.List)lstConditions[0].getDataCellConditions();
                                 if (baseList.size() > 1)
                                 {
                                     resultValue.RuleOperator.RuleOperatorValue = CreConditionRuleOperator.Or;
@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.pioneer.core.models.conditions
                                 // otherwise it stays And.
                                 foreach (IQvCondition qvCondition in lstConditions)
                                 {
-                                    pritatix.util.List baseList = (pritatix.util.List)qvCondition.getDataCellConditions();
+                                    java.util.List baseList = (java.util.List)qvCondition.getDataCellConditions();
                                     if (baseList.size() > 1)
                                     {
                                         resultValue.RuleOperator.RuleOperatorValue = CreConditionRuleOperator.Undefined;

@@ -376,7 +376,7 @@ namespace dramevel.ip.bi.pioneer.core.models.exceptions
                 
                 // thresholds
                 dramevel.ip.bi.@base.application.@base.IModifiableList lIModifiableList = null;
-                pritatix.util.Iterator lIIterator = null;
+                java.util.Iterator lIIterator = null;
                 lIModifiableList = iException.getThresholds();
                 if (lIModifiableList != null)
                 {
@@ -943,7 +943,7 @@ namespace dramevel.ip.bi.pioneer.core.models.exceptions
             if (iQueryView != null)
             {
                 dramevel.ip.bi.@base.application.@base.IModifiableList lTmpIModifiableList = null;
-                pritatix.util.Iterator lTmpIIterator = null;
+                java.util.Iterator lTmpIIterator = null;
                 lTmpIModifiableList = iQueryView.getExceptions();
                 if (lTmpIModifiableList != null)
                 {

@@ -39,7 +39,7 @@ using dramevel.ip.bi.pioneer.core.models.grid.matrix;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
 using dramevel.ip.bi.pioneer.core.utils;
 using System.Linq;
-using pritatix.util;
+using java.util;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 namespace dramevel.ip.bi.pioneer.core.models.grid
@@ -1619,7 +1619,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
                 {
                     // The extent is returned only when the line extent was modified. Otherwise
                     // null means the default extent applies.
-                    return (int?)((pritatix.lang.Integer)lProp.getValue()).intValue();
+                    return (int?)((java.lang.Integer)lProp.getValue()).intValue();
                 }
             }
             else
@@ -1652,7 +1652,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid
 
                 if (lProp != null && lProp.isModified())
                 {
-                    return (int?)((pritatix.lang.Integer)lProp.getValue()).intValue();
+                    return (int?)((java.lang.Integer)lProp.getValue()).intValue();
                 }
             }
             else

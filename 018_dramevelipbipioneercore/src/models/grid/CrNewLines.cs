@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DrameVel.Cof.Interfaces.Logging;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.@base.application.display.matrix;

@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.pioneer.core.models.restrictions
 	    {
             if(mMemberSelection != null && mMemberSelection.ComponentList != null){
 
-                for (pritatix.util.Iterator selIter = mMemberSelection.ComponentList.getComponents().iterator(); selIter.hasNext(); )
+                for (java.util.Iterator selIter = mMemberSelection.ComponentList.getComponents().iterator(); selIter.hasNext(); )
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent member = selIter.next() as dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
 

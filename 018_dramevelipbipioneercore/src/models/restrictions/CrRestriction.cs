@@ -122,9 +122,9 @@ namespace dramevel.ip.bi.pioneer.core.models.restrictions
         /// </summary>
         public bool NameAlreadyExists(string iName)
         {
-            for (pritatix.util.Iterator structIter = mQueryView.QueryView.getStructures().iterator(); structIter.hasNext(); )
+            for (java.util.Iterator structIter = mQueryView.QueryView.getStructures().iterator(); structIter.hasNext(); )
             {
-                for (pritatix.util.Iterator memberIter = (structIter.next() as dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor).getMembers().iterator(); memberIter.hasNext(); )
+                for (java.util.Iterator memberIter = (structIter.next() as dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor).getMembers().iterator(); memberIter.hasNext(); )
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember lMember = memberIter.next() as dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember;
                     if (lMember != mBICSRestriction && iName.Equals(lMember.getText()))
@@ -289,7 +289,7 @@ namespace dramevel.ip.bi.pioneer.core.models.restrictions
             DimensionSelections.Clear();
             if (iSelection != null)
             {
-                for (pritatix.util.Iterator selIterComp = iSelection.getCartesianProduct().getComponents().iterator(); selIterComp.hasNext(); )
+                for (java.util.Iterator selIterComp = iSelection.getCartesianProduct().getComponents().iterator(); selIterComp.hasNext(); )
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList comp = selIterComp.next() as dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList;
                     // Components with an empty input string are skipped, so dimensions without a
@@ -314,7 +314,7 @@ namespace dramevel.ip.bi.pioneer.core.models.restrictions
             ICrCharacteristic lCrCharacteristic = mQueryView.GetCharacteristic(iStructure);
             // Candidate members come from a fresh scratch restriction. Members that would refer
             // back to this restriction are left out.
-            for (pritatix.util.Iterator structIter = (iStructure.getRestrictionCapabilities().createRestriction().getSupportedMembers() as pritatix.lang.Iterable).iterator(); structIter.hasNext(); )
+            for (java.util.Iterator structIter = (iStructure.getRestrictionCapabilities().createRestriction().getSupportedMembers() as java.lang.Iterable).iterator(); structIter.hasNext(); )
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember lObject = structIter.next() as dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember;
                 if (!HasCircularDependancy(lObject))
@@ -386,7 +386,7 @@ namespace dramevel.ip.bi.pioneer.core.models.restrictions
                 return lSortedList;
             }
 
-            for (pritatix.util.Iterator iter = (iCharacteristics as pritatix.lang.Iterable).iterator(); iter.hasNext();)
+            for (java.util.Iterator iter = (iCharacteristics as java.lang.Iterable).iterator(); iter.hasNext();)
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic lQvChar = iter.next() as dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic;
 
@@ -419,7 +419,7 @@ namespace dramevel.ip.bi.pioneer.core.models.restrictions
 		    iRestriction.setRestrictedMember(BaseMember.CharacteristicMember as dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember);
 
             // Clear dims without selection, replace the others
-            for (pritatix.util.Iterator selIterComp = iRestriction.getSelection().getCartesianProduct().getComponents().iterator(); selIterComp.hasNext();)
+            for (java.util.Iterator selIterComp = iRestriction.getSelection().getCartesianProduct().getComponents().iterator(); selIterComp.hasNext();)
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList comp = selIterComp.next() as dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList;
                 string memberName = comp.getInfoObject().getName();

@@ -7,10 +7,10 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.@base.application.@base;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
-using pritatix.lang;
+using java.lang;
 using Iterator = System.Collections.IEnumerator;
 
 namespace dramevel.ip.bi.pioneer.core.models.shared

@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.constants;
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.pioneer.core.models.shared{
 			
 		/// <summary>
 		/// Overwrites to return also true if it is a other instance of CrPresentation having the same presentation
-		/// from bali, this is usefull for afterSerialize.
+		/// from java, this is usefull for afterSerialize.
 		/// </summary>		
 		public override Boolean Equals(Object obj){
 			Boolean lb_return = false;

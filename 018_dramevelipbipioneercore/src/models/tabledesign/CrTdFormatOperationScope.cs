@@ -1,6 +1,6 @@
 using System;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.pioneer.core.models.tabledesign
 {
     [Serializable]

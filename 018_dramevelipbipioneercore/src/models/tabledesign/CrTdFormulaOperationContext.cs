@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
         /// <param name="iUserInput">formula as entered by the user</param>
         /// <param name="iIsPlanningDataCell">whether the formula is placed on a planning data cell</param>
         public CrTdFormulaOperationContext(IQueryView iQueryView, ITableDesignOperationAddLine iFormulaLine,
-            ITableDesignSemanticPoint iFormulaLocation, String iFormulaText, pritatix.util.List iVarList, String iUserInput, Boolean iIsPlanningDataCell)
+            ITableDesignSemanticPoint iFormulaLocation, String iFormulaText, java.util.List iVarList, String iUserInput, Boolean iIsPlanningDataCell)
         {
             // The add-line operation is cast to a semantic line, so the object passed in must
             // implement both interfaces or an InvalidCastException is thrown.
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
             // TableDesignManager, FormulaDisplayString and TdPoint are not set by this constructor
             // and stay null. PlanningDataCell stays false.
             this.mFormulaString = fd.getFormulaString();
-            pritatix.util.List variableList = fd.getVariableList();
+            java.util.List variableList = fd.getVariableList();
             FillVariablesFromBICSList(iQueryView, variableList);
         }
 
@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
         /// <param name="iIsPlanningDataCell">whether the formula is placed on a planning data cell</param>
         /// <param name="mGridCell">grid cell the formula is placed on</param>
         public CrTdFormulaOperationContext(IQueryView iQueryView, ITableDesignOperationAddLine iFormulaLine,
-            ITableDesignSemanticPoint iFormulaLocation, String iFormulaText, pritatix.util.List iVarList, String iUserInput, Boolean iIsPlanningDataCell, ICrGridCell mGridCell) : this(iQueryView, iFormulaLine, iFormulaLocation, iFormulaText, iVarList, iUserInput, iIsPlanningDataCell)
+            ITableDesignSemanticPoint iFormulaLocation, String iFormulaText, java.util.List iVarList, String iUserInput, Boolean iIsPlanningDataCell, ICrGridCell mGridCell) : this(iQueryView, iFormulaLine, iFormulaLocation, iFormulaText, iVarList, iUserInput, iIsPlanningDataCell)
         {
             IModuleManager mmgr = iQueryView.getModuleManager() as IModuleManager;
             // The matrix is looked up by column first and then row.
@@ -216,12 +216,12 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
         }
 
         // step-through BICS-structure-based variable references and create pioneer references including name as identifier
-        private void FillVariablesFromBICSList(IQueryView iQueryView, pritatix.util.List iVarList)
+        private void FillVariablesFromBICSList(IQueryView iQueryView, java.util.List iVarList)
         {
             // Names follow the order of the BICS list, for example three variables give REF_0,
             // REF_1 and REF_2. Each call starts over at REF_0 and drops any earlier references.
             this.FormulaReferences = new List<CrTdFormulaVariable>();
-            pritatix.util.Iterator iter = iVarList.iterator();
+            java.util.Iterator iter = iVarList.iterator();
             Int32 i = 0;
             while (iter.hasNext())
             {
@@ -250,11 +250,11 @@ namespace dramevel.ip.bi.pioneer.core.models.tabledesign
         /// Create bics base variable list from pioneer formula reference list
         /// </summary>
         /// <returns>bics variable list</returns>
-        public pritatix.util.List GetBICSVarList()
+        public java.util.List GetBICSVarList()
         {
             // The new list has the same order as FormulaReferences, so index n matches REF_n as
             // long as the list was not reordered.
-            pritatix.util.List bicsVarList = new pritatix.util.ArrayList();
+            java.util.List bicsVarList = new java.util.ArrayList();
             foreach (CrTdFormulaVariable v in this.FormulaReferences)
             {
                 bicsVarList.add(v.GetBicsVariable());

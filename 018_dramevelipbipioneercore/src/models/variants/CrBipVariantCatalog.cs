@@ -14,7 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using pritatix.util;
+using java.util;
 
 /*
 * Following class holds variants for a given bip document

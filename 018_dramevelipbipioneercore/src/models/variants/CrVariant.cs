@@ -1,7 +1,7 @@
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
 using System;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.pioneer.core.models.variants {
     /// <summary>

@@ -6,7 +6,7 @@ using dramevel.ip.bi.pioneer.core.Connections.Http;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
 using dramevel.ip.bi.pioneer.core.boe;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 
 namespace dramevel.ip.bi.pioneer.core.models.variants

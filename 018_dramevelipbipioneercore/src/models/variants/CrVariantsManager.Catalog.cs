@@ -1,6 +1,6 @@
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.pioneer.core.models.variants
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;

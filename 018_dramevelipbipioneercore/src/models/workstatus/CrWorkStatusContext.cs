@@ -2,7 +2,7 @@ using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIV;
 using dramevel.ip.bi.pioneer.core.utils;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.core.utils;

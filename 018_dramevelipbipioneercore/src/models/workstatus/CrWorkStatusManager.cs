@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.core.models.shared;

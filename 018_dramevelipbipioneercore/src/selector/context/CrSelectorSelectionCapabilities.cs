@@ -1,6 +1,6 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 
 namespace dramevel.ip.bi.pioneer.core.selector.context

@@ -467,7 +467,7 @@ namespace BiExcelBase.ViewModels
         {
             // The ADD_LINE operations are read through a reverse iterator, so the drop-down lists
             // them in reverse of the manager's order.
-            pritatix.util.Iterator iterator = _tableDesignManager.getOperations().getSubList(TdOperationGroupType.ADD_LINE).reverseIterator();
+            java.util.Iterator iterator = _tableDesignManager.getOperations().getSubList(TdOperationGroupType.ADD_LINE).reverseIterator();
 
             if(AvailableDimensions == null)
             {
@@ -531,7 +531,7 @@ namespace BiExcelBase.ViewModels
                         // Single-member capability is set in CreateMemberSelection, so only the
                         // first entry of the result list is read. An empty list would throw and be
                         // reported as an error.
-                        singleDimensionMember.CharacteristicMember = ((ISingleMember)((pritatix.util.List)selection.Members).get(0)).getSingleMember() as IQvCharacteristicMember;
+                        singleDimensionMember.CharacteristicMember = ((ISingleMember)((java.util.List)selection.Members).get(0)).getSingleMember() as IQvCharacteristicMember;
                         
                     }
                     return consumerCommandinvokeQuERYViewValueHelp.ExecutionResult;
@@ -664,7 +664,7 @@ namespace BiExcelBase.ViewModels
                 {
                     CrMemberSelection selection = (CrMemberSelection)command.ContextProvider;
 
-                    member.CharacteristicMember = ((ISingleMember)((pritatix.util.List)selection.Members).get(0)).getSingleMember() as IQvCharacteristicMember;
+                    member.CharacteristicMember = ((ISingleMember)((java.util.List)selection.Members).get(0)).getSingleMember() as IQvCharacteristicMember;
                     SelectedDimensionCharacteristicMember = member.CharacteristicMember;
                 }
 

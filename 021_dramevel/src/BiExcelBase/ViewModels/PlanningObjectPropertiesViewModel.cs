@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
-using pritatix.util;
+using java.util;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.@base.application.@base;

@@ -6,7 +6,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using System.Windows.Threading;
 using BiControls.Models;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.formula;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -1541,7 +1541,7 @@ namespace BiExcelBase.ViewModels
             // The backend collection is walked last to first, and each new rule is inserted at
             // index 0. As a result, newly added rules end up in forward backend order before
             // AdjustRulePriority runs.
-            pritatix.util.Iterator ruleIterator = allRules.reverseIterator();
+            java.util.Iterator ruleIterator = allRules.reverseIterator();
             if (!ruleIterator.hasNext())
             {
                 // The backend has no operations at all, so every listed rule is dropped.
@@ -1725,7 +1725,7 @@ namespace BiExcelBase.ViewModels
                 }
             }
 
-            pritatix.util.List appliedOperations = gridCell.GetAppliedOperations();
+            java.util.List appliedOperations = gridCell.GetAppliedOperations();
             if (appliedOperations == null || appliedOperations.isEmpty())
             {
                 // Turning off formula display is best effort. Any failure while reading or setting
@@ -1743,7 +1743,7 @@ namespace BiExcelBase.ViewModels
                 return;
             }
 
-            pritatix.util.Iterator operations = appliedOperations.iterator();
+            java.util.Iterator operations = appliedOperations.iterator();
             while (operations.hasNext())
             {
                 ITableDesignOperation lOperation = operations.next() as ITableDesignOperation;

@@ -16,13 +16,13 @@ using dramevel.ip.bi.pioneer.excel.utils.lowlevel;
 using System.Drawing;
 using dramevel.ip.bi.pioneer.core.office;
 using dramevel.ip.bi.formulas;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.pioneer.controls.UIFramework;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
-using pritatix;
+using java;
 
 namespace BiExcelBase.formulas
 {

@@ -4,7 +4,7 @@ using dramevel.ip.bi.pioneer.excel.main;
 
 namespace BiExcelBase.formulas
 {
-    using pritatix.util;
+    using java.util;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.pioneer.common.main;
 

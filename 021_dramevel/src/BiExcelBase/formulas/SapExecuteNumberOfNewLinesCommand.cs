@@ -11,7 +11,7 @@ namespace BiExcelBase.formulas
     using dramevel.ip.bi.pioneer.core.models;
     using dramevel.ip.bi.pioneer.excel.main;
     using dramevel.ip.bi.pioneer.excel.models;
-    using pritatix.util;
+    using java.util;
 
     /// <summary>
     /// Implements the execution of the SAP() idf newlines command

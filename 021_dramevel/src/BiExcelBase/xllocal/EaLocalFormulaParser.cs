@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Antlr.Runtime;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -235,7 +235,7 @@ namespace BiControls.Commands
                     RegularTransientHierarchyNode.ROOT_NODE, new Integer(0));
             }
 
-            var members = ListToBaliList(iSelectedTupleElements);
+            var members = ListToJavaList(iSelectedTupleElements);
             transientHierarchyDefinition.createNewNode(iNodeText, members);
 
             // If the hierarchy cannot be assigned, null makes ExecuteCommand fail.
@@ -257,7 +257,7 @@ namespace BiControls.Commands
             // any other definition type.
             var hierarchyDefinition =
                 (IRegularTransientHierarchyDefinition)iTransientHierarchy.getTransientHierarchyDefinition();
-            var members = ListToBaliList(iSelectedTupleElements);
+            var members = ListToJavaList(iSelectedTupleElements);
             hierarchyDefinition.createNewNode(iNodeText, members);
 
             iCharacteristic.updateTransientHierarchy(iTransientHierarchy, true);

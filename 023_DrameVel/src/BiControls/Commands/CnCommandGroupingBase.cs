@@ -15,7 +15,7 @@ namespace BiControls.Commands
 	using dramevel.ip.bi.pioneer.core.utils;
 	using System;
 	using System.Collections.Generic;
-	using CollectionsBali = pritatix.util;
+	using CollectionsJava = java.util;
 
 	/// <summary>
 	/// Base for grouping commands: holds the query view state captured before a change so Undo and
@@ -269,9 +269,9 @@ namespace BiControls.Commands
 		/// <summary>
 		/// Keeps the order of the input; an empty list gives an empty list.
 		/// </summary>
-		protected CollectionsBali.ArrayList ListToBaliList(List<IRsAxisTupleElement> tupleElements)
+		protected CollectionsJava.ArrayList ListToJavaList(List<IRsAxisTupleElement> tupleElements)
 		{
-			var memberList = new CollectionsBali.ArrayList();
+			var memberList = new CollectionsJava.ArrayList();
 
 			foreach (var selectedTupleElement in tupleElements)
 			{
@@ -281,13 +281,13 @@ namespace BiControls.Commands
 			return memberList;
 		}
 
-		protected List<object> BaliListToList(CollectionsBali.List baliList)
+		protected List<object> JavaListToList(CollectionsJava.List javaList)
         {
 			List<object> memberList = new List<object>();
 
-			for (int i = 0; i < baliList.size(); i++)
+			for (int i = 0; i < javaList.size(); i++)
             {
-				memberList.Add(baliList.get(i));
+				memberList.Add(javaList.get(i));
             }
 			return memberList;
         }

@@ -144,7 +144,7 @@ namespace BiControls.Commands
             // The node is found by its text, so if two groups share the new name, whichever
             // getNode returns is the one added to the filter.
             IRegularTransientHierarchyNode newNode = GetHierarchyDefinition(transientHierarchy).getNode(nodeText);
-            pritatix.util.List components = bicsCharacteristic.getSelectionState().getComponents();
+            java.util.List components = bicsCharacteristic.getSelectionState().getComponents();
             for (int i = 0; i < components.size(); i++)
             {
                 IComponent f = (IComponent)components.get(i);

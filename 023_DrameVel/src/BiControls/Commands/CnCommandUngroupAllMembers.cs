@@ -7,7 +7,7 @@ namespace BiControls.Commands
 	using dramevel.ip.bi.pioneer.core.models;
 	using dramevel.ip.bi.pioneer.core.utils;
 	using System;
-	using CollectionsBali = pritatix.util;
+	using CollectionsJava = java.util;
 
 	/// <summary>
 	/// Removes the transient (ad hoc) hierarchy from the selected dimension and restores it through
@@ -110,7 +110,7 @@ namespace BiControls.Commands
 		private static void RemoveHierarchyNodeFilters(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic iCharacteristic)
 		{
 			var components = iCharacteristic.getSelectionState().getComponents();
-			var removedComponents = new CollectionsBali.ArrayList();
+			var removedComponents = new CollectionsJava.ArrayList();
 			// Collected first and removed afterwards so that components are not removed while the
 			// loop still indexes into them.
 			for (var i = 0; i < components.size(); i++)

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies;
@@ -121,7 +121,7 @@ namespace BiControls.Commands
             // its name.
             IRegularTransientHierarchyNode lRemovedNode = lDefinition.getNode(iTextNode.getName());
             List lChildren = lRemovedNode.getChildren();
-            var lChildrenList = BaliListToList(lChildren);
+            var lChildrenList = JavaListToList(lChildren);
             // Children are moved one at a time in front of the same reference member; reversing
             // first keeps their original order. For children A, B, C, moving C, then B, then A
             // leaves A, B, C.

@@ -38,7 +38,7 @@ namespace BiControls.Models
             QvCharacteristic characteristic;
 
             // add row characteristics
-            pritatix.util.List listRowCharc =
+            java.util.List listRowCharc =
                 queryView.QueryView.getRowsAxis().getCharacteristics();
             for (int i = 0; i < listRowCharc.size(); i++)
             {
@@ -47,7 +47,7 @@ namespace BiControls.Models
             }
 
             // add column characteristics
-            pritatix.util.List listColumnCharc =
+            java.util.List listColumnCharc =
                 queryView.QueryView.getColumnsAxis().getCharacteristics();
             for (int j = 0; j < listColumnCharc.size(); j++)
             {
@@ -56,7 +56,7 @@ namespace BiControls.Models
             }
 
 
-            pritatix.util.List allContextElements =
+            java.util.List allContextElements =
                 operation.getAddress().getContext().getContextElements();
             for (int k = 0; k < allContextElements.size(); k++)
             {

@@ -115,7 +115,7 @@ namespace BiControls.Models
         /// </summary>
         public ITableDesignContextElement GetContext(ITableDesignSemanticLine line)
         {
-            pritatix.util.List allContextElements =
+            java.util.List allContextElements =
                 line.getContext().getContextElements();
 
             if (allContextElements.size() != 1)

@@ -14,7 +14,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.pioneer.common.utils;
 using GalaSoft.MvvmLight.CommandWpf;
-using pritatix.lang;
+using java.lang;
 using IObject = dramevel.ip.bi.@base.application.@base.IObject;
 
 namespace BiControls.Models

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.@event;
 
@@ -15,9 +15,9 @@ namespace dramevel.ip.bi.@base.application.@base
 	/// </summary>
 	[Signature("<E:Ljava/lang/Object;>Ljava/lang/Object;Ljava/util/List<TE;>;Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<TE;>;")]
 	[Implements(new string[] {
-		"bali.util.List",
+		"java.util.List",
 		"dramevel.ip.bi.base.application.base.IUnmodifiableList"})]
-	public interface IModifiableList : global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, IUnmodifiableList, IEventSource
+	public interface IModifiableList : global::java.util.List, global::java.util.Collection, global::java.lang.Iterable, IUnmodifiableList, IEventSource
 	{
 		// The Java list and the unmodifiable list both declare the members below; declaring them
 		// once more here keeps calls through this interface unambiguous.
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.@base.application.@base
 
 		new bool contains(object o);
 
-		new bool containsAll(global::pritatix.util.Collection c);
+		new bool containsAll(global::java.util.Collection c);
 
 		new int indexOf(object o);
 

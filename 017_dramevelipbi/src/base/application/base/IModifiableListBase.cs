@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.@event;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.application.@base
 		"dramevel.ip.bi.base.event.IEventListener",
 		"dramevel.ip.bi.base.application.base.impl.IDestructible",
 		"dramevel.ip.bi.base.service.session.ISessionBoundObject"})]
-	public interface IModifiableListBase : IModifiableList, global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, IUnmodifiableList, IEventSource, IEventSourceBase, IEventListener, IDestructible, ISessionBoundObject
+	public interface IModifiableListBase : IModifiableList, global::java.util.List, global::java.util.Collection, global::java.lang.Iterable, IUnmodifiableList, IEventSource, IEventSourceBase, IEventListener, IDestructible, ISessionBoundObject
 	{
 		void setLocked(bool b);
 
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.@base.application.@base
 		// Sets up the list bound to the session with a given List<E>. Its elements must be of the
 		// element type E.
 		[Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/util/List<TE;>;)V")]
-		void setup(ISessionAnchor isa, global::pritatix.util.List l);
+		void setup(ISessionAnchor isa, global::java.util.List l);
 
 		void ensureCapacity(int i);
 
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.@base.application.@base
 
 		// Returns the List<E> that backs this list.
 		[Signature("()Ljava/util/List<TE;>;")]
-		global::pritatix.util.List getList();
+		global::java.util.List getList();
 
 		bool getRaiseEvents();
 

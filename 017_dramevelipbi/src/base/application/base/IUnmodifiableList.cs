@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.@event;
 namespace dramevel.ip.bi.@base.application.@base
 {
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.@base.application.@base
 	/// <p>Untermenge einer Java <tt>List</tt>. Eine unmodifiable list ist immer haltenswerte Obermenge eines Iterators und implementiert <tt>IEventSource</tt>.
 	/// Aenderungen der ursprünglichen Liste werden allerdings nicht propagiert</p>
 	/// </summary>
-	public interface IUnmodifiableList:IEventSource, pritatix.lang.Iterable
+	public interface IUnmodifiableList:IEventSource, java.lang.Iterable
 	{
 		
 		/// <summary> This event will be communicated if the Object inside IUnmodifiableList is changed
@@ -62,13 +62,13 @@ namespace dramevel.ip.bi.@base.application.@base
 		/// <summary>
 		/// Returns an iterator over the list without opening a way to change it.
 		/// </summary>
-		pritatix.util.Iterator unmodifiableIterator();
+		java.util.Iterator unmodifiableIterator();
 		
 		/// <summary> Returns a List consisting of value pairs in the IUnmodifiableList. The List is a representation at the point in time of function call.
 		/// </summary>
 		/// <returns> List containing all key/value pairs of this object
 		/// </returns>
-		pritatix.util.List unmodifiableList();
+		java.util.List unmodifiableList();
 		
 		/// <summary>
 		/// contains and containsAll follow the equality rules described for indexOf, so elements
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.@base.application.@base
 		/// </summary>
 		bool contains(System.Object o);
 		
-		bool containsAll(pritatix.util.Collection c);
+		bool containsAll(java.util.Collection c);
 		
 		////
 		////  COMPARISON AND SEARCHING
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.@base.application.@base
 		/// </summary>
 		/// <returns> a IUnmodifiableListIterator of the elements in this IUnmodifiableList (in proper sequence).
 		/// </returns>
-		pritatix.util.ListIterator unmodifiableListIterator();
+		java.util.ListIterator unmodifiableListIterator();
 		
 		/// <summary> Returns an IUnmodifiableListIterator of the elements in this IUnmodifiableList (in proper sequence),
 		/// starting at the specified position in the List. The specified index indicates the first element that would be returned by an initial
@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.@base.application.@base
 		/// <exception cref="IndexOutOfBoundsException"> if index is out of range
 		/// (<tt>index &lt; 0 || index &gt; size()</tt>).
 		/// </exception>
-		pritatix.util.ListIterator unmodifiableListIterator(int index);
+		java.util.ListIterator unmodifiableListIterator(int index);
 		
 		////
 		////  EVENT HANDLING

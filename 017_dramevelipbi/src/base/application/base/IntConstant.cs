@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.@base.application.@base
 {
@@ -11,11 +11,11 @@ namespace dramevel.ip.bi.@base.application.@base
 	public class IntConstant : dramevel.ip.bi.@base.constants.Constant
 	{
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(31)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Yields the same text as the name given to the base constructor.
-			return new StringBuilder(pritatix.lang.String.valueOf(this.constant)).ToString();
+			return new StringBuilder(java.lang.String.valueOf(this.constant)).ToString();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[]
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.@base.application.@base
 			110,
 			103
 		})]
-		protected internal IntConstant(int constant) : base(pritatix.lang.String.valueOf(constant))
+		protected internal IntConstant(int constant) : base(java.lang.String.valueOf(constant))
 		{
 			this.constant = constant;
 		}

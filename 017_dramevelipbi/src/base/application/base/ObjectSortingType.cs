@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.@base {
         internal static ObjectSortingType objectTextInstance;
 
         [IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/base/ObjectSortingType;>;")]
-        private static pritatix.util.Map instances;
+        private static java.util.Map instances;
 
         public static ObjectSortingType DEFAULT {
             [IKVM.Attributes.HideFromJavaAttribute]
@@ -42,10 +42,10 @@ namespace dramevel.ip.bi.@base.application.@base {
 			// The map is created lazily here because the static initializer builds instances
 			// through this constructor, so it must exist before the first put.
 			if (instances == null) {
-				object o = (new pritatix.util.TreeMap());
-				instances = o as pritatix.util.Map;
-				if (!(o is pritatix.util.Map) && o != null) {
-					throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+				object o = (new java.util.TreeMap());
+				instances = o as java.util.Map;
+				if (!(o is java.util.Map) && o != null) {
+					throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 				}
 			}
 			// A second instance with the same name replaces the earlier one in the map, so get

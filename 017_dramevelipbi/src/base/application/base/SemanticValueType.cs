@@ -1,8 +1,8 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using String = System.String;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.constants;
 
 namespace dramevel.ip.bi.@base.application.@base

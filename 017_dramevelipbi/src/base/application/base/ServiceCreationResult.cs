@@ -2,8 +2,8 @@ namespace dramevel.ip.bi.@base.application.@base
 {
 	using dramevel.ip.bi.@base.constants;
 	using dramevel.ip.bi.shared;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 	using IKVM.Attributes;
 
 	using System;	

@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.constants;
 using IKVM.Attributes;
 using System;
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.@base.application.@base
                 Map mapTemp = temp as Map;
                 if (!((temp is Map) || (temp == null)))
                 {
-                    throw new IncompatibleClassChangeError("bali.util.Map");
+                    throw new IncompatibleClassChangeError("java.util.Map");
                 }
                 instances = mapTemp;
             }

@@ -2,10 +2,10 @@ namespace dramevel.ip.bi.@base.application.@base
 {
     using System;
     using System.Runtime.CompilerServices;
-    using pritatix;
-    using pritatix.lang;
+    using java;
+    using java.lang;
     using dramevel.ip.bi.@base.constants;
-    using pritatix.util;
+    using java.util;
     using IKVM.Attributes;
 
     /// <summary>
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.@base.application.@base
                 Map map = (o as Map);
                 if (!(o is Map) && o != null)
                 {
-                    throw new IncompatibleClassChangeError("bali.util.Map");
+                    throw new IncompatibleClassChangeError("java.util.Map");
                 }
                 ValueType.instances = map;
             }

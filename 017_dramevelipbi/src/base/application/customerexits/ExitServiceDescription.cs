@@ -2,7 +2,7 @@ using dramevel.ip.bi.@base.application.customerexits;
 using dramevel.ip.bi.@base.application.service.@base;
 
 
-using pritatix;
+using java;
 namespace dramevel.ip.bi.@base.application.customerexits
 {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.service;
 
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.@base.application.customerexits
 		// The map is typed Map<Object,Object> per the Signature attribute. Keys and values are not
 		// restricted further.
 		[Signature("(Lcom/sap/ip/bi/base/application/customerexits/IExitEnvironmentServices;Ljava/util/Map<Ljava/lang/Object;Ljava/lang/Object;>;)V")]
-		void initialization(IExitEnvironmentServices iees, global::pritatix.util.Map m);
+		void initialization(IExitEnvironmentServices iees, global::java.util.Map m);
 
 		bool isShareable();
 

@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.@base.application.environment
 {
 	
-	using Properties = pritatix.util.Properties;
-	using TimeZone = pritatix.util.TimeZone;
+	using Properties = java.util.Properties;
+	using TimeZone = java.util.TimeZone;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using IServiceBase = dramevel.ip.bi.@base.application.service.IServiceBase;

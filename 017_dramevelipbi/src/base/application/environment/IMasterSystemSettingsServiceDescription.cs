@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.application.service;

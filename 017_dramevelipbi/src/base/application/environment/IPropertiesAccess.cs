@@ -4,8 +4,8 @@ namespace dramevel.ip.bi.@base.application.environment
 
 	using RSAdminParameter = dramevel.ip.bi.@base.rsadmin.RSAdminParameter;
 	using IKVM.Attributes;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 
 	/// <summary>
 	/// Typed reads of configuration values, each addressable either by an RSAdminParameter or by a

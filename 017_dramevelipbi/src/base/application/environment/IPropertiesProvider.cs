@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.environment
 {
@@ -10,12 +10,12 @@ namespace dramevel.ip.bi.@base.application.environment
 	{
 		object getProperty(string s);
 
-		global::pritatix.util.Properties getCachedProperties();
+		global::java.util.Properties getCachedProperties();
 
 		/// <summary>
 		/// The bool argument selects a variant of the full property set, unlike
 		/// getCachedProperties, which takes no argument.
 		/// </summary>
-		global::pritatix.util.Properties getAllProperties(bool b);
+		global::java.util.Properties getAllProperties(bool b);
 	}
 }

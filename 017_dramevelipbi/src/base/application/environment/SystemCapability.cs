@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.io;
+using java;
+using java.lang;
+using java.util;
+using java.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.constants;
 

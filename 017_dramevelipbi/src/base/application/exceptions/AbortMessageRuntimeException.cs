@@ -3,9 +3,9 @@ using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.logging;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.@base.application.exceptions
 {

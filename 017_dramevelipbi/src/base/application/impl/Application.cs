@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.@base.application.impl {
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
     using cg = dramevel.ip.bi.@base.application.service;
     using System.Runtime.CompilerServices;
 
@@ -1018,14 +1018,14 @@ namespace dramevel.ip.bi.@base.application.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public char getNumberDecimalChar() {
             // Always throws. Callers must read the decimal symbol from the settings.
-            throw new global::pritatix.lang.UnsupportedOperationException("Get getSettings().getNumberDecimalChar() instead");
+            throw new global::java.lang.UnsupportedOperationException("Get getSettings().getNumberDecimalChar() instead");
         }
         
         [global::IKVM.Attributes.LineNumberTable(985)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public char getNumberGroupingChar() {
             // Always throws. Callers must read the grouping symbol from the settings.
-            throw new global::pritatix.lang.UnsupportedOperationException("Get getSettings().getNumberGroupingChar() instead");
+            throw new global::java.lang.UnsupportedOperationException("Get getSettings().getNumberGroupingChar() instead");
         }
         
         [global::IKVM.Attributes.LineNumberTable(990)]
@@ -1229,7 +1229,7 @@ namespace dramevel.ip.bi.@base.application.impl {
         public override void releaseService(object owner) {
             // Always throws. The application cannot be released by an owner; it is ended only
             // through destroy.
-            throw new global::pritatix.lang.UnsupportedOperationException();
+            throw new global::java.lang.UnsupportedOperationException();
         }
         #endregion
         
@@ -1269,7 +1269,7 @@ namespace dramevel.ip.bi.@base.application.impl {
         }
 
         [global::IKVM.Attributes.LineNumberTable(new byte[] {164, 9, 102, 123, 127, 17, 127, 17, 127, 22, 191, 27, 107, 150, 102, 223, 2})]
-        [global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString() {
             StringBuilder description = new StringBuilder("Application\n");

@@ -3,11 +3,11 @@ using System;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.nio;
-using pritatix.util;
+using java;
+using java.lang;
+using java.io;
+using java.nio;
+using java.util;
 
 using dramevel.ip.bi.@base.propertybag.impl;
 using dramevel.ip.bi.@base.service.xml;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.application.impl
 	/// construction and shared by all accessors.
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.base.application.bag.IApplicationCacheBag"})]
-    public class ApplicationCacheBag : pritatix.lang.Object, dramevel.ip.bi.@base.application.bag.IApplicationCacheBag
+    public class ApplicationCacheBag : java.lang.Object, dramevel.ip.bi.@base.application.bag.IApplicationCacheBag
     {
 		[LineNumberTable(new byte[]{159, 149, 136, 11})]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.application.impl
 	[global::IKVM.Attributes.SourceFileAttribute("Application.java")]
 	[global::IKVM.Attributes.EnclosingMethodAttribute("dramevel.ip.bi.base.application.impl.Application", "setClientInfo", "(Ljava.lang.String;Ljava.lang.String;Ljava.lang.String;)V")]
 	[global::IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.base.service.clientinfo.IClientInfo"})]
-	internal sealed class ApplicationClientInfo : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.service.clientinfo.IClientInfo
+	internal sealed class ApplicationClientInfo : global::java.lang.Object, global::dramevel.ip.bi.@base.service.clientinfo.IClientInfo
 	{
 		// Reference to the application that created this object; none of the accessors here read
 		// it.

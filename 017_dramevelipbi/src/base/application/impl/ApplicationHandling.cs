@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using pritatix;
-using pritatix.util;
-using Object = pritatix.lang.Object;
+using java;
+using java.util;
+using Object = java.lang.Object;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.impl;
 using ikvm.runtime;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.impl
 	/// Registry of applications keyed first by key and then by subKey; every public method locks
 	/// the class object, so nested calls from one thread re-enter the same monitor.
 	/// </summary>
-	public class ApplicationHandling : pritatix.lang.Object
+	public class ApplicationHandling : java.lang.Object
 	{
 		public const string KM_APP_KEY = "KM-INTEGRATION";
 

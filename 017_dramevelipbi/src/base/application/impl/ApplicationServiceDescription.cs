@@ -29,11 +29,11 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		private IApplicationUser user;
 
-		private pritatix.util.Locale locale;
+		private java.util.Locale locale;
 
-		private pritatix.util.Locale dataLocale;
+		private java.util.Locale dataLocale;
 
-		private pritatix.util.Locale uiLocale;
+		private java.util.Locale uiLocale;
 
 		private ILocalization localization;
 
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		private char numberGroupingChar;
 
-		private pritatix.util.TimeZone timeZone;
+		private java.util.TimeZone timeZone;
 
 		private bool debugMode;
 
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		private bool resetStaticCachesOnceRequested;
 
-		private pritatix.util.Set rsAdminParameters;
+		private java.util.Set rsAdminParameters;
 
 		private string rfcLanguage;
 
@@ -207,35 +207,35 @@ namespace dramevel.ip.bi.@base.application.impl
 		/// </summary>
 		public virtual void setUserContext(ISessionUser user)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
-		public void setLocale(pritatix.util.Locale locale)
+		public void setLocale(java.util.Locale locale)
 		{
 			this.locale = locale;
 		}
 
-		public pritatix.util.Locale getLocale()
+		public java.util.Locale getLocale()
 		{
 			return locale;
 		}
 
-		public virtual void setUiLocale(pritatix.util.Locale locale)
+		public virtual void setUiLocale(java.util.Locale locale)
 		{
 			uiLocale = locale;
 		}
 
-		public virtual pritatix.util.Locale getUiLocale()
+		public virtual java.util.Locale getUiLocale()
 		{
 			return uiLocale;
 		}
 
-		public virtual void setDataLocale(pritatix.util.Locale locale)
+		public virtual void setDataLocale(java.util.Locale locale)
 		{
 			dataLocale = locale;
 		}
 
-		public virtual pritatix.util.Locale getDataLocale()
+		public virtual java.util.Locale getDataLocale()
 		{
 			return dataLocale;
 		}
@@ -342,7 +342,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		public virtual void setObjectFactory(IObjectFactory objectFactory)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public string getMasterSystemAlias()
@@ -365,12 +365,12 @@ namespace dramevel.ip.bi.@base.application.impl
 			return masterSystemEnabled;
 		}
 
-		public pritatix.util.TimeZone getTimeZone()
+		public java.util.TimeZone getTimeZone()
 		{
 			return timeZone;
 		}
 
-		public void setTimeZone(pritatix.util.TimeZone timeZone)
+		public void setTimeZone(java.util.TimeZone timeZone)
 		{
 			this.timeZone = timeZone;
 		}
@@ -576,7 +576,7 @@ namespace dramevel.ip.bi.@base.application.impl
 		[Obsolete]
 		public virtual ISessionMemoryPool getSessionMemoryPool()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual bool getUseStaticCache()
@@ -620,12 +620,12 @@ namespace dramevel.ip.bi.@base.application.impl
 			this.clientName = clientName;
 		}
 
-		public virtual void setRSAdminParameters(pritatix.util.Set rsAdminParameters)
+		public virtual void setRSAdminParameters(java.util.Set rsAdminParameters)
 		{
 			this.rsAdminParameters = rsAdminParameters;
 		}
 
-		public virtual pritatix.util.Set getRSAdminParameters()
+		public virtual java.util.Set getRSAdminParameters()
 		{
 			return rsAdminParameters;
 		}

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.application.impl {
     /// null or zero.
     /// </summary>
     public class ApplicationSettings : ApplicationServiceDescription, dramevel.ip.bi.@base.application.IApplicationEnvironmentBase, dramevel.ip.bi.@base.application.IApplicationEnvironment, dramevel.ip.bi.@base.application.IApplicationSettings, dramevel.ip.bi.@base.service.session.ISessionSettings, dramevel.ip.bi.@base.service.session.ISessionLocale, dramevel.ip.bi.@base.application.IApplicationSettingsBase, dramevel.ip.bi.@base.service.session.ISessionSettingsBase, dramevel.ip.bi.@base.service.session.ISessionLocaleBase {
-        internal static pritatix.util.TimeZone gmtTimeZone;
+        internal static java.util.TimeZone gmtTimeZone;
         private dramevel.ip.bi.@base.service.connection.IConnectionPoolBase m_connectionPool;
 
         public ApplicationSettings(dramevel.ip.bi.@base.application.IApplicationSettings settings) : base(settings) {
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.application.impl {
             // A session anchor is required before anything else, so open throws
             // IllegalStateException without one.
             if (getSessionAnchor() == null) {
-                throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.IllegalStateException());
+                throw java.lang.Throwable.__unmap((Exception)new java.lang.IllegalStateException());
             }
             IApplicationInitCallbackService callbackService = ApplicationInitCallbackService.getInstance();
             if (callbackService != null) {
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.@base.application.impl {
                 setUserContext(new SettingsApplicationUser(this));
             }
             if (getLoggingService() == null) {
-                var loggingService = dramevel.ip.bi.@base.service.logging.impl.DefaultLoggingService.getInstanceWithDefault(pritatix.util.Locale.ENGLISH, getDebugLevel());
+                var loggingService = dramevel.ip.bi.@base.service.logging.impl.DefaultLoggingService.getInstanceWithDefault(java.util.Locale.ENGLISH, getDebugLevel());
                 setLoggingService(loggingService);
             }
             // The debug level is applied even when a logging service was supplied, so it always
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.@base.application.impl {
                 // then inherit whatever was chosen here.
                 setLocale(getUserContext().getLocale());
                 if (getLocale() == null) {
-                    setLocale(pritatix.util.Locale.ENGLISH);
+                    setLocale(java.util.Locale.ENGLISH);
                 }
             }
             if (getUiLocale() == null) {
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.@base.application.impl {
                 description.setDateFormatMask(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK));
                 // The date-time mask is the date mask, a space, then the time mask. For example,
                 // "dd.MM.yyyy" and "HH:mm" give "dd.MM.yyyy HH:mm".
-                description.setDateTimeFormatMask(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK))).append(" ").append(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_TIME_FORMAT_MASK, (string)null)).ToString());
+                description.setDateTimeFormatMask(new java.lang.StringBuilder(java.lang.String.valueOf((object)propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK))).append(" ").append(propertiesAccess.getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_TIME_FORMAT_MASK, (string)null)).ToString());
                 description.setLocale(getLocale());
                 description.setNumberDecimalSymbol(propertiesAccess.getCharacterValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_NUMBER_DECIMAL_SEPARATOR_SYMBOL));
                 description.setNumberGroupingSymbol(propertiesAccess.getCharacterValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_NUMBER_GROUP_SEPARATOR_SYMBOL));
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.@base.application.impl {
                     getConnectionPool().close();
                 }
             } catch (Exception ex) {
-                pritatix.lang.Exception exception = (pritatix.lang.Exception)pritatix.lang.Throwable.__map(ex, true);
+                java.lang.Exception exception = (java.lang.Exception)java.lang.Throwable.__map(ex, true);
                 if (getLoggingLocation() != null) {
                     getLoggingLocation().catching(exception);
                 }
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.@base.application.impl {
             return m_connectionPool;
         }
 
-        public pritatix.util.TimeZone getGmtTimeZone() {
+        public java.util.TimeZone getGmtTimeZone() {
             return s_gmtTimeZone;
         }
 
@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.@base.application.impl {
         /// Shared GMT zone, created once in the static constructor and used as the final time zone
         /// fallback.
         /// </summary>
-        public static pritatix.util.TimeZone s_gmtTimeZone {
+        public static java.util.TimeZone s_gmtTimeZone {
             get {
                 return gmtTimeZone;
             }
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.@base.application.impl {
         }
 
         static ApplicationSettings() {
-            gmtTimeZone = pritatix.util.TimeZone.getTimeZone("GMT");
+            gmtTimeZone = java.util.TimeZone.getTimeZone("GMT");
         }
 
         /// <summary>

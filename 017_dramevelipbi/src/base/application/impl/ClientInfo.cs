@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application.impl
 	/// The names and version of the client an application serves.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.base.service.clientinfo.IClientInfo" })]
-	internal sealed class ClientInfo : pritatix.lang.Object, dramevel.ip.bi.@base.service.clientinfo.IClientInfo
+	internal sealed class ClientInfo : java.lang.Object, dramevel.ip.bi.@base.service.clientinfo.IClientInfo
 	{
 		private readonly string appVersion;
 

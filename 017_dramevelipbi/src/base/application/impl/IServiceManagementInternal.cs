@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.service;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.@base.application.impl
 	{
 		// Returns a List<IServiceBase> as recorded in the Signature attribute.
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/service/IServiceBase;>;")]
-		global::pritatix.util.List getServices();
+		global::java.util.List getServices();
 
 		// Binds the service management to a session anchor and an application before services are
 		// used.

@@ -1,12 +1,12 @@
 using System;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.@base.application.impl
 {
     /// <summary>
     /// Message keys for application localization; the values are lookup keys, not texts shown to
     /// users.
     /// </summary>
-    public class Localization : pritatix.lang.Object
+    public class Localization : java.lang.Object
     {
         public const string _APPLICATION_0001 = "Application_0001";
 

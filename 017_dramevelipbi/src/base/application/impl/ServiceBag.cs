@@ -4,14 +4,14 @@ using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.propertybag.impl;
 using IKVM.Attributes;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.@base.application.impl
 {
     /// <summary>
     /// Keeps at most one service per service type, keyed by the type's name in an attribute bag.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.base.application.bag.IServiceBag" })]
-    public class ServiceBag : pritatix.lang.Object, dramevel.ip.bi.@base.application.bag.IServiceBag
+    public class ServiceBag : java.lang.Object, dramevel.ip.bi.@base.application.bag.IServiceBag
     {
         internal dramevel.ip.bi.@base.propertybag.impl.AttributeBag m_internalBag;
 
@@ -46,12 +46,12 @@ namespace dramevel.ip.bi.@base.application.impl
             if (service == null)
             {
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Service for put is NULL"));
+                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Service for put is NULL"));
             }
             if (this.hasService(service.getServiceType()))
             {
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new pritatix.lang.StringBuilder("Service with Type '").append(service.getServiceType()).append("' already in Sevice Bag").ToString()));
+                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(new java.lang.StringBuilder("Service with Type '").append(service.getServiceType()).append("' already in Sevice Bag").ToString()));
             }
             this.m_internalBag.setAttribute(service.getServiceType().getName(), service);
         }

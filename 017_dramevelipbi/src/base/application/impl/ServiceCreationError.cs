@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.application.impl
     /// an optional connection exception and an accumulated log.
     /// </summary>
     [Implements(new string[] {"dramevel.ip.bi.base.application.service.IServiceCreationError"})]
-    public class ServiceCreationError : pritatix.lang.Object, service.IServiceCreationError
+    public class ServiceCreationError : java.lang.Object, service.IServiceCreationError
     {
         private service.IServiceCreationError.ErrorType m_errorType;
         [Signature("Lcom/sap/ip/bi/base/application/service/ServiceType<**>;")]
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.@base.application.impl
             {
                 // With a connection exception the stack trace replaces m_text, even though m_text
                 // also holds the root cause message.
-                pritatix.lang.Exception rootCause = getRootCause();
+                java.lang.Exception rootCause = getRootCause();
                 biStringBuilder.append("\r\n");
                 biStringBuilder.append(util.ExceptionUtils.getStackTrace(rootCause));
             }
@@ -120,16 +120,16 @@ namespace dramevel.ip.bi.@base.application.impl
         // Follows the cause chain to its last link; returns the connection exception itself when
         // it has no cause, and null when none is set.
         [LineNumberTable(new byte[] { 107, 135, 107, 162, 39, 200 })]
-        public virtual pritatix.lang.Exception getRootCause()
+        public virtual java.lang.Exception getRootCause()
         {
-            pritatix.lang.Exception exception = this.m_connectionException;
+            java.lang.Exception exception = this.m_connectionException;
             if (exception == null)
             {
                 return null;
             }
             while (exception.getCause() != null)
             {
-                exception = (pritatix.lang.Exception)exception.getCause();
+                exception = (java.lang.Exception)exception.getCause();
             }
             return exception;
         }

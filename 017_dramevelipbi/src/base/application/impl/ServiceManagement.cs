@@ -1,15 +1,15 @@
 namespace dramevel.ip.bi.@base.application.impl
 {
     [global::IKVM.Attributes.ImplementsAttribute(new string[] {"dramevel.ip.bi.base.application.impl.IServiceManagementInternal"})]
-    public class ServiceManagement : pritatix.lang.Object, IServiceManagementInternal, global::dramevel.ip.bi.@base.application.service.IServiceManagement, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible
+    public class ServiceManagement : java.lang.Object, IServiceManagementInternal, global::dramevel.ip.bi.@base.application.service.IServiceManagement, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible
     {
         private global::dramevel.ip.bi.@base.service.session.ISessionAnchor m_sessionAnchor;
         private global::dramevel.ip.bi.@base.application.IApplicationBase m_application;
         private bool m_gracefulDefault;
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/base/application/service/IServiceBase;>;")]
-        private global::pritatix.util.List m_services;
+        private global::java.util.List m_services;
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/Set<Lcom/sap/ip/bi/base/service/connection/IConnectionContainer;>;")]
-        private global::pritatix.util.Set m_nonMasterConnections;
+        private global::java.util.Set m_nonMasterConnections;
         private int m_depth;
         private global::dramevel.ip.bi.@base.application.impl.ServiceCreationError m_lastServiceCreationError;
 
@@ -32,25 +32,25 @@ namespace dramevel.ip.bi.@base.application.impl
 , 113, 100, 169, 108, 105, 108, 207, 99, 229, 49, 233, 85, 135, 104, 236, 23
 , 243, 110, 167, 136, 130, 108, 105, 101, 170, 175, 113, 165, 143, 135, 127, 4
 , 165, 241, 39, 243, 94, 102, 177, 139})]
-        public virtual global::pritatix.util.List createAndPrepareMultipleService(global::pritatix.util.List serviceDescriptions, global::pritatix.util.List owners)
+        public virtual global::java.util.List createAndPrepareMultipleService(global::java.util.List serviceDescriptions, global::java.util.List owners)
         {
             // A null or empty input returns a new empty list, so callers never receive null.
             if (serviceDescriptions == null || serviceDescriptions.size() == 0)
             {
-                return new global::pritatix.util.ArrayList();
+                return new global::java.util.ArrayList();
             }
-            global::pritatix.util.ArrayList services;
+            global::java.util.ArrayList services;
             // A single description skips the batching entirely and goes through the description's
             // own createService. Its one entry is returned even when it is null.
             if (serviceDescriptions.size() == 1)
             {
-                services = new global::pritatix.util.ArrayList();
+                services = new global::java.util.ArrayList();
                 global::dramevel.ip.bi.@base.application.service.IService service = ((global::dramevel.ip.bi.@base.application.service.IServiceDescription)serviceDescriptions.@get(
                 0)).createService(this, owners.@get(0));
                 services.@add(service);
                 return services;
             }
-            services = new global::pritatix.util.ArrayList();
+            services = new global::java.util.ArrayList();
             m_application.activatePreparationMode();
             global::dramevel.ip.bi.@base.application.statistic.IStatisticEvent se = null;
             if (m_application.getStatisticManager() != null)
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.@base.application.impl
             }
             global::dramevel.ip.bi.@base.application.preparation.impl.PreparationContext pc = new global::dramevel.ip.bi.@base.application.preparation.impl.PreparationContext(
             getSessionAnchor());
-            global::pritatix.util.HashMap servicesToPrepare = new global::pritatix.util.HashMap();
+            global::java.util.HashMap servicesToPrepare = new global::java.util.HashMap();
             for (int i = 0; i < serviceDescriptions.size(); i++)
             {
                 global::dramevel.ip.bi.@base.application.service.IServiceDescription serviceDescriptor = (global::dramevel.ip.bi.@base.application.service.IServiceDescription
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     // graceful and prepareMode are both false here, so all candidates from all
                     // configuration entries are returned without an applicability check. The
                     // choice among them happens in pass 2, after preparation has run.
-                    global::pritatix.util.List assignedServiceCandidates = createMultipleServices(serviceDescriptor, owner, error, false, false
+                    global::java.util.List assignedServiceCandidates = createMultipleServices(serviceDescriptor, owner, error, false, false
                     );
                     bool prepareTried = false;
                     for (int j = 0; j < assignedServiceCandidates.size(); j++)
@@ -110,10 +110,10 @@ namespace dramevel.ip.bi.@base.application.impl
                     {
                         // Keyed by position rather than by description, so equal descriptions in
                         // the list keep separate candidate lists.
-                        servicesToPrepare.put(new global::pritatix.lang.Integer(i), assignedServiceCandidates);
+                        servicesToPrepare.put(new global::java.lang.Integer(i), assignedServiceCandidates);
                     }
                 }
-                catch (global::pritatix.lang.RuntimeException)
+                catch (global::java.lang.RuntimeException)
                 {
                     if (serviceDescriptor != null)
                     {
@@ -138,13 +138,13 @@ namespace dramevel.ip.bi.@base.application.impl
                     services.@add(null);
                     continue;
                 }
-                if (servicesToPrepare.containsKey(new global::pritatix.lang.Integer(i)))
+                if (servicesToPrepare.containsKey(new global::java.lang.Integer(i)))
                 {
-                    global::pritatix.util.List assignedServiceCandidates = (global::pritatix.util.List)servicesToPrepare.@get(new global::pritatix.lang.Integer(
+                    global::java.util.List assignedServiceCandidates = (global::java.util.List)servicesToPrepare.@get(new global::java.lang.Integer(
                     i));
                     if (assignedServiceCandidates != null && !assignedServiceCandidates.isEmpty())
                     {
-                        for (global::pritatix.util.Iterator it = assignedServiceCandidates.iterator(); it.hasNext();)
+                        for (global::java.util.Iterator it = assignedServiceCandidates.iterator(); it.hasNext();)
                         {
                             global::dramevel.ip.bi.@base.application.service.IService candidate = (global::dramevel.ip.bi.@base.application.service.IService
                             )it.next();
@@ -231,13 +231,13 @@ namespace dramevel.ip.bi.@base.application.impl
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {159, 25, 70, 166, 102, 112, 165, 172, 137, 102, 104, 101, 107, 127, 61, 183
 , 113, 141, 110, 112, 101, 99, 163, 107, 143, 103, 195, 103, 104, 139, 108, 103
 , 141, 120, 111, 105, 101, 112, 201, 114, 229, 50, 238, 86})]
-        private global::pritatix.util.List createMultipleServices(global::dramevel.ip.bi.@base.application.service.IServiceDescription serviceDescriptor, object owner, global::dramevel.ip.bi.@base.application.impl.ServiceCreationError error, bool graceful, bool prepareMode)
+        private global::java.util.List createMultipleServices(global::dramevel.ip.bi.@base.application.service.IServiceDescription serviceDescriptor, object owner, global::dramevel.ip.bi.@base.application.impl.ServiceCreationError error, bool graceful, bool prepareMode)
         {
             // graceful and prepareMode are passed through unchanged. In prepare mode the first
             // configuration entry that yields anything ends the search.
             int grace_default = (graceful ? 1 : 0);
             int prepare = (prepareMode ? 1 : 0);
-            global::pritatix.util.ArrayList result = new global::pritatix.util.ArrayList();
+            global::java.util.ArrayList result = new global::java.util.ArrayList();
             if (serviceDescriptor == null)
             {
                 // A null description produces an empty list with a FATAL error text instead of an
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.@base.application.impl
                                 }
                                 else
                                 {
-                                    global::pritatix.util.List serviceInstances = createMultipleServicesByGroup(serviceDescriptor, curService, resourceDescriptor, error, (grace_default != 0), (prepare != 0))
+                                    global::java.util.List serviceInstances = createMultipleServicesByGroup(serviceDescriptor, curService, resourceDescriptor, error, (grace_default != 0), (prepare != 0))
                                     ;
                                     result.addAll(serviceInstances);
                                 }
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.@base.application.impl
             int graceDefault = (graceful ? 1 : 0);
             global::dramevel.ip.bi.@base.application.service.IServiceBase serviceBase = null;
             global::dramevel.ip.bi.@base.application.impl.ServiceCreationError error = new global::dramevel.ip.bi.@base.application.impl.ServiceCreationError();
-            pritatix.lang.RuntimeException exception = null;
+            java.lang.RuntimeException exception = null;
             m_depth++;
             global::dramevel.ip.bi.@base.application.statistic.IStatisticEvent se = createStatisticEventForServiceCreation(serviceDescription);
             try
@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.@base.application.impl
                 // Creation is always graceful and in prepare mode here. Only applicable instances
                 // are kept, and the search stops at the first hit, so at most one result is
                 // expected.
-                global::pritatix.util.List serviceInstances = createMultipleServices(serviceDescription, owner, error, true, true);
+                global::java.util.List serviceInstances = createMultipleServices(serviceDescription, owner, error, true, true);
                 if (serviceInstances != null && !serviceInstances.isEmpty())
                 {
                     if (serviceInstances.size() > 1)
@@ -403,7 +403,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     }
                 }
             }
-            catch (global::pritatix.lang.RuntimeException e)
+            catch (global::java.lang.RuntimeException e)
             {
                 exception = e;
                 if (serviceDescription != null)
@@ -440,7 +440,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     // failure logs a warning and returns null.
                     if (graceDefault == 0)
                     {
-                        throw new pritatix.lang.RuntimeException(error.getTextWithLog(), error.getConnectionException());
+                        throw new java.lang.RuntimeException(error.getTextWithLog(), error.getConnectionException());
                     }
                 }
                 else
@@ -486,7 +486,7 @@ namespace dramevel.ip.bi.@base.application.impl
                         // alias and marks it.
                         if (systemAlias == null || systemAlias.Length == 0)
                         {
-                            systemAlias = global::pritatix.lang.String.valueOf((object)m_application.getMasterSystemAlias()) + " [MASTER SYSTEM]";
+                            systemAlias = global::java.lang.String.valueOf((object)m_application.getMasterSystemAlias()) + " [MASTER SYSTEM]";
                         }
                         se = m_application.getStatisticManager().startProfilingEvent(dramevel.ip.bi.util.StringUtils.concatenate("Create system service ", serviceDescription.getServiceType().getName(), " for ", systemAlias));
                     }
@@ -501,7 +501,7 @@ namespace dramevel.ip.bi.@base.application.impl
                         }
                         else
                         {
-                            se = m_application.getStatisticManager().startProfilingEvent(dramevel.ip.bi.util.StringUtils.concatenate("Create service ", global::pritatix.lang.Object.instancehelper_getClass(serviceDescription).getName()));
+                            se = m_application.getStatisticManager().startProfilingEvent(dramevel.ip.bi.util.StringUtils.concatenate("Create service ", global::java.lang.Object.instancehelper_getClass(serviceDescription).getName()));
                         }
                     }
                     else
@@ -529,7 +529,7 @@ namespace dramevel.ip.bi.@base.application.impl
                 if (service.isShareable())
                 {
                     global::dramevel.ip.bi.@base.application.service.IServiceDescription descriptor = service.getServiceDescription();
-                    if (((global::pritatix.lang.Object)descriptor).Equals(serviceDescription))
+                    if (((global::java.lang.Object)descriptor).Equals(serviceDescription))
                     {
                         service.registerOwner(owner);
                         return service;
@@ -718,11 +718,11 @@ namespace dramevel.ip.bi.@base.application.impl
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {159, 5, 70, 102, 98, 99, 135, 107, 104, 142, 102, 168, 163, 113, 98, 133
 , 140, 113, 104, 201, 119, 139, 105, 138, 141, 108, 137, 104, 135, 99, 142, 102
 , 136, 102, 197, 135, 136, 135, 108, 136, 133, 232, 28, 239, 108, 103, 235, 69})]
-        private global::pritatix.util.List createMultipleServicesByGroup(global::dramevel.ip.bi.@base.application.service.IServiceDescription serviceDescriptor, global::dramevel.ip.bi.@base.parameter.IParameter curService, global::dramevel.ip.bi.@base.application.service.IServiceResourceDescription resource, global::dramevel.ip.bi.@base.application.impl.ServiceCreationError error, bool graceful, bool prepare)
+        private global::java.util.List createMultipleServicesByGroup(global::dramevel.ip.bi.@base.application.service.IServiceDescription serviceDescriptor, global::dramevel.ip.bi.@base.parameter.IParameter curService, global::dramevel.ip.bi.@base.application.service.IServiceResourceDescription resource, global::dramevel.ip.bi.@base.application.impl.ServiceCreationError error, bool graceful, bool prepare)
         {
             int grace_default = (graceful ? 1 : 0);
             int prepare_default = (prepare ? 1 : 0);
-            global::pritatix.util.ArrayList services = new global::pritatix.util.ArrayList();
+            global::java.util.ArrayList services = new global::java.util.ArrayList();
             global::dramevel.ip.bi.@base.application.service.IServiceBase service = null;
             int highestAssignmentLevel = 0;
             serviceDescriptor.setLastCreationAttemptResult(null);
@@ -840,17 +840,17 @@ namespace dramevel.ip.bi.@base.application.impl
                     error.setErrorText(dramevel.ip.bi.@base.application.service.IServiceCreationError.ErrorType.FATAL, "Resource description is null: not allowed for ISystemServiceDescription");
                     return null;
                 }
-                sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::pritatix.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceResourceDescription),typeof(dramevel.ip.bi.@base.application.service.ISystemServiceDescription),typeof(global::dramevel.ip.bi.@base.application.IApplicationBase)}, new object[]{resource,serviceDescriptor,m_application});
+                sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::java.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceResourceDescription),typeof(dramevel.ip.bi.@base.application.service.ISystemServiceDescription),typeof(global::dramevel.ip.bi.@base.application.IApplicationBase)}, new object[]{resource,serviceDescriptor,m_application});
             }
             else
             {
                 if (m_application != null)
                 {
-                    sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::pritatix.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceDescription),typeof(global::dramevel.ip.bi.@base.application.IApplicationBase)}, new object[]{serviceDescriptor,m_application});
+                    sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::java.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceDescription),typeof(global::dramevel.ip.bi.@base.application.IApplicationBase)}, new object[]{serviceDescriptor,m_application});
                 }
                 else
                 {
-                    sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::pritatix.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceDescription),typeof(dramevel.ip.bi.@base.application.service.IServiceManagement)}, new object[]{serviceDescriptor,this});
+                    sb = (global::dramevel.ip.bi.@base.application.service.IServiceBase)oFac.instantiateObjectIfPossible(getSessionAnchor(), className, new global::java.lang.Class[]{typeof(dramevel.ip.bi.@base.application.service.IServiceDescription),typeof(dramevel.ip.bi.@base.application.service.IServiceManagement)}, new object[]{serviceDescriptor,this});
                 }
             }
             // When no matching constructor exists, a no-argument instance is tried and wired
@@ -870,7 +870,7 @@ namespace dramevel.ip.bi.@base.application.impl
                 global::dramevel.ip.bi.@base.application.service.IServiceBase candidate = sb as dramevel.ip.bi.@base.application.service.IServiceBase;
                 if (candidate == null)
                 {
-                    throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.application.service.IServiceBase");
+                    throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.application.service.IServiceBase");
                 }
                 if (!(candidate.isApplicable()))
                 {
@@ -898,7 +898,7 @@ namespace dramevel.ip.bi.@base.application.impl
             global::dramevel.ip.bi.@base.application.service.IServiceBase result = sb as dramevel.ip.bi.@base.application.service.IServiceBase;
             if (result == null && sb != null)
             {
-                throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.application.service.IServiceBase");
+                throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.application.service.IServiceBase");
             }
             return result;
         }
@@ -938,7 +938,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     while (run != 0)
                     {
                         run = 0;
-                        for (global::pritatix.util.Iterator it = m_services.iterator(); it.hasNext();)
+                        for (global::java.util.Iterator it = m_services.iterator(); it.hasNext();)
                         {
                             global::dramevel.ip.bi.@base.application.service.IServiceBase childService = (global::dramevel.ip.bi.@base.application.service.IServiceBase
                             )it.next();
@@ -986,7 +986,7 @@ namespace dramevel.ip.bi.@base.application.impl
 , 59, 237, 73, 166, 103, 109, 98, 108, 105, 101, 169, 233, 55, 237, 75})]
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IService;>;Ljava/util/" +
             "List<Ljava/lang/Object;>;)V")]
-        public virtual void releaseAndPrepareMultipeSerices(global::pritatix.util.List services, global::pritatix.util.List owners)
+        public virtual void releaseAndPrepareMultipeSerices(global::java.util.List services, global::java.util.List owners)
         {
             if (services == null || services.size() == 0)
             {
@@ -1075,9 +1075,9 @@ namespace dramevel.ip.bi.@base.application.impl
                             domWriter.addNodeAttribute("systemAlias", sd.getSystemAlias());
                         }
                     }
-                    catch (global::pritatix.lang.UnsupportedOperationException e)
+                    catch (global::java.lang.UnsupportedOperationException e)
                     {
-                        domWriter.addNode("JAVA_EXCEPTION", global::pritatix.lang.Object.instancehelper_getClass(e).getName());
+                        domWriter.addNode("JAVA_EXCEPTION", global::java.lang.Object.instancehelper_getClass(e).getName());
                         domWriter.addNodeAttribute("text", e.getMessage());
                         domWriter.nodeCompleted();
                     }
@@ -1089,7 +1089,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     {
                         domWriter.addNodeAttribute("name", namedObject.getName());
                     }
-                    catch (global::pritatix.lang.Exception e)
+                    catch (global::java.lang.Exception e)
                     {
                         domWriter.addNodeAttribute("name", e.getMessage());
                     }
@@ -1100,7 +1100,7 @@ namespace dramevel.ip.bi.@base.application.impl
                             domWriter.addNodeAttribute("alternativeName", namedObject.getAlternativeName());
                         }
                     }
-                    catch (global::pritatix.lang.Exception e)
+                    catch (global::java.lang.Exception e)
                     {
                         domWriter.addNodeAttribute("alternativeName", e.getMessage());
                     }
@@ -1108,7 +1108,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     {
                         domWriter.addNodeAttribute("text", namedObject.getText());
                     }
-                    catch (global::pritatix.lang.Exception e)
+                    catch (global::java.lang.Exception e)
                     {
                         domWriter.addNodeAttribute("text", e.getMessage());
                     }
@@ -1122,7 +1122,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     ((global::dramevel.ip.bi.@base.application.service.IServiceInfoWriter)child).addServiceInformation(domWriter);
                 }
             }
-            catch (global::pritatix.lang.Exception e)
+            catch (global::java.lang.Exception e)
             {
                 // During trace replay, failures propagate instead of being written into the
                 // output.
@@ -1137,7 +1137,7 @@ namespace dramevel.ip.bi.@base.application.impl
                 {
                     domWriter.nodeCompleted();
                 }
-                domWriter.addNode("JAVA_EXCEPTION", global::pritatix.lang.Object.instancehelper_getClass(e).getName());
+                domWriter.addNode("JAVA_EXCEPTION", global::java.lang.Object.instancehelper_getClass(e).getName());
                 domWriter.addNodeAttribute("text", e.getMessage());
                 domWriter.nodeCompleted();
             }
@@ -1188,8 +1188,8 @@ namespace dramevel.ip.bi.@base.application.impl
             m_sessionAnchor = sessionAnchor;
             m_application = application;
             m_gracefulDefault = (defaultValue != 0);
-            m_services = new global::pritatix.util.ArrayList(10);
-            m_nonMasterConnections = new global::pritatix.util.HashSet();
+            m_services = new global::java.util.ArrayList(10);
+            m_nonMasterConnections = new global::java.util.HashSet();
             // Depth starts at -1 so that the first createService call raises it to 0. The value
             // appears in log messages as "[n]" to show how deeply service creations are nested.
             m_depth = -1;
@@ -1222,7 +1222,7 @@ namespace dramevel.ip.bi.@base.application.impl
                     {
                         firstService.destroy();
                     }
-                    catch (pritatix.lang.Exception t)
+                    catch (java.lang.Exception t)
                     {
                         if (m_application.getLoggingLocation() != null)
                         {
@@ -1247,7 +1247,7 @@ namespace dramevel.ip.bi.@base.application.impl
         [global::IKVM.Attributes.LineNumberTableAttribute(162)]
         public virtual global::dramevel.ip.bi.@base.application.service.IService createService(global::dramevel.ip.bi.@base.application.service.ServiceType serviceType, object owner)
         {
-            throw new global::pritatix.lang.UnsupportedOperationException();
+            throw new global::java.lang.UnsupportedOperationException();
         }
 
 
@@ -1255,7 +1255,7 @@ namespace dramevel.ip.bi.@base.application.impl
         [global::IKVM.Attributes.LineNumberTableAttribute(167)]
         public virtual global::dramevel.ip.bi.@base.application.service.IService createService(global::dramevel.ip.bi.@base.application.service.ServiceType serviceType, object owner, bool graceful)
         {
-            throw new global::pritatix.lang.UnsupportedOperationException();
+            throw new global::java.lang.UnsupportedOperationException();
         }
 
 
@@ -1264,10 +1264,10 @@ namespace dramevel.ip.bi.@base.application.impl
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IServiceDescription;>;Ljav" +
             "a/lang/Object;)Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IService;" +
             ">;")]
-        public virtual global::pritatix.util.List createAndPrepareMultipleService(global::pritatix.util.List serviceDescriptions, object owner)
+        public virtual global::java.util.List createAndPrepareMultipleService(global::java.util.List serviceDescriptions, object owner)
         {
             // Wraps the single owner so it applies to every description.
-            global::pritatix.util.ArrayList owners = new global::pritatix.util.ArrayList(1);
+            global::java.util.ArrayList owners = new global::java.util.ArrayList(1);
             owners.@add(owner);
             return createAndPrepareMultipleService(serviceDescriptions, owners);
         }
@@ -1285,9 +1285,9 @@ namespace dramevel.ip.bi.@base.application.impl
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {162, 223, 103, 104, 104})]
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IService;>;Ljava/lang/O" +
             "bject;)V")]
-        public virtual void releaseAndPrepareMultipeSerices(global::pritatix.util.List services, object owner)
+        public virtual void releaseAndPrepareMultipeSerices(global::java.util.List services, object owner)
         {
-            global::pritatix.util.ArrayList owners = new global::pritatix.util.ArrayList(1);
+            global::java.util.ArrayList owners = new global::java.util.ArrayList(1);
             owners.@add(owner);
             releaseAndPrepareMultipeSerices(services, owners);
         }
@@ -1360,7 +1360,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/service/IServiceBase;>;")]
-        public virtual global::pritatix.util.List getServices()
+        public virtual global::java.util.List getServices()
         {
             return m_services;
         }
@@ -1368,7 +1368,7 @@ namespace dramevel.ip.bi.@base.application.impl
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Public)]
-        [global::IKVM.Attributes.NameSigAttribute("getShareableService", "(Ldramevel.ip.bi.base.application.service.IServiceDescription;Lbali.lang.Object;)L" +
+        [global::IKVM.Attributes.NameSigAttribute("getShareableService", "(Ldramevel.ip.bi.base.application.service.IServiceDescription;Ljava.lang.Object;)L" +
             "dramevel.ip.bi.base.application.service.IService;")]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]

@@ -1,6 +1,6 @@
 using dramevel.ip.bi.@base.application.user;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.@base.application.impl
 {

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application.impl{
     /// has finished are reused.
     /// </summary>
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Synchronized)]
-    internal sealed class ThreadPool : pritatix.lang.Object
+    internal sealed class ThreadPool : java.lang.Object
     {
   private static dramevel.ip.bi.@base.application.impl.ThreadPool pool;
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.impl{
   private int maxNumberOfThreads;
 
   [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-  private pritatix.lang.Thread[] threads;
+  private java.lang.Thread[] threads;
 
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [IKVM.Attributes.LineNumberTable(new byte[]{159, 169, 106, 114, 139})]
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.@base.application.impl{
   /// </summary>
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
   [IKVM.Attributes.LineNumberTable(new byte[]{22, 113, 98, 103, 109, 98, 229, 61, 237, 70, 135, 104, 107, 43, 201, 105, 117, 109, 127, 52, 225, 69})]
-  internal  pritatix.lang.Thread startThread(pritatix.lang.Class threadClass, object[] arguments)
+  internal  java.lang.Thread startThread(java.lang.Class threadClass, object[] arguments)
   {
     // The count also clears slots of dead threads, so the slot search below can find them free.
     if (this.maxNumberOfThreads > this.getNumberOfActiveThreads())
@@ -55,19 +55,19 @@ namespace dramevel.ip.bi.@base.application.impl{
 
       if (freeSlot >= 0)
       {
-        pritatix.lang.Class[] parameterTypes = new pritatix.lang.Class[arguments.Length];
+        java.lang.Class[] parameterTypes = new java.lang.Class[arguments.Length];
         int index = 0;
         int count = parameterTypes.Length;
         while (index < count)
         {
-          parameterTypes[index] = pritatix.lang.Object.instancehelper_getClass(arguments[index]);
+          parameterTypes[index] = java.lang.Object.instancehelper_getClass(arguments[index]);
           index++;
         }
 
         try
         {
-          pritatix.lang.reflect.Constructor constructor = threadClass.getConstructor(parameterTypes);
-          this.threads[freeSlot] = (pritatix.lang.Thread) constructor.newInstance(arguments);
+          java.lang.reflect.Constructor constructor = threadClass.getConstructor(parameterTypes);
+          this.threads[freeSlot] = (java.lang.Thread) constructor.newInstance(arguments);
           this.threads[freeSlot].start();
           return this.threads[freeSlot];
         }
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.@base.application.impl{
         {
           // Failures from reflection or start are swallowed and lead to the null return; only
           // non-Java exceptions are rethrown.
-          pritatix.lang.Exception mapped = (pritatix.lang.Exception) pritatix.lang.Throwable.__map(exception, typeof(pritatix.lang.Exception), true);
+          java.lang.Exception mapped = (java.lang.Exception) java.lang.Throwable.__map(exception, typeof(java.lang.Exception), true);
           if ((object)mapped == null)
           {
             throw;
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.@base.application.impl{
   private  ThreadPool(int maxNumberOfThreads)
   {
     this.maxNumberOfThreads = maxNumberOfThreads;
-    this.threads = new pritatix.lang.Thread[maxNumberOfThreads];
+    this.threads = new java.lang.Thread[maxNumberOfThreads];
   }
 
   /// <summary>

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using Object = pritatix.lang.Object;
-using Locale = pritatix.util.Locale;
+using Object = java.lang.Object;
+using Locale = java.util.Locale;
 
 namespace dramevel.ip.bi.@base.application.message {
     

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.message
 	/// so isSuppressible always returns false unless a subclass overrides both.
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.base.application.message.IMessage"})]
-	public class AbstractMessage : pritatix.lang.Object, IMessage
+	public class AbstractMessage : java.lang.Object, IMessage
 	{
 		public virtual IShortText getShortText()
 		{
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.@base.application.message
 		}
 		
 		[Signature("()Ljava/util/Collection<*>;")]
-		public virtual pritatix.util.Collection getContextObjects()
+		public virtual java.util.Collection getContextObjects()
 		{
 			return null;
 		}

@@ -2,12 +2,12 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.message
 {
 	public interface ILongText
 	{
-		string getText(global::pritatix.util.Locale l);
+		string getText(global::java.util.Locale l);
 	}
 }

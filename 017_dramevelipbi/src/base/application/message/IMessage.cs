@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.message
 {
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.@base.application.message
 		/// This is a Collection&lt;?&gt; of any element type. Check hasContextObjects first.
 		/// </summary>
 		[Signature("()Ljava/util/Collection<*>;")]
-		global::pritatix.util.Collection getContextObjects();
+		global::java.util.Collection getContextObjects();
 
 		string toShortString();
 

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.message
 {
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.application.message
 		/// Takes a Collection&lt;? extends IMessage&gt; per the Signature attribute.
 		/// </summary>
 		[Signature("(Ljava/util/Collection<+Lcom/sap/ip/bi/base/application/message/IMessage;>;)V")]
-		void processedMessages(global::pritatix.util.Collection c);
+		void processedMessages(global::java.util.Collection c);
 
 		int size();
 
@@ -27,11 +27,11 @@ namespace dramevel.ip.bi.@base.application.message
 		/// </summary>
 		int getChangeCounter();
 
-		int cleanupMasterDataMessages(global::pritatix.util.Locale l);
+		int cleanupMasterDataMessages(global::java.util.Locale l);
 
 		/// <summary>
 		/// This overload adds an int argument to the locale-only version. Both return an int count.
 		/// </summary>
-		int cleanupMasterDataMessages(global::pritatix.util.Locale l, int i);
+		int cleanupMasterDataMessages(global::java.util.Locale l, int i);
 	}
 }

@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.util;
 
 namespace dramevel.ip.bi.@base.application.message
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.message
 	[Signature("Ljava/lang/Object;Ljava/lang/Comparable<Lcom/sap/ip/bi/base/application/message/Level;>;")]
 	[Implements(new string[]
 	{
-		"bali.lang.Comparable"
+		"java.lang.Comparable"
 	})]
 	public sealed class Level : Object, Comparable, System.IComparable
 	{
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.@base.application.message
 		internal static Level infoLevel;
 
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/message/Level;>;")]
-		private static global::pritatix.util.Map levels;
+		private static global::java.util.Map levels;
 
 		internal static Level successLevel;
 
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.@base.application.message
 			}
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return value;

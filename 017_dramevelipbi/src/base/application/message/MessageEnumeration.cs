@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.@base.application.message
 {
-	using Collection = pritatix.util.Collection;
-	using Iterator = pritatix.util.Iterator;
+	using Collection = java.util.Collection;
+	using Iterator = java.util.Iterator;
 
 	/// <summary>
 	/// Wraps a collection with a single iterator created at construction, so nextElement walks it

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.application.message.impl;
 
 namespace dramevel.ip.bi.@base.application.message

@@ -1,6 +1,6 @@
 using System;
 
-using bali2 = pritatix.util.ArrayList;
+using ArrayList = java.util.ArrayList;
 namespace dramevel.ip.bi.@base.application.message
 {
 
@@ -21,15 +21,15 @@ namespace dramevel.ip.bi.@base.application.message
 	/// only has to be returned. The content will be extracted from the storage
 	/// at any appropriate place.
 	/// </summary>
-	public class OrderedMessageStorage : pritatix.lang.Object
+	public class OrderedMessageStorage : java.lang.Object
 	{
 		public OrderedMessageStorage()
 		{
-			this.messages = new bali2();
+			this.messages = new ArrayList();
 		}
 		public OrderedMessageStorage(int initialSize)
 		{
-			this.messages = new bali2(initialSize);
+			this.messages = new ArrayList(initialSize);
 		}
 		/// <summary>
 		/// Ensures that the internal capacity is at least minCapacity.
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.@base.application.message
 		/// Returns the live internal list, not a copy. Changes made by the caller also change this
 		/// storage.
 		/// </summary>
-		public virtual global::pritatix.util.Collection elements()
+		public virtual global::java.util.Collection elements()
 		{
 			return this.messages;
 		}
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.@base.application.message
 		{
 			if (message == null)
 			{
-				throw new pritatix.lang.NullPointerException("IMessage to store is null.");
+				throw new java.lang.NullPointerException("IMessage to store is null.");
 			}
 			this.messages.add(message);
 		}
@@ -185,10 +185,10 @@ namespace dramevel.ip.bi.@base.application.message
 		/// Provides a String dump of all lines of all store message elements separated
 		/// by line.separator 
 		/// </summary>
-		[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			string @string = pritatix.lang.String.valueOf(pritatix.lang.System2.getProperty("line.separator"));
+			string @string = java.lang.String.valueOf(java.lang.System2.getProperty("line.separator"));
 			string joined = null;
 			int index = 0;
 			int count = this.size();
@@ -201,13 +201,13 @@ namespace dramevel.ip.bi.@base.application.message
 				}
 				else
 				{
-					joined = new pritatix.lang.StringBuilder().append(joined).append(@string).append(element).ToString();
+					joined = new java.lang.StringBuilder().append(joined).append(@string).append(element).ToString();
 				}
 				index++;
 			}
 			return joined;
 		}
 
-		private bali2 messages;
+		private ArrayList messages;
 	}
 }

@@ -7,6 +7,6 @@ namespace dramevel.ip.bi.@base.application.message
     {
         string getId();
 
-        string getText(pritatix.util.Locale l);
+        string getText(java.util.Locale l);
     }
 }

@@ -14,8 +14,8 @@ namespace dramevel.ip.bi.@base.application.message
 
         string getAuthor();
 
-        pritatix.util.Date getCreatedOn();
+        java.util.Date getCreatedOn();
 
-        pritatix.util.Date getExpiresOn();
+        java.util.Date getExpiresOn();
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using EventType = dramevel.ip.bi.@base.@event.EventType;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 
 namespace dramevel.ip.bi.@base.application.preparation

@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.@base.application.preparation
         void executePreparationStep(IPreparationStep ips);
 
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
-        void executePreparationSteps(pritatix.util.List l);
+        void executePreparationSteps(java.util.List l);
     }
 }

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.preparation
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getPreparationExecutorsOfSteps();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/Iterator<Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;")]
-        pritatix.util.Iterator iterator();
+        java.util.Iterator iterator();
 
         IPreparationStep getPreparationStep(int i);
 

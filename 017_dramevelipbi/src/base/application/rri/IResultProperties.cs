@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.@base.application.rri
 {
 	
-	using Properties = pritatix.util.Properties;
+	using Properties = java.util.Properties;
 	using Implements = IKVM.Attributes.ImplementsAttribute;
 
     /// <summary>

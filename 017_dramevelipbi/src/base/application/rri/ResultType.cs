@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.@base.application.rri
 {
-	using global::pritatix.util;
+	using global::java.util;
 	using global::dramevel.ip.bi.@base.constants;
 
 	public sealed class ResultType : Constant

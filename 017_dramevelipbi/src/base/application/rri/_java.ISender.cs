@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.application.rri
         bool isRRISender();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/rri/IReceiver;>;")]
-        pritatix.util.List getRRIReceivers();
+        java.util.List getRRIReceivers();
 
         bool isGenericRRISender();
 

@@ -22,13 +22,13 @@ namespace dramevel.ip.bi.@base.application.service
 
 		dramevel.ip.bi.@base.service.connection.impl.ConnectionException getConnectionException();
 
-		pritatix.lang.Exception getRootCause();
+		java.lang.Exception getRootCause();
 
 		string getSystemAlias();
 
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/base/application/service/IServiceCreationError$ErrorType;>;")]
 		[SourceFile("IServiceCreationError.java"), InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
-		public sealed class ErrorType : pritatix.lang.Enum
+		public sealed class ErrorType : java.lang.Enum
 		{
 			public static IServiceCreationError.ErrorType FATAL
 			{
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.@base.application.service
 			{
 				// Resolution is by exact constant name, such as "WARNING"; an unknown name is
 				// rejected by the base enum lookup rather than returning null.
-				return (IServiceCreationError.ErrorType)pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(IServiceCreationError.ErrorType).TypeHandle), name);
+				return (IServiceCreationError.ErrorType)java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(IServiceCreationError.ErrorType).TypeHandle), name);
 			}
 
 			internal static IServiceCreationError.ErrorType fatal;

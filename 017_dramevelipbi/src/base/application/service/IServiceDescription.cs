@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.service
 {
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.application.service
 		ServiceType getServiceType();
 
 		[SignatureAttribute("()Ljava/util/Map<Ljava/lang/Object;Ljava/lang/Object;>;")]
-		pritatix.util.Map getPropertiesExt();
+		java.util.Map getPropertiesExt();
 
 		// Hook that runs once the description has been set up.
 		void postInitialization();
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.@base.application.service
 
 		// Untyped property view. getPropertiesExt supersedes it.
 		[System.Obsolete]
-		pritatix.util.Properties getProperties();
+		java.util.Properties getProperties();
 
 		// Variant of createService with an extra boolean flag.
 		[SignatureAttribute("(Lcom/sap/ip/bi/base/application/service/IServiceManagem" +
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.@base.application.service
 			| Modifiers.Enum)]
 		[SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/base/application/service/IServi" +
 			"ceDescription$SubType;>;")]
-		public sealed class SubType : pritatix.lang.Enum
+		public sealed class SubType : java.lang.Enum
 		{
 			 [LineNumberTableAttribute(new byte[] {159, 174, 112, 112, 112, 240, 60})]
 			static SubType()
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.@base.application.service
 				int n;
 				SubType[] @new = new SubType[n = array.Length];
 				SubType[] buffer = @new;
-				pritatix.lang.System2.arraycopy(@static, 0, @new, 0, n);
+				java.lang.System2.arraycopy(@static, 0, @new, 0, n);
 				return buffer;
 			}
 
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.@base.application.service
 			{
 				// Looks up by the upper-case constant name, for example "ALIAS", and throws for an
 				// unknown name.
-				return (IServiceDescription.SubType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle
+				return (IServiceDescription.SubType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle
 					(typeof(SubType).TypeHandle), s);
 			}
 

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.@base.application.service {
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using global::pritatix;
+    using global::java;
     using global::dramevel.ip.bi.@base.application;
     using global::dramevel.ip.bi.@base.application.exceptions;
     using global::dramevel.ip.bi.@base.application.message;
@@ -13,8 +13,8 @@ namespace dramevel.ip.bi.@base.application.service {
     using global::dramevel.ip.bi.@base.service.formatter;
     using global::dramevel.ip.bi.@base.service.session;
     using global::dramevel.ip.bi.util;
-    using global::pritatix.lang;
-    using global::pritatix.util;
+    using global::java.lang;
+    using global::java.util;
     
     [Signature("<S::Lcom/sap/ip/bi/base/application/service/ISystemService;>Lcom/sap/ip/bi/base/" +
         "application/service/base/BaseSystemService<TS;>;Lcom/sap/ip/bi/base/application/" +
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.@base.application.service {
         // Shared by every instance in the process: maps a function name to a small number,
         // starting at 1, that identifies it in statistic handles.
         [Signature("Ljava/util/Map<Ljava/lang/String;Ljava/lang/Integer;>;")]
-        private static global::pritatix.util.Map functionHandleNumbers;
+        private static global::java.util.Map functionHandleNumbers;
         
         // Sent in I_OPTIMIZE_INIT_VERSION whenever the called function has that field;
         // doPreProcessing writes the literal 5, so this constant and that line must change
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.@base.application.service {
                 functionHandleNumbers = new HashMap(128);
             }
             else {
-                global::pritatix.lang.Integer storedNumber = ((global::pritatix.lang.Integer)(functionHandleNumbers.get(functionName)));
+                global::java.lang.Integer storedNumber = ((global::java.lang.Integer)(functionHandleNumbers.get(functionName)));
                 if ((storedNumber != null)) {
                     handleNumber = storedNumber.intValue();
                 }
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.@base.application.service {
                 // Numbers follow the order of first use: the first name gets 1, the third distinct
                 // name gets 3. The map is static and not synchronized.
                 handleNumber = (functionHandleNumbers.size() + 1);
-                functionHandleNumbers.put(functionName, new global::pritatix.lang.Integer(handleNumber));
+                functionHandleNumbers.put(functionName, new global::java.lang.Integer(handleNumber));
             }
             return handleNumber;
         }
@@ -325,13 +325,13 @@ namespace dramevel.ip.bi.@base.application.service {
                         this.addDebugMessage(Level.INFO, new StringBuilder().append("Execute function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" (").append(this.dateTimeFormatter.format(new Date())).append(")").ToString());
                         break;
                     case 2:
-                        this.addDebugMessage(Level.INFO, new StringBuilder().append("Execute function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" (").append(this.dateTimeFormatter.format(new Date())).append(") ").ToString(), ((global::pritatix.lang.Object)(function)).ToString());
+                        this.addDebugMessage(Level.INFO, new StringBuilder().append("Execute function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" (").append(this.dateTimeFormatter.format(new Date())).append(") ").ToString(), ((global::java.lang.Object)(function)).ToString());
                         break;
                     case 3:
                         // This exception is never thrown; it is created only to capture the stack
                         // for the trace.
-                        global::pritatix.lang.Exception trace = new global::pritatix.lang.Exception();
-                        this.addDebugMessage(Level.INFO, new StringBuilder().append("Execute function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" (").append(this.dateTimeFormatter.format(new Date())).append(") ").ToString(), new StringBuilder().append(global::pritatix.lang.String.valueOf(((global::pritatix.lang.Object)(function)).ToString())).append("\n\n").append(ExceptionUtils.convertToString(trace)).ToString());
+                        global::java.lang.Exception trace = new global::java.lang.Exception();
+                        this.addDebugMessage(Level.INFO, new StringBuilder().append("Execute function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" (").append(this.dateTimeFormatter.format(new Date())).append(") ").ToString(), new StringBuilder().append(global::java.lang.String.valueOf(((global::java.lang.Object)(function)).ToString())).append("\n\n").append(ExceptionUtils.convertToString(trace)).ToString());
                         break;
                 }
             }
@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.@base.application.service {
                 108, 247, 69, 103, 150, 109, 104, 103, 133, 112, 109, 152, 114, 
                 168, 176, 141, 103, 233, 69})]
         public virtual void doPostProcessing(IRfcFunction function) {
-            global::pritatix.lang.Exception trace;
+            global::java.lang.Exception trace;
             if ((this.debugLevel > 0)) {
                 if ((this.dateTimeFormatter == null)) {
                     this.dateTimeFormatter = this.getApplication().getDateTimeFormatter();
@@ -354,11 +354,11 @@ namespace dramevel.ip.bi.@base.application.service {
                         this.addDebugMessage(Level.INFO, new StringBuilder().append("Function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" executed (").append(this.dateTimeFormatter.format(new Date())).append(")").ToString());
                         break;
                     case 2:
-                        this.addDebugMessage(Level.INFO, new StringBuilder().append("Function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" executed (").append(this.dateTimeFormatter.format(new Date())).append(")").ToString(), ((global::pritatix.lang.Object)(function)).ToString());
+                        this.addDebugMessage(Level.INFO, new StringBuilder().append("Function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" executed (").append(this.dateTimeFormatter.format(new Date())).append(")").ToString(), ((global::java.lang.Object)(function)).ToString());
                         break;
                     case 3:
-                        trace = new global::pritatix.lang.Exception();
-                        this.addDebugMessage(Level.INFO, new StringBuilder().append("Function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" executed (").append(this.dateTimeFormatter.format(new Date())).append(")").ToString(), new StringBuilder().append(global::pritatix.lang.String.valueOf(((global::pritatix.lang.Object)(function)).ToString())).append("\n\n").append(ExceptionUtils.convertToString(trace)).ToString());
+                        trace = new global::java.lang.Exception();
+                        this.addDebugMessage(Level.INFO, new StringBuilder().append("Function module ").append(this.getSystemDescription().getSystemAlias()).append(": ").append(function.getName()).append(" executed (").append(this.dateTimeFormatter.format(new Date())).append(")").ToString(), new StringBuilder().append(global::java.lang.String.valueOf(((global::java.lang.Object)(function)).ToString())).append("\n\n").append(ExceptionUtils.convertToString(trace)).ToString());
                         break;
                 }
             }
@@ -367,7 +367,7 @@ namespace dramevel.ip.bi.@base.application.service {
                     if ((this.statisticEventRfcStatistic != null)) {
                         // The profiling event is renamed to carry the function's execution
                         // statistics before it is closed.
-                        this.statisticEventRfcStatistic.getStatisticHandle().setObjectName(new StringBuilder().append(global::pritatix.lang.String.valueOf(function.getName())).append(": ").append(function.getExecutionStatisticString()).ToString());
+                        this.statisticEventRfcStatistic.getStatisticHandle().setObjectName(new StringBuilder().append(global::java.lang.String.valueOf(function.getName())).append(": ").append(function.getExecutionStatisticString()).ToString());
                         this.endStatisticEvent(this.statisticEventRfcStatistic);
                     }
                     this.endStatisticEvent(this.statisticEventDuringRfc);

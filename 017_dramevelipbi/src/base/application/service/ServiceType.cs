@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.objectfactory;

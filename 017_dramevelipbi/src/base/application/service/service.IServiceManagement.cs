@@ -37,19 +37,19 @@ namespace dramevel.ip.bi.@base.application.service
 
         // Creates several services at once for a single owner.
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IServiceDescription;>;Ljava/lang/Object;)Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IService;>;")]
-        pritatix.util.List createAndPrepareMultipleService(pritatix.util.List l, object o);
+        java.util.List createAndPrepareMultipleService(java.util.List l, object o);
 
         // The second list gives one owner per description, so both lists should match in length
         // and order.
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IServiceDescription;>;Ljava/util/List<Ljava/lang/Object;>;)Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IService;>;")]
-        pritatix.util.List createAndPrepareMultipleService(pritatix.util.List l1, pritatix.util.List l2);
+        java.util.List createAndPrepareMultipleService(java.util.List l1, java.util.List l2);
 
         // Multipe and Serices are spelled this way in the method names, and callers must use those
         // names.
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IService;>;Ljava/lang/Object;)V")]
-        void releaseAndPrepareMultipeSerices(pritatix.util.List l, object o);
+        void releaseAndPrepareMultipeSerices(java.util.List l, object o);
 
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/service/IService;>;Ljava/util/List<Ljava/lang/Object;>;)V")]
-        void releaseAndPrepareMultipeSerices(pritatix.util.List l1, pritatix.util.List l2);
+        void releaseAndPrepareMultipeSerices(java.util.List l1, java.util.List l2);
     }
 }

@@ -1,7 +1,7 @@
 using System;
-using pritatix;
+using java;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.application.statistic;
 namespace dramevel.ip.bi.@base.application.statistic {

@@ -1,8 +1,8 @@
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.@base.application.statistic
 
         [LineNumberTable((ushort)98)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             // Formats as "id: name: handleType", for example "12: Load: X".

@@ -1,7 +1,7 @@
 using System;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.constants;
 
 namespace dramevel.ip.bi.@base.application.statistic
@@ -92,11 +92,11 @@ namespace dramevel.ip.bi.@base.application.statistic
 		{
 			if (instances == null)
 			{
-				object newMap = new pritatix.util.TreeMap();
-				pritatix.util.Map map = newMap as pritatix.util.Map;
-				if (!(newMap is pritatix.util.Map) && newMap != null)
+				object newMap = new java.util.TreeMap();
+				java.util.Map map = newMap as java.util.Map;
+				if (!(newMap is java.util.Map) && newMap != null)
 				{
-					throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+					throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 				}
 				instances = map;
 			}
@@ -186,10 +186,10 @@ namespace dramevel.ip.bi.@base.application.statistic
 			eventIdFrom = from;
 			eventIdTo = to;
 			if (instances == null) {
-				object newMap = new pritatix.util.TreeMap();
+				object newMap = new java.util.TreeMap();
 				Map map = newMap as Map;
 				if (!(newMap is Map) && newMap != null) {
-					throw new IncompatibleClassChangeError("bali.util.Map");
+					throw new IncompatibleClassChangeError("java.util.Map");
 				}
 				instances = map;
 			}
@@ -231,11 +231,11 @@ namespace dramevel.ip.bi.@base.application.statistic
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(154)]
-		[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// For example, "DP: 13000 to 13999".
-			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(getName())).append(": ").append(eventIdFrom).append(" to ").append(eventIdTo).ToString();
+			return new java.lang.StringBuilder(java.lang.String.valueOf(getName())).append(": ").append(eventIdFrom).append(" to ").append(eventIdTo).ToString();
 		}
 
 		/// <summary>

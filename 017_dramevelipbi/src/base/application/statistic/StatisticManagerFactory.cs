@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.statistic.impl;
 

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.application.statistic
         IBIStepIds getStepIds();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/statistic/IStatisticEvent;>;")]
-        pritatix.util.List getOlapEvents();
+        java.util.List getOlapEvents();
 
         /// <summary>
         /// Wait time only; it is separate from the total runtime.
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.@base.application.statistic
         long getOlapUserWaitRuntime();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/statistic/IStatisticEvent;>;")]
-        pritatix.util.List getDataManagerEvents();
+        java.util.List getDataManagerEvents();
 
         /// <summary>
         /// Binds this step to an application step; getApplicationStep then returns it.

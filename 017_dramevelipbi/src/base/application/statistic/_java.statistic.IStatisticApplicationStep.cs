@@ -29,17 +29,17 @@ namespace dramevel.ip.bi.@base.application.statistic
         long getJavaEventsRuntime();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/statistic/IStatisticEvent;>;")]
-        pritatix.util.List getJavaStatisticEvents();
+        java.util.List getJavaStatisticEvents();
 
         long getOlapFrontEndEventsRuntime();
 
         long getOlapFrontEndUserWaitRuntime();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/statistic/IStatisticEvent;>;")]
-        pritatix.util.List getOlapFrontEndEvents();
+        java.util.List getOlapFrontEndEvents();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/Set<Lcom/sap/ip/bi/base/application/statistic/StatisticHandleType;>;")]
-        pritatix.util.Set getOlapFrontEndHandleTypes();
+        java.util.Set getOlapFrontEndHandleTypes();
 
         /// <summary>
         /// Runtime filtered to one handle type, taken from getOlapFrontEndHandleTypes.
@@ -49,20 +49,20 @@ namespace dramevel.ip.bi.@base.application.statistic
         long getDataManagerEventsRuntime();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/statistic/IStatisticDataManagerEvent;>;")]
-        pritatix.util.List getDataManagerDataEvent();
+        java.util.List getDataManagerDataEvent();
 
         string getStatisticStepUID();
 
         /// <summary>
         /// NameSig maps this onto Java toString.
         /// </summary>
-        [global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
         string ToString();
 
         /// <summary>
         /// Appends lines to the list; the int is probably an indent or level.
         /// </summary>
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/ArrayList<Ljava/lang/String;>;I)V")]
-        void toStringArray(pritatix.util.ArrayList al, int i);
+        void toStringArray(java.util.ArrayList al, int i);
     }
 }

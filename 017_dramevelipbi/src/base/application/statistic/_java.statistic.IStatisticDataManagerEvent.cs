@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.@base.application.statistic
 
         IStatisticApplicationStep getStep();
 
-        [global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
         string ToString();
     }
 }

@@ -1,12 +1,12 @@
 using System;
 using ikvm.runtime;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.statistics;
 using dramevel.ip.bi.util.builder.bi;
 namespace dramevel.ip.bi.@base.application.statistics
 {
-	public class GenericStatisticContainer : pritatix.lang.Object
+	public class GenericStatisticContainer : java.lang.Object
 	{
 		private static HashMap statistics;
 

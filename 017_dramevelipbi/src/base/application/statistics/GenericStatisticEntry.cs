@@ -2,7 +2,7 @@
 
 namespace dramevel.ip.bi.@base.application.statistics
 {
-	public class GenericStatisticEntry : global::pritatix.lang.Object
+	public class GenericStatisticEntry : global::java.lang.Object
 	{
 		/// <summary>
 		/// Starts at 1 because an entry exists only once it has been set, so creation counts as the

@@ -1,13 +1,13 @@
 using dramevel.ip.bi.util.builder.bi;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.statistics {
     /// <summary>
     /// Collects per-key cache statistics for one region and renders them as an HTML report; keys
     /// map to GenericStatisticEntry values.
     /// </summary>
-    public class GenericStatisticList : pritatix.lang.Object {
-        private pritatix.util.HashMap entries;
+    public class GenericStatisticList : java.lang.Object {
+        private java.util.HashMap entries;
         private int cleanUpCalls;
         private readonly string statRegion;
 
@@ -29,9 +29,9 @@ namespace dramevel.ip.bi.@base.application.statistics {
         /// </summary>
         public virtual void notifyCleanUp() {
             cleanUpCalls++;
-            pritatix.util.Iterator iter = entries.entrySet().iterator();
+            java.util.Iterator iter = entries.entrySet().iterator();
             while (iter.hasNext()) {
-                pritatix.util.MapEntry entry = (pritatix.util.MapEntry) iter.next();
+                java.util.MapEntry entry = (java.util.MapEntry) iter.next();
                 GenericStatisticEntry value = (GenericStatisticEntry) entry.getValue();
                 value.notifyCleanUp();
             }
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.@base.application.statistics {
         /// </summary>
         public virtual void clean() {
             cleanUpCalls = 0;
-            entries = new pritatix.util.HashMap();
+            entries = new java.util.HashMap();
         }
 
         /// <summary>
@@ -77,9 +77,9 @@ namespace dramevel.ip.bi.@base.application.statistics {
                 content.append("<tr>");
                 content.append("\n");
                 // Row order follows the hash map's iteration order, not insertion or key order.
-                pritatix.util.Iterator iter = entries.entrySet().iterator();
+                java.util.Iterator iter = entries.entrySet().iterator();
                 while (iter.hasNext()) {
-                    pritatix.util.MapEntry entry = (pritatix.util.MapEntry) iter.next();
+                    java.util.MapEntry entry = (java.util.MapEntry) iter.next();
                     string key = (string) entry.getKey();
                     GenericStatisticEntry value = (GenericStatisticEntry) entry.getValue();
                     writeTableRow(content, key, value);
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.@base.application.statistics {
         /// </summary>
         public GenericStatisticList(string statRegion) {
             {
-                entries = new pritatix.util.HashMap(2000);
+                entries = new java.util.HashMap(2000);
                 cleanUpCalls = 0;
                 this.statRegion = statRegion;
             }

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.impl;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
         /// </summary>
         bool getMergeVariables();
         void setMergeVariables(bool b);
-        global::pritatix.util.List getComponents();
+        global::java.util.List getComponents();
         bool containsDeep(object o);
         void removeVariable(dramevel.ip.bi.@base.application.variables.IVariableBase ivb);
         /// <summary>
@@ -30,9 +30,9 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
         /// choice to the implementation.
         /// </summary>
         bool removeProcessor(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor ivp, bool b);
-        global::pritatix.util.List getExternalVariableContainers();
-        global::pritatix.util.List getVariables(dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor ivr);
-        global::pritatix.util.List getMergedVariables();
+        global::java.util.List getExternalVariableContainers();
+        global::java.util.List getVariables(dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor ivr);
+        global::java.util.List getMergedVariables();
         bool submitVariables(bool b);
 
         public sealed class __Fields

@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.@base.application.variableprocessor
 {

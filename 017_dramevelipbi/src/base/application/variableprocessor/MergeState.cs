@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.variableprocessor
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/base/application/variableprocessor/MergeState;>;")]
-	public sealed class MergeState : pritatix.lang.Enum
+	public sealed class MergeState : java.lang.Enum
 	{
 		internal static MergeState notMerged;
 
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
 		public static MergeState valueOf(string text)
 		{
 			// Expects the exact upper-case constant name, for example "NOT_MERGED".
-			return (MergeState)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MergeState).TypeHandle), text);
+			return (MergeState)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MergeState).TypeHandle), text);
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.@base.application.variables
         }
 
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/variables/VariableType;>;")]
-        private static pritatix.util.Map instances;
+        private static java.util.Map instances;
         private static int maxPriority;
 
         [ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.@base.application.variables
             VariableType _ = this;
             if (instances == null)
             {
-                instances = new pritatix.util.TreeMap();
+                instances = new java.util.TreeMap();
             }
             instances.put(classification, this);
             // maxPriority only grows. With the shown constants it stays 0, because every one of

@@ -1,13 +1,13 @@
 namespace dramevel.ip.bi.@base.bundle.impl {
-    using pritatix.io;
-    using pritatix.lang;
-    using pritatix.net;
-    using pritatix.util;
+    using java.io;
+    using java.lang;
+    using java.net;
+    using java.util;
     using dramevel.ip.bi.@base.bundle;
     using dramevel.ip.bi.@base.factory;
     using dramevel.ip.bi.util;
     using dramevel.ip.bi.util.memory;
-    public abstract class ActivatorBase : pritatix.lang.Object, IActivatorBase {
+    public abstract class ActivatorBase : java.lang.Object, IActivatorBase {
         private IRegistrationActivator baseActivator;
         private bool isInitialized;
         private RegistratorBase registrator;
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.@base.bundle.impl {
             }
             catch (IOException) {
             }
-            catch (pritatix.util.MissingResourceException) {
+            catch (java.util.MissingResourceException) {
             }
             finally {
                 if (stream != null) {
@@ -265,7 +265,7 @@ namespace dramevel.ip.bi.@base.bundle.impl {
                 return null;
             }
             try {
-                throw new NoClassDefFoundError("bali.util.PropertyResourceBundle");
+                throw new NoClassDefFoundError("java.util.PropertyResourceBundle");
             }
             catch (Exception) {
             }

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.@base.bundle.impl
     /// activate.
     /// </summary>
     [global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.base.bundle.IResourceMapping" })]
-    public class ResourceMapping : pritatix.lang.Object, IResourceMapping
+    public class ResourceMapping : java.lang.Object, IResourceMapping
     {
         private string alias_;
         
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.@base.bundle.impl
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 173, 118, 118 })]
         [global::IKVM.Attributes.Signature("(Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;)V")]
-        public virtual void activate(global::pritatix.util.Map properties)
+        public virtual void activate(global::java.util.Map properties)
         {
             // Missing "alias" or "resourceName" entries replace the earlier values with whatever
             // the map returns for them.

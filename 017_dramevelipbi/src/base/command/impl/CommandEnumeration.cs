@@ -1,15 +1,15 @@
 namespace dramevel.ip.bi.@base.command.impl
 {
 	
-    using Collection = pritatix.util.Collection;
-    using Collections = pritatix.util.Collections;
-    using Enumeration = pritatix.util.Enumeration;
-    using Iterator = pritatix.util.Iterator;
+    using Collection = java.util.Collection;
+    using Collections = java.util.Collections;
+    using Enumeration = java.util.Enumeration;
+    using Iterator = java.util.Iterator;
 	/// <summary>
 	/// Enumeration over commands that also exposes collection-style queries on the same backing
 	/// collection.
 	/// </summary>
-	public class CommandEnumeration:pritatix.lang.Object
+	public class CommandEnumeration:java.lang.Object
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Final|IKVM.Attributes.Modifiers.Private)]
 		[IKVM.Attributes.Signature("Ljava/util/Collection<Lcom/sap/ip/bi/base/command/ICommand;>;")]

@@ -3,12 +3,12 @@ using System;
 namespace dramevel.ip.bi.@base.command.impl
 {
     using ikvm.@internal;
-    using pritatix;
+    using java;
     
     /// <summary>
     /// Raised by command handling; it carries no message or cause.
     /// </summary>
-    public class CommandException : pritatix.lang.Exception
+    public class CommandException : java.lang.Exception
     {
         /// <summary>
         /// Fixed so serialized instances stay compatible.

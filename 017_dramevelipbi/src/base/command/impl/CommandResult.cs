@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.@base.command.impl
 	using System.Runtime.CompilerServices;
 	using dramevel.ip.bi.@base.application.rri;
 	using IKVM.Attributes;
-	using pritatix.lang;
-	using pritatix.io;
+	using java.lang;
+	using java.io;
 
 	/// <summary>
 	/// Mutable holder for a command outcome; the result type is fixed at construction, while every
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.@base.command.impl
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 160, 109, 159, 11 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Shows only the result type, followed by a newline; content fields are left out.

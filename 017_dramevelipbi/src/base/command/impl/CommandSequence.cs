@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.parameter.impl;
 using dramevel.ip.bi.@base.exception;
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.@base.command.impl
             // Unmodifiable sequences reject every write. This check comes before the parameter
             // slot is created, so a rejected call leaves the list unchanged.
             if (this.isUnmodifiable())
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             // The parameter holds no value of its own. The command is attached as the child list,
             // so the command's parameter list is the payload stored at this index.
             IParameter parameter = this.@set("BI_COMMAND", (string)null, index);
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.@base.command.impl
             // line, for diagnosis.
             if (!CommandSequence.isCommandSequence(list))
             {
-                string str = new pritatix.lang.StringBuilder("\n").append(((pritatix.lang.Object)(object)list).ToString()).ToString();
+                string str = new java.lang.StringBuilder("\n").append(((java.lang.Object)(object)list).ToString()).ToString();
                 BIBaseRuntimeException.ne();
                 throw new BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "CommandSequence_0002", new object[1]
       {
@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.@base.command.impl
         public void add(ICommand command)
         {
             if (this.isUnmodifiable())
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             // The command is appended after the current highest index, so any gaps below it stay
             // as they are.
             int index = this.getMaximumCommandIndex() + 1;
@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.@base.command.impl
         public void add(ICommandSequence commandSequence)
         {
             if (this.isUnmodifiable())
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             // A null sequence is ignored rather than rejected. The unmodifiable check still runs
             // first.
             if (commandSequence == null)
@@ -264,7 +264,7 @@ namespace dramevel.ip.bi.@base.command.impl
         public void add(CommandEnumeration commandEnumeration)
         {
             if (this.isUnmodifiable())
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             int commandIndex = this.getMaximumCommandIndex();
             while (commandEnumeration.hasMoreElements())
             {

@@ -5,7 +5,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.command.impl
 {
-	public class Localization : pritatix.lang.Object
+	public class Localization : java.lang.Object
 	{
 		/// <summary>
 		/// Resource key for command sequence message number 0002.

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using IKVM.Attributes;
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.command.impl
 	/// <summary>
 	/// Keeps commands in insertion order; duplicates are allowed and only addElement rejects null.
 	/// </summary>
-	public class OrderedCommandStorage : pritatix.lang.Object
+	public class OrderedCommandStorage : java.lang.Object
 	{
 		[Signature("Ljava/util/ArrayList<Lcom/sap/ip/bi/base/command/ICommand;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.@base.command.impl
 			// The list fills the given array when it is large enough, otherwise a new one; either
 			// way a clone is returned, so the caller's array is never the result.
 			array = (ICommand[])(object[])commands.toArray((object[])array);
-			return (ICommand[])pritatix.lang.Object.instancehelper_clone((object)array);
+			return (ICommand[])java.lang.Object.instancehelper_clone((object)array);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.@base.command.impl
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]
 		{
 			160,
@@ -246,20 +246,20 @@ namespace dramevel.ip.bi.@base.command.impl
 		{
 			// Commands are joined by the platform line separator; an empty storage gives null, not
 			// an empty string.
-			string property = pritatix.lang.System2.getProperty("line.separator");
+			string property = java.lang.System2.getProperty("line.separator");
 			string joined = null;
 			int index = 0;
 			int count = size();
 			while (index < count)
 			{
-				string element = ((pritatix.lang.Object)elementAt(index)).ToString();
+				string element = ((java.lang.Object)elementAt(index)).ToString();
 				if (joined == null)
 				{
 					joined = element;
 				}
 				else
 				{
-					joined = new StringBuilder(pritatix.lang.String.valueOf((object)joined)).append(property).append(element).ToString();
+					joined = new StringBuilder(java.lang.String.valueOf((object)joined)).append(property).append(element).ToString();
 				}
 				index++;
 			}

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.command.interpreter
 	using dramevel.ip.bi.@base.application.service.@base;
 	using dramevel.ip.bi.@base.command.resolver;
 	using dramevel.ip.bi.@base.service.session;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Service description for the command interpreter service, carrying the command to run and the

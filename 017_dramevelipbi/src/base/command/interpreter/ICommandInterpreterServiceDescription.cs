@@ -1,8 +1,8 @@
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.util;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.command.resolver;
 using dramevel.ip.bi.@base.@event;

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.@base.command.resolver {
     
     [IKVM.Attributes.ImplementsAttribute(new string[] {
             "dramevel.ip.bi.base.command.resolver.ICommandResolver"})]
-    public abstract class BaseCommandResolver : pritatix.lang.Object, ICommandResolver {
+    public abstract class BaseCommandResolver : java.lang.Object, ICommandResolver {
         
         internal ICommandSequence sequence;
         

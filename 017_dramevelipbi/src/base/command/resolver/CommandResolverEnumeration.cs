@@ -4,22 +4,22 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using ikvm.@internal;
-using pritatix;
-using pritatix.math;
-using pritatix.text;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.util;
-using pritatix.util.regex;
-using pritatix.util.zip;
-using pritatix.util.concurrent;
+using java;
+using java.math;
+using java.text;
+using java.lang;
+using java.io;
+using java.util;
+using java.util.regex;
+using java.util.zip;
+using java.util.concurrent;
 namespace dramevel.ip.bi.@base.command.resolver
 {
 	/// <summary>
 	/// Wraps a resolver collection with enumeration-style access. The iterator is made once, so the
 	/// enumeration can be walked only once.
 	/// </summary>
-	public class CommandResolverEnumeration : pritatix.lang.Object
+	public class CommandResolverEnumeration : java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/base/command/resolver/ICommandResolver;>;")]

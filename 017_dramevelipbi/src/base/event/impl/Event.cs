@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.@base.@event.impl
 {
 	[IKVM.Attributes.Implements(new string[] {"dramevel.ip.bi.base.event.IEvent"})]
-	public sealed class Event : pritatix.lang.Object, dramevel.ip.bi.@base.@event.IEvent, dramevel.ip.bi.@base.@event.IEventSourceContext
+	public sealed class Event : java.lang.Object, dramevel.ip.bi.@base.@event.IEvent, dramevel.ip.bi.@base.@event.IEventSourceContext
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.@base.@event.EventType eventType;
@@ -98,11 +98,11 @@ namespace dramevel.ip.bi.@base.@event.impl
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(163)]
-		[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Throws if source is null.
-			return pritatix.lang.String.valueOf((object)((pritatix.lang.Object)source).ToString()) + ":" + eventType.ToString();
+			return java.lang.String.valueOf((object)((java.lang.Object)source).ToString()) + ":" + eventType.ToString();
 		}
 	}
 }

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.@base.@event.impl
 {
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.event.IEventContext" })]
-	public class EventContext : global::pritatix.lang.Object, dramevel.ip.bi.@base.@event.IEventContext
+	public class EventContext : global::java.lang.Object, dramevel.ip.bi.@base.@event.IEventContext
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private string m_methodName;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.@base.@event.impl
 		{
 			// Returns a shallow copy, so callers can replace entries without affecting the stored
 			// arguments.
-			return (object[])global::pritatix.lang.Object.instancehelper_clone(m_args);
+			return (object[])global::java.lang.Object.instancehelper_clone(m_args);
 		}
 
 		public virtual string getMethodName()

@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.@base.@event.impl
 {
 	[Implements(new string[] { "dramevel.ip.bi.base.event.IEventRegistration" })]
-	public sealed class EventRegistration : pritatix.lang.Object, IEventRegistration
+	public sealed class EventRegistration : java.lang.Object, IEventRegistration
 	{
 		private EventType type;
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.@base.@event.impl
 			// Combines listener and type hashes with 17 and 37; a null listener or type throws
 			// here, unlike equals.
 			int number = 17;
-			number = 37 * number + ((pritatix.lang.Object)eventListener).GetHashCode();
+			number = 37 * number + ((java.lang.Object)eventListener).GetHashCode();
 			return 37 * number + type.GetHashCode();
 		}
 
@@ -78,11 +78,11 @@ namespace dramevel.ip.bi.@base.@event.impl
 			50, 159, 42
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			pritatix.lang.StringBuilder stringBuilder = new pritatix.lang.StringBuilder("Type: ").append((object)type).append("\n").append("Listener: ");
-			string listenerText = ((pritatix.lang.Object)eventListener).ToString();
+			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("Type: ").append((object)type).append("\n").append("Listener: ");
+			string listenerText = ((java.lang.Object)eventListener).ToString();
 			string s = stringBuilder.append(listenerText).append("\n").ToString();
 			return s;
 		}

@@ -1,7 +1,7 @@
 using ikvm.runtime;
-using pritatix.lang;
-using pritatix.util;
-using pritatix;
+using java.lang;
+using java.util;
+using java;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.exception;
 using p = dramevel.ip.bi.@base.service.session;
@@ -340,7 +340,7 @@ namespace dramevel.ip.bi.@base.@event.impl
       processQueuedEvents();
     }
 
-    [NameSig("toString", "()Lbali.lang.String;")]
+    [NameSig("toString", "()Ljava.lang.String;")]
     public override string ToString()
     {
       string str;

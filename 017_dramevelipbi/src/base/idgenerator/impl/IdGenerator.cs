@@ -6,19 +6,19 @@ namespace dramevel.ip.bi.@base.idgenerator.impl
 	/// <summary>
 	/// Hands out ids "x0", "x1", ... in call order from one counter per instance.
 	/// </summary>
-	public class IdGenerator : pritatix.lang.Object, IIdGenerator
+	public class IdGenerator : java.lang.Object, IIdGenerator
 	{
 		private const string ID_PREFIX = "x";
 
 		private int uniqueId;
 
-		private readonly pritatix.util.ArrayList holders;
+		private readonly java.util.ArrayList holders;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IdGenerator()
 		{
 			this.uniqueId = 0;
-			this.holders = new pritatix.util.ArrayList();
+			this.holders = new java.util.ArrayList();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.@base.idgenerator.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void resetCounters()
 		{
-			pritatix.util.Iterator iterator = ((pritatix.util.AbstractList)this.holders).iterator();
+			java.util.Iterator iterator = ((java.util.AbstractList)this.holders).iterator();
 			while (iterator.hasNext())
 			{
 				IIdGeneratorHolder holder = (IIdGeneratorHolder)iterator.next();

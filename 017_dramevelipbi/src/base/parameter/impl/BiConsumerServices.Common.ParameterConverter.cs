@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
     using IKVM.Attributes;
 
     [Implements(new string[] { "dramevel.ip.bi.base.parameter.impl.IParameterListBase" })]
-    public class ParameterList : pritatix.lang.Object, IParameterListBase, IParameterList
+    public class ParameterList : java.lang.Object, IParameterListBase, IParameterList
     {
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         private static string[] EMPTY_STRING_ARRAY;
@@ -20,9 +20,9 @@ namespace dramevel.ip.bi.@base.parameter.impl
         private static dramevel.ip.bi.util.OrderedStringStorage EMPTY_ORDERED_STRING_STORAGE;
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/base/parameter/IParamterListEntry;>;")]
-        private static pritatix.util.List EMPTY_COLLECTION;
+        private static java.util.List EMPTY_COLLECTION;
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/parameter/IParamterListEntry;>;")]
-        private pritatix.util.Map parameters;
+        private java.util.Map parameters;
         private bool unmodifiable;
         private bool mixedWithDefaults;
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             // throws before any Parameter is built.
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             return this.set(name, value, 0);
         }
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             int value2 = value ? 1 : 0;
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             return this.set(name, value2 != 0, 0);
         }
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             return this.set(name, value, 0);
         }
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             return this.set(name, value, 0);
         }
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             this.set(parameter, 0);
         }
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             return this.getParameterWithUpperCaseName(upperParameterName, index);
         }
 
-        [LineNumberTable(new byte[] { 0xa5, 0x29, 0x8b }), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+        [LineNumberTable(new byte[] { 0xa5, 0x29, 0x8b }), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             string xml = ParameterConverter.convertToXmlString(this, true, true, 0, false);
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
                             string comparingValue = parameterToModify.getValue();
                             string str3 = modifyingParameter.getValue();
                             if (((comparingValue == null) && (str3 == null))
-                                    || ((comparingValue != null) && pritatix.lang.String.instancehelper_equals(comparingValue, str3)))
+                                    || ((comparingValue != null) && java.lang.String.instancehelper_equals(comparingValue, str3)))
                             {
                                 executeMerge(parameterToModify, modifyingParameter);
                                 continue;
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
                             if (modificationType != ModificationType.DELETE_IF_COMMAND_TYPE_NOT_EQUAL)
                             {
                                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0016", new object[] {
+                                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0016", new object[] {
                         modificationType.ToString()
                      }));
                             }
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
                             // null or both are equal. For example, child values "X" and "X" merge,
                             // while "X" and null delete the original.
                             if (((str5 == null) && (comparingValue == null))
-                                    || ((str5 != null) && pritatix.lang.String.instancehelper_equals(str5, comparingValue)))
+                                    || ((str5 != null) && java.lang.String.instancehelper_equals(str5, comparingValue)))
                             {
                                 executeMerge(parameterToModify, modifyingParameter);
                                 continue;
@@ -440,10 +440,10 @@ namespace dramevel.ip.bi.@base.parameter.impl
             }
             if (parameter == null)
             {
-                string indexText = pritatix.lang.Integer.ToString(index);
-                string listText = new pritatix.lang.StringBuilder("\n").append(this.ToString()).ToString();
+                string indexText = java.lang.Integer.ToString(index);
+                string listText = new java.lang.StringBuilder("\n").append(this.ToString()).ToString();
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0007", new object[] {
+                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0007", new object[] {
             upperCaseParameterName,
             indexText,
             listText
@@ -486,10 +486,10 @@ namespace dramevel.ip.bi.@base.parameter.impl
                 ParameterList list1 = this;
                 // A TreeMap keeps names sorted by their upper-case key. Name order, enumeration
                 // order and the pairwise comparison in isEqual all depend on this ordering.
-                pritatix.util.TreeMap tm = new pritatix.util.TreeMap();
-                pritatix.util.Map locthis1 = ((pritatix.util.Map) tm);
-                if ((!(tm is pritatix.util.Map) && (tm != null)))
-                    throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+                java.util.TreeMap tm = new java.util.TreeMap();
+                java.util.Map locthis1 = ((java.util.Map) tm);
+                if ((!(tm is java.util.Map) && (tm != null)))
+                    throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 
                  list1.parameters = locthis1;
             }
@@ -501,8 +501,8 @@ namespace dramevel.ip.bi.@base.parameter.impl
          })]
         private void copyTo(ParameterList copy)
         {
-            pritatix.util.Collection entries = this.parameters.values();
-            pritatix.util.Iterator iterator2 = entries.iterator();
+            java.util.Collection entries = this.parameters.values();
+            java.util.Iterator iterator2 = entries.iterator();
             while (iterator2.hasNext())
             {
                 IParamterListEntry item = (IParamterListEntry) iterator2.next();
@@ -530,7 +530,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             object parameter1 = parameter;
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             // Anything that is not already a list entry is wrapped in a new Parameter, so the
             // stored object differs from the caller's. A later remove(IParameter) with the
@@ -545,7 +545,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             object castSource = parameter1;
             IParameter param1 =  castSource as IParameter;
             if ((!(castSource is IParameter)  && (castSource != null)))
-                throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.parameter.IParameter");
+                throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.parameter.IParameter");
             // Names are keyed in upper case. "Foo", "FOO" and "foo" therefore share one entry, and
             // a later set under any of them replaces the same position.
             string str = dramevel.ip.bi.util.StringUtils.toUpperCase(param1.getName());
@@ -570,7 +570,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             castSource = entryToSet;
             IParamterListEntry param4B = castSource as IParamterListEntry;
             if ((!(castSource is IParamterListEntry) && (castSource != null)))
-                throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.parameter.IParamterListEntry");
+                throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.parameter.IParamterListEntry");
             // Setting a position on an entry may hand back a different entry object, for example
             // when a lone parameter has to grow into a container. So the map must be updated from
             // the returned value, not from the entry it was called on.
@@ -756,7 +756,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             if (!this.isInitialized())
             {
@@ -764,7 +764,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             }
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             IParameter param = null;
             if (this.isInitialized())
@@ -775,10 +775,10 @@ namespace dramevel.ip.bi.@base.parameter.impl
                     param = storedEntry.get(index);
                     if (param == null)
                     {
-                        string indexText = pritatix.lang.Integer.ToString(index);
-                        string listText = new pritatix.lang.StringBuilder("\n").append(this.ToString()).ToString();
+                        string indexText = java.lang.Integer.ToString(index);
+                        string listText = new java.lang.StringBuilder("\n").append(this.ToString()).ToString();
                         dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                        throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0007", new object[] {
+                        throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0007", new object[] {
                 upperCaseParameterName,
                 indexText,
                 listText
@@ -833,7 +833,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             string upperCaseParameterName = dramevel.ip.bi.util.StringUtils.toUpperCase(name);
             IParameter removedParameter = this.removeWithUpperCaseName(upperCaseParameterName, index);
@@ -847,7 +847,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             Parameter param = new Parameter(name, value);
             this.set(param, index);
@@ -861,7 +861,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             Parameter param = new Parameter(name, value);
             this.set(param, index);
@@ -872,7 +872,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             Parameter param = new Parameter(name, value);
             this.set(param, index);
@@ -887,7 +887,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             int param = value ? 1 : 0;
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             Parameter parameter = new Parameter(name, param != 0);
             this.set(parameter, index);
@@ -1026,7 +1026,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
                         {
                             string str = param2.getValue();
                             string str3 = param3.getValue();
-                            if (((object) str == (object) str3) || ((str != null) && pritatix.lang.String.instancehelper_equals(str, str3)))
+                            if (((object) str == (object) str3) || ((str != null) && java.lang.String.instancehelper_equals(str, str3)))
                             {
                                 IParameterList childList = param2.getChildList();
                                 IParameterList list3 = param3.getChildList();
@@ -1044,23 +1044,23 @@ namespace dramevel.ip.bi.@base.parameter.impl
          })]
         private string getPathForRecursive(IParameter parameterToCheck, string parameterName)
         {
-            if (pritatix.lang.String.instancehelper_equals(parameterToCheck.getName(), parameterName))
+            if (java.lang.String.instancehelper_equals(parameterToCheck.getName(), parameterName))
             {
-                return new pritatix.lang.StringBuilder("/").append(parameterName).ToString();
+                return new java.lang.StringBuilder("/").append(parameterName).ToString();
             }
             if (parameterToCheck.hasChildren())
             {
                 IParameterList childList = parameterToCheck.getChildList();
-                pritatix.util.ArrayList paths = childList.getPathsFor(parameterName);
+                java.util.ArrayList paths = childList.getPathsFor(parameterName);
                 if (paths.size() == 0)
                 {
                     return null;
                 }
                 if (paths.size() == 1)
                 {
-                    return new pritatix.lang.StringBuilder("/").append(parameterToCheck.getName()).append((string) paths.get(0)).ToString();
+                    return new java.lang.StringBuilder("/").append(parameterToCheck.getName()).append((string) paths.get(0)).ToString();
                 }
-                return new pritatix.lang.StringBuilder("/").append(parameterToCheck.getName()).append((string)paths.get(0)).ToString();
+                return new java.lang.StringBuilder("/").append(parameterToCheck.getName()).append((string)paths.get(0)).ToString();
             }
             return null;
         }
@@ -1096,7 +1096,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             }
             // The enumeration has a single element, the entry itself. That entry is the parameter
             // object when the name holds only position 0.
-            return new ParameterEnumeration(pritatix.util.Collections.singletonList(entry));
+            return new ParameterEnumeration(java.util.Collections.singletonList(entry));
         }
 
         [LineNumberTable(new byte[] {
@@ -1112,7 +1112,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             // These shared empty instances are returned by the readers of an empty list. Arrays
             // are cloned before being handed out, so no caller can share or change another
             // caller's instance.
-            EMPTY_COLLECTION = pritatix.util.Collections.emptyList();
+            EMPTY_COLLECTION = java.util.Collections.emptyList();
         }
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 0x16, 0x68, 0x67 })]
         public ParameterList(IParameterList parameterList)
@@ -1181,7 +1181,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             if (!this.isEmpty() && (!modifyingParameterList.isEmpty()))
             {
@@ -1196,7 +1196,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             completeRecursive(this, (IParameterListBase) completingParameterList);
         }
@@ -1256,8 +1256,8 @@ namespace dramevel.ip.bi.@base.parameter.impl
                 return parameterList;
             }
             parameterList.initialize();
-            pritatix.util.Collection entries = this.parameters.values();
-            pritatix.util.Iterator iterator2 = entries.iterator();
+            java.util.Collection entries = this.parameters.values();
+            java.util.Iterator iterator2 = entries.iterator();
             while (iterator2.hasNext())
             {
                 IParamterListEntry item = (IParamterListEntry) iterator2.next();
@@ -1307,7 +1307,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             int[] origIndices = this.getIndicesWithoutCopyingWithUpperCaseName(upperCaseParameterName);
             int length = origIndices.Length;
             int[] indices = new int[length];
-            pritatix.lang.System2.arraycopy(origIndices, 0, indices, 0, length);
+            java.lang.System2.arraycopy(origIndices, 0, indices, 0, length);
             return indices;
         }
 
@@ -1384,7 +1384,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
             {
                 return (string[]) EMPTY_STRING_ARRAY.Clone();
             }
-            pritatix.util.Set keys = this.parameters.keySet();
+            java.util.Set keys = this.parameters.keySet();
             return (string[]) keys.toArray(new string[keys.size()]);
         }
 
@@ -1454,9 +1454,9 @@ namespace dramevel.ip.bi.@base.parameter.impl
             }
             // Values follow the entry's parameter order and may include nulls for parameters
             // without a value.
-            pritatix.util.Collection paramterCollection = entry.getParameters();
-            pritatix.util.ArrayList paramterList = new pritatix.util.ArrayList(paramterCollection.size());
-            pritatix.util.Iterator iterator2 = paramterCollection.iterator();
+            java.util.Collection paramterCollection = entry.getParameters();
+            java.util.ArrayList paramterList = new java.util.ArrayList(paramterCollection.size());
+            java.util.Iterator iterator2 = paramterCollection.iterator();
             while (iterator2.hasNext())
             {
                 IParameter parameter = (IParameter) iterator2.next();
@@ -1481,10 +1481,10 @@ namespace dramevel.ip.bi.@base.parameter.impl
             {
                 return (string[]) EMPTY_STRING_ARRAY.Clone();
             }
-            pritatix.util.Collection paramterCollection = entry.getParameters();
+            java.util.Collection paramterCollection = entry.getParameters();
             string[] parameterValues = new string[paramterCollection.size()];
             int index = 0;
-            pritatix.util.Iterator iterator2 = paramterCollection.iterator();
+            java.util.Iterator iterator2 = paramterCollection.iterator();
             while (iterator2.hasNext())
             {
                 IParameter parameter = (IParameter) iterator2.next();
@@ -1510,10 +1510,10 @@ namespace dramevel.ip.bi.@base.parameter.impl
             {
                 return (int[]) EMPTY_INT_ARRAY.Clone();
             }
-            pritatix.util.Collection paramterCollection = entry.getParameters();
+            java.util.Collection paramterCollection = entry.getParameters();
             int[] parameterValues = new int[paramterCollection.size()];
             int index = 0;
-            pritatix.util.Iterator iterator2 = paramterCollection.iterator();
+            java.util.Iterator iterator2 = paramterCollection.iterator();
             while (iterator2.hasNext())
             {
                 IParameter parameter = (IParameter) iterator2.next();
@@ -1539,10 +1539,10 @@ namespace dramevel.ip.bi.@base.parameter.impl
             {
                 return (double[]) EMPTY_DOUBLE_ARRAY.Clone();
             }
-            pritatix.util.Collection paramterCollection = entry.getParameters();
+            java.util.Collection paramterCollection = entry.getParameters();
             double[] parameterValues = new double[paramterCollection.size()];
             int index = 0;
-            pritatix.util.Iterator iterator2 = paramterCollection.iterator();
+            java.util.Iterator iterator2 = paramterCollection.iterator();
             while (iterator2.hasNext())
             {
                 IParameter parameter = (IParameter) iterator2.next();
@@ -1568,10 +1568,10 @@ namespace dramevel.ip.bi.@base.parameter.impl
             {
                 return (bool[]) EMPTY_BOOLEAN_ARRAY.Clone();
             }
-            pritatix.util.Collection paramterCollection = entry.getParameters();
+            java.util.Collection paramterCollection = entry.getParameters();
             bool[] parameterValues = new bool[paramterCollection.size()];
             int index = 0;
-            pritatix.util.Iterator iterator2 = paramterCollection.iterator();
+            java.util.Iterator iterator2 = paramterCollection.iterator();
             while (iterator2.hasNext())
             {
                 IParameter parameter = (IParameter) iterator2.next();
@@ -1592,7 +1592,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
                 return 0;
             }
             int count = 0;
-            pritatix.util.Iterator iterator2 = this.parameters.values().iterator();
+            java.util.Iterator iterator2 = this.parameters.values().iterator();
             while (iterator2.hasNext())
             {
                 IParamterListEntry entry = (IParamterListEntry) iterator2.next();
@@ -1609,15 +1609,15 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             string name = parameter.getName();
             int index = this.getIndex(parameter);
             if (index == -1)
             {
-                string value = new pritatix.lang.StringBuilder("\n").append(this.ToString()).ToString();
+                string value = new java.lang.StringBuilder("\n").append(this.ToString()).ToString();
                 dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0008", new object[] {
+                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParameterList).TypeHandle), "ParameterList_0008", new object[] {
             name,
             value
          }));
@@ -1633,7 +1633,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             return this.remove(name, 0);
         }
@@ -1646,7 +1646,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             if (!this.isInitialized())
             {
@@ -1664,7 +1664,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
         {
             if (this.unmodifiable)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             this.reset();
         }
@@ -1713,9 +1713,9 @@ namespace dramevel.ip.bi.@base.parameter.impl
             0xa5, 0x9e, 0x66, 0x67, 0x65, 0x87, 0x69, 0x66, 
             0xe8, 0x3b, 0xe8, 0x48
          }), Signature("(Ljava/lang/String;)Ljava/util/ArrayList<Ljava/lang/String;>;")]
-        public virtual pritatix.util.ArrayList getPathsFor(string parameterName)
+        public virtual java.util.ArrayList getPathsFor(string parameterName)
         {
-            pritatix.util.ArrayList paths = new pritatix.util.ArrayList();
+            java.util.ArrayList paths = new java.util.ArrayList();
             ParameterEnumeration parameterList = this.getParameters();
             while (parameterList.hasMoreElements())
             {
@@ -1733,17 +1733,17 @@ namespace dramevel.ip.bi.@base.parameter.impl
             0xa5, 0xc2, 0x6b, 0xa2, 0x71, 0x7f, 3, 0x3f, 
             3, 0xa8
          }), Signature("()Ljava/util/Map<Ljava/lang/String;[I>;")]
-        public virtual pritatix.util.Map getIndices()
+        public virtual java.util.Map getIndices()
         {
             if (!this.isInitialized())
             {
                 return null;
             }
-            pritatix.util.HashMap copy = new pritatix.util.HashMap(this.parameters.size());
-            pritatix.util.Iterator iterator2 = this.parameters.entrySet().iterator();
+            java.util.HashMap copy = new java.util.HashMap(this.parameters.size());
+            java.util.Iterator iterator2 = this.parameters.entrySet().iterator();
             while (iterator2.hasNext())
             {
-                pritatix.util.MapEntry entry = (pritatix.util.MapEntry) iterator2.next();
+                java.util.MapEntry entry = (java.util.MapEntry) iterator2.next();
                 copy.put((string) entry.getKey(), ((IParamterListEntry) entry.getValue()).getIndexes());
             }
             return copy;
@@ -1751,7 +1751,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
 
         // These bridge methods return the interface's enumeration type. The explicit interface
         // implementations below route through them to the typed getParameters.
-        [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(1), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), NameSig("getParameters", "(Lbali.lang.String;)Ldramevel.ip.bi.base.parameter.ParameterEnumeration;")]
+        [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(1), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never), NameSig("getParameters", "(Ljava.lang.String;)Ldramevel.ip.bi.base.parameter.ParameterEnumeration;")]
         public virtual dramevel.ip.bi.@base.parameter.ParameterEnumeration getParametersBridge(string s)
         {
             return this.getParameters(s);

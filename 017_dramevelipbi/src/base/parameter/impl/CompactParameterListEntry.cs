@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 using dramevel.ip.bi.@base.parameter.impl;
 using dramevel.ip.bi.bics.persistence.views.impl;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.parameter.impl
 {
     [Implements(new string[] { "dramevel.ip.bi.base.parameter.IParamterListEntry" })]
-    public class CompactParameterListEntry : pritatix.lang.Object, IParamterListEntry
+    public class CompactParameterListEntry : java.lang.Object, IParamterListEntry
     {
         //
         // ctors

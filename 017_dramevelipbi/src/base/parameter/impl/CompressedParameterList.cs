@@ -2,8 +2,8 @@
 
 namespace dramevel.ip.bi.@base.parameter.impl
 {
-	using pritatix;
-	using pritatix.lang;
+	using java;
+	using java.lang;
 	using dramevel.ip.bi.util;
 	using IKVM.Attributes;
 

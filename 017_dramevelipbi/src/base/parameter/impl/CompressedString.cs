@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
     /// <summary>
     /// Keeps the text only in compressed form and decompresses it again on every getString call.
     /// </summary>
-    public class CompressedString : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.parameter.ICompressedString
+    public class CompressedString : global::java.lang.Object, global::dramevel.ip.bi.@base.parameter.ICompressedString
     {
         public CompressedString(string valueString)
         {

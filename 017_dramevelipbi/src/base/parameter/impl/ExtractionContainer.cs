@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.@base.parameter.impl {
 
     using System.Runtime.CompilerServices;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
 
     using IKVM.Attributes;
 

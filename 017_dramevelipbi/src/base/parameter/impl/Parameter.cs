@@ -1,11 +1,11 @@
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 using ikvm.@internal;
 using IKVM.Attributes;
 using ikvm.runtime;
@@ -876,7 +876,7 @@ namespace dramevel.ip.bi.@base.parameter.impl
 		}
 
 		[LineNumberTable(new byte[] { 163, 136, 103, 102, 135, 135 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// The text form comes from a copy placed into a new one-element list, so the list's

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.@base.parameter.impl{
     /// A URL parameter whose full name holds a parent path and an optional numeric index, e.g.
     /// "A.B.NAME_3".
     /// </summary>
-    public  class UrlParameter : pritatix.lang.Object
+    public  class UrlParameter : java.lang.Object
     {
   private int index;
 
@@ -66,15 +66,15 @@ namespace dramevel.ip.bi.@base.parameter.impl{
     this.modificationType = modificationType;
     this.pathValue = isPathValue;
     this.nameParts = new dramevel.ip.bi.util.OrderedStringStorage();
-    pritatix.util.StringTokenizer tokenizer;
+    java.util.StringTokenizer tokenizer;
     string token;
     int lastIndex;
     // An empty full name gives no name parts, which keeps getLevel at 0.
-    if (pritatix.lang.String.instancehelper_length(this.fullName) > 0)
+    if (java.lang.String.instancehelper_length(this.fullName) > 0)
     {
       // Consecutive separators give no empty tokens; the last token becomes the name and the rest
       // form the parent path.
-      tokenizer = new pritatix.util.StringTokenizer(fullName, childSeparator);
+      tokenizer = new java.util.StringTokenizer(fullName, childSeparator);
       while (tokenizer.hasMoreTokens())
       {
         token = tokenizer.nextToken();
@@ -92,15 +92,15 @@ namespace dramevel.ip.bi.@base.parameter.impl{
 
     // With separator "_", "NAME_3" gives index 3 and name "NAME"; a suffix that is not an integer
     // leaves the name unchanged and the index at 0.
-    int separatorPosition = pritatix.lang.String.instancehelper_lastIndexOf(this.name, indexSeparator);
+    int separatorPosition = java.lang.String.instancehelper_lastIndexOf(this.name, indexSeparator);
     if (separatorPosition != -1)
     {
-      string suffix = pritatix.lang.String.instancehelper_substring(this.name, separatorPosition + pritatix.lang.String.instancehelper_length(indexSeparator), pritatix.lang.String.instancehelper_length(this.name));
+      string suffix = java.lang.String.instancehelper_substring(this.name, separatorPosition + java.lang.String.instancehelper_length(indexSeparator), java.lang.String.instancehelper_length(this.name));
       if (dramevel.ip.bi.@base.parameter.impl.Parameter.isInt(suffix, 0))
       {
         this.index = dramevel.ip.bi.@base.parameter.impl.Parameter.stringToInt(suffix);
         // The end works out as separatorPosition only when the separator is one character long.
-        this.name = pritatix.lang.String.instancehelper_substring(this.name, 0, separatorPosition - pritatix.lang.String.instancehelper_length(indexSeparator) + 1);
+        this.name = java.lang.String.instancehelper_substring(this.name, 0, separatorPosition - java.lang.String.instancehelper_length(indexSeparator) + 1);
       }
 
     }
@@ -121,24 +121,24 @@ namespace dramevel.ip.bi.@base.parameter.impl{
 
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [IKVM.Attributes.LineNumberTable(new byte[]{160, 64, 159, 12, 107, 191, 7, 112, 191, 12, 107, 187})]
-  [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+  [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
   public override string ToString()
   {
     // Index 0, MERGE and non-path values are left out, so "NAME=v" is the plain form.
-    string result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(this.name)).append("=").append(this.value).ToString();
+    string result = new java.lang.StringBuilder(java.lang.String.valueOf(this.name)).append("=").append(this.value).ToString();
     if (this.index != 0)
     {
-      result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(result)).append(" - ").append(this.index).ToString();
+      result = new java.lang.StringBuilder(java.lang.String.valueOf(result)).append(" - ").append(this.index).ToString();
     }
 
     if ((object)this.modificationType != (object)dramevel.ip.bi.@base.parameter.ModificationType.MERGE)
     {
-      result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(result)).append(" - ").append(this.modificationType.ToString()).ToString();
+      result = new java.lang.StringBuilder(java.lang.String.valueOf(result)).append(" - ").append(this.modificationType.ToString()).ToString();
     }
 
     if (this.pathValue)
     {
-      result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(result)).append(" - path").ToString();
+      result = new java.lang.StringBuilder(java.lang.String.valueOf(result)).append(" - path").ToString();
     }
 
     return result;

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
 
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 	{
 		"dramevel.ip.bi.base.propertybag.IAttributeBag"
 	})]
-	public class AttributeBag : pritatix.lang.Object, IAttributeBag, IAttributeBagReader
+	public class AttributeBag : java.lang.Object, IAttributeBag, IAttributeBagReader
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Map<Ljava/lang/String;Ljava/lang/Object;>;")]
@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.@base.propertybag.impl
 			{
 				string name = (string)iterator.next();
 				// An empty prefix matches every key and clears the whole bag.
-				if (pritatix.lang.String.instancehelper_startsWith(name, prefix))
+				if (java.lang.String.instancehelper_startsWith(name, prefix))
 				{
 					arrayList.add(name);
 				}

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.parameter.impl;
 using dramevel.ip.bi.util;

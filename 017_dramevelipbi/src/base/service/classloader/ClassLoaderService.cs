@@ -1,6 +1,6 @@
 using System;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.service.classloader.impl;
 using dramevel.ip.bi.@base.service.impl;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.@base.service.classloader
     /// <summary>
     /// Static access to one shared PageObjectClassLoader, held in a ServiceSingleton.
     /// </summary>
-    public abstract class ClassLoaderService: pritatix.lang.Object
+    public abstract class ClassLoaderService: java.lang.Object
     {
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         [SignatureAttribute("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton<Lcom/sap/ip/bi/base/service/classloader/impl/PageObjectClassLoader;>;")]

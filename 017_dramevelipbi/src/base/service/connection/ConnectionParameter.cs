@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.service.connection
 	/// </summary>
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/base/service/connection/ConnectionParameter;>;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Public)]
-	public sealed class ConnectionParameter : global::pritatix.lang.Enum
+	public sealed class ConnectionParameter : global::java.lang.Enum
 	{
 		public static readonly ConnectionParameter CONNECTION_TYPE = new ConnectionParameter("CONNECTION_TYPE", 0);
 		public static readonly ConnectionParameter POLY_PROPERTIES = new ConnectionParameter("POLY_PROPERTIES", 1);
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.@base.service.connection
 					return parameter;
 				}
 			}
-			throw new global::pritatix.lang.IllegalArgumentException(name);
+			throw new global::java.lang.IllegalArgumentException(name);
 		}
 
 		/// <summary>
@@ -96,12 +96,12 @@ namespace dramevel.ip.bi.@base.service.connection
 		/// <summary>
 		/// The parameter as text, or null when it is not set or is no text.
 		/// </summary>
-		public string getValue(global::pritatix.util.Properties parameters)
+		public string getValue(global::java.util.Properties parameters)
 		{
 			return parameters == null ? null : parameters.getProperty(getName());
 		}
 
-		public object getValueObject(global::pritatix.util.Properties parameters)
+		public object getValueObject(global::java.util.Properties parameters)
 		{
 			return parameters == null ? null : parameters.get(getName());
 		}
@@ -109,16 +109,16 @@ namespace dramevel.ip.bi.@base.service.connection
 		/// <summary>
 		/// The parameter as text; a parameter that is not set gives the empty text.
 		/// </summary>
-		public string getValueNotNull(global::pritatix.util.Properties parameters)
+		public string getValueNotNull(global::java.util.Properties parameters)
 		{
 			string value = getValue(parameters);
 			return value == null ? "" : value;
 		}
 
-		public bool getBooleanValue(global::pritatix.util.Properties parameters, bool defaultValue)
+		public bool getBooleanValue(global::java.util.Properties parameters, bool defaultValue)
 		{
 			string value = getValue(parameters);
-			return value == null ? defaultValue : global::pritatix.lang.Boolean.parseBoolean(value);
+			return value == null ? defaultValue : global::java.lang.Boolean.parseBoolean(value);
 		}
 	}
 }

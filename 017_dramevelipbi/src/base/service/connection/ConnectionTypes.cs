@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.service.connection
 	/// <summary>
 	/// Short codes that identify the kind of connection received; compare them as exact strings.
 	/// </summary>
-	public class ConnectionTypes : pritatix.lang.Object
+	public class ConnectionTypes : java.lang.Object
 	{
 		/// <summary>
 		/// The received connection is HANA.

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 namespace dramevel.ip.bi.@base.service.connection {
     public interface ICallListener {
         /// <summary>

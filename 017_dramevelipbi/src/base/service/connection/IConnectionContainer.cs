@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.util;
 namespace dramevel.ip.bi.@base.service.connection {
     /// <summary>
     /// Tracks one backend connection, its calls and its liveness.

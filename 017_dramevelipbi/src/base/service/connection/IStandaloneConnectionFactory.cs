@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using System;
 
 namespace dramevel.ip.bi.@base.service.connection
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.service.connection
 
 	using ObjectType = dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.ObjectType;
 
-	using Properties = pritatix.util.Properties;
+	using Properties = java.util.Properties;
 
 	/// <summary>
 	/// <p>
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.@base.service.connection
 		/// <summary>
 		/// Creates a new instance of a bi plugin connection. </summary>
 		// throws ConnectionException
-		object createConnection(string s, pritatix.util.Properties p);
+		object createConnection(string s, java.util.Properties p);
 
 		/// <summary>
 		/// Variant of the deprecated prepareLandscapeSystem that reports a boolean result.

@@ -19,8 +19,8 @@ namespace dramevel.ip.bi.@base.service.connection
         /// Overloads accept a ready description or raw properties under an alias; the
         /// single-argument form takes the alias from the description.
         /// </summary>
-        void setSystem(string s, global::pritatix.util.Properties p);
-        void setSystems(global::pritatix.lang.Class c);
+        void setSystem(string s, global::java.util.Properties p);
+        void setSystems(global::java.lang.Class c);
         void removeSystem(string s);
         void clearSystems();
 

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.@base.service.connection
 
 		string getSystemText();
 
-		pritatix.util.Properties getParameters();
+		java.util.Properties getParameters();
 
 		bool isMasterSystem();
 	}

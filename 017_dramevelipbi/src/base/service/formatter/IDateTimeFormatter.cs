@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.@base.service.formatter
 	/// </summary>
 	public interface IDateTimeFormatter : IFormatter
 	{
-		string format(pritatix.util.Date date);
+		string format(java.util.Date date);
 
-		pritatix.util.Date parse(string date);
+		java.util.Date parse(string date);
 	}
 }

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.@base.service.formatter
 
 		string getDateTimeFormatMask();
 
-		pritatix.util.Locale getLocale();
+		java.util.Locale getLocale();
 
 		char getNumberDecimalSymbol();
 
@@ -17,13 +17,13 @@ namespace dramevel.ip.bi.@base.service.formatter
 
 		string getTimeFormatMask();
 
-		pritatix.util.TimeZone getTimeZone();
+		java.util.TimeZone getTimeZone();
 
 		void setDateFormatMask(string dateFormatMask);
 
 		void setDateTimeFormatMask(string dateTimeFormatMask);
 
-		void setLocale(pritatix.util.Locale locale);
+		void setLocale(java.util.Locale locale);
 
 		void setNumberDecimalSymbol(char decimalSymbol);
 
@@ -31,6 +31,6 @@ namespace dramevel.ip.bi.@base.service.formatter
 
 		void setTimeFormatMask(string timeFormatMask);
 
-		void setTimeZone(pritatix.util.TimeZone timeZone);
+		void setTimeZone(java.util.TimeZone timeZone);
 	}
 }

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.service.formatter
 	/// <summary>
 	/// This extends Exception, so callers must declare or catch it.
 	/// </summary>
-	public class ParseException : pritatix.lang.Exception
+	public class ParseException : java.lang.Exception
 	{
 		private const long serialVersionUID = -5038290226872121007L;
 

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.service.localization
 	/// </summary>
 	public interface ILocalizableText
 	{
-		string format(pritatix.util.Locale locale);
+		string format(java.util.Locale locale);
 
 		string getId();
 	}

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.service.localization 
 {
@@ -29,14 +29,14 @@ namespace dramevel.ip.bi.@base.service.localization
 		/// the current Locale, e.g. for ownerClass & key, or for the default
 		/// Locale.
 		/// </returns>
-		System.String getLocalizedString(pritatix.lang.Class ownerClass, System.String key);
+		System.String getLocalizedString(java.lang.Class ownerClass, System.String key);
 		
 		/// <summary> Constructs an instance of LocalizableText using one passed
 		/// message string and a message objects array.
 		/// </summary>
 		/// <seealso cref="#getLocalizedString(Class, String, Object[])">
 		/// </seealso>
-		ILocalizableText getLocalizableText(pritatix.lang.Class ownerClass,System.String key,Object[] arguments);
+		ILocalizableText getLocalizableText(java.lang.Class ownerClass,System.String key,Object[] arguments);
 		
 		/// <summary> Returns the Locale used for the retrieval of
 		/// messages and formats.
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.@base.service.localization
 		/// <returns> the Locale used for the retrieval of
 		/// messages and formats.
 		/// </returns>
-		pritatix.util.Locale getLocale();
+		java.util.Locale getLocale();
 		
 		/// <summary> Constructs an instance of LocalizableText using one passed
 		/// message string and no message objects array.
@@ -60,20 +60,20 @@ namespace dramevel.ip.bi.@base.service.localization
 		/// <seealso cref="LocalizableText">
 		/// 
 		/// </seealso>
-		ILocalizableText getLocalizableText(pritatix.lang.Class ownerClass, System.String key);
+		ILocalizableText getLocalizableText(java.lang.Class ownerClass, System.String key);
 		
 		/// <summary> See getLocalizedString(Class, String), but hard-codes the localization to be based on a specific locale, not the default locale.
 		/// </summary>
-		System.String getLocalizedString(pritatix.lang.Class ownerClass, System.String key, pritatix.util.Locale locale);
+		System.String getLocalizedString(java.lang.Class ownerClass, System.String key, java.util.Locale locale);
 		
 		/// <summary> See getLocalizedString(Class, String, Object[]), but hard-codes the localization to be based on a specific locale, not the default locale.
 		/// </summary>
-		System.String getLocalizedString(pritatix.lang.Class ownerClass, System.String key, Object[] arguments, pritatix.util.Locale locale);
+		System.String getLocalizedString(java.lang.Class ownerClass, System.String key, Object[] arguments, java.util.Locale locale);
 		
 		/// <summary> See getLocalizedString(Class, String, locale), but passes an object array to the underlying java.text.MessageFormat,
 		/// which enables parameterized messages.
 		/// </summary>
-		System.String getLocalizedString(pritatix.lang.Class ownerClass, System.String key, Object[] arguments);
+		System.String getLocalizedString(java.lang.Class ownerClass, System.String key, Object[] arguments);
 		
 		/// <summary> Default resource bundle containing all application messages. </summary>
 		public const System.String DEFAULT_BUNDLE = "localization";

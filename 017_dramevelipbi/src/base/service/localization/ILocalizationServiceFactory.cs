@@ -5,6 +5,6 @@ namespace dramevel.ip.bi.@base.service.localization
 	/// </summary>
 	public interface ILocalizationServiceFactory : dramevel.ip.bi.@base.service.ICoreService
 	{
-		ILocalization getLocalization(pritatix.util.Locale locale);
+		ILocalization getLocalization(java.util.Locale locale);
 	}
 }

@@ -17,16 +17,16 @@ namespace dramevel.ip.bi.@base.service.localization
 
 		internal static object monitorLock;
 
-		private static global::pritatix.util.Hashtable localizationBundlesCache;
+		private static global::java.util.Hashtable localizationBundlesCache;
 
-		private static global::pritatix.util.Map localizationPropertiesCache;
+		private static global::java.util.Map localizationPropertiesCache;
 
 		private static object BUNDLE_LOCK;
 
 		private static object BUNDLE_LOCK_PROPS;
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::pritatix.util.Locale locale;
+		private global::java.util.Locale locale;
 
 		protected internal static dramevel.ip.bi.@base.service.localization.ILocalizationServiceFactory factory;
 
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			39,
 			102
 		})]
-		public static global::dramevel.ip.bi.@base.service.localization.ILocalization getInstance(global::pritatix.util.Locale locale)
+		public static global::dramevel.ip.bi.@base.service.localization.ILocalization getInstance(global::java.util.Locale locale)
 		{
 			dramevel.ip.bi.@base.service.localization.ILocalizationServiceFactory localizationServiceFactory = dramevel.ip.bi.@base.service.localization.LocalizationService.getInstance();
 			return (localizationServiceFactory != null) ? localizationServiceFactory.getLocalization(locale) : null;
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			13,
 			70
 		})]
-		private static global::pritatix.util.ResourceBundle getBundle(global::pritatix.lang.Class forClass, global::pritatix.util.Locale locale)
+		private static global::java.util.ResourceBundle getBundle(global::java.lang.Class forClass, global::java.util.Locale locale)
 		{
 			// The cache key is the class name with its last dot-separated segment removed, plus
 			// the locale, so every class in one package shares one bundle per locale. Example:
@@ -98,9 +98,9 @@ namespace dramevel.ip.bi.@base.service.localization
 			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailableNoMemoryCheck(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.@base.service.localization.LocalizationService).TypeHandle));
 			// A name without a dot is used whole, so the bundle base name becomes
 			// "<name>.localization".
-			if (pritatix.lang.String.instancehelper_indexOf(name, 46) > -1)
+			if (java.lang.String.instancehelper_indexOf(name, 46) > -1)
 			{
-				name = pritatix.lang.String.instancehelper_substring(name, 0, pritatix.lang.String.instancehelper_lastIndexOf(name, 46));
+				name = java.lang.String.instancehelper_substring(name, 0, java.lang.String.instancehelper_lastIndexOf(name, 46));
 			}
 			biStringBuilder.append(name);
 			biStringBuilder.append(locale);
@@ -112,12 +112,12 @@ namespace dramevel.ip.bi.@base.service.localization
 			{
 				if (localizationBundlesCache.containsKey(cacheKey))
 				{
-					return (global::pritatix.util.ResourceBundle)localizationBundlesCache.get(cacheKey);
+					return (global::java.util.ResourceBundle)localizationBundlesCache.get(cacheKey);
 				}
 			}
 			// If no bundle exists for the base name, this throws MissingResourceException, and the
 			// public getLocalizedString overloads turn that into the properties-file fallback.
-			global::pritatix.util.ResourceBundle bundle = global::pritatix.util.ResourceBundle.getBundle(new global::pritatix.lang.StringBuilder().append(name).append(".localization").ToString(), locale, forClass.getClassLoader());
+			global::java.util.ResourceBundle bundle = global::java.util.ResourceBundle.getBundle(new global::java.lang.StringBuilder().append(name).append(".localization").ToString(), locale, forClass.getClassLoader());
 			lock (BUNDLE_LOCK)
 			{
 				// This is checked again under the lock because another thread may have stored the
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			102,
 			134
 		})]
-		private string readTextFromBundle(string key, global::pritatix.util.ResourceBundle bundle)
+		private string readTextFromBundle(string key, global::java.util.ResourceBundle bundle)
 		{
 			// A null bundle yields an empty string rather than the fallback text.
 			if (bundle == null)
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			106,
 			131
 		})]
-		public static string getFallbackLocalization(global::pritatix.lang.Class classForLocalization, string key, object[] arguments, global::pritatix.util.Locale locale)
+		public static string getFallbackLocalization(global::java.lang.Class classForLocalization, string key, object[] arguments, global::java.util.Locale locale)
 		{
 			// A null argument array is replaced by an empty one, so the formatting branch below
 			// always runs. A text without placeholders still passes through MessageFormat, which
@@ -223,9 +223,9 @@ namespace dramevel.ip.bi.@base.service.localization
 			// null" part comes from appending a null reference.
 			if (key == null)
 			{
-				return new global::pritatix.lang.StringBuilder().append("MissingResource key for ").append(classForLocalization).append(", key: ").append(key).append(", locale: ").append(locale.ToString()).ToString();
+				return new global::java.lang.StringBuilder().append("MissingResource key for ").append(classForLocalization).append(", key: ").append(key).append(", locale: ").append(locale.ToString()).ToString();
 			}
-			global::pritatix.util.Properties properties = null;
+			global::java.util.Properties properties = null;
 			// Fallback properties are cached per package name. The file is resolved relative to
 			// the class, so classes in one package share one cache entry.
 			string name = classForLocalization.getPackage().getName();
@@ -236,11 +236,11 @@ namespace dramevel.ip.bi.@base.service.localization
 				// cached for it.
 				if (localizationPropertiesCache.containsKey(name))
 				{
-					properties = (global::pritatix.util.Properties)localizationPropertiesCache.get(name);
+					properties = (global::java.util.Properties)localizationPropertiesCache.get(name);
 				}
 				if (properties == null)
 				{
-					global::pritatix.io.InputStream inputStream = null;
+					global::java.io.InputStream inputStream = null;
 					try
 					{
 						// Any exception while opening the resource is ignored and treated the same
@@ -250,7 +250,7 @@ namespace dramevel.ip.bi.@base.service.localization
 					catch (global::System.Exception)
 					{
 					}
-					properties = new global::pritatix.util.Properties();
+					properties = new global::java.util.Properties();
 					if (inputStream != null)
 					{
 						try
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.@base.service.localization
 							// and that partial set is then cached.
 							properties.load(inputStream);
 						}
-						catch (global::pritatix.io.IOException)
+						catch (global::java.io.IOException)
 						{
 						}
 						finally
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.@base.service.localization
 							{
 								inputStream.close();
 							}
-							catch (global::pritatix.io.IOException)
+							catch (global::java.io.IOException)
 							{
 							}
 						}
@@ -285,25 +285,25 @@ namespace dramevel.ip.bi.@base.service.localization
 			// sentinel for "not found", so a stored value equal to "-N/A-" also counts as missing.
 			string key2 = dramevel.ip.bi.@base.service.localization.LocalizationService.createPlatformDependentKey(key);
 			string localizedText = properties.getProperty(key2, "-N/A-");
-			if (localizedText == null || pritatix.lang.String.instancehelper_equals(localizedText, "-N/A-"))
+			if (localizedText == null || java.lang.String.instancehelper_equals(localizedText, "-N/A-"))
 			{
 				localizedText = properties.getProperty(key, "-N/A-");
 			}
-			if (localizedText == null || pritatix.lang.String.instancehelper_equals(localizedText, "-N/A-"))
+			if (localizedText == null || java.lang.String.instancehelper_equals(localizedText, "-N/A-"))
 			{
 				// An unresolved key returns a readable "MissingResource" text instead of throwing,
 				// so callers always get a non-null string.
-				return new global::pritatix.lang.StringBuilder().append("MissingResource for ").append(classForLocalization).append(", key: ").append(key).append(", locale: ").append(locale.ToString()).ToString();
+				return new global::java.lang.StringBuilder().append("MissingResource for ").append(classForLocalization).append(", key: ").append(key).append(", locale: ").append(locale.ToString()).ToString();
 			}
 			if (arguments != null)
 			{
-				string result = global::pritatix.text.MessageFormat.format(localizedText, arguments);
+				string result = global::java.text.MessageFormat.format(localizedText, arguments);
 				return result;
 			}
 			return localizedText;
 		}
 
-		public virtual global::pritatix.util.Locale getLocale()
+		public virtual global::java.util.Locale getLocale()
 		{
 			return this.locale;
 		}
@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			114,
 			130
 		})]
-		public static string checkForPlatformDependentText(global::pritatix.util.ResourceBundle bund, string key)
+		public static string checkForPlatformDependentText(global::java.util.ResourceBundle bund, string key)
 		{
 			// Returns the key to read, not the text. The suffixed key wins only if the bundle has
 			// it, and a null bundle always gives the plain key.
@@ -353,11 +353,11 @@ namespace dramevel.ip.bi.@base.service.localization
 			}
 			// With no platform, or a null or empty suffix, the key is returned unchanged. Example:
 			// key "title" with suffix "_m" becomes "title_m".
-			if (platform == null || platform.getLocalizationKeySuffix() == null || pritatix.lang.String.instancehelper_equals(platform.getLocalizationKeySuffix(), ""))
+			if (platform == null || platform.getLocalizationKeySuffix() == null || java.lang.String.instancehelper_equals(platform.getLocalizationKeySuffix(), ""))
 			{
 				return key;
 			}
-			string result = new global::pritatix.lang.StringBuilder().append(key).append(platform.getLocalizationKeySuffix()).ToString();
+			string result = new global::java.lang.StringBuilder().append(key).append(platform.getLocalizationKeySuffix()).ToString();
 			return result;
 		}
 
@@ -383,10 +383,10 @@ namespace dramevel.ip.bi.@base.service.localization
 			platform = null;
 			SINGLETON = new dramevel.ip.bi.@base.service.impl.ServiceSingleton(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.service.localization.ILocalizationServiceFactory).TypeHandle));
 			monitorLock = SINGLETON.getMonitorLock();
-			localizationBundlesCache = new global::pritatix.util.Hashtable(1000);
-			localizationPropertiesCache = new global::pritatix.util.HashMap(1000);
-			BUNDLE_LOCK = new global::pritatix.lang.Object();
-			BUNDLE_LOCK_PROPS = new global::pritatix.lang.Object();
+			localizationBundlesCache = new global::java.util.Hashtable(1000);
+			localizationPropertiesCache = new global::java.util.HashMap(1000);
+			BUNDLE_LOCK = new global::java.lang.Object();
+			BUNDLE_LOCK_PROPS = new global::java.lang.Object();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -436,7 +436,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			104,
 			103
 		})]
-		protected internal LocalizationService(global::pritatix.util.Locale locale)
+		protected internal LocalizationService(global::java.util.Locale locale)
 		{
 			this.locale = locale;
 		}
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			17,
 			97
 		})]
-		public virtual string getLocalizedString(global::pritatix.lang.Class classForLocalization, string key, global::pritatix.util.Locale locale)
+		public virtual string getLocalizedString(global::java.lang.Class classForLocalization, string key, global::java.util.Locale locale)
 		{
 			// If the bundle lookup fails, the fallback uses the locale passed in. The locale-less
 			// overloads instead fall back with Locale.ENGLISH, which appears only in the
@@ -459,10 +459,10 @@ namespace dramevel.ip.bi.@base.service.localization
 			string result;
 			try
 			{
-				global::pritatix.util.ResourceBundle bundle = dramevel.ip.bi.@base.service.localization.LocalizationService.getBundle(classForLocalization, locale);
+				global::java.util.ResourceBundle bundle = dramevel.ip.bi.@base.service.localization.LocalizationService.getBundle(classForLocalization, locale);
 				result = readTextFromBundle(key, bundle);
 			}
-			catch (global::pritatix.util.MissingResourceException)
+			catch (global::java.util.MissingResourceException)
 			{
 				return dramevel.ip.bi.@base.service.localization.LocalizationService.getFallbackLocalization(classForLocalization, key, null, locale);
 			}
@@ -480,17 +480,17 @@ namespace dramevel.ip.bi.@base.service.localization
 			23,
 			97
 		})]
-		public virtual string getLocalizedString(global::pritatix.lang.Class classForLocalization, string key, object[] arguments, global::pritatix.util.Locale locale)
+		public virtual string getLocalizedString(global::java.lang.Class classForLocalization, string key, object[] arguments, global::java.util.Locale locale)
 		{
 			string result;
 			try
 			{
-				global::pritatix.util.ResourceBundle bundle = dramevel.ip.bi.@base.service.localization.LocalizationService.getBundle(classForLocalization, locale);
+				global::java.util.ResourceBundle bundle = dramevel.ip.bi.@base.service.localization.LocalizationService.getBundle(classForLocalization, locale);
 				// The bundle text is formatted with the caller's arguments. A null arguments array
 				// reaches MessageFormat here unchanged, unlike in the fallback path.
-				result = global::pritatix.text.MessageFormat.format(readTextFromBundle(key, bundle), arguments);
+				result = global::java.text.MessageFormat.format(readTextFromBundle(key, bundle), arguments);
 			}
-			catch (global::pritatix.util.MissingResourceException)
+			catch (global::java.util.MissingResourceException)
 			{
 				return dramevel.ip.bi.@base.service.localization.LocalizationService.getFallbackLocalization(classForLocalization, key, arguments, locale);
 			}
@@ -508,17 +508,17 @@ namespace dramevel.ip.bi.@base.service.localization
 			17,
 			97
 		})]
-		public virtual string getLocalizedString(global::pritatix.lang.Class classForLocalization, string key)
+		public virtual string getLocalizedString(global::java.lang.Class classForLocalization, string key)
 		{
 			string result;
 			try
 			{
-				global::pritatix.util.ResourceBundle bundle = dramevel.ip.bi.@base.service.localization.LocalizationService.getBundle(classForLocalization, getLocale());
+				global::java.util.ResourceBundle bundle = dramevel.ip.bi.@base.service.localization.LocalizationService.getBundle(classForLocalization, getLocale());
 				result = readTextFromBundle(key, bundle);
 			}
-			catch (global::pritatix.util.MissingResourceException)
+			catch (global::java.util.MissingResourceException)
 			{
-				return dramevel.ip.bi.@base.service.localization.LocalizationService.getFallbackLocalization(classForLocalization, key, null, global::pritatix.util.Locale.ENGLISH);
+				return dramevel.ip.bi.@base.service.localization.LocalizationService.getFallbackLocalization(classForLocalization, key, null, global::java.util.Locale.ENGLISH);
 			}
 			return result;
 		}
@@ -534,31 +534,31 @@ namespace dramevel.ip.bi.@base.service.localization
 			23,
 			97
 		})]
-		public virtual string getLocalizedString(global::pritatix.lang.Class classForLocalization, string key, object[] arguments)
+		public virtual string getLocalizedString(global::java.lang.Class classForLocalization, string key, object[] arguments)
 		{
 			string result;
 			try
 			{
-				global::pritatix.util.ResourceBundle bundle = dramevel.ip.bi.@base.service.localization.LocalizationService.getBundle(classForLocalization, getLocale());
-				result = global::pritatix.text.MessageFormat.format(readTextFromBundle(key, bundle), arguments);
+				global::java.util.ResourceBundle bundle = dramevel.ip.bi.@base.service.localization.LocalizationService.getBundle(classForLocalization, getLocale());
+				result = global::java.text.MessageFormat.format(readTextFromBundle(key, bundle), arguments);
 			}
-			catch (global::pritatix.util.MissingResourceException)
+			catch (global::java.util.MissingResourceException)
 			{
-				return dramevel.ip.bi.@base.service.localization.LocalizationService.getFallbackLocalization(classForLocalization, key, arguments, global::pritatix.util.Locale.ENGLISH);
+				return dramevel.ip.bi.@base.service.localization.LocalizationService.getFallbackLocalization(classForLocalization, key, arguments, global::java.util.Locale.ENGLISH);
 			}
 			return result;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(263)]
-		public virtual global::dramevel.ip.bi.@base.service.localization.ILocalizableText getLocalizableText(global::pritatix.lang.Class classForLocalization, string key)
+		public virtual global::dramevel.ip.bi.@base.service.localization.ILocalizableText getLocalizableText(global::java.lang.Class classForLocalization, string key)
 		{
 			return new dramevel.ip.bi.@base.service.localization.LocalizationService.LocalizableText(this, classForLocalization, key, null);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(268)]
-		public virtual global::dramevel.ip.bi.@base.service.localization.ILocalizableText getLocalizableText(global::pritatix.lang.Class classForLocalization, string key, object[] arguments)
+		public virtual global::dramevel.ip.bi.@base.service.localization.ILocalizableText getLocalizableText(global::java.lang.Class classForLocalization, string key, object[] arguments)
 		{
 			return new dramevel.ip.bi.@base.service.localization.LocalizationService.LocalizableText(this, classForLocalization, key, arguments);
 		}
@@ -568,13 +568,13 @@ namespace dramevel.ip.bi.@base.service.localization
 		/// when format is called. The text is therefore looked up again on every call.
 		/// </summary>
 		[global::IKVM.Attributes.SourceFile("LocalizationService.java")]
-		internal sealed class LocalizableText : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.service.localization.ILocalizableText
+		internal sealed class LocalizableText : global::java.lang.Object, global::dramevel.ip.bi.@base.service.localization.ILocalizableText
 		{
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
 			internal dramevel.ip.bi.@base.service.localization.LocalizationService service;
 
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private global::pritatix.lang.Class classForLocalization;
+			private global::java.lang.Class classForLocalization;
 
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 			private string key;
@@ -592,7 +592,7 @@ namespace dramevel.ip.bi.@base.service.localization
 				103,
 				104
 			})]
-			internal LocalizableText(dramevel.ip.bi.@base.service.localization.LocalizationService service, global::pritatix.lang.Class classForLocalization, string key, object[] arguments)
+			internal LocalizableText(dramevel.ip.bi.@base.service.localization.LocalizationService service, global::java.lang.Class classForLocalization, string key, object[] arguments)
 			{
 				this.service = service;
 				this.classForLocalization = classForLocalization;
@@ -612,7 +612,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			{
 				"dramevel.ip.bi.base.service.localization.LocalizationException"
 			})]
-			public string format(global::pritatix.util.Locale locale)
+			public string format(global::java.util.Locale locale)
 			{
 				// A null arguments array selects the overload that does no MessageFormat
 				// processing, so literal quotes and braces are returned as stored.
@@ -629,7 +629,7 @@ namespace dramevel.ip.bi.@base.service.localization
 			{
 				// The identifier joins the class's string form and the key with "-"; it does not
 				// include the arguments.
-				return new global::pritatix.lang.StringBuilder().append(classForLocalization).append("-").append(key).ToString();
+				return new global::java.lang.StringBuilder().append(classForLocalization).append("-").append(key).ToString();
 			}
 		}
 	}

@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.@base.service.logging {
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.@base.service.localization;
-    using pritatix;
+    using java;
     using dramevel.ip.bi.@base.exception;
-    using pritatix.lang;
+    using java.lang;
     using IKVM.Attributes;
     
     
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.@base.service.logging {
     /// Thin logging wrapper. Every message is passed as the single argument of the PLAIN_TEXT text
     /// of BIBaseException, localized in English, so the message appears unchanged.
     /// </summary>
-    public class BILogger : pritatix.lang.Object {
+    public class BILogger : java.lang.Object {
         
         private dramevel.ip.bi.@base.service.logging.ILocation loggingService;
         
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(21)]
-        public static BILogger getLogger(pritatix.lang.Class clazz) {
+        public static BILogger getLogger(java.lang.Class clazz) {
             return new dramevel.ip.bi.@base.service.logging.BILogger(clazz);
         }
         
@@ -82,12 +82,12 @@ namespace dramevel.ip.bi.@base.service.logging {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {
                 159, 157, 104, 113, 112})]
-        public BILogger(pritatix.lang.Class clazz) : 
+        public BILogger(java.lang.Class clazz) : 
                 base() {
             // The location is bound to the given class, so messages are attributed to that class;
             // the localization service is fixed to English regardless of the user's locale.
             this.loggingService = LoggingService.getInstance().getLocation(clazz);
-            this.localizationService = LocalizationService.getInstance(pritatix.util.Locale.ENGLISH);
+            this.localizationService = LocalizationService.getInstance(java.util.Locale.ENGLISH);
         }
         
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {
                 159, 175, 127, 21, 109})]
-        public virtual void debug(string messageToLog, pritatix.lang.Exception e) {
+        public virtual void debug(string messageToLog, java.lang.Exception e) {
             this.loggingService.log(Severity.DEBUG, this.localizationService.getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseException).TypeHandle), "PLAIN_TEXT", new object[] {
                             messageToLog}));
             // The exception is passed to the location separately after the message, so it is
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {
                 159, 180, 108})]
-        public virtual void error(pritatix.lang.Exception e) {
+        public virtual void error(java.lang.Exception e) {
             // Only the exception is recorded, through catching rather than throwing, with no
             // message text.
             this.loggingService.catching(e);
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {
                 159, 188, 127, 21, 109})]
-        public virtual void error(string messageToLog, pritatix.lang.Exception e) {
+        public virtual void error(string messageToLog, java.lang.Exception e) {
             this.loggingService.log(Severity.ERROR, this.localizationService.getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseException).TypeHandle), "PLAIN_TEXT", new object[] {
                             messageToLog}));
             this.loggingService.throwing(e);
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {
                 5, 127, 21, 109})]
-        public virtual void info(string messageToLog, pritatix.lang.Exception e) {
+        public virtual void info(string messageToLog, java.lang.Exception e) {
             this.loggingService.log(Severity.INFO, this.localizationService.getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseException).TypeHandle), "PLAIN_TEXT", new object[] {
                             messageToLog}));
             this.loggingService.throwing(e);
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {
                 22, 127, 21, 109})]
-        public virtual void warn(string messageToLog, pritatix.lang.Exception e) {
+        public virtual void warn(string messageToLog, java.lang.Exception e) {
             this.loggingService.log(Severity.WARNING, this.localizationService.getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseException).TypeHandle), "PLAIN_TEXT", new object[] {
                             messageToLog}));
             this.loggingService.throwing(e);
@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {
                 53, 107, 127, 21, 141})]
-        public virtual void logCallStack(string messageToLog, pritatix.lang.Exception e) {
+        public virtual void logCallStack(string messageToLog, java.lang.Exception e) {
             // Both the message and the exception are logged only when INFO is active; when it is
             // off the exception is not recorded at all.
             if (this.isInfoEnabled()) {
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {
                 94, 107, 127, 21, 173})]
-        public virtual void logData(string messageToLog, pritatix.lang.Exception e) {
+        public virtual void logData(string messageToLog, java.lang.Exception e) {
             // Both the message and the exception are logged only when DEBUG is active.
             if (this.isDebugEnabled()) {
                 this.loggingService.log(Severity.DEBUG, this.localizationService.getLocalizableText(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.exception.BIBaseException).TypeHandle), "PLAIN_TEXT", new object[] {

@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.service.logging
@@ -9,15 +9,15 @@ namespace dramevel.ip.bi.@base.service.logging
 	/// Enumerates logging categories and also answers size and contains questions about the whole
 	/// collection.
 	/// </summary>
-	public class CategoryEnumeration : global::pritatix.lang.Object
+	public class CategoryEnumeration : global::java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/base/service/logging/ICategory;>;")]
-		private pritatix.util.Collection collection;
+		private java.util.Collection collection;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Iterator<Lcom/sap/ip/bi/base/service/logging/ICategory;>;")]
-		private pritatix.util.Iterator iterator;
+		private java.util.Iterator iterator;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.@base.service.logging
 			113
 		})]
 		[Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/base/service/logging/ICategory;>;)V")]
-		public CategoryEnumeration(pritatix.util.Collection collection)
+		public CategoryEnumeration(java.util.Collection collection)
 		{
 			this.collection = collection;
 			// The caller's collection is kept, not copied.

@@ -10,8 +10,8 @@ namespace dramevel.ip.bi.@base.service.logging
 	using dramevel.ip.bi.@base.exception;
 	using dramevel.ip.bi.util;
 
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 
 
 	/// <summary>
@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.@base.service.logging
 			return parts;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return categoryName;

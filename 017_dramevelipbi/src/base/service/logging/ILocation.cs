@@ -27,14 +27,14 @@ namespace dramevel.ip.bi.@base.service.logging
 
 		void log(Severity severity, ICategory category, ILocalizableText text);
 
-		string throwing(pritatix.lang.Exception throwable);
+		string throwing(java.lang.Exception throwable);
 
-		string throwing(Severity severity, ICategory category, pritatix.lang.Exception throwable);
+		string throwing(Severity severity, ICategory category, java.lang.Exception throwable);
 
-		void catching(pritatix.lang.Exception throwable);
+		void catching(java.lang.Exception throwable);
 
-		void catching(Severity severity, ICategory category, pritatix.lang.Exception throwable);
+		void catching(Severity severity, ICategory category, java.lang.Exception throwable);
 
-		pritatix.lang.Class getLocationClass();
+		java.lang.Class getLocationClass();
 	}
 }

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.service.logging {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.service.logging.ILogging" })]
     public abstract class LoggingService : CoreService, ILogging, ICoreService
     {
-        internal static pritatix.util.Locale hardWiredLocale;
+        internal static java.util.Locale hardWiredLocale;
         [IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton<Lcom/sap/ip/bi/base/service/logging/ILogging;>;")]
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private static ServiceSingleton SINGLETON;
@@ -14,18 +14,18 @@ namespace dramevel.ip.bi.@base.service.logging {
         private bool useCache;
         [IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/Class;Lcom/sap/ip/bi/base/service/logging/ILocation;>;")]
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-        private pritatix.util.Map locations;
+        private java.util.Map locations;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Lcom/sap/ip/bi/base/service/logging/CategoryName;Lcom/sap/ip/bi/base/service/logging/ICategory;>;")]
-        private pritatix.util.Map categories;
+        private java.util.Map categories;
 
         // Called with the lock released and possibly more than once for the same class under
         // contention, so implementations should tolerate building a duplicate.
-        protected internal abstract ILocation createLocation(pritatix.lang.Class classForLocation, pritatix.util.Locale locale);
+        protected internal abstract ILocation createLocation(java.lang.Class classForLocation, java.util.Locale locale);
 
         // Same contract as createLocation: may run concurrently for one name, and only the first
         // stored result is kept when caching is on.
-        protected internal abstract ICategory createCategory(CategoryName categoryName, pritatix.util.Locale locale);
+        protected internal abstract ICategory createCategory(CategoryName categoryName, java.util.Locale locale);
 
         [IKVM.Attributes.HideFromReflectionAttribute]
         public abstract void setDebugLevel(int debugLevel);
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.@base.service.logging {
             return (ILogging)dramevel.ip.bi.@base.service.logging.LoggingService.SINGLETON.getInstance();
         }
 
-        public static pritatix.util.Locale HARD_WIRED_LOGGING_LOCALE_IS_ENGLISH
+        public static java.util.Locale HARD_WIRED_LOGGING_LOCALE_IS_ENGLISH
         {
             [IKVM.Attributes.HideFromJavaAttribute]
             get
@@ -68,15 +68,15 @@ namespace dramevel.ip.bi.@base.service.logging {
             // for null instead of reading useCache.
             if (caching)
             {
-                this.locations = new pritatix.util.HashMap();
-                this.categories = new pritatix.util.HashMap();
+                this.locations = new java.util.HashMap();
+                this.categories = new java.util.HashMap();
                 return;
             }
             this.locations = null;
             this.categories = null;
         }
 
-        public pritatix.util.Locale getLocale()
+        public java.util.Locale getLocale()
         {
             // The locale is fixed to English for every instance, whatever the platform default; it
             // is passed to each create call.
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.@base.service.logging {
                 77, 104, 114, 130, 105
             })]
         [IKVM.Attributes.SignatureAttribute("<K:Ljava/lang/Object;V:Ljava/lang/Object;>(Ljava/util/Map<TK;TV;>;TK;TV;)TV;")]
-        private static object updateIfMissing(pritatix.util.Map m, object k, object pv)
+        private static object updateIfMissing(java.util.Map m, object k, object pv)
         {
             object existing = m.@get(k);
             // A stored null is a real entry: containsKey separates "mapped to null" from "absent",
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.@base.service.logging {
         {
             // Set in the static initializer, so the locale is ready before any instance or static
             // member uses it.
-            hardWiredLocale = pritatix.util.Locale.ENGLISH;
+            hardWiredLocale = java.util.Locale.ENGLISH;
             // One shared holder keyed to the ILogging type; getInstance, setInstance,
             // setInstanceIfNotSet and release all go through it.
             SINGLETON = new ServiceSingleton(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ILogging).TypeHandle));
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.@base.service.logging {
                 38, 107, 174, 109, 114, 119, 255, 14,
                 61, 255, 12, 71, 143, 110, 63, 29
             })]
-        public ILocation getLocation(pritatix.lang.Class classForLocation)
+        public ILocation getLocation(java.lang.Class classForLocation)
         {
             // A null map means caching is off: each call builds a fresh location and nothing is
             // locked or kept.
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.@base.service.logging {
                 // Two threads can miss the same class and both build a location; updateIfMissing
                 // keeps whichever was stored first and returns that one, so every caller for a
                 // class gets the same instance and the extra one is discarded.
-                var result = (ILocation)dramevel.ip.bi.@base.service.logging.LoggingService.updateIfMissing((pritatix.util.Map)this.locations, (object)classForLocation, (object)loc);
+                var result = (ILocation)dramevel.ip.bi.@base.service.logging.LoggingService.updateIfMissing((java.util.Map)this.locations, (object)classForLocation, (object)loc);
                 global::System.Threading.Monitor.Exit(storeLock);
                 return result;
             }
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.@base.service.logging {
             {
                 // Returns the cached category when another thread stored one meanwhile, not the
                 // value created just above.
-                var result = (ICategory)dramevel.ip.bi.@base.service.logging.LoggingService.updateIfMissing((pritatix.util.Map)this.categories, (object)categoryName, (object)value);
+                var result = (ICategory)dramevel.ip.bi.@base.service.logging.LoggingService.updateIfMissing((java.util.Map)this.categories, (object)categoryName, (object)value);
                 global::System.Threading.Monitor.Exit(storeLock);
                 return result;
             }

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.logging;
 using IKVM.Attributes;
 using ikvm.@internal;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.service.logging
 	
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/base/service/logging/Severity;>;")]
-	public sealed class Severity : pritatix.lang.Enum
+	public sealed class Severity : java.lang.Enum
 	{
 		internal static Severity fatal;
 		
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.@base.service.logging
 		{
 			// Matches by exact constant name, such as "WARNING"; a name with no matching constant
 			// is rejected by the base Enum lookup.
-			return (Severity)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Severity).TypeHandle), s);
+			return (Severity)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Severity).TypeHandle), s);
 		}
 		
 		public static Severity FATAL

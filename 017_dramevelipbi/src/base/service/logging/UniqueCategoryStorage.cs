@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.service.logging
 	/// follows the map, not insertion.
 	/// </summary>
 	[SourceFile("UniqueCategoryStorage.java")]
-	public class UniqueCategoryStorage : pritatix.lang.Object
+	public class UniqueCategoryStorage : java.lang.Object
 	{
 		[LineNumberTable((ushort)46)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.@base.service.logging
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/HashMap<Ljava/lang/Object;Lcom/sap/ip/bi/base/service/logging/ICategory;>;")]
-		private pritatix.util.HashMap categorys;
+		private java.util.HashMap categorys;
 
 		[LineNumberTable(new byte[] { 90, 152 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.@base.service.logging
 			// If the passed array is too small, toArray allocates a new one; the result is then
 			// cloned, so callers never hold the array the map filled.
 			categorys = (ICategory[])this.categorys.values().toArray(categorys);
-			return (ICategory[])pritatix.lang.Object.instancehelper_clone(categorys);
+			return (ICategory[])java.lang.Object.instancehelper_clone(categorys);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.@base.service.logging
 		{
 			// The map has no thread synchronisation; callers sharing an instance must coordinate
 			// access.
-			this.categorys = new pritatix.util.HashMap();
+			this.categorys = new java.util.HashMap();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.@base.service.logging
 		{
 			// initialSize is the expected number of entries; it is converted to a map capacity
 			// rather than used directly.
-			this.categorys = new pritatix.util.HashMap(dramevel.ip.bi.util.CollectionUtils.calculateHashMapSize(initialSize));
+			this.categorys = new java.util.HashMap(dramevel.ip.bi.util.CollectionUtils.calculateHashMapSize(initialSize));
 		}
 
 		[LineNumberTable((ushort)56)]
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.@base.service.logging
 		[Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/base/service/logging/ICategory;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable((ushort)96)]
-	    public virtual pritatix.util.Collection elements()
+	    public virtual java.util.Collection elements()
 		{
 			return this.categorys.values();
 		}
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.@base.service.logging
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable((ushort)105)]
 		[Signature("()Ljava/util/Collection<Ljava/lang/Object;>;")]
-	    public virtual pritatix.util.Collection keys()
+	    public virtual java.util.Collection keys()
 		{
 			return this.categorys.keySet();
 		}
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.@base.service.logging
 			// absent. Null keys are not checked.
 			if (category == null)
 			{
-				throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.NullPointerException("ICategory to store is null."));
+				throw java.lang.Throwable.__unmap((Exception)new java.lang.NullPointerException("ICategory to store is null."));
 			}
 			// Returns the category previously stored under the key, or null if the key was new.
 			return (ICategory)this.categorys.put(key, category);
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.@base.service.logging
 		{
 			// Entries from the other storage overwrite existing ones with equal keys; the other
 			// storage is left unchanged.
-			this.categorys.putAll((pritatix.util.Map)categoryStorage.categorys);
+			this.categorys.putAll((java.util.Map)categoryStorage.categorys);
 		}
 
 		[LineNumberTable(new byte[]
@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.@base.service.logging
 		        ICategory icategory = this.getElement(obj);
 		        // Matching uses equals, so every key holding an equal category is removed, not
 		        // only the first; returns false when nothing matched.
-		        if (pritatix.lang.Object.instancehelper_equals(icategory, category))
+		        if (java.lang.Object.instancehelper_equals(icategory, category))
 		        {
 		            this.removeKey(obj);
 		            result = true;
@@ -250,7 +250,7 @@ namespace dramevel.ip.bi.@base.service.logging
 			this.categorys.clear();
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]
 		{
 			160,
@@ -274,9 +274,9 @@ namespace dramevel.ip.bi.@base.service.logging
 		{
 			// Entries are joined with the platform line separator and no trailing separator; an
 			// empty storage yields null, not an empty string.
-			string newline = pritatix.lang.System2.getProperty("line.separator");
+			string newline = java.lang.System2.getProperty("line.separator");
 			string str = null;
-			pritatix.util.Iterator iterator = this.categorys.keySet().iterator();
+			java.util.Iterator iterator = this.categorys.keySet().iterator();
 			while (iterator.hasNext())
 			{
 			    object k = iterator.next();
@@ -287,7 +287,7 @@ namespace dramevel.ip.bi.@base.service.logging
 			    }
 			    else
 			    {
-			        str = new pritatix.lang.StringBuilder().append(str).append(newline).append(catStr).ToString();
+			        str = new java.lang.StringBuilder().append(str).append(newline).append(catStr).ToString();
 			    }
 			}
 			return str;

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.util;
 
 namespace dramevel.ip.bi.@base.service.logging
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.@base.service.logging
 	 * variables are reassigned and all methods return a reference on this existing
 	 * instance.
 	 */
-	public class UniqueLocationStorage : pritatix.lang.Object {
+	public class UniqueLocationStorage : java.lang.Object {
 
 		/**
 		 * Holds the declared locations
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.@base.service.logging
 			// Null locations are rejected so that removeElements and ToString can call methods on
 			// every stored value without null checks.
 			if (location == null) {
-				throw( new pritatix.lang.NullPointerException("ILocation to store is null.") );
+				throw( new java.lang.NullPointerException("ILocation to store is null.") );
 			}
 			// A key already present is replaced and its former location returned; null keys are
 			// not rejected here.
@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.@base.service.logging
 		 * @return the string
 		 */
 		public override string ToString() {
-			string eol = pritatix.lang.System2.getProperty("line.separator");
+			string eol = java.lang.System2.getProperty("line.separator");
 			// An empty storage returns null rather than an empty string.
 			string result = null;
 			Set keys = locations.keySet();
@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.@base.service.logging
 				} else {
 					// Entries are joined with the platform line separator, in hash-map order
 					// rather than insertion order.
-					result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)result)).append(eol).append(strValue).ToString();
+					result = new java.lang.StringBuilder(java.lang.String.valueOf((object)result)).append(eol).append(strValue).ToString();
 				}
 			}
 			return result;

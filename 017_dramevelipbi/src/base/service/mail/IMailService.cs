@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.@base.service.mail
 {
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using HashMap = pritatix.util.HashMap;
+	using HashMap = java.util.HashMap;
 
 	using ICoreService = dramevel.ip.bi.@base.service.ICoreService;
 
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.@base.service.mail
 			/// constructor.
 			/// </summary>
 			[SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/service/mail/IMailService$Protocol;>;")]
-			private static pritatix.util.Map s_lookup;
+			private static java.util.Map s_lookup;
 
 			/// <summary>
 			/// Read through SMTP; set once by the static constructor and shared by all threads.

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.@base.service.objectfactory {
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.@base.service.session;
 
 	#region Attributes
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory {
         }
 
         [LineNumberTable(93)]
-        [MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+        [MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             // Rebuilds the "group.type" form, so create(name) and ToString round-trip for names
             // containing a dot.

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory
     public interface IObjectFactory : global::dramevel.ip.bi.@base.service.ICoreService
     {
         [global::IKVM.Attributes.SignatureAttribute("[Ljava/lang/Class<*>;")]
-        public static readonly global::pritatix.lang.Class[] EMPTY_CLASS_ARRAY = new global::pritatix.lang.Class[0];
+        public static readonly global::java.lang.Class[] EMPTY_CLASS_ARRAY = new global::java.lang.Class[0];
 
         // Shared empty arrays, usable as the argument and value arrays when a constructor takes no
         // arguments.
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory
         // values. They pair up by position, so they should have the same length.
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/lang/String;[Ljava/lang/Class<*>;[Ljava/lang/Object;)Ljava/lang/Objec" +
             "t;")]
-        object instantiateType(string s1, string s2, global::pritatix.lang.Class[] carr, object[] oarr);
+        object instantiateType(string s1, string s2, global::java.lang.Class[] carr, object[] oarr);
 
         [global::System.Obsolete]
         object instantiateObject(string s);
@@ -39,15 +39,15 @@ namespace dramevel.ip.bi.@base.service.objectfactory
 
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;[Ljava/lang/Class<*>;[Ljava/lang/Object;)Ljava/lang/Object;")]
         [global::System.Obsolete]
-        object instantiateObject(string s, global::pritatix.lang.Class[] carr, object[] oarr);
+        object instantiateObject(string s, global::java.lang.Class[] carr, object[] oarr);
 
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/lang/String;[Ljava/lang/Class<*>;" +
             "[Ljava/lang/Object;)Ljava/lang/Object;")]
-        object instantiateObject(global::dramevel.ip.bi.@base.service.session.ISessionAnchor isa, string s, global::pritatix.lang.Class[] carr, object[] oarr);
+        object instantiateObject(global::dramevel.ip.bi.@base.service.session.ISessionAnchor isa, string s, global::java.lang.Class[] carr, object[] oarr);
 
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/lang/String;[Ljava/lang/Class<*>;" +
             "[Ljava/lang/Object;)Ljava/lang/Object;")]
-        object instantiateObjectIfPossible(global::dramevel.ip.bi.@base.service.session.ISessionAnchor isa, string s, global::pritatix.lang.Class[] carr, object[] oarr);
+        object instantiateObjectIfPossible(global::dramevel.ip.bi.@base.service.session.ISessionAnchor isa, string s, global::java.lang.Class[] carr, object[] oarr);
 
         object instantiateObject(global::dramevel.ip.bi.@base.service.session.ISessionAnchor isa, global::dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectDescription iod);
 
@@ -55,16 +55,16 @@ namespace dramevel.ip.bi.@base.service.objectfactory
 
         [global::IKVM.Attributes.SignatureAttribute("<A:Ljava/lang/Object;>(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/lang/Class<" +
             "+TA;>;)TA;")]
-        object instantiateObject(global::dramevel.ip.bi.@base.service.session.ISessionAnchor isa, global::pritatix.lang.Class c);
+        object instantiateObject(global::dramevel.ip.bi.@base.service.session.ISessionAnchor isa, global::java.lang.Class c);
 
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;)Ljava/lang/Class<*>;")]
-        global::pritatix.lang.Class getClass(string s);
+        global::java.lang.Class getClass(string s);
 
         // Unlike getClass, this declares ClassNotFoundException for a name that cannot be
         // resolved.
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;)Ljava/lang/Class<*>;")]
-        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "bali.lang.ClassNotFoundException" })]
-        global::pritatix.lang.Class getClassOrException(string s);
+        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "java.lang.ClassNotFoundException" })]
+        global::java.lang.Class getClassOrException(string s);
 
         global::dramevel.ip.bi.@base.parameter.IParameterList getGroup(string s);
 
@@ -78,13 +78,13 @@ namespace dramevel.ip.bi.@base.service.objectfactory
 
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/lang/String;)Ljava/util/Map<Ljava/lang/String;Ljava/lang/String" +
             ";>;")]
-        global::pritatix.util.Map getClassNames(string s1, string s2);
+        global::java.util.Map getClassNames(string s1, string s2);
 
         string getClassName(string s1, string s2, string s3);
 
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)Ljava/util/Map<Ljava/lang/String;" +
             "Ljava/lang/String;>;")]
-        global::pritatix.util.Map getClassNames(string s1, string s2, string s3);
+        global::java.util.Map getClassNames(string s1, string s2, string s3);
 
         // Listeners are registered and unregistered explicitly, so every registration needs a
         // matching unregister call.
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory
 
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/lang/String;)Ljava/util/List<Ljav" +
             "a/lang/Object;>;")]
-        global::pritatix.util.List instantiateObjectsForGroup(dramevel.ip.bi.@base.service.session.ISessionAnchor isa, string s);
+        global::java.util.List instantiateObjectsForGroup(dramevel.ip.bi.@base.service.session.ISessionAnchor isa, string s);
 
         [global::IKVM.Attributes.HideFromJavaAttribute()]
         public sealed class __Fields
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory
             /// <summary>
             /// Mirrors the shared empty arrays and holds the same instances.
             /// </summary>
-            public static readonly global::pritatix.lang.Class[] EMPTY_CLASS_ARRAY = global::dramevel.ip.bi.@base.service.objectfactory.IObjectFactory.EMPTY_CLASS_ARRAY;
+            public static readonly global::java.lang.Class[] EMPTY_CLASS_ARRAY = global::dramevel.ip.bi.@base.service.objectfactory.IObjectFactory.EMPTY_CLASS_ARRAY;
 
             public static readonly object[] EMPTY_OBJECT_ARRAY = global::dramevel.ip.bi.@base.service.objectfactory.IObjectFactory.EMPTY_OBJECT_ARRAY;
             

@@ -5,11 +5,11 @@ namespace dramevel.ip.bi.@base.service.objectfactory
 	/// </summary>
 	public interface IObjectFactoryBase : IObjectFactory
 	{
-		void addMappings(pritatix.util.Properties newMappings);
+		void addMappings(java.util.Properties newMappings);
 
-		void addMappings(pritatix.util.Properties newMappings, bool enforceOverwrite);
+		void addMappings(java.util.Properties newMappings, bool enforceOverwrite);
 
-		void removeMappings(pritatix.util.Properties mappings);
+		void removeMappings(java.util.Properties mappings);
 
 		dramevel.ip.bi.@base.bundle.IRegistrationActivator getRegistrationActivator();
 

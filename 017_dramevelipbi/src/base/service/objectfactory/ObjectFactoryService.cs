@@ -5,9 +5,9 @@ using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
 using dramevel.ip.bi.@base.service.session;
 using IKVM.Attributes;
-using List = pritatix.util.List;
-using Map = pritatix.util.Map;
-using Class = pritatix.lang.Class;
+using List = java.util.List;
+using Map = java.util.Map;
+using Class = java.lang.Class;
 using System;
 namespace dramevel.ip.bi.@base.service.objectfactory
 {
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory
         // Same as the two-string overload but also takes constructor parameter types and argument
         // values; the two arrays are expected to match in length and order.
         [HideFromReflectionAttribute]
-        public abstract Object instantiateType(System.String p0, System.String p1, pritatix.lang.Class[] p2, Object[] p3);
+        public abstract Object instantiateType(System.String p0, System.String p1, java.lang.Class[] p2, Object[] p3);
 
         /// <summary>* Returns a new instance of {@link Object} for the given
         /// * java object type name.

@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.@base.service.resource {
-    using pritatix;
+    using java;
 
 
     /// <summary>
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.@base.service.resource {
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable((ushort)31)]
         
-        internal FileReaderService_FIELD4(pritatix.lang.Class serviceClass) : base(serviceClass) {
+        internal FileReaderService_FIELD4(java.lang.Class serviceClass) : base(serviceClass) {
         }
     
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] {159, 134, 131, 109, 110, 113, 203, 176, 255, 6, 54})]

@@ -5,6 +5,6 @@ namespace dramevel.ip.bi.@base.service.resource
 	/// </summary>
 	public interface IBiResource
 	{
-		pritatix.net.URL getURL();
+		java.net.URL getURL();
 	}
 }

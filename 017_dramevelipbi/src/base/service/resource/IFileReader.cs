@@ -15,9 +15,9 @@ namespace dramevel.ip.bi.@base.service.resource
 
 		bool existsFolder(string folderName);
 
-		byte[] getFileContent(pritatix.lang.Class ownerClass, string fileName);
+		byte[] getFileContent(java.lang.Class ownerClass, string fileName);
 
-		bool existsFile(pritatix.lang.Class ownerClass, string fileName);
+		bool existsFile(java.lang.Class ownerClass, string fileName);
 
 		byte[] getMimeContent(string applicationName, string mimeName);
 
@@ -33,6 +33,6 @@ namespace dramevel.ip.bi.@base.service.resource
 
 		string getUrMimeRootPath();
 
-		pritatix.io.Reader getReader(string applicationName, string mimeName);
+		java.io.Reader getReader(string applicationName, string mimeName);
 	}
 }

@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.@base.service.resource
 			159, 174, 109
 		})]
 		
-		public ResourceException(global::pritatix.lang.Class classForExceptionAndLocalization, string key)
+		public ResourceException(global::java.lang.Class classForExceptionAndLocalization, string key)
 			: base(classForExceptionAndLocalization, key, CATEGORY_RESOURCE)
 		{
 			
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.@base.service.resource
 			159, 191, 110
 		})]
 		
-		public ResourceException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments)
+		public ResourceException(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments)
 			: base(classForExceptionAndLocalization, key, arguments, CATEGORY_RESOURCE)
 		{
 			
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.@base.service.resource
 
 		[LineNumberTable(14)]
 		
-		public ResourceException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, global::pritatix.lang.Exception rootCause)
+		public ResourceException(global::java.lang.Class classForExceptionAndLocalization, string key, global::java.lang.Exception rootCause)
 			: base(classForExceptionAndLocalization, key, rootCause, CATEGORY_RESOURCE)
 		{
 			
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.@base.service.resource
 		[LineNumberTable(32)]
 		[Signature("(Ljava/lang/Class<Lcom/sap/ip/bi/util/PropertiesUtils;>;Ljava/lang/String;[Ljava/lang/Object;Ljava/lang/Throwable;)V")]
 		
-		public ResourceException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::pritatix.lang.Exception rootCause)
+		public ResourceException(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::java.lang.Exception rootCause)
 			: base(classForExceptionAndLocalization, key, arguments, rootCause, CATEGORY_RESOURCE)
 		{
 			
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.@base.service.resource
 			47, 105
 		})]
 		
-		protected internal ResourceException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, CategoryName categoryName)
+		protected internal ResourceException(global::java.lang.Class classForExceptionAndLocalization, string key, CategoryName categoryName)
 			: base(classForExceptionAndLocalization, key, categoryName)
 		{
 			
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.@base.service.resource
 			65, 107
 		})]
 		
-		protected internal ResourceException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, CategoryName categoryName)
+		protected internal ResourceException(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, CategoryName categoryName)
 			: base(classForExceptionAndLocalization, key, arguments, categoryName)
 		{
 			
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.@base.service.resource
 			81, 107
 		})]
 		
-		protected internal ResourceException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, global::pritatix.lang.Exception rootCause, CategoryName categoryName)
+		protected internal ResourceException(global::java.lang.Class classForExceptionAndLocalization, string key, global::java.lang.Exception rootCause, CategoryName categoryName)
 			: base(classForExceptionAndLocalization, key, rootCause, categoryName)
 		{
 			
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.@base.service.resource
 			100, 109
 		})]
 		
-		protected internal ResourceException(global::pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::pritatix.lang.Exception rootCause, CategoryName categoryName)
+		protected internal ResourceException(global::java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, global::java.lang.Exception rootCause, CategoryName categoryName)
 			: base(classForExceptionAndLocalization, key, arguments, rootCause, categoryName)
 		{
 			

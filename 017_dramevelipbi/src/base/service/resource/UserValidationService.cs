@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.service.resource {
     /// Base for the user validation service. One process-wide instance is held in a
     /// ServiceSingleton keyed by the IUserValidationService type.
     /// </summary>
-    public abstract class UserValidationService : pritatix.lang.Object, dramevel.ip.bi.@base.service.resource.IUserValidationService {
+    public abstract class UserValidationService : java.lang.Object, dramevel.ip.bi.@base.service.resource.IUserValidationService {
         private static ServiceSingleton SINGLETON;
 
         public abstract void serviceShutdown();

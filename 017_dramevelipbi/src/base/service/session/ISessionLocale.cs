@@ -9,11 +9,11 @@ namespace dramevel.ip.bi.@base.service.session
 	/// </summary>
 	public interface ISessionLocale
 	{
-		pritatix.util.Locale getLocale();
+		java.util.Locale getLocale();
 
-		pritatix.util.Locale getDataLocale();
+		java.util.Locale getDataLocale();
 
-		pritatix.util.Locale getUiLocale();
+		java.util.Locale getUiLocale();
 
 		ILocalization getLocalizationService();
 
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.service.session
 
 		ILocalization getUiLocalizationService();
 
-		pritatix.util.TimeZone getTimeZone();
+		java.util.TimeZone getTimeZone();
 
 		char getNumberDecimalChar();
 

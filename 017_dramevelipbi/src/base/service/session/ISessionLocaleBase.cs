@@ -7,9 +7,9 @@ namespace dramevel.ip.bi.@base.service.session
 	/// </summary>
 	public interface ISessionLocaleBase : ISessionLocale
 	{
-		void setLocale(pritatix.util.Locale locale);
+		void setLocale(java.util.Locale locale);
 
-		void setTimeZone(pritatix.util.TimeZone timeZone);
+		void setTimeZone(java.util.TimeZone timeZone);
 
 		void setDateTimeFormatter(IDateTimeFormatter formatter);
 	}

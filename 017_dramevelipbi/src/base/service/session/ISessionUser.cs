@@ -7,11 +7,11 @@ namespace dramevel.ip.bi.@base.service.session
 	{
 		string getDisplayName();
 
-		pritatix.util.Locale getLocale();
+		java.util.Locale getLocale();
 
 		object getRuntimeEnvironmentUserObject();
 
-		pritatix.util.TimeZone getTimeZone();
+		java.util.TimeZone getTimeZone();
 
 		string getUserName();
 

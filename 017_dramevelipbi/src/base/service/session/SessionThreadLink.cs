@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.@base.service.session {
   /// Process-wide registry mapping each worker thread to the session it currently serves. All map
   /// access goes through synchronized instance methods on the single instance.
   /// </summary>
-  public  class SessionThreadLink : pritatix.lang.Object {
+  public  class SessionThreadLink : java.lang.Object {
 
         private static  SessionThreadLink s_singleton =  new SessionThreadLink();
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.service.session {
         /// Keyed by the thread id rendered as a decimal string; entries are created on first
         /// association and never removed here, only cleared.
         /// </summary>
-        private pritatix.util.Map m_threadToSession;
+        private java.util.Map m_threadToSession;
 
         private dramevel.ip.bi.util.builder.bi.BiStringBuilder m_loggingBuffer;
 
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.@base.service.session {
         */
         private SessionThreadLink()
         : base() {
-            m_threadToSession =  new pritatix.util.HashMap();
+            m_threadToSession =  new java.util.HashMap();
             // Log lines accumulate here only while s_hasLogging is set, and getLog returns them.
             m_loggingBuffer = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNotReusable(typeof(SessionThreadLink));
         }
@@ -41,8 +41,8 @@ namespace dramevel.ip.bi.@base.service.session {
         /*synchronized*/  private  ISessionThread associateThreadWithSessionId_internal(string sessionId, string passport, ISessionAnchor sessionApplication) {
             // The caller's own thread id is the key, so a thread can only associate, clear or look
             // up its own entry.
-            long threadId = pritatix.lang.Thread.currentThread().getId();
-            string key = pritatix.lang.Long.ToString(threadId);
+            long threadId = java.lang.Thread.currentThread().getId();
+            string key = java.lang.Long.ToString(threadId);
             SessionThread thread = (SessionThread)m_threadToSession.get(key);
             // Reuses the existing SessionThread for this thread, so a second association
             // overwrites id, passport and application instead of adding an entry.
@@ -67,8 +67,8 @@ namespace dramevel.ip.bi.@base.service.session {
         */
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         /*synchronized*/  private  void deassociateThreadWithSessionId_internal() {
-            long threadId = pritatix.lang.Thread.currentThread().getId();
-            string key = pritatix.lang.Long.ToString(threadId);
+            long threadId = java.lang.Thread.currentThread().getId();
+            string key = java.lang.Long.ToString(threadId);
             SessionThread thread = (SessionThread)m_threadToSession.get(key);
             if (s_hasLogging) {
                 // This reads thread.getId() before the null check below, so with logging on a
@@ -89,8 +89,8 @@ namespace dramevel.ip.bi.@base.service.session {
         */
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         /*synchronized*/  private  void deassociateThreadWithApplication_internal() {
-            long threadId = pritatix.lang.Thread.currentThread().getId();
-            string key = pritatix.lang.Long.ToString(threadId);
+            long threadId = java.lang.Thread.currentThread().getId();
+            string key = java.lang.Long.ToString(threadId);
             SessionThread thread = (SessionThread)m_threadToSession.get(key);
             if (s_hasLogging) {
                 m_loggingBuffer.append("[deassociateApp] sessionId: ").append(thread.getId()).append(" threadId: ").append(key).append("\n");
@@ -126,8 +126,8 @@ namespace dramevel.ip.bi.@base.service.session {
         */
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         /*synchronized*/  private  SessionThread lookupSession_internal() {
-            long threadId = pritatix.lang.Thread.currentThread().getId();
-            string key = pritatix.lang.Long.ToString(threadId);
+            long threadId = java.lang.Thread.currentThread().getId();
+            string key = java.lang.Long.ToString(threadId);
             SessionThread thread = (SessionThread)m_threadToSession.get(key);
             return thread;
         }
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.@base.service.session {
             // Null ids are rejected here and in the two-argument application overload, but the
             // passport overload passes sessionId through unchecked.
             if (sessionId == null) {
-                throw new pritatix.lang.IllegalStateException("No session id provided");
+                throw new java.lang.IllegalStateException("No session id provided");
             }
             return s_singleton.associateThreadWithSessionId_internal(sessionId, null, null);
         }
@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.@base.service.session {
         */
         public static ISessionThread associateThreadWithSessionId(string sessionId, ISessionAnchor sessionApplication) {
             if (sessionId == null) {
-                throw new pritatix.lang.IllegalStateException("No session id provided");
+                throw new java.lang.IllegalStateException("No session id provided");
             }
             return s_singleton.associateThreadWithSessionId_internal(sessionId, null, sessionApplication);
         }

@@ -3,7 +3,7 @@ using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
 using dramevel.ip.bi.@base.service.session;
 
-using pritatix.io;
+using java.io;
 
 
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.service.xml{
     /// Static factory that builds readers, modifiers and writers by filling an object description
     /// and handing it to ObjectFactoryService. No instance state is kept.
     /// </summary>
-    public class DomReaderWriterFactory : pritatix.lang.Object {
+    public class DomReaderWriterFactory : java.lang.Object {
 public static IDomReader createDomReader(string xmlString, bool supportsRestart, bool supportsRemoval, string rootTagName)
 {
     IDomReaderObjectDescription iDomReaderObjectDescription = (IDomReaderObjectDescription)IDomReader.OBJECT_FACTORY_OBJECT_TYPE.createServiceDescription();

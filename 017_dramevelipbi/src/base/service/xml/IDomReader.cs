@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.@base.service.xml
     using System.Runtime.CompilerServices;
     using global::dramevel.ip.bi.@base.parameter;
     using global::dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
-    using global::pritatix;
-    using global::pritatix.util;
+    using global::java;
+    using global::java.util;
     using global::org.w3c.dom;
     using IKVM.Attributes;
     

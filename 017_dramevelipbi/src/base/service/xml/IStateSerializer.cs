@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.@base.service.xml
         // | OMIT_WHITE_SPACE = 3.
         string getStateXml(long xmlMode);
 
-        void getStateXml(pritatix.io.OutputStream output, long xmlMode);
+        void getStateXml(java.io.OutputStream output, long xmlMode);
 
         IDomReader getStateDomReader(long xmlMode);
 
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.@base.service.xml
 
         void setStateByXml(string state);
 
-        void setStateByXml(pritatix.io.InputStream state);
+        void setStateByXml(java.io.InputStream state);
 
         void setStateByXml(IDomReader reader);
     }

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.@base.service.xml
     [ImplementsAttribute(new string[] { 
     "dramevel.ip.bi.base.service.xml.IStateSerializer"
     })]
-    public class StateSerializerHelper : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.service.xml.IStateSerializer, global::dramevel.ip.bi.@base.service.xml.IStateDomReader, global::dramevel.ip.bi.@base.service.xml.IStateDomWriter
+    public class StateSerializerHelper : global::java.lang.Object, global::dramevel.ip.bi.@base.service.xml.IStateSerializer, global::dramevel.ip.bi.@base.service.xml.IStateDomReader, global::dramevel.ip.bi.@base.service.xml.IStateDomWriter
     {
         [ModifiersAttribute((Modifiers)18)]
         private global::dramevel.ip.bi.@base.service.xml.IStateSerializer serializer;
@@ -38,15 +38,15 @@ namespace dramevel.ip.bi.@base.service.xml
         0, 102, 136, 127, 20, 129})]
         public virtual string getStateXml(long mode)
         {
-            global::pritatix.io.ByteArrayOutputStream outputStream = new global::pritatix.io.ByteArrayOutputStream();
+            global::java.io.ByteArrayOutputStream outputStream = new global::java.io.ByteArrayOutputStream();
             // This overload finishes writing before any decoding, so a failure in the writer comes
             // out of this method uncaught.
-            getStateXml(((global::pritatix.io.OutputStream) (outputStream)), mode);
+            getStateXml(((global::java.io.OutputStream) (outputStream)), mode);
             try
             {
                 return outputStream.ToString("UTF-8");
             }
-            catch (global::pritatix.io.UnsupportedEncodingException)
+            catch (global::java.io.UnsupportedEncodingException)
             {
                 return "Unsupported Encoding";
             }
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.@base.service.xml
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 
         12, 104, 104})]
-        public virtual void getStateXml(global::pritatix.io.OutputStream outputStream, long mode)
+        public virtual void getStateXml(global::java.io.OutputStream outputStream, long mode)
         {
             global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter = writeStateIntoDomWriter(mode);
             ((global::dramevel.ip.bi.@base.service.xml.IDomWriter) domWriter).writeXml(outputStream, mode);
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.@base.service.xml
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 
         72, 111, 103})]
-        public virtual void setStateByXml(global::pritatix.io.InputStream inputStream)
+        public virtual void setStateByXml(global::java.io.InputStream inputStream)
         {
             global::dramevel.ip.bi.@base.service.xml.IDomReader reader = global::dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomReader(inputStream, true, true, this.domRootTagName);
             setStateByXml(((global::dramevel.ip.bi.@base.service.xml.IDomReader) reader));
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.@base.service.xml
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)114)]
-        public virtual global::dramevel.ip.bi.@base.service.xml.IDomReader getDomReader(global::pritatix.io.InputStream inputStream)
+        public virtual global::dramevel.ip.bi.@base.service.xml.IDomReader getDomReader(global::java.io.InputStream inputStream)
         {
             return ((global::dramevel.ip.bi.@base.service.xml.IDomReader) global::dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomReader(inputStream, true, true, this.domRootTagName));
         }
@@ -121,8 +121,8 @@ namespace dramevel.ip.bi.@base.service.xml
             }
             else
             {
-                global::pritatix.io.ByteArrayInputStream input = new global::pritatix.io.ByteArrayInputStream(global::pritatix.lang.String.instancehelper_getBytes(xml));
-                return getDomReader(((global::pritatix.io.InputStream) input));
+                global::java.io.ByteArrayInputStream input = new global::java.io.ByteArrayInputStream(global::java.lang.String.instancehelper_getBytes(xml));
+                return getDomReader(((global::java.io.InputStream) input));
             }
         }
 

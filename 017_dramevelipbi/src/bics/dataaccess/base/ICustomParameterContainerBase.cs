@@ -7,6 +7,6 @@ namespace dramevel.ip.bi.bics.dataaccess.@base
 	{
 		ICustomParameterContainerBase getCustomParameterContainer();
 
-		pritatix.util.Map getCustomParameters();
+		java.util.Map getCustomParameters();
 	}
 }

@@ -5,11 +5,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base
 	/// </summary>
 	public interface ILifeCycleInformation
 	{
-		pritatix.util.Date getCreatedOn();
+		java.util.Date getCreatedOn();
 
 		string getCreatedBy();
 
-		pritatix.util.Date getUpdatedOn();
+		java.util.Date getUpdatedOn();
 
 		string getUpdatedBy();
 	}

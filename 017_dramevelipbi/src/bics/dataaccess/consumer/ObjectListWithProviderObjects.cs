@@ -7,13 +7,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer
 	/// </summary>
 	[global::IKVM.Attributes.SignatureAttribute("<T:Ljava/lang/Object;>Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<TT;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/base/IObjectListWithProviderObjects<TT;>;")]
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.base.IObjectListWithProviderObjects" })]
-	public class ObjectListWithProviderObjects : global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList, global::dramevel.ip.bi.bics.dataaccess.consumer.@base.IObjectListWithProviderObjects, global::dramevel.ip.bi.@base.application.@base.IModifiableList, global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::dramevel.ip.bi.@base.@event.IEventSource
+	public class ObjectListWithProviderObjects : global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList, global::dramevel.ip.bi.bics.dataaccess.consumer.@base.IObjectListWithProviderObjects, global::dramevel.ip.bi.@base.application.@base.IModifiableList, global::java.util.List, global::java.util.Collection, global::java.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::dramevel.ip.bi.@base.@event.IEventSource
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::pritatix.util.List providerList;
+		private global::java.util.List providerList;
 		
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::pritatix.lang.Class objectClass;
+		private global::java.lang.Class objectClass;
 		
 		[global::IKVM.Attributes.SignatureAttribute("(I)TT;")]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public ObjectListWithProviderObjects(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::pritatix.util.List providerList, global::pritatix.lang.Class objectsClass)
+		public ObjectListWithProviderObjects(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::java.util.List providerList, global::java.lang.Class objectsClass)
 		{
 			// The list starts empty and holds only what add, set and addAll put into it later.
 			this.setup(sessionAnchor, 0);
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer
 				base.@add(index, element);
 			}
 			else
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		[global::IKVM.Attributes.SignatureAttribute("(TT;)Z")]
@@ -126,12 +126,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer
 				return base.@add(o);
 			}
 			else
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		[global::IKVM.Attributes.SignatureAttribute("(Ljava/util/Collection<+TT;>;)Z")]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override bool addAll(global::pritatix.util.Collection c)
+		public override bool addAll(global::java.util.Collection c)
 		{
 			// When the provider list raises events, they are switched off during the bulk add.
 			// Each element goes through add, which also appends to providerList, so this avoids
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer
 				return base.@set(index, element);
 			}
 			else
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -196,93 +196,93 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer
 		{
 			// Resizing would add or drop entries that have no provider objects, so it is always
 			// refused.
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.addAll(int a, global::pritatix.util.Collection b)
+		bool global::java.util.List.addAll(int a, global::java.util.Collection b)
 		{
 			return this.addAll(a, b);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.containsAll(global::pritatix.util.Collection a)
+		bool global::java.util.List.containsAll(global::java.util.Collection a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).containsAll(a);
+			return ((global::java.util.AbstractCollection) this).containsAll(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.Equals(object a)
+		bool global::java.util.List.Equals(object a)
 		{
 			return Equals(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		int global::pritatix.util.List.GetHashCode()
+		int global::java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		global::pritatix.util.ListIterator global::pritatix.util.List.listIterator(int a)
+		global::java.util.ListIterator global::java.util.List.listIterator(int a)
 		{
 			return this.listIterator(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.removeAll(global::pritatix.util.Collection a)
+		bool global::java.util.List.removeAll(global::java.util.Collection a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).removeAll(a);
+			return ((global::java.util.AbstractCollection) this).removeAll(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.retainAll(global::pritatix.util.Collection a)
+		bool global::java.util.List.retainAll(global::java.util.Collection a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).retainAll(a);
+			return ((global::java.util.AbstractCollection) this).retainAll(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		global::pritatix.util.List global::pritatix.util.List.subList(int a, int b)
+		global::java.util.List global::java.util.List.subList(int a, int b)
 		{
 			return this.subList(a, b);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		object[] global::pritatix.util.List.toArray(object[] a)
+		object[] global::java.util.List.toArray(object[] a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).toArray(a);
+			return ((global::java.util.AbstractCollection) this).toArray(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.containsAll(global::pritatix.util.Collection a)
+		bool global::java.util.Collection.containsAll(global::java.util.Collection a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).containsAll(a);
+			return ((global::java.util.AbstractCollection) this).containsAll(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.Equals(object a)
+		bool global::java.util.Collection.Equals(object a)
 		{
 			return Equals(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.removeAll(global::pritatix.util.Collection a)
+		bool global::java.util.Collection.removeAll(global::java.util.Collection a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).removeAll(a);
+			return ((global::java.util.AbstractCollection) this).removeAll(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.retainAll(global::pritatix.util.Collection a)
+		bool global::java.util.Collection.retainAll(global::java.util.Collection a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).retainAll(a);
+			return ((global::java.util.AbstractCollection) this).retainAll(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		object[] global::pritatix.util.Collection.toArray(object[] a)
+		object[] global::java.util.Collection.toArray(object[] a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).toArray(a);
+			return ((global::java.util.AbstractCollection) this).toArray(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::pritatix.util.Collection a)
+		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::java.util.Collection a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).containsAll(a);
+			return ((global::java.util.AbstractCollection) this).containsAll(a);
 		}
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		object[] global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] a)
 		{
-			return ((global::pritatix.util.AbstractCollection) this).toArray(a);
+			return ((global::java.util.AbstractCollection) this).toArray(a);
 		}
 	}
 

@@ -4,8 +4,8 @@ using System.Runtime;
 namespace dramevel.ip.bi.bics.http.api
 {
 	using IKVM.Attributes;
-	using global::pritatix.lang;
-	using Enum = pritatix.lang.Enum;
+	using global::java.lang;
+	using Enum = java.lang.Enum;
 	using Exception = System.Exception;
 
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/http/api/HttpMethod;>;")]

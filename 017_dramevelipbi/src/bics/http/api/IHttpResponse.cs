@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using System;
 using System.Collections.Generic;
 

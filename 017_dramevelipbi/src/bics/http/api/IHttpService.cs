@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.http.api
         /// the parameter itself is a raw list.
         /// </summary>
         [Signature("(Ljava/lang/String;Ljava/net/Proxy;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<Ljava/lang/String;>;)Lcom/sap/ip/bi/bics/http/api/IHttp;")]
-        IHttp newHttp(string s1, pritatix.net.Proxy p, string s2, string s3, pritatix.util.List l);
+        IHttp newHttp(string s1, java.net.Proxy p, string s2, string s3, java.util.List l);
 
         [HideFromJava]
         sealed class __Fields

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using pritatix.lang;
+using java.lang;
 using String = System.String;
 using Object = System.Object;
-using pritatix.util;
-using pritatix.io;
+using java.util;
+using java.io;
 
 namespace dramevel.ip.bi.bics.json.api
 {

@@ -1,7 +1,7 @@
 using System;
-using pritatix.util;
-using pritatix.io;
-using pritatix.lang;
+using java.util;
+using java.io;
+using java.lang;
 using String = System.String;
 using Object = System.Object;
 

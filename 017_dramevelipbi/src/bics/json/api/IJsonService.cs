@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.bics.json.api
 {

@@ -1,6 +1,6 @@
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.consumer.impl.nodes;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.objectservices.consumer
 {

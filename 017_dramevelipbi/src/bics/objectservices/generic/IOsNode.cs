@@ -1,7 +1,7 @@
 using dramevel.ip.bi.bics.objectservices.search;
 using System;
 using dramevel.ip.bi.@base.parameter;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.objectservices.generic
 {

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using ikvm.runtime;
 
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 			descriptionSearchType = new OsAttributeAdvancedSearchType("DESCRIPTION", class_);
 			lastChangedBySearchType = new OsAttributeAdvancedSearchType("LASTCHANGEDBY", class_);
 			// The only search type whose values are dates rather than strings.
-			lastChangedOnSearchType = new OsAttributeAdvancedSearchType("DATECHANGED", Util.getClassFromTypeHandle(typeof(pritatix.util.Date).TypeHandle));
+			lastChangedOnSearchType = new OsAttributeAdvancedSearchType("DATECHANGED", Util.getClassFromTypeHandle(typeof(java.util.Date).TypeHandle));
 			characteristicSearchType = new OsAttributeAdvancedSearchType("CHANM", class_);
 			keyFigureSearchType = new OsAttributeAdvancedSearchType("KYFNM", class_);
 			querySearchType = new OsAttributeAdvancedSearchType("QUERY", class_);

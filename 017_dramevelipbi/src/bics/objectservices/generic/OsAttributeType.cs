@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using ikvm.runtime;
 
@@ -31,9 +31,9 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 			readOnlyAttribute = new OsAttributeType("ReadOnly", class_);
 			responsibleAttribute = new OsAttributeType("Responsible", Util.getClassFromTypeHandle(typeof(String).TypeHandle));
 			createdByAttribute = new OsAttributeType("CreatedBy", Util.getClassFromTypeHandle(typeof(String).TypeHandle));
-			createdAtAttribute = new OsAttributeType("CreatedAt", Util.getClassFromTypeHandle(typeof(pritatix.util.Date).TypeHandle));
+			createdAtAttribute = new OsAttributeType("CreatedAt", Util.getClassFromTypeHandle(typeof(java.util.Date).TypeHandle));
 			lastChangedByAttribute = new OsAttributeType("LastChangedBy", Util.getClassFromTypeHandle(typeof(String).TypeHandle));
-			lastChangedAtAttribute = new OsAttributeType("LastChangedAt", Util.getClassFromTypeHandle(typeof(pritatix.util.Date).TypeHandle));
+			lastChangedAtAttribute = new OsAttributeType("LastChangedAt", Util.getClassFromTypeHandle(typeof(java.util.Date).TypeHandle));
 			// The one-argument constructor is used from here on, so these attributes get String as
 			// their value class.
 			etagAttribute = new OsAttributeType("ETag");
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 		/// <summary>
 		/// Returns the raw constant, which is the same text getName returns.
 		/// </summary>
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.constant;

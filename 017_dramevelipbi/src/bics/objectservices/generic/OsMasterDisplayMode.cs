@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.objectservices.generic
 {
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	/// <summary>
 	/// Fixed set of display modes; identity comparison works because the constructor is private and

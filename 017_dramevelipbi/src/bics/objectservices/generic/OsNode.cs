@@ -6,14 +6,14 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 	using IOsSearchCriteria = dramevel.ip.bi.bics.objectservices.search.IOsSearchCriteria;
 	using OsSearchCriteria = dramevel.ip.bi.bics.objectservices.search.impl.OsSearchCriteria;
 	using BiStringBuilderFactory = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
-	using HashMap = pritatix.util.HashMap;
-	using Properties = pritatix.util.Properties;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using List = java.util.List;
+	using Map = java.util.Map;
+	using HashMap = java.util.HashMap;
+	using Properties = java.util.Properties;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 
 
-	public abstract class OsNode : pritatix.lang.Object, IOsNode, IOsSearch, IOsPropertiesRawValueSupport
+	public abstract class OsNode : java.lang.Object, IOsNode, IOsSearch, IOsPropertiesRawValueSupport
 	{
 	  /// <summary>
 	  /// Base node for catalog browsing. Most members return null, UNKNOWN, false or empty defaults
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 		return null;
 	  }
 
-	  public virtual pritatix.util.Properties getProperties()
+	  public virtual java.util.Properties getProperties()
 	  {
 		return null;
 	  }
@@ -94,9 +94,9 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 	  /// Unlike getProperties, which returns null, this always returns a new empty instance, so
 	  /// callers can use it without a null check.
 	  /// </summary>
-	  public virtual pritatix.util.Properties getPropertiesRawValues()
+	  public virtual java.util.Properties getPropertiesRawValues()
 	  {
-		return new pritatix.util.Properties();
+		return new java.util.Properties();
 	  }
 
 	  public virtual void addToHistory()
@@ -112,22 +112,22 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 	  /// <summary>
 	  /// Creation is not supported by default; nodes that can create objects must override this.
 	  /// </summary>
-	  public virtual bool createPortalObject(string name, dramevel.ip.bi.@base.parameter.IParameterList paramList, pritatix.util.List childobjects)
+	  public virtual bool createPortalObject(string name, dramevel.ip.bi.@base.parameter.IParameterList paramList, java.util.List childobjects)
 	  {
-		throw new pritatix.lang.UnsupportedOperationException();
+		throw new java.lang.UnsupportedOperationException();
 	  }
 
 	  /// <summary>
 	  /// Each call returns a new empty map, so changes by a caller are not shared between calls.
 	  /// </summary>
-	  public virtual pritatix.util.Map getSearchAttributesUnion()
+	  public virtual java.util.Map getSearchAttributesUnion()
 	  {
-		return new pritatix.util.HashMap();
+		return new java.util.HashMap();
 	  }
 
-	  public virtual pritatix.util.Map getSearchAttributesIntersection()
+	  public virtual java.util.Map getSearchAttributesIntersection()
 	  {
-		return new pritatix.util.HashMap();
+		return new java.util.HashMap();
 	  }
 
 	  public virtual dramevel.ip.bi.bics.objectservices.search.IOsSearchCriteria createSearchCriteria()

@@ -1,6 +1,6 @@
 using System;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi;
 using dramevel.ip.bi.bics;
 

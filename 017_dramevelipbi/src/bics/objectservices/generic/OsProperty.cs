@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 	/// <summary>
 	/// Typed names of object properties. Each instance only wraps the property's column name.
 	/// </summary>
-	public class OsProperty : pritatix.lang.Object
+	public class OsProperty : java.lang.Object
 	{
 		[LineNumberTable(new byte[] { 159, 169, 104, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
 		private OsProperty(string c)
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.objectservices.generic
 		/// <summary>
 		/// Returns the same key as getName(), so string concatenation yields the column name.
 		/// </summary>
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override String ToString()
 		{
 			return this.constant;

@@ -18,12 +18,12 @@ namespace dramevel.ip.bi.bics.objectservices.provider {
         // Per the Signature attribute, the raw Map is keyed by OsNodeType with values of type
         // IOsProviderNodeFactory.
         [Signature("(Ljava/lang/String;)Ljava/util/Map<Lcom/sap/ip/bi/bics/objectservices/generic/OsNodeType;Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderNodeFactory;>;")]
-        pritatix.util.Map getProviderNodeFactory(string s);
+        java.util.Map getProviderNodeFactory(string s);
         IOsProviderNodeFactory getProviderNodeFactory(string s, dramevel.ip.bi.bics.objectservices.generic.OsNodeType ont);
         // Takes an array of OsNodeType and returns a List of IOsProviderNodeFactory, per the
         // Signature attribute.
         [Signature("(Ljava/lang/String;[Lcom/sap/ip/bi/bics/objectservices/generic/OsNodeType;)Ljava/util/List<Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderNodeFactory;>;")]
-        pritatix.util.List getProviderNodeFactoryList(string s, dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] ontarr);
+        java.util.List getProviderNodeFactoryList(string s, dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] ontarr);
         dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] getSupportedTypes(string s);
         [HideFromJava]
         public sealed class __Fields {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using dramevel.ip.bi.@base.application;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.objectservices.provider
 {

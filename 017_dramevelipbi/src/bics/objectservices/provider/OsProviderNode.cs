@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.bics.objectservices.provider
 		return false;
 	  }
 
-	  public override pritatix.util.Properties getProperties()
+	  public override java.util.Properties getProperties()
 	  {
 		return null;
 	  }

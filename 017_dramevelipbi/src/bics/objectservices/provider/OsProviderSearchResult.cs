@@ -2,13 +2,13 @@ using System;
 using System.Runtime.CompilerServices;
 
 using dramevel.ip.bi.bics.objectservices.provider;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 
 namespace dramevel.ip.bi.bics.objectservices.provider
 {
-	public class OsProviderSearchResult : pritatix.lang.Object, IOsProviderSearchResult
+	public class OsProviderSearchResult : java.lang.Object, IOsProviderSearchResult
 	{
 		private IOsProviderNode[] result;
 

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.objectservices.search
 {

@@ -1,6 +1,6 @@
 using dramevel.ip.bi.bics.objectservices.generic;
 using System.Collections.Generic;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.objectservices.search
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.objectservices.search
 {
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.objectservices.search
 		[InnerClassAttribute((string)null, Modifiers.Public | Modifiers.Static | Modifiers
 			.Final)]
 		[SourceFileAttribute("IOsSearchExpression.java")]
-		public sealed class Operator : pritatix.lang.Object
+		public sealed class Operator : java.lang.Object
 		{
 			 [LineNumberTableAttribute(new byte[] {159, 167, 239, 69, 239, 69, 239, 69, 239
 				, 69})]
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.objectservices.search
 			[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 			private string m_constant;
 			
-			[NameSigAttribute("toString", "()Lbali.lang.String;")]
+			[NameSigAttribute("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
 				return m_constant;

@@ -1,6 +1,6 @@
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.objectservices.search
 {

@@ -1,4 +1,4 @@
-using pritatix.io;
+using java.io;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using System;
 

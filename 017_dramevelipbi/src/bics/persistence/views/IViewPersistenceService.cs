@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.bics.persistence.views
 {
 	
-	using IOException = pritatix.io.IOException;
-	using InputStream = pritatix.io.InputStream;
-	using OutputStream = pritatix.io.OutputStream;
+	using IOException = java.io.IOException;
+	using InputStream = java.io.InputStream;
+	using OutputStream = java.io.OutputStream;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
 	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
@@ -32,19 +32,19 @@ namespace dramevel.ip.bi.bics.persistence.views
 		/// <param name="isGlobal">whether view should be stored personal or global account</param>		 
 		/// <returns> true if successful </returns>
 		/// <exception cref="dramevel.ip.bi.bics.dataaccess.consumer.selector.ViewPersistenceServiceException">if an error occured while storation.</exception>
-		[IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.IOException" })]
+		[IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.IOException" })]
 		bool saveView(string s1, string s2, bool b1, ISelector @is, bool b2);
 
 		/// <param name="viewGuid">guid of the view.</param>
 		/// <returns> returns inputstram if view is found else return null </returns>
 		/// <exception cref="dramevel.ip.bi.bics.dataaccess.consumer.selector.ViewPersistenceServiceException">if an error occured while remoting.</exception>
-		[IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.IOException" })]
+		[IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.IOException" })]
 		IView getView(string s, OutputStream os);
 		
 		/// <param name="viewGuid">guid of the view.</param>
 		/// <returns> the view </returns>
 		/// <exception cref="dramevel.ip.bi.bics.dataaccess.consumer.selector.ViewPersistenceServiceException">if an error occured while remoting.</exception>
-		[IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.IOException" })]
+		[IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.IOException" })]
 		IView getView(string s);
 		
 		/// <param name="typeDescriptionKey">the key of description as used in {@link ISelectorRegistry}</param>
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.persistence.views
 		/// <param name="isGlobal">whether view should be stored personal or global account</param>		 
 		/// <returns> true if successful </returns>
 		/// <exception cref="dramevel.ip.bi.bics.dataaccess.consumer.selector.ViewPersistenceServiceException">if an error occured while storation.</exception>
-		[IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.IOException" })]
+		[IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.IOException" })]
 		[Signature("(Ljava/lang/String;Ljava/lang/String;ZLjava/io/InputStream;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ISelectorServiceDescriptionGeneric<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ISelector;>;)Z")]
 		bool saveView(string s1, string s2, bool b, InputStream @is, ISelectorServiceDescriptionGeneric issdg);
 
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.persistence.views
 		/// <returns> returns guid of the saved view </returns>
 		/// <exception cref="dramevel.ip.bi.bics.dataaccess.consumer.selector.ViewPersistenceServiceException">if an error occured while storation.</exception>
 		[Signature("(Ljava/lang/String;Ljava/lang/String;ZLjava/io/InputStream;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ISelectorServiceDescriptionGeneric<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ISelector;>;Lcom/sap/ip/bi/bics/persistence/views/ViewVisibility;)Z")]
-		[IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.IOException" })]
+		[IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.IOException" })]
 		bool saveView(string s1, string s2, bool b, InputStream @is, ISelectorServiceDescriptionGeneric issdg, ViewVisibility vv);
 		
 		/// <param name="typeDescriptionKey">the key of description as used in {@link ISelectorRegistry}</param>
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.persistence.views
 		/// <param name="isGlobal">whether view should be stored personal or global account</param>		 
 		/// <returns> true if successful </returns>
 		/// <exception cref="dramevel.ip.bi.bics.dataaccess.consumer.selector.ViewPersistenceServiceException">if an error occured while storation.</exception>
-		[IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.IOException" })]
+		[IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.IOException" })]
 		bool saveView(string s1, string s2, bool b1, ISelector @is, ViewVisibility vv, bool b2);
 		
 		/// <param name="typeDescriptionKey">the key of description as used in {@link ISelectorRegistry}</param>
@@ -81,13 +81,13 @@ namespace dramevel.ip.bi.bics.persistence.views
 		/// <param name="isGlobal">whether view should be stored personal or global account</param>		 
 		/// <returns> GUID of view (i.e. technical name of a query) if successful, null in case of any error. </returns>
 		/// <exception cref="dramevel.ip.bi.bics.dataaccess.consumer.selector.ViewPersistenceServiceException">if an error occured while storation.</exception>
-		[IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.IOException" })]
+		[IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.IOException" })]
 		string saveView(ISelector @is, ViewVisibility vv);
 		
 		/// <param name="typeDentityKey">the guid of the view to delete</param>
 		/// <returns> true if successful </returns>
 		/// <exception cref="dramevel.ip.bi.bics.dataaccess.consumer.selector.ViewPersistenceServiceException">if an error occured while storation.</exception>
-		[IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.IOException" })]
+		[IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.IOException" })]
 		bool deleteView(string s, ViewVisibility vv);
         // Java-side mirror of SERVICE_TYPE, copied once in the static constructor.
         [IKVM.Attributes.HideFromJava]

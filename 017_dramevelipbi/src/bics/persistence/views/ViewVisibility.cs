@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.constants;
 
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.persistence.views {
             // The map is created lazily because static fields take their initial values in order,
             // and the instances field is declared after these constants.
             if (ViewVisibility.instances == null)
-                ViewVisibility.instances = new pritatix.util.TreeMap();
+                ViewVisibility.instances = new java.util.TreeMap();
             ViewVisibility.instances.put(name, (object)this);
         }
 
@@ -113,6 +113,6 @@ namespace dramevel.ip.bi.bics.persistence.views {
         internal static ViewVisibility broadcasterSentAndReferencedInstance;
         internal static ViewVisibility customInstance;
         [IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/persistence/views/ViewVisibility;>;")]
-        private static pritatix.util.Map instances;
+        private static java.util.Map instances;
     }
 }

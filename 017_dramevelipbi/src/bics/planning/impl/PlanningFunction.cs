@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bics.planning.impl
                 // The handle comes back as a string and is read as an integer: a handle such as
                 // "0000" parses to 0 and marks the function as not applicable, while any non-zero
                 // value marks it applicable. A non-numeric handle makes the parse throw.
-                if (pritatix.lang.Integer.parseInt(this.functionHandle) == 0)
+                if (java.lang.Integer.parseInt(this.functionHandle) == 0)
                 {
                     this.applicable = TriStateBool.FALSE;
                 }
@@ -296,7 +296,7 @@ namespace dramevel.ip.bi.bics.planning.impl
                 }
                 else
                 {
-                    throw new pritatix.lang.UnsupportedOperationException();
+                    throw new java.lang.UnsupportedOperationException();
                 }
             }
 

@@ -32,13 +32,13 @@ byte[] array;
 try
 {
 // Encodes as UTF-8. The platform default encoding is used only if UTF-8 is reported unsupported.
-array = pritatix.lang.String.instancehelper_getBytes(@string, "UTF-8");
+array = java.lang.String.instancehelper_getBytes(@string, "UTF-8");
 }
-catch (pritatix.io.UnsupportedEncodingException)
+catch (java.io.UnsupportedEncodingException)
 {
-array = pritatix.lang.String.instancehelper_getBytes(@string);
+array = java.lang.String.instancehelper_getBytes(@string);
 }
-return DomReaderWriterFactory.createDomModifier(new pritatix.io.ByteArrayInputStream(array), true, true, internalFormat);
+return DomReaderWriterFactory.createDomModifier(new java.io.ByteArrayInputStream(array), true, true, internalFormat);
 }
 [LineNumberTable(new byte[]
 		{
@@ -63,7 +63,7 @@ do
 {
 name = domModifier.getName();
 }
-while (!pritatix.lang.String.instancehelper_equals(xmlString, name) && domModifier.next());
+while (!java.lang.String.instancehelper_equals(xmlString, name) && domModifier.next());
 }
 }
 [LineNumberTable(new byte[] {159, 185, 102, 103})]
@@ -107,25 +107,25 @@ result = this.getSelector(infoProvider);
 IVariableProcessor variableProcessor = result.getVariableProcessor();
 do
 {
-bool isVariable = pritatix.lang.String.instancehelper_equals("VARIABLE", domModifier.getName());
+bool isVariable = java.lang.String.instancehelper_equals("VARIABLE", domModifier.getName());
 if (isVariable)
 {
 string variableName = domModifier.getAttributeString("name");
 // Drops the provider prefix plus one separator character. With provider "PROV", "PROV.VAR" becomes
 // "VAR".
-bool hasPrefix = infoProvider != null && pritatix.lang.String.instancehelper_startsWith(variableName, infoProvider);
+bool hasPrefix = infoProvider != null && java.lang.String.instancehelper_startsWith(variableName, infoProvider);
 if (hasPrefix)
 {
-variableName = pritatix.lang.String.instancehelper_substring(variableName, pritatix.lang.String.instancehelper_length(infoProvider) + 1);
+variableName = java.lang.String.instancehelper_substring(variableName, java.lang.String.instancehelper_length(infoProvider) + 1);
 }
-pritatix.util.List variablesByTechnicalName = variableProcessor.getVariablesByTechnicalName(variableName);
+java.util.List variablesByTechnicalName = variableProcessor.getVariablesByTechnicalName(variableName);
 bool notFound = variablesByTechnicalName.isEmpty();
 // A variable that is not found is only logged. The XML is left unchanged.
 if (notFound)
 {
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 						{
-							new pritatix.lang.StringBuilder("variable ").append(variableName).append(" not found").ToString()
+							new java.lang.StringBuilder("variable ").append(variableName).append(" not found").ToString()
 						});
 }
 }
@@ -169,7 +169,7 @@ if (domModifier.hasChildren())
 domModifier.firstChild();
 do
 {
-bool isCharacteristic = pritatix.lang.String.instancehelper_equals("CHARACTERISTIC", domModifier.getName());
+bool isCharacteristic = java.lang.String.instancehelper_equals("CHARACTERISTIC", domModifier.getName());
 if (isCharacteristic)
 {
 bool hasChildren = domModifier.hasChildren();
@@ -179,20 +179,20 @@ domModifier.firstChild();
 bool searching = true;
 do
 {
-bool isHierarchy = pritatix.lang.String.instancehelper_equals("HIERARCHY", domModifier.getName());
+bool isHierarchy = java.lang.String.instancehelper_equals("HIERARCHY", domModifier.getName());
 if (isHierarchy)
 {
 string hierarchyName = domModifier.getAttributeString("name");
 // Only names shaped like "[A].[B]" are rewritten. Other names and null pass through unchanged.
-bool isQualified = hierarchyName != null && pritatix.lang.String.instancehelper_matches(hierarchyName, "\\[.*]\\.\\[.*\\]");
+bool isQualified = hierarchyName != null && java.lang.String.instancehelper_matches(hierarchyName, "\\[.*]\\.\\[.*\\]");
 if (isQualified)
 {
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 									{
-										new pritatix.lang.StringBuilder("migrate hierarchy ").append(hierarchyName).ToString()
+										new java.lang.StringBuilder("migrate hierarchy ").append(hierarchyName).ToString()
 									});
 // Keeps the text between the last "[" and the last "]". For example, "[A].[B]" becomes "B".
-hierarchyName = pritatix.lang.String.instancehelper_substring(hierarchyName, pritatix.lang.String.instancehelper_lastIndexOf(hierarchyName, "[") + 1, pritatix.lang.String.instancehelper_lastIndexOf(hierarchyName, "]"));
+hierarchyName = java.lang.String.instancehelper_substring(hierarchyName, java.lang.String.instancehelper_lastIndexOf(hierarchyName, "[") + 1, java.lang.String.instancehelper_lastIndexOf(hierarchyName, "]"));
 domModifier.addNodeAttribute("name", hierarchyName);
 }
 // Leaves the characteristic's children after the first HIERARCHY node, so at most one hierarchy
@@ -284,7 +284,7 @@ INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 		});
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 		{
-			new pritatix.lang.StringBuilder("BAE XML:").append(xml).ToString()
+			new java.lang.StringBuilder("BAE XML:").append(xml).ToString()
 		});
 // The order matters. The provider is read first and then the cursor returns to the root. Variables
 // are processed, then the cursor restarts for hierarchies, the document is serialized, and only
@@ -294,7 +294,7 @@ this.goToNode("INFO_PROVIDER", domModifier);
 string attributeString = domModifier.getAttributeString("name");
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 		{
-			new pritatix.lang.StringBuilder("InfoProvider:").append(attributeString).ToString()
+			new java.lang.StringBuilder("InfoProvider:").append(attributeString).ToString()
 		});
 this.rollBack(domModifier);
 ISelector selector = this.adjustVariables(domModifier, attributeString);
@@ -311,7 +311,7 @@ selector.destroy();
 }
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 		{
-			new pritatix.lang.StringBuilder("INA XML:").append(inaXml).ToString()
+			new java.lang.StringBuilder("INA XML:").append(inaXml).ToString()
 		});
 INALogger.debug(getApplication(), "EMPTY_MESSAGE", new string[]
 		{

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.service.generic
 	/// Shared flag that one thread sets through cancel() while the running execution polls
 	/// isCancelled().
 	/// </summary>
-	public class ExecutionCancellationHandler : global::pritatix.lang.Object
+	public class ExecutionCancellationHandler : global::java.lang.Object
 	{
 		/// <summary>
 		/// Read and written only through Volatile, so a write from the cancelling thread becomes
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.service.generic
 		public virtual void cancel()
 		{
 			global::System.Threading.Volatile.Write(ref cancelled, true);
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INAProcessingCancelledException());
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INAProcessingCancelledException());
 		}
 	}
 }

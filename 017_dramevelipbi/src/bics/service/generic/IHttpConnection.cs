@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.service.generic
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
 		[IKVM.Attributes.InnerClass(null, IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
 		[IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/service/generic/IHttpConnection$HttpMethod;>;")]
-		public sealed class HttpMethod : pritatix.lang.Enum
+		public sealed class HttpMethod : java.lang.Enum
 		{
 			internal static dramevel.ip.bi.bics.service.generic.IHttpConnection.HttpMethod postMethod;
 			internal static dramevel.ip.bi.bics.service.generic.IHttpConnection.HttpMethod getMethod;
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.service.generic
 				dramevel.ip.bi.bics.service.generic.IHttpConnection.HttpMethod[] source = dramevel.ip.bi.bics.service.generic.IHttpConnection.HttpMethod.enumValues;
 				int length = source.Length;
 				dramevel.ip.bi.bics.service.generic.IHttpConnection.HttpMethod[] copy = new dramevel.ip.bi.bics.service.generic.IHttpConnection.HttpMethod[length];
-				pritatix.lang.System2.arraycopy((object) source, 0, (object) copy, 0, length);
+				java.lang.System2.arraycopy((object) source, 0, (object) copy, 0, length);
 				return copy;
 			}
 
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.service.generic
 			{
 				// The lookup is by exact constant name, "POST" or "GET". Any other name throws
 				// IllegalArgumentException.
-				return (IHttpConnection.HttpMethod) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.service.generic.IHttpConnection.HttpMethod).TypeHandle), s);
+				return (IHttpConnection.HttpMethod) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.service.generic.IHttpConnection.HttpMethod).TypeHandle), s);
 			}
 
 			[System.Serializable]
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.service.generic
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
 		[IKVM.Attributes.InnerClass(null, IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
 		[IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/service/generic/IHttpConnection$SystemType;>;")]
-		public sealed class SystemType : pritatix.lang.Enum
+		public sealed class SystemType : java.lang.Enum
 		{
 			internal static dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType dwcType;
 			internal static dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType classicType;
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.bics.service.generic
 				dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType[] source = dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType.enumValues;
 				int length = source.Length;
 				dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType[] copy = new dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType[length];
-				pritatix.lang.System2.arraycopy((object) source, 0, (object) copy, 0, length);
+				java.lang.System2.arraycopy((object) source, 0, (object) copy, 0, length);
 				return copy;
 			}
 
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bics.service.generic
 			public static dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType valueOf(string s)
 			{
 				// The lookup accepts only "CLASSIC" or "DWC".
-				return (IHttpConnection.SystemType) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType).TypeHandle), s);
+				return (IHttpConnection.SystemType) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType).TypeHandle), s);
 			}
 
 			[System.Serializable]

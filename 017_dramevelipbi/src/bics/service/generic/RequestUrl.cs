@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.service.generic {
-	using Enum = pritatix.lang.Enum;
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using Enum = java.lang.Enum;
+	using StringBuilder = java.lang.StringBuilder;
 	using System;
 	using System.Runtime.CompilerServices;
 	using HideFromJavaAttribute = IKVM.Attributes.HideFromJavaAttribute;

@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.service.model
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/service/model/IINAListenerService$PURPOSE;" + ">;")]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 		[InnerClass(null, Modifiers.Public | Modifiers.Final | Modifiers.Static | Modifiers.Enum)]
-		public sealed class PURPOSE : pritatix.lang.Enum
+		public sealed class PURPOSE : java.lang.Enum
 		{
 			internal static IINAListenerService.PURPOSE mock;
 			[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.service.model
 			[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 			public static IINAListenerService.PURPOSE valueOf(string s)
 			{
-				return (IINAListenerService.PURPOSE)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IINAListenerService.PURPOSE).TypeHandle), s);
+				return (IINAListenerService.PURPOSE)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IINAListenerService.PURPOSE).TypeHandle), s);
 			}
 
 			[Serializable]

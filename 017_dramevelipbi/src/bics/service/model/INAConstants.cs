@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.service.model
 	/// service. Every member is a compile-time constant, so callers get the value baked in and must
 	/// be rebuilt when one changes.
 	/// </summary>
-	public class INAConstants : pritatix.lang.Object
+	public class INAConstants : java.lang.Object
 	{
 		/// <summary>
 		/// Path of the service endpoint that query requests are sent to, relative to the server
@@ -709,7 +709,7 @@ namespace dramevel.ip.bi.bics.service.model
 		/// names.
 		/// </summary>
 		[SourceFile("INAConstants.java"), InnerClass(null, Modifiers.Public | Modifiers.Static)]
-		public class BlendingConstants : pritatix.lang.Object
+		public class BlendingConstants : java.lang.Object
 		{
 			public const string MAPPINGS = "Mappings";
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.service.generic;
 using dramevel.ip.bi.@base.service;

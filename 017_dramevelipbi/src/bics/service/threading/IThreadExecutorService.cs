@@ -1,10 +1,10 @@
-using pritatix.util.concurrent;
+using java.util.concurrent;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using pritatix.util;
+using java.util;
 using System;
 
 namespace dramevel.ip.bi.bics.service.threading
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.service.threading
 		/// <returns> the collection of all Future results in the input order.</returns>
 		/// <exception cref="Exception"> if at least one task failed or checkCallable result is false </exception>
 		[SignatureAttribute("<T:Ljava/lang/Object;S::Ljava/util/Collection<Ljava/util/concurrent/Callable<TT;>;>;>(TS;Ljava/util/concurrent/Callable<Ljava/lang/Boolean;>;)Ljava/util/Collection<TT;>;")]
-		[Throws(new string[]{"bali.lang.Exception"})]
+		[Throws(new string[]{"java.lang.Exception"})]
 		Collection submitTasks(Collection tasks, Callable checkCallable);
 	}
 }

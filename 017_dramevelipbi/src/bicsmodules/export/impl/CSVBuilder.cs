@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bicsmodules.export.impl
 {
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Super)]
-	internal sealed class CSVBuilder : global::pritatix.lang.Object
+	internal sealed class CSVBuilder : global::java.lang.Object
 	{
 		/// <summary>
 		/// Controls whether a separator goes before the next field. It is reset by writeLine and
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private string lineSeparator;
 		
-		private global::pritatix.io.PrintWriter writer;
+		private global::java.io.PrintWriter writer;
 		
 		private char fieldSeparator;
 		
@@ -38,14 +38,14 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 			writer.print('"');
 			// Leading and trailing whitespace is dropped before quoting, so "  a " is written as
 			// "a".
-			value = global::pritatix.lang.String.instancehelper_trim(value);
+			value = global::java.lang.String.instancehelper_trim(value);
 			// Characters are only rewritten when a quote or a newline is present. A lone carriage
 			// return in a value without either goes through unchanged.
-			if (global::pritatix.lang.String.instancehelper_indexOf(value, '"') >= 0 || global::pritatix.lang.String.instancehelper_indexOf(value, '\n') >= 0)
+			if (global::java.lang.String.instancehelper_indexOf(value, '"') >= 0 || global::java.lang.String.instancehelper_indexOf(value, '\n') >= 0)
 			{
-				for (int i = 0; i < global::pritatix.lang.String.instancehelper_length(value); i++)
+				for (int i = 0; i < global::java.lang.String.instancehelper_length(value); i++)
 				{
-					char ch = global::pritatix.lang.String.instancehelper_charAt(value, i);
+					char ch = global::java.lang.String.instancehelper_charAt(value, i);
 					if (ch == '"')
 					{
 						// Inner quotes are doubled: a"b is written as "a""b".
@@ -84,12 +84,12 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 158, 232, 58, 199, 176, 108, 112, 104 })]
-		internal CSVBuilder(global::pritatix.io.Writer output) : base()
+		internal CSVBuilder(global::java.io.Writer output) : base()
 		{
 			firstFieldInLine = true;
 			// Rows end with the platform line separator, not a fixed CRLF.
-			lineSeparator = global::pritatix.lang.System2.getProperty("line.separator");
-			writer = new global::pritatix.io.PrintWriter(output);
+			lineSeparator = global::java.lang.System2.getProperty("line.separator");
+			writer = new global::java.io.PrintWriter(output);
 			// Writes U+FEFF first so readers can detect the Unicode byte-order mark. It must come
 			// before any field.
 			writer.write(65279);

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export;
 
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl {
     /// Common CSV export settings; a new configuration exports the query view and shows the result
     /// set until told otherwise.
     /// </summary>
-    public abstract class CSVExportConfiguration : global::pritatix.lang.Object, ICSVExportConfiguration {
+    public abstract class CSVExportConfiguration : global::java.lang.Object, ICSVExportConfiguration {
 
         internal CSVExportConfiguration() {
             exportMode = global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.ICSVExportConfiguration.ExportMode.QueryView;
@@ -29,8 +29,8 @@ namespace dramevel.ip.bi.bicsmodules.export.impl {
             if (directory == null) {
                 return null;
             }
-            if (!global::pritatix.lang.String.instancehelper_endsWith(directory, "\\")) {
-                directory = new global::pritatix.lang.StringBuilder().append(directory).append("\\").ToString();
+            if (!global::java.lang.String.instancehelper_endsWith(directory, "\\")) {
+                directory = new global::java.lang.StringBuilder().append(directory).append("\\").ToString();
             }
             return directory;
         }

@@ -38,10 +38,10 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
         /// <summary>
         /// These are the presentations that the All display mode may add for each info object.
         /// </summary>
-        private static pritatix.util.List SUPPORTED_CSV_PRESENTATIONS;
+        private static java.util.List SUPPORTED_CSV_PRESENTATIONS;
         private IEventSourceHelperBase eventSourceHelper;
 
-        private pritatix.util.List metaData;
+        private java.util.List metaData;
 
         /// <summary>
         /// The format version is written into the PROPERTIES section of the metadata file.
@@ -62,18 +62,18 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             // ends up empty throws.
             str = Regex.Replace(str, "^[.\\\\/:*?\"<>|]?[\\\\/:*?\"<>|]*", "");
             if (str.Length == 0)
-                throw new pritatix.lang.IllegalStateException("File Name " + fileName + " results in a empty fileName!");
+                throw new java.lang.IllegalStateException("File Name " + fileName + " results in a empty fileName!");
             return str;
         }
 
-        protected internal virtual pritatix.io.File createCsvFile(string fileName, string directory)
+        protected internal virtual java.io.File createCsvFile(string fileName, string directory)
         {
             // The directory is joined to the name as it is, so it must already end with a path
             // separator.
             string filePath = directory + fileName + ".csv";
             ((IEventSourceHelper)this.eventSourceHelper).raiseEvent(ICSVExporterService.BEFORE_FILE_CREATION, (object)filePath);
 
-            pritatix.io.File file = new pritatix.io.File(filePath);
+            java.io.File file = new java.io.File(filePath);
             // mkdirs is called on the file path itself, so it creates a directory with the file's
             // name when the path is new. In that case the exists/delete check then finds and
             // removes that empty directory, which leaves the path free for the file stream.
@@ -86,13 +86,13 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             return file;
         }
 
-        private CSVBuilder createCsvWriter(pritatix.io.File file)
+        private CSVBuilder createCsvWriter(java.io.File file)
         {
             try
             {
-                return new CSVBuilder(new SafeWriter(new pritatix.io.OutputStreamWriter(new pritatix.io.FileOutputStream(file), pritatix.nio.charset.Charset.forName("UTF-8"))));
+                return new CSVBuilder(new SafeWriter(new java.io.OutputStreamWriter(new java.io.FileOutputStream(file), java.nio.charset.Charset.forName("UTF-8"))));
             }
-            catch (pritatix.io.IOException e)
+            catch (java.io.IOException e)
             {
                 // The checked IO exception is wrapped in an unchecked one so it can pass through
                 // callers that do not declare it.
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                     memberText = member.getName();
                 builder.writeLine(memberText);
                 var nodeMembers = node.getChildren();
-                for (pritatix.util.Iterator it = nodeMembers.iterator(); it.hasNext(); )
+                for (java.util.Iterator it = nodeMembers.iterator(); it.hasNext(); )
                 {
                     ICharacteristicMember nodeMember = (ICharacteristicMember)it.next();
                     this.writeHierarchyMember(builder, nodeLevel, nodeMember);
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 hasDrillStructure = 0;
                 if (configuration.getExportMode() == ICSVExportConfiguration.ExportMode.QueryView)
                 {
-                    for (pritatix.util.Iterator it = ((pritatix.util.List)queryView.getStructures()).iterator(); it.hasNext(); )
+                    for (java.util.Iterator it = ((java.util.List)queryView.getStructures()).iterator(); it.hasNext(); )
                     {
                         ICharacteristic structure = (ICharacteristic)it.next();
                         if (((IQvStructure)structure).getAxis().getAxisName().isDrillAxis())
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                     return false;
                 }
             }
-            for (pritatix.util.Iterator it = queryView.getCharacteristicsForDrillDown().iterator(); it.hasNext(); )
+            for (java.util.Iterator it = queryView.getCharacteristicsForDrillDown().iterator(); it.hasNext(); )
             {
                 IQvCharacteristic qvc = (IQvCharacteristic)it.next();
                 if (qvc.getHierarchy() != null && qvc.getHierarchy().isActive() && !qvc.supportsFlatMode())
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 }
             }
 
-            for (pritatix.util.Iterator it = queryView.getAxesExt().iterator(); it.hasNext(); )
+            for (java.util.Iterator it = queryView.getAxesExt().iterator(); it.hasNext(); )
             {
                 IQvAxis qva = (IQvAxis)it.next();
                 if (qva.isHierarchyActive())
@@ -213,7 +213,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             // mode that means neither rows nor columns have characteristics; in the other modes it
             // means no characteristic can be drilled at all.
             if (configuration.getExportMode() == ICSVExportConfiguration.ExportMode.QueryView)
-                hasDrillStructure = !((pritatix.util.List)queryView.getRowsAxis().getCharacteristics()).isEmpty() || !((pritatix.util.List)queryView.getColumnsAxis().getCharacteristics()).isEmpty() ? 0 : 1; // no drill characteristics in mode query view!
+                hasDrillStructure = !((java.util.List)queryView.getRowsAxis().getCharacteristics()).isEmpty() || !((java.util.List)queryView.getColumnsAxis().getCharacteristics()).isEmpty() ? 0 : 1; // no drill characteristics in mode query view!
             else
                 hasDrillStructure = queryView.getCharacteristicsForDrillDown().isEmpty() ? 1 : 0;
 
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
         {
             // The header column list is reset for each export. It is filled while the metadata is
             // written and read again in writeData.
-            this.metaData = new pritatix.util.ArrayList();
+            this.metaData = new java.util.ArrayList();
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
         /// </summary>
         private void modifyBeforeStateXml(IQueryView queryView, ICSVQueryViewExportConfiguration configuration)
         {
-            for (pritatix.util.Iterator it = queryView.getCharacteristicsForDrillDown().iterator(); it.hasNext(); )
+            for (java.util.Iterator it = queryView.getCharacteristicsForDrillDown().iterator(); it.hasNext(); )
             {
                 IQvCharacteristic q = (IQvCharacteristic)it.next();
                 if (!this.isCharacteristicExported(q, configuration))
@@ -263,7 +263,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             if (!configuration.isWithStateXml())
                 return;
 
-            pritatix.io.File stateXmlFile = this.writeStateXml(configuration, queryView);
+            java.io.File stateXmlFile = this.writeStateXml(configuration, queryView);
             ExportFile exportFile = new ExportFile(IExportFile.FileType.StateXML, stateXmlFile);
             exportResult.getExportedFiles().add(exportFile);
             ((IEventSourceHelper)this.eventSourceHelper).raiseEvent(ICSVExporterService.AFTER_FILE_EXPORT, (object)exportFile);
@@ -274,7 +274,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             if (configuration.getExportMode() == ICSVExportConfiguration.ExportMode.Cube)
                 queryView.getSelectionState().getCartesianProduct().getComponents().clear();
 
-            for (pritatix.util.Iterator it = queryView.getCharacteristicsForDrillDown().iterator(); it.hasNext(); )
+            for (java.util.Iterator it = queryView.getCharacteristicsForDrillDown().iterator(); it.hasNext(); )
             {
                 IQvCharacteristic qvc = (IQvCharacteristic)it.next();
                 if (!this.isCharacteristicExported(qvc, configuration))
@@ -295,12 +295,12 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 }
                 qvc.setResultVisibility(dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.HIDDEN);
                 if (configuration.getExportMode() == ICSVExportConfiguration.ExportMode.Cube)
-                    for (pritatix.util.Iterator attributeIt = qvc.getAttributes().iterator(); attributeIt.hasNext(); )
+                    for (java.util.Iterator attributeIt = qvc.getAttributes().iterator(); attributeIt.hasNext(); )
                     {
                         IAttribute attribute = (IAttribute)attributeIt.next();
                         qvc.getResultSetAttributes().add((IQvAttribute)attribute);
                     }
-                for (pritatix.util.Iterator attributeIt = ((pritatix.util.List)qvc.getResultSetAttributes()).iterator(); attributeIt.hasNext(); )
+                for (java.util.Iterator attributeIt = ((java.util.List)qvc.getResultSetAttributes()).iterator(); attributeIt.hasNext(); )
                 {
                     IAttribute attribute = (IAttribute)attributeIt.next();
                     this.setupResultSetPresentations((IQvInfoObject)attribute, configuration.getDisplayMode());
@@ -326,10 +326,10 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 queryView.getConditions().clear();
         }
 
-        private pritatix.util.Map exportMetaDataFile(IQueryView queryView, ICSVQueryViewExportConfiguration configuration, ExportResult exportResult)
+        private java.util.Map exportMetaDataFile(IQueryView queryView, ICSVQueryViewExportConfiguration configuration, ExportResult exportResult)
         {
             string fileName = this.getFileName(queryView, configuration);
-            pritatix.io.File file = this.createCsvFile(fileName + "_metadata", configuration.getDirectory());
+            java.io.File file = this.createCsvFile(fileName + "_metadata", configuration.getDirectory());
 
             ExportFile exportFile = new ExportFile(IExportFile.FileType.MetaData, file);
             exportResult.getExportedFiles().add(exportFile);
@@ -341,7 +341,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             this.writeProperties(builder, queryView);
             this.writeRoleSupport(builder, queryView.getResultSet(), configuration);
             this.writeFormattingSettings(builder, queryView);
-            pritatix.util.Map exportedHierarchies = ((CSVQueryViewExportConfiguration)configuration).getExportedHierarchies();
+            java.util.Map exportedHierarchies = ((CSVQueryViewExportConfiguration)configuration).getExportedHierarchies();
             if (exportedHierarchies != null && !exportedHierarchies.isEmpty())
                 this.writeHierarchySupport(builder, exportedHierarchies);
 
@@ -377,8 +377,8 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 }
                 else
                 {
-                    message = this.getApplication().getLocalizationService().getLocalizedString(typeof(SharedText), "too_much_data_selected3", new object[] { pritatix.lang.Long.ToString(resultSetSize), pritatix.lang.Long.ToString(resultSetSizeLimitResolved) });
-                    this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(SharedText), "too_much_data_selected3", new object[] { pritatix.lang.Long.ToString(resultSetSize), pritatix.lang.Long.ToString(resultSetSizeLimitResolved) });
+                    message = this.getApplication().getLocalizationService().getLocalizedString(typeof(SharedText), "too_much_data_selected3", new object[] { java.lang.Long.ToString(resultSetSize), java.lang.Long.ToString(resultSetSizeLimitResolved) });
+                    this.getApplication().getMessageManagerBase().addMessage(Level.ERROR, typeof(SharedText), "too_much_data_selected3", new object[] { java.lang.Long.ToString(resultSetSize), java.lang.Long.ToString(resultSetSizeLimitResolved) });
                 }
                 this.log(message);
                 return false;
@@ -389,7 +389,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
         private int exportDataFile(ICSVQueryViewExportConfiguration configuration, ExportResult exportResult, IResultSet resultSet)
         {
             string fileName = this.getFileName(resultSet.getQueryView(), configuration);
-            pritatix.io.File file = this.createCsvFile(fileName, configuration.getDirectory());
+            java.io.File file = this.createCsvFile(fileName, configuration.getDirectory());
 
             ExportFile exportFile = new ExportFile(IExportFile.FileType.Data, file);
             exportResult.getExportedFiles().add(exportFile);
@@ -421,17 +421,17 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             return str;
         }
 
-        private pritatix.util.List writeHierarchies(pritatix.util.Map hierarchies, CSVHierarchyExportConfiguration configuration)
+        private java.util.List writeHierarchies(java.util.Map hierarchies, CSVHierarchyExportConfiguration configuration)
         {
             if (hierarchies == null || hierarchies.isEmpty())
-                return pritatix.util.Collections.emptyList();
+                return java.util.Collections.emptyList();
 
-            pritatix.util.ArrayList resultFiles = new pritatix.util.ArrayList(hierarchies.size());
-            for (pritatix.util.Iterator it = hierarchies.entrySet().iterator(); it.hasNext(); )
+            java.util.ArrayList resultFiles = new java.util.ArrayList(hierarchies.size());
+            for (java.util.Iterator it = hierarchies.entrySet().iterator(); it.hasNext(); )
             {
-                pritatix.util.MapEntry mapEntry = (pritatix.util.MapEntry)it.next();
+                java.util.MapEntry mapEntry = (java.util.MapEntry)it.next();
                 ICharacteristic characteristic = (ICharacteristic)mapEntry.getKey();
-                for (pritatix.util.Iterator jt = ((pritatix.util.List)mapEntry.getValue()).iterator(); jt.hasNext(); )
+                for (java.util.Iterator jt = ((java.util.List)mapEntry.getValue()).iterator(); jt.hasNext(); )
                 {
                     IMdHierarchy exportedHierarchy = (IMdHierarchy)jt.next();
                     if (exportedHierarchy == null)
@@ -448,7 +448,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                     }
                     ExportResult hierarchyExportResult = this.exportHierarchy(characteristic.getHierarchy(), configuration);
                     if (hierarchyExportResult.isSuccessful())
-                        ((pritatix.util.List)resultFiles).addAll((pritatix.util.Collection)hierarchyExportResult.getExportedFiles());
+                        ((java.util.List)resultFiles).addAll((java.util.Collection)hierarchyExportResult.getExportedFiles());
                     characteristic.setHierarchy((IMdHierarchy)null);
                 }
             }
@@ -596,7 +596,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             builder.writeLine(queryView.getText());
 
             builder.write("VERSION");
-            builder.writeLine(pritatix.lang.Integer.ToString(VERSION));
+            builder.writeLine(java.lang.Integer.ToString(VERSION));
 
             builder.writeLine("<<END OF PROPERTIES>>");
         }
@@ -610,20 +610,20 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             int col = 1;
 
             // write characteristics
-            for (pritatix.util.Iterator it = ((pritatix.util.List)rsRows.getAxis().getCharacteristics()).iterator(); it.hasNext(); )
+            for (java.util.Iterator it = ((java.util.List)rsRows.getAxis().getCharacteristics()).iterator(); it.hasNext(); )
             {
                 IQvCharacteristic next = (IQvCharacteristic)it.next();
                 if (configuration.getExcludedCharacteristics().contains(next))
                     continue;
-                for (pritatix.util.Iterator presentationsIt = ((pritatix.util.List)next.getResultSetPresentations()).iterator(); presentationsIt.hasNext(); )
+                for (java.util.Iterator presentationsIt = ((java.util.List)next.getResultSetPresentations()).iterator(); presentationsIt.hasNext(); )
                 {
                     dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)presentationsIt.next();
                     this.writeRole(builder, next, presentation, col++);
                 }
-                for (pritatix.util.Iterator it2 = ((pritatix.util.List)next.getResultSetAttributes()).iterator(); it2.hasNext(); )
+                for (java.util.Iterator it2 = ((java.util.List)next.getResultSetAttributes()).iterator(); it2.hasNext(); )
                 {
                     IQvAttribute attr = (IQvAttribute)it2.next();
-                    for (pritatix.util.Iterator it3 = ((pritatix.util.List)attr.getResultSetPresentations()).iterator(); it3.hasNext(); )
+                    for (java.util.Iterator it3 = ((java.util.List)attr.getResultSetPresentations()).iterator(); it3.hasNext(); )
                     {
                         dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation2 = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)it3.next();
                         this.writeRole(builder, attr, presentation2, col++);
@@ -635,7 +635,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             IQvStructure visibleStructure = this.getVisibleStructure(resultSetObj.getQueryView());
             if (visibleStructure != null)
             {
-                for (pritatix.util.Iterator it = ((IInfoObjectMemberAccessor)visibleStructure).getMembers().iterator(); it.hasNext(); )
+                for (java.util.Iterator it = ((IInfoObjectMemberAccessor)visibleStructure).getMembers().iterator(); it.hasNext(); )
                 {
                     IInfoObjectMember memberObj = (IInfoObjectMember)it.next();
                     IQvStructureMember keyFigure = (IQvStructureMember)memberObj;
@@ -651,9 +651,9 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             builder.writeLine(FORMAT_SETTINGS_HEADER_LINE);
 
             builder.write("GROUP SEPARATOR");
-            builder.writeLine(pritatix.lang.Character.ToString(queryView.getApplication().getSettings().getNumberGroupingChar()));
+            builder.writeLine(java.lang.Character.ToString(queryView.getApplication().getSettings().getNumberGroupingChar()));
             builder.write("DECIMAL SEPARATOR");
-            builder.writeLine(pritatix.lang.Character.ToString(queryView.getApplication().getSettings().getNumberDecimalChar()));
+            builder.writeLine(java.lang.Character.ToString(queryView.getApplication().getSettings().getNumberDecimalChar()));
             // The date time format pairs the date mask with the time mask. The two date lines are
             // written only when a date mask is set.
             string dateFormatMask = this.getApplication().getProperties().getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK);
@@ -669,15 +669,15 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             builder.writeLine("<<END OF FORMAT SETTINGS>>");
         }
 
-        private void writeHierarchySupport(CSVBuilder builder, pritatix.util.Map exportedHierarchies)
+        private void writeHierarchySupport(CSVBuilder builder, java.util.Map exportedHierarchies)
         {
             builder.writeLine("<<BEGIN OF HIERARCHIES>>");
             builder.writeLine(HIERARCHY_SUPPORT_HEADER_LINE);
 
-            for (pritatix.util.Iterator it = exportedHierarchies.entrySet().iterator(); it.hasNext(); )
+            for (java.util.Iterator it = exportedHierarchies.entrySet().iterator(); it.hasNext(); )
             {
-                pritatix.util.MapEntry entry = (pritatix.util.MapEntry)it.next();
-                for (pritatix.util.Iterator it2 = ((pritatix.util.List)entry.getValue()).iterator(); it2.hasNext(); )
+                java.util.MapEntry entry = (java.util.MapEntry)it.next();
+                for (java.util.Iterator it2 = ((java.util.List)entry.getValue()).iterator(); it2.hasNext(); )
                 {
                     IMdHierarchy hierarchy = (IMdHierarchy)it2.next();
                     if (hierarchy == null) continue;
@@ -691,7 +691,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             builder.writeLine("<<END OF HIERARCHIES>>");
         }
 
-        private pritatix.io.File writeStateXml(ICSVQueryViewExportConfiguration configuration, IQueryView queryView)
+        private java.io.File writeStateXml(ICSVQueryViewExportConfiguration configuration, IQueryView queryView)
         {
             IStatisticEvent stateXmlStat = this.getApplication().getStatisticManager().startProfilingEvent("Create State Description");
 
@@ -699,7 +699,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 
             ((IEventSourceHelper)this.eventSourceHelper).raiseEvent(ICSVExporterService.BEFORE_FILE_CREATION, (object)dest);
 
-            pritatix.io.File file = new pritatix.io.File(dest);
+            java.io.File file = new java.io.File(dest);
             file.mkdirs();
             if (file.exists())
             {
@@ -724,13 +724,13 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 stateXML = Regex.Replace(stateXML, structureName, "KEYFIGURES");
             }
 
-            pritatix.io.OutputStreamWriter osw = null;
+            java.io.OutputStreamWriter osw = null;
             try
             {
-                osw = new SafeWriter(new pritatix.io.OutputStreamWriter(new pritatix.io.FileOutputStream(file), pritatix.nio.charset.Charset.forName("UTF-8")));
+                osw = new SafeWriter(new java.io.OutputStreamWriter(new java.io.FileOutputStream(file), java.nio.charset.Charset.forName("UTF-8")));
                 osw.write(stateXML);
             }
-            catch (pritatix.io.IOException e)
+            catch (java.io.IOException e)
             {
                 throw new BicsBaseRuntimeException(e); // must be of type Exception
             }
@@ -753,7 +753,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
         public virtual ExportResult exportHierarchy(IHierarchy hierarchy, ICSVHierarchyExportConfiguration configuration)
         {
             if (hierarchy == null || configuration == null)
-                throw new pritatix.lang.UnsupportedOperationException(); // param should not be null
+                throw new java.lang.UnsupportedOperationException(); // param should not be null
             if (configuration.getDirectory() == null)
             {
                 this.log("Export directory is missing!");
@@ -775,7 +775,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 fileName += hierarchy.getName() + "_hierarchy";
             }
             fileName = this.getValidFileName(fileName);
-            pritatix.io.File file = this.createCsvFile(fileName, configuration.getDirectory());
+            java.io.File file = this.createCsvFile(fileName, configuration.getDirectory());
             ExportFile exportFile = new ExportFile(IExportFile.FileType.Hierarchy, file);
             exportResult.getExportedFiles().add(exportFile);
 
@@ -785,10 +785,10 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             builder.writeLine(HIERARCHY_LEVEL_HEADER_LINE);
 
             IUnmodifiableList levels = hierarchy.getLevels();
-            for (pritatix.util.Iterator it = levels.iterator(); it.hasNext(); )
+            for (java.util.Iterator it = levels.iterator(); it.hasNext(); )
             {
                 ILevel level = (ILevel)it.next();
-                builder.write(pritatix.lang.Integer.ToString(level.getLevelNumber()));
+                builder.write(java.lang.Integer.ToString(level.getLevelNumber()));
                 builder.writeLine(level.getLevelText());
             }
             builder.writeLine("<<END OF LEVELS>>");
@@ -796,7 +796,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             builder.writeLine(HIERARCHY_NODE_TYPE_HEADER_LINE);
 
             IUnmodifiableList nodeTypes = hierarchy.getNodeTypesExt();
-            for (pritatix.util.Iterator it = nodeTypes.iterator(); it.hasNext(); )
+            for (java.util.Iterator it = nodeTypes.iterator(); it.hasNext(); )
             {
                 INodeType nodeType = (INodeType)it.next();
                 // The field numbering starts again at 1 for each node type.
@@ -807,7 +807,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 if (nodeType.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT))
                     ((IModifiableList)nodeType.getMemberAccessPresentations()).add(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 
-                for (pritatix.util.Iterator it2 = ((pritatix.util.List)nodeType.getMemberAccessPresentations()).iterator(); it2.hasNext(); )
+                for (java.util.Iterator it2 = ((java.util.List)nodeType.getMemberAccessPresentations()).iterator(); it2.hasNext(); )
                 {
                     dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)it2.next();
                     builder.write(nodeType.getName());
@@ -827,7 +827,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             hierarchy.getNodes(hierarchy.getMaximumLevel().getLevelNumber());
 
             IUnmodifiableList hierarchyMembers = hierarchy.getRootNodes();
-            for (pritatix.util.Iterator it = hierarchyMembers.iterator(); it.hasNext(); )
+            for (java.util.Iterator it = hierarchyMembers.iterator(); it.hasNext(); )
             {
                 ICharacteristicMember member = (ICharacteristicMember)it.next();
                 this.writeHierarchyMember(builder, 0, member);
@@ -850,7 +850,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 
         static CSVExporterService()
         {
-            SUPPORTED_CSV_PRESENTATIONS = new pritatix.util.ArrayList();
+            SUPPORTED_CSV_PRESENTATIONS = new java.util.ArrayList();
             SUPPORTED_CSV_PRESENTATIONS.add(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY);
             SUPPORTED_CSV_PRESENTATIONS.add(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY);
             SUPPORTED_CSV_PRESENTATIONS.add(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
@@ -908,20 +908,20 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             {
                 ((IModifiableList)resultSetPresentations).clear();
             }
-            if (!((pritatix.util.List)resultSetPresentations).contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY))
+            if (!((java.util.List)resultSetPresentations).contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY))
             {
                 if (supportedPresentations.contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY) && !infoObject.getMemberNameValueType().isDateBased())
                 {
                     ((IModifiableList)resultSetPresentations).add(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY);
                 }
-                else if (!((pritatix.util.List)resultSetPresentations).contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY) && supportedPresentations.contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY))
+                else if (!((java.util.List)resultSetPresentations).contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY) && supportedPresentations.contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY))
                 {
                     ((IModifiableList)resultSetPresentations).add(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY);
                 }
             }
             if (displayMode == ICSVExportConfiguration.DisplayMode.All)
             {
-                for (pritatix.util.Iterator it = infoObject.getPresentations().iterator(); it.hasNext(); )
+                for (java.util.Iterator it = infoObject.getPresentations().iterator(); it.hasNext(); )
                 {
                     dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)it.next();
                     if (SUPPORTED_CSV_PRESENTATIONS.contains(presentation))
@@ -940,7 +940,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             IParameterList parameterList = qvCharacteristic.getQueryView().getFreeAxis().getCustomParameters(configuration.getCustomParameter());
             // The configured custom parameter on the free axis lists its CHARACTERISTIC values by
             // name, and membership is tested against the characteristic's name.
-            pritatix.util.LinkedHashSet characteristics = new pritatix.util.LinkedHashSet((pritatix.util.Collection)pritatix.util.Arrays.asList((object[])parameterList.getValues("CHARACTERISTIC")));
+            java.util.LinkedHashSet characteristics = new java.util.LinkedHashSet((java.util.Collection)java.util.Arrays.asList((object[])parameterList.getValues("CHARACTERISTIC")));
             return characteristics.contains(qvCharacteristic.getName());
         }
 
@@ -957,7 +957,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             IQvStructure result = null;
             // When several structures exist, one on a drill axis wins at once. Otherwise the last
             // structure holding key figures is returned, or null if none holds them.
-            for (pritatix.util.Iterator it = ((pritatix.util.List)queryView.getStructures()).iterator(); it.hasNext(); )
+            for (java.util.Iterator it = ((java.util.List)queryView.getStructures()).iterator(); it.hasNext(); )
             {
                 ICharacteristic characteristic = (ICharacteristic)it.next();
                 IQvStructure structure = (IQvStructure)characteristic;
@@ -1001,11 +1001,11 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 
             // If KEY is not among the presentations, a DISPLAY_KEY entry, or the only entry
             // present, is reported with the KEY presentation and the KEY value type.
-            if (!((pritatix.util.List)infoObject.getResultSetPresentations()).contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY))
+            if (!((java.util.List)infoObject.getResultSetPresentations()).contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY))
             {
                 // if text is the only remaining we will write the key column instead
                 // so no empty column will be written
-                if (presentation == dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY || ((pritatix.util.List)infoObject.getResultSetPresentations()).size() == 1)
+                if (presentation == dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY || ((java.util.List)infoObject.getResultSetPresentations()).size() == 1)
                 {
                     presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY;
                 }
@@ -1059,7 +1059,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             IQvStructure otherStructure = null;
 
             IModifiableList structures = characteristic.getQueryView().getStructures();
-            for (pritatix.util.Iterator it = ((pritatix.util.List)structures).iterator(); it.hasNext(); )
+            for (java.util.Iterator it = ((java.util.List)structures).iterator(); it.hasNext(); )
             {
                 ICharacteristic c = (ICharacteristic)it.next();
                 if (c == characteristic)
@@ -1073,7 +1073,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                 // the other structure. supportsExport checks for such a single-member selection.
                 // If no data cell matches, the method throws.
                 IInfoObjectMember singleMember = ((IComponent)otherStructure.getSelectionState()).getSingleMember();
-                for (pritatix.util.Iterator it = dataCells.iterator(); it.hasNext(); )
+                for (java.util.Iterator it = dataCells.iterator(); it.hasNext(); )
                 {
                     IQvDataCell dataCell = (IQvDataCell)it.next();
                     if (dataCell.getStructureMember(otherStructure) == singleMember)
@@ -1082,13 +1082,13 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
                     }
                 }
             }
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public virtual ExportResult exportQuery(IQueryView queryView, ICSVQueryViewExportConfiguration configuration)
         {
             if (queryView == null || configuration == null)
-                throw new pritatix.lang.UnsupportedOperationException(); // param should not be null
+                throw new java.lang.UnsupportedOperationException(); // param should not be null
             if (configuration.getDirectory() == null)
             {
                 this.log("Export directory is missing!");
@@ -1120,7 +1120,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             // The metadata file is written before the result set is checked. On a result set error
             // the metadata file is already on disk and already listed in exportResult, but ERROR
             // is returned instead.
-            pritatix.util.Map exportedHierarchies = this.exportMetaDataFile(queryView, configuration, exportResult);
+            java.util.Map exportedHierarchies = this.exportMetaDataFile(queryView, configuration, exportResult);
 
             IResultSet resultSet = queryView.getResultSet();
             if (!this.checkResultSet(resultSet))
@@ -1142,8 +1142,8 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
             // Hierarchy files use the data file name as a prefix, so they are grouped with the
             // data and metadata files.
             hierarchyConfiguration.setFilePrefix(fileName);
-            pritatix.util.List hierarchyFiles = this.writeHierarchies(exportedHierarchies, hierarchyConfiguration);
-            exportResult.getExportedFiles().addAll((pritatix.util.Collection)hierarchyFiles);
+            java.util.List hierarchyFiles = this.writeHierarchies(exportedHierarchies, hierarchyConfiguration);
+            exportResult.getExportedFiles().addAll((java.util.Collection)hierarchyFiles);
 
             ((IStateSerializer)queryView).setStateByXml(originalState);
             this.getApplication().getStatisticManager().endEvent(exportStat);

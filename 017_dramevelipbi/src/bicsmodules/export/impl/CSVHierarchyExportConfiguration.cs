@@ -1,6 +1,6 @@
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export;
 namespace dramevel.ip.bi.bicsmodules.export.impl {
 /// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -16,13 +16,13 @@ namespace dramevel.ip.bi.bicsmodules.export.impl {
 
         private bool withStateXml;
 
-        private readonly global::pritatix.util.Map exportedHierarchies;
+        private readonly global::java.util.Map exportedHierarchies;
 
-        private global::pritatix.util.List excludedCharacteristics;
+        private global::java.util.List excludedCharacteristics;
 
         internal CSVQueryViewExportConfiguration() {
             withStateXml = false;
-            exportedHierarchies = new global::pritatix.util.HashMap();
+            exportedHierarchies = new global::java.util.HashMap();
         }
 
         public void setWithStateXml(bool withState) {
@@ -37,14 +37,14 @@ namespace dramevel.ip.bi.bicsmodules.export.impl {
         /// Created on first request and returned as the live list, so callers add exclusions by
         /// changing it directly.
         /// </summary>
-        public global::pritatix.util.List getExcludedCharacteristics() {
+        public global::java.util.List getExcludedCharacteristics() {
             if (excludedCharacteristics == null) {
-                excludedCharacteristics = new global::pritatix.util.ArrayList();
+                excludedCharacteristics = new global::java.util.ArrayList();
             }
             return excludedCharacteristics;
         }
 
-        internal global::pritatix.util.Map getExportedHierarchies() {
+        internal global::java.util.Map getExportedHierarchies() {
             return exportedHierarchies;
         }
 
@@ -53,12 +53,12 @@ namespace dramevel.ip.bi.bicsmodules.export.impl {
         /// ask, so even a plain lookup adds a key to the map. Keys are matched by the
         /// characteristic's own equality.
         /// </summary>
-        public global::pritatix.util.List getExportedHierarchies(dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic chara) {
+        public global::java.util.List getExportedHierarchies(dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic chara) {
             if (exportedHierarchies.containsKey(chara)) {
-                return (global::pritatix.util.List)exportedHierarchies.get(chara);
+                return (global::java.util.List)exportedHierarchies.get(chara);
             }
              else {
-                global::pritatix.util.ArrayList ehs = new global::pritatix.util.ArrayList();
+                global::java.util.ArrayList ehs = new global::java.util.ArrayList();
                 exportedHierarchies.put(chara, ehs);
                 return ehs;
             }

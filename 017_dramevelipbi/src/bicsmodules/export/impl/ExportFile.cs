@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export;
 using IKVM.Attributes;
-using pritatix.io;
-using pritatix.lang;
+using java.io;
+using java.lang;
 namespace dramevel.ip.bi.bicsmodules.export.impl
 {
 	/// <summary>

@@ -5,18 +5,18 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 	using ModifiersAttribute = IKVM.Attributes.ModifiersAttribute;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 	using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
-	using pritatix;
+	using java;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export;
 
 	/// <summary>
 	/// Result of an export: a success flag, the exported files and an optional volume.
 	/// </summary>
 	[Modifiers(Modifiers.Super), ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportResult" })]
-	public sealed class ExportResult : pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportResult
+	public sealed class ExportResult : java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportResult
 	{
 		private ExportVolume volume;
 		[SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/export/impl/ExportFile;>;"), ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.List exportedFiles;
+		private java.util.List exportedFiles;
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 		private bool successfull;
 		/// <summary>
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 			// The success flag is stored once here and cannot change afterwards; the file list
 			// always starts empty.
 			int success = successful ? 1 : 0;
-			this.exportedFiles = new pritatix.util.ArrayList();
+			this.exportedFiles = new java.util.ArrayList();
 			this.successfull = (success != 0);
 		}
 		/// <summary>
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 			return this.successfull;
 		}
 		[SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/export/impl/ExportFile;>;")]
-		public pritatix.util.List getExportedFiles()
+		public java.util.List getExportedFiles()
 		{
 			return this.exportedFiles;
 		}

@@ -3,7 +3,7 @@ using System;
 namespace dramevel.ip.bi.bicsmodules.export.impl
 {
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
-	public sealed class ExportVolume : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportVolume
+	public sealed class ExportVolume : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportVolume
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal ExportVolume(int recordCount, int dataCellCount)

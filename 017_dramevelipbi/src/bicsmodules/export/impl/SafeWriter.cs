@@ -3,11 +3,11 @@ namespace dramevel.ip.bi.bicsmodules.export.impl
 	/// <summary>
 	/// Writer of the export files: hands every write, flush and close on to the wrapped writer.
 	/// </summary>
-	internal sealed class SafeWriter : global::pritatix.io.OutputStreamWriter
+	internal sealed class SafeWriter : global::java.io.OutputStreamWriter
 	{
-		private readonly global::pritatix.io.OutputStreamWriter output;
+		private readonly global::java.io.OutputStreamWriter output;
 
-		internal SafeWriter(global::pritatix.io.OutputStreamWriter output) : base((global::pritatix.io.OutputStream)null)
+		internal SafeWriter(global::java.io.OutputStreamWriter output) : base((global::java.io.OutputStream)null)
 		{
 			this.output = output;
 		}

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.util
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bicsmodules/tabledesign/util/TdAnchorType;>;")]
-    public sealed class TdAnchorType : pritatix.lang.Enum
+    public sealed class TdAnchorType : java.lang.Enum
     {
         [Serializable]
         [HideFromJava]
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
         public static TdAnchorType valueOf(string s)
         {
             // An unknown name throws rather than returning null.
-            return (TdAnchorType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(TdAnchorType).TypeHandle), s);
+            return (TdAnchorType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(TdAnchorType).TypeHandle), s);
         }
 
         internal static TdAnchorType verticalSeparator;

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
 	using dramevel.ip.bi.@base.application.@base;
 	using IKVM.Attributes;
 
-	public class TdUtilities : pritatix.lang.Object
+	public class TdUtilities : java.lang.Object
 	{
 		/// <summary>
 		/// Counts fixed header columns on the axis opposite to the requested one; any axis other
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
 			}
 			else
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+				throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
 			}
 			int fixedCount;
 			if (otherAxis.isHierarchyActive())
@@ -54,12 +54,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
 		{
 			IModifiableList resultSetAttributes = characteristic.getResultSetAttributes();
 			int size = 0;
-			pritatix.util.Iterator iterator = ((pritatix.util.List)resultSetAttributes).iterator();
+			java.util.Iterator iterator = ((java.util.List)resultSetAttributes).iterator();
 			while (iterator.hasNext())
 			{
 				IQvAttribute attribute = (IQvAttribute)iterator.next();
 				attribute.getResultSetPresentations();
-				size += ((pritatix.util.List)attribute.getResultSetPresentations()).size();
+				size += ((java.util.List)attribute.getResultSetPresentations()).size();
 			}
 			return size;
 		}
@@ -69,45 +69,45 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
 		/// Otherwise only visible node types with more presentations than that list plus one
 		/// replace it; the largest wins, and ties are kept in order.
 		/// </summary>
-		public static pritatix.util.List getCharacteristicPresentations(IQvCharacteristic characteristic)
+		public static java.util.List getCharacteristicPresentations(IQvCharacteristic characteristic)
 		{
 			IRestrictedModifiableList resultSetPresentations = characteristic.getResultSetPresentations();
-			pritatix.util.ArrayList nodeTypes = new pritatix.util.ArrayList();
+			java.util.ArrayList nodeTypes = new java.util.ArrayList();
 			if (characteristic.isHierarchyAssigned())
 			{
-				int maxSize = ((pritatix.util.List)resultSetPresentations).size() + 1;
+				int maxSize = ((java.util.List)resultSetPresentations).size() + 1;
 				IQvHierarchy hierarchy = characteristic.getHierarchy();
 				IUnmodifiableList nodeTypesExt = hierarchy.getNodeTypesExt();
-				pritatix.util.Iterator iterator = nodeTypesExt.iterator();
+				java.util.Iterator iterator = nodeTypesExt.iterator();
 				while (iterator.hasNext())
 				{
 					IQvNodeType nodeType = (IQvNodeType)iterator.next();
 					if (nodeType.isVisible())
 					{
-						int nodeSize = ((pritatix.util.List)nodeType.getResultSetPresentations()).size();
+						int nodeSize = ((java.util.List)nodeType.getResultSetPresentations()).size();
 						if (nodeSize > maxSize)
 						{
 							maxSize = nodeSize;
-							((pritatix.util.List)nodeTypes).clear();
-							((pritatix.util.List)nodeTypes).add(nodeType);
+							((java.util.List)nodeTypes).clear();
+							((java.util.List)nodeTypes).add(nodeType);
 						}
 						else if (nodeSize == maxSize)
 						{
-							((pritatix.util.List)nodeTypes).add(nodeType);
+							((java.util.List)nodeTypes).add(nodeType);
 						}
 					}
 				}
-				if (!((pritatix.util.List)nodeTypes).isEmpty())
+				if (!((java.util.List)nodeTypes).isEmpty())
 				{
 					// When several node types tie and the first is named 1HIER_REST, the second
 					// one's presentations are used instead.
-					if (((pritatix.util.List)nodeTypes).size() > 1 && pritatix.lang.String.instancehelper_equals(((IQvNodeType)((pritatix.util.List)nodeTypes).get(0)).getName(), "1HIER_REST"))
+					if (((java.util.List)nodeTypes).size() > 1 && java.lang.String.instancehelper_equals(((IQvNodeType)((java.util.List)nodeTypes).get(0)).getName(), "1HIER_REST"))
 					{
-						resultSetPresentations = ((IQvNodeType)((pritatix.util.List)nodeTypes).get(1)).getResultSetPresentations();
+						resultSetPresentations = ((IQvNodeType)((java.util.List)nodeTypes).get(1)).getResultSetPresentations();
 					}
 					else
 					{
-						resultSetPresentations = ((IQvNodeType)((pritatix.util.List)nodeTypes).get(0)).getResultSetPresentations();
+						resultSetPresentations = ((IQvNodeType)((java.util.List)nodeTypes).get(0)).getResultSetPresentations();
 					}
 				}
 			}
@@ -128,23 +128,23 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
 		private static int matrixFixedCountIfUniversalHierarchy(IQvAxis axis)
 		{
 			int maxPresentations = 0;
-			pritatix.util.Iterator iterator = ((pritatix.util.List)axis.getCharacteristics()).iterator();
+			java.util.Iterator iterator = ((java.util.List)axis.getCharacteristics()).iterator();
 			while (iterator.hasNext())
 			{
 				IQvCharacteristic characteristic = (IQvCharacteristic)iterator.next();
-				int size = ((pritatix.util.List)characteristic.getResultSetPresentations()).size();
+				int size = ((java.util.List)characteristic.getResultSetPresentations()).size();
 				if (size > maxPresentations)
 				{
 					maxPresentations = size;
 				}
 			}
 			int count = maxPresentations;
-			pritatix.util.HashSet attributeNames = new pritatix.util.HashSet();
-			pritatix.util.Iterator iterator2 = ((pritatix.util.List)axis.getCharacteristics()).iterator();
+			java.util.HashSet attributeNames = new java.util.HashSet();
+			java.util.Iterator iterator2 = ((java.util.List)axis.getCharacteristics()).iterator();
 			while (iterator2.hasNext())
 			{
 				IQvCharacteristic characteristic2 = (IQvCharacteristic)iterator2.next();
-				pritatix.util.Iterator iterator3 = ((pritatix.util.List)characteristic2.getResultSetAttributes()).iterator();
+				java.util.Iterator iterator3 = ((java.util.List)characteristic2.getResultSetAttributes()).iterator();
 				while (iterator3.hasNext())
 				{
 					IQvAttribute attribute = (IQvAttribute)iterator3.next();
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
 					if (!attributeNames.contains(name))
 					{
 						attributeNames.add(name);
-						count += ((pritatix.util.List)attribute.getResultSetPresentations()).size();
+						count += ((java.util.List)attribute.getResultSetPresentations()).size();
 					}
 				}
 			}
@@ -167,35 +167,35 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.util
 		{
 			int count = 0;
 			IRestrictedModifiableList characteristics = axis.getCharacteristics();
-			pritatix.util.Iterator iterator = ((pritatix.util.List)characteristics).iterator();
+			java.util.Iterator iterator = ((java.util.List)characteristics).iterator();
 			while (iterator.hasNext())
 			{
 				IQvCharacteristic characteristic = (IQvCharacteristic)iterator.next();
 				IRestrictedModifiableList resultSetPresentations = characteristic.getResultSetPresentations();
-				int presentationCount = ((pritatix.util.List)resultSetPresentations).size();
+				int presentationCount = ((java.util.List)resultSetPresentations).size();
 				int hierarchyActive = (characteristic.isHierarchyAssigned() && characteristic.getHierarchy().isActive()) ? 1 : 0;
 				// An active hierarchy widens the count to the largest node-type presentation list,
 				// but only when the characteristic shows at least one presentation; zero stays
 				// zero.
 				if (hierarchyActive != 0 && presentationCount > 0)
 				{
-					pritatix.util.Iterator iterator2 = characteristic.getHierarchy().getNodeTypesExt().unmodifiableIterator();
+					java.util.Iterator iterator2 = characteristic.getHierarchy().getNodeTypesExt().unmodifiableIterator();
 					while (iterator2.hasNext())
 					{
 						IQvNodeType nodeType = (IQvNodeType)iterator2.next();
-						if (((pritatix.util.List)nodeType.getResultSetPresentations()).size() > presentationCount)
+						if (((java.util.List)nodeType.getResultSetPresentations()).size() > presentationCount)
 						{
-							presentationCount = ((pritatix.util.List)nodeType.getResultSetPresentations()).size();
+							presentationCount = ((java.util.List)nodeType.getResultSetPresentations()).size();
 						}
 					}
 				}
 				count += presentationCount;
 				IModifiableList resultSetAttributes = characteristic.getResultSetAttributes();
-				pritatix.util.Iterator iterator3 = ((pritatix.util.List)resultSetAttributes).iterator();
+				java.util.Iterator iterator3 = ((java.util.List)resultSetAttributes).iterator();
 				while (iterator3.hasNext())
 				{
 					IQvAttribute attribute = (IQvAttribute)iterator3.next();
-					count += ((pritatix.util.List)attribute.getResultSetPresentations()).size();
+					count += ((java.util.List)attribute.getResultSetPresentations()).size();
 				}
 			}
 			return count;

@@ -1,5 +1,5 @@
 using dramevel.ip.bi.@base.application.variableprocessor.impl;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.customerexits.impl;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.service.connection.impl;
@@ -39,8 +39,8 @@ namespace dramevel.ip.bi.bundle.@base.application {
                     108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 172, 
                     108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 140})]
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;")]
-        protected internal override pritatix.util.List collectRsAdminParameters() {
-            ArrayList parameterList = new pritatix.util.ArrayList();
+        protected internal override java.util.List collectRsAdminParameters() {
+            ArrayList parameterList = new java.util.ArrayList();
             // Format masks and separators come first; they control how dates, times, spans and
             // numbers are shown.
             parameterList.@add((object)dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK);

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bundle.@base.formatter
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 175, 109, 102 })]
-		protected internal override global::pritatix.util.Properties readGeneratedProperties()
+		protected internal override global::java.util.Properties readGeneratedProperties()
 		{
 			// The registrator has to be registered and initialized before its properties are read,
 			// because the properties come from that step.

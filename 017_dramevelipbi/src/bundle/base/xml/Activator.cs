@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bundle.@base.xml
 
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {159, 175, 109, 102})]
-	protected internal override global::pritatix.util.Properties readGeneratedProperties() {
+	protected internal override global::java.util.Properties readGeneratedProperties() {
 		// The registrator must be registered and initialized before its properties are read,
 		// otherwise the properties come back empty or incomplete.
 		dramevel.ip.bi.@base.bundle.IRegistratorBase registrator = registerOwnRegistrator(new dramevel.ip.bi.bundle.@base.xml.Registrator(this));

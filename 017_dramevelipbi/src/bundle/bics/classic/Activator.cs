@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;
 namespace dramevel.ip.bi.bundle.bics.classic {

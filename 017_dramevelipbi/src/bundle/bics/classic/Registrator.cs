@@ -1,4 +1,4 @@
-using System;using IKVM.Attributes;using pritatix.lang.annotation;namespace dramevel.ip.bi.bundle.bics.classic{
+using System;using IKVM.Attributes;using java.lang.annotation;namespace dramevel.ip.bi.bundle.bics.classic{
 
 
 public class Registrator : dramevel.ip.bi.@base.bundle.impl.RegistratorBase
@@ -122,11 +122,11 @@ public class Registrator : dramevel.ip.bi.@base.bundle.impl.RegistratorBase
 
 	[LineNumberTable(new byte[]{49, 102, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108, 108})]
 	[Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;")]
-	protected internal override pritatix.util.List collectRsAdminParameters()
+	protected internal override java.util.List collectRsAdminParameters()
 	{
 	// Every switch that the bundle exposes must be listed here, including the five defined in this
 	// class; a parameter left out of the list is not reported by the bundle.
-	pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+	java.util.ArrayList arrayList = new java.util.ArrayList();
 	arrayList.add(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.PROPERTY_RESULT_SET_SIZE_LIMIT_MAX);
 	arrayList.add(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.PROPERTY_RESULT_SET_SIZE_LIMIT_DEFAULT);
 	arrayList.add(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.PROPERTY_BICS_LIST_CALC_GROUP_LEVEL_OLD);

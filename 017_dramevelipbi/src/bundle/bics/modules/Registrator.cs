@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bundle.bics.modules
 {
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bicsmodules.export.impl;
     using dramevel.ip.bi.bicsmodules.modulemanager;
     using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;

@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bundle.bics.os
 			printVersion(new Activator(), args);
 		}
 
-		protected internal override pritatix.util.Properties readGeneratedProperties()
+		protected internal override java.util.Properties readGeneratedProperties()
 		{
 			// The registrator is registered before initialize is called, so that its properties
 			// are filled in before they are returned.

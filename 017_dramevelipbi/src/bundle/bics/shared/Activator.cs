@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bundle.bics.shared
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {159, 175, 109, 102})]
-		protected internal override pritatix.util.Properties readGeneratedProperties()
+		protected internal override java.util.Properties readGeneratedProperties()
 		{
 			// The registrator has to be registered and initialized before its properties are read,
 			// because the properties come from that initialization.

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bundle.core.@base
         /// The registrator must be registered and initialized before its properties are read, so
         /// the generated settings come from a fully set-up registrator.
         /// </summary>
-        protected internal override pritatix.util.Properties readGeneratedProperties()
+        protected internal override java.util.Properties readGeneratedProperties()
         {
             dramevel.ip.bi.@base.bundle.IRegistratorBase registrator = registerOwnRegistrator(new Registrator(this));
             registrator.initialize();

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;
 

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bundle.km.@base
 {
 	using ActivatorBase = dramevel.ip.bi.@base.bundle.impl.ActivatorBase;
-	using Properties = pritatix.util.Properties;
+	using Properties = java.util.Properties;
 
 	public class Activator : ActivatorBase
 	{

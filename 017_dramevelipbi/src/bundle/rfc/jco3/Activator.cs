@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bundle.rfc.jco3 {
 		public Activator() {
 		}
 		
-		protected internal override pritatix.util.Properties readGeneratedProperties() {
+		protected internal override java.util.Properties readGeneratedProperties() {
 			dramevel.ip.bi.@base.bundle.IRegistratorBase r;
 			// Registers this module's own registrator, then initializes it before its properties
 			// are read, so the properties come from an initialized registrator.

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3;
 using dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection;

@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bundle.service.generic
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 175, 109, 102 })]
-        protected internal override pritatix.util.Properties readGeneratedProperties()
+        protected internal override java.util.Properties readGeneratedProperties()
         {
             // The registrator is registered before it is initialized, so the properties it returns
             // come from the registered instance.

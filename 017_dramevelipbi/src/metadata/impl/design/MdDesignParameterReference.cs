@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.metadata.impl.design
 
 		[LineNumberTable(new byte[]{ 159, 191, 112, 159, 7, 123, 156, 123, 156})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MdDesignParameterReference).TypeHandle));

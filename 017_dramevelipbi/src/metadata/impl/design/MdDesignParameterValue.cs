@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.metadata.impl.design
 		// [Caption] = 'c', [Description] = 'd'".
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 10, 112, 159, 2, 123, 156, 127, 2, 159, 2 })]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			global::dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = global::dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.metadata.impl.design.MdDesignParameterValue).TypeHandle));

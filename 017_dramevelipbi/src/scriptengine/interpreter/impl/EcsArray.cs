@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
 {
-    using pritatix.lang;
+    using java.lang;
     using dramevel.ip.bi.scriptengine.parser;
     using dramevel.ip.bi.util.builder.bi;
     using IKVM.Attributes;
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
             return parameter;
         }
 
-        [LineNumberTable(new byte[] { 0x3e, 0x70, 140 }), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+        [LineNumberTable(new byte[] { 0x3e, 0x70, 140 }), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(EcsArray).TypeHandle));

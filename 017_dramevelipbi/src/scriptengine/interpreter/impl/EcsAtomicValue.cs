@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.scriptengine.interpreter.impl {
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.scriptengine.interpreter;
 	using dramevel.ip.bi.scriptengine.parser;
 	
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
 
         // Formats BOOLEAN, DOUBLE and LONG only; INT and FLOAT throw
         // UnsupportedOperationException.
-        [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 160, 176, 112, 120, 112, 110, 112, 142 }), NameSig("toString", "()Lbali.lang.String;")]
+        [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 160, 176, 112, 120, 112, 110, 112, 142 }), NameSig("toString", "()Ljava.lang.String;")]
         public override sealed string ToString() {
             if (getType() == EcsAtomicType.BOOLEAN) {
                 return new StringBuilder().append(m_booleanValue).ToString();

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
 	using IKVM.Attributes;
 	using dramevel.ip.bi.scriptengine.interpreter;
 	using System.Runtime.CompilerServices;
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.scriptengine.parser;
 
 	#region Attributes

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 	/// was requested, and the value returned.
 	/// </summary>
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Super)]
-	sealed class EcsCallContext : global::pritatix.lang.Object
+	sealed class EcsCallContext : global::java.lang.Object
 	{
 		private bool m_immediateReturn;
 		

@@ -1,7 +1,7 @@
 using dramevel.ip.bi.scriptengine.parser;
-using pritatix.lang;
-using pritatix.lang.reflect;
-using pritatix.util;
+using java.lang;
+using java.lang.reflect;
+using java.util;
 
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
 {
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 	/// A script class: name-keyed maps of its declared methods and variables plus at most one
 	/// superclass, either a script class or a native class.
 	/// </summary>
-	public class EcsClass : pritatix.lang.Object, IEcsClass
+	public class EcsClass : java.lang.Object, IEcsClass
 	{
 		private int m_dimensions;
 		private Map m_methodDeclarationMap;
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				var m = array[array.Length - i];
 				if (this.m_methodDeclarationMap.containsKey(m.getName()))
 				{
-					throw new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Method already defined: ")
+					throw new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Method already defined: ")
 							.append(m.getName())
 							.ToString());
 				}
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				var variableDeclaration = array[array.Length - i];
 				if (this.m_variableDeclarationMap.containsKey(variableDeclaration.getName()))
 				{
-					throw new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Variable already defined: ")
+					throw new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Variable already defined: ")
 							.append(variableDeclaration.getName())
 							.ToString());
 				}

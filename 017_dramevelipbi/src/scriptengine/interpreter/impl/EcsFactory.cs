@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
 {
@@ -9,22 +9,22 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 	/// Maps simple class names to native classes so that scripts can construct them by name.
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.scriptengine.interpreter.IEcsNativeClassFactory"})]
-	public class EcsFactory : pritatix.lang.Object, dramevel.ip.bi.scriptengine.interpreter.IEcsNativeClassFactory
+	public class EcsFactory : java.lang.Object, dramevel.ip.bi.scriptengine.interpreter.IEcsNativeClassFactory
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Map<Ljava/lang/String;Ljava/lang/Class;>;")]
-		private pritatix.util.Map m_mapping;
+		private java.util.Map m_mapping;
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 159, 200, 235, 60 })]
 		public EcsFactory() : base()
 		{
-			m_mapping = new pritatix.util.HashMap();
+			m_mapping = new java.util.HashMap();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 171, 103, 137, 103, 170, 113, 114, 103, 159, 1, 161, 110 })]
-		public virtual void addImport(pritatix.lang.Class importingClass)
+		public virtual void addImport(java.lang.Class importingClass)
 		{
 			// Keys are the name after the last dot. For example, "a.b.Foo" is stored as "Foo", so
 			// two classes with the same simple name in different packages clash.
@@ -37,14 +37,14 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			
 			if (m_mapping.containsKey(simpleName))
 			{
-				pritatix.lang.Class existingClass = (pritatix.lang.Class) m_mapping.get(simpleName);
+				java.lang.Class existingClass = (java.lang.Class) m_mapping.get(simpleName);
 				
 				// Importing the same class again is a no-op; only a different class under the same
 				// name is rejected.
 				if ( existingClass != importingClass )
 				{
 					
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder().append($"A different class is already associated with the given name: ").append(simpleName).ToString()));
+					throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder().append($"A different class is already associated with the given name: ").append(simpleName).ToString()));
 				}
 				
 				return ;
@@ -55,25 +55,25 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(49)]
-		public virtual pritatix.lang.Class getNativeClass(string name)
+		public virtual java.lang.Class getNativeClass(string name)
 		{
 			// Returns null for names that were never imported.
-			return (pritatix.lang.Class) m_mapping.get(name);
+			return (java.lang.Class) m_mapping.get(name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 4, 102, 176, 231, 72, 135, 130, 148, 111, 99, 229, 60, 236, 72, 102, 191, 11, 104, 171, 170, 127, 121, 98, 114, 98, 114, 98, 114, 98 })]
-		public virtual object createInstance(pritatix.lang.Class nativeClass, object[] parameterObjects)
+		public virtual object createInstance(java.lang.Class nativeClass, object[] parameterObjects)
 		{
 			if (  nativeClass == null  )
 			{
 				
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException($"Assertion: nativeClass must be not null"));
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException($"Assertion: nativeClass must be not null"));
 			}
 			
 			string className = nativeClass.getName();
-			pritatix.lang.reflect.Constructor[] constructors = nativeClass.getConstructors();
-			pritatix.lang.reflect.Constructor constructorMatch = null;
+			java.lang.reflect.Constructor[] constructors = nativeClass.getConstructors();
+			java.lang.reflect.Constructor constructorMatch = null;
 			
 			// Matches constructors on parameter count only, and takes the first one found. Among
 			// overloads with the same count, the one chosen depends on the order getConstructors()
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			// throws on its Length.
 			for ( int i = 0; i < constructors.Length; i++ )
 			{
-				pritatix.lang.reflect.Constructor constructor = constructors[i];
+				java.lang.reflect.Constructor constructor = constructors[i];
 				
 				if (  (constructor.getParameterTypes().Length) == parameterObjects.Length  )
 				{
@@ -94,10 +94,10 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			if (  constructorMatch == null  )
 			{
 				
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(new pritatix.lang.StringBuilder().append($"Cannot find constructor for class '").append(className).append($"'").ToString()));
+				throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(new java.lang.StringBuilder().append($"Cannot find constructor for class '").append(className).append($"'").ToString()));
 			}
 			
-			pritatix.lang.Class[] parameterTypes = constructorMatch.getParameterTypes();
+			java.lang.Class[] parameterTypes = constructorMatch.getParameterTypes();
 			
 			// Builds the argument array for the chosen constructor's parameter types.
 			object[] parameters = dramevel.ip.bi.scriptengine.interpreter.impl.EcsInterpreter2.createParameterObject(className, parameterObjects, parameterTypes);
@@ -108,31 +108,31 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				
 				return instance;
 			}
-			catch (pritatix.lang.IllegalArgumentException e)
+			catch (java.lang.IllegalArgumentException e)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(e.ToString()));
+				throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(e.ToString()));
 			}
-			catch (pritatix.lang.InstantiationException e0)
+			catch (java.lang.InstantiationException e0)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(e0.ToString()));
+				throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(e0.ToString()));
 			}
-			catch (pritatix.lang.IllegalAccessException e1)
+			catch (java.lang.IllegalAccessException e1)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(e1.ToString()));
+				throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(e1.ToString()));
 			}
-			catch (pritatix.lang.reflect.InvocationTargetException e2)
+			catch (java.lang.reflect.InvocationTargetException e2)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(e2.ToString()));
+				throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(e2.ToString()));
 			}
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 54, 156, 144, 103, 103, 172, 239, 59, 233, 72 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Lists the imported classes in map-value order, separated by commas.
-			pritatix.lang.Class[] arr = (pritatix.lang.Class[])(object[])m_mapping.values().toArray(new pritatix.lang.Class[0]);
+			java.lang.Class[] arr = (java.lang.Class[])(object[])m_mapping.values().toArray(new java.lang.Class[0]);
 			dramevel.ip.bi.util.builder.bi.BiStringBuilder sb = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.scriptengine.interpreter.impl.EcsFactory).TypeHandle));
 			for ( int i = 0; i < arr.Length; i++ )
 			{
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 					sb.append($", ");
 				}
 				
-				pritatix.lang.Class item = arr[i];
+				java.lang.Class item = arr[i];
 				sb.append(item.ToString());
 			}
 			

@@ -5,7 +5,7 @@ using dramevel.ip.bi.scriptengine.parser;
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
 {
 
-public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine.interpreter.IEcsInterpreter
+public class EcsInterpreter2 : java.lang.Object, dramevel.ip.bi.scriptengine.interpreter.IEcsInterpreter
 {
 	private dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareContext m_scriptContext;
 
@@ -37,14 +37,14 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 
 	private const String EXPRESSIONS_INDEX = "expressionsIndex";
 
-	public static Object[] createParameterObject(String methodName, Object[] scriptParameterObjects, pritatix.lang.Class[] nativeParameterTypes)
+	public static Object[] createParameterObject(String methodName, Object[] scriptParameterObjects, java.lang.Class[] nativeParameterTypes)
 	{
 		// scriptParameterObjects must have at least as many entries as nativeParameterTypes, or
 		// the indexing below throws.
 		object[] result = new Object[nativeParameterTypes.Length];
 		for (int i = 0; i < nativeParameterTypes.Length; i++)
 		{
-			pritatix.lang.Class pT = nativeParameterTypes[i];
+			java.lang.Class pT = nativeParameterTypes[i];
 			Object pO = scriptParameterObjects[i];
 			// A null argument, or one already of the parameter type, is passed as is; otherwise
 			// only the boolean, float, double, int and long primitive types are converted, and any
@@ -53,29 +53,29 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 			{
 				result[i] = pO;
 			}
-			else if ((object)pT == (object)pritatix.lang.Boolean.TYPE)
+			else if ((object)pT == (object)java.lang.Boolean.TYPE)
 			{
 				result[i] = EcsObjectConversion.convertScriptObjectToBooleanObject(pO, methodName + ": Cannot convert to Boolean at parameter position: " + (i + 1));
 			}
-			else if ((object)pT == (object)pritatix.lang.Float.TYPE)
+			else if ((object)pT == (object)java.lang.Float.TYPE)
 			{
 				result[i] = EcsObjectConversion.convertScriptObjectToFloatObject(pO, methodName + ": Cannot convert to Float at parameter position: " + (i + 1));
 			}
-			else if ((object)pT == (object)pritatix.lang.Double.TYPE)
+			else if ((object)pT == (object)java.lang.Double.TYPE)
 			{
 				result[i] = EcsObjectConversion.convertScriptObjectToDoubleObject(pO, methodName + ": Cannot convert to Double at parameter position: " + (i + 1));
 			}
-			else if ((object)pT == (object)pritatix.lang.Integer.TYPE)
+			else if ((object)pT == (object)java.lang.Integer.TYPE)
 			{
 				result[i] = EcsObjectConversion.convertScriptObjectToIntegerObject(pO, methodName + ": Cannot convert to Integer at parameter position: " + (i + 1));
 			}
-			else if ((object)pT == (object)pritatix.lang.Long.TYPE)
+			else if ((object)pT == (object)java.lang.Long.TYPE)
 			{
 				result[i] = EcsObjectConversion.convertScriptObjectToLongObject(pO, methodName + ": Cannot convert to Long at parameter position: " + (i + 1));
 			} 
 			else
 			{
-				throw new pritatix.lang.RuntimeException(methodName + ": Parameters do not match at position: " + (i + 1));
+				throw new java.lang.RuntimeException(methodName + ": Parameters do not match at position: " + (i + 1));
 			}
 		}
 		return result;
@@ -108,11 +108,11 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 			//check for duplicated class
 			if (m_scriptClassFactory.exists(className))
 			{
-				throw new pritatix.lang.RuntimeException("Class already exists: " + className);
+				throw new java.lang.RuntimeException("Class already exists: " + className);
 			}
 			else if (m_nativeClassFactory.getNativeClass(className) != null)
 			{
-				throw new pritatix.lang.RuntimeException("Native class already exists: " + className);
+				throw new java.lang.RuntimeException("Native class already exists: " + className);
 			}
 			EcsClass sC = new EcsClass(expClass);
 			m_scriptClassFactory.put(sC);
@@ -137,14 +137,14 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 					}
 					else
 					{
-						pritatix.lang.Class type = m_nativeClassFactory.getNativeClass(superclassName);
+						java.lang.Class type = m_nativeClassFactory.getNativeClass(superclassName);
 						if (type != null)
 						{
 							scriptClass.setSuperclass(type);
 						}
 						else
 						{
-							throw new pritatix.lang.RuntimeException("Superclass " + superclassName + " for " + className + " not found");
+							throw new java.lang.RuntimeException("Superclass " + superclassName + " for " + className + " not found");
 						}
 					}
 				}
@@ -160,7 +160,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 			// are rejected even if their parameters differ.
 			if (m_staticMethodMap.ContainsKey(name))
 			{
-				throw new pritatix.lang.RuntimeException("static method already exists: " + name);
+				throw new java.lang.RuntimeException("static method already exists: " + name);
 			}
 			m_staticMethodMap.Add(name, method);
 		}
@@ -267,7 +267,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 				}
 				else
 				{
-					throw new pritatix.lang.RuntimeException("Unsupported operation type: " + op.ToString());
+					throw new java.lang.RuntimeException("Unsupported operation type: " + op.ToString());
 				}
 			}
 		}
@@ -295,7 +295,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		}
 		else
 		{
-			throw new pritatix.lang.RuntimeException("Unsupported expression type: " + exp.ToString());
+			throw new java.lang.RuntimeException("Unsupported expression type: " + exp.ToString());
 		}
 	}
 
@@ -319,9 +319,9 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		// A condition that leaves no value in the register is rejected before conversion.
 		if (possResult == null)
 		{
-			throw new pritatix.lang.RuntimeException("Condition is not valid");
+			throw new java.lang.RuntimeException("Condition is not valid");
 		}
-		pritatix.lang.Boolean result = EcsObjectConversion.convertScriptObjectToBooleanObject(possResult, "Cannot convert to Boolean");
+		java.lang.Boolean result = EcsObjectConversion.convertScriptObjectToBooleanObject(possResult, "Cannot convert to Boolean");
 		//reinit register to check further conditions if not satisfied in this position
 		register.initializeWithValue(context);
 		if (result.booleanValue())
@@ -357,7 +357,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		{
 			// When a class is requested the name is resolved only as a native class, which may be
 			// null if unknown.
-			pritatix.lang.Class clazz = m_nativeClassFactory.getNativeClass(exp.getName());
+			java.lang.Class clazz = m_nativeClassFactory.getNativeClass(exp.getName());
 			register.initializeWithValue(clazz);
 		}
 		else
@@ -384,39 +384,39 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 				}
 				else
 				{
-					throw new pritatix.lang.RuntimeException("Array Access not supported");
+					throw new java.lang.RuntimeException("Array Access not supported");
 				}
 			}
 			else
 			{
 				//native java...
-				pritatix.lang.reflect.Field field;
+				java.lang.reflect.Field field;
 				// Other objects are read through a declared field of their own runtime class;
 				// fields declared only in superclasses are not found this way.
 				try
 				{
-					field = pritatix.lang.Object.instancehelper_getClass(currValue).getDeclaredField(exp.getName());
+					field = java.lang.Object.instancehelper_getClass(currValue).getDeclaredField(exp.getName());
 				}
-				catch (pritatix.lang.SecurityException)
+				catch (java.lang.SecurityException)
 				{
-					throw new pritatix.lang.RuntimeException("Member '" + exp.getName() + "' cannot be accessed");
+					throw new java.lang.RuntimeException("Member '" + exp.getName() + "' cannot be accessed");
 				}
-				catch (pritatix.lang.NoSuchFieldException)
+				catch (java.lang.NoSuchFieldException)
 				{
-					throw new pritatix.lang.RuntimeException("Member '" + exp.getName() + "' does not exist");
+					throw new java.lang.RuntimeException("Member '" + exp.getName() + "' does not exist");
 				}
 				object result;
 				try
 				{
 					result = field.get(currValue);
 				}
-				catch (pritatix.lang.IllegalArgumentException)
+				catch (java.lang.IllegalArgumentException)
 				{
-					throw new pritatix.lang.RuntimeException("Member '" + exp.getName() + "' cannot be accessed");
+					throw new java.lang.RuntimeException("Member '" + exp.getName() + "' cannot be accessed");
 				}
-				catch (pritatix.lang.IllegalAccessException)
+				catch (java.lang.IllegalAccessException)
 				{
-					throw new pritatix.lang.RuntimeException("Member '" + exp.getName() + "' cannot be accessed");
+					throw new java.lang.RuntimeException("Member '" + exp.getName() + "' cannot be accessed");
 				}
 				register.initializeWithValue(result);
 			}
@@ -456,7 +456,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		}
 		else
 		{
-			throw new pritatix.lang.RuntimeException("Unknown constant: " + exp.getType().ToString());
+			throw new java.lang.RuntimeException("Unknown constant: " + exp.getType().ToString());
 		}
 	}
 
@@ -489,7 +489,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 			}
 			else
 			{
-				pritatix.lang.Class clazz = m_nativeClassFactory.getNativeClass(name);
+				java.lang.Class clazz = m_nativeClassFactory.getNativeClass(name);
 				object instance = m_nativeClassFactory.createInstance(clazz, parameterObjects);
 				register.initializeWithValue(instance);
 			}
@@ -550,7 +550,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 					}
 					else //must be extended with a custom, singe param function...
 					{
-						throw new pritatix.lang.UnsupportedOperationException(exp.getOperator().ToString());
+						throw new java.lang.UnsupportedOperationException(exp.getOperator().ToString());
 					}
 				}
 				else //direct values | normal Objects
@@ -561,7 +561,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 					}
 					else
 					{
-						throw new pritatix.lang.UnsupportedOperationException(exp.getOperator().ToString());
+						throw new java.lang.UnsupportedOperationException(exp.getOperator().ToString());
 					}
 				}
 				register.initializeWithValue(newValue);
@@ -611,7 +611,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		// for plain arrays.
 		if (index < 0)
 		{
-			throw new pritatix.lang.RuntimeException("Index is < 0: " + index);
+			throw new java.lang.RuntimeException("Index is < 0: " + index);
 		}
 		Object arrayResult = register.getValue();
 		if (arrayResult is IEcsArray)
@@ -622,21 +622,21 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		}
 		else if (arrayResult is IEcsVariable)
 		{
-			throw new pritatix.lang.RuntimeException("Array Access is not supported for class-generated objects");
+			throw new java.lang.RuntimeException("Array Access is not supported for class-generated objects");
 		}
 		else if (arrayResult is object[])
 		{
 			object[] array = (object[]) arrayResult;
 			if (array.Length <= index)
 			{
-				throw new pritatix.lang.RuntimeException("Index is out of range: " + array.Length + " <= " + index);
+				throw new java.lang.RuntimeException("Index is out of range: " + array.Length + " <= " + index);
 			}
 			object resultObject = array[index];
 			register.initializeWithValue(resultObject);
 		}
 		else
 		{
-			throw new pritatix.lang.RuntimeException("Object is not an array");
+			throw new java.lang.RuntimeException("Object is not an array");
 		}
 	}
 
@@ -659,18 +659,18 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 			EcsCallContext callContext = new EcsCallContext(false);
 			result = new EcsStepState();
 			//1st run, create whole stack including first one...
-			pritatix.util.HashMap innerState = new pritatix.util.HashMap();
+			java.util.HashMap innerState = new java.util.HashMap();
 			result.push(innerState);
 			EcsTemporaryRegister register = new EcsTemporaryRegister();
-			innerState.put(EXPRESSIONS_INDEX, new pritatix.lang.Integer(0));
+			innerState.put(EXPRESSIONS_INDEX, new java.lang.Integer(0));
 			innerState.put(EXPRESSIONS, exps);
 			innerState.put(CALL_CONTEXT, callContext);
 			innerState.put(REGISTER, register);
 			innerState.put(BLOCK_OBJECT, m_context);
 		}
 		//use same code for initial and all other steps...
-		pritatix.util.HashMap loadState = result.pop();
-		int index = ((pritatix.lang.Integer)loadState.get(EXPRESSIONS_INDEX)).intValue();
+		java.util.HashMap loadState = result.pop();
+		int index = ((java.lang.Integer)loadState.get(EXPRESSIONS_INDEX)).intValue();
 		dramevel.ip.bi.scriptengine.parser.IEcsExpression[] expressions = (dramevel.ip.bi.scriptengine.parser.IEcsExpression[]) loadState.get(EXPRESSIONS);
 		EcsCallContext callContext2 = (EcsCallContext) loadState.get(CALL_CONTEXT);
 		EcsTemporaryRegister register2 = (EcsTemporaryRegister) loadState.get(REGISTER);
@@ -689,7 +689,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 			if (callContext2.isImmediateReturn() == false && index < expressions.Length)
 			{
 				//stores current, incremented index + the stuff on the registry...
-				loadState.put(EXPRESSIONS_INDEX, new pritatix.lang.Integer(index));
+				loadState.put(EXPRESSIONS_INDEX, new java.lang.Integer(index));
 				// Without pushing the state back, the next call would find the stack empty and
 				// stepping would stop after one statement.
 				result.push(loadState); //important
@@ -792,7 +792,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		IEcsMethod method = scriptObject.getScriptClass().getDeclaredMethod(methodName, parameterObjects);
 		if (method == null)
 		{
-			throw new pritatix.lang.RuntimeException("Method cannot be found: " + methodName);
+			throw new java.lang.RuntimeException("Method cannot be found: " + methodName);
 		}
 		if (method.getType() == IEcsMethod.Type.SCRIPT)
 		{
@@ -834,7 +834,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		m_staticMethodMap.TryGetValue(methodName, out method);
 		if (method == null)
 		{
-			throw new pritatix.lang.RuntimeException("Method cannot be found: " + methodName);
+			throw new java.lang.RuntimeException("Method cannot be found: " + methodName);
 		}
 		// Static methods also run in a fresh context under the main context, with no this object,
 		// so they cannot see locals of their caller.
@@ -858,10 +858,10 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		// our workaround
 		//get all methods
 		String name = methodName;
-		pritatix.lang.reflect.Method[] methods = pritatix.lang.Object.instancehelper_getClass(value).getMethods();
-		pritatix.lang.reflect.Method actMethod = null;
+		java.lang.reflect.Method[] methods = java.lang.Object.instancehelper_getClass(value).getMethods();
+		java.lang.reflect.Method actMethod = null;
 		//find by name and signature
-		foreach(pritatix.lang.reflect.Method method in methods)
+		foreach(java.lang.reflect.Method method in methods)
 		{
 			// Only methods with bit 1 of their modifiers set are candidates; the first method that
 			// matches by name, parameter count and parameter types is taken, so the order returned
@@ -876,7 +876,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 				bool doesMatch = true;
 				for (int j = 0; j < method.getParameterTypes().Length; j++)
 				{
-					pritatix.lang.Class par = method.getParameterTypes()[j];
+					java.lang.Class par = method.getParameterTypes()[j];
 					Object sPar = parameterObjects[j];
 					bool hasClassMatch = false;
 					//AtomicValue may host ScriptTypeName...
@@ -903,7 +903,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 							}
 							else if (!sParType.Equals(IEcsVariable.Type.NATIVE_CLASS) && !sParType.Equals(IEcsVariable.Type.SCRIPT_CLASS))
 							{
-								throw new pritatix.lang.RuntimeException("AMI 001");
+								throw new java.lang.RuntimeException("AMI 001");
 							}
 						}
 						if (scriptEnum != null)
@@ -932,7 +932,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 					}
 					else
 					{
-						scriptName = pritatix.lang.Object.instancehelper_getClass(sPar).getName();
+						scriptName = java.lang.Object.instancehelper_getClass(sPar).getName();
 					}
 					if (String.Equals(scriptName, par.getName()))
 					{
@@ -958,8 +958,8 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 						if (hasClassMatch == false)
 						{
 							//check parameter classes
-							pritatix.lang.Class[] nativeInterfaces = pritatix.lang.Object.instancehelper_getClass(sPar).getInterfaces();
-							foreach(pritatix.lang.Class pI in nativeInterfaces)
+							java.lang.Class[] nativeInterfaces = java.lang.Object.instancehelper_getClass(sPar).getInterfaces();
+							foreach(java.lang.Class pI in nativeInterfaces)
 							{
 								if (String.Equals(pI.getName(), par.getName()))
 								{
@@ -969,7 +969,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 							}
 							if (hasClassMatch == false)
 							{
-								pritatix.lang.Class parentClass = pritatix.lang.Object.instancehelper_getClass(sPar).getSuperclass();
+								java.lang.Class parentClass = java.lang.Object.instancehelper_getClass(sPar).getSuperclass();
 								while (parentClass != null)
 								{
 									if (String.Equals(parentClass.getName(), par.getName()))
@@ -998,38 +998,38 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		if (actMethod == null)
 		{
 			//use the class of the object for reporting simplicity
-			throw new pritatix.lang.RuntimeException("Cannot find native java method '" + name + "' for script method '" + methodName + "'");
+			throw new java.lang.RuntimeException("Cannot find native java method '" + name + "' for script method '" + methodName + "'");
 		}
 		return runNativeMethod(value, actMethod, parameterObjects);
 	}
 
-	private Object runNativeMethod(Object value, pritatix.lang.reflect.Method method, Object[] parameterObjects)
+	private Object runNativeMethod(Object value, java.lang.reflect.Method method, Object[] parameterObjects)
 	{
-		pritatix.lang.Class[] parameterTypes = method.getParameterTypes();
+		java.lang.Class[] parameterTypes = method.getParameterTypes();
 		Object[] nativeParameters = createParameterObject(method.getName(), parameterObjects, parameterTypes);
 		Object returnValue;
 		try
 		{
 			returnValue = method.invoke(value, nativeParameters);
 		}
-		catch (pritatix.lang.IllegalArgumentException e)
+		catch (java.lang.IllegalArgumentException e)
 		{
-			throw new pritatix.lang.RuntimeException(e.ToString());
+			throw new java.lang.RuntimeException(e.ToString());
 		}
-		catch (pritatix.lang.IllegalAccessException e)
+		catch (java.lang.IllegalAccessException e)
 		{
-			throw new pritatix.lang.RuntimeException(e.ToString());
+			throw new java.lang.RuntimeException(e.ToString());
 		}
-		catch (pritatix.lang.reflect.InvocationTargetException e)
+		catch (java.lang.reflect.InvocationTargetException e)
 		{
 			// The exception thrown inside the invoked method is reported through its cause where
 			// there is one, so the script sees the real error rather than the reflection wrapper.
 			Exception cause = e.getCause();
 			if (cause != null)
 			{
-				throw new pritatix.lang.RuntimeException(cause.ToString());
+				throw new java.lang.RuntimeException(cause.ToString());
 			}
-			throw new pritatix.lang.RuntimeException(e.ToString());
+			throw new java.lang.RuntimeException(e.ToString());
 		}
 		// Native return values are converted back to script form, so callers receive script
 		// values.
@@ -1048,7 +1048,7 @@ public class EcsInterpreter2 : pritatix.lang.Object, dramevel.ip.bi.scriptengine
 		// class that was originally requested. With no superclass there is no native part.
 		if (scriptClass.getSuperclassType() == IEcsClass.SuperclassType.NATIVE)
 		{
-			pritatix.lang.Class nativeClass = scriptClass.getNativeSuperclass();
+			java.lang.Class nativeClass = scriptClass.getNativeSuperclass();
 			Object nativeObject = m_nativeClassFactory.createInstance(nativeClass, parameterObjects);
 			IEcsObject finalObject = new EcsObject(@origin, nativeObject);
 			return finalObject;

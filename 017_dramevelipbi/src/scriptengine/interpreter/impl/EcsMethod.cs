@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.scriptengine.parser;
-using pritatix;
-using pritatix.lang.reflect;
+using java;
+using java.lang.reflect;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
     /// only one of the two fields.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.scriptengine.interpreter.IEcsMethod" })]
-    public class EcsMethod : pritatix.lang.Object, IEcsMethod 
+    public class EcsMethod : java.lang.Object, IEcsMethod 
     {
         private IEcsExpDeclareMethod m_scriptMethod;
 

@@ -1,7 +1,7 @@
 using System;
 using dramevel.ip.bi.scriptengine.interpreter;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
@@ -12,11 +12,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.scriptengine.interpreter.IEcsObject"})]
 	[Modifiers(Modifiers.Super)]
-	internal sealed class EcsObject : global::pritatix.lang.Object, dramevel.ip.bi.scriptengine.interpreter.IEcsObject, dramevel.ip.bi.scriptengine.interpreter.IEcsVariableSet
+	internal sealed class EcsObject : global::java.lang.Object, dramevel.ip.bi.scriptengine.interpreter.IEcsObject, dramevel.ip.bi.scriptengine.interpreter.IEcsVariableSet
 	{
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/scriptengine/interpreter/IEcsVariable;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private global::pritatix.util.Map m_members;
+		private global::java.util.Map m_members;
 
 		protected internal global::dramevel.ip.bi.scriptengine.interpreter.IEcsClass m_scriptClass;
 
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		})]
 		internal EcsObject(dramevel.ip.bi.scriptengine.interpreter.IEcsClass scriptClass, object nativeSuperobject)
 		{
-			m_members = new global::pritatix.util.HashMap();
+			m_members = new global::java.util.HashMap();
 			m_scriptClass = scriptClass;
 			m_nativeSuperobject = nativeSuperobject;
 		}
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			// stays in place.
 			if (m_members.containsKey(variable.getName()))
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException("Assertion: Cannot set variable again"));
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException("Assertion: Cannot set variable again"));
 			}
 			// Keyed by the variable's own name, so the name must not change after it is stored.
 			m_members.put(variable.getName(), variable);

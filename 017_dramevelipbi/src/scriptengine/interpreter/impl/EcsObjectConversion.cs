@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
     /// <summary>
     /// Static helpers only; the private constructor keeps the class from being instantiated.
     /// </summary>
-    public class EcsObjectConversion : pritatix.lang.Object
+    public class EcsObjectConversion : java.lang.Object
     {
         private EcsObjectConversion()
         {
@@ -29,25 +29,25 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
         {
             // Only boxed Boolean, Integer, Long, Double and Float become atomic script values;
             // strings and all other objects, null included, are returned unchanged.
-            if (nativeObject is pritatix.lang.Boolean)
+            if (nativeObject is java.lang.Boolean)
             {
-                return EcsAtomicValue.createBoolean(((pritatix.lang.Boolean)nativeObject).booleanValue());
+                return EcsAtomicValue.createBoolean(((java.lang.Boolean)nativeObject).booleanValue());
             }
-            else if (nativeObject is pritatix.lang.Integer)
+            else if (nativeObject is java.lang.Integer)
             {
-                return EcsAtomicValue.createInt(((pritatix.lang.Integer)nativeObject).intValue());
+                return EcsAtomicValue.createInt(((java.lang.Integer)nativeObject).intValue());
             }
-            else if (nativeObject is pritatix.lang.Long)
+            else if (nativeObject is java.lang.Long)
             {
-                return EcsAtomicValue.createLong(((pritatix.lang.Long)nativeObject).longValue());
+                return EcsAtomicValue.createLong(((java.lang.Long)nativeObject).longValue());
             }
-            else if (nativeObject is pritatix.lang.Double)
+            else if (nativeObject is java.lang.Double)
             {
-                return EcsAtomicValue.createDouble(((pritatix.lang.Double)nativeObject).doubleValue());
+                return EcsAtomicValue.createDouble(((java.lang.Double)nativeObject).doubleValue());
             }
-            else if (nativeObject is pritatix.lang.Float)
+            else if (nativeObject is java.lang.Float)
             {
-                return EcsAtomicValue.createFloat(((pritatix.lang.Float)nativeObject).floatValue());
+                return EcsAtomicValue.createFloat(((java.lang.Float)nativeObject).floatValue());
             }
             else
             {
@@ -62,11 +62,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
         /// <param name="scriptObject">The script object to be converted</param>
         /// <param name="errorMsg">Type specific error message</param>
         /// <returns>The native Java Double</returns>
-        public static pritatix.lang.Double convertScriptObjectToDoubleObject(object scriptObject, string errorMsg)
+        public static java.lang.Double convertScriptObjectToDoubleObject(object scriptObject, string errorMsg)
         {
             // Null stands for no conversion, so an unsupported type and an atomic value whose
             // conversion yields null both end in the same exception.
-            pritatix.lang.Double result = null;
+            java.lang.Double result = null;
             if (scriptObject is IEcsAtomicValue)
             {
                 // The atomic value does its own conversion, so a value of another numeric type may
@@ -79,13 +79,13 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
                 // conversion; a null input matches no branch and ends in the exception below.
                 result = ((IEcsVariable)scriptObject).getValueByRegister().convertToDoubleObject();
             }
-            else if (scriptObject is pritatix.lang.Double)
+            else if (scriptObject is java.lang.Double)
             {
-                result = (pritatix.lang.Double)scriptObject;
+                result = (java.lang.Double)scriptObject;
             }
             if (result == null)
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
             return result;
         }
@@ -99,9 +99,9 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
         /// <param name="scriptObject">The script object to be converted</param>
         /// <param name="errorMsg">Type specific error message</param>
         /// <returns>The native Java Float</returns>
-        public static pritatix.lang.Float convertScriptObjectToFloatObject(object scriptObject, string errorMsg)
+        public static java.lang.Float convertScriptObjectToFloatObject(object scriptObject, string errorMsg)
         {
-            pritatix.lang.Float result = null;
+            java.lang.Float result = null;
             if (scriptObject is IEcsAtomicValue)
             {
                 result = ((IEcsAtomicValue)scriptObject).convertToFloatObject();
@@ -110,13 +110,13 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
             {
                 result = ((IEcsVariable)scriptObject).getValueByRegister().convertToFloatObject();
             }
-            else if (scriptObject is pritatix.lang.Float)
+            else if (scriptObject is java.lang.Float)
             {
-                result = (pritatix.lang.Float)scriptObject;
+                result = (java.lang.Float)scriptObject;
             }
             if (result == null)
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
             return result;
         }
@@ -128,9 +128,9 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
         /// <param name="scriptObject">The script object to be converted</param>
         /// <param name="errorMsg">Type specific error message</param>
         /// <returns>The native Java Boolean</returns>
-        public static pritatix.lang.Boolean convertScriptObjectToBooleanObject(object scriptObject, string errorMsg)
+        public static java.lang.Boolean convertScriptObjectToBooleanObject(object scriptObject, string errorMsg)
         {
-            pritatix.lang.Boolean result = null;
+            java.lang.Boolean result = null;
             if (scriptObject is IEcsAtomicValue)
             {
                 result = ((IEcsAtomicValue)scriptObject).convertToBooleanObject();
@@ -139,13 +139,13 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
             {
                 result = ((IEcsVariable)scriptObject).getValueByRegister().convertToBooleanObject();
             }
-            else if (scriptObject is pritatix.lang.Boolean)
+            else if (scriptObject is java.lang.Boolean)
             {
-                result = (pritatix.lang.Boolean)scriptObject;
+                result = (java.lang.Boolean)scriptObject;
             }
             if (result == null)
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
             return result;
         }
@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
             // Unlike the object converters, null is rejected before any type test.
             if (scriptObject == null)
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
 
             bool value;
@@ -184,16 +184,16 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
                 }
                 else
                 {
-                    throw new pritatix.lang.RuntimeException(errorMsg + " [" + scriptAtomicValue.getType().ToString() + "]");
+                    throw new java.lang.RuntimeException(errorMsg + " [" + scriptAtomicValue.getType().ToString() + "]");
                 }
             }
-            else if (scriptObject is pritatix.lang.Boolean)
+            else if (scriptObject is java.lang.Boolean)
             {
-                value = ((pritatix.lang.Boolean)scriptObject).booleanValue();
+                value = ((java.lang.Boolean)scriptObject).booleanValue();
             }
             else
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
             return value;
         }
@@ -205,9 +205,9 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
         /// <param name="scriptObject">The script object to be converted</param>
         /// <param name="errorMsg">Type specific error message</param>
         /// <returns> The native Java Integer</returns>
-        public static pritatix.lang.Integer convertScriptObjectToIntegerObject(object scriptObject, string errorMsg)
+        public static java.lang.Integer convertScriptObjectToIntegerObject(object scriptObject, string errorMsg)
         {
-            pritatix.lang.Integer result = null;
+            java.lang.Integer result = null;
             if (scriptObject is IEcsAtomicValue)
             {
                 result = ((IEcsAtomicValue)scriptObject).convertToIntegerObject();
@@ -216,9 +216,9 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
             {
                 result = ((IEcsVariable)scriptObject).getValueByRegister().convertToIntegerObject();
             }
-            else if (scriptObject is pritatix.lang.Integer)
+            else if (scriptObject is java.lang.Integer)
             {
-                result = (pritatix.lang.Integer)scriptObject;
+                result = (java.lang.Integer)scriptObject;
             }
             // Only this converter appends detail to its error: "[null]" for a null input,
             // otherwise the full .NET type name of the object.
@@ -226,11 +226,11 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
             {
                 if (scriptObject == null)
                 {
-                    throw new pritatix.lang.RuntimeException(errorMsg + " [null]");
+                    throw new java.lang.RuntimeException(errorMsg + " [null]");
                 }
                 else
                 {
-                    throw new pritatix.lang.RuntimeException(errorMsg + " [" + scriptObject.GetType().FullName + "]");
+                    throw new java.lang.RuntimeException(errorMsg + " [" + scriptObject.GetType().FullName + "]");
                 }
             }
             return result;
@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
         {
             if (scriptObject == null)
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
 
             int value;
@@ -268,16 +268,16 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
                 }
                 else
                 {
-                    throw new pritatix.lang.RuntimeException(errorMsg + " [" + scriptAtomicValue.getType().ToString() + "]");
+                    throw new java.lang.RuntimeException(errorMsg + " [" + scriptAtomicValue.getType().ToString() + "]");
                 }
             }
-            else if (scriptObject is pritatix.lang.Integer)
+            else if (scriptObject is java.lang.Integer)
             {
-                value = ((pritatix.lang.Integer)scriptObject).intValue();
+                value = ((java.lang.Integer)scriptObject).intValue();
             }
             else
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
             return value;
         }
@@ -289,9 +289,9 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
         /// <param name="scriptObject">The script object to be converted</param>
         /// <param name="errorMsg">Type specific error message</param>
         /// <returns> The native Java Long</returns>
-        public static pritatix.lang.Long convertScriptObjectToLongObject(object scriptObject, string errorMsg)
+        public static java.lang.Long convertScriptObjectToLongObject(object scriptObject, string errorMsg)
         {
-            pritatix.lang.Long result = null;
+            java.lang.Long result = null;
             if (scriptObject is IEcsAtomicValue)
             {
                 result = ((IEcsAtomicValue)scriptObject).convertToLongObject();
@@ -300,13 +300,13 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
             {
                 result = ((IEcsVariable)scriptObject).getValueByRegister().convertToLongObject();
             }
-            else if (scriptObject is pritatix.lang.Long)
+            else if (scriptObject is java.lang.Long)
             {
-                result = (pritatix.lang.Long)scriptObject;
+                result = (java.lang.Long)scriptObject;
             }
             if (result == null)
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
             return result;
         }
@@ -338,16 +338,16 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
                 }
                 else
                 {
-                    throw new pritatix.lang.RuntimeException(errorMsg + " [" + scriptAtomicValue.getType().ToString() + "]");
+                    throw new java.lang.RuntimeException(errorMsg + " [" + scriptAtomicValue.getType().ToString() + "]");
                 }
             }
-            else if (scriptObject is pritatix.lang.Long)
+            else if (scriptObject is java.lang.Long)
             {
-                value = ((pritatix.lang.Long)scriptObject).longValue();
+                value = ((java.lang.Long)scriptObject).longValue();
             }
             else
             {
-                throw new pritatix.lang.RuntimeException(errorMsg);
+                throw new java.lang.RuntimeException(errorMsg);
             }
             return value;
         }

@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 	/// <summary>
 	/// This class is consisted of stateless functions that are included in the ecma calculation engine.
 	/// </summary>
-	public partial class EcsOperations : pritatix.lang.Object
+	public partial class EcsOperations : java.lang.Object
 	{
 
 		/// <summary>
@@ -524,7 +524,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				{
 					// Concatenation turns the parameter into text through String.valueOf, so a
 					// non-string parameter is concatenated by its text form.
-					return pritatix.lang.String.valueOf(ti1) + pritatix.lang.String.valueOf(parameter);
+					return java.lang.String.valueOf(ti1) + java.lang.String.valueOf(parameter);
 				}
 				else if (@operator.Equals(EcsOperatorType.EQUAL))
 				{

@@ -4,7 +4,7 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using global::pritatix.lang;
+using global::java.lang;
 using global::dramevel.ip.bi.scriptengine.interpreter.impl;
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
 {
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
     /// Closed set of script request types. The constructor is private, so only the three static
     /// values exist, and they are compared by reference.
     /// </summary>
-    public class EcsRequestType : global::pritatix.lang.Object
+    public class EcsRequestType : global::java.lang.Object
     {
         internal static global::dramevel.ip.bi.scriptengine.interpreter.impl.EcsRequestType undefinedType;
         internal static global::dramevel.ip.bi.scriptengine.interpreter.impl.EcsRequestType conditionType;
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
         /// <summary>
         /// Returns the name given at construction, for example "Condition" for RQ_CONDITION.
         /// </summary>
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return this.name;

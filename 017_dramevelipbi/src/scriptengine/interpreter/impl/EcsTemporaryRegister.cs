@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
 {
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 	/// </summary>
 	[NonNestedInnerClass("dramevel.ip.bi.scriptengine.interpreter.impl.EcsTemporaryRegister$Type")]
 	[Modifiers(Modifiers.Super)]
-	internal sealed class EcsTemporaryRegister : pritatix.lang.Object
+	internal sealed class EcsTemporaryRegister : java.lang.Object
 	{
 		private bool m_hasDirectValue;
 		
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 						
 						// Reached for UNDEFINED, and for DIRECT when the direct value has been
 						// cleared; there is no fallback value.
-						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalAccessError(new pritatix.lang.StringBuilder().append($"Cannot get register value of type ").append(m_type.ToString()).ToString()));
+						throw java.lang.Throwable.__unmap(new java.lang.IllegalAccessError(new java.lang.StringBuilder().append($"Cannot get register value of type ").append(m_type.ToString()).ToString()));
 					}
 				}
 			}
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			else
 			{
 				
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalAccessError(new pritatix.lang.StringBuilder().append($"Cannot set register value of type ").append(m_type.ToString()).ToString()));
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalAccessError(new java.lang.StringBuilder().append($"Cannot set register value of type ").append(m_type.ToString()).ToString()));
 			}
 		}
 		
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			if (value is dramevel.ip.bi.scriptengine.interpreter.IEcsVariable)
 			{
 				
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException($"Assertion: Variable is not allowed to be set, only values are allowed"));
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException($"Assertion: Variable is not allowed to be set, only values are allowed"));
 			}
 			else
 			{
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[] { 160, 75, 144, 107, 108, 114, 172, 108, 146, 112, 108, 109, 172, 112, 140, 135, 102, 108, 101, 205 })]
 		public override string ToString()
 		{

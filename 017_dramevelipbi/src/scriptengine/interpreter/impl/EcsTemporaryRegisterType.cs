@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			m_type = text;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override System.String ToString()
 		{
 			return m_type;

@@ -3,7 +3,7 @@
 namespace dramevel.ip.bi.scriptengine.interpreter.impl
 {
 	[IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.scriptengine.interpreter.IEcsVariable"})]
-	public sealed class EcsVariable : pritatix.lang.Object, IEcsVariable
+	public sealed class EcsVariable : java.lang.Object, IEcsVariable
 	{
 		private IEcsVariable.Type m_type;
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
@@ -34,13 +34,13 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 					this.m_nativeClass = nativeClassFactory.getNativeClass(variableDeclaration.getVariableClassName());
 					if (this.m_nativeClass == null)
 					{
-						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Class cannot be resolved: ").append(variableDeclaration.getVariableClassName()).ToString()));
+						throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Class cannot be resolved: ").append(variableDeclaration.getVariableClassName()).ToString()));
 					}
 				}
 			}
 			else
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("not yet implemented"));
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("not yet implemented"));
 			}
 		}
 		
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 				}
 				else
 				{
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Object is not atomic: ").append(pritatix.lang.Object.instancehelper_getClass(value).getName()).ToString()));
+					throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Object is not atomic: ").append(java.lang.Object.instancehelper_getClass(value).getName()).ToString()));
 				}
 			}
 			else
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			return this.m_scriptClass;
 		}
 		
-		public pritatix.lang.Class getNativeClass()
+		public java.lang.Class getNativeClass()
 		{
 			return this.m_nativeClass;
 		}
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			}
 			else
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException("Cannot access atomic value"));
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException("Cannot access atomic value"));
 			}
 		}
 		
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			}
 			else
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException(new pritatix.lang.StringBuilder("Value is not atomic: ").append(this.m_type.ToString()).append(" Operator: ").append(@operator.ToString()).ToString()));
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException(new java.lang.StringBuilder("Value is not atomic: ").append(this.m_type.ToString()).append(" Operator: ").append(@operator.ToString()).ToString()));
 			}
 		}
 		
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		}
 		
 		[IKVM.Attributes.LineNumberTable(new byte[]{160, 122, 112, 108, 141, 113, 108, 178, 107, 108, 178, 108, 141})]
-		[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
@@ -168,12 +168,12 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 			if (this.m_value == this.m_valueRegister)
 			{
 				builder.append(" = ");
-				builder.append(((pritatix.lang.Object) this.m_valueRegister).ToString());
+				builder.append(((java.lang.Object) this.m_valueRegister).ToString());
 			}
 			if (this.m_scriptClass != null)
 			{
 				builder.append("\nObject of Class: ");
-				builder.append(((pritatix.lang.Object) this.m_scriptClass).ToString());
+				builder.append(((java.lang.Object) this.m_scriptClass).ToString());
 			}
 			builder.append("\nIs constant: ");
 			builder.append(this.m_isConstant);
@@ -183,6 +183,6 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl
 		}
 		
 		private IEcsClass m_scriptClass;
-		private pritatix.lang.Class m_nativeClass;
+		private java.lang.Class m_nativeClass;
 	}
 }

@@ -4,16 +4,16 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
     /// here and always return null.
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.scriptengine.interpreter.IEcsScriptClassFactory" })]
-    public class ScriptClassFactory : pritatix.lang.Object, IEcsScriptClassFactory {
+    public class ScriptClassFactory : java.lang.Object, IEcsScriptClassFactory {
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)18)]
         [IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/scriptengine/interpreter/IEcsClass;>;")]
-        private pritatix.util.Map m_scriptClassMap;
+        private java.util.Map m_scriptClassMap;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)157, (byte)200, (byte)235, (byte)60 })]
         public ScriptClassFactory() {
             // Keys are class names, so putting a second class with the same name replaces the
             // first.
-            m_scriptClassMap = new pritatix.util.HashMap();
+            m_scriptClassMap = new java.util.HashMap();
         }
         public virtual IEcsObject createInstance(IEcsClass scriptClass, object[] parameterObjects) {
             // Always null; callers must not expect an instance from this factory.

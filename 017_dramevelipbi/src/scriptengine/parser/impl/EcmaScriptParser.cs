@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 {
 	using global::System.Runtime.CompilerServices;
 	using EcsExpressionAssembler = global::dramevel.ip.bi.scriptengine.parser.impl.EcsExpressionAssembler;
-	public class EcmaScriptParser : global::pritatix.lang.Object
+	public class EcmaScriptParser : global::java.lang.Object
 	{
 		/// <summary>
 		/// Parses a script in one flat pass and sorts its top-level expressions into three groups:
@@ -16,9 +16,9 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			global::dramevel.ip.bi.scriptengine.parser.impl.EcsToken[] ecsTokenArr = global::dramevel.ip.bi.scriptengine.parser.impl.EcsToken.parse(str2);
 			global::dramevel.ip.bi.scriptengine.parser.impl.EcsTokenCursor ecsTokenCursor = new global::dramevel.ip.bi.scriptengine.parser.impl.EcsTokenCursor(ecsTokenArr);
 			global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[] ecsExpressionArr = global::dramevel.ip.bi.scriptengine.parser.impl.EcsExpressionAssembler.parse(ecsTokenCursor);
-			global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
-			global::pritatix.util.ArrayList arrayList2 = new global::pritatix.util.ArrayList();
-			global::pritatix.util.ArrayList arrayList3 = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
+			global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList();
+			global::java.util.ArrayList arrayList3 = new global::java.util.ArrayList();
 			global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[] ecsExpressionArr2 = ecsExpressionArr;
 			int i3 = ecsExpressionArr2.Length;
 			// Each expression goes into exactly one group, and source order is kept within each

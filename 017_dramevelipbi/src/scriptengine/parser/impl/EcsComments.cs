@@ -7,13 +7,13 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 	/// Replaces comment text with spaces so line and column positions in the result match the
 	/// script, keeping line breaks and string literals intact.
 	/// </summary>
-	public class EcsComments : pritatix.lang.Object
+	public class EcsComments : java.lang.Object
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string remove(string script)
 		{
 			EcsComments.BufferCopier copier = new EcsComments.BufferCopier(script);
-			int length = pritatix.lang.String.instancehelper_length(script);
+			int length = java.lang.String.instancehelper_length(script);
 			// Each pass copies up to the earliest marker; a missing marker reports the script
 			// length, so equality with length means nothing is left to handle.
 			while (copier.isValidCursor())
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 				{
 					if (copier.isInsideComment())
 					{
-						throw pritatix.lang.Throwable.__unmap(new EcsParserException(copier.getLine(), copier.getColumn(), 
+						throw java.lang.Throwable.__unmap(new EcsParserException(copier.getLine(), copier.getColumn(), 
 							"Comment not correctly defined"));
 					}
 					copier.appendFinal();
@@ -85,14 +85,14 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 					int stringEnd = copier.findStringEnd();
 					if (stringEnd == length)
 					{
-						throw pritatix.lang.Throwable.__unmap(new EcsParserException(copier.getLine(), copier.getColumn(), 
+						throw java.lang.Throwable.__unmap(new EcsParserException(copier.getLine(), copier.getColumn(), 
 							"Comment not correctly defined"));
 					}
 					copier.appendTo(stringEnd + 1);
 				}
 				else
 				{
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+					throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
 				}
 			}
 			return copier.getResult();
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		/// Walks the script once with a forward-only cursor, building a copy of the same length and
 		/// tracking the line and column of the cursor.
 		/// </summary>
-		internal sealed class BufferCopier : pritatix.lang.Object
+		internal sealed class BufferCopier : java.lang.Object
 		{
 			private readonly string m_source;
 
@@ -133,8 +133,8 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			internal BufferCopier(string source)
 			{
 				this.m_source = source;
-				this.m_sourceArray = pritatix.lang.String.instancehelper_toCharArray(source);
-				this.m_copy = BiStringBuilderFactory.getNotReusable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(EcsComments).TypeHandle), pritatix.lang.String.instancehelper_length(this.m_source));
+				this.m_sourceArray = java.lang.String.instancehelper_toCharArray(source);
+				this.m_copy = BiStringBuilderFactory.getNotReusable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(EcsComments).TypeHandle), java.lang.String.instancehelper_length(this.m_source));
 				this.m_offset = 0;
 				this.m_commentNesting = 0;
 				this.m_line = 0;
@@ -146,10 +146,10 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			{
 				// A missing match maps to the script length so callers can take the minimum of
 				// several searches without special cases for -1.
-				int i = pritatix.lang.String.instancehelper_indexOf(this.m_source, text, this.m_offset);
+				int i = java.lang.String.instancehelper_indexOf(this.m_source, text, this.m_offset);
 				if (i == -1)
 				{
-					i = pritatix.lang.String.instancehelper_length(this.m_source);
+					i = java.lang.String.instancehelper_length(this.m_source);
 				}
 				return i;
 			}
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 				int result = this.indexOf(text);
 				if (this.isInsideComment())
 				{
-					result = pritatix.lang.String.instancehelper_length(this.m_source);
+					result = java.lang.String.instancehelper_length(this.m_source);
 				}
 				return result;
 			}
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal void appendFinal()
 			{
-				this.appendTo(pritatix.lang.String.instancehelper_length(this.m_source));
+				this.appendTo(java.lang.String.instancehelper_length(this.m_source));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			{
 				if (this.m_commentNesting == 0)
 				{
-					throw pritatix.lang.Throwable.__unmap(new EcsParserException(this.getLine(), this.getColumn(), 
+					throw java.lang.Throwable.__unmap(new EcsParserException(this.getLine(), this.getColumn(), 
 						"Comment cannot be closed, there is no open comment"));
 				}
 				this.m_commentNesting--;
@@ -229,9 +229,9 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			internal int findLineEnd()
 			{
 				int i = this.m_offset;
-				for (int length = pritatix.lang.String.instancehelper_length(this.m_source); i < length; i++)
+				for (int length = java.lang.String.instancehelper_length(this.m_source); i < length; i++)
 				{
-					int ch = pritatix.lang.String.instancehelper_charAt(this.m_source, i);
+					int ch = java.lang.String.instancehelper_charAt(this.m_source, i);
 					if (ch == '\r')
 					{
 						break;
@@ -249,9 +249,9 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			{
 				int i = this.m_offset;
 				bool escaped = false;
-				for (int length = pritatix.lang.String.instancehelper_length(this.m_source); i < length; i++)
+				for (int length = java.lang.String.instancehelper_length(this.m_source); i < length; i++)
 				{
-					int ch = pritatix.lang.String.instancehelper_charAt(this.m_source, i);
+					int ch = java.lang.String.instancehelper_charAt(this.m_source, i);
 					if (ch == '\\')
 					{
 						// Backslashes toggle, so an even run like \\ escapes nothing and the
@@ -273,7 +273,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal bool isValidCursor()
 			{
-				return this.m_offset < pritatix.lang.String.instancehelper_length(this.m_source);
+				return this.m_offset < java.lang.String.instancehelper_length(this.m_source);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

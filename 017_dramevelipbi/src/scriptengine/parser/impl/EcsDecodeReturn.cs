@@ -3,12 +3,12 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 	using IKVM.Attributes;
 	using System;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	/// <summary>
 	/// Holds what a decode step produced: the token type that closed it and the expression, which
 	/// stays null until set.
 	/// </summary>
-	public class EcsDecodeReturn : global::pritatix.lang.Object
+	public class EcsDecodeReturn : global::java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private EcsTokenType m_closingType;

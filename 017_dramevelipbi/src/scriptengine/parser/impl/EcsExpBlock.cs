@@ -1,7 +1,7 @@
 using System;using ikvm.@internal;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.text;
+using java;
+using java.text;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl
 {
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			236, 61, 232,
 			70
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// The pooled builder must be released, and resolveAndRelease does both.

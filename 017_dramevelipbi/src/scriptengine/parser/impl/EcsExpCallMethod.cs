@@ -1,7 +1,7 @@
 using System;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.util.builder.bi;
 namespace dramevel.ip.bi.scriptengine.parser.impl {
 /// <summary>
@@ -36,7 +36,7 @@ public dramevel.ip.bi.scriptengine.parser.IEcsExpression[] getParameters() {
     return ((dramevel.ip.bi.scriptengine.parser.IEcsExpression[])this.m_parameters.Clone());
 }
 [IKVM.Attributes.LineNumberTable(new byte[] { 26, 144, 109, 140, 107, 103, 103, 172, 244, 59, 238, 73, 140 })]
-[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 public override string ToString() {
     var result = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.scriptengine.parser.impl.EcsExpCallMethod).TypeHandle));
     result.append(this.getName());

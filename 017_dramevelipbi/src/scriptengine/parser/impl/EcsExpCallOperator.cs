@@ -1,7 +1,7 @@
 using System;
 using dramevel.ip.bi.scriptengine.parser;
 using dramevel.ip.bi.scriptengine.parser.impl;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl
 {

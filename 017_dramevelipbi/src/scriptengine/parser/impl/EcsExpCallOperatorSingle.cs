@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using String = System.String;
 using dramevel.ip.bi.scriptengine.parser;
 using IKVM.Attributes;
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		public int getMode() { return this.mode; }
 
 		[LineNumberTable(new byte[] { 159, 188, 108, 159, 3 })]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
+using java;
 using dramevel.ip.bi.scriptengine.parser;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl
@@ -38,14 +38,14 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		{
 			159, 180, 107, 159, 19
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			// A present condition is appended on a new line after the base text.
 			if (this.m_conditionExpression != null)
 			{
-				return new pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(base.ToString())).append("\n").append(this.m_conditionExpression).ToString();
+				return new java.lang.StringBuilder(global::java.lang.String.valueOf(base.ToString())).append("\n").append(this.m_conditionExpression).ToString();
 			}
 			return base.ToString();
 		}

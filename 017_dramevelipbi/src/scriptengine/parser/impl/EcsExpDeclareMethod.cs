@@ -2,10 +2,10 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.scriptengine.parser.impl;
-using pritatix;
+using java;
 using ikvm;
 using dramevel.ip.bi.util.builder.bi;
-using pritatix.lang;
+using java.lang;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl
@@ -39,13 +39,13 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		{
 			// Returns a copy of the array so callers cannot replace the stored parameters; the
 			// parameter objects themselves are shared.
-			return (IEcsExpDeclareVariable[])pritatix.lang.Object.instancehelper_clone(m_parameters);
+			return (IEcsExpDeclareVariable[])java.lang.Object.instancehelper_clone(m_parameters);
 		}
 
 		[LineNumberTable(new byte[] {
 			7, 112, 109, 140, 107, 103, 103, 172,
 			244, 59, 238, 73, 140
-		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// The pooled builder must be released through resolveAndRelease at the end, or it is

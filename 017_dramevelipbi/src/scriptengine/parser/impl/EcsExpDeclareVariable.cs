@@ -74,16 +74,16 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		{
 			36, 107, 159, 19
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			if (this.m_initialization != null)
 			{
-				return new pritatix.lang.StringBuilder("var ").append(this.getName()).append(" = ").append(this.m_initialization).ToString();
+				return new java.lang.StringBuilder("var ").append(this.getName()).append(" = ").append(this.m_initialization).ToString();
 			}
 
-			return new pritatix.lang.StringBuilder("var ").append(this.getName()).ToString();
+			return new java.lang.StringBuilder("var ").append(this.getName()).ToString();
 		}
 
 		public EcsTokenType getVariableAtomicType() => this.m_atomicType;

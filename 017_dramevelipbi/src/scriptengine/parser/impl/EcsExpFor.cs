@@ -31,12 +31,12 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 				if (m_initExpression != null)
 				{
 					sb.append("\nInit:\n");
-					sb.append(((pritatix.lang.Object)m_initExpression).ToString());
+					sb.append(((java.lang.Object)m_initExpression).ToString());
 				}
 				if (m_turnaroundExpression != null)
 				{
 					sb.append("\nTurnaround:\n");
-					sb.append(((pritatix.lang.Object)m_turnaroundExpression).ToString());
+					sb.append(((java.lang.Object)m_turnaroundExpression).ToString());
 				}
 				return sb.resolveAndRelease();
 			}

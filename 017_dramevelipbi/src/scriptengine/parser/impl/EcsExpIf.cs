@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 {
 	using dramevel.ip.bi.util.builder.bi;
 
-	using pritatix.lang;
+	using java.lang;
 
 
 	/// <summary>
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			return this.m_falseExpression;
 		}
 
-		[LineNumberTable(new byte[] { 2, 144, 109, 140, 107, 108, 178, 107, 108, 178 }), NameSig("toString", "()Lbali.lang.String;")]
+		[LineNumberTable(new byte[] { 2, 144, 109, 140, 107, 108, 178, 107, 108, 178 }), NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{

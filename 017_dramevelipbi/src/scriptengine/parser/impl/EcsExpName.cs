@@ -1,6 +1,6 @@
 using dramevel.ip.bi.scriptengine.parser;
 using dramevel.ip.bi.scriptengine.parser.impl;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl
 {

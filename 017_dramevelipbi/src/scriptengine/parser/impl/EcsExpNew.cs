@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[] getParameters()
 		{
-			return (global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[])(global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[])global::pritatix.lang.Object.instancehelper_clone((object)((global::dramevel.ip.bi.scriptengine.parser.impl.EcsExpNew)this).m_parameters);
+			return (global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[])(global::dramevel.ip.bi.scriptengine.parser.IEcsExpression[])global::java.lang.Object.instancehelper_clone((object)((global::dramevel.ip.bi.scriptengine.parser.impl.EcsExpNew)this).m_parameters);
 		}
 
 		public bool isArrayAllocation()
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		
 		[LineNumberTable(new byte[] { 33, 144, 114, 108, 141, 107, 107, 118, 108, 110, 236, 61, 232, 70, 101, 140, 107, 104, 104, 172, 245, 59, 241, 73, 172 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = global::dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.scriptengine.parser.impl.EcsExpNew).TypeHandle));

@@ -1,7 +1,7 @@
 using System;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.util.builder.bi;
 namespace dramevel.ip.bi.scriptengine.parser.impl {
 /// <summary>
@@ -21,7 +21,7 @@ public virtual dramevel.ip.bi.scriptengine.parser.IEcsExpression[] getExpression
     return ((dramevel.ip.bi.scriptengine.parser.IEcsExpression[])this.m_operationSequence.Clone());
 }
 [IKVM.Attributes.LineNumberTable(new byte[] { 159, 183, 144, 118, 108, 110, 236, 61, 232, 70 })]
-[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 public override string ToString() {
     var result = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.scriptengine.parser.impl.EcsExpOperations).TypeHandle));
     {

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			// A null expression prints as "return" with no trailing space.
 			if (m_returnExpression != null)
 			{
-				return (new pritatix.lang.StringBuilder("return ")).append(m_returnExpression).ToString();
+				return (new java.lang.StringBuilder("return ")).append(m_returnExpression).ToString();
 			}
 
 			return "return";

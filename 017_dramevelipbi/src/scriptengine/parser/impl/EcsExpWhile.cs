@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
+using java;
 using dramevel.ip.bi.scriptengine.parser;
 using dramevel.ip.bi.util.builder.bi;
 
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			159, 177, 144, 141, 107, 108, 178
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// The pooled builder must be released by resolveAndRelease on every path, so no return
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			if (this.m_loopExpression != null)
 			{
 				nextAvailable.append("\nLoop:\n");
-				nextAvailable.append(((pritatix.lang.Object)this.m_loopExpression).ToString());
+				nextAvailable.append(((java.lang.Object)this.m_loopExpression).ToString());
 			}
 			return nextAvailable.resolveAndRelease();
 		}

@@ -1,5 +1,5 @@
 using dramevel.ip.bi.scriptengine.parser;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl
 {

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl {
 
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl {
    /// method starts with the cursor on the first token of its construct and leaves it on the first
    /// token after that construct, so callers can chain decodes without re-reading tokens.
    /// </summary>
-   public class EcsExpressionAssembler : pritatix.lang.Object {
+   public class EcsExpressionAssembler : java.lang.Object {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static dramevel.ip.bi.scriptengine.parser.IEcsExpression[] parse(EcsTokenCursor tokenCursor){  
@@ -17,7 +17,7 @@ public static dramevel.ip.bi.scriptengine.parser.IEcsExpression[] parse(EcsToken
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private static dramevel.ip.bi.scriptengine.parser.IEcsExpression[] decodeMultipleExpressions(EcsTokenCursor tokenCursor,bool onlyOne,EcsTokenType closingType){  
       int singleExpression = onlyOne ? 1 : 0;
-      pritatix.util.ArrayList expressions = new pritatix.util.ArrayList();
+      java.util.ArrayList expressions = new java.util.ArrayList();
       EcsToken closingToken = null;
 
       tokenCursor.skipSpaces();
@@ -39,9 +39,9 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpression[] decodeMultipl
       if (closingType != null) {
          if (closingToken == null || !closingToken.getTokenType().Equals(closingType)) {
             if (closingToken != null) {
-               throw new EcsParserException(closingToken, new pritatix.lang.StringBuilder("Closing type expected: ").append(closingToken.getTokenType().ToString()).ToString());
+               throw new EcsParserException(closingToken, new java.lang.StringBuilder("Closing type expected: ").append(closingToken.getTokenType().ToString()).ToString());
             }else {
-               throw new pritatix.lang.RuntimeException("No token type defined");
+               throw new java.lang.RuntimeException("No token type defined");
             }
          }
          tokenCursor.moveNextIgnoreSpace();
@@ -101,7 +101,7 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpression decodeSingleExp
             return decodeResult.getExpression();
          }
       }
-      throw new EcsParserException(token, new pritatix.lang.StringBuilder("EcsToken not expected: ").append(token.ToString()).ToString());
+      throw new EcsParserException(token, new java.lang.StringBuilder("EcsToken not expected: ").append(token.ToString()).ToString());
    }
    
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -195,13 +195,13 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpression decodeDeclareVa
       EcsToken typeNameToken = tokenCursor.get();
       EcsToken variableNameToken = tokenCursor.moveNextIgnoreSpace();
       if (!variableNameToken.getTokenType().isTypeOf(EcsTokenType.VARIABLE_NAME)) {
-         throw new EcsParserException(variableNameToken, new pritatix.lang.StringBuilder("Invalid variable name: ").append(variableNameToken.getName()).ToString());
+         throw new EcsParserException(variableNameToken, new java.lang.StringBuilder("Invalid variable name: ").append(variableNameToken.getName()).ToString());
       }
 
       EcsToken token = tokenCursor.moveNextIgnoreSpace();
       if (Equals(token.getTokenType(), EcsTokenType.OPEN_ROUND_BRACKET)) {
          tokenCursor.moveNextIgnoreSpace();
-         pritatix.util.ArrayList parameters = new pritatix.util.ArrayList();
+         java.util.ArrayList parameters = new java.util.ArrayList();
          for(; ; ) {
             token = tokenCursor.get();
             EcsTokenType type = token.getTokenType();
@@ -209,7 +209,7 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpression decodeDeclareVa
             // consumes any separator after each parameter.
             if (Equals(type, EcsTokenType.CLOSE_ROUND_BRACKET)) break;
             if (!type.isTypeOf(EcsTokenType.VAR)) {
-               throw new EcsParserException(token, new pritatix.lang.StringBuilder("Unexpected token: ").append(token.getName()).ToString());
+               throw new EcsParserException(token, new java.lang.StringBuilder("Unexpected token: ").append(token.getName()).ToString());
             }
 
             dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareVariable ecsVariableAction = decodeDeclareParameterVariable(tokenCursor);
@@ -221,7 +221,7 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpression decodeDeclareVa
 
          EcsToken openToken = tokenCursor.get();
          if (!Equals(openToken.getTokenType(), EcsTokenType.OPEN_BLOCK_BRACKET)) {
-            throw new EcsParserException(openToken, new pritatix.lang.StringBuilder("Unexpected token: ").append(openToken.getName()).ToString());
+            throw new EcsParserException(openToken, new java.lang.StringBuilder("Unexpected token: ").append(openToken.getName()).ToString());
          }
 
          tokenCursor.moveNextIgnoreSpace();
@@ -239,7 +239,7 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpression decodeDeclareVa
             EcsDecodeReturn decodeResult = decodeIdentifierExpression(tokenCursor, EcsTokenType.SEMICOLON, null);
             defineExpression = decodeResult.getExpression();
          }else if (!Equals(token.getTokenType(), EcsTokenType.SEMICOLON)) {
-            throw new EcsParserException(token, new pritatix.lang.StringBuilder("Unexpected token: ").append(token.getName()).ToString());
+            throw new EcsParserException(token, new java.lang.StringBuilder("Unexpected token: ").append(token.getName()).ToString());
          }else {
             // With no initializer, the ';' is consumed here. In the assignment branch,
             // decodeIdentifierExpression already consumes it.
@@ -275,14 +275,14 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareClass decodeDecl
 
       token = tokenCursor.get();
       if (!Equals(token.getTokenType(), EcsTokenType.OPEN_BLOCK_BRACKET)) {
-         throw new EcsParserException(token, new pritatix.lang.StringBuilder("Unexpected token: ").append(token.getName()).ToString());
+         throw new EcsParserException(token, new java.lang.StringBuilder("Unexpected token: ").append(token.getName()).ToString());
       }
 
       tokenCursor.moveNextIgnoreSpace();
       dramevel.ip.bi.scriptengine.parser.IEcsExpression[] expressions = decodeMultipleExpressions(tokenCursor, false, EcsTokenType.CLOSE_BLOCK_BRACKET);
-      pritatix.util.ArrayList ecsMethodActions = new pritatix.util.ArrayList();
-      pritatix.util.ArrayList ecsClassDefActions = new pritatix.util.ArrayList();
-      pritatix.util.ArrayList ecsVariableActions = new pritatix.util.ArrayList();
+      java.util.ArrayList ecsMethodActions = new java.util.ArrayList();
+      java.util.ArrayList ecsClassDefActions = new java.util.ArrayList();
+      java.util.ArrayList ecsVariableActions = new java.util.ArrayList();
       dramevel.ip.bi.scriptengine.parser.IEcsExpression[] expressionArray;
       int length;
       int index;
@@ -310,7 +310,7 @@ private static EcsDecodeReturn decodeIdentifierExpression(EcsTokenCursor tokenCu
       EcsExpressionCursor ec = new EcsExpressionCursor();
 
       while (true) {
-         pritatix.util.ArrayList seq = new pritatix.util.ArrayList();
+         java.util.ArrayList seq = new java.util.ArrayList();
          decodeOperationSequence(tokenCursor, seq, closingType, closingType2);
          if (seq.size() > 0) {
             dramevel.ip.bi.scriptengine.parser.IEcsExpOperations seqAction = new EcsExpOperations((dramevel.ip.bi.scriptengine.parser.IEcsExpression[])(object[])seq.toArray(new dramevel.ip.bi.scriptengine.parser.IEcsExpression[0]));
@@ -329,7 +329,7 @@ private static EcsDecodeReturn decodeIdentifierExpression(EcsTokenCursor tokenCu
          if (token.getTokenType().isTypeOf(EcsTokenType.INFIX_OPERATOR)) {
             ec.addOperator(token.getOperatorType());
          }else {
-            throw new EcsParserException(token, new pritatix.lang.StringBuilder("EcsToken not expected: ").append(token.ToString()).ToString());
+            throw new EcsParserException(token, new java.lang.StringBuilder("EcsToken not expected: ").append(token.ToString()).ToString());
          }
          tokenCursor.moveNextIgnoreSpace();
       }
@@ -368,7 +368,7 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpDeclareVariable decodeD
       EcsToken variableNameToken = tokenCursor.moveNextIgnoreSpace();
 
       if (!variableNameToken.getTokenType().isTypeOf(EcsTokenType.VARIABLE_NAME)) {
-         throw new EcsParserException(variableNameToken, new pritatix.lang.StringBuilder("Invalid variable name: ").append(variableNameToken.getName()).ToString());
+         throw new EcsParserException(variableNameToken, new java.lang.StringBuilder("Invalid variable name: ").append(variableNameToken.getName()).ToString());
       }
 
       tokenCursor.moveNextIgnoreSpace();
@@ -390,7 +390,7 @@ private static int determineArrayDim(EcsTokenCursor tokenCursor){
       for (token = tokenCursor.get(); Equals(token.getTokenType(), EcsTokenType.OPEN_SQUARE_BRACKET); token = tokenCursor.moveNextIgnoreSpace()) {
          token = tokenCursor.moveNextIgnoreSpace();
          if (!Equals(token.getTokenType(), EcsTokenType.CLOSE_SQUARE_BRACKET)) {
-            throw new EcsParserException(token, new pritatix.lang.StringBuilder("Unexpected token: ").append(token.getName()).ToString());
+            throw new EcsParserException(token, new java.lang.StringBuilder("Unexpected token: ").append(token.getName()).ToString());
          }
          dimensionCount++;
       }
@@ -399,7 +399,7 @@ private static int determineArrayDim(EcsTokenCursor tokenCursor){
    }
     
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-private static void decodeOperationSequence(EcsTokenCursor tokenCursor,pritatix.util.List sequence,EcsTokenType closingType, EcsTokenType closingType2){
+private static void decodeOperationSequence(EcsTokenCursor tokenCursor,java.util.List sequence,EcsTokenType closingType, EcsTokenType closingType2){
    EcsToken token = tokenCursor.get();
       EcsTokenType type = token.getTokenType();
       if (Equals(type, closingType) || Equals(type, closingType2) || Equals(type, EcsTokenType.INFIX_OPERATOR)) {
@@ -427,7 +427,7 @@ private static void decodeOperationSequence(EcsTokenCursor tokenCursor,pritatix.
             sequence.add(ecsNewAction);
          }else {
             if (!Equals(tokenCursor.get().getTokenType(), EcsTokenType.OPEN_SQUARE_BRACKET)) {
-               throw new EcsParserException(token, new pritatix.lang.StringBuilder("EcsToken not expected: ").append(token.ToString()).ToString());
+               throw new EcsParserException(token, new java.lang.StringBuilder("EcsToken not expected: ").append(token.ToString()).ToString());
             }
             dramevel.ip.bi.scriptengine.parser.IEcsExpression arrayParameter = decodeArrayParameter(tokenCursor);
             dramevel.ip.bi.scriptengine.parser.IEcsExpNew ecsNewAction = EcsExpNew.createArrayAllocation(declaringTypeName, new dramevel.ip.bi.scriptengine.parser.IEcsExpression[]{arrayParameter});
@@ -482,7 +482,7 @@ private static void decodeOperationSequence(EcsTokenCursor tokenCursor,pritatix.
                }
             }else {
                if (!Equals(type, EcsTokenType.OPEN_SQUARE_BRACKET)) {
-                  throw new EcsParserException(token, new pritatix.lang.StringBuilder("EcsToken not expected: ").append(token.ToString()).ToString());
+                  throw new EcsParserException(token, new java.lang.StringBuilder("EcsToken not expected: ").append(token.ToString()).ToString());
                }
                varAction = EcsExpGetMember.create(memberToken);
                sequence.add(varAction);
@@ -508,14 +508,14 @@ private static void decodeOperationSequence(EcsTokenCursor tokenCursor,pritatix.
       // After the chain, only a closing token or an infix operator may follow. Anything else means
       // two operands sit side by side with no operator between them.
       if (!Equals(type, closingType) && !Equals(type, closingType2) && !Equals(type, EcsTokenType.INFIX_OPERATOR)) {
-         throw new EcsParserException(token, new pritatix.lang.StringBuilder("Current token is not the expected closing token: ").append(token.ToString()).append(" != ").append(closingType.ToString()).ToString());
+         throw new EcsParserException(token, new java.lang.StringBuilder("Current token is not the expected closing token: ").append(token.ToString()).append(" != ").append(closingType.ToString()).ToString());
       }
    }
 
    
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 private static dramevel.ip.bi.scriptengine.parser.IEcsExpression createExpressionTree(EcsExpressionCursor expressionCursor,int minPriority){   
-      pritatix.util.ArrayList actionArray = new pritatix.util.ArrayList();
+      java.util.ArrayList actionArray = new java.util.ArrayList();
       dramevel.ip.bi.scriptengine.parser.IEcsExpOperations pack = (dramevel.ip.bi.scriptengine.parser.IEcsExpOperations)expressionCursor.getExpression();
       dramevel.ip.bi.scriptengine.parser.IEcsExpression[] sequence = pack.getExpressionSequence();
       dramevel.ip.bi.scriptengine.parser.IEcsExpression[] sequenceArray;
@@ -558,7 +558,7 @@ private static dramevel.ip.bi.scriptengine.parser.IEcsExpression[] decodeParamet
          tokenCursor.moveNextIgnoreSpace();
          return new dramevel.ip.bi.scriptengine.parser.IEcsExpression[0];
       }else {
-         pritatix.util.ArrayList actions = new pritatix.util.ArrayList();
+         java.util.ArrayList actions = new java.util.ArrayList();
 
          while (tokenCursor.isValid()) {
             token = tokenCursor.get();

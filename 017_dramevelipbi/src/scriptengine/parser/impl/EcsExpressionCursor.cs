@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.util.builder.bi;
 using IKVM.Attributes;
 using ikvm.runtime;
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
                 {
                     31, 144, 103, 120, 12, (byte)242, 69
                 })]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             BiStringBuilder biStringBuilder =

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 	using System.Runtime.CompilerServices;
 	
 	
-	public class EcsParserException : pritatix.lang.RuntimeException
+	public class EcsParserException : java.lang.RuntimeException
 	{
 		private int m_column;
 		
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 		/// The message prefixes the position, e.g. line 3, column 7 gives "Line 3 Column 7: "
 		/// before the text.
 		/// </summary>
-		public EcsParserException(int line, int column, string s) : this(new pritatix.lang.StringBuilder("Line ").append(line).append(" Column ").append(column).append(": ").append(s).ToString())
+		public EcsParserException(int line, int column, string s) : this(new java.lang.StringBuilder("Line ").append(line).append(" Column ").append(column).append(": ").append(s).ToString())
 		{
 			m_column = column;
 			m_line = line;

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 	/// A single lexical token with its type, optional text, operator kind and the line and column
 	/// where it starts.
 	/// </summary>
-	public class EcsToken : pritatix.lang.Object
+	public class EcsToken : java.lang.Object
 	{
 		/// <summary>
 		/// Tokens without their own text, such as brackets and keywords, report their type's name

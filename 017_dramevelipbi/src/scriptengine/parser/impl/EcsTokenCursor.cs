@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.scriptengine.parser.impl
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			return this.isValid();
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]
 		{
 			60, 107, 157

@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 namespace dramevel.ip.bi.scriptengine.parser.impl
 {
 	/// <summary>
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 	/// -&gt; Constant -&gt; Identifier -&gt; Name. Instances are only created by the static
 	/// constructor.
 	/// </summary>
-	public class EcsTokenType : pritatix.lang.Object
+	public class EcsTokenType : java.lang.Object
 	{
 		public static EcsTokenType SPACE { get; private set; }
 		public static EcsTokenType CON_TRUE { get; private set; }
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.scriptengine.parser.impl
 			return m_constant;
 		}
 		
-		[NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return m_constant;

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.util.builder.bi
 		public virtual BiStringBuilder append(object obj)
 		{
 			// Goes through the string overload, so a null object is appended as its valueOf text.
-			append(pritatix.lang.String.valueOf(obj));
+			append(java.lang.String.valueOf(obj));
 			return this;
 		}
 
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.util.builder.bi
 			// Memory checking starts on and can only be switched off afterwards.
 			memoryCheckAllowed = true;
 			requestingClassName = cName;
-			internalBuilder = new pritatix.lang.StringBuilder(capacity);
+			internalBuilder = new java.lang.StringBuilder(capacity);
 			this.reuse = ireuse != 0;
 			// A new builder starts in use; startingCapacity keeps the requested size even after
 			// the internal builder grows.
@@ -220,9 +220,9 @@ namespace dramevel.ip.bi.util.builder.bi
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.lang.CharSequence subSequence(int start, int end)
+		public virtual java.lang.CharSequence subSequence(int start, int end)
 		{
-			pritatix.lang.CharSequence csq = internalBuilder.subSequence(start,end);
+			java.lang.CharSequence csq = internalBuilder.subSequence(start,end);
 			return csq;
 
 		}
@@ -238,7 +238,7 @@ namespace dramevel.ip.bi.util.builder.bi
 		{
 			// Debug text only: the prefix means this never returns the bare content, so callers
 			// must use resolveAndRelease or resolve.
-			return new pritatix.lang.StringBuilder("<only debug> - Use 'resolveAndRelease()' for getting content and releasing. Object cannot be used any more.\n").append(internalBuilder.ToString()).ToString();
+			return new java.lang.StringBuilder("<only debug> - Use 'resolveAndRelease()' for getting content and releasing. Object cannot be used any more.\n").append(internalBuilder.ToString()).ToString();
 
 		}
 

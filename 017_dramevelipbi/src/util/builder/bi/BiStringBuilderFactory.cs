@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.util.builder.bi
 {
@@ -9,13 +9,13 @@ namespace dramevel.ip.bi.util.builder.bi
 	/// Static front over one shared builder factory. Pooled builders come from the factory, and
 	/// non-reusable ones are created fresh.
 	/// </summary>
-	public class BiStringBuilderFactory : pritatix.lang.Object
+	public class BiStringBuilderFactory : java.lang.Object
 	{
 		 
 		 [MethodImpl(MethodImplOptions.NoInlining)]
 		[SignatureAttribute("(Ljava/lang/Class<*>;)Lcom/sap/ip/bi/util/builder/bi/BiS" + "tringBuilder;")]
 		[LineNumberTableAttribute(29)]
-		public static BiStringBuilder getNextAvailable(pritatix.lang.Class c)
+		public static BiStringBuilder getNextAvailable(java.lang.Class c)
 		{
 			return (BiStringBuilder)factory.getNextAvailable(c);
 		}
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.util.builder.bi
 		 [MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTableAttribute(new byte[] {1, 113, 102})]
 		public static BiStringBuilder getNextAvailableNoMemoryCheck
-			(pritatix.lang.Class c)
+			(java.lang.Class c)
 		{
 			BiStringBuilder builder = (BiStringBuilder)factory.
 				getNextAvailable(c);
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.util.builder.bi
 		 [MethodImpl(MethodImplOptions.NoInlining)]
 		[SignatureAttribute("(Ljava/lang/Class<*>;I)Lcom/sap/ip/bi/util/builder/bi/B" + "iStringBuilder;")]
 		[LineNumberTableAttribute(33)]
-		public static BiStringBuilder getNextAvailable(pritatix.lang.Class c, 
+		public static BiStringBuilder getNextAvailable(java.lang.Class c, 
 			int capacity)
 		{
 			return (BiStringBuilder)factory.getNextAvailable(c, capacity);
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.util.builder.bi
 		 [MethodImpl(MethodImplOptions.NoInlining)]
 		[SignatureAttribute("(Ljava/lang/Class<*>;Ljava/lang/String;)Lcom/sap/ip/bi" + "/util/builder/bi/BiStringBuilder;")]
 		[LineNumberTableAttribute(new byte[] {159, 179, 98, 113})]
-		public static BiStringBuilder getNextAvailable(pritatix.lang.Class c, 
+		public static BiStringBuilder getNextAvailable(java.lang.Class c, 
 			string s)
 		{
 			// The pooled builder is returned already holding s.
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.util.builder.bi
 		 [MethodImpl(MethodImplOptions.NoInlining)]
 		[SignatureAttribute("(Ljava/lang/Class<*>;)Lcom/sap/ip/bi/util/builder/bi/BiS" + "tringBuilder;")]
 		[LineNumberTableAttribute(13)]
-		public static BiStringBuilder getNotReusable(pritatix.lang.Class c)
+		public static BiStringBuilder getNotReusable(java.lang.Class c)
 		{
 			return getNotReusable(c, DEFAULT_INITIAL_SIZE_NO_REUSE);
 		}
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.util.builder.bi
 		 [MethodImpl(MethodImplOptions.NoInlining)]
 		[SignatureAttribute("(Ljava/lang/Class<*>;Ljava/lang/String;)Lcom/sap/ip/bi/" + "util/builder/bi/BiStringBuilder;")]
 		[LineNumberTableAttribute(new byte[] {159, 160, 108})]
-		public static BiStringBuilder getNotReusable(pritatix.lang.Class c, string
+		public static BiStringBuilder getNotReusable(java.lang.Class c, string
 			 s)
 		{
 			BiStringBuilder biStringBuilder = getNotReusable(c, 
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.util.builder.bi
 		 [MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTableAttribute(new byte[] {159, 166, 113})]
 		[SignatureAttribute("(Ljava/lang/Class<*>;I)Lcom/sap/ip/bi/util/builder/bi/B" + "iStringBuilder;")]
-		public static BiStringBuilder getNotReusable(pritatix.lang.Class c, int
+		public static BiStringBuilder getNotReusable(java.lang.Class c, int
 			 i)
 		{
 			// Counts the calling class as one that does not reuse, so the usage shows up in the

@@ -4,9 +4,9 @@ namespace dramevel.ip.bi.util.builder.bi
 {
 	using dramevel.ip.bi.util.builder;
 	using IKVM.Attributes;
-	using global::pritatix.lang;
-	using Class = pritatix.lang.Class;
-	using Object = pritatix.lang.Object;
+	using global::java.lang;
+	using Class = java.lang.Class;
+	using Object = java.lang.Object;
 
 	public class UtilsExclusiveStringBuilderFactory : Object
 	{

@@ -6,8 +6,8 @@ namespace dramevel.ip.bi.util.xml.impl
 	using BaseDomReader = dramevel.ip.bi.@base.service.xml.@base.BaseDomReader;
 	using IDomReaderObjectDescription = dramevel.ip.bi.@base.service.xml.IDomReaderObjectDescription;
 	using IObjectDescription = dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectDescription;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-	using System2 = pritatix.lang.System2;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+	using System2 = java.lang.System2;
 	using Document = org.w3c.dom.Document;
 	using Element = org.w3c.dom.Element;
 	using Node = org.w3c.dom.Node;
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.util.xml.impl
 		bool accepted = rootTagNames.Length == 0;
 		foreach (string name in rootTagNames)
 		{
-			accepted |= pritatix.lang.String.instancehelper_equals(name, rootName);
+			accepted |= java.lang.String.instancehelper_equals(name, rootName);
 		}
 		if (!accepted)
 		{
@@ -63,14 +63,14 @@ namespace dramevel.ip.bi.util.xml.impl
 	{
 		try
 		{
-			sylania.xml.parsers.DocumentBuilder builder = FactoryAccess.getDocumentBuilderFactory().newDocumentBuilder();
-			if (input is pritatix.io.InputStream)
+			javax.xml.parsers.DocumentBuilder builder = FactoryAccess.getDocumentBuilderFactory().newDocumentBuilder();
+			if (input is java.io.InputStream)
 			{
-				return builder.parse((pritatix.io.InputStream) input);
+				return builder.parse((java.io.InputStream) input);
 			}
-			return builder.parse(new org.xml.sax.InputSource(new pritatix.io.StringReader((string) input)));
+			return builder.parse(new org.xml.sax.InputSource(new java.io.StringReader((string) input)));
 		}
-		catch (pritatix.lang.Exception e)
+		catch (java.lang.Exception e)
 		{
 			throw new BIBaseRuntimeException("DomReaderError", e);
 		}

@@ -11,16 +11,16 @@ namespace dramevel.ip.bi.util.xml.impl
 	using IDomReaderObjectDescription = dramevel.ip.bi.@base.service.xml.IDomReaderObjectDescription;
 	using IDomWriter = dramevel.ip.bi.@base.service.xml.IDomWriter;
 	using IDomWriterObjectDescription = dramevel.ip.bi.@base.service.xml.IDomWriterObjectDescription;
-	using DocumentBuilder = sylania.xml.parsers.DocumentBuilder;
-	using DocumentBuilderFactory = sylania.xml.parsers.DocumentBuilderFactory;
-	using ParserConfigurationException = sylania.xml.parsers.ParserConfigurationException;
-	using DOMSource = sylania.xml.transform.dom.DOMSource;
-	using StreamResult = sylania.xml.transform.stream.StreamResult;
-	using Transformer = sylania.xml.transform.Transformer;
-	using TransformerException = sylania.xml.transform.TransformerException;
-	using TransformerFactory = sylania.xml.transform.TransformerFactory;
+	using DocumentBuilder = javax.xml.parsers.DocumentBuilder;
+	using DocumentBuilderFactory = javax.xml.parsers.DocumentBuilderFactory;
+	using ParserConfigurationException = javax.xml.parsers.ParserConfigurationException;
+	using DOMSource = javax.xml.transform.dom.DOMSource;
+	using StreamResult = javax.xml.transform.stream.StreamResult;
+	using Transformer = javax.xml.transform.Transformer;
+	using TransformerException = javax.xml.transform.TransformerException;
+	using TransformerFactory = javax.xml.transform.TransformerFactory;
 	using IObjectTypeSupport = dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport;
-	using System2 = pritatix.lang.System2;
+	using System2 = java.lang.System2;
 	using Document = org.w3c.dom.Document;
 	using DOMImplementation = org.w3c.dom.DOMImplementation;
 	using Element = org.w3c.dom.Element;
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.util.xml.impl
 		{
 			docBuilder.reset();
 		}
-		catch (pritatix.lang.UnsupportedOperationException)
+		catch (java.lang.UnsupportedOperationException)
 		{
 		}
 
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.util.xml.impl
 	/// Bit 1 of xmlMode omits the XML declaration and bit 2 turns off indentation. For example, a
 	/// mode of 3 gives a compact body with no declaration.
 	/// </summary>
-	public override void writeXml(pritatix.io.OutputStream outputStream, long xmlMode)
+	public override void writeXml(java.io.OutputStream outputStream, long xmlMode)
 	{
 		try
 		{
@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.util.xml.impl
 	/// <summary>
 	/// Uses the same xmlMode bits but the "html" output method. selfClosingTag has no effect here.
 	/// </summary>
-	public override void writeXml(pritatix.io.OutputStream outputStream, long xmlMode, bool selfClosingTag)
+	public override void writeXml(java.io.OutputStream outputStream, long xmlMode, bool selfClosingTag)
 	{
 		try
 		{

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.web.metadata.definition
 	/// direct them to a shared instance whose storage differs from this object's.
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.web.metadata.definition.IMetadataProvider" })]
-	public abstract class AbstractMetadataProvider : global::pritatix.lang.Object, dramevel.ip.bi.web.metadata.definition.IMetadataProvider
+	public abstract class AbstractMetadataProvider : global::java.lang.Object, dramevel.ip.bi.web.metadata.definition.IMetadataProvider
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.web.metadata.definition.tools.MdGroupCollector groupStorage;
@@ -57,12 +57,12 @@ namespace dramevel.ip.bi.web.metadata.definition
 			this.getMdInstance().groupStorage.sort();
 			this.getMdInstance().itemStorage.sort();
 			string serString = " STATIC METADATA \n\n[Parameters]\n";
-			serString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(serString)).append(this.getMdInstance().parameterStorage.ToString()).ToString();
-			serString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(serString)).append("\n[Items]\n").ToString();
-			serString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(serString)).append(this.getMdInstance().itemStorage.ToString()).ToString();
-			serString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(serString)).append("\n[Groups]\n").ToString();
-			serString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(serString)).append(this.getMdInstance().groupStorage.ToString()).ToString();
-			serString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(serString)).append("\n").ToString();
+			serString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf(serString)).append(this.getMdInstance().parameterStorage.ToString()).ToString();
+			serString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf(serString)).append("\n[Items]\n").ToString();
+			serString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf(serString)).append(this.getMdInstance().itemStorage.ToString()).ToString();
+			serString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf(serString)).append("\n[Groups]\n").ToString();
+			serString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf(serString)).append(this.getMdInstance().groupStorage.ToString()).ToString();
+			serString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf(serString)).append("\n").ToString();
 			return serString;
 		}
 		
@@ -121,50 +121,50 @@ namespace dramevel.ip.bi.web.metadata.definition
 		// class of getMdInstance().
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(99)]
-		public global::pritatix.lang.Class getStorageClassDesignTimeTrans(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
-			return global::pritatix.lang.Object.instancehelper_getClass(this.getMdInstance());
+		public global::java.lang.Class getStorageClassDesignTimeTrans(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
+			return global::java.lang.Object.instancehelper_getClass(this.getMdInstance());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(104)]
-		public global::pritatix.lang.Class getStorageClassData(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
-			return global::pritatix.lang.Object.instancehelper_getClass(this.getMdInstance());
+		public global::java.lang.Class getStorageClassData(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
+			return global::java.lang.Object.instancehelper_getClass(this.getMdInstance());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(109)]
-		public global::pritatix.lang.Class getStorageClassValidation(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
-			return global::pritatix.lang.Object.instancehelper_getClass(this.getMdInstance());
+		public global::java.lang.Class getStorageClassValidation(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
+			return global::java.lang.Object.instancehelper_getClass(this.getMdInstance());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(114)]
-		public global::pritatix.lang.Class getStorageClassInitials(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
-			return global::pritatix.lang.Object.instancehelper_getClass(this.getMdInstance());
+		public global::java.lang.Class getStorageClassInitials(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
+			return global::java.lang.Object.instancehelper_getClass(this.getMdInstance());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(119)]
-		public global::pritatix.lang.Class getStorageClassDefaults(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
-			return global::pritatix.lang.Object.instancehelper_getClass(this.getMdInstance());
+		public global::java.lang.Class getStorageClassDefaults(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
+			return global::java.lang.Object.instancehelper_getClass(this.getMdInstance());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(124)]
-		public global::pritatix.lang.Class getLocalizationClass(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
-			return global::pritatix.lang.Object.instancehelper_getClass(this.getMdInstance());
+		public global::java.lang.Class getLocalizationClass(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
+			return global::java.lang.Object.instancehelper_getClass(this.getMdInstance());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(129)]
-		public global::pritatix.lang.Class getLocalizationClass() {
-			return global::pritatix.lang.Object.instancehelper_getClass(this.getMdInstance());
+		public global::java.lang.Class getLocalizationClass() {
+			return global::java.lang.Object.instancehelper_getClass(this.getMdInstance());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(134)]
-		public global::pritatix.lang.Class getStorageClassImages(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
-			return global::pritatix.lang.Object.instancehelper_getClass(this.getMdInstance());
+		public global::java.lang.Class getStorageClassImages(dramevel.ip.bi.metadata.MdItemClass mdItemClass) {
+			return global::java.lang.Object.instancehelper_getClass(this.getMdInstance());
 		}
 		
 		// No-op hooks for subclasses to override.

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.web.metadata.definition
 {
-	using Class = pritatix.lang.Class;
+	using Class = java.lang.Class;
 	using IMdItem = dramevel.ip.bi.metadata.IMdItem;
 	using IMdParameter = dramevel.ip.bi.metadata.IMdParameter;
 	using IMdGroup = dramevel.ip.bi.metadata.IMdGroup;

@@ -6,11 +6,11 @@ namespace dramevel.ip.bi.web.metadata.impl
 	/// fetched for that locale, and returns null instead of failing when that service is null.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.base.service.localization.ILocalization" })]
-	public class EnglishLocalization : pritatix.lang.Object, dramevel.ip.bi.@base.service.localization.ILocalization
+	public class EnglishLocalization : java.lang.Object, dramevel.ip.bi.@base.service.localization.ILocalization
 	{
 		
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.Locale m_locale;
+		private java.util.Locale m_locale;
 		
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.@base.service.localization.ILocalization m_localization;
@@ -19,13 +19,13 @@ namespace dramevel.ip.bi.web.metadata.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 159, 171, 107 })]
 		internal EnglishLocalization() : 
-				this(pritatix.util.Locale.ENGLISH)
+				this(java.util.Locale.ENGLISH)
 		{
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 159, 179, 136, 103, 209 })]
-		private EnglishLocalization(pritatix.util.Locale locale)
+		private EnglishLocalization(java.util.Locale locale)
 		{
 			// The locale is stored before the service lookup because the lookup reads it from the
 			// field.
@@ -33,14 +33,14 @@ namespace dramevel.ip.bi.web.metadata.impl
 			this.m_localization = dramevel.ip.bi.@base.service.localization.LocalizationService.getInstance(this.m_locale);
 		}
 		
-		public virtual pritatix.util.Locale getLocale()
+		public virtual java.util.Locale getLocale()
 		{
 			return this.m_locale;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 11, 107, 130 })]
-		public virtual dramevel.ip.bi.@base.service.localization.ILocalizableText getLocalizableText(pritatix.lang.Class classForLocalization, string key)
+		public virtual dramevel.ip.bi.@base.service.localization.ILocalizableText getLocalizableText(java.lang.Class classForLocalization, string key)
 		{
 			// With no service for the locale, every lookup in this class yields null, so callers
 			// must handle null text.
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 25, 107, 130 })]
-		public virtual dramevel.ip.bi.@base.service.localization.ILocalizableText getLocalizableText(pritatix.lang.Class classForLocalization, string key, object[] arguments)
+		public virtual dramevel.ip.bi.@base.service.localization.ILocalizableText getLocalizableText(java.lang.Class classForLocalization, string key, object[] arguments)
 		{
 			if (this.m_localization == null)
 			{
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		// The locale argument passed here overrides the English locale this instance holds.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 39, 107, 130 })]
-		public virtual string getLocalizedString(pritatix.lang.Class classForLocalization, string key, pritatix.util.Locale locale)
+		public virtual string getLocalizedString(java.lang.Class classForLocalization, string key, java.util.Locale locale)
 		{
 			if (this.m_localization == null)
 			{
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 53, 107, 130 })]
-		public virtual string getLocalizedString(pritatix.lang.Class classForLocalization, string key, object[] arguments, pritatix.util.Locale locale)
+		public virtual string getLocalizedString(java.lang.Class classForLocalization, string key, object[] arguments, java.util.Locale locale)
 		{
 			if (this.m_localization == null)
 			{
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		// caller-supplied one.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 66, 107, 130 })]
-		public virtual string getLocalizedString(pritatix.lang.Class classForLocalization, string key)
+		public virtual string getLocalizedString(java.lang.Class classForLocalization, string key)
 		{
 			if (this.m_localization == null)
 			{
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 80, 107, 130 })]
-		public virtual string getLocalizedString(pritatix.lang.Class classForLocalization, string key, object[] arguments)
+		public virtual string getLocalizedString(java.lang.Class classForLocalization, string key, object[] arguments)
 		{
 			if (this.m_localization == null)
 			{

@@ -19,9 +19,9 @@ namespace dramevel.ip.bi.web.metadata.impl
 		/// </summary>
 		private string shortenLocalizationString(string text)
 		{
-			if (text != null && pritatix.lang.String.instancehelper_length(text) > 26)
+			if (text != null && java.lang.String.instancehelper_length(text) > 26)
 			{
-				return pritatix.lang.String.instancehelper_substring(text, 0, 26);
+				return java.lang.String.instancehelper_substring(text, 0, 26);
 			}
 			return text;
 		}
@@ -53,25 +53,25 @@ namespace dramevel.ip.bi.web.metadata.impl
 		/// Passes null provider and model, so inherited caption lookup sees no keys and the base
 		/// name stays null.
 		/// </summary>
-		public MetadataCaption(string name, pritatix.lang.Class localizationClass, string caption, string description)
+		public MetadataCaption(string name, java.lang.Class localizationClass, string caption, string description)
 			: base((dramevel.ip.bi.web.metadata.definition.IMetadataProvider)null, (dramevel.ip.bi.metadata.IMdModel)null)
 		{
 			if (name == null)
 			{
-				throw new pritatix.lang.RuntimeException("name == null");
+				throw new java.lang.RuntimeException("name == null");
 			}
 			// Names may be up to 60 characters for F4 items and 30 for all others; a 31-character
 			// name fails unless the item is F4.
 			if (this is MetadataF4)
 			{
-				if (pritatix.lang.String.instancehelper_length(name) > 60)
+				if (java.lang.String.instancehelper_length(name) > 60)
 				{
-					throw new pritatix.lang.RuntimeException("name lenght > 60");
+					throw new java.lang.RuntimeException("name lenght > 60");
 				}
 			}
-			else if (pritatix.lang.String.instancehelper_length(name) > 30)
+			else if (java.lang.String.instancehelper_length(name) > 30)
 			{
-				throw new pritatix.lang.RuntimeException("name lenght > 30");
+				throw new java.lang.RuntimeException("name lenght > 30");
 			}
 			this.m_name = name;
 			// Without a localization class, caption and description are plain texts with no length
@@ -86,18 +86,18 @@ namespace dramevel.ip.bi.web.metadata.impl
 				m_localizationClass = localizationClass;
 				if (caption != null)
 				{
-					if (pritatix.lang.String.instancehelper_length(caption) > 26)
+					if (java.lang.String.instancehelper_length(caption) > 26)
 					{
-						throw new pritatix.lang.RuntimeException(new pritatix.lang.StringBuilder().append("Reference to caption is too long (> 26 characters):").append(name).ToString());
+						throw new java.lang.RuntimeException(new java.lang.StringBuilder().append("Reference to caption is too long (> 26 characters):").append(name).ToString());
 					}
 					// Lengths over 26 already threw above, so shortening never cuts anything here.
 					m_caption = shortenLocalizationString(caption);
 				}
 				if (description != null)
 				{
-					if (pritatix.lang.String.instancehelper_length(description) > 26)
+					if (java.lang.String.instancehelper_length(description) > 26)
 					{
-						throw new pritatix.lang.RuntimeException(new pritatix.lang.StringBuilder().append("Reference to description is too long (> 26 characters): ").append(name).ToString());
+						throw new java.lang.RuntimeException(new java.lang.StringBuilder().append("Reference to description is too long (> 26 characters): ").append(name).ToString());
 					}
 					m_description = shortenLocalizationString(description);
 				}
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 
 		private string m_description;
 
-		private pritatix.lang.Class m_localizationClass;
+		private java.lang.Class m_localizationClass;
 
 		static MetadataCaption()
 		{

@@ -3,10 +3,10 @@ using System.Dynamic;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
-using pritatix.io;
+using java;
+using java.util;
+using java.lang;
+using java.io;
 
 using dramevel.ip.bi.metadata;
 using dramevel.ip.bi.web.metadata;

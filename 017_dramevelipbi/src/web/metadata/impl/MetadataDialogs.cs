@@ -1,5 +1,5 @@
 using System;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.web.metadata;
 
 namespace dramevel.ip.bi.web.metadata.impl
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.web.metadata.impl
  * E.g. the new query designer, the old query designer the planning modeler etc.
  */
 [Obsolete]
-public class MetadataDialogs: pritatix.lang.Object, IMetadataDialogs
+public class MetadataDialogs: java.lang.Object, IMetadataDialogs
 {
     /// <summary>
     /// Both getName and ToString return this value unchanged, so a null name stays null in both.

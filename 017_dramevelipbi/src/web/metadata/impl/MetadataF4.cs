@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		{
 		}
 
-		public MetadataF4(string name, pritatix.lang.Class localizationClass, string caption, string description)
+		public MetadataF4(string name, java.lang.Class localizationClass, string caption, string description)
 			: base(name, localizationClass, caption, description)
 		{
 		}

@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 })]
 		[Signature("(Ljava/lang/String;Ljava/lang/Class<Lcom/sap/ip/bi/web/metadata/v070/Localizat" +
             "ion;>;Ljava/lang/String;I)V")]
-		public MetadataGroup(string name, pritatix.lang.Class localizationClass, string localizationName, int position) : base(name, localizationClass, localizationName, localizationName)
+		public MetadataGroup(string name, java.lang.Class localizationClass, string localizationName, int position) : base(name, localizationClass, localizationName, localizationName)
 		{
 			this.m_position = position;
 		}

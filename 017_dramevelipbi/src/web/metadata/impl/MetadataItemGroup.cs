@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 	public class MetadataItemGroup : MetadataGroup, IMetadataItemGroup, IMetadataGroup, dramevel.ip.bi.metadata.IMdName
 	{
 		[SignatureAttribute("Ljava/util/HashMap<Ljava/lang/String;Lcom/sap/ip/bi/web/metadata/impl/MetadataItemGroup;>;")]
-		private static pritatix.util.HashMap s_allGroupMetadata;
+		private static java.util.HashMap s_allGroupMetadata;
 
 		[MethodImpl(MethodImplOptions.NoInlining), SpecialName]
 		public static void dpl()
@@ -19,11 +19,11 @@ namespace dramevel.ip.bi.web.metadata.impl
 		static MetadataItemGroup()
 		{
 			MetadataGroup.ensureInitialized();
-			MetadataItemGroup.s_allGroupMetadata = new pritatix.util.HashMap();
+			MetadataItemGroup.s_allGroupMetadata = new java.util.HashMap();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 171, 205, 112, 236, 73, 109 })]
-		public MetadataItemGroup(string name, pritatix.lang.Class localizationClass, string localizationName, int position) : base(name, localizationClass, localizationName, position)
+		public MetadataItemGroup(string name, java.lang.Class localizationClass, string localizationName, int position) : base(name, localizationClass, localizationName, position)
 		{
 			// A group with a name already in the registry replaces the earlier one, so the most
 			// recently built group wins.
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		}
 
 		[SignatureAttribute("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/web/metadata/impl/MetadataItemGroup;>;")]
-		public static pritatix.util.Map getAllGroupsAsMap()
+		public static java.util.Map getAllGroupsAsMap()
 		{
 			return MetadataItemGroup.s_allGroupMetadata;
 		}

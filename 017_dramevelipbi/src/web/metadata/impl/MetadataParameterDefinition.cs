@@ -13,11 +13,11 @@ namespace dramevel.ip.bi.web.metadata.impl
 	public partial class MetadataParameterDefinition : MetadataGroupBoundedElement, IMetadataItemParameter
 	{
 		[Signature("Ljava/util/HashMap<Ljava/lang/String;Lcom/sap/ip/bi/web/metadata/impl/MetadataParameterDefinition;>;")]
-		private static pritatix.util.HashMap s_allMetadata;
+		private static java.util.HashMap s_allMetadata;
 		private MdParameterExistence m_existence;
 		private MdParameterCategory m_type;
 		[Signature("Ljava/util/Map<Ljava/lang/Integer;Lcom/sap/ip/bi/web/metadata/IMetadataParameter;>;")]
-		private pritatix.util.Map m_children;
+		private java.util.Map m_children;
 		private bool m_isReuseable;
 		private string m_defaultValue;
 		private IMetadataParameter m_origin;
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		
 		static MetadataParameterDefinition()
 		{
-			MetadataParameterDefinition.s_allMetadata = new pritatix.util.HashMap();
+			MetadataParameterDefinition.s_allMetadata = new java.util.HashMap();
 		}
 		
 		// The default is the name of the given F4 entry, so defaultValue must not be null.
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		
 		public static MetadataParameterDefinition createInteger(string name, string localizationName, string localizationDescriptionName, IMetadataParameterGroup group, int defaultValue)
 		{
-			MetadataParameterDefinition result = new MetadataParameterDefinition(name, Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), localizationName, localizationDescriptionName, MdParameterCategory.ATOMIC, MdParameterType.INTEGER, MdParameterF4Type.NONE, (IMetadataF4[])null, global::pritatix.lang.Integer.ToString(defaultValue), group, (IMetadataParameter[])null, true);
+			MetadataParameterDefinition result = new MetadataParameterDefinition(name, Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), localizationName, localizationDescriptionName, MdParameterCategory.ATOMIC, MdParameterType.INTEGER, MdParameterF4Type.NONE, (IMetadataF4[])null, global::java.lang.Integer.ToString(defaultValue), group, (IMetadataParameter[])null, true);
 			return result;
 		}
 		
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		
 		public static MetadataParameterDefinition createNumber(string name, string localizationName, string localizationDescriptionName, IMetadataParameterGroup group, int defaultValue)
 		{
-			MetadataParameterDefinition result = new MetadataParameterDefinition(name, Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), localizationName, localizationDescriptionName, MdParameterCategory.ATOMIC, MdParameterType.NUMBER, MdParameterF4Type.STANDARD, (IMetadataF4[])null, global::pritatix.lang.Integer.ToString(defaultValue), group, (IMetadataParameter[])null, true);
+			MetadataParameterDefinition result = new MetadataParameterDefinition(name, Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), localizationName, localizationDescriptionName, MdParameterCategory.ATOMIC, MdParameterType.NUMBER, MdParameterF4Type.STANDARD, (IMetadataF4[])null, global::java.lang.Integer.ToString(defaultValue), group, (IMetadataParameter[])null, true);
 			return result;
 		}
 		
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		}
 		
 		// Base definitions made by the create methods are root nodes and optional.
-		private MetadataParameterDefinition(string name, global::pritatix.lang.Class localizationClass, string localizationName, string localizationDescriptionName, MdParameterCategory type, MdParameterType parameterType, MdParameterF4Type f4type, IMetadataF4[] f4Values, string defaultValue, IMetadataParameterGroup group, IMetadataParameter[] children, bool isReuseable)
+		private MetadataParameterDefinition(string name, global::java.lang.Class localizationClass, string localizationName, string localizationDescriptionName, MdParameterCategory type, MdParameterType parameterType, MdParameterF4Type f4type, IMetadataF4[] f4Values, string defaultValue, IMetadataParameterGroup group, IMetadataParameter[] children, bool isReuseable)
 			: this(name, localizationClass, localizationName, localizationDescriptionName, type, parameterType, f4type, f4Values, defaultValue, group, children, isReuseable, MdParameterNodeType.ROOT, MdParameterExistence.OPTIONAL)
 		{
 		}
@@ -163,50 +163,50 @@ namespace dramevel.ip.bi.web.metadata.impl
 		// in the static registry. Category, parameter type, F4 type and group must be non-null,
 		// and the checks below reject inconsistent combinations before any field is assigned, so a
 		// failed check leaves the registry unchanged.
-		private MetadataParameterDefinition(string name, global::pritatix.lang.Class localizationClass, string localizationName, string localizationDescriptionName, MdParameterCategory type, MdParameterType parameterType, MdParameterF4Type f4type, IMetadataF4[] f4Values, string defaultValue, IMetadataParameterGroup group, IMetadataParameter[] children, bool isReuseable, MdParameterNodeType nodeType, MdParameterExistence existenceFlag) :
+		private MetadataParameterDefinition(string name, global::java.lang.Class localizationClass, string localizationName, string localizationDescriptionName, MdParameterCategory type, MdParameterType parameterType, MdParameterF4Type f4type, IMetadataF4[] f4Values, string defaultValue, IMetadataParameterGroup group, IMetadataParameter[] children, bool isReuseable, MdParameterNodeType nodeType, MdParameterExistence existenceFlag) :
 			base(name, localizationClass, localizationName, localizationDescriptionName, (IMetadataGroup)group)
 		{
 			// Field defaults are set before validation so the object has consistent values even
 			// while checks run.
 			this.m_existence = MdParameterExistence.OPTIONAL;
 			this.m_type = MdParameterCategory.ATOMIC;
-			this.m_children = new global::pritatix.util.TreeMap();
+			this.m_children = new global::java.util.TreeMap();
 			this.m_isReuseable = true;
 			if (type == null)
 			{
-				throw new global::pritatix.lang.RuntimeException(new global::pritatix.lang.StringBuilder("type == null: ").append(name).ToString());
+				throw new global::java.lang.RuntimeException(new global::java.lang.StringBuilder("type == null: ").append(name).ToString());
 			}
 			if (parameterType == null)
 			{
-				throw new global::pritatix.lang.RuntimeException(new global::pritatix.lang.StringBuilder("parameterType == null: ").append(name).ToString());
+				throw new global::java.lang.RuntimeException(new global::java.lang.StringBuilder("parameterType == null: ").append(name).ToString());
 			}
 			if (f4type == null)
 			{
-				throw new global::pritatix.lang.RuntimeException(new global::pritatix.lang.StringBuilder("f4type == null: ").append(name).ToString());
+				throw new global::java.lang.RuntimeException(new global::java.lang.StringBuilder("f4type == null: ").append(name).ToString());
 			}
 			if (group == null)
 			{
-				throw new global::pritatix.lang.RuntimeException(new global::pritatix.lang.StringBuilder("group == null: ").append(name).ToString());
+				throw new global::java.lang.RuntimeException(new global::java.lang.StringBuilder("group == null: ").append(name).ToString());
 			}
 			// A choice must have a children array (it may still be empty) and must be technical
 			// text or boolean, since its value is the name of the chosen child or a flag.
 			if (type == MdParameterCategory.CHOICE && children == null)
 			{
-				throw new global::pritatix.lang.RuntimeException(new global::pritatix.lang.StringBuilder("Choice parameter needs children: ").append(name).ToString());
+				throw new global::java.lang.RuntimeException(new global::java.lang.StringBuilder("Choice parameter needs children: ").append(name).ToString());
 			}
 			if (type == MdParameterCategory.CHOICE && parameterType != MdParameterType.TECHNICAL_TEXT && parameterType != MdParameterType.BOOL)
 			{
-				throw new global::pritatix.lang.RuntimeException(new global::pritatix.lang.StringBuilder("Choice parameter always needs technical text or boolean: ").append(name).ToString());
+				throw new global::java.lang.RuntimeException(new global::java.lang.StringBuilder("Choice parameter always needs technical text or boolean: ").append(name).ToString());
 			}
 			// Item and data provider references hold names of other objects, so they are only
 			// allowed on technical-name parameters.
 			if (f4type == MdParameterF4Type.ITEM_REFERENCE && parameterType != MdParameterType.TECHNICAL_NAME)
 			{
-				throw new global::pritatix.lang.RuntimeException(new global::pritatix.lang.StringBuilder("Item reference always needs technical name: ").append(name).ToString());
+				throw new global::java.lang.RuntimeException(new global::java.lang.StringBuilder("Item reference always needs technical name: ").append(name).ToString());
 			}
 			if (f4type == MdParameterF4Type.DATAPROVIDER_REFERENCE && parameterType != MdParameterType.TECHNICAL_NAME)
 			{
-				throw new global::pritatix.lang.RuntimeException(new global::pritatix.lang.StringBuilder("Dataprovider reference always needs techname: ").append(name).ToString());
+				throw new global::java.lang.RuntimeException(new global::java.lang.StringBuilder("Dataprovider reference always needs techname: ").append(name).ToString());
 			}
 			this.m_type = type;
 			this.m_parameterType = parameterType;
@@ -240,7 +240,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 			{
 				for (int i = 0; i < children.Length; i++)
 				{
-					global::pritatix.lang.Integer integer = new global::pritatix.lang.Integer(i);
+					global::java.lang.Integer integer = new global::java.lang.Integer(i);
 					object key = integer;
 					object value = children[i];
 					this.m_children.put(key, value);
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 					if (this.m_parameterType != MdParameterType.BOOL && children.Length > 0)
 					{
 						this.m_f4Type = MdParameterF4Type.LIST;
-						global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
+						global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
 						IMetadataParameter[] array = children;
 						for (int i = 0; i < array.Length; i++)
 						{
@@ -274,7 +274,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 					{
 						if (children.Length != 1)
 						{
-							throw new global::pritatix.lang.RuntimeException("An ordered list must have exactly one child.");
+							throw new global::java.lang.RuntimeException("An ordered list must have exactly one child.");
 						}
 						this.m_child = children[0];
 					}
@@ -295,25 +295,25 @@ namespace dramevel.ip.bi.web.metadata.impl
 		
 		public override string ToString()
 		{
-			string result = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)((MetadataCaption)this).getName())).append(" ").ToString();
+			string result = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object)((MetadataCaption)this).getName())).append(" ").ToString();
 			if (this.getCategory() != null)
 			{
-				result = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)result)).append("[Type: ").append(this.getCategory().ToString()).append("]")
+				result = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object)result)).append("[Type: ").append(this.getCategory().ToString()).append("]")
 					.ToString();
 			}
 			if (this.getType() != null)
 			{
-				result = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)result)).append("[ParameterType: ").append(this.getType().ToString()).append("]")
+				result = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object)result)).append("[ParameterType: ").append(this.getType().ToString()).append("]")
 					.ToString();
 			}
 			if (this.getDefaultValue() != null)
 			{
-				result = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)result)).append("[Default: ").append(this.getDefaultValue()).append("]")
+				result = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object)result)).append("[Default: ").append(this.getDefaultValue()).append("]")
 					.ToString();
 			}
 			if (this.getF4Type() != null)
 			{
-				result = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)result)).append("[F4Type: ").append(this.getF4Type().ToString()).append("]")
+				result = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object)result)).append("[F4Type: ").append(this.getF4Type().ToString()).append("]")
 					.ToString();
 			}
 			return result;
@@ -328,7 +328,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		// "X" becomes "x" and yields true; "" or "false" yield false.
 		private static bool convertBoolean(string original)
 		{
-			if (!global::pritatix.lang.String.instancehelper_equals("x", (object)original) && !global::pritatix.lang.String.instancehelper_equals("true", (object)original))
+			if (!global::java.lang.String.instancehelper_equals("x", (object)original) && !global::java.lang.String.instancehelper_equals("true", (object)original))
 			{
 				return false;
 			}
@@ -368,7 +368,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		{
 			this.m_existence = MdParameterExistence.OPTIONAL;
 			this.m_type = MdParameterCategory.ATOMIC;
-			this.m_children = new global::pritatix.util.TreeMap();
+			this.m_children = new global::java.util.TreeMap();
 			this.m_isReuseable = true;
 			if (defaultValue != null)
 			{
@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		{
 			this.m_existence = MdParameterExistence.OPTIONAL;
 			this.m_type = MdParameterCategory.ATOMIC;
-			this.m_children = new global::pritatix.util.TreeMap();
+			this.m_children = new global::java.util.TreeMap();
 			this.m_isReuseable = true;
 			if (defaultValue != null)
 			{
@@ -433,7 +433,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		{
 			this.m_existence = MdParameterExistence.OPTIONAL;
 			this.m_type = MdParameterCategory.ATOMIC;
-			this.m_children = new global::pritatix.util.TreeMap();
+			this.m_children = new global::java.util.TreeMap();
 			this.m_isReuseable = true;
 			if (defaultValue != null)
 			{
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		
 		// Returns the live registry map, not a copy; changes through it affect getByName.
 		[Signature("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/web/metadata/impl/MetadataParameterDefinition;>;")]
-		public static global::pritatix.util.Map getAllAsMap()
+		public static global::java.util.Map getAllAsMap()
 		{
 			return MetadataParameterDefinition.s_allMetadata;
 		}
@@ -467,9 +467,9 @@ namespace dramevel.ip.bi.web.metadata.impl
 		{
 			if (this.getType() != MdParameterType.BOOL && this.getType() != MdParameterType.HIDDEN)
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException(new global::pritatix.lang.StringBuilder("The parameter ").append(this.ToString()).append(" is not a boolean.").ToString());
+				throw new global::java.lang.UnsupportedOperationException(new global::java.lang.StringBuilder("The parameter ").append(this.ToString()).append(" is not a boolean.").ToString());
 			}
-			string param = global::pritatix.lang.String.instancehelper_toLowerCase(this.getDefaultValue(), global::pritatix.util.Locale.ENGLISH);
+			string param = global::java.lang.String.instancehelper_toLowerCase(this.getDefaultValue(), global::java.util.Locale.ENGLISH);
 			return MetadataParameterDefinition.convertBoolean(param);
 		}
 		
@@ -479,7 +479,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		{
 			if (this.getType() != MdParameterType.TEXT && this.getType() != MdParameterType.TECHNICAL_NAME && this.getType() != MdParameterType.TECHNICAL_TEXT && this.getType() != MdParameterType.HIDDEN)
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException(new global::pritatix.lang.StringBuilder("The parameter ").append(this.ToString()).append(" is not a string.").ToString());
+				throw new global::java.lang.UnsupportedOperationException(new global::java.lang.StringBuilder("The parameter ").append(this.ToString()).append(" is not a string.").ToString());
 			}
 			return this.getDefaultValue();
 		}
@@ -490,17 +490,17 @@ namespace dramevel.ip.bi.web.metadata.impl
 		{
 			if (this.getType() != MdParameterType.INTEGER && this.getType() != MdParameterType.HIDDEN)
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException(new global::pritatix.lang.StringBuilder("The parameter ").append(this.ToString()).append(" is not an integer.").ToString());
+				throw new global::java.lang.UnsupportedOperationException(new global::java.lang.StringBuilder("The parameter ").append(this.ToString()).append(" is not an integer.").ToString());
 			}
-			if (global::pritatix.lang.String.instancehelper_equals("", (object)this.getDefaultValue()))
+			if (global::java.lang.String.instancehelper_equals("", (object)this.getDefaultValue()))
 			{
 				return 0;
 			}
-			return global::pritatix.lang.Integer.parseInt(this.getDefaultValue());
+			return global::java.lang.Integer.parseInt(this.getDefaultValue());
 		}
 		
 		[Signature("()Ljava/util/Map<Ljava/lang/Integer;Lcom/sap/ip/bi/web/metadata/IMetadataParameter;>;")]
-		public virtual global::pritatix.util.Map getChildren()
+		public virtual global::java.util.Map getChildren()
 		{
 			// Derived variants share the origin's children map rather than their own empty one.
 			if (this.m_origin != null)
@@ -529,7 +529,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 			{
 				return null;
 			}
-			return (IMetadataF4[])global::pritatix.lang.Object.instancehelper_clone((object)this.m_f4ValueHelp);
+			return (IMetadataF4[])global::java.lang.Object.instancehelper_clone((object)this.m_f4ValueHelp);
 		}
 		
 		public virtual MdParameterNodeType getNodeType()
@@ -547,7 +547,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 			}
 			if (this.m_type != MdParameterCategory.ORDERED_LIST && this.m_type != MdParameterCategory.UNORDERED_LIST)
 			{
-				throw new global::pritatix.lang.RuntimeException("Method not supported for non-list types.");
+				throw new global::java.lang.RuntimeException("Method not supported for non-list types.");
 			}
 			return this.m_child;
 		}
@@ -572,7 +572,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 		// The integer default is stored as its decimal text, e.g. 5 becomes "5".
 		public virtual IMetadataItemParameter createItemParameter(MdParameterNodeType nodeType, MdParameterExistence existence, int defaultValue)
 		{
-			MetadataParameterDefinition result = new MetadataParameterDefinition((IMetadataParameter)this, nodeType, existence, global::pritatix.lang.Integer.ToString(defaultValue));
+			MetadataParameterDefinition result = new MetadataParameterDefinition((IMetadataParameter)this, nodeType, existence, global::java.lang.Integer.ToString(defaultValue));
 			return result;
 		}
 		

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 			// The parent must be initialized before the map is created and any group registers in
 			// it.
 			MetadataGroup.ensureInitialized();
-			MetadataParameterGroup.s_allGroupMetadata = new pritatix.util.HashMap();
+			MetadataParameterGroup.s_allGroupMetadata = new java.util.HashMap();
 		}
 
 		[LineNumberTable(new byte[] {
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 })]
 		[Signature("(Ljava/lang/String;Ljava/lang/Class<Lcom/sap/ip/bi/web/metadata/v070/Localizat" +
             "ion;>;Ljava/lang/String;I)V")]
-		public MetadataParameterGroup(string name, pritatix.lang.Class localizationClass, string localizationName, int position) : base(name, localizationClass, localizationName, position)
+		public MetadataParameterGroup(string name, java.lang.Class localizationClass, string localizationName, int position) : base(name, localizationClass, localizationName, position)
 		{
 			// A later group with the same name replaces the earlier one, so the last one built
 			// wins.
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.web.metadata.impl
 
 		[Signature("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/web/metadata/impl/MetadataPar" +
             "ameterGroup;>;")]
-		public static pritatix.util.Map getAllGroupsAsMap()
+		public static java.util.Map getAllGroupsAsMap()
 		{
 			// Returns the live map, not a copy, so callers see later registrations and can change
 			// it.
@@ -49,6 +49,6 @@ namespace dramevel.ip.bi.web.metadata.impl
 
 		[Signature("Ljava/util/HashMap<Ljava/lang/String;Lcom/sap/ip/bi/web/metadata/impl/MetadataP" +
             "arameterGroup;>;")]
-		private static pritatix.util.HashMap s_allGroupMetadata;
+		private static java.util.HashMap s_allGroupMetadata;
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.web.metadata.v070
 {
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.web.metadata.v070
     /// uses them when that assembly is compiled. After a value changes, every consumer must be
     /// rebuilt, or it will keep using the old key.
     /// </summary>
-    public class Localization : pritatix.lang.Object
+    public class Localization : java.lang.Object
     {
 
 

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
 
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 	/// the static instances below are the only ones, and each can be compared by reference.
 	/// </summary>
 	public class SharedMappingReferences
-		: global::pritatix.lang.Object
+		: global::java.lang.Object
 	{
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 		private string constant = null;
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		{
 			// Exact, case-sensitive comparison with the stored upper-case name. For example,
 			// "save" does not match DLG_STATE_SAVE, but "SAVE" does.
-			return global::pritatix.lang.String.instancehelper_equals(this.constant, name);
+			return global::java.lang.String.instancehelper_equals(this.constant, name);
 		}
 
 		public static SharedMappingReferences DLG_VARIANT_SAVE

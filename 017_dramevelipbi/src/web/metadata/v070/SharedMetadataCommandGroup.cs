@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.util;
 using dramevel.ip.bi.web.metadata.impl;
 
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
     /// Holds the shared command groups used by the web designer, built once when the class is first
     /// used.
     /// </summary>
-    public class SharedMetadataCommandGroup : pritatix.lang.Object {
+    public class SharedMetadataCommandGroup : java.lang.Object {
         public static IMetadataGroup CGR_ITEM => cgrItem;
 
         public static IMetadataGroup CGR_DP => cgrDp;

@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
     /// <summary>
         /// Collection of shared metadata commands
         /// </summary>
-        public class SharedMetadataCommands : pritatix.lang.Object {
+        public class SharedMetadataCommands : java.lang.Object {
 			
         /// <summary>
         /// Name of list that contains all bi command

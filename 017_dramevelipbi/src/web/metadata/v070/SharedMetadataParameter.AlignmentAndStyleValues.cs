@@ -5,7 +5,7 @@ using ikvm.runtime;
 
 namespace dramevel.ip.bi.web.metadata.v070
 {
-	public partial class SharedMetadataParameter : pritatix.lang.Object
+	public partial class SharedMetadataParameter : java.lang.Object
 	{
 		public sealed partial class ALERT_LEVEL_Value : dramevel.ip.bi.web.metadata.impl.MetadataF4
 		{
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// The map must exist before the first value is constructed, because every
 				// constructor registers itself in it; moving this line below the assignments would
 				// fail on the first put.
-				s_collection = new pritatix.util.HashMap();
+				s_collection = new java.util.HashMap();
 				// Alert levels run from "0" (normal) through good 1 to 3 as "1" to "3", critical 1
 				// to 3 as "4" to "6", and bad 1 to 3 as "7" to "9"; a value's key is its position
 				// in this scale.
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// the same entry and a locale such as Turkish cannot change the letters. Keys are
 				// the digit strings "0" to "9", which upper-casing leaves as they are. An unknown
 				// name yields null rather than an error.
-				return (ALERT_LEVEL_Value)(object)s_collection.@get((object)pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+				return (ALERT_LEVEL_Value)(object)s_collection.@get((object)java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static RESULT_ALIGNMENT_Value s_bottom;
 
 			[Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
-			private static pritatix.util.Map s_collection;
+			private static java.util.Map s_collection;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Static)]
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// Upper-cases with the English locale before lookup, so any casing of "top" or
 				// "bottom" matches; the keys are stored upper-case, so a lower-case name passed to
 				// the constructor would never be found. Unknown names give null.
-				return (RESULT_ALIGNMENT_Value)(object)s_collection.@get((object)pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+				return (RESULT_ALIGNMENT_Value)(object)s_collection.@get((object)java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 			}
 
 			public static RESULT_ALIGNMENT_Value F4_TOP
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// The base type must be set up first; the map is created next because the
 				// constructors below write into it.
 				dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				s_collection = new pritatix.util.HashMap();
+				s_collection = new java.util.HashMap();
 				s_top = new RESULT_ALIGNMENT_Value("TOP", "result_alignment_top_cap", "result_alignment_top_desc");
 				s_bottom = new RESULT_ALIGNMENT_Value("BOTTOM", "result_alignm_bottom_cap", "result_alignm_bottom_desc");
 			}
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static SIGN_PRESENTATION_Value s_brackets;
 
 			[Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
-			private static pritatix.util.Map s_collection;
+			private static java.util.Map s_collection;
 
 			public static SIGN_PRESENTATION_Value F4_BEFORE_NUMBER
 			{
@@ -289,7 +289,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// Order matters: map first, then the values, since each constructor adds itself to
 				// the map.
 				dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				s_collection = new pritatix.util.HashMap();
+				s_collection = new java.util.HashMap();
 				s_beforeNumber = new SIGN_PRESENTATION_Value("BEFORE_NUMBER", "sign_before_number_cap", "sign_before_number_desc");
 				s_afterNumber = new SIGN_PRESENTATION_Value("AFTER_NUMBER", "sign_after_number_cap", "sign_after_number_desc");
 				s_brackets = new SIGN_PRESENTATION_Value("BRACKETS", "sign_brackets_cap", "sign_brackets_desc");
@@ -311,7 +311,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				// Case-insensitive through English upper-casing; "brackets" finds BRACKETS, and an
 				// unlisted name returns null.
-				return (SIGN_PRESENTATION_Value)(object)s_collection.@get((object)pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+				return (SIGN_PRESENTATION_Value)(object)s_collection.@get((object)java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 			}
 		}
 
@@ -328,7 +328,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static SORT_TARGET_Value s_attribute;
 
 			[Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
-			private static pritatix.util.Map s_collection;
+			private static java.util.Map s_collection;
 
 			public static SORT_TARGET_Value F4_ST_CHARACTERISTIC
 			{
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			static SORT_TARGET_Value()
 			{
 				dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				s_collection = new pritatix.util.HashMap();
+				s_collection = new java.util.HashMap();
 				// Both entries use "dummy" as caption and description keys, so their shown text
 				// does not tell the two values apart.
 				s_characteristic = new SORT_TARGET_Value("CHARACTERISTIC", "dummy", "dummy");
@@ -407,7 +407,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				// Upper-cases with the English locale, then looks up; null for anything other than
 				// CHARACTERISTIC or ATTRIBUTE.
-				return (SORT_TARGET_Value)(object)s_collection.@get((object)pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+				return (SORT_TARGET_Value)(object)s_collection.@get((object)java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 			}
 		}
 
@@ -425,7 +425,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static ALIGN_Value s_end;
 
 			[Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
-			private static pritatix.util.Map s_collection;
+			private static java.util.Map s_collection;
 
 			public static ALIGN_Value F4_BEGIN
 			{
@@ -493,7 +493,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			static ALIGN_Value()
 			{
 				dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				s_collection = new pritatix.util.HashMap();
+				s_collection = new java.util.HashMap();
 				// Caption and description here share one lower-case key per value.
 				s_begin = new ALIGN_Value("BEGIN", "begin", "begin");
 				s_center = new ALIGN_Value("CENTER", "center", "center");
@@ -515,7 +515,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			public static ALIGN_Value @get(string name)
 			{
 				// Any casing of begin, center or end matches; other names give null.
-				return (ALIGN_Value)(object)s_collection.@get((object)pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+				return (ALIGN_Value)(object)s_collection.@get((object)java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 			}
 		}
 
@@ -538,7 +538,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static GROUP_DESIGN_Value s_secondaryColor;
 
 			[Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
-			private static pritatix.util.Map s_collection;
+			private static java.util.Map s_collection;
 
 			public static GROUP_DESIGN_Value F4_GD_PRIMARYCOLOR
 			{
@@ -635,7 +635,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			static GROUP_DESIGN_Value()
 			{
 				dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				s_collection = new pritatix.util.HashMap();
+				s_collection = new java.util.HashMap();
 				// All five values use "dummy" text keys; they differ only by name.
 				s_primaryColor = new GROUP_DESIGN_Value("PRIMARYCOLOR", "dummy", "dummy");
 				s_sapColor = new GROUP_DESIGN_Value("SAPCOLOR", "dummy", "dummy");
@@ -661,7 +661,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				// English upper-casing makes "secondaryBoxColor" match SECONDARYBOXCOLOR; anything
 				// not listed returns null.
-				return (GROUP_DESIGN_Value)(object)s_collection.@get((object)pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+				return (GROUP_DESIGN_Value)(object)s_collection.@get((object)java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 			}
 		}
 
@@ -679,7 +679,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static STYLE_Value s_fill;
 
 			[Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
-			private static pritatix.util.Map s_collection;
+			private static java.util.Map s_collection;
 
 			public static STYLE_Value F4_PLAIN
 			{
@@ -747,7 +747,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			static STYLE_Value()
 			{
 				dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				s_collection = new pritatix.util.HashMap();
+				s_collection = new java.util.HashMap();
 				// Text keys carry a number prefix and are not the lower-cased name, so they cannot
 				// be derived from the value name.
 				s_plain = new STYLE_Value("PLAIN", "0260_plain", "0260_plain");
@@ -771,7 +771,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				// Case-insensitive lookup through English upper-casing; null when no style
 				// matches.
-				return (STYLE_Value)(object)s_collection.@get((object)pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+				return (STYLE_Value)(object)s_collection.@get((object)java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 			}
 		}
 
@@ -792,7 +792,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static EXCEPTION_RENDERING_Value s_textSymbol;
 
 			[Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final)]
-			private static pritatix.util.Map s_collection;
+			private static java.util.Map s_collection;
 
 			public static EXCEPTION_RENDERING_Value F4_COLOR
 			{
@@ -873,7 +873,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				// The map is built before the values because each constructor puts itself into it.
 				dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				s_collection = new pritatix.util.HashMap();
+				s_collection = new java.util.HashMap();
 				s_color = new EXCEPTION_RENDERING_Value("COLOR", "color", "color");
 				s_symbol = new EXCEPTION_RENDERING_Value("SYMBOL", "symbol", "symbol");
 				// SYMBOL_TEXT and TEXT_SYMBOL differ only in order; they are separate keys, and
@@ -898,7 +898,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				// English upper-casing keeps the underscore, so "symbol_text" maps to SYMBOL_TEXT;
 				// unknown names return null.
-				return (EXCEPTION_RENDERING_Value)(object)s_collection.@get((object)pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+				return (EXCEPTION_RENDERING_Value)(object)s_collection.@get((object)java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 			}
 		}
 	}

@@ -1,11 +1,11 @@
 using System;
-using pritatix;
-using pritatix.lang;
-using BaliObject = pritatix.lang.Object;
+using java;
+using java.lang;
+using JavaObject = java.lang.Object;
 
 namespace dramevel.ip.bi.web.metadata.v070
 {
-    public  partial class SharedMetadataParameter:  pritatix.lang.Object 
+    public  partial class SharedMetadataParameter:  java.lang.Object 
      {
         /// <summary>
         /// Every property in this class only returns a stored static reference and builds nothing,

@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.web.metadata.v070
 {
 	using System;
-	using pritatix;
+	using java;
 	
-	public partial class SharedMetadataParameter : pritatix.lang.Object
+	public partial class SharedMetadataParameter : java.lang.Object
 	{
 		/// <summary>
 		/// Each property here only returns a static field of this partial class, with no lazy setup

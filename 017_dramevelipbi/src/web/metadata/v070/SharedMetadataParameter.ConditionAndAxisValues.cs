@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 {
 	
 	
-	public partial class SharedMetadataParameter : pritatix.lang.Object
+	public partial class SharedMetadataParameter : java.lang.Object
 	{
 		
 		
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// Only values registered under upper-case names can be found here, because the key
 				// is upper-cased but registration stores the name as given. All shown names are
 				// already upper case.
-				return (SharedMetadataParameter.RESULT_VISIBILITY_Value)SharedMetadataParameter.RESULT_VISIBILITY_Value.s_collection.get(global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				return (SharedMetadataParameter.RESULT_VISIBILITY_Value)SharedMetadataParameter.RESULT_VISIBILITY_Value.s_collection.get(global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 			}
 			
 			/// <summary>
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// The map must exist before the first constructor runs, because each constructor
 				// puts itself into it. Moving this line below the value lines would fail on the
 				// first put.
-				SharedMetadataParameter.RESULT_VISIBILITY_Value.s_collection = new global::pritatix.util.HashMap();
+				SharedMetadataParameter.RESULT_VISIBILITY_Value.s_collection = new global::java.util.HashMap();
 				// The caption and description are resource keys resolved against Localization,
 				// passed to the base constructor. They are not display text.
 				SharedMetadataParameter.RESULT_VISIBILITY_Value.s_visible = new SharedMetadataParameter.RESULT_VISIBILITY_Value("VISIBLE", "result_visib_visible_cap", "result_visib_visible_desc");
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
 				// Must come before the constructors below, since each of them writes into this
 				// map.
-				SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value.s_collection = new global::pritatix.util.HashMap();
+				SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value.s_collection = new global::java.util.HashMap();
 				SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value.s_none = new SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value("NONE", "axis_to_apply_none_cap", "axis_to_apply_none_desc");
 				SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value.s_rows = new SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value("ROWS", "axis_to_apply_rows_cap", "axis_to_apply_rows_desc");
 				SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value.s_columns = new SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value("COLUMNS", "axis_to_apply_columns_cap", "axis_to_apply_columns_desc");
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public static SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value get(string name)
 			{
-				return (SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value)SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value.s_collection.get(global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				return (SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value)SharedMetadataParameter.AXIS_TO_APPLY_ALERT_LEVELS_Value.s_collection.get(global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 			}
 			
 			
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			/// Holds every instance of this type, keyed by the name given to its constructor.
 			/// </summary>
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 		}
 		
 		
@@ -253,7 +253,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public static SharedMetadataParameter.CONDITION_STATE_Value get(string name)
 			{
-				return (SharedMetadataParameter.CONDITION_STATE_Value)SharedMetadataParameter.CONDITION_STATE_Value.s_collection.get(global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				return (SharedMetadataParameter.CONDITION_STATE_Value)SharedMetadataParameter.CONDITION_STATE_Value.s_collection.get(global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 			}
 			
 			/// <summary>
@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			static CONDITION_STATE_Value()
 			{
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				SharedMetadataParameter.CONDITION_STATE_Value.s_collection = new global::pritatix.util.HashMap();
+				SharedMetadataParameter.CONDITION_STATE_Value.s_collection = new global::java.util.HashMap();
 				SharedMetadataParameter.CONDITION_STATE_Value.s_active = new SharedMetadataParameter.CONDITION_STATE_Value("ACTIVE", "active_cap", "active_desc");
 				SharedMetadataParameter.CONDITION_STATE_Value.s_inactive = new SharedMetadataParameter.CONDITION_STATE_Value("INACTIVE", "inactive_cap", "inactive_desc");
 				SharedMetadataParameter.CONDITION_STATE_Value.s_geometry = new SharedMetadataParameter.CONDITION_STATE_Value("GEOMETRY", "geometry_cap", "geometry_desc");
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			
 			
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 		}
 		
 		
@@ -364,7 +364,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			static ACTION_TYPE_Value()
 			{
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				SharedMetadataParameter.ACTION_TYPE_Value.s_collection = new global::pritatix.util.HashMap();
+				SharedMetadataParameter.ACTION_TYPE_Value.s_collection = new global::java.util.HashMap();
 				// Both the caption and the description use the same resource key here.
 				SharedMetadataParameter.ACTION_TYPE_Value.s_standard = new SharedMetadataParameter.ACTION_TYPE_Value("STANDARD", "0325_standard", "0325_standard");
 				SharedMetadataParameter.ACTION_TYPE_Value.s_dialog = new SharedMetadataParameter.ACTION_TYPE_Value("DIALOG", "0326_dialog", "0326_dialog");
@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
 			public static SharedMetadataParameter.ACTION_TYPE_Value get(string name)
 			{
-				return (SharedMetadataParameter.ACTION_TYPE_Value)SharedMetadataParameter.ACTION_TYPE_Value.s_collection.get(global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				return (SharedMetadataParameter.ACTION_TYPE_Value)SharedMetadataParameter.ACTION_TYPE_Value.s_collection.get(global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 			}
 			
 			
@@ -392,7 +392,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			
 			
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 		}
 		
 		
@@ -448,7 +448,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			static RANGE_SELECTION_SIGN_Value()
 			{
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				SharedMetadataParameter.RANGE_SELECTION_SIGN_Value.s_collection = new global::pritatix.util.HashMap();
+				SharedMetadataParameter.RANGE_SELECTION_SIGN_Value.s_collection = new global::java.util.HashMap();
 				SharedMetadataParameter.RANGE_SELECTION_SIGN_Value.s_including = new SharedMetadataParameter.RANGE_SELECTION_SIGN_Value("INCLUDING", "RangeSignIncluding_capt", "RangeSignIncluding_desc");
 				SharedMetadataParameter.RANGE_SELECTION_SIGN_Value.s_excluding = new SharedMetadataParameter.RANGE_SELECTION_SIGN_Value("EXCLUDING", "RangeSignExcluding_capt", "RangeSignExcluding_desc");
 			}
@@ -464,7 +464,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public static SharedMetadataParameter.RANGE_SELECTION_SIGN_Value get(string name)
 			{
-				return (SharedMetadataParameter.RANGE_SELECTION_SIGN_Value)SharedMetadataParameter.RANGE_SELECTION_SIGN_Value.s_collection.get(global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				return (SharedMetadataParameter.RANGE_SELECTION_SIGN_Value)SharedMetadataParameter.RANGE_SELECTION_SIGN_Value.s_collection.get(global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 			}
 			
 			
@@ -475,7 +475,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			
 			
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 		}
 		
 		
@@ -540,7 +540,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			static AXIS_Value()
 			{
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
-				SharedMetadataParameter.AXIS_Value.s_collection = new global::pritatix.util.HashMap();
+				SharedMetadataParameter.AXIS_Value.s_collection = new global::java.util.HashMap();
 				SharedMetadataParameter.AXIS_Value.s_rows = new SharedMetadataParameter.AXIS_Value("ROWS", "axis_Rows", "axis_Rows");
 				SharedMetadataParameter.AXIS_Value.s_columns = new SharedMetadataParameter.AXIS_Value("COLUMNS", "axis_Columns", "axis_Columns");
 				SharedMetadataParameter.AXIS_Value.s_free = new SharedMetadataParameter.AXIS_Value("FREE", "axis_Free", "axis_Free");
@@ -557,7 +557,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public static SharedMetadataParameter.AXIS_Value get(string name)
 			{
-				return (SharedMetadataParameter.AXIS_Value)SharedMetadataParameter.AXIS_Value.s_collection.get(global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				return (SharedMetadataParameter.AXIS_Value)SharedMetadataParameter.AXIS_Value.s_collection.get(global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 			}
 			
 			
@@ -571,7 +571,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			
 			
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 		}
 	}
 }

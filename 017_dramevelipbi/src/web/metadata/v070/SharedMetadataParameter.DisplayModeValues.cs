@@ -2,7 +2,7 @@
 using System;
 namespace dramevel.ip.bi.web.metadata.v070
 {
-	public partial class SharedMetadataParameter : global::pritatix.lang.Object
+	public partial class SharedMetadataParameter : global::java.lang.Object
 	{
 		public sealed partial class NEW_LINES_POSITION_Value : global::dramevel.ip.bi.web.metadata.impl.MetadataF4
 		{
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// The map must exist before any value is built, because each constructor adds
 				// itself to it; moving this below the value lines would make the first constructor
 				// call fail on a null map.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value.s_collection = new global::pritatix.util.HashMap();
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value.s_collection = new global::java.util.HashMap();
 				// Registration order matters only for the map; each value's key is its name
 				// exactly as written here, so keys must stay upper case or get can never find
 				// them.
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// way on every server. A Turkish default locale, for example, would turn "bottom"
 				// into a different "I"-free spelling and miss "BOTTOM". A name that was never
 				// registered gives null, not an error.
-				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value.s_collection.get((object)global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value)@object;
 			}
 		}
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value s_kmExport;
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value s_print;
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::System.Runtime.CompilerServices.SpecialName]
 			public static void hdq()
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
 				// Created before the three values below, since each constructor writes into this
 				// map.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value.s_collection = new global::pritatix.util.HashMap();
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value.s_collection = new global::java.util.HashMap();
 				// Caption and description use the same text key, so both show the same localized
 				// text.
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value.s_mail = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value("MAIL", "distribution_type_mail", "distribution_type_mail");
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				object @object;
 				// The name is upper-cased with the English locale before lookup, so "mail", "Mail"
 				// and "MAIL" all find the same entry. An unknown name gives null.
-				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value.s_collection.get((object)global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.ACTION_TYPE_Value)@object;
 			}
 		}
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value s_border;
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value s_greyWhite;
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::System.Runtime.CompilerServices.SpecialName]
 			public static void hdw()
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
 				// Must run before the values below; their constructors add to this map.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value.s_collection = new global::pritatix.util.HashMap();
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value.s_collection = new global::java.util.HashMap();
 				// Each name is an upper-case key, which is what get compares against after
 				// upper-casing its argument.
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value.s_integrated = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value("INTEGRATED", "integrated_cap", "integrated_cap");
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				// The English locale keeps upper-casing the same on every server locale.
 				// "grey_white" becomes "GREY_WHITE" and matches; a name that is not registered
 				// returns null.
-				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value.s_collection.get((object)global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INPUT_CELL_STYLE_Value)@object;
 			}
 		}
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_REFRESH_MODE_Value s_toggle;
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_REFRESH_MODE_Value s_singleRefresh;
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::System.Runtime.CompilerServices.SpecialName]
 			public static void hky()
@@ -273,7 +273,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
 				// The map has to exist before the four values are created, because each
 				// constructor adds itself here.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_REFRESH_MODE_Value.s_collection = new global::pritatix.util.HashMap();
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_REFRESH_MODE_Value.s_collection = new global::java.util.HashMap();
 				// The "enabled" and "disabled" keys are full words rather than the "_cap" form
 				// used for "toggle_cap"; both forms are looked up in the same Localization text
 				// source.
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				object @object;
 				// Matching ignores case: "single_refresh" upper-cases to "SINGLE_REFRESH". A null
 				// result means the name is not one of the four registered values.
-				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_REFRESH_MODE_Value.s_collection.get((object)global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_REFRESH_MODE_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_REFRESH_MODE_Value)@object;
 			}
 		}
@@ -305,7 +305,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value s_layout;
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value s_edit;
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::System.Runtime.CompilerServices.SpecialName]
 			public static void hpx()
@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
 				// Created first so the four constructor calls below have a map to add to.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value.s_collection = new global::pritatix.util.HashMap();
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value.s_collection = new global::java.util.HashMap();
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value.s_runtime = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value("RUNTIME", "runtime_cap", "runtime_cap");
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value.s_preview = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value("PREVIEW", "preview_cap", "preview_cap");
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value.s_layout = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value("LAYOUT", "layout_cap", "layout_cap");
@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				object @object;
 				// Upper-casing with the English locale makes "edit" and "Edit" both find "EDIT".
 				// Names outside the four registered ones return null.
-				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value.s_collection.get((object)global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PAGE_MODE_Value)@object;
 			}
 		}
@@ -394,7 +394,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value s_tabs;
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value s_headline;
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::System.Runtime.CompilerServices.SpecialName]
 			public static void hrp()
@@ -446,7 +446,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
 				// Must come before the values below, because each one is added to this map when it
 				// is built.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value.s_collection = new global::pritatix.util.HashMap();
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value.s_collection = new global::java.util.HashMap();
 				// Text keys here carry a "pgd_" prefix; caption and description share the same
 				// key.
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value.s_default = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value("DEFAULT", "pgd_default", "pgd_default");
@@ -462,7 +462,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				object @object;
 				// Input is upper-cased with the English locale, so "tabs" finds "TABS". An
 				// unregistered name returns null.
-				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value.s_collection.get((object)global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.PROPERTIES_GROUP_DISPLAY_Value)@object;
 			}
 		}
@@ -475,7 +475,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value s_onlyIcons;
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value s_iconsAndText;
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::System.Runtime.CompilerServices.SpecialName]
 			public static void hsn()
@@ -526,7 +526,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			{
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
 				// Initialized before the values because their constructors write into it.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value.s_collection = new global::pritatix.util.HashMap();
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value.s_collection = new global::java.util.HashMap();
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value.s_onlyText = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value("ONLY_TEXT", "only_text", "only_text");
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value.s_onlyIcons = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value("ONLY_ICONS", "only_icons", "only_icons");
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value.s_iconsAndText = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value("ICONS_AND_TEXT", "icons_and_text", "icons_and_text");
@@ -540,7 +540,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				object @object;
 				// "icons_and_text" upper-cases to "ICONS_AND_TEXT" and matches; any name not
 				// registered gives null.
-				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value.s_collection.get((object)global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISPLAY_STYLE_Value)@object;
 			}
 		}
@@ -554,7 +554,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value s_rows;
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value s_free;
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::System.Runtime.CompilerServices.SpecialName]
 			public static void irx()
@@ -614,7 +614,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				global::dramevel.ip.bi.web.metadata.impl.MetadataF4.wo();
 				// Must exist before the four values are built, since each constructor adds itself
 				// to this map.
-				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value.s_collection = new global::pritatix.util.HashMap();
+				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value.s_collection = new global::java.util.HashMap();
 				// The text keys are passed as they stand and looked up in SharedText; caption and
 				// description use the same key.
 				global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value.s_queryView = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value("QUERYVIEW", "0265_queryview", "0265_queryview");
@@ -631,7 +631,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 				object @object;
 				// Lookup ignores case through English-locale upper-casing, so "rows" finds "ROWS".
 				// A name outside the four returns null.
-				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value.s_collection.get((object)global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
 				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NAVIGATION_BLOCK_CONTENT_Value)@object;
 			}
 		}
@@ -644,7 +644,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_VISIBILITY_Value s_hidden;
 			internal static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_VISIBILITY_Value s_conditional;
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-			private static global::pritatix.util.Map s_collection;
+			private static global::java.util.Map s_collection;
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::System.Runtime.CompilerServices.SpecialName]
 			public static void itb()

@@ -1,14 +1,14 @@
 namespace dramevel.ip.bi.web.metadata.v070 {
     using System;
     using dramevel.ip.bi.web.metadata.v070;
-    using BaliObject = pritatix.lang.Object;
+    using JavaObject = java.lang.Object;
     using IKVM.Attributes;
     using dramevel.ip.bi.web.metadata.impl;
 
     /// <summary>
     /// This class has BW-specific parameter names.
     /// </summary>
-    public partial class SharedMetadataParameter:BaliObject {
+    public partial class SharedMetadataParameter:JavaObject {
         /// <summary>
         /// Defines the maximum number of characters to be used for the names
         /// of a query stacks. 

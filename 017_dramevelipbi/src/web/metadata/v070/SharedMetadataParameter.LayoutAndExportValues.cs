@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.web.metadata.impl;
 using ikvm.runtime;
 
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       internal static EXPORT_FORMAT_Value s_xml;
 
       /// <summary>new map</summary>
-      private static global::pritatix.util.Map s_collection;
+      private static global::java.util.Map s_collection;
 
       public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value F4_CSV
       {
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       {
         // The map must exist before any value is built, because each constructor registers itself
         // in it; creating the values first would fail on the first put.
-        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value.s_collection = (global::pritatix.util.Map) new global::pritatix.util.HashMap();
+        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value.s_collection = (global::java.util.Map) new global::java.util.HashMap();
         // The names here are upper case, which the lookup in get relies on, since it upper-cases
         // its argument but the constructor stores the name unchanged.
         global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value.s_csv = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value("CSV", "csv_file_cap", "csv_file_desc");
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.web.metadata.v070
         // Lookup ignores case: "csv", "Csv" and "CSV" all find the CSV value. English upper-casing
         // keeps the key independent of the server's default locale. A name with no matching entry
         // returns null.
-        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value.s_collection.get((object) global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.EXPORT_FORMAT_Value.s_collection.get((object) global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
       }
     }
 
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       internal static LAYOUT_TYPE_Value s_colCellsFloating;
 
       /// <summary>new map</summary>
-      private static global::pritatix.util.Map s_collection;
+      private static global::java.util.Map s_collection;
 
       public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value F4_GRID
       {
@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       static LAYOUT_TYPE_Value()
       {
         // The map is created first because every constructor call below adds to it.
-        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value.s_collection = (global::pritatix.util.Map) new global::pritatix.util.HashMap();
+        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value.s_collection = (global::java.util.Map) new global::java.util.HashMap();
         // These names must stay upper case, since get upper-cases the requested name before
         // looking it up.
         global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value.s_grid = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value("GRID", "layout_type_grid_cap", "layout_type_grid_desc");
@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       {
         // Case-insensitive lookup: "grid" is upper-cased with English rules to "GRID". Unknown
         // names give null.
-        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value.s_collection.get((object) global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.LAYOUT_TYPE_Value.s_collection.get((object) global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
       }
     }
 
@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       internal static RESULT_CALCULATION_Value s_deviation;
 
       /// <summary>new map</summary>
-      private static global::pritatix.util.Map s_collection;
+      private static global::java.util.Map s_collection;
 
       public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_CALCULATION_Value F4_NONE
       {
@@ -380,7 +380,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       static RESULT_CALCULATION_Value()
       {
         // The map has to be created before the values, since each constructor puts itself into it.
-        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_CALCULATION_Value.s_collection = (global::pritatix.util.Map) new global::pritatix.util.HashMap();
+        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_CALCULATION_Value.s_collection = (global::java.util.Map) new global::java.util.HashMap();
         // All names are upper case so that get, which upper-cases its argument, can match them.
         // The caption and description keys are passed on to the base class together with the
         // Localization class, which they are presumably resolved against.
@@ -409,7 +409,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       {
         // Case-insensitive lookup: "first_only_normal" becomes "FIRST_ONLY_NORMAL" and finds that
         // value. An unknown name gives null.
-        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_CALCULATION_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_CALCULATION_Value.s_collection.get((object) global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_CALCULATION_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.RESULT_CALCULATION_Value.s_collection.get((object) global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
       }
     }
 
@@ -436,7 +436,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       internal static DRILL_STATE_Value s_toggled;
 
       /// <summary>new map</summary>
-      private static global::pritatix.util.Map s_collection;
+      private static global::java.util.Map s_collection;
 
       public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value F4_EXPANDED
       {
@@ -483,7 +483,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       static DRILL_STATE_Value()
       {
         // The map must be created before the values below, because their constructors add to it.
-        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value.s_collection = (global::pritatix.util.Map) new global::pritatix.util.HashMap();
+        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value.s_collection = (global::java.util.Map) new global::java.util.HashMap();
         // The values are created in a different order than the fields are declared; only the map
         // contents and the fields matter, so the order here has no effect on lookup.
         global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value.s_collapsed = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value("COLLAPSED", "drillState_Collapsed", "drillState_Collapsed");
@@ -496,7 +496,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       {
         // Case-insensitive lookup with English upper-casing: "drill_down" finds "DRILL_DOWN". An
         // unknown name gives null.
-        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value.s_collection.get((object) global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DRILL_STATE_Value.s_collection.get((object) global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
       }
     }
 
@@ -518,7 +518,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       internal static WINDOW_MODE_Value s_inplace;
 
       /// <summary>new map</summary>
-      private static global::pritatix.util.Map s_collection;
+      private static global::java.util.Map s_collection;
 
       public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value F4_MODAL
       {
@@ -553,14 +553,14 @@ namespace dramevel.ip.bi.web.metadata.v070
       {
         // Both the stored key and the key built in get are upper-cased with English rules, so the
         // two always agree for the same name.
-        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value.s_collection.put((object) global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH), (object) this);
+        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value.s_collection.put((object) global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH), (object) this);
       }
 
       static WINDOW_MODE_Value()
       {
         // The map has to exist before the values are built, since each constructor registers
         // itself.
-        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value.s_collection = (global::pritatix.util.Map) new global::pritatix.util.HashMap();
+        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value.s_collection = (global::java.util.Map) new global::java.util.HashMap();
         // These names are lower case; lookup still works because the constructor upper-cases them
         // before storing.
         global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value.s_modal = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value("modal", "0320_modal", "0320_modal");
@@ -571,7 +571,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value get(string name)
       {
         // "Modal", "MODAL" and "modal" all find the same value. An unknown name gives null.
-        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value.s_collection.get((object) global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.WINDOW_MODE_Value.s_collection.get((object) global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
       }
     }
 
@@ -593,7 +593,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       internal static USE_SCROLLBARS_Value s_disabled;
 
       /// <summary>new map</summary>
-      private static global::pritatix.util.Map s_collection;
+      private static global::java.util.Map s_collection;
 
       public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value F4_AUTOMATIC
       {
@@ -632,7 +632,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       static USE_SCROLLBARS_Value()
       {
         // Created before the values, because each constructor puts itself into this map.
-        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value.s_collection = (global::pritatix.util.Map) new global::pritatix.util.HashMap();
+        global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value.s_collection = (global::java.util.Map) new global::java.util.HashMap();
         // The names are upper case so that get, which upper-cases its argument, can find them. The
         // same string serves as caption and description key.
         global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value.s_automatic = new global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value("AUTOMATIC", "automatic", "automatic");
@@ -643,7 +643,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value get(string name)
       {
         // Case-insensitive lookup: "automatic" becomes "AUTOMATIC". An unknown name gives null.
-        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value.s_collection.get((object) global::pritatix.lang.String.instancehelper_toUpperCase(name, global::pritatix.util.Locale.ENGLISH));
+        return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value) global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.USE_SCROLLBARS_Value.s_collection.get((object) global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
       }
     }
 
@@ -662,7 +662,7 @@ namespace dramevel.ip.bi.web.metadata.v070
       internal static NEW_LINES_POSITION_Value s_bottom;
 
       /// <summary>new map</summary>
-      private static global::pritatix.util.Map s_collection;
+      private static global::java.util.Map s_collection;
 
       /// <summary>
       /// Unlike the other value sets, these accessors carry no F4_ prefix.

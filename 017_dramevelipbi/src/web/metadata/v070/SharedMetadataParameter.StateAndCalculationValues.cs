@@ -1,9 +1,9 @@
 using System;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.web.metadata.v070
 {
-	public partial class SharedMetadataParameter : pritatix.lang.Object
+	public partial class SharedMetadataParameter : java.lang.Object
 	{
 		/// <summary>
 		/// The outer class only groups the nested value sets, so the private constructor keeps it
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		    /// </summary>
 		    public static SharedMetadataParameter.OBJECT_STATE_Value get(string name)
 		    {
-		        return (SharedMetadataParameter.OBJECT_STATE_Value)s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+		        return (SharedMetadataParameter.OBJECT_STATE_Value)s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 		    }
         }
 
@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		    /// </summary>
 		    public static SharedMetadataParameter.DETAIL_CALCULATION_Value get(string name)
 		    {
-		        return (SharedMetadataParameter.DETAIL_CALCULATION_Value)s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+		        return (SharedMetadataParameter.DETAIL_CALCULATION_Value)s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 		    }
         }
 
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		    /// </summary>
 		    public static SharedMetadataParameter.NEW_ACTIVE_STATE_Value get(string name)
 		    {
-		        return (SharedMetadataParameter.NEW_ACTIVE_STATE_Value)s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+		        return (SharedMetadataParameter.NEW_ACTIVE_STATE_Value)s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 		    }
 		}
 
@@ -346,7 +346,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		    /// </summary>
 		    public static SharedMetadataParameter.DIRECTION_Value get(string name)
 		    {
-		        return (SharedMetadataParameter.DIRECTION_Value)s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+		        return (SharedMetadataParameter.DIRECTION_Value)s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 		    }
 		}
 
@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		    /// </summary>
 		    public static SharedMetadataParameter.LEGEND_POSITION_Value get(string name)
 		    {
-		        return (SharedMetadataParameter.LEGEND_POSITION_Value)s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+		        return (SharedMetadataParameter.LEGEND_POSITION_Value)s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 		    }
 		}
 
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		    /// </summary>
 		    static PAGING_TYPE_Value()
 		    {
-		        s_collection = new pritatix.util.HashMap();
+		        s_collection = new java.util.HashMap();
                 s_automatic = new SharedMetadataParameter.PAGING_TYPE_Value("AUTOMATIC", "automatic", "automatic");
                 s_byPage = new SharedMetadataParameter.PAGING_TYPE_Value("BY_PAGE", "by_page", "by_page");
                 s_byItem = new SharedMetadataParameter.PAGING_TYPE_Value("BY_ITEM", "by_item", "by_item");
@@ -468,7 +468,7 @@ namespace dramevel.ip.bi.web.metadata.v070
 		    /// </summary>
 		    public static SharedMetadataParameter.PAGING_TYPE_Value get(string name)
 		    {
-		        return (SharedMetadataParameter.PAGING_TYPE_Value)s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+		        return (SharedMetadataParameter.PAGING_TYPE_Value)s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
 		    }
         }
 

@@ -3,7 +3,7 @@ using dramevel.ip.bi.metadata;
 using dramevel.ip.bi.web.metadata.impl;
 namespace dramevel.ip.bi.web.metadata.v070
 {
-    public partial class SharedMetadataParameter : pritatix.lang.Object
+    public partial class SharedMetadataParameter : java.lang.Object
     {
         /// <summary>
         /// Runs once, before the first use of any static member of this class. Each statement may

@@ -1,7 +1,7 @@
 using dramevel.ip.bi.shared;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.web.metadata.v070 {
     public partial class SharedMetadataParameter : Object { 
@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
                 // Upper-casing uses the English locale so the result does not depend on the
                 // server's default culture. Under some cultures the letter i upper-cases to a
                 // different character, and names such as "infoprovider" would then miss their key.
-                return (SharedMetadataParameter.GENERIC_TEXT_ELEMENT_Value)SharedMetadataParameter.GENERIC_TEXT_ELEMENT_Value.s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+                return (SharedMetadataParameter.GENERIC_TEXT_ELEMENT_Value)SharedMetadataParameter.GENERIC_TEXT_ELEMENT_Value.s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
             }
             /// <summary>
             /// The registry map must be created before the first value is constructed, because
@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             /// example "all" returns F4_PA_CHARACTERISTIC_AND_RESULT.
             /// </summary>
             static public PRESENTATION_AREA_Value get(string name) {
-                return (SharedMetadataParameter.PRESENTATION_AREA_Value)SharedMetadataParameter.PRESENTATION_AREA_Value.s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+                return (SharedMetadataParameter.PRESENTATION_AREA_Value)SharedMetadataParameter.PRESENTATION_AREA_Value.s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
             }
             public PRESENTATION_AREA_Value(string name, string caption, string description) :
                 base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), caption, description) {
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             }
             static private Map s_collection;
             static public VISIBILITY_Value get(string name) {
-                return (SharedMetadataParameter.VISIBILITY_Value)SharedMetadataParameter.VISIBILITY_Value.s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+                return (SharedMetadataParameter.VISIBILITY_Value)SharedMetadataParameter.VISIBILITY_Value.s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
             }
             public VISIBILITY_Value(string name, string caption, string description) :
                 base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), caption, description) {
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
                 s_collection.put(name, this);
             }
             static public ZERO_PRESENTATION_Value get(string name) {
-                return (SharedMetadataParameter.ZERO_PRESENTATION_Value)SharedMetadataParameter.ZERO_PRESENTATION_Value.s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+                return (SharedMetadataParameter.ZERO_PRESENTATION_Value)SharedMetadataParameter.ZERO_PRESENTATION_Value.s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
             }
         }
         /// <summary>
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             }
             static private Map s_collection;
             static public DETAIL_CALCULATION_DIRECTION_Value get(string name) {
-                return (SharedMetadataParameter.DETAIL_CALCULATION_DIRECTION_Value)SharedMetadataParameter.DETAIL_CALCULATION_DIRECTION_Value.s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+                return (SharedMetadataParameter.DETAIL_CALCULATION_DIRECTION_Value)SharedMetadataParameter.DETAIL_CALCULATION_DIRECTION_Value.s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
             }
             public DETAIL_CALCULATION_DIRECTION_Value(string name, string caption, string description) :
                 base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), caption, description) {
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.web.metadata.v070 {
             }
             static private Map s_collection;
             static public UPDATE_TYPE_Value get(string name) {
-                return (SharedMetadataParameter.UPDATE_TYPE_Value)SharedMetadataParameter.UPDATE_TYPE_Value.s_collection.get(pritatix.lang.String.instancehelper_toUpperCase(name, pritatix.util.Locale.ENGLISH));
+                return (SharedMetadataParameter.UPDATE_TYPE_Value)SharedMetadataParameter.UPDATE_TYPE_Value.s_collection.get(java.lang.String.instancehelper_toUpperCase(name, java.util.Locale.ENGLISH));
             }
             public UPDATE_TYPE_Value(string name, string caption, string description) :
                 base(name, ikvm.runtime.Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), caption, description) {

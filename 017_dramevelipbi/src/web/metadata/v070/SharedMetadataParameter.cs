@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 using System;
 using System.Diagnostics;
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.web.metadata.v070{
     /// <summary>
     /// A collection of metadata parameters.
     /// </summary>
-    public partial class SharedMetadataParameter : pritatix.lang.Object {
+    public partial class SharedMetadataParameter : java.lang.Object {
         /// <summary>
         /// Each field here is internal, static and not readonly, so any code in the assembly can
         /// replace a parameter at any time. There is no initializer on these fields, so each one

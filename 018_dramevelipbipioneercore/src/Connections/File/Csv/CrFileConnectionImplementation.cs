@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.@base.application.service.connection.file;

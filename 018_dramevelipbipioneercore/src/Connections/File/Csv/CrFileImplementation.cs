@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
-using pritatix.io;
+using java.io;
 
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service.connection.file;
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
             StringBuilder lMetaDataOfCsv = new StringBuilder();
 
             // Get Chars
-            pritatix.util.List lChars = lItem.DataProvider.CrQueryView.GetAxis(CrQvAxis.AxisEnum.ROWS).Axis.getCharacteristics();
+            java.util.List lChars = lItem.DataProvider.CrQueryView.GetAxis(CrQvAxis.AxisEnum.ROWS).Axis.getCharacteristics();
             
             for (int i = 0; i < lChars.size(); i++)
             {
@@ -420,7 +420,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.File.Csv
             // export.
             if(1 != iStructureMember.getDataCells().size())
             {
-                throw new pritatix.lang.UnsupportedOperationException("Queries with more than one structure are not supported!");
+                throw new java.lang.UnsupportedOperationException("Queries with more than one structure are not supported!");
             }
 
             IQvDataCell lDataCell = iStructureMember.getDataCells().get(0) as IQvDataCell;

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
     /// </summary>
     public class BicsHttpRequestHandler
     {
-        private readonly pritatix.net.Proxy _proxy;
+        private readonly java.net.Proxy _proxy;
         private readonly string _authorization;
         private readonly string _methodType;
         private readonly string _urlString;
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
         /// </summary>
         private readonly string _serviceBasePath = SacApiHelper.GetPublicApiServiceBasePath("v1");
 
-        public pritatix.util.List Cookies { get; set; }
+        public java.util.List Cookies { get; set; }
 
         /// <summary>
         /// Constructor
@@ -50,8 +50,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
         /// <param name="cookies"></param>
         /// <param name="csrfToken"></param>
         /// <param name="contentType"></param>
-        public BicsHttpRequestHandler(pritatix.net.Proxy proxy, string authorization, string methodType,
-            string urlString, pritatix.util.List cookies, string csrfToken, string contentType)
+        public BicsHttpRequestHandler(java.net.Proxy proxy, string authorization, string methodType,
+            string urlString, java.util.List cookies, string csrfToken, string contentType)
         {
             _proxy = proxy;
             _authorization = authorization;
@@ -75,8 +75,8 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
         /// <param name="cookies"></param>
         /// <param name="contentType"></param>
         /// <param name="sacConnection"></param>
-        public BicsHttpRequestHandler(pritatix.net.Proxy proxy, string authorization, string methodType,
-            string urlString, pritatix.util.List cookies, string contentType, SacConnection sacConnection)
+        public BicsHttpRequestHandler(java.net.Proxy proxy, string authorization, string methodType,
+            string urlString, java.util.List cookies, string contentType, SacConnection sacConnection)
             : this(proxy, authorization, methodType, urlString, cookies, sacConnection.CsrfToken, contentType)
         {
             _accessToken = sacConnection.ApiAccessTokenInfo.AccessToken;
@@ -111,9 +111,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
         /// Returns each cookie for this URI once, as its string form; duplicates that render
         /// identically are dropped by Distinct.
         /// </summary>
-        private pritatix.util.List GetUriCookies(CookieContainer sessionCookies)
+        private java.util.List GetUriCookies(CookieContainer sessionCookies)
         {
-            var uriCookies = new pritatix.util.ArrayList();
+            var uriCookies = new java.util.ArrayList();
             foreach (var cookie in sessionCookies.GetCookies(_uri).
                                                   OfType<Cookie>().
                                                   Select(c => c.ToString()).

@@ -10,9 +10,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
     {
         private readonly string _responseStream;
         private readonly string _csrfToken;
-        private readonly pritatix.util.List _uriCookies;
+        private readonly java.util.List _uriCookies;
 
-        public BicsHttpResponse(string responseStream, string csrfToken, pritatix.util.List uriCookies)
+        public BicsHttpResponse(string responseStream, string csrfToken, java.util.List uriCookies)
         {
             _responseStream = responseStream;
             _csrfToken = csrfToken;
@@ -23,6 +23,6 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Http.Bics
 
         public string getCsrfToken() => _csrfToken;
 
-        public pritatix.util.List getCookies() => _uriCookies;
+        public java.util.List getCookies() => _uriCookies;
     }
 }

@@ -1,5 +1,5 @@
-using pritatix.net;
-using pritatix.util;
+using java.net;
+using java.util;
 using System;
 using System.Linq;
 using System.Net;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using pritatix.util;
+using java.util;
 using Newtonsoft.Json.Linq;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.pioneer.common.Logging;
 using Newtonsoft.Json.Linq;
@@ -204,11 +204,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
                 }
                 else if (capsule.Type == JTokenType.Float)
                 {
-                    value = new pritatix.lang.Double((double) capsule);
+                    value = new java.lang.Double((double) capsule);
                 }
                 else if (capsule.Type == JTokenType.Boolean)
                 {
-                    value = new pritatix.lang.Boolean((bool) capsule);
+                    value = new java.lang.Boolean((bool) capsule);
                 }
                 else if (capsule.Type == JTokenType.String)
                 {

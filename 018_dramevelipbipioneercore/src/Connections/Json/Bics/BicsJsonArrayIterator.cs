@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.pioneer.common.Logging;
 
 namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics

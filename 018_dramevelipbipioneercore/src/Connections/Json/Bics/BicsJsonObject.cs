@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 
 		/// <summary>
 		/// Maps a token to a boxed value: null for missing keys or JSON null, wrappers for arrays
-		/// and objects, and the bali boxed types for scalars.
+		/// and objects, and the java boxed types for scalars.
 		/// </summary>
 		public object get(string s)
 		{
@@ -112,13 +112,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 					int integerValue;
 					if (int.TryParse(jsonString, out integerValue))
 					{
-						return new pritatix.lang.Integer(integerValue);
+						return new java.lang.Integer(integerValue);
 					}
 
 					long longValue;
 					if (long.TryParse(jsonString, out longValue))
 					{
-						return new pritatix.lang.Long((long)value);
+						return new java.lang.Long((long)value);
 					}
 
 					// Values too large for a long are returned as their JSON text rather than
@@ -129,11 +129,11 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 				{
 					// Floats always come back as Double, even when they hold a whole number such
 					// as 2.0.
-					return new pritatix.lang.Double((double)value);
+					return new java.lang.Double((double)value);
 				}
 				else if (value.Type == JTokenType.Boolean)
 				{
-					return new pritatix.lang.Boolean((bool)value);
+					return new java.lang.Boolean((bool)value);
 				}
 				else if (value.Type == JTokenType.String)
 				{
@@ -274,7 +274,7 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 			}
 		}
 
-		public pritatix.util.Iterator keys()
+		public java.util.Iterator keys()
 		{
 			try
 			{
@@ -305,13 +305,13 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 		/// Builds a fresh object from the map; each value must be a BicsJsonArray or
 		/// BicsJsonObject, otherwise the private put throws and the whole call fails.
 		/// </summary>
-		public IJsonObject put(string key, pritatix.util.Map map)
+		public IJsonObject put(string key, java.util.Map map)
 		{
 			try
 			{
 				BicsJsonObject bicsJsonObjectFromMap = new BicsJsonObject(new JObject());
 
-				pritatix.util.Iterator keyIterator = map.keySet().iterator();
+				java.util.Iterator keyIterator = map.keySet().iterator();
 				while (keyIterator.hasNext())
 				{
 					string subKey = (string)keyIterator.next();
@@ -396,14 +396,14 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 		/// Elements are appended through the array wrapper, which sees the same JArray that is
 		/// stored under the key afterwards.
 		/// </summary>
-		public IJsonObject put(string key, pritatix.util.Collection baliCollection)
+		public IJsonObject put(string key, java.util.Collection javaCollection)
 		{
 			try
 			{
 				JArray array = new JArray();
 				BicsJsonArray bicsJsonArray = new BicsJsonArray(array);
 
-				pritatix.util.Iterator iterator = baliCollection.iterator();
+				java.util.Iterator iterator = javaCollection.iterator();
 				while (iterator.hasNext())
 				{
 					bicsJsonArray.put(iterator.next());
@@ -440,9 +440,9 @@ namespace dramevel.ip.bi.pioneer.core.Connections.Json.Bics
 					return put(lKey, d);
 				case bool b:
 					return put(lKey, b);
-				case pritatix.util.Map map:
+				case java.util.Map map:
 					return put(lKey, map);
-				case pritatix.util.Collection collection:
+				case java.util.Collection collection:
 					return put(lKey, collection);
 				default:
 					return put(lKey, value);

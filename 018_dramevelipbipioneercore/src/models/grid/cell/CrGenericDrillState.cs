@@ -2,7 +2,7 @@
 
 using System;
 using System.Diagnostics;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.pioneer.common.utils.debug;
 
 #endregion

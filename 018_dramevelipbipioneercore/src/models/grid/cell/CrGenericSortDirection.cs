@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.utils.debug;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
 		/// This map must be declared before the constants: static fields initialize in text order,
 		/// and each constructor adds itself to this map.
 		/// </summary>
-		private static readonly pritatix.util.Map msLookup = new pritatix.util.HashMap() ;
+		private static readonly java.util.Map msLookup = new java.util.HashMap() ;
 		public static readonly CrGenericSortDirection NONE 		= new CrGenericSortDirection("NONE");
 		public static readonly CrGenericSortDirection DISABLED 	= new CrGenericSortDirection("DISABLED");
         /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.bics.dataaccess.@base;
@@ -686,7 +686,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
         /// <returns></returns>
         public virtual String GetDebugString()
         {
-            pritatix.lang.StringBuffer lSB = new pritatix.lang.StringBuffer();
+            java.lang.StringBuffer lSB = new java.lang.StringBuffer();
             lSB.append("Type:       ");
             lSB.append(CellType.GetDebugString());
             lSB.append("\n");
@@ -1221,7 +1221,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
                 // which also applies when there is no line.
                 if (lLineSize.isModified())
                 {
-                    return ((pritatix.lang.Integer)lLineSize.getValue()).intValue();
+                    return ((java.lang.Integer)lLineSize.getValue()).intValue();
                 }
             }
             return -1;

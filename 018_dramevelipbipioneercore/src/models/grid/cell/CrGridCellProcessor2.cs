@@ -2,9 +2,9 @@
 
 using System;
 using System.Diagnostics;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -25,7 +25,7 @@ using dramevel.ip.bi.pioneer.core.models.grid.sectionI;
 using dramevel.ip.bi.pioneer.core.models.grid.sectionIII;
 using dramevel.ip.bi.pioneer.core.utils;
 using DrameVel.Cof.Interfaces.Logging;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 #endregion
 

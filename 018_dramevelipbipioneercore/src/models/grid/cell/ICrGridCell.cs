@@ -9,8 +9,8 @@ using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.utils.debug;
 using dramevel.ip.bi.pioneer.core.models.tabledesign;
 using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
-using ThresholdList = pritatix.util.List;
-using TupleList = pritatix.util.List;
+using ThresholdList = java.util.List;
+using TupleList = java.util.List;
 
 namespace dramevel.ip.bi.pioneer.core.models.grid.cell
 {

@@ -2,9 +2,9 @@
 
 using System;
 using System.Diagnostics;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.pioneer.common.utils.debug;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 #endregion
 

@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.sectionI
         {
             if (mSpanAnchor != null)
             {
-                throw new pritatix.lang.IllegalArgumentException("Not allowed to set the characteristic to a non-characteristic title cell.");
+                throw new java.lang.IllegalArgumentException("Not allowed to set the characteristic to a non-characteristic title cell.");
             }
             mCellInstance = cellInstance;
             mCellSpan = 1;

@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.pioneer.common.utils.debug;
 
 namespace dramevel.ip.bi.pioneer.core.models.grid.sectionIII

@@ -1,5 +1,5 @@
 using System;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.pioneer.core.models.grid.sectionIII
 {

@@ -11,7 +11,7 @@ using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models.grid.cell;
 using dramevel.ip.bi.pioneer.core.models.grid.matrix;
 using dramevel.ip.bi.pioneer.core.utils;
-using pritatix.lang;
+using java.lang;
 
 #endregion
 

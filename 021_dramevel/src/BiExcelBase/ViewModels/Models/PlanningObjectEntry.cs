@@ -1,6 +1,6 @@
 using BiExcelBase.ViewModels.Interfaces;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.pioneer.common.utils.display;

@@ -64,7 +64,7 @@ namespace BiExcelBase.commands.RuleEditor
                 ITableDesignOperationFormula newOperation = null;
                 ITableDesignSemanticPoint newLocation = GetNewLocation(tableDesignFormula);
                 ITableDesignOperationAddLine formulaLine = GetFormulaLine(tableDesignFormula);
-                pritatix.util.List newVariables = GetNewVariables(tableDesignFormula);
+                java.util.List newVariables = GetNewVariables(tableDesignFormula);
                 // A location together with variables builds a formula at that fixed location.
                 if (newLocation != null && newVariables != null)
                 {
@@ -130,7 +130,7 @@ namespace BiExcelBase.commands.RuleEditor
             return null;
         }
 
-        protected virtual pritatix.util.List GetNewVariables(ITableDesignFormulaDescription tableDesignFormulaDescription)
+        protected virtual java.util.List GetNewVariables(ITableDesignFormulaDescription tableDesignFormulaDescription)
         {
             if (tableDesignFormulaDescription != null)
             {
@@ -202,11 +202,11 @@ namespace BiExcelBase.commands.RuleEditor
                 return dialog.ShowDialog();
             }
         }
-        protected override pritatix.util.List GetNewVariables(ITableDesignFormulaDescription tableDesignFormulaDescription)
+        protected override java.util.List GetNewVariables(ITableDesignFormulaDescription tableDesignFormulaDescription)
         {
             var variableList = tableDesignFormulaDescription.getVariableList();
             //Recreate the variable list to avoid TableDesign native bug with the new Var number
-            pritatix.util.List newVariableList = new pritatix.util.ArrayList(variableList.size());
+            java.util.List newVariableList = new java.util.ArrayList(variableList.size());
             for (int i = 0; i < variableList.size(); i++)
             {
                 if (i == FormulaVariable.Index)

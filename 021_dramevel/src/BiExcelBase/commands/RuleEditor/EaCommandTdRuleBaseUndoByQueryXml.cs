@@ -5,7 +5,7 @@ using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.core.views;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;

@@ -192,7 +192,7 @@ namespace BiExcelBase.commands.RuleEditor
             }
 
             var extents = new List<ITableDesignOperation>();
-            pritatix.util.List children = addLine.getChildrenOperations();
+            java.util.List children = addLine.getChildrenOperations();
             for (int i = 0; i < children.size(); i++)
             {
                 if (children.get(i) is ITableDesignOperation child && child.getOperationType().Equals(TdOperationType.LINE_OBJECT))

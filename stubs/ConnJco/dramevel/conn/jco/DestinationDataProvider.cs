@@ -4,6 +4,6 @@ namespace dramevel.conn.jco
     public interface DestinationDataProvider
     {
         // Null when the provider knows no destination of that name.
-        pritatix.util.Properties getDestinationProperties(string destinationName);
+        java.util.Properties getDestinationProperties(string destinationName);
     }
 }

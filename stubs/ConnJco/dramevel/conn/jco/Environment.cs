@@ -14,7 +14,7 @@ namespace dramevel.conn.jco
         {
             if (destinationDataProvider != null)
             {
-                throw new pritatix.lang.IllegalStateException("A destination data provider is already registered");
+                throw new java.lang.IllegalStateException("A destination data provider is already registered");
             }
             destinationDataProvider = provider;
         }

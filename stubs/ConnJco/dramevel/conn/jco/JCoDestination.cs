@@ -1,7 +1,7 @@
 // Stand-in for the RFC connector's JCoDestination: a named logon target; no server answers it.
 namespace dramevel.conn.jco
 {
-    public class JCoDestination : pritatix.lang.Object
+    public class JCoDestination : java.lang.Object
     {
         private readonly string destinationName;
 

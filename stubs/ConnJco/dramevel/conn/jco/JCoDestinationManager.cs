@@ -6,7 +6,7 @@ namespace dramevel.conn.jco
         public static JCoDestination getDestination(string destinationName, string scope)
         {
             DestinationDataProvider provider = Environment.getDestinationDataProvider();
-            pritatix.util.Properties properties = provider == null ? null : provider.getDestinationProperties(destinationName);
+            java.util.Properties properties = provider == null ? null : provider.getDestinationProperties(destinationName);
             if (properties == null)
             {
                 throw new JCoException("Destination '" + destinationName + "' does not exist");

@@ -1,7 +1,7 @@
 using System;
-using pritatix.lang;
-using pritatix.math;
-using pritatix.util;
+using java.lang;
+using java.math;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
     /// Computes the result of one table-design formula from the values of its variables, and scales
     /// that result by the factor the address manager gives for a point.
     /// </summary>
-    public class TdFormulaComputer : pritatix.lang.Object
+    public class TdFormulaComputer : java.lang.Object
     {
         private TdFormulaDescription formulaDescription;
         private TableDesignManager tdm;

@@ -1,11 +1,11 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.@base.impl
 {
 	[global::IKVM.Attributes.Signature("<E:Ljava/lang/Object;>Ljava/util/AbstractList<TE;>;Lcom/sap/ip/bi/base/application/base/IModifiableListBase<TE;>;")]
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.base.application.base.IModifiableListBase" })]
-	public class ModifiableList : pritatix.util.AbstractList, IModifiableListBase, IModifiableList, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable, IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+	public class ModifiableList : java.util.AbstractList, IModifiableListBase, IModifiableList, java.util.List, java.util.Collection, java.lang.Iterable, IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		private static int hashCodeCounter;
 
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("<E:Ljava/lang/Object;>(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/util/List<TE;>;)Lcom/sap/ip/bi/base/application/base/IModifiableListBase<TE;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 70, 123, 136 })]
-		public static IModifiableListBase createModifiableList(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, pritatix.util.List list)
+		public static IModifiableListBase createModifiableList(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, java.util.List list)
 		{
 			IModifiableListBase modifiableListBase = (IModifiableListBase)dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, ikvm.runtime.Util.getClassFromTypeHandle(typeof(ModifiableList).TypeHandle));
 			modifiableListBase.setup(sessionAnchor, list);
@@ -62,12 +62,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		private bool m_raiseEvents = true;
 
 		[global::IKVM.Attributes.Signature("Ljava/util/List<TE;>;")]
-		private pritatix.util.List m_list;
+		private java.util.List m_list;
 
 		private dramevel.ip.bi.@base.service.session.ISessionAnchor m_session;
 
 		[global::IKVM.Attributes.Signature("Ljava/util/List<TE;>;")]
-		private pritatix.util.List m_unmodifiableList;
+		private java.util.List m_unmodifiableList;
 
 		private ObjectSorter m_objectSorter;
 
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		public ModifiableList(int initialCapacity)
 		{
 			{
-				m_list = new pritatix.util.ArrayList(initialCapacity);
+				m_list = new java.util.ArrayList(initialCapacity);
 			}
 		}
 
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 79, 232, 159, 168, 231, 76, 167, 135, 231, 160, 73, 107 })]
 		public ModifiableList()
 		{
-			m_list = new pritatix.util.ArrayList();
+			m_list = new java.util.ArrayList();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -98,13 +98,13 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		public virtual void setup(dramevel.ip.bi.@base.service.session.ISessionAnchor session, int initialCapacity)
 		{
 			m_session = session;
-			m_list = new pritatix.util.ArrayList(initialCapacity);
+			m_list = new java.util.ArrayList(initialCapacity);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/util/List<TE;>;)V")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 102, 135, 102, 103, 101, 140 })]
-		public virtual void setup(dramevel.ip.bi.@base.service.session.ISessionAnchor session, pritatix.util.List list)
+		public virtual void setup(dramevel.ip.bi.@base.service.session.ISessionAnchor session, java.util.List list)
 		{
 			m_session = session;
 			if (list != null)
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			}
 			else
 			{
-				m_list = new pritatix.util.ArrayList(0);
+				m_list = new java.util.ArrayList(0);
 			}
 		}
 
@@ -175,10 +175,10 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		{
 			if (m_locked)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			clear();
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(size);
+			java.util.ArrayList arrayList = new java.util.ArrayList(size);
 			for (int i = 0; i < size; i++)
 			{
 				arrayList.add(null);
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			{
 				if (m_locked)
 				{
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+					throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 				}
 				elementUnregisterStateChanged();
 				m_objectSortRequired = true;
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Iterator<TE;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 218, 102 })]
-		public override pritatix.util.Iterator iterator()
+		public override java.util.Iterator iterator()
 		{
 			applyAutoSort();
 			return base.iterator();
@@ -243,16 +243,16 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<TE;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 242, 102 })]
-		public virtual pritatix.util.List getList()
+		public virtual java.util.List getList()
 		{
 			applyAutoSort();
-			return new pritatix.util.ArrayList(m_list);
+			return new java.util.ArrayList(m_list);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<TE;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 248, 118, 162, 134, 107, 177 })]
-		public virtual pritatix.util.List unmodifiableList()
+		public virtual java.util.List unmodifiableList()
 		{
 			if (m_locked && m_unmodifiableList == null)
 			{
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 			applyAutoSort();
 			if (m_unmodifiableList == null)
 			{
-				m_unmodifiableList = pritatix.util.Collections.unmodifiableList(m_list);
+				m_unmodifiableList = java.util.Collections.unmodifiableList(m_list);
 			}
 			return m_unmodifiableList;
 		}
@@ -276,7 +276,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Iterator<TE;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 18, 102 })]
-		public virtual pritatix.util.Iterator unmodifiableIterator()
+		public virtual java.util.Iterator unmodifiableIterator()
 		{
 			applyAutoSort();
 			return unmodifiableList().iterator();
@@ -285,7 +285,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/ListIterator<TE;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 30, 102 })]
-		public virtual pritatix.util.ListIterator unmodifiableListIterator()
+		public virtual java.util.ListIterator unmodifiableListIterator()
 		{
 			applyAutoSort();
 			return unmodifiableList().listIterator();
@@ -294,7 +294,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(I)Ljava/util/ListIterator<TE;>;")]
 		[global::IKVM.Attributes.LineNumberTable(406)]
-		public virtual pritatix.util.ListIterator unmodifiableListIterator(int index)
+		public virtual java.util.ListIterator unmodifiableListIterator(int index)
 		{
 			return unmodifiableList().listIterator(index);
 		}
@@ -311,10 +311,10 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/Collection<+TE;>;)Z")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 66, 98, 103, 103, 135, 103, 113, 2, 239, 69, 135, 124, 130 })]
-		public override bool addAll(pritatix.util.Collection c)
+		public override bool addAll(java.util.Collection c)
 		{
 			bool result = false;
-			pritatix.util.Iterator iterator = c.iterator();
+			java.util.Iterator iterator = c.iterator();
 			bool raiseEvents = getRaiseEvents();
 			setRaiseEvents(false);
             {
@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		{
 			if (m_locked)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			elementUnregisterStateChanged();
 			applyAutoSort();
@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		{
 			if (m_locked)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			applyAutoSort();
 			m_objectSortRequired = true;
@@ -378,7 +378,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		{
 			if (m_locked)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			m_objectSortRequired = true;
 			bool result = m_list.add(o);
@@ -394,7 +394,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		{
 			if (m_locked)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			applyAutoSort();
 			if (m_stateChangedListeners >= 0)
@@ -436,7 +436,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				if (element is IObject)
 				{
 					@object = (IObject)element;
-					if (pritatix.lang.String.instancehelper_equals(name, (object)@object.getName()))
+					if (java.lang.String.instancehelper_equals(name, (object)@object.getName()))
 					{
 						return element;
 					}
@@ -444,7 +444,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 					{
 						if (@object.hasAlternativeName())
 						{
-							if (pritatix.lang.String.instancehelper_equals(name, (object)@object.getAlternativeName()))
+							if (java.lang.String.instancehelper_equals(name, (object)@object.getAlternativeName()))
 							{
 								result = element;
 							}
@@ -453,11 +453,11 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 				}
 				else
 				{
-					if (element is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
+					if (element is dramevel.ip.bi.@base.constants.Constant && java.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
 					{
 						return element;
 					}
-					if (element != null && pritatix.lang.String.instancehelper_equals(name, (object)element.ToString()))
+					if (element != null && java.lang.String.instancehelper_equals(name, (object)element.ToString()))
 					{
 						return element;
 					}
@@ -473,7 +473,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 					if (element is IObject)
 					{
 						@object = (IObject)element;
-						if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, @object.getName()))
+						if (java.lang.String.instancehelper_equalsIgnoreCase(name, @object.getName()))
 						{
 							return element;
 						}
@@ -481,7 +481,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 						{
 							if (@object.hasAlternativeName())
 							{
-								if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, @object.getAlternativeName()))
+								if (java.lang.String.instancehelper_equalsIgnoreCase(name, @object.getAlternativeName()))
 								{
 									result = element;
 								}
@@ -490,11 +490,11 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 					}
 					else
 					{
-						if (element is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
+						if (element is dramevel.ip.bi.@base.constants.Constant && java.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
 						{
 							return element;
 						}
-						if (element != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, element.ToString()))
+						if (element != null && java.lang.String.instancehelper_equalsIgnoreCase(name, element.ToString()))
 						{
 							return element;
 						}
@@ -524,7 +524,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		{
 			if (m_locked)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			m_objectSortRequired = true;
 			bool removed = m_list.remove(o);
@@ -540,9 +540,9 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 189, 112, 145 })]
 		public virtual void ensureCapacity(int minCapacity)
 		{
-			if (m_list is pritatix.util.ArrayList)
+			if (m_list is java.util.ArrayList)
 			{
-				((pritatix.util.ArrayList)m_list).ensureCapacity(minCapacity);
+				((java.util.ArrayList)m_list).ensureCapacity(minCapacity);
 			}
 		}
 
@@ -589,7 +589,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 224, 102 })]
 		[global::IKVM.Attributes.Signature("()Ljava/util/ListIterator<TE;>;")]
-		public override pritatix.util.ListIterator listIterator()
+		public override java.util.ListIterator listIterator()
 		{
 			applyAutoSort();
 			return base.listIterator();
@@ -946,97 +946,97 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.addAll(int index, pritatix.util.Collection collection)
+		bool java.util.List.addAll(int index, java.util.Collection collection)
 		{
 			return addAll(index, collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.Equals(object obj)
+		bool java.util.List.Equals(object obj)
 		{
 			return Equals(obj);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		int pritatix.util.List.GetHashCode()
+		int java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		pritatix.util.List pritatix.util.List.subList(int from, int to)
+		java.util.List java.util.List.subList(int from, int to)
 		{
 			return subList(from, to);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.containsAll(pritatix.util.Collection collection)
+		bool java.util.List.containsAll(java.util.Collection collection)
 		{
 			return containsAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		pritatix.util.ListIterator pritatix.util.List.listIterator(int index)
+		java.util.ListIterator java.util.List.listIterator(int index)
 		{
 			return listIterator(index);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.removeAll(pritatix.util.Collection collection)
+		bool java.util.List.removeAll(java.util.Collection collection)
 		{
 			return removeAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.retainAll(pritatix.util.Collection collection)
+		bool java.util.List.retainAll(java.util.Collection collection)
 		{
 			return retainAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		object[] pritatix.util.List.toArray(object[] array)
+		object[] java.util.List.toArray(object[] array)
 		{
 			return toArray(array);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.Collection.containsAll(pritatix.util.Collection collection)
+		bool java.util.Collection.containsAll(java.util.Collection collection)
 		{
 			return containsAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.Collection.Equals(object obj)
+		bool java.util.Collection.Equals(object obj)
 		{
 			return Equals(obj);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		int pritatix.util.Collection.GetHashCode()
+		int java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.Collection.removeAll(pritatix.util.Collection collection)
+		bool java.util.Collection.removeAll(java.util.Collection collection)
 		{
 			return removeAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool pritatix.util.Collection.retainAll(pritatix.util.Collection collection)
+		bool java.util.Collection.retainAll(java.util.Collection collection)
 		{
 			return retainAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		object[] pritatix.util.Collection.toArray(object[] array)
+		object[] java.util.Collection.toArray(object[] array)
 		{
 			return toArray(array);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool IUnmodifiableList.containsAll(pritatix.util.Collection collection)
+		bool IUnmodifiableList.containsAll(java.util.Collection collection)
 		{
 			return containsAll(collection);
 		}
@@ -1048,7 +1048,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 253, 102, 125, 115, 108, 140, 243, 60, 232, 70 })]
 		public override string ToString()
 		{

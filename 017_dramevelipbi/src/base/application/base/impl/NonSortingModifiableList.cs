@@ -1,14 +1,14 @@
 namespace dramevel.ip.bi.@base.application.@base.impl
 {
-    public class NonSortingModifiableList : pritatix.util.AbstractList, IModifiableListBase, IModifiableList, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable, IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+    public class NonSortingModifiableList : java.util.AbstractList, IModifiableListBase, IModifiableList, java.util.List, java.util.Collection, java.lang.Iterable, IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
         private int m_hashCode;
         private int m_stateChangedListeners;
         private bool m_locked;
         private bool m_raiseEvents;
-        private pritatix.util.List m_list;
+        private java.util.List m_list;
         private dramevel.ip.bi.@base.service.session.ISessionAnchor m_session;
-        private pritatix.util.List m_unmodifiableList;
+        private java.util.List m_unmodifiableList;
         private dramevel.ip.bi.@base.@event.IEventSourceHelper m_eventSourceHelper;
 
         public static IModifiableListBase createNonSortingModifiableList(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, int initialCapacity)
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             {
                 if (this.m_locked)
                 {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                    throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
                 }
                 this.elementUnregisterStateChanged();
                 this.m_list.clear();
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             }
         }
 
-        public virtual pritatix.util.List unmodifiableList()
+        public virtual java.util.List unmodifiableList()
         {
             if (this.m_locked && this.m_unmodifiableList == null)
             {
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             }
             if (this.m_unmodifiableList == null)
             {
-                this.m_unmodifiableList = pritatix.util.Collections.unmodifiableList(this.m_list);
+                this.m_unmodifiableList = java.util.Collections.unmodifiableList(this.m_list);
             }
             return this.m_unmodifiableList;
         }
@@ -161,11 +161,11 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                 if (element is dramevel.ip.bi.@base.application.@base.IObject)
                 {
                     var namedObject = (dramevel.ip.bi.@base.application.@base.IObject)element;
-                    if (pritatix.lang.String.instancehelper_equals(name, (object)namedObject.getName()))
+                    if (java.lang.String.instancehelper_equals(name, (object)namedObject.getName()))
                     {
                         return element;
                     }
-                    if (alternativeMatch == null && namedObject.hasAlternativeName() && pritatix.lang.String.instancehelper_equals(name, (object)namedObject.getAlternativeName()))
+                    if (alternativeMatch == null && namedObject.hasAlternativeName() && java.lang.String.instancehelper_equals(name, (object)namedObject.getAlternativeName()))
                     {
                         alternativeMatch = element;
                     }
@@ -174,11 +174,11 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                 {
                     // Elements that are not IObject are matched as a Constant by name, or else by
                     // their ToString text. A null element matches neither.
-                    if (element is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
+                    if (element is dramevel.ip.bi.@base.constants.Constant && java.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
                     {
                         return element;
                     }
-                    if (element != null && pritatix.lang.String.instancehelper_equals(name, (object)((pritatix.lang.Object)element).ToString()))
+                    if (element != null && java.lang.String.instancehelper_equals(name, (object)((java.lang.Object)element).ToString()))
                     {
                         return element;
                     }
@@ -198,11 +198,11 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                     if (element is dramevel.ip.bi.@base.application.@base.IObject)
                     {
                         var namedObject = (dramevel.ip.bi.@base.application.@base.IObject)element;
-                        if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, namedObject.getName()))
+                        if (java.lang.String.instancehelper_equalsIgnoreCase(name, namedObject.getName()))
                         {
                             return element;
                         }
-                        if (alternativeMatch == null && namedObject.hasAlternativeName() && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, namedObject.getAlternativeName()))
+                        if (alternativeMatch == null && namedObject.hasAlternativeName() && java.lang.String.instancehelper_equalsIgnoreCase(name, namedObject.getAlternativeName()))
                         {
                             alternativeMatch = element;
                         }
@@ -211,11 +211,11 @@ namespace dramevel.ip.bi.@base.application.@base.impl
                     {
                         // Constants are still compared case-sensitively in this second pass. Only
                         // IObject names and ToString text ignore case here.
-                        if (element is dramevel.ip.bi.@base.constants.Constant && pritatix.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
+                        if (element is dramevel.ip.bi.@base.constants.Constant && java.lang.String.instancehelper_equals(((dramevel.ip.bi.@base.constants.Constant)element).getName(), (object)name))
                         {
                             return element;
                         }
-                        if (element != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, ((pritatix.lang.Object)element).ToString()))
+                        if (element != null && java.lang.String.instancehelper_equalsIgnoreCase(name, ((java.lang.Object)element).ToString()))
                         {
                             return element;
                         }
@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
         {
             if (this.m_locked)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             bool removed = this.m_list.remove(o);
             if (removed)
@@ -297,7 +297,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             return createNonSortingModifiableList(sessionAnchor, 0);
         }
 
-        public static IModifiableListBase createNonSortingModifiableList(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, pritatix.util.List list)
+        public static IModifiableListBase createNonSortingModifiableList(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, java.util.List list)
         {
             var result = (IModifiableListBase)dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, ikvm.runtime.Util.getClassFromTypeHandle(typeof(NonSortingModifiableList).TypeHandle));
             result.setup(sessionAnchor, list);
@@ -310,7 +310,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             this.m_stateChangedListeners = 0;
             this.m_locked = false;
             this.m_raiseEvents = true;
-            this.m_list = new pritatix.util.ArrayList();
+            this.m_list = new java.util.ArrayList();
         }
 
         public NonSortingModifiableList(int initialCapacity)
@@ -319,16 +319,16 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             this.m_stateChangedListeners = 0;
             this.m_locked = false;
             this.m_raiseEvents = true;
-            this.m_list = new pritatix.util.ArrayList(initialCapacity);
+            this.m_list = new java.util.ArrayList(initialCapacity);
         }
 
         public virtual void setup(dramevel.ip.bi.@base.service.session.ISessionAnchor session, int initialCapacity)
         {
             this.m_session = session;
-            this.m_list = new pritatix.util.ArrayList(initialCapacity);
+            this.m_list = new java.util.ArrayList(initialCapacity);
         }
 
-        public virtual void setup(dramevel.ip.bi.@base.service.session.ISessionAnchor session, pritatix.util.List list)
+        public virtual void setup(dramevel.ip.bi.@base.service.session.ISessionAnchor session, java.util.List list)
         {
             this.m_session = session;
             if (list != null)
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             }
             else
             {
-                this.m_list = new pritatix.util.ArrayList(0);
+                this.m_list = new java.util.ArrayList(0);
             }
         }
 
@@ -367,7 +367,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 
         public virtual void setObjectSorter(ObjectSorter sorter)
         {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         public virtual bool isLocked()
@@ -379,15 +379,15 @@ namespace dramevel.ip.bi.@base.application.@base.impl
         {
             if (this.m_locked)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             this.clear();
-            var emptyElements = new pritatix.util.ArrayList(size);
+            var emptyElements = new java.util.ArrayList(size);
             for (int i = 0; i < size; i++)
             {
                 emptyElements.add((object)null);
             }
-            this.m_list.addAll((pritatix.util.Collection)emptyElements);
+            this.m_list.addAll((java.util.Collection)emptyElements);
         }
 
         public override bool contains(object o)
@@ -395,9 +395,9 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             return this.m_list.contains(o);
         }
 
-        public virtual pritatix.util.List getList()
+        public virtual java.util.List getList()
         {
-            return new pritatix.util.ArrayList((pritatix.util.Collection)this.m_list);
+            return new java.util.ArrayList((java.util.Collection)this.m_list);
         }
 
         public override bool isEmpty()
@@ -405,17 +405,17 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             return this.m_list.isEmpty();
         }
 
-        public virtual pritatix.util.Iterator unmodifiableIterator()
+        public virtual java.util.Iterator unmodifiableIterator()
         {
             return this.unmodifiableList().iterator();
         }
 
-        public virtual pritatix.util.ListIterator unmodifiableListIterator()
+        public virtual java.util.ListIterator unmodifiableListIterator()
         {
             return this.unmodifiableList().listIterator();
         }
 
-        public virtual pritatix.util.ListIterator unmodifiableListIterator(int index)
+        public virtual java.util.ListIterator unmodifiableListIterator(int index)
         {
             return this.unmodifiableList().listIterator(index);
         }
@@ -430,7 +430,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
         {
             if (this.m_locked)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             bool added = this.m_list.add(o);
             this.elementRegisterStateChanged(o);
@@ -442,7 +442,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
         {
             if (this.m_locked)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             this.elementUnregisterStateChanged();
             var previous = this.m_list.set(index, element);
@@ -455,20 +455,20 @@ namespace dramevel.ip.bi.@base.application.@base.impl
         {
             if (this.m_locked)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             this.m_list.add(index, element);
             this.elementRegisterStateChanged(element);
             this.raiseChangedEvent();
         }
 
-        public override bool addAll(int index, pritatix.util.Collection c)
+        public override bool addAll(int index, java.util.Collection c)
         {
             if (this.m_locked)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
-            if ((object)this.m_list is pritatix.util.ArrayList)
+            if ((object)this.m_list is java.util.ArrayList)
             {
                 return this.m_list.addAll(index, c);
             }
@@ -479,7 +479,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl
         {
             if (this.m_locked)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             if (this.m_stateChangedListeners >= 0)
             {
@@ -507,9 +507,9 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 
         public virtual void ensureCapacity(int minCapacity)
         {
-            if ((object)this.m_list is pritatix.util.ArrayList)
+            if ((object)this.m_list is java.util.ArrayList)
             {
-                ((pritatix.util.ArrayList)(object)this.m_list).ensureCapacity(minCapacity);
+                ((java.util.ArrayList)(object)this.m_list).ensureCapacity(minCapacity);
             }
         }
 
@@ -533,12 +533,12 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             return this.lastIndexOf(element);
         }
 
-        public override pritatix.util.Iterator iterator()
+        public override java.util.Iterator iterator()
         {
             return base.iterator();
         }
 
-        public override pritatix.util.ListIterator listIterator()
+        public override java.util.ListIterator listIterator()
         {
             return base.listIterator();
         }
@@ -691,94 +691,94 @@ namespace dramevel.ip.bi.@base.application.@base.impl
             return builder.resolveAndRelease();
         }
 
-        bool pritatix.util.List.addAll(pritatix.util.Collection collection)
+        bool java.util.List.addAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).addAll(collection);
+            return ((java.util.AbstractCollection)this).addAll(collection);
         }
 
-        bool pritatix.util.List.containsAll(pritatix.util.Collection collection)
+        bool java.util.List.containsAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).containsAll(collection);
+            return ((java.util.AbstractCollection)this).containsAll(collection);
         }
 
-        bool pritatix.util.List.Equals(object other)
+        bool java.util.List.Equals(object other)
         {
             return Equals(other);
         }
 
-        int pritatix.util.List.GetHashCode()
+        int java.util.List.GetHashCode()
         {
             return GetHashCode();
         }
 
-        pritatix.util.ListIterator pritatix.util.List.listIterator(int index)
+        java.util.ListIterator java.util.List.listIterator(int index)
         {
             return this.listIterator(index);
         }
 
-        bool pritatix.util.List.removeAll(pritatix.util.Collection collection)
+        bool java.util.List.removeAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).removeAll(collection);
+            return ((java.util.AbstractCollection)this).removeAll(collection);
         }
 
-        bool pritatix.util.List.retainAll(pritatix.util.Collection collection)
+        bool java.util.List.retainAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).retainAll(collection);
+            return ((java.util.AbstractCollection)this).retainAll(collection);
         }
 
-        pritatix.util.List pritatix.util.List.subList(int fromIndex, int toIndex)
+        java.util.List java.util.List.subList(int fromIndex, int toIndex)
         {
             return this.subList(fromIndex, toIndex);
         }
 
-        object[] pritatix.util.List.toArray(object[] array)
+        object[] java.util.List.toArray(object[] array)
         {
-            return ((pritatix.util.AbstractCollection)this).toArray(array);
+            return ((java.util.AbstractCollection)this).toArray(array);
         }
 
-        bool pritatix.util.Collection.addAll(pritatix.util.Collection collection)
+        bool java.util.Collection.addAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).addAll(collection);
+            return ((java.util.AbstractCollection)this).addAll(collection);
         }
 
-        bool pritatix.util.Collection.containsAll(pritatix.util.Collection collection)
+        bool java.util.Collection.containsAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).containsAll(collection);
+            return ((java.util.AbstractCollection)this).containsAll(collection);
         }
 
-        bool pritatix.util.Collection.Equals(object other)
+        bool java.util.Collection.Equals(object other)
         {
             return Equals(other);
         }
 
-        int pritatix.util.Collection.GetHashCode()
+        int java.util.Collection.GetHashCode()
         {
             return GetHashCode();
         }
 
-        bool pritatix.util.Collection.removeAll(pritatix.util.Collection collection)
+        bool java.util.Collection.removeAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).removeAll(collection);
+            return ((java.util.AbstractCollection)this).removeAll(collection);
         }
 
-        bool pritatix.util.Collection.retainAll(pritatix.util.Collection collection)
+        bool java.util.Collection.retainAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).retainAll(collection);
+            return ((java.util.AbstractCollection)this).retainAll(collection);
         }
 
-        object[] pritatix.util.Collection.toArray(object[] array)
+        object[] java.util.Collection.toArray(object[] array)
         {
-            return ((pritatix.util.AbstractCollection)this).toArray(array);
+            return ((java.util.AbstractCollection)this).toArray(array);
         }
 
-        bool IUnmodifiableList.containsAll(pritatix.util.Collection collection)
+        bool IUnmodifiableList.containsAll(java.util.Collection collection)
         {
-            return ((pritatix.util.AbstractCollection)this).containsAll(collection);
+            return ((java.util.AbstractCollection)this).containsAll(collection);
         }
 
         object[] IUnmodifiableList.toArray(object[] array)
         {
-            return ((pritatix.util.AbstractCollection)this).toArray(array);
+            return ((java.util.AbstractCollection)this).toArray(array);
         }
     }
 }

@@ -5,13 +5,13 @@ namespace dramevel.ip.bi.@base.application.@base.impl {
 	using IEventListener = dramevel.ip.bi.@base.@event.IEventListener;
 	using IEventSource = dramevel.ip.bi.@base.@event.IEventSource;
 	using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
-	using AbstractMethodError = pritatix.lang.AbstractMethodError;
-	using String = pritatix.lang.String;
-	using Throwable = pritatix.lang.Throwable;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-	using Collections = pritatix.util.Collections;
-	using Comparator = pritatix.util.Comparator;
-	using List = pritatix.util.List;
+	using AbstractMethodError = java.lang.AbstractMethodError;
+	using String = java.lang.String;
+	using Throwable = java.lang.Throwable;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+	using Collections = java.util.Collections;
+	using Comparator = java.util.Comparator;
+	using List = java.util.List;
 	using System;
 	using System.Runtime.CompilerServices;
 	using EditorBrowsableAttribute = System.ComponentModel.EditorBrowsableAttribute;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.application.@base.impl {
 	using ModifiersAttribute = IKVM.Attributes.ModifiersAttribute;
 	using Modifiers = IKVM.Attributes.Modifiers;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
-	[Implements(new string[]{"dramevel.ip.bi.base.event.IEventListener", "dramevel.ip.bi.base.application.base.IObjectSorting", "bali.util.Comparator"}), Signature("Lcom/sap/ip/bi/base/event/EventSource;" + "Lcom/sap/ip/bi/base/event/IEventListener;" + "Lcom/sap/ip/bi/base/application/base/IObjectSorting;" + "Ljava/util/Comparator<" + "Lcom/sap/ip/bi/base/application/base/IObject;" + ">;")]
+	[Implements(new string[]{"dramevel.ip.bi.base.event.IEventListener", "dramevel.ip.bi.base.application.base.IObjectSorting", "java.util.Comparator"}), Signature("Lcom/sap/ip/bi/base/event/EventSource;" + "Lcom/sap/ip/bi/base/event/IEventListener;" + "Lcom/sap/ip/bi/base/application/base/IObjectSorting;" + "Ljava/util/Comparator<" + "Lcom/sap/ip/bi/base/application/base/IObject;" + ">;")]
 	public class ObjectSorter : EventSource, IEventListener, IObjectSorting, Comparator {
 		private void InitBlock() {
 			sortingType = ObjectSortingType.DEFAULT;

@@ -11,7 +11,7 @@ using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.session;
 
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.@base.application.customerexits.impl
 {

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 namespace dramevel.ip.bi.@base.application.display.attributes {
 	/// <summary>
 	/// A closed set of named alignment values. The private constructor means only these seven

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes {
 	/// The DrillState stores the information about a specific state of a renderer, if this can be drilled.
 	/// This class will contain the various states.
 	/// </summary>
-	public class GenericDrillState : pritatix.lang.Object {
+	public class GenericDrillState : java.lang.Object {
 		
 		/// <summary>
 		/// EXPANDED reads the expanded field, so expanded must be built before the two states that

@@ -7,14 +7,14 @@ namespace dramevel.ip.bi.@base.application.display.attributes
     /// <summary>
     /// A fixed set of named options, each registered by name in s_lookup when it is constructed.
     /// </summary>
-    public sealed class GenericExtendType : pritatix.lang.Object
+    public sealed class GenericExtendType : java.lang.Object
     {
         /// <summary>
         /// Must be initialized before the static instances below are built, because the constructor
         /// puts each one into this map.
         /// </summary>
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/display/attributes/GenericExtendType;>;")]
-        private static pritatix.util.Map s_lookup = new pritatix.util.HashMap();
+        private static java.util.Map s_lookup = new java.util.HashMap();
 
         internal static GenericExtendType clientAutodetect;
 
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
             }
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return m_name;

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.display.attributes
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 	/// <summary>
 	/// Hierarchy type constants arranged as a tree; a type counts as any of its ancestors.
 	/// </summary>
-	public class GenericHierarchyType : pritatix.lang.Object
+	public class GenericHierarchyType : java.lang.Object
 	{
 		internal static GenericHierarchyType s_none;
 
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 			return type == this || (this.m_parent != null && this.m_parent.isTypeOf(type));
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.m_constant;

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.constants;
 
 

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.display.attributes;
 
 namespace dramevel.ip.bi.@base.application.display.attributes
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 	/// <summary>
 	/// Overflow behaviour constants.
 	/// </summary>
-	public class GenericOverflow : pritatix.lang.Object
+	public class GenericOverflow : java.lang.Object
 	{
 		internal static GenericOverflow s_visible;
 		internal static GenericOverflow s_hidden;

@@ -1,13 +1,13 @@
 using System;
 using System.Text;
 using ikvm.runtime;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 // build time generated imports
-using StringBuilder = pritatix.lang.StringBuilder;
-using Object = pritatix.lang.Object;
+using StringBuilder = java.lang.StringBuilder;
+using Object = java.lang.Object;
 using System.Runtime.CompilerServices;
 
 
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
         /// Returns the long name, the same key used by get(name), so ToString output can be fed
         /// back into get.
         /// </summary>
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return m_name;

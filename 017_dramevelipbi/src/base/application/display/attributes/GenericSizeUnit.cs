@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
     {
         internal static GenericSizeUnit px;
         [IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/display/attributes/GenericSizeUnit;>;")]
-        private static pritatix.util.Map s_lookup;
+        private static java.util.Map s_lookup;
         internal static GenericSizeUnit pt;
         internal static GenericSizeUnit pc;
         internal static GenericSizeUnit percent;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
         {
             // The map must exist before any unit is built, because each constructor registers
             // itself in it.
-            s_lookup = new pritatix.util.HashMap();
+            s_lookup = new java.util.HashMap();
             pt = new GenericSizeUnit("pt");
             px = new GenericSizeUnit("px");
             pc = new GenericSizeUnit("pc");

@@ -5,14 +5,14 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 	/// <summary>
 	/// Fixed set of sort directions, each one registered by its name so that get() can look it up.
 	/// </summary>
-	public sealed class GenericSortDirection : pritatix.lang.Object
+	public sealed class GenericSortDirection : java.lang.Object
 	{
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 156, 234, 76, 239, 69, 239, 69, 239, 69 })]
 		static GenericSortDirection()
 		{
 			// The map has to exist before the first constructor runs, because every constructor
 			// registers itself in it.
-			s_lookup = new pritatix.util.HashMap();
+			s_lookup = new java.util.HashMap();
 			none = new GenericSortDirection("NONE");
 			disabled = new GenericSortDirection("DISABLED");
 			ascending = new GenericSortDirection("ASC");
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 			return m_name;
 		}
 		
-		[IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return m_name;
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 		
 		[IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/display/attributes/Gen" +
 			"ericSortDirection;>;")]
-		static pritatix.util.Map s_lookup;
+		static java.util.Map s_lookup;
 		
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		string m_name;

@@ -1,11 +1,11 @@
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.constants;
 
-using lang = pritatix.lang;
+using lang = java.lang;
 
 namespace dramevel.ip.bi.@base.application.display.attributes
 {

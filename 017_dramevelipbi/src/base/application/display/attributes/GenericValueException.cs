@@ -7,10 +7,10 @@ namespace dramevel.ip.bi.@base.application.display.attributes
     /// The fixed set of states a displayed value can be in besides a normal value, each registered
     /// by name in s_lookup when it is constructed.
     /// </summary>
-    public sealed class GenericValueException : pritatix.lang.Object
+    public sealed class GenericValueException : java.lang.Object
     {
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/display/attributes/GenericValueException;>;")]
-        private static pritatix.util.Map s_lookup = new pritatix.util.HashMap();
+        private static java.util.Map s_lookup = new java.util.HashMap();
 
         public static readonly GenericValueException NORMAL = new GenericValueException("NORMAL", true);
 

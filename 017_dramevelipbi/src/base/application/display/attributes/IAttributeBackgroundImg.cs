@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.display.attributes
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 
 		[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final)]
 		[SourceFile("IAttributeBackgroundImg.java")]
-		public sealed class Repeat : pritatix.lang.Object
+		public sealed class Repeat : java.lang.Object
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[SpecialName]
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 				this.m_constant = constant;
 			}
 
-			[NameSig("toString", "()Lbali.lang.String;")]
+			[NameSig("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
 				return this.m_constant;

@@ -2,14 +2,14 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.display.attributes
 {
 	public interface IAttributeDateTimeValue
 	{
-		global::pritatix.util.Date getDateTimeValue();
+		global::java.util.Date getDateTimeValue();
 
-		bool setDateTimeValue(global::pritatix.util.Date d);
+		bool setDateTimeValue(global::java.util.Date d);
 	}
 }

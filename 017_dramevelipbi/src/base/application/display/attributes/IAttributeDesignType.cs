@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 	/// </summary>
 	public interface IAttributeDesignType
 	{
-		public sealed class DesignType : pritatix.lang.Object
+		public sealed class DesignType : java.lang.Object
 		{
 			/// <summary>
 			/// The constructor is private, so these two are the only instances and may be compared

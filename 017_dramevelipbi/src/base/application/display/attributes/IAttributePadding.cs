@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.display.attributes;
 
 namespace dramevel.ip.bi.@base.application.display.attributes

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.@base.application.display.attributes
 {

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.display.attributes
 {

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.display.attributes
 {
@@ -10,6 +10,6 @@ namespace dramevel.ip.bi.@base.application.display.attributes
 		"dramevel.ip.bi.base.application.display.attributes.IXlsInput"})]
 	public interface IXlsDateTimeInput : IXlsInput
 	{
-		global::pritatix.util.Date getDateTimeValue();
+		global::java.util.Date getDateTimeValue();
 	}
 }

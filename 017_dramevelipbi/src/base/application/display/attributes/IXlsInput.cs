@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.@base;
 

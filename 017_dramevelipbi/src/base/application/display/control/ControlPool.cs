@@ -1,12 +1,12 @@
 namespace dramevel.ip.bi.@base.application.display.control {
     using System;
 
-    using pritatix;
+    using java;
 
     using dramevel.ip.bi.@base.application.display.features;
 
     [IKVM.Attributes.SignatureAttribute("<S::Lcom/sap/ip/bi/base/application/display/features/IFeatureReset;>Ljava/lang/Object;")]
-    public class ControlPool : pritatix.lang.Object {
+    public class ControlPool : java.lang.Object {
         /// <summary>
         /// Position of the next object to hand out. Everything below this index is in use for the
         /// current pass.
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.application.display.control {
         private int m_recycleIndex;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [IKVM.Attributes.SignatureAttribute("Ljava/util/List<TS;>;")]
-        private pritatix.util.List m_recycleList;
+        private java.util.List m_recycleList;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("()TS;")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 189, 127, 5, 102 })]
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.application.display.control {
             // Reads the object at the current index and then advances the index. If
             // hasFreeObject() is false this read goes past the end of the list, so callers must
             // check hasFreeObject() first or use next(newObject).
-            pritatix.util.List list = m_recycleList;
+            java.util.List list = m_recycleList;
             ControlPool controlPool = this;
             int currentIndex = controlPool.m_recycleIndex;
             ControlPool controlPool2 = controlPool;
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.@base.application.display.control {
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 156, 200, 231, 69, 235, 55 })]
         public ControlPool() {
             m_recycleIndex = 0;
-            m_recycleList = new pritatix.util.ArrayList();
+            m_recycleList = new java.util.ArrayList();
         }
         /// <summary>
         /// Starts a new pass. The pooled objects stay in the list and are handed out again from the

@@ -76,13 +76,13 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop {
 		/// Drop-zone position. Each instance holds a smart-hover bit, a resize bit and an index;
 		/// center has 0, 0 and -1.
 		/// </summary>
-		public class Extension : pritatix.lang.Object {
+		public class Extension : java.lang.Object {
 			
 			internal static Extension end;
 			
 			internal static Extension bottom;
 			
-			private static pritatix.util.Map s_lookupMap;
+			private static java.util.Map s_lookupMap;
 			
 			internal static Extension center;
 			
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop {
 				m_smartHoverFlag = smartHoverFlag;
 				m_resizeFlag = resizeFlag;
 				m_index = index;
-				s_lookupMap.put(new pritatix.lang.Integer(smartHoverFlag), this);
+				s_lookupMap.put(new java.lang.Integer(smartHoverFlag), this);
 			}
 			public static Extension CENTER {
 				get {
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop {
 				{
 					// The map must be created before the first instance, because the constructor
 					// writes into it.
-					s_lookupMap = new pritatix.util.HashMap();
+					s_lookupMap = new java.util.HashMap();
 					center = new Extension(0, 0, -1);
 					begin = new Extension(16, 1024, 0);
 					end = new Extension(32, 2048, 1);
@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop {
 			// ===========================================================================
 			
 			public override string ToString() {
-				return new pritatix.lang.StringBuilder().append(m_smartHoverFlag).ToString();
+				return new java.lang.StringBuilder().append(m_smartHoverFlag).ToString();
 			}
 			public virtual int getIndex() {
 				return m_index;
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop {
 			// ===========================================================================
 			
 			public static Extension get(int value) {
-				return (Extension) Extension.s_lookupMap.get(new pritatix.lang.Integer(value));
+				return (Extension) Extension.s_lookupMap.get(new java.lang.Integer(value));
 			}
 		}
 		

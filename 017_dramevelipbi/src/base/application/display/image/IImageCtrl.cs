@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.@base.application.display.image
         /// Fixed set of binary image formats; the constructor is private, so GIF, JPG and PNG are
         /// the only instances.
         /// </summary>
-        public class Type : global::pritatix.lang.Object
+        public class Type : global::java.lang.Object
         {
             private Type(string constant)
             {

@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix
 	using IXlsNumberInput = dramevel.ip.bi.@base.application.display.attributes.IXlsNumberInput;
 	using InnerClass = IKVM.Attributes.InnerClassAttribute;
 	using IAction = dramevel.ip.bi.@base.parameter.IAction;
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 	using Modifiers = IKVM.Attributes.Modifiers;
 	using NameSig = IKVM.Attributes.NameSigAttribute;
 	using SourceFile = IKVM.Attributes.SourceFileAttribute;
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix
 			/// The NameSig mapping exposes this override as the Java toString, so Java-side callers
 			/// get the same name as .NET callers.
 			/// </summary>
-			[NameSig("toString", "()Lbali.lang.String;")]
+			[NameSig("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
 				return m_name;

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix
 {
 
     [SourceFile("MxGridSpanState.java")]
-    public class MxGridSpanState : pritatix.lang.Object
+    public class MxGridSpanState : java.lang.Object
     {
         [ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
         private string m_constant;
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix
         /// <summary>
         /// Returns the label given at creation, such as "Start".
         /// </summary>
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return m_constant;

@@ -3,12 +3,12 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.text;
+using java.util;
 
 using dramevel.ip.bi.@base.application.environment;
 using dramevel.ip.bi.@base.rsadmin;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl
 {
 
     [Implements(new string[] { "dramevel.ip.bi.base.application.environment.impl.IPropertiesAccessBase" })]
-    public partial class GenericPropertiesAccess : pritatix.lang.Object, IPropertiesAccessBase, IPropertiesAccess, IPropertiesProvider
+    public partial class GenericPropertiesAccess : java.lang.Object, IPropertiesAccessBase, IPropertiesAccess, IPropertiesProvider
     {
         // Creates an instance through the session's object factory and then wires it up;
         // overloadingProperties take priority over the provider.
@@ -43,16 +43,16 @@ namespace dramevel.ip.bi.@base.application.environment.impl
             object property = getProperty(propertyName);
             if (property != null)
             {
-                if (property is pritatix.lang.Boolean)
+                if (property is java.lang.Boolean)
                 {
-                    return ((pritatix.lang.Boolean)property).booleanValue();
+                    return ((java.lang.Boolean)property).booleanValue();
                 }
                 if (property is string)
                 {
                     string txt = (string)property;
-                    if (pritatix.lang.String.instancehelper_length(txt) > 0)
+                    if (java.lang.String.instancehelper_length(txt) > 0)
                     {
-                        int c = pritatix.lang.String.instancehelper_charAt(txt, 0);
+                        int c = java.lang.String.instancehelper_charAt(txt, 0);
                         // The codes are 'x', 'X', '1' and 'T'.
                         if (c == 120 || c == 88 || c == 49 || c == 84)
                         {
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl
                         }
                         // Only "true" in any case gives true, so text like "yes" comes out false
                         // rather than the default.
-                        return pritatix.lang.Boolean.parseBoolean(txt);
+                        return java.lang.Boolean.parseBoolean(txt);
                     }
                 }
                 else if (property is Integer)
@@ -120,9 +120,9 @@ namespace dramevel.ip.bi.@base.application.environment.impl
                     return ((Character)property).charValue();
                 }
                 int i;
-                if (property is pritatix.lang.Boolean)
+                if (property is java.lang.Boolean)
                 {
-                    i = ((pritatix.lang.Boolean)property).booleanValue() ? 1 : 0;
+                    i = ((java.lang.Boolean)property).booleanValue() ? 1 : 0;
                     if (i != 0)
                     {
                         return 'T';
@@ -132,9 +132,9 @@ namespace dramevel.ip.bi.@base.application.environment.impl
                 if (property is string)
                 {
                     string txt = (string)property;
-                    if (pritatix.lang.String.instancehelper_length(txt) > 0)
+                    if (java.lang.String.instancehelper_length(txt) > 0)
                     {
-                        return pritatix.lang.String.instancehelper_charAt(txt, 0);
+                        return java.lang.String.instancehelper_charAt(txt, 0);
                     }
                 }
                 else if (property is Integer)
@@ -162,9 +162,9 @@ namespace dramevel.ip.bi.@base.application.environment.impl
                 {
                     return ((Integer)property).intValue();
                 }
-                if (property is pritatix.lang.Boolean)
+                if (property is java.lang.Boolean)
                 {
-                    int i = ((pritatix.lang.Boolean)property).booleanValue() ? 1 : 0;
+                    int i = ((java.lang.Boolean)property).booleanValue() ? 1 : 0;
                     if (i != 0)
                     {
                         return 1;
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl
                 {
                     return (string)property;
                 }
-                return ((pritatix.lang.Object)property).ToString();
+                return ((java.lang.Object)property).ToString();
             }
             return defaultValue;
         }
@@ -232,11 +232,11 @@ namespace dramevel.ip.bi.@base.application.environment.impl
             {
                 if ((object)normalize == (object)IPropertiesAccess.Normalize.LOWER_CASE)
                 {
-                    txt = pritatix.lang.String.instancehelper_toLowerCase(txt, Locale.ENGLISH);
+                    txt = java.lang.String.instancehelper_toLowerCase(txt, Locale.ENGLISH);
                 }
                 else if ((object)normalize == (object)IPropertiesAccess.Normalize.UPPER_CASE)
                 {
-                    txt = pritatix.lang.String.instancehelper_toUpperCase(txt, Locale.ENGLISH);
+                    txt = java.lang.String.instancehelper_toUpperCase(txt, Locale.ENGLISH);
                 }
             }
             return txt;
@@ -260,15 +260,15 @@ namespace dramevel.ip.bi.@base.application.environment.impl
         public virtual double getDoubleValue(string propertyName, double defaultValue)
         {
             object property = getProperty(propertyName);
-            if (property is pritatix.lang.Number)
+            if (property is java.lang.Number)
             {
-                return ((pritatix.lang.Number)property).doubleValue();
+                return ((java.lang.Number)property).doubleValue();
             }
             if (property is string)
             {
                 try
                 {
-                    return pritatix.lang.Double.parseDouble((string)property);
+                    return java.lang.Double.parseDouble((string)property);
                 }
                 catch (NumberFormatException)
                 {

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.environment.impl
 {
@@ -14,6 +14,6 @@ namespace dramevel.ip.bi.@base.application.environment.impl
 		// The map is typed Map<Object,Object> per the Signature attribute. It is passed together
 		// with the provider that answers property lookups.
 		[Signature("(Lcom/sap/ip/bi/base/application/environment/IPropertiesProvider;Ljava/util/Map<Ljava/lang/Object;Ljava/lang/Object;>;)V")]
-		void setupGenericPropertiesAccess(IPropertiesProvider ipp, global::pritatix.util.Map m);
+		void setupGenericPropertiesAccess(IPropertiesProvider ipp, global::java.util.Map m);
 	}
 }

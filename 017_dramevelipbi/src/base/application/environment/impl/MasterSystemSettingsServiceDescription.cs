@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl
             }
             string systemAlias = this.getSystemAlias();
             // Comparison is case-sensitive string equality of the aliases.
-            return pritatix.lang.String.instancehelper_equals(systemAlias, ((global::dramevel.ip.bi.@base.application.environment.IMasterSystemSettingsServiceDescription)obj).getSystemAlias());
+            return java.lang.String.instancehelper_equals(systemAlias, ((global::dramevel.ip.bi.@base.application.environment.IMasterSystemSettingsServiceDescription)obj).getSystemAlias());
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application.environment.impl {
     /// <summary>
     /// Stub environment where every getter returns null. Callers must treat each service as absent.
     /// </summary>
-    public class RuntimeEnvironmentServiceGeneric : pritatix.lang.Object, dramevel.ip.bi.@base.application.environment.IRuntimeEnvironmentService {
+    public class RuntimeEnvironmentServiceGeneric : java.lang.Object, dramevel.ip.bi.@base.application.environment.IRuntimeEnvironmentService {
 
         public RuntimeEnvironmentServiceGeneric() {
         }

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.message.exception {
 	/// <summary>
@@ -7,16 +7,16 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 	/// string, web root and the snippet and stack-trace options.
 	/// </summary>
 	[System.Serializable]
-	public class ExceptionInformationBag : pritatix.lang.Object , pritatix.io.Serializable {
+	public class ExceptionInformationBag : java.lang.Object , java.io.Serializable {
 		private bool _fRenderSnippets;
 		private bool _fDisplayStackTrace;
 		private dramevel.ip.bi.@base.exception.BIBaseRuntimeException _exceptionCause;
 		private global::dramevel.ip.bi.@base.application.message.IMessage _exceptionMessage;
 		private global::dramevel.ip.bi.@base.application.message.IMessage[] _messages;
-		private global::pritatix.util.Properties _exceptionContext;
+		private global::java.util.Properties _exceptionContext;
 		private string _userId;
 		private bool _isAdministratorUser;
-		private global::pritatix.util.Locale _locale;
+		private global::java.util.Locale _locale;
 		private string _initialBrowserString;
 		private string _contextRoot;
 		private const long serialVersionUID = -6185571407976292258L;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 		/// Message-based bag: the cause stays null, so getMessage falls back to the message's short
 		/// text.
 		/// </summary>
-		public ExceptionInformationBag(dramevel.ip.bi.@base.application.message.IMessage exceptionMessage, bool renderSnippets, bool displayStackTrace, dramevel.ip.bi.@base.application.message.IMessage[] messages, global::pritatix.util.Properties exceptionContext, global::dramevel.ip.bi.@base.application.IApplicationUser user, global::pritatix.util.Locale locale, string initialBrowserString, string contextRoot) {
+		public ExceptionInformationBag(dramevel.ip.bi.@base.application.message.IMessage exceptionMessage, bool renderSnippets, bool displayStackTrace, dramevel.ip.bi.@base.application.message.IMessage[] messages, global::java.util.Properties exceptionContext, global::dramevel.ip.bi.@base.application.IApplicationUser user, global::java.util.Locale locale, string initialBrowserString, string contextRoot) {
 			this._fRenderSnippets = renderSnippets;
 			this._fDisplayStackTrace = displayStackTrace;
 			this._exceptionCause = null;
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 			return _fDisplayStackTrace;
 		}
 
-		public virtual pritatix.lang.Exception getCause() {
+		public virtual java.lang.Exception getCause() {
 			return _exceptionCause;
 		}
 
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 			return (global::dramevel.ip.bi.@base.application.message.IMessage[])_messages.Clone();
 		}
 
-		public virtual global::pritatix.util.Properties getExceptionContext() {
+		public virtual global::java.util.Properties getExceptionContext() {
 			return this._exceptionContext;
 		}
 
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 			return this._userId;
 		}
 
-		public virtual global::pritatix.util.Locale getLocale() {
+		public virtual global::java.util.Locale getLocale() {
 			return this._locale;
 		}
 
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 		/// Unlike the message constructor, a missing user gets an empty user id rather than
 		/// "UNKNOWN", and the web root is normalised.
 		/// </summary>
-		public ExceptionInformationBag(dramevel.ip.bi.@base.exception.BIBaseRuntimeException baseRuntimeException, bool renderSnippets, bool displayStackTrace, dramevel.ip.bi.@base.application.message.IMessage[] messages, global::pritatix.util.Properties exceptionContext, global::dramevel.ip.bi.@base.application.IApplicationUser user, global::pritatix.util.Locale locale, string initialBrowserString, string contextRoot) {
+		public ExceptionInformationBag(dramevel.ip.bi.@base.exception.BIBaseRuntimeException baseRuntimeException, bool renderSnippets, bool displayStackTrace, dramevel.ip.bi.@base.application.message.IMessage[] messages, global::java.util.Properties exceptionContext, global::dramevel.ip.bi.@base.application.IApplicationUser user, global::java.util.Locale locale, string initialBrowserString, string contextRoot) {
 			this._fRenderSnippets = renderSnippets;
 			this._fDisplayStackTrace = displayStackTrace;
 			this._exceptionCause = baseRuntimeException;

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.message.exception;
 using dramevel.ip.bi.@base.exception;
 using IKVM.Attributes;

@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.message.impl;
 using dramevel.ip.bi.@base.exception;
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.@base.application.message.exception
 			return informationBag.getCause();
 		}
 
-		global::pritatix.lang.Exception INestableException.getCause()
+		global::java.lang.Exception INestableException.getCause()
 		{
 			return informationBag.getCause();
 		}

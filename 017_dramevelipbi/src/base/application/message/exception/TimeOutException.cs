@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.@base.application.message.exception {
 
     using IKVM.Attributes;
 
-    using pritatix;
-    using pritatix.util;
+    using java;
+    using java.util;
 
     /// <summary>
     /// Message exception that marks a timeout; it adds nothing beyond the base, so callers can tell

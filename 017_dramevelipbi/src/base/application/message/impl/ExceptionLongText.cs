@@ -1,8 +1,8 @@
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
     sealed class ExceptionLongText : AbstractLongText
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.lang.Exception throwable;
+        private java.lang.Exception throwable;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string text;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
             159, 161, 104, 103, 108
         })]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ExceptionLongText(pritatix.lang.Exception t)
+        internal ExceptionLongText(java.lang.Exception t)
         {
             throwable = t;
             text = ExceptionUtils.convertToString(t);
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
             23, 104, 103, 119, 105, 31, 3, 236,
             72
         })]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
                 BIBaseRuntimeException ex = (BIBaseRuntimeException)throwable;
                 Class classForExceptionAndLocalization = ex.getClassForExceptionAndLocalization();
                 string key = ex.getKey();
-                result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)result)).append("\n").append(classForExceptionAndLocalization.getName()).append(" ").append(key).ToString();
+                result = new java.lang.StringBuilder(java.lang.String.valueOf((object)result)).append("\n").append(classForExceptionAndLocalization.getName()).append(" ").append(key).ToString();
                 object[] arguments = ex.getArguments();
                 if (arguments != null)
                 {
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
                     {
                         // A null element in the arguments array would throw here.
                         string argument = argumentObject.ToString();
-                        result = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)result)).append("\n").append(argument).ToString();
+                        result = new java.lang.StringBuilder(java.lang.String.valueOf((object)result)).append("\n").append(argument).ToString();
                     }
                 }
             }

@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.message;

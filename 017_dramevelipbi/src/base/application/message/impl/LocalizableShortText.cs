@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.@base.application.message.impl
 {
-	using pritatix;
+	using java;
 	using ikvm.runtime;
 	
 	/// <summary> This class provides an implementation of the interface, ILocalizabletext. The

@@ -5,9 +5,9 @@ using dramevel.ip.bi.@base.service.logging;
 
 namespace dramevel.ip.bi.@base.application.message.impl
 {
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 	using ikvm.runtime;
 	
 	using BIBaseRuntimeException = dramevel.ip.bi.@base.exception.BIBaseRuntimeException;

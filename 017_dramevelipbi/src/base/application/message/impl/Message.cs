@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.message;
 using IKVM.Attributes;
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
 		[LineNumberTable(new byte[]
 		{
 			61, 159, 48
-		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Gives level, short text and long text on three lines; each must be non-null.

@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
 					ILocalization localization = this.application.getLocalization();
 					// The text starts with a newline so that the message's ToString output begins
 					// on its own line inside the localized template.
-					string messageText = new pritatix.lang.StringBuilder("\n").append(ToString()).ToString();
+					string messageText = new java.lang.StringBuilder("\n").append(ToString()).ToString();
 					ILocalizableText localizableText = localization.getLocalizableText(Util.getClassFromTypeHandle(typeof(MessageBase).TypeHandle), "MessageBase_0001", new object[]{messageText});
 					location.log(severity, category, localizableText);
 				}

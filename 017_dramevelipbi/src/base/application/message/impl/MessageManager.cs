@@ -12,16 +12,16 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 	using ApplicationProperties = dramevel.ip.bi.@base.application.ApplicationProperties;
 	using ExceptionUtils = dramevel.ip.bi.util.ExceptionUtils;
 
-	using Locale = pritatix.util.Locale;
-	using Collection = pritatix.util.Collection;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using ArrayList = pritatix.util.ArrayList;
+	using Locale = java.util.Locale;
+	using Collection = java.util.Collection;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using ArrayList = java.util.ArrayList;
 
 	/// <summary>
 	/// Implements <tt>IMessageManagerBase</tt> including persistence handling. The access to the messages is synchronized.
 	/// </summary>
-	public class MessageManager : pritatix.lang.Object, IMessageManagerBase, IMessageManager, IMessageProducer {
+	public class MessageManager : java.lang.Object, IMessageManagerBase, IMessageManager, IMessageProducer {
 		private OrderedMessageStorage messages;
 
 		private int changeCounter = 0;
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		}
 
 		/// <returns> message for localizable instances </returns>
-		public virtual IMessage createMessage(Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsForShortText, pritatix.lang.Class classForLongTextLocalization, string keyLongText, object[] argumentsForLongText) 	{
+		public virtual IMessage createMessage(Level level, java.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsForShortText, java.lang.Class classForLongTextLocalization, string keyLongText, object[] argumentsForLongText) 	{
 			return createMessageStatic(application, level, classForShortTextLocalization, keyShortText, argumentsForShortText, classForLongTextLocalization, keyLongText, argumentsForLongText);
 		}
 
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 			if (superManager == null && application != null && application.hasMessageDebugging()) {
 				try {
 					const string emptyShortText = "... message details...";
-					String emptyLongText = "Message:\n" + message.ToString() + "\n" + "Created at:" + "\n" + ExceptionUtils.getStackTrace(new pritatix.lang.RuntimeException());
+					String emptyLongText = "Message:\n" + message.ToString() + "\n" + "Created at:" + "\n" + ExceptionUtils.getStackTrace(new java.lang.RuntimeException());
 
 					IMessage emptyMessage = createMessage(Level.INFO, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MessageManager).TypeHandle), "EmptyMessage", new Object[]{emptyShortText}, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MessageManager).TypeHandle), "EmptyMessage", new Object[]{emptyLongText});
 					// The debug message goes straight through the listener and not through
@@ -318,7 +318,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <param name="keyShortText"> the key to use for retrieval of the localized short text (first line) </param>
 		/// <param name="classForLongTextLocalization"> the class to use during retrieval of the localized long text </param>
 		/// <param name="keyLongText"> the key to use for retrieval of the localized long text </param>
-		public virtual void addMessage(Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, pritatix.lang.Class classForLongTextLocalization, string keyLongText) {
+		public virtual void addMessage(Level level, java.lang.Class classForShortTextLocalization, string keyShortText, java.lang.Class classForLongTextLocalization, string keyLongText) {
 			addMessage(level, classForShortTextLocalization, keyShortText, null, classForLongTextLocalization, keyLongText, null);
 		}
 
@@ -334,14 +334,14 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <param name="classForLongTextLocalization"> the class to use during retrieval of the localized long text </param>
 		/// <param name="keyLongText"> the key to use for retrieval of the localized long text </param>
 		/// <param name="argumentsForLongText"> the parameters for formatting the localized long text </param>
-		public virtual void addMessage(Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsForShortText, pritatix.lang.Class classForLongTextLocalization, string keyLongText, object[] argumentsForLongText) {
+		public virtual void addMessage(Level level, java.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsForShortText, java.lang.Class classForLongTextLocalization, string keyLongText, object[] argumentsForLongText) {
 			addMessage(createMessage(level, classForShortTextLocalization, keyShortText, argumentsForShortText, classForLongTextLocalization, keyLongText, argumentsForLongText));
 		}
 
 		public virtual IMessage createExceptionMessage(Level level, BIBaseRuntimeException runtimeException) {
 			// For the short text, the key, arguments and localization class come from the
 			// exception itself. The long text is built from the exception.
-			pritatix.lang.Class classForShortTextLocalization = runtimeException.getClassForExceptionAndLocalization();
+			java.lang.Class classForShortTextLocalization = runtimeException.getClassForExceptionAndLocalization();
 			string keyShortText = runtimeException.getKey();
 			object[] argumentsShortText = runtimeException.getArguments();
 			LocalizableShortText lst = new LocalizableShortText(application, classForShortTextLocalization, keyShortText, argumentsShortText);
@@ -349,7 +349,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 			return new Message(application, lst, ltx, level);
 		}
 
-		public virtual void addExceptionMessage(Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsShortText, pritatix.lang.Exception exception) {
+		public virtual void addExceptionMessage(Level level, java.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsShortText, java.lang.Exception exception) {
 			addMessage(createExceptionMessage(level, classForShortTextLocalization, keyShortText, argumentsShortText, exception));
 		}
 
@@ -363,7 +363,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <param name="keyShortText"> the key to use for retrieval of the localized short text (first line) </param>
 		/// <param name="argumentsShortText"> the parameters for formatting the localized short text </param>
 		/// <param name="exception"> which should be used to create the long text, if exception creation is activated </param>
-		public virtual IMessage createExceptionMessage(Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsShortText, pritatix.lang.Exception exception) {
+		public virtual IMessage createExceptionMessage(Level level, java.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsShortText, java.lang.Exception exception) {
 			return createExceptionMessageStatic(application, level, classForShortTextLocalization, keyShortText, argumentsShortText, exception);
 		}
 
@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <param name="classForLocalization"> the class to use during retrieval of the localized message strings </param>
 		/// <param name="key"> the key to use for retrieval of the localized message strings </param>
 		/// <returns> message for localizable instances </returns>
-		public static IMessage createMessageStatic(IApplication application, Level level, pritatix.lang.Class classForLocalization, string key) {
+		public static IMessage createMessageStatic(IApplication application, Level level, java.lang.Class classForLocalization, string key) {
 			return createMessageStatic(application, level, classForLocalization, key, classForLocalization, key);
 		}
 
@@ -393,7 +393,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <param name="classForLongTextLocalization"> the class to use during retrieval of the localized long text </param>
 		/// <param name="keyLongText"> the key to use for retrieval of the localized long text </param>
 		/// <returns> message for localizable instances </returns>
-		public static IMessage createMessageStatic(IApplication application, Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, pritatix.lang.Class classForLongTextLocalization, string keyLongText) {
+		public static IMessage createMessageStatic(IApplication application, Level level, java.lang.Class classForShortTextLocalization, string keyShortText, java.lang.Class classForLongTextLocalization, string keyLongText) {
 			return createMessageStatic(application, level, classForShortTextLocalization, keyShortText, null, classForLongTextLocalization, keyLongText, null);
 		}
 
@@ -408,7 +408,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <param name="key"> the key to use for retrieval of the localized message strings </param>
 		/// <param name="arguments"> the parameters for formatting the localized message strings </param>
 		/// <returns> message for localizable instances </returns>
-		public static IMessage createMessageStatic(IApplication application, Level level, pritatix.lang.Class classForLocalization, string key, object[] arguments) {
+		public static IMessage createMessageStatic(IApplication application, Level level, java.lang.Class classForLocalization, string key, object[] arguments) {
 			return createMessageStatic(application, level, classForLocalization, key, arguments, classForLocalization, key, arguments);
 		}
 
@@ -426,7 +426,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <param name="keyLongText"> the key to use for retrieval of the localized long text </param>
 		/// <param name="argumentsForLongText"> the parameters for formatting the localized long text </param>
 		/// <returns> message for localizable instances </returns>
-		public static IMessage createMessageStatic(IApplication application, Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsForShortText, pritatix.lang.Class classForLongTextLocalization, string keyLongText, object[] argumentsForLongText) {
+		public static IMessage createMessageStatic(IApplication application, Level level, java.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsForShortText, java.lang.Class classForLongTextLocalization, string keyLongText, object[] argumentsForLongText) {
 			LocalizableShortText lst = new LocalizableShortText(application, classForShortTextLocalization, keyShortText, argumentsForShortText);
 			LocalizableLongText ltx = new LocalizableLongText(application, classForLongTextLocalization, keyLongText, argumentsForLongText);
 			return new Message(application, lst, ltx, level);
@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <param name="keyShortText"> the key to use for retrieval of the localized short text (first line) </param>
 		/// <param name="argumentsShortText"> the parameters for formatting the localized short text </param>
 		/// <param name="exception"> same argument as {@linkplain Exception#printStackTrace(PrintWriter)} </param>
-		public static IMessage createExceptionMessageStatic(IApplication application, Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsShortText, pritatix.lang.Exception exception) {
+		public static IMessage createExceptionMessageStatic(IApplication application, Level level, java.lang.Class classForShortTextLocalization, string keyShortText, object[] argumentsShortText, java.lang.Exception exception) {
 			LocalizableShortText lst = new LocalizableShortText(application, classForShortTextLocalization, keyShortText, argumentsShortText);
 			ExceptionLongText ltx = new ExceptionLongText(exception);
 			return new Message(application, lst, ltx, level);
@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 		/// <summary>
 		/// See <tt>IMessageManager</tt>.
 		/// </summary>
-		public virtual void addMessage(Level level, pritatix.lang.Class classForLocalization, string key, object[] arguments) {
+		public virtual void addMessage(Level level, java.lang.Class classForLocalization, string key, object[] arguments) {
 			addMessage(level, classForLocalization, key, arguments, classForLocalization, key, arguments);
 		}
 
@@ -557,7 +557,7 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 			return messages.ToString();
 		}
 
-		public virtual void addMessage(Level level, pritatix.lang.Class classForLocalization, string key) {
+		public virtual void addMessage(Level level, java.lang.Class classForLocalization, string key) {
 			addMessage(level, classForLocalization, key, classForLocalization, key);
 		}
 
@@ -568,28 +568,28 @@ namespace dramevel.ip.bi.@base.application.message.impl {
 			addMessage(createExceptionMessage(level, runtimeException));
 		}
 
-		public virtual void addExceptionMessage(Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, pritatix.lang.Exception exception) {
+		public virtual void addExceptionMessage(Level level, java.lang.Class classForShortTextLocalization, string keyShortText, java.lang.Exception exception) {
 			addExceptionMessage(level, classForShortTextLocalization, keyShortText, null, exception);
 		}
 
-		public virtual IMessage createMessage(Level level, pritatix.lang.Class classForLocalization, string key) {
+		public virtual IMessage createMessage(Level level, java.lang.Class classForLocalization, string key) {
 			return createMessageStatic(application, level, classForLocalization, key);
 		}
 
-		public virtual IMessage createMessage(Level level, pritatix.lang.Class classForLocalization, string key, object[] arguments) {
+		public virtual IMessage createMessage(Level level, java.lang.Class classForLocalization, string key, object[] arguments) {
 			return createMessageStatic(application, level, classForLocalization, key, arguments);
 		}
 
-		public virtual IMessage createMessage(Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, pritatix.lang.Class classForLongTextLocalization, string keyLongText) {
+		public virtual IMessage createMessage(Level level, java.lang.Class classForShortTextLocalization, string keyShortText, java.lang.Class classForLongTextLocalization, string keyLongText) {
 			return createMessageStatic(application, level, classForShortTextLocalization, keyShortText, classForLongTextLocalization, keyLongText);
 		}
 
 
-		public virtual IMessage createExceptionMessage(Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, pritatix.lang.Exception exception) {
+		public virtual IMessage createExceptionMessage(Level level, java.lang.Class classForShortTextLocalization, string keyShortText, java.lang.Exception exception) {
 			return createExceptionMessageStatic(application, level, classForShortTextLocalization, keyShortText, null, exception);
 		}
 
-		public static IMessage createExceptionMessageStatic(IApplication application, Level level, pritatix.lang.Class classForShortTextLocalization, string keyShortText, pritatix.lang.Exception exception) {
+		public static IMessage createExceptionMessageStatic(IApplication application, Level level, java.lang.Class classForShortTextLocalization, string keyShortText, java.lang.Exception exception) {
 			return createExceptionMessageStatic(application, level, classForShortTextLocalization, keyShortText, null, exception);
 		}
 

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
     /// Merges repeated master-data and rejection warnings into one summary per characteristic, one
     /// summary overall, or hides them, according to the mode values in CleanUpModes.
     /// </summary>
-    public class MessageManagerCleanUp : pritatix.lang.Object
+    public class MessageManagerCleanUp : java.lang.Object
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] { 159, 168, 232, 111, 135, 231, 15 })]
@@ -21,13 +21,13 @@ namespace dramevel.ip.bi.@base.application.message.impl
             deleteMessages = null;
         }
 
-        private pritatix.util.HashMap newMessages;
+        private java.util.HashMap newMessages;
 
         [SignatureAttribute("Ljava/util/HashMap<Ljava/lang/String;Ljava/util/ArrayList<Lcom/sap/ip/bi/base/application/message/IMessage;>;>;")]
-        private pritatix.util.HashMap deleteMessages;
+        private java.util.HashMap deleteMessages;
 
         private OrderedMessageStorage messageStorage;
-        private pritatix.util.Locale locale;
+        private java.util.Locale locale;
         private int mode;
         private IApplication application;
 
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] { 48, 122, 103, 103, 104, 199, 127, 36, 230, 69, 167 })]
-        public virtual OrderedMessageStorage doCleanUp(IApplication application, OrderedMessageStorage messages, pritatix.util.Locale locale, int mode)
+        public virtual OrderedMessageStorage doCleanUp(IApplication application, OrderedMessageStorage messages, java.util.Locale locale, int mode)
             {
             // Zero or negative mode, or an empty or null storage, returns the input unchanged
             // without touching state.
@@ -51,9 +51,9 @@ namespace dramevel.ip.bi.@base.application.message.impl
                 }
                 catch (System.Exception exception)
                 {
-                    // Only bali.lang.Exception-mapped failures are swallowed, leaving the storage
+                    // Only java.lang.Exception-mapped failures are swallowed, leaving the storage
                     // partly cleaned; any other throwable is rethrown.
-                    if (pritatix.lang.Throwable.__map(exception, typeof(pritatix.lang.Exception), true) == null)
+                    if (java.lang.Throwable.__map(exception, typeof(java.lang.Exception), true) == null)
                     {
                         throw;
                     }
@@ -72,8 +72,8 @@ namespace dramevel.ip.bi.@base.application.message.impl
             // First pass groups qualifying messages by characteristic (or under "ALL" when mode is
             // not 1) without changing the storage; the second pass edits it.
             MessageEnumeration messageEnumeration = messageStorage.messageEnumeration();
-            newMessages = new pritatix.util.HashMap();
-            deleteMessages = new pritatix.util.HashMap();
+            newMessages = new java.util.HashMap();
+            deleteMessages = new java.util.HashMap();
             int count = 0;
             while (messageEnumeration.hasMoreElements())
             {
@@ -148,11 +148,11 @@ namespace dramevel.ip.bi.@base.application.message.impl
                         var iterator = newMessages.entrySet().iterator();
                         while (iterator.hasNext())
                         {
-                            pritatix.util.MapEntry mapEntry = (pritatix.util.MapEntry)iterator.next();
+                            java.util.MapEntry mapEntry = (java.util.MapEntry)iterator.next();
                             var key = (string)mapEntry.getKey();
                             if (deleteMessages.containsKey(key))
                             {
-                                pritatix.util.ArrayList arrayList = (pritatix.util.ArrayList)deleteMessages.get(key);
+                                java.util.ArrayList arrayList = (java.util.ArrayList)deleteMessages.get(key);
                                 // A characteristic with a single message keeps it as is; only two
                                 // or more are replaced by one summary.
                                 if (arrayList.size() > 1)
@@ -167,9 +167,9 @@ namespace dramevel.ip.bi.@base.application.message.impl
                                     // If the localized heading is missing or empty, a fixed
                                     // English text is used and the combined detail texts are
                                     // dropped.
-                                    if (beginning == null || pritatix.lang.String.instancehelper_length(beginning) < 1)
+                                    if (beginning == null || java.lang.String.instancehelper_length(beginning) < 1)
                                     {
-                                        message = messageManager.createMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MessageManager).TypeHandle), "EmptyMessage", new object[] { new pritatix.lang.StringBuilder("Characteristic ").append(key).append(" has invalid selections").ToString() });
+                                        message = messageManager.createMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MessageManager).TypeHandle), "EmptyMessage", new object[] { new java.lang.StringBuilder("Characteristic ").append(key).append(" has invalid selections").ToString() });
                                     }
                                     else
                                     {
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
                             break;
                         }
 
-                        var arrayList = (pritatix.util.ArrayList)deleteMessages.get("ALL");
+                        var arrayList = (java.util.ArrayList)deleteMessages.get("ALL");
                         // As in mode 1, a lone message is kept rather than summarised.
                         if (arrayList.size() <= 1)
                         {
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
 
                         var beginning = LocalizationService.getInstance(locale).getLocalizedString(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SharedText).TypeHandle), "cleanup_md_all", new object[0]);
                         IMessage message;
-                        if (beginning == null || pritatix.lang.String.instancehelper_length(beginning) < 1)
+                        if (beginning == null || java.lang.String.instancehelper_length(beginning) < 1)
                         {
                             message = messageManager.createMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MessageManager).TypeHandle), "EmptyMessage", new object[] { "At least one characteristic has invalid selections" });
                         }
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
                         // Hide mode removes every grouped message and adds no summary.
                         // deleteMessages holds "ALL" here because count is set only after
                         // updateMessage ran in a non-1 mode.
-                        var arrayList = (pritatix.util.ArrayList)deleteMessages.get("ALL");
+                        var arrayList = (java.util.ArrayList)deleteMessages.get("ALL");
                         var i = 0;
                         for (; i < arrayList.size(); i++)
                         {
@@ -281,16 +281,16 @@ namespace dramevel.ip.bi.@base.application.message.impl
                 newMessages.put(key, combined);
             }
 
-            pritatix.util.ArrayList messages;
+            java.util.ArrayList messages;
             if (!deleteMessages.containsKey(key))
             {
-                messages = new pritatix.util.ArrayList();
+                messages = new java.util.ArrayList();
                 messages.add(message);
                 deleteMessages.put(key, messages);
             }
             else
             {
-                messages = (pritatix.util.ArrayList)deleteMessages.get(key);
+                messages = (java.util.ArrayList)deleteMessages.get(key);
                 messages.add(message);
             }
         }
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
         /// </summary>
         [InnerClassAttribute(null, Modifiers.Public | Modifiers.Static | Modifiers.Final)]
         [SourceFileAttribute("MessageManagerCleanUp.java")]
-        public sealed class CleanUpModes : pritatix.lang.Object
+        public sealed class CleanUpModes : java.lang.Object
         {
             public const int do_nothing = 0;
             public const int combine_on_characteristic_level = 1;
@@ -314,11 +314,11 @@ namespace dramevel.ip.bi.@base.application.message.impl
                 {
                 // Parsing ignores case; null or any unknown value gives do_nothing.
                 if (value != null)
-                    if (pritatix.lang.String.instancehelper_equalsIgnoreCase(value, "CHARACTERISTIC"))
+                    if (java.lang.String.instancehelper_equalsIgnoreCase(value, "CHARACTERISTIC"))
                         return 1;
-                    else if (pritatix.lang.String.instancehelper_equalsIgnoreCase(value, "ALL"))
+                    else if (java.lang.String.instancehelper_equalsIgnoreCase(value, "ALL"))
                     return 2;
-                    else if (pritatix.lang.String.instancehelper_equalsIgnoreCase(value, "HIDE"))
+                    else if (java.lang.String.instancehelper_equalsIgnoreCase(value, "HIDE"))
                     return 3;
 
                 return 0;

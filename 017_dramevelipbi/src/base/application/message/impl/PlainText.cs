@@ -3,12 +3,12 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.text;
+using java.util;
 
 namespace dramevel.ip.bi.@base.application.message.impl
 {
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.@base.application.message.impl
             return shortText;
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return shortText;

@@ -1,7 +1,7 @@
 using dramevel.ip.bi.@base.application.environment;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.service;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.message.impl {
     public class SystemMessageManager : MessageManager, ISystemMessageManager, IMessageManager {

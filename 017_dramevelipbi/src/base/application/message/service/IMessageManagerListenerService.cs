@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.application.message.service
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	using Implements = IKVM.Attributes.ImplementsAttribute;
 	using Signature = IKVM.Attributes.SignatureAttribute;
 

@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.@base.application.message.service {
-    using pritatix;
+    using java;
 
 
     /// <summary>

@@ -7,13 +7,13 @@ namespace dramevel.ip.bi.@base.application.preparation.impl
 	/// executors those steps refer to.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] {"dramevel.ip.bi.base.application.preparation.IPreparationContext"})]
-	public class PreparationContext : pritatix.lang.Object, dramevel.ip.bi.@base.application.preparation.IPreparationContext, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+	public class PreparationContext : java.lang.Object, dramevel.ip.bi.@base.application.preparation.IPreparationContext, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.@base.service.session.ISessionAnchor m_application;
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;")]
-		private pritatix.util.List preparationSteps;
+		private java.util.List preparationSteps;
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
 		[IKVM.Attributes.Signature("Lcom/sap/ip/bi/base/application/base/IModifiableListBase<Lcom/sap/ip/bi/base/application/preparation/IPreparationExecutor;>;")]
 		private dramevel.ip.bi.@base.application.@base.IModifiableListBase preparationExecutors;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl
 		public PreparationContext(dramevel.ip.bi.@base.service.session.ISessionAnchor application)
 		{
 			m_application = application;
-			preparationSteps = (pritatix.util.List) new pritatix.util.ArrayList();
+			preparationSteps = (java.util.List) new java.util.ArrayList();
 			// The executor list is bound to the session anchor, so m_application has to be
 			// assigned before this line runs.
 			preparationExecutors = (dramevel.ip.bi.@base.application.@base.IModifiableListBase) dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor());
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl
 		public virtual void executePreparationSteps()
 		{
 			dramevel.ip.bi.@base.application.preparation.IPreparationExecutor currentExecutor = null;
-			pritatix.util.ArrayList currentSteps = new pritatix.util.ArrayList();
+			java.util.ArrayList currentSteps = new java.util.ArrayList();
 			// Neighbouring steps that share an executor are passed to it as one batch, and batches
 			// run in step order. For steps with executors A, A, B, A, the calls are A(2 steps),
 			// then B(1), then A(1). A run is not merged with a later run of the same executor.
@@ -51,22 +51,22 @@ namespace dramevel.ip.bi.@base.application.preparation.impl
 				// reference identity.
 				if (executor.Equals((object) currentExecutor))
 				{
-					((pritatix.util.List) currentSteps).@add((object) step);
+					((java.util.List) currentSteps).@add((object) step);
 				}
 				else
 				{
 					// The same list object is cleared and reused right after this call, so an
 					// executor that keeps the list it was given will see its contents change.
-					currentExecutor.executePreparationSteps((pritatix.util.List) currentSteps);
+					currentExecutor.executePreparationSteps((java.util.List) currentSteps);
 					currentExecutor = executor;
-					((pritatix.util.List) currentSteps).clear();
-					((pritatix.util.List) currentSteps).@add((object) step);
+					((java.util.List) currentSteps).clear();
+					((java.util.List) currentSteps).@add((object) step);
 				}
 			}
 			// When there are no steps, no executor is called.
-			if (!((pritatix.util.List) currentSteps).isEmpty() && currentExecutor != null)
+			if (!((java.util.List) currentSteps).isEmpty() && currentExecutor != null)
 			{
-				currentExecutor.executePreparationSteps((pritatix.util.List) currentSteps);
+				currentExecutor.executePreparationSteps((java.util.List) currentSteps);
 			}
 		}
 
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable((ushort)62)]
 		[IKVM.Attributes.Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;")]
-		public virtual pritatix.util.Iterator iterator()
+		public virtual java.util.Iterator iterator()
 		{
 			return preparationSteps.iterator();
 		}
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl
 			// getPreparationExecutorsOfSteps lists distinct executors in the order they first
 			// appeared.
 			bool added = preparationSteps.@add((object) step);
-			if (added && !((pritatix.util.List)preparationExecutors).contains((object) step.getPreparationExecutor()))
+			if (added && !((java.util.List)preparationExecutors).contains((object) step.getPreparationExecutor()))
 			{
 				preparationExecutors.@add((object) step.getPreparationExecutor());
 			}

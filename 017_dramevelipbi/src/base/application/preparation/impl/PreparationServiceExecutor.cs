@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.@base.application.preparation.impl {
-    using pritatix;
+    using java;
     
     
     /// <summary>
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl {
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[] {
                 "dramevel.ip.bi.base.application.preparation.IPreparationExecutor"})]
-    public class PreparationServiceExecutor : pritatix.lang.Object, dramevel.ip.bi.@base.application.preparation.IPreparationExecutor {
+    public class PreparationServiceExecutor : java.lang.Object, dramevel.ip.bi.@base.application.preparation.IPreparationExecutor {
         
         [IKVM.Attributes.ModifiersAttribute(((IKVM.Attributes.Modifiers)(18)))]
         private dramevel.ip.bi.@base.application.service.IServiceManagement serviceManagement;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl {
         [IKVM.Attributes.ModifiersAttribute(((IKVM.Attributes.Modifiers)(18)))]
         [IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/variableprocessor/IExternalVa" +
             "riableContainer;>;")]
-        private pritatix.util.Map externalVariableContainersForServiceCreation;
+        private java.util.Map externalVariableContainersForServiceCreation;
         
         // The external container map starts empty and is filled only by
         // addExternalVariableContainer.
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl {
         public PreparationServiceExecutor(dramevel.ip.bi.@base.application.service.IServiceManagement serviceManagment, dramevel.ip.bi.@base.application.variableprocessor.IVariableContainerBase variableContainer) {
             serviceManagement = serviceManagment;
             parentContainerForServiceCreation = variableContainer;
-            externalVariableContainersForServiceCreation = new pritatix.util.HashMap();
+            externalVariableContainersForServiceCreation = new java.util.HashMap();
         }
         
         public virtual dramevel.ip.bi.@base.application.variableprocessor.IVariableContainerBase getParentContainerForServiceCreation() {
@@ -78,9 +78,9 @@ namespace dramevel.ip.bi.@base.application.preparation.impl {
                     50, 102, 102, 103, 141, 107, 168, 142, 105, 137, 
                     133, 232, 50, 237, 83, 143, 104, 143, 108, 105, 111, 
                     145, 104, 133, 112, 233, 52, 240, 80})]
-        public virtual void executePreparationSteps(pritatix.util.List steps) {
-            pritatix.util.ArrayList owners = new pritatix.util.ArrayList();
-            pritatix.util.ArrayList descriptions = new pritatix.util.ArrayList();
+        public virtual void executePreparationSteps(java.util.List steps) {
+            java.util.ArrayList owners = new java.util.ArrayList();
+            java.util.ArrayList descriptions = new java.util.ArrayList();
             int i;
             for (i = 0; (i < steps.size()); i = (i + 1)) {
                 IPreparationStep preparationStep = ((IPreparationStep)(steps.@get(i)));
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.@base.application.preparation.impl {
             }
             // One call creates every service; the returned list is read by the same index as
             // steps.
-            pritatix.util.List services = serviceManagement.createAndPrepareMultipleService(descriptions, owners);
+            java.util.List services = serviceManagement.createAndPrepareMultipleService(descriptions, owners);
             int j;
             for (j = 0; (j < steps.size()); j = (j + 1)) {
                 IPreparationStep step = ((IPreparationStep)(steps.@get(j)));

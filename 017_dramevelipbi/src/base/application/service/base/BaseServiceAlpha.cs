@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.environment;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 		// destroy() sets it to null, so owner calls other than unregisterOwner and
 		// countRegisteredOwners throw after destroy.
 		[Signature("Ljava/util/List<Ljava/lang/Object;>;")]
-		private pritatix.util.List owners;
+		private java.util.List owners;
 
 		/// <summary>
 		/// Service Description
@@ -54,9 +54,9 @@ namespace dramevel.ip.bi.@base.application.service.@base
 		[HideFromReflection]
 		public abstract object getProperty(string p0);
 		[HideFromReflection]
-		public abstract pritatix.util.Properties getCachedProperties();
+		public abstract java.util.Properties getCachedProperties();
 		[HideFromReflection]
-		public abstract pritatix.util.Properties getAllProperties(bool p0);
+		public abstract java.util.Properties getAllProperties(bool p0);
 
 		// Binds the service to a session anchor before storing its collaborators. The anchor from
 		// the description wins; only when it is absent is the service manager's anchor used, so
@@ -340,16 +340,16 @@ namespace dramevel.ip.bi.@base.application.service.@base
 
 						do
 						{
-							if (pritatix.lang.String.instancehelper_equals("VARIABLES", dr.getName()))
+							if (java.lang.String.instancehelper_equals("VARIABLES", dr.getName()))
 							{
 								// The flat-mode flag is compared ignoring case with the text of
 								// Boolean TRUE. When it matches, the flag is copied into both the
 								// processor's properties and the application's properties before
 								// the state is read.
-								if (pritatix.lang.String.instancehelper_equalsIgnoreCase(dr.getAttributeString("VARIABLE_HNV_FLAT_MODE"), pritatix.lang.Boolean.TRUE.ToString()))
+								if (java.lang.String.instancehelper_equalsIgnoreCase(dr.getAttributeString("VARIABLE_HNV_FLAT_MODE"), java.lang.Boolean.TRUE.ToString()))
 								{
-									getVariableProcessor().getServiceDescription().getPropertiesExt().put("VARIABLE_HNV_FLAT_MODE", pritatix.lang.Boolean.TRUE.ToString());
-									getApplication().getServiceDescription().getPropertiesExt().put("VARIABLE_HNV_FLAT_MODE", pritatix.lang.Boolean.TRUE.ToString());
+									getVariableProcessor().getServiceDescription().getPropertiesExt().put("VARIABLE_HNV_FLAT_MODE", java.lang.Boolean.TRUE.ToString());
+									getApplication().getServiceDescription().getPropertiesExt().put("VARIABLE_HNV_FLAT_MODE", java.lang.Boolean.TRUE.ToString());
 								}
 
 								getVariableProcessor().readStateFromDom(dr, false);

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 
 		protected internal ServiceType m_serviceType;
 
-		private pritatix.util.Map m_properties;
+		private java.util.Map m_properties;
 
 		private string m_subTypeName;
 
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 		{
 		}
 
-		public virtual pritatix.util.Map getPropertiesExt()
+		public virtual java.util.Map getPropertiesExt()
 		{
 			return m_properties;
 		}
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 			base.setup(sessionAnchor);
 			// The properties map is made by the session's object factory, so getProperties and
 			// getPropertiesExt give null before setup.
-			m_properties = (pritatix.util.Map)dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.util.ConvenienceProperties).TypeHandle));
+			m_properties = (java.util.Map)dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.util.ConvenienceProperties).TypeHandle));
 		}
 
 		public bool hasSubType()
@@ -100,11 +100,11 @@ namespace dramevel.ip.bi.@base.application.service.@base
 			m_lastResult = result;
 		}
 
-		public pritatix.util.Properties getProperties()
+		public java.util.Properties getProperties()
 		{
 			// The same map seen as Properties; this cast relies on the factory giving a
 			// Properties-compatible object.
-			return (pritatix.util.Properties)(object)m_properties;
+			return (java.util.Properties)(object)m_properties;
 		}
 
 		/// <summary>
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 			}
 			IServiceDescription other;
 			other = (IServiceDescription)obj;
-			if (!((pritatix.lang.Object)getPropertiesExt()).Equals((object)other.getPropertiesExt()))
+			if (!((java.lang.Object)getPropertiesExt()).Equals((object)other.getPropertiesExt()))
 			{
 				return false;
 			}
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 			}
 			// A null subtype name on this side matches any name on the other, so this check is not
 			// symmetric.
-			if (getSubTypeName() != null && !pritatix.lang.String.instancehelper_equals(getSubTypeName(), (object)other.getSubTypeName()))
+			if (getSubTypeName() != null && !java.lang.String.instancehelper_equals(getSubTypeName(), (object)other.getSubTypeName()))
 			{
 				return false;
 			}
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 			int result;
 			result = 7;
 			result = 31*result+((m_subTypeName != null) ? m_subTypeName.GetHashCode() : 0);
-			result = 31*result+(((object)m_properties != null) ? ((pritatix.lang.Object)m_properties).GetHashCode() : 0);
+			result = 31*result+(((object)m_properties != null) ? ((java.lang.Object)m_properties).GetHashCode() : 0);
 			return result;
 		}
 	}

@@ -9,7 +9,7 @@ using dramevel.ip.bi.@base.service.session;
 
 namespace dramevel.ip.bi.@base.application.service.@base{
 [Implements(new string[] {"dramevel.ip.bi.base.application.service.IServiceResourceDescription"})]
-public class BaseServiceResourceDescription : pritatix.lang.Object, IServiceResourceDescription
+public class BaseServiceResourceDescription : java.lang.Object, IServiceResourceDescription
 {
 [Modifiers(Modifiers.Private | Modifiers.Final)]
 private ServiceManagement serviceManagement;
@@ -44,7 +44,7 @@ public BaseServiceResourceDescription(ServiceManagement serviceManagement, IConn
 // further checks.
 if (connectionContainer == null)
 {
-throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException("connectionContainer is null"));
+throw java.lang.Throwable.__unmap(new java.lang.RuntimeException("connectionContainer is null"));
 }
 this.serviceManagement = serviceManagement;
 this.connectionContainer = connectionContainer;

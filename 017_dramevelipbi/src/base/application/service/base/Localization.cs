@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.@base.application.service.@base {
     
-    public class Localization : pritatix.lang.Object {
+    public class Localization : java.lang.Object {
         
         /// <summary>
         /// Text keys only; the class holds no state and is never meant to carry logic.

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 	/// </summary>
 	[global::IKVM.Attributes.Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/base/application/service/base/QueryViewStateEditorFactoryContainer;>;")]
-	public sealed class QueryViewStateEditorFactoryContainer : pritatix.lang.Enum
+	public sealed class QueryViewStateEditorFactoryContainer : java.lang.Enum
 	{
 		internal static QueryViewStateEditorFactoryContainer instance;
 		
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 			int j;
 			QueryViewStateEditorFactoryContainer[] arrayOfQueryViewStateEditorFactoryContainer4 = new QueryViewStateEditorFactoryContainer[j = arrayOfQueryViewStateEditorFactoryContainer3.Length];
 			QueryViewStateEditorFactoryContainer[] arrayOfQueryViewStateEditorFactoryContainer2 = arrayOfQueryViewStateEditorFactoryContainer4;
-			global::pritatix.lang.System2.arraycopy(arrayOfQueryViewStateEditorFactoryContainer1, i, arrayOfQueryViewStateEditorFactoryContainer4, 0, j);
+			global::java.lang.System2.arraycopy(arrayOfQueryViewStateEditorFactoryContainer1, i, arrayOfQueryViewStateEditorFactoryContainer4, 0, j);
 			return arrayOfQueryViewStateEditorFactoryContainer2;
 		}
 
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.@base.application.service.@base
 		public static QueryViewStateEditorFactoryContainer valueOf(string s)
 		{
 			// Throws for any name other than "INSTANCE", following the usual enum lookup rules.
-			return (QueryViewStateEditorFactoryContainer) (object) global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(QueryViewStateEditorFactoryContainer).TypeHandle), s);
+			return (QueryViewStateEditorFactoryContainer) (object) global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(QueryViewStateEditorFactoryContainer).TypeHandle), s);
 		}
 	}
 }

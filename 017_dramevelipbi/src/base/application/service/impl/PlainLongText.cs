@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.message;
-using Locale = pritatix.util.Locale;
+using Locale = java.util.Locale;
 
 namespace dramevel.ip.bi.@base.application.service.impl {
     

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.@base.application.service.impl
 {
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.@base.application.message;
-    using pritatix.util;
+    using java.util;
     using IKVM.Attributes;
 
     /// <summary>
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.@base.application.service.impl
             return this.plainShortText;
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return this.plainShortText;

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.@base.application.service.impl
 	[SourceFile("RfcMessage.java")]
 	public class RfcMessage : dramevel.ip.bi.@base.application.message.impl.MessageBase, IAbapMessage, IMessage
 	{
-		private pritatix.util.Collection contextObjects;
+		private java.util.Collection contextObjects;
 
 		[LineNumberTable(new byte[]
 		{
@@ -86,30 +86,30 @@ namespace dramevel.ip.bi.@base.application.service.impl
 				{
 					// Calling the getter here creates the list, so a nonzero id always leaves a
 					// non-null list of size 1.
-					this.getContextObjects().@add(new pritatix.lang.Integer(contextId));
+					this.getContextObjects().@add(new java.lang.Integer(contextId));
 				}
 			}
 			this.shortText = new PlainShortText(this.text);
 			this.longText = new PlainLongText(this.text);
 			// Type letters A, E, S, I, W map to their levels; any other value, including null,
 			// falls back to ABEND.
-			if (pritatix.lang.String.instancehelper_equals("A", this.msgty))
+			if (java.lang.String.instancehelper_equals("A", this.msgty))
 			{
 				this.level = dramevel.ip.bi.@base.application.message.Level.ABEND;
 			}
-			else if (pritatix.lang.String.instancehelper_equals("E", this.msgty))
+			else if (java.lang.String.instancehelper_equals("E", this.msgty))
 			{
 				this.level = dramevel.ip.bi.@base.application.message.Level.ERROR;
 			}
-			else if (pritatix.lang.String.instancehelper_equals("S", this.msgty))
+			else if (java.lang.String.instancehelper_equals("S", this.msgty))
 			{
 				this.level = dramevel.ip.bi.@base.application.message.Level.SUCCESS;
 			}
-			else if (pritatix.lang.String.instancehelper_equals("I", this.msgty))
+			else if (java.lang.String.instancehelper_equals("I", this.msgty))
 			{
 				this.level = dramevel.ip.bi.@base.application.message.Level.INFO;
 			}
-			else if (pritatix.lang.String.instancehelper_equals("W", this.msgty))
+			else if (java.lang.String.instancehelper_equals("W", this.msgty))
 			{
 				this.level = dramevel.ip.bi.@base.application.message.Level.WARNING;
 			}
@@ -140,12 +140,12 @@ namespace dramevel.ip.bi.@base.application.service.impl
 			140
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.Collection getContextObjects()
+		public override java.util.Collection getContextObjects()
 		{
 			if (this.contextObjects == null)
 			{
 				// Capacity 2 because the constructor adds at most one entry.
-				this.contextObjects = new pritatix.util.ArrayList(2);
+				this.contextObjects = new java.util.ArrayList(2);
 			}
 			return this.contextObjects;
 		}
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.@base.application.service.impl
 			return false;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]
 		{
 			160,
@@ -247,29 +247,29 @@ namespace dramevel.ip.bi.@base.application.service.impl
 		{
 			// Example: level ERROR, class XY, number 001 gives "ERROR XY (001): " followed by the
 			// text.
-			string result = new pritatix.lang.StringBuilder().append(this.level).append(" ").append(this.msgid).append(" (").append(this.msgno).append("): ").ToString();
+			string result = new java.lang.StringBuilder().append(this.level).append(" ").append(this.msgid).append(" (").append(this.msgno).append("): ").ToString();
 			if (this.contextObjects != null)
 			{
 				// The context prefix is added whenever the list exists, even if it is empty.
-				result = new pritatix.lang.StringBuilder().append("Context ").append(this.contextObjects).append(" ").append(result).ToString();
+				result = new java.lang.StringBuilder().append("Context ").append(this.contextObjects).append(" ").append(result).ToString();
 			}
-			result = new pritatix.lang.StringBuilder().append(result).append(this.text).ToString();
+			result = new java.lang.StringBuilder().append(result).append(this.text).ToString();
 			// Each message variable gets its own indented line only when it is non-empty.
-			if (this.msgv1 != null && pritatix.lang.String.instancehelper_length(this.msgv1) > 0)
+			if (this.msgv1 != null && java.lang.String.instancehelper_length(this.msgv1) > 0)
 			{
-				result = new pritatix.lang.StringBuilder().append(result).append("\n  MSGV1: ").append(this.msgv1).ToString();
+				result = new java.lang.StringBuilder().append(result).append("\n  MSGV1: ").append(this.msgv1).ToString();
 			}
-			if (this.msgv2 != null && pritatix.lang.String.instancehelper_length(this.msgv2) > 0)
+			if (this.msgv2 != null && java.lang.String.instancehelper_length(this.msgv2) > 0)
 			{
-				result = new pritatix.lang.StringBuilder().append(result).append("\n  MSGV2: ").append(this.msgv2).ToString();
+				result = new java.lang.StringBuilder().append(result).append("\n  MSGV2: ").append(this.msgv2).ToString();
 			}
-			if (this.msgv3 != null && pritatix.lang.String.instancehelper_length(this.msgv3) > 0)
+			if (this.msgv3 != null && java.lang.String.instancehelper_length(this.msgv3) > 0)
 			{
-				result = new pritatix.lang.StringBuilder().append(result).append("\n  MSGV3: ").append(this.msgv3).ToString();
+				result = new java.lang.StringBuilder().append(result).append("\n  MSGV3: ").append(this.msgv3).ToString();
 			}
-			if (this.msgv4 != null && pritatix.lang.String.instancehelper_length(this.msgv4) > 0)
+			if (this.msgv4 != null && java.lang.String.instancehelper_length(this.msgv4) > 0)
 			{
-				result = new pritatix.lang.StringBuilder().append(result).append("\n  MSGV4: ").append(this.msgv4).ToString();
+				result = new java.lang.StringBuilder().append(result).append("\n  MSGV4: ").append(this.msgv4).ToString();
 			}
 			return result;
 		}
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.@base.application.service.impl
 		{
 			// Id is class and number joined by a hyphen, e.g. "XY-001"; type and variables are not
 			// part of it.
-			return new pritatix.lang.StringBuilder().append(this.msgid).append("-").append(this.msgno).ToString();
+			return new java.lang.StringBuilder().append(this.msgid).append("-").append(this.msgno).ToString();
 		}
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

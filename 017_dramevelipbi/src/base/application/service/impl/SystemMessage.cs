@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 #pragma warning disable 1591
 
@@ -24,10 +24,10 @@ namespace dramevel.ip.bi.@base.application.service.impl
 		private string author;
 
 		[Modifiers(Modifiers.Final | Modifiers.Private)]
-		private pritatix.util.Date creationDate;
+		private java.util.Date creationDate;
 
 		[Modifiers(Modifiers.Final | Modifiers.Private)]
-		private pritatix.util.Date expirationDate;
+		private java.util.Date expirationDate;
 
 		[Modifiers(Modifiers.Final | Modifiers.Private)]
 		private string appServer;
@@ -76,11 +76,11 @@ namespace dramevel.ip.bi.@base.application.service.impl
 		{
 			string messageNumber = systemMessagePart.getString("MSGNO");
 			// A MSGNO that is not numeric makes parseInt throw.
-			if (pritatix.lang.Integer.parseInt(messageNumber) != 1)
+			if (java.lang.Integer.parseInt(messageNumber) != 1)
 			{
 				string previousText = text;
 				// A null previous text is rendered as "null" by String.valueOf.
-				text = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(previousText)).append("\n").append(systemMessagePart
+				text = new java.lang.StringBuilder(java.lang.String.valueOf(previousText)).append("\n").append(systemMessagePart
 					.getString("TEXT")).ToString();
 				return null;
 			}
@@ -127,21 +127,21 @@ namespace dramevel.ip.bi.@base.application.service.impl
 		}
 
 		[Signature("()Ljava/util/Collection<*>;")]
-		public override pritatix.util.Collection getContextObjects()
+		public override java.util.Collection getContextObjects()
 		{
 			return null;
 		}
 
 		[LineNumberTable(new byte[] { 82, 102, 109 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Uses the default locale's date and time format; the first format call's result is
 			// discarded.
-			var dateTimeInstance = pritatix.text.DateFormat.getDateTimeInstance();
+			var dateTimeInstance = java.text.DateFormat.getDateTimeInstance();
 			dateTimeInstance.format(creationDate);
-			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(author)).append(" ").append(dateTimeInstance
+			return new java.lang.StringBuilder(java.lang.String.valueOf(author)).append(" ").append(dateTimeInstance
 				.format(creationDate)).append("\n").append(text).ToString();
 		}
 
@@ -160,12 +160,12 @@ namespace dramevel.ip.bi.@base.application.service.impl
 			return author;
 		}
 
-		public pritatix.util.Date getCreatedOn()
+		public java.util.Date getCreatedOn()
 		{
 			return creationDate;
 		}
 
-		public pritatix.util.Date getExpiresOn()
+		public java.util.Date getExpiresOn()
 		{
 			return expirationDate;
 		}

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy {
         void set(string s, bool b);
         int getInt(string s);
         bool getBoolean(string s);
-        void set(string s, pritatix.util.Date d);
+        void set(string s, java.util.Date d);
         byte[] getBytes(string s);
         // Creates a reusable accessor for the named field, which the IRfcFieldAccessor overloads
         // below accept.
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy {
         int getInt(IRfcFieldAccessor irfa);
         void set(string s, IRfcTable irt);
         void set(string s, IRfcStructure irs);
-        pritatix.util.Date getCalendarDay(string s);
+        java.util.Date getCalendarDay(string s);
         // A time span is carried as a long, with its own getTimeSpan and setTimeSpan names
         // separate from set(string, long).
         long getTimeSpan(string s);
@@ -59,8 +59,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy {
         double getDouble(IRfcFieldAccessor irfa);
         void set(string s, double d);
         void set(IRfcFieldAccessor irfa, double d);
-        pritatix.util.Date getCalendarDay(IRfcFieldAccessor irfa);
-        void set(IRfcFieldAccessor irfa, pritatix.util.Date d);
+        java.util.Date getCalendarDay(IRfcFieldAccessor irfa);
+        void set(IRfcFieldAccessor irfa, java.util.Date d);
         long getTimeSpan(IRfcFieldAccessor irfa);
         // Named setTimeSpan rather than an overload of set, because set(string, long) would be
         // ambiguous with other numeric meanings.

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.constants;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
 				Map map2 = (newMap = new TreeMap()) as Map;
 				if (!(newMap is Map) && newMap != null)
 				{
-					throw new IncompatibleClassChangeError("bali.util.Map");
+					throw new IncompatibleClassChangeError("java.util.Map");
 				}
 				RfcFieldDataType.instances = (map = map2);
 			}

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base;
 using dramevel.ip.bi.@base.application.service.rfcproxy.@base;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
     /// Static factory for proxies that call remote functions on the backend; every proxy is built
     /// by filling an object description and handing it to the shared object factory service.
     /// </summary>
-    public class RfcProxyFactory : pritatix.lang.Object
+    public class RfcProxyFactory : java.lang.Object
     {
         /// <summary>
         /// Returns null when no connection container is given, so callers must check the result

@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
     /// <summary>
     /// A table with a row cursor that is also a Java List, so both cursor and index access work.
     /// </summary>
-    [global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.application.service.rfcproxy.IRfcStructure", "bali.util.List" })]
-    public interface IRfcTable : IRfcStructure, dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable
+    [global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.application.service.rfcproxy.IRfcStructure", "java.util.List" })]
+    public interface IRfcTable : IRfcStructure, dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer, java.util.List, java.util.Collection, java.lang.Iterable
     {
         // Place the cursor before the first row, then loop while nextRow returns true.
         void beforeFirstRow();

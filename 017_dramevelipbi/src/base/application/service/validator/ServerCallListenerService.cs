@@ -78,8 +78,8 @@ namespace dramevel.ip.bi.@base.application.service.validator
 		public abstract void removeServerCallValidator(IServerCallValidator p0);
 		public abstract void removeServerCallValidator(string p0);
 		public abstract IServerCallValidator getValidator(string p0);
-		public abstract pritatix.util.List getValidators(string p0);
-		public abstract pritatix.util.List getValidators();
+		public abstract java.util.List getValidators(string p0);
+		public abstract java.util.List getValidators();
 
 		internal static object monitorLock;
 		private static ServiceSingleton SINGLETON;

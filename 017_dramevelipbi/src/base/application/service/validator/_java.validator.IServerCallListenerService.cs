@@ -31,9 +31,9 @@ namespace dramevel.ip.bi.@base.application.service.validator
         IServerCallValidator getValidator(string s);
 
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;)Ljava/util/List<Lcom/sap/ip/bi/base/application/service/validator/IServerCallValidator;>;")]
-        pritatix.util.List getValidators(string s);
+        java.util.List getValidators(string s);
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/service/validator/IServerCallValidator;>;")]
-        pritatix.util.List getValidators();
+        java.util.List getValidators();
     }
 }

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.application.service.validator
         /// </summary>
         string getStateXml(long l);
 
-        void getStateXml(pritatix.io.OutputStream os, long l);
+        void getStateXml(java.io.OutputStream os, long l);
 
         dramevel.ip.bi.@base.service.xml.IDomReader getStateDomReader(long l);
 
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.application.service.validator
 
         void setStateByXml(string s);
 
-        void setStateByXml(pritatix.io.InputStream @is);
+        void setStateByXml(java.io.InputStream @is);
 
         void setStateByXml(dramevel.ip.bi.@base.service.xml.IDomReader idr);
     }

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.service.version;
 
 namespace dramevel.ip.bi.@base.application.service.version

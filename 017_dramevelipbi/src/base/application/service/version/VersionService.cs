@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.service.version;
 using dramevel.ip.bi.@base.service.impl;
 using IKVM.Attributes;
 using ikvm.runtime;
 namespace dramevel.ip.bi.@base.application.service.version
 {
-	public class VersionService : pritatix.lang.Object
+	public class VersionService : java.lang.Object
 	{
 		[Signature("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton<Lcom/sap/ip/bi/base/application/service/version/IVersion;>;")]
 		[Modifiers(Modifiers.Static | Modifiers.Final | Modifiers.Private)]

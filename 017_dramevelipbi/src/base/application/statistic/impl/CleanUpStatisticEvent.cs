@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
     /// Placeholder event used when statistics are cleaned up: every getter returns null, zero or
     /// false, and every setter ignores its input.
     /// </summary>
-    internal sealed class CleanUpStatisticEvent : pritatix.lang.Object, IStatisticEvent
+    internal sealed class CleanUpStatisticEvent : java.lang.Object, IStatisticEvent
     {
         internal CleanUpStatisticEvent() : base() { }
 

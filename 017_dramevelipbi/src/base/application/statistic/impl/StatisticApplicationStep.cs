@@ -1,16 +1,16 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
+using java;
+using java.util;
+using java.lang;
 using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.@base.service.logging;
 namespace dramevel.ip.bi.@base.application.statistic.impl
 {
-	using Thread = pritatix.lang.Thread;
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using Thread = java.lang.Thread;
+	using StringBuilder = java.lang.StringBuilder;
 
-	public class StatisticApplicationStep : pritatix.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticApplicationStep
+	public class StatisticApplicationStep : java.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticApplicationStep
 	{
 		internal long end;
 		private int eventNumberCounter = 0;
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			this.index = index;
 			// Times are milliseconds from the monotonic nano clock, so they are only useful as
 			// differences.
-			start = pritatix.lang.System2.nanoTime() / 1000000L;
+			start = java.lang.System2.nanoTime() / 1000000L;
 			// The minimum long value means there was no previous step, and the wait time is left
 			// at zero.
 			if (lastStepEnd != long.MinValue)
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		{
 			if (stepFinished)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Application step already finished!");
+				throw new java.lang.UnsupportedOperationException("Application step already finished!");
 			}
 			dramevel.ip.bi.@base.application.statistic.IStatisticEvent parentEvent = null;
 			if (!eventStack.isEmpty())
@@ -77,10 +77,10 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 
 			// On a worker thread the parent is that thread's own innermost open event, if it has
 			// one, and not the top of the main stack.
-			if (statisticManager.statisticThread != global::pritatix.lang.Thread.currentThread())
+			if (statisticManager.statisticThread != global::java.lang.Thread.currentThread())
 			{
-				long id = global::pritatix.lang.Thread.currentThread().getId();
-				Stack stack = (Stack)eventThreadStack.get(global::pritatix.lang.Long.valueOf(id));
+				long id = global::java.lang.Thread.currentThread().getId();
+				Stack stack = (Stack)eventThreadStack.get(global::java.lang.Long.valueOf(id));
 				if (stack != null && !stack.isEmpty())
 				{
 					parentEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)stack.peek();
@@ -107,14 +107,14 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			// Children of a parallel-execution event and events on other threads are also kept on
 			// a per-thread stack keyed by thread id, so later events on that thread find their
 			// parent.
-			if (parentEvent != null && parentEvent.getEventType().getHandleType() == dramevel.ip.bi.@base.application.statistic.StatisticHandleType.PARALLEL_EXECUTION || statisticManager.statisticThread != global::pritatix.lang.Thread.currentThread())
+			if (parentEvent != null && parentEvent.getEventType().getHandleType() == dramevel.ip.bi.@base.application.statistic.StatisticHandleType.PARALLEL_EXECUTION || statisticManager.statisticThread != global::java.lang.Thread.currentThread())
 			{
-				long id2 = global::pritatix.lang.Thread.currentThread().getId();
-				if (!eventThreadStack.containsKey(global::pritatix.lang.Long.valueOf(id2)))
+				long id2 = global::java.lang.Thread.currentThread().getId();
+				if (!eventThreadStack.containsKey(global::java.lang.Long.valueOf(id2)))
 				{
-					eventThreadStack.put(global::pritatix.lang.Long.valueOf(id2), new Stack());
+					eventThreadStack.put(global::java.lang.Long.valueOf(id2), new Stack());
 				}
-				((Stack)eventThreadStack.get(global::pritatix.lang.Long.valueOf(id2))).push(eventForAttach);
+				((Stack)eventThreadStack.get(global::java.lang.Long.valueOf(id2))).push(eventForAttach);
 			}
 			return eventForAttach;
 		}
@@ -153,10 +153,10 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		{
 			if (stepFinished)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Application step already finished!");
+				throw new java.lang.UnsupportedOperationException("Application step already finished!");
 			}
 
-			if (statisticManager.statisticThread == global::pritatix.lang.Thread.currentThread())
+			if (statisticManager.statisticThread == global::java.lang.Thread.currentThread())
 			{
 				// On the statistic thread an event that is not the top of the stack is ended out
 				// of order; this is tolerated without a warning only when its parent is a
@@ -186,8 +186,8 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			}
 			else
 			{
-				long id = global::pritatix.lang.Thread.currentThread().getId();
-				Stack stack = (Stack)eventThreadStack.get(global::pritatix.lang.Long.valueOf(id));
+				long id = global::java.lang.Thread.currentThread().getId();
+				Stack stack = (Stack)eventThreadStack.get(global::java.lang.Long.valueOf(id));
 				if (stack != null && !stack.isEmpty() && stack.peek() == statisticEvent)
 				{
 					stack.pop();
@@ -205,13 +205,13 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			}
 			// Events ended on other threads are recorded only while a parallel-execution event is
 			// still open; after that they are dropped from the finished list.
-			if (statisticManager.statisticThread == global::pritatix.lang.Thread.currentThread() || parallelEventStarted > 0)
+			if (statisticManager.statisticThread == global::java.lang.Thread.currentThread() || parallelEventStarted > 0)
 			{
 				finishedEvents.add(statisticEvent);
 			}
 			// Remote time counts only events ended on the statistic thread, so remote work done on
 			// worker threads stays inside the local runtime.
-			if (statisticManager.statisticThread == global::pritatix.lang.Thread.currentThread() && statisticEvent.getEventType().isRemoteEvent())
+			if (statisticManager.statisticThread == global::java.lang.Thread.currentThread() && statisticEvent.getEventType().isRemoteEvent())
 			{
 				remoteTime += statisticEvent.getNetRuntime();
 			}
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		{
 			if (stepFinished)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Application step already finished!");
+				throw new java.lang.UnsupportedOperationException("Application step already finished!");
 			}
 			dramevel.ip.bi.@base.application.statistic.IStatisticEventBase eventBase = null;
 			if (!eventStack.empty())
@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			{
 				// The innermost open event gets its times brought up to now so that the open
 				// events handed out carry current figures.
-				eventBase.flushTimes(pritatix.lang.System2.nanoTime() / 1000000L, 0L);
+				eventBase.flushTimes(java.lang.System2.nanoTime() / 1000000L, 0L);
 			}
 			// Events finished since the last flush plus every still-open event. Example: 10
 			// finished, last flushed position 6, stack depth 2 gives 10 - 6 - 1 + 2 = 5 entries.
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		{
 			if (stepFinished)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Application step already finished!");
+				throw new java.lang.UnsupportedOperationException("Application step already finished!");
 			}
 			// Ending the bottom event also closes every event above it through the out-of-order
 			// path in endEvent.
@@ -289,7 +289,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			}
 			// The end time is taken after the write, so the step runtime includes the time spent
 			// storing events.
-			end = pritatix.lang.System2.nanoTime() / 1000000L;
+			end = java.lang.System2.nanoTime() / 1000000L;
 			stepFinished = true;
 		}
 
@@ -325,7 +325,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			if (!stepFinished)
 			{
 				// While the step is open the runtime grows with each call.
-				return pritatix.lang.System2.nanoTime() / 1000000L - start;
+				return java.lang.System2.nanoTime() / 1000000L - start;
 			}
 			return end - start;
 		}
@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			// With thread checks off every thread counts as the statistic thread.
 			if (statisticManager.checkThreads())
 			{
-				if (statisticManager.statisticThread == global::pritatix.lang.Thread.currentThread())
+				if (statisticManager.statisticThread == global::java.lang.Thread.currentThread())
 				{
 					return true;
 				}
@@ -356,7 +356,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			{
 				return biStep.getDataManagerEvents();
 			}
-			return pritatix.util.Collections.EMPTY_LIST;
+			return java.util.Collections.EMPTY_LIST;
 		}
 
 		public virtual List getJavaStatisticEvents()
@@ -374,7 +374,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			{
 				return biStep.getOlapEvents();
 			}
-			return pritatix.util.Collections.EMPTY_LIST;
+			return java.util.Collections.EMPTY_LIST;
 		}
 
 		public virtual int getIndex()
@@ -396,8 +396,8 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 
 		public virtual Set getOlapFrontEndHandleTypes()
 		{
-			global::pritatix.util.HashSet hashSet = new global::pritatix.util.HashSet();
-			global::pritatix.util.Iterator iterator = getOlapFrontEndEvents().iterator();
+			global::java.util.HashSet hashSet = new global::java.util.HashSet();
+			global::java.util.Iterator iterator = getOlapFrontEndEvents().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
@@ -409,7 +409,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		public virtual long getOlapFrontEndEventsRuntime(dramevel.ip.bi.@base.application.statistic.StatisticHandleType handleType)
 		{
 			long runtime = 0L;
-			global::pritatix.util.Iterator iterator = getOlapFrontEndEvents().iterator();
+			global::java.util.Iterator iterator = getOlapFrontEndEvents().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
@@ -424,7 +424,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		public virtual long getJavaEventsRuntime()
 		{
 			long runtime = 0L;
-			global::pritatix.util.Iterator iterator = getJavaStatisticEvents().iterator();
+			global::java.util.Iterator iterator = getJavaStatisticEvents().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
@@ -440,7 +440,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		/// </summary>
 		private void writeEvent(dramevel.ip.bi.@base.application.statistic.IStatisticEvent parentEvent, string space, List statisticList, BiStringBuilder aBuilder)
 		{
-			global::pritatix.util.Iterator iterator = statisticList.iterator();
+			global::java.util.Iterator iterator = statisticList.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
@@ -448,7 +448,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 				if (statisticEvent.getParentEvent() == parentEvent)
 				{
 					aBuilder.append("\n").append(space).append(statisticEvent.ToString());
-					writeEvent(statisticEvent, new pritatix.lang.StringBuilder(space).append("  ").ToString(), statisticList, aBuilder);
+					writeEvent(statisticEvent, new java.lang.StringBuilder(space).append("  ").ToString(), statisticList, aBuilder);
 				}
 			}
 		}
@@ -456,7 +456,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		public virtual long getOlapFrontEndEventsRuntime()
 		{
 			long runtime = 0L;
-			global::pritatix.util.Iterator iterator = getOlapFrontEndEvents().iterator();
+			global::java.util.Iterator iterator = getOlapFrontEndEvents().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
@@ -468,7 +468,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		public virtual long getDataManagerEventsRuntime()
 		{
 			long runtime = 0L;
-			global::pritatix.util.Iterator iterator = getDataManagerDataEvent().iterator();
+			global::java.util.Iterator iterator = getDataManagerDataEvent().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticDataManagerEvent statisticDataManagerEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticDataManagerEvent)iterator.next();
@@ -482,7 +482,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		/// </summary>
 		private void writeEvent(dramevel.ip.bi.@base.application.statistic.IStatisticEvent parentEvent, string space, List statisticList, ArrayList stringList, int maxDepth)
 		{
-			global::pritatix.util.Iterator iterator = statisticList.iterator();
+			global::java.util.Iterator iterator = statisticList.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = (dramevel.ip.bi.@base.application.statistic.IStatisticEvent)iterator.next();
@@ -494,8 +494,8 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 				// The threshold is zero in every case, so no event is filtered out by runtime.
 				if (statisticEvent.getGrossRuntime() >= threshold && statisticEvent.getParentEvent() == parentEvent)
 				{
-					stringList.add(new pritatix.lang.StringBuilder(space).append(statisticEvent.toStringReverted(maxDepth)).ToString());
-					writeEvent(statisticEvent, new pritatix.lang.StringBuilder(space).append("  ").ToString(), statisticList, stringList, maxDepth);
+					stringList.add(new java.lang.StringBuilder(space).append(statisticEvent.toStringReverted(maxDepth)).ToString());
+					writeEvent(statisticEvent, new java.lang.StringBuilder(space).append("  ").ToString(), statisticList, stringList, maxDepth);
 				}
 			}
 		}
@@ -531,7 +531,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 				.append(getRemoteRuntime())
 				.append(" ms");
 			Set set = getOlapFrontEndHandleTypes();
-			global::pritatix.util.Iterator iterator = set.iterator();
+			global::java.util.Iterator iterator = set.iterator();
 			bool first = true;
 			while (iterator.hasNext())
 			{
@@ -557,7 +557,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			iterator = getDataManagerDataEvent().iterator();
 			while (iterator.hasNext())
 			{
-				nextAvailable.append("\n    ").append(((pritatix.lang.Object)iterator.next()).ToString());
+				nextAvailable.append("\n    ").append(((java.lang.Object)iterator.next()).ToString());
 			}
 			return nextAvailable.resolveAndRelease();
 		}
@@ -568,16 +568,16 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		/// </summary>
 		public virtual void toStringArray(ArrayList listToFill, int withTimeInMs)
 		{
-			listToFill.add(new pritatix.lang.StringBuilder("Step ").append(getIndex()).ToString());
+			listToFill.add(new java.lang.StringBuilder("Step ").append(getIndex()).ToString());
 			if (withTimeInMs > 0)
 			{
-				listToFill.add(new pritatix.lang.StringBuilder("Runtime: ").append(getRuntime()).append(" ms")
+				listToFill.add(new java.lang.StringBuilder("Runtime: ").append(getRuntime()).append(" ms")
 					.ToString());
-				listToFill.add(new pritatix.lang.StringBuilder("  Java: ").append(getLocalRuntime()).append(" ms").ToString());
-				listToFill.add(new pritatix.lang.StringBuilder("  Remote: ").append(getRemoteRuntime()).append(" ms")
+				listToFill.add(new java.lang.StringBuilder("  Java: ").append(getLocalRuntime()).append(" ms").ToString());
+				listToFill.add(new java.lang.StringBuilder("  Remote: ").append(getRemoteRuntime()).append(" ms")
 					.ToString());
 				Set set = getOlapFrontEndHandleTypes();
-				global::pritatix.util.Iterator iterator = set.iterator();
+				global::java.util.Iterator iterator = set.iterator();
 				bool first = true;
 				while (iterator.hasNext())
 				{
@@ -592,7 +592,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 						new StringBuilder(prefix).append(", ").ToString();
 					}
 					first = false;
-					listToFill.add(new pritatix.lang.StringBuilder(statisticHandleType.getName()).append(" ")
+					listToFill.add(new java.lang.StringBuilder(statisticHandleType.getName()).append(" ")
 						.append(getOlapFrontEndEventsRuntime(statisticHandleType))
 						.append(" ms")
 						.ToString());
@@ -600,7 +600,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			}
 			if (withTimeInMs > 0 || withTimeInMs == -2)
 			{
-				listToFill.add(new pritatix.lang.StringBuilder("  Java events: ").append(getJavaEventsRuntime())
+				listToFill.add(new java.lang.StringBuilder("  Java events: ").append(getJavaEventsRuntime())
 					.append(" ms")
 					.ToString());
 			}
@@ -613,13 +613,13 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			writeEvent(null, "    ", getJavaStatisticEvents(), listToFill, withTimeInMs);
 			if (withTimeInMs > 0 || withTimeInMs == -2)
 			{
-				listToFill.add(new pritatix.lang.StringBuilder("  Olap statistics: ").append(getOlapFrontEndEventsRuntime())
+				listToFill.add(new java.lang.StringBuilder("  Olap statistics: ").append(getOlapFrontEndEventsRuntime())
 					.append(" ms")
 					.ToString());
 			}
 			if (withTimeInMs > 0 || withTimeInMs == -2)
 			{
-				listToFill.add(new pritatix.lang.StringBuilder("  Data manager statistics: ").append(getDataManagerEventsRuntime())
+				listToFill.add(new java.lang.StringBuilder("  Data manager statistics: ").append(getDataManagerEventsRuntime())
 					.append(" ms")
 					.ToString());
 			}

@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 	/// spent in direct children, gathered fragment by fragment at each flush.
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[]{
-		"dramevel.ip.bi.base.application.statistic.IStatisticEventBase", "bali.lang.Comparable"})]
-	public class StatisticEvent : global::pritatix.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticEventBase, dramevel.ip.bi.@base.application.statistic.IStatisticEvent, global::pritatix.lang.Comparable, System.IComparable
+		"dramevel.ip.bi.base.application.statistic.IStatisticEventBase", "java.lang.Comparable"})]
+	public class StatisticEvent : global::java.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticEventBase, dramevel.ip.bi.@base.application.statistic.IStatisticEvent, global::java.lang.Comparable, System.IComparable
 	{
 		private bool completed = false;
 		
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 				return this.end - this.start;
 			}
 
-			return pritatix.lang.System2.nanoTime() / 1000000L - this.start;
+			return java.lang.System2.nanoTime() / 1000000L - this.start;
 		}
 		
 		public virtual long getNetRuntime()
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 			this.eventNumber = 0;
 			// nanoTime divided by 1000000 gives milliseconds; the value only makes sense as a
 			// difference, never as a wall clock time.
-			this.start = pritatix.lang.System2.nanoTime() / 1000000L;
+			this.start = java.lang.System2.nanoTime() / 1000000L;
 			this.step = (dramevel.ip.bi.@base.application.statistic.IStatisticApplicationStep)step;
 			this.parent = (dramevel.ip.bi.@base.application.statistic.IStatisticEventBase)(object)parentEvent;
 			this.eventType = (dramevel.ip.bi.@base.application.statistic.StatisticEventType)eventType;
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void endEvent()
 		{
-			this.end = pritatix.lang.System2.nanoTime() / 1000000L;
+			this.end = java.lang.System2.nanoTime() / 1000000L;
 			// Only the time since the last flush counts here; earlier fragments are already in
 			// totalNet.
 			long diff = this.end - this.lastFlush;
@@ -183,13 +183,13 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(new byte[] {160, 99, 127, 0, 159, 101, 114, 119, 126, 151, 108, 108, 151, 108, 113, 156, 123, 156, 113, 159, 7})]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			if (global::pritatix.lang.String.instancehelper_equals((string)this.getEventType().getHandleType().getName(), (object)"BRFC"))
+			if (global::java.lang.String.instancehelper_equals((string)this.getEventType().getHandleType().getName(), (object)"BRFC"))
 			{
-				return new pritatix.lang.StringBuilder((string)(object)global::pritatix.lang.String.valueOf((long)this.getGrossRuntime())).append((string)" ms: RFC ").append(this.handle == null ? (string)" " : (string)new pritatix.lang.StringBuilder((string)(object)global::pritatix.lang.String.valueOf((object)(string)this.handle.getObjectName())).append((string)" ").ToString()).append((string)"(").append(this.getEventType().getEventId()).append((string)")").ToString();
+				return new java.lang.StringBuilder((string)(object)global::java.lang.String.valueOf((long)this.getGrossRuntime())).append((string)" ms: RFC ").append(this.handle == null ? (string)" " : (string)new java.lang.StringBuilder((string)(object)global::java.lang.String.valueOf((object)(string)this.handle.getObjectName())).append((string)" ").ToString()).append((string)"(").append(this.getEventType().getEventId()).append((string)")").ToString();
 			}
 			else
 			{
@@ -233,9 +233,9 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 		public virtual string toStringReverted(int withTimeInMs)
 		{
 			string txt;
-			if (global::pritatix.lang.String.instancehelper_equals((string)this.getEventType().getHandleType().getName(), (object)"BRFC"))
+			if (global::java.lang.String.instancehelper_equals((string)this.getEventType().getHandleType().getName(), (object)"BRFC"))
 			{
-				txt = (string)new pritatix.lang.StringBuilder((string)"RFC ").append(this.getStatisticHandle() == null ? (string)"" : (string)this.getStatisticHandle().getObjectName()).append((string)" (").append(this.getEventType().getEventId()).append((string)")").ToString();
+				txt = (string)new java.lang.StringBuilder((string)"RFC ").append(this.getStatisticHandle() == null ? (string)"" : (string)this.getStatisticHandle().getObjectName()).append((string)" (").append(this.getEventType().getEventId()).append((string)")").ToString();
 				// A positive value is a threshold in ms, and -2 also enables the time output; any
 				// other value omits the time.
 				if (withTimeInMs > 0 || withTimeInMs == -2)
@@ -244,7 +244,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 					// shown.
 					if (this.getGrossRuntime() > withTimeInMs)
 					{
-						txt = (string)new pritatix.lang.StringBuilder((string)(object)global::pritatix.lang.String.valueOf((object)txt)).append((string)": ").append(this.getGrossRuntime()).append((string)" ms").ToString();
+						txt = (string)new java.lang.StringBuilder((string)(object)global::java.lang.String.valueOf((object)txt)).append((string)": ").append(this.getGrossRuntime()).append((string)" ms").ToString();
 					}
 				}
 
@@ -265,15 +265,15 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 					// ms" is cut at the first colon so the time is not shown.
 					if (withTimeInMs <= 0 && withTimeInMs != -2)
 					{
-						pritatix.lang.CharSequence msSequence;
+						java.lang.CharSequence msSequence;
 						msSequence.__ref = "ms";
-						if (global::pritatix.lang.String.instancehelper_contains((string)(object)objectName, msSequence))
+						if (global::java.lang.String.instancehelper_contains((string)(object)objectName, msSequence))
 						{
-							pritatix.lang.CharSequence colonSequence;
+							java.lang.CharSequence colonSequence;
 							colonSequence.__ref = ":";
-							if (global::pritatix.lang.String.instancehelper_contains((string)(object)objectName, colonSequence))
+							if (global::java.lang.String.instancehelper_contains((string)(object)objectName, colonSequence))
 							{
-								objectName = global::pritatix.lang.String.instancehelper_substring((string)(object)objectName, 0, global::pritatix.lang.String.instancehelper_indexOf((string)(object)objectName, (string)":"));
+								objectName = global::java.lang.String.instancehelper_substring((string)(object)objectName, 0, global::java.lang.String.instancehelper_indexOf((string)(object)objectName, (string)":"));
 							}
 						}
 					}

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl {
     /// Type and number are read from the key, which is fixed at construction; only the object name
     /// can change afterwards.
     /// </summary>
-    public class StatisticHandle : pritatix.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticHandle {
+    public class StatisticHandle : java.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticHandle {
         private readonly StatisticHandleKey key;
         private string name;
 

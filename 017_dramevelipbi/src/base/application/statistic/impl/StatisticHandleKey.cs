@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 /**
  * Internal StatisticHandleKey
  */
-public class StatisticHandleKey: pritatix.lang.Object
+public class StatisticHandleKey: java.lang.Object
 {
     // internal interface
     internal StatisticHandleType type;

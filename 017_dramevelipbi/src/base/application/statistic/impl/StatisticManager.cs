@@ -4,9 +4,9 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
 {
     using dramevel.ip.bi.util.builder.bi;
     using ikvm.@internal;
-    using pritatix.lang;
-    using pritatix.util;
-    using pritatix;
+    using java.lang;
+    using java.util;
+    using java;
     using dramevel.ip.bi.@base.service.logging;
     using dramevel.ip.bi.@base.service.session;
     using dramevel.ip.bi.@base.application.service;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
     /// </summary>
     [IKVM.Attributes.Implements(new string[] {
         "dramevel.ip.bi.base.application.statistic.IStatisticManagerBase"})]
-    public sealed class StatisticManager : pritatix.lang.Object, IStatisticManagerBase, IStatisticManager
+    public sealed class StatisticManager : java.lang.Object, IStatisticManagerBase, IStatisticManager
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
         public static void gfb()
@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.@base.application.statistic.impl
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         [IKVM.Attributes.LineNumberTable(new byte[] { 160, 191, 134, 112, 102, 119, 119, 127, 7, 108, 130, 101, 109, 102, 159, 3, 120, 226, 58, 232, 72 })]
         public override string ToString()
         {

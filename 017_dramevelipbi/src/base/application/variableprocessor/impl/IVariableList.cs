@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.@base.service.session;
 namespace dramevel.ip.bi.@base.application.variableprocessor.impl {

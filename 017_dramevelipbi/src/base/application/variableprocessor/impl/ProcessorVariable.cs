@@ -1,7 +1,7 @@
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variables;
@@ -532,7 +532,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl
 
 		/// <exception cref="BrimeVexException"></exception>
 		/// <exception cref="ApplicationProgramErrorException"></exception>
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return getDisplayString();

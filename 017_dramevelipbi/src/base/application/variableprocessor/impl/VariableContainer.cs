@@ -35,17 +35,17 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         private static BILogger logger;
     
-        private static global::pritatix.lang.reflect.Method GET_VARIABLE_METHOD;
+        private static global::java.lang.reflect.Method GET_VARIABLE_METHOD;
     
         private EventListenerHelper eventListenerHelper;
     
         private IEventSourceHelperBase eventSourceHelper;
     
         [Signature("Ljava/util/List<Ljava/lang/Object;>;")]
-        private global::pritatix.util.List variablesFillInOrder;
+        private global::java.util.List variablesFillInOrder;
     
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IExternalVariableContainer;>;")]
-        private global::pritatix.util.List externalContainers;
+        private global::java.util.List externalContainers;
     
         private IVariableList variables;
     
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         private IVariableList stateVariables;
     
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IExternalVariableContainer;>;")]
-        private global::pritatix.util.List unmodifiableExternalContainers;
+        private global::java.util.List unmodifiableExternalContainers;
     
         private IVariableRequestor specificVariantCatalogForRequestor;
     
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         private bool inSubmitOperation;
     
         [Signature("Ljava/util/List<Ljava/lang/Object;>;")]
-        private global::pritatix.util.List unmodifiableVariablesFillInOrder;
+        private global::java.util.List unmodifiableVariablesFillInOrder;
     
         private IVariantCatalogService variantCatalogService;
     
@@ -108,11 +108,11 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             }
             // When merging is on, an existing merged variable may absorb the new one. If it does,
             // the variable gets no entry of its own in any list, no listener and no setup event.
-            if (merge && ((global::pritatix.util.List)variables).size() > 0) {
+            if (merge && ((global::java.util.List)variables).size() > 0) {
                 int i = 0;
-                int size = ((global::pritatix.util.List)variables).size();
+                int size = ((global::java.util.List)variables).size();
                 while (i < size) {
-                    IProcessorVariableBaseInt existing = (IProcessorVariableBaseInt)((global::pritatix.util.List)variables).get(i);
+                    IProcessorVariableBaseInt existing = (IProcessorVariableBaseInt)((global::java.util.List)variables).get(i);
                     // The first existing variable that accepts the new one wins, so the earlier
                     // fill-in order decides which entry a variable merges into.
                     if (existing.add(variable)) {
@@ -122,16 +122,16 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                 }
             }
             IProcessorVariableBaseInt processorVariable = ProcessorVariable.createProcessorVariable(this, variable);
-            ((global::pritatix.util.List)variables).add((object)processorVariable);
+            ((global::java.util.List)variables).add((object)processorVariable);
             ISessionAnchor sessionAnchor = getSessionAnchor();
             // The container listens to each flat entry so that value changes reach onEvent and
             // mark checks and submission as stale.
             processorVariable.registerEventListener(IVariableProcessor.VARIABLE_CHANGE, this);
             if (variable.isInputEnabled()) {
-                ((global::pritatix.util.List)inputVariables).add((object)processorVariable);
+                ((global::java.util.List)inputVariables).add((object)processorVariable);
             }
             if (processorVariable.isStateVariable()) {
-                ((global::pritatix.util.List)stateVariables).add((object)processorVariable);
+                ((global::java.util.List)stateVariables).add((object)processorVariable);
             }
             // A new flat entry invalidates earlier check results and the changed-values flag,
             // because the new variable has not been checked yet.
@@ -153,22 +153,22 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             // Listeners on the old flat entries are removed before the lists are dropped.
             // Otherwise each rebuild would leave stale registrations, and events would arrive more
             // than once.
-            global::pritatix.util.Iterator iterator = ((global::pritatix.util.List)variables).iterator();
+            global::java.util.Iterator iterator = ((global::java.util.List)variables).iterator();
             while (iterator.hasNext()) {
                 IProcessorVariableBase processorVariable = (IProcessorVariableBase)iterator.next();
                 processorVariable.unregisterEventListener(IVariableProcessor.VARIABLE_CHANGE, this);
             }
-            ((global::pritatix.util.List)variables).clear();
+            ((global::java.util.List)variables).clear();
             // The maximum priority is reset here because addVariableNoFillOrder only ever raises
             // it.
             maxProcessingPriority = 0;
-            ((global::pritatix.util.List)inputVariables).clear();
-            ((global::pritatix.util.List)stateVariables).clear();
+            ((global::java.util.List)inputVariables).clear();
+            ((global::java.util.List)stateVariables).clear();
             checkOk = false;
             changedValues = false;
             // Entries are re-added in their original fill-in order. With merging on, that order
             // decides which entry absorbs later duplicates.
-            global::pritatix.util.Iterator iterator1 = variablesFillInOrder.iterator();
+            global::java.util.Iterator iterator1 = variablesFillInOrder.iterator();
             while (iterator1.hasNext()) {
                 object component = iterator1.next();
                 if (component is IVariableProcessor) {
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                 return true;
             }
             checkOk = true;
-            global::pritatix.util.Iterator iterator = variablesFillInOrder.iterator();
+            global::java.util.Iterator iterator = variablesFillInOrder.iterator();
             // With noMessages set, the loop stops at the first failure. Without it, the loop goes
             // on so every component can report its own messages.
             while (iterator.hasNext() && (checkOk || !noMessages)) {
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         private void addVariableProcessorNoFillOrder(IVariableProcessor processor) {
             // Nested processors are flattened. Each of their variables goes through the same merge
             // logic as a directly added variable.
-            global::pritatix.util.List processorVariables = processor.getVariables();
+            global::java.util.List processorVariables = processor.getVariables();
             int i = 0;
             int size = processorVariables.size();
             while (i < size) {
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             // Processors count as equal when they share a root processor, so a second wrapper
             // around the same tree is treated as already present.
             if (@object is IVariableProcessor) {
-                global::pritatix.util.Iterator iterator = variablesFillInOrder.iterator();
+                global::java.util.Iterator iterator = variablesFillInOrder.iterator();
                 IVariableProcessor rootVariableProcessor = ((IVariableProcessor)@object).getRootVariableProcessor();
                 while (iterator.hasNext()) {
                     object component = iterator.next();
@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         public bool containsDeep(object @object) {
             bool found = contains(@object);
             if (!found) {
-                global::pritatix.util.Iterator iterator = variablesFillInOrder.iterator();
+                global::java.util.Iterator iterator = variablesFillInOrder.iterator();
                 while (iterator.hasNext() && found == false) {
                     object component = iterator.next();
                     if (component is IVariableContainer) {
@@ -314,7 +314,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             if (!submitted) {
                 return false;
             }
-            global::pritatix.util.Iterator iterator = variablesFillInOrder.iterator();
+            global::java.util.Iterator iterator = variablesFillInOrder.iterator();
             while (iterator.hasNext() && submitted) {
                 object component = iterator.next();
                 if (component is IVariableProcessor) {
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                 // The flag is set before the children are submitted, so components that query
                 // isSubmitted during the BEFORE or child callbacks already see true.
                 submitted = true;
-                global::pritatix.util.Iterator iterator = variablesFillInOrder.iterator();
+                global::java.util.Iterator iterator = variablesFillInOrder.iterator();
                 while (iterator.hasNext()) {
                     object component = iterator.next();
                     if (component is IVariableProcessor) {
@@ -387,7 +387,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IProcessorVariable;>;" +
             "")]
-        public global::pritatix.util.List getInputVariables() {
+        public global::java.util.List getInputVariables() {
             // Callers get read-only views, so the lists can only change through add and remove and
             // the rebuild.
             setupVariables();
@@ -397,7 +397,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IProcessorVariable;>;" +
             "")]
-        public global::pritatix.util.List getVariables() {
+        public global::java.util.List getVariables() {
             setupVariables();
             return variables.getUnmodifiableList();
         }
@@ -405,11 +405,11 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/base/service/xml/IDomWriter;JLjava/util/Collection<+Lcom/sap/ip/bi/" +
             "base/application/variables/IVariable;>;)V")]
-        public void writeStateIntoDom(IDomWriter domWriter, long mode, global::pritatix.util.Collection ignoreVariables) {
+        public void writeStateIntoDom(IDomWriter domWriter, long mode, global::java.util.Collection ignoreVariables) {
             // The current variant is saved and put back at the end in case variables raise change
             // events while they write their state.
             IVariant variant = lastVariant;
-            global::pritatix.util.List variables = getVariables();
+            global::java.util.List variables = getVariables();
             // remaining counts the variables not yet written, so the passes can stop once all of
             // them are done. Example: priorities 0, 2 and 2 give pass 0 one write (2 left), pass 1
             // no write, and pass 2 two writes (0 left), which ends the loop. Ignored variables
@@ -455,7 +455,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             // synchronizes.
             raiseEvent(IVariableRequestorBase.VARIABLES_SYNCHRONIZE_STATE_VARIABLES);
             if (logger.isDebugEnabled()) {
-                logger.logData(new global::pritatix.lang.StringBuilder("#9 DIA-VA - State Variables are: ").append((object)variablesFillInOrder).ToString());
+                logger.logData(new global::java.lang.StringBuilder("#9 DIA-VA - State Variables are: ").append((object)variablesFillInOrder).ToString());
             }
             // The index loop reads size() again on every pass, so components added during
             // synchronization are processed too.
@@ -476,7 +476,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                 return false;
             }
             IVariableContainerServiceDescription serviceDescription = (IVariableContainerServiceDescription)getServiceDescription();
-            global::pritatix.util.List variableRequestors = getVariableRequestors();
+            global::java.util.List variableRequestors = getVariableRequestors();
             // The requestor scan runs only once per change of the processor set, and only when the
             // service description allows requestor-specific catalogs.
             if (serviceDescription.supportsSpecificVariantCatalog() && variableRequestors.size() > 0 && !specificVariantCatalogForRequestorChecked && specificVariantCatalogForRequestor == null) {
@@ -523,7 +523,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             // Both variant accessors throw when variants are unsupported, so callers must check
             // supportsVariants first.
             if (!supportsVariants()) {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             return variantCatalogService;
         }
@@ -537,7 +537,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             if (variant != null) {
                 string variantXml = variant.getVariantXml();
                 if (logger.isDebugEnabled()) {
-                    logger.logData(new global::pritatix.lang.StringBuilder("#8 DIA-VA - Variant XML retrieved is: ").append(variantXml).ToString());
+                    logger.logData(new global::java.lang.StringBuilder("#8 DIA-VA - Variant XML retrieved is: ").append(variantXml).ToString());
                 }
                 // Empty or missing XML is treated as a deleted variant. A warning is shown, the
                 // variant is deleted, and false is returned.
@@ -554,7 +554,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                         ((IMessageProducer)getMessageManagerBase()).addMessage(Level.WARNING, typeof(dramevel.ip.bi.@base.application.message.impl.MessageManager), "EmptyMessage", new object[] { emptymessage });
                     }
                     else {
-                        ((IMessageProducer)getMessageManagerBase()).addMessage(Level.WARNING, typeof(dramevel.ip.bi.@base.application.message.impl.MessageManager), "EmptyMessage", new object[] { new global::pritatix.lang.StringBuilder("Variant \"").append(variant.getText()).append("\" is deleted").ToString() });
+                        ((IMessageProducer)getMessageManagerBase()).addMessage(Level.WARNING, typeof(dramevel.ip.bi.@base.application.message.impl.MessageManager), "EmptyMessage", new object[] { new global::java.lang.StringBuilder("Variant \"").append(variant.getText()).append("\" is deleted").ToString() });
                     }
                     variant.delete();
                 }
@@ -571,14 +571,14 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             // A platform exception raised while the flat list is read is reported as having no
             // input variables instead of being passed on.
             try {
-                if (((global::pritatix.util.List)inputVariables).size() > 0) {
+                if (((global::java.util.List)inputVariables).size() > 0) {
                     return true;
                 }
                 return false;
             }
             catch (Exception caught) {
-                global::pritatix.lang.Exception exception;
-                if ((exception = caught as global::pritatix.lang.Exception) != null) {
+                global::java.lang.Exception exception;
+                if ((exception = caught as global::java.lang.Exception) != null) {
                     return false;
                 }
                 throw;
@@ -588,9 +588,9 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IVariableReque" +
             "stor;>;")]
-        public global::pritatix.util.List getVariableRequestors() {
-            global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
-            global::pritatix.util.HashSet hashSet = new global::pritatix.util.HashSet();
+        public global::java.util.List getVariableRequestors() {
+            global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
+            global::java.util.HashSet hashSet = new global::java.util.HashSet();
             int i = 0;
             int size = variablesFillInOrder.size();
             while (i < size) {
@@ -677,12 +677,12 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                 // When the lookup fails, the platform exception is only printed and
                 // GET_VARIABLE_METHOD stays null. Other exceptions still abort type
                 // initialization.
-                GET_VARIABLE_METHOD = ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariableProcessor).TypeHandle).getMethod("getVariable", new global::pritatix.lang.Class[] {
-                            typeof(global::pritatix.lang.String)});
+                GET_VARIABLE_METHOD = ikvm.runtime.Util.getClassFromTypeHandle(typeof(IVariableProcessor).TypeHandle).getMethod("getVariable", new global::java.lang.Class[] {
+                            typeof(global::java.lang.String)});
             }
             catch (Exception caught) {
-                global::pritatix.lang.Exception exception;
-                if ((exception = caught as global::pritatix.lang.Exception) != null) {
+                global::java.lang.Exception exception;
+                if ((exception = caught as global::java.lang.Exception) != null) {
                     exception.printStackTrace();
                 }
                 else {
@@ -706,8 +706,8 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             eventSourceHelper = EventSourceHelperStandalone.createEventSourceHelper(getSessionAnchor(), this);
             dramevel.ip.bi.@base.service.objectfactory.IObjectFactory iObjectFactory = dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance();
             ISessionAnchor sessionAnchor = getSessionAnchor();
-            variablesFillInOrder = (global::pritatix.util.List)iObjectFactory.instantiateObject(sessionAnchor, typeof(global::pritatix.util.ArrayList));
-            externalContainers = (global::pritatix.util.List)iObjectFactory.instantiateObject(sessionAnchor, typeof(global::pritatix.util.ArrayList));
+            variablesFillInOrder = (global::java.util.List)iObjectFactory.instantiateObject(sessionAnchor, typeof(global::java.util.ArrayList));
+            externalContainers = (global::java.util.List)iObjectFactory.instantiateObject(sessionAnchor, typeof(global::java.util.ArrayList));
             variables = (IVariableList)iObjectFactory.instantiateObject(sessionAnchor, typeof(VariableList));
             variables.setup(sessionAnchor);
             inputVariables = (IVariableList)iObjectFactory.instantiateObject(sessionAnchor, typeof(VariableList));
@@ -715,7 +715,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             stateVariables = (IVariableList)iObjectFactory.instantiateObject(sessionAnchor, typeof(VariableList));
             stateVariables.setup(sessionAnchor);
             // This view tracks externalContainers live, so later adds and removes show through it.
-            unmodifiableExternalContainers = global::pritatix.util.Collections.unmodifiableList(externalContainers);
+            unmodifiableExternalContainers = global::java.util.Collections.unmodifiableList(externalContainers);
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -768,7 +768,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setMergeVariables(bool merge) {
             if (getMergeVariables() != merge) {
-                global::pritatix.util.Iterator iterator = externalContainers.iterator();
+                global::java.util.Iterator iterator = externalContainers.iterator();
                 while (iterator.hasNext()) {
                     IExternalVariableContainer container = (IExternalVariableContainer)iterator.next();
                     container.setMergeVariables(merge);
@@ -805,12 +805,12 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
     
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<*>;")]
-        public global::pritatix.util.List getComponents() {
+        public global::java.util.List getComponents() {
             setupVariables();
             if (unmodifiableVariablesFillInOrder == null) {
                 // The view is created once and reused. It reflects later changes to
                 // variablesFillInOrder.
-                unmodifiableVariablesFillInOrder = global::pritatix.util.Collections.unmodifiableList(variablesFillInOrder);
+                unmodifiableVariablesFillInOrder = global::java.util.Collections.unmodifiableList(variablesFillInOrder);
             }
             return unmodifiableVariablesFillInOrder;
         }
@@ -907,13 +907,13 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
     
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IExternalVari" +
             "ableContainer;>;")]
-        public global::pritatix.util.List getExternalVariableContainers() {
+        public global::java.util.List getExternalVariableContainers() {
             return unmodifiableExternalContainers;
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IExternalVariableContainer getExternalVariableContainer(string systemAlias) {
-            global::pritatix.util.Iterator iterator = unmodifiableExternalContainers.iterator();
+            global::java.util.Iterator iterator = unmodifiableExternalContainers.iterator();
             while (iterator.hasNext()) {
                 IExternalVariableContainer container = (IExternalVariableContainer)iterator.next();
                 if (container.getSystemAlias().Equals((object)systemAlias)) {
@@ -941,7 +941,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             if (domReader.hasChildren()) {
                 setupVariables();
                 domReader.firstChild();
-                global::pritatix.util.List list = null;
+                global::java.util.List list = null;
                 int count = 0;
                 // -1 marks that no priority group has been seen yet, so the first node never
                 // triggers a check.
@@ -1010,7 +1010,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void writeStateIntoDom(IDomWriter domWriter, long mode) {
             // An empty ignore list means every variable is written, subject only to the mode bits.
-            writeStateIntoDom(domWriter, mode, (global::pritatix.util.Collection)global::pritatix.util.Collections.EMPTY_LIST);
+            writeStateIntoDom(domWriter, mode, (global::java.util.Collection)global::java.util.Collections.EMPTY_LIST);
         }
     
         public bool hasChangedValues() {
@@ -1026,7 +1026,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void getStateXml(global::pritatix.io.OutputStream outputStream, long mode) {
+        public void getStateXml(global::java.io.OutputStream outputStream, long mode) {
             if (serializerHelper == null) {
                 serializerHelper = new StateSerializerHelper(this, "VARIABLES");
             }
@@ -1042,7 +1042,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void setStateByXml(global::pritatix.io.InputStream inputStream) {
+        public void setStateByXml(global::java.io.InputStream inputStream) {
             if (serializerHelper == null) {
                 serializerHelper = new StateSerializerHelper(this, "VARIABLES");
             }
@@ -1092,7 +1092,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                             // Entries without a VARIABLE name are skipped. An empty default keeps
                             // null out of the length check.
                             if ((value1 = childList.getValueWithDefault("VARIABLE", "")).Length > 0) {
-                                global::pritatix.util.List variables = getVariables();
+                                global::java.util.List variables = getVariables();
                                 int i = 0;
                                 int size = variables.size();
                                 while (i < size) {
@@ -1121,7 +1121,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             // Every external container must support the type. With no external containers the
             // answer is true.
             bool result = true;
-            global::pritatix.util.Iterator iterator = externalContainers.iterator();
+            global::java.util.Iterator iterator = externalContainers.iterator();
             while (iterator.hasNext()) {
                 IExternalVariableContainer container = (IExternalVariableContainer)iterator.next();
                 bool previous = result;
@@ -1134,7 +1134,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public IVariant getCurrentVariant() {
             if (!supportsVariants()) {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             return lastVariant;
         }
@@ -1142,7 +1142,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void setCurrentVariant(IVariant variant) {
             if (!supportsVariants()) {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             lastVariant = variant;
         }
@@ -1153,7 +1153,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                 return true;
             }
             bool succeeded = true;
-            global::pritatix.util.Iterator iterator = variablesFillInOrder.iterator();
+            global::java.util.Iterator iterator = variablesFillInOrder.iterator();
             try {
                 // With noMessages set, the loop stops after the first failure. Otherwise every
                 // failing component gets its sample value.
@@ -1169,7 +1169,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                     }
                 }
             }
-            catch (global::pritatix.lang.UnsupportedOperationException) {
+            catch (global::java.lang.UnsupportedOperationException) {
                 succeeded = false;
             }
             if (succeeded) {
@@ -1183,7 +1183,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool hasStateVariables() {
             setupVariables();
-            if (((global::pritatix.util.List)stateVariables).size() > 0) {
+            if (((global::java.util.List)stateVariables).size() > 0) {
                 return true;
             }
             return false;
@@ -1192,7 +1192,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IProcessorVar" +
             "iable;>;")]
-        public global::pritatix.util.List getStateVariables() {
+        public global::java.util.List getStateVariables() {
             setupVariables();
             return stateVariables.getUnmodifiableList();
         }
@@ -1207,7 +1207,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             // newlines. The builder comes from a pool and must be released, which
             // resolveAndRelease does.
             BiStringBuilder builder = BiStringBuilderFactory.getNextAvailable(typeof(VariableContainer));
-            global::pritatix.util.List variables = getVariables();
+            global::java.util.List variables = getVariables();
             bool first = true;
             int i = 0;
             int size = variables.size();
@@ -1227,7 +1227,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                 i++;
             }
             if (logger.isDebugEnabled()) {
-                logger.logData(new global::pritatix.lang.StringBuilder("#10 DIA-VA - Display strings (Texts) of all the Variables are: ").append((object)builder).ToString());
+                logger.logData(new global::java.lang.StringBuilder("#10 DIA-VA - Display strings (Texts) of all the Variables are: ").append((object)builder).ToString());
             }
             if (logger.isInfoEnabled()) {
                 logger.logExit("# DIA-VA - VariableContainer->getDisplayString");
@@ -1238,26 +1238,26 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Ljava/lang/String;)Ljava/util/List<Lcom/sap/ip/bi/base/application/variablepro" +
             "cessor/IProcessorVariable;>;")]
-        public global::pritatix.util.List getVariablesByTechnicalName(string name) {
+        public global::java.util.List getVariablesByTechnicalName(string name) {
             // A null or empty name returns an empty list without rebuilding the flat lists.
             if (name == null || name.Length == 0) {
-                return global::pritatix.util.Collections.emptyList();
+                return global::java.util.Collections.emptyList();
             }
             setupVariables();
-            global::pritatix.util.ArrayList arrayList = null;
-            int count = ((global::pritatix.util.List)variables).size();
+            global::java.util.ArrayList arrayList = null;
+            int count = ((global::java.util.List)variables).size();
             for (int i = 0; i < count; i++) {
-                IProcessorVariable variable = (IProcessorVariable)((global::pritatix.util.List)variables).get(i);
+                IProcessorVariable variable = (IProcessorVariable)((global::java.util.List)variables).get(i);
                 if (name.Equals(variable.getTechnicalName())) {
                     if (arrayList == null) {
                         // The list is created only when there is a match. Duplicate technical
                         // names are expected but few, hence the small capacity.
-                        arrayList = new global::pritatix.util.ArrayList(3);
+                        arrayList = new global::java.util.ArrayList(3);
                     }
                     arrayList.add((object)variable);
                 }
             }
-            return arrayList == null ? global::pritatix.util.Collections.emptyList() : (global::pritatix.util.List)arrayList;
+            return arrayList == null ? global::java.util.Collections.emptyList() : (global::java.util.List)arrayList;
         }
     
         public string getName() {
@@ -1267,18 +1267,18 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/base/application/variableprocessor/IVariableRequestor;)Ljava/uti" +
             "l/List<Lcom/sap/ip/bi/base/application/variableprocessor/IProcessorVariable;>;")]
-        public global::pritatix.util.List getVariables(IVariableRequestor requestor) {
-            global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
+        public global::java.util.List getVariables(IVariableRequestor requestor) {
+            global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
             // The result list is allocated before the null check, but nothing is returned on a
             // null requestor because the exception is thrown.
             if (requestor == null) {
-                throw new global::pritatix.lang.IllegalArgumentException("Requestor must not be null");
+                throw new global::java.lang.IllegalArgumentException("Requestor must not be null");
             }
-            global::pritatix.util.List variables = getVariables();
-            global::pritatix.util.Iterator iterator = variables.iterator();
+            global::java.util.List variables = getVariables();
+            global::java.util.Iterator iterator = variables.iterator();
             while (iterator.hasNext()) {
                 IProcessorVariable variable = (IProcessorVariable)iterator.next();
-                global::pritatix.util.List baseRequestors = variable.getBaseRequestors();
+                global::java.util.List baseRequestors = variable.getBaseRequestors();
                 // A variable belongs to the requestor when the requestor is among its base
                 // requestors. Merged variables can therefore belong to several requestors.
                 if (baseRequestors.contains((object)requestor)) {
@@ -1291,10 +1291,10 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IProcessorVar" +
             "iable;>;")]
-        public global::pritatix.util.List getMergedVariables() {
-            global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
-            global::pritatix.util.List variables = getVariables();
-            global::pritatix.util.Iterator iterator = variables.iterator();
+        public global::java.util.List getMergedVariables() {
+            global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
+            global::java.util.List variables = getVariables();
+            global::java.util.Iterator iterator = variables.iterator();
             while (iterator.hasNext()) {
                 IProcessorVariable variable = (IProcessorVariable)iterator.next();
                 // Only entries that are fully merged are returned. Other merge states are left

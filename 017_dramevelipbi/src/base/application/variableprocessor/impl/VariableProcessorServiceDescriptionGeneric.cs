@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.@base.application.variableprocessor.variants;

@@ -40,23 +40,23 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants {
         bool save();
         
         // Saves only the given variables. The signature attribute keeps the generic element type,
-        // which the bali collection type does not carry.
+        // which the java collection type does not carry.
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/Collection" +
             "<+Lcom/sap/ip/bi/base/application/variables/IVariable;>;)Z")]
-        bool save(global::pritatix.util.Collection c);
+        bool save(global::java.util.Collection c);
         
         // The map is keyed by string and holds one variable processor per key. The same shape is
         // used by apply.
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/" +
             "variableprocessor/IVariableProcessor;>;)Z")]
-        bool save(global::pritatix.util.Map m);
+        bool save(global::java.util.Map m);
         
         // Combines both inputs: the per-key processors and the subset of variables to store.
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/" +
             "variableprocessor/IVariableProcessor;>;Ljava/util/Collect" +
             "ion<+Lcom/sap/ip/bi/base/application/variables/IVariable;>;)" +
             "Z")]
-        bool save(global::pritatix.util.Map m, global::pritatix.util.Collection c);
+        bool save(global::java.util.Map m, global::java.util.Collection c);
         
         // The single string is the only input here, so the preset is saved from that value alone.
         bool save(string s);
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants {
         // not applied.
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/" +
             "variableprocessor/IVariableProcessor;>;)Z")]
-        bool apply(global::pritatix.util.Map m);
+        bool apply(global::java.util.Map m);
         
         // After a successful delete, isDeleted lets holders of this instance detect that it is
         // stale.

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 namespace dramevel.ip.bi.@base.application.variableprocessor.variants
 {
     /// <summary>
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants
         internal static VariantContextType aoDocumentMerged; 
         internal static VariantContextType aoDocumentUnmerged; 
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/application/variableprocessor/variants/VariantContextType;>;")]
-        private static global::pritatix.util.Map instances;
+        private static global::java.util.Map instances;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string code;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -40,8 +40,8 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants
             {
               // A TreeMap keeps the keys sorted by name, so getAllConstants returns entries in
               // alphabetical order, not declaration order.
-              global::pritatix.util.Map treeMap = (global::pritatix.util.Map) new global::pritatix.util.TreeMap();
-              VariantContextType.instances = (pritatix.util.Map) treeMap;
+              global::java.util.Map treeMap = (global::java.util.Map) new global::java.util.TreeMap();
+              VariantContextType.instances = (java.util.Map) treeMap;
           }
           // Registration is keyed by constant name, so a second instance with the same name
           // replaces the first in the lookup while the earlier object stays valid. Any subclass or

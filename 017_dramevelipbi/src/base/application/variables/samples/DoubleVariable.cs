@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.exceptions;
@@ -265,7 +265,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 		public override bool readStateFromDom(IDomReader domReader, bool defaultState)
 		{
 			// "NULL" is the marker that writeStateIntoDomContent writes for an empty variable.
-			if (pritatix.lang.String.instancehelper_equals("NULL", domReader.getAttributeString("value")))
+			if (java.lang.String.instancehelper_equals("NULL", domReader.getAttributeString("value")))
 			{
 				this.setNullValue();
 				return true;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.variableprocessor;
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 			// Callers have to check hasNullValue first, since a null variable throws here.
 			if (nullValue)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Variable has null value"));
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Variable has null value"));
 			}
 			return value;
 		}
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 		{
 			// "NULL" is the marker that writeStateIntoDomContent writes for a null variable; the
 			// two must stay in step.
-			if (pritatix.lang.String.instancehelper_equals("NULL", domReader.getAttributeString("value")))
+			if (java.lang.String.instancehelper_equals("NULL", domReader.getAttributeString("value")))
 			{
 				setNullValue();
 				return true;
@@ -163,7 +163,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 		public override bool setInputString(string string0)
 		{
 			// Null or empty input clears the variable and counts as accepted.
-			if (string0 == null || pritatix.lang.String.instancehelper_length(string0) == 0)
+			if (string0 == null || java.lang.String.instancehelper_length(string0) == 0)
 			{
 				setNullValue();
 				return true;
@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 		{
 			// Empty input is valid here, in line with setInputString treating it as a request to
 			// clear.
-			if (string0 == null || pritatix.lang.String.instancehelper_length(string0) == 0)
+			if (string0 == null || java.lang.String.instancehelper_length(string0) == 0)
 			{
 				return true;
 			}
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 			// An incompatible variable is a programming error and throws, naming the other
 			// variable's type.
 			dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException.cvh();
-			throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new pritatix.lang.StringBuilder().append("Incompatible variables: ").append(((dramevel.ip.bi.@base.constants.Constant)referenceVariable.getVariableType()).ToString()).ToString()));
+			throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new java.lang.StringBuilder().append("Incompatible variables: ").append(((dramevel.ip.bi.@base.constants.Constant)referenceVariable.getVariableType()).ToString()).ToString()));
 		}
 
 		[LineNumberTable(new byte[] { 160, 94, 107, 144, 113 })]

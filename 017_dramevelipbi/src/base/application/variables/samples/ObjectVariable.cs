@@ -6,8 +6,8 @@ using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.exceptions;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 
 namespace dramevel.ip.bi.@base.application.variables.samples

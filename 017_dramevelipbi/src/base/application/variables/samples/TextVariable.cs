@@ -41,8 +41,8 @@ namespace dramevel.ip.bi.@base.application.variables.samples {
         public virtual void setValue(string text) {
             // A null text throws here when the length is read, so callers must pass a non-null
             // string.
-            if (global::pritatix.lang.String.instancehelper_length(text) <= this.maxLength) {
-                if (this.text == null || !global::pritatix.lang.String.instancehelper_equals(this.text, text)) {
+            if (global::java.lang.String.instancehelper_length(text) <= this.maxLength) {
+                if (this.text == null || !global::java.lang.String.instancehelper_equals(this.text, text)) {
                     this.text = text;
                     this.raiseChanged();
                 }
@@ -50,10 +50,10 @@ namespace dramevel.ip.bi.@base.application.variables.samples {
             else {
                 // Longer input is cut, not rejected: with maxLength 5, "ABCDEFG" is stored as
                 // "ABCDE".
-                string truncatedText = global::pritatix.lang.String.instancehelper_substring(text, 0, this.maxLength);
+                string truncatedText = global::java.lang.String.instancehelper_substring(text, 0, this.maxLength);
                 // Change is raised only when the stored text really differs, so setting the same
                 // value twice fires one event.
-                if (this.text == null || !global::pritatix.lang.String.instancehelper_equals(this.text, truncatedText)) {
+                if (this.text == null || !global::java.lang.String.instancehelper_equals(this.text, truncatedText)) {
                     this.text = truncatedText;
                     this.raiseChanged();
                 }
@@ -79,11 +79,11 @@ namespace dramevel.ip.bi.@base.application.variables.samples {
             bool dontSendMessage = noMessages;
             if (this.isMandatory()) {
                 // An empty string counts as missing, the same as null.
-                if (this.text == null || global::pritatix.lang.String.instancehelper_length(this.text) == 0) {
+                if (this.text == null || global::java.lang.String.instancehelper_length(this.text) == 0) {
                     if (!dontSendMessage) {
                         // The message names the variable as "Text (TECHNICAL)" when a text exists,
                         // else by its technical name alone.
-                        this.messageManager.addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.@base.application.IApplication).TypeHandle), "MissingValueVariable", new string[] { this.getText() == null || global::pritatix.lang.String.instancehelper_length(this.getText()) <= 0 ? this.getTechnicalName() : new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(this.getText())).append(" (").append(this.getTechnicalName()).append(")").ToString() });
+                        this.messageManager.addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.@base.application.IApplication).TypeHandle), "MissingValueVariable", new string[] { this.getText() == null || global::java.lang.String.instancehelper_length(this.getText()) <= 0 ? this.getTechnicalName() : new global::java.lang.StringBuilder(global::java.lang.String.valueOf(this.getText())).append(" (").append(this.getTechnicalName()).append(")").ToString() });
                     }
                     return false;
                 }
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples {
                 return;
             }
             // Reached only when the type or maximum length differs.
-            throw global::pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::pritatix.lang.StringBuilder("Incompatible variables: ").append(((dramevel.ip.bi.@base.constants.Constant)referenceVariable.getVariableType()).ToString()).ToString()));
+            throw global::java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::java.lang.StringBuilder("Incompatible variables: ").append(((dramevel.ip.bi.@base.constants.Constant)referenceVariable.getVariableType()).ToString()).ToString()));
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples {
             string domValue = domReader.getAttributeString("value");
             // Returns false when the stored value already matches, so no change event is raised
             // and callers can tell a real restore from a no-op.
-            if (global::pritatix.lang.String.instancehelper_equals(domValue, this.getValue())) {
+            if (global::java.lang.String.instancehelper_equals(domValue, this.getValue())) {
                 return false;
             }
             this.setValue(domValue);
@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples {
             int superSetValue = base.processSetValueCommand(variableValueParameterList) ? 1 : 0;
             // The text is taken from the TEXT_VARIABLE child under VARIABLE_TYPE, and only when
             // VARIABLE_TYPE itself equals TEXT_VARIABLE, ignoring case.
-            if ((superSetValue == 0 && this.supportsStringInput()) && (variableValueParameterList.exists("VARIABLE_TYPE") && global::pritatix.lang.String.instancehelper_equalsIgnoreCase("TEXT_VARIABLE", variableValueParameterList.getValue("VARIABLE_TYPE")))) {
+            if ((superSetValue == 0 && this.supportsStringInput()) && (variableValueParameterList.exists("VARIABLE_TYPE") && global::java.lang.String.instancehelper_equalsIgnoreCase("TEXT_VARIABLE", variableValueParameterList.getValue("VARIABLE_TYPE")))) {
                 dramevel.ip.bi.@base.parameter.IParameter variableTypeParameter = variableValueParameterList.getParameter("VARIABLE_TYPE");
                 if (variableTypeParameter.hasChildren()) {
                     dramevel.ip.bi.@base.parameter.IParameterList variableTypeParameterSubList = variableTypeParameter.getChildList();
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.@base.application.variables.samples {
             "ing;>;")]
         [IKVM.Attributes.LineNumberTable(275)]
         public virtual dramevel.ip.bi.@base.application.@base.IModifiableList getValues() {
-            throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+            throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
         }
     }
 }

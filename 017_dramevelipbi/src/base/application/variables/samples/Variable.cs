@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;

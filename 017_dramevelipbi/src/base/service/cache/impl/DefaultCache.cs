@@ -1,17 +1,17 @@
 using System;
 using System.Threading;
 
-using JavaLangObject = pritatix.lang.Object;
-using JavaLangString = pritatix.lang.String;
-using JavaUtilArrayList = pritatix.util.ArrayList;
-using JavaUtilArrays = pritatix.util.Arrays;
-using JavaUtilCollection = pritatix.util.Collection;
-using JavaUtilCollections = pritatix.util.Collections;
-using JavaUtilHashMap = pritatix.util.HashMap;
-using JavaUtilIterator = pritatix.util.Iterator;
-using JavaUtilList = pritatix.util.List;
-using JavaUtilMap = pritatix.util.Map;
-using JavaUtilMapEntry = pritatix.util.MapEntry;
+using JavaLangObject = java.lang.Object;
+using JavaLangString = java.lang.String;
+using JavaUtilArrayList = java.util.ArrayList;
+using JavaUtilArrays = java.util.Arrays;
+using JavaUtilCollection = java.util.Collection;
+using JavaUtilCollections = java.util.Collections;
+using JavaUtilHashMap = java.util.HashMap;
+using JavaUtilIterator = java.util.Iterator;
+using JavaUtilList = java.util.List;
+using JavaUtilMap = java.util.Map;
+using JavaUtilMapEntry = java.util.MapEntry;
 
 namespace dramevel.ip.bi.@base.service.cache.impl
 {

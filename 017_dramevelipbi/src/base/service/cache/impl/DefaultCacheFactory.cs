@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 	[EnclosingMethod("dramevel.ip.bi.base.service.cache.impl.DefaultCacheService", (string)null, (string)null)]
 	[InnerClass((string)null, 0)]
 	[SourceFile("DefaultCacheService.java")]
-	internal sealed class DefaultCacheFactory : pritatix.lang.Object, dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
+	internal sealed class DefaultCacheFactory : java.lang.Object, dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
 	{
 		[LineNumberTable(13)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.service.classloader;
 using dramevel.ip.bi.@base.service.impl;
 namespace dramevel.ip.bi.@base.service.classloader.impl

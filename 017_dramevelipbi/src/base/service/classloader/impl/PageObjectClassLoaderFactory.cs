@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.service.classloader.impl{
     [IKVM.Attributes.SourceFile("BaseClassLoaderService.java")]
     [IKVM.Attributes.InnerClass(null, IKVM.Attributes.Modifiers.None)]
     [IKVM.Attributes.EnclosingMethod("dramevel.ip.bi.base.service.classloader.impl.BaseClassLoaderService", null, null)]
-    internal sealed class PageObjectClassLoaderFactory : pritatix.lang.Object, dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
+    internal sealed class PageObjectClassLoaderFactory : java.lang.Object, dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
     {
   // Builds a PageObjectClassLoader that already delegates to the loader that loaded
   // BaseClassLoaderService, so classes visible to this module resolve through it.

@@ -5,9 +5,9 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 {
 	using BIBaseRuntimeException = dramevel.ip.bi.@base.exception.BIBaseRuntimeException;
 	using CategoryName = dramevel.ip.bi.@base.service.logging.CategoryName;
-	using Exception = pritatix.lang.Exception;
-	using Class = pritatix.lang.Class;
-	using Enum = pritatix.lang.Enum;
+	using Exception = java.lang.Exception;
+	using Class = java.lang.Class;
+	using Enum = java.lang.Enum;
 
 	//-----------------------------------------------------------
 	// BIBaseClassHeaderBegin
@@ -439,7 +439,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 
 
 		/// <summary>
-		/// A Java-style enum over the bali.lang Enum base. JCO is the only connector type for which
+		/// A Java-style enum over the java.lang Enum base. JCO is the only connector type for which
 		/// error codes are translated into a generic category.
 		/// </summary>
 		public sealed class ConnectorType : Enum

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 	/// Static access point for the process-wide IConnectionPoolFactory, kept in a ServiceSingleton.
 	/// Subclasses act as concrete factories and must override createConnectionPool.
 	/// </summary>
-	public abstract class ConnectionPoolFactoryService : global::pritatix.lang.Object
+	public abstract class ConnectionPoolFactoryService : global::java.lang.Object
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
 		[global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/service/impl/ServiceSingleton<Lcom/sap/ip/bi/base/service/conn" +
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		[global::IKVM.Attributes.LineNumberTableAttribute(76)]
 		public virtual IConnectionPoolBase createConnectionPool(dramevel.ip.bi.@base.service.session.ISessionSettings sessionSettings)
 		{
-			throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 	}
 }

@@ -9,8 +9,8 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 	using dramevel.ip.bi.@base.service.connection;
 	using dramevel.ip.bi.@base.service.logging;
 	using LocalizationService = dramevel.ip.bi.@base.service.localization.LocalizationService;
-	using Properties = pritatix.util.Properties;
-	using Locale = pritatix.util.Locale;
+	using Properties = java.util.Properties;
+	using Locale = java.util.Locale;
 	using Util = ikvm.runtime.Util;
 
 	/// <summary>
@@ -18,21 +18,21 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 	/// Usually connections will be returned that have been created along the way. However, if no connection has been created earlier in the session then a new one will be created. 
 	/// Once the connection has been created it will be cached in the pool. 
 	/// </summary>
-	public abstract class GenericConnectionPool : pritatix.lang.Object, IConnectionPoolBase, IConnectionPool
+	public abstract class GenericConnectionPool : java.lang.Object, IConnectionPoolBase, IConnectionPool
 	{
-		private pritatix.util.Map virtualAliasMap = new pritatix.util.HashMap();
+		private java.util.Map virtualAliasMap = new java.util.HashMap();
 		private dramevel.ip.bi.@base.service.session.ISessionSettings sessionSettings;
-		private pritatix.util.Map connectionFactoryTypes = new pritatix.util.HashMap();
+		private java.util.Map connectionFactoryTypes = new java.util.HashMap();
 
 		//ConnectionCtainers for virtual systems keyed by their alias
-		private pritatix.util.Map virtualSystemConnections = new pritatix.util.HashMap();
+		private java.util.Map virtualSystemConnections = new java.util.HashMap();
 
-		private pritatix.util.List standaloneConnectionFactories = new pritatix.util.ArrayList();
+		private java.util.List standaloneConnectionFactories = new java.util.ArrayList();
 
 		//<system, factory>
-		private pritatix.util.Map standaloneConnectionFactoriesServerMap = new pritatix.util.HashMap();
+		private java.util.Map standaloneConnectionFactoriesServerMap = new java.util.HashMap();
 
-		private pritatix.util.Set failedSystems = new pritatix.util.HashSet();
+		private java.util.Set failedSystems = new java.util.HashSet();
 
 		protected internal GenericConnectionPool()
 		{
@@ -266,18 +266,18 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 					{
 						string factoryType = (string) connectionFactoryTypes.get(factory);
 						IConnectionContainerBase conn = new GenericConnectionContainer(connection, descr, factory, factoryType);
-						LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.INFO, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0010_conFactory", new Object[] {pritatix.lang.Object.instancehelper_getClass(factory).getName(), pritatix.lang.Object.instancehelper_getClass(connection).getName()}));
+						LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.INFO, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0010_conFactory", new Object[] {java.lang.Object.instancehelper_getClass(factory).getName(), java.lang.Object.instancehelper_getClass(connection).getName()}));
 						return conn;
 					}
 					else
 					{
-						LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.DEBUG, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0012_skipCon", new Object[] {pritatix.lang.Object.instancehelper_getClass(factory).getName()}));
+						LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.DEBUG, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0012_skipCon", new Object[] {java.lang.Object.instancehelper_getClass(factory).getName()}));
 						continue;
 					}
 				}
 				catch (ConnectionException ce)
 				{
-					LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.DEBUG, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0012_skipCon", new Object[] {pritatix.lang.Object.instancehelper_getClass(factory).getName()}));
+					LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.DEBUG, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0012_skipCon", new Object[] {java.lang.Object.instancehelper_getClass(factory).getName()}));
 					// An exception from one factory ends the search: with graceful failure the
 					// later factories are not tried, otherwise the exception goes to the caller.
 					if (fail)
@@ -289,12 +289,12 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 						throw ce;
 					}
 				}
-				catch (pritatix.lang.Exception e)
+				catch (java.lang.Exception e)
 				{
 					// Non-connection exceptions are wrapped in ConnectionException when they are
 					// rethrown, so callers only need to catch one exception type.
 					LoggingService.getInstance().getLocation(getClass()).catching(Severity.DEBUG, LoggingService.getInstance().getCategory(CategoryName.CATEGORY_BASE_APPLICATION_BI), e);
-					LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.DEBUG, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0012_skipCon", new Object[] {pritatix.lang.Object.instancehelper_getClass(factory).getName()}));
+					LoggingService.getInstance().getLocation(Util.getClassFromTypeHandle(typeof(GenericConnectionPool).TypeHandle)).log(Severity.DEBUG, LocalizationService.getInstance(Locale.ENGLISH).getLocalizableText(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0012_skipCon", new Object[] {java.lang.Object.instancehelper_getClass(factory).getName()}));
 					if (fail == false)
 					{
 						throw new ConnectionException(e);
@@ -473,7 +473,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 
 		public virtual void setLandscape(IConnectorLandscape landscape)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		/// <summary>
@@ -482,7 +482,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		/// </summary>
 		public string[] getAliases()
 		{
-			pritatix.util.List aliases = new pritatix.util.ArrayList();
+			java.util.List aliases = new java.util.ArrayList();
 			string[] realAliases = getConnectorLandscape().getLandscapeAliases();
 			if (realAliases != null)
 			{
@@ -531,7 +531,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			{
 				throw ce;
 			}
-			catch (pritatix.lang.RuntimeException runtimeExc)
+			catch (java.lang.RuntimeException runtimeExc)
 			{
 				throw new ConnectionException(Util.getClassFromTypeHandle(typeof(Localization).TypeHandle), "0006_cannot_load_master", new Object[] {alias}, runtimeExc);
 			}
@@ -552,7 +552,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				{
 					factory.close();
 				}
-				catch (pritatix.lang.Exception t)
+				catch (java.lang.Exception t)
 				{
 					dramevel.ip.bi.@base.service.logging.ILogging logging = dramevel.ip.bi.@base.service.logging.LoggingService.getInstance();
 					if (logging != null)
@@ -578,7 +578,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 
 		public virtual void closeConnection(string alias)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual void setSessionSettings(dramevel.ip.bi.@base.service.session.ISessionSettings settings)
@@ -593,7 +593,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 
 		public virtual IConnectionPoolBase createConnectionPool(dramevel.ip.bi.@base.service.session.ISessionSettings sessionSettings)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 	}
 

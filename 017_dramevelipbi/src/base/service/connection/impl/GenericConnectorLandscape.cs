@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl {
         public virtual global::dramevel.ip.bi.@base.service.connection.ISystemDescription[] getLandscapeSystemDescriptions() {
             // Builds one entry per alias, in alias order. A null description from the subclass is
             // kept as a null element.
-            pritatix.util.ArrayList descriptions = (new global::pritatix.util.ArrayList());
+            java.util.ArrayList descriptions = (new global::java.util.ArrayList());
             string[] aliases = this.getLandscapeAliases();
             {
                 string[] aliasArray = aliases;
@@ -90,10 +90,10 @@ namespace dramevel.ip.bi.@base.service.connection.impl {
         
         [LineNumberTable(99)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual IConnectionPoolBase createConnectionPool(object user, global::pritatix.util.Locale locale) {
+        public virtual IConnectionPoolBase createConnectionPool(object user, global::java.util.Locale locale) {
             // Pools cannot be built from a user and locale here. Subclasses must override this or
             // callers get an exception.
-            throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
         }
         
         [LineNumberTable(new byte[] {
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl {
             // Fails early with a clear message instead of a null dereference when no factory was
             // supplied or set.
             if (this.connectionPoolFactory == null) {
-                throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.RuntimeException("No connection pool factory available"));
+                throw java.lang.Throwable.__unmap(new global::java.lang.RuntimeException("No connection pool factory available"));
             }
             return this.connectionPoolFactory.createConnectionPool(sessionSettings);
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.service.connection.impl
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 	/// Message keys for connection handling; each value is the lookup key for a localized text, so
 	/// renaming a value breaks its text lookup.
 	/// </summary>
-	public class Localization : pritatix.lang.Object
+	public class Localization : java.lang.Object
 	{
 		public const string _0001_WRONGERCONVERTER = "0001_wrongerconverter";
 

@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 	using IStandaloneConnectionFactory = dramevel.ip.bi.@base.service.connection.IStandaloneConnectionFactory;
 	using IObjectFactory = dramevel.ip.bi.@base.service.objectfactory.IObjectFactory;
 	using ObjectFactoryService = dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService;
-	using Properties = pritatix.util.Properties;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using Properties = java.util.Properties;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 
 	/// <summary>
 	/// Base for standalone factories: subclasses supply only the two-argument createConnection;

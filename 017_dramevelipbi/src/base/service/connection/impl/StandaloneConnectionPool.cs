@@ -9,11 +9,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl
     /// </summary>
     public class StandaloneConnectionPool : GenericConnectionPool, IStandaloneConnectionPool, IConnectionPoolBase, IConnectionPool, IObjectTypeSupport
     {
-        private pritatix.util.Map m_systemConnections;
+        private java.util.Map m_systemConnections;
         private IObjectDescription m_objectDescription;
         public StandaloneConnectionPool()
         {
-            m_systemConnections = new pritatix.util.HashMap();
+            m_systemConnections = new java.util.HashMap();
         }
 
         public virtual void initialization(IObjectDescription objectDescription)

@@ -2,7 +2,7 @@ using System;
 
 namespace dramevel.ip.bi.@base.service.connection.impl
 {
-	public class StandaloneConnectionPoolFactory : pritatix.lang.Object
+	public class StandaloneConnectionPoolFactory : java.lang.Object
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable((ushort)14)]
@@ -16,14 +16,14 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		{
 			// Both overloads always throw UnsupportedOperationException, so callers cannot get a
 			// pool from this factory.
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable((ushort)29)]
 		public static dramevel.ip.bi.@base.service.connection.IStandaloneConnectionPool createConnectionPool(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory)
 		{
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 	}
 }

@@ -48,9 +48,9 @@ namespace dramevel.ip.bi.@base.service.connection.impl {
 		/// <param name="objectFactory"> it will never be used. </param>
 		/// <returns> IConnectionPoolBase
 		/// @since IP 5.6 </returns>
-		public IConnectionPoolBase createConnectionPool(Object user, pritatix.util.Locale locale, dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory) {
+		public IConnectionPoolBase createConnectionPool(Object user, java.util.Locale locale, dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory) {
 			//dummy
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		/// <summary>
@@ -66,9 +66,9 @@ namespace dramevel.ip.bi.@base.service.connection.impl {
 		/// <param name="landscape"> it will never be used. </param>
 		/// <returns> IConnectionPoolBase
 		/// @since LRG 1.1 </returns>
-		public IConnectionPoolBase createConnectionPool(Object user, pritatix.util.Locale locale, IConnectorLandscape landscape) {
+		public IConnectionPoolBase createConnectionPool(Object user, java.util.Locale locale, IConnectorLandscape landscape) {
 			//dummy
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		/// <summary>

@@ -3,7 +3,7 @@ using System.Threading;
 using System.Text;
 using System.Runtime.CompilerServices;
 using System.IO;
-using pritatix;
+using java;
 using System.Security.Cryptography;
 using Array = System.Array;
 using dramevel.ip.bi.util;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 	{
 		[global::IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/service/connection/ISystemDescription;>;")]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.Map systemMap;
+		private java.util.Map systemMap;
 
 		private string masterSystemAlias;
 
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/objectfactory/IObjectFactory;Lcom/sap/ip/bi/base/service/connection/IConnectionPoolFactory;Ljava/lang/Class<*>;)Lcom/sap/ip/bi/base/service/connection/IStandaloneConnectorLandscape;")]
 		[Obsolete]
-		public static IStandaloneConnectorLandscape init(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class systemPropertiesLocation)
+		public static IStandaloneConnectorLandscape init(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, java.lang.Class systemPropertiesLocation)
 		{
 			// All init overloads use the same lock as ConnectorLandscapeService, so only the first
 			// caller creates the process-wide instance. Later calls return it and ignore their own
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			114
 		})]
 		[Obsolete]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class systemPropertiesLocation) : this(objectFactory, connectionPoolFactory, new pritatix.lang.Class[]
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, java.lang.Class systemPropertiesLocation) : this(objectFactory, connectionPoolFactory, new java.lang.Class[]
 		{
 			systemPropertiesLocation
 		})
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			106
 		})]
 		[Obsolete]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class[] systemPropertiesLocations) : this(objectFactory, connectionPoolFactory, systemPropertiesLocations, (string)null)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, java.lang.Class[] systemPropertiesLocations) : this(objectFactory, connectionPoolFactory, systemPropertiesLocations, (string)null)
 		{
 		}
 
@@ -165,11 +165,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		{
 			// The map must exist before any read, because readLandscapeProperties and all the
 			// lookups use it.
-			this.systemMap = new pritatix.util.HashMap();
+			this.systemMap = new java.util.HashMap();
 			this.initializeFactories();
 			if (privatePathLocation != null)
 			{
-				pritatix.util.Properties properties = new pritatix.util.Properties();
+				java.util.Properties properties = new java.util.Properties();
 				// The master system reaches readLandscapeProperties as a MASTER_SYSTEM argument.
 				// This limits the map to that one system.
 				if (masterSystem != null)
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		[Obsolete]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/objectfactory/IObjectFactory;Ljava/lang/Class<*>;)Lcom/sap/ip/bi/base/service/connection/IStandaloneConnectorLandscape;")]
 		[global::IKVM.Attributes.LineNumberTable(49)]
-		public static IStandaloneConnectorLandscape init(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, pritatix.lang.Class systemPropertiesLocation)
+		public static IStandaloneConnectorLandscape init(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, java.lang.Class systemPropertiesLocation)
 		{
 			return StandaloneConnectorLandscape.init(objectFactory, null, systemPropertiesLocation);
 		}
@@ -252,11 +252,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, IConnectionPoolFactory connectionPoolFactory, string privatePathLocation, string masterSystem) : base(session, connectionPoolFactory)
 		{
-			this.systemMap = new pritatix.util.HashMap();
+			this.systemMap = new java.util.HashMap();
 			this.initializeFactories();
 			if (privatePathLocation != null)
 			{
-				pritatix.util.Properties properties = new pritatix.util.Properties();
+				java.util.Properties properties = new java.util.Properties();
 				if (masterSystem != null)
 				{
 					properties.put("MASTER_SYSTEM", masterSystem);
@@ -279,11 +279,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/objectfactory/IObjectFactory;Lcom/sap/ip/bi/base/service/connection/IConnectionPoolFactory;[Ljava/lang/Class<*>;Ljava/lang/String;)V")]
 		[Obsolete]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class[] systemPropertiesLocations, string masterSystem)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, java.lang.Class[] systemPropertiesLocations, string masterSystem)
 		{
 			// This overload calls neither initializeFactories nor any load, so the instance has no
 			// systems and no pool factory set here.
-			this.systemMap = new pritatix.util.HashMap();
+			this.systemMap = new java.util.HashMap();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -415,17 +415,17 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			168
 		})]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/String;Ljava/lang/Class<*>;ZLjava/util/Properties;)V")]
-		private void readLandscapeProperties(string privatePathLocation, pritatix.lang.Class systemPropertiesLocation, bool isMaster, pritatix.util.Properties arguments)
+		private void readLandscapeProperties(string privatePathLocation, java.lang.Class systemPropertiesLocation, bool isMaster, java.util.Properties arguments)
 		{
 			// Only a master load (isMaster true) reads master_system from the file. setSystems
 			// passes false, so adding systems that way never changes the master alias.
 			int readMaster = isMaster ? 1 : 0;
 			if (arguments == null)
 			{
-				arguments = new pritatix.util.Properties();
+				arguments = new java.util.Properties();
 			}
-			pritatix.util.Properties properties = new pritatix.util.Properties();
-			pritatix.util.Properties properties2 = new pritatix.util.Properties();
+			java.util.Properties properties = new java.util.Properties();
+			java.util.Properties properties2 = new java.util.Properties();
 			// A folder path wins over a class location. When the folder's landscape.properties
 			// cannot be read, the load falls back to the resources bundled with PredefinedSystems.
 			if (privatePathLocation != null)
@@ -434,7 +434,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				{
 					// The reader is closed even when load throws, and a close failure is ignored
 					// so it cannot hide the load result.
-					pritatix.io.Reader reader = dramevel.ip.bi.@base.service.resource.FileReaderService.getInstance().getReader(privatePathLocation, "landscape.properties");
+					java.io.Reader reader = dramevel.ip.bi.@base.service.resource.FileReaderService.getInstance().getReader(privatePathLocation, "landscape.properties");
 					try
 					{
 						properties.load(reader);
@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 						{
 							reader.close();
 						}
-						catch (pritatix.io.IOException)
+						catch (java.io.IOException)
 						{
 						}
 					}
@@ -459,7 +459,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 					systemPropertiesLocation = ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.service.connection.impl.predefined.PredefinedSystems).TypeHandle);
 					// Any exception in the folder read leads here, but an exception inside this
 					// fallback is not caught and ends the load.
-					pritatix.io.InputStream resourceAsStream = systemPropertiesLocation.getResourceAsStream("landscape.properties");
+					java.io.InputStream resourceAsStream = systemPropertiesLocation.getResourceAsStream("landscape.properties");
 					properties.load(resourceAsStream);
 					resourceAsStream.close();
 					// user_mapping.properties is read only from class resources. A folder load
@@ -472,7 +472,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			}
 			else if (systemPropertiesLocation != null)
 			{
-				pritatix.io.InputStream inputStream = systemPropertiesLocation.getResourceAsStream("landscape.properties");
+				java.io.InputStream inputStream = systemPropertiesLocation.getResourceAsStream("landscape.properties");
 				properties.load(inputStream);
 				inputStream.close();
 				inputStream = systemPropertiesLocation.getResourceAsStream("user_mapping.properties");
@@ -487,22 +487,22 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			{
 				// Aliases can be split by commas or semicolons, so "A,B;C" gives three systems.
 				// Empty tokens are skipped by the tokenizer.
-				pritatix.util.StringTokenizer stringTokenizer = new pritatix.util.StringTokenizer(property, ",;");
+				java.util.StringTokenizer stringTokenizer = new java.util.StringTokenizer(property, ",;");
 				while (stringTokenizer.hasMoreTokens())
 				{
 					string alias = stringTokenizer.nextToken();
 					// Each system_<alias>.properties file must exist. An IO failure is rethrown
 					// unchecked, and the remaining aliases are not loaded.
-					pritatix.util.Properties properties3 = this.readSystemProperties(privatePathLocation, systemPropertiesLocation, alias);
+					java.util.Properties properties3 = this.readSystemProperties(privatePathLocation, systemPropertiesLocation, alias);
 					// With OVERWRITE_ID_WITH_R3NAME set to true, the system is keyed by its R3Name
 					// instead of its alias. The file name has already been built from the original
 					// alias by this point.
-					if (arguments.getProperty("OVERWRITE_ID_WITH_R3NAME") != null && pritatix.lang.Boolean.parseBoolean(arguments.getProperty("OVERWRITE_ID_WITH_R3NAME")) && properties3.getProperty("R3Name") != null)
+					if (arguments.getProperty("OVERWRITE_ID_WITH_R3NAME") != null && java.lang.Boolean.parseBoolean(arguments.getProperty("OVERWRITE_ID_WITH_R3NAME")) && properties3.getProperty("R3Name") != null)
 					{
 						string r3Name = properties3.getProperty("R3Name");
-						if (!pritatix.lang.String.instancehelper_equals(alias, r3Name))
+						if (!java.lang.String.instancehelper_equals(alias, r3Name))
 						{
-							BiConsole.@out.println(new pritatix.lang.StringBuilder("System Alias for ").append(alias).append(" changed to ").append(r3Name).ToString());
+							BiConsole.@out.println(new java.lang.StringBuilder("System Alias for ").append(alias).append(" changed to ").append(r3Name).ToString());
 							alias = r3Name;
 						}
 					}
@@ -512,9 +512,9 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 						// A non-empty MASTER_SYSTEM argument acts as a filter, so only the system
 						// whose final alias equals it is stored. The others are read and then
 						// dropped.
-						if (property2 != null && pritatix.lang.String.instancehelper_length(property2) > 0)
+						if (property2 != null && java.lang.String.instancehelper_length(property2) > 0)
 						{
-							if (pritatix.lang.String.instancehelper_equals(property2, alias))
+							if (java.lang.String.instancehelper_equals(property2, alias))
 							{
 								// If two aliases map to the same key, the later one replaces the
 								// earlier entry.
@@ -538,7 +538,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 						// value that names no loaded system fails the whole load.
 						if (this.masterSystemAlias != null && !this.systemMap.containsKey(this.masterSystemAlias))
 						{
-							throw new pritatix.lang.RuntimeException(new pritatix.lang.StringBuilder().append("Master system not found: ").append(this.masterSystemAlias).ToString());
+							throw new java.lang.RuntimeException(new java.lang.StringBuilder().append("Master system not found: ").append(this.masterSystemAlias).ToString());
 						}
 					}
 				}
@@ -559,7 +559,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			42,
 			106
 		})]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, pritatix.lang.Class[] systemPropertiesLocations) : this(session, (IConnectionPoolFactory)null, systemPropertiesLocations, (pritatix.util.Properties)null)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, java.lang.Class[] systemPropertiesLocations) : this(session, (IConnectionPoolFactory)null, systemPropertiesLocations, (java.util.Properties)null)
 		{
 		}
 
@@ -581,11 +581,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			174,
 			104
 		})]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class[] systemPropertiesLocations, string masterSystem) : base(session, connectionPoolFactory)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, IConnectionPoolFactory connectionPoolFactory, java.lang.Class[] systemPropertiesLocations, string masterSystem) : base(session, connectionPoolFactory)
 		{
-			this.systemMap = new pritatix.util.HashMap();
+			this.systemMap = new java.util.HashMap();
 			this.initializeFactories();
-			pritatix.util.Properties properties = new pritatix.util.Properties();
+			java.util.Properties properties = new java.util.Properties();
 			if (masterSystem != null)
 			{
 				properties.put("MASTER_SYSTEM", masterSystem);
@@ -610,9 +610,9 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			105
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Lcom/sap/ip/bi/base/service/connection/IConnectionPoolFactory;[Ljava/lang/Class<*>;Ljava/util/Properties;)V")]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class[] systemPropertiesLocations, pritatix.util.Properties setupProperties) : base(session, connectionPoolFactory)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, IConnectionPoolFactory connectionPoolFactory, java.lang.Class[] systemPropertiesLocations, java.util.Properties setupProperties) : base(session, connectionPoolFactory)
 		{
-			this.systemMap = new pritatix.util.HashMap();
+			this.systemMap = new java.util.HashMap();
 			this.initializeFactories();
 			this.loadLandscape(systemPropertiesLocations, setupProperties);
 		}
@@ -630,17 +630,17 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			70
 		})]
 		[global::IKVM.Attributes.Signature("([Ljava/lang/Class<*>;Ljava/util/Properties;)V")]
-		private void loadLandscape(pritatix.lang.Class[] systemPropertiesLocations, pritatix.util.Properties setupProperties)
+		private void loadLandscape(java.lang.Class[] systemPropertiesLocations, java.util.Properties setupProperties)
 		{
 			// Each non-null class is loaded in turn into the same map. A later class replaces
 			// earlier systems with the same alias, and its master_system overrides the one before.
 			if (systemPropertiesLocations != null)
 			{
-				pritatix.lang.Class[] array = systemPropertiesLocations;
+				java.lang.Class[] array = systemPropertiesLocations;
 				int count = array.Length;
 				for (int i = 0; i < count; i++)
 				{
-					pritatix.lang.Class systemPropertiesLocation = array[i];
+					java.lang.Class systemPropertiesLocation = array[i];
 					if (systemPropertiesLocation != null)
 					{
 						this.readLandscapeProperties(null, systemPropertiesLocation, true, setupProperties);
@@ -692,24 +692,24 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			198
 		})]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/String;Ljava/lang/Class<*>;Ljava/lang/String;)Ljava/util/Properties;")]
-		private pritatix.util.Properties readSystemProperties(string privatePathLocation, pritatix.lang.Class systemPropertiesLocation, string systemAlias)
+		private java.util.Properties readSystemProperties(string privatePathLocation, java.lang.Class systemPropertiesLocation, string systemAlias)
 		{
-			pritatix.io.Reader reader = null;
-			pritatix.io.InputStream inputStream = null;
-			pritatix.util.Properties result;
+			java.io.Reader reader = null;
+			java.io.InputStream inputStream = null;
+			java.util.Properties result;
 			try
 			{
-				pritatix.util.Properties properties = new pritatix.util.Properties();
+				java.util.Properties properties = new java.util.Properties();
 				if (privatePathLocation != null)
 				{
 					// The file name comes from the alias, so alias "X1" reads
 					// system_X1.properties.
-					reader = dramevel.ip.bi.@base.service.resource.FileReaderService.getInstance().getReader(privatePathLocation, new pritatix.lang.StringBuilder().append("system_").append(systemAlias).append(".properties").ToString());
+					reader = dramevel.ip.bi.@base.service.resource.FileReaderService.getInstance().getReader(privatePathLocation, new java.lang.StringBuilder().append("system_").append(systemAlias).append(".properties").ToString());
 					properties.load(reader);
 				}
 				else
 				{
-					string fileName = new pritatix.lang.StringBuilder().append("system_").append(systemAlias).append(".properties").ToString();
+					string fileName = new java.lang.StringBuilder().append("system_").append(systemAlias).append(".properties").ToString();
 					// With neither a path nor a class this line throws NullReferenceException,
 					// which the IOException handler does not catch.
 					inputStream = systemPropertiesLocation.getResourceAsStream(fileName);
@@ -717,11 +717,11 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 				}
 				result = properties;
 			}
-			catch (pritatix.io.IOException)
+			catch (java.io.IOException)
 			{
 				// The cause is dropped here, and callers get a bare runtime exception with no
 				// message.
-				throw new pritatix.lang.RuntimeException();
+				throw new java.lang.RuntimeException();
 			}
 			finally
 			{
@@ -731,7 +731,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 					{
 						reader.close();
 					}
-					catch (pritatix.io.IOException)
+					catch (java.io.IOException)
 					{
 					}
 				}
@@ -741,7 +741,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 					{
 						inputStream.close();
 					}
-					catch (pritatix.io.IOException)
+					catch (java.io.IOException)
 					{
 					}
 				}
@@ -765,9 +765,9 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		[global::IKVM.Attributes.ThrowsAttribute(new string[]
 		{
-			"bali.lang.RuntimeException"
+			"java.lang.RuntimeException"
 		})]
-		private ISystemDescription readSystem(pritatix.util.Properties systemProperties, string systemAlias, pritatix.util.Properties userMappingProperties, pritatix.util.Properties arguments)
+		private ISystemDescription readSystem(java.util.Properties systemProperties, string systemAlias, java.util.Properties userMappingProperties, java.util.Properties arguments)
 		{
 			// The user mapping is looked up after the system file is read, so mapped name,
 			// password and language overwrite the values in system_<alias>.properties.
@@ -778,7 +778,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			int useLanguage = 1;
 			if (arguments.getProperty("USE_LANDSCAPE_LANGUAGE") != null)
 			{
-				useLanguage = (pritatix.lang.Boolean.parseBoolean(arguments.getProperty("USE_LANDSCAPE_LANGUAGE")) ? 1 : 0);
+				useLanguage = (java.lang.Boolean.parseBoolean(arguments.getProperty("USE_LANDSCAPE_LANGUAGE")) ? 1 : 0);
 			}
 			if (useLanguage != 0)
 			{
@@ -799,12 +799,12 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			102,
 			143
 		})]
-		private void setUserLogin(string systemAlias, pritatix.util.Properties systemProperties, pritatix.util.Properties userMappingProperties, string parameterName, ConnectionParameter connectionParameter)
+		private void setUserLogin(string systemAlias, java.util.Properties systemProperties, java.util.Properties userMappingProperties, string parameterName, ConnectionParameter connectionParameter)
 		{
-			string value = userMappingProperties.getProperty(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(systemAlias)).append(".").append(parameterName).ToString());
+			string value = userMappingProperties.getProperty(new java.lang.StringBuilder(java.lang.String.valueOf(systemAlias)).append(".").append(parameterName).ToString());
 			if (value == null)
 			{
-				value = userMappingProperties.getProperty(new pritatix.lang.StringBuilder("_DEFAULT_.").append(parameterName).ToString());
+				value = userMappingProperties.getProperty(new java.lang.StringBuilder("_DEFAULT_.").append(parameterName).ToString());
 			}
 			// When neither key exists, any value already in the system file stays as it is.
 			if (value != null)
@@ -847,7 +847,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			58
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/objectfactory/IObjectFactory;Lcom/sap/ip/bi/base/service/connection/IConnectionPoolFactory;[Ljava/lang/Class<*>;)Lcom/sap/ip/bi/base/service/connection/IStandaloneConnectorLandscape;")]
-		public static IStandaloneConnectorLandscape init(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class[] systemPropertiesLocations)
+		public static IStandaloneConnectorLandscape init(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, java.lang.Class[] systemPropertiesLocations)
 		{
 			object lockObject;
 			Monitor.Enter(lockObject = ConnectorLandscapeService.MONITOR_LOCK);
@@ -879,7 +879,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		[Obsolete]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/Class<*>;)Lcom/sap/ip/bi/base/service/connection/IStandaloneConnectorLandscape;")]
 		[global::IKVM.Attributes.LineNumberTable(143)]
-		public static IStandaloneConnectorLandscape init(pritatix.lang.Class systemPropertiesLocation)
+		public static IStandaloneConnectorLandscape init(java.lang.Class systemPropertiesLocation)
 		{
 			return StandaloneConnectorLandscape.init((dramevel.ip.bi.@base.service.objectfactory.IObjectFactory)null, systemPropertiesLocation);
 		}
@@ -953,7 +953,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			109,
 			105
 		})]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory) : this(objectFactory, (IConnectionPoolFactory)null, (pritatix.lang.Class)null)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory) : this(objectFactory, (IConnectionPoolFactory)null, (java.lang.Class)null)
 		{
 		}
 
@@ -966,7 +966,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			105
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/objectfactory/IObjectFactory;Ljava/lang/Class<*>;)V")]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, pritatix.lang.Class systemPropertiesLocation) : this(objectFactory, (IConnectionPoolFactory)null, systemPropertiesLocation)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, java.lang.Class systemPropertiesLocation) : this(objectFactory, (IConnectionPoolFactory)null, systemPropertiesLocation)
 		{
 		}
 
@@ -991,7 +991,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/objectfactory/IObjectFactory;Lcom/sap/ip/bi/base/service/connection/IConnectionPoolFactory;Ljava/lang/Class<*>;Ljava/lang/String;)V")]
 		[Obsolete]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class systemPropertiesLocation, string masterSystem) : this(objectFactory, connectionPoolFactory, new pritatix.lang.Class[]
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory, IConnectionPoolFactory connectionPoolFactory, java.lang.Class systemPropertiesLocation, string masterSystem) : this(objectFactory, connectionPoolFactory, new java.lang.Class[]
 		{
 			systemPropertiesLocation
 		}, masterSystem)
@@ -1017,7 +1017,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			113
 		})]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/Class<*>;)V")]
-		public StandaloneConnectorLandscape(pritatix.lang.Class systemPropertiesLocation) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, new pritatix.lang.Class[]
+		public StandaloneConnectorLandscape(java.lang.Class systemPropertiesLocation) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, new java.lang.Class[]
 		{
 			systemPropertiesLocation
 		})
@@ -1032,7 +1032,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			115
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/connection/IConnectionPoolFactory;Ljava/lang/Class<*>;)V")]
-		public StandaloneConnectorLandscape(IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class systemPropertiesLocation) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, connectionPoolFactory, new pritatix.lang.Class[]
+		public StandaloneConnectorLandscape(IConnectionPoolFactory connectionPoolFactory, java.lang.Class systemPropertiesLocation) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, connectionPoolFactory, new java.lang.Class[]
 		{
 			systemPropertiesLocation
 		}, (string)null)
@@ -1047,7 +1047,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			115
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/connection/IConnectionPoolFactory;Ljava/lang/Class<*>;Ljava/lang/String;)V")]
-		public StandaloneConnectorLandscape(IConnectionPoolFactory connectionPoolFactory, pritatix.lang.Class systemPropertiesLocation, string masterSystem) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, connectionPoolFactory, new pritatix.lang.Class[]
+		public StandaloneConnectorLandscape(IConnectionPoolFactory connectionPoolFactory, java.lang.Class systemPropertiesLocation, string masterSystem) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, connectionPoolFactory, new java.lang.Class[]
 		{
 			systemPropertiesLocation
 		}, masterSystem)
@@ -1062,7 +1062,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			104
 		})]
 		[global::IKVM.Attributes.Signature("([Ljava/lang/Class<*>;)V")]
-		public StandaloneConnectorLandscape(pritatix.lang.Class[] systemPropertiesLocations) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, systemPropertiesLocations)
+		public StandaloneConnectorLandscape(java.lang.Class[] systemPropertiesLocations) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, systemPropertiesLocations)
 		{
 		}
 
@@ -1074,7 +1074,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			115
 		})]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/Class<*>;Ljava/lang/String;)V")]
-		public StandaloneConnectorLandscape(pritatix.lang.Class systemPropertiesLocation, string masterSystem) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, (IConnectionPoolFactory)null, new pritatix.lang.Class[]
+		public StandaloneConnectorLandscape(java.lang.Class systemPropertiesLocation, string masterSystem) : this((dramevel.ip.bi.@base.service.session.ISessionAnchor)null, (IConnectionPoolFactory)null, new java.lang.Class[]
 		{
 			systemPropertiesLocation
 		}, masterSystem)
@@ -1100,7 +1100,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			115
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/lang/Class<*>;Ljava/lang/String;)V")]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, pritatix.lang.Class systemPropertiesLocation, string masterSystem) : this(session, (IConnectionPoolFactory)null, new pritatix.lang.Class[]
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, java.lang.Class systemPropertiesLocation, string masterSystem) : this(session, (IConnectionPoolFactory)null, new java.lang.Class[]
 		{
 			systemPropertiesLocation
 		}, masterSystem)
@@ -1115,7 +1115,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			106
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;[Ljava/lang/Class<*>;Ljava/util/Properties;)V")]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, pritatix.lang.Class[] systemPropertiesLocations, pritatix.util.Properties setupProperties) : this(session, (IConnectionPoolFactory)null, systemPropertiesLocations, setupProperties)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session, java.lang.Class[] systemPropertiesLocations, java.util.Properties setupProperties) : this(session, (IConnectionPoolFactory)null, systemPropertiesLocations, setupProperties)
 		{
 		}
 
@@ -1127,7 +1127,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			73,
 			111
 		})]
-		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session) : this(session, (IConnectionPoolFactory)null, new pritatix.lang.Class[0], (string)null)
+		public StandaloneConnectorLandscape(dramevel.ip.bi.@base.service.session.ISessionAnchor session) : this(session, (IConnectionPoolFactory)null, new java.lang.Class[0], (string)null)
 		{
 		}
 
@@ -1234,7 +1234,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			106
 		})]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/Class<*>;)V")]
-		public virtual void setSystems(pritatix.lang.Class systemPropertiesLocation)
+		public virtual void setSystems(java.lang.Class systemPropertiesLocation)
 		{
 			// This is a non-master load with no arguments. Systems are added or replaced, and the
 			// master alias stays as it is.
@@ -1249,7 +1249,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl
 			105,
 			103
 		})]
-		public virtual void setSystem(string alias, pritatix.util.Properties properties)
+		public virtual void setSystem(string alias, java.util.Properties properties)
 		{
 			SystemDescription systemDescription = new SystemDescription(alias, this, properties);
 			// Replaces any system already stored under the alias the new description reports.

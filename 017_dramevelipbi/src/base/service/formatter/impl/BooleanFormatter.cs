@@ -6,26 +6,26 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
     
     #pragma warning disable 1591
     
-    internal sealed class BooleanFormatter : pritatix.lang.Object, dramevel.ip.bi.@base.service.formatter.IBooleanFormatter
+    internal sealed class BooleanFormatter : java.lang.Object, dramevel.ip.bi.@base.service.formatter.IBooleanFormatter
     {
         /// <summary>
         /// The locale is stored but the shown methods ignore it, so output is the same in every
         /// locale.
         /// </summary>
-        private readonly pritatix.util.Locale locale;
+        private readonly java.util.Locale locale;
         
         [LineNumberTable(18)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string format(bool value)
         {
-            return pritatix.lang.Boolean.valueOf(value).ToString();
+            return java.lang.Boolean.valueOf(value).ToString();
         }
         
         [LineNumberTable(new byte[] {
             159, 153, 104, 103
         })]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public BooleanFormatter(pritatix.util.Locale locale)
+        public BooleanFormatter(java.util.Locale locale)
         {
             this.locale = locale;
         }
@@ -36,9 +36,9 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string formatObject(object value)
         {
-            if (value is pritatix.lang.Boolean)
+            if (value is java.lang.Boolean)
             {
-                return this.format(((pritatix.lang.Boolean) value).booleanValue());
+                return this.format(((java.lang.Boolean) value).booleanValue());
             }
             // Anything that is not a Boolean, including null, formats as an empty string rather
             // than failing.
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
         {
             // Parsing never fails: text other than a true value yields false, so a round trip of
             // format output returns the same value.
-            return pritatix.lang.Boolean.valueOf(text);
+            return java.lang.Boolean.valueOf(text);
         }
     }
 }

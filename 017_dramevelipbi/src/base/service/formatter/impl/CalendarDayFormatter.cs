@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java.lang;
+using java.text;
+using java.util;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.service.formatter;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 		"dramevel.ip.bi.base.service.formatter.ICalendarDayFormatter"
 	})]
 	[Modifiers(Modifiers.Super)]
-	sealed class CalendarDayFormatter : pritatix.lang.Object, ICalendarDayFormatter, IFormatter
+	sealed class CalendarDayFormatter : java.lang.Object, ICalendarDayFormatter, IFormatter
 	{
 		
 		[Modifiers(Modifiers.Final)]
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				// each other.
 				ret = formatter.parse(@string);
 			}
-			catch (pritatix.text.ParseException)
+			catch (java.text.ParseException)
 			{
 				// Converts the library parse error into the formatter package's own exception. The
 				// original cause is not passed on.

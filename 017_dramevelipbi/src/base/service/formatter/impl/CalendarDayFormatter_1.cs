@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.lang;
+using java.text;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.service.formatter.impl
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 					// The mask is built once from the enclosing format and cached; for example
 					// "dd.MM.yyyy" becomes "00.00.0000".
 					this.m_enclosing.emptyDate = this.m_enclosing.dateFormatMask;
-					this.m_enclosing.emptyDate = pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(this.m_enclosing.emptyDate, 'd', '0'), 'M', '0'), 'y', '0');
+					this.m_enclosing.emptyDate = java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(this.m_enclosing.emptyDate, 'd', '0'), 'M', '0'), 'y', '0');
 				}
 				// Returns a new buffer holding only the mask, so the caller's buffer and position
 				// are left untouched for empty dates.
@@ -78,14 +78,14 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			}
 			// With nothing left to read, the text counts as empty: the position moves to the end
 			// and no date is returned.
-			if (pritatix.lang.String.instancehelper_length(text) - position.getIndex() != 0)
+			if (java.lang.String.instancehelper_length(text) - position.getIndex() != 0)
 			{
 				int onlyZeros = 1;
 				int i = position.getIndex();
-				int length = pritatix.lang.String.instancehelper_length(text);
+				int length = java.lang.String.instancehelper_length(text);
 				while (i < length && onlyZeros != 0)
 				{
-					char c = pritatix.lang.String.instancehelper_charAt(text, i);
+					char c = java.lang.String.instancehelper_charAt(text, i);
 					// Only the characters '0', '-', '.', ':', '/' and an apostrophe may appear in
 					// an empty-date text; any other character sends the text to normal parsing.
 					if (c != 48 && c != 45 && c != 46 && c != 58 && c != 47 && c != 39)
@@ -98,13 +98,13 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				{
 					// Text made only of those characters is consumed whole and yields null instead
 					// of a parse error.
-					position.setIndex(pritatix.lang.String.instancehelper_length(text));
+					position.setIndex(java.lang.String.instancehelper_length(text));
 					return null;
 				}
 			}
 			else
 			{
-				position.setIndex(pritatix.lang.String.instancehelper_length(text));
+				position.setIndex(java.lang.String.instancehelper_length(text));
 				return null;
 			}
 			return base.parse(text, position);

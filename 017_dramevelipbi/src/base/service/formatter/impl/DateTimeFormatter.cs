@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.service.formatter;
 using dramevel.ip.bi.@base.service.session;
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
     /// <summary>
     /// Wraps a SimpleDateFormat fixed to one mask, locale and time zone.
     /// </summary>
-    internal sealed class DateTimeFormatter : pritatix.lang.Object, IDateTimeFormatter
+    internal sealed class DateTimeFormatter : java.lang.Object, IDateTimeFormatter
     {
         /// <summary>
         ///     * Date format mask
@@ -20,16 +20,16 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
         /// <summary>
         ///     * The format
         /// </summary>
-        private pritatix.text.SimpleDateFormat formatter = null;
+        private java.text.SimpleDateFormat formatter = null;
 
         internal System.String emptyDateTime;
 
-        public System.String format(pritatix.util.Date date)
+        public System.String format(java.util.Date date)
         {
             return this.formatter.format(date);
         }
 
-        public pritatix.util.Date parse(System.String date)
+        public java.util.Date parse(System.String date)
         {
             try
             {
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
                 // and throws a ParseException if errrors are found
                 return this.formatter.parse(date);
             }
-            catch (pritatix.text.ParseException ex)
+            catch (java.text.ParseException ex)
             {
                 // The library parse error is replaced by the formatter's own ParseException, and
                 // the original cause is not kept.
@@ -48,13 +48,13 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
         /// <summary>
         ///     * Constructor
         /// </summary>
-        public DateTimeFormatter(System.String dateFormatMask, pritatix.util.Locale locale, pritatix.util.TimeZone timeZone)
+        public DateTimeFormatter(System.String dateFormatMask, java.util.Locale locale, java.util.TimeZone timeZone)
         {
             this.dateFormatMask = dateFormatMask;
             this.formatter = new ZeroAwareDateFormat(this, dateFormatMask, locale);
 
             // Dates are read and written in the given time zone, not the default one.
-            formatter.setCalendar(pritatix.util.Calendar.getInstance(timeZone));
+            formatter.setCalendar(java.util.Calendar.getInstance(timeZone));
             // accept date values like (19-1-2005 or 29-2-2005, in the
             // later case 29-2-2005 the date is corrected to 1-3-2005)
             formatter.setLenient(true);
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 
         public String formatObject(Object obj)
         {
-            return format((pritatix.util.Date) obj);
+            return format((java.util.Date) obj);
         }
 
         public Object parseObject(String date)

@@ -2,8 +2,8 @@ using System;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.formatter;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.service.formatter.impl
@@ -13,11 +13,11 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 	/// before any formatter is created.
 	/// </summary>
 	[ImplementsAttribute(new string[] { "dramevel.ip.bi.base.service.formatter.IFormatterFactory" })]
-	public class FormatterFactory : global::pritatix.lang.Object, dramevel.ip.bi.@base.service.formatter.IFormatterFactory, dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport
+	public class FormatterFactory : global::java.lang.Object, dramevel.ip.bi.@base.service.formatter.IFormatterFactory, dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport
 	{
 		// Shared GMT zone, resolved once in the static constructor and exposed read-only through
 		// gmtTimeZone.
-		internal static global::pritatix.util.TimeZone gmtTimeZoneValue;
+		internal static global::java.util.TimeZone gmtTimeZoneValue;
 
 		private dramevel.ip.bi.@base.service.formatter.IFormatterFactoryObjectDescriptionExt description;
 
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 		{
 		}
 
-		public static global::pritatix.util.TimeZone gmtTimeZone
+		public static global::java.util.TimeZone gmtTimeZone
 		{
 			[IKVM.Attributes.HideFromJava]
 			get
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 		[LineNumberTable(22)]
 		static FormatterFactory()
 		{
-			global::dramevel.ip.bi.@base.service.formatter.impl.FormatterFactory.gmtTimeZoneValue = global::pritatix.util.TimeZone.getTimeZone("GMT");
+			global::dramevel.ip.bi.@base.service.formatter.impl.FormatterFactory.gmtTimeZoneValue = global::java.util.TimeZone.getTimeZone("GMT");
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

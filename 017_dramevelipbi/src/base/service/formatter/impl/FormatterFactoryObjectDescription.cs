@@ -11,11 +11,11 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 	{
 		private string dateFormatMask;
 		private string dateTimeFormatMask;
-		private pritatix.util.Locale locale;
+		private java.util.Locale locale;
 		private char decimalCharacter;
 		private char groupingCharacter;
 		private string timeFormatMask;
-		private pritatix.util.TimeZone timeZone;
+		private java.util.TimeZone timeZone;
 
 		// The object type passed up identifies this description to the object factory as a
 		// formatter factory description.
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			return dateTimeFormatMask;
 		}
 
-		public virtual pritatix.util.Locale getLocale()
+		public virtual java.util.Locale getLocale()
 		{
 			return locale;
 		}
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			return timeFormatMask;
 		}
 
-		public virtual pritatix.util.TimeZone getTimeZone()
+		public virtual java.util.TimeZone getTimeZone()
 		{
 			return timeZone;
 		}
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			this.dateTimeFormatMask = dateTimeFormatMask;
 		}
 
-		public virtual void  setLocale(pritatix.util.Locale locale)
+		public virtual void  setLocale(java.util.Locale locale)
 		{
 			this.locale = locale;
 		}
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			this.timeFormatMask = timeFormatMask;
 		}
 
-		public virtual void  setTimeZone(pritatix.util.TimeZone timeZone)
+		public virtual void  setTimeZone(java.util.TimeZone timeZone)
 		{
 			this.timeZone = timeZone;
 		}

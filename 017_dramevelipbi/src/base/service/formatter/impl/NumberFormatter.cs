@@ -7,12 +7,12 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 
 
-	using DecimalFormat = pritatix.text.DecimalFormat;
+	using DecimalFormat = java.text.DecimalFormat;
 
 	/// <summary>
 	/// Number Formatter
 	/// </summary>
-	internal sealed partial class NumberFormatter : pritatix.lang.Object, INumberFormatterBase
+	internal sealed partial class NumberFormatter : java.lang.Object, INumberFormatterBase
 	{
 		private char decimalSymbol;
 		private DecimalFormat decimalFormatter;
@@ -41,9 +41,9 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 		/// <param name="decimalSeparator"> </param>
 		/// <param name="groupingSeparator">
 		/// @return </param>
-		private pritatix.text.DecimalFormatSymbols getDecimalFormatSymbols(char decimalSeparator, char groupingSeparator)
+		private java.text.DecimalFormatSymbols getDecimalFormatSymbols(char decimalSeparator, char groupingSeparator)
 		{
-			pritatix.text.DecimalFormatSymbols symbols = new pritatix.text.DecimalFormatSymbols();
+			java.text.DecimalFormatSymbols symbols = new java.text.DecimalFormatSymbols();
 			symbols.setDecimalSeparator(decimalSeparator);
 			symbols.setGroupingSeparator(groupingSeparator);
 			return symbols;
@@ -79,11 +79,11 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				// part only.
 				return decimalFormatter.parse(number).longValue();
 			}
-			catch (pritatix.text.ParseException)
+			catch (java.text.ParseException)
 			{
 				// The library ParseException is replaced by this package's own type so callers
 				// handle a single exception class; the original cause is not kept.
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.service.formatter.ParseException());
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.service.formatter.ParseException());
 			}
 		}
 
@@ -98,21 +98,21 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 		public double parseDouble(string number)
 		{
 			// force Exception for 1.023.235 because that is no valid double
-			if (pritatix.lang.String.instancehelper_indexOf(number, (int) decimalSymbol) >= 0 && pritatix.lang.String.instancehelper_indexOf(number, (int) decimalSymbol, pritatix.lang.String.instancehelper_indexOf(number, (int) decimalSymbol) + 1) > pritatix.lang.String.instancehelper_indexOf(number, (int) decimalSymbol))
+			if (java.lang.String.instancehelper_indexOf(number, (int) decimalSymbol) >= 0 && java.lang.String.instancehelper_indexOf(number, (int) decimalSymbol, java.lang.String.instancehelper_indexOf(number, (int) decimalSymbol) + 1) > java.lang.String.instancehelper_indexOf(number, (int) decimalSymbol))
 			{
 				// A second decimal symbol after the first means two separators, as in 1.023.235
 				// when '.' is the decimal symbol, so the input is rejected before the parser could
 				// stop at the second one and return a partial number.
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.service.formatter.ParseException());
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.service.formatter.ParseException());
 			}
 
 			try
 			{
 				return decimalFormatter.parse(number).doubleValue();
 			}
-			catch (pritatix.text.ParseException)
+			catch (java.text.ParseException)
 			{
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.service.formatter.ParseException());
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.service.formatter.ParseException());
 			}
 		}
 
@@ -125,26 +125,26 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				return "";
 			}
 
-			if (value is pritatix.lang.Integer)
+			if (value is java.lang.Integer)
 			{
-				return format(((pritatix.lang.Integer) value).longValue());
+				return format(((java.lang.Integer) value).longValue());
 			}
 
-			if (value is pritatix.lang.Long)
+			if (value is java.lang.Long)
 			{
-				return format(((pritatix.lang.Long) value).longValue());
+				return format(((java.lang.Long) value).longValue());
 			}
 
-			if (value is pritatix.lang.Double)
+			if (value is java.lang.Double)
 			{
 				// Passes a double to the formatter.
-				return format(((pritatix.lang.Double) value).doubleValue());
+				return format(((java.lang.Double) value).doubleValue());
 			}
 
-			if (value is pritatix.lang.Float)
+			if (value is java.lang.Float)
 			{
 				// The float is widened to double before formatting.
-				return format(((pritatix.lang.Float) value).floatValue());
+				return format(((java.lang.Float) value).floatValue());
 			}
 
 			// Any other boxed type, such as a BigDecimal or Short, is not formatted and yields
@@ -157,9 +157,9 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			// Only INTEGER yields a Long; every other value type is parsed as a Double.
 			if (valueType == ValueType.INTEGER)
 			{
-				return new pritatix.lang.Long(parseInteger(toParse));
+				return new java.lang.Long(parseInteger(toParse));
 			}
-			return new pritatix.lang.Double(parseDouble(toParse));
+			return new java.lang.Double(parseDouble(toParse));
 		}
 
 		// ////////////////////////////////////////////////////////////////////

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.@base.service.formatter.impl
 {
 	
-	using SimpleDateFormat = pritatix.text.SimpleDateFormat;
+	using SimpleDateFormat = java.text.SimpleDateFormat;
 	
 	/// <summary>
 	/// Formats a Date read as a duration in milliseconds, including negative spans and spans of a
@@ -10,22 +10,22 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 	sealed class TimespanDateFormat : SimpleDateFormat
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override pritatix.util.Date parse(string text, pritatix.text.ParsePosition pos)
+		public override java.util.Date parse(string text, java.text.ParsePosition pos)
 		{
 			// Only formatting is supported.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 		internal TimespanFormatter outerInstance;
 		
 		private const long serialVersionUID = 4533770675151423762L;
 		
-		internal TimespanDateFormat(TimespanFormatter outerInstance, string arg0, pritatix.util.Locale arg1):base(arg0, arg1)
+		internal TimespanDateFormat(TimespanFormatter outerInstance, string arg0, java.util.Locale arg1):base(arg0, arg1)
 		{
 			this.outerInstance = outerInstance;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override pritatix.lang.StringBuffer format(pritatix.util.Date d, pritatix.lang.StringBuffer sb, pritatix.text.FieldPosition pf)
+		public override java.lang.StringBuffer format(java.util.Date d, java.lang.StringBuffer sb, java.text.FieldPosition pf)
 		{
 			// A null or zero duration prints the time mask with every s, m, H and h replaced by 0,
 			// computed once and cached on the outer formatter.
@@ -34,15 +34,15 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				if (outerInstance.emptyDateTime == null)
 				{
 					outerInstance.emptyDateTime = outerInstance.timeMask;
-					outerInstance.emptyDateTime = pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(outerInstance.emptyDateTime, 's', '0'), 'm', '0'), 'H', '0'), 'h', '0');
+					outerInstance.emptyDateTime = java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(outerInstance.emptyDateTime, 's', '0'), 'm', '0'), 'H', '0'), 'h', '0');
 				}
-				return new pritatix.lang.StringBuffer(outerInstance.emptyDateTime);
+				return new java.lang.StringBuffer(outerInstance.emptyDateTime);
 			}
 			long time = d.getTime();
 			// Negative spans under one day are formatted as positive with a leading minus.
 			if (time < 0 && time > - 86400000)
 			{
-				pritatix.lang.StringBuffer timespan = base.format(new pritatix.util.Date(- time), sb, pf);
+				java.lang.StringBuffer timespan = base.format(new java.util.Date(- time), sb, pf);
 				timespan.insert(0, "-");
 				return timespan;
 			}
@@ -78,8 +78,8 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 					min--;
 				}
 				time += (min - hours) * 3600000;
-				pritatix.lang.StringBuffer timespan = base.format(new pritatix.util.Date(time), sb, pf);
-				int idx = pritatix.lang.String.instancehelper_indexOf(timespan.ToString(), pritatix.lang.Long.ToString(min));
+				java.lang.StringBuffer timespan = base.format(new java.util.Date(time), sb, pf);
+				int idx = java.lang.String.instancehelper_indexOf(timespan.ToString(), java.lang.Long.ToString(min));
 				if (idx >= 0)
 				{
 					// Replaces two characters, so this assumes the placeholder prints as two

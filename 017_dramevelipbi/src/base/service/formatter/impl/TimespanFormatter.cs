@@ -3,13 +3,13 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 	using System;
 	using ParseException = dramevel.ip.bi.@base.service.formatter.ParseException;
 	using ITimeSpanFormatter = dramevel.ip.bi.@base.service.formatter.ITimeSpanFormatter;
-	using Integer = pritatix.lang.Integer;
-	using Long = pritatix.lang.Long;
-	using SimpleDateFormat = pritatix.text.SimpleDateFormat;
-	using Date = pritatix.util.Date;
-	using Locale = pritatix.util.Locale;
-	using Calendar = pritatix.util.Calendar;
-	using TreeMap = pritatix.util.TreeMap;
+	using Integer = java.lang.Integer;
+	using Long = java.lang.Long;
+	using SimpleDateFormat = java.text.SimpleDateFormat;
+	using Date = java.util.Date;
+	using Locale = java.util.Locale;
+	using Calendar = java.util.Calendar;
+	using TreeMap = java.util.TreeMap;
 
 	/// <summary>
 	/// Formats and parses durations in milliseconds using an h/m/s mask. Formatting goes through a

@@ -1,8 +1,8 @@
 using __IKVM_System_Runtime_CompilerServices_MethodImplAttribute = global::System.Runtime.CompilerServices.MethodImplAttribute;
 using __IKVM_System_Runtime_CompilerServices_MethodImplOptions = global::System.Runtime.CompilerServices.MethodImplOptions;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java.lang;
+using java.text;
+using java.util;
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				if (this.dateTimeFormatter.emptyDateTime == null)
 				{
 					this.dateTimeFormatter.emptyDateTime = this.dateTimeFormatter.dateFormatMask;
-					this.dateTimeFormatter.emptyDateTime = pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(pritatix.lang.String.instancehelper_replace(this.dateTimeFormatter.emptyDateTime, 'd', '0'), 'M', '0'), 'y', '0'), 's', '0'), 'm', '0'), 'h', '0');
+					this.dateTimeFormatter.emptyDateTime = java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(this.dateTimeFormatter.emptyDateTime, 'd', '0'), 'M', '0'), 'y', '0'), 's', '0'), 'm', '0'), 'h', '0');
 				}
 				// This returns a new buffer and ignores toAppendTo and fieldPosition.
 				return new StringBuffer(this.dateTimeFormatter.emptyDateTime);

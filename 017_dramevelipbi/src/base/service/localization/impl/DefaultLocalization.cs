@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using ikvm.@internal;
 using ikvm.runtime;
 namespace dramevel.ip.bi.@base.service.localization.impl{public class DefaultLocalization:LocalizationService, ILocalization

@@ -8,14 +8,14 @@ namespace dramevel.ip.bi.@base.service.localization.impl {
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.service.localization.ILocalizationServiceFactory" })]
     [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Super)]
-    internal sealed class DefaultLocalizationFactory : pritatix.lang.Object, ILocalizationServiceFactory, ICoreService {
+    internal sealed class DefaultLocalizationFactory : java.lang.Object, ILocalizationServiceFactory, ICoreService {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(11)]
         internal DefaultLocalizationFactory() {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(18)]
-        public ILocalization getLocalization(pritatix.util.Locale locale) {
+        public ILocalization getLocalization(java.util.Locale locale) {
             // A new instance is created on every call; nothing is cached per locale.
             return new DefaultLocalization(locale);
         }

@@ -1,7 +1,7 @@
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.service.impl;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.@base.service.localization.impl {
     public class DefaultLocalizationService : LocalizationService {

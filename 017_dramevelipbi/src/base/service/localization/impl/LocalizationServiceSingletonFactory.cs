@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.service.localization.impl
 	  /// Factory bound to <seealso cref="DefaultLocalizationService"/> to create the service singleton and localization registry.
 	  /// @since 7.3
 	  /// </summary>
-	  internal sealed class LocalizationServiceSingletonFactory : pritatix.lang.Object, ServiceSingleton.Factory
+	  internal sealed class LocalizationServiceSingletonFactory : java.lang.Object, ServiceSingleton.Factory
 	  {
 		/// <summary>
 		/// Default constructor

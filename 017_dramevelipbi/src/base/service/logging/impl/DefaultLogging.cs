@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.logging;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.@base.service.logging.impl

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.service.logging.impl
 	/// Category that relies on its owner for the activation check and on the location for the
 	/// actual write.
 	/// </summary>
-	internal sealed class DefaultLoggingCategory : pritatix.lang.Object, ICategoryWithLogId, ICategory
+	internal sealed class DefaultLoggingCategory : java.lang.Object, ICategoryWithLogId, ICategory
 	{
 		internal DefaultLogging owner;
 		internal DefaultLoggingCategory(DefaultLogging

@@ -11,13 +11,13 @@ namespace dramevel.ip.bi.@base.service.logging.impl
 		private static object lck;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(32)]
-		public static dramevel.ip.bi.@base.service.logging.ILogging init(pritatix.util.Locale locale, int debugLevel)
+		public static dramevel.ip.bi.@base.service.logging.ILogging init(java.util.Locale locale, int debugLevel)
 		{
 			return getInstanceWithDefault(locale, debugLevel);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] { 159, 187, 102, 102, 141 })]
-		public static dramevel.ip.bi.@base.service.logging.ILogging getInstanceWithDefault(pritatix.util.Locale locale, int debugLevel)
+		public static dramevel.ip.bi.@base.service.logging.ILogging getInstanceWithDefault(java.util.Locale locale, int debugLevel)
 		{
 			dramevel.ip.bi.@base.service.logging.ILogging iLogging = dramevel.ip.bi.@base.service.logging.LoggingService.getInstance();
 			// An installed logger is returned unchanged with its own settings. locale and
@@ -59,12 +59,12 @@ namespace dramevel.ip.bi.@base.service.logging.impl
 			}
 		}
 
-		protected internal override dramevel.ip.bi.@base.service.logging.ICategory createCategory(dramevel.ip.bi.@base.service.logging.CategoryName categoryName, pritatix.util.Locale locale)
+		protected internal override dramevel.ip.bi.@base.service.logging.ICategory createCategory(dramevel.ip.bi.@base.service.logging.CategoryName categoryName, java.util.Locale locale)
 		{
 			return null;
 		}
 
-		protected internal override dramevel.ip.bi.@base.service.logging.ILocation createLocation(pritatix.lang.Class classForLocation, pritatix.util.Locale locale)
+		protected internal override dramevel.ip.bi.@base.service.logging.ILocation createLocation(java.lang.Class classForLocation, java.util.Locale locale)
 		{
 			return null;
 		}

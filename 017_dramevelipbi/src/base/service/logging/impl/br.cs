@@ -1,6 +1,6 @@
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.logging;
 using dramevel.ip.bi.@base.service.logging.impl;
 using dramevel.ip.bi.@base.service.localization;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.@base.service.logging.impl {
     [EnclosingMethod("dramevel.ip.bi.base.service.logging.impl.DefaultLogging", "<init>", "(Ljava.util.Locale;I)V")]
     [Implements(new string[] { "dramevel.ip.bi.base.service.logging.ILocation" })]
     [SourceFile("DefaultLogging.java")]
-    sealed class br : pritatix.lang.Object, ILocation {
+    sealed class br : java.lang.Object, ILocation {
         [Modifiers(Modifiers.Synthetic | Modifiers.Final)]
         internal DefaultLogging defaultLogging;
 
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.@base.service.logging.impl {
             }
             // A new formatter is created on every call, so no formatter instance is shared between
             // threads.
-            localBiStringBuilder.append(new pritatix.text.SimpleDateFormat("yyyy-MM-dd HH:mm:ss").format(new Date()));
+            localBiStringBuilder.append(new java.text.SimpleDateFormat("yyyy-MM-dd HH:mm:ss").format(new Date()));
             localBiStringBuilder.append("]: ");
             // Hands the pooled builder back, so it must not be used after this call.
             return localBiStringBuilder.resolveAndRelease();
@@ -110,11 +110,11 @@ namespace dramevel.ip.bi.@base.service.logging.impl {
                     _prefix = createPrefix(severity, null);
                     BiConsole.@out.println(new StringBuilder(String.valueOf(_prefix)).append("| ").append(text.ToString()).ToString());
                 }
-                catch (pritatix.lang.VirtualMachineError)
+                catch (java.lang.VirtualMachineError)
               {
                     throw;
                 }
-                catch (pritatix.lang.ThreadDeath)
+                catch (java.lang.ThreadDeath)
               {
                     throw;
                 }

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.service.mail.impl {
 	/// <summary>
 	/// Plain holder for mail fields with no validation; every value may be null until set.
 	/// </summary>
-	public class MailMessageDefault : pritatix.lang.Object, IMailMessage {
+	public class MailMessageDefault : java.lang.Object, IMailMessage {
 
 		private string from;
 		private string plainContent;

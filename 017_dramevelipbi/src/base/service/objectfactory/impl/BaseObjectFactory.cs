@@ -1,6 +1,6 @@
-using pritatix.lang;
-using pritatix.lang.reflect;
-using pritatix.util;
+using java.lang;
+using java.lang.reflect;
+using java.util;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.parameter;

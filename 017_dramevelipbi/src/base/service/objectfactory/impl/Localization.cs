@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.impl {
     /// itself, so renaming a constant is safe but changing a value breaks every lookup that uses
     /// that key.
     /// </summary>
-    public class Localization : global::pritatix.lang.Object {
+    public class Localization : global::java.lang.Object {
         
         /// <summary>
         /// Keys run from 0001 to 0018 with no gaps. A new key should take the next number so

@@ -5,7 +5,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 {
-	public class ObjectFactory : pritatix.lang.Object
+	public class ObjectFactory : java.lang.Object
 	{
 		/// <summary>
 		/// Instantiates through the shared service instance with no first argument; when

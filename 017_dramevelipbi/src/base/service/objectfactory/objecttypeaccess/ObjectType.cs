@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.impl;
 using dramevel.ip.bi.@base.service.session;
@@ -16,15 +16,15 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 	/// hosts.
 	/// </summary>
 	public sealed class ObjectType
-		: global::pritatix.lang.Object
+		: global::java.lang.Object
 	{
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 		private string name = null;
 
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
-		private global::pritatix.lang.Class objectDescriptionClass = null;
+		private global::java.lang.Class objectDescriptionClass = null;
 
-		private static global::pritatix.lang.Class[] EMPTY_CLASS_ARRAY = new global::pritatix.lang.Class[(int)0];
+		private static global::java.lang.Class[] EMPTY_CLASS_ARRAY = new global::java.lang.Class[(int)0];
 
 		private static object[] EMPTY_OBJECT_ARRAY = new object[(int)0];
 
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 		/// Maps each type name to its hosting class name. It is static and shared by every create
 		/// call.
 		/// </summary>
-		private static global::pritatix.util.Map types = new global::pritatix.util.Hashtable();
+		private static global::java.util.Map types = new global::java.util.Hashtable();
 
 		public string getName()
 		{
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 			97, 106, 194, 177, 127, 8, 191, 10,
 			191, 3
 		})]
-		public static ObjectType create(string name, global::pritatix.lang.Class objectTypeHostingClass, global::pritatix.lang.Class objectDescriptionClass)
+		public static ObjectType create(string name, global::java.lang.Class objectTypeHostingClass, global::java.lang.Class objectDescriptionClass)
 		{
 			ObjectType result;
 			// If the registry is null, create returns null instead of registering anything.
@@ -59,10 +59,10 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 				// ObjectType. Registering it from a different host throws error "0001" with the
 				// name.
 				string hostName = (string)ObjectType.types.get(name);
-				if (hostName != null && !global::pritatix.lang.String.instancehelper_equals((objectTypeHostingClass != null) ? objectTypeHostingClass.getName() : "null", hostName))
+				if (hostName != null && !global::java.lang.String.instancehelper_equals((objectTypeHostingClass != null) ? objectTypeHostingClass.getName() : "null", hostName))
 				{
 					BIBaseRuntimeException.ne();
-					throw global::pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(ObjectType).TypeHandle), "0001", new object[]
+					throw global::java.lang.Throwable.__unmap(new BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(ObjectType).TypeHandle), "0001", new object[]
 					{
 						name
 					}));
@@ -95,22 +95,22 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 				// below makes this method return null.
 				return (IObjectDescription)this.objectDescriptionClass.getConstructor(ObjectType.EMPTY_CLASS_ARRAY).newInstance(ObjectType.EMPTY_OBJECT_ARRAY);
 			}
-			catch (global::pritatix.lang.IllegalArgumentException)
+			catch (global::java.lang.IllegalArgumentException)
 			{
 			}
-			catch (global::pritatix.lang.NoSuchMethodException)
+			catch (global::java.lang.NoSuchMethodException)
 			{
 			}
-			catch (global::pritatix.lang.SecurityException)
+			catch (global::java.lang.SecurityException)
 			{
 			}
-			catch (global::pritatix.lang.InstantiationException)
+			catch (global::java.lang.InstantiationException)
 			{
 			}
-			catch (global::pritatix.lang.IllegalAccessException)
+			catch (global::java.lang.IllegalAccessException)
 			{
 			}
-			catch (global::pritatix.lang.reflect.InvocationTargetException)
+			catch (global::java.lang.reflect.InvocationTargetException)
 			{
 			}
 			return null;
@@ -139,22 +139,22 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 				{
 					created = (IObjectDescriptionBase)this.objectDescriptionClass.getConstructor(ObjectType.EMPTY_CLASS_ARRAY).newInstance(ObjectType.EMPTY_OBJECT_ARRAY);
 				}
-				catch (global::pritatix.lang.IllegalArgumentException)
+				catch (global::java.lang.IllegalArgumentException)
 				{
 				}
-				catch (global::pritatix.lang.NoSuchMethodException)
+				catch (global::java.lang.NoSuchMethodException)
 				{
 				}
-				catch (global::pritatix.lang.SecurityException)
+				catch (global::java.lang.SecurityException)
 				{
 				}
-				catch (global::pritatix.lang.InstantiationException)
+				catch (global::java.lang.InstantiationException)
 				{
 				}
-				catch (global::pritatix.lang.IllegalAccessException)
+				catch (global::java.lang.IllegalAccessException)
 				{
 				}
-				catch (global::pritatix.lang.reflect.InvocationTargetException)
+				catch (global::java.lang.reflect.InvocationTargetException)
 				{
 				}
 			}
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 				// IncompatibleClassChangeError is thrown before setup.
 				if (forSetup as IObjectDescriptionBase == null && forSetup != null)
 				{
-					throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.service.objectfactory.objecttypeaccess.IObjectDescriptionBase");
+					throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.service.objectfactory.objecttypeaccess.IObjectDescriptionBase");
 				}
 				objectDescriptionBase.setupObjectDescription(sessionAnchor2);
 			}
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 			// fails here, after setup has already run.
 			if (forResult as IObjectDescription == null && forResult != null)
 			{
-				throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.service.objectfactory.objecttypeaccess.IObjectDescription");
+				throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.base.service.objectfactory.objecttypeaccess.IObjectDescription");
 			}
 			return objectDescription;
 		}
@@ -205,13 +205,13 @@ namespace dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess
 			79, 104, 103, 103
 		})]
 
-		private ObjectType(string name, global::pritatix.lang.Class objectDescriptionClass)
+		private ObjectType(string name, global::java.lang.Class objectDescriptionClass)
 		{
 			this.name = name;
 			this.objectDescriptionClass = objectDescriptionClass;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		
 		public override string ToString()
 		{

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.service.platform.impl
     /// so any sharing of one instance is left to the singleton.
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Object;Lcom/sap/ip/bi/base/service/impl/ServiceSingleton$Factory<Lcom/sap/ip/bi/base/service/platform/IPlatform;>;")]
-    internal sealed class PlatformServiceFactory : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
+    internal sealed class PlatformServiceFactory : global::java.lang.Object, global::dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
     {
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

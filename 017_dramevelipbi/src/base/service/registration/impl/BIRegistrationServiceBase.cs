@@ -2,11 +2,11 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.io;
-using pritatix.util.zip;
+using java;
+using java.lang;
+using java.util;
+using java.io;
+using java.util.zip;
 
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.service.cache;
@@ -15,7 +15,7 @@ using dramevel.ip.bi.@base.service.logging;
 using dramevel.ip.bi.@base.service.objectfactory;
 
 using Exception = System.Exception;
-using File = pritatix.io.File;
+using File = java.io.File;
 namespace dramevel.ip.bi.@base.service.registration.impl {
 
 /// <summary>
@@ -128,7 +128,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
         1, 142
     })]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    [Throws(new string[] { "bali.lang.Exception" })]
+    [Throws(new string[] { "java.lang.Exception" })]
     protected internal bool doInitialize(string
         publicServicePath, string privateServicePath) {
         try {
@@ -137,7 +137,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
             if(!isInitialized()) {
                 string message = String.valueOf(getKey());
                 message += " initialization failed";
-                throw Throwable.__unmap(new pritatix.lang.Exception(message));
+                throw Throwable.__unmap(new java.lang.Exception(message));
             }
             // Kept so doDestroy can unregister against the same class loader.
             this.m_classLoader = base.getClass().getClassLoader();
@@ -164,7 +164,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
         } catch(Exception ee) {
             // Any failure is logged as FATAL, with logging errors swallowed, then rethrown wrapped
             // with the service key.
-            pritatix.lang.Exception cause = (pritatix.lang.Exception)Throwable.__map(ee, true);
+            java.lang.Exception cause = (java.lang.Exception)Throwable.__map(ee, true);
             try {
                 this.getBaseActivator().log(Severity.FATAL, cause);
             } catch(Exception) {
@@ -172,7 +172,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
             string failure = String.valueOf(
                 this.getKey());
             failure+=" initialization failed";
-            throw Throwable.__unmap(new pritatix.lang.Exception((string)failure,
+            throw Throwable.__unmap(new java.lang.Exception((string)failure,
                 ((Throwable)(cause))));
         }
         return true;
@@ -188,7 +188,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
     })]
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal bool doDestroy() {
-        pritatix.lang.Exception destroyError = null;
+        java.lang.Exception destroyError = null;
         // When the core services are already gone, cleanup is skipped and only the activator is
         // cleared.
         if(ClassLoaderService.getInstance()==null||
@@ -207,7 +207,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
                     this.m_classLoader = null;
                 }
             } catch(Exception ee) {
-                pritatix.lang.Exception error = (pritatix.lang.Exception)Throwable.__map(ee, true);
+                java.lang.Exception error = (java.lang.Exception)Throwable.__map(ee, true);
                 destroyError = error;
                 try {
                     this.getBaseActivator().log(
@@ -224,7 +224,7 @@ public abstract class BIRegistrationServiceBase : Object, IBIRegistrationService
                 cache.invalidate();
             }
         } catch(Exception ee) {
-            pritatix.lang.Exception error = (pritatix.lang.Exception)Throwable.__map(ee, true);
+            java.lang.Exception error = (java.lang.Exception)Throwable.__map(ee, true);
             // Only the first error is kept; later ones are logged but not recorded.
             if(destroyError==null) {
                 destroyError = error;

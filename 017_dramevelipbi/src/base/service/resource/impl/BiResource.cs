@@ -2,12 +2,12 @@ namespace dramevel.ip.bi.@base.service.resource.impl
 {
 	
 	using IBiResource = dramevel.ip.bi.@base.service.resource.IBiResource;
-    using URL = pritatix.net.URL;
+    using URL = java.net.URL;
 	/// <summary>
 	/// Holds a resource location as a URL set once at construction.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.base.service.resource.IBiResource"})]
-	public class BiResource:pritatix.lang.Object, IBiResource
+	public class BiResource:java.lang.Object, IBiResource
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Final|IKVM.Attributes.Modifiers.Private)]
 		private URL myUrl;

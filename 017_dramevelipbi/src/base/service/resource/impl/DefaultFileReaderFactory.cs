@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.@base.service.resource.impl
 	[global::IKVM.Attributes.InnerClassAttribute(null, default(Modifiers))]
 	[Implements(new string[] {
 			"dramevel.ip.bi.base.service.impl.ServiceSingleton$Factory"})]
-	internal sealed class DefaultFileReaderFactory : pritatix.lang.Object, ServiceSingleton.Factory
+	internal sealed class DefaultFileReaderFactory : java.lang.Object, ServiceSingleton.Factory
 	{
 		// Factory handed to the service singleton; each create call builds a new reader.
 		internal DefaultFileReaderFactory()

@@ -1,7 +1,7 @@
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.net;
+using java.util;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.impl;
 using dramevel.ip.bi.util;

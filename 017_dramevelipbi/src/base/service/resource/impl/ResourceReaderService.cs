@@ -2,12 +2,12 @@
 
 namespace dramevel.ip.bi.@base.service.resource.impl
 {
-	using pritatix;
-	using pritatix.io;
-	using pritatix.lang;
-	using pritatix.lang.reflect;
-	using pritatix.net;
-	using pritatix.util;
+	using java;
+	using java.io;
+	using java.lang;
+	using java.lang.reflect;
+	using java.net;
+	using java.util;
 	using dramevel.ip.bi.@base.bundle;
 	using dramevel.ip.bi.@base.exception;
 	using dramevel.ip.bi.@base.service.objectfactory;
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.@base.service.resource.impl
 				string pathToJar = mimeUrl.getPath().Substring(5, mimeUrl.getPath().IndexOf('!') - 5);
 				try
 				{
-					throw new NoClassDefFoundError("bali.util.jar.JarFile");
+					throw new NoClassDefFoundError("java.util.jar.JarFile");
 				}
 				catch (IOException e)
 				{
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.@base.service.resource.impl
 			if ("file".Equals(protocol))
 			{
 				mimeUrl.getFile();
-				throw new NoSuchMethodError("bali.net.URLDecoder.decode(Lbali.lang.String;Lbali.lang.String;)Lbali.lang.String;");
+				throw new NoSuchMethodError("java.net.URLDecoder.decode(Ljava.lang.String;Ljava.lang.String;)Ljava.lang.String;");
 			}
 
 			// Any protocol other than jar or file is rejected rather than returning an empty list.

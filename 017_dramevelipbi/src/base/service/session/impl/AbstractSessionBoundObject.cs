@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.service.session.impl
 	{
 		"dramevel.ip.bi.base.service.session.ISessionBoundObject"
 	})]
-	public class AbstractSessionBoundObject : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject
+	public class AbstractSessionBoundObject : global::java.lang.Object, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		private dramevel.ip.bi.@base.service.session.ISessionAnchor session;
 

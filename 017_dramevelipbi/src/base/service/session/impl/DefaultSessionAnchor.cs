@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.@base.service.session.impl
     /// profiling settings. Nothing here is synchronized.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.base.service.session.ISessionAnchorBase" })]
-    public class DefaultSessionAnchor : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.service.session.ISessionAnchorBase, global::dramevel.ip.bi.@base.service.session.ISessionAnchor
+    public class DefaultSessionAnchor : global::java.lang.Object, global::dramevel.ip.bi.@base.service.session.ISessionAnchorBase, global::dramevel.ip.bi.@base.service.session.ISessionAnchor
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string sessionId;

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.service.session.impl;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.service.session.impl {
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.service.session.impl {
 /// rights are never granted, so callers must handle null names, locale and time zone.
 /// </summary>
 [Implements(new String[]{"dramevel.ip.bi.base.service.session.ISessionUser"})]
-public class DefaultSessionUser : pritatix.lang.Object, dramevel.ip.bi.@base.service.session.ISessionUser {
+public class DefaultSessionUser : java.lang.Object, dramevel.ip.bi.@base.service.session.ISessionUser {
 
     [LineNumberTable(new byte[]{ 159, 155, 102 })]
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -23,7 +23,7 @@ public class DefaultSessionUser : pritatix.lang.Object, dramevel.ip.bi.@base.ser
         return null;
     }
 
-    public virtual pritatix.util.Locale getLocale() {
+    public virtual java.util.Locale getLocale() {
         return null;
     }
 
@@ -31,7 +31,7 @@ public class DefaultSessionUser : pritatix.lang.Object, dramevel.ip.bi.@base.ser
         return null;
     }
 
-    public virtual pritatix.util.TimeZone getTimeZone() {
+    public virtual java.util.TimeZone getTimeZone() {
         return null;
     }
 

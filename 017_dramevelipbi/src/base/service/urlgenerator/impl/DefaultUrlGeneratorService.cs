@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.@base.service.urlgenerator.impl
 		{
 			string url = this.getDefaultUrl();
 			// Null and empty suffixes are both ignored, leaving the plain default path.
-			if (suffix != null && !pritatix.lang.String.instancehelper_equals(suffix, ""))
+			if (suffix != null && !java.lang.String.instancehelper_equals(suffix, ""))
 			{
 				url += suffix;
 			}

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.service.impl;

@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.@base.service.xml.@base
             global::dramevel.ip.bi.@base.parameter.IParameterList list = global::dramevel.ip.bi.@base.parameter.ParameterFactory.createParameterList(this.getSessionAnchor());
             // When positioned on a "parameterList" wrapper, the entries are its children, so the
             // cursor steps down first and must step back up at the end.
-            bool reenter = global::pritatix.lang.String.instancehelper_equals("parameterList", this.getName());
+            bool reenter = global::java.lang.String.instancehelper_equals("parameterList", this.getName());
             if (reenter)
             {
                 if (this.hasChildren())
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.@base.service.xml.@base
                 string name = this.getName();
                 // A "param" element takes its name from the name attribute; any other element uses
                 // its own tag name as the parameter name.
-                if (global::pritatix.lang.String.instancehelper_equals("param", name))
+                if (global::java.lang.String.instancehelper_equals("param", name))
                 {
                     name = this.getAttributeString("name");
                 }
@@ -156,15 +156,15 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         public long getAttributeInt(string name)
         {
             string str = this.getAttributeString(name);
-            if (str == null || global::pritatix.lang.String.instancehelper_length(str) == 0)
+            if (str == null || global::java.lang.String.instancehelper_length(str) == 0)
             {
                 return 0L;
             }
             try
             {
-                return global::pritatix.lang.Long.parseLong(str);
+                return global::java.lang.Long.parseLong(str);
             }
-            catch (global::pritatix.lang.NumberFormatException)
+            catch (global::java.lang.NumberFormatException)
             {
                 return 0L;
             }
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         public BaseDomReader() { }
 
         [LineNumberTable((ushort)25), MethodImpl(MethodImplOptions.NoInlining)]
-        public global::pritatix.util.Date getCalendarDay()
+        public global::java.util.Date getCalendarDay()
         {
             return global::dramevel.ip.bi.util.TimeUtils.stringToCalendarDay(this.getString());
         }
@@ -191,15 +191,15 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         public bool getBoolean()
         {
             string str = this.getString();
-            if (str == null || global::pritatix.lang.String.instancehelper_equals("false", str))
+            if (str == null || global::java.lang.String.instancehelper_equals("false", str))
             {
                 return false;
             }
-            if (global::pritatix.lang.String.instancehelper_equals("true", str))
+            if (global::java.lang.String.instancehelper_equals("true", str))
             {
                 return true;
             }
-            if (global::pritatix.lang.String.instancehelper_equals("X", str))
+            if (global::java.lang.String.instancehelper_equals("X", str))
             {
                 return true;
             }
@@ -211,15 +211,15 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         public double getDouble()
         {
             string str = this.getString();
-            if (str == null || global::pritatix.lang.String.instancehelper_length(str) == 0)
+            if (str == null || global::java.lang.String.instancehelper_length(str) == 0)
             {
                 return 0F;
             }
             try
             {
-                return global::pritatix.lang.Double.parseDouble(str);
+                return global::java.lang.Double.parseDouble(str);
             }
-            catch (global::pritatix.lang.NumberFormatException)
+            catch (global::java.lang.NumberFormatException)
             {
                 return 0F;
             }
@@ -229,22 +229,22 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         public double getAttributeDouble(string name)
         {
             string str = this.getAttributeString(name);
-            if (str == null || global::pritatix.lang.String.instancehelper_length(str) == 0)
+            if (str == null || global::java.lang.String.instancehelper_length(str) == 0)
             {
                 return 0F;
             }
             try
             {
-                return global::pritatix.lang.Double.parseDouble(str);
+                return global::java.lang.Double.parseDouble(str);
             }
-            catch (global::pritatix.lang.NumberFormatException)
+            catch (global::java.lang.NumberFormatException)
             {
                 return 0F;
             }
         }
 
         [LineNumberTable(new byte[] { 43, 104, 102, 137 }), MethodImpl(MethodImplOptions.NoInlining)]
-        public global::pritatix.util.Date getAttributeCalendarDay(string name)
+        public global::java.util.Date getAttributeCalendarDay(string name)
         {
             string str = this.getAttributeString(name);
             // Only null maps to null; an empty string is still handed to the calendar-day
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.@base.service.xml.@base
             string str = this.getAttributeString(name);
             // Unlike the date readers, an empty string here yields 0 without calling the
             // conversion.
-            return (str == null || global::pritatix.lang.String.instancehelper_length(str) == 0) ? 0L : global::dramevel.ip.bi.util.TimeUtils.stringToTimeSpan(str);
+            return (str == null || global::java.lang.String.instancehelper_length(str) == 0) ? 0L : global::dramevel.ip.bi.util.TimeUtils.stringToTimeSpan(str);
         }
 
         // Reads just the current element as one parameter, using the same attribute rules as
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         public global::dramevel.ip.bi.@base.parameter.IParameter getParameter()
         {
             string name = this.getName();
-            if (global::pritatix.lang.String.instancehelper_equals("param", name))
+            if (global::java.lang.String.instancehelper_equals("param", name))
             {
                 name = this.getAttributeString("name");
             }
@@ -304,15 +304,15 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         public bool getAttributeBoolean(string name)
         {
             string str = this.getAttributeString(name);
-            if (str == null || global::pritatix.lang.String.instancehelper_equals("false", str))
+            if (str == null || global::java.lang.String.instancehelper_equals("false", str))
             {
                 return false;
             }
-            if (global::pritatix.lang.String.instancehelper_equals("true", str))
+            if (global::java.lang.String.instancehelper_equals("true", str))
             {
                 return true;
             }
-            if (global::pritatix.lang.String.instancehelper_equals("X", str))
+            if (global::java.lang.String.instancehelper_equals("X", str))
             {
                 return true;
             }
@@ -320,14 +320,14 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         }
 
         [LineNumberTable(new byte[] { 160, 117, 104, 102, 137 }), MethodImpl(MethodImplOptions.NoInlining)]
-        public global::pritatix.util.Date getAttributeDateTime(string name)
+        public global::java.util.Date getAttributeDateTime(string name)
         {
             string str = this.getAttributeString(name);
             return (str == null) ? null : global::dramevel.ip.bi.util.TimeUtils.stringToDateTime(str);
         }
 
         [LineNumberTable(new byte[] { 160, 129, 103, 102, 137 }), MethodImpl(MethodImplOptions.NoInlining)]
-        public global::pritatix.util.Date getDateTime()
+        public global::java.util.Date getDateTime()
         {
             string str = this.getString();
             return (str == null) ? null : global::dramevel.ip.bi.util.TimeUtils.stringToDateTime(str);
@@ -338,15 +338,15 @@ namespace dramevel.ip.bi.@base.service.xml.@base
         public long getInt()
         {
             string str = this.getString();
-            if (str == null || global::pritatix.lang.String.instancehelper_length(str) == 0)
+            if (str == null || global::java.lang.String.instancehelper_length(str) == 0)
             {
                 return 0L;
             }
             try
             {
-                return global::pritatix.lang.Long.parseLong(str);
+                return global::java.lang.Long.parseLong(str);
             }
-            catch (global::pritatix.lang.NumberFormatException)
+            catch (global::java.lang.NumberFormatException)
             {
                 return 0L;
             }

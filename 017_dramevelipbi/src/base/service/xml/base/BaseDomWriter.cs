@@ -1,7 +1,7 @@
 using System;
 
 using dramevel.ip.bi.@base.parameter;
-using pritatix;
+using java;
 using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.util;
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.service.xml.@base
 ///*************************************************************************************************
 ///    Helper class to sequentially add entities into a DOM (type="text/xml" over HTTP requests)
 /// </summary>
-public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport
+public abstract class BaseDomWriter : java.lang.Object, IDomWriter, dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport
 {
 	public abstract void addNodeAttribute(String name, String value);
 	public abstract void addElement(String name, String value);
@@ -26,8 +26,8 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	public abstract dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectDescription getObjectDescription();
 	public abstract void addNode(String name, String value);
 	public abstract int getNodeLevel();
-	public abstract void writeXml(pritatix.io.OutputStream outputStream, long encoding);
-	public abstract void writeXml(pritatix.io.OutputStream outputStream, long encoding, bool wrap);
+	public abstract void writeXml(java.io.OutputStream outputStream, long encoding);
+	public abstract void writeXml(java.io.OutputStream outputStream, long encoding, bool wrap);
 	public abstract IDomReader getReader();
 	public abstract IDomReader getReaderAndReset();
 
@@ -35,7 +35,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	/// Formats the day as YYYYMMDD in the GMT zone, for example year 987, month 3, day 7 gives
 	/// "09870307". A null date gives an empty string instead of a padded value.
 	/// </summary>
-	private String calendarDayToString(pritatix.util.Date calendarDay)
+	private String calendarDayToString(java.util.Date calendarDay)
 	{
 		if (calendarDay == null)
 		{
@@ -43,7 +43,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 		}
 		// The GMT zone keeps the date part in step with the time part in the date-time writers,
 		// which take the day's milliseconds from the raw epoch value.
-		pritatix.util.Calendar cal = pritatix.util.Calendar.getInstance(TimeUtils.gmtTimeZone);
+		java.util.Calendar cal = java.util.Calendar.getInstance(TimeUtils.gmtTimeZone);
 		cal.setTime(calendarDay);
 			
 		int year = cal.get(1);
@@ -155,7 +155,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 		{
 			// Sorting only changes the order of names. The indices under each name keep the order
 			// that getIndices returns.
-			pritatix.util.Arrays.sort(parameterNames);
+			java.util.Arrays.sort(parameterNames);
 		}
 		foreach (String name in parameterNames)
 		{
@@ -200,7 +200,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 				// of a name carry an "index" attribute.
 				if (index != 0)
 				{
-					addNodeAttribute("index", pritatix.lang.Integer.ToString(index));
+					addNodeAttribute("index", java.lang.Integer.ToString(index));
 				}
 				if (parameter.hasChildren())
 				{
@@ -283,12 +283,12 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	/// </param>
 	public void addNodeAttribute(String name, long value)
 	{
-		addNodeAttribute(name, pritatix.lang.Long.ToString(value));
+		addNodeAttribute(name, java.lang.Long.ToString(value));
 	}
 
 	public void addNodeAttribute(String name, double value)
 	{
-		addNodeAttribute(name, pritatix.lang.Double.ToString(value));
+		addNodeAttribute(name, java.lang.Double.ToString(value));
 	}
 
 	/// <summary>
@@ -301,7 +301,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	///                     Null values are also allowed and will result in an empty value. </param>
 	///  <exception cref="IllegalStateException"> if XML DOM writing is already completed and writeXml(..) has been called. </exception>
 	/// <seealso cref= #addNodeAttribute(String, String) </seealso>
-	public void addNodeAttributeCalendarDay(String name, pritatix.util.Date calendarDay)
+	public void addNodeAttributeCalendarDay(String name, java.util.Date calendarDay)
 	{
 		addNodeAttribute(name, calendarDayToString(calendarDay));
 	}
@@ -331,7 +331,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	///                     value. </param>
 	///  <exception cref="IllegalStateException"> if XML DOM writing is already completed and writeXml(..) has been called. </exception>
 	/// <seealso cref= #addNodeAttribute(String, String) </seealso>
-	public void addNodeAttributeDateTime(String name, pritatix.util.Date dateTime)
+	public void addNodeAttributeDateTime(String name, java.util.Date dateTime)
 	{
 		// A null date is handled here because the time part reads dateTime.getTime() and could not
 		// take null.
@@ -361,12 +361,12 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	/// <seealso cref= #addNode(String, String) </seealso>
 	public void setNodeValue(long value)
 	{
-		setNodeValue(pritatix.lang.Long.ToString(value));
+		setNodeValue(java.lang.Long.ToString(value));
 	}
 
 	public void setNodeValue(double value)
 	{
-		setNodeValue(pritatix.lang.Double.ToString(value));
+		setNodeValue(java.lang.Double.ToString(value));
 	}
 
 	/// <summary>
@@ -379,7 +379,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	///  <exception cref="IllegalStateException"> if no node has been added before this method call. </exception>
 	/// <seealso cref= #addNode(String) </seealso>
 	/// <seealso cref= #addNode(String, String) </seealso>
-	public void setNodeValueCalendarDay(pritatix.util.Date value)
+	public void setNodeValueCalendarDay(java.util.Date value)
 	{
 		setNodeValue(calendarDayToString(value));
 	}
@@ -415,7 +415,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	///  <exception cref="IllegalStateException"> if no node has been added before this method call. </exception>
 	/// <seealso cref= #addNode(String) </seealso>
 	/// <seealso cref= #addNode(String, String) </seealso>
-	public void setNodeValueDateTime(pritatix.util.Date value)
+	public void setNodeValueDateTime(java.util.Date value)
 	{
 		if (value == null)
 		{
@@ -448,12 +448,12 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	/// <seealso cref= #addElement(String, bool) </seealso>
 	public void addElement(String name, long value)
 	{
-		addElement(name, pritatix.lang.Long.ToString(value));
+		addElement(name, java.lang.Long.ToString(value));
 	}
 
 	public void addElement(String name, double value)
 	{
-		addElement(name, pritatix.lang.Double.ToString(value));
+		addElement(name, java.lang.Double.ToString(value));
 	}
 
 	/// <summary>
@@ -476,7 +476,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	/// <seealso cref= #addNode(String, String) </seealso>
 	/// <seealso cref= #addElement(String, long) </seealso>
 	/// <seealso cref= #addElement(String, bool) </seealso>
-	public void addElementCalendarDay(String name, pritatix.util.Date value)
+	public void addElementCalendarDay(String name, java.util.Date value)
 	{
 		addElement(name, calendarDayToString(value));
 	}
@@ -524,7 +524,7 @@ public abstract class BaseDomWriter : pritatix.lang.Object, IDomWriter, dramevel
 	/// <seealso cref= #addNode(String, String) </seealso>
 	/// <seealso cref= #addElement(String, long) </seealso>
 	/// <seealso cref= #addElement(String, bool) </seealso>
-	public void addElementDateTime(String name, pritatix.util.Date dateTime)
+	public void addElementDateTime(String name, java.util.Date dateTime)
 	{
 		if (dateTime == null)
 		{

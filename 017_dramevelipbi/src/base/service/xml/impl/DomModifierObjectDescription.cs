@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using ikvm.@internal;
 using ikvm.runtime;
 using dramevel.ip.bi.@base.service.session;

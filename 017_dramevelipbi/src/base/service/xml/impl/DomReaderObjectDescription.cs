@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.@base.service.xml.impl
 	public class DomReaderObjectDescription : DefaultObjectDescription, IDomReaderObjectDescription, IObjectDescription, ISessionBoundObject
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/List<Ljava/lang/String;>;")]
-		private pritatix.util.List rootName;
+		private java.util.List rootName;
 
 		private object input;
 
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.@base.service.xml.impl
 		public DomReaderObjectDescription() : base(IDomReader.OBJECT_FACTORY_OBJECT_TYPE)
 		{
 			// Starts empty, so getRootTagNames returns a zero-length array until a name is added.
-			rootName = new pritatix.util.ArrayList();
+			rootName = new java.util.ArrayList();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(30)]

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.service.xml.impl
 	using dramevel.ip.bi.@base.service.session;
 	using dramevel.ip.bi.@base.service.xml;
 
-	using pritatix.lang;
+	using java.lang;
 
 
 	/// <summary>

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		internal static Axis s_columns;
 
 		[SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Axis;>;")]
-		private static pritatix.util.Map s_instances;
+		private static java.util.Map s_instances;
 
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 		private bool m_drill;
@@ -82,11 +82,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		[LineNumberTable(new byte[] { 159, 156, 191, 3, 177, 177 })]
 		static Axis()
 		{
-			object treeMap = new pritatix.util.TreeMap();
-			pritatix.util.Map map = treeMap as pritatix.util.Map;
-			if (!(treeMap is pritatix.util.Map) && treeMap != null)
+			object treeMap = new java.util.TreeMap();
+			java.util.Map map = treeMap as java.util.Map;
+			if (!(treeMap is java.util.Map) && treeMap != null)
 			{
-				throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+				throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 			}
 			Axis.s_instances = map;
 			// ROWS and COLUMNS are drill axes with indices 0 and 1; FREE is not a drill axis and

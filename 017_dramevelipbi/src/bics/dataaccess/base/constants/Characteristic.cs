@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 {
-	public sealed class Characteristic : pritatix.lang.Object
+	public sealed class Characteristic : java.lang.Object
 	{
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(13)]
 		public Characteristic()
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				// Converts the number to text to find the key, for example 4 becomes "4"; numbers
 				// outside 0 to 4 yield null.
-				return (GisType)GisType.instances.get(pritatix.lang.String.valueOf(number));
+				return (GisType)GisType.instances.get(java.lang.String.valueOf(number));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(75)]

@@ -1,15 +1,15 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.@base.constants;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 {
-    public sealed partial class DataCell : pritatix.lang.Object
+    public sealed partial class DataCell : java.lang.Object
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(14)]
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                     Map map = (o is Map) ? ((Map)o) : null;
                     if (!(o is Map) && o != null)
                     {
-                        throw new IncompatibleClassChangeError("bali.util.Map");
+                        throw new IncompatibleClassChangeError("java.util.Map");
                     }
                     instances = map;
                 }
@@ -529,7 +529,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                     Map map = (o is Map) ? ((Map)o) : null;
                     if (!(o is Map) && o != null)
                     {
-                        throw new IncompatibleClassChangeError("bali.util.Map");
+                        throw new IncompatibleClassChangeError("java.util.Map");
                     }
                     instances = map;
                 }
@@ -1014,7 +1014,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                     Map map = (o is Map) ? ((Map)o) : null;
                     if (!(o is Map) && o != null)
                     {
-                        throw new IncompatibleClassChangeError("bali.util.Map");
+                        throw new IncompatibleClassChangeError("java.util.Map");
                     }
                     instances = map;
                 }

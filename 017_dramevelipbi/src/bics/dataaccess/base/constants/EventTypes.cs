@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 	/// listeners registered for a parent type can be tied to its children too.
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final)]
-	public class EventTypes : pritatix.lang.Object
+	public class EventTypes : java.lang.Object
 	{
 		[Modifiers(Modifiers.Static | Modifiers.Final)]
 		internal static dramevel.ip.bi.@base.@event.EventType stateChanged;

@@ -5,12 +5,12 @@ using Constant = dramevel.ip.bi.@base.constants.Constant;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 {
-    using Map = pritatix.util.Map;
+    using Map = java.util.Map;
 
     /// <summary>
     /// Holder of hierarchy constants: result-set selection modes and node drill states.
     /// </summary>
-    public class Hierarchy : pritatix.lang.Object
+    public class Hierarchy : java.lang.Object
     {
         [LineNumberTable(13)]
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                 {
                     // TreeMap keeps the registry ordered by name, so getAllConstants lists
                     // constants alphabetically rather than in declaration order.
-                    instances = new pritatix.util.TreeMap();
+                    instances = new java.util.TreeMap();
                 }
                 instances.put((object) name, (object) this);
             }
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                 }
                 
                 // Any code other than 0 to 3 is rejected with an exception instead of null.
-                throw new pritatix.lang.IllegalArgumentException("Code unknown: " + i);
+                throw new java.lang.IllegalArgumentException("Code unknown: " + i);
             }
 
             [LineNumberTable(new byte[]
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                 this.code = code;
                 if (instances == null)
                 {
-                    instances = new pritatix.util.TreeMap();
+                    instances = new java.util.TreeMap();
                 }
                 instances.put((object) name, (object) this);
             }

@@ -1,6 +1,6 @@
 using IKVM.Attributes;
-using Enum = pritatix.lang.Enum;
-using System2 = pritatix.lang.System2;
+using Enum = java.lang.Enum;
+using System2 = java.lang.System2;
 using System;
 using System.Runtime.CompilerServices;
 

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.constants;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants

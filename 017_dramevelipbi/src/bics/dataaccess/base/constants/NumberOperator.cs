@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.constants;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants

@@ -2,10 +2,10 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.service.localization;
-using Collection = pritatix.util.Collection;
-using Iterator = pritatix.util.Iterator;
-using Map = pritatix.util.Map;
-using String = pritatix.lang.String;
+using Collection = java.util.Collection;
+using Iterator = java.util.Iterator;
+using Map = java.util.Map;
+using String = java.lang.String;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants {
     
@@ -359,7 +359,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants {
 
         private void register(string name) {
             if (instances == null) {
-                instances = new pritatix.util.HashMap();
+                instances = new java.util.HashMap();
             }
             instances.put(name, this);
         }

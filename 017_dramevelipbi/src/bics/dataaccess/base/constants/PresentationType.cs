@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants
@@ -62,11 +62,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				// A TreeMap keeps its names sorted, so getAllConstants returns the constants by
 				// name, not in declaration order: MEMBER_ACCESS, RESULT_SET, SELECTION.
-				object created = new global::pritatix.util.TreeMap();
-				global::pritatix.util.Map map = created as global::pritatix.util.Map;
-				if (!(created is global::pritatix.util.Map) && created != null)
+				object created = new global::java.util.TreeMap();
+				global::java.util.Map map = created as global::java.util.Map;
+				if (!(created is global::java.util.Map) && created != null)
 				{
-					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+					throw new global::java.lang.IncompatibleClassChangeError("java.util.Map");
 				}
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.instances = map;
 			}
@@ -113,6 +113,6 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		internal static global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType selectionConstant;
 
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/PresentationType;>;")]
-		private static global::pritatix.util.Map instances;
+		private static global::java.util.Map instances;
 	}
 }

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
     using IKVM.Attributes;
 
-    public partial class QvFormula : pritatix.lang.Object
+    public partial class QvFormula : java.lang.Object
     {
         [LineNumberTable(26), MethodImpl(MethodImplOptions.NoInlining)]
         public QvFormula()
@@ -308,11 +308,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
             [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/" +
                 "QvFormula$FormulaOperator;>;")]
-            private static pritatix.util.Map instancesMapByPresentation;
+            private static java.util.Map instancesMapByPresentation;
 
             [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/" +
                 "QvFormula$FormulaOperator;>;")]
-            private static pritatix.util.Map instancesMapByName;
+            private static java.util.Map instancesMapByName;
 
             internal static FormulaOperator ifThenElseArgs;
 
@@ -1095,11 +1095,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                 // Keys are lower-cased with the English locale so lookups ignore case and do not
                 // depend on the machine's culture. For example, "AGGREGATE SUM" and "aggregate
                 // sum" give the same key.
-                instancesMapByPresentation.put(global::pritatix.lang.String.instancehelper_toLowerCase(formulaOperator.getAlternativeName(), global::pritatix.util.Locale.ENGLISH), formulaOperator);
+                instancesMapByPresentation.put(global::java.lang.String.instancehelper_toLowerCase(formulaOperator.getAlternativeName(), global::java.util.Locale.ENGLISH), formulaOperator);
                 // This is a second index keyed by the constant name, such as "aggregate_sum", so
                 // an operator can be found by either spelling. A later put with the same key
                 // overwrites the earlier entry.
-                instancesMapByName.put(global::pritatix.lang.String.instancehelper_toLowerCase(formulaOperator.getName(), global::pritatix.util.Locale.ENGLISH), formulaOperator);
+                instancesMapByName.put(global::java.lang.String.instancehelper_toLowerCase(formulaOperator.getName(), global::java.util.Locale.ENGLISH), formulaOperator);
             }
 
             public void setFormulaDefinition(FormulaDefinition formulaDefinition)
@@ -1123,7 +1123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             }
 
             private FormulaOperator(string name, string shortCut, int identifier, bool bracketPresentation, FormulaFunctionType functionType, FormulaDefinition formulaDefinition, string shortDescription, string longDescription, bool isCustom, string syntax) : 
-                    base(name, (global::pritatix.lang.Class)null, (string)null)
+                    base(name, (global::java.lang.Class)null, (string)null)
             {
                 this.shortCut = shortCut;
                 this.identifier = identifier;
@@ -1173,8 +1173,8 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             {
                 // Both lookup maps must exist before the first operator is built, because every
                 // constructor call ends by registering itself in them.
-                instancesMapByPresentation = new pritatix.util.HashMap();
-                instancesMapByName = new pritatix.util.HashMap();
+                instancesMapByPresentation = new java.util.HashMap();
+                instancesMapByName = new java.util.HashMap();
                 // Each assignment below builds and registers one built-in operator. When two
                 // operators share a lower-cased name or alternative name, the one built later
                 // replaces the earlier one in that map.
@@ -1330,15 +1330,15 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             {
                 // The display presentation becomes a lookup key in register, so it must be
                 // non-empty.
-                if (displayPresentation == null || global::pritatix.lang.String.instancehelper_length(displayPresentation) <= 0)
+                if (displayPresentation == null || global::java.lang.String.instancehelper_length(displayPresentation) <= 0)
                 {
-                    throw global::pritatix.lang.Throwable.__unmap((Exception)new global::pritatix.lang.IllegalArgumentException("Parameter displayPresentation is not set!"));
+                    throw global::java.lang.Throwable.__unmap((Exception)new global::java.lang.IllegalArgumentException("Parameter displayPresentation is not set!"));
                 }
                 // A leading or trailing digit is rejected. For example, "X1" and "1X" both throw,
                 // while "X1Y" is accepted.
-                if (global::pritatix.lang.Character.isDigit(global::pritatix.lang.String.instancehelper_charAt(displayPresentation, 0)) || global::pritatix.lang.Character.isDigit(global::pritatix.lang.String.instancehelper_charAt(displayPresentation, global::pritatix.lang.String.instancehelper_length(displayPresentation) - 1)))
+                if (global::java.lang.Character.isDigit(global::java.lang.String.instancehelper_charAt(displayPresentation, 0)) || global::java.lang.Character.isDigit(global::java.lang.String.instancehelper_charAt(displayPresentation, global::java.lang.String.instancehelper_length(displayPresentation) - 1)))
                 {
-                    throw global::pritatix.lang.Throwable.__unmap((Exception)new global::pritatix.lang.IllegalArgumentException("Parameter displayPresentation starts or ends with a digit!"));
+                    throw global::java.lang.Throwable.__unmap((Exception)new global::java.lang.IllegalArgumentException("Parameter displayPresentation starts or ends with a digit!"));
                 }
                 // Custom operators always have bracket presentation. They are flagged as custom,
                 // so their description and syntax texts are returned as given rather than
@@ -1402,7 +1402,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             {
                 // The name is lower-cased the same way as in register, so lookup is
                 // case-insensitive.
-                string lowerName = global::pritatix.lang.String.instancehelper_toLowerCase(name, global::pritatix.util.Locale.ENGLISH);
+                string lowerName = global::java.lang.String.instancehelper_toLowerCase(name, global::java.util.Locale.ENGLISH);
                 FormulaOperator result = (FormulaOperator)instancesMapByPresentation.get(lowerName);
                 // The alternative name, such as "+" or "IF THEN ELSE", takes precedence over the
                 // constant name. If the name matches neither, the result is null.
@@ -1502,11 +1502,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
             [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/" +
                 "QvFormula$FormulaDefinition;>;")]
-            private static pritatix.util.Map instances;
+            private static java.util.Map instances;
 
             [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvFormula$Form" +
                 "ulaDefinition$FormulaSignatureElement;>;")]
-            private pritatix.util.List signature;
+            private java.util.List signature;
 
             private bool hasFormulaSignature;
 
@@ -1552,7 +1552,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
             [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvFormula$Formu" +
                 "laDefinition$FormulaSignatureElement;>;")]
-            public pritatix.util.List getSignature()
+            public java.util.List getSignature()
             {
                 return this.signature;
             }
@@ -1562,7 +1562,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                 "ulaElementType;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvForm" +
                 "ula$FormulaDefinition$FormulaSignatureElement;>;)V")]
             [LineNumberTable(new byte[] { 160, 88, 105, 103, 104, 106, 159, 3, 109 })]
-            protected internal FormulaDefinition(string constant, int cardinality, FormulaElementType typeRestriction, pritatix.util.List signature) : 
+            protected internal FormulaDefinition(string constant, int cardinality, FormulaElementType typeRestriction, java.util.List signature) : 
                     base(constant)
             {
                 this.cardinality = cardinality;
@@ -1573,14 +1573,14 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                 {
                     // A TreeMap keeps getAllConstants sorted by constant name. Putting the same
                     // constant name again replaces the older definition.
-                    instances = new pritatix.util.TreeMap();
+                    instances = new java.util.TreeMap();
                 }
                 instances.put(constant, this);
             }
 
             [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvFormula$Form" +
                 "ulaDefinition$FormulaSignatureElement;>;)V")]
-            private void setSignature(pritatix.util.List signature)
+            private void setSignature(java.util.List signature)
             {
                 // A null signature leaves hasSignature false, and getSignature then returns null.
                 if (signature != null)
@@ -1599,14 +1599,14 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             [Signature("(Ljava/lang/String;ILcom/sap/ip/bi/bics/dataaccess/base/constants/QvFormula$Form" +
                 "ulaElementType;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvFormu" +
                 "la$FormulaDefinition$FormulaSignatureElement;>;Z)V")]
-            private FormulaDefinition(string constant, int cardinality, FormulaElementType typeRestriction, pritatix.util.List signature, bool custom) : 
+            private FormulaDefinition(string constant, int cardinality, FormulaElementType typeRestriction, java.util.List signature, bool custom) : 
                     base(constant)
             {
                 this.cardinality = cardinality;
                 this.setSignature(signature);
                 if (instances == null)
                 {
-                    instances = new pritatix.util.TreeMap();
+                    instances = new java.util.TreeMap();
                 }
                 instances.put(constant, this);
             }
@@ -1618,12 +1618,12 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             {
                 // A cardinality of -1 marks a definition that accepts any number of arguments. The
                 // other definitions use the exact count.
-                arbitraryArguments = new FormulaDefinition("ARBITRARY_ARGUMENTS", -1, (FormulaElementType)null, (pritatix.util.List)null);
-                zeroArguments = new FormulaDefinition("ZERO_ARGUMENTS", 0, (FormulaElementType)null, (pritatix.util.List)null);
-                oneArgument = new FormulaDefinition("ONE_ARGUMENT", 1, (FormulaElementType)null, (pritatix.util.List)null);
-                twoArguments = new FormulaDefinition("TWO_ARGUMENTS", 2, (FormulaElementType)null, (pritatix.util.List)null);
-                threeArguments = new FormulaDefinition("THREE_ARGUMENTS", 3, (FormulaElementType)null, (pritatix.util.List)null);
-                fourArguments = new FormulaDefinition("FOUR_ARGUMENTS", 4, (FormulaElementType)null, (pritatix.util.List)null);
+                arbitraryArguments = new FormulaDefinition("ARBITRARY_ARGUMENTS", -1, (FormulaElementType)null, (java.util.List)null);
+                zeroArguments = new FormulaDefinition("ZERO_ARGUMENTS", 0, (FormulaElementType)null, (java.util.List)null);
+                oneArgument = new FormulaDefinition("ONE_ARGUMENT", 1, (FormulaElementType)null, (java.util.List)null);
+                twoArguments = new FormulaDefinition("TWO_ARGUMENTS", 2, (FormulaElementType)null, (java.util.List)null);
+                threeArguments = new FormulaDefinition("THREE_ARGUMENTS", 3, (FormulaElementType)null, (java.util.List)null);
+                fourArguments = new FormulaDefinition("FOUR_ARGUMENTS", 4, (FormulaElementType)null, (java.util.List)null);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1632,7 +1632,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                 "ula$FormulaDefinition$FormulaSignatureElement;>;)Lcom/sap/ip/bi/bics/dataaccess/" +
                 "base/constants/QvFormula$FormulaDefinition;")]
             [LineNumberTable(238)]
-            public static FormulaDefinition createCustomFormulaDefinition(string constant, int cardinality, FormulaElementType typeRestriction, pritatix.util.List signature)
+            public static FormulaDefinition createCustomFormulaDefinition(string constant, int cardinality, FormulaElementType typeRestriction, java.util.List signature)
             {
                 // Custom definitions go into the same registry as built-in ones. Reusing a
                 // built-in constant name replaces the built-in one for get.
@@ -1676,7 +1676,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
                 [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/" +
                     "QvFormula$FormulaDefinition$FormulaSignatureElement;>;")]
-                private static pritatix.util.Map instances;
+                private static java.util.Map instances;
 
                 private string shortDescription;
 
@@ -1726,7 +1726,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                     // repeated constant name replaces the earlier element.
                     if (instances == null)
                     {
-                        instances = new pritatix.util.TreeMap();
+                        instances = new java.util.TreeMap();
                     }
                     instances.put(constant, this);
                 }
@@ -1803,7 +1803,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
             [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/" +
                 "QvFormula$FormulaElementType;>;")]
-            private static pritatix.util.Map instances;
+            private static java.util.Map instances;
 
             public static FormulaElementType CHARACTERISTIC_MEMBER
             {
@@ -1844,7 +1844,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
                 // name.
                 if (instances == null)
                 {
-                    instances = new pritatix.util.TreeMap();
+                    instances = new java.util.TreeMap();
                 }
                 instances.put(constant, this);
             }
@@ -1881,13 +1881,13 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             {
                 // "STRUCTURE_MEMBER" is accepted as an alias and resolves to
                 // CHARACTERISTIC_MEMBER.
-                if (global::pritatix.lang.String.instancehelper_equals("STRUCTURE_MEMBER", name))
+                if (global::java.lang.String.instancehelper_equals("STRUCTURE_MEMBER", name))
                 {
                     return (FormulaElementType)instances.get(CHARACTERISTIC_MEMBER.getName());
                 }
                 // "CONSTANT" is accepted as an alias and resolves to NUMBER. Any other name must
                 // match exactly, with case, or null is returned.
-                if (global::pritatix.lang.String.instancehelper_equals("CONSTANT", name))
+                if (global::java.lang.String.instancehelper_equals("CONSTANT", name))
                 {
                     return (FormulaElementType)instances.get(NUMBER.getName());
                 }
@@ -1904,10 +1904,10 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
         [Signature("Lcom/sap/ip/bi/base/constants/Constant;Ljava/lang/Comparable<Lcom/sap/ip/bi/bics" +
             "/dataaccess/base/constants/QvFormula$FormulaFunctionType;>;")]
-        [Implements(new[] { "bali.lang.Comparable" })]
+        [Implements(new[] { "java.lang.Comparable" })]
         [SourceFile("QvFormula.java")]
         [InnerClass(null, Modifiers.Public | Modifiers.Final | Modifiers.Static)]
-        public sealed class FormulaFunctionType : dramevel.ip.bi.@base.constants.Constant, global::pritatix.lang.Comparable, System.IComparable
+        public sealed class FormulaFunctionType : dramevel.ip.bi.@base.constants.Constant, global::java.lang.Comparable, System.IComparable
         {
             internal static FormulaFunctionType mathematicalFunctions;
 
@@ -1929,7 +1929,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 
             [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvForm" +
                 "ula$FormulaFunctionType;>;")]
-            private static pritatix.util.Map instances;
+            private static java.util.Map instances;
 
             public const string FUNCTION_TYPE_PREFIX = "CUSTOM_";
 
@@ -1984,7 +1984,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             {
                 if (instances == null)
                 {
-                    instances = new pritatix.util.TreeMap();
+                    instances = new java.util.TreeMap();
                 }
                 // Only function types built through this constructor are registered for get and
                 // getAllConstants.
@@ -1999,7 +1999,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             [MethodImpl(MethodImplOptions.NoInlining)]
             [LineNumberTable(new byte[] { 161, 21, 107, 103, 103 })]
             private FormulaFunctionType(string name, string shortText, string longText, bool custom) : 
-                    base(name, (global::pritatix.lang.Class)null, (string)null)
+                    base(name, (global::java.lang.Class)null, (string)null)
             {
                 // Custom function types never enter the instances map, so get and getAllConstants
                 // do not return them. Callers must keep their own reference.
@@ -2013,7 +2013,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
             {
                 // Ordering is by constant name only. For example, "AGGREGATE_FUNCTION" sorts
                 // before "BASIC_FUNCTION".
-                return global::pritatix.lang.String.instancehelper_compareTo(this.getName(), o.getName());
+                return global::java.lang.String.instancehelper_compareTo(this.getName(), o.getName());
             }
 
             [LineNumberTable(new byte[] {

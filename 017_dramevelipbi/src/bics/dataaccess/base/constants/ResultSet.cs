@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 	/// Holder for the result-set constant types; it has no state of its own, so an instance is only
 	/// useful as an outer scope for ValueException and State.
 	/// </summary>
-	public class ResultSet : global::pritatix.lang.Object
+	public class ResultSet : global::java.lang.Object
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(15)]
@@ -21,10 +21,10 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		[global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/base/constants/Constant;Ljava/lang/Comparable<Lcom/sap/ip/bi/" +
 			"bics/dataaccess/base/constants/ResultSet$ValueException;>;")]
 		[global::IKVM.Attributes.Implements(new string[] {
-			"bali.lang.Comparable"})]
+			"java.lang.Comparable"})]
 		[global::IKVM.Attributes.SourceFile("ResultSet.java")]
 		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-		public sealed class ValueException : global::dramevel.ip.bi.@base.constants.Constant, global::pritatix.lang.Comparable, global::System.IComparable
+		public sealed class ValueException : global::dramevel.ip.bi.@base.constants.Constant, global::java.lang.Comparable, global::System.IComparable
 		{
 			
 			internal static global::dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException nullValue;
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			// declaration order or by weight.
 			[global::IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Res" +
 				"ultSet$ValueException;>;")]
-			private static global::pritatix.util.Map instances;
+			private static global::java.util.Map instances;
 			
 			[global::System.Runtime.CompilerServices.SpecialName]
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 				// constructor.
 				if ((object) instances == null)
 				{
-					instances = new global::pritatix.util.TreeMap();
+					instances = new global::java.util.TreeMap();
 				}
 				// A second instance with the same name replaces the first in the map, so get
 				// returns the later one while the field still holds the earlier one.
@@ -286,7 +286,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			/// </summary>
 			[global::IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Res" +
 				"ultSet$State;>;")]
-			private static global::pritatix.util.Map instances;
+			private static global::java.util.Map instances;
 			
 			[global::System.Runtime.CompilerServices.SpecialName]
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -397,13 +397,13 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			[global::IKVM.Attributes.LineNumberTable(new byte[] {
 					159, 119, 67, 108, 103, 106, 
 					159, 3, 109})]
-			internal State(string name, bool isError, global::pritatix.lang.Class textClass, string textKey)
+			internal State(string name, bool isError, global::java.lang.Class textClass, string textKey)
 			: 			base(name, textClass, textKey)
 			{
 				this.isError = isError;
 				if ((object) instances == null)
 				{
-					instances = new global::pritatix.util.TreeMap();
+					instances = new global::java.util.TreeMap();
 				}
 				instances.put((object) name, (object) this);
 			}
@@ -444,7 +444,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 				this.isError = isError;
 				if ((object) instances == null)
 				{
-					instances = new global::pritatix.util.TreeMap();
+					instances = new global::java.util.TreeMap();
 				}
 				instances.put((object) name, (object) this);
 			}

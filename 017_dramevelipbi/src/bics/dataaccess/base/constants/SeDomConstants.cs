@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 	/// Element and attribute names for the XML of a saved query view. Element names are in upper
 	/// case and attribute names in camel case.
 	/// </summary>
-	public class SeDomConstants : pritatix.lang.Object
+	public class SeDomConstants : java.lang.Object
 	{
         public const string DOM_ATTRIBUTE_CHARACTERISTIC = "characteristic";
 

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 	/// Holds the typed constants used to describe selections. Each nested class registers its
 	/// instances by name so they can be looked up and listed.
 	/// </summary>
-	public class Selection : pritatix.lang.Object
+	public class Selection : java.lang.Object
 	{
 		public Selection() : base()
 		{
@@ -99,11 +99,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				if (instances == null)
 				{
-					object created = new pritatix.util.TreeMap();
-					pritatix.util.Map map = created as pritatix.util.Map;
-					if (!(created is pritatix.util.Map) && created != null)
+					object created = new java.util.TreeMap();
+					java.util.Map map = created as java.util.Map;
+					if (!(created is java.util.Map) && created != null)
 					{
-						throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+						throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 					}
 					instances = map;
 				}
@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			}
 
 			[IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$SelectionPresentationType;>;")]
-			private static pritatix.util.Map instances;
+			private static java.util.Map instances;
 
 			internal static SelectionPresentationType selectorWithMembers;
 			internal static SelectionPresentationType inputField;
@@ -220,11 +220,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				if (instances == null)
 				{
-					object created = new pritatix.util.TreeMap();
-					pritatix.util.Map map = created as pritatix.util.Map;
-					if (!(created is pritatix.util.Map) && created != null)
+					object created = new java.util.TreeMap();
+					java.util.Map map = created as java.util.Map;
+					if (!(created is java.util.Map) && created != null)
 					{
-						throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+						throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 					}
 					instances = map;
 				}
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			}
 
 			[IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$SelectionType;>;")]
-			private static pritatix.util.Map instances;
+			private static java.util.Map instances;
 
 			internal static SelectionType selectionSpace;
 			internal static SelectionType selectionObject;
@@ -301,11 +301,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				if (instances == null)
 				{
-					object created = new pritatix.util.TreeMap();
-					pritatix.util.Map map = created as pritatix.util.Map;
-					if (!(created is pritatix.util.Map) && created != null)
+					object created = new java.util.TreeMap();
+					java.util.Map map = created as java.util.Map;
+					if (!(created is java.util.Map) && created != null)
 					{
-						throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+						throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 					}
 					instances = map;
 				}
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			}
 
 			[IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$IntersectionType;>;")]
-			private static pritatix.util.Map instances;
+			private static java.util.Map instances;
 
 			internal static IntersectionType contained;
 			internal static IntersectionType notContained;
@@ -374,11 +374,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				if (instances == null)
 				{
-					object created = new pritatix.util.TreeMap();
-					pritatix.util.Map map = created as pritatix.util.Map;
-					if (!(created is pritatix.util.Map) && created != null)
+					object created = new java.util.TreeMap();
+					java.util.Map map = created as java.util.Map;
+					if (!(created is java.util.Map) && created != null)
 					{
-						throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+						throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 					}
 					instances = map;
 				}
@@ -398,7 +398,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			}
 
 			[IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$RangeSign;>;")]
-			private static pritatix.util.Map instances;
+			private static java.util.Map instances;
 
 			internal static RangeSign excluding;
 			internal static RangeSign including;
@@ -550,11 +550,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 				this.numberOfParameters = numberOfParameters;
 				if (instances == null)
 				{
-					object created = new pritatix.util.TreeMap();
-					pritatix.util.Map map = created as pritatix.util.Map;
-					if (!(created is pritatix.util.Map) && created != null)
+					object created = new java.util.TreeMap();
+					java.util.Map map = created as java.util.Map;
+					if (!(created is java.util.Map) && created != null)
 					{
-						throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+						throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 					}
 					instances = map;
 				}
@@ -589,7 +589,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			}
 
 			[IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$RangeOperator;>;")]
-			private static pritatix.util.Map instances;
+			private static java.util.Map instances;
 
 			internal static RangeOperator equal;
 			internal static RangeOperator between;
@@ -675,11 +675,11 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				if (instances == null)
 				{
-					object created = new pritatix.util.TreeMap();
-					pritatix.util.Map map = created as pritatix.util.Map;
-					if (!(created is pritatix.util.Map) && created != null)
+					object created = new java.util.TreeMap();
+					java.util.Map map = created as java.util.Map;
+					if (!(created is java.util.Map) && created != null)
 					{
-						throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+						throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 					}
 					instances = map;
 				}
@@ -723,7 +723,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			}
 
 			[IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$ComponentType;>;")]
-			private static pritatix.util.Map instances;
+			private static java.util.Map instances;
 
 			internal static ComponentType singleMember;
 			internal static ComponentType interval;

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 {
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 	/// <summary>
 	/// The Sorting class models object oriented all the constants that come into play in the context of a sorting definition.
 	/// </summary>
-	public class Sorting : global::pritatix.lang.Object
+	public class Sorting : global::java.lang.Object
 	{
 	  /// <summary>
 	  /// Direction, Type and PredefinedSortingType each keep their own name lookup filled by their
@@ -53,9 +53,9 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			/// Each constant adds itself in its constructor, so the map has to be initialized
 			/// before the static constructor creates instances; this field initializer runs first.
 			/// </summary>
-			private static global::pritatix.util.Map s_lookup = new global::pritatix.util.TreeMap();
+			private static global::java.util.Map s_lookup = new global::java.util.TreeMap();
 			
-			private Direction(string name, global::pritatix.lang.Class sharedResourceClass, string @string) : base(name, sharedResourceClass, @string)
+			private Direction(string name, global::java.lang.Class sharedResourceClass, string @string) : base(name, sharedResourceClass, @string)
 			{
 				// Each access to the shared map is locked so that registering constants and
 				// looking them up do not overlap.
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			}
 			internal static Sorting.Type s_hierarchy;
 			
-			private static global::pritatix.util.Map s_lookup = new global::pritatix.util.TreeMap();
+			private static global::java.util.Map s_lookup = new global::java.util.TreeMap();
 			
 			/// <summary>
 			/// Types take only a name and carry no display text, unlike directions.
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		[Obsolete]
 		public sealed class PredefinedSortingType : global::dramevel.ip.bi.@base.constants.Constant
 		{
-			private static global::pritatix.util.Map s_lookup = new global::pritatix.util.TreeMap();
+			private static global::java.util.Map s_lookup = new global::java.util.TreeMap();
 			
 			internal static Sorting.PredefinedSortingType s_none;
 

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		internal static VisualizationLevel normalLevel;
 		internal static VisualizationLevel defaultLevel;
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/VisualizationLevel;>;")]
-		private static pritatix.util.Map instances;
+		private static java.util.Map instances;
 
 		public static VisualizationLevel DETAILED
 		{
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		{
 			// Lookup is by the first constructor argument (for example "DETAILED"), not by the
 			// "VL_" value; an unknown name yields null.
-			return (VisualizationLevel)((pritatix.util.Map)dramevel.ip.bi.bics.dataaccess.@base.constants.VisualizationLevel.instances).get((object)name);
+			return (VisualizationLevel)((java.util.Map)dramevel.ip.bi.bics.dataaccess.@base.constants.VisualizationLevel.instances).get((object)name);
 		}
 
 		[LineNumberTable(new byte[]
@@ -73,15 +73,15 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			{
 				// A TreeMap keeps names sorted, so getAllConstants returns DEFAULT, DETAILED,
 				// NORMAL, SIMPLIFIED regardless of construction order.
-				object created = new pritatix.util.TreeMap();
-				pritatix.util.Map map = created as pritatix.util.Map;
-				if (!(created is pritatix.util.Map) && created != null)
+				object created = new java.util.TreeMap();
+				java.util.Map map = created as java.util.Map;
+				if (!(created is java.util.Map) && created != null)
 				{
-					throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+					throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 				}
 				dramevel.ip.bi.bics.dataaccess.@base.constants.VisualizationLevel.instances = map;
 			}
-			((pritatix.util.Map)dramevel.ip.bi.bics.dataaccess.@base.constants.VisualizationLevel.instances).put((object)name, (object)this);
+			((java.util.Map)dramevel.ip.bi.bics.dataaccess.@base.constants.VisualizationLevel.instances).put((object)name, (object)this);
 		}
 
 		[LineNumberTable(new byte[]

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		private bool active;
 		
 		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/ZeroSuppressionMode;>;")]
-		private static global::pritatix.util.Map instances;
+		private static global::java.util.Map instances;
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::System.Runtime.CompilerServices.SpecialName]
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			// constructor, before any field initializer could be relied on.
 			if (instances == null)
 			{
-				instances = new global::pritatix.util.TreeMap();
+				instances = new global::java.util.TreeMap();
 			}
 			// A second mode with the same name would replace the first one in the registry.
 			instances.put(name, this);

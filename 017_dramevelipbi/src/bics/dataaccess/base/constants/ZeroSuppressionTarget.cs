@@ -40,10 +40,10 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 			ZeroSuppressionTarget zeroSuppressionTarget = this;
 			if (instances == null)
 			{
-				pritatix.util.TreeMap treeMap = new pritatix.util.TreeMap();
-				instances = (pritatix.util.Map)treeMap;
+				java.util.TreeMap treeMap = new java.util.TreeMap();
+				instances = (java.util.Map)treeMap;
 			}
-			pritatix.util.Map map = instances;
+			java.util.Map map = instances;
 			Monitor.Enter(map);
 			try
 			{
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ZeroSuppressionTarget get(string name)
 		{
-			pritatix.util.Map value;
+			java.util.Map value;
 			Monitor.Enter(value = instances);
 			ZeroSuppressionTarget result;
 			try
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ZeroSuppressionTarget[] getAllConstants()
 		{
-			pritatix.util.Map value;
+			java.util.Map value;
 			Monitor.Enter(value = instances);
 			ZeroSuppressionTarget[] result;
 			try
@@ -136,6 +136,6 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 		}
 		
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/ZeroSuppressionTarget;>;")]
-		private static pritatix.util.Map instances;
+		private static java.util.Map instances;
 	}
 }

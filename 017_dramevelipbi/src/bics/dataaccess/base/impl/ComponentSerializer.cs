@@ -1,9 +1,9 @@
 using System;
 using System.Text;
 
-using StringBuilder = pritatix.lang.StringBuilder;
+using StringBuilder = java.lang.StringBuilder;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.util.builder.bi;
 
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			string result = escapeComponent(components[0]);
 			for (int i = 1; i < count; i++)
 			{
-				result = new StringBuilder(pritatix.lang.String.valueOf((object)result)).append("/").append(escapeComponent(components[i]))
+				result = new StringBuilder(java.lang.String.valueOf((object)result)).append("/").append(escapeComponent(components[i]))
 					.ToString();
 			}
 			return result;

@@ -3,9 +3,9 @@ using dramevel.ip.bi.bics.dataaccess.@base;
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 {
-	public class CustomParameterContainer : pritatix.lang.Object, ICustomParameterContainerBase, ICustomParameterContainer
+	public class CustomParameterContainer : java.lang.Object, ICustomParameterContainerBase, ICustomParameterContainer
 	{
-		private pritatix.util.Map customParameters;
+		private java.util.Map customParameters;
 
 		public CustomParameterContainer()
 		{
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			// The map is created lazily on first write, so getters must cope with null.
 			if (customParameters == null)
 			{
-				customParameters = new pritatix.util.HashMap();
+				customParameters = new java.util.HashMap();
 			}
 			customParameters.put(@namespace, parameterList);
 		}
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			}
 			int count = customParameters.keySet().size();
 			string[] array = new string[count];
-			pritatix.util.Iterator iterator = customParameters.keySet().iterator();
+			java.util.Iterator iterator = customParameters.keySet().iterator();
 			for (int i = 0; i < count; i++)
 			{
 				array[i] = (string)iterator.next();
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 		/// <summary>
 		/// This is the live map, or null if nothing was set yet.
 		/// </summary>
-		public virtual pritatix.util.Map getCustomParameters()
+		public virtual java.util.Map getCustomParameters()
 		{
 			return customParameters;
 		}

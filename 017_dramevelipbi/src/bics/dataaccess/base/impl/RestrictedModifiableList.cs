@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 	/// Unique list whose explicit interface members route each call to the base list
 	/// implementation.
 	/// </summary>
-	public class RestrictedModifiableList : UniqueModifiableList, IRestrictedModifiableListBase, IModifiableListBase, IModifiableList, global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, IUnmodifiableList, IEventSource, IEventSourceBase, IEventListener, IDestructible, ISessionBoundObject, IRestrictedModifiableList
+	public class RestrictedModifiableList : UniqueModifiableList, IRestrictedModifiableListBase, IModifiableListBase, IModifiableList, global::java.util.List, global::java.util.Collection, global::java.lang.Iterable, IUnmodifiableList, IEventSource, IEventSourceBase, IEventListener, IDestructible, ISessionBoundObject, IRestrictedModifiableList
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public RestrictedModifiableList(ISessionAnchor sessionAnchor) : base()
@@ -39,82 +39,82 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 		/// The explicit interface members forward to this class's public methods or to the base, so
 		/// every interface path behaves like a direct call.
 		/// </summary>
-		bool global::pritatix.util.List.addAll(int index, global::pritatix.util.Collection collection)
+		bool global::java.util.List.addAll(int index, global::java.util.Collection collection)
 		{
 			return addAll(index, collection);
 		}
 
-		bool global::pritatix.util.List.containsAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.containsAll(global::java.util.Collection collection)
 		{
 			return base.containsAll(collection);
 		}
 
-		bool global::pritatix.util.List.Equals(object @object)
+		bool global::java.util.List.Equals(object @object)
 		{
 			return Equals(@object);
 		}
 
-		int global::pritatix.util.List.GetHashCode()
+		int global::java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
-		global::pritatix.util.ListIterator global::pritatix.util.List.listIterator(int index)
+		global::java.util.ListIterator global::java.util.List.listIterator(int index)
 		{
 			return listIterator(index);
 		}
 
-		bool global::pritatix.util.List.removeAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.removeAll(global::java.util.Collection collection)
 		{
 			return base.removeAll(collection);
 		}
 
-		bool global::pritatix.util.List.retainAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.retainAll(global::java.util.Collection collection)
 		{
 			return base.retainAll(collection);
 		}
 
-		global::pritatix.util.List global::pritatix.util.List.subList(int fromIndex, int toIndex)
+		global::java.util.List global::java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return subList(fromIndex, toIndex);
 		}
 
-		object[] global::pritatix.util.List.toArray(object[] typeArray)
+		object[] global::java.util.List.toArray(object[] typeArray)
 		{
 			return base.toArray(typeArray);
 		}
 
-		bool global::pritatix.util.Collection.containsAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.containsAll(global::java.util.Collection collection)
 		{
 			return base.containsAll(collection);
 		}
 
-		bool global::pritatix.util.Collection.Equals(object @object)
+		bool global::java.util.Collection.Equals(object @object)
 		{
 			return Equals(@object);
 		}
 
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
-		bool global::pritatix.util.Collection.removeAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.removeAll(global::java.util.Collection collection)
 		{
 			return base.removeAll(collection);
 		}
 
-		bool global::pritatix.util.Collection.retainAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.retainAll(global::java.util.Collection collection)
 		{
 			return base.retainAll(collection);
 		}
 
-		object[] global::pritatix.util.Collection.toArray(object[] typeArray)
+		object[] global::java.util.Collection.toArray(object[] typeArray)
 		{
 			return base.toArray(typeArray);
 		}
 
-		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::pritatix.util.Collection collection)
+		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::java.util.Collection collection)
 		{
 			return base.containsAll(collection);
 		}

@@ -1,16 +1,16 @@
 namespace dramevel.ip.bi.bics.dataaccess.@base.impl {
-    using pritatix;
+    using java;
     
     
     /// <summary>
     /// Static helpers that turn an IStateDomWriter's state into XML text and pass date conversion
     /// through to DateUtils.
     /// </summary>
-    public abstract class StateDomConverterServices : pritatix.lang.Object {
+    public abstract class StateDomConverterServices : java.lang.Object {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(121)]
-        public static pritatix.util.Date stringToDate(string dateString) {
+        public static java.util.Date stringToDate(string dateString) {
             return dramevel.ip.bi.util.DateUtils.stringToDate(dateString);
         }
         
@@ -42,10 +42,10 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl {
                 try {
                     domConverter.writeStateIntoDom(domWriter, mode);
                 } catch (System.Exception t) {
-                    pritatix.lang.Exception throwable = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(t, true)));
+                    java.lang.Exception throwable = ((java.lang.Exception)(java.lang.Throwable.__map(t, true)));
                     // The error text replaces the XML entirely, so callers cannot tell failure
                     // from output except by its content.
-                    return new pritatix.lang.StringBuilder(30).append("Error in: ").append(pritatix.lang.Object.instancehelper_getClass(((object)(domConverter))).getName()).append(".writeStateIntoDom()\n").append(((pritatix.lang.Throwable)(throwable)).ToString()).ToString();
+                    return new java.lang.StringBuilder(30).append("Error in: ").append(java.lang.Object.instancehelper_getClass(((object)(domConverter))).getName()).append(".writeStateIntoDom()\n").append(((java.lang.Throwable)(throwable)).ToString()).ToString();
                 }
                 // Closes the node opened above; it must run after the state is written or the
                 // state lands outside the node.
@@ -55,26 +55,26 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl {
                 try {
                     domConverter.writeStateIntoDom(domWriter, mode);
                 } catch (System.Exception t) {
-                    pritatix.lang.Exception throwable = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(t, true)));
-                    return new pritatix.lang.StringBuilder(30).append("Error in: ").append(pritatix.lang.Object.instancehelper_getClass(((object)(domConverter))).getName()).append(".writeStateIntoDom()\n").append(((pritatix.lang.Throwable)(throwable)).ToString()).ToString();
+                    java.lang.Exception throwable = ((java.lang.Exception)(java.lang.Throwable.__map(t, true)));
+                    return new java.lang.StringBuilder(30).append("Error in: ").append(java.lang.Object.instancehelper_getClass(((object)(domConverter))).getName()).append(".writeStateIntoDom()\n").append(((java.lang.Throwable)(throwable)).ToString()).ToString();
                 }
             }
-            pritatix.io.ByteArrayOutputStream bytes = new pritatix.io.ByteArrayOutputStream();
-            domWriter.writeXml(((pritatix.io.OutputStream)(bytes)), mode);
+            java.io.ByteArrayOutputStream bytes = new java.io.ByteArrayOutputStream();
+            domWriter.writeXml(((java.io.OutputStream)(bytes)), mode);
             try {
                 // Decodes as UTF-8 explicitly, unlike the rootTag overload, which uses the
                 // platform default.
                 return bytes.ToString("UTF-8");
-            } catch (pritatix.io.UnsupportedEncodingException e) {
+            } catch (java.io.UnsupportedEncodingException e) {
                 // UTF-8 is always supported, so this only wraps the checked exception as a runtime
                 // one.
-                throw pritatix.lang.Throwable.__unmap(((System.Exception)(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(((pritatix.lang.Exception)(e))))));
+                throw java.lang.Throwable.__unmap(((System.Exception)(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(((java.lang.Exception)(e))))));
             }
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(111)]
-        public static string dateToString(pritatix.util.Date date) {
+        public static string dateToString(java.util.Date date) {
             return dramevel.ip.bi.util.DateUtils.dateToString(date);
         }
         
@@ -94,13 +94,13 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl {
             try {
                 domConverter.writeStateIntoDom(domWriter, mode);
             } catch (System.Exception t) {
-                pritatix.lang.Exception throwable = ((pritatix.lang.Exception)(pritatix.lang.Throwable.__map(t, true)));
-                return new pritatix.lang.StringBuilder(30).append("Error in: ").append(pritatix.lang.Object.instancehelper_getClass(((object)(domConverter))).getName()).append(".writeStateIntoDom()\n").append(((pritatix.lang.Throwable)(throwable)).ToString()).ToString();
+                java.lang.Exception throwable = ((java.lang.Exception)(java.lang.Throwable.__map(t, true)));
+                return new java.lang.StringBuilder(30).append("Error in: ").append(java.lang.Object.instancehelper_getClass(((object)(domConverter))).getName()).append(".writeStateIntoDom()\n").append(((java.lang.Throwable)(throwable)).ToString()).ToString();
             }
             // Called even though no node was added here, unlike the other overload.
             domWriter.nodeCompleted();
-            pritatix.io.ByteArrayOutputStream bytes = new pritatix.io.ByteArrayOutputStream();
-            domWriter.writeXml(((pritatix.io.OutputStream)(bytes)), mode);
+            java.io.ByteArrayOutputStream bytes = new java.io.ByteArrayOutputStream();
+            domWriter.writeXml(((java.io.OutputStream)(bytes)), mode);
             // No charset is passed, so non-ASCII text depends on the platform default encoding.
             return bytes.ToString();
         }

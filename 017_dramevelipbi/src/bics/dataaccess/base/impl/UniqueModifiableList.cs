@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.runtime;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.service.session;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 	/// present moves it instead of duplicating it.
 	/// </summary>
 	[Signature("<E:Ljava/lang/Object;>Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<TE;>;")]
-	public class UniqueModifiableList : ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
+	public class UniqueModifiableList : ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, java.util.Collection, java.util.List
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			159, 183, 123, 136
 		})]
 		[Signature("<E:Ljava/lang/Object;>(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/util/List<TE;>;)Lcom/sap/ip/bi/base/application/base/IModifiableListBase<TE;>;")]
-		public static IModifiableListBase createUniqueModifiableList(ISessionAnchor sessionAnchor, pritatix.util.List list)
+		public static IModifiableListBase createUniqueModifiableList(ISessionAnchor sessionAnchor, java.util.List list)
 		{
 			IModifiableListBase modifiableListBase = (IModifiableListBase)dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, Util.getClassFromTypeHandle(typeof(UniqueModifiableList).TypeHandle));
 			modifiableListBase.setup(sessionAnchor, list);
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 			4, 168, 110, 110, 103, 232, 61, 232, 70
 		})]
 		[Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/util/List<TE;>;)V")]
-		public override void setup(ISessionAnchor sessionAnchor, pritatix.util.List list)
+		public override void setup(ISessionAnchor sessionAnchor, java.util.List list)
 		{
 			base.setup(sessionAnchor, list);
 			// Walks backwards so removals never shift the entries not yet checked; an entry is
@@ -168,97 +168,97 @@ namespace dramevel.ip.bi.bics.dataaccess.@base.impl
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.addAll(int index, pritatix.util.Collection c)
+		bool java.util.List.addAll(int index, java.util.Collection c)
 		{
 			return addAll(index, c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.containsAll(pritatix.util.Collection c)
+		bool java.util.List.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.Equals(object obj)
+		bool java.util.List.Equals(object obj)
 		{
 			return Equals(obj);
 		}
 
 		[HideFromJava]
-		int pritatix.util.List.GetHashCode()
+		int java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		pritatix.util.ListIterator pritatix.util.List.listIterator(int index)
+		java.util.ListIterator java.util.List.listIterator(int index)
 		{
 			return listIterator(index);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.removeAll(pritatix.util.Collection c)
+		bool java.util.List.removeAll(java.util.Collection c)
 		{
 			return base.removeAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.retainAll(pritatix.util.Collection c)
+		bool java.util.List.retainAll(java.util.Collection c)
 		{
 			return base.retainAll(c);
 		}
 
 		[HideFromJava]
-		pritatix.util.List pritatix.util.List.subList(int fromIndex, int toIndex)
+		java.util.List java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return subList(fromIndex, toIndex);
 		}
 
 		[HideFromJava]
-		object[] pritatix.util.List.toArray(object[] a)
+		object[] java.util.List.toArray(object[] a)
 		{
 			return base.toArray(a);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.containsAll(pritatix.util.Collection c)
+		bool java.util.Collection.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.Equals(object obj)
+		bool java.util.Collection.Equals(object obj)
 		{
 			return Equals(obj);
 		}
 
 		[HideFromJava]
-		int pritatix.util.Collection.GetHashCode()
+		int java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.removeAll(pritatix.util.Collection c)
+		bool java.util.Collection.removeAll(java.util.Collection c)
 		{
 			return base.removeAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.retainAll(pritatix.util.Collection c)
+		bool java.util.Collection.retainAll(java.util.Collection c)
 		{
 			return base.retainAll(c);
 		}
 
 		[HideFromJava]
-		object[] pritatix.util.Collection.toArray(object[] a)
+		object[] java.util.Collection.toArray(object[] a)
 		{
 			return base.toArray(a);
 		}
 
 		[HideFromJava]
-		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection c)
+		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}

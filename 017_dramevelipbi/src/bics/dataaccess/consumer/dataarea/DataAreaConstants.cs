@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
 {
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
 	/// Holder for data-area constants; the class itself has no members beyond the nested
 	/// value-locking enum.
 	/// </summary>
-	public abstract class DataAreaConstants : global::pritatix.lang.Object
+	public abstract class DataAreaConstants : global::java.lang.Object
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable((ushort)9)]
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
 		[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/dataarea/DataAreaConstants$ValueLocking;>" +
 			";")]
-		public sealed class ValueLocking : global::pritatix.lang.Enum
+		public sealed class ValueLocking : global::java.lang.Enum
 		{
 			/// <summary>
 			/// Backing fields for the enum constants, assigned once in the static constructor and
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
 				// later calls unaffected.
 				global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking[] source = global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking.allValues;
 				global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking[] array = new global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking[source.Length];
-				global::pritatix.lang.System2.arraycopy((object)source, 0, (object)array, 0, array.Length);
+				global::java.lang.System2.arraycopy((object)source, 0, (object)array, 0, array.Length);
 				return array;
 			}
 
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
 			{
 				// Looks up by constant name such as "BackendPerQuery"; the key strings like "L"
 				// are not accepted here.
-				return (global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking).TypeHandle), s);
+				return (global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking).TypeHandle), s);
 			}
 
 			/// <summary>

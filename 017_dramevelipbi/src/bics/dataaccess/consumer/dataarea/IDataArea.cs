@@ -61,7 +61,7 @@ public interface IDataArea : dramevel.ip.bi.@base.application.service.ISystemSer
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[SourceFile("IDataArea.java")]
 	[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
-	public sealed class SaveCommand : pritatix.lang.Enum {
+	public sealed class SaveCommand : java.lang.Enum {
 		internal static IDataArea.SaveCommand planDataSave;
 
 		internal static IDataArea.SaveCommand docSave;
@@ -107,7 +107,7 @@ public interface IDataArea : dramevel.ip.bi.@base.application.service.ISystemSer
 			IDataArea.SaveCommand[] source = __VALUES;
 			int length = source.Length;
 			IDataArea.SaveCommand[] copy = new IDataArea.SaveCommand[length];
-			pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 
@@ -116,7 +116,7 @@ public interface IDataArea : dramevel.ip.bi.@base.application.service.ISystemSer
 		public static IDataArea.SaveCommand valueOf(string s) {
 			// Lookup goes by the exact constant name passed to the constructor, e.g. "DOC_SAVE";
 			// any other string is left to the base valueOf to reject.
-			return (IDataArea.SaveCommand)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDataArea.SaveCommand).TypeHandle), s);
+			return (IDataArea.SaveCommand)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDataArea.SaveCommand).TypeHandle), s);
 		}
 
 		/// <summary>
@@ -134,7 +134,7 @@ public interface IDataArea : dramevel.ip.bi.@base.application.service.ISystemSer
 	[SourceFile("IDataArea.java")]
 	[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/dataarea/IDataArea$ResetCommand;>;")]
-	public sealed class ResetCommand : pritatix.lang.Enum {
+	public sealed class ResetCommand : java.lang.Enum {
 		internal static IDataArea.ResetCommand planDataReset;
 
 		internal static IDataArea.ResetCommand docReset;
@@ -180,7 +180,7 @@ public interface IDataArea : dramevel.ip.bi.@base.application.service.ISystemSer
 			IDataArea.ResetCommand[] source = __VALUES;
 			int length = source.Length;
 			IDataArea.ResetCommand[] copy = new IDataArea.ResetCommand[length];
-			pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 
@@ -188,7 +188,7 @@ public interface IDataArea : dramevel.ip.bi.@base.application.service.ISystemSer
 		[LineNumberTable(1)]
 		public static IDataArea.ResetCommand valueOf(string s) {
 			// Matching is by the name string passed at construction, e.g. "PLAN_DATA_RESET".
-			return (IDataArea.ResetCommand)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDataArea.ResetCommand).TypeHandle), s);
+			return (IDataArea.ResetCommand)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(IDataArea.ResetCommand).TypeHandle), s);
 		}
 
 		/// <summary>

@@ -1,11 +1,11 @@
-using pritatix;
+using java;
 using System.Collections.Generic;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea
 {
-    using List = pritatix.util.List;
-    using Properties = pritatix.util.Properties;
-    using Hashtable = pritatix.util.Hashtable;
+    using List = java.util.List;
+    using Properties = java.util.Properties;
+    using Hashtable = java.util.Hashtable;
     
 	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
 	using IServiceBase = dramevel.ip.bi.@base.application.service.IServiceBase;

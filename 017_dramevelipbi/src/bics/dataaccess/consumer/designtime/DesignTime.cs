@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime
 	/// <summary>
 	/// Holder for the design-time capability constant types.
 	/// </summary>
-	public abstract class DesignTime : global::pritatix.lang.Object
+	public abstract class DesignTime : global::java.lang.Object
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(10)]

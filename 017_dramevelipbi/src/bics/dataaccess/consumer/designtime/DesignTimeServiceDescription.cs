@@ -3,7 +3,7 @@
 #region Imports
 
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.application.service.@base;

@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime {
     public interface IDtObjectWithCapabilities {
         bool supports(DesignTime.DesignTimeCapability dtdtc);
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/DesignTime$DesignTimeCapability;>;")]
-        pritatix.util.List getCapabilities();
+        java.util.List getCapabilities();
     }
 }

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.documents
 	using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	[ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplicationManagerServiceDescription" })]
 	[SignatureAttribute("Lcom/sap/ip/bi/base/application/service/base/BaseSystemServiceDescription<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplicationManagerService;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplicationManagerServiceDescription;")]

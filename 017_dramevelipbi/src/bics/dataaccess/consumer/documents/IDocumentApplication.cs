@@ -4,9 +4,9 @@ using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using pritatix.io;
-using pritatix.util;
-using pritatix.lang;
+using java.io;
+using java.util;
+using java.lang;
 
 #pragma warning disable 1591
 
@@ -62,7 +62,7 @@ List getRsDataCellByIBiResourceId(int i);
 		[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplication$MimeType;>;")]
 		[SourceFile("IDocumentApplication.java")]
-public sealed class MimeType : pritatix.lang.Enum 
+public sealed class MimeType : java.lang.Enum 
 		{
 			
 			internal static MimeType txtInstance;
@@ -147,7 +147,7 @@ static MimeType()
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static MimeType valueOf(string s)
 			{
-				return (MimeType) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MimeType).TypeHandle), s);
+				return (MimeType) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MimeType).TypeHandle), s);
 			}
 		}
 	}

@@ -4,7 +4,7 @@ using IKVM.Attributes;
 using dramevel.ip.bi.@base.exception;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.documents
 {

@@ -1,4 +1,4 @@
-using Map = pritatix.util.Map;
+using Map = java.util.Map;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.documents
 {

@@ -15,14 +15,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.documents {
         // A fixed key string, repeated in __Fields. Both copies must stay identical.
         public const string useDocumentService = "bics0.documentEnabled";
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQueryView;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplication;>;")]
-        pritatix.util.List getDocumentApplications(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView iqv);
+        java.util.List getDocumentApplications(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView iqv);
         bool hasAssignedDocumentApplication(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView iqv);
         IDocumentApplication getAssignedDocumentApplication(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView iqv);
         bool removeAssignedDocumentApplication(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView iqv);
         bool assignDocumentApplication(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView iqv, IDocumentApplication ida);
         // Expects a List of IRsDataCell, per the Signature attribute, and returns bool.
         [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;)Z")]
-        bool readDocuments(pritatix.util.List l);
+        bool readDocuments(java.util.List l);
         [HideFromJava]
         public sealed class __Fields {
             public const string useDocumentService = "bics0.documentEnabled";

@@ -1,4 +1,4 @@
-using List = pritatix.util.List;
+using List = java.util.List;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.documents
 {

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km
 
   using IMetaBase = dramevel.ip.bi.bics.dataaccess.consumer.km.metadata.IMetaBase;
 
-  using IOException = pritatix.io.IOException;
+  using IOException = java.io.IOException;
 
   using ILifeCycleInformation = dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation;
 
@@ -72,14 +72,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km
     /// <summary>
     /// Gets the supported features of the resource </summary>
     /// <returns> supported features encoded as an Integer list. </returns>
-    pritatix.util.List getSupportedFunctions();
+    java.util.List getSupportedFunctions();
 
 
     /// <summary>
     /// get content of the resource </summary>
     /// <returns> InputStream for reading the content. </returns>
 
-    pritatix.io.InputStream getContent();
+    java.io.InputStream getContent();
 
 
     /// <summary>

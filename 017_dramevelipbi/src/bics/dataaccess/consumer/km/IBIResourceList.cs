@@ -2,10 +2,10 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.km
 {
-  using ArrayIndexOutOfBoundsException = pritatix.lang.ArrayIndexOutOfBoundsException;
+  using ArrayIndexOutOfBoundsException = java.lang.ArrayIndexOutOfBoundsException;
 
-  using Iterator = pritatix.util.Iterator;
-  using List = pritatix.util.List;
+  using Iterator = java.util.Iterator;
+  using List = java.util.List;
 
   /// <summary>
   /// ResourceList
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km
     /// <exception cref="ArrayIndexOutOfBoundsException">
     /// Is thrown if the index is invalid. Possible
     ///         index values are numbers from <code>0</code> to <code> size()-1</code>. </exception>
-    [Throws("bali.lang.ArrayIndexOutOfBoundsException")]
+    [Throws("java.lang.ArrayIndexOutOfBoundsException")]
     IBIResourceListItem resourceAt(int i);
 
     /// <summary>

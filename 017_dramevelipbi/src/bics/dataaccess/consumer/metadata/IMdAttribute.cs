@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

@@ -1,6 +1,6 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.consumer.km.selection;

@@ -1,6 +1,6 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata
 {

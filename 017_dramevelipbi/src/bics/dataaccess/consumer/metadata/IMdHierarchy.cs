@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -35,12 +35,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata
 		/// Gets the start date of the validity <code>TimeSpan</code>
 		/// </summary>
 		/// <returns> the start date </returns>
-		pritatix.util.Date getValidFrom();
+		java.util.Date getValidFrom();
 		/// <summary>
 		/// Gets the end date of the validity <code>TimeSpan</code>
 		/// </summary>
 		/// <returns> the end date </returns>
-		pritatix.util.Date getValidTo();
+		java.util.Date getValidTo();
 		/// <summary>
 		/// Checks if this hierarchy supports ragged leaves
 		/// </summary>

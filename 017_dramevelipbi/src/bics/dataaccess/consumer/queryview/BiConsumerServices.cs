@@ -1,13 +1,13 @@
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.@base.application.rri;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using pritatix.io;
-using pritatix.util;
+using java.io;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.consumer.km.metadata;
 using dramevel.ip.bi.@base.application.@base;
@@ -31,7 +31,7 @@ using dramevel.ip.bi.@base.service.localization;
 using dramevel.ip.bi.@base.service.connection;
 using dramevel.ip.bi.@base.service.cache;
 using dramevel.ip.bi.@base.service.objectfactory;
-using pritatix.util.concurrent;
+using java.util.concurrent;
 using dramevel.ip.bi.bics.dataaccess.preparation.threading;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.command;
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
         // Returns a list of IQvDrillPath. The typed element kind is recorded only in the signature
         // attribute.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/drillpath/IQvDrillPath;>;")]
-        pritatix.util.List getDrillPaths();
+        java.util.List getDrillPaths();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath getDrillPath(string s);
         bool addDrillPath(dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath iqdp);
         bool removeDrillPath(dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath iqdp);
@@ -206,45 +206,45 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
         bool checkNewValues(bool b);
         bool checkNewLines(bool b1, bool b2, bool b3, bool b4);
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
-        pritatix.util.Set getChangedDataCells();
+        java.util.Set getChangedDataCells();
         // Clears the set that getChangedDataCells returns. Take that set before calling this if
         // the changed cells are still needed.
         void resetChangedDataCells();
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
-        pritatix.util.Set getDataEntryNewDataCells();
+        java.util.Set getDataEntryNewDataCells();
         void removeDataEntryNewDataCells();
         bool hasInvalidChangedDataCells();
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
         [System.Obsolete()]
-        pritatix.util.Set getInvalidChangedDataCells();
+        java.util.Set getInvalidChangedDataCells();
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
-        pritatix.util.Set getInvalidChangedDataCellsExt();
+        java.util.Set getInvalidChangedDataCellsExt();
         long getResultSetSize();
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
         [System.Obsolete()]
-        pritatix.util.List getDataCells();
+        java.util.List getDataCells();
         [System.Obsolete()]
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
-        pritatix.util.Iterator getDataCellsIterator();
+        java.util.Iterator getDataCellsIterator();
         [IKVM.Attributes.SignatureAttribute("(IIII)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
         [System.Obsolete()]
-        pritatix.util.List getDataCells(int i1, int i2, int i3, int i4);
+        java.util.List getDataCells(int i1, int i2, int i3, int i4);
         [IKVM.Attributes.SignatureAttribute("(IIII)Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
         [System.Obsolete()]
-        pritatix.util.Iterator getDataCellsIterator(int i1, int i2, int i3, int i4);
+        java.util.Iterator getDataCellsIterator(int i1, int i2, int i3, int i4);
         [System.Obsolete()]
         int size();
         void destroy();
-        void getAuthorizationDescription(pritatix.io.OutputStream os);
-        pritatix.util.Date getDataAccessDate();
-        pritatix.util.Date getDataUpToDateness();
-        pritatix.util.Date getMaximumDataUpToDateness();
+        void getAuthorizationDescription(java.io.OutputStream os);
+        java.util.Date getDataAccessDate();
+        java.util.Date getDataUpToDateness();
+        java.util.Date getMaximumDataUpToDateness();
         // The long argument is a mask built from the XML_MODE_* bits. The two tuple elements pass
         // through to the XML generation unchanged.
         string getStateXml(long l, IRsAxisTupleElement irate1, IRsAxisTupleElement irate2);
         // Streaming form of getStateXml. It writes to the given stream instead of returning a
         // string and takes the same mode mask and tuple elements.
-        void getStateXml(pritatix.io.OutputStream os, long l, IRsAxisTupleElement irate1, IRsAxisTupleElement irate2);
+        void getStateXml(java.io.OutputStream os, long l, IRsAxisTupleElement irate1, IRsAxisTupleElement irate2);
         // Gives a DOM reader over the same state. It uses the same mode mask as getStateXml.
         dramevel.ip.bi.@base.service.xml.IDomReader getStateDomReader(long l, IRsAxisTupleElement irate1, IRsAxisTupleElement irate2);
         // Four integer bounds select the window of cells to activate. Their order matches the
@@ -411,9 +411,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
     {
         public const string XML_NAME_TAG = "OPERATION_NAME";
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>;")]
-        pritatix.util.List getParentOperations();
+        java.util.List getParentOperations();
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>;")]
-        pritatix.util.List getChildrenOperations();
+        java.util.List getChildrenOperations();
         ITableDesignSemanticAddress getAddress();
         // A name is optional. Check hasName before getName, and use removeName to clear it.
         bool hasName();
@@ -445,13 +445,13 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
         public static readonly dramevel.ip.bi.@base.application.service.ServiceType SERVICE_TYPE = dramevel.ip.bi.bics.service.threading.IThreadExecutorService.SERVICE_TYPE;
         // Generic over T. The returned Future yields the Callable's result of type T.
         [IKVM.Attributes.SignatureAttribute("<T:Ljava/lang/Object;>(Ljava/util/concurrent/Callable<TT;>;)Ljava/util/concurrent/Future<TT;>;")]
-        pritatix.util.concurrent.Future submitTask(pritatix.util.concurrent.Callable c);
+        java.util.concurrent.Future submitTask(java.util.concurrent.Callable c);
         // Takes a collection of Callables plus a Boolean Callable and returns a collection of
         // their results. The method declares that it can throw a checked exception, so callers
         // must handle a failure.
-        [IKVM.Attributes.ThrowsAttribute(new string[] { "bali.lang.Exception" })]
+        [IKVM.Attributes.ThrowsAttribute(new string[] { "java.lang.Exception" })]
         [IKVM.Attributes.SignatureAttribute("<T:Ljava/lang/Object;S::Ljava/util/Collection<Ljava/util/concurrent/Callable<TT;>;>;>(TS;Ljava/util/concurrent/Callable<Ljava/lang/Boolean;>;)Ljava/util/Collection<TT;>;")]
-        pritatix.util.Collection submitTasks(pritatix.util.Collection c1, pritatix.util.concurrent.Callable c2);
+        java.util.Collection submitTasks(java.util.Collection c1, java.util.concurrent.Callable c2);
 
         [IKVM.Attributes.HideFromJavaAttribute()]
         public sealed class __Fields
@@ -510,8 +510,8 @@ namespace dramevel.ip.bi.@base.command
         public static readonly CommandResultType STACK_COMMAND_SEQUENCE;
         public static readonly CommandResultType COMMAND_SEQUENCE;
         CommandResultType getResult();
-        pritatix.io.InputStream getInputStream();
-        pritatix.io.Reader getReader();
+        java.io.InputStream getInputStream();
+        java.io.Reader getReader();
         string getContent();
         byte[] getBinaryContent();
         string getContentType();

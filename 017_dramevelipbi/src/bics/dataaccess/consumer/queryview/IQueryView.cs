@@ -233,7 +233,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		// whether the list changed.
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/drillpath/I" +
 			"QvDrillPath;>;")]
-		global::pritatix.util.List getDrillPaths();
+		global::java.util.List getDrillPaths();
 		
 		void resetDrillPaths();
 		
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		[global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Enum)]
 		[global::IKVM.Attributes.SourceFile("IQueryView.java")]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-		sealed public class ResultSetType : global::pritatix.lang.Enum
+		sealed public class ResultSetType : global::java.lang.Enum
 		{
 			/// <summary>
 			/// Mirrors the constants with the same names and order, so the ordinal of each constant
@@ -380,7 +380,7 @@ get
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType[] c = new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType[b = a.Length];
 				// Callers get a fresh copy of the cached array, so changing the returned array
 				// never alters the order or content that later calls see.
-				global::pritatix.lang.System2.arraycopy(d, e, c, 0, b);
+				global::java.lang.System2.arraycopy(d, e, c, 0, b);
 				return c;
 			}
 			
@@ -391,7 +391,7 @@ get
 			{
 				// The name must match a constant exactly, as the base Enum lookup does for Java
 				// enums. A name with no matching constant is not mapped to any default.
-				return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType).TypeHandle), s);
+				return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType).TypeHandle), s);
 			}
 			
 			[global::IKVM.Attributes.LineNumberTable(new byte[] { 92, 235, 69, 133, 203, 133, 235, 69, 133, 235, 69, 229, 38 })]

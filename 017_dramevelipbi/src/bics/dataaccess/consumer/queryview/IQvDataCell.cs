@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess;
@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		/// supportsExceptionAggregation returns true.
 		/// </summary>
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;")]
-		pritatix.util.List getSupportedExceptionAggregationModes();
+		java.util.List getSupportedExceptionAggregationModes();
 		/// <summary>
 		/// Sets or reads the exception aggregation mode. The characteristics it aggregates over are
 		/// held in getExceptionAggregationCharacteristics.
@@ -353,18 +353,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		/// Maps each group name to the aggregation modes in that group.
 		/// </summary>
 		[Signature("()Ljava/util/Map<Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;>;")]
-		pritatix.util.Map getGroupExceptionAggregationModes();
+		java.util.Map getGroupExceptionAggregationModes();
 		/// <summary>
 		/// Returns the characteristics that can be used with the given aggregation mode.
 		/// </summary>
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;")]
-		pritatix.util.List getSupportCharacteristics(dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode aggregationMode);
+		java.util.List getSupportCharacteristics(dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode aggregationMode);
 		/// <summary>
 		/// When this returns true, getExceptionAggregationModeGroups returns the groups of
 		/// exception aggregation modes.
 		/// </summary>
 		bool supportExceptionAggregationModeGroups();
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvDataCellExceptionAggregationGroup;>;")]
-		pritatix.util.List getExceptionAggregationModeGroups();
+		java.util.List getExceptionAggregationModeGroups();
 	}
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 {
@@ -20,6 +20,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		/// </summary>
 		int getNumberOfAllowedCharacterstics();
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;")]
-		pritatix.util.List getAggregationModes();
+		java.util.List getAggregationModes();
 	}
 }

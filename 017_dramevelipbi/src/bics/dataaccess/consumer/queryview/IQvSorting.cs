@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -33,6 +33,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		/// Lists the sort directions allowed for the given sorting type.
 		/// </summary>
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Type;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Direction;>;")]
-		pritatix.util.List getSupportedDirectionsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type type);
+		java.util.List getSupportedDirectionsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type type);
 	}
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base;
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 	public interface IQvStructure : IQvCharacteristic, dramevel.ip.bi.bics.dataaccess.consumer.selector.IStructure, IQvStructureMemberAccessor
 	{
 		// The structure's members, as both the selector's accessor and the query view's accessor declare them.
-		new pritatix.util.List getMembers();
+		new java.util.List getMembers();
 
 		/// <summary>
 		/// Gets if result rows with the same values in the leading free characteristics shall be considered as a single member.
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		/// </summary>
 		/// <returns> a list for display folders or an empty list if the structure does not support display folders </returns>
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/base/IDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvStructureMember;>;>;")]
-		pritatix.util.List getRootDisplayFolders();
+		java.util.List getRootDisplayFolders();
 		/// <summary>
 		/// Returns the capability for adding key figures to this structure.
 		/// </summary>

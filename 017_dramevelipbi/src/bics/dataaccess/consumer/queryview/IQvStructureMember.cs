@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using IKVM.Attributes;
 

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using IKVM.Attributes;
 
@@ -10,6 +10,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		// The Java signature declares a wildcard list of IInfoObjectMember, so callers may read
 		// members but must not add to the returned list.
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-		pritatix.util.List getMembers();
+		java.util.List getMembers();
 	}
 }

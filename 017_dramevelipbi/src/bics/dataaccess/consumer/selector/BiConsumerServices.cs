@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.api.logging;
 using dramevel.ip.bi.bics.poly.api.service;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.selector.IBOReceiverContext" })]
     [Modifiers(Modifiers.Super)]
-    internal sealed class BOReceiverContext : pritatix.lang.Object, IBOReceiverContext, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdBusinessObjectContext
+    internal sealed class BOReceiverContext : java.lang.Object, IBOReceiverContext, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdBusinessObjectContext
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<Ljava/lang/String;>;")]
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/conn/boc/json/connection/BocJsConnectionFactory;>;Lcom/sap/ip/bi/bics/poly/conn/boc/api/conn/IBocConnectionFactory;")]
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.boc.api.conn.IBocConnectionFactory" })]
-    public sealed class BocJsConnectionFactory : pritatix.lang.Enum, IBocConnectionFactory, IPolyService
+    public sealed class BocJsConnectionFactory : java.lang.Enum, IBocConnectionFactory, IPolyService
     {
         internal static BocJsConnectionFactory instance;
 
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
         public static BocJsConnectionFactory valueOf(string s)
         {
             // Resolves a constant by its exact name; only "INSTANCE" is defined.
-            return (BocJsConnectionFactory)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BocJsConnectionFactory).TypeHandle), s);
+            return (BocJsConnectionFactory)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BocJsConnectionFactory).TypeHandle), s);
         }
     }
 }

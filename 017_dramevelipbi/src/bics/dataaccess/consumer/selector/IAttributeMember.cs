@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
     public interface IAttributeMember : dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember
     {
         dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute getAttribute();
-        pritatix.util.List getValues(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation);
+        java.util.List getValues(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation);
     }
 }

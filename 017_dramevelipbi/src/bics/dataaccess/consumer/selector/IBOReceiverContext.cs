@@ -12,6 +12,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         string getNodeName();
         string getNodeNamespace();
         string getObjectBasedNavigationSystemAlias();
-        pritatix.util.List getSelection();
+        java.util.List getSelection();
     }
 }

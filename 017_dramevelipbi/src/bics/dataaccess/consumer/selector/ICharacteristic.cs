@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		void setHierarchy(global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy hierarchy);
 
 		// The due date chooses which time-dependent version of the hierarchy applies.
-		void setHierarchyDueDate(global::pritatix.util.Date dueDate);
+		void setHierarchyDueDate(global::java.util.Date dueDate);
 
 		// A hierarchy is looked up by name and version together.
 		global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy getMdHierarchy(string hierarchyName, string hierarchyVersion);
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		// adapted or removed.
 		void setHierarchy(global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy hierarchy, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation validation);
 
-		global::pritatix.util.Date getHierarchyDueDate();
+		global::java.util.Date getHierarchyDueDate();
 
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/PresentationType;)Lcom/sap/ip/bi/bics/da" +
 			"taaccess/base/IRestrictedModifiableList<Lcom/sap/ip/bi/bics/dataaccess/base/con" +
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		[SourceFile("ICharacteristic.java")]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 		[InnerClass(null, Modifiers.Final | Modifiers.Static | Modifiers.Public | Modifiers.Enum)]
-		public sealed class HierarchySelectionValidation : global::pritatix.lang.Enum
+		public sealed class HierarchySelectionValidation : global::java.lang.Enum
 		{
 			internal static global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation deleteSelection;
 
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation[] source = global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation.enumValues;
 				global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation[] copy = new global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation[source.Length];
-				global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
+				global::java.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
 				return copy;
 			}
 
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 			[LineNumberTable(1)]
 			public static global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation valueOf(string name)
             {
-                return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation).TypeHandle), name);
+                return (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation).TypeHandle), name);
             }
 		}
 	}

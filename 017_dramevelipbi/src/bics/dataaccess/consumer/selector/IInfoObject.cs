@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
@@ -42,14 +42,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         // The Java signature uses a wildcard (List<+ISingleMemberExit>), so the list is meant for
         // reading; adding to it does not match the declared type.
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ISingleMemberExit;>;")]
-        global::pritatix.util.List getSingleMemberExits();
+        global::java.util.List getSingleMemberExits();
         
         // Looks up one exit by a string key; the contract does not say what happens when nothing
         // matches.
         global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISingleMemberExit getSingleMemberExit(string s);
         
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IMembersExit;>;")]
-        global::pritatix.util.List getMembersExits();
+        global::java.util.List getMembersExits();
         
         global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMembersExit getMembersExit(string s);
         
@@ -59,12 +59,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         // The element type is Presentation, as shown by the SignatureAttribute; the raw Collection
         // does not enforce it.
         [SignatureAttribute("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;)V")]
-        void retrievePresentations(global::pritatix.util.Collection c);
+        void retrievePresentations(global::java.util.Collection c);
         
         // Takes presentations first and then IInfoObjectMember items, so swapping the two
         // arguments still compiles because both are raw Collection.
         [SignatureAttribute("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)V")]
-        void retrievePresentations(global::pritatix.util.Collection c1, global::pritatix.util.Collection c2);
+        void retrievePresentations(global::java.util.Collection c1, global::java.util.Collection c2);
         
         global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType getPresentationTypeBinding(global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType pt);
         

@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector {
         int getInt();
         long getLong();
         double getDouble();
-        pritatix.util.Date getDate();
+        java.util.Date getDate();
         long getTimeSpan();
         bool getBoolean();
         IAttributeMember getAttributeMember(IAttribute ia);

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.@base.application.@base;
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 {
     /// <summary>
     /// Members are looked up by key, identifier, global identifier or presentation; the list
-    /// queries are returned as raw bali.util.List typed by SignatureAttribute.
+    /// queries are returned as raw java.util.List typed by SignatureAttribute.
     /// </summary>
     public interface IInfoObjectMemberAccessor
     {
@@ -57,43 +57,43 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         /// from the SignatureAttribute.
         /// </summary>
         [SignatureAttribute("(Ljava/util/List<Ljava/lang/String;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembers(global::pritatix.util.List l);
+        global::java.util.List getMembers(global::java.util.List l);
         
         /// <summary>
         /// The boolean has no name in the signature; keep the meaning given by the implementation
         /// when calling.
         /// </summary>
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/members/IComponentList;Z)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList icl, bool b);
+        global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList icl, bool b);
         
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembers();
+        global::java.util.List getMembers();
         
         /// <summary>
         /// The int overloads add a count or limit argument whose meaning the interface does not
         /// name.
         /// </summary>
         [SignatureAttribute("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembers(int i);
+        global::java.util.List getMembers(int i);
         
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/members/IComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic);
+        global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic);
         
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/members/IComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic, int i);
+        global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic, int i);
         
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/ISelection;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/members/IComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection @is, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic);
+        global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection @is, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic);
         
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/ISelection;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/members/IComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection @is, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic, int i);
+        global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection @is, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic, int i);
         
         /// <summary>
         /// The two ints bound a sub-range of the member list; whether they are offsets or counts is
         /// not given by the contract.
         /// </summary>
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/ISelection;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/members/IComponent;II)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        global::pritatix.util.List getMembersSubList(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection @is, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic, int i1, int i2);
+        global::java.util.List getMembersSubList(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection @is, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent ic, int i1, int i2);
         
         global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember getMember(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom);
         

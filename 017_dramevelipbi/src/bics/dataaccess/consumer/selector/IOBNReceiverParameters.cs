@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 
@@ -19,6 +19,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IBOReceiverContext createBOReceiverContext();
         
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IBOReceiverContext;>;")]
-        global::pritatix.util.List getBOContexts();
+        global::java.util.List getBOContexts();
     }
 }

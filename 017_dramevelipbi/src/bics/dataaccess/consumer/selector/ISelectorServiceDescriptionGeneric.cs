@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
     /// </summary>
     /// <seealso cref="T:dramevel.ip.bi.bics.dataaccess.consumer.selector.SelectorFactory">
     /// </seealso>
-	public interface ISelectorServiceDescription:ISelectorServiceDescriptionGeneric, ISystemServiceWithVariablesDescription, ISystemServiceDescription, IServiceDescription, ISessionBoundObject, IServiceWithVariablesDescription, pritatix.lang.Cloneable.__Interface
+	public interface ISelectorServiceDescription:ISelectorServiceDescriptionGeneric, ISystemServiceWithVariablesDescription, ISystemServiceDescription, IServiceDescription, ISessionBoundObject, IServiceWithVariablesDescription, java.lang.Cloneable.__Interface
 	{
 		/// <summary>
 		/// Key naming the selection object among the description's parameters.
@@ -41,16 +41,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		/// <seealso cref="IMdHierarchy">
 		/// 
 		/// </seealso>
-		pritatix.util.Date getDueDate();
+		java.util.Date getDueDate();
 		
 		/// <summary> Sets the due date for a selector service.</summary>
 		/// <param name="dueDate">The due date
 		/// </param>
-		void  setDueDate(pritatix.util.Date dueDate);
+		void  setDueDate(java.util.Date dueDate);
 	}
 	
 	/// <summary> Generic description of a selection service, typed by the selector it creates.</summary>
-	public interface ISelectorServiceDescriptionGeneric:ISystemServiceWithVariablesDescription, ISystemServiceDescription, IServiceDescription, ISessionBoundObject, IServiceWithVariablesDescription, pritatix.lang.Cloneable.__Interface
+	public interface ISelectorServiceDescriptionGeneric:ISystemServiceWithVariablesDescription, ISystemServiceDescription, IServiceDescription, ISessionBoundObject, IServiceWithVariablesDescription, java.lang.Cloneable.__Interface
 	{
 		/// <summary>
 		/// Keys that say which kind of data source a description points at, such as an info
@@ -97,9 +97,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		System.String getViewXml();
 		
 		[System.Obsolete]
-		void  getViewXml(pritatix.io.OutputStream output, IObjectFactory objectFactory);
+		void  getViewXml(java.io.OutputStream output, IObjectFactory objectFactory);
 		
-		void  getViewXml(pritatix.io.OutputStream output);
+		void  getViewXml(java.io.OutputStream output);
 		
 		[System.Obsolete]
 		IDomReader getViewXmlDomReader(IObjectFactory objectFactory);
@@ -112,9 +112,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		void  setViewXml(System.String xml);
 		
 		[System.Obsolete]
-		void  setViewXml(pritatix.io.InputStream input, IObjectFactory objectFactory);
+		void  setViewXml(java.io.InputStream input, IObjectFactory objectFactory);
 		
-		void  setViewXml(pritatix.io.InputStream input);
+		void  setViewXml(java.io.InputStream input);
 		
 		/// <summary>
 		/// Besides string and stream input, the view XML can be set from an already parsed DOM
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		/// </summary>
 		void  setViewXml(IDomReader domReader);
 		
-		pritatix.util.List getCustomerExitServiceDescriptions();
+		java.util.List getCustomerExitServiceDescriptions();
 		
 		ITransientHierarchyRepository getTransientHierarchyRepository();
 		
@@ -132,12 +132,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
 		
 		System.String getPreSelectionSpaceXml();
 		
-		pritatix.util.List getCharacteristicNames();
+		java.util.List getCharacteristicNames();
 		
 		/// <summary>
 		/// structureIndex picks one structure; its member names are returned.
 		/// </summary>
-		pritatix.util.List getStructureMemberNames(int structureIndex);
+		java.util.List getStructureMemberNames(int structureIndex);
 		
 		/// <summary>
 		/// Redeclared so the result comes back as an object that callers must cast to the

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.@base.application.customerexits;
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector {
 			}
 		}
 		
-		[Throws(new string[] {"bali.lang.CloneNotSupportedException"})]
+		[Throws(new string[] {"java.lang.CloneNotSupportedException"})]
 		[LineNumberTable(391)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override object clone() {

@@ -18,19 +18,19 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.impl
 	)]
 	[Implements(new string[]
 	{
-		"bali.util.concurrent.Callable"
+		"java.util.concurrent.Callable"
 	})]
 	[Signature("Ljava/lang/Object;Ljava/util/concurrent/Callable<Ljava/lang/Boolean;>;")]
-	internal sealed class ParallelFetchCallable : global::pritatix.lang.Object, global::pritatix.util.concurrent.Callable
+	internal sealed class ParallelFetchCallable : global::java.lang.Object, global::java.util.concurrent.Callable
 	{
 		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
 		internal PreparationService preparationService;
 
 		[LineNumberTable(272)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.lang.Boolean call()
+		public java.lang.Boolean call()
 		{
-			return pritatix.lang.Boolean.TRUE;
+			return java.lang.Boolean.TRUE;
 		}
 
 		[LineNumberTable(269)]
@@ -45,9 +45,9 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.impl
 		[Modifiers(Modifiers.Bridge | Modifiers.Synthetic | Modifiers.Public)]
 		[Throws(new string[]
 		{
-			"bali.lang.Exception"
+			"java.lang.Exception"
 		})]
-		object global::pritatix.util.concurrent.Callable.call()
+		object global::java.util.concurrent.Callable.call()
 		{
 			return (object)((dramevel.ip.bi.bics.dataaccess.preparation.impl.ParallelFetchCallable)this).call();
 		}

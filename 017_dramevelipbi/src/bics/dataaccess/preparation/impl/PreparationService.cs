@@ -24,19 +24,19 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.impl
 	using ISystemServiceDescription = dramevel.ip.bi.@base.application.service.ISystemServiceDescription;
 	using IVariableProcessor = dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor;
 
-	using Arrays = pritatix.util.Arrays;
-	using ArrayList = pritatix.util.ArrayList;
-	using HashMap = pritatix.util.HashMap;
-	using HashSet = pritatix.util.HashSet;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
+	using Arrays = java.util.Arrays;
+	using ArrayList = java.util.ArrayList;
+	using HashMap = java.util.HashMap;
+	using HashSet = java.util.HashSet;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using Map = java.util.Map;
 
-	using Exception = pritatix.lang.Exception;
+	using Exception = java.lang.Exception;
 	using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
-	using RuntimeException = pritatix.lang.RuntimeException;
+	using RuntimeException = java.lang.RuntimeException;
 
 	/// <summary>
 	/// The preparation service is a application scope service. It should be used for create QueryViews at once or to prepare queryView collections (=QueryViewList).

@@ -4,16 +4,16 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.preparation.impl;
-using pritatix;
-using pritatix.lang;
-using pritatix.util.concurrent;
+using java;
+using java.lang;
+using java.util.concurrent;
 
 namespace dramevel.ip.bi.bics.dataaccess.preparation.impl
 {
 	/// <summary>
 	/// Task that fetches a query view's result set, so the fetch can be submitted to an executor.
 	/// </summary>
-	internal sealed class ResultSetFetchCallable : pritatix.lang.Object, Callable
+	internal sealed class ResultSetFetchCallable : java.lang.Object, Callable
 	{
 		private readonly PreparationService outerInstance;
 		private readonly IQueryView queryView;

@@ -7,10 +7,10 @@ using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.bics.dataaccess.preparation.threading;
 using dramevel.ip.bi.bics.service.threading;
 using dramevel.ip.bi.bics.exceptions;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.util.concurrent;
+using java;
+using java.lang;
+using java.util;
+using java.util.concurrent;
 
 namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 {
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 	[Signature("Lcom/sap/ip/bi/base/application/service/base/BaseService<Lcom/sap/ip/bi/bics/dataaccess/preparation/threading/IThreadExecutorService;>;Lcom/sap/ip/bi/bics/dataaccess/preparation/threading/IThreadExecutorService;")]
 	public class ThreadExecutorService : dramevel.ip.bi.@base.application.service.@base.BaseService, IThreadExecutorService, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
-		[NameSig("pool", "Lbali.util.concurrent.ExecutorService;")]
+		[NameSig("pool", "Ljava.util.concurrent.ExecutorService;")]
 		private ExecutorService pool;
 		
 		#region Constructors
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 
 		[LineNumberTable(61)]
 		[Signature("<T:Ljava/lang/Object;>(Ljava/util/concurrent/Callable<TT;>;)Ljava/util/concurrent/Future<TT;>;")]
-		public virtual pritatix.util.concurrent.Future submitTask(pritatix.util.concurrent.Callable task)
+		public virtual java.util.concurrent.Future submitTask(java.util.concurrent.Callable task)
 		{
 			return this.pool.submit(task);
 		}
@@ -62,9 +62,9 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 		{
 			16, 108, 120, 46, 200, 108, 123, 46, 169
 		})]
-		[Throws(new string[] { "bali.lang.InterruptedException", "bali.util.concurrent.ExecutionException" })]
+		[Throws(new string[] { "java.lang.InterruptedException", "java.util.concurrent.ExecutionException" })]
 		[Signature("<T:Ljava/lang/Object;S::Ljava/util/Collection<Ljava/util/concurrent/Callable<TT;>;>;>(TS;Ljava/util/concurrent/Callable<Ljava/lang/Boolean;>;)Ljava/util/Collection<TT;>;")]
-		public virtual pritatix.util.Collection submitTasks(pritatix.util.Collection tasks, pritatix.util.concurrent.Callable cancelCallable)
+		public virtual java.util.Collection submitTasks(java.util.Collection tasks, java.util.concurrent.Callable cancelCallable)
 		{
 			// All tasks are submitted before any result is awaited, so the tasks can run
 			// concurrently.
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.preparation.threading
 			Iterator iterator2 = hashSet.iterator();
 			while (iterator2.hasNext())
 			{
-				pritatix.util.concurrent.Future future = (pritatix.util.concurrent.Future)iterator2.next();
+				java.util.concurrent.Future future = (java.util.concurrent.Future)iterator2.next();
 				// get blocks until each task finishes. The first task exception propagates as
 				// ExecutionException, and results not yet collected are lost.
 				hashSet2.add(future.@get());

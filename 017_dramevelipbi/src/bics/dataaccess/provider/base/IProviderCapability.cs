@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.@base
 	public interface IProviderCapability
 	{
 		bool supports(dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase cb);
-		pritatix.util.List getSupportedCapabilities();
+		java.util.List getSupportedCapabilities();
 	}
 }

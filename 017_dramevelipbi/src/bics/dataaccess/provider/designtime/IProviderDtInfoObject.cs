@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.@base.@impl;
 

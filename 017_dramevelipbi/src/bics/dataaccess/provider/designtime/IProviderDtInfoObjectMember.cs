@@ -1,7 +1,7 @@
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.designtime
 {

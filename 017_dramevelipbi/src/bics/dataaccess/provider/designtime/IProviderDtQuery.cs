@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime;

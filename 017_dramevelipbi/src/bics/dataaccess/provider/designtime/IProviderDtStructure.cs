@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using IKVM.Attributes;

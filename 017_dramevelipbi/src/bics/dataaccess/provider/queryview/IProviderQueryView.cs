@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
         // The list is typed as a wildcard of data cells, so callers may read from it but should
         // not add to it.
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvData" + "Cell;>;")]
-        global::pritatix.util.List getDataCells();
+        global::java.util.List getDataCells();
 
         global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCapabilities getCapabilities();
 

@@ -7,6 +7,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
 	{
 		dramevel.ip.bi.bics.dataaccess.@base.constants.Axis getAxisName();
 		
-		global::pritatix.util.List getCharacteristics();
+		global::java.util.List getCharacteristics();
 	}
 }

@@ -24,13 +24,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
 			// constant is built.
 			if (ProviderQueryViewCapability.instances == null)
 			{
-				object created = new global::pritatix.util.TreeMap();
-				global::pritatix.util.Map result = created as global::pritatix.util.Map;
+				object created = new global::java.util.TreeMap();
+				global::java.util.Map result = created as global::java.util.Map;
 				// The flag is true only for a non-null object that is not a Map. A freshly made
 				// TreeMap always passes this check.
-				if (!(created is global::pritatix.util.Map) && created != null)
+				if (!(created is global::java.util.Map) && created != null)
 				{
-					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+					throw new global::java.lang.IncompatibleClassChangeError("java.util.Map");
 				}
 				ProviderQueryViewCapability.instances = result;
 			}
@@ -126,6 +126,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
 
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/ProviderQueryViewCapability;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Static)]
-		private static global::pritatix.util.Map instances;
+		private static global::java.util.Map instances;
 	}
 }

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
 		internal static ProviderQvCharacteristicCapability planningAllowNotExistingMembers;
 		internal static ProviderQvCharacteristicCapability planningEnhancedFeatures;
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/ProviderQvCharacteristicCapability;>;")]
-		private static pritatix.util.Map instances;
+		private static java.util.Map instances;
 
 		public static ProviderQvCharacteristicCapability DRILL_DOWN
 		{
@@ -48,15 +48,15 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
 			if (dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.instances == null)
 			{
 				// A TreeMap orders entries by constant string; lookup remains case-sensitive.
-				object created = new pritatix.util.TreeMap();
-				pritatix.util.Map map = created as pritatix.util.Map;
-				if (!(created is pritatix.util.Map) && created != null)
+				object created = new java.util.TreeMap();
+				java.util.Map map = created as java.util.Map;
+				if (!(created is java.util.Map) && created != null)
 				{
-					throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+					throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 				}
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.instances = map;
 			}
-			((pritatix.util.Map)dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.instances).put((object)constant, (object)this);
+			((java.util.Map)dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.instances).put((object)constant, (object)this);
 		}
 
 		public static ProviderQvCharacteristicCapability RESULT_SET_SORTING
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview
 		public static ProviderQvCharacteristicCapability get(string name)
 		{
 			// Returns null for unknown names rather than throwing.
-			return (ProviderQvCharacteristicCapability)((pritatix.util.Map)dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.instances).get((object)name);
+			return (ProviderQvCharacteristicCapability)((java.util.Map)dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.instances).get((object)name);
 		}
 	}
 }

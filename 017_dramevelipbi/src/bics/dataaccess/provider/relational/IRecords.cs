@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational
 
 		int getInt(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField @if);
 
-		global::pritatix.util.Date getDate(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField @if);
+		global::java.util.Date getDate(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField @if);
 
 		long getTimeSpan(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField @if);
 	}

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational
         /// <summary>
         /// Fields describe the columns of the result set returned below.
         /// </summary>
-        global::pritatix.util.Collection getFields();
+        global::java.util.Collection getFields();
         dramevel.ip.bi.bics.dataaccess.provider.relational.IResultSet getResultSet();
         dramevel.ip.bi.@base.application.@base.IObject getInfoProvider();
 

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector
 
 		double getDouble();
 
-		global::pritatix.util.Date getDate();
+		global::java.util.Date getDate();
 
 		long getTimeSpan();
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.@base.application.service;
@@ -17,12 +17,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector
 
         global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMetaObject getInfoProvider();
 
-        pritatix.util.Date getDueDate();
+        java.util.Date getDueDate();
 
         // The characteristic list is typed as a wildcard, so it is read-only in practice.
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderCharacter" +
             "istic;>;")]
-        global::pritatix.util.List getCharacteristics();
+        global::java.util.List getCharacteristics();
 
         [global::IKVM.Attributes.HideFromJavaAttribute()]
         public sealed class __Fields

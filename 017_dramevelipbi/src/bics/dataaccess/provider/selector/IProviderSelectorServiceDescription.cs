@@ -4,7 +4,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.service.session;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.selector

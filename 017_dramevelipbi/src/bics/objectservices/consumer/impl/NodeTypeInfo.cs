@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 	/// <summary>
 	/// Plain data holder; both references stay null until set.
 	/// </summary>
-	public class NodeTypeInfo : global::pritatix.lang.Object
+	public class NodeTypeInfo : global::java.lang.Object
 	{
 		public string localizationRef;
 

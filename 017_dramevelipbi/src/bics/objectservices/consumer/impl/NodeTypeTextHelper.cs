@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.objectservices.consumer.impl;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.@base.service.localization;
@@ -11,7 +11,7 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 {
-    public class NodeTypeTextHelper : pritatix.lang.Object
+    public class NodeTypeTextHelper : java.lang.Object
     {
         static NodeTypeTextHelper()
         {

@@ -48,25 +48,25 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 			167, 104, 132, 104, 111, 175, 142, 103, 191, 18,
 			106, 228, 52, 243, 80
 		})]
-		[global::IKVM.Attributes.Throws(new string[] { "bali.io.IOException" })]
+		[global::IKVM.Attributes.Throws(new string[] { "java.io.IOException" })]
 		public virtual global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode[] lookupNodes(string objectServicesPath)
 		{
 			// The check is ordinal and case-sensitive. Any other prefix is rejected before
 			// parsing.
 			if (!objectServicesPath.StartsWith("objectservices:", StringComparison.Ordinal))
 			{
-				throw new global::pritatix.lang.IllegalArgumentException("Object services path must start with scheme objectservices:");
+				throw new global::java.lang.IllegalArgumentException("Object services path must start with scheme objectservices:");
 			}
 			global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] filterTypes = null;
-			global::pritatix.util.ArrayList names = new global::pritatix.util.ArrayList();
-			global::pritatix.util.ArrayList types = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList names = new global::java.util.ArrayList();
+			global::java.util.ArrayList types = new global::java.util.ArrayList();
 			// Skips the scheme and also the single character that follows it.
-			string path = global::pritatix.lang.String.instancehelper_substring(objectServicesPath, "objectservices:".Length + 1);
-			int slashIndex = global::pritatix.lang.String.instancehelper_indexOf(path, '/');
+			string path = global::java.lang.String.instancehelper_substring(objectServicesPath, "objectservices:".Length + 1);
+			int slashIndex = global::java.lang.String.instancehelper_indexOf(path, '/');
 			// The first segment names the node type used as a filter. An unknown name is not
 			// rejected; it falls back to the type of the last segment below.
-			string typeName = global::pritatix.lang.String.instancehelper_substring(path, 0, slashIndex);
-			string nodePath = global::pritatix.lang.String.instancehelper_substring(path, slashIndex + 1);
+			string typeName = global::java.lang.String.instancehelper_substring(path, 0, slashIndex);
+			string nodePath = global::java.lang.String.instancehelper_substring(path, slashIndex + 1);
 			global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType filterType = global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType.get(typeName);
 			if (filterType != dramevel.ip.bi.bics.objectservices.generic.OsNodeType.UNKNOWN)
 			{
@@ -77,13 +77,13 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 			}
 			// Each segment is "<escaped name>.<type>". Because the split is at the first dot, an
 			// escaped name must not itself contain a dot.
-			global::pritatix.util.StringTokenizer stringTokenizer = new global::pritatix.util.StringTokenizer(nodePath, "/");
+			global::java.util.StringTokenizer stringTokenizer = new global::java.util.StringTokenizer(nodePath, "/");
 			while (stringTokenizer.hasMoreTokens())
 			{
 				string token = stringTokenizer.nextToken();
-				int dotIndex = global::pritatix.lang.String.instancehelper_indexOf(token, '.');
-				string escapedName = global::pritatix.lang.String.instancehelper_substring(token, 0, dotIndex);
-				string nodeTypeName = global::pritatix.lang.String.instancehelper_substring(token, dotIndex + 1);
+				int dotIndex = global::java.lang.String.instancehelper_indexOf(token, '.');
+				string escapedName = global::java.lang.String.instancehelper_substring(token, 0, dotIndex);
+				string nodeTypeName = global::java.lang.String.instancehelper_substring(token, dotIndex + 1);
 				global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType nodeType = global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType.get(nodeTypeName);
 				// Names are unescaped only after splitting, so escaped slashes or dots do not
 				// break the tokenizing.
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 					lastType
 				};
 			}
-			global::pritatix.util.ArrayList nodes = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList nodes = new global::java.util.ArrayList();
 			global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode rootNode = getRootNode();
 			global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode currentNode = rootNode;
 			// Walks down one level per segment. Each step searches only the children of the node
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 				{
 					// The first segment that cannot be found stops the whole lookup. No partial
 					// result is returned.
-					throw new global::pritatix.io.IOException("Child cannot be found: " + name + " of path: " + objectServicesPath);
+					throw new global::java.io.IOException("Child cannot be found: " + name + " of path: " + objectServicesPath);
 				}
 				nodes.add((object)consumerChild);
 				currentNode = consumerChild;
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 		// the last entry is the node that was asked for.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 126, 136 })]
-		[global::IKVM.Attributes.Throws(new string[] { "bali.io.IOException" })]
+		[global::IKVM.Attributes.Throws(new string[] { "java.io.IOException" })]
 		public virtual global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode lookupNode(string objectServicesPath)
 		{
 			global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode[] array = lookupNodes(objectServicesPath);
@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 		{
 			global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode systemsNode = getRootNode().getConsumerChildByTopLevelType(dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeTopLevel.SYSTEMS_TOPLEVEL, null);
 			global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNodeSystem[] systems = (global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNodeSystem[])systemsNode.getChildren(null);
-			global::pritatix.util.TreeMap treeMap = new global::pritatix.util.TreeMap();
+			global::java.util.TreeMap treeMap = new global::java.util.TreeMap();
 			int count = systems.Length;
 			for (int i = 0; i < count; i++)
 			{

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.objectservices.consumer;
 
 namespace dramevel.ip.bi.bics.objectservices.consumer.impl

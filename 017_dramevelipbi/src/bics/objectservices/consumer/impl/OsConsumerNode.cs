@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.objectservices.consumer.impl.nodes;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;

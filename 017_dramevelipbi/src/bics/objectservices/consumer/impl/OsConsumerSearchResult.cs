@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 	/// for "no result".
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerSearchResult" })]
-	public class OsConsumerSearchResult : pritatix.lang.Object, IOsConsumerSearchResult
+	public class OsConsumerSearchResult : java.lang.Object, IOsConsumerSearchResult
 	{
 		private dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode[] m_result;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 		{
 			// Returns a shallow copy, so callers can reorder or replace entries without touching
 			// the stored array; the node objects themselves are shared.
-			return (global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode[])pritatix.lang.Object.instancehelper_clone(m_result);
+			return (global::dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode[])java.lang.Object.instancehelper_clone(m_result);
 		}
 	}
 }

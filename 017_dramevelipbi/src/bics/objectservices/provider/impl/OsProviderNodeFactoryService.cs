@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
         // Outer key is the connection type, inner key the node type; each pair maps to at most one
         // factory.
         [Signature("Ljava/util/HashMap<Ljava/lang/String;Ljava/util/HashMap<Lcom/sap/ip/bi/bics/objectservices/generic/OsNodeType;Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderNodeFactory;>;>;")]
-        private pritatix.util.HashMap providersByConnectionType;
+        private java.util.HashMap providersByConnectionType;
         private dramevel.ip.bi.@base.service.objectfactory.IObjectFactory objectFactory;
 
         [LineNumberTable(new byte[] { 159, 187, 139, 118, 145, 121, 148, 137, 116, 103, 103, 176, 105, 236, 50, 235, 81 })]
@@ -32,10 +32,10 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
                     // does not implement the interface stops the rebuild at this cast.
                     dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory factory = (dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory) objectFactory.instantiateObject(className);
                     string connectionType = factory.getSupportedConnectionType();
-                    pritatix.util.HashMap factoriesByNodeType = (pritatix.util.HashMap) providersByConnectionType.get((object) connectionType);
+                    java.util.HashMap factoriesByNodeType = (java.util.HashMap) providersByConnectionType.get((object) connectionType);
                     if (factoriesByNodeType == null)
                     {
-                        factoriesByNodeType = new pritatix.util.HashMap();
+                        factoriesByNodeType = new java.util.HashMap();
                         providersByConnectionType.put((object) connectionType, (object) factoriesByNodeType);
                     }
                     dramevel.ip.bi.bics.objectservices.generic.OsNodeType nodeType = factory.getSupportedNodeType();
@@ -48,14 +48,14 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
 
         [LineNumberTable(new byte[] { 63, 114, 102, 135 })]
         [Signature("(Ljava/lang/String;)Ljava/util/Map<Lcom/sap/ip/bi/bics/objectservices/generic/OsNodeType;Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderNodeFactory;>;")]
-        public virtual pritatix.util.Map getProviderNodeFactory(string connectionType)
+        public virtual java.util.Map getProviderNodeFactory(string connectionType)
         {
-            pritatix.util.Map factories = (pritatix.util.Map) providersByConnectionType.get((object) connectionType);
+            java.util.Map factories = (java.util.Map) providersByConnectionType.get((object) connectionType);
             if (factories != null)
             {
                 // Callers get a read-only view, so they cannot change the registry; the view still
                 // reflects later rebuilds of the same inner map.
-                factories = pritatix.util.Collections.unmodifiableMap(factories);
+                factories = java.util.Collections.unmodifiableMap(factories);
             }
             // Null when no factory supports the connection type.
             return factories;
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
             base.setupService(serviceDescription, serviceManagement, application, systemDescription);
             // The map is created here, before initialization() fills it, so lookups after setup
             // but before initialization find nothing.
-            providersByConnectionType = new pritatix.util.HashMap();
+            providersByConnectionType = new java.util.HashMap();
         }
 
         [LineNumberTable(new byte[] { 159, 180, 107, 108, 102 })]
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
         {
             dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory factory = (dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory) null;
             // Returns null when either the connection type or the node type has no factory.
-            pritatix.util.Map factories = getProviderNodeFactory((string) connectionType);
+            java.util.Map factories = getProviderNodeFactory((string) connectionType);
             if (factories != null)
             {
                 factory = (dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory) factories.get((object) nodeType);
@@ -124,13 +124,13 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
 
         [LineNumberTable(new byte[] { 50, 102, 104, 115, 111, 103, 233, 61, 235, 70 })]
         [Signature("(Ljava/lang/String;[Lcom/sap/ip/bi/bics/objectservices/generic/OsNodeType;)Ljava/util/List<Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderNodeFactory;>;")]
-        public virtual pritatix.util.List getProviderNodeFactoryList(string connectionType, dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] nodeTypes)
+        public virtual java.util.List getProviderNodeFactoryList(string connectionType, dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] nodeTypes)
         {
-            pritatix.util.LinkedList result = new pritatix.util.LinkedList();
-            pritatix.util.Map factories = getProviderNodeFactory((string) connectionType);
+            java.util.LinkedList result = new java.util.LinkedList();
+            java.util.Map factories = getProviderNodeFactory((string) connectionType);
             if (factories == null)
             {
-                return (pritatix.util.List) result;
+                return (java.util.List) result;
             }
             {
                 dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] array = nodeTypes;
@@ -148,13 +148,13 @@ namespace dramevel.ip.bi.bics.objectservices.provider.impl
                     }
                 }
             }
-            return (pritatix.util.List) result;
+            return (java.util.List) result;
         }
 
         [LineNumberTable(new byte[] { 72, 104, 119 })]
         public virtual dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] getSupportedTypes(string connectionType)
         {
-            pritatix.util.Map factories = getProviderNodeFactory((string) connectionType);
+            java.util.Map factories = getProviderNodeFactory((string) connectionType);
             // An unknown connection type yields an empty array.
             if (factories == null)
             {

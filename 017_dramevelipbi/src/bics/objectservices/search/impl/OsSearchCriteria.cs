@@ -6,10 +6,10 @@ using System.Dynamic;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
-using pritatix.io;
+using java;
+using java.util;
+using java.lang;
+using java.io;
 
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.search;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.objectservices.search.impl
     /// Holds the search expressions and the leaf node type; the expression list starts empty and
     /// the leaf type stays null until set.
     /// </summary>
-    public class OsSearchCriteria : pritatix.lang.Object, IOsSearchCriteria
+    public class OsSearchCriteria : java.lang.Object, IOsSearchCriteria
     {
         [LineNumberTable(new byte[]
         {
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.objectservices.search.impl
         })]
         public OsSearchCriteria()
         {
-            this.m_expressionList = new pritatix.util.ArrayList();
+            this.m_expressionList = new java.util.ArrayList();
         }
 
         [LineNumberTable(28)]

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.objectservices.search.impl
 	/// <summary>
 	/// This class is not part of the public interface of the ObjectServices.
 	/// </summary>
-	public class OsSearchExpression : pritatix.lang.Object, IOsSearchExpression
+	public class OsSearchExpression : java.lang.Object, IOsSearchExpression
 	{
 		/// <summary>
 		/// A plain holder with no validation; every field keeps its default value until its setter

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using System;
 
 namespace dramevel.ip.bi.bics.persistence.external.objectservice

@@ -4,8 +4,8 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
 	using ISystemService = dramevel.ip.bi.@base.application.service.ISystemService;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
-	using Properties = pritatix.util.Properties;
-	using List = pritatix.util.List;
+	using Properties = java.util.Properties;
+	using List = java.util.List;
 	using Implements = IKVM.Attributes.ImplementsAttribute;
 	using Signature = IKVM.Attributes.SignatureAttribute;
 	

@@ -3,7 +3,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.persistence.views.impl
 {
-    public class Localization : pritatix.lang.Object
+    public class Localization : java.lang.Object
     {
         [LineNumberTable(8)]
         public Localization()

@@ -2,12 +2,12 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 {
 	using ISelectorServiceDescriptionGeneric = dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelectorServiceDescriptionGeneric;
 
-	using OutputStream = pritatix.io.OutputStream;
+	using OutputStream = java.io.OutputStream;
 
 	/// <summary>
 	/// implementation of IView
 	/// </summary>
-	public class View : pritatix.lang.Object, IView
+	public class View : java.lang.Object, IView
 	{
 
 		private readonly string name;

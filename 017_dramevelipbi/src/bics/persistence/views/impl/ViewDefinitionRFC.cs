@@ -20,10 +20,10 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvServiceDescription serviceDescription = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvServiceDescription)dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.SERVICE_TYPE_QUERY_VIEW.createServiceDescription((dramevel.ip.bi.@base.service.session.ISessionBoundObject)getApplication());
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure tablesParameters = function.getTablesParameters();
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable propertiesData = tablesParameters.getTable("I_T_SERVICE_DESC_PROPERTIES");
-			global::pritatix.util.Map properties = serviceDescription.getPropertiesExt();
+			global::java.util.Map properties = serviceDescription.getPropertiesExt();
 			propertiesData.firstRow();
 			int i = 0;
-			int size = ((global::pritatix.util.List)propertiesData).size();
+			int size = ((global::java.util.List)propertiesData).size();
 			// Loops by row count instead of nextRow's result. SYSTEM_ALIAS is routed to the
 			// description, and every other row becomes a property.
 			while (i < size)
@@ -68,14 +68,14 @@ namespace dramevel.ip.bi.bics.persistence.views.impl
 					{
 						// The state is serialized as UTF-8 bytes. The encoding exception is
 						// wrapped in a runtime exception.
-						byte[] definition = global::pritatix.lang.String.instancehelper_getBytes(((dramevel.ip.bi.@base.service.xml.IStateSerializer)queryView).getStateXml(4L), "UTF-8");
+						byte[] definition = global::java.lang.String.instancehelper_getBytes(((dramevel.ip.bi.@base.service.xml.IStateSerializer)queryView).getStateXml(4L), "UTF-8");
 						exportingParameters.set("E_DEFINITION", definition);
 					}
-					catch (global::pritatix.io.UnsupportedEncodingException e)
+					catch (global::java.io.UnsupportedEncodingException e)
 					{
-						global::pritatix.lang.Throwable.__map(e, true);
+						global::java.lang.Throwable.__map(e, true);
 						dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-						throw global::pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(ViewDefinitionRFC).TypeHandle), "ViewDefinitionRFC_0001", (global::pritatix.lang.Exception)e));
+						throw global::java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(ViewDefinitionRFC).TypeHandle), "ViewDefinitionRFC_0001", (global::java.lang.Exception)e));
 					}
 				}
 				if (queryView.hasVariables())

@@ -1,8 +1,8 @@
 using System;
 using ikvm.runtime;
-using pritatix;
-using pritatix.io;
-using pritatix.util;
+using java;
+using java.io;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.exceptions;
@@ -11,9 +11,9 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.service.session;
-using String = pritatix.lang.String;
-using Object = pritatix.lang.Object;
-using StringBuilder = pritatix.lang.StringBuilder;
+using String = java.lang.String;
+using Object = java.lang.Object;
+using StringBuilder = java.lang.StringBuilder;
 
 namespace dramevel.ip.bi.bics.persistence.views.impl
 {

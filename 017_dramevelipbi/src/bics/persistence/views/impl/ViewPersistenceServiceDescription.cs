@@ -1,6 +1,6 @@
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.@base.service.session;

@@ -5,7 +5,7 @@ using dramevel.ip.bi.bics.poly.api.request.resultSet;
 using dramevel.ip.bi.bics.poly.api.response.member;
 using dramevel.ip.bi.bics.poly.api.response.querySetup;
 using dramevel.ip.bi.bics.poly.api.response.resultSet;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.connection
 {

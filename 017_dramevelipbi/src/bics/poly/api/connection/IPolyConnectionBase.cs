@@ -1,7 +1,7 @@
 using dramevel.ip.bi.bics.poly.api.capabilities.connection;
 using dramevel.ip.bi.bics.poly.api.connection.resource;
 using dramevel.ip.bi.bics.poly.api.factory.additionalObjects;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.connection
 {

@@ -1,7 +1,7 @@
 using global::System;
 using global::dramevel.ip.bi.bics.poly.api.service;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.connection.resource;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.logging;

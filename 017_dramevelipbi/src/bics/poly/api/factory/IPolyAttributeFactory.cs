@@ -1,6 +1,6 @@
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.types;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.factory
 {

@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.api.types;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.factory
 {

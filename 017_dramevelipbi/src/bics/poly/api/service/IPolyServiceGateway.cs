@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.api.service
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.poly.api.types
 {
 	/// <summary> Provides the possible conditioning contexts.
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </p></summary>
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyConditionContext;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	sealed public class PolyConditionContext:pritatix.lang.Enum
+	sealed public class PolyConditionContext:java.lang.Enum
 	{
         internal static PolyConditionContext characteristics;
         internal static PolyConditionContext allCombined;
@@ -86,13 +86,13 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		
         /// <summary>
         /// Looks up a constant by its exact name, such as "ALL_COMBINED". Names that don't match
-        /// are handled by bali.lang.Enum.valueOf.
+        /// are handled by java.lang.Enum.valueOf.
         /// </summary>
         [LineNumberTable(1)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static PolyConditionContext valueOf(System.String s)
 		{
-			return (PolyConditionContext) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyConditionContext).TypeHandle), s);
+			return (PolyConditionContext) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyConditionContext).TypeHandle), s);
 		}
 
 		/// <summary>

@@ -1,6 +1,6 @@
-using pritatix.lang;
+using java.lang;
 using System;
-using pritatix;
+using java;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyConnectionProperty;>;")]
-    public sealed class PolyConnectionProperty : pritatix.lang.Enum
+    public sealed class PolyConnectionProperty : java.lang.Enum
     {
         internal static PolyConnectionProperty connectionType;
         internal static PolyConnectionProperty polyProperties;
@@ -322,7 +322,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
             // A new array of the same length is made on every call, so changes by a caller never
             // reach the shared array.
             result = new PolyConnectionProperty[arrayCopyLength = array.Length];
-            global::pritatix.lang.System2.arraycopy((object)source, sourcePos, (object)result, 0, arrayCopyLength);
+            global::java.lang.System2.arraycopy((object)source, sourcePos, (object)result, 0, arrayCopyLength);
             return (result);
         }
 
@@ -333,7 +333,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
             // The lookup matches the constant name exactly, such as "SERVER"; the field names like
             // "server" do not match.
             return (PolyConnectionProperty)(object)
-                pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(
+                java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(
                     typeof(PolyConnectionProperty).TypeHandle), s);
         }
 

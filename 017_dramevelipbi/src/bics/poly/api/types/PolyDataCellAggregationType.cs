@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyDataCellAggregationType;>;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Enum | global::IKVM.Attributes.Modifiers.Super)]
-	public sealed class PolyDataCellAggregationType : global::pritatix.lang.Enum
+	public sealed class PolyDataCellAggregationType : global::java.lang.Enum
 	{
 		internal static global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType __SUM;
 		internal static global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType __AVERAGE;
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType[] source = __values;
 			int length = source.Length;
 			global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType[] copy = new global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType[length];
-			global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			global::java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		{
 			// The lookup uses the exact name given to the constructor, e.g. "COUNT_ALL". Case and
 			// spelling must match.
-			return (global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType).TypeHandle), s);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyExceptionAggregationType;>;")]
-	public sealed class PolyExceptionAggregationType : global::pritatix.lang.Enum
+	public sealed class PolyExceptionAggregationType : global::java.lang.Enum
 	{
 		/// <summary>
 		/// The backing fields are assigned only in the static constructor; the public properties
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		public static global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType[] values()
 		{
 			global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType[] copy = new global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType[allValues.Length];
-			global::pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
+			global::java.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
 			return copy;
 		}
 		
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		public static global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType valueOf(string name)
 		{
-			return (global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType).TypeHandle), name);
+			return (global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType).TypeHandle), name);
 		}
 		
 		public static PolyExceptionAggregationType SUM

@@ -3,9 +3,9 @@ using System;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.types{
 	/// <summary>
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.api.types{
 	[IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator"})]
 	[IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyFilterCompareOperator;>;Lcom/sap/ip/bi/bics/poly/api/types/IPolyFilterOperator;")]
 	[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
-	public sealed class PolyFilterCompareOperator : pritatix.lang.Enum, IPolyFilterOperator {
+	public sealed class PolyFilterCompareOperator : java.lang.Enum, IPolyFilterOperator {
 		
 		internal static PolyFilterCompareOperator equalOperator;
 		
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.bics.poly.api.types{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
 		public static PolyFilterCompareOperator valueOf(string s) {
-			return (PolyFilterCompareOperator)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyFilterCompareOperator).TypeHandle), s);
+			return (PolyFilterCompareOperator)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyFilterCompareOperator).TypeHandle), s);
 		}
 	}
 }

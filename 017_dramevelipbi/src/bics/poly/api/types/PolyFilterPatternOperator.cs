@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// out.
 	/// </summary>
 	[Modifiers(Modifiers.Final | Modifiers.Super | Modifiers.Public | Modifiers.Enum), global::IKVM.Attributes.Implements(new System.String[]{"dramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator"}), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyFilterPatternOperator;>;Lcom/sap/ip/bi/bics/poly/api/types/IPolyFilterOperator;")]
-	public sealed class PolyFilterPatternOperator:pritatix.lang.Enum, IPolyFilterOperator
+	public sealed class PolyFilterPatternOperator:java.lang.Enum, IPolyFilterOperator
 	{
 		public static PolyFilterPatternOperator PATTERN
 		{
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			PolyFilterPatternOperator[] source = allValues;
 			int length = source.Length;
 			PolyFilterPatternOperator[] copy = new PolyFilterPatternOperator[length];
-			pritatix.lang.System2.arraycopy((System.Object) source, 0, (System.Object) copy, 0, length);
+			java.lang.System2.arraycopy((System.Object) source, 0, (System.Object) copy, 0, length);
 			return copy;
 		}
 
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		{
 			// Accepts only the exact names "PATTERN" or "EXCLUDE_PATTERN"; any other string is
 			// rejected by Enum.valueOf rather than returning null.
-			return (PolyFilterPatternOperator)(System.Object) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyFilterPatternOperator).TypeHandle), s);
+			return (PolyFilterPatternOperator)(System.Object) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyFilterPatternOperator).TypeHandle), s);
 		}
 		
 		internal static PolyFilterPatternOperator pattern;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.poly.api.types;
 using IKVM.Attributes;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		"dramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator"
 	})]
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
-	public sealed class PolyFilterRangeOperator : pritatix.lang.Enum, IPolyFilterOperator
+	public sealed class PolyFilterRangeOperator : java.lang.Enum, IPolyFilterOperator
 	{
 		internal static PolyFilterRangeOperator between;
 		
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		{
 			// Throws for names other than "BETWEEN" and "NOT_BETWEEN"; the match is
 			// case-sensitive.
-			return (PolyFilterRangeOperator)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolyFilterRangeOperator).TypeHandle), @string);
+			return (PolyFilterRangeOperator)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolyFilterRangeOperator).TypeHandle), @string);
 		}
 		
 		[Serializable]

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
   /// An enum-style class with a single flag. Its instances are created only by the static
   /// constructor.
   /// </summary>
-  public sealed class PolyGlobalFlag : pritatix.lang.Enum
+  public sealed class PolyGlobalFlag : java.lang.Enum
   {
     internal static PolyGlobalFlag hideTopParentForAllHierarchyNavigations;
     private static PolyGlobalFlag[] enumValues;
@@ -25,13 +25,13 @@ namespace dramevel.ip.bi.bics.poly.api.types
     public static PolyGlobalFlag[] values()
     {
       PolyGlobalFlag[] copy = new PolyGlobalFlag[PolyGlobalFlag.enumValues.Length];
-      pritatix.lang.System2.arraycopy((object) PolyGlobalFlag.enumValues, 0, (object) copy, 0, copy.Length);
+      java.lang.System2.arraycopy((object) PolyGlobalFlag.enumValues, 0, (object) copy, 0, copy.Length);
       return copy;
     }
 
     public static PolyGlobalFlag valueOf(string s)
     {
-      return (PolyGlobalFlag) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof (PolyGlobalFlag).TypeHandle), s);
+      return (PolyGlobalFlag) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof (PolyGlobalFlag).TypeHandle), s);
     }
     #endregion
 

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyHierarchicalFilteringOption;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class PolyHierarchicalFilteringOption : pritatix.lang.Enum
+	public sealed class PolyHierarchicalFilteringOption : java.lang.Enum
 	{
 		internal static PolyHierarchicalFilteringOption matchedNodeAndAllDescendants;
 
@@ -76,13 +76,13 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			PolyHierarchicalFilteringOption[] array = allValues;
 			int length = array.Length;
 			PolyHierarchicalFilteringOption[] array2 = new PolyHierarchicalFilteringOption[length];
-			pritatix.lang.System2.arraycopy(array, 0, array2, 0, length);
+			java.lang.System2.arraycopy(array, 0, array2, 0, length);
 			return array2;
 		}
 
 		public static PolyHierarchicalFilteringOption valueOf(string name)
 		{
-			return (PolyHierarchicalFilteringOption)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyHierarchicalFilteringOption).TypeHandle), name);
+			return (PolyHierarchicalFilteringOption)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyHierarchicalFilteringOption).TypeHandle), name);
 		}
 
 		static PolyHierarchicalFilteringOption()

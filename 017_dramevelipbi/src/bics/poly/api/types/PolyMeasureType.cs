@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.api.types
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyMeasureType;>;")]
-    public sealed class PolyMeasureType : pritatix.lang.Enum
+    public sealed class PolyMeasureType : java.lang.Enum
     {
         internal static PolyMeasureType runtimeMeasure;
 
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
         public static PolyMeasureType valueOf(string text)
         {
             // Matches the exact constant name, such as "RuntimeMeasure", and not the field name.
-            return (PolyMeasureType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyMeasureType).TypeHandle), text);
+            return (PolyMeasureType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyMeasureType).TypeHandle), text);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 #pragma warning disable 1591
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyNodeAlignment;>;")]
 	[Modifiers(Modifiers.Final | Modifiers.Public | Modifiers.Super | Modifiers.Enum)]
-	public sealed class PolyNodeAlignment : pritatix.lang.Enum
+	public sealed class PolyNodeAlignment : java.lang.Enum
 	{
 		internal static dramevel.ip.bi.bics.poly.api.types.PolyNodeAlignment bottom;
 		internal static dramevel.ip.bi.bics.poly.api.types.PolyNodeAlignment top;
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			int length;
 			PolyNodeAlignment[] dest = new PolyNodeAlignment[length = obj.Length];
 			PolyNodeAlignment[] result = dest;
-			pritatix.lang.System2.arraycopy(array, srcPos, dest, 0, length);
+			java.lang.System2.arraycopy(array, srcPos, dest, 0, length);
 			return result;
 		}
 
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static PolyNodeAlignment valueOf(string s)
 		{
-			return (PolyNodeAlignment)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyNodeAlignment).TypeHandle), s);
+			return (PolyNodeAlignment)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyNodeAlignment).TypeHandle), s);
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// compare references rather than names.
 	/// </summary>
 	[Modifiers(Modifiers.Final | Modifiers.Super | Modifiers.Public | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;>;")]
-	public sealed class PolyPresentationType:pritatix.lang.Enum
+	public sealed class PolyPresentationType:java.lang.Enum
 	{
 		public static PolyPresentationType INTERNAL_ID
 		{
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			PolyPresentationType[] source = allValues;
 			int length = source.Length;
 			PolyPresentationType[] copy = new PolyPresentationType[length];
-			pritatix.lang.System2.arraycopy((System.Object) source, 0, (System.Object) copy, 0, length);
+			java.lang.System2.arraycopy((System.Object) source, 0, (System.Object) copy, 0, length);
 			return copy;
 		}
 
@@ -175,7 +175,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		{
 			// Matches the exact constant name, for example "SHORT_TEXT"; a name that matches no
 			// constant is rejected by Enum.valueOf rather than returning null.
-			return (PolyPresentationType)(System.Object) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyPresentationType).TypeHandle), s);
+			return (PolyPresentationType)(System.Object) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyPresentationType).TypeHandle), s);
 		}
 		
 		internal static PolyPresentationType internalId;

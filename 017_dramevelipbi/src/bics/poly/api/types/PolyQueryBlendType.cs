@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 using IKVM.Attributes;
-using Enum = pritatix.lang.Enum;
+using Enum = java.lang.Enum;
 
 namespace dramevel.ip.bi.bics.poly.api.types
 {

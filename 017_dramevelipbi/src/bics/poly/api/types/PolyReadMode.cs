@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyReadMode;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class PolyReadMode : pritatix.lang.Enum
+	public sealed class PolyReadMode : java.lang.Enum
 	{
 		internal static PolyReadMode master;
 		internal static PolyReadMode booked;
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 
 		public static PolyReadMode valueOf(string s)
 		{
-			return (PolyReadMode)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyReadMode).TypeHandle), s);
+			return (PolyReadMode)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyReadMode).TypeHandle), s);
 		}
 
 		public static PolyReadMode MASTER

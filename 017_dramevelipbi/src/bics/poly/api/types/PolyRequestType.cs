@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 {
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyRequestType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class PolyRequestType : global::pritatix.lang.Enum
+	public sealed class PolyRequestType : global::java.lang.Enum
 	{
 		/// <summary>
 		/// Assigned once in the static constructor and exposed read-only through the upper-case
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			// A fresh copy is returned each call, so a caller that writes into the result cannot
 			// alter allValues or what later calls see.
 			global::dramevel.ip.bi.bics.poly.api.types.PolyRequestType[] array2 = new global::dramevel.ip.bi.bics.poly.api.types.PolyRequestType[array.Length];
-			global::pritatix.lang.System2.arraycopy(array, 0, array2, 0, array.Length);
+			global::java.lang.System2.arraycopy(array, 0, array2, 0, array.Length);
 			return array2;
 		}
 
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		{
 			// Lookup goes through the base Enum by exact constant name, such as "RESULTSET_FETCH",
 			// not the lower-case field name.
-			return (global::dramevel.ip.bi.bics.poly.api.types.PolyRequestType)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyRequestType).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.api.types.PolyRequestType)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyRequestType).TypeHandle), s);
 		}
 
 		[Serializable]

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.api.types {
 
     using IKVM.Attributes;
 
-    using pritatix.lang;
+    using java.lang;
 
     /// <summary>
     /// Java-style enum of aggregation kinds; constants are created once in the static constructor

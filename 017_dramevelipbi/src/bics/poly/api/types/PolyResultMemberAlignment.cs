@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.types;
 using ikvm.runtime;
 using IKVM.Attributes;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyResultMemberAlignment;>;")]
-	public sealed class PolyResultMemberAlignment : pritatix.lang.Enum
+	public sealed class PolyResultMemberAlignment : java.lang.Enum
 	{
 		internal static PolyResultMemberAlignment topInstance;
 
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			int length;
 			PolyResultMemberAlignment[] copy = new PolyResultMemberAlignment[length = source.Length];
 			PolyResultMemberAlignment[] result = copy;
-			pritatix.lang.System2.arraycopy(array, start, copy, 0, length);
+			java.lang.System2.arraycopy(array, start, copy, 0, length);
 			return result;
 		}
 
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		public static PolyResultMemberAlignment valueOf(string s)
 		{
 			// Looks up by exact constant name, so "TOP" matches but "top" does not.
-			return (PolyResultMemberAlignment)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolyResultMemberAlignment).TypeHandle), s);
+			return (PolyResultMemberAlignment)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolyResultMemberAlignment).TypeHandle), s);
 		}
 
 		[HideFromJava]

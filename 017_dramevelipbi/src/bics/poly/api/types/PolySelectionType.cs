@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.api.types{
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum | IKVM.Attributes.Modifiers.Synchronized)]
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolySelectionType;>;")]
-    public  sealed class PolySelectionType : pritatix.lang.Enum
+    public  sealed class PolySelectionType : java.lang.Enum
     {
   internal static  PolySelectionType valueInstance;
 
@@ -70,7 +70,7 @@ System.GC.KeepAlive(this);
     PolySelectionType[] source = allValues;
     int length = source.Length;
     PolySelectionType[] copy = new PolySelectionType[length];
-    pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+    java.lang.System2.arraycopy(source, 0, copy, 0, length);
     return copy;
   }
 
@@ -79,7 +79,7 @@ System.GC.KeepAlive(this);
   public static  PolySelectionType valueOf(string s)
   {
     // Throws for names other than "VALUE" or "VARIABLE"; the match is on the exact constant name.
-    return (PolySelectionType) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.api.types.PolySelectionType).TypeHandle), s);
+    return (PolySelectionType) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.api.types.PolySelectionType).TypeHandle), s);
   }
 
 /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.types;
 using IKVM.Attributes;
 using ikvm.runtime;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolySemanticValueType;>;")]
-	public sealed class PolySemanticValueType : pritatix.lang.Enum
+	public sealed class PolySemanticValueType : java.lang.Enum
 	{
 		internal static PolySemanticValueType year;
 		internal static PolySemanticValueType quarter;
@@ -383,7 +383,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			int sourcePosition = 0;
 			int length = source.Length;
 			PolySemanticValueType[] copy = new PolySemanticValueType[length];
-			pritatix.lang.System2.arraycopy(source, sourcePosition, copy, 0, length);
+			java.lang.System2.arraycopy(source, sourcePosition, copy, 0, length);
 			return copy;
 		}
 
@@ -394,7 +394,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		[LineNumberTable((ushort)1)]
 		public static PolySemanticValueType valueOf(string name)
 		{
-			return (PolySemanticValueType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolySemanticValueType).TypeHandle), name);
+			return (PolySemanticValueType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolySemanticValueType).TypeHandle), name);
 		}
 
 		/// <summary>

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 {
 	[Modifiers(Modifiers.Final | Modifiers.Public | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolySortingDirection;>;")]
-	public sealed class PolySortingDirection : pritatix.lang.Enum
+	public sealed class PolySortingDirection : java.lang.Enum
 	{
 		public static PolySortingDirection ASCENDING
 		{
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		/// </summary>
 		public static PolySortingDirection valueOf(string name)
 		{
-			return (PolySortingDirection)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolySortingDirection).TypeHandle), name);
+			return (PolySortingDirection)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolySortingDirection).TypeHandle), name);
 		}
 
 		internal static PolySortingDirection ascendingInstance;

@@ -1,14 +1,14 @@
 namespace dramevel.ip.bi.bics.poly.api.types {
     using System;
 
-    using pritatix;
+    using java;
 
     using ikvm.runtime;
 
     using IKVM.Attributes;
     [IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyUnitPosition;>;")]
     [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
-    public sealed class PolyUnitPosition : pritatix.lang.Enum {
+    public sealed class PolyUnitPosition : java.lang.Enum {
         /// <summary>
         /// Fields are declared as prefix, suffix, but the ordinals are the other way round: SUFFIX
         /// is 0 and PREFIX is 1.
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.api.types {
         [IKVM.Attributes.LineNumberTableAttribute(1)]
         public static PolyUnitPosition valueOf(string s) {
             // The lookup uses the constant name, "SUFFIX" or "PREFIX", and not the numeric value.
-            return (PolyUnitPosition)( (pritatix.lang.Object)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolyUnitPosition).TypeHandle), s) );
+            return (PolyUnitPosition)( (java.lang.Object)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolyUnitPosition).TypeHandle), s) );
         }
         [Serializable]
         [HideFromJava]

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	using System;
 	using System.Runtime.CompilerServices;
 	
-	public sealed class PolyUnitType : pritatix.lang.Enum
+	public sealed class PolyUnitType : java.lang.Enum
 	{
 		internal static PolyUnitType none;
 		internal static PolyUnitType freeForm;
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		{
 			// Name lookup is exact and case-sensitive against PERCENT, FREE_FORM, MIXED or NONE,
 			// as with Java enum valueOf.
-			return (PolyUnitType)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyUnitType).TypeHandle), s);
+			return (PolyUnitType)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyUnitType).TypeHandle), s);
 		}
 
 		public static PolyUnitType PERCENT

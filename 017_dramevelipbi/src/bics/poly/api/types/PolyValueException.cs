@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyValueException;>;")]
 	[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
-	public sealed class PolyValueException : pritatix.lang.Enum
+	public sealed class PolyValueException : java.lang.Enum
 	{
 		internal static PolyValueException divisionByZero;
 
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			// A fresh copy is made on every call. Writing into the returned array leaves later
 			// results unchanged.
 			PolyValueException[] copy = new PolyValueException[allValues.Length];
-			pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
+			java.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
 			return copy;
 		}
 
@@ -213,7 +213,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		{
 			// The lookup is by the exact constant name, such as "NO_AGGREGATION", not by field
 			// name. The base lookup rejects a name that is unknown.
-			return (PolyValueException)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyValueException).TypeHandle), s);
+			return (PolyValueException)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyValueException).TypeHandle), s);
 		}
 	}
 }

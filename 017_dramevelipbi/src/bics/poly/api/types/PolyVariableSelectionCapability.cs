@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 	/// </summary>
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyVariableSelectionCapability;>;")]
-	public sealed class PolyVariableSelectionCapability : global::pritatix.lang.Enum
+	public sealed class PolyVariableSelectionCapability : global::java.lang.Enum
 	{
 		/// <summary>
 		/// Fields are declared in a different order than the ordinals; ordering and values() follow
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 			// shared cache.
 			int length = (val = __enumValuesCache).Length;
 			global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability[] array = new global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability[length];
-			global::pritatix.lang.System2.arraycopy(val, 0, array, 0, length);
+			global::java.lang.System2.arraycopy(val, 0, array, 0, length);
 			return array;
 		}
 
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 		{
 			// Name lookup goes through the base enum by class; names are the __Enum member names,
 			// e.g. "SINGLE_VALUE".
-			return (global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability).TypeHandle), s);
 		}
 
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.poly.api.types
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
     /// </summary>
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyVariableSubType;>;")]
-    public sealed class PolyVariableSubType : pritatix.lang.Enum
+    public sealed class PolyVariableSubType : java.lang.Enum
     {
         internal static PolyVariableSubType node;
         internal static PolyVariableSubType hierarchy;
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
         {
             // Returns a copy so that the shared array stays unchanged.
             PolyVariableSubType[] copy = new PolyVariableSubType[allValues.Length];
-            pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
+            java.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
             return copy;
         }
 
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
         {
             // An exact constant name is required; a name that is not a constant is rejected by the
             // enum base lookup.
-            return (PolyVariableSubType)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyVariableSubType).TypeHandle), s);
+            return (PolyVariableSubType)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyVariableSubType).TypeHandle), s);
         }
 
         [IKVM.Attributes.LineNumberTable(3)]

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.poly.api.util
 {
     /// <summary>
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.api.util
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;>;")]
-    public sealed class PolyAxis : global::pritatix.lang.Enum
+    public sealed class PolyAxis : global::java.lang.Enum
     {
         internal static PolyAxis rowsAxis; 
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.poly.api.util
             {
             // Throws for a name that is not exactly "ROWS" or "COLUMNS"; matching is
             // case-sensitive.
-            return (PolyAxis) global::pritatix.lang.Enum.valueOf (ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyAxis).TypeHandle), s);
+            return (PolyAxis) global::java.lang.Enum.valueOf (ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyAxis).TypeHandle), s);
         }
     
 

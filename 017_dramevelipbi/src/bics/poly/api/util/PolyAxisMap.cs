@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.util;
 
 namespace dramevel.ip.bi.bics.poly.api.util
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.api.util
 	/// Holds one value for the rows axis and one for the columns axis; equality and hash depend
 	/// only on those two values.
 	/// </summary>
-	public class PolyAxisMap : pritatix.lang.Object, IAxisMap
+	public class PolyAxisMap : java.lang.Object, IAxisMap
 	{
 		private object rows;
 

@@ -2,7 +2,7 @@ using System;
 
 using IKVM.Attributes;
 
-using pritatix.util;
+using java.util;
 using System.Runtime.CompilerServices;
 
 using dramevel.ip.bi.@base.bundle;

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.provider.clientInfo
 {

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.poly.provider.conn
 {
-    using pritatix.lang;
+    using java.lang;
     using dramevel.ip.bi.bics.poly.api.connection;
 
     using dramevel.ip.bi.bics.poly.api.connection.resource;
@@ -19,8 +19,8 @@ namespace dramevel.ip.bi.bics.poly.provider.conn
 
     using dramevel.ip.bi.@base.service.session;
 
-    using pritatix.util;
-    using pritatix;
+    using java.util;
+    using java;
 
     /// <summary>
     /// Enum-style singleton: a single INSTANCE holds every connection factory registered at

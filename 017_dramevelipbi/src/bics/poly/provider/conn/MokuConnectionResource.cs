@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.connection.resource;
 using dramevel.ip.bi.@base.service.connection;
 using IKVM.Attributes;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn
 	[Implements(new String[] {
 		"dramevel.ip.bi.base.service.connection.IConnectionResourceContainer"
 	})]
-	public class MokuConnectionResource : pritatix.lang.Object, IConnectionResourceContainer
+	public class MokuConnectionResource : java.lang.Object, IConnectionResourceContainer
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IPolyConnectionResource connectionResource;

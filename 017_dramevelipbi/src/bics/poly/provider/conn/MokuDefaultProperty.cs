@@ -2,7 +2,7 @@ using System;
 
 namespace dramevel.ip.bi.bics.poly.provider.conn {
     [global::IKVM.Attributes.ImplementsAttribute(new String[] { "dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile" })]
-    public class MokuDefaultProperty : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile {
+    public class MokuDefaultProperty : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(6)]
         public MokuDefaultProperty() {

@@ -22,8 +22,8 @@ namespace dramevel.ip.bi.bics.poly.provider.conn
 			// Keeps only the first two comma-separated sections, e.g. "A,B,C" becomes "A,B". A
 			// name without a comma makes sections[1] out of range.
 			string identifier = originalName;
-			string[] sections = pritatix.lang.String.instancehelper_split(identifier, ",");
-			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(sections[0])).append(",").append(sections[1]).ToString();
+			string[] sections = java.lang.String.instancehelper_split(identifier, ",");
+			return new java.lang.StringBuilder(java.lang.String.valueOf(sections[0])).append(",").append(sections[1]).ToString();
 		}
 
 		/// <summary>

@@ -4,9 +4,9 @@ using System.Linq;
 
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.connection.resource;
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
+using java;
+using java.util;
+using java.lang;
 using dramevel.ip.bi.bics.poly.provider.type;
 using dramevel.ip.bi.bics.poly.provider.conn;
 using dramevel.ip;
@@ -30,9 +30,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn
             // never stored or closed. Any other value of isDummy, or none, creates a real
             // connection.
             if ("true".Equals(parameters.getProperty("isDummy")))
-                return new pritatix.lang.Object();
+                return new java.lang.Object();
             dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResource resource = null;
-            pritatix.util.Map map = activeConnections;
+            java.util.Map map = activeConnections;
             // Lookup and insert happen under one lock, so two callers with the same alias cannot
             // each create a connection.
             lock (map)
@@ -57,13 +57,13 @@ namespace dramevel.ip.bi.bics.poly.provider.conn
 
         [LineNumberTable(new byte[] { 159, 157, 136, 11 })]
         public MokuStandaloneConnectionFactory() {
-            activeConnections = new pritatix.util.HashMap();
+            activeConnections = new java.util.HashMap();
         }
 
         [LineNumberTable(new byte[] { 2, 109, 114, 102, 235, 61, 255, 12, 70 })]
         public override void /* */ closeConnection(string /* */ systemAlias)
         {
-            pritatix.util.Map map = activeConnections;
+            java.util.Map map = activeConnections;
             lock (map)
             {
                 // Removing before closing means a later request for this alias creates a new
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn
         [LineNumberTable(new byte[] { 159, 182, 109, 113, 120, 102, 7, 8, 255, 13, 72 })]
         public override void /* */ close()
         {
-            pritatix.util.Map map = activeConnections;
+            java.util.Map map = activeConnections;
             lock (map)
             {
                 // Keys are copied first because closeConnection removes entries from the map

@@ -1,11 +1,11 @@
 using System;
 using IKVM.Attributes;
 using System.ComponentModel;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 namespace dramevel.ip.bi.bics.poly.provider.factory
 {
 	/// <summary>
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 	[Implements(new string[] {"dramevel.ip.bi.bics.poly.api.factory.IPolyMeasureFactory"})]
 	abstract
 	public class AbstractMokuMeasureFactory
-		: pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.factory.IPolyMeasureFactory
+		: java.lang.Object, dramevel.ip.bi.bics.poly.api.factory.IPolyMeasureFactory
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("TT;")]
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 		[LineNumberTable(1)]
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getMeasure", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;")]
+		[NameSig("getMeasure", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;")]
 		public virtual dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure getPolyMeasure(string s)
 		{
 			return getMeasure(s);

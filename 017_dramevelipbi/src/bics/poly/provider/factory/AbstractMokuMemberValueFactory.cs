@@ -3,11 +3,11 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using global::dramevel.ip.bi.bics.poly.provider.obj.member.value;
 using global::dramevel.ip.bi.bics.poly.provider.obj.member.value.special;
-using global::pritatix.lang;
+using global::java.lang;
 
 namespace dramevel.ip.bi.bics.poly.provider.factory
 {
-	public abstract class AbstractMokuMemberValueFactory : global::pritatix.lang.Object
+	public abstract class AbstractMokuMemberValueFactory : global::java.lang.Object
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 				return newNullMemberValue(text);
 			}
 			// Only the exact empty string counts; a key of spaces goes on to the normal branches.
-			if (global::pritatix.lang.String.instancehelper_equals("", key))
+			if (global::java.lang.String.instancehelper_equals("", key))
 			{
 				return newEmptyMemberValue(text);
 			}

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
     using IKVM.Attributes;
     using IKVM.Runtime;
 
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bics.poly.api.factory;
     using dramevel.ip.bi.bics.poly.api.query.infoObject;
     using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
     [SignatureAttribute("Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/api/factory/IPolyAttributeFactory<Lcom/sap/ip/bi/bics" +
         "/poly/provider/obj/infoObj/attribute/MokuAttribute;>;")]
     [ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.factory.IPolyAttributeFactory" })]
-    public class MokuAttributeFactory : pritatix.lang.Object, IPolyAttributeFactory {
+    public class MokuAttributeFactory : java.lang.Object, IPolyAttributeFactory {
         
         // Wraps each presentation in a MokuPresentation, keeping the input order; an empty list
         // gives an empty list.
@@ -29,9 +29,9 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
         [SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/" +
             "IPolyPresentation;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/ob" +
             "j/infoObj/presentation/MokuPresentation;>;")]
-        private pritatix.util.List toMokuPresentations(pritatix.util.List presentations) {
-            pritatix.util.ArrayList mookuPresentations = new pritatix.util.ArrayList();
-            for (pritatix.util.Iterator iter = presentations.iterator(); iter.hasNext(); ) {
+        private java.util.List toMokuPresentations(java.util.List presentations) {
+            java.util.ArrayList mookuPresentations = new java.util.ArrayList();
+            for (java.util.Iterator iter = presentations.iterator(); iter.hasNext(); ) {
                 IPolyPresentation presentation = (IPolyPresentation)(object)iter.next();
                 mookuPresentations.add(new MokuPresentation(presentation));
             }
@@ -49,9 +49,9 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
             "onType;)Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/MokuAttribute;")]
         [LineNumberTable(new byte[] {
             159, 170, 105, 105, 117})]
-        public virtual MokuAttribute newAttribute(string attributeId, string text, PolyValueType valueType, PolySemanticValueType semanticType, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, PolyPresentationType defaultTextPresentation) {
-            pritatix.util.List mokuPresentations = this.toMokuPresentations(presentations);
-            pritatix.util.List mokuResultSetPresentations = this.toMokuPresentations(resultSetPresentations);
+        public virtual MokuAttribute newAttribute(string attributeId, string text, PolyValueType valueType, PolySemanticValueType semanticType, java.util.List presentations, java.util.List resultSetPresentations, PolyPresentationType defaultTextPresentation) {
+            java.util.List mokuPresentations = this.toMokuPresentations(presentations);
+            java.util.List mokuResultSetPresentations = this.toMokuPresentations(resultSetPresentations);
             // A missing default text presentation stays null rather than being mapped.
             MokuPresentationType mokuDefaultTextPresentation = (defaultTextPresentation != null) ? MokuPresentationType.of(defaultTextPresentation) : null;
             return new MokuAttribute(this.qv, attributeId, text, MokuValueType.of(valueType), MokuSemanticType.of(semanticType), mokuPresentations, mokuResultSetPresentations, mokuDefaultTextPresentation);
@@ -71,20 +71,20 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
         // Bridge method that returns the attribute as IPolyAttribute so the interface signature is
         // met.
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-        [NameSigAttribute("newAttribute", "(Lbali.lang.String;Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyVa" +
-            "lueType;Ldramevel.ip.bi.bics.poly.api.types.PolySemanticValueType;Lbali.util." +
-            "List;Lbali.util.List;Ldramevel.ip.bi.bics.poly.api.types.PolyPresentationTyp" +
+        [NameSigAttribute("newAttribute", "(Ljava.lang.String;Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyVa" +
+            "lueType;Ldramevel.ip.bi.bics.poly.api.types.PolySemanticValueType;Ljava.util." +
+            "List;Ljava.util.List;Ldramevel.ip.bi.bics.poly.api.types.PolyPresentationTyp" +
             "e;)Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public virtual IPolyAttribute __nbc4d4db84cc855fb2643fe60(string s1, string s2, PolyValueType pvt, PolySemanticValueType psvt, pritatix.util.List l1, pritatix.util.List l2, PolyPresentationType ppt) {
+        public virtual IPolyAttribute __nbc4d4db84cc855fb2643fe60(string s1, string s2, PolyValueType pvt, PolySemanticValueType psvt, java.util.List l1, java.util.List l2, PolyPresentationType ppt) {
             return this.newAttribute(s1, s2, pvt, psvt, l1, l2, ppt);
         }
 
         // Explicit interface implementation that reaches newAttribute through the bridge method.
         [HideFromJava]
-        IPolyAttribute IPolyAttributeFactory.newAttribute(string a, string b, PolyValueType c, PolySemanticValueType d, pritatix.util.List e, pritatix.util.List f, PolyPresentationType i) {
+        IPolyAttribute IPolyAttributeFactory.newAttribute(string a, string b, PolyValueType c, PolySemanticValueType d, java.util.List e, java.util.List f, PolyPresentationType i) {
             return this.__nbc4d4db84cc855fb2643fe60(a, b, c, d, e, f, i);
         }
     }

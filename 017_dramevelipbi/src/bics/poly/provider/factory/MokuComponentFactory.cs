@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
     /// Singleton built as a single-constant enum; INSTANCE is the only value and is created in the
     /// static constructor.
     /// </summary>
-    public sealed class MokuComponentFactory : pritatix.lang.Enum {
+    public sealed class MokuComponentFactory : java.lang.Enum {
 
         internal static MokuComponentFactory instanceValue;
 
@@ -50,12 +50,12 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
         /// or the collection is empty.
         /// </summary>
         private dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation findPresentationWithId(dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable IMokuPresentable, string id) {
-            pritatix.util.Iterator iterator = IMokuPresentable.getMokuPresentations().iterator();
+            java.util.Iterator iterator = IMokuPresentable.getMokuPresentations().iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation imokuPresentation = (dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation) iterator.next();
                 // Ids are compared by string equality, so a null id only matches a presentation
                 // whose own id compares equal to it.
-                if (pritatix.lang.String.instancehelper_equals(imokuPresentation.getId(), id)) {
+                if (java.lang.String.instancehelper_equals(imokuPresentation.getId(), id)) {
                     return imokuPresentation;
                 }
             }
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
 
         internal dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent newComponent(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView IMokuQueryView, string lowValue, dramevel.ip.bi.bics.poly.api.types.PolySelectionType lowSelectionType, string highValue, dramevel.ip.bi.bics.poly.api.types.PolySelectionType highSelectionType, dramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator polyOperator, bool isExcluding, string presentationId) {
             int excluding = isExcluding ? 1 : 0;
-            pritatix.util.List list = IMokuQueryView.getDimensions();
+            java.util.List list = IMokuQueryView.getDimensions();
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension iMokuDimension = null;
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation iMokuPresentation = null;
             // The loop stops at the first dimension that has a matching presentation, either on
@@ -151,7 +151,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
 
         internal dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent newComponentWithMockDimension(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView MokuQueryView, string lowValue, dramevel.ip.bi.bics.poly.api.types.PolySelectionType lowSelectionType, string highValue, dramevel.ip.bi.bics.poly.api.types.PolySelectionType highSelectionType, dramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator polyOperator, bool isExcluding, string presentationId) {
             int excluding = isExcluding ? 1 : 0;
-            pritatix.util.List list = MokuQueryView.getDimensions();
+            java.util.List list = MokuQueryView.getDimensions();
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension iMokuDimension = null;
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation iMokuPresentation = null;
             for (int i = 0; (i < list.size()) && (iMokuPresentation == null); i++) {
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
         }
 
         public static dramevel.ip.bi.bics.poly.provider.factory.MokuComponentFactory valueOf(string name) {
-            return (dramevel.ip.bi.bics.poly.provider.factory.MokuComponentFactory) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.factory.MokuComponentFactory).TypeHandle), name);
+            return (dramevel.ip.bi.bics.poly.provider.factory.MokuComponentFactory) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.factory.MokuComponentFactory).TypeHandle), name);
         }
     }
 }

@@ -16,8 +16,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 	using dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit;
 	using dramevel.ip.bi.bics.poly.provider.type;
 	using IKVM.Attributes;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 
 	/// <summary>
 	/// Builds result-set data cells from backend value states and wraps them with a currency unit
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("newDataCell", "(Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyValueException;Lbali.lang.Object;Ldramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;ZLdramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition;)Ldramevel.ip.bi.bics.poly.api.resultSet.IPolyDataCell;")]
+		[NameSig("newDataCell", "(Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyValueException;Ljava.lang.Object;Ldramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;ZLdramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition;)Ldramevel.ip.bi.bics.poly.api.resultSet.IPolyDataCell;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		public virtual IPolyDataCell newPolyDataCell(PolyValueType polyValueType, PolyValueException polyValueException, object objectHandle, IPolyMeasure polyMeasure, bool flag, IPolyUnitDefinition polyUnitDefinition)

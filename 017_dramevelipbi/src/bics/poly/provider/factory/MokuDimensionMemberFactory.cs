@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.poly.provider.factory
 {
-    using pritatix;
+    using java;
     using IKVM.Attributes;
 
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.api.factory.IPolyMemberFactoryForDimensions" })]
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [LineNumberTable(new byte[] { 159, 129, 99, 104, 98, 108, 136, 105, 99, 113, 102, 142 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/bics/poly/provider/obj/member/value/IMokuMemberValue;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;ZII)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
-        private dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, string internalId, global::pritatix.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parentMember, bool isLeaf, int levelNumber, int displayLevel)
+        private dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, string internalId, global::java.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parentMember, bool isLeaf, int levelNumber, int displayLevel)
         {
             int leaf = isLeaf ? 1 : 0;
             // The hierarchy must be an IMokuHierarchy. Any other IPolyHierarchy fails this cast
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
             // is passed separately and may differ from it. An out-of-range level number is handled
             // by getLevel, not here.
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel mokuLevel = mokuHierarchy.getLevel(levelNumber);
-            global::pritatix.util.List attributeMembers = polyAttributeMembers;
+            global::java.util.List attributeMembers = polyAttributeMembers;
             dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuDimensionMemberNode dimensionMemberNode = dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.MokuDimensionMemberNode.newInstance(mokuHierarchy, memberValue, internalId, attributeMembers, parent, mokuLevel, displayLevel, leaf != 0);
             // The new node is appended to its parent's children after it is built, so the parent's
             // child order follows call order. Calling this twice with the same values appends two
@@ -48,9 +48,9 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [LineNumberTable(new byte[] { 30, 98 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(TDimensionT;Lcom/sap/ip/bi/bics/poly/provider/obj/member/value/IMokuMemberValue;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
-        private dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newMember(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, global::pritatix.util.List polyAttributeMembers)
+        private dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newMember(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, global::java.util.List polyAttributeMembers)
         {
-            global::pritatix.util.List attributeMembers = polyAttributeMembers;
+            global::java.util.List attributeMembers = polyAttributeMembers;
             return dramevel.ip.bi.bics.poly.provider.obj.member.dimension.MokuDimensionMember.newInstance(memberValue, attributeMembers, dimension);
         }
 
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
             // IncompatibleClassChangeError rather than returning null, so a null return only ever
             // means both presentations were missing.
             if (polyPresentation == null && chosen != null)
-                throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation");
+                throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation");
             return polyPresentation;
         }
 
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [LineNumberTable(new byte[] { 25, 115 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(TDimensionT;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
-        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newMember(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, global::pritatix.util.List polyAttributeMembers)
+        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newMember(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, global::java.util.List polyAttributeMembers)
         {
             dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue = this.newMemberValueExtended(key, displayKey, shortText, mediumText, longText, keyNotCompound, displayKeyNotCompound);
             return this.newMember(dimension, memberValue, polyAttributeMembers);
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 19, 107 })]
         [Signature("(TDimensionT;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
-        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newMember(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string text, global::pritatix.util.List polyAttributeMembers)
+        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newMember(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string text, global::java.util.List polyAttributeMembers)
         {
             dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue = this.newMemberValue(key, displayKey, text);
             return this.newMember(dimension, memberValue, polyAttributeMembers);
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [LineNumberTable(new byte[] { 159, 130, 67, 115 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(TDimensionT;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;ZII)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
-        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId, global::pritatix.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parent, bool isLeaf, int levelNumber, int displayLevel)
+        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId, global::java.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parent, bool isLeaf, int levelNumber, int displayLevel)
         {
             int leaf = isLeaf ? 1 : 0;
             dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue = this.newMemberValueExtended(key, displayKey, shortText, mediumText, longText, keyNotCompound, displayKeyNotCompound);
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 132, 131, 107 })]
         [Signature("(TDimensionT;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;ZII)Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;")]
-        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string text, string internalId, global::pritatix.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parent, bool isLeaf, int levelNumber, int displayLevel)
+        public virtual dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember newNode(dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, string key, string displayKey, string text, string internalId, global::java.util.List polyAttributeMembers, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember parent, bool isLeaf, int levelNumber, int displayLevel)
         {
             int leaf = isLeaf ? 1 : 0;
             dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue = this.newMemberValue(key, displayKey, text);
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, string s5, string s6, string s7, global::pritatix.util.List l)
+        public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, string s5, string s6, string s7, global::java.util.List l)
         {
             return this.newMember((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)ipd, s1, s2, s3, s4, s5, s6, s7, l);
         }
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [LineNumberTable((ushort)1)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-        public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, global::pritatix.util.List l)
+        public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, global::java.util.List l)
         {
             return this.newMember((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)ipd, s1, s2, s3, l);
         }
@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [EditorBrowsable(EditorBrowsableState.Never)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-        [NameSig("getMeasureMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember;")]
+        [NameSig("getMeasureMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember;")]
         public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember getMeasureMemberBridge(string s)
         {
             return this.getMeasureMember(s);
@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         [LineNumberTable((ushort)1)]
-        public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, string s5, string s6, string s7, string s8, global::pritatix.util.List l, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2)
+        public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, string s5, string s6, string s7, string s8, global::java.util.List l, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2)
         {
             return this.newNode((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)ipd, s1, s2, s3, s4, s5, s6, s7, s8, l, iph, (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)ipdm, b, i1, i2);
         }
@@ -354,7 +354,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         [LineNumberTable((ushort)1)]
-        public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, global::pritatix.util.List l, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2)
+        public virtual dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, global::java.util.List l, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2)
         {
             return this.newNode((dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)ipd, s1, s2, s3, s4, l, iph, (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember)ipdm, b, i1, i2);
         }

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.provider.factory.additionalObjects;
 using dramevel.ip.bi.bics.poly.provider.qv;

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.query;
 using dramevel.ip.bi.bics.poly.api.types;
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         [LineNumberTable(1)]
-        [NameSig("newComponent", "(Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolySelectionType;Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolySelectionType;Ldramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator;ZLbali.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.IPolySelectionComponent;")]
+        [NameSig("newComponent", "(Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolySelectionType;Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolySelectionType;Ldramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator;ZLjava.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.IPolySelectionComponent;")]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual IPolySelectionComponent __n3ba7ecd512e7b5aafa60712e(string s1, PolySelectionType pst1, string s2, PolySelectionType pst2, IPolyFilterOperator ipfo, bool b, string s3)
         {
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
         [LineNumberTable(1)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        [NameSig("newComponentWithMockDimension", "(Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolySelectionType;Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolySelectionType;Ldramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator;ZLbali.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.IPolySelectionComponent;")]
+        [NameSig("newComponentWithMockDimension", "(Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolySelectionType;Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolySelectionType;Ldramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator;ZLjava.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.IPolySelectionComponent;")]
         public virtual IPolySelectionComponent __n2e37b58f7d6719b850d4250f(string s1, PolySelectionType pst1, string s2, PolySelectionType pst2, IPolyFilterOperator ipfo, bool b, string s3)
         {
             // Same forwarding as the other bridge, here for the mock-dimension variant.

@@ -14,8 +14,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 	using dramevel.ip.bi.bics.poly.provider.obj.measure.formula;
 	using dramevel.ip.bi.bics.poly.provider.rs;
 
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 
 
 	/// <summary>
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory
 
 		[MethodImpl(MethodImplOptions.NoInlining), EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		[NameSig("newTuple", "(Lbali.util.Collection;)Lbali.lang.Object;"), LineNumberTable(1)]
+		[NameSig("newTuple", "(Ljava.util.Collection;)Ljava.lang.Object;"), LineNumberTable(1)]
 		public object __n49db3c297b6c306b4fec8bdc(Collection collection)
 		{
 			return newTuple(collection);

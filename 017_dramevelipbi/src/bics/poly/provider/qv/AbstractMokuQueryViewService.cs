@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			application.getStatisticManager().endEvent(statisticEvent);
 		}
 		
-		public virtual global::pritatix.util.List getDrillPaths()
+		public virtual global::java.util.List getDrillPaths()
 		{
 			return queryview.getDrillPaths();
 		}
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			return queryview.supports(capability);
 		}
 		
-		public virtual global::pritatix.util.List getSupportedCapabilities()
+		public virtual global::java.util.List getSupportedCapabilities()
 		{
 			return this.queryview.getSupportedCapabilities();
 		}
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			return this.queryview.getResultSet();
 		}
 		
-		public virtual global::pritatix.util.List getDataCells()
+		public virtual global::java.util.List getDataCells()
 		{
 			return this.queryview.getDataCells();
 		}
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			return this.getInfoProvider().getText();
 		}
 		
-		public virtual global::pritatix.util.Date getDueDate()
+		public virtual global::java.util.Date getDueDate()
 		{
 			return this.queryview.getDueDate();
 		}
@@ -146,21 +146,21 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		/// <summary>
 		/// Returns an empty list rather than failing when no query view is set.
 		/// </summary>
-		public virtual global::pritatix.util.List getCharacteristics()
+		public virtual global::java.util.List getCharacteristics()
 		{
 			if (this.queryview == null)
 			{
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
 			return this.queryview.getInfoObjectsForDrillDown();
 		}
 		
-		public virtual global::pritatix.util.Date getCreatedOn()
+		public virtual global::java.util.Date getCreatedOn()
 		{
 			return this.getInfoProvider().getCreatedOn();
 		}
 		
-		public virtual global::pritatix.util.Date getUpdatedOn()
+		public virtual global::java.util.Date getUpdatedOn()
 		{
 			return this.getInfoProvider().getUpdatedOn();
 		}
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			return this.queryview.checkCondition(condition);
 		}
 		
-		public virtual global::pritatix.util.List getConditions()
+		public virtual global::java.util.List getConditions()
 		{
 			return this.queryview.getConditions();
 		}
@@ -231,7 +231,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		{
 			if (!this.queryview.supportsPlanning())
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			}
 			this.queryview.setDataEntryEnabled(enable);
 			// Returns the value that was requested, not a state read back from the view.

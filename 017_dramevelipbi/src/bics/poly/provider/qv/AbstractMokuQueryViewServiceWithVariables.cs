@@ -7,10 +7,10 @@ using dramevel.ip.bi.@base.application.variableprocessor.variants;
 using dramevel.ip.bi.@base.command;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.poly.provider.qv.variables;
-using pritatix.util;
-using InputStream = pritatix.io.InputStream;
-using OutputStream = pritatix.io.OutputStream;
-using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+using java.util;
+using InputStream = java.io.InputStream;
+using OutputStream = java.io.OutputStream;
+using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 
 namespace dramevel.ip.bi.bics.poly.provider.qv {
 

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.provider.qv
 {
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 	/// Thrown when a getChildren call would go over the result set size limit; the message is
 	/// fixed.
 	/// </summary>
-	public class GetChildrenSizeExceededException : global::pritatix.lang.RuntimeException
+	public class GetChildrenSizeExceededException : global::java.lang.RuntimeException
 	{
 		private const long serialVersionUID = 1L;
 

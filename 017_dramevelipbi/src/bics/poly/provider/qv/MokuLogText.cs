@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 	[Implements(new string[] {
 		"dramevel.ip.bi.base.service.localization.ILocalizableText"
 	}), Modifiers(Modifiers.Final)]
-	internal sealed class MokuLogText : pritatix.lang.Object, dramevel.ip.bi.@base.service.localization.ILocalizableText
+	internal sealed class MokuLogText : java.lang.Object, dramevel.ip.bi.@base.service.localization.ILocalizableText
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string text;
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		[Throws(new string[] {
 			"dramevel.ip.bi.base.service.localization.LocalizationException"
 		})]
-		public string format(pritatix.util.Locale locale)
+		public string format(java.util.Locale locale)
 		{
 			return text;
 		}
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		{
 			// The id comes from the hash, so two different texts can share an id when their hashes
 			// collide.
-			return pritatix.lang.String.valueOf(hashCode());
+			return java.lang.String.valueOf(hashCode());
 		}
 
 		[LineNumberTable(new byte[] {
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 					return false;
 				}
 			}
-			else if (!pritatix.lang.String.instancehelper_equals(text, mokuLogText.text))
+			else if (!java.lang.String.instancehelper_equals(text, mokuLogText.text))
 			{
 				return false;
 			}

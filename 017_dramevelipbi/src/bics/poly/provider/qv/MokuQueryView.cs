@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using global::dramevel.ip.bi.bics.dataaccess.@base.constants;
 using global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition;
 using global::dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
@@ -279,7 +279,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
                 // since dimensions is empty.
                 alignVersionDefaultPosition();
             }
-            catch (pritatix.lang.RuntimeException exception)
+            catch (java.lang.RuntimeException exception)
             {
                 throw new global::dramevel.ip.bi.bics.poly.provider.qv.QueryViewInitializationException(exception);
             }
@@ -298,7 +298,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
                 // The measure structure is placed at the position where a dimension with its id
                 // appears, so it keeps that position in the axis order. If no dimension matches,
                 // it is appended after all dimensions.
-                if (measureStructure != null && pritatix.lang.String.instancehelper_equals(dimension.getName(), measureStructure.getId()))
+                if (measureStructure != null && java.lang.String.instancehelper_equals(dimension.getName(), measureStructure.getId()))
                 {
                     addMeasureStructureToAxis();
                     measureStructureAdded = true;
@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
                 // together with the request that produced it.
                 return MokuResultSetPlanning.newInstance(connection.newResultSet(resultSetRequest), resultSetRequest);
             }
-            catch (pritatix.lang.RuntimeException exception)
+            catch (java.lang.RuntimeException exception)
             {
                 // In debug mode the failure propagates to the caller. Otherwise it is logged and
                 // an empty result set in the ERROR state is returned, so callers get a non-null
@@ -529,9 +529,9 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
                 // message manager; the caller has to handle null for both cases.
                 return !queryView.isApplicable() ? null : queryView;
             }
-            catch (pritatix.lang.Exception exception)
+            catch (java.lang.Exception exception)
             {
-                ((IMessageProducer)getApplication().getMessageManager()).addMessage(Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMessage).TypeHandle), MokuMessage.SET_VARIABLE_RUNTIME_EXCEPTION.getName(), new string[] { pritatix.lang.Throwable.instancehelper_getMessage(exception) });
+                ((IMessageProducer)getApplication().getMessageManager()).addMessage(Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMessage).TypeHandle), MokuMessage.SET_VARIABLE_RUNTIME_EXCEPTION.getName(), new string[] { java.lang.Throwable.instancehelper_getMessage(exception) });
                 return null;
             }
         }
@@ -552,12 +552,12 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
                     updateVariableManager(setupResponse);
                 }
             }
-            catch (pritatix.lang.RuntimeException exception)
+            catch (java.lang.RuntimeException exception)
             {
                 // noMessages only stops the message; the method still returns false on failure.
                 if (!noMessages)
                 {
-                    ((IMessageProducer)getApplication().getMessageManager()).addMessage(Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMessage).TypeHandle), MokuMessage.SET_VARIABLE_RUNTIME_EXCEPTION.getName(), new string[] { pritatix.lang.Throwable.instancehelper_getMessage(exception) });
+                    ((IMessageProducer)getApplication().getMessageManager()).addMessage(Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMessage).TypeHandle), MokuMessage.SET_VARIABLE_RUNTIME_EXCEPTION.getName(), new string[] { java.lang.Throwable.instancehelper_getMessage(exception) });
                 }
                 return false;
             }
@@ -642,7 +642,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
             // request is rejected with an exception, not ignored.
             if (!supportsPlanning())
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             hsq = enable;
         }
@@ -683,7 +683,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
                 return false;
             }
             IMokuQueryView other = (IMokuQueryView)obj;
-            if (!pritatix.lang.String.instancehelper_equals(getInfoProvider().getId(), other.getInfoProvider().getId()))
+            if (!java.lang.String.instancehelper_equals(getInfoProvider().getId(), other.getInfoProvider().getId()))
             {
                 return false;
             }

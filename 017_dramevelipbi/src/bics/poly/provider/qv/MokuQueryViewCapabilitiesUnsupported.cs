@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 	using CapabilityBase = dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase;
 	using ProviderQvConsumerCapabilities = dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.ProviderQvConsumerCapabilities;
 	using IKVM.Attributes;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 
 	/// <summary>
 	/// Single-instance enum that lists the consumer capabilities this provider does not support.

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query;
 using dramevel.ip.bi.bics.poly.provider.qv.metaObject;
 using ikvm.runtime;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 	{
 		"dramevel.ip.bi.bics.poly.api.query.IPolyQueryComposite"
 	})]
-	public class MokuQueryViewComposite : global::pritatix.lang.Object, IPolyQueryComposite
+	public class MokuQueryViewComposite : global::java.lang.Object, IPolyQueryComposite
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 158, 104, 108 })]

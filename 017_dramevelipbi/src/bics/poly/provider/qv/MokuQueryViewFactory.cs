@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/qv/MokuQueryViewFactory;>;Lcom/sap/ip/bi/bics/poly/provider/util/IMokuQueryViewFactory<Lcom/sap/ip/bi/bics/poly/provider/qv/MokuQueryView;>;")]
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.util.IMokuQueryViewFactory" })]
-	public sealed class MokuQueryViewFactory : global::pritatix.lang.Enum, global::dramevel.ip.bi.bics.poly.provider.util.IMokuQueryViewFactory
+	public sealed class MokuQueryViewFactory : global::java.lang.Enum, global::dramevel.ip.bi.bics.poly.provider.util.IMokuQueryViewFactory
 	{
 		// Set once by the static initializer and read through the INSTANCE property; it is not
 		// reassigned anywhere in this class.
@@ -57,10 +57,10 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			catch (global::dramevel.ip.bi.bics.poly.provider.qv.QueryViewInitializationException t)
 			{
 				// The exception is mapped before its cause and message are read.
-				global::pritatix.lang.Throwable.__map(t, true);
+				global::java.lang.Throwable.__map(t, true);
 				// The cause's message is preferred because the wrapper's own message is usually
 				// less specific; without a cause, the exception's own message is used.
-				string msg = (global::pritatix.lang.Throwable.instancehelper_getCause(t) != null) ? global::pritatix.lang.Throwable.instancehelper_getMessage(global::pritatix.lang.Throwable.instancehelper_getCause(t)) : global::pritatix.lang.Throwable.instancehelper_getMessage(t);
+				string msg = (global::java.lang.Throwable.instancehelper_getCause(t) != null) ? global::java.lang.Throwable.instancehelper_getMessage(global::java.lang.Throwable.instancehelper_getCause(t)) : global::java.lang.Throwable.instancehelper_getMessage(t);
 				// The failure is reported to the application as an error message, so a caller that
 				// gets null can still show the reason.
 				this.addMessage(application, global::dramevel.ip.bi.bics.poly.provider.feat.logging.MokuMessage.QUERY_VIEW_INITIALIZATION_EXCEPTION, new string[]
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 				// escapes to the caller.
 				if (bissession.isDebugMode())
 				{
-					throw new global::pritatix.lang.IllegalStateException(t);
+					throw new global::java.lang.IllegalStateException(t);
 				}
 			}
 			// A view that was built but reports itself not applicable is discarded, so callers see
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 			global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory[] source = global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory.enumValues;
 			int length = source.Length;
 			global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory[] copy = new global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory[length];
-			global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			global::java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 		
@@ -150,8 +150,8 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(1)]
 		public static global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory valueOf(string s) {
-			global::pritatix.lang.Class @class = global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory).TypeHandle);
-			return (global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory) (object) global::pritatix.lang.Enum.valueOf(@class, s);
+			global::java.lang.Class @class = global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory).TypeHandle);
+			return (global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryViewFactory) (object) global::java.lang.Enum.valueOf(@class, s);
 		}
 		
 		// Bridge so that the interface's IMokuQueryView return type reaches the typed

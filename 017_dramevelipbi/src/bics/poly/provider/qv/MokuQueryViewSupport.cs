@@ -9,13 +9,13 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
     /// <summary>
     /// This is a single-value enum holding the fixed set of query-view capabilities.
     /// </summary>
-    internal sealed class MokuQueryViewSupport : global::pritatix.lang.Enum
+    internal sealed class MokuQueryViewSupport : global::java.lang.Enum
     {
         public static MokuQueryViewSupport INSTANCE;
 
         private static MokuQueryViewSupport[] VALUES;
 
-        private global::pritatix.util.List capabilities;
+        private global::java.util.List capabilities;
 
         /// <summary>
         /// The list has exactly four capabilities and is wrapped unmodifiable, so contains and
@@ -23,13 +23,13 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         /// </summary>
         private MokuQueryViewSupport(string name, int ordinal) : base(name, ordinal)
         {
-            global::pritatix.util.ArrayList supported = new global::pritatix.util.ArrayList(4);
+            global::java.util.ArrayList supported = new global::java.util.ArrayList(4);
             supported.add((object)ProviderQueryViewCapability.FLAT_LIST);
             supported.add((object)ProviderSelectorCapability.TEXT_WITHOUT_INITIALIZING);
             supported.add((object)ProviderQvConsumerCapabilities.EXCEPTIONS);
             supported.add((object)ProviderQvConsumerCapabilities.ZERO_SUPPRESSION);
-            capabilities = global::pritatix.util.Collections.unmodifiableList(
-                (global::pritatix.util.List)supported);
+            capabilities = global::java.util.Collections.unmodifiableList(
+                (global::java.util.List)supported);
         }
 
         static MokuQueryViewSupport()
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
             return capabilities.contains((object)capability);
         }
 
-        public global::pritatix.util.List getSupportedCapabilities()
+        public global::java.util.List getSupportedCapabilities()
         {
             return capabilities;
         }
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         {
             return
                 (MokuQueryViewSupport)
-                (object)global::pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(
+                (object)global::java.lang.Enum.valueOf(Util.getClassFromTypeHandle(
                     typeof(MokuQueryViewSupport).TypeHandle), name);
         }
     }

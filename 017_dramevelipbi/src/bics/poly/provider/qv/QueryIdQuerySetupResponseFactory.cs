@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
     using dramevel.ip.bi.bics.poly.provider.factory.additionalObjects;
     using dramevel.ip.bi.bics.poly.api.types;
     using ikvm.@internal;
-    using pritatix;
+    using java;
     
     /// <summary>
     /// Builds a query setup response for one public query id and records the fetch as a metadata
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
     [IKVM.Attributes.Implements(new string[] {
         "dramevel.ip.bi.bics.poly.provider.qv.IQuerySetupResponseFactory"})]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
-    internal sealed class QueryIdQuerySetupResponseFactory : pritatix.lang.Object, dramevel.ip.bi.bics.poly.provider.qv.IQuerySetupResponseFactory
+    internal sealed class QueryIdQuerySetupResponseFactory : java.lang.Object, dramevel.ip.bi.bics.poly.provider.qv.IQuerySetupResponseFactory
     {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private string publicQueryId;

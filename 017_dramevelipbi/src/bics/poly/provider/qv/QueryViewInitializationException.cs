@@ -2,10 +2,10 @@ using System;
 
 namespace dramevel.ip.bi.bics.poly.provider.qv
 {
-	public class QueryViewInitializationException : pritatix.lang.Exception
+	public class QueryViewInitializationException : java.lang.Exception
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public QueryViewInitializationException(pritatix.lang.RuntimeException cause) : base(cause)
+		public QueryViewInitializationException(java.lang.RuntimeException cause) : base(cause)
 		{
 		}
 	}

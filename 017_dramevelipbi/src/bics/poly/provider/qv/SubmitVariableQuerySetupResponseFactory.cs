@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 	/// </summary>
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
 	[global::IKVM.Attributes.Implements(new string[]{ "dramevel.ip.bi.bics.poly.provider.qv.IQuerySetupResponseFactory"})]
-	internal sealed class SubmitVariableQuerySetupResponseFactory : pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.provider.qv.IQuerySetupResponseFactory
+	internal sealed class SubmitVariableQuerySetupResponseFactory : java.lang.Object, global::dramevel.ip.bi.bics.poly.provider.qv.IQuerySetupResponseFactory
 	{
 		
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]

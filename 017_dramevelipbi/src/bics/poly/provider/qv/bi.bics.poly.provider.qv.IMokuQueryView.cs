@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 
         // Not a wildcard list. Elements are IPolyMeasureFilter.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyMeasureFilter;>;")]
-        pritatix.util.List getRelevantPolyConditions();
+        java.util.List getRelevantPolyConditions();
 
         // Looks up the axis for the given Axis constant.
         axis.IMokuAxis getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a);
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 
         // The elements are MokuDrillPath or subclasses of it, so the list is read-only.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/feat/drillPath/MokuDrillPath;>;")]
-        pritatix.util.List getDrillPaths();
+        java.util.List getDrillPaths();
 
         // The current selection. createSelection returns a new one, and getSelectionSpace is a
         // separate getter.
@@ -47,13 +47,13 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 
         // Elements are IMokuDataCell, without a wildcard.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/qvDataCell/IMokuDataCell;>;")]
-        pritatix.util.List getDataCells();
+        java.util.List getDataCells();
 
-        // A bali.util.Date, not a .NET DateTime.
-        pritatix.util.Date getDueDate();
+        // A java.util.Date, not a .NET DateTime.
+        java.util.Date getDueDate();
 
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/drillable/IMokuDrillable;>;")]
-        pritatix.util.List getInfoObjectsForDrillDown();
+        java.util.List getInfoObjectsForDrillDown();
 
         // Paired with the setter below. No range is enforced by the contract.
         int getResultSetSizeLimit();
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         void destroy();
 
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimension;>;")]
-        pritatix.util.List getDimensions();
+        java.util.List getDimensions();
 
         void raiseComponentValidationMessage();
 
@@ -93,11 +93,11 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
         // Each call name starts with "new", which suggests a fresh list. Elements are data cell
         // sorting sections.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSectionDataCell;>;")]
-        pritatix.util.List newDataCellSortings();
+        java.util.List newDataCellSortings();
 
         // Member sorting sections, as opposed to data cell sortings.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSectionMember;>;")]
-        pritatix.util.List newMemberSortings();
+        java.util.List newMemberSortings();
 
         variables.IMokuVariableManager getVariableManager();
 
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 
         // A wildcard list of exception aggregations.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyExceptionAggregation;>;")]
-        pritatix.util.List newExceptionAggregations();
+        java.util.List newExceptionAggregations();
 
         rs.IMokuResultSet getResultSet(conn.request.AbstractMokuResultSetRequest amrsr);
 
@@ -133,6 +133,6 @@ namespace dramevel.ip.bi.bics.poly.provider.qv
 
         // Formula operator types that this view supports.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/operator/PolyFormulaOperatorType;>;")]
-        pritatix.util.List getSupportedFormulaOperators();
+        java.util.List getSupportedFormulaOperators();
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
@@ -24,7 +24,7 @@ using dramevel.ip.bi.bics.poly.provider.rs.deltaDrill;
 using dramevel.ip.bi.bics.poly.provider.type;
 
 namespace dramevel.ip.bi.bics.poly.provider.rs{
-public abstract class AbstractMokuResultSet : pritatix.lang.Object, IMokuResultSet, IProviderResultSet, IProviderRsRefreshSupport, IProviderRsDrillOperationSupport
+public abstract class AbstractMokuResultSet : java.lang.Object, IMokuResultSet, IProviderResultSet, IProviderRsRefreshSupport, IProviderRsDrillOperationSupport
 {
   private List subResultSets = new ArrayList();
   internal AbstractMokuResultSetRequest currentRequest;

@@ -10,9 +10,9 @@ using dramevel.ip.bi.bics.poly.provider.rs.dataCell;
 using dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning;
 using IKVM.Attributes;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.rs
 {
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 	{
 		"dramevel.ip.bi.bics.poly.provider.rs.IMokuResultSetPlanning"
 	})]
-	public class MokuResultSetEmpty : pritatix.lang.Object, IMokuResultSetPlanning, IMokuResultSet, IProviderResultSet, IProviderResultSetDataEntrySupport
+	public class MokuResultSetEmpty : java.lang.Object, IMokuResultSetPlanning, IMokuResultSet, IProviderResultSet, IProviderResultSetDataEntrySupport
 	{
 		// mappings of ordinal value to case label
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Synthetic)]

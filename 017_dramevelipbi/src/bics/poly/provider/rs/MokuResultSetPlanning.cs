@@ -15,12 +15,12 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 			using IProviderResultSetDataEntrySupport = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDataEntrySupport;
 			using IProviderRsDataCell = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell;
 			using IProviderRsAxisTuple = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple;
-			using List = pritatix.util.List;
-			using ArrayList = pritatix.util.ArrayList;
-			using Iterator = pritatix.util.Iterator;
-			using Set = pritatix.util.Set;
-			using HashSet = pritatix.util.HashSet;
-			using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+			using List = java.util.List;
+			using ArrayList = java.util.ArrayList;
+			using Iterator = java.util.Iterator;
+			using Set = java.util.Set;
+			using HashSet = java.util.HashSet;
+			using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 			/// <summary>
 			/// Result set that accepts changed planning cells. Checking new values, looking up
 			/// single cells and removing new cells all throw UnsupportedOperationException.

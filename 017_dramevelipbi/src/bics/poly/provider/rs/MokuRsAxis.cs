@@ -1,7 +1,7 @@
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 
 namespace dramevel.ip.bi.bics.poly.provider.rs
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 	{
 		[Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/rs/MokuRsAxisTuple;>;")]
-		private global::pritatix.util.List tuples;
+		private global::java.util.List tuples;
 
 		[LineNumberTable(28)]
 		public virtual int size()
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		{
 			159, 155, 104, 103
 		})]
-		public MokuRsAxis(global::pritatix.util.List tuples)
+		public MokuRsAxis(global::java.util.List tuples)
 		{
 			// The list is kept as passed, not copied, so later changes by the caller show through
 			// size, getTuple and getTuples.
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsAxisTuple;>;")]
-		public virtual global::pritatix.util.List getTuples()
+		public virtual global::java.util.List getTuples()
 		{
 			return tuples;
 		}

@@ -7,10 +7,10 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 	/// member. It also records the first result (totals) member found among them, if there is one.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple", "dramevel.ip.bi.bics.poly.api.resultSet.IPolyTuple" })]
-	public class MokuRsAxisTuple : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple, dramevel.ip.bi.bics.poly.api.resultSet.IPolyTuple
+	public class MokuRsAxisTuple : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple, dramevel.ip.bi.bics.poly.api.resultSet.IPolyTuple
 	{
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/rs/MokuRsAxisTupleElement;>;"), IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.List elements;
+		private java.util.List elements;
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.provider.obj.member.dimension.MokuDimensionResultMember resultMember;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] { 19, 103, 130, 102, 130, 107, 130, 103, 107, 107, 130, 118, 130 })]
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 					return false;
 				}
 			}
-			else if (!((pritatix.lang.Object)this.elements).Equals(mokuRsAxisTuple.elements))
+			else if (!((java.lang.Object)this.elements).Equals(mokuRsAxisTuple.elements))
 			{
 				return false;
 			}
@@ -51,12 +51,12 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/rs/MokuRsAxisTupleElement;>;)V"), IKVM.Attributes.LineNumberTable(new byte[] { 159, 160, 104, 103, 120, 103, 107, 108, 225, 60, 232, 71, 103 })]
-		public MokuRsAxisTuple(pritatix.util.List elements) : base()
+		public MokuRsAxisTuple(java.util.List elements) : base()
 		{
 			this.elements = elements;
 			// The list must not be null: it is iterated here, while equals and hashCode accept a
 			// null list.
-			pritatix.util.Iterator iterator = elements.iterator();
+			java.util.Iterator iterator = elements.iterator();
 			while (iterator.hasNext())
 			{
 				MokuRsAxisTupleElement element = (MokuRsAxisTupleElement)iterator.next();
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 		}
 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/rs/MokuRsAxisTupleElement;>;")]
-		public virtual pritatix.util.List getElements()
+		public virtual java.util.List getElements()
 		{
 			return this.elements;
 		}
@@ -91,10 +91,10 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 			return false;
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(46), IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(46), IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			return ((pritatix.lang.Object)this.elements).ToString();
+			return ((java.lang.Object)this.elements).ToString();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(51)]
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 			int hash = 1;
 			// This is the prime-31 fold over the list hash. With a null list the result is 31 * 1
 			// + 0 = 31.
-			hash = 31 * hash + (this.elements != null ? ((pritatix.lang.Object)this.elements).GetHashCode() : 0);
+			hash = 31 * hash + (this.elements != null ? ((java.lang.Object)this.elements).GetHashCode() : 0);
 			return hash;
 		}
 

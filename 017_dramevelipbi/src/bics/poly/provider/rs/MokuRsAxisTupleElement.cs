@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 	[global::IKVM.Attributes.Implements(new string[] {
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTu" + "pleElement", 
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProvider" + "RsAxisTupleElementHierarchy" + "Support"})]
-	public class MokuRsAxisTupleElement : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisTupleElementHierarchySupport
+	public class MokuRsAxisTupleElement : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisTupleElementHierarchySupport
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember member;
@@ -34,17 +34,17 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 			// hashCode and equals therefore never run.
 			if (member == null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.NullPointerException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.NullPointerException());
 			}
 			this.member = member;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(27)]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			return ((global::pritatix.lang.Object)member).ToString();
+			return ((global::java.lang.Object)member).ToString();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 			// Starts from 1 and multiplies by 31, in the usual pattern. With member hash h the
 			// result is 31 + h, so it stays consistent with equals, which compares only the
 			// member.
-			result = 31 * result + (this.member != null ? ((global::pritatix.lang.Object)this.member).GetHashCode() : 0);
+			result = 31 * result + (this.member != null ? ((global::java.lang.Object)this.member).GetHashCode() : 0);
 			return result;
 		}
 		
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs
 					return false;
 				}
 			}
-			else if (!((global::pritatix.lang.Object)this.member).Equals((object)other.member))
+			else if (!((global::java.lang.Object)this.member).Equals((object)other.member))
 			{
 				return false;
 			}

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.provider.type
 {
 	[global::IKVM.Attributes.Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessMode;>;")]
-	public sealed class MokuAccessMode : global::pritatix.lang.Enum
+	public sealed class MokuAccessMode : global::java.lang.Enum
 	{
 		internal static global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode masterData;
 		internal static global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode factTable;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		private bool includeBackgroundFilters;
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessModeContext;>;")]
 		[global::IKVM.Attributes.Modifiers(Modifiers.Private | Modifiers.Final)]
-		private global::pritatix.util.List applicableContexts;
+		private global::java.util.List applicableContexts;
 
 		[global::System.Runtime.CompilerServices.SpecialName]
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -60,19 +60,19 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			// Also thrown when the read mode exists but no mode lists the given context, although
 			// the message names only the read mode. A null read mode fails on the Equals call
 			// before this is reached.
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalArgumentException(new global::pritatix.lang.StringBuilder().append((object)polyReadMode).append(" is not a valid Poly Read Mode").ToString()));
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuilder().append((object)polyReadMode).append(" is not a valid Poly Read Mode").ToString()));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyReadMode;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessModeContext;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessMode;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 11, 102, 120, 120, 127, 5, 9, 44, 232, 71 })]
-		public static global::pritatix.util.List getMokuAccessModesOf(global::pritatix.util.List polyReadModes, global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeContext context)
+		public static global::java.util.List getMokuAccessModesOf(global::java.util.List polyReadModes, global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeContext context)
 		{
 			// A set, so a mode reached from more than one read mode, or from a repeated read mode,
 			// is returned once. The result order follows the set's iteration, not the order of the
 			// input list or of the declarations.
-			global::pritatix.util.HashSet set = new global::pritatix.util.HashSet();
-			for (global::pritatix.util.Iterator iterator = polyReadModes.iterator(); iterator.hasNext(); )
+			global::java.util.HashSet set = new global::java.util.HashSet();
+			for (global::java.util.Iterator iterator = polyReadModes.iterator(); iterator.hasNext(); )
 			{
 				global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode readMode = (global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode)(object)iterator.next();
 				global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode[] modes;
@@ -84,26 +84,26 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 					// in RESULT_SET gives an empty list.
 					if (mode.polyReadMode.Equals((object)readMode) && mode.applicableContexts.contains((object)context))
 					{
-						((global::pritatix.util.Set)set).add((object)mode);
+						((global::java.util.Set)set).add((object)mode);
 					}
 				}
 			}
 			// An empty input list, or one where nothing matches, returns an empty list.
-			return new global::pritatix.util.ArrayList((global::pritatix.util.Collection)set);
+			return new global::java.util.ArrayList((global::java.util.Collection)set);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessMode;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IAccessMode;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 23, 102, 120, 45, 168 })]
-		public static global::pritatix.util.List getBicsAccessModesOf(global::pritatix.util.List mokuAccessModes)
+		public static global::java.util.List getBicsAccessModesOf(global::java.util.List mokuAccessModes)
 		{
-			global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
 			// One entry per input mode, in input order, with duplicates kept; an empty input gives
 			// an empty list.
-			for (global::pritatix.util.Iterator iterator = mokuAccessModes.iterator(); iterator.hasNext(); )
+			for (global::java.util.Iterator iterator = mokuAccessModes.iterator(); iterator.hasNext(); )
 			{
 				global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode mode = (global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode)(object)iterator.next();
-				((global::pritatix.util.List)arrayList).add((object)mode.accessMode);
+				((global::java.util.List)arrayList).add((object)mode.accessMode);
 			}
 			return arrayList;
 		}
@@ -118,14 +118,14 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 				global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode mode = modes[index];
 				// Matches on the access mode alone. Each mode has its own access mode, so at most
 				// one can match.
-				if (((global::pritatix.lang.Object)mode.accessMode).Equals((object)accessMode))
+				if (((global::java.lang.Object)mode.accessMode).Equals((object)accessMode))
 				{
 					return mode;
 				}
 			}
 			// An access mode not held by any of the four modes is rejected rather than mapped to a
 			// default.
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalArgumentException(new global::pritatix.lang.StringBuilder().append((object)accessMode).append(" is an invalid Access Mode.").ToString()));
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuilder().append((object)accessMode).append(" is an invalid Access Mode.").ToString()));
 		}
 
 		public static global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode MASTER_DATA
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			this.includeBackgroundFilters = includeBackgroundFilters;
 			// Fixed-size list backed by the contexts array; the contains checks in the lookups
 			// rely on it.
-			applicableContexts = global::pritatix.util.Arrays.asList((object[])contexts);
+			applicableContexts = global::java.util.Arrays.asList((object[])contexts);
 			global::System.GC.KeepAlive(this);
 		}
 
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			// getMokuAccessModesOf.
 			global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode[] members = enumValues;
 			global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode[] result = new global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode[members.Length];
-			global::pritatix.lang.System2.arraycopy((object)members, 0, (object)result, 0, result.Length);
+			global::java.lang.System2.arraycopy((object)members, 0, (object)result, 0, result.Length);
 			return result;
 		}
 
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			}
 			// Thrown only for a read mode that no mode uses; the context is not part of this
 			// lookup.
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalArgumentException(new global::pritatix.lang.StringBuilder().append((object)polyReadMode).append(" is not a valid Poly Read Mode").ToString()));
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuilder().append((object)polyReadMode).append(" is not a valid Poly Read Mode").ToString()));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		public static global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode valueOf(string name)
 		{
 			// Looks up by declared name, such as "POSTED_VALUES", not by read mode or access mode.
-			return (global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode).TypeHandle), name);
+			return (global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode).TypeHandle), name);
 		}
 
 		[global::System.Serializable]

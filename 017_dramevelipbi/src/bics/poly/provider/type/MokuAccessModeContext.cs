@@ -3,13 +3,13 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 	using IKVM.Attributes;
 	using System;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	/// <summary>
 	/// Enum of access mode contexts. Ordinals follow declaration order: RESULT_SET is 0, MEMBER is
 	/// 1.
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessModeContext;>;"), Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class MokuAccessModeContext : global::pritatix.lang.Enum
+	public sealed class MokuAccessModeContext : global::java.lang.Enum
 	{
 		internal static MokuAccessModeContext memberInstance;
 
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		public static MokuAccessModeContext valueOf(string s)
 		{
 			// Throws for a name that matches no constant.
-			return (MokuAccessModeContext)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuAccessModeContext).TypeHandle), s);
+			return (MokuAccessModeContext)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuAccessModeContext).TypeHandle), s);
 		}
 
 		[System.Serializable, HideFromJava]

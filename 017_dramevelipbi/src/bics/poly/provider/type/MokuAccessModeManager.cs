@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
     /// Keeps, for member and result-set contexts each, a fixed default mode, a changeable current
     /// mode and the supported modes.
     /// </summary>
-    public class MokuAccessModeManager : pritatix.lang.Object {
+    public class MokuAccessModeManager : java.lang.Object {
         
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private MokuAccessMode defaultMemberAccessMode;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
         
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessMode;>;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-        private pritatix.util.List supportedMemberAccessModes;
+        private java.util.List supportedMemberAccessModes;
         
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private MokuAccessMode defaultResultSetAccessMode;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
         
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessMode;>;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-        private pritatix.util.List supportedResultSetAccessModes;
+        private java.util.List supportedResultSetAccessModes;
         
         public virtual MokuAccessMode getDefaultMemberAccessMode() {
             return defaultMemberAccessMode;
@@ -42,14 +42,14 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IAccessMode;>;")]
         [IKVM.Attributes.LineNumberTable(46)]
-        public virtual pritatix.util.List getMemberAccessModes() {
+        public virtual java.util.List getMemberAccessModes() {
             return MokuAccessMode.getBicsAccessModesOf(supportedMemberAccessModes);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(50)]
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IAccessMode;>;")]
-        public virtual pritatix.util.List getResultSetAccessModes() {
+        public virtual java.util.List getResultSetAccessModes() {
             return MokuAccessMode.getBicsAccessModesOf(supportedResultSetAccessModes);
         }
         
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
             // it throws and the current mode stays unchanged. A null mode fails the check and then
             // throws when its name is read.
             if ((!getMemberAccessModes().contains(((object)(mode))))) {
-                throw pritatix.lang.Throwable.__unmap(((System.Exception)(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(mode.getName())))).append(" is an unsupported access mode in a member context").ToString()))));
+                throw java.lang.Throwable.__unmap(((System.Exception)(new java.lang.IllegalArgumentException(new java.lang.StringBuilder(java.lang.String.valueOf(((object)(mode.getName())))).append(" is an unsupported access mode in a member context").ToString()))));
             }
             memberAccessMode = MokuAccessMode.of(((dramevel.ip.bi.bics.dataaccess.consumer.selector.IAccessMode)(mode)));
         }
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
                 11, 113, 159, 11, 113})]
         public virtual void setResultSetAccessMode(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode mode) {
             if ((!getResultSetAccessModes().contains(((object)(mode))))) {
-                throw pritatix.lang.Throwable.__unmap(((System.Exception)(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(mode.getName())))).append(" is an unsupported access mode in a result set context").ToString()))));
+                throw java.lang.Throwable.__unmap(((System.Exception)(new java.lang.IllegalArgumentException(new java.lang.StringBuilder(java.lang.String.valueOf(((object)(mode.getName())))).append(" is an unsupported access mode in a result set context").ToString()))));
             }
             resultSetAccessMode = MokuAccessMode.of(((dramevel.ip.bi.bics.dataaccess.consumer.selector.IAccessMode)(mode)));
         }
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/api/types/PolyReadMode;Lcom/sap/ip/bi/bics/poly/api/types/PolyReadMode;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyReadMode;>;)V")]
         [IKVM.Attributes.LineNumberTable(new byte[] {
                 159, 164, 104, 124, 113, 124, 113})]
-        public MokuAccessModeManager(dramevel.ip.bi.bics.poly.api.types.PolyReadMode memberAccessMode, dramevel.ip.bi.bics.poly.api.types.PolyReadMode resultSetAccessMode, pritatix.util.List supportedReadModes) {
+        public MokuAccessModeManager(dramevel.ip.bi.bics.poly.api.types.PolyReadMode memberAccessMode, dramevel.ip.bi.bics.poly.api.types.PolyReadMode resultSetAccessMode, java.util.List supportedReadModes) {
             // Both the default and the current mode start from the same converted value; only the
             // current mode changes later.
             MokuAccessMode memberMode = MokuAccessMode.of(memberAccessMode, MokuAccessModeContext.MEMBER);

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
     /// aggregation and the data cell aggregation. Every constant carries all three, so adding a
     /// kind means supplying a value for each.
     /// </summary>
-    public sealed class MokuAggregationType : global::pritatix.lang.Enum
+    public sealed class MokuAggregationType : global::java.lang.Enum
     {
         private MokuAggregationType(string name, int ordinal, global::dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode bicsAggregation, global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType polyExceptionAggregation, global::dramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType polyMeasureAggregationType) :
             base(name, ordinal)
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
                              };
             // Holds one data access mode per constant in declaration order, UNKNOWN included, so
             // the list has seven entries.
-            supportedBicsAggregations = new global::pritatix.util.ArrayList();
+            supportedBicsAggregations = new global::java.util.ArrayList();
             foreach (MokuAggregationType aggregationType in values())
             {
                 supportedBicsAggregations.add(aggregationType.bicsAggregation);
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
         /// Returns the shared list itself, not a copy; a caller that modifies it changes it for
         /// every later caller.
         /// </summary>
-        public static global::pritatix.util.List getSupportedBicsaggregations()
+        public static global::java.util.List getSupportedBicsaggregations()
         {
             return supportedBicsAggregations;
         }
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
         public static MokuAggregationType[] values()
         {
             MokuAggregationType[] result = new MokuAggregationType[enumValues.Length];
-            global::pritatix.lang.System2.arraycopy(enumValues, 0, result, 0, result.Length);
+            global::java.lang.System2.arraycopy(enumValues, 0, result, 0, result.Length);
             return result;
         }
 
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
         /// </summary>
         public static MokuAggregationType valueOf(string @string)
         {
-            return (MokuAggregationType)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuAggregationType).TypeHandle), @string);
+            return (MokuAggregationType)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuAggregationType).TypeHandle), @string);
         }
 
         private static MokuAggregationType sum;
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
         private static MokuAggregationType unknown;
         private static MokuAggregationType[] enumValues;
 
-        private static global::pritatix.util.List supportedBicsAggregations;
+        private static global::java.util.List supportedBicsAggregations;
 
         private readonly global::dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode bicsAggregation;
         private readonly global::dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType polyExceptionAggregation;

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 	/// Enum-style type pairing each result aggregation kind in one model with its counterpart in
 	/// the other; the six instances are created once in the static constructor.
 	/// </summary>
-	public sealed class MokuAggregationTypeResults : pritatix.lang.Enum
+	public sealed class MokuAggregationTypeResults : java.lang.Enum
 	{
 		internal static MokuAggregationTypeResults defaultAggregation;
 		internal static MokuAggregationTypeResults sum;
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		/// </summary>
 		public static MokuAggregationTypeResults valueOf(string name)
 		{
-			return (MokuAggregationTypeResults)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuAggregationTypeResults
+			return (MokuAggregationTypeResults)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuAggregationTypeResults
 				).TypeHandle), name);
 		}
 		static MokuAggregationTypeResults()

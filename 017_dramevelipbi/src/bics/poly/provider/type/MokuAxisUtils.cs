@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
     using ikvm.runtime;
     using IKVM.Attributes;
     using IKVM.Runtime;
-    public class MokuAxisUtils : pritatix.lang.Object {
+    public class MokuAxisUtils : java.lang.Object {
         [LineNumberTable((ushort) 6)]
         public MokuAxisUtils() {
         }
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
             if (axis == (PolyAxis)PolyAxis.ROWS) {
                 return (Axis)Axis.ROWS;
             }
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+            throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
         }
         
         [LineNumberTable(new byte[] {159, 161, 112, 134, 112, 134})]
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
             if (axis.Equals((object)(Axis)Axis.ROWS)) {
                 return (PolyAxis)PolyAxis.ROWS;
             }
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
+            throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
         }
     }
 }

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.poly.api.types;
 using IKVM.Attributes;

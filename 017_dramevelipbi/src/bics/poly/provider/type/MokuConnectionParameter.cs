@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
     /// </summary>
     [global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuConnectionParameter;>;")]
     [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Public)]
-    public sealed class MokuConnectionParameter : global::pritatix.lang.Enum
+    public sealed class MokuConnectionParameter : global::java.lang.Enum
     {
         
         /// <summary>
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
             #line 1
             // Lookup is by exact constant name, for example "SERVER" or "WORKSPACE_ID", not by the
             // mapped property names.
-            return (MokuConnectionParameter) global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuConnectionParameter).TypeHandle), name);
+            return (MokuConnectionParameter) global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuConnectionParameter).TypeHandle), name);
         }
     
         /// <summary>
@@ -55,10 +55,10 @@ namespace dramevel.ip.bi.bics.poly.provider.type
             159, 182, 102, 117, 111, 103, 117, 101, 111, 103, 
             245, 57, 232, 75})]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static global::pritatix.util.Properties from(global::pritatix.util.Properties bicsParameters)
+        public static global::java.util.Properties from(global::java.util.Properties bicsParameters)
         {
             #line 80
-            global::pritatix.util.Properties result = new global::pritatix.util.Properties();
+            global::java.util.Properties result = new global::java.util.Properties();
             #line 81
             MokuConnectionParameter[] allParameters = MokuConnectionParameter.values();
             #line 81

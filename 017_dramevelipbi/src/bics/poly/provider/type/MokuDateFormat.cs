@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuDateFormat;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
-	public sealed class MokuDateFormat : pritatix.lang.Enum
+	public sealed class MokuDateFormat : java.lang.Enum
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
@@ -35,10 +35,10 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[LineNumberTable(new byte[]
 		{159, 164, 159, 5, 139, 139, 139})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.Date fromString(global::dramevel.ip.bi.bics.poly.api.types.PolyValueType valueType, string sourceString, global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
+		public java.util.Date fromString(global::dramevel.ip.bi.bics.poly.api.types.PolyValueType valueType, string sourceString, global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
 		{
 			global::dramevel.ip.bi.bics.poly.provider.type.MokuDateFormat mokuDateFormat = this;
-			pritatix.util.Date result;
+			java.util.Date result;
 			// The switch map converts the value type's ordinal into a stable case number, so the
 			// cases depend on the table built in switchMap, not on the enum's declaration order.
 			switch (global::dramevel.ip.bi.bics.poly.provider.type.MokuDateFormat.switchMap()[valueType.ordinal()])
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 				break;
 			// Boolean, numeric and string types have no date form and are rejected.
 			default: 
-				throw new pritatix.lang.IllegalArgumentException();
+				throw new java.lang.IllegalArgumentException();
 			}
 			return result;
 		}
@@ -89,49 +89,49 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 				{
 					array2[global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.BOOLEAN.ordinal()] = 1;
 				}
-				catch (pritatix.lang.NoSuchFieldError ex)
+				catch (java.lang.NoSuchFieldError ex)
 				{
 				}
 				try
 				{
 					array2[global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DATE.ordinal()] = 5;
 				}
-				catch (pritatix.lang.NoSuchFieldError ex2)
+				catch (java.lang.NoSuchFieldError ex2)
 				{
 				}
 				try
 				{
 					array2[global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DATE_AND_TIME.ordinal()] = 4;
 				}
-				catch (pritatix.lang.NoSuchFieldError ex3)
+				catch (java.lang.NoSuchFieldError ex3)
 				{
 				}
 				try
 				{
 					array2[global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.DOUBLE.ordinal()] = 3;
 				}
-				catch (pritatix.lang.NoSuchFieldError ex4)
+				catch (java.lang.NoSuchFieldError ex4)
 				{
 				}
 				try
 				{
 					array2[global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.LONG.ordinal()] = 2;
 				}
-				catch (pritatix.lang.NoSuchFieldError ex5)
+				catch (java.lang.NoSuchFieldError ex5)
 				{
 				}
 				try
 				{
 					array2[global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.STRING.ordinal()] = 7;
 				}
-				catch (pritatix.lang.NoSuchFieldError ex6)
+				catch (java.lang.NoSuchFieldError ex6)
 				{
 				}
 				try
 				{
 					array2[global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.TIME.ordinal()] = 6;
 				}
-				catch (pritatix.lang.NoSuchFieldError ex7)
+				catch (java.lang.NoSuchFieldError ex7)
 				{
 				}
 				global::dramevel.ip.bi.bics.poly.provider.type.MokuDateFormat.__switchmap_0 = array2;
@@ -143,13 +143,13 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[LineNumberTable(new byte[]
 		{12, 114, 127, 15, 97})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.Date fromTimeFormat(string sourceString, global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
+		public java.util.Date fromTimeFormat(string sourceString, global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
 		{
 			try
 			{
 				// The time-span formatter gives a numeric span, which is wrapped as a Date counted
 				// from the epoch.
-				return new pritatix.util.Date(qv.getApplication().getTimeSpanFormatter().parse(sourceString));
+				return new java.util.Date(qv.getApplication().getTimeSpanFormatter().parse(sourceString));
 			}
 			catch (global::dramevel.ip.bi.@base.service.formatter.ParseException ex)
 			{
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[LineNumberTable(new byte[]
 		{159, 177, 127, 26, 97})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.Date fromDateTimeFormat(string sourceString, global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
+		public java.util.Date fromDateTimeFormat(string sourceString, global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
 		{
 			try
 			{
@@ -178,11 +178,11 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		{159, 184, 130, 127, 18, 102, 108, 102, 
 			107, 144, 127, 8, 102, 194})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.Date fromDateFormat(string sourceString, global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
+		public java.util.Date fromDateFormat(string sourceString, global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
 		{
 			// The parsed flag, not a null check, tells whether the first formatter succeeded, so a
 			// null it returns is passed back as is.
-			pritatix.util.Date date = null;
+			java.util.Date date = null;
 			bool parsed = false;
 			try
 			{
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			catch (global::dramevel.ip.bi.@base.service.formatter.ParseException ex)
 			{
 			}
-			pritatix.util.Date result;
+			java.util.Date result;
 			if (!parsed)
 			{
 				// A null from the JDBC handler means it could not read the string, which moves on
@@ -202,13 +202,13 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 				{
 					// Last fallback: compact dates such as 20240131 are read as midnight UTC, so
 					// the result does not shift with the server's time zone.
-					pritatix.text.SimpleDateFormat simpleDateFormat = new pritatix.text.SimpleDateFormat("yyyyMMdd");
-					((pritatix.text.DateFormat)simpleDateFormat).setTimeZone(pritatix.util.TimeZone.getTimeZone("UTC"));
+					java.text.SimpleDateFormat simpleDateFormat = new java.text.SimpleDateFormat("yyyyMMdd");
+					((java.text.DateFormat)simpleDateFormat).setTimeZone(java.util.TimeZone.getTimeZone("UTC"));
 					try
 					{
-						date = ((pritatix.text.DateFormat)simpleDateFormat).parse(sourceString);
+						date = ((java.text.DateFormat)simpleDateFormat).parse(sourceString);
 					}
-					catch (pritatix.text.ParseException)
+					catch (java.text.ParseException)
 					{
 						// Unlike the time and date-time paths, an unparseable date gives null
 						// instead of an exception.
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static MokuDateFormat valueOf(string s)
 		{
-			return (MokuDateFormat)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuDateFormat).TypeHandle), s);
+			return (MokuDateFormat)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuDateFormat).TypeHandle), s);
 		}
 		
 		internal static MokuDateFormat instance;

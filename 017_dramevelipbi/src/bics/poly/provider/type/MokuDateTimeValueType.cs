@@ -24,9 +24,9 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(145)]
         protected internal override dramevel.ip.bi.bics.poly.provider.rs.dataCell.IMokuRsDataCell newDataCell(object o, dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure mo, bool b) {
-            // The value must already be a bali.util.Date; anything else fails the cast, so run it
+            // The value must already be a java.util.Date; anything else fails the cast, so run it
             // through convertIfNecessary first.
-            return new dramevel.ip.bi.bics.poly.provider.rs.dataCell.MokuRsDataCellDateTime(((pritatix.util.Date)(o)), mo);
+            return new dramevel.ip.bi.bics.poly.provider.rs.dataCell.MokuRsDataCellDateTime(((java.util.Date)(o)), mo);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
             if ((o is string)) {
                 return dramevel.ip.bi.bics.poly.util.dateHandler.JdbcDateHandler.INSTANCE.fromDateTimeFormat(((string)(o)));
             }
-            if ((o is pritatix.util.Date)) {
+            if ((o is java.util.Date)) {
                 return o;
             }
             return base.convertIfNecessary(o);

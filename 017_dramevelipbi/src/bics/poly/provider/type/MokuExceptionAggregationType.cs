@@ -1,8 +1,8 @@
 using System;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.poly.api.types;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using String = System.String;
 
 namespace dramevel.ip.bi.bics.poly.provider.type
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
     /// Pairs each bics aggregation mode with its poly exception-aggregation counterpart so either
     /// one can be translated into the other.
     /// </summary>
-    public sealed class MokuExceptionAggregationType : pritatix.lang.Enum
+    public sealed class MokuExceptionAggregationType : java.lang.Enum
     {
         /// <summary>
         /// The ordinal b must match the constant's position in enumValues.
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
         /// </summary>
         public static MokuExceptionAggregationType valueOf(String s)
         {
-            return (MokuExceptionAggregationType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuExceptionAggregationType).TypeHandle), s);
+            return (MokuExceptionAggregationType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuExceptionAggregationType).TypeHandle), s);
         }
 
         public static MokuExceptionAggregationType SUM { get; private set; }

@@ -1,11 +1,10 @@
 using System;
 using IKVM.Attributes;
-using bali = global::pritatix;
 
 namespace dramevel.ip.bi.bics.poly.provider.type
 {
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuFormulaOperatorType;>;")]
-	public sealed class MokuFormulaOperatorType : global::pritatix.lang.Enum
+	public sealed class MokuFormulaOperatorType : global::java.lang.Enum
 	{
 		[Serializable]
 		[HideFromJava]
@@ -1408,7 +1407,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			MokuFormulaOperatorType[] array4 = array3;
 			// All length entries are copied from index 0, so the copy has the same length and order
 			// as allValues.
-			bali.lang.System2.arraycopy(array2, start, array3, 0, length);
+			java.lang.System2.arraycopy(array2, start, array3, 0, length);
 			return array4;
 		}
 
@@ -1815,7 +1814,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			// When no constant is paired with the argument, an IllegalArgumentException is thrown
 			// with no message; null is never returned. A FormulaOperator left out of the pairings
 			// above therefore cannot be looked up.
-			throw bali.lang.Throwable.__unmap(new bali.lang.IllegalArgumentException());
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
 		}
 
 		[LineNumberTable(new byte[]
@@ -1841,13 +1840,13 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			}
 			// When no constant is paired with the argument, an IllegalArgumentException is thrown;
 			// null is never returned.
-			throw bali.lang.Throwable.__unmap(new bali.lang.IllegalArgumentException());
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
 		}
 
 		[LineNumberTable(1)]
 		public static MokuFormulaOperatorType valueOf(string s)
 		{
-			return (MokuFormulaOperatorType)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFormulaOperatorType).TypeHandle), s);
+			return (MokuFormulaOperatorType)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFormulaOperatorType).TypeHandle), s);
 		}
 	}
 }

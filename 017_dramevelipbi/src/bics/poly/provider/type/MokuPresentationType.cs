@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 	using PolyPresentationType = dramevel.ip.bi.bics.poly.api.types.PolyPresentationType;
 
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
-	using pritatix.lang;
+	using java.lang;
 	/// <summary>
 	/// Enum for the Internal Form of Polys presentation types its 1:1 mapping to bics presentations
 	/// and indicate the mandatory characteristics.

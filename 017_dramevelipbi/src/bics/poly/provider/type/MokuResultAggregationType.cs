@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.types;
 
 namespace dramevel.ip.bi.bics.poly.provider.type
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuResultAggregationType;>;")]
-	public sealed class MokuResultAggregationType : pritatix.lang.Enum
+	public sealed class MokuResultAggregationType : java.lang.Enum
 	{
 		internal static MokuResultAggregationType defaultAggregationValue;
 
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 				// later and not entered in the table maps to 0 and throws the same way.
 				default:
 					{
-						throw new pritatix.lang.IllegalArgumentException("ResultAggregationType Unsupported!");
+						throw new java.lang.IllegalArgumentException("ResultAggregationType Unsupported!");
 					}
 			}
 		}
@@ -231,7 +231,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		{
 			// Looks up by constant name; a name that matches no constant or a null name fails in
 			// the base valueOf rather than returning null.
-			return (MokuResultAggregationType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuResultAggregationType).TypeHandle), s);
+			return (MokuResultAggregationType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuResultAggregationType).TypeHandle), s);
 		}
 
 		[Serializable]

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.poly.api.types;
 
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuSemanticType;>;")]
-public sealed class MokuSemanticType : pritatix.lang.Enum
+public sealed class MokuSemanticType : java.lang.Enum
 	{
 		
 		[LineNumberTable(new byte[] {159, 149, 124, 124, 124, 124, 124, 124, 124, 124, 124, 125, 125, 125, 125, 125, 125, 125, 125, 125, 125, 125, 125, 253, 42})]
@@ -134,7 +134,7 @@ public sealed class MokuSemanticType : pritatix.lang.Enum
 				}
 			}
 			// Reached only for a non-null provider type that no constant maps.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
 		}
 
 		internal static MokuSemanticType year;
@@ -427,7 +427,7 @@ public sealed class MokuSemanticType : pritatix.lang.Enum
 			int length;
 			MokuSemanticType[] copy = new MokuSemanticType[length = sourceArray.Length];
 			MokuSemanticType[] result = copy;
-			pritatix.lang.System2.arraycopy(source, start, copy, 0, length);
+			java.lang.System2.arraycopy(source, start, copy, 0, length);
 			return result;
 		}
 
@@ -439,7 +439,7 @@ public sealed class MokuSemanticType : pritatix.lang.Enum
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static MokuSemanticType valueOf(string name)
 		{
-			return (MokuSemanticType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuSemanticType).TypeHandle), name);
+			return (MokuSemanticType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuSemanticType).TypeHandle), name);
 		}
 
 		public static MokuSemanticType DATE

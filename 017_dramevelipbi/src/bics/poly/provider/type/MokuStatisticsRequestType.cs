@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.@base.application.statistic;
 using ikvm.@internal;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuStatisticsRequestType;>;")]
-	public sealed class MokuStatisticsRequestType : pritatix.lang.Enum
+	public sealed class MokuStatisticsRequestType : java.lang.Enum
 	{
 		internal static MokuStatisticsRequestType querySetup;
 
@@ -282,14 +282,14 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			}
 			// Thrown when no constant has this fetch kind together with this flag, for example
 			// METADATA_FETCH with true.
-			throw new pritatix.lang.IllegalArgumentException();
+			throw new java.lang.IllegalArgumentException();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(1)]
 		public static MokuStatisticsRequestType valueOf(string name)
 		{
-			return (MokuStatisticsRequestType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(MokuStatisticsRequestType).TypeHandle), name);
+			return (MokuStatisticsRequestType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(MokuStatisticsRequestType).TypeHandle), name);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.bics.poly.provider.type {
-    using pritatix;
+    using java;
     
     
     /// <summary>
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
         protected internal override dramevel.ip.bi.bics.poly.provider.rs.dataCell.IMokuRsDataCell newDataCell(object value, dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure, bool flag) {
             // The cast throws if value is not a Date, so callers must convert first; flag is not
             // used.
-            return new dramevel.ip.bi.bics.poly.provider.rs.dataCell.MokuRsDataCellTime(((pritatix.util.Date)(value)), measure);
+            return new dramevel.ip.bi.bics.poly.provider.rs.dataCell.MokuRsDataCellTime(((java.util.Date)(value)), measure);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type {
             if ((value is string)) {
                 return dramevel.ip.bi.bics.poly.util.dateHandler.JdbcDateHandler.INSTANCE.fromTimeFormat(((string)(value)));
             }
-            if ((value is pritatix.util.Date)) {
+            if ((value is java.util.Date)) {
                 return value;
             }
             return base.convertIfNecessary(value);

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.types;
 using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuValueException;" + ">;")]
-	public sealed class MokuValueException : pritatix.lang.Enum
+	public sealed class MokuValueException : java.lang.Enum
 	{
 		internal static MokuValueException normal;
 		internal static MokuValueException nullValue;
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 		public static MokuValueException valueOf(string s)
 		{
-			return (MokuValueException)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuValueException).TypeHandle), s);
+			return (MokuValueException)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuValueException).TypeHandle), s);
 		}
 
 		[Serializable]

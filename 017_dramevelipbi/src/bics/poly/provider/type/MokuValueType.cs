@@ -1,4 +1,4 @@
-using pritatix.text;
+using java.text;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 {
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Abstract | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/type/MokuValueType;>;")]
-	public abstract class MokuValueType : pritatix.lang.Enum
+	public abstract class MokuValueType : java.lang.Enum
 	{
 		internal static MokuValueType doubleType;
 
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 					return mokuValueType;
 				}
 			}
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Invalid Value Type Name!"));
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Invalid Value Type Name!"));
 		}
 
 		public virtual PolyValueType getPolyValueType()
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 					return mokuValueType;
 				}
 			}
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Invalid Value Type Name!"));
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Invalid Value Type Name!"));
 		}
 
 		public virtual ValueType getBicsValueType()
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		{
 			// The message includes the value's runtime class, so value must not be null here;
 			// newValidatedDataCell handles null before calling.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException(new pritatix.lang.StringBuilder().append(pritatix.lang.Object.instancehelper_getClass(value)).append(" is not an expected type for valueType ").append(getPolyValueType()).ToString()));
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException(new java.lang.StringBuilder().append(java.lang.Object.instancehelper_getClass(value)).append(" is not an expected type for valueType ").append(getPolyValueType()).ToString()));
 		}
 
 		/// <summary>
@@ -156,22 +156,22 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			dataCellValue = convertIfNecessary(dataCellValue);
 			// An infinite double becomes an overflow cell before scaling, so scaling never sees
 			// infinity.
-			if (dataCellValue is pritatix.lang.Double && ((pritatix.lang.Double)dataCellValue).isInfinite())
+			if (dataCellValue is java.lang.Double && ((java.lang.Double)dataCellValue).isInfinite())
 			{
 				return new MokuRsDataCellOverflow(getBicsValueType(), measure);
 			}
-			if (dataCellValue is pritatix.lang.Number)
+			if (dataCellValue is java.lang.Number)
 			{
 				// Negative scaling is applied to every number, including values that then become
 				// percent cells.
-				dataCellValue = measure.getDataCell().adjustForNegativeScaling((pritatix.lang.Number)dataCellValue);
+				dataCellValue = measure.getDataCell().adjustForNegativeScaling((java.lang.Number)dataCellValue);
 			}
 			// The percent check throws IllegalStateException when the measure, its data cell or
 			// its currency unit is missing, even for non-numeric values.
-			if (isPercentFormatting(measure, unitDefinition) && dataCellValue is pritatix.lang.Number)
+			if (isPercentFormatting(measure, unitDefinition) && dataCellValue is java.lang.Number)
 			{
 				// Percent cells always hold a Double, so a long value is widened here.
-				return MokuRsDataCellPercent.newInstance(pritatix.lang.Double.valueOf(((pritatix.lang.Number)dataCellValue).doubleValue()), measure, supportsPlanning);
+				return MokuRsDataCellPercent.newInstance(java.lang.Double.valueOf(((java.lang.Number)dataCellValue).doubleValue()), measure, supportsPlanning);
 			}
 			return newDataCell(dataCellValue, measure, supportsPlanning);
 		}
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			// Every non-null cell needs a measure with a data cell and a currency unit.
 			if (measure == null || measure.getDataCell() == null || (object)measure.getDataCell().getCurrencyUnit() == null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
 			}
 			// A FREE_FORM unit definition turns off the measure's own percent flags; only an
 			// explicit PERCENT definition can still give percent.
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			MokuValueType[] source = allValues;
 			int length = source.Length;
 			MokuValueType[] copy = new MokuValueType[length];
-			pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 
@@ -307,7 +307,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 			dateFormat = new SimpleDateFormat("yyyyMMdd");
 			this.bicsValueType = bicsValueType;
 			this.polyValueType = polyValueType;
-			bwDateFormat.setTimeZone(pritatix.util.TimeZone.getTimeZone("UTC"));
+			bwDateFormat.setTimeZone(java.util.TimeZone.getTimeZone("UTC"));
 			System.GC.KeepAlive(this);
 		}
 
@@ -345,7 +345,7 @@ namespace dramevel.ip.bi.bics.poly.provider.type
 		[LineNumberTable(1)]
 		public static MokuValueType valueOf(string s)
 		{
-			return (MokuValueType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuValueType).TypeHandle), s);
+			return (MokuValueType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuValueType).TypeHandle), s);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.poly.api.types;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.provider.rs.dataCell;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.provider.type
 {

@@ -1,6 +1,6 @@
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java.lang;
+using java.text;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;

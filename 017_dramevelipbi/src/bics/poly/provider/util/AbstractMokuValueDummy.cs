@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.provider.util
 {
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 			throw Throwable.__unmap(new UnsupportedOperationException());
 		}
 
-		public virtual pritatix.util.Date getDate()
+		public virtual java.util.Date getDate()
 		{
 			throw Throwable.__unmap(new UnsupportedOperationException());
 		}

@@ -6,14 +6,14 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 	/// </summary>
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/util/MokuValueConverter;>;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-	public sealed class MokuValueConverter : global::pritatix.lang.Enum
+	public sealed class MokuValueConverter : global::java.lang.Enum
 	{
 		internal static global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter instance;
 		
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
 		private static global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter[] _ENUM_VALUES;
 		
-		internal global::pritatix.text.DateFormat bwDateFormatValue;
+		internal global::java.text.DateFormat bwDateFormatValue;
 		
 		public static global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter INSTANCE
 		{
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 			108, 134, 127, 13, 102, 
 			162, 98, 107, 108, 107, 
 			172})]
-		public global::pritatix.util.Date getDate(global::dramevel.ip.bi.@base.application.@base.ValueType valueType, string key)
+		public global::java.util.Date getDate(global::dramevel.ip.bi.@base.application.@base.ValueType valueType, string key)
 		{
 			// Only date, date-time and timespan types are accepted. Any other type, including
 			// date-based types not handled below, ends in UnsupportedOperationException.
@@ -41,18 +41,18 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 				{
 					// The JDBC date form is tried first. The compact year-month-day form is used
 					// only when that yields null.
-					global::pritatix.util.Date date = dramevel.ip.bi.bics.poly.util.dateHandler.JdbcDateHandler.INSTANCE.fromDateFormat(key);
+					global::java.util.Date date = dramevel.ip.bi.bics.poly.util.dateHandler.JdbcDateHandler.INSTANCE.fromDateFormat(key);
 					if (date == null)
 					{
 						try
 						{
-							global::pritatix.text.DateFormat format = this.bwDateFormat;
+							global::java.text.DateFormat format = this.bwDateFormat;
 							lock (format)
 							{
 								date = format.parse(key);
 							}
 						}
-						catch (global::pritatix.text.ParseException)
+						catch (global::java.text.ParseException)
 						{
 							// A key that fits neither form gives null rather than an exception, so
 							// callers must handle a missing date.
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 					}
 				}
 			}
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -117,12 +117,12 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 		{
 			// The pattern yyyyMMdd matches an eight-digit key with no separators. Setting GMT
 			// keeps the parsed instant free of the host's default zone.
-			this.bwDateFormatValue = new global::pritatix.text.SimpleDateFormat("yyyyMMdd");
-			this.bwDateFormat.setTimeZone(global::pritatix.util.TimeZone.getTimeZone("GMT"));
+			this.bwDateFormatValue = new global::java.text.SimpleDateFormat("yyyyMMdd");
+			this.bwDateFormat.setTimeZone(global::java.util.TimeZone.getTimeZone("GMT"));
 			global::System.GC.KeepAlive(this);
 		}
 		
-		protected internal global::pritatix.text.DateFormat bwDateFormat
+		protected internal global::java.text.DateFormat bwDateFormat
 		{
 			[global::IKVM.Attributes.HideFromJava]
 			get
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 			global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter[] enumVals = dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter._ENUM_VALUES;
 			int arraysize = enumVals.Length;
 			global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter[] copy = new global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter[arraysize];
-			global::pritatix.lang.System2.arraycopy(enumVals, 0, copy, 0, arraysize);
+			global::java.lang.System2.arraycopy(enumVals, 0, copy, 0, arraysize);
 			return copy;
 		}
 		
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bics.poly.provider.util
 		[global::IKVM.Attributes.LineNumberTable(1)]
 		public static global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter valueOf(string s)
 		{
-			return (global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter) global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter) global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter).TypeHandle), s);
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]

@@ -1,9 +1,9 @@
-using pritatix.text;
-using pritatix.util;
+using java.text;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.util.dateHandler
 {
-	public sealed class JdbcDateHandler : pritatix.lang.Enum
+	public sealed class JdbcDateHandler : java.lang.Enum
 	{
 		static JdbcDateHandler()
 		{
@@ -46,14 +46,14 @@ namespace dramevel.ip.bi.bics.poly.util.dateHandler
 			JdbcDateHandler[] source = JdbcDateHandler.allValues;
 			int length = source.Length;
 			JdbcDateHandler[] result = new JdbcDateHandler[length];
-			pritatix.lang.System2.arraycopy(source, 0, result, 0, length);
+			java.lang.System2.arraycopy(source, 0, result, 0, length);
 			return result;
 		}
 		
 		
 		public static JdbcDateHandler valueOf(string s)
 		{
-			return (JdbcDateHandler)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(JdbcDateHandler).TypeHandle), s);
+			return (JdbcDateHandler)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(JdbcDateHandler).TypeHandle), s);
 		}
 		
 		

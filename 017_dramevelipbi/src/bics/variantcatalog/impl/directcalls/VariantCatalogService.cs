@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 				// Cached path: prunes presets flagged deleted instead of calling the server again.
 				userVariants.setLocked(false);
 				publicVariants.setLocked(false);
-				pritatix.util.Iterator iterator = ((pritatix.util.List) userVariants).iterator();
+				java.util.Iterator iterator = ((java.util.List) userVariants).iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant variant = (dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant) iterator.next();
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 						iterator.remove();
 					}
 				}
-				iterator = ((pritatix.util.List) publicVariants).iterator();
+				iterator = ((java.util.List) publicVariants).iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant variant = (dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant) iterator.next();
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 
 
 		[Signature("(Lcom/sap/ip/bi/base/application/variableprocessor/variants/IVariant;Ljava/util/Iterator<Lcom/sap/ip/bi/base/application/variableprocessor/variants/IVariant;>;)V"), LineNumberTable(new byte[]{160, 192, 101, 108, 119, 231, 61, 232, 70}), MethodImpl(MethodImplOptions.NoInlining)]
-		private void  updateDefaultVariant(dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant def, pritatix.util.Iterator iter)
+		private void  updateDefaultVariant(dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant def, java.util.Iterator iter)
 		{
 			// Clears the default flag on every other preset, keeping at most one default across
 			// the list.
@@ -214,7 +214,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 			// with the same name as an existing one replaces it.
 			if (loadVariants())
 			{
-				if (publicVariants != null && !aVar.isUserVariant() && !((pritatix.util.List) publicVariants).contains((dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant) aVar))
+				if (publicVariants != null && !aVar.isUserVariant() && !((java.util.List) publicVariants).contains((dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant) aVar))
 				{
 					publicVariants.setLocked(false);
 					if (((dramevel.ip.bi.@base.application.@base.IUnmodifiableList) publicVariants).get(aVar.getName()) != null)
@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 					((dramevel.ip.bi.@base.application.@base.IModifiableList) publicVariants).add((dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant) aVar);
 					publicVariants.setLocked(true);
 				}
-				if (userVariants != null && aVar.isUserVariant() && !((pritatix.util.List) userVariants).contains((dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant) aVar))
+				if (userVariants != null && aVar.isUserVariant() && !((java.util.List) userVariants).contains((dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant) aVar))
 				{
 					userVariants.setLocked(false);
 					((dramevel.ip.bi.@base.application.@base.IModifiableList) userVariants).add((dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant) aVar);
@@ -243,9 +243,9 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 			{
 				userVariants.setLocked(false);
 				publicVariants.setLocked(false);
-				pritatix.util.Iterator iter = ((pritatix.util.List) userVariants).iterator();
+				java.util.Iterator iter = ((java.util.List) userVariants).iterator();
 				updateDefaultVariant(def, iter);
-				iter = ((pritatix.util.List) publicVariants).iterator();
+				iter = ((java.util.List) publicVariants).iterator();
 				updateDefaultVariant(def, iter);
 				userVariants.setLocked(true);
 				publicVariants.setLocked(true);
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 			// intact.
 			if (!supportsVariantContextType(contextType))
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException(new pritatix.lang.StringBuilder("Context type ").append(contextType.getName()).append(" not supported!").ToString()));
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException(new java.lang.StringBuilder("Context type ").append(contextType.getName()).append(" not supported!").ToString()));
 			}
 			this.contextType = contextType;
 			// A new context means a different catalog, so the cache is dropped.
@@ -447,7 +447,7 @@ namespace dramevel.ip.bi.bics.variantcatalog.impl.directcalls
 			loadVariants();
 			if (variant.isDeleted())
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Variant already deleted!"));
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Variant already deleted!"));
 			}
 			// Null content saves nothing and returns false.
 			if ((String) variantXml != null)

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
@@ -13,11 +13,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty"})]
 	[Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignProperty<TT;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperationPoint<TT;>;>;")]
-	public class PropertyWrapper : global::pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
+	public class PropertyWrapper : global::java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperationPoint<TT;>;>;")]
-		private pritatix.util.List appliedOperations;
+		private java.util.List appliedOperations;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperationPoint<TT;>;>;)V")]
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 			104,
 			103
 		})]
-		public PropertyWrapper(pritatix.util.List appliedOperations)
+		public PropertyWrapper(java.util.List appliedOperations)
 		{
 			// The list is stored, not copied, so later changes to it show in every getter.
 			this.appliedOperations = appliedOperations;
@@ -101,22 +101,22 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 			45,
 			168
 		})]
-		public virtual pritatix.util.List getAppliedValues()
+		public virtual java.util.List getAppliedValues()
 		{
 			// New list in application order, one value per operation including nulls; changing it
 			// leaves the operations unchanged.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = appliedOperations.iterator();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.Iterator iterator = appliedOperations.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationPoint tableDesignOperationPoint = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationPoint)iterator.next();
-				((pritatix.util.List)arrayList).add(tableDesignOperationPoint.getValue());
+				((java.util.List)arrayList).add(tableDesignOperationPoint.getValue());
 			}
 			return arrayList;
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperationPoint<TT;>;>;")]
-		public virtual pritatix.util.List getAppliedOperations()
+		public virtual java.util.List getAppliedOperations()
 		{
 			// Returns the stored list itself, not a copy.
 			return appliedOperations;

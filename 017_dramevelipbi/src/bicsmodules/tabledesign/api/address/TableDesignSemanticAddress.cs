@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 	/// <summary>
 	/// Wrapper class representing an address of a TableDesign result.
 	/// </summary> 
-	public class TableDesignSemanticAddress : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticAddress
+	public class TableDesignSemanticAddress : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticAddress
 	{
 
 		/// <summary>
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 			{
 				// Only point and line addresses can be wrapped; any other address type is rejected
 				// here.
-				throw new pritatix.lang.IllegalArgumentException();
+				throw new java.lang.IllegalArgumentException();
 			}
 		}
 

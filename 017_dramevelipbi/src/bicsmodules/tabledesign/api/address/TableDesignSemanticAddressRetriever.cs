@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address;
 using IKVM.Attributes;
 

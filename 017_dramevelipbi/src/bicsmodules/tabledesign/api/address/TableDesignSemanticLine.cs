@@ -25,8 +25,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 	using TableDesignOperationAddLine = dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationAddLine;
 	using TableDesignOperationLineExtent = dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationLineExtent;
 	using TableDesignQvCharacteristicMemberVirtual = dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.TableDesignQvCharacteristicMemberVirtual;
-	using Set = pritatix.util.Set;
-	using Collections = pritatix.util.Collections;
+	using Set = java.util.Set;
+	using Collections = java.util.Collections;
 
 	/// <summary>
 	/// Wrapper class representing an TableDesign line address. A line is a row or column.<BR>
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 		/// Stand alone lines will need to find their own internal objects.
 		/// In this case, we will create a holder to retrieve and remember them.
 		/// </summary>
-		private sealed class LineAddressRetriever : pritatix.lang.Object, ITdAddressRetriever
+		private sealed class LineAddressRetriever : java.lang.Object, ITdAddressRetriever
 		{
 
 			/// <summary>
@@ -238,7 +238,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 			// Same check as allowsAddingLines, so the cast to ITdElementNatural below cannot fail.
 			if (!allowsAddingLines())
 			{
-				throw new pritatix.lang.UnsupportedOperationException("No AddLine Capability - check allowsAddingLines()");
+				throw new java.lang.UnsupportedOperationException("No AddLine Capability - check allowsAddingLines()");
 			}
 			ITdElementNatural ap = (ITdElementNatural) getAddress();
 			return TableDesignOperationAddLine.getInstance(ap, position, getTableDesignManager());
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address
 			{
 				// Lines that are neither an add-line operation nor a TableDesignSemanticLine
 				// cannot be merged.
-				throw new pritatix.lang.IllegalStateException("unimplemented line type");
+				throw new java.lang.IllegalStateException("unimplemented line type");
 			}
 			// The point is built with this line first and the given line second; the order is
 			// passed on unchanged.

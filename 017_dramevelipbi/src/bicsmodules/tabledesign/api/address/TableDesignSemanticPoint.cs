@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address {
 	using TdPoint = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint;
@@ -26,12 +26,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address {
 	using TableDesignOperationCellComment = dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationCellComment;
 	using TableDesignOperationCellStyle = dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationCellStyle;
 	using TableDesignOperationCellText = dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperationCellText;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collection = pritatix.util.Collection;
-	using HashSet = pritatix.util.HashSet;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using Set = pritatix.util.Set;
+	using ArrayList = java.util.ArrayList;
+	using Collection = java.util.Collection;
+	using HashSet = java.util.HashSet;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using Set = java.util.Set;
 
 
 	/// <summary>

@@ -4,8 +4,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.exceptions
 {
 	using BicsBaseRuntimeException = dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException;
 
-	using Class = pritatix.lang.Class;
-	using Enum = pritatix.lang.Enum;
+	using Class = java.lang.Class;
+	using Enum = java.lang.Enum;
 	using Util = ikvm.runtime.Util;
 
 	/// <summary>

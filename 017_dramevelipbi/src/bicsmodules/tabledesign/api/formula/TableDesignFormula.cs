@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using IKVM.Attributes;
 

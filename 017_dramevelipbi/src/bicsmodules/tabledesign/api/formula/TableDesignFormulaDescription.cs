@@ -1,14 +1,14 @@
 using System;
 using System.Collections;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.math;
-using pritatix.net;
+using java;
+using java.io;
+using java.lang;
+using java.math;
+using java.net;
 using String = System.String;
-using ArrayList = pritatix.util.ArrayList;
-using pritatix.security;
-using pritatix.util;
+using ArrayList = java.util.ArrayList;
+using java.security;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
@@ -29,7 +29,7 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.formula
 {
-	public class TableDesignFormulaDescription : pritatix.lang.Object, ITableDesignFormulaDescription
+	public class TableDesignFormulaDescription : java.lang.Object, ITableDesignFormulaDescription
 	{
         public static TableDesignFormulaDescription getInstance(TableDesignManager tableDesignManager,
          ITdOperationAddLine operation, TdPoint formulaLocationPoint, List variableList,

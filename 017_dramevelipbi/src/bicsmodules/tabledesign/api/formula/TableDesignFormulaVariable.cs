@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.formula
 {
 	using System.Runtime.CompilerServices;
-	using global::pritatix.lang;
+	using global::java.lang;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
 	using global::dramevel.ip.bi.bicsmodules.tabledesign.api.address;

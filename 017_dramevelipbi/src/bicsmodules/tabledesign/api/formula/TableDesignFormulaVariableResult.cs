@@ -16,22 +16,22 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.formula
 			this.variableResult = variableResult;
 		}
 
-		public virtual pritatix.util.List getPointLocations()
+		public virtual java.util.List getPointLocations()
 		{
 			return variableResult.getPointLocations();
 		}
 
-		public virtual pritatix.util.List getDisplayValuesAsDouble()
+		public virtual java.util.List getDisplayValuesAsDouble()
 		{
 			return variableResult.getDisplayValuesAsDouble();
 		}
 
-		public virtual pritatix.util.List getValuesAsDouble()
+		public virtual java.util.List getValuesAsDouble()
 		{
 			return variableResult.getValuesAsDouble();
 		}
 
-		public virtual pritatix.util.List getValuesAsString()
+		public virtual java.util.List getValuesAsString()
 		{
 			return variableResult.getValuesAsString();
 		}

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
     /// from the operations when they change wholesale, and otherwise only new applicable operations
     /// are applied.
     /// </summary>
-    internal sealed class EngineManager : global::pritatix.lang.Object, dramevel.ip.bi.@base.@event.IEventListener
+    internal sealed class EngineManager : global::java.lang.Object, dramevel.ip.bi.@base.@event.IEventListener
     {
         private TdMxGridMatrixEngine engine;
 
@@ -44,9 +44,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
             this.isOperationStateModified = false;
         }
 
-        private void applyOperations(global::pritatix.util.Collection operations)
+        private void applyOperations(global::java.util.Collection operations)
         {
-            global::pritatix.util.Iterator iterator = operations.iterator();
+            global::java.util.Iterator iterator = operations.iterator();
             for (; iterator.hasNext(); )
             {
                 TableDesignOperation operation = (TableDesignOperation)iterator.next();
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
             }
             else
             {
-                global::pritatix.util.Collection applicableList =
+                global::java.util.Collection applicableList =
                     this.requestedOperations.getApplicableList();
                 if (!applicableList.isEmpty())
                     this.applyOperations(applicableList);

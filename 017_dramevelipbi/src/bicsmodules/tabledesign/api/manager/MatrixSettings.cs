@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 {
 	using System.Runtime.CompilerServices;
-	using global::pritatix;
-	using global::pritatix.lang;
+	using global::java;
+	using global::java.lang;
 	using global::dramevel.ip.bi.@base.application.display.attributes;
 	using global::dramevel.ip.bi.@base.application.display.contextmenu;
 	using global::dramevel.ip.bi.@base.application.display.mime;

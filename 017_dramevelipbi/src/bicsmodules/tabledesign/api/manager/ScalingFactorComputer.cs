@@ -3,13 +3,13 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 {
-    public class ScalingFactorComputer : pritatix.lang.Object
+    public class ScalingFactorComputer : java.lang.Object
     {
         [LineNumberTable(new byte[] 
         {

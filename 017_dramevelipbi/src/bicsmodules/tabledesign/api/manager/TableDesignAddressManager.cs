@@ -1,7 +1,7 @@
 using System;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -34,7 +34,7 @@ using dramevel.ip.bi.@base.application.display.matrix;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 {
-	public partial class TableDesignAddressManager : pritatix.lang.Object, ITableDesignAddressManagerInternal, ITableDesignAddressManager, IMxGridDimension
+	public partial class TableDesignAddressManager : java.lang.Object, ITableDesignAddressManagerInternal, ITableDesignAddressManager, IMxGridDimension
 	{
 		public virtual int getRowCount()
 		{
@@ -461,7 +461,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			}
 			else
 			{
-				result = this.getDataCellValueForRsDataCell(point, pritatix.lang.Boolean.valueOf(getValueAsDisplayedValue != 0));
+				result = this.getDataCellValueForRsDataCell(point, java.lang.Boolean.valueOf(getValueAsDisplayedValue != 0));
 			}
 			return result;
 		}
@@ -473,7 +473,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
 		// A point of the result set area reads the value of its result set cell: the displayed
 		// text, or the unformatted value string.
-		private string getDataCellValueForRsDataCell(TdPoint point, pritatix.lang.Boolean getValueAsDisplayedValue)
+		private string getDataCellValueForRsDataCell(TdPoint point, java.lang.Boolean getValueAsDisplayedValue)
 		{
 			var resultSetView = this.tableDesignManager.getEngine().getResultSetView();
 			int column = resultSetView.toTdRsTupleIndex(TdAxis.COLUMNS, point.getX());

@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			domWriter.addNode("OPERATION_LIST");
 			// Operations are written in collection order, and that order is what setStateXml
 			// restores and then compares position by position.
-			for (global::pritatix.util.Iterator i = engineManager.getOperations().iterator(); i.hasNext(); )
+			for (global::java.util.Iterator i = engineManager.getOperations().iterator(); i.hasNext(); )
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation operation = (global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation)i.next();
 				domWriter.addNode("OPERATION");
@@ -295,7 +295,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 					for (;;)
 					{
 						global::System.String name = reader.getName();
-						if (global::pritatix.lang.String.instancehelper_equals(name, "OPERATION_LIST"))
+						if (global::java.lang.String.instancehelper_equals(name, "OPERATION_LIST"))
 						{
 							if (reader.hasChildren())
 							{
@@ -303,11 +303,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 								// passed to each deserialize call, so entries can resolve against
 								// ones read earlier in the same list. A fresh map is created per
 								// OPERATION_LIST.
-								global::pritatix.util.HashMap hashMap = new global::pritatix.util.HashMap();
+								global::java.util.HashMap hashMap = new global::java.util.HashMap();
 								reader.firstChild();
 								for (;;)
 								{
-									if (global::pritatix.lang.String.instancehelper_equals(reader.getName(), "OPERATION"))
+									if (global::java.lang.String.instancehelper_equals(reader.getName(), "OPERATION"))
 									{
 										global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation tableDesignOperation = global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation.deserialize(reader, this, hashMap);
 										// Entries that deserialize returns as null are dropped
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 						}
 						// This is checked independently of the OPERATION_LIST branch; only the
 						// element name decides which branch runs.
-						if (global::pritatix.lang.String.instancehelper_equals(name, "STYLE_LIST"))
+						if (global::java.lang.String.instancehelper_equals(name, "STYLE_LIST"))
 						{
 							getStyleManager().deserialize(reader);
 						}
@@ -392,9 +392,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 					raiseEvent(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TableDesignEventTypes.GRID_CHANGED);
 					return;
 				}
-				global::pritatix.util.HashSet hashSet = new global::pritatix.util.HashSet();
-				global::pritatix.util.Iterator trOperations = previousOperations.iterator();
-				global::pritatix.util.Iterator adIterator = adOperations.iterator();
+				global::java.util.HashSet hashSet = new global::java.util.HashSet();
+				global::java.util.Iterator trOperations = previousOperations.iterator();
+				global::java.util.Iterator adIterator = adOperations.iterator();
 				while (trOperations.hasNext())
 				{
 					// The two iterators advance in lockstep by position, which is only valid
@@ -459,7 +459,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// Debug mode is on only when the BICS_TABLEDESIGN_ENABLED environment variable parses
 			// as true, which is case-insensitive "true". An unset or any other value gives false.
 			// It is read once when the class is initialized.
-			TableDesignManager.debugModeEnabled = global::pritatix.lang.Boolean.parseBoolean(global::pritatix.lang.System2.getenv("BICS_TABLEDESIGN_ENABLED"));
+			TableDesignManager.debugModeEnabled = global::java.lang.Boolean.parseBoolean(global::java.lang.System2.getenv("BICS_TABLEDESIGN_ENABLED"));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -502,7 +502,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			global::dramevel.ip.bi.bics.persistence.views.IViewPersistenceService iViewPersistenceService = (global::dramevel.ip.bi.bics.persistence.views.IViewPersistenceService)((global::dramevel.ip.bi.@base.application.service.IServiceDescription)iViewPersistenceServiceDescription).createService((global::dramevel.ip.bi.@base.application.service.IServiceManagement)queryView.getApplication(), this);
 			if (iViewPersistenceService == null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException("SaveView is currently only supported on BW"));
+				throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException("SaveView is currently only supported on BW"));
 			}
 			try
 			{
@@ -510,7 +510,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				// the caller.
 				return iViewPersistenceService.saveView(name, description, allowOverwrite, queryView, saveVariables);
 			}
-			catch (global::pritatix.io.IOException)
+			catch (global::java.io.IOException)
 			{
 				return false;
 			}
@@ -552,7 +552,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// The writer root is TABLE_DESIGN, matching the root name that setStateXml and
 			// addStateXml pass to createDomReader, so output of this method can be fed straight
 			// back in.
-			global::pritatix.io.ByteArrayOutputStream byteArrayOutputStream = new global::pritatix.io.ByteArrayOutputStream();
+			global::java.io.ByteArrayOutputStream byteArrayOutputStream = new global::java.io.ByteArrayOutputStream();
 			global::dramevel.ip.bi.@base.service.xml.IDomWriter iDomWriter = global::dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomWriter("TABLE_DESIGN");
 			serialize(iDomWriter);
 			iDomWriter.writeXml(byteArrayOutputStream, 0L);
@@ -565,11 +565,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				// Only exceptions that map to the Java Exception hierarchy, such as an unsupported
 				// encoding, are turned into IllegalStateException. Other throwables are rethrown
 				// unchanged.
-				if (global::pritatix.lang.Throwable.__map(ex, typeof(global::pritatix.lang.Exception), true) == null)
+				if (global::java.lang.Throwable.__map(ex, typeof(global::java.lang.Exception), true) == null)
 				{
 					throw;
 				}
-				throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalStateException("Invalid Table Design Serialization"));
+				throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalStateException("Invalid Table Design Serialization"));
 			}
 		}
 
@@ -591,7 +591,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// A null or empty string clears the design. It installs an empty collection bound to
 			// this manager and still raises GRID_CHANGED if operations existed before. The XML parser is never
 			// invoked on empty input.
-			if (stateXml == null || global::pritatix.lang.String.instancehelper_isEmpty(stateXml))
+			if (stateXml == null || global::java.lang.String.instancehelper_isEmpty(stateXml))
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection previousOperations = engineManager.getOperations();
 				engineManager.init(new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection((global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection)new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollection(this)));
@@ -618,7 +618,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// without resetting the engine, without a silent collection and without raising a
 			// summarizing event. Any events come from the live collection's own add. Null or empty
 			// input is ignored.
-			if (!(stateXml == null) && !global::pritatix.lang.String.instancehelper_isEmpty(stateXml))
+			if (!(stateXml == null) && !global::java.lang.String.instancehelper_isEmpty(stateXml))
 			{
 				global::dramevel.ip.bi.@base.service.xml.IDomReader domReader = global::dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomReader(stateXml, true, true, "TABLE_DESIGN");
 				parseDomReader(domReader);

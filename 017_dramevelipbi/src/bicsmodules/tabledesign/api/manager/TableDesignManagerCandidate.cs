@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 	{
 		"dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignManager$ITableDesignManagerCandidate"
 	})]
-	public class TableDesignManagerCandidate : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignManager.ITableDesignManagerCandidate
+	public class TableDesignManagerCandidate : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignManager.ITableDesignManagerCandidate
 	{
 		internal global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView;
 
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			// may still be null here.
 			if (this.queryView == null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.NullPointerException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.NullPointerException());
 			}
 			// The manager class is forced to run its static setup before its constructor is used.
 			global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager.initializeStatics();

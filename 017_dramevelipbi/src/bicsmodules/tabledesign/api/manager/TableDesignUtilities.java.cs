@@ -6,12 +6,12 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.data;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.resultset;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 {
-	public sealed class TableDesignUtilities : pritatix.lang.Enum, ITableDesignUtilities
+	public sealed class TableDesignUtilities : java.lang.Enum, ITableDesignUtilities
 	{
 		internal static TableDesignUtilities instance;
 
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 					}
 					// A presentation title with neither an attribute nor an attribute name marks a
 					// virtual dimension.
-					if (titleState.getType() == ITitleState.Type.CHARACTERISTIC_ATTRIBUTE_PRESENTATION && titleState.getAttribute() == null && pritatix.lang.String.instancehelper_isEmpty(titleState.getAttributeName()))
+					if (titleState.getType() == ITitleState.Type.CHARACTERISTIC_ATTRIBUTE_PRESENTATION && titleState.getAttribute() == null && java.lang.String.instancehelper_isEmpty(titleState.getAttributeName()))
 					{
 						// virtual dimension
 						return true;
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 
 		public static TableDesignUtilities valueOf(string s)
 		{
-			return (TableDesignUtilities) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TableDesignUtilities).TypeHandle), s);
+			return (TableDesignUtilities) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TableDesignUtilities).TypeHandle), s);
 		}
 
 		/// <summary>

@@ -25,13 +25,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 	using ITableDesignSemanticLineModifiable = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignSemanticLineModifiable;
 	using TableDesignSemanticTupleType = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TableDesignSemanticTupleType;
 
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	using ObsoleteAttribute = System.ObsoleteAttribute;
 
-	using Collection = pritatix.util.Collection;
+	using Collection = java.util.Collection;
 
-	using IOException = pritatix.io.IOException;
-	using IllegalStateException = pritatix.lang.IllegalStateException;
+	using IOException = java.io.IOException;
+	using IllegalStateException = java.lang.IllegalStateException;
 
 	using ITableDesignMatrix = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix;
 	using IMxGridMatrixRetriever = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.IMxGridMatrixRetriever;

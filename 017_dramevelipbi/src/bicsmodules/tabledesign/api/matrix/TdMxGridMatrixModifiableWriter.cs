@@ -4,13 +4,13 @@ using dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style;
 using dramevel.ip.bi.util.writers;
-using StringBuilder = pritatix.lang.StringBuilder;
-using List = pritatix.util.List;
-using ArrayList = pritatix.util.ArrayList;
+using StringBuilder = java.lang.StringBuilder;
+using List = java.util.List;
+using ArrayList = java.util.ArrayList;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
 {
-    internal abstract class TdMxGridMatrixModifiableWriter : pritatix.lang.Object
+    internal abstract class TdMxGridMatrixModifiableWriter : java.lang.Object
     {
         private int cellWidth;
 
@@ -49,35 +49,35 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
             {
                 table[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix.TdSpecialGridMode.CELL_STYLE.ordinal()] = 3;
             }
-            catch (pritatix.lang.NoSuchFieldError)
+            catch (java.lang.NoSuchFieldError)
             {
             }
             try
             {
                 table[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix.TdSpecialGridMode.CELL_TEXT.ordinal()] = 1;
             }
-            catch (pritatix.lang.NoSuchFieldError)
+            catch (java.lang.NoSuchFieldError)
             {
             }
             try
             {
                 table[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix.TdSpecialGridMode.CELL_TEXT_NO_REPEAT.ordinal()] = 2;
             }
-            catch (pritatix.lang.NoSuchFieldError)
+            catch (java.lang.NoSuchFieldError)
             {
             }
             try
             {
                 table[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix.TdSpecialGridMode.FORMULA.ordinal()] = 5;
             }
-            catch (pritatix.lang.NoSuchFieldError)
+            catch (java.lang.NoSuchFieldError)
             {
             }
             try
             {
                 table[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix.TdSpecialGridMode.IS_VIRTUAL.ordinal()] = 4;
             }
-            catch (pritatix.lang.NoSuchFieldError)
+            catch (java.lang.NoSuchFieldError)
             {
             }
             // Two threads may both build the table at once. Both produce the same contents, so
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
         {
             if (rowLimit < 0)
             {
-                throw new pritatix.lang.IllegalArgumentException("maxRows parameter cannot be negative");
+                throw new java.lang.IllegalArgumentException("maxRows parameter cannot be negative");
             }
             this.rowLimit = rowLimit;
         }
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
         {
             if (offset < 0)
             {
-                throw new pritatix.lang.IllegalArgumentException("offset parameter cannot be negative");
+                throw new java.lang.IllegalArgumentException("offset parameter cannot be negative");
             }
             this.offset = offset;
         }
@@ -348,7 +348,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
             public static List getPointPresentation(List results)
             {
                 ArrayList presentations = new ArrayList();
-                pritatix.util.Iterator it = results.iterator();
+                java.util.Iterator it = results.iterator();
                 while (it.hasNext())
                 {
                     ITableDesignFormulaVariableResult result = (ITableDesignFormulaVariableResult)it.next();
@@ -453,7 +453,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.matrix
                     {
                         List results = formula.getVariableResults();
                         string resultsResolved = "[";
-                        pritatix.util.Iterator it = results.iterator();
+                        java.util.Iterator it = results.iterator();
                         while (it.hasNext())
                         {
                             ITableDesignFormulaVariableResult result = (ITableDesignFormulaVariableResult)it.next();

@@ -11,9 +11,9 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 {
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 	/// </summary>
 	[IKVM.Attributes.Signature("<T::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationInternal;S:Ljava/lang/Object;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<TS;>;")]
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue" })]
-	public abstract class TableDesignOperation : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdOperation, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
+	public abstract class TableDesignOperation : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdOperation, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
 	{
 		[IKVM.Attributes.Signature("TT;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -73,12 +73,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 			110, 102, 120, 46, 168
 		})]
 		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationInternal;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/TableDesignManager;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>;")]
-		public static pritatix.util.List convertToThis(pritatix.util.List inputList, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
+		public static java.util.List convertToThis(java.util.List inputList, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
 		{
 			// Builds a new list in input order, with one wrapper per internal operation. An empty
 			// input gives an empty list.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			for (pritatix.util.Iterator iterator = inputList.iterator(); iterator.hasNext(); )
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			for (java.util.Iterator iterator = inputList.iterator(); iterator.hasNext(); )
 			{
 				dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdOperationInternal operation = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdOperationInternal)iterator.next();
 				// Each call creates a new wrapper, so identity comparisons between results fail.
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 
 		[LineNumberTable(88)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>;")]
-		public virtual pritatix.util.List getParentOperations()
+		public virtual java.util.List getParentOperations()
 		{
 			return dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation.convertToThis(baseOperation.getParents(), tableDesignManager);
 		}
@@ -158,13 +158,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		{
 			43, 102, 127, 3, 113, 8, 232, 69
 		})]
-		public virtual pritatix.util.List getChildrenOperations()
+		public virtual java.util.List getChildrenOperations()
 		{
 			// Children are not stored. They are found by scanning every registered operation and
 			// checking whether this one is in its parent list. The cost grows with the number of
 			// operations times the length of each parent list.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			for (pritatix.util.Iterator iterator = tableDesignManager.getOperations().iterator(); iterator.hasNext(); )
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			for (java.util.Iterator iterator = tableDesignManager.getOperations().iterator(); iterator.hasNext(); )
 			{
 				ITableDesignOperation tableDesignOperation = (ITableDesignOperation)iterator.next();
 				// contains relies on equals, so a child whose parent list holds a different
@@ -214,7 +214,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 			84, 98, 117, 145, 105, 102, 104, 125, 135, 130
 		})]
 		[Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/TableDesignManager;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;")]
-		public static dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, pritatix.util.Map addLineOperationsMap)
+		public static dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, java.util.Map addLineOperationsMap)
 		{
 			string operationName = null;
 			// The name attribute is optional. Without it, the operation is deserialized unnamed.
@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 			return null;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(151)]
 		public override string ToString()
 		{
@@ -328,7 +328,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 			int prime = 31;
 			int previous = hash;
 			object operation = this.baseOperation;
-			hash = prime * previous + ((operation != null) ? ((pritatix.lang.Object)operation).GetHashCode() : 0);
+			hash = prime * previous + ((operation != null) ? ((java.lang.Object)operation).GetHashCode() : 0);
 			return hash;
 		}
 
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 					return false;
 				}
 			}
-			else if (!((pritatix.lang.Object)this.baseOperation).Equals(tableDesignOperation.baseOperation))
+			else if (!((java.lang.Object)this.baseOperation).Equals(tableDesignOperation.baseOperation))
 			{
 				return false;
 			}
@@ -395,7 +395,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 		[InnerClass(null, Modifiers.Final | Modifiers.Enum | Modifiers.Static)]
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation$Priority;>;")]
 		[SourceFile("TableDesignOperation.java")]
-		internal sealed class Priority : pritatix.lang.Enum
+		internal sealed class Priority : java.lang.Enum
 		{
 			#region Fields
 
@@ -455,7 +455,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 			[LineNumberTable(1)]
 			public static Priority valueOf(string name)
 			{
-				return (Priority)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Priority).TypeHandle), name);
+				return (Priority)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Priority).TypeHandle), name);
 			}
 
 			#endregion

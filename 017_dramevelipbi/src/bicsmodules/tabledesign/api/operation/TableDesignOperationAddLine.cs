@@ -3,10 +3,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 	using global::System;
 	using global::System.ComponentModel;
 	using global::System.Runtime.CompilerServices;
-	using global::pritatix;
-	using global::pritatix.lang;
-	using global::pritatix.text;
-	using global::pritatix.util;
+	using global::java;
+	using global::java.lang;
+	using global::java.text;
+	using global::java.util;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 	using global::dramevel.ip.bi.bicsmodules.tabledesign.api.address;
 	using global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager;

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 {
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 	using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 	using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using BaliLangObject=pritatix.lang.Object;
-using BaliString=pritatix.lang.String;
+using JavaLangObject=java.lang.Object;
+using JavaString=java.lang.String;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;

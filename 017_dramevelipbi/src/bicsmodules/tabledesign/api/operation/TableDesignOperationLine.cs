@@ -9,7 +9,7 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.operation
 {

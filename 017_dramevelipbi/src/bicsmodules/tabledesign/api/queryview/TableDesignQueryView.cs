@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using pritatix.io;
-using pritatix.util;
+using java.io;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
@@ -183,23 +183,23 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.queryview
                 try {
                     // Because the factory is built with this view as its argument, commands it
                     // creates act on the table-design wrapper rather than on the base view.
-                    this.commandFactory = (IQvCommandFactory)pritatix.lang.Object.instancehelper_getClass(this.getBaseQueryView().getCommandFactory()).getConstructors()[0].newInstance(new Object[1] { this });
+                    this.commandFactory = (IQvCommandFactory)java.lang.Object.instancehelper_getClass(this.getBaseQueryView().getCommandFactory()).getConstructors()[0].newInstance(new Object[1] { this });
                 }
-                catch (pritatix.lang.InstantiationException) {
+                catch (java.lang.InstantiationException) {
                     this.commandFactory = null;
                 }
-                catch (pritatix.lang.IllegalArgumentException) {
+                catch (java.lang.IllegalArgumentException) {
                     this.commandFactory = null;
                 }
-                catch (pritatix.lang.reflect.InvocationTargetException ex) {
+                catch (java.lang.reflect.InvocationTargetException ex) {
                     this.commandFactory = null;
                     // A runtime exception thrown inside the constructor is unwrapped and rethrown.
                     // Checked exceptions thrown there are swallowed, leaving null.
-                    if (ex.getTargetException() is pritatix.lang.RuntimeException) {
-                        throw (pritatix.lang.RuntimeException)ex.getTargetException();
+                    if (ex.getTargetException() is java.lang.RuntimeException) {
+                        throw (java.lang.RuntimeException)ex.getTargetException();
                     }
                 }
-                catch (pritatix.lang.IllegalAccessException) {
+                catch (java.lang.IllegalAccessException) {
                     this.commandFactory = null;
                 }
             }
@@ -324,23 +324,23 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.queryview
             this.getCommandFactory();
             IQvCommandFactory iQvCommandFactory = this.commandFactory;
             try {
-                Object result = pritatix.lang.Object.instancehelper_getClass(iQvCommandFactory).getMethod("processCommand", new pritatix.lang.Class[1] { ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICommandParameterList).TypeHandle) }).invoke(iQvCommandFactory, new Object[1] { command });
+                Object result = java.lang.Object.instancehelper_getClass(iQvCommandFactory).getMethod("processCommand", new java.lang.Class[1] { ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICommandParameterList).TypeHandle) }).invoke(iQvCommandFactory, new Object[1] { command });
                 return (ICommandResult)result;
             }
-            catch (pritatix.lang.IllegalArgumentException) {
+            catch (java.lang.IllegalArgumentException) {
             }
-            catch (pritatix.lang.SecurityException) {
+            catch (java.lang.SecurityException) {
             }
-            catch (pritatix.lang.IllegalAccessException) {
+            catch (java.lang.IllegalAccessException) {
             }
-            catch (pritatix.lang.reflect.InvocationTargetException ex) {
+            catch (java.lang.reflect.InvocationTargetException ex) {
                 // Runtime exceptions from the factory's processCommand propagate unwrapped. Other
                 // wrapped exceptions fall through to the base view.
-                if (ex.getTargetException() is pritatix.lang.RuntimeException) {
-                    throw (pritatix.lang.RuntimeException)ex.getTargetException();
+                if (ex.getTargetException() is java.lang.RuntimeException) {
+                    throw (java.lang.RuntimeException)ex.getTargetException();
                 }
             }
-            catch (pritatix.lang.NoSuchMethodException) {
+            catch (java.lang.NoSuchMethodException) {
             }
             // Fallback reached only when reflective dispatch to the factory failed without a
             // runtime exception.
@@ -1162,7 +1162,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.queryview
             return this.getBaseQueryView().Equals(obj);
         }
 
-        [LineNumberTable(1102), NameSig("toString", "()Lbali.lang.String;"), MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(1102), NameSig("toString", "()Ljava.lang.String;"), MethodImpl(MethodImplOptions.NoInlining)]
         public override String ToString() {
             return this.getBaseQueryView().ToString();
         }

@@ -39,16 +39,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 	using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 	using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
-	using Collection = pritatix.util.Collection;
-	using Collections = pritatix.util.Collections;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using ArrayList = pritatix.util.ArrayList;
-	using Arrays = pritatix.util.Arrays;
-	using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
-	using IllegalStateException = pritatix.lang.IllegalStateException;
-	using Object = pritatix.lang.Object;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using Collection = java.util.Collection;
+	using Collections = java.util.Collections;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using ArrayList = java.util.ArrayList;
+	using Arrays = java.util.Arrays;
+	using IllegalArgumentException = java.lang.IllegalArgumentException;
+	using IllegalStateException = java.lang.IllegalStateException;
+	using Object = java.lang.Object;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 
 	/// <summary>
 	/// Table-design view of one axis tuple, wrapping a base result-set tuple and adding at most one
@@ -78,13 +78,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			if (getBaseTuple().size() == 0)
 			{
 				// empty tuple assert
-				throw pritatix.lang.Throwable.__unmap(new IllegalArgumentException("Empty Tuple: Use TableDesignRsAxisTupleEmpty"));
+				throw java.lang.Throwable.__unmap(new IllegalArgumentException("Empty Tuple: Use TableDesignRsAxisTupleEmpty"));
 			}
 			// Wrapping a tuple that is already a table-design tuple would delegate to another
 			// wrapper instead of to the query result.
 			if (getBaseTuple() is ITableDesignRsAxisTuple)
 			{
-				throw pritatix.lang.Throwable.__unmap(new IllegalStateException());
+				throw java.lang.Throwable.__unmap(new IllegalStateException());
 			}
 			this.tupleElementList = tupleElements;
 		}
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 				// tuple view 0.
 				if (baseTuple.getAxisIndex() != 0)
 				{
-					throw pritatix.lang.Throwable.__unmap(new IllegalStateException("Empty Tuple must be on index 0"));
+					throw java.lang.Throwable.__unmap(new IllegalStateException("Empty Tuple must be on index 0"));
 				}
 
 				return tdm.getEngine().getResultSetView().getRsNaturalTupleView(axis, 0);
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.Iterator characteristicMemberIterator()
+		public virtual java.util.Iterator characteristicMemberIterator()
 		{
 			List memberInfoList = new ArrayList();
 			IUnmodifiableList elements = getElements();
@@ -403,7 +403,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		{
 			if (getVirtualElement() != null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new UnsupportedOperationException("Request Implementation from BICS Team"));
+				throw java.lang.Throwable.__unmap(new UnsupportedOperationException("Request Implementation from BICS Team"));
 			}
 			return getBaseTuple().equalsUpToIndex(axisTuple);
 		}
@@ -785,7 +785,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		{
 			if (this.getAxis() != o.getAxis())
 			{
-				throw pritatix.lang.Throwable.__unmap(new UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new UnsupportedOperationException());
 			}
 			return this.getAxisIndex() - o.getAxisIndex();
 		}
@@ -1106,7 +1106,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return compareTo((IRsAxisTuple) o);
 		}
 
-		int pritatix.lang.Comparable.compareTo(object o)
+		int java.lang.Comparable.compareTo(object o)
 		{
 			return compareTo((IRsAxisTuple) o);
 		}

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	using TdLineRangeContainer = dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer;
 	using TdAxis = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis;
 
-	public abstract partial class AbstractTableDesignRsAxisTupleElement : global::pritatix.lang.Object, ITableDesignRsAxisTupleElement, IRsAxisTupleElement, IRsContext, IQvContext, IContext, IDocumentsEnabled, IRsDataEntry, IInputEnabled, ISender, IObjectProviderAccess
+	public abstract partial class AbstractTableDesignRsAxisTupleElement : global::java.lang.Object, ITableDesignRsAxisTupleElement, IRsAxisTupleElement, IRsContext, IQvContext, IContext, IDocumentsEnabled, IRsDataEntry, IInputEnabled, ISender, IObjectProviderAccess
 	{
 		[IKVM.Attributes.HideFromReflection]
 		public abstract int getIndex();
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		public abstract bool hasInvalidValue();
 
 		[IKVM.Attributes.HideFromReflection]
-		public abstract global::pritatix.util.List getInvalidValueMessages();
+		public abstract global::java.util.List getInvalidValueMessages();
 
 		[IKVM.Attributes.HideFromReflection]
 		public abstract bool isDataEntryEnabled();
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		public abstract bool isRRISender();
 
 		[IKVM.Attributes.HideFromReflection]
-		public abstract global::pritatix.util.List getRRIReceivers();
+		public abstract global::java.util.List getRRIReceivers();
 
 		[IKVM.Attributes.HideFromReflection]
 		public abstract bool isGenericRRISender();
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		public abstract IQvCharacteristicMember getCharacteristicMember();
 
 		[IKVM.Attributes.HideFromReflection]
-		public abstract global::pritatix.util.Iterator getOuterCharacteristicMembers();
+		public abstract global::java.util.Iterator getOuterCharacteristicMembers();
 
 		[IKVM.Attributes.HideFromReflection]
 		public abstract int getDisplayLevel();
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		public abstract DrillState getDrillState();
 
 		[IKVM.Attributes.HideFromReflection]
-		public abstract global::pritatix.util.Collection getSupportedDrillStates();
+		public abstract global::java.util.Collection getSupportedDrillStates();
 
 		[IKVM.Attributes.HideFromReflection]
 		public abstract void setDrillState(DrillState drillState);
@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		/// Returns an iterator over all children of the element.
 		/// </summary>
 		/// <returns> An iterator over all children of this element. Never <code>null</code>. </returns>
-		public virtual global::pritatix.util.Iterator getChildren()
+		public virtual global::java.util.Iterator getChildren()
 		{
 			// getFirstChild() is called again below; it is expected to return the same element on
 			// both calls.
@@ -218,14 +218,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 
 				// Returns an empty iterator rather than null, keeping the documented never-null
 				// contract.
-				global::pritatix.util.List result = global::pritatix.util.Collections.emptyList();
+				global::java.util.List result = global::java.util.Collections.emptyList();
 				return result.iterator();
 
 			}
 		}
 
 		/// <returns> An iterator over the elements of the next level within the tuples of this element. </returns>
-		public virtual global::pritatix.util.Iterator getNextObjectRoots()
+		public virtual global::java.util.Iterator getNextObjectRoots()
 		{
 			// Unlike getNextObjectRootsList, this does not check hasNextObject() and always builds
 			// an iterator over the next index within this element's full tuple range.
@@ -255,12 +255,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		/// Returns the elements of the next level within the tuples of this element.
 		/// </summary>
 		/// <returns> a list of elements, empty if there is no next object. Never <code>null</code>. </returns>
-		public virtual global::pritatix.util.List getNextObjectRootsList()
+		public virtual global::java.util.List getNextObjectRootsList()
 		{
 			// Guard keeps the index + 1 lookup from running when no next level exists.
 			if (!hasNextObject())
 			{
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
 			// A null parent is passed here, unlike getChildrenList, which passes this; the range
 			// is this element's first to last tuple by axis index.
@@ -331,7 +331,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return getFirstChild() != null;
 		}
 
-		public virtual global::pritatix.util.Iterator getChildrenExt()
+		public virtual global::java.util.Iterator getChildrenExt()
 		{
 			return getChildren();
 		}
@@ -341,17 +341,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		/// coincide, and otherwise asks the axis for child elements at this element's index between
 		/// the first child's last tuple and the last child's first tuple.
 		/// </summary>
-		public virtual global::pritatix.util.List getChildrenList()
+		public virtual global::java.util.List getChildrenList()
 		{
 			if (getFirstChild() == null)
 			{
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
 			// Reference comparison; the single-child case skips the axis lookup, whose bounds
 			// would otherwise run from the child's last tuple to its own first tuple.
 			if (getFirstChild() == getLastChild())
 			{
-				global::pritatix.util.ArrayList result = new global::pritatix.util.ArrayList(1);
+				global::java.util.ArrayList result = new global::java.util.ArrayList(1);
 				result.add(getFirstChild());
 				return result;
 			}
@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return getAxis().getChildElementList(this, getIndex(), ((IRsAxisTuple)getFirstChild().getLastTuple()).getAxisIndex(), ((IRsAxisTuple)getLastChild().getFirstTuple()).getAxisIndex());
 		}
 
-		public virtual global::pritatix.util.Iterator getNextObjectRootsExt()
+		public virtual global::java.util.Iterator getNextObjectRootsExt()
 		{
 			return getNextObjectRoots();
 		}
@@ -376,13 +376,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		{
 			if (hasNextObject())
 			{
-				global::pritatix.util.List list = getNextObjectRootsList();
+				global::java.util.List list = getNextObjectRootsList();
 				// Assumes hasNextObject() implies a non-empty list; list.get(0) fails if
 				// getNextObjectRootsList() returns no elements.
 				IRsAxisTupleElement nextObject = (IRsAxisTupleElement)list.get(0);
 				if (nextObject.getCharacteristic().getResultVisibility() != Visibility.HIDDEN && !nextObject.getCharacteristicMember().getType().isResult())
 				{
-					global::pritatix.util.Iterator it = list.iterator();
+					global::java.util.Iterator it = list.iterator();
 					while (it.hasNext())
 					{
 						IRsAxisTupleElement drillableObject = (IRsAxisTupleElement)it.next();

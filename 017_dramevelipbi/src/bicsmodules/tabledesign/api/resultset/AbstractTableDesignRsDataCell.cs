@@ -15,7 +15,7 @@ using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset{
 [Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsDataCell"})]
-public abstract class AbstractTableDesignRsDataCell : pritatix.lang.Object, ITableDesignRsDataCell
+public abstract class AbstractTableDesignRsDataCell : java.lang.Object, ITableDesignRsDataCell
 {
 public abstract IRsAxisTuple getAxisTuple(Axis p0);
 public abstract IQueryView getQueryView();
@@ -25,10 +25,10 @@ public abstract IBIResourceList getDocuments();
 public abstract int countAlerts();
 public abstract QvException.AlertLevel getMaxAlertLevel();
 public abstract IQvThreshold getMaxAlertThreshold();
-public abstract pritatix.util.List getAlertThresholds();
+public abstract java.util.List getAlertThresholds();
 public abstract bool hasNewValue();
 public abstract bool hasInvalidValue();
-public abstract pritatix.util.List getInvalidValueMessages();
+public abstract java.util.List getInvalidValueMessages();
 public abstract bool isDataEntryEnabled();
 public abstract void resetValueCheck();
 public abstract void setDeleteData(bool p0);
@@ -40,7 +40,7 @@ public abstract bool setInputString(string p0);
 public abstract bool setInputString(string p0, bool p1);
 public abstract bool validateInputString(string p0);
 public abstract bool isRRISender();
-public abstract pritatix.util.List getRRIReceivers();
+public abstract java.util.List getRRIReceivers();
 public abstract bool isGenericRRISender();
 public abstract IResult processGenericRRI();
 public abstract bool subComponentsHaveDifferentRRIReceivers();
@@ -50,7 +50,7 @@ public abstract IRsCurrencyUnit getCurrencyUnit();
 public abstract double getValue();
 public abstract bool getBoolean();
 public abstract long getLong();
-public abstract pritatix.util.Date getDate();
+public abstract java.util.Date getDate();
 public abstract long getTimeSpan();
 public abstract string getBaseValueString();
 public abstract double getRoundedValue();
@@ -62,7 +62,7 @@ public abstract ValueType getBaseValueType();
 public abstract ResultSet.ValueException getBaseValueException();
 public abstract IRsCurrencyUnit getBaseCurrencyUnit();
 public abstract double getBaseValue();
-public abstract pritatix.util.Date getBaseDateValue();
+public abstract java.util.Date getBaseDateValue();
 public abstract long getBaseTimeSpan();
 public abstract string getFormattedValue();
 public abstract string getBaseFormattedValue();
@@ -71,14 +71,14 @@ public abstract double getBaseRoundedValue();
 public abstract int getBaseDecimalPlaces();
 public abstract int getBaseDefaultDecimalPlaces();
 public abstract double getOriginalValue();
-public abstract pritatix.util.Date getOriginalDate();
+public abstract java.util.Date getOriginalDate();
 public abstract long getOriginalTimeSpan();
 public abstract int getNumericalPrecision();
 public abstract IQvDataCell getDataCell();
 public abstract bool isDetail();
 public abstract bool hasAggregatedData();
 public abstract void setValue(double p0);
-public abstract void setValue(pritatix.util.Date p0);
+public abstract void setValue(java.util.Date p0);
 public abstract void setValue(long p0);
 public abstract bool setValue(string p0);
 public abstract string getInvalidValue();
@@ -100,7 +100,7 @@ ISelector IContext.getSelector()
 return getSelector();
 }
 [HideFromJava]
-int pritatix.lang.Comparable.compareTo(object p0)
+int java.lang.Comparable.compareTo(object p0)
 {
 return CompareTo(p0);
 }

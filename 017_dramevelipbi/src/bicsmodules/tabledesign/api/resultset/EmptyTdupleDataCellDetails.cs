@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.@base.application.@base;
 
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 {
     [global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleDataCellDetail" +
         "s" })]
-    public class EmptyTdupleDataCellDetails : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleDataCellDetails
+    public class EmptyTdupleDataCellDetails : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleDataCellDetails
     {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EmptyTdupleDataCellDetails()

@@ -24,11 +24,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	using IStateDomReader = dramevel.ip.bi.@base.service.xml.IStateDomReader;
 	using IStateDomWriter = dramevel.ip.bi.@base.service.xml.IStateDomWriter;
 	using IStateSerializer = dramevel.ip.bi.@base.service.xml.IStateSerializer;
-	using Date = pritatix.util.Date;
-	using List = pritatix.util.List;
-	using ArrayList = pritatix.util.ArrayList;
-	using Set = pritatix.util.Set;
-	using Iterator = pritatix.util.Iterator;
+	using Date = java.util.Date;
+	using List = java.util.List;
+	using ArrayList = java.util.ArrayList;
+	using Set = java.util.Set;
+	using Iterator = java.util.Iterator;
 	using TableDesignManager = dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager;
 	using IVariableProcessor = dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor;
 	using VariantContextType = dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType;
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 				return getRowsAxis();
 			}
 			// Only COLUMNS and ROWS are handled; any other axis throws.
-			throw new pritatix.lang.IllegalArgumentException();
+			throw new java.lang.IllegalArgumentException();
 		}
 
 		public virtual TableDesignRsAxis getAxis(TdAxis axis)
@@ -182,7 +182,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			// happen.
 			if (size() == 0)
 			{
-				return pritatix.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
 			// Bounds are inclusive, with 20% extra capacity. Columns 0..9 and rows 0..4 give 10*5
 			// = 50 cells, so the capacity is 60.
@@ -400,7 +400,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return ((IStateSerializer)getLegacyResultSet()).getStateXml(mode);
 		}
 
-		public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+		public virtual void getStateXml(java.io.OutputStream outputStream, long mode)
 		{
 			((IStateSerializer)getLegacyResultSet()).getStateXml(outputStream, mode);
 		}
@@ -420,7 +420,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			((IStateSerializer)getLegacyResultSet()).setStateByXml(xml);
 		}
 
-		public virtual void setStateByXml(pritatix.io.InputStream inputStream)
+		public virtual void setStateByXml(java.io.InputStream inputStream)
 		{
 			((IStateSerializer)getLegacyResultSet()).setStateByXml(inputStream);
 		}
@@ -489,7 +489,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			getLegacyResultSet().destroy();
 		}
 
-		public virtual void getAuthorizationDescription(pritatix.io.OutputStream outputStream)
+		public virtual void getAuthorizationDescription(java.io.OutputStream outputStream)
 		{
 			getLegacyResultSet().getAuthorizationDescription(outputStream);
 		}
@@ -514,7 +514,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return getLegacyResultSet().getStateXml(mode, columnsRestriction, rowsRestriction);
 		}
 
-		public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode, IRsAxisTupleElement columnsRestriction, IRsAxisTupleElement rowsRestriction)
+		public virtual void getStateXml(java.io.OutputStream outputStream, long mode, IRsAxisTupleElement columnsRestriction, IRsAxisTupleElement rowsRestriction)
 		{
 			getLegacyResultSet().getStateXml(outputStream, mode, columnsRestriction, rowsRestriction);
 		}
@@ -571,7 +571,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			getLegacyResultSet().removeDataEntryNewDataCells();
 		}
 
-		internal sealed class DataCellList : pritatix.util.AbstractList
+		internal sealed class DataCellList : java.util.AbstractList
 		{
 			private readonly TableDesignResultSet outerInstance;
 

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 {
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManager" })]
-	public class TableDesignResultSetManager : global::pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManager, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple
+	public class TableDesignResultSetManager : global::java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManager, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple
 	{
 		// Source of the query view that getResultSet reads from.
 		internal dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tdm;
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)81)]
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Axis;Ljava/lang/Integer;>;")]
-		public virtual global::pritatix.util.Map getResultSetAxesExtent()
+		public virtual global::java.util.Map getResultSetAxesExtent()
 		{
 			return manager.getResultSetAxesExtent();
 		}

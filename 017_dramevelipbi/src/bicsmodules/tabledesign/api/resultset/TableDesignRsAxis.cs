@@ -1,5 +1,4 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
-	using bali = global::pritatix;
 	using IKVM.Attributes;
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
@@ -8,7 +7,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 	/// The class is more a bridge between old and new world.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxis", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess" })]
-	public class TableDesignRsAxis : bali.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess {
+	public class TableDesignRsAxis : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess {
 		/// <summary>
 		/// The axis this result set axis is for. </summary>
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -57,13 +56,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 161, 25, 135, 103, 255, 23, 72, 130, 104, 98, 206, 127, 5, 164, 159, 1, 127, 31, 195, 159, 11, 105, 143, 255, 24, 46, 229, 86, 104, 98, 206, 127, 8, 201, 159, 4, 127, 31, 195, 159, 11, 105, 175, 255, 24, 44, 229, 86 })]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;III)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public bali.util.List getChildElementList(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement parent, int elementIndex, int fromIndex, int toIndex) {
+		public java.util.List getChildElementList(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement parent, int elementIndex, int fromIndex, int toIndex) {
 			// Number of tuples in the inclusive range; for example fromIndex 3 and toIndex 7 give
 			// 5. A reversed range gives less than 1 and fails at once.
 			int childCount = toIndex - fromIndex + 1;
 			if (childCount < 1) {
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.triggerStaticInitialization();
-				throw bali.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException((new bali.lang.StringBuilder("Invalid from / to indixes: ")).append(fromIndex).append(" / ").append(toIndex).ToString()));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException((new java.lang.StringBuilder("Invalid from / to indixes: ")).append(fromIndex).append(" / ").append(toIndex).ToString()));
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement tempElement;
 			// we have pessimistic return >100 elements or
@@ -100,7 +99,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 					}
 				} while (tempElement.getFirstTuple().getAxisIndex() <= toIndex);
 			}
-			bali.util.ArrayList childElements = new bali.util.ArrayList(childCount);
+			java.util.ArrayList childElements = new java.util.ArrayList(childCount);
 			// Because of inner getTupleView() calls in this function we have to assume
 			// that there wasn't any axis index defined, tested or the index changed.
 			tempElement = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTuple) this.getTuple(fromIndex)).getElement(elementIndex);
@@ -245,8 +244,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 124, 102, 98, 103, 127, 7, 104, 104, 162, 104, 111, 111, 103, 120, 103, 105, 113, 107, 117, 101, 105, 116, 103, 130, 127, 5, 214, 101, 162, 120, 115, 101, 115, 130, 108, 109, 133, 238, 29, 238, 103, 105, 119, 111, 146 })]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsAxisTupleElement;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTupleElement searchTupleElement(bali.util.List members) {
-			bali.util.ArrayList tupleElementList = new bali.util.ArrayList();
+		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTupleElement searchTupleElement(java.util.List members) {
+			java.util.ArrayList tupleElementList = new java.util.ArrayList();
 			dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement = null;
 			int countMembers = members.size();
 			dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList characteristics = tdm.getLegacyQueryView().getAxis(this.getBaseAxis().getAxis().getAxisName()).getCharacteristics();
@@ -325,7 +324,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 160, 127, 112, 130, 107, 168 })]
 		[Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.Iterator getRoots() {
+		public virtual java.util.Iterator getRoots() {
 			// Axes of this base type are not supported by the root and member lookups; these
 			// return null instead of an empty result.
 			if (this.getBaseAxis() is dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx) {
@@ -345,19 +344,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 160, 173, 112, 130, 118, 200, 103, 134, 110, 143, 103, 100, 101, 110, 239, 57, 228, 75 })]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;)Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.Collection getMembers(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic) {
+		public virtual java.util.Collection getMembers(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic) {
 			if (this.getBaseAxis() is dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx) {
 				return null;
 			}
 
 			// return empty list if this characteristic is not part of the axis.
 			if (characteristic.getAxis() != this.getBaseAxis().getAxis()) {
-				return bali.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
 
 			int charIndex = characteristic.getIndex();
 
-			bali.util.HashSet result = new bali.util.HashSet();
+			java.util.HashSet result = new java.util.HashSet();
 
 			int axisIndex = 0;
 			int countTuples = this.size();
@@ -411,15 +410,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 			// Null is rejected at once because the member's type and characteristic are both
 			// needed below.
 			if (member == null) {
-				throw bali.lang.Throwable.__unmap(new bali.lang.NullPointerException());
+				throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
 			}
 
 			dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleCombination tupleCombination;
 			if (member is TableDesignQvCharacteristicMemberVirtual) { // e.g. distance measure
 				// A virtual member is searched with no natural elements, only its virtual part.
-				tupleCombination = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleCombination((bali.util.Collection)bali.util.Arrays.asList((object[])(new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[0])), ((TableDesignQvCharacteristicMemberVirtual) member).getVirtualElement());
+				tupleCombination = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleCombination((java.util.Collection)java.util.Arrays.asList((object[])(new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[0])), ((TableDesignQvCharacteristicMemberVirtual) member).getVirtualElement());
 			} else { // normal case
-				tupleCombination = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleCombination((bali.util.Collection)bali.util.Arrays.asList((object[])(new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[]{dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.AbstractTdTupleElementNatural.getInstance(member)})), (dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement) null);
+				tupleCombination = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleCombination((java.util.Collection)java.util.Arrays.asList((object[])(new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[]{dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.AbstractTdTupleElementNatural.getInstance(member)})), (dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement) null);
 			}
 
 			if (!tupleCombination.isPresent(tdm.getEngine())) {
@@ -441,13 +440,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 97, 102, 103, 50, 168 })]
 		[Signature("(Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsAxisTupleElement;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTupleElement searchTupleElement(bali.util.Iterator memberIterator) {
-			bali.util.ArrayList tupleMemberList = new bali.util.ArrayList();
-			bali.util.Iterator iterator = memberIterator;
+		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTupleElement searchTupleElement(java.util.Iterator memberIterator) {
+			java.util.ArrayList tupleMemberList = new java.util.ArrayList();
+			java.util.Iterator iterator = memberIterator;
 			while (iterator.hasNext()) {
 				tupleMemberList.add((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember) iterator.next());
 			}
-			return this.searchTupleElement((bali.util.List) tupleMemberList);
+			return this.searchTupleElement((java.util.List) tupleMemberList);
 		}
 
 		/// <summary>
@@ -476,7 +475,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 160, 118, 139, 130 })]
 		[Signature("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTuple;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.Iterator getTuplesIterator() {
+		public virtual java.util.Iterator getTuplesIterator() {
 			// An empty axis gives null here, not an empty iterator.
 			if (this.size() == 0) {
 				return null;
@@ -491,7 +490,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 160, 139, 112, 130 })]
 		[Signature("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.Iterator getRootsIterator() {
+		public virtual java.util.Iterator getRootsIterator() {
 			if (this.getBaseAxis() is dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx) {
 				return null;
 			}
@@ -510,13 +509,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 160, 147, 112, 130 })]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.List getRootsList() {
+		public virtual java.util.List getRootsList() {
 			if (this.getBaseAxis() is dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx) {
 				return null;
 			}
 			// Roots are the elements without a parent across the whole axis.
 			if (this.size() == 0) {
-				return new bali.util.ArrayList();
+				return new java.util.ArrayList();
 			}
 			return this.getChildElementList(null, 0, 0, this.size() - 1);
 		}
@@ -531,12 +530,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 160, 155, 107, 130 })]
 		[Signature("(I)Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTuple;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.Iterator getTuplesIterator(int startPosition) {
+		public virtual java.util.Iterator getTuplesIterator(int startPosition) {
 			if (this.size() == 0) {
 				return null;
 			}
 
-			bali.util.List peoples = new TupleList(this);
+			java.util.List peoples = new TupleList(this);
 			// startPosition must lie within 0 and size, as subList requires.
 			return peoples.subList(startPosition, peoples.size()).iterator();
 		}
@@ -544,14 +543,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(277)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple[] getTuplesCopy() {
-			throw bali.lang.Throwable.__unmap(new bali.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(282)]
 		[Signature("()Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTuple;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual dramevel.ip.bi.@base.application.@base.IUnmodifiableList getTuples() {
-			throw bali.lang.Throwable.__unmap(new bali.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		/// <summary>
@@ -562,11 +561,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(new byte[] { 160, 200, 112, 130, 109 })]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;)Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.Iterator getMembersIterator(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic) {
+		public virtual java.util.Iterator getMembersIterator(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic) {
 			if (this.getBaseAxis() is dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx) {
 				return null;
 			}
-			bali.util.Iterator result = this.getMembers(characteristic).iterator();
+			java.util.Iterator result = this.getMembers(characteristic).iterator();
 			return result;
 		}
 
@@ -608,7 +607,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(343)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.List getInvalidValueMessages() {
+		public virtual java.util.List getInvalidValueMessages() {
 			return this.getBaseAxis().getInvalidValueMessages();
 		}
 
@@ -708,7 +707,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[LineNumberTable(465)]
 		[Signature("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTuple;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bali.util.Iterator getDataEntryTuplesIterator() {
+		public virtual java.util.Iterator getDataEntryTuplesIterator() {
 			return this.getBaseAxis().getDataEntryTuplesIterator();
 		}
 
@@ -756,10 +755,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		}
 
 		[LineNumberTable(501)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString() {
-			return ((new bali.lang.StringBuilder("Result set ")).append(tdAxis.ToString())).ToString();
+			return ((new java.lang.StringBuilder("Result set ")).append(tdAxis.ToString())).ToString();
 		}
 
 		// Deleting data is not supported here: the setter does nothing, and isDeleteData always
@@ -821,12 +820,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		///            the object containing a query to search for with several dimension members </param>
 		/// <returns> return the result set tuple returns the first occurrence of the tuple containing the members specified as parameter of the symmetric axis </returns>
 		[LineNumberTable(1)]
-		[NameSig("searchTupleElement", "(Lbali.util.List;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement;")]
+		[NameSig("searchTupleElement", "(Ljava.util.List;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 #pragma warning disable 109
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchRsAxisTupleElement(bali.util.List l) {
+		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchRsAxisTupleElement(java.util.List l) {
 #pragma warning restore 109
 			return this.searchTupleElement(l);
 		}
@@ -848,12 +847,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		///            the user provided object containing a query to search for with several dimension members </param>
 		/// <returns> return the result set tuple returns the first occurrence of the tuple containing the members specified as parameter of the symmetric axis </returns>
 		[LineNumberTable(1)]
-		[NameSig("searchTupleElement", "(Lbali.util.Iterator;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement;")]
+		[NameSig("searchTupleElement", "(Ljava.util.Iterator;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 #pragma warning disable 109
-		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchRsAxisTupleElement(bali.util.Iterator i) {
+		public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchRsAxisTupleElement(java.util.Iterator i) {
 #pragma warning restore 109
 			return this.searchTupleElement(i);
 		}
@@ -986,7 +985,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 
 		[HideFromJava]
 #pragma warning disable 109
-		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis.searchTupleElement(bali.util.Iterator a) {
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis.searchTupleElement(java.util.Iterator a) {
 #pragma warning restore 109
 			return this.searchRsAxisTupleElement(a);
 		}
@@ -1000,7 +999,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 
 		[HideFromJava]
 #pragma warning disable 109
-		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis.searchTupleElement(bali.util.List a) {
+		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis.searchTupleElement(java.util.List a) {
 #pragma warning restore 109
 			return this.searchRsAxisTupleElement(a);
 		}
@@ -1054,7 +1053,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[SourceFile("TableDesignRsAxis.java")]
 		[InnerClass(null, 0)]
 		[Signature("Ljava/util/AbstractList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsAxisTuple;>;")]
-		internal sealed class TupleList : bali.util.AbstractList {
+		internal sealed class TupleList : java.util.AbstractList {
 			[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 			internal TableDesignRsAxis axis;
 
@@ -1108,7 +1107,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
 		[SourceFile("TableDesignRsAxis.java")]
 		[InnerClass(null, 0)]
 		[Signature("Ljava/util/AbstractList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTuple;>;")]
-		internal sealed class LegacyTupleList : bali.util.AbstractList {
+		internal sealed class LegacyTupleList : java.util.AbstractList {
 			[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 			internal TableDesignRsAxis axis;
 

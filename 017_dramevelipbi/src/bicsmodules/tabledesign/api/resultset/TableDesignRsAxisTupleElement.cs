@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	using TableDesignSemanticPoint = dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticPoint;
 	using TdLineRangeContainer = dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer;
 	using IInputEnabled = dramevel.ip.bi.@base.application.@base.IInputEnabled;
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using StringBuilder = java.lang.StringBuilder;
 
 	/// <summary>
 	/// Table-design view of one element of a result-set axis tuple. It is identified by its owning
@@ -356,7 +356,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		}
 
 		[LineNumberTable(240)]
-		public override pritatix.util.Iterator getOuterCharacteristicMembers()
+		public override java.util.Iterator getOuterCharacteristicMembers()
 		{
 			return this.getBaseTupleElement().getOuterCharacteristicMembers();
 		}
@@ -404,7 +404,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		}
 
 		[LineNumberTable(285)]
-		public override pritatix.util.List getRRIReceivers()
+		public override java.util.List getRRIReceivers()
 		{
 			return this.getBaseTupleElement().getRRIReceivers();
 		}
@@ -422,7 +422,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		}
 
 		[LineNumberTable(300)]
-		public override pritatix.util.List getInvalidValueMessages()
+		public override java.util.List getInvalidValueMessages()
 		{
 			return this.getBaseTupleElement().getInvalidValueMessages();
 		}
@@ -484,7 +484,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		}
 
 		[LineNumberTable(350)]
-		public override pritatix.util.Collection getSupportedDrillStates()
+		public override java.util.Collection getSupportedDrillStates()
 		{
 			return this.getBaseTupleElement().getSupportedDrillStates();
 		}
@@ -598,7 +598,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		{
 			// The text is the member name followed by " in " and the tuple's text, for example "A
 			// in <tuple text>". A null name is rendered through String.valueOf.
-			return new StringBuilder(pritatix.lang.String.valueOf((object)this.getBaseTupleElement().getCharacteristicMember().getName()))
+			return new StringBuilder(java.lang.String.valueOf((object)this.getBaseTupleElement().getCharacteristicMember().getName()))
 				.append(" in ").append(this.baseTuple.ToString()).ToString();
 		}
 

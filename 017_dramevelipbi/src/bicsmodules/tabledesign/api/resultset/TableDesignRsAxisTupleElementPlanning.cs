@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;

@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 123)]
-		public virtual global::pritatix.util.List getCharacteristicsOnQueryView()
+		public virtual global::java.util.List getCharacteristicsOnQueryView()
 		{
 			// The opposite axis is used because the characteristics of these tuple elements lie
 			// across the axis on which the design lines are located.
@@ -355,7 +355,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			{
 				return null;
 			}
-			global::pritatix.util.List intersections = intervals.getLineIntersections(tupleLocation);
+			global::java.util.List intersections = intervals.getLineIntersections(tupleLocation);
 			if (intersections.isEmpty())
 			{
 				return null;
@@ -395,7 +395,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[]{96, 114, 108, 147})]
-		public override global::pritatix.util.Iterator getOuterCharacteristicMembers()
+		public override global::java.util.Iterator getOuterCharacteristicMembers()
 		{
 			// drill path implementation may create long lines - keep it short - only 1 row where only 1 cell exists for this type (m_da_bks_multi_hierarchy_drill_path)
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTupleElement firstTupleElement = getFirstTuple().getElement(getIndex());
@@ -404,19 +404,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			if (firstTupleElement.Equals(this))
 			{
 				// no predecessing members
-				return global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember[0]).iterator();
+				return global::java.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember[0]).iterator();
 			}
 			return firstTupleElement.getOuterCharacteristicMembers();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 243)]
 		public override string ToString()
 		{
 			// The output reads as position, address and base tuple, for example "AFTER <address>
 			// in <tuple>".
-			return global::pritatix.lang.String.format("%1s %2s in %3s", new object[]{getVirtualElement().getPosition().ToString(), getVirtualElement().getAddress().ToString(), baseTuple.ToString()});
+			return global::java.lang.String.format("%1s %2s in %3s", new object[]{getVirtualElement().getPosition().ToString(), getVirtualElement().getAddress().ToString(), baseTuple.ToString()});
 		}
 		
 		public override object getProviderObject()
@@ -447,9 +447,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/rri/IReceiver;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 290)]
-		public override global::pritatix.util.List getRRIReceivers()
+		public override global::java.util.List getRRIReceivers()
 		{
-			return global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.@base.application.rri.IReceiver[0]);
+			return global::java.util.Arrays.asList(new global::dramevel.ip.bi.@base.application.rri.IReceiver[0]);
 		}
 		
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.km.IBIResourceList getDocuments()
@@ -465,9 +465,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 305)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;")]
-		public override global::pritatix.util.List getInvalidValueMessages()
+		public override global::java.util.List getInvalidValueMessages()
 		{
-			return global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.@base.application.message.IMessage[0]);
+			return global::java.util.Arrays.asList(new global::dramevel.ip.bi.@base.application.message.IMessage[0]);
 		}
 		
 		public override global::dramevel.ip.bi.@base.application.rri.IResult processGenericRRI()
@@ -504,7 +504,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		public override string getInputString()
 		{
 			// There is no input string, since data entry is disabled, so reading one is rejected.
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		public override bool setInputString(string @string)
@@ -515,10 +515,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort) 354)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Hierarchy$DrillState;>;")]
-		public override global::pritatix.util.Collection getSupportedDrillStates()
+		public override global::java.util.Collection getSupportedDrillStates()
 		{
 			// The only drill state supported is the leaf state returned by getDrillState.
-			return global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState[]{getDrillState()});
+			return global::java.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState[]{getDrillState()});
 		}
 		
 		public override bool setInputString(string @string, bool isStrictEarlyCorrection)
@@ -645,7 +645,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		public override void drillToNextDrillPathLevel(bool keepOnAxis)
 		{
 			// unsupported operation
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		public override bool supportsDrillToNextDrillPathLevel()

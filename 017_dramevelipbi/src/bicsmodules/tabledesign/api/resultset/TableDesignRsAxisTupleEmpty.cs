@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 {
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 	using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	/// table layout through lineAddress, while alert, data-entry and report-to-report questions are
 	/// passed on to the wrapped empty tuple.
 	/// </summary>
-	public class TableDesignRsAxisTupleEmpty : global::pritatix.lang.Object, ITdRsAxisTuple, ITableDesignRsAxisTuple, IRsAxisTuple, IRsContext, IQvContext, IContext, Comparable, System.IComparable, IRsAlertContext, IRsDataEntry, ISender, ITdTupleView, IObjectProviderAccess
+	public class TableDesignRsAxisTupleEmpty : global::java.lang.Object, ITdRsAxisTuple, ITableDesignRsAxisTuple, IRsAxisTuple, IRsContext, IQvContext, IContext, Comparable, System.IComparable, IRsAlertContext, IRsDataEntry, ISender, ITdTupleView, IObjectProviderAccess
 	{
 		private TableDesignManager tdm;
 

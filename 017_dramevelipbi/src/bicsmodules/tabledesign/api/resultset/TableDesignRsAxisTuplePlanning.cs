@@ -16,15 +16,15 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.rri;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 {
     [IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.ITdRsAxisTuple" })]
-    public partial class TableDesignRsAxisTuplePlanning : pritatix.lang.Object, ITdRsAxisTuple, ITableDesignRsAxisTuple, IRsAxisTuple, IRsContext, IQvContext, IContext, Comparable, System.IComparable, IRsAlertContext, IRsDataEntry, ISender, ITdTupleView, IObjectProviderAccess
+    public partial class TableDesignRsAxisTuplePlanning : java.lang.Object, ITdRsAxisTuple, ITableDesignRsAxisTuple, IRsAxisTuple, IRsContext, IQvContext, IContext, Comparable, System.IComparable, IRsAlertContext, IRsDataEntry, ISender, ITdTupleView, IObjectProviderAccess
     {
         // The explicit interface members below only forward to the public methods of the same
         // name. Those methods return the more specific table-design types.

@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset {
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;

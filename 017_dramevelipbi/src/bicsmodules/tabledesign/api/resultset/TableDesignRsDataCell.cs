@@ -32,11 +32,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	using Level = dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel;
 	using IReceiver = dramevel.ip.bi.@base.application.rri.IReceiver;
 	using IMessage = dramevel.ip.bi.@base.application.message.IMessage;
-	using Comparable = pritatix.lang.Comparable;
-	using NullPointerException = pritatix.lang.NullPointerException;
-	using IllegalStateException = pritatix.lang.IllegalStateException;
-	using List = pritatix.util.List;
-	using Date = pritatix.util.Date;
+	using Comparable = java.lang.Comparable;
+	using NullPointerException = java.lang.NullPointerException;
+	using IllegalStateException = java.lang.IllegalStateException;
+	using List = java.util.List;
+	using Date = java.util.Date;
 	using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
 	using TdAxis = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis;
 	using InternalAxisMap = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap;
@@ -703,7 +703,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
         // The text form is the formatted value of the wrapped cell, so it can change when that
         // cell's value or formatting changes.
         [LineNumberTable(423)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return getFormattedValue();

@@ -29,10 +29,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	using IReceiver = dramevel.ip.bi.@base.application.rri.IReceiver;
 	using IResult = dramevel.ip.bi.@base.application.rri.IResult;
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
-	using List = pritatix.util.List;
-	using Date = pritatix.util.Date;
-	using Arrays = pritatix.util.Arrays;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using List = java.util.List;
+	using Date = java.util.Date;
+	using Arrays = java.util.Arrays;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 	/// <summary>
 	/// This class represents a virtual data cell of a table design result set, that is
 	/// a cell which exists only when the axis tuples of its row and column are calculated.
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 
 		private readonly ITdRsAxisTuple tupleCol;
 
-		private pritatix.lang.Double value;
+		private java.lang.Double value;
 
 		// Rounds half away from zero to the given number of decimal places.
 		private static double round(double value, int decimalPlaces)
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		// Cells are ordered by their numerical value.
 		public virtual int compareTo(IRsDataCell o)
 		{
-			return pritatix.lang.Double.compare(getValue(), o.getValue());
+			return java.lang.Double.compare(getValue(), o.getValue());
 		}
 
 		/// <summary>
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			default:
 				// Exponents above 9 and negative exponents fall through to pow. For example, -2
 				// gives 0.01 and 12 gives 1.0E12.
-				return pritatix.lang.Math.pow(10.0, exponent);
+				return java.lang.Math.pow(10.0, exponent);
 			}
 		}
 

@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using pritatix.util;
-using pritatix.lang;
-using pritatix;
+using java.util;
+using java.lang;
+using java;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.resultset;

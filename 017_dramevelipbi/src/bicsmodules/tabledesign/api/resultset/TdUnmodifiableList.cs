@@ -12,16 +12,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 	/// @prod visibility changed to public for serializer
 	/// 
 	/// </summary>
-	public class TdUnmodifiableList : pritatix.lang.Object, IUnmodifiableList
+	public class TdUnmodifiableList : java.lang.Object, IUnmodifiableList
 	{
 
 		/// <summary>
 		/// The wrapped list is not copied, so changes made through the original reference show up
 		/// here too.
 		/// </summary>
-		private readonly pritatix.util.List list;
+		private readonly java.util.List list;
 
-		public TdUnmodifiableList(pritatix.util.List list)
+		public TdUnmodifiableList(java.util.List list)
 		{
 			this.list = list;
 		}
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return list.contains(o);
 		}
 
-		public virtual pritatix.util.Iterator iterator()
+		public virtual java.util.Iterator iterator()
 		{
 			return list.iterator();
 		}
@@ -70,27 +70,27 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return list.remove(o);
 		}
 
-		public virtual bool containsAll(pritatix.util.Collection c)
+		public virtual bool containsAll(java.util.Collection c)
 		{
 			return list.containsAll(c);
 		}
 
-		public virtual bool addAll(pritatix.util.Collection c)
+		public virtual bool addAll(java.util.Collection c)
 		{
 			return list.addAll(c);
 		}
 
-		public virtual bool addAll(int index, pritatix.util.Collection c)
+		public virtual bool addAll(int index, java.util.Collection c)
 		{
 			return list.addAll(index, c);
 		}
 
-		public virtual bool removeAll(pritatix.util.Collection c)
+		public virtual bool removeAll(java.util.Collection c)
 		{
 			return list.removeAll(c);
 		}
 
-		public virtual bool retainAll(pritatix.util.Collection c)
+		public virtual bool retainAll(java.util.Collection c)
 		{
 			return list.retainAll(c);
 		}
@@ -142,17 +142,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 			return list.lastIndexOf(o);
 		}
 
-		public virtual pritatix.util.ListIterator listIterator()
+		public virtual java.util.ListIterator listIterator()
 		{
 			return list.listIterator();
 		}
 
-		public virtual pritatix.util.ListIterator listIterator(int index)
+		public virtual java.util.ListIterator listIterator(int index)
 		{
 			return list.listIterator(index);
 		}
 
-		public virtual pritatix.util.List subList(int fromIndex, int toIndex)
+		public virtual java.util.List subList(int fromIndex, int toIndex)
 		{
 			// The sublist comes directly from the wrapped list, so writes through it change that
 			// list too.
@@ -165,66 +165,66 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		/// </summary>
 		public virtual EventRegistrationEnumeration getEventRegistrations()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual void registerEventListener(EventType eventType, IEventListener listener)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual void unregisterEventListener(EventType eventType, IEventListener listener)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		/// <summary>
 		/// Even the unmodifiable views throw here, so callers get read access only through the
 		/// plain list methods.
 		/// </summary>
-		public virtual pritatix.util.List unmodifiableList()
+		public virtual java.util.List unmodifiableList()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
-		public virtual pritatix.util.Iterator unmodifiableIterator()
+		public virtual java.util.Iterator unmodifiableIterator()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual object get(string name)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual int indexOf(string name)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual int lastIndexOf(string o)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
-		public virtual pritatix.util.ListIterator unmodifiableListIterator()
+		public virtual java.util.ListIterator unmodifiableListIterator()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
-		public virtual pritatix.util.ListIterator unmodifiableListIterator(int index)
+		public virtual java.util.ListIterator unmodifiableListIterator(int index)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual void registerListObjectStateChangedListener(IEventListener listener)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual void unregisterListObjectStateChangedListener(IEventListener listener)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 	}
 

@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address
 		/// <summary> Get all parent operations of this address. </summary>
 		/// <returns> list of {@link ITdOperationAddLine}s
 		/// </returns>
-		pritatix.util.List getParentOperations();
+		java.util.List getParentOperations();
 		
 		TdAddressType getAddressType();
 		

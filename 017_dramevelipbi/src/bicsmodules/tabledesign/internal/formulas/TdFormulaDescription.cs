@@ -11,13 +11,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 	using IMatrixInformation = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation;
 	using ITdFormulaVariable = dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable.ITdFormulaVariable;
 	using TdVariableState = dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable.TdVariableState;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// A table-design formula: its text, variable state, target point address and the add-line
 	/// operation it may belong to. It can be written to XML and read back.
 	/// </summary>
-	public class TdFormulaDescription : pritatix.lang.Object
+	public class TdFormulaDescription : java.lang.Object
 	{
 		public const string XML_TAG = "FORMULA_DESCRIPTION";
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 			return this.formulaString;
 		}
 		[SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/formulas/variable/ITdFormulaVariable;>;"), LineNumberTable(59)]
-		public virtual pritatix.util.List getVariableList()
+		public virtual java.util.List getVariableList()
 		{
 			return this.variableState.getVariableList();
 		}
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 				// The operation is written as its line address type and id, and is matched back
 				// through the operation map when read.
 				domWriter.addNodeAttribute(TdAddressDeserializer.TdDomAttributes.type.ToString(), this.operation.getLineAddressType().ToString());
-				domWriter.addNodeAttribute(TdAddressDeserializer.TdDomAttributes.operation_id.ToString(), pritatix.lang.String.instancehelper_toString(this.operation.getId()));
+				domWriter.addNodeAttribute(TdAddressDeserializer.TdDomAttributes.operation_id.ToString(), java.lang.String.instancehelper_toString(this.operation.getId()));
 				domWriter.nodeCompleted();
 			}
 		}
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 		/// last occurrence wins.
 		/// </summary>
 		[LineNumberTable(new byte[] { 49, 98, 98, 98, 130, 107, 134, 168, 118, 103, 118, 104, 150, 136, 145, 173, 139, 102, 114, 102, 139, 172 }), SignatureAttribute("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/formulas/TdFormulaDescription;")]
-		public static global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.TdFormulaDescription deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map addLineOperationsMap)
+		public static global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.TdFormulaDescription deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, java.util.Map addLineOperationsMap)
 		{
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress tdPointAddress = null;
 			string key = null;
@@ -142,19 +142,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 				do
 				{
 					string name = domReader.getName();
-					if (pritatix.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.KEY.ToString()))
+					if (java.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.KEY.ToString()))
 					{
 						key = domReader.getString();
 					}
 					else
 					{
-						if (pritatix.lang.String.instancehelper_equals(name, "VARIABLE_STATE"))
+						if (java.lang.String.instancehelper_equals(name, "VARIABLE_STATE"))
 						{
 							tdVariableState = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable.TdVariableState.deserialize(domReader, addLineOperationsMap);
 						}
 						else
 						{
-							if (pritatix.lang.String.instancehelper_equals(name, "ADDRESS"))
+							if (java.lang.String.instancehelper_equals(name, "ADDRESS"))
 							{
 								tdPointAddress = TdAddressDeserializer.getPointAddress(domReader, addLineOperationsMap);
 							}
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 					}
 					// OPERATION is checked on its own rather than inside the else-chain; it still
 					// only matches its own element name.
-					if (pritatix.lang.String.instancehelper_equals(name, "OPERATION"))
+					if (java.lang.String.instancehelper_equals(name, "OPERATION"))
 					{
 						iTdOperationAddLine = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdOperationAddLine)(object)TdAddressDeserializer.getLineAddress(domReader, addLineOperationsMap);
 					}

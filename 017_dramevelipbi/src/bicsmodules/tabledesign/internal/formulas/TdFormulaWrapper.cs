@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 {
 	[IKVM.Attributes.Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdCellObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/formulas/TdFormulaWrapper;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/formula/ITableDesignFormulaDescription;>;")]
 	[IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bicsmodules.tabledesign.internal.object.ITdCellObject", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue"})]
-	public class TdFormulaWrapper : pritatix.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdCellObject, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
+	public class TdFormulaWrapper : java.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdCellObject, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bicsmodules.tabledesign.api.formula.TableDesignFormulaDescription formula;
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 		[IKVM.Attributes.Signature("(Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationCellObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/formulas/TdFormulaWrapper;>;")]
 		[IKVM.Attributes.LineNumberTable(54)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject deserializeTdOperation(pritatix.util.UUID uuid, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress address)
+		public virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject deserializeTdOperation(java.util.UUID uuid, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress address)
 		{
 			return new dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationFormula(uuid, this);
 		}
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 		[IKVM.Attributes.LineNumberTable(new byte[]{8, 98, 107, 134, 103, 112, 136, 104, 166, 102, 162})]
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/TableDesignManager;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/formulas/TdFormulaWrapper;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static TdFormulaWrapper deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, pritatix.util.Map addLineOperationsMap)
+		public static TdFormulaWrapper deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, java.util.Map addLineOperationsMap)
 		{
 			TdFormulaDescription desc = null;
 			if (domReader.hasChildren())
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 				do
 				{
 					string childTag = domReader.getName();
-					if (pritatix.lang.String.instancehelper_equals(childTag, "FORMULA_DESCRIPTION"))
+					if (java.lang.String.instancehelper_equals(childTag, "FORMULA_DESCRIPTION"))
 					{
 						desc = TdFormulaDescription.deserialize(domReader, addLineOperationsMap);
 					}
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas
 		}
 		
 		[IKVM.Attributes.LineNumberTable(1)]
-		[IKVM.Attributes.NameSig("getValue", "()Lbali.lang.Object;")]
+		[IKVM.Attributes.NameSig("getValue", "()Ljava.lang.Object;")]
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -13,9 +13,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 	/// </summary>
 	[Implements(new string[]
 	{
-		"bali.util.Map"
+		"java.util.Map"
 	})]
-	public class AxisMap : pritatix.util.AbstractMap, pritatix.util.Map
+	public class AxisMap : java.util.AbstractMap, java.util.Map
 	{
 		private object rowsObject;
 
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		// Built lazily on the first entrySet call and then reused; it is excluded from
 		// serialization.
 		[NonSerialized]
-		private global::pritatix.util.Set entrySetCache;
+		private global::java.util.Set entrySetCache;
 
 		[LineNumberTable(new byte[] {
 			159, 157, 136, 135,
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 			{
 				if (axis != TdAxis.COLUMNS)
 				{
-					throw new global::pritatix.lang.IllegalArgumentException();
+					throw new global::java.lang.IllegalArgumentException();
 				}
 				result = columnsObject;
 				columnsObject = @object;
@@ -69,9 +69,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		[LineNumberTable(new byte[] {
 			15, 103
 		})]
-		private global::pritatix.util.Set entrySet0()
+		private global::java.util.Set entrySet0()
 		{
-			global::pritatix.util.Set set = entrySetCache;
+			global::java.util.Set set = entrySetCache;
 			object entrySet;
 			if (set != null)
 			{
@@ -79,12 +79,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 			}
 			else
 			{
-				global::pritatix.util.Set set2;
-				entrySetCache = (((set2 = new AxisMap.EntrySet(this, null)) is global::pritatix.util.Set) ? ((global::pritatix.util.Set)set2) : null);
+				global::java.util.Set set2;
+				entrySetCache = (((set2 = new AxisMap.EntrySet(this, null)) is global::java.util.Set) ? ((global::java.util.Set)set2) : null);
 				entrySet = set2;
 			}
 			object entrySetObject = entrySet;
-			return (!(entrySetObject is global::pritatix.util.Set) && entrySetObject != null) ? null : ((global::pritatix.util.Set)entrySetObject);
+			return (!(entrySetObject is global::java.util.Set) && entrySetObject != null) ? null : ((global::java.util.Set)entrySetObject);
 		}
 
 		// Keys are compared by reference against the two axis constants; an unknown key or null
@@ -120,13 +120,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		}
 
 		[LineNumberTable(61)]
-		public override global::pritatix.util.Set entrySet()
+		public override global::java.util.Set entrySet()
 		{
 			return entrySet0();
 		}
 
 		[LineNumberTable(149)]
-		internal virtual global::pritatix.util.MapEntry getEntry(TdAxis td)
+		internal virtual global::java.util.MapEntry getEntry(TdAxis td)
 		{
 			return new AxisMapEntry(this, td);
 		}
@@ -165,50 +165,50 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		}
 
 		[HideFromJava]
-		void pritatix.util.Map.clear()
+		void java.util.Map.clear()
 		{
 			this.clear();
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Map.containsKey(object key)
+		bool java.util.Map.containsKey(object key)
 		{
 			return this.containsKey(key);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Map.containsValue(object value)
+		bool java.util.Map.containsValue(object value)
 		{
 			return this.containsValue(value);
 		}
 
 
 		[HideFromJava]
-		bool pritatix.util.Map.isEmpty()
+		bool java.util.Map.isEmpty()
 		{
 			return this.isEmpty();
 		}
 
 		[HideFromJava]
-		global::pritatix.util.Set pritatix.util.Map.keySet()
+		global::java.util.Set java.util.Map.keySet()
 		{
 			return this.keySet();
 		}
 
 		[HideFromJava]
-		void pritatix.util.Map.putAll(global::pritatix.util.Map map)
+		void java.util.Map.putAll(global::java.util.Map map)
 		{
 			this.putAll(map);
 		}
 
 		[HideFromJava]
-		object pritatix.util.Map.remove(object key)
+		object java.util.Map.remove(object key)
 		{
 			return this.remove(key);
 		}
 
 		[HideFromJava]
-		global::pritatix.util.Collection pritatix.util.Map.values()
+		global::java.util.Collection java.util.Map.values()
 		{
 			return this.values();
 		}
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 		// owning map.
 		[InnerClass(null, Modifiers.Private | Modifiers.Final)]
 		[SourceFile("AxisMap.java")]
-		internal sealed class EntrySet : global::pritatix.util.AbstractSet
+		internal sealed class EntrySet : global::java.util.AbstractSet
 		{
 			[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 			internal AxisMap map;
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 			}
 
 			[LineNumberTable(71)]
-			public override global::pritatix.util.Iterator iterator()
+			public override global::java.util.Iterator iterator()
 			{
 				return new EntrySetIterator(this);
 			}
@@ -247,12 +247,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 			[LineNumberTable(new byte[] { 70, 107, 130, 103, 119 })]
 			public override bool contains(object o)
 			{
-				if (!(o is global::pritatix.util.MapEntry))
+				if (!(o is global::java.util.MapEntry))
 				{
 					return false;
 				}
-				global::pritatix.util.MapEntry me = (global::pritatix.util.MapEntry)o;
-				global::pritatix.util.MapEntry entry = map.getEntry((TdAxis)me.getKey());
+				global::java.util.MapEntry me = (global::java.util.MapEntry)o;
+				global::java.util.MapEntry entry = map.getEntry((TdAxis)me.getKey());
 				return entry != null && entry.Equals(me);
 			}
 
@@ -263,11 +263,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 			[LineNumberTable(new byte[] { 79, 107, 130, 103, 108, 110 })]
 			public override bool remove(object o)
 			{
-				if (!(o is global::pritatix.util.MapEntry))
+				if (!(o is global::java.util.MapEntry))
 				{
 					return false;
 				}
-				TdAxis key = (TdAxis)((global::pritatix.util.MapEntry)o).getKey();
+				TdAxis key = (TdAxis)((global::java.util.MapEntry)o).getKey();
 				map.put(key, null);
 				return true;
 			}

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 {
@@ -11,11 +11,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix
 	/// </summary>
 	[IKVM.Attributes.EnclosingMethod("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.AxisMap", "getEntry", "(Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis;)Ljava.util.Map$Entry;")]
 	[IKVM.Attributes.SourceFile("AxisMap.java")]
-	[IKVM.Attributes.Implements(new string[] { "bali.util.MapEntry" })]
+	[IKVM.Attributes.Implements(new string[] { "java.util.MapEntry" })]
 	[IKVM.Attributes.InnerClass((string)null, default(IKVM.Attributes.Modifiers))]
 	[IKVM.Attributes.Signature("Ljava/lang/Object;Ljava/util/Map$Entry<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;TV;>;")]
 	[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
-	internal sealed class AxisMapEntry : pritatix.lang.Object, MapEntry
+	internal sealed class AxisMapEntry : java.lang.Object, MapEntry
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Synthetic)]
 		internal AxisMap axisMap;

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
    /// Walks the rows entry first and then the columns entry, skipping any axis whose value is null.
    /// A null index means the iteration is finished.
    /// </summary>
-   internal sealed class EntrySetIterator : pritatix.lang.Object, Iterator {
+   internal sealed class EntrySetIterator : java.lang.Object, Iterator {
       internal AxisMap.EntrySet entrySet;
       internal TdAxis index = null;
       internal object value = null;

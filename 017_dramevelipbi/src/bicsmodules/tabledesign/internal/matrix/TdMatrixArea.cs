@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/TdMatrixArea;>;")]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum | IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Super)]
-    public sealed class TdMatrixArea : pritatix.lang.Enum {
+    public sealed class TdMatrixArea : java.lang.Enum {
         
         internal static TdMatrixArea twinCell;
         
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
             }
             // Reached only when no range matched; rowCount and colCount are never checked against
             // x or y, so points past the grid still classify as data, tuple or header.
-            throw pritatix.lang.Throwable.__unmap(((System.Exception)(new pritatix.lang.IndexOutOfBoundsException("The Point does not lie within the matrix"))));
+            throw java.lang.Throwable.__unmap(((System.Exception)(new java.lang.IndexOutOfBoundsException("The Point does not lie within the matrix"))));
         }
         
         public static TdMatrixArea TWIN_CELL {
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
                 83, 102, 139, 102, 130})]
         public static int getSeparatorPosition(int fixedCountOfAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis) {
             if ((axis == null)) {
-                throw pritatix.lang.Throwable.__unmap(((System.Exception)(new pritatix.lang.NullPointerException())));
+                throw java.lang.Throwable.__unmap(((System.Exception)(new java.lang.NullPointerException())));
             }
             if ((fixedCountOfAxis == 0)) {
                 return 0;
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(1)]
         public static TdMatrixArea valueOf(string s) {
-            return ((TdMatrixArea)(pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdMatrixArea).TypeHandle), s)));
+            return ((TdMatrixArea)(java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdMatrixArea).TypeHandle), s)));
         }
         
         [System.Serializable()]

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object
 {
-	using UUID = pritatix.util.UUID;
+	using UUID = java.util.UUID;
 	using ITdPointAddress = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress;
 	using TdOperationCellObject = dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject;
 	using TableDesignManager = dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager;

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object
 {
 
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
-	using pritatix.lang;
+	using java.lang;
 	/// <summary>
 	/// <ul>
 	/// <li>Enumeration for the different supported input types (cell, text, etc.)</li>
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object
 			{
 				// A null value matches nothing and falls through to the null return. The match is
 				// against the constant name ignoring case, so "cell_text" finds CELL_TEXT.
-				if (value != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(value, objectType.ToString()))
+				if (value != null && java.lang.String.instancehelper_equalsIgnoreCase(value, objectType.ToString()))
 				{
 					return objectType;
 				}

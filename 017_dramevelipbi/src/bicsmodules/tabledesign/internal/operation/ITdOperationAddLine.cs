@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -11,7 +11,7 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 
-using ArrayList = pritatix.util.ArrayList;
+using ArrayList = java.util.ArrayList;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 {

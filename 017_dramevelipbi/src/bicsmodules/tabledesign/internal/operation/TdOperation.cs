@@ -25,9 +25,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 
 	using IKVM.Attributes;
 
-	using pritatix.lang;
+	using java.lang;
 
-	using pritatix.util;
+	using java.util;
 
 	[Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.operation.ITdOperationInternal" })]
 	[SignatureAttribute("<T::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/ITdAddress;>Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationInternal;")]
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 
 		[LineNumberTable(193)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return new StringBuilder("TdOperation [id=").append(id).append(", type=").append(getSubType()).append("]").ToString();

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -82,13 +82,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
         /// <param name="position"> where the element shall be inserted </param>
         protected internal TdOperationAddLine(UUID uuid, ITdElementNatural address, TdPosition position) : base(uuid, address) {
             if (address == null || position == null) {
-                throw new pritatix.lang.IllegalArgumentException();
+                throw new java.lang.IllegalArgumentException();
             }
             this.position = position;
         }
 
         public override String ToString() {
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(getPosition().ToString())).append(" ").append(getAddress().ToString()).ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf(getPosition().ToString())).append(" ").append(getAddress().ToString()).ToString();
         }
 
         public virtual ITableDesignContext getContext(TableDesignManager tableDesignManager) {

@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			"a/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOpera" +
 			"tionAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdO" +
 			"perationAddLineCharacteristic;")]
-		public static global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationAddLineCharacteristic deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::pritatix.util.UUID uuid, global::pritatix.util.Map addLineOperationsMap) 
+		public static global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationAddLineCharacteristic deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::java.util.UUID uuid, global::java.util.Map addLineOperationsMap) 
 		{
 			// Both values stay null until their elements are found. The null check after the loop
 			// depends on that.
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 					domElementName = domReader.getName();
 					// An ADDRESS whose type attribute does not resolve to a known line address
 					// type is skipped without an error. It then counts as missing.
-					if (global::pritatix.lang.String.instancehelper_equals(domElementName, "ADDRESS")) 
+					if (global::java.lang.String.instancehelper_equals(domElementName, "ADDRESS")) 
 					{
 						global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType type = global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.getEnum(domReader.getAttributeString("type"));
 						if (type != null) 
@@ -78,13 +78,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 								// throws here. This aborts the whole deserialization rather than
 								// returning null.
 								default:
-									throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException(new global::pritatix.lang.StringBuilder("Deserialization for line address type ").append((object)type).append("not implemented!").ToString()));
+									throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException(new global::java.lang.StringBuilder("Deserialization for line address type ").append((object)type).append("not implemented!").ToString()));
 							}
 						}
 					}
 					// This check is not an else branch of the ADDRESS test. Each element is
 					// compared against both names.
-					if (global::pritatix.lang.String.instancehelper_equals(domElementName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.POSITION.ToString())) 
+					if (global::java.lang.String.instancehelper_equals(domElementName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.POSITION.ToString())) 
 					{
 						position = global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.getEnum(domReader.getString());
 					}
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC.ordinal()] = 1;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_ATTRIBUTE_PRESENTATION.ordinal()] = 9;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_COMBINATION.ordinal()] = 7;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_EMPTY.ordinal()] = 3;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_EMPTY_ALTERNATIVE_AXIS.ordinal()] = 4;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -182,7 +182,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_KEY_FIGURE_STRUCTURE.ordinal()] = 5;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_PRESENTATION.ordinal()] = 8;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_SCALING_FACTOR.ordinal()] = 6;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_VIRTUAL.ordinal()] = 2;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.GROUP_LINE.ordinal()] = 19;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.GROUP_LINE_VIRTUAL.ordinal()] = 20;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE.ordinal()] = 21;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE_ANCHOR.ordinal()] = 22;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE_VIRTUAL.ordinal()] = 23;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -263,7 +263,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_AFTER_SEPERATOR.ordinal()] = 27;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_BEFORE_SEPERATOR.ordinal()] = 26;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -281,7 +281,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_ENTIRE_MATRIX.ordinal()] = 28;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.STATIC_COLUMN.ordinal()] = 25;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.STATIC_ROW.ordinal()] = 24;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION.ordinal()] = 15;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION_BASE.ordinal()] = 17;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -326,7 +326,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION_NATURAL.ordinal()] = 16;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_ELEMENT.ordinal()] = 10;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_ELEMENT_VIRTUAL.ordinal()] = 11;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -353,7 +353,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_LINE.ordinal()] = 14;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_LINE_VIRTUAL.ordinal()] = 18;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -371,7 +371,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_PLANNING.ordinal()] = 13;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -380,7 +380,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			{
 				i[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_RESULT.ordinal()] = 12;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError _)
+			catch (global::java.lang.NoSuchFieldError _)
 			{
 				{
 				}
@@ -395,7 +395,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 			"stic/ITdCharacteristicNatural;>(Ljava/util/UUID;TT;Lcom/sap/ip/bi/bics/dataacc" +
 			"ess/consumer/queryview/module/tabledesign/TdPosition;)V")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 178, 105 })]
-		private TdOperationAddLineCharacteristic(global::pritatix.util.UUID uuid, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural address, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position) : base(uuid, address, position)
+		private TdOperationAddLineCharacteristic(global::java.util.UUID uuid, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural address, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position) : base(uuid, address, position)
 		{
 		}
 		

@@ -9,8 +9,8 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 using dramevel.ip.bi.@base.service.xml;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation {
 	

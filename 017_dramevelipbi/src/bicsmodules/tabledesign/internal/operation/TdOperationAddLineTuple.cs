@@ -15,8 +15,8 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using Boolean = System.Boolean;
 
 

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 {
 	public class TdOperationAddLineTupleCombination : TdOperationAddLineTuple
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
         /// operations on to the address deserializer.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static TdOperationAddLineTupleCombination deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::pritatix.util.UUID uuid, global::pritatix.util.Map addLineOperationsMap)
+        public static TdOperationAddLineTupleCombination deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::java.util.UUID uuid, global::java.util.Map addLineOperationsMap)
 		{
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position = null;
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleCombinationNatural address = null;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 					do
 					{
 						string tagName = domReader.getName();
-						if (global::pritatix.lang.String.instancehelper_equals(tagName, "ADDRESS"))
+						if (global::java.lang.String.instancehelper_equals(tagName, "ADDRESS"))
 						{
 							var lineAddressType = global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.getEnum(domReader.getAttributeString("type"));
 							if (lineAddressType == global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION)
@@ -46,13 +46,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 										// Any other known line address type under this operation
 										// is rejected, because only the natural tuple combination
 										// form can be restored here.
-										throw new global::pritatix.lang.UnsupportedOperationException(new global::pritatix.lang.StringBuilder("Deserialization for line address type ").append((object)lineAddressType).append("not implemented!").ToString());
+										throw new global::java.lang.UnsupportedOperationException(new global::java.lang.StringBuilder("Deserialization for line address type ").append((object)lineAddressType).append("not implemented!").ToString());
 								}
 							}
 						}
 						// This is a separate if rather than an else, so one child element is
 						// checked against both the ADDRESS tag and the POSITION tag.
-						if (global::pritatix.lang.String.instancehelper_equals(tagName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.POSITION.ToString()))
+						if (global::java.lang.String.instancehelper_equals(tagName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.POSITION.ToString()))
 						{
 							position = global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.getEnum(domReader.getString());
 						}
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 		/// Keeps the UUID of the saved operation instead of creating a new one, so references held
 		/// in the map stay valid.
 		/// </summary>
-		TdOperationAddLineTupleCombination(global::pritatix.util.UUID uuid, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleCombinationNatural address, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position)
+		TdOperationAddLineTupleCombination(global::java.util.UUID uuid, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleCombinationNatural address, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position)
 			: base(uuid, address, position)
 		{
 		}
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             return global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TUPLE_LINE_VIRTUAL;
         }
 
-        public override global::pritatix.util.Set getRequiredCharacteristics()
+        public override global::java.util.Set getRequiredCharacteristics()
 		{
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleCombinationNatural tupleAddress = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleCombinationNatural)getAddress();
 			// The characteristics this line requires are the keys of the address's natural

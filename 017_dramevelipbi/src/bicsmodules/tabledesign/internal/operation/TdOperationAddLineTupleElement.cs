@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             "/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLi" +
             "ne;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationAddLine" +
             "TupleElement;")]
-        public static global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationAddLineTupleElement deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::pritatix.util.UUID uuid, global::pritatix.util.Map addLineOperationsMap)
+        public static global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationAddLineTupleElement deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::java.util.UUID uuid, global::java.util.Map addLineOperationsMap)
         {
             // Both values start as null so that an empty element, or one lacking either child,
             // ends in the null return below rather than a half-built operation.
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
                 do 
                 {
                     string name = domReader.getName();
-                    if (global::pritatix.lang.String.instancehelper_equals(name, "ADDRESS"))
+                    if (global::java.lang.String.instancehelper_equals(name, "ADDRESS"))
                     {
                         // An unrecognised type string yields null, and the ADDRESS child is then
                         // skipped silently instead of throwing.
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
                                 // rather than being read as null.
                                 default: 
                                 {
-                                    throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException((("Deserialization for line address type " + (object)tdLineAddressType) + " not implemented!")));
+                                    throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException((("Deserialization for line address type " + (object)tdLineAddressType) + " not implemented!")));
                                 }
 
                             }
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
                     // This is an independent if rather than an else, so one child could match both
                     // names. If several POSITION children appear, the last one wins, and an
                     // unknown position string resets position to null.
-                    if (global::pritatix.lang.String.instancehelper_equals(name, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.POSITION.ToString()))
+                    if (global::java.lang.String.instancehelper_equals(name, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.POSITION.ToString()))
                     {
                         position = global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.getEnum(domReader.getString());
                     }
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC.ordinal()] = 1;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_ATTRIBUTE_PRESENTATION.ordinal()] = 9;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_COMBINATION.ordinal()] = 7;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_EMPTY.ordinal()] = 3;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_EMPTY_ALTERNATIVE_AXIS.ordinal()] = 4;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_KEY_FIGURE_STRUCTURE.ordinal()] = 5;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_PRESENTATION.ordinal()] = 8;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_SCALING_FACTOR.ordinal()] = 6;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_VIRTUAL.ordinal()] = 2;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.GROUP_LINE.ordinal()] = 19;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.GROUP_LINE_VIRTUAL.ordinal()] = 20;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -240,7 +240,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE.ordinal()] = 21;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE_ANCHOR.ordinal()] = 22;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE_VIRTUAL.ordinal()] = 23;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -264,7 +264,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_AFTER_SEPERATOR.ordinal()] = 27;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_BEFORE_SEPERATOR.ordinal()] = 26;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_ENTIRE_MATRIX.ordinal()] = 28;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.STATIC_COLUMN.ordinal()] = 25;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -296,7 +296,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.STATIC_ROW.ordinal()] = 24;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION.ordinal()] = 15;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -312,7 +312,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION_BASE.ordinal()] = 17;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION_NATURAL.ordinal()] = 16;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -328,7 +328,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_ELEMENT.ordinal()] = 10;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -336,7 +336,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_ELEMENT_VIRTUAL.ordinal()] = 11;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_LINE.ordinal()] = 14;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_LINE_VIRTUAL.ordinal()] = 18;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_PLANNING.ordinal()] = 13;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -368,7 +368,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 array[global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_RESULT.ordinal()] = 12;
             }
-            catch (global::pritatix.lang.NoSuchFieldError _)
+            catch (global::java.lang.NoSuchFieldError _)
             {
             }
 
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
                 159, 174, 105})]
-        private TdOperationAddLineTupleElement(global::pritatix.util.UUID uuid, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural address, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position) : 
+        private TdOperationAddLineTupleElement(global::java.util.UUID uuid, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural address, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position) : 
                 base(uuid, address, position)
         {
         }
@@ -478,11 +478,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
                 82, 103, 108, 109})]
         [global::IKVM.Attributes.Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristi" +
             "c/ITdCharacteristicNatural;>;")]
-        public override global::pritatix.util.Set getRequiredCharacteristics()
+        public override global::java.util.Set getRequiredCharacteristics()
         {
             // Sized for one element, since exactly one characteristic is ever added; a null
             // characteristic would be stored as a null entry.
-            global::pritatix.util.HashSet result = new global::pritatix.util.HashSet(1);
+            global::java.util.HashSet result = new global::java.util.HashSet(1);
             global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural tdTupleElementNatural = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural)getAddress();
             result.add(tdTupleElementNatural.getCharacteristic());
             return result;

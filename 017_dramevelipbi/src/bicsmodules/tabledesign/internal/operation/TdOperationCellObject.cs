@@ -15,17 +15,17 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range;
-using pritatix;
+using java;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;
-using Class = pritatix.lang.Class;
-using UUID = pritatix.util.UUID;
-using Map = pritatix.util.Map;
-using List = pritatix.util.List;
-using Throwable = pritatix.lang.Throwable;
-using StringBuilder = pritatix.lang.StringBuilder;
-using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-using NoSuchFieldError = pritatix.lang.NoSuchFieldError;
+using Class = java.lang.Class;
+using UUID = java.util.UUID;
+using Map = java.util.Map;
+using List = java.util.List;
+using Throwable = java.lang.Throwable;
+using StringBuilder = java.lang.StringBuilder;
+using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+using NoSuchFieldError = java.lang.NoSuchFieldError;
 using Util = ikvm.runtime.Util;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 {
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 								// A formula body is accepted only when its first child is an
 								// ADDRESS element. Any other first child is stepped over and gives
 								// null.
-								if (pritatix.lang.String.instancehelper_equals(name, "ADDRESS"))
+								if (java.lang.String.instancehelper_equals(name, "ADDRESS"))
 								{
 									TdFormulaWrapper tdFormulaWrapper = TdFormulaWrapper.deserialize(domReader, tableDesignManager, addLineOperationsMap);
 									// The reader is restored before the null check, so a failed
@@ -490,18 +490,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 				do
 				{
 					string name = domReader.getName();
-					if (pritatix.lang.String.instancehelper_equals(name, ITdObject.XML_TAG))
+					if (java.lang.String.instancehelper_equals(name, ITdObject.XML_TAG))
 					{
 						candidate = TdOperationCellObjectCandidate.getInstance(objectType, domReader, tableDesignManager, addLineOperationsMap);
 					}
 					// These are separate ifs rather than else-ifs, but a name can match only one
 					// tag, unless ITdObject.XML_TAG were itself ADDRESS.
-					if (pritatix.lang.String.instancehelper_equals(name, "ADDRESS"))
+					if (java.lang.String.instancehelper_equals(name, "ADDRESS"))
 					{
 						address = TdAddressDeserializer.getPointAddress(domReader, addLineOperationsMap);
 					}
 					// RANGE is matched ignoring case, unlike the other two tags.
-					if (pritatix.lang.String.instancehelper_equalsIgnoreCase(name, "RANGE"))
+					if (java.lang.String.instancehelper_equalsIgnoreCase(name, "RANGE"))
 					{
 						range = TdBoundedRange.deserialize(domReader);
 					}

@@ -6,8 +6,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.formula;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 {
 	/// <summary>

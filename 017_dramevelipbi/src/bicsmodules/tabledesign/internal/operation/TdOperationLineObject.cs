@@ -16,12 +16,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
 	using TdLineExtent = dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.lineextent.TdLineExtent;
 	using TdLineRangeContainer = dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer;
 
-	using StringBuilder = pritatix.lang.StringBuilder;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-	using Class = pritatix.lang.Class;
+	using StringBuilder = java.lang.StringBuilder;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+	using Class = java.lang.Class;
 
-	using UUID = pritatix.util.UUID;
-	using Map = pritatix.util.Map;
+	using UUID = java.util.UUID;
+	using Map = java.util.Map;
 
 	/// <summary>
 	/// Line-scoped table-design operation, rebuilt from XML and applied to the grid as a line

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
         [Signature("Ljava/lang/Class<TT;>;")]
         #endif
         [Modifiers(global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Private)]
-        private global::pritatix.lang.Class classType;
+        private global::java.lang.Class classType;
         
         [Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Synthetic)]
         private static int[] dimensionTypeSwitchTable;
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             "ss;+Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdObject<*>;>;")]
         #endif
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static TdOperationObject deserialize(dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.UUID uuid, global::pritatix.util.Map addLines, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tdm)
+        internal static TdOperationObject deserialize(dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.UUID uuid, global::java.util.Map addLines, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tdm)
         {
             dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.TdObjectType objectType = dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.TdObjectType.getEnum(reader.getAttributeString(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.subType.ToString()));
             bool isRange = reader.getAttributeBoolean(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.isRange.ToString());
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
                     case 2:
                         return TdOperationLineObject.deserialize(reader, uuid, objectType, addLines);
                     default:
-                        throw new global::pritatix.lang.UnsupportedOperationException("Deserialization for object dimension Type" + objectType.getDimensionType() + " not implemented");
+                        throw new global::java.lang.UnsupportedOperationException("Deserialization for object dimension Type" + objectType.getDimensionType() + " not implemented");
                 }
             }
             return null;
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
         #if !FIRST_PASS
         [Signature("()Ljava/lang/Class<TT;>;")]
         #endif
-        public virtual global::pritatix.lang.Class getClassType()
+        public virtual global::java.lang.Class getClassType()
         {
             return this.classType;
         }
@@ -92,14 +92,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             {
                 table[dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.TdObjectType.TdObjectDimensionType.CELL_OBJECT.ordinal()] = 1;
             }
-            catch (global::pritatix.lang.NoSuchFieldError)
+            catch (global::java.lang.NoSuchFieldError)
             {
             }
             try
             {
                 table[dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.TdObjectType.TdObjectDimensionType.LINE_OBJECT.ordinal()] = 2;
             }
-            catch (global::pritatix.lang.NoSuchFieldError)
+            catch (global::java.lang.NoSuchFieldError)
             {
             }
             return dimensionTypeSwitchTable = table;
@@ -109,12 +109,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
         [Signature("(Ljava/util/UUID;TS;Ljava/lang/Class<TT;>;TT;)V")]
         #endif
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal TdOperationObject(global::pritatix.util.UUID uuid, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress address, global::pritatix.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject @object) : 
+        protected internal TdOperationObject(global::java.util.UUID uuid, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress address, global::java.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject @object) : 
                 base(uuid, address)
         {
             if (@object == null || (object)classType == null)
             {
-                throw new global::pritatix.lang.NullPointerException();
+                throw new global::java.lang.NullPointerException();
             }
             this.@object = @object;
             this.classType = classType;
@@ -124,12 +124,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
         [Signature("(TS;Ljava/lang/Class<TT;>;TT;)V")]
         #endif
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal TdOperationObject(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress address, global::pritatix.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject @object) : 
+        protected internal TdOperationObject(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress address, global::java.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject @object) : 
                 base(address)
         {
             if (@object == null || (object)classType == null)
             {
-                throw new global::pritatix.lang.NullPointerException();
+                throw new global::java.lang.NullPointerException();
             }
             this.@object = @object;
             this.classType = classType;
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             "m/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdObject<TS;>;>Ljava/lang/O" +
             "bject;")]
         #endif
-        public abstract class TdOperationObjectCandidate : global::pritatix.lang.Object
+        public abstract class TdOperationObjectCandidate : global::java.lang.Object
         {
             
             #if !FIRST_PASS
@@ -172,24 +172,24 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             [Signature("Ljava/lang/Class<TT;>;")]
             #endif
             [Modifiers(global::IKVM.Attributes.Modifiers.Protected | global::IKVM.Attributes.Modifiers.Final)]
-            protected internal global::pritatix.lang.Class candidateClassType;
+            protected internal global::java.lang.Class candidateClassType;
             
             #if !FIRST_PASS
             [Signature("(Ljava/util/UUID;TS;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/oper" +
                 "ation/TdOperationObject<TS;TT;>;")]
             #endif
-            protected internal abstract TdOperationObject deserializeTdOperation(global::pritatix.util.UUID uuid, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress address);
+            protected internal abstract TdOperationObject deserializeTdOperation(global::java.util.UUID uuid, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress address);
             
             #if !FIRST_PASS
             [Signature("(Ljava/lang/Class<TT;>;TT;)V")]
             #endif
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal TdOperationObjectCandidate(global::pritatix.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject @object) : 
+            internal TdOperationObjectCandidate(global::java.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject @object) : 
                     base()
             {
                 if (@object == null || (object)classType == null)
                 {
-                    throw new global::pritatix.lang.NullPointerException();
+                    throw new global::java.lang.NullPointerException();
                 }
                 this.candidateObject = @object;
                 this.candidateClassType = classType;
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation
             #if !FIRST_PASS
             [Signature("()Ljava/lang/Class<TT;>;")]
             #endif
-            protected internal virtual global::pritatix.lang.Class getClassType()
+            protected internal virtual global::java.lang.Class getClassType()
             {
                 return this.candidateClassType;
             }

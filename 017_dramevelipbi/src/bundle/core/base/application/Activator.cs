@@ -1,7 +1,7 @@
 using System;
 using dramevel.ip.bi.@base.bundle.impl;
 using dramevel.ip.bi.@base.bundle;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bundle.core.@base.application { 
 	public class Activator : dramevel.ip.bi.@base.bundle.impl.ActivatorBase

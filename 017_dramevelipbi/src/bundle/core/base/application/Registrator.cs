@@ -4,8 +4,8 @@ using dramevel.ip.bi.@base;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;
 using dramevel.ip.bi.util;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.bundle.core.@base.application
 {

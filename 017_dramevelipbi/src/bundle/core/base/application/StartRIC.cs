@@ -2,13 +2,13 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.application;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bundle.core.@base.application
 {
     [Implements(new string[] { "dramevel.ip.bi.base.application.IStartRIC" })]
-    public class StartRIC : pritatix.lang.Object, IStartRIC 
+    public class StartRIC : java.lang.Object, IStartRIC 
     {
         // Binding does nothing here, so unbinding by passing null has no effect beyond this call.
         public virtual void bindIActivatorBase(IActivatorBase @ref)

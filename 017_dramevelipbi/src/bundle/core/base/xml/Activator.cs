@@ -1,10 +1,10 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;
 using IKVM.Attributes;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 namespace dramevel.ip.bi.bundle.core.@base.xml
 {
     public class Activator : ActivatorBase

@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.bundle.core.bics.modules {
-    using pritatix.util;
+    using java.util;
     public class Activator : dramevel.ip.bi.@base.bundle.impl.ActivatorBase {
         private const string KEY = "dramevel.ip.bi.bundle.core.bics.modules";
         public Activator() {

@@ -3,7 +3,7 @@ using dramevel.ip.bi.@base.bundle.impl;
 
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bundle.core.bics.modules
 {

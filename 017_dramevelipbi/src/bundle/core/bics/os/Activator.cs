@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bundle.core.bics.os {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
                 159, 175, 109, 102})]
-        protected internal override global::pritatix.util.Properties readGeneratedProperties() {
+        protected internal override global::java.util.Properties readGeneratedProperties() {
             // The registrator must be registered before initialize runs, and the properties are
             // read only after initialization.
             global::dramevel.ip.bi.@base.bundle.IRegistratorBase registrator = this.registerOwnRegistrator(new dramevel.ip.bi.bundle.core.bics.os.Registrator(this));

@@ -1,9 +1,9 @@
 using System;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 using dramevel.ip.bi.bundle;
 using dramevel.ip.bi.bundle.core.bics.shared;
 using dramevel.ip.bi.@base.application;

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.bundle.impl;
 using dramevel.ip.bi.bundle.core.service.generic;
 using dramevel.ip.bi.@base.bundle;

@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.scriptengine.assembler.jvm.attribute
 		{
 			// Returns a copy, so callers cannot change the stored content. If content was never
 			// set, the clone is called on null.
-			return (byte[])(object)pritatix.lang.Object.instancehelper_clone((object)m_content);
+			return (byte[])(object)java.lang.Object.instancehelper_clone((object)m_content);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]public JvmBxAttribute(int nameIndex, byte[] content) : this(nameIndex, (JvmBxConstantPool)null)
 		{

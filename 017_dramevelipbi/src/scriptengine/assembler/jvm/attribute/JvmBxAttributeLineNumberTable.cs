@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.scriptengine.assembler.jvm.attribute
 	/// </summary>
 	public class JvmBxAttributeLineNumberTable : JvmBxAttribute
 	{
-		private readonly pritatix.util.List m_lines = new pritatix.util.ArrayList();
+		private readonly java.util.List m_lines = new java.util.ArrayList();
 
 		public JvmBxAttributeLineNumberTable(dramevel.ip.bi.scriptengine.assembler.jvm.constantpool.JvmBxConstantPool constantContainer) : base(constantContainer.resolveRefRef(2), constantContainer)
 		{

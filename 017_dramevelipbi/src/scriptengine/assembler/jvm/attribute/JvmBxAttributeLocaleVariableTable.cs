@@ -1,6 +1,6 @@
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.scriptengine.assembler.jvm.constantpool;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.attribute {

@@ -2,7 +2,7 @@ using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.scriptengine.assembler.jvm.constantpool;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.classdef
 {

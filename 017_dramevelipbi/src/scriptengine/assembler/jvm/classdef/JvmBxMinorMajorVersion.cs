@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
 
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.classdef

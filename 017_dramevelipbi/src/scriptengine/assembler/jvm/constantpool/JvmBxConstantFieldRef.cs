@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi;
 using dramevel.ip.bi.scriptengine.assembler.jvm;
 using dramevel.ip.bi.scriptengine.assembler.jvm.constantpool;

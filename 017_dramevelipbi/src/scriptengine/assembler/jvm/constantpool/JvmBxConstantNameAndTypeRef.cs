@@ -2,9 +2,9 @@ using IKVM.Attributes;
 
 using ikvm.@internal;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
 

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.io;
+using java;
+using java.lang;
+using java.util;
+using java.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
 
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.scriptengine.assembler.jvm.constantpool
 			byte[] bytes;
 			try
 			{
-				bytes = pritatix.lang.String.instancehelper_getBytes(value, "utf-8");
+				bytes = java.lang.String.instancehelper_getBytes(value, "utf-8");
 			}
 			catch (UnsupportedEncodingException ex)
 			{

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.constantpool
 {
-    using pritatix;
-    using pritatix.lang;
+    using java;
+    using java.lang;
 	
 	
 	/// <summary>

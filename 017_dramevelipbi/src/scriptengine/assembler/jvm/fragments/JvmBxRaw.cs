@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.scriptengine.assembler.jvm.fragments
 	/// getBytecode call and store them with setBytecode; until then getBytecode returns null.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.scriptengine.assembler.jvm.fragments.IJvmBytecodeFragment" })]
-	public class JvmBxRaw : pritatix.lang.Object, IJvmBytecodeFragment
+	public class JvmBxRaw : java.lang.Object, IJvmBytecodeFragment
 	{
 		private byte[] m_bytecode;
 

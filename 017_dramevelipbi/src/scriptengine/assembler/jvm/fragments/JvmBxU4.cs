@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
-using pritatix;
+using java;
 using ikvm;
 using dramevel.ip.bi.util.builder.bi;
 using ikvm.runtime;

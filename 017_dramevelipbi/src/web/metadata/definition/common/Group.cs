@@ -91,11 +91,11 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 11, 139, 112, 114, 147, 127, 2, 156 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			Group group = this;
-			string lineSeparator = pritatix.lang.System2.getProperty("line.separator");
+			string lineSeparator = java.lang.System2.getProperty("line.separator");
 			BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Group).TypeHandle));
 			nextAvailable.append("[Group]").append(lineSeparator);
 			nextAvailable.append(base.ToString()).append(lineSeparator);

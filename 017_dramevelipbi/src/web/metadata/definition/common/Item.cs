@@ -1,6 +1,6 @@
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 
 using org.w3c.dom;
 

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.web.metadata.definition.common
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 		{
 			// No separator is added, so the component folder must already end with one, as in
 			// "folder/" plus "w1" giving "folder/w1.xml".
-			string fileName = new pritatix.lang.StringBuilder(String.valueOf((object)componentFolder)).append(widgetId).append(".xml").ToString();
+			string fileName = new java.lang.StringBuilder(String.valueOf((object)componentFolder)).append(widgetId).append(".xml").ToString();
 			string xml = dramevel.ip.bi.web.metadata.definition.common.ItemDataHelper.loadDataXml(fileName, clazz);
 			dramevel.ip.bi.@base.parameter.IParameterList result;
 			if (xml != null)
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 			string result = null;
 			if (clazz != null)
 			{
-				pritatix.io.InputStream inputStream = null;
+				java.io.InputStream inputStream = null;
 				try
 				{
 					inputStream = clazz.getResourceAsStream(fileName);
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 				{
 					// Only exceptions that map to a Java Exception are swallowed; other throwables
 					// are rethrown.
-					ex = (pritatix.lang.Exception)Throwable.__map(ex, typeof(pritatix.lang.Exception), true);
+					ex = (java.lang.Exception)Throwable.__map(ex, typeof(java.lang.Exception), true);
 					if (ex == null)
 					{
 						throw;
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 						// Resources are decoded as UTF-8 regardless of the platform default.
 						result = String.newhelper(input, "UTF-8");
 					}
-					catch (pritatix.io.IOException)
+					catch (java.io.IOException)
 					{
 					}
 				}
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 				// widget.3.xml give keys "0" and "3".
 				for (int i = 0; i < 10; i++)
 				{
-					string fileName = new pritatix.lang.StringBuilder(String.valueOf((object)componentFolder)).append(widgetId).append(".").append(i).append(".xml").ToString();
+					string fileName = new java.lang.StringBuilder(String.valueOf((object)componentFolder)).append(widgetId).append(".").append(i).append(".xml").ToString();
 					string xml = dramevel.ip.bi.web.metadata.definition.common.ItemDataHelper.loadDataXml(fileName, clazz);
 					if (xml != null)
 					{
@@ -176,17 +176,17 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 			byte[] array = new byte[0];
 			if (clazz != null)
 			{
-				pritatix.io.InputStream inputStream = null;
+				java.io.InputStream inputStream = null;
 				// Here a dot is placed between folder and widget id, unlike the XML names, as in
 				// "folder" and "w1" giving "folder.w1.gif".
-				string fileName = new pritatix.lang.StringBuilder(String.valueOf((object)componentFolder)).append(".").append(widgetId).append(".gif").ToString();
+				string fileName = new java.lang.StringBuilder(String.valueOf((object)componentFolder)).append(".").append(widgetId).append(".gif").ToString();
 				try
 				{
 					inputStream = clazz.getResourceAsStream(fileName);
 				}
 				catch (System.Exception ex)
 				{
-					ex = (pritatix.lang.Exception)Throwable.__map(ex, typeof(pritatix.lang.Exception), true);
+					ex = (java.lang.Exception)Throwable.__map(ex, typeof(java.lang.Exception), true);
 					if (ex == null)
 					{
 						throw;
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.web.metadata.definition.common
 					{
 						array = dramevel.ip.bi.util.StreamUtils.readInputStream(inputStream);
 					}
-					catch (pritatix.io.IOException)
+					catch (java.io.IOException)
 					{
 					}
 				}

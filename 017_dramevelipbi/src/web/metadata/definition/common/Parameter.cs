@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.metadata;
 using dramevel.ip.bi.metadata.impl;
 using dramevel.ip.bi.metadata.impl.design;

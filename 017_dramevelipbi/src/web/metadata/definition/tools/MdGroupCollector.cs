@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.web.metadata.definition.tools
     /// <summary>
     /// Gathers metadata groups keyed by name, keeping insertion order until sort is called.
     /// </summary>
-    public class MdGroupCollector : pritatix.lang.Object
+    public class MdGroupCollector : java.lang.Object
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)] private OrderedUniqueMdGroupStorage groupStorage;
 

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.web.metadata.definition.tools
 	/// Collects metadata items in the order defined by OrderedUniqueMdItemStorage. Items are keyed
 	/// by name.
 	/// </summary>
-	public class MdItemCollector : pritatix.lang.Object
+	public class MdItemCollector : java.lang.Object
 	{
 		[LineNumberTable(new byte[] { 159, 153, 136, 11 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public MdItemCollector()

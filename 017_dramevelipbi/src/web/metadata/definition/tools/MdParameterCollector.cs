@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.web.metadata.definition.tools
 	/// Gathers metadata parameters into storage that is keyed by parameter name and keeps the order
 	/// they were added in.
 	/// </summary>
-	public class MdParameterCollector : global::pritatix.lang.Object
+	public class MdParameterCollector : global::java.lang.Object
 	{
 		[LineNumberTable(new byte[] { 159, 159, 115 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]

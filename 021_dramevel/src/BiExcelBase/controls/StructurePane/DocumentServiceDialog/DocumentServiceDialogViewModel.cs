@@ -25,8 +25,8 @@ using dramevel.ip.bi.pioneer.controls.ViewModels.Interfaces;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using pritatix.io;
-using pritatix.util;
+using java.io;
+using java.util;
 
 namespace BiExcelBase.controls.StructurePane.DocumentServiceDialog
 {

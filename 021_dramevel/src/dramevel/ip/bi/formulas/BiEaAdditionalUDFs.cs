@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.formulas
             // than by query order. A repeated text gets a running number appended. One counter is
             // shared by all texts, so "Region", "Region", "Country", "Country" become "Region",
             // "Region1", "Country", "Country2".
-            foreach (ICharacteristic characteristic in pritatix.util.IteratorAdapter.OfType<ICharacteristic>(characteristicsExt))
+            foreach (ICharacteristic characteristic in java.util.IteratorAdapter.OfType<ICharacteristic>(characteristicsExt))
             {
                 string characteristicText = characteristic.getText();
                 if (sortedCharacteristics.ContainsKey(characteristicText))
@@ -765,7 +765,7 @@ namespace dramevel.ip.bi.formulas
 			if (null != structure)
 			{
 				/// retrieve measures in display order
-				pritatix.util.List lstMembersSorted = CrQvCharacteristic.GetMembersFilteredSorted((IQvCharacteristic)structure);
+				java.util.List lstMembersSorted = CrQvCharacteristic.GetMembersFilteredSorted((IQvCharacteristic)structure);
 
 				String resultText = null;
 				/// determine display order from qv member position

@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.formulas
         return;
       }
 
-      pritatix.util.List lStructures = lDp.CrQueryView.QueryView.getStructures();
+      java.util.List lStructures = lDp.CrQueryView.QueryView.getStructures();
       IQvStructure lStructureX = null;
       IQvStructure lStructureY = null;
       string lX = string.Empty;

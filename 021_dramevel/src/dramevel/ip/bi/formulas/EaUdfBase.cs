@@ -14,7 +14,7 @@ using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 
 namespace dramevel.ip.bi.formulas

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.formulas
 {
     using System;
     using System.Collections.Generic;
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using dramevel.ip.bi.pioneer.core.exceptions;
     using dramevel.ip.bi.pioneer.core.models;
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.formulas
             }
 
             var exceptionText = new List<string>();
-            pritatix.util.List exceptionList = queryView.getExceptions();
+            java.util.List exceptionList = queryView.getExceptions();
             if (exceptionList != null)
             {
                 CrException modelException = null;
@@ -467,7 +467,7 @@ namespace dramevel.ip.bi.formulas
             }
 
             // specify which variables to consider
-            pritatix.util.List variables;
+            java.util.List variables;
             // already filled Variables won't be re-displayed for 'Prompt' variants (user decided not to care for 'not yet initialized' Variables as soon as variables have been filled)
             if ((this._show.StringValue.Equals(Prompts, StringComparison.InvariantCultureIgnoreCase))
                 || (_show.StringValue.Equals(PromptsFilled, StringComparison.InvariantCultureIgnoreCase))
@@ -508,10 +508,10 @@ namespace dramevel.ip.bi.formulas
         /// </summary>
         /// <param name="variables">The variables.</param>
         /// <returns>The ILists of the variables as a list of key value pairs.</returns>
-        private List<KeyValuePair<string, string>> GetVariableValues(pritatix.util.List variables)
+        private List<KeyValuePair<string, string>> GetVariableValues(java.util.List variables)
         {
             List<KeyValuePair<string, string>> variableValues = new List<KeyValuePair<string, string>>();
-            for (pritatix.util.Iterator iter = variables.iterator(); iter.hasNext();)
+            for (java.util.Iterator iter = variables.iterator(); iter.hasNext();)
             {
                 var processorVariable = iter.next() as dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable;
                 // A variable with a null input string is always skipped, even for ALL and PROMPTS.

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.formulas
 {
     using System;
     using System.Collections.Generic;
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.structure;

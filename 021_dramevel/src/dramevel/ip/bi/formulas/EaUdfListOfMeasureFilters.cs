@@ -355,13 +355,13 @@ namespace dramevel.ip.bi.formulas
     private void FillBExValues(ICrDataProvider iDp, ref List<string> cLabels, ref List<string> cValues)
     {
       IModifiableList lConditions = null;
-      pritatix.util.Iterator lIterator = null;
+      java.util.Iterator lIterator = null;
       IQvCondition lCondition = null;
 
       lConditions = iDp.CrQueryView.QueryView.getConditions();
       if (lConditions != null)
       {
-        lIterator = ((pritatix.util.List)lConditions).iterator();
+        lIterator = ((java.util.List)lConditions).iterator();
         if (lIterator != null)
         {
           while (lIterator.hasNext())

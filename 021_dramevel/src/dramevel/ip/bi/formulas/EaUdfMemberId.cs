@@ -282,7 +282,7 @@ namespace dramevel.ip.bi.formulas
                 }
                 else
                 {
-                    pritatix.util.Iterator iter = iDataProvider.CrQueryView.QueryView.getCharacteristicsExt().iterator();
+                    java.util.Iterator iter = iDataProvider.CrQueryView.QueryView.getCharacteristicsExt().iterator();
                     while (iter.hasNext())
                     {
                         IQvCharacteristic charExt = iter.next() as IQvCharacteristic;

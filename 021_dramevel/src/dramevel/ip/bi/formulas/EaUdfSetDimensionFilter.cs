@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.formulas {
     using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
-    using pritatix.util;
+    using java.util;
     using System.Collections.Generic;
     
     

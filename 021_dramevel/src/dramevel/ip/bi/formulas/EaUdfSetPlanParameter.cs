@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.formulas
                 // cases beforehand.
                 if (planObject != null && planObject.IsPlanningObjectReady() && planObject.PlanningObject.VariableProcessor != null)
                 {
-                    pritatix.util.List inputVariables = planObject.PlanningObject.VariableProcessor.getInputVariables();
+                    java.util.List inputVariables = planObject.PlanningObject.VariableProcessor.getInputVariables();
                     IVariable currentVariable = null;
                     CrPlanningConfigEntry currentConfigurationEntry = null;
 

@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.formulas
                 return;
             }
 
-            pritatix.util.List variables = null;
+            java.util.List variables = null;
             // An empty key or "ALL" (any case) means the variable is searched across all data
             // providers, which is only possible when the variable container runs merged.
             if (String.IsNullOrEmpty(_dpKey.DpKey) || String.Compare(_dpKey.DpKey, "ALL", System.StringComparison.InvariantCultureIgnoreCase) == 0)

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using DrameVel.Cof.FrameworkExt.UI.Utilities;
 using Newtonsoft.Json;
 using System;

@@ -62,7 +62,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
         /// no mass mode cap here.
         /// </summary>
         protected override void FillComponentCollection() {
-            pritatix.util.List allComponents = (pritatix.util.List)_componentList;
+            java.util.List allComponents = (java.util.List)_componentList;
             List<VariableSingleComponent> defaultComponents = new List<VariableSingleComponent>();
 
             for (int counter = 0; counter < allComponents.size(); counter++)

@@ -32,7 +32,7 @@ namespace BiControls.VariablePrompt.ViewModels.Models
 
         protected override void FillComponentCollection()
         {
-            var allComponents = (pritatix.util.List) _componentList;
+            var allComponents = (java.util.List) _componentList;
 
             int memberCount = allComponents.size();
             // Mass mode starts once the count exceeds the limit; with a limit of 50, 51 ranges

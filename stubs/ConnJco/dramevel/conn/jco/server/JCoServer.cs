@@ -1,7 +1,7 @@
 // Stand-in for the RFC connector's JCoServer: a server registered at a gateway; no gateway answers.
 namespace dramevel.conn.jco.server
 {
-    public class JCoServer : pritatix.lang.Object
+    public class JCoServer : java.lang.Object
     {
         private readonly string serverName;
         private JCoServerState state = JCoServerState.STOPPED;

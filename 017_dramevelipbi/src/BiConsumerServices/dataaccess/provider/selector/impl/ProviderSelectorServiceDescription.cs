@@ -1,4 +1,4 @@
-using Date = pritatix.util.Date;
+using Date = java.util.Date;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;

@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.@base.application.customerexits.rfcproxy.impl
 		[global::IKVM.Attributes.LineNumberTable(30)]
 		public virtual string[] getServiceTypes()
 		{
-			return (string[])((string[]) pritatix.lang.Object.instancehelper_clone(this.serviceTypes));
+			return (string[])((string[]) java.lang.Object.instancehelper_clone(this.serviceTypes));
 		}
 		
 		// Stores the caller's array without copying it, so later changes made by the caller show

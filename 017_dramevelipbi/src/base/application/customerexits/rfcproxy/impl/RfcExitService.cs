@@ -15,9 +15,9 @@ namespace dramevel.ip.bi.@base.application.customerexits.rfcproxy.impl
 	using IServiceDescription = dramevel.ip.bi.@base.application.service.IServiceDescription;
 	using IServiceManagement = dramevel.ip.bi.@base.application.service.IServiceManagement;
 	using BaseServiceAlpha = dramevel.ip.bi.@base.application.service.@base.BaseServiceAlpha;
-	using Iterator = global::pritatix.util.Iterator;
-	using List = global::pritatix.util.List;
-	using Map = global::pritatix.util.Map;
+	using Iterator = global::java.util.Iterator;
+	using List = global::java.util.List;
+	using Map = global::java.util.Map;
 
 	using EditorBrowsable = System.ComponentModel.EditorBrowsableAttribute;
 	using EditorBrowsableState = System.ComponentModel.EditorBrowsableState;

@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl
 	using IRgb = dramevel.ip.bi.@base.application.display.attributes.IRgb;
 	using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
-	using pritatix;
-	using Object = pritatix.lang.Object;
+	using java;
+	using Object = java.lang.Object;
 
 	[ImplementsAttribute(new string[] {"dramevel.ip.bi.base.application.display.attributes.IAttributeBorderStyle"})]
 	public class AttributeBorderStyle : Object, IAttributeBorderStyle, IAttributePadding, IAttributeBorderType, IAttributeColorByRgb, IAttributeWidthByPixel

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.@base.application.display.attributes.impl {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.application.display.attributes.IExtend" })]
-    public class Extend : pritatix.lang.Object, dramevel.ip.bi.@base.application.display.attributes.IExtend {
+    public class Extend : java.lang.Object, dramevel.ip.bi.@base.application.display.attributes.IExtend {
         private dramevel.ip.bi.@base.application.display.attributes.GenericExtendType m_type;
         private dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit m_unit;
         private int m_value;
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
             if ((object)m_type == (object)dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.CLIENT_AUTODETECT) {
                 // Reading the unit of an autodetected size is treated as a programming error and
                 // throws.
-                throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalAccessError("Assertion: Extend is autodetect, no unit available"));
+                throw java.lang.Throwable.__unmap((System.Exception)new java.lang.IllegalAccessError("Assertion: Extend is autodetect, no unit available"));
             }
             return m_unit;
         }
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)33, (byte)112, (byte)176 })]
         public virtual int intValue() {
             if ((object)m_type == (object)dramevel.ip.bi.@base.application.display.attributes.GenericExtendType.CLIENT_AUTODETECT) {
-                throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalAccessError("Assertion: Extend is autodetect, no integer value available"));
+                throw java.lang.Throwable.__unmap((System.Exception)new java.lang.IllegalAccessError("Assertion: Extend is autodetect, no integer value available"));
             }
             return m_value;
         }
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)71, (byte)103, (byte)130, (byte)103, (byte)132, (byte)112, (byte)133, (byte)98, (byte)229, (byte)57, (byte)233, (byte)78, (byte)103, (byte)103, (byte)103, (byte)101, (byte)106, (byte)136, (byte)105, (byte)169, (byte)105 })]
         public virtual void @set(string htmlValue) {
-            char[] characters = pritatix.lang.String.instancehelper_toCharArray(htmlValue);
+            char[] characters = java.lang.String.instancehelper_toCharArray(htmlValue);
             int unitStart = -1;
             for (int position = 0; position < characters.Length; position++) {
                 char character = characters[position];
@@ -110,12 +110,12 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
             // An input with no non-digit character is parsed as a whole. For an empty string this
             // call throws NumberFormatException.
             if (unitStart == -1) {
-                value = pritatix.lang.Integer.parseInt(htmlValue);
+                value = java.lang.Integer.parseInt(htmlValue);
                 unit = dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit.PX;
             } else {
-                string numberText = pritatix.lang.String.instancehelper_substring(htmlValue, 0, unitStart);
-                value = pritatix.lang.Integer.parseInt(numberText);
-                string unitText = pritatix.lang.String.instancehelper_substring(htmlValue, unitStart);
+                string numberText = java.lang.String.instancehelper_substring(htmlValue, 0, unitStart);
+                value = java.lang.Integer.parseInt(numberText);
+                string unitText = java.lang.String.instancehelper_substring(htmlValue, unitStart);
                 // The unit text is looked up as it stands, including any leading space, e.g. "10
                 // px" looks up " px".
                 unit = dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit.@get(unitText);
@@ -128,10 +128,10 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl {
             @set(dramevel.ip.bi.@base.application.display.attributes.GenericSizeUnit.PX, pixelExtend);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
         [IKVM.Attributes.LineNumberTableAttribute((ushort)166)]
         public override string ToString() {
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)htmlValue())).append(" [").append(m_type.ToString()).append("]").ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf((object)htmlValue())).append(" [").append(m_type.ToString()).append("]").ToString();
         }
     }
 }

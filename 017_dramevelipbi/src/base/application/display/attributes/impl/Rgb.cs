@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.application.display.attributes.impl
 	/// A colour given by its red, green and blue parts, each 0 to 255; its CSS form is "#rrggbb".
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.base.application.display.attributes.IRgb" })]
-	public class Rgb : pritatix.lang.Object, IRgb
+	public class Rgb : java.lang.Object, IRgb
 	{
 		private int m_red;
 

@@ -5,7 +5,7 @@ using dramevel.ip.bi.@base.application.display.dragdrop;
 using dramevel.ip.bi.@base.application.display.features;
 using dramevel.ip.bi.@base.command;
 using dramevel.ip.bi.@base.parameter;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 	/// restores every field to empty.
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.base.application.display.dragdrop.IDragDropDef"})]
-	public class DragDropDef : global::pritatix.lang.Object, dramevel.ip.bi.@base.application.display.attributes.IAttributeOnClick, dramevel.ip.bi.@base.application.display.dragdrop.IDragDropDef, dramevel.ip.bi.@base.application.display.features.IFeatureReset
+	public class DragDropDef : global::java.lang.Object, dramevel.ip.bi.@base.application.display.attributes.IAttributeOnClick, dramevel.ip.bi.@base.application.display.dragdrop.IDragDropDef, dramevel.ip.bi.@base.application.display.features.IFeatureReset
 	{
 		private object m_element;
 
@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 			// hasContextMenu, before the element, or this throws.
 			if (element != null && m_contextMenuFactory == null && m_hasContextMenu)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException("Assertion: context menu factory must be set"));
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException("Assertion: context menu factory must be set"));
 			}
 			m_element = element;
 		}
@@ -276,7 +276,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 				return null;
 			}
 			// Returns a copy so callers cannot change the stored list; null stays null.
-			return (string[])global::pritatix.lang.Object.instancehelper_clone(m_targetDataProviders);
+			return (string[])global::java.lang.Object.instancehelper_clone(m_targetDataProviders);
 		}
 
 		public virtual void setTargetDataproviders(string[] targetDataproviders)
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.@base.application.display.dragdrop.impl
 			{
 				// Reading tags before any was set is an error rather than a default of zero; check
 				// hasSmartHoverTags first.
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException());
 			}
 			return m_smartHoverTags[smartHoverElement.getIndex()];
 		}

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.application.display.image.impl
 	/// object of its own.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.application.display.image.IImageCtrl" })]
-	public class ImageCtrl : pritatix.lang.Object, dramevel.ip.bi.@base.application.display.image.IImageCtrl, dramevel.ip.bi.@base.application.display.control.IGenericCtrl, dramevel.ip.bi.@base.application.display.features.IFeatureReset, dramevel.ip.bi.@base.application.display.element.IDisplayElement, dramevel.ip.bi.@base.application.display.control.ILocalIdBase, dramevel.ip.bi.@base.application.display.control.ILocalId, dramevel.ip.bi.@base.application.display.control.IUniqueId, dramevel.ip.bi.@base.application.display.attributes.IAttributeHeight, dramevel.ip.bi.@base.application.display.attributes.IAttributeWidth, dramevel.ip.bi.@base.application.display.attributes.IAttributeCssClass
+	public class ImageCtrl : java.lang.Object, dramevel.ip.bi.@base.application.display.image.IImageCtrl, dramevel.ip.bi.@base.application.display.control.IGenericCtrl, dramevel.ip.bi.@base.application.display.features.IFeatureReset, dramevel.ip.bi.@base.application.display.element.IDisplayElement, dramevel.ip.bi.@base.application.display.control.ILocalIdBase, dramevel.ip.bi.@base.application.display.control.ILocalId, dramevel.ip.bi.@base.application.display.control.IUniqueId, dramevel.ip.bi.@base.application.display.attributes.IAttributeHeight, dramevel.ip.bi.@base.application.display.attributes.IAttributeWidth, dramevel.ip.bi.@base.application.display.attributes.IAttributeCssClass
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private
 			| global::IKVM.Attributes.Modifiers.Final)]
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.@base.application.display.image.impl
 			// Only these two URL schemes count as binary sources; any other value, such as a plain
 			// http URL, gives null, so hasBinaryContent is false and getBinaryContentType returns
 			// null.
-			if (pritatix.lang.String.instancehelper_startsWith(str, "bwmimerep://") || pritatix.lang.String.instancehelper_startsWith(str, "portalmime:///"))
+			if (java.lang.String.instancehelper_startsWith(str, "bwmimerep://") || java.lang.String.instancehelper_startsWith(str, "portalmime:///"))
 			{
 				return str;
 			}
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.@base.application.display.image.impl
 		{
 			// getId here always returns null, so the result is the text "map" joined with whatever
 			// the builder appends for null.
-			return new pritatix.lang.StringBuilder("map").append(getId()).ToString();
+			return new java.lang.StringBuilder("map").append(getId()).ToString();
 		}
 
 		public virtual string getAlternativeText()
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.@base.application.display.image.impl
 		{
 			// This control never supplies the bytes itself; hasBinaryContent and
 			// getBinaryContentType only describe the source reference.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -222,21 +222,21 @@ namespace dramevel.ip.bi.@base.application.display.image.impl
 			{
 				return null;
 			}
-			if (pritatix.lang.String.instancehelper_endsWith(pritatix.lang.String.instancehelper_toLowerCase(str, pritatix.util.Locale.ENGLISH), ".jpg"))
+			if (java.lang.String.instancehelper_endsWith(java.lang.String.instancehelper_toLowerCase(str, java.util.Locale.ENGLISH), ".jpg"))
 			{
 				return dramevel.ip.bi.@base.application.display.image.IImageCtrl.Type.JPG;
 			}
-			if (pritatix.lang.String.instancehelper_endsWith(pritatix.lang.String.instancehelper_toLowerCase(str, pritatix.util.Locale.ENGLISH), ".gif"))
+			if (java.lang.String.instancehelper_endsWith(java.lang.String.instancehelper_toLowerCase(str, java.util.Locale.ENGLISH), ".gif"))
 			{
 				return dramevel.ip.bi.@base.application.display.image.IImageCtrl.Type.GIF;
 			}
-			if (pritatix.lang.String.instancehelper_endsWith(pritatix.lang.String.instancehelper_toLowerCase(str, pritatix.util.Locale.ENGLISH), ".png"))
+			if (java.lang.String.instancehelper_endsWith(java.lang.String.instancehelper_toLowerCase(str, java.util.Locale.ENGLISH), ".png"))
 			{
 				return dramevel.ip.bi.@base.application.display.image.IImageCtrl.Type.PNG;
 			}
 			// A binary source that ends in none of ".jpg", ".gif" or ".png" throws
 			// instead of returning null; null is kept for "no binary source".
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Assertion: Type of image is not supported: ").append(str).ToString()));
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Assertion: Type of image is not supported: ").append(str).ToString()));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.@base.application.display.image.impl
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 132, 146, 108, 141, 107, 108, 173, 107, 108, 173 })]
 		public override string ToString()
 		{

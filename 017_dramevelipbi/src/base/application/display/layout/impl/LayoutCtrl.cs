@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.application.display.layout.impl
 	/// to horizontal.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.application.display.layout.ILayoutCtrl" })]
-	public class LayoutCtrl : pritatix.lang.Object, dramevel.ip.bi.@base.application.display.layout.ILayoutCtrl
+	public class LayoutCtrl : java.lang.Object, dramevel.ip.bi.@base.application.display.layout.ILayoutCtrl
 	{
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.@base.application.display.layout.impl
 		{
 			// HORIZONTAL is the default orientation, and reset() restores the same value.
 			this.m_type = dramevel.ip.bi.@base.application.display.layout.ILayoutCtrl.Type.HORIZONTAL;
-			this.m_innerContentList = (global::pritatix.util.List)(new global::pritatix.util.ArrayList());
+			this.m_innerContentList = (global::java.util.List)(new global::java.util.ArrayList());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.@base.application.display.layout.impl
 		
 		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/base/application/display/layout/ILayoutInnerContent;>;")]
 		[global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)18)]
-		private global::pritatix.util.List m_innerContentList;
+		private global::java.util.List m_innerContentList;
 		
 		private dramevel.ip.bi.@base.application.display.element.IDisplayElement m_content;
 	}

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.@base.application.display.layout.impl
 	/// centered vertically, starts horizontally, and has no fixed size.
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.base.application.display.layout.ILayoutInnerContent"})]
-	public class LayoutInnerContent : pritatix.lang.Object
+	public class LayoutInnerContent : java.lang.Object
 	, ILayoutInnerContent
 	, IFeatureReset
 	, IAttributeContent

@@ -4,9 +4,9 @@ using IKVM.Runtime;
 using dramevel.ip.bi.@base.application.display.element;
 using dramevel.ip.bi.@base.command;
 using dramevel.ip.bi.util.builder.bi;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.@base.application.display.list.impl
 {
@@ -345,7 +345,7 @@ namespace dramevel.ip.bi.@base.application.display.list.impl
 		// Lists the name and each column's text only; descriptions, images and sorting values are
 		// left out, and the column order follows the hash map.
 		[LineNumberTable(new byte[] { 161, 141, 149, 108, 109, 140, 107, 156, 115, 110, 142, 137, 108, 110, 236, 56, 235, 76 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			BiStringBuilder biStringBuilder = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(LineElement).TypeHandle), 1000);

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.display.element;
 using dramevel.ip.bi.@base.command;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.display.list.impl
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.display.list.impl
 	{
 		"dramevel.ip.bi.base.application.display.list.ILineElement"
 	})]
-	public class LineElementDefault : pritatix.lang.Object, ILineElement
+	public class LineElementDefault : java.lang.Object, ILineElement
 	{
 		[LineNumberTable(12)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

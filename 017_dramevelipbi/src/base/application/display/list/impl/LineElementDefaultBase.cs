@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.display.element;
 using dramevel.ip.bi.@base.command;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.display.list.impl

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 	/// Renders a matrix as a fixed-width text grid: a 6-wide row-number column followed by one cell
 	/// per data column, each cell closed by a "|".
 	/// </summary>
-	public class SampleMatrixGrid : pritatix.lang.Object
+	public class SampleMatrixGrid : java.lang.Object
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {159, 160, 8, 168, 103})]
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {109, 117, 103, 102, 135, 127, 13, 198})]
-		[IKVM.Attributes.Throws(new string[] {"bali.io.IOException"})]
+		[IKVM.Attributes.Throws(new string[] {"java.io.IOException"})]
 		public virtual string getGrid()
 		{
 			// The writer is built on a builder taken from BiStringBuilderFactory for this class,
@@ -51,22 +51,22 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {123, 107, 102, 127, 1, 108, 127, 10, 101, 103, 103, 43, 168, 139})]
-		[IKVM.Attributes.Throws(new string[] {"bali.io.IOException"})]
+		[IKVM.Attributes.Throws(new string[] {"java.io.IOException"})]
 		private void outputCell(dramevel.ip.bi.util.writers.BiStringWriter writer, string text, int width)
 		{
 			// One character of the width is kept for the trailing "|". For example, width 6 with
 			// text "12" gives a padding of 3, so the cell is "12" plus three spaces plus "|".
-			int padding = width - pritatix.lang.String.instancehelper_length(text) - 1;
+			int padding = width - java.lang.String.instancehelper_length(text) - 1;
 			if (padding == 0)
 			{
-				writer.write(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(text)).append("|").ToString());
+				writer.write(new java.lang.StringBuilder(java.lang.String.valueOf(text)).append("|").ToString());
 				return;
 			}
 			// Text that is too long is cut to width-1 characters, so each cell is exactly width
 			// characters wide. A width below 1 makes the substring bounds invalid.
 			if (padding < 0)
 			{
-				writer.write(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(text, 0, width - 1))).append("|").ToString());
+				writer.write(new java.lang.StringBuilder(java.lang.String.valueOf(java.lang.String.instancehelper_substring(text, 0, width - 1))).append("|").ToString());
 				return;
 			}
 			writer.write(text);
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {66, 103, 102, 166, 135, 112, 117, 118, 122, 182, 103, 103, 54, 232, 70, 112, 102, 127, 1, 108, 127, 15, 101, 103, 103, 43, 168, 171})]
-		[IKVM.Attributes.Throws(new string[] {"bali.io.IOException"})]
+		[IKVM.Attributes.Throws(new string[] {"java.io.IOException"})]
 		private void outputCell(dramevel.ip.bi.util.writers.BiStringWriter writer, dramevel.ip.bi.@base.application.display.matrix.IMxGridCell cell)
 		{
 			// A null plain text is drawn as an empty cell rather than failing on the length check.
@@ -95,11 +95,11 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 			{
 				if (cell.getDrillState().isTypeOf(dramevel.ip.bi.@base.application.display.attributes.GenericDrillState.COLLAPSED))
 				{
-					cellText = new pritatix.lang.StringBuilder("+ ").append(cellText).ToString();
+					cellText = new java.lang.StringBuilder("+ ").append(cellText).ToString();
 				}
 				else if (cell.getDrillState().isTypeOf(dramevel.ip.bi.@base.application.display.attributes.GenericDrillState.EXPANDED))
 				{
-					cellText = new pritatix.lang.StringBuilder("- ").append(cellText).ToString();
+					cellText = new java.lang.StringBuilder("- ").append(cellText).ToString();
 				}
 			}
 			// Each hierarchy level adds one leading space. For example, level 2 and collapsed text
@@ -108,20 +108,20 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 			{
 				for (int i = 1; i <= level; i++)
 				{
-					cellText = new pritatix.lang.StringBuilder(" ").append(cellText).ToString();
+					cellText = new java.lang.StringBuilder(" ").append(cellText).ToString();
 				}
 			}
 			// This uses the same padding and truncation rule as the width-based overload, but
 			// always with the current cellWidth.
-			int padding = cellWidth - pritatix.lang.String.instancehelper_length(cellText) - 1;
+			int padding = cellWidth - java.lang.String.instancehelper_length(cellText) - 1;
 			if (padding == 0)
 			{
-				writer.write(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(cellText)).append("|").ToString());
+				writer.write(new java.lang.StringBuilder(java.lang.String.valueOf(cellText)).append("|").ToString());
 				return;
 			}
 			if (padding < 0)
 			{
-				writer.write(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(cellText, 0, cellWidth - 1))).append("|").ToString());
+				writer.write(new java.lang.StringBuilder(java.lang.String.valueOf(java.lang.String.instancehelper_substring(cellText, 0, cellWidth - 1))).append("|").ToString());
 				return;
 			}
 			writer.write(cellText);
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[IKVM.Attributes.Throws(new string[] {"bali.io.IOException"})]
+		[IKVM.Attributes.Throws(new string[] {"java.io.IOException"})]
 		[IKVM.Attributes.LineNumberTable(new byte[] {159, 180, 108, 236, 70, 134, 102, 198, 102, 127, 6, 102, 127, 6, 230, 88, 168, 109, 103, 63, 0, 168, 102, 118, 104, 44, 176, 104, 107, 104, 47, 171, 166, 136, 155, 104, 113, 9, 235, 69, 230, 55, 235, 75, 102, 102})]
 		public virtual void getGrid(dramevel.ip.bi.util.writers.BiStringWriter bufferedWriter)
 		{
@@ -146,9 +146,9 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 			bufferedWriter.newLine();
 			bufferedWriter.newLine();
 			bufferedWriter.newLine();
-			bufferedWriter.write(new pritatix.lang.StringBuilder("Number of data columns: ").append(matrix.getColumnCount()).ToString());
+			bufferedWriter.write(new java.lang.StringBuilder("Number of data columns: ").append(matrix.getColumnCount()).ToString());
 			bufferedWriter.newLine();
-			bufferedWriter.write(new pritatix.lang.StringBuilder("Number of data rows: ").append(matrix.getRowCount()).ToString());
+			bufferedWriter.write(new java.lang.StringBuilder("Number of data rows: ").append(matrix.getRowCount()).ToString());
 			bufferedWriter.newLine();
 			// Forces the cell width to 20, which overrides both the constructor default and any
 			// earlier setCellWidth call.
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 			outputCell(bufferedWriter, "", 6);
 			for (int column = 0; column < columnCount; column++)
 			{
-				outputCell(bufferedWriter, new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(column + 1)).ToString(), cellWidth);
+				outputCell(bufferedWriter, new java.lang.StringBuilder(java.lang.String.valueOf(column + 1)).ToString(), cellWidth);
 			}
 			bufferedWriter.newLine();
 			// The separator has cellWidth dashes, so outputCell cuts it to cellWidth-1 dashes plus
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.helper
 			bufferedWriter.newLine();
 			for (int row = 0; row < rowCount; row++)
 			{
-				outputCell(bufferedWriter, new pritatix.lang.StringBuilder().append((row + 1)).ToString(), 6);
+				outputCell(bufferedWriter, new java.lang.StringBuilder().append((row + 1)).ToString(), 6);
 				for (int column = 0; column < columnCount; column++)
 				{
 					// getCell takes the column first and the row second.

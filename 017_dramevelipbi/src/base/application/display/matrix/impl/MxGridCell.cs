@@ -1,13 +1,13 @@
 using System;
-using pritatix.lang;
-using Double = pritatix.lang.Double;
+using java.lang;
+using Double = java.lang.Double;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
 using ikvm.runtime;
-using Long = pritatix.lang.Long;
-using Short = pritatix.lang.Short;
-using String = pritatix.lang.String;
+using Long = java.lang.Long;
+using Short = java.lang.Short;
+using String = java.lang.String;
 
 namespace dramevel.ip.bi.@base.application.display.matrix.impl
 {
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 /// Holds the state of one grid cell and exposes it through many attribute interfaces. A new or
 /// reset cell is empty: STANDARD type, no content, and span 1 by 1.
 /// </summary>
-public class MxGridCell : pritatix.lang.Object, dramevel.ip.bi.@base.application.display.matrix.IMxGridCell, dramevel.ip.bi.@base.application.display.attributes.IAttributeAllBorderStyles, dramevel.ip.bi.@base.application.display.attributes.IAttributeBackgroundColorByRgb, dramevel.ip.bi.@base.application.display.attributes.IAttributeContent, dramevel.ip.bi.@base.application.display.attributes.IAttributeCustomCellStyle, dramevel.ip.bi.@base.application.display.attributes.IAttributeDateTimeValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeDecimalPlaces, dramevel.ip.bi.@base.application.display.attributes.IAttributeDoubleValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeDragDrop, dramevel.ip.bi.@base.application.display.attributes.IAttributeDrillState, dramevel.ip.bi.@base.application.display.attributes.IAttributeExceptionalDisplayValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeHAlign, dramevel.ip.bi.@base.application.display.attributes.IAttributeHierarchyLevel, dramevel.ip.bi.@base.application.display.attributes.IAttributeHierarchyType, dramevel.ip.bi.@base.application.display.attributes.IAttributeIntValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeIsEnabled, dramevel.ip.bi.@base.application.display.attributes.IAttributeIsFocused, dramevel.ip.bi.@base.application.display.attributes.IAttributeIsSelected, dramevel.ip.bi.@base.application.display.attributes.IAttributeLongValue, dramevel.ip.bi.@base.application.display.attributes.IAttributePostfix, dramevel.ip.bi.@base.application.display.attributes.IAttributePrefix, dramevel.ip.bi.@base.application.display.attributes.IAttributeSemanticCellStyle, dramevel.ip.bi.@base.application.display.attributes.IAttributeSignPresentation, dramevel.ip.bi.@base.application.display.attributes.IAttributeSortDirection, dramevel.ip.bi.@base.application.display.attributes.IAttributeStringValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeValueException, dramevel.ip.bi.@base.application.display.attributes.IAttributeValueType, dramevel.ip.bi.@base.application.display.attributes.IAttributeVAlign, dramevel.ip.bi.@base.application.display.attributes.IAttributeZeroPresentation, dramevel.ip.bi.@base.application.display.attributes.IXlsDateTimeInput, dramevel.ip.bi.@base.application.display.attributes.IXlsDoubleInput, dramevel.ip.bi.@base.application.display.attributes.IXlsInput, dramevel.ip.bi.@base.application.display.attributes.IXlsIntegerInput, dramevel.ip.bi.@base.application.display.attributes.IXlsNumberInput, dramevel.ip.bi.@base.application.display.features.IFeatureReset
+public class MxGridCell : java.lang.Object, dramevel.ip.bi.@base.application.display.matrix.IMxGridCell, dramevel.ip.bi.@base.application.display.attributes.IAttributeAllBorderStyles, dramevel.ip.bi.@base.application.display.attributes.IAttributeBackgroundColorByRgb, dramevel.ip.bi.@base.application.display.attributes.IAttributeContent, dramevel.ip.bi.@base.application.display.attributes.IAttributeCustomCellStyle, dramevel.ip.bi.@base.application.display.attributes.IAttributeDateTimeValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeDecimalPlaces, dramevel.ip.bi.@base.application.display.attributes.IAttributeDoubleValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeDragDrop, dramevel.ip.bi.@base.application.display.attributes.IAttributeDrillState, dramevel.ip.bi.@base.application.display.attributes.IAttributeExceptionalDisplayValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeHAlign, dramevel.ip.bi.@base.application.display.attributes.IAttributeHierarchyLevel, dramevel.ip.bi.@base.application.display.attributes.IAttributeHierarchyType, dramevel.ip.bi.@base.application.display.attributes.IAttributeIntValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeIsEnabled, dramevel.ip.bi.@base.application.display.attributes.IAttributeIsFocused, dramevel.ip.bi.@base.application.display.attributes.IAttributeIsSelected, dramevel.ip.bi.@base.application.display.attributes.IAttributeLongValue, dramevel.ip.bi.@base.application.display.attributes.IAttributePostfix, dramevel.ip.bi.@base.application.display.attributes.IAttributePrefix, dramevel.ip.bi.@base.application.display.attributes.IAttributeSemanticCellStyle, dramevel.ip.bi.@base.application.display.attributes.IAttributeSignPresentation, dramevel.ip.bi.@base.application.display.attributes.IAttributeSortDirection, dramevel.ip.bi.@base.application.display.attributes.IAttributeStringValue, dramevel.ip.bi.@base.application.display.attributes.IAttributeValueException, dramevel.ip.bi.@base.application.display.attributes.IAttributeValueType, dramevel.ip.bi.@base.application.display.attributes.IAttributeVAlign, dramevel.ip.bi.@base.application.display.attributes.IAttributeZeroPresentation, dramevel.ip.bi.@base.application.display.attributes.IXlsDateTimeInput, dramevel.ip.bi.@base.application.display.attributes.IXlsDoubleInput, dramevel.ip.bi.@base.application.display.attributes.IXlsInput, dramevel.ip.bi.@base.application.display.attributes.IXlsIntegerInput, dramevel.ip.bi.@base.application.display.attributes.IXlsNumberInput, dramevel.ip.bi.@base.application.display.features.IFeatureReset
 	{
 		public MxGridCell() {
 			// The colour object must exist before reset() runs, because reset() calls
@@ -318,7 +318,7 @@ public class MxGridCell : pritatix.lang.Object, dramevel.ip.bi.@base.application
 			return true;
 		}
 
-		public bool setDateTimeValue(pritatix.util.Date value) {
+		public bool setDateTimeValue(java.util.Date value) {
 			m_dateTimeValue = value;
 			return true;
 		}
@@ -353,7 +353,7 @@ public class MxGridCell : pritatix.lang.Object, dramevel.ip.bi.@base.application
 			return m_longValue;
 		}
 
-		public pritatix.util.Date getDateTimeValue() {
+		public java.util.Date getDateTimeValue() {
 			return m_dateTimeValue;
 		}
 
@@ -771,7 +771,7 @@ public class MxGridCell : pritatix.lang.Object, dramevel.ip.bi.@base.application
 		private double m_doubleValue;
 		private int m_intValue;
 		private long m_longValue;
-		private pritatix.util.Date m_dateTimeValue;
+		private java.util.Date m_dateTimeValue;
 	}
 
 }

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.@base.application.display.matrix.impl
 {

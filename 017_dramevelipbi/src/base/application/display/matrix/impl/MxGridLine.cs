@@ -2,7 +2,7 @@ using System.Text;
 
 using StringBuilder = System.Text.StringBuilder;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.application.display.list;
 using dramevel.ip.bi.@base.application.display.list.impl;

@@ -1,5 +1,5 @@
-using pritatix.io;
-using pritatix.lang;
+using java.io;
+using java.lang;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.display.attributes;
@@ -720,7 +720,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 			18
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			string info = "";

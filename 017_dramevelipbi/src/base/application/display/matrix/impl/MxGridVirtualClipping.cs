@@ -7,8 +7,8 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl
 	using GenericClientType = dramevel.ip.bi.@base.application.display.attributes.GenericClientType;
 	using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
-	using Throwable = pritatix.lang.Throwable;
-	using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
+	using Throwable = java.lang.Throwable;
+	using IllegalArgumentException = java.lang.IllegalArgumentException;
 
 	/// <summary>
 	/// MxGridVirtualClipping reduces matrix display area to store grid data with positions

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.display.mime;
 
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.application.display.mime.impl {
     /// An image reference: a main source, a fallback source and fallback text, all fixed at
     /// construction and returned unchanged, nulls included.
     /// </summary>
-    public class Mime : global::pritatix.lang.Object, IMime {
+    public class Mime : global::java.lang.Object, IMime {
 
         private readonly string m_src;
 

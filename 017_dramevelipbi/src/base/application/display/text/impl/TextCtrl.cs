@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.application.display.text.impl
 {
     [Implements(new string[] { "dramevel.ip.bi.base.application.display.text.ITextCtrl" })]
     public class TextCtrl : 
-        pritatix.lang.Object, 
+        java.lang.Object, 
         dramevel.ip.bi.@base.application.display.text.ITextCtrl, 
         dramevel.ip.bi.@base.application.display.control.IGenericCtrl, 
         dramevel.ip.bi.@base.application.display.features.IFeatureReset, 
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.@base.application.display.text.impl
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(499)]
 		public virtual void iterateOverChildren(dramevel.ip.bi.@base.application.display.element.IDisplayProcessor processor)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public virtual void setRoot(dramevel.ip.bi.@base.application.display.element.IDisplayElement lroot)

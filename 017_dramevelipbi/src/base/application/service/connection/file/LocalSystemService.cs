@@ -27,7 +27,7 @@ return false;
 /// Depends on isApplicable having found a file connection first; otherwise the stored connection is
 /// still null.
 /// </summary>
-protected internal virtual pritatix.io.File getRootFolder(){return localSystemConnection.getRootFolder();
+protected internal virtual java.io.File getRootFolder(){return localSystemConnection.getRootFolder();
 }
 
 protected internal virtual string getRootFolderPath(){return localSystemConnection.getRootFolderPath();

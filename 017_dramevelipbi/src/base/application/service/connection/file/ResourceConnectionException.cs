@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.@base.application.service.connection.file
 		[LineNumberTable(new byte[] {6, 104})]
 		[Signature("(Ljava/lang/Class<*>;Ljava/lang/String;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ResourceConnectionException(pritatix.lang.Class classForExceptionAndLocalization, string key) : base(classForExceptionAndLocalization, key)
+		public ResourceConnectionException(java.lang.Class classForExceptionAndLocalization, string key) : base(classForExceptionAndLocalization, key)
 		{
 		}
 		
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.@base.application.service.connection.file
 		[LineNumberTable(new byte[] {159, 177, 105})]
 		[Signature("(Ljava/lang/Class<*>;Ljava/lang/String;[Ljava/lang/Object;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ResourceConnectionException(pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments) : base(classForExceptionAndLocalization, key, arguments)
+		public ResourceConnectionException(java.lang.Class classForExceptionAndLocalization, string key, object[] arguments) : base(classForExceptionAndLocalization, key, arguments)
 		{
 		}
 		
@@ -41,14 +41,14 @@ namespace dramevel.ip.bi.@base.application.service.connection.file
 		[LineNumberTable(new byte[] {159, 188, 105})]
 		[Signature("(Ljava/lang/Class<*>;Ljava/lang/String;Ljava/lang/Throwable;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ResourceConnectionException(pritatix.lang.Class classForExceptionAndLocalization, string key, pritatix.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, rootCause)
+		public ResourceConnectionException(java.lang.Class classForExceptionAndLocalization, string key, java.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, rootCause)
 		{
 		}
 		
 		[LineNumberTable(new byte[] {159, 166, 107})]
 		[Signature("(Ljava/lang/Class<*>;Ljava/lang/String;[Ljava/lang/Object;Ljava/lang/Throwable;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public ResourceConnectionException(pritatix.lang.Class classForExceptionAndLocalization, string key, object[] arguments, pritatix.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, arguments, rootCause)
+		public ResourceConnectionException(java.lang.Class classForExceptionAndLocalization, string key, object[] arguments, java.lang.Exception rootCause) : base(classForExceptionAndLocalization, key, arguments, rootCause)
 		{
 		}
 		

@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.@base.application.service.connection.@file
 	/// Holds only key names for resource-based connection parameters; the private constructor
 	/// prevents creating instances.
 	/// </summary>
-	public sealed class ResourceConnectionParameter : pritatix.lang.Object
+	public sealed class ResourceConnectionParameter : java.lang.Object
 	{
 		public const string PATH = "PATH";
 	

@@ -8,11 +8,11 @@ namespace dramevel.ip.bi.@base.application.service.connection.@file
     {
         string getSystemAlias();
 
-        pritatix.io.File getRootFolder();
+        java.io.File getRootFolder();
 
         string getRootFolderPath();
 
         // Builds a resource name from a file, relative to the root folder.
-        string createResourceName(pritatix.io.File f);
+        string createResourceName(java.io.File f);
     }
 }

@@ -13,14 +13,14 @@ namespace dramevel.ip.bi.@base.application.service.connection.@file
         /// The string argument names an encoding; an unknown one throws
         /// UnsupportedEncodingException.
         /// </summary>
-        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "dramevel.ip.bi.base.application.service.connection.file.ResourceConnectionException", "bali.io.UnsupportedEncodingException" })]
+        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "dramevel.ip.bi.base.application.service.connection.file.ResourceConnectionException", "java.io.UnsupportedEncodingException" })]
         string getContentAsString(string s);
 
         /// <summary>
         /// Without an argument some encoding is chosen by the implementation, and may be the one
         /// guessEncoding returns.
         /// </summary>
-        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "dramevel.ip.bi.base.application.service.connection.file.ResourceConnectionException", "bali.io.UnsupportedEncodingException" })]
+        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "dramevel.ip.bi.base.application.service.connection.file.ResourceConnectionException", "java.io.UnsupportedEncodingException" })]
         string getContentAsString();
 
         [global::IKVM.Attributes.ThrowsAttribute(new string[] { "dramevel.ip.bi.base.application.service.connection.file.ResourceConnectionException" })]
@@ -35,6 +35,6 @@ namespace dramevel.ip.bi.@base.application.service.connection.@file
         /// <summary>
         /// Declares no exceptions, unlike the other readers.
         /// </summary>
-        pritatix.io.BufferedReader getContentReader();
+        java.io.BufferedReader getContentReader();
     }
 }

@@ -5,10 +5,10 @@ namespace dramevel.ip.bi.@base.application.service.connection.@file
     /// </summary>
     public interface IUniversalResource
     {
-        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.UnsupportedEncodingException" })]
+        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.UnsupportedEncodingException" })]
         string getContentAsString(string s);
 
-        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "bali.io.UnsupportedEncodingException" })]
+        [global::IKVM.Attributes.ThrowsAttribute(new string[] { "java.io.UnsupportedEncodingException" })]
         string getContentAsString();
 
         byte[] getContentAsRaw();

@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.rsadmin;

@@ -1,22 +1,22 @@
 namespace dramevel.ip.bi.@base.application.service.impl.application{
     using System;
     using dramevel.ip.bi.@base.application.service.rfcproxy;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
     
     /// <summary>
     /// A time zone built from one backend session-property call; offsets are fixed at construction
     /// and DST periods are either read from a fixed per-year table or computed lazily per year from
     /// rule rows.
     /// </summary>
-    public class BWMasterSystemTimeZone : pritatix.util.TimeZone
+    public class BWMasterSystemTimeZone : java.util.TimeZone
     {
         /// <summary>
         /// Number of filled slots in dstYear/dstFrom/dstTo; the arrays may be longer than this.
         /// </summary>
         int dstFillCounter = 0;
-        private readonly pritatix.util.TimeZone gmtZone = pritatix.util.TimeZone.getTimeZone("GMT");
+        private readonly java.util.TimeZone gmtZone = java.util.TimeZone.getTimeZone("GMT");
         private readonly string displayName = null;
         private readonly int shift; 
         private readonly int dstShift;

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.@base.application.service.impl.statistic {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.application.statistic.IBiStatisticEvent", "dramevel.ip.bi.base.application.statistic.IStatisticHandle" })]
-    public class BIStatisticEvent : pritatix.lang.Object, dramevel.ip.bi.@base.application.statistic.IBiStatisticEvent, dramevel.ip.bi.@base.application.statistic.IStatisticEvent, dramevel.ip.bi.@base.application.statistic.IStatisticHandle {
+    public class BIStatisticEvent : java.lang.Object, dramevel.ip.bi.@base.application.statistic.IBiStatisticEvent, dramevel.ip.bi.@base.application.statistic.IStatisticEvent, dramevel.ip.bi.@base.application.statistic.IStatisticHandle {
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure data;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic {
         public virtual long getNetRuntime() {
             // EVTIME holds seconds as a double, so this scales it to whole milliseconds with
             // rounding, e.g. 0.0125 becomes 13.
-            return pritatix.lang.Math.round(data.getDouble("EVTIME") * 1000d);
+            return java.lang.Math.round(data.getDouble("EVTIME") * 1000d);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)187, (byte)107, (byte)118, (byte)102, (byte)150, (byte)159, (byte)14 })]
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic {
         [IKVM.Attributes.LineNumberTableAttribute((ushort)68)]
         public virtual void setCounter(int counter) {
             // The counter comes from the record, so it cannot be set from outside.
-            throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((System.Exception)new java.lang.UnsupportedOperationException());
         }
         public virtual bool isCompleted() {
             return true;
@@ -78,15 +78,15 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic {
             return step.getApplicationStep();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)82, (byte)127, (byte)0, (byte)159, (byte)76, (byte)127, (byte)6, (byte)126, (byte)151, (byte)108, (byte)108, (byte)151, (byte)108, (byte)113, (byte)156, (byte)123, (byte)156, (byte)113, (byte)159, (byte)7 })]
         public override string ToString() {
             // BRFC events get a short form, "runtime ms: RFC name (id)", without counter or event
             // name.
-            if (pritatix.lang.String.instancehelper_equals(getEventType().getHandleType().getName(), (object)"BRFC")) {
-                return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(getGrossRuntime())).append(" ms: RFC ").append(getStatisticHandle() == null ? "" : getStatisticHandle().getObjectName()).append(" (").append(getEventType().getEventId()).append(")").ToString();
+            if (java.lang.String.instancehelper_equals(getEventType().getHandleType().getName(), (object)"BRFC")) {
+                return new java.lang.StringBuilder(java.lang.String.valueOf(getGrossRuntime())).append(" ms: RFC ").append(getStatisticHandle() == null ? "" : getStatisticHandle().getObjectName()).append(" (").append(getEventType().getEventId()).append(")").ToString();
             }
-            dramevel.ip.bi.util.builder.bi.BiStringBuilder builder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BIStatisticEvent).TypeHandle), new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(getGrossRuntime())).ToString());
+            dramevel.ip.bi.util.builder.bi.BiStringBuilder builder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BIStatisticEvent).TypeHandle), new java.lang.StringBuilder(java.lang.String.valueOf(getGrossRuntime())).ToString());
             // The "/net" part is written only when net differs from gross and is not zero. Because
             // both values are equal here, this branch never adds anything.
             if (getGrossRuntime() != getNetRuntime() && getNetRuntime() != 0L) {
@@ -114,12 +114,12 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic {
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)108, (byte)127, (byte)0, (byte)159, (byte)58, (byte)111, (byte)109, (byte)223, (byte)17, (byte)162, (byte)114, (byte)113, (byte)156, (byte)123, (byte)108, (byte)111, (byte)127, (byte)33, (byte)211, (byte)146, (byte)113, (byte)191, (byte)7, (byte)111, (byte)109, (byte)108, (byte)109, (byte)126, (byte)151, (byte)108, (byte)108, (byte)247, (byte)69 })]
         public virtual string toStringReverted(int withTimeInMs) {
             string description;
-            if (pritatix.lang.String.instancehelper_equals(getEventType().getHandleType().getName(), (object)"BRFC")) {
-                description = new pritatix.lang.StringBuilder("RFC ").append(getStatisticHandle() == null ? "" : getStatisticHandle().getObjectName()).append(" (").append(getEventType().getEventId()).append(")").ToString();
+            if (java.lang.String.instancehelper_equals(getEventType().getHandleType().getName(), (object)"BRFC")) {
+                description = new java.lang.StringBuilder("RFC ").append(getStatisticHandle() == null ? "" : getStatisticHandle().getObjectName()).append(" (").append(getEventType().getEventId()).append(")").ToString();
                 // A threshold of zero or a negative value other than -2 drops the time entirely.
                 if (withTimeInMs > 0 || withTimeInMs == -2) {
                     if (getGrossRuntime() > withTimeInMs) {
-                        description = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)description)).append(": ").append(getGrossRuntime()).append(" ms").ToString();
+                        description = new java.lang.StringBuilder(java.lang.String.valueOf((object)description)).append(": ").append(getGrossRuntime()).append(" ms").ToString();
                     }
                 }
                 return description;
@@ -133,13 +133,13 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic {
                 // When no time is shown, an object name containing "ms" and ":" is cut at its
                 // first colon. This drops a timing suffix that may already be part of the name.
                 if (withTimeInMs <= 0 && withTimeInMs != -2) {
-                    pritatix.lang.CharSequence msText;
+                    java.lang.CharSequence msText;
                     msText.__ref = "ms";
-                    if (pritatix.lang.String.instancehelper_contains(objectName, msText)) {
-                        pritatix.lang.CharSequence colonText;
+                    if (java.lang.String.instancehelper_contains(objectName, msText)) {
+                        java.lang.CharSequence colonText;
                         colonText.__ref = ":";
-                        if (pritatix.lang.String.instancehelper_contains(objectName, colonText)) {
-                            objectName = pritatix.lang.String.instancehelper_substring(objectName, 0, pritatix.lang.String.instancehelper_indexOf(objectName, ":"));
+                        if (java.lang.String.instancehelper_contains(objectName, colonText)) {
+                            objectName = java.lang.String.instancehelper_substring(objectName, 0, java.lang.String.instancehelper_indexOf(objectName, ":"));
                         }
                     }
                 }
@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic {
         public virtual string getObjectName() {
             // An empty OBJNAME falls back to INFOPROV, which may itself be null or empty.
             string objectName = data.getString("OBJNAME");
-            if (objectName == null || pritatix.lang.String.instancehelper_length(objectName) == 0) {
+            if (objectName == null || java.lang.String.instancehelper_length(objectName) == 0) {
                 objectName = data.getString("INFOPROV");
             }
             return objectName;

@@ -1,22 +1,21 @@
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
-using bali = pritatix;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 
 namespace dramevel.ip.bi.@base.application.service.impl.statistic
 {
     [Implements(new string[] { "dramevel.ip.bi.base.application.statistic.IBIStatisticStep" })]
-    public class BIStatisticStep : bali.lang.Object, dramevel.ip.bi.@base.application.statistic.IBIStatisticStep
+    public class BIStatisticStep : java.lang.Object, dramevel.ip.bi.@base.application.statistic.IBIStatisticStep
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private BIStepIds stepIds;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private bali.util.List olapEvents;
+        private java.util.List olapEvents;
 
         private long userWaitTime;
 
-        [Modifiers(Modifiers.Private | Modifiers.Final)] private bali.util.List dataManagerEvents;
+        [Modifiers(Modifiers.Private | Modifiers.Final)] private java.util.List dataManagerEvents;
 
         private dramevel.ip.bi.@base.application.statistic.IStatisticApplicationStep applStep;
 
@@ -30,7 +29,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
         public BIStatisticStep(IRfcTable olapData, IRfcTable dataManager)
         {
             stepIds = new BIStepIds(olapData.getString("SESSIONUID"), olapData.getString("STEPUID"));
-            olapEvents = new bali.util.ArrayList(30);
+            olapEvents = new java.util.ArrayList(30);
             int eventIndex = 0;
             do
             {
@@ -38,7 +37,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
                 // to the wait time in milliseconds, e.g. 0.0125 becomes 13.
                 if (olapData.getInt("EVENTID") == 1)
                 {
-                    userWaitTime += bali.lang.Math.round(olapData.getDouble("EVTIME")*1000d);
+                    userWaitTime += java.lang.Math.round(olapData.getDouble("EVTIME")*1000d);
                 }
                 else
                     olapEvents.add(new BIStatisticEvent(this, olapData.getTableRow(), eventIndex++));
@@ -49,7 +48,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
                 olapData.nextRow();
                 // Rows must be grouped by step; reading one row too far and stepping back leaves
                 // the next step's first row for the next caller to read after advancing.
-                if (!bali.lang.String.instancehelper_equals(olapData.getString("STEPUID"), stepIds.getStepId()))
+                if (!java.lang.String.instancehelper_equals(olapData.getString("STEPUID"), stepIds.getStepId()))
                 {
                     olapData.previousRow();
                     break;
@@ -57,7 +56,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
             } while (true);
             // A step with no data manager row gets an empty list, never null.
             IRfcTableRow stepRow = dataManager.getTableRowByFieldValue("STEPUID", stepIds.getStepId());
-            dataManagerEvents = new bali.util.ArrayList(20);
+            dataManagerEvents = new java.util.ArrayList(20);
             if (stepRow != null)
             {
                 eventIndex = 0;
@@ -72,7 +71,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
                         break;
                     }
                     dataManager.nextRow();
-                    if (!bali.lang.String.instancehelper_equals(dataManager.getString("STEPUID"), stepIds.getStepId()))
+                    if (!java.lang.String.instancehelper_equals(dataManager.getString("STEPUID"), stepIds.getStepId()))
                     {
                         dataManager.previousRow();
                         break;
@@ -91,12 +90,12 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
             return stepIds;
         }
 
-        public virtual bali.util.List getOlapEvents()
+        public virtual java.util.List getOlapEvents()
         {
             return olapEvents;
         }
 
-        public virtual bali.util.List getDataManagerEvents()
+        public virtual java.util.List getDataManagerEvents()
         {
             return dataManagerEvents;
         }

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 	[Implements(new string[] {
 		"dramevel.ip.bi.base.application.statistic.IBIStepIds"
 	})]
-	public class BIStepIds : pritatix.lang.Object, IBIStepIds
+	public class BIStepIds : java.lang.Object, IBIStepIds
 	{
 		[LineNumberTable(new byte[]
 		{

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.application.statistic;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 	/// from the structure on each call, so nothing is cached.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.base.application.statistic.IStatisticDataManagerEvent" })]
-	public class StatisticDataManager : pritatix.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticDataManagerEvent
+	public class StatisticDataManager : java.lang.Object, dramevel.ip.bi.@base.application.statistic.IStatisticDataManagerEvent
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure data;
@@ -66,42 +66,42 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 		{
 			// The field holds seconds as a double; multiply by 1000 and round to the nearest whole
 			// millisecond, so 0.0125 s becomes 13 ms.
-			return pritatix.lang.Math.round((double)data.getDouble("TIMEREAD") * 1000.0);
+			return java.lang.Math.round((double)data.getDouble("TIMEREAD") * 1000.0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(108)]
 		public virtual long getHierarchyRuntime()
 		{
-			return pritatix.lang.Math.round((double)data.getDouble("TIMEHIERARCHY") * 1000.0);
+			return java.lang.Math.round((double)data.getDouble("TIMEHIERARCHY") * 1000.0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(100)]
 		public virtual long getNavigationAttributeRuntime()
 		{
-			return pritatix.lang.Math.round((double)data.getDouble("TIMENAVATTR") * 1000.0);
+			return java.lang.Math.round((double)data.getDouble("TIMENAVATTR") * 1000.0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(84)]
 		public virtual long getPrepareRuntime()
 		{
-			return pritatix.lang.Math.round((double)data.getDouble("TIMEDMPREP") * 1000.0);
+			return java.lang.Math.round((double)data.getDouble("TIMEDMPREP") * 1000.0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(124)]
 		public virtual long getSidRuntime()
 		{
-			return pritatix.lang.Math.round((double)data.getDouble("TIMESID") * 1000.0);
+			return java.lang.Math.round((double)data.getDouble("TIMESID") * 1000.0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(116)]
 		public virtual long getPostprocessingRuntime()
 		{
-			return pritatix.lang.Math.round((double)data.getDouble("TIMEDMPOST") * 1000.0);
+			return java.lang.Math.round((double)data.getDouble("TIMEDMPOST") * 1000.0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]
 		{
 			82,
@@ -173,14 +173,14 @@ namespace dramevel.ip.bi.@base.application.service.impl.statistic
 		})]
 		public override string ToString()
 		{
-			BiStringBuilder biStringBuilder = BiStringBuilderFactory.getNextAvailable(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(StatisticDataManager).TypeHandle), new StringBuilder(pritatix.lang.String.valueOf(getRuntime())).append(" ms").ToString());
+			BiStringBuilder biStringBuilder = BiStringBuilderFactory.getNextAvailable(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(StatisticDataManager).TypeHandle), new StringBuilder(java.lang.String.valueOf(getRuntime())).append(" ms").ToString());
 			biStringBuilder.append(": InfoProvider: ").append(getInfoProviderName());
 			// Part provider and aggregate are printed only when non-null and non-empty.
-			if (getPartProviderName() != null && pritatix.lang.String.instancehelper_length(getPartProviderName()) > 0)
+			if (getPartProviderName() != null && java.lang.String.instancehelper_length(getPartProviderName()) > 0)
 			{
 				biStringBuilder.append(", PartProvider: ").append(getPartProviderName());
 			}
-			if (getAggregateName() != null && pritatix.lang.String.instancehelper_length(getAggregateName()) > 0)
+			if (getAggregateName() != null && java.lang.String.instancehelper_length(getAggregateName()) > 0)
 			{
 				biStringBuilder.append(", Aggregate: ").append(getAggregateName());
 			}

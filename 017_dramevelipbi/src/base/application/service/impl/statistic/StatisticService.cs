@@ -7,7 +7,7 @@ using dramevel.ip.bi.@base.application.service.rfcproxy.@base;
 using dramevel.ip.bi.@base.application.statistic;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.session;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.service.impl.statistic

@@ -1,10 +1,10 @@
 using IKVM.Attributes;
 using System;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 {
 	/// <summary>
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 	/// renaming a value breaks any resource entry that uses it.
 	/// </summary>
 	public class Localization
-		: pritatix.lang.Object
+		: java.lang.Object
 	{
 		public const string _CONNECTION_ERROR = "Connection_Error";
 		public const string _FUNCTION_MODULE_EXECUTION_ERROR = "Function_Module_Execution_Error";

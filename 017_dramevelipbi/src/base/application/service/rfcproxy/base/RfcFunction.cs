@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 	using ServerCallListenerService = dramevel.ip.bi.@base.application.service.validator.ServerCallListenerService;
 
 	
-	public abstract class RfcFunction : pritatix.lang.Object, IRfcFunction
+	public abstract class RfcFunction : java.lang.Object, IRfcFunction
 	{
 		protected internal bool executed;
  
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 				IRfcFunctionListener listener;
 				// Listeners are read once, and that same list is used for both pre- and
 				// post-processing.
-				pritatix.util.List list = rfcProxy.getFunctionListener();
+				java.util.List list = rfcProxy.getFunctionListener();
 				if (list != null)
 				{
 					for (int index = 0; index < list.size(); ++index)
@@ -110,11 +110,11 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 					}
 					
 				}
-				catch (pritatix.lang.Exception e)
+				catch (java.lang.Exception e)
 				{
 					// Any failure, including one from a listener service hook, is rethrown as a
 					// runtime error named after the function.
-					throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException(
+					throw java.lang.Throwable.__unmap(new BIBaseRuntimeException(
 						ikvm.runtime.Util.getClassFromTypeHandle(typeof(Localization).TypeHandle),
 						"Function_Module_Execution_Error",
 						new object[]{getName()}, e));
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 			return null;
 		}
 
-		public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+		public virtual void getStateXml(java.io.OutputStream outputStream, long mode)
 		{}
 
 		public virtual IDomReader getStateDomReader(long mode)
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 			;
 		}
 
-		public virtual void setStateByXml(pritatix.io.InputStream inputStream)
+		public virtual void setStateByXml(java.io.InputStream inputStream)
 		{
 			;
 		}

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 		// Shared by all instances and keyed by service subtype name. It assigns each name a stable
 		// number from 1 upward, in order of first request.
 		[global::IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Ljava/lang/Integer;>;")]
-		private static global::pritatix.util.Map functionHandleNumbers;
+		private static global::java.util.Map functionHandleNumbers;
 
 		
 
@@ -32,11 +32,11 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 			{
 				// On the very first call the map is created empty and the lookup is skipped,
 				// because nothing can be stored yet.
-				functionHandleNumbers = new global::pritatix.util.HashMap(128);
+				functionHandleNumbers = new global::java.util.HashMap(128);
 			}
 			else
 			{
-				global::pritatix.lang.Integer number = (global::pritatix.lang.Integer)functionHandleNumbers.get((object)name);
+				global::java.lang.Integer number = (global::java.lang.Integer)functionHandleNumbers.get((object)name);
 				if (number != null)
 				{
 					functionHandleNumber = number.intValue();
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 				// New numbers are size plus one. With two names already stored, a third gets 3.
 				// Entries are never removed, so numbers stay unique.
 				functionHandleNumber = functionHandleNumbers.size() + 1;
-				functionHandleNumbers.put((object)name, (object)new global::pritatix.lang.Integer(functionHandleNumber));
+				functionHandleNumbers.put((object)name, (object)new global::java.lang.Integer(functionHandleNumber));
 			}
 			return functionHandleNumber;
 		}
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 		public virtual void handleRequest(dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction function)
 		{
 			dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-			throw global::pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(RfcFunctionModuleService).TypeHandle), "RfcFunctionModuleService_0001"));
+			throw global::java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(RfcFunctionModuleService).TypeHandle), "RfcFunctionModuleService_0001"));
 		}
 
 
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 				dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = structure.getTable("I_T_MESSAGE");
 				// The do/while reads the current row before advancing, so it needs at least one
 				// row. The emptiness check guards that.
-				if (!((global::pritatix.util.List)table).isEmpty())
+				if (!((global::java.util.List)table).isEmpty())
 				{
 					dramevel.ip.bi.@base.application.message.IMessageManagerBase messageManager = ((dramevel.ip.bi.@base.application.service.@base.BaseService)this).getMessageManagerBase();
 					table.firstRow();
@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 				if (structure.hasField("E_T_MESSAGE"))
 				{
 					dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = structure.getTable("E_T_MESSAGE");
-					((global::pritatix.util.List)table).clear();
+					((global::java.util.List)table).clear();
 					// Rows are added up front to match the message count. Each loop pass fills the
 					// current row, then moves on.
 					table.appendRows(numberOfMessages);
@@ -264,9 +264,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 						if (message.hasContextObjects() && message.getContextObjects().size() == 1)
 						{
 							object contextInstance = message.getContextObjects().iterator().next();
-							if (contextInstance is global::pritatix.lang.Integer)
+							if (contextInstance is global::java.lang.Integer)
 							{
-								table.set("CONTEXT_ID", ((global::pritatix.lang.Integer)contextInstance).intValue());
+								table.set("CONTEXT_ID", ((global::java.lang.Integer)contextInstance).intValue());
 							}
 						}
 						table.nextRow();

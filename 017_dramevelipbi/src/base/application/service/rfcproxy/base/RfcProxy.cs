@@ -16,14 +16,14 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 	/// Base for remote function proxies. It tracks function listeners, the session anchor and the
 	/// statistic manager; subclasses supply function, structure and table creation.
 	/// </summary>
-	public abstract class RfcProxy : global::pritatix.lang.Object, IRfcProxyBase, IRfcProxy, IObjectTypeSupport, ISessionBoundObject
+	public abstract class RfcProxy : global::java.lang.Object, IRfcProxyBase, IRfcProxy, IObjectTypeSupport, ISessionBoundObject
 	{
 		
-		private global::pritatix.util.List unmodifiableUniqueListeners;
+		private global::java.util.List unmodifiableUniqueListeners;
 		
-		private global::pritatix.util.List listeners;
+		private global::java.util.List listeners;
 		
-		private global::pritatix.util.List uniqueListeners;
+		private global::java.util.List uniqueListeners;
 		
 		private ISessionAnchor m_application;
 		
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 		{
 			// Starts with a shared empty list so getFunctionListener never returns null before any
 			// listener is added.
-			this.unmodifiableUniqueListeners = global::pritatix.util.Collections.EMPTY_LIST;
+			this.unmodifiableUniqueListeners = global::java.util.Collections.EMPTY_LIST;
 		}
 		
 		public void addFunctionListener(IRfcFunctionListener listener)
@@ -62,9 +62,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 			// later changes show through it.
 			if (this.listeners == null)
 			{
-				this.listeners = new global::pritatix.util.ArrayList(3);
-				this.uniqueListeners = new global::pritatix.util.ArrayList(3);
-				this.unmodifiableUniqueListeners = global::pritatix.util.Collections.unmodifiableList(this.uniqueListeners);
+				this.listeners = new global::java.util.ArrayList(3);
+				this.uniqueListeners = new global::java.util.ArrayList(3);
+				this.unmodifiableUniqueListeners = global::java.util.Collections.unmodifiableList(this.uniqueListeners);
 			}
 			// listeners keeps every registration including duplicates, while uniqueListeners keeps
 			// each listener once. Adding the same listener twice needs two removes.
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 			}
 		}
 		
-		public global::pritatix.util.List getFunctionListener()
+		public global::java.util.List getFunctionListener()
 		{
 			// Callers get a read-only view, and it reflects later additions and removals.
 			return this.unmodifiableUniqueListeners;

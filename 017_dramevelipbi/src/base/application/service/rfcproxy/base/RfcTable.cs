@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
     /// supply. Field access and state serialisation are left entirely to subclasses.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.base.application.service.rfcproxy.IRfcTable" })]
-    public abstract class RfcTable : pritatix.lang.Object, IRfcTable, IRfcStructure, dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable {
+    public abstract class RfcTable : java.lang.Object, IRfcTable, IRfcStructure, dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer, java.util.List, java.util.Collection, java.lang.Iterable {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)17)]
         public RfcTable() {
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
                 }
                 // Comparison is exact and case-sensitive. With value "A", a row holding "a" does
                 // not match.
-                if (pritatix.lang.String.instancehelper_equals(value, getString(fieldName))) {
+                if (java.lang.String.instancehelper_equals(value, getString(fieldName))) {
                     b = getTableRow();
                     break;
                 }
@@ -223,12 +223,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 160, 80, 107, 130, 103, 101, 109, 5, 200 })]
-        public virtual bool addAll(int index, pritatix.util.Collection c) {
+        public virtual bool addAll(int index, java.util.Collection c) {
             // An empty collection changes nothing and returns false.
             if (c.isEmpty()) {
                 return false;
             }
-            pritatix.util.Iterator a = c.iterator();
+            java.util.Iterator a = c.iterator();
             while (a.hasNext()) {
                 add(index, a.next());
                 // The index moves forward with each element so the collection keeps its order.
@@ -240,13 +240,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 160, 96, 107, 130, 103, 101, 45, 168 })]
-        public virtual bool addAll(pritatix.util.Collection c) {
+        public virtual bool addAll(java.util.Collection c) {
             // An empty collection changes nothing and returns false. Otherwise every element is
             // appended in iteration order.
             if (c.isEmpty()) {
                 return false;
             }
-            pritatix.util.Iterator a = c.iterator();
+            java.util.Iterator a = c.iterator();
             while (a.hasNext()) {
                 add(a.next());
             }
@@ -255,9 +255,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 160, 111, 98, 103, 101, 109, 102, 226, 61, 232, 70 })]
-        public virtual bool containsAll(pritatix.util.Collection c) {
+        public virtual bool containsAll(java.util.Collection c) {
             // An empty collection holds nothing missing, so the result is true.
-            pritatix.util.Iterator a = c.iterator();
+            java.util.Iterator a = c.iterator();
             while (a.hasNext()) {
                 if (!contains(a.next())) {
                     return false;
@@ -268,13 +268,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 160, 127, 107, 130, 103, 101, 45, 168 })]
-        public virtual bool removeAll(pritatix.util.Collection c) {
+        public virtual bool removeAll(java.util.Collection c) {
             // An empty collection returns false. Otherwise true is returned even if none of the
             // elements were rows of this table.
             if (c.isEmpty()) {
                 return false;
             }
-            pritatix.util.Iterator a = c.iterator();
+            java.util.Iterator a = c.iterator();
             while (a.hasNext()) {
                 // Each element is looked up through indexOf. Elements that are not rows of this
                 // table are skipped.
@@ -285,8 +285,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)256)]
-        public virtual bool retainAll(pritatix.util.Collection c) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        public virtual bool retainAll(java.util.Collection c) {
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -303,26 +303,26 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)264)]
-        public virtual pritatix.util.Iterator iterator() {
+        public virtual java.util.Iterator iterator() {
             return new RfcTable.RowIterator(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)315)]
-        public virtual pritatix.util.List subList(int fromIndex, int toIndex) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        public virtual java.util.List subList(int fromIndex, int toIndex) {
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)323)]
-        public virtual pritatix.util.ListIterator listIterator() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        public virtual java.util.ListIterator listIterator() {
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)331)]
-        public virtual pritatix.util.ListIterator listIterator(int index) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        public virtual java.util.ListIterator listIterator(int index) {
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -347,14 +347,14 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
                 return toArray();
             }
             else {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
         }
 
-        [Implements(new string[] { "bali.util.Iterator" })]
+        [Implements(new string[] { "java.util.Iterator" })]
         [SourceFile("RfcTable.java")]
         [InnerClass(null, default(Modifiers))]
-        internal sealed class RowIterator : pritatix.lang.Object, pritatix.util.Iterator {
+        internal sealed class RowIterator : java.lang.Object, java.util.Iterator {
             [Modifiers(Modifiers.Final | Modifiers.Synthetic)]
             internal RfcTable cvf;
             internal bool removed;
@@ -408,7 +408,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
                 }
                 else {
                     // Calling next past the last row fails instead of returning null.
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.util.NoSuchElementException());
+                    throw java.lang.Throwable.__unmap(new java.util.NoSuchElementException());
                 }
             }
         }
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
-        public abstract void getStateXml(pritatix.io.OutputStream p0, long p1);
+        public abstract void getStateXml(java.io.OutputStream p0, long p1);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
@@ -467,7 +467,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
-        public abstract void setStateByXml(pritatix.io.InputStream p0);
+        public abstract void setStateByXml(java.io.InputStream p0);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
@@ -603,19 +603,19 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
-        public abstract pritatix.util.Date getCalendarDay(string p0);
+        public abstract java.util.Date getCalendarDay(string p0);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
-        public abstract pritatix.util.Date getCalendarDay(IRfcFieldAccessor p0);
+        public abstract java.util.Date getCalendarDay(IRfcFieldAccessor p0);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
-        public abstract void set(string p0, pritatix.util.Date p1);
+        public abstract void set(string p0, java.util.Date p1);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]
-        public abstract void set(IRfcFieldAccessor p0, pritatix.util.Date p1);
+        public abstract void set(IRfcFieldAccessor p0, java.util.Date p1);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [HideFromReflection]

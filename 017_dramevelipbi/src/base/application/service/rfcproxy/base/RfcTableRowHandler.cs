@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
 {
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.@base
     /// shifted when rows are inserted or removed. Slots freed by invalid rows are reused before the
     /// array grows.
     /// </summary>
-    public class RfcTableRowHandler : pritatix.lang.Object
+    public class RfcTableRowHandler : java.lang.Object
     {
 
         /// <summary>

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies
 {
 
     [IKVM.Attributes.Implements(new[] {"dramevel.ip.bi.base.application.service.rfcproxy.IRfcFunction"})]
-    public abstract class RfcFunctionDummy : pritatix.lang.Object, IRfcFunction,
+    public abstract class RfcFunctionDummy : java.lang.Object, IRfcFunction,
         dramevel.ip.bi.@base.application.service.validator.IServerCallProxy,
         dramevel.ip.bi.@base.application.service.validator.IServerCallInformationProvider,
         dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer,
@@ -35,21 +35,21 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies
         {
             // The exception is passed through __unmap so the caller receives it as thrown, not as
             // a wrapped form.
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(33)]
-        public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+        public virtual void getStateXml(java.io.OutputStream outputStream, long mode)
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(38)]
         public virtual dramevel.ip.bi.@base.service.xml.IDomReader getStateDomReader(long mode)
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         // Even this capability query throws instead of returning false, so callers cannot use it
@@ -58,63 +58,63 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies
         [LineNumberTable(43)]
         public virtual bool supportsSetState()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(48)]
         public virtual void setStateByXml(string xml)
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(53)]
-        public virtual void setStateByXml(pritatix.io.InputStream inputStream)
+        public virtual void setStateByXml(java.io.InputStream inputStream)
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(58)]
         public virtual void setStateByXml(dramevel.ip.bi.@base.service.xml.IDomReader reader)
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(63)]
         public virtual dramevel.ip.bi.@base.service.session.ISessionAnchor getSessionAnchor()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(68)]
         public virtual string getName()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(73)]
         public virtual IRfcStructure getImportingParameters()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(78)]
         public virtual IRfcStructure getExportingParameters()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(83)]
         public virtual IRfcStructure getTablesParameters()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         // Executing always throws; a test that needs results must override execute along with the
@@ -123,35 +123,35 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies
         [LineNumberTable(88)]
         public virtual string execute()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(93)]
         public virtual string getExecutionStatisticString()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(98)]
         public virtual string getException()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(103)]
         public virtual void setException(string exception)
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(108)]
         public virtual IRfcProxy getRfcProxy()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
 
         // Status queries also throw, so a dummy reports neither executed nor not executed.
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies
         [LineNumberTable(113)]
         public virtual bool isExecuted()
         {
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.testing.DummyNotImplementedException());
         }
     }
 }

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.statistic;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
 using dramevel.ip.bi.@base.service.session;

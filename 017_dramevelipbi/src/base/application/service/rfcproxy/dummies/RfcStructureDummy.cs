@@ -1,9 +1,9 @@
 using dramevel.ip.bi.@base.testing;
-using pritatix.io;
-using pritatix.lang;
+using java.io;
+using java.lang;
 using dramevel.ip.bi.@base.application.service.validator;
 using dramevel.ip.bi.@base.service.xml;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies
 {

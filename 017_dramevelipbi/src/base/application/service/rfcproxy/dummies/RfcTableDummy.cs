@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
     /// </summary>
     [Implements(new string[] {
             "dramevel.ip.bi.base.application.service.rfcproxy.IRfcTable"})]
-    public abstract class RfcTableDummy : pritatix.lang.Object, IRfcTable, IRfcStructure, IServerCallStateSerializer, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable {
+    public abstract class RfcTableDummy : java.lang.Object, IRfcTable, IRfcStructure, IServerCallStateSerializer, java.util.List, java.util.Collection, java.lang.Iterable {
         
         // Abstract, so each concrete double must define its own equality. That matters wherever
         // the double ends up in hashed collections or is compared by list operations such as
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         [LineNumberTable(35)]
         public virtual IRfcProxy getRfcProxy() {
             // An override that needs a proxy has to return one it owns. Nothing here stores one.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual bool hasField(string fieldName) {
             // When overriding, keep this consistent with getFields and the typed getters. Code
             // under test may call hasField before it reads a field.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
             // An accessor returned here is passed back into the accessor overloads below. A
             // subclass that overrides this should also override the accessor forms of the getters
             // it uses.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,13 +68,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual string getFieldDescription(string fieldName) {
             // The name-based and accessor-based overloads throw on their own. Overriding one does
             // not reroute the other.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(55)]
         public virtual string getFieldDescription(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -82,13 +82,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual RfcFieldDataType getFieldType(string fieldName) {
             // Code under test may choose a typed getter based on this type. If it is overridden,
             // the matching getter must be overridden too.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(65)]
         public virtual RfcFieldDataType getFieldType(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -96,13 +96,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual bool getBoolean(string fieldName) {
             // Every typed getter and setter comes as a name form and an accessor form. Each form
             // must be overridden separately.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(75)]
         public virtual bool getBoolean(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -110,37 +110,37 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual void set(string fieldName, bool value) {
             // The set overloads are chosen by the static type of the value argument. An override
             // of one value type does not catch calls with another, and those calls still throw.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(85)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, bool value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(90)]
         public virtual string getString(string fieldName) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(95)]
         public virtual string getString(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(100)]
         public virtual void set(string fieldName, string value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(105)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, string value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -148,49 +148,49 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual int getInt(string fieldName) {
             // int and byte values each have their own getter and setter pair. A double that stores
             // one numeric type has to override both pairs if the code under test uses both.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(115)]
         public virtual int getInt(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(120)]
         public virtual void set(string fieldName, int value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(125)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, int value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(130)]
         public virtual byte getByte(string fieldName) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(135)]
         public virtual byte getByte(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(140)]
         public virtual void set(string fieldName, byte value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(145)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, byte value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -198,99 +198,99 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual byte[] getBytes(string fieldName) {
             // If an override returns a stored array, callers can change the stored contents
             // through it.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(155)]
         public virtual byte[] getBytes(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(160)]
         public virtual void set(string fieldName, byte[] value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(165)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, byte[] value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(170)]
         public virtual char[] getChars(string fieldName) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(175)]
         public virtual char[] getChars(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(180)]
         public virtual void set(string fieldName, char[] value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(185)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, char[] value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(190)]
         public virtual double getDouble(string fieldName) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(195)]
         public virtual double getDouble(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(200)]
         public virtual void set(string fieldName, double value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(205)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, double value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(210)]
-        public virtual pritatix.util.Date getCalendarDay(string fieldName) {
-            // Dates use bali.util.Date, not System.DateTime, so overrides must return and accept
-            // the bali type.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual java.util.Date getCalendarDay(string fieldName) {
+            // Dates use java.util.Date, not System.DateTime, so overrides must return and accept
+            // the java type.
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(215)]
-        public virtual pritatix.util.Date getCalendarDay(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual java.util.Date getCalendarDay(IRfcFieldAccessor fieldAccessor) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(220)]
-        public virtual void set(string fieldName, pritatix.util.Date value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual void set(string fieldName, java.util.Date value) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(225)]
-        public virtual void set(IRfcFieldAccessor fieldAccessor, pritatix.util.Date value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual void set(IRfcFieldAccessor fieldAccessor, java.util.Date value) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -299,25 +299,25 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
             // Time spans are plain long values with their own setTimeSpan setters. There is no
             // set(string, long) overload, so a long passed to set resolves to another overload or
             // fails to compile.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(235)]
         public virtual long getTimeSpan(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(240)]
         public virtual void setTimeSpan(string fieldName, long value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(245)]
         public virtual void setTimeSpan(IRfcFieldAccessor fieldAccessor, long value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -325,49 +325,49 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual IRfcStructure getStructure(string fieldName) {
             // Nested structures and tables are returned as interfaces. A double can return another
             // dummy subclass to model nested data.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(255)]
         public virtual IRfcStructure getStructure(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(260)]
         public virtual void set(string fieldName, IRfcStructure value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(265)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, IRfcStructure value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(270)]
         public virtual IRfcTable getTable(string fieldName) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(275)]
         public virtual IRfcTable getTable(IRfcFieldAccessor fieldAccessor) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(280)]
         public virtual void set(string fieldName, IRfcTable value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(285)]
         public virtual void set(IRfcFieldAccessor fieldAccessor, IRfcTable value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -375,7 +375,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual void setCorrespondingFields(IRfcStructure values) {
             // Overriding this also means deciding which fields to copy. Nothing here defines the
             // matching rule.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -383,20 +383,20 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual string[] getFields() {
             // Overriding this is the natural place to list the fields that hasField and the
             // getters accept.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(300)]
         public virtual string getDDicName() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(305)]
         public virtual IRfcStructure createNewInstance() {
             // Throws like every member. Code that clones structures needs this overridden.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -404,19 +404,19 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual string getStateXml(long mode) {
             // The mode argument is passed through without being read, so an override decides what
             // each mode means.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(315)]
-        public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual void getStateXml(java.io.OutputStream outputStream, long mode) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(320)]
         public virtual dramevel.ip.bi.@base.service.xml.IDomReader getStateDomReader(long mode) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -425,69 +425,69 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
             // Callers may check this before calling setStateByXml. Returning false from an
             // override lets tests cover the path where state cannot be set, without overriding the
             // three setStateByXml overloads.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(330)]
         public virtual void setStateByXml(string xml) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(335)]
-        public virtual void setStateByXml(pritatix.io.InputStream inputStream) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual void setStateByXml(java.io.InputStream inputStream) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(340)]
         public virtual void setStateByXml(dramevel.ip.bi.@base.service.xml.IDomReader reader) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(345)]
         public virtual bool add(object arg0) {
-            // The List and Collection members come from the implemented bali.util interfaces. Even
+            // The List and Collection members come from the implemented java.util interfaces. Even
             // isEmpty and size throw, so any loop over the table fails until they are overridden.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(350)]
         public virtual void add(int arg0, object arg1) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(355)]
-        public virtual bool addAll(pritatix.util.Collection arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual bool addAll(java.util.Collection arg0) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(360)]
-        public virtual bool addAll(int arg0, pritatix.util.Collection arg1) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual bool addAll(int arg0, java.util.Collection arg1) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(365)]
         public virtual void clear() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(370)]
         public virtual bool contains(object arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(375)]
-        public virtual bool containsAll(pritatix.util.Collection arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual bool containsAll(java.util.Collection arg0) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -495,69 +495,69 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual object get(int arg0) {
             // get takes a list index. The row cursor methods below keep their own position, so
             // overriding one does not drive the other.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(385)]
         public virtual int indexOf(object arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(390)]
         public virtual bool isEmpty() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(395)]
-        public virtual pritatix.util.Iterator iterator() {
+        public virtual java.util.Iterator iterator() {
             // iterator, listIterator and the cursor methods (beforeFirstRow, nextRow and so on)
             // are separate ways to walk rows. Override whichever one the code under test calls.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(400)]
         public virtual int lastIndexOf(object arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(405)]
-        public virtual pritatix.util.ListIterator listIterator() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual java.util.ListIterator listIterator() {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(410)]
-        public virtual pritatix.util.ListIterator listIterator(int arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual java.util.ListIterator listIterator(int arg0) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(415)]
         public virtual bool remove(object arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(420)]
         public virtual object remove(int arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(425)]
-        public virtual bool removeAll(pritatix.util.Collection arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual bool removeAll(java.util.Collection arg0) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(430)]
-        public virtual bool retainAll(pritatix.util.Collection arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual bool retainAll(java.util.Collection arg0) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -565,7 +565,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual object set(int arg0, object arg1) {
             // This list set returns the previous element and is distinct from the field setters
             // above. Resolution depends on the first argument being an int.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -573,25 +573,25 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual int size() {
             // Overrides of size, get and the row methods should agree on the row count, or cursor
             // loops and indexed loops will see different tables.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(445)]
-        public virtual pritatix.util.List subList(int arg0, int arg1) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+        public virtual java.util.List subList(int arg0, int arg1) {
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(450)]
         public virtual object[] toArray() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(455)]
         public virtual object[] toArray(object[] arg0) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -599,25 +599,25 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual void setRow(int index) {
             // setRow and getRow share the current row position with the cursor methods. An
             // override should keep them consistent.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(465)]
         public virtual int getRow() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(470)]
         public virtual IRfcTableRow getTableRow() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(475)]
         public virtual IRfcTableRow getTableRow(int index) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -625,25 +625,25 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual IRfcTableRow getTableRowByFieldValue(string fieldName, int value) {
             // There are three overloads, for int, long and string values. A literal picks the
             // overload by its type, so override the one the code under test actually calls.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(485)]
         public virtual IRfcTableRow getTableRowByFieldValue(string fieldName, long value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(490)]
         public virtual IRfcTableRow getTableRowByFieldValue(string fieldName, string value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(495)]
         public virtual IRfcStructure createNewStructureOfTableRowType() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -651,25 +651,25 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual void beforeFirstRow() {
             // beforeFirstRow usually comes before a nextRow loop. A double that overrides nextRow
             // but not this one throws before reaching the loop.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(505)]
         public virtual void firstRow() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(510)]
         public virtual void lastRow() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(515)]
         public virtual bool hasNext() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -677,31 +677,31 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual bool nextRow() {
             // nextRow returns whether the cursor moved. An override that never returns false makes
             // a while loop over the rows run forever.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(525)]
         public virtual bool hasPrevious() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(530)]
         public virtual bool previousRow() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(535)]
         public virtual void appendRow() {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(540)]
         public virtual void appendRow(IRfcStructure value) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -709,19 +709,19 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual void appendRows(int number) {
             // The bulk row operations throw on their own, separately from their single-row forms.
             // Override both if the code under test uses both.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(550)]
         public virtual void insertRow(int index) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(555)]
         public virtual void insertRows(int index, int number) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -729,13 +729,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
         public virtual void removeRow(int index) {
             // Row removal by index is separate from the List remove overloads. remove(int) returns
             // the removed element, and removeRow returns nothing.
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(565)]
         public virtual void removeRows(int index, int number) {
-            throw pritatix.lang.Throwable.__unmap(new DummyNotImplementedException());
+            throw java.lang.Throwable.__unmap(new DummyNotImplementedException());
         }
     }
 }

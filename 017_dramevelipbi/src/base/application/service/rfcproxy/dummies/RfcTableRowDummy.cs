@@ -1,11 +1,11 @@
 using System;
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.dummies {
   using System.Runtime.CompilerServices;
-  using pritatix;
-  using pritatix.lang;
+  using java;
+  using java.lang;
   using String = System.String;
-  using pritatix.io;
-  using pritatix.util;
+  using java.io;
+  using java.util;
   using IKVM.Attributes;
   using dramevel.ip.bi.@base.service.xml;
   using dramevel.ip.bi.@base.testing;

@@ -104,13 +104,13 @@ namespace dramevel.ip.bi.@base.application.service.validator.impl
 		}
 
 		[Signature("(Ljava/lang/String;)Ljava/util/List<Lcom/sap/ip/bi/base/application/service/validator/IServerCallValidator;>;")]
-		public override pritatix.util.List getValidators(string sessionId)
+		public override java.util.List getValidators(string sessionId)
 		{
 			return null;
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/service/validator/IServerCallValidator;>;")]
-		public override pritatix.util.List getValidators()
+		public override java.util.List getValidators()
 		{
 			return null;
 		}

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.service.impl;
 using IKVM.Attributes;
 using ikvm.runtime;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.@base.application.service.validator.impl
 	[Modifiers(Modifiers.Super)]
 	[SourceFile("DefaultServerCallListenerService.java")]
 	[Implements(new string[] { "dramevel.ip.bi.base.service.impl.ServiceSingleton$Factory" })]
-	internal sealed class DefaultServerCallListenerServiceFactory : pritatix.lang.Object, ServiceSingleton.Factory
+	internal sealed class DefaultServerCallListenerServiceFactory : java.lang.Object, ServiceSingleton.Factory
 	{
 		[LineNumberTable((ushort)19)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.service.version;
 using dramevel.ip.bi.@base.service.impl;
 using IKVM.Attributes;

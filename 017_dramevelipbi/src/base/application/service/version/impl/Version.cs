@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[] {
 		"dramevel.ip.bi.base.application.service.version.IVersion"})]
-	public class Version : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.application.service.version.IVersion, global::dramevel.ip.bi.@base.service.ICoreService
+	public class Version : global::java.lang.Object, global::dramevel.ip.bi.@base.application.service.version.IVersion, global::dramevel.ip.bi.@base.service.ICoreService
 	{
 		
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 			global::dramevel.ip.bi.@base.application.service.version.IVersion otherVersion = (global::dramevel.ip.bi.@base.application.service.version.IVersion) obj;
 			string otherRelease = otherVersion.getRelease();
 			string otherPatchLevel = otherVersion.getPatchLevel();
-			if (global::pritatix.lang.String.instancehelper_equals(this.release, otherRelease) && global::pritatix.lang.String.instancehelper_equals(this.patchLevel, otherPatchLevel))
+			if (global::java.lang.String.instancehelper_equals(this.release, otherRelease) && global::java.lang.String.instancehelper_equals(this.patchLevel, otherPatchLevel))
 			{
 				return true;
 			}
@@ -103,24 +103,24 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] {
 			96, 127, 6, 127, 17, 
 			127, 17, 127, 17, 107, 
 			123, 101, 187})]
 		public override string ToString()
 		{
-			string builder = new global::pritatix.lang.StringBuilder("Release: ").append(this.release).append("\n").ToString();
-			builder = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object) builder)).append("Patch level: ").append(this.patchLevel).append("\n").ToString();
-			builder = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object) builder)).append("Description: ").append(this.description).append("\n").ToString();
-			builder = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object) builder)).append("Additional info: ").append(this.additionalInfo).append("\n").ToString();
+			string builder = new global::java.lang.StringBuilder("Release: ").append(this.release).append("\n").ToString();
+			builder = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object) builder)).append("Patch level: ").append(this.patchLevel).append("\n").ToString();
+			builder = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object) builder)).append("Description: ").append(this.description).append("\n").ToString();
+			builder = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object) builder)).append("Additional info: ").append(this.additionalInfo).append("\n").ToString();
 			if (this.productionMode)
 			{
-				builder = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object) builder)).append("Production mode: true\n").ToString();
+				builder = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object) builder)).append("Production mode: true\n").ToString();
 			}
 			else
 			{
-				builder = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object) builder)).append("Production mode: false\n").ToString();
+				builder = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object) builder)).append("Production mode: false\n").ToString();
 			}
 			return builder;
 		}
@@ -138,16 +138,16 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 			// Only the first caller's userId is used to fetch it.
 			if (global::dramevel.ip.bi.@base.application.service.version.impl.Version.abapVersion == null)
 			{
-				global::pritatix.util.Locale locale = global::pritatix.util.Locale.ENGLISH;
+				global::java.util.Locale locale = global::java.util.Locale.ENGLISH;
 				if (locale == null)
 				{
-					locale = global::pritatix.util.Locale.ENGLISH;
+					locale = global::java.util.Locale.ENGLISH;
 				}
 				global::dramevel.ip.bi.@base.application.IApplicationServiceDescription serviceDescr = dramevel.ip.bi.@base.application.ApplicationFactory.createApplicationServiceDescription();
 				// The application is created with a fixed client name and an English locale,
 				// whatever the caller's own settings are.
 				serviceDescr.setClientName("BEX-VERSION");
-				((global::dramevel.ip.bi.@base.application.IApplicationSettingsBase) serviceDescr).setUserContext(new dramevel.ip.bi.@base.application.user.DefaultApplicationUser(userId, userId, global::pritatix.util.Locale.ENGLISH, global::pritatix.util.TimeZone.getDefault()));
+				((global::dramevel.ip.bi.@base.application.IApplicationSettingsBase) serviceDescr).setUserContext(new dramevel.ip.bi.@base.application.user.DefaultApplicationUser(userId, userId, global::java.util.Locale.ENGLISH, global::java.util.TimeZone.getDefault()));
 				serviceDescr.setLocale(locale);
 				global::dramevel.ip.bi.@base.application.IApplicationBase application = dramevel.ip.bi.@base.application.ApplicationFactory.createApplication(serviceDescr);
 				try
@@ -165,10 +165,10 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 					}
 					catch (global::System.Exception destroyFailure)
 					{
-						// Failures during destroy that map to a bali exception are swallowed, so
+						// Failures during destroy that map to a java exception are swallowed, so
 						// they cannot hide the result or the original error. Other throwables are
 						// rethrown.
-						if (global::pritatix.lang.Throwable.__map(destroyFailure, typeof(global::pritatix.lang.Exception), true) == null)
+						if (global::java.lang.Throwable.__map(destroyFailure, typeof(global::java.lang.Exception), true) == null)
 						{
 							throw;
 						}

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
     /// release.
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Object;Lcom/sap/ip/bi/base/service/impl/ServiceSingleton$Factory<Lcom/sap/ip/bi/base/application/service/version/IVersion;>;")]
-    internal sealed class VersionServiceFactory : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
+    internal sealed class VersionServiceFactory : global::java.lang.Object, global::dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
     {
         internal VersionServiceFactory()
         {

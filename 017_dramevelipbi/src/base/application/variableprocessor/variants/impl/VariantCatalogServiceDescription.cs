@@ -85,20 +85,20 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants.impl
 				{
 					return false;
 				}
-				if (!pritatix.lang.String.instancehelper_equals(contextName, (object)other.getContextName()))
+				if (!java.lang.String.instancehelper_equals(contextName, (object)other.getContextName()))
 				{
 					return false;
 				}
 				// The variable processor counts only when both sides have one, so null on either
 				// side is no difference.
-				if (variableProcessor != null && other.getVariableProcessor() != null && !((pritatix.lang.Object)variableProcessor).Equals((object)other.getVariableProcessor()))
+				if (variableProcessor != null && other.getVariableProcessor() != null && !((java.lang.Object)variableProcessor).Equals((object)other.getVariableProcessor()))
 				{
 					return false;
 				}
 				// System aliases must match, and null is equal only to null.
 				if (getSystemAlias() != null)
 				{
-					return pritatix.lang.String.instancehelper_equals(getSystemAlias(), (object)other.getSystemAlias());
+					return java.lang.String.instancehelper_equals(getSystemAlias(), (object)other.getSystemAlias());
 				}
 				if (other.getSystemAlias() != null)
 				{

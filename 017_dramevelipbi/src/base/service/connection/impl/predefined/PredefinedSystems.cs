@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.service.connection.impl.predefined
     /// <summary>
     /// Holds no state or behaviour.
     /// </summary>
-    public class PredefinedSystems : global::pritatix.lang.Object
+    public class PredefinedSystems : global::java.lang.Object
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PredefinedSystems()

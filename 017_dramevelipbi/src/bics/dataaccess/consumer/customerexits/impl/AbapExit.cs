@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;
@@ -8,7 +8,7 @@ using dramevel.ip.bi.@base.application.customerexits;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.service.session;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.@base.application.service.@base;
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 			for (int i = 0; i < count; i++)
 			{
 				string item = array[i];
-				if (pritatix.lang.String.instancehelper_equals(IMasterDataExit.SERVICE_TYPE.getName(), item))
+				if (java.lang.String.instancehelper_equals(IMasterDataExit.SERVICE_TYPE.getName(), item))
 				{
 					mdExitSupport = true;
 				}

@@ -5,26 +5,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 	using System.Runtime.CompilerServices;
 
 	using IKVM.Attributes;
-	using HashMap = pritatix.util.HashMap;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
+	using HashMap = java.util.HashMap;
+	using List = java.util.List;
+	using Map = java.util.Map;
 	using IInfoObjectMember = dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember;
 	using BiStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilder;
 	using BiStringBuilderFactory = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory;
 	using Modifiers = IKVM.Attributes.Modifiers;
 
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IInfoObjectExtension"})]
-	public class AbapExitInfoObjectExtension : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IInfoObjectExtension
+	public class AbapExitInfoObjectExtension : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IInfoObjectExtension
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string infoObjectName;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcProxy rfcProxy;
-		private pritatix.util.List presentations;
+		private java.util.List presentations;
 		private dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[] presentationsById;
-		private pritatix.util.Map[] membersByPresentation;
-		private pritatix.util.ArrayList singleMemberCollection;
-		private pritatix.util.ArrayList singlePresentationCollection;
+		private java.util.Map[] membersByPresentation;
+		private java.util.ArrayList singleMemberCollection;
+		private java.util.ArrayList singlePresentationCollection;
 
 		// Two passes over the presentation table: the first finds the largest id so both arrays
 		// can be indexed directly by id, the second fills them. Rows of every info object count
@@ -48,13 +48,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 					maxId = id;
 				}
 			}
-			presentations = new pritatix.util.ArrayList(((List)presentationTable).size());
+			presentations = new java.util.ArrayList(((List)presentationTable).size());
 			presentationsById = new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[maxId + 1];
 			membersByPresentation = new Map[maxId + 1];
 			presentationTable.beforeFirstRow();
 			while (presentationTable.nextRow())
 			{
-				if (pritatix.lang.String.instancehelper_equals(infoObjectName, accessor.getInfoObjectName(presentationTable)))
+				if (java.lang.String.instancehelper_equals(infoObjectName, accessor.getInfoObjectName(presentationTable)))
 				{
 					string name = accessor.getName(presentationTable);
 					id = accessor.getId(presentationTable);
@@ -104,11 +104,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 		// presentation not registered here gives -1 and fails when used as an index.
 		[LineNumberTable(new byte[]{54, 109, 109, 167, 101, 108, 105, 229, 61, 232, 70, 99, 136, 141, 101, 142, 99, 108, 105, 108, 159, 9, 99, 229, 58, 236, 74, 135, 237, 48, 236, 85, 104, 193, 114, 183, 105, 110, 108, 114, 108, 104, 103, 238, 59, 236, 75, 142, 105, 107, 103, 104, 112, 152, 232, 60, 236, 72, 168, 110, 105, 135, 101, 107, 107, 110, 142, 174, 118, 101, 113, 8, 235, 69, 113, 127, 1, 133, 255, 3, 45, 236, 88, 118, 103, 106, 110, 142, 104, 125, 30, 236, 58, 239, 77})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual void prepareForMasterDataAccess(pritatix.util.Collection infoObjectMembers, pritatix.util.Collection presentations)
+		public virtual void prepareForMasterDataAccess(java.util.Collection infoObjectMembers, java.util.Collection presentations)
 		{
 			dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[] requested = new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[presentationsById.Length];
 			bool[] missing = new bool[presentationsById.Length];
-			pritatix.util.Iterator presentationIterator = presentations.iterator();
+			java.util.Iterator presentationIterator = presentations.iterator();
 			int presentationId;
 			while (presentationIterator.hasNext())
 			{
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 				requested[presentationId] = presentation;
 			}
 			int lastMemberIndex = -1;
-			pritatix.util.Iterator memberIterator = infoObjectMembers.iterator();
+			java.util.Iterator memberIterator = infoObjectMembers.iterator();
 			IInfoObjectMember[] membersToLoad = new IInfoObjectMember[infoObjectMembers.size()];
 			while (memberIterator.hasNext())
 			{
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 				presentationId = valueAccessor.getPresentationId(valueTable);
 				if (membersByPresentation[presentationId] == null)
 				{
-					membersByPresentation[presentationId] = new pritatix.util.HashMap();
+					membersByPresentation[presentationId] = new java.util.HashMap();
 				}
 				// A long value arrives split over consecutive rows; each row flagged for
 				// concatenation is followed by more, and the first unflagged row ends the value.
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 					presentationId = getPresentationId(presentation);
 					if (membersByPresentation[presentationId] == null)
 					{
-						membersByPresentation[presentationId] = new pritatix.util.HashMap();
+						membersByPresentation[presentationId] = new java.util.HashMap();
 					}
 					for (int index = 0; index <= lastMemberIndex; index++)
 					{
@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 			}
 		}
 
-		public virtual pritatix.util.Collection getExitPresentations()
+		public virtual java.util.Collection getExitPresentations()
 		{
 			return presentations;
 		}
@@ -254,9 +254,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 				{
 					if (singleMemberCollection == null)
 					{
-						singleMemberCollection = new pritatix.util.ArrayList(1);
+						singleMemberCollection = new java.util.ArrayList(1);
 						singleMemberCollection.add(null);
-						singlePresentationCollection = new pritatix.util.ArrayList(1);
+						singlePresentationCollection = new java.util.ArrayList(1);
 						singlePresentationCollection.add(null);
 					}
 					singleMemberCollection.set(0, member);

@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl {
             int index, count;
             // Loop stops at the first service type equal to the master data exit type name.
             for (index = 0, count = serviceTypes.Length; index < count && matched == 0; index++) {
-                if (pritatix.lang.String.instancehelper_equals(dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IMasterDataExit.SERVICE_TYPE.getName(), (object)serviceTypes[index])) {
+                if (java.lang.String.instancehelper_equals(dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IMasterDataExit.SERVICE_TYPE.getName(), (object)serviceTypes[index])) {
                     matched = 1;
                 }
             }

@@ -1,12 +1,12 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 {
 	
-    public class AbapMemberNameFieldAccessor : global::pritatix.lang.Object
+    public class AbapMemberNameFieldAccessor : global::java.lang.Object
 	{
 		
 		internal IRfcFieldAccessor name;

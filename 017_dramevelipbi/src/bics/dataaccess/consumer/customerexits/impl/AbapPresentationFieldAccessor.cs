@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
     /// Resolves the field accessors of a presentation structure once, then reads values from any
     /// structure row with the same layout.
     /// </summary>
-    public class AbapPresentationFieldAccessor : pritatix.lang.Object {
+    public class AbapPresentationFieldAccessor : java.lang.Object {
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFieldAccessor id;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.impl
 	/// Caches one field accessor per column of the exit's value structure, so reading many rows
 	/// reuses the accessors instead of resolving field names each time.
 	/// </summary>
-	public class AbapValueFieldAccessor : pritatix.lang.Object
+	public class AbapValueFieldAccessor : java.lang.Object
 	{
 		[LineNumberTable(new byte[] { 159, 167, 104, 113, 113, 113, 113 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public AbapValueFieldAccessor(IRfcStructure structure)

@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata
     /// </summary>
     public interface IInfoObjectExtension
     {
-        pritatix.util.Collection getExitPresentations();
+        java.util.Collection getExitPresentations();
         string getMemberValue(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation);
-        void prepareForMasterDataAccess(pritatix.util.Collection infoObjectMembers, pritatix.util.Collection presentations);
+        void prepareForMasterDataAccess(java.util.Collection infoObjectMembers, java.util.Collection presentations);
     }
 }

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata
         /// Called with the whole collection first so the exit can prepare in one pass before
         /// per-object lookups.
         /// </summary>
-        void prepareForExtensionAccess(global::pritatix.util.Collection c);
+        void prepareForExtensionAccess(global::java.util.Collection c);
         dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IInfoObjectExtension getInfoObjectExtensions(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject iio);
 
         public sealed class __Fields

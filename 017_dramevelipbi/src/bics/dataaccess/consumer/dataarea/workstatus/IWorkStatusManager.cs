@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.dataarea.workstatus {
         /// of IWorkStatusInformation. Both element types exist only in the Signature attribute.
         /// </summary>
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/dataarea/workstatus/IWorkStatusContext;>;Z)Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/dataarea/workstatus/IWorkStatusInformation;>;")]
-        dramevel.ip.bi.@base.application.@base.IUnmodifiableList getWorkStatusInformation(pritatix.util.List l, bool b);
+        dramevel.ip.bi.@base.application.@base.IUnmodifiableList getWorkStatusInformation(java.util.List l, bool b);
         /// <summary>
         /// The status change goes through the context. submit reports success as a bool, and
         /// isSubmitted can be queried separately.

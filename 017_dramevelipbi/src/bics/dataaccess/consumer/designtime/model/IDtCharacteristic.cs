@@ -31,12 +31,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model {
         IDtCharacteristicMember getMember(string s);
         IDtCharacteristicMember getMember(string s, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p);
         // All getMembers overloads erase to IUnmodifiableList, and their signatures narrow the
-        // element type to IDtCharacteristicMember. The bali.util.List parameter is a Java List of
+        // element type to IDtCharacteristicMember. The java.util.List parameter is a Java List of
         // String.
         [IKVM.Attributes.SignatureAttribute("()Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtCharacteristicMember;>;")]
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers();
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Ljava/lang/String;>;)Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtCharacteristicMember;>;")]
-        dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(pritatix.util.List l);
+        dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(java.util.List l);
         [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/selection/IDtComponent;)Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtCharacteristicMember;>;")]
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent idc);
         // The int argument is shared with the single-int overload. Its meaning is not defined in

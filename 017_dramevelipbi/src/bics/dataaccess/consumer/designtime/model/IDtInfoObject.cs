@@ -13,9 +13,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model {
         // getPresentations and getRuntimePresentations are Java Lists of Presentation. The member
         // access presentations list is restricted-modifiable instead.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        pritatix.util.List getPresentations();
+        java.util.List getPresentations();
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        pritatix.util.List getRuntimePresentations();
+        java.util.List getRuntimePresentations();
         [IKVM.Attributes.SignatureAttribute("()Lcom/sap/ip/bi/bics/dataaccess/base/IRestrictedModifiableList<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
         dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList getMemberAccessPresentations();
         // A new selection component is created per ComponentType requested.

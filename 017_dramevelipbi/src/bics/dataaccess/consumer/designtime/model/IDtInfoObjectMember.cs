@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model {
         string getInputStringForSelection();
         int getInt();
         double getDouble();
-        pritatix.util.Date getDate();
+        java.util.Date getDate();
         long getTimeSpan();
     }
 }

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model {
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(int i);
         // The list argument is a Java List of String. Matches are returned as members.
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Ljava/lang/String;>;)Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtInfoObjectMember;>;")]
-        dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(pritatix.util.List l);
+        dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(java.util.List l);
         [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/selection/IDtComponent;)Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtInfoObjectMember;>;")]
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent idc);
         [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/selection/IDtComponent;I)Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtInfoObjectMember;>;")]

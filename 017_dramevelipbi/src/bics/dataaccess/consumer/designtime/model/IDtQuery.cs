@@ -9,8 +9,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model {
      })]
     public interface IDtQuery : dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation, dramevel.ip.bi.@base.application.@base.impl.IDestructible {
         dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.cube.IDtCube getCube();
-        pritatix.util.Date getDueDate();
-        pritatix.util.Properties getProperties();
+        java.util.Date getDueDate();
+        java.util.Properties getProperties();
         // Axes are looked up by Axis constant.
         IDtAxis getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a);
         [IKVM.Attributes.SignatureAttribute("()Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/cube/IDtDimension;>;")]

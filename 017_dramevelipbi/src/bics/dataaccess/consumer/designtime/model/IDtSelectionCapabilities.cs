@@ -19,6 +19,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model {
         /// This lists the presentations allowed for literal members in a selection.
         /// </summary>
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        pritatix.util.List getSupportedLiteralPresentations();
+        java.util.List getSupportedLiteralPresentations();
     }
 }

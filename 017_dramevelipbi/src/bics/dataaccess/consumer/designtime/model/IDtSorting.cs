@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model {
         [IKVM.Attributes.SignatureAttribute("()Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtAttribute;>;")]
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getSupportedAttributes();
         [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtInfoObject;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        pritatix.util.List getSupportedPresentations(IDtInfoObject idio);
+        java.util.List getSupportedPresentations(IDtInfoObject idio);
         /// <summary>
         /// Type, direction, info object and presentation together describe the current sort.
         /// </summary>

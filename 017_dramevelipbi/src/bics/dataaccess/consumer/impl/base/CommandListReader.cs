@@ -6,14 +6,14 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.command.impl;
 using dramevel.ip.bi.util.builder;
 using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.command;
-using pritatix.io;
+using java.io;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
 
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
     /// <summary>Client-side implementation of the Command List document as well as a facility to read the values
     /// stored in serialized object file.</summary>
-    public class CommandListReader : pritatix.lang.Object
+    public class CommandListReader : java.lang.Object
     {
         /// <summary>
         /// This is the number of trace steps consumed so far. It selects the numbered start and end
@@ -38,10 +38,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 
         /// <summary>Checks whether the next parameter list is available.</summary>
         /// <returns>true if the next parameter list is available</returns>
-        /// <exception cref="T:bali.io.IOException"/>
+        /// <exception cref="T:java.io.IOException"/>
         [Throws(new string[] 
 {
-    "bali.io.IOException"
+    "java.io.IOException"
 }
 )]
         [LineNumberTable(new byte[] {
@@ -54,12 +54,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
                 return true;
             // Steps must appear in strict numeric order starting at 0. Lines before the expected
             // start marker, including steps with other numbers, are skipped.
-            string str1 = StringUtils.concatenate("<", CommandListWriter.TRACE_STEP_MARKER, "_", pritatix.lang.Integer.ToString(this.size), ">");
+            string str1 = StringUtils.concatenate("<", CommandListWriter.TRACE_STEP_MARKER, "_", java.lang.Integer.ToString(this.size), ">");
             string str2;
             while ((str2 = this.reader.readLine()) != null)
             {
                 // Surrounding whitespace is ignored, so indented markers still match.
-                if (pritatix.lang.String.instancehelper_equals(pritatix.lang.String.instancehelper_trim(str2), (object)str1))
+                if (java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(str2), (object)str1))
                 {
                     this.nextWasEvaluated = true;
                     return true;
@@ -70,14 +70,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 
         /// <summary>This constructor creates a Command List reader; the passed-in object factory is not used.</summary>
         /// <param name="reader">the input reader for serialized command list documents</param><param name="objectFactory">not used</param>
-        /// <exception cref="T:bali.io.IOException"/>
+        /// <exception cref="T:java.io.IOException"/>
         [Obsolete]
         [LineNumberTable(new byte[] {
             159, 181, 232, 49, 135, 231, 79, 172, 108
         })]
         [Throws(new string[] 
 {
-    "bali.io.IOException"
+    "java.io.IOException"
 }
 )]
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -93,13 +93,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 
         /// <summary>This constructor creates a Command List reader for serialized command list documents.</summary>
         /// <param name="reader">the input reader for serialized command list documents</param>
-        /// <exception cref="T:bali.io.IOException"/>
+        /// <exception cref="T:java.io.IOException"/>
         [LineNumberTable(new byte[] {
             5, 232, 33, 135, 231, 95, 172, 108
         })]
         [Throws(new string[] 
 {
-    "bali.io.IOException"
+    "java.io.IOException"
 }
 )]
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -113,10 +113,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 
         /// <summary>This method acquires and returns the next parameter list.</summary>
         /// <returns>the next parameter list or null if none left</returns>
-        /// <exception cref="T:bali.io.IOException"/>
+        /// <exception cref="T:java.io.IOException"/>
         [Throws(new string[] 
 {
-    "bali.io.IOException"
+    "java.io.IOException"
 }
 )]
         [LineNumberTable(new byte[] {
@@ -130,13 +130,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             // The builder is taken from a shared pool. resolveAndRelease() below returns it to the
             // pool, so each path must reach that call.
             BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(CommandListReader).TypeHandle), 10);
-            string str1 = StringUtils.concatenate("</", CommandListWriter.TRACE_STEP_MARKER, "_", pritatix.lang.Integer.ToString(this.size), ">");
+            string str1 = StringUtils.concatenate("</", CommandListWriter.TRACE_STEP_MARKER, "_", java.lang.Integer.ToString(this.size), ">");
             string str2;
             while ((str2 = this.reader.readLine()) != null)
             {
                 // The body is every line up to the matching end marker. If the input ends first,
                 // whatever was read so far is parsed as the step.
-                if (pritatix.lang.String.instancehelper_equals(pritatix.lang.String.instancehelper_trim(str2), (object)str1))
+                if (java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(str2), (object)str1))
                     break;
                 else
                     nextAvailable.append(str2).append("\n");
@@ -153,10 +153,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 
         /// <summary>This method closes the associated reader. Subsequent calls to hasNext() and next() no longer
         /// return <cref see="true"/> or a valid command parameter list.</summary>
-        /// <exception cref="T:bali.io.IOException"/>
+        /// <exception cref="T:java.io.IOException"/>
         [Throws(new string[] 
 {
-    "bali.io.IOException"
+    "java.io.IOException"
 }
 )]
         [LineNumberTable(new byte[] { 79, 107 })]

@@ -4,10 +4,10 @@ using IKVM.Attributes;
 using dramevel.ip.bi.@base.command;
 using dramevel.ip.bi.@base.parameter;
 using dramevel.ip.bi.@base.service.objectfactory;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
     /// <summary>
@@ -15,14 +15,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
     /// numbered from 0. The root is opened in the constructor and closed only by close(), so the
     /// output is well formed only after close() runs.
     /// </summary>
-    public class CommandListWriter : pritatix.lang.Object {
+    public class CommandListWriter : java.lang.Object {
         internal static string TRACE_STEP_MARKER;
         internal static string TRACE_MARKER;
         [LineNumberTable(new byte[] {
             159, 176, 232, 54, 231, 76, 108, 127,
             15, 107
         }), MethodImpl(MethodImplOptions.NoInlining), Throws(new string[] {
-            "bali.io.IOException"
+            "java.io.IOException"
         })]
         public CommandListWriter(Writer writer) {
             // The root tag is written at once, so creating the writer already emits output and may
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {
             2, 103
         }), Obsolete, Throws(new string[] {
-            "bali.io.IOException"
+            "java.io.IOException"
         })]
         public CommandListWriter(Writer writer, IObjectFactory objectFactory) : this(writer) {
         }
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
             13, 107, 127, 36, 107, 121, 127, 36,
             171, 110
         }), Throws(new string[] {
-            "bali.io.IOException"
+            "java.io.IOException"
         })]
         public virtual void add(ICommandParameterList command) {
             writer.newLine();
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {
             31, 107, 191, 15, 107, 107
         }), Throws(new string[] {
-            "bali.io.IOException"
+            "java.io.IOException"
         })]
         public virtual void close() {
             // Writes the closing root tag, flushes, then closes the buffered writer, which also

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using ikvm.@internal;
 using ikvm.runtime;
 using IKVM.Attributes;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	/// Static helpers that resolve the literal members of a read-ahead selection, taking cached
 	/// members where possible and fetching the rest from the info object in one request.
 	/// </summary>
-	public abstract class ComponentMembersReader : pritatix.lang.Object
+	public abstract class ComponentMembersReader : java.lang.Object
 	{
 		[LineNumberTable((ushort)34)]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/members/IComponent;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/members/IComponentList;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObject;)Z")]
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 							List memberList = members as List;
 							if (!(members is List) && members != null)
 							{
-								throw new pritatix.lang.IncompatibleClassChangeError("bali.util.List");
+								throw new java.lang.IncompatibleClassChangeError("java.util.List");
 							}
 							((IComponentStateDomReader)domReader).resolveLiterals(memberList);
 							index++;
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						List resultList = resultMembers as List;
 						if (!(resultMembers is List) && resultMembers != null)
 						{
-							throw new pritatix.lang.IncompatibleClassChangeError("bali.util.List");
+							throw new java.lang.IncompatibleClassChangeError("java.util.List");
 						}
 						if (!resultList.isEmpty())
 						{

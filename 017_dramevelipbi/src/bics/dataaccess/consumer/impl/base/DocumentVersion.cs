@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	/// Single-constant enum holding the document format version, major 3 and minor 1.
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/DocumentVersion;>;"), Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class DocumentVersion : pritatix.lang.Enum
+	public sealed class DocumentVersion : java.lang.Enum
 	{
 		internal static dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.DocumentVersion instance;
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
@@ -60,10 +60,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		/// <summary>
 		/// Minor version is padded to two digits, so major 3 and minor 1 give "3.01".
 		/// </summary>
-		[LineNumberTable(34), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+		[LineNumberTable(34), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			return new pritatix.lang.StringBuilder("3.").append(pritatix.lang.String.format("%02d", new object[] { pritatix.lang.Integer.valueOf(1) })).ToString();
+			return new java.lang.StringBuilder("3.").append(java.lang.String.format("%02d", new object[] { java.lang.Integer.valueOf(1) })).ToString();
 		}
 
 		/// <summary>
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		{
 			int count = allValues.Length;
 			dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.DocumentVersion[] copy = new dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.DocumentVersion[count];
-			pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, count);
+			java.lang.System2.arraycopy(allValues, 0, copy, 0, count);
 			return copy;
 		}
 
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 		public static dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.DocumentVersion valueOf(string s)
 		{
-			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.DocumentVersion)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.DocumentVersion).TypeHandle), s);
+			return (dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.DocumentVersion)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.DocumentVersion).TypeHandle), s);
 		}
 
 		[HideFromJava, Serializable]

@@ -1,4 +1,4 @@
-using List = pritatix.util.List;
+using List = java.util.List;
 
 using IApplication = dramevel.ip.bi.@base.application.IApplication;
 using IModifiableListBase = dramevel.ip.bi.@base.application.@base.IModifiableListBase;

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.service.objectfactory;
@@ -54,19 +54,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
             "ce/xml/IDomWriter;JLjava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQ" +
             "vCharacteristic;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicM" +
             "ember;>;)V")]
-        void serializeSelector(dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector @is, IDomWriter idw, long l, pritatix.util.Map m);
+        void serializeSelector(dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector @is, IDomWriter idw, long l, java.util.Map m);
         
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/IQueryViewInternal;Lcom/sap/i" +
             "p/bi/base/service/xml/IDomWriter;JLjava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/con" +
             "sumer/queryview/IQvCharacteristic;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCh" +
             "aracteristicMember;>;)V")]
-        void serializeQueryView(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal iqvi, IDomWriter idw, long l, pritatix.util.Map m);
+        void serializeQueryView(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal iqvi, IDomWriter idw, long l, java.util.Map m);
         
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/ICartesianProduct;Lcom" +
             "/sap/ip/bi/base/service/xml/IDomWriter;JLjava/util/Map<Lcom/sap/ip/bi/bics/dataaccess" +
             "/consumer/queryview/IQvCharacteristic;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/" +
             "IQvCharacteristicMember;>;)V")]
-        void serializeCartesianProduct(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProduct icp, IDomWriter idw, long l, pritatix.util.Map m);
+        void serializeCartesianProduct(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProduct icp, IDomWriter idw, long l, java.util.Map m);
         
         void serializeComponentList(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList icl, IDomWriter idw, long l);
         
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
             "p/bi/base/service/xml/IDomWriter;JLjava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/c" +
             "onsumer/queryview/IQvCharacteristic;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/I" +
             "QvCharacteristicMember;>;)V")]
-        void serializeSelection(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection @is, IDomWriter idw, long l, pritatix.util.Map m);
+        void serializeSelection(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection @is, IDomWriter idw, long l, java.util.Map m);
         
         /// <summary>
         /// This method has no map argument, unlike serializeSelection, so it cannot write
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
             "rvice/xml/IDomWriter;JLjava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryv" +
             "iew/IQvCharacteristic;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacter" +
             "isticMember;>;)V")]
-        void serializeQvAxis(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis iqa, IDomWriter idw, long l, pritatix.util.Map m);
+        void serializeQvAxis(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis iqa, IDomWriter idw, long l, java.util.Map m);
         
         /// <summary>
         /// Takes two tuple elements, one more than serializeRsAxisIndices, so both result-set axes

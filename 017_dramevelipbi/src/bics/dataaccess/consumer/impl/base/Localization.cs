@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
 	/// <summary>
 	/// Has no members of its own; only the inherited behaviour applies.
 	/// </summary>
-	public class Localization : pritatix.lang.Object {
+	public class Localization : java.lang.Object {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(3)]
 		public Localization() {

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.preparation;
 using dramevel.ip.bi.@base.application.preparation.impl;
 using dramevel.ip.bi.@base.service.session;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	/// <summary>
 	/// Static helpers only; the private constructor blocks instantiation.
 	/// </summary>
-	public class PreparationManager : pritatix.lang.Object
+	public class PreparationManager : java.lang.Object
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] {159, 162, 102})]

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.io;
+using java;
+using java.lang;
+using java.util;
+using java.io;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.@base;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	/// directions.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.base.ISynchronizer" })]
-	public class PresentationSynchronizer : pritatix.lang.Object, ISynchronizer
+	public class PresentationSynchronizer : java.lang.Object, ISynchronizer
 	{
 		[LineNumberTable(new byte[]
 		{

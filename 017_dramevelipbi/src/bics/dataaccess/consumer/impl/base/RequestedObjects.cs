@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	/// </summary>
 	[global::IKVM.Attributes.Signature("<E:Ljava/lang/Object;>Lcom/sap/ip/bi/bics/dataaccess/base/impl/UniqueModifiableList<TE;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/IRequestedObjectsBase<TE;>;"), global::IKVM.Attributes.Implements(new string[] {
 		"dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IRequestedObjectsBase"})]
-	public class RequestedObjects : dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IRequestedObjectsBase, dramevel.ip.bi.@base.application.@base.IModifiableListBase, dramevel.ip.bi.@base.application.@base.IModifiableList, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase, dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList
+	public class RequestedObjects : dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IRequestedObjectsBase, dramevel.ip.bi.@base.application.@base.IModifiableListBase, dramevel.ip.bi.@base.application.@base.IModifiableList, java.util.List, java.util.Collection, java.lang.Iterable, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase, dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList
 	{
 		protected internal dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedObjects;
 		private bool resultSetChanging;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("<E:Ljava/lang/Object;>(Lcom/sap/ip/bi/base/application/IApplication;Lcom/sap/ip/bi/base/application/base/IUnmodifiableList;ZLjava/util/List<TE;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/IRequestedObjectsBase<TE;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 134, 163, 135, 123, 138 })]
-		public static dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IRequestedObjectsBase createRequestedObjects(dramevel.ip.bi.@base.application.IApplication application, dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedObjects, bool isResultSetChanging, pritatix.util.List list)
+		public static dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IRequestedObjectsBase createRequestedObjects(dramevel.ip.bi.@base.application.IApplication application, dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedObjects, bool isResultSetChanging, java.util.List list)
 		{
 			// The flag goes through an int and back to bool before being handed on; the value that
 			// arrives is unchanged.
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/application/IApplication;Lcom/sap/ip/bi/base/application/base/IUnmodifiableList;ZLjava/util/List<TE;>;)V")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 130, 163, 110, 103, 199, 127, 21, 149 })]
-		public virtual void setupRequestedObjects(dramevel.ip.bi.@base.application.IApplication application, dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedObjects, bool isResultSetChanging, pritatix.util.List list)
+		public virtual void setupRequestedObjects(dramevel.ip.bi.@base.application.IApplication application, dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedObjects, bool isResultSetChanging, java.util.List list)
 		{
 			int IsResultSetChanging = isResultSetChanging?1:0;
 			((dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList) this).setup(((dramevel.ip.bi.@base.service.session.ISessionBoundObject) application).getSessionAnchor(), list);
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			// was given a null supported set.
 			if (!this.supportedObjects.contains(element))
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			object result = base.@set(index, element);
 			if (this.synchronizer != null)
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		{
 			if (!this.supportedObjects.contains(element))
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			base.@add(index, element);
 			if (this.synchronizer != null)
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		{
 			if (!this.supportedObjects.contains(element))
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			bool result = base.add(element);
 			if (this.synchronizer != null)
@@ -201,105 +201,105 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		}
 		
 		[HideFromJava]
-		global::pritatix.util.ListIterator pritatix.util.List.listIterator(int index)
+		global::java.util.ListIterator java.util.List.listIterator(int index)
 		{
 			return listIterator(index);
 		}
 		
 		[HideFromJava]
-		global::pritatix.util.List pritatix.util.List.subList(int fromIndex, int toIndex)
+		global::java.util.List java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return subList(fromIndex, toIndex);
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.List.addAll(int index, pritatix.util.Collection collection)
+		bool java.util.List.addAll(int index, java.util.Collection collection)
 		{
 			return addAll(index, collection);
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.List.containsAll(pritatix.util.Collection collection)
+		bool java.util.List.containsAll(java.util.Collection collection)
 		{
-			return  ((pritatix.util.AbstractCollection) this).containsAll(collection);
+			return  ((java.util.AbstractCollection) this).containsAll(collection);
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.List.Equals(object o)
+		bool java.util.List.Equals(object o)
 		{
 			return Equals(o);
 		}
 		
 		[HideFromJava]
-		int pritatix.util.List.GetHashCode()
+		int java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.List.removeAll(pritatix.util.Collection collection)
+		bool java.util.List.removeAll(java.util.Collection collection)
 		{
-			return  ((pritatix.util.AbstractCollection) this).removeAll(collection);
+			return  ((java.util.AbstractCollection) this).removeAll(collection);
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.List.retainAll(pritatix.util.Collection collection)
+		bool java.util.List.retainAll(java.util.Collection collection)
 		{
-			return  ((pritatix.util.AbstractCollection) this).retainAll(collection);
+			return  ((java.util.AbstractCollection) this).retainAll(collection);
 		}
 		
 		[HideFromJava]
-		object[] pritatix.util.List.toArray(object[] array)
+		object[] java.util.List.toArray(object[] array)
 		{
-			return  ((pritatix.util.AbstractCollection) this).toArray(array);
+			return  ((java.util.AbstractCollection) this).toArray(array);
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.Collection.containsAll(pritatix.util.Collection collection)
+		bool java.util.Collection.containsAll(java.util.Collection collection)
 		{
-			return  ((pritatix.util.AbstractCollection) this).containsAll(collection);
+			return  ((java.util.AbstractCollection) this).containsAll(collection);
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.Collection.Equals(object o)
+		bool java.util.Collection.Equals(object o)
 		{
 			return Equals(o);
 		}
 		
 		[HideFromJava]
-		int pritatix.util.Collection.GetHashCode()
+		int java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.Collection.removeAll(pritatix.util.Collection collection)
+		bool java.util.Collection.removeAll(java.util.Collection collection)
 		{
-			return  ((pritatix.util.AbstractCollection) this).removeAll(collection);
+			return  ((java.util.AbstractCollection) this).removeAll(collection);
 		}
 		
 		[HideFromJava]
-		bool pritatix.util.Collection.retainAll(pritatix.util.Collection collection)
+		bool java.util.Collection.retainAll(java.util.Collection collection)
 		{
-			return  ((pritatix.util.AbstractCollection) this).retainAll(collection);
+			return  ((java.util.AbstractCollection) this).retainAll(collection);
 		}
 		
 		[HideFromJava]
-		object[] pritatix.util.Collection.toArray(object[] array)
+		object[] java.util.Collection.toArray(object[] array)
 		{
-			return  ((pritatix.util.AbstractCollection) this).toArray(array);
+			return  ((java.util.AbstractCollection) this).toArray(array);
 		}
 		
 		[HideFromJava]
-		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection collection)
+		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(java.util.Collection collection)
 		{
-			return  ((pritatix.util.AbstractCollection) this).containsAll(collection);
+			return  ((java.util.AbstractCollection) this).containsAll(collection);
 		}
 		
 		[HideFromJava]
 		object[] dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] array)
 		{
-			return  ((pritatix.util.AbstractCollection) this).toArray(array);
+			return  ((java.util.AbstractCollection) this).toArray(array);
 		}
 		
 		

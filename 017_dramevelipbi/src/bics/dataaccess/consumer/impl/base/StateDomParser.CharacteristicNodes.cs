@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
     using dramevel.ip.bi.@base.application.@base;
     using dramevel.ip.bi.@base.service.xml;
     using dramevel.ip.bi.bics.dataaccess.@base;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
     using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
     using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies;
     using QvFormula = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula;
-    public partial class StateDomParser : pritatix.lang.Object, IStateDomParser
+    public partial class StateDomParser : java.lang.Object, IStateDomParser
     {
         /// <summary>
         /// Handles one child node of a node-type element. Attribute-container nodes are tried

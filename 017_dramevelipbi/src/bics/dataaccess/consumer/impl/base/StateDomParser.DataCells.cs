@@ -33,14 +33,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	using Level = dramevel.ip.bi.@base.application.message.Level;
 	using IParameterList = dramevel.ip.bi.@base.parameter.IParameterList;
 	using IDomReader = dramevel.ip.bi.@base.service.xml.IDomReader;
-	using Exception = pritatix.lang.Exception;
-	using List = pritatix.util.List;
+	using Exception = java.lang.Exception;
+	using List = java.util.List;
 
-	public partial class StateDomParser : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser
+	public partial class StateDomParser : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomParser
 	{
 		private bool parseCustomParameterContainer(ICustomParameterContainerBase parameterContainerBase, IDomReader reader, bool setDomChanged)
 		{
-			if (pritatix.lang.String.instancehelper_equals("CUSTOM_PARAMETERS", reader.getName()))
+			if (java.lang.String.instancehelper_equals("CUSTOM_PARAMETERS", reader.getName()))
 			{
 				// Existing custom parameters are cleared first, so that a CUSTOM_PARAMETERS
 				// element with no children still resets the container.
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						// Only NAMESPACE elements with children are read, and each one sets the
 						// parameter list for its "value" attribute. A null parameter list leaves
 						// that namespace unset.
-						if (reader.hasChildren() && pritatix.lang.String.instancehelper_equals("NAMESPACE", reader.getName()))
+						if (reader.hasChildren() && java.lang.String.instancehelper_equals("NAMESPACE", reader.getName()))
 						{
 							string @namespace = reader.getAttributeString("value");
 							reader.firstChild();
@@ -118,13 +118,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					else
 					{
 						BicsProgrammErrorException.fly();
-						throw pritatix.lang.Throwable.__unmap((System.Exception)new BicsProgrammErrorException("There is no definition for transient hierarchy in repository"));
+						throw java.lang.Throwable.__unmap((System.Exception)new BicsProgrammErrorException("There is no definition for transient hierarchy in repository"));
 					}
 				}
 				else
 				{
 					BicsProgrammErrorException.fly();
-					throw pritatix.lang.Throwable.__unmap((System.Exception)new BicsProgrammErrorException("There is no repository for transient hierarchies!"));
+					throw java.lang.Throwable.__unmap((System.Exception)new BicsProgrammErrorException("There is no repository for transient hierarchies!"));
 				}
 			}
 			return hierarchy;
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				reader.firstChild();
 				do
 				{
-					if (pritatix.lang.String.instancehelper_equals("SELECTION", reader.getName()))
+					if (java.lang.String.instancehelper_equals("SELECTION", reader.getName()))
 					{
 						parseSelection(queryView.getVisualSelectionStateForResultSet(), reader, setDomChanged);
 						// Only the first SELECTION child is read, and any later ones are ignored.
@@ -196,13 +196,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				do
 				{
 					string childName = reader.getName();
-					if (pritatix.lang.String.instancehelper_equals("TARGET_CURRENCY", childName))
+					if (java.lang.String.instancehelper_equals("TARGET_CURRENCY", childName))
 					{
 						targetCurrencyName = reader.getAttributeString("name");
 					}
 					else
 					{
-						if (pritatix.lang.String.instancehelper_equals("APPLY_DEFAULT_TRANSLATION", childName))
+						if (java.lang.String.instancehelper_equals("APPLY_DEFAULT_TRANSLATION", childName))
 						{
 							applyDefaultTranslation = reader.getBoolean() ? 1 : 0;
 						}
@@ -264,7 +264,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				{
 					// Data cells without children are skipped, as are those whose members do not
 					// resolve to a cell.
-					if (pritatix.lang.String.instancehelper_equals("DATA_CELL", reader.getName()) && reader.hasChildren())
+					if (java.lang.String.instancehelper_equals("DATA_CELL", reader.getName()) && reader.hasChildren())
 					{
 						reader.firstChild();
 						IQvDataCell dataCell = getDataCell(queryView, reader);
@@ -289,7 +289,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				do
 				{
 					string childName = reader.getName();
-					if (pritatix.lang.String.instancehelper_equals("PRESERVE_MEMBERS", childName))
+					if (java.lang.String.instancehelper_equals("PRESERVE_MEMBERS", childName))
 					{
 						blendedQueryView.setPreserveMembers(reader.getBoolean());
 					}
@@ -308,12 +308,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				reader.firstChild();
 				do
 				{
-					if (pritatix.lang.String.instancehelper_equals(domListElement, reader.getName()))
+					if (java.lang.String.instancehelper_equals(domListElement, reader.getName()))
 					{
 						// Drill operations are matched by position alone. Other lists only reuse
 						// the entry at the current index when the element's name already exists in
 						// the list; otherwise a new entry is created.
-						if (pritatix.lang.String.instancehelper_equalsIgnoreCase(domListElement, "DRILL_OPERATION") || unmodifiableList.get(reader.getAttributeString("name")) != null)
+						if (java.lang.String.instancehelper_equalsIgnoreCase(domListElement, "DRILL_OPERATION") || unmodifiableList.get(reader.getAttributeString("name")) != null)
 						{
 							if (unmodifiableList.size() > listIndex)
 							{
@@ -349,12 +349,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			// The first matching MEMBER fills member1, and every later one overwrites member2.
 			queryView.getDataCells();
 			int noOfMembers = 0;
-			if (pritatix.lang.String.instancehelper_equals("DATA_CELL", reader.getName()) && reader.hasChildren())
+			if (java.lang.String.instancehelper_equals("DATA_CELL", reader.getName()) && reader.hasChildren())
 			{
 				reader.firstChild();
 				do
 				{
-					if (pritatix.lang.String.instancehelper_equals("MEMBERS", reader.getName()))
+					if (java.lang.String.instancehelper_equals("MEMBERS", reader.getName()))
 					{
 						noOfMembers = 1;
 						break;
@@ -370,12 +370,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			}
 			IQvStructureMember member1 = null;
 			IQvStructureMember member2 = null;
-			if (pritatix.lang.String.instancehelper_equals("MEMBERS", reader.getName()) && reader.hasChildren())
+			if (java.lang.String.instancehelper_equals("MEMBERS", reader.getName()) && reader.hasChildren())
 			{
 				reader.firstChild();
 				do
 				{
-					if (pritatix.lang.String.instancehelper_equals("MEMBER", reader.getName()))
+					if (java.lang.String.instancehelper_equals("MEMBER", reader.getName()))
 					{
 						string charName = reader.getAttributeString("characteristic");
 						if (charName != null)
@@ -423,11 +423,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			do
 			{
 				string childName = reader.getName();
-				if (pritatix.lang.String.instancehelper_equals(childName, "DECIMALS"))
+				if (java.lang.String.instancehelper_equals(childName, "DECIMALS"))
 				{
 					queryViewDataCell.setDecimalPlaces((int)reader.getInt());
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "SCALING_FACTOR"))
+				else if (java.lang.String.instancehelper_equals(childName, "SCALING_FACTOR"))
 				{
 					int scalingFactor = (int)reader.getInt();
 					// Inputs from 10 up are bucketed by magnitude, so a non-power such as 2500
@@ -476,7 +476,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					}
 					queryViewDataCell.setScalingFactor(scalingFactor);
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "DISAGGR_MODE"))
+				else if (java.lang.String.instancehelper_equals(childName, "DISAGGR_MODE"))
 				{
 					DataCell.DisAggregationMode disaggrMode = null;
 					// Only 1 (value) and 2 (difference) are mapped. Any other number leaves the
@@ -494,7 +494,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						queryViewDataCell.setDisaggregationMode(disaggrMode);
 					}
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "DISAGGR_KID") && !pritatix.lang.String.instancehelper_isEmpty("DISAGGR_KID"))
+				else if (java.lang.String.instancehelper_equals(childName, "DISAGGR_KID") && !java.lang.String.instancehelper_isEmpty("DISAGGR_KID"))
 				{
 					int datacellId = (int)reader.getInt();
 					// Zero or a negative id means no reference is restored.
@@ -511,7 +511,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 							// member. If several cells match, the last one wins.
 							for (int cellIndex = 0; cellIndex < noOfDataCells; cellIndex++)
 							{
-								if (pritatix.lang.String.instancehelper_equalsIgnoreCase(queryViewDataCell.getQueryView().getDataCells().get(cellIndex).ToString(), mem.ToString()))
+								if (java.lang.String.instancehelper_equalsIgnoreCase(queryViewDataCell.getQueryView().getDataCells().get(cellIndex).ToString(), mem.ToString()))
 								{
 									queryViewDataCell.setDisaggregationKid((IQvDataCell)queryViewDataCell.getQueryView().getDataCells().get(cellIndex));
 								}
@@ -522,40 +522,40 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						}
 					}
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "EMPHASIZED"))
+				else if (java.lang.String.instancehelper_equals(childName, "EMPHASIZED"))
 				{
 					queryViewDataCell.setEmphasized(reader.getBoolean());
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "APPLY_DETAIL_CALCULATION_TO_RESULTS"))
+				else if (java.lang.String.instancehelper_equals(childName, "APPLY_DETAIL_CALCULATION_TO_RESULTS"))
 				{
 					queryViewDataCell.setApplyDetailCalculationToResults(reader.getBoolean());
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "CUMULATION"))
+				else if (java.lang.String.instancehelper_equals(childName, "CUMULATION"))
 				{
 					queryViewDataCell.setCumulation(reader.getBoolean());
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "DETAIL_CALCULATION_DIRECTION"))
+				else if (java.lang.String.instancehelper_equals(childName, "DETAIL_CALCULATION_DIRECTION"))
 				{
 					queryViewDataCell.setDetailCalculationDirection(DataCell.CalculationDirection.get(reader.getString()));
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "RESULT_CALCULATION"))
+				else if (java.lang.String.instancehelper_equals(childName, "RESULT_CALCULATION"))
 				{
 					queryViewDataCell.setResultCalculation(DataCell.ResultCalculation.get(reader.getString()));
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "APPLY_FORMER_DETAIL_CALCULATION_TO_RESULTS"))
+				else if (java.lang.String.instancehelper_equals(childName, "APPLY_FORMER_DETAIL_CALCULATION_TO_RESULTS"))
 				{
 					queryViewDataCell.setResultCalculationBasedOnCalculatedValues(reader.getBoolean());
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "DETAIL_CALCULATION"))
+				else if (java.lang.String.instancehelper_equals(childName, "DETAIL_CALCULATION"))
 				{
 					queryViewDataCell.setDetailCalculation(DataCell.DetailCalculation.get(reader.getString()));
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "SIGN_REVERSAL"))
+				else if (java.lang.String.instancehelper_equals(childName, "SIGN_REVERSAL"))
 				{
 					int reversal = reader.getBoolean() ? 1 : 0;
 					queryViewDataCell.setSignReversal(0 < reversal);
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "CUSTOM_PARAMETERS"))
+				else if (java.lang.String.instancehelper_equals(childName, "CUSTOM_PARAMETERS"))
 				{
 					if (queryViewDataCell is ICustomParameterContainerBase)
 					{
@@ -566,24 +566,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						}
 					}
 				}
-				else if (pritatix.lang.String.instancehelper_equals(childName, "EXCEPTION_AGGREGATION"))
+				else if (java.lang.String.instancehelper_equals(childName, "EXCEPTION_AGGREGATION"))
 				{
 					if (queryViewDataCell.supportsExceptionAggregation())
 					{
 						if (reader.hasAttribute("mode"))
 						{
 							string amname = reader.getAttributeString("mode");
-							if (pritatix.lang.String.instancehelper_length(amname) == 0)
+							if (java.lang.String.instancehelper_length(amname) == 0)
 							{
 								queryViewDataCell.setExceptionAggregationMode(null);
 							}
 							else
 							{
-								pritatix.util.Iterator modes = queryViewDataCell.getSupportedExceptionAggregationModes().iterator();
+								java.util.Iterator modes = queryViewDataCell.getSupportedExceptionAggregationModes().iterator();
 								while (modes.hasNext())
 								{
 									DataCell.AggregationMode am = (DataCell.AggregationMode)modes.next();
-									if (pritatix.lang.String.instancehelper_equals(am.getName(), amname))
+									if (java.lang.String.instancehelper_equals(am.getName(), amname))
 									{
 										queryViewDataCell.setExceptionAggregationMode(am);
 										break;
@@ -596,7 +596,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 							reader.firstChild();
 							do
 							{
-								if (pritatix.lang.String.instancehelper_equals("CHARACTERISTICS", reader.getName()))
+								if (java.lang.String.instancehelper_equals("CHARACTERISTICS", reader.getName()))
 								{
 									// The saved characteristics replace the current ones rather
 									// than adding to them. Each name is looked up on the query
@@ -607,7 +607,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 										reader.firstChild();
 										do
 										{
-											if (pritatix.lang.String.instancehelper_equals("CHARACTERISTIC", reader.getName()))
+											if (java.lang.String.instancehelper_equals("CHARACTERISTIC", reader.getName()))
 											{
 												string charName = reader.getString();
 												IQvCharacteristic characteristic = queryViewDataCell.getQueryView().getCharacteristic(charName);

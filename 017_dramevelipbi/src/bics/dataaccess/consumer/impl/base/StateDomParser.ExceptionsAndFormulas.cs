@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
-	using String = pritatix.lang.String;
-	using Integer = pritatix.lang.Integer;
-	using NumberFormatException = pritatix.lang.NumberFormatException;
+	using String = java.lang.String;
+	using Integer = java.lang.Integer;
+	using NumberFormatException = java.lang.NumberFormatException;
 	using Util = ikvm.runtime.Util;
 	using Node = org.w3c.dom.Node;
 	using IDomReader = dramevel.ip.bi.@base.service.xml.IDomReader;
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	/// <p>DOM based default implementation of transformation between XML and <seealso cref="IStateDomParser"/>.
 	/// </p>
 	/// </summary>
-	public partial class StateDomParser : pritatix.lang.Object, IStateDomParser
+	public partial class StateDomParser : java.lang.Object, IStateDomParser
 	{
 		/// <summary>
 		/// Parses the state of the <seealso cref="IQvDrillOperation"/> from the given DOM Element, which must be

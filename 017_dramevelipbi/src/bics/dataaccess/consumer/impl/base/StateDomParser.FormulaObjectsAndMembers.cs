@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula;
@@ -21,7 +21,7 @@ using dramevel.ip.bi.@base.service.xml;
 using FormulaDefinition = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaDefinition;
 using FormulaElementType = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType;
 using ComponentType = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType;
-using List = pritatix.util.List;
+using List = java.util.List;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {

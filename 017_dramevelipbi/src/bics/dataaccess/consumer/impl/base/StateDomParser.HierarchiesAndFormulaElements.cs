@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	/// Parser for state operation
 	/// </summary>
 	/// <seealso cref= IStateDomParser </seealso>
-	public partial class StateDomParser : pritatix.lang.Object, IStateDomParser
+	public partial class StateDomParser : java.lang.Object, IStateDomParser
 	{
 		private void parseTransientHierarchyCondition(ITransientHierarchyCondition condition, dramevel.ip.bi.@base.service.xml.IDomReader reader)
 		{
@@ -46,32 +46,32 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						condition.setInterval(tmp_lowValue.Value, tmp_highValue.Value);
 					}
 
-					if (pritatix.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_KEYFIGURE", name))
+					if (java.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_KEYFIGURE", name))
 					{
 						condition.setKeyfigureName(reader.getString());
 					}
-					else if (pritatix.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_OPERATOR", name))
+					else if (java.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_OPERATOR", name))
 					{
 						NumberOperator numberOperator = NumberOperator.get(reader.getString());
 						condition.setOperator(numberOperator);
 					}
-					else if (pritatix.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_VALUE", name))
+					else if (java.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_VALUE", name))
 					{
 						condition.setValue(reader.getDouble());
 					}
-					else if (pritatix.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_HIGH_VALUE", name))
+					else if (java.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_HIGH_VALUE", name))
 					{
 						tmp_highValue = System.Convert.ToDouble(reader.getDouble());
 					}
-					else if (pritatix.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_LOW_VALUE", name))
+					else if (java.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_LOW_VALUE", name))
 					{
 						tmp_lowValue = System.Convert.ToDouble(reader.getDouble());
 					}
-					else if (pritatix.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_LEVEL", name))
+					else if (java.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_LEVEL", name))
 					{
 						condition.setHierarchyLevelRestriction(unchecked((int) reader.getInt()));
 					}
-					else if (pritatix.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_ONLY_LEAVES", name))
+					else if (java.lang.String.instancehelper_equals("TRANSIENT_HIERARCHY_CONDITION_ONLY_LEAVES", name))
 					{
 						condition.setRestrictionOnLeaves(reader.getBoolean());
 					}
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			if (modified == 0)
 			{
 				string name = reader.getName();
-				if (pritatix.lang.String.instancehelper_equals("RESULT_SET", name))
+				if (java.lang.String.instancehelper_equals("RESULT_SET", name))
 				{
 					if (reader.hasAttribute("breakHierarchy"))
 					{
@@ -103,11 +103,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						do
 						{
 							name = reader.getName();
-							if (pritatix.lang.String.instancehelper_equals("SORTING", name) && hierarchy.getResultSetSorting() is IQvSortingInternal)
+							if (java.lang.String.instancehelper_equals("SORTING", name) && hierarchy.getResultSetSorting() is IQvSortingInternal)
 							{
 								modified |= parseQvSorting((IQvSortingInternal)hierarchy.getResultSetSorting(), reader, delta != 0) ? 1 : 0;
 							}
-							else if (pritatix.lang.String.instancehelper_equals("RESULT_SET_SELECTION_MODE", name))
+							else if (java.lang.String.instancehelper_equals("RESULT_SET_SELECTION_MODE", name))
 							{
 								Hierarchy.ResultSetSelectionMode mode = Hierarchy.ResultSetSelectionMode.get(reader.getString());
 								// The selection mode is applied only when it is known and differs
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		{
 			int delta = inDeserialization ? 1 : 0;
 			string name = reader.getName();
-			if (pritatix.lang.String.instancehelper_equals(name, "MEMBER_ACCESS"))
+			if (java.lang.String.instancehelper_equals(name, "MEMBER_ACCESS"))
 			{
 				if (hierarchy.supportsMemberAccessModes())
 				{
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				return true;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "ACTIVE"))
+			else if (java.lang.String.instancehelper_equals(name, "ACTIVE"))
 			{
 				bool active = reader.getBoolean();
 				if (hierarchy.isActive() != active)
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				return true;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "NODE_TYPES") && reader.hasChildren())
+			else if (java.lang.String.instancehelper_equals(name, "NODE_TYPES") && reader.hasChildren())
 			{
 				reader.firstChild();
 				do
@@ -179,14 +179,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				reader.childrenCompleted();
 				return true;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "LEVELS"))
+			else if (java.lang.String.instancehelper_equals(name, "LEVELS"))
 			{
 				if (reader.hasChildren())
 				{
 					reader.firstChild();
 					do
 					{
-						if (pritatix.lang.String.instancehelper_equals("LEVEL", reader.getName()))
+						if (java.lang.String.instancehelper_equals("LEVEL", reader.getName()))
 						{
 							// Level indexes come from the stored attribute. A level that does not
 							// exist is skipped.
@@ -202,14 +202,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				return true;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "MEMBERS"))
+			else if (java.lang.String.instancehelper_equals(name, "MEMBERS"))
 			{
 				if (reader.hasAttribute("visible"))
 				{
 					hierarchy.setLeavesVisible(reader.getAttributeBoolean("visible"));
 				}
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "DRILL_LEVEL"))
+			else if (java.lang.String.instancehelper_equals(name, "DRILL_LEVEL"))
 			{
 				int drillLevel = unchecked((int) reader.getInt());
 				if (drillLevel != hierarchy.getInitialDrillLevel())
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				return true;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "NODE_ALIGNMENT"))
+			else if (java.lang.String.instancehelper_equals(name, "NODE_ALIGNMENT"))
 			{
 				Alignment alignment = Alignment.get(reader.getString());
 				if (alignment != hierarchy.getNodeAlignment())
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				return true;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "NODE_CONDENSATION"))
+			else if (java.lang.String.instancehelper_equals(name, "NODE_CONDENSATION"))
 			{
 				bool condensation = reader.getBoolean();
 				if (condensation != hierarchy.getNodeCondensation())
@@ -242,7 +242,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				return true;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "POSTED_NODES_MEMBER_VISIBILITY"))
+			else if (java.lang.String.instancehelper_equals(name, "POSTED_NODES_MEMBER_VISIBILITY"))
 			{
 				// When posted nodes are not supported, the node is not reported as handled.
 				if (hierarchy.supportsPostedNodes() && hierarchy.supportsMemberOfPostedNodeVisibilityChange())
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					return true;
 				}
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "CUSTOM_PARAMETERS"))
+			else if (java.lang.String.instancehelper_equals(name, "CUSTOM_PARAMETERS"))
 			{
 				if (hierarchy is ICustomParameterContainerBase)
 				{
@@ -327,19 +327,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		private bool parseSortingNode(dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISortingInternal sorting, dramevel.ip.bi.@base.service.xml.IDomReader reader, bool inDeserialization)
 		{
 			string name = reader.getName();
-			if (pritatix.lang.String.instancehelper_equals("PREDEFINED_MEMBERS_ORDER", name))
+			if (java.lang.String.instancehelper_equals("PREDEFINED_MEMBERS_ORDER", name))
 			{
 				if (reader.hasChildren())
 				{
-					pritatix.util.ArrayList membersNames = new pritatix.util.ArrayList();
-					pritatix.util.ArrayList nonHierarchyNodesNames = new pritatix.util.ArrayList();
+					java.util.ArrayList membersNames = new java.util.ArrayList();
+					java.util.ArrayList nonHierarchyNodesNames = new java.util.ArrayList();
 					reader.firstChild();
-					pritatix.util.ArrayList predefinedMembersOrder = new pritatix.util.ArrayList();
+					java.util.ArrayList predefinedMembersOrder = new java.util.ArrayList();
 					do
 					{
-						if (pritatix.lang.String.instancehelper_equals("MEMBER", reader.getName()))
+						if (java.lang.String.instancehelper_equals("MEMBER", reader.getName()))
 						{
-							if (pritatix.lang.String.instancehelper_equals(MemberType.HIERARCHY_NODE.getName(), reader.getAttributeString("type")))
+							if (java.lang.String.instancehelper_equals(MemberType.HIERARCHY_NODE.getName(), reader.getAttributeString("type")))
 							{
 								IInfoObjectMember member = getInfoObjectMember(sorting.getBaseInfoObject(), reader);
 								if (member != null)
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 							else
 							{
 								membersNames.add(reader.getAttributeString("name"));
-								if (!pritatix.lang.String.instancehelper_equals(MemberType.FORMULA.getName(), reader.getAttributeString("type")) && !pritatix.lang.String.instancehelper_equals(MemberType.RESTRICTION.getName(), reader.getAttributeString("type")))
+								if (!java.lang.String.instancehelper_equals(MemberType.FORMULA.getName(), reader.getAttributeString("type")) && !java.lang.String.instancehelper_equals(MemberType.RESTRICTION.getName(), reader.getAttributeString("type")))
 								{
 									nonHierarchyNodesNames.add(reader.getAttributeString("name"));
 								}
@@ -362,13 +362,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 
 					if (membersNames.size() > 0)
 					{
-						pritatix.util.List loadedMembers = new pritatix.util.ArrayList();
+						java.util.List loadedMembers = new java.util.ArrayList();
 						if (nonHierarchyNodesNames.size() > 0)
 						{
 							// Only names that are not formulas or restrictions are looked up.
 							// Those types are skipped here because they are not members of the
 							// base info object, and they turn into literals below.
-							loadedMembers = (pritatix.util.List) ((IInfoObjectMemberAccessor) sorting.getBaseInfoObject()).getMembers(nonHierarchyNodesNames);
+							loadedMembers = (java.util.List) ((IInfoObjectMemberAccessor) sorting.getBaseInfoObject()).getMembers(nonHierarchyNodesNames);
 						}
 						// Walk the list from the back: i starts one past the last slot and k
 						// starts at the last named member. Each pass moves i back to the nearest
@@ -396,7 +396,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 							for (int l = 0; l < j; l++)
 							{
 								member = (IInfoObjectMember) loadedMembers.get(l);
-								if (member != null && pritatix.lang.String.instancehelper_equals(member.getName(), memberName))
+								if (member != null && java.lang.String.instancehelper_equals(member.getName(), memberName))
 								{
 									l = j;
 									loadedMemberFound = 1;
@@ -436,7 +436,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					{
 						var list = sorting.getPredefinedMembersOrder();
 						list.clear();
-						((pritatix.util.List) list).addAll(predefinedMembersOrder);
+						((java.util.List) list).addAll(predefinedMembersOrder);
 					}
 				}
 				else if (sorting.hasPredefinedMembersOrder())
@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				return true;
 			}
-			else if (pritatix.lang.String.instancehelper_equals("DIRECTION", name))
+			else if (java.lang.String.instancehelper_equals("DIRECTION", name))
 			{
 				Sorting.Direction direction = Sorting.Direction.get(reader.getString());
 				if (direction != null)
@@ -504,7 +504,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				reader.firstChild();
 				do
 				{
-					if (pritatix.lang.String.instancehelper_equals(reader.getName(), "OPERATOR"))
+					if (java.lang.String.instancehelper_equals(reader.getName(), "OPERATOR"))
 					{
 						string name = reader.getAttributeString("name");
 						// Built-in operator names are looked up first, then the operators that the
@@ -523,7 +523,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						reader.firstChild();
 						do
 						{
-							if (pritatix.lang.String.instancehelper_equals(reader.getName(), "OPERANDS"))
+							if (java.lang.String.instancehelper_equals(reader.getName(), "OPERANDS"))
 							{
 								// Saved operands replace the current ones; they are not appended.
 								if (cFormulaOperator.getOperands() != null)
@@ -537,7 +537,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 								reader.firstChild();
 								do
 								{
-									if (pritatix.lang.String.instancehelper_equals(reader.getName(), "ELEMENT"))
+									if (java.lang.String.instancehelper_equals(reader.getName(), "ELEMENT"))
 									{
 										QvFormula.FormulaElementType type = QvFormula.FormulaElementType.get(reader.getAttributeString("type"));
 										// Each operand element is created by the formula from its
@@ -579,7 +579,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				reader.firstChild();
 				do
 				{
-					if (pritatix.lang.String.instancehelper_equals("MEMBER", reader.getName()))
+					if (java.lang.String.instancehelper_equals("MEMBER", reader.getName()))
 					{
 						object member = getInfoObjectMember((IInfoObject) formula.getInfoObject(), reader);
 						// When the member cannot be resolved, the reader returns to the MEMBER
@@ -589,7 +589,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						{
 							reader.childrenCompleted(false);
 							string name = reader.getName();
-							if (pritatix.lang.String.instancehelper_equals("MEMBER", name))
+							if (java.lang.String.instancehelper_equals("MEMBER", name))
 							{
 								string memberType = reader.getAttributeString("type");
 								MemberType type = MemberType.get(memberType);

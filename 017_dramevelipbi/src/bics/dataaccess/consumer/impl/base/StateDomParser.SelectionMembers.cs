@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
-	public partial class StateDomParser : pritatix.lang.Object
+	public partial class StateDomParser : java.lang.Object
 		, IStateDomParser
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			139, 213, 130, 107, 98, 198, 117, 104, 133, 136, 166 })]
 		public virtual bool parseCartesianProduct(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProduct cartesianProduct, dramevel.ip.bi.@base.service.xml.IDomReader domReader, bool defaultState)
 		{
-			if (!pritatix.lang.String.instancehelper_equals("SELECTION", (object)domReader.getName())) {
+			if (!java.lang.String.instancehelper_equals("SELECTION", (object)domReader.getName())) {
 				return false;
 			}
 			// The element must be a SELECTION of type cartesian product. An unknown or different
@@ -16,11 +16,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			var selectionType = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.get(domReader.getAttributeString("type"));
 			if ((object)selectionType == null) {
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-				throw pritatix.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid selection type."));
+				throw java.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid selection type."));
 			}
 			if ((object)selectionType != (object)dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.CARTESIAN_PRODUCT) {
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-				throw pritatix.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid selection type, only cartesian products are supported."));
+				throw java.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid selection type, only cartesian products are supported."));
 			}
 			// The result is true whenever the SELECTION element has children, even if none of them
 			// is CHARACTERISTICS.
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				parsed = 1;
 				domReader.firstChild();
 				do {
-					if (pritatix.lang.String.instancehelper_equals("CHARACTERISTICS", (object)domReader.getName())) {
+					if (java.lang.String.instancehelper_equals("CHARACTERISTICS", (object)domReader.getName())) {
 						parseCartesianProductCharacteristicsInformation(cartesianProduct, domReader);
 						// Only the first CHARACTERISTICS child is parsed; any later ones are
 						// skipped.
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			}
 			if (dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.MEMBER == (object)memberType || dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.SERVER_BASED_FORMULA == (object)memberType || dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.FORMULA == (object)memberType || dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.RESTRICTION == (object)memberType) {
 				var attributeName = domReader.getAttributeString("attribute");
-				if (pritatix.lang.String.instancehelper_length(attributeName) == 0) {
+				if (java.lang.String.instancehelper_length(attributeName) == 0) {
 					if (domReader.hasAttribute("keyType")) {
 						dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember specialMember = null;
 						var keyType = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.valueOf(domReader.getAttributeString("keyType"));
@@ -92,13 +92,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						keyLiteral.setValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY, domReader.getAttributeString("name"));
 						return keyLiteral;
 					}
-					if (pritatix.lang.String.instancehelper_equals(domReader.getAttributeString("name"), (object)"#")) {
+					if (java.lang.String.instancehelper_equals(domReader.getAttributeString("name"), (object)"#")) {
 						// The "#" name is resolved through the provider's special key only for
 						// documents whose major version is below 3; e.g. version "2.1" splits into
 						// "2" and "1" and takes this path, while "3.0" skips it. An empty leading
 						// part counts as major version 0.
-						var versionParts = pritatix.lang.String.instancehelper_split(documentVersion, "\\.");
-						var majorVersion = !pritatix.lang.String.instancehelper_isEmpty(versionParts[0]) ? pritatix.lang.Integer.parseInt(versionParts[0]) : 0;
+						var versionParts = java.lang.String.instancehelper_split(documentVersion, "\\.");
+						var majorVersion = !java.lang.String.instancehelper_isEmpty(versionParts[0]) ? java.lang.Integer.parseInt(versionParts[0]) : 0;
 						if (majorVersion < 3 && ownerInfoObject is dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase) {
 							var characteristic = (dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ICharacteristicBase)(object)ownerInfoObject;
 							if (characteristic.getProviderObject() is dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSpecialKeyMembersAccessor) {
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			if (domReader.hasChildren()) {
 				domReader.firstChild();
 				do {
-					if (pritatix.lang.String.instancehelper_equals("MEMBER", (object)domReader.getName())) {
+					if (java.lang.String.instancehelper_equals("MEMBER", (object)domReader.getName())) {
 						result = getMember(interval, domReader, freeComponentList, isDefault != 0);
 						// Children are tried in order, and the first MEMBER that resolves to a
 						// non-null member wins.
@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			var infoObject = interval.getInfoObject();
 			if (dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.MEMBER == (object)memberType || dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.SERVER_BASED_FORMULA == (object)memberType || dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.FORMULA == (object)memberType || dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.RESTRICTION == (object)memberType) {
 				var attributeName = domReader.getAttributeString("attribute");
-				if (pritatix.lang.String.instancehelper_length(attributeName) == 0) {
+				if (java.lang.String.instancehelper_length(attributeName) == 0) {
 					if (domReader.hasAttribute("keyType")) {
 						dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember specialMember = null;
 						var keyType = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.valueOf(domReader.getAttributeString("keyType"));
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = null;
 					do {
 						var elementName = domReader.getName();
-						if (pritatix.lang.String.instancehelper_equals("PRESENTATION", (object)elementName)) {
+						if (java.lang.String.instancehelper_equals("PRESENTATION", (object)elementName)) {
 							// The info object's own presentations are consulted first, and the
 							// global presentation lookup is used only as a fallback.
 							presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)interval.getInfoObject().getPresentations().@get(domReader.getString());
@@ -275,7 +275,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 								presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.get(domReader.getString());
 							}
 						}
-						else if (pritatix.lang.String.instancehelper_equals("VALUE", (object)elementName)) {
+						else if (java.lang.String.instancehelper_equals("VALUE", (object)elementName)) {
 							value = domReader.getString();
 						}
 					}
@@ -325,7 +325,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						// must be info object members. Any other type raises an error instead of
 						// being returned.
 						if (!(resolved is dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember) && resolved != null) {
-							throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember");
+							throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember");
 						}
 						return infoObjectMember;
 					}
@@ -359,7 +359,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					string nodeTypeName = null;
 					domReader.firstChild();
 					do {
-						if (pritatix.lang.String.instancehelper_equals("NODE_TYPE", (object)domReader.getName())) {
+						if (java.lang.String.instancehelper_equals("NODE_TYPE", (object)domReader.getName())) {
 							nodeTypeName = domReader.getString();
 						}
 					}
@@ -456,7 +456,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			if (domReader.hasChildren()) {
 				domReader.firstChild();
 				do {
-					if (pritatix.lang.String.instancehelper_equals("CHARACTERISTIC", (object)domReader.getName()) && domReader.hasChildren()) {
+					if (java.lang.String.instancehelper_equals("CHARACTERISTIC", (object)domReader.getName()) && domReader.hasChildren()) {
 						parseCartesianProductCharacteristicInformation(cartesianProduct, domReader);
 					}
 				}
@@ -480,10 +480,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				if (memberSelection != null) {
 					domReader.firstChild();
 					do {
-						if (pritatix.lang.String.instancehelper_equals("SELECTIONS", (object)domReader.getName())) {
-							((pritatix.util.List)memberSelection.getComponents()).clear();
+						if (java.lang.String.instancehelper_equals("SELECTIONS", (object)domReader.getName())) {
+							((java.util.List)memberSelection.getComponents()).clear();
 							if (domReader.hasChildren()) {
-								pritatix.util.ArrayList components = null;
+								java.util.ArrayList components = null;
 								domReader.firstChild();
 								dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList freeComponentList = null;
 								// Structures get no free component list, so their names are looked
@@ -493,14 +493,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 									freeComponentList = characteristic.createSelectionComponentList();
 								}
 								do {
-									if (pritatix.lang.String.instancehelper_equals("SELECTION", (object)domReader.getName())) {
+									if (java.lang.String.instancehelper_equals("SELECTION", (object)domReader.getName())) {
 										var component = createSelectionComponent((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic, domReader, freeComponentList);
 										if (component != null) {
 											// The list is created lazily, so when no SELECTION
 											// yields a component, the cleared selection stays
 											// empty and the read-ahead is skipped.
 											if (components == null) {
-												components = new pritatix.util.ArrayList();
+												components = new java.util.ArrayList();
 											}
 											components.@add(component);
 										}
@@ -511,8 +511,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 								if (components != null) {
 									// Members are read ahead as a batch for all parsed components
 									// before they are added to the member selection.
-									ComponentMembersReader.readAheadMembers((pritatix.util.List)components, freeComponentList, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic);
-									((pritatix.util.List)memberSelection.getComponents()).addAll((pritatix.util.Collection)components);
+									ComponentMembersReader.readAheadMembers((java.util.List)components, freeComponentList, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic);
+									((java.util.List)memberSelection.getComponents()).addAll((java.util.Collection)components);
 								}
 							}
 						}

@@ -13,8 +13,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.bics.exceptions;
-using Object = pritatix.lang.Object;
-using String = pritatix.lang.String;
+using Object = java.lang.Object;
+using String = java.lang.String;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
     public partial class StateDomParser : Object, IStateDomParser {

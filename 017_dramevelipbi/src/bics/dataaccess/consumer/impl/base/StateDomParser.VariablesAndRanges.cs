@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.@base;

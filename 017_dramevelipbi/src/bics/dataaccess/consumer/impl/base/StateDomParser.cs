@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.statistic;
@@ -16,7 +16,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
 
-public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
+public partial class StateDomParser : java.lang.Object, IStateDomParser {
 
     private string documentVersion;
 
@@ -150,13 +150,13 @@ public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
         if (domReader.hasAttribute("version")) {
             string documentVersion = domReader.getAttributeString("version");
             if (documentVersion != null) {
-                string[] parts = pritatix.lang.String.instancehelper_split(documentVersion, "\\.");
+                string[] parts = java.lang.String.instancehelper_split(documentVersion, "\\.");
                 int[] thisVersion = new int[] {DocumentVersion.INSTANCE.getMajorVersion(), DocumentVersion.INSTANCE.getMinorVersion()};
                 // Only the first two dotted parts are compared, so a third part such as a patch
                 // number is ignored.
                 for (int i = 0; i < parts.Length && i < 2; i++) {
                     try {
-                        int docVersionPart = pritatix.lang.Integer.parseInt(parts[i]);
+                        int docVersionPart = java.lang.Integer.parseInt(parts[i]);
                         if (docVersionPart > thisVersion[i]) {
                             // document version is newer than lib version
                             ((IMessageProducer) selector.getMessageManagerBase()).addMessage(Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(StateDomParser).TypeHandle), "xml_old_version", new object[] {documentVersion,
@@ -167,7 +167,7 @@ public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
                             // ok
                             return;
                         }
-                    } catch (pritatix.lang.NumberFormatException) {
+                    } catch (java.lang.NumberFormatException) {
                         // version part is not a number, stop comparing
                         return;
                     }
@@ -437,7 +437,7 @@ public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
                 if (dom.hasAttribute("characteristicCloneParent")) {
                     // found clone node
                     string cloneParentName = dom.getAttributeString("characteristicCloneParent");
-                    if (cloneParentName != null && !pritatix.lang.String.instancehelper_isEmpty(cloneParentName)) {
+                    if (cloneParentName != null && !java.lang.String.instancehelper_isEmpty(cloneParentName)) {
                         // has a parent name
                         IQvCharacteristicInternal cloneParent = (IQvCharacteristicInternal) availableChars.@get(cloneParentName);
                         if (cloneParent != null && cloneParent.supportsCloning()) {
@@ -457,7 +457,7 @@ public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
                                         }
                                         // find the name of the hierarchy, the hierarchy will be share again later if possible
                                         string hierName = dom.getAttributeString("name");
-                                        if (hierName != null && pritatix.lang.String.instancehelper_length(hierName) > 0) {
+                                        if (hierName != null && java.lang.String.instancehelper_length(hierName) > 0) {
                                             // hierarchy name found, search for hierarchy in XML meta data
                                             IMdHierarchy hier;
                                             // A missing adhoc attribute counts as false, so the
@@ -527,7 +527,7 @@ public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
                             // characteristic in this case
                             IObject qvObject = (IObject) obj;
                             // ignore case must work here
-                            if (!pritatix.lang.String.instancehelper_equalsIgnoreCase(name, qvObject.getName()) && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, qvObject.getAlternativeName())) {
+                            if (!java.lang.String.instancehelper_equalsIgnoreCase(name, qvObject.getName()) && java.lang.String.instancehelper_equalsIgnoreCase(name, qvObject.getAlternativeName())) {
                                 // read name from dom is the caption of a structure remove
                                 // object reference
                                 obj = null;
@@ -614,7 +614,7 @@ public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
                         }
                         currentProcessingPriority = priority;
                     }
-                    if (variableName != null && pritatix.lang.String.instancehelper_length(variableName) > 0) {
+                    if (variableName != null && java.lang.String.instancehelper_length(variableName) > 0) {
                         // name of variable found; search for those variables since dom
                         // reader could contain a structure variable
                         IProcessorVariableBase firstVariable = null;
@@ -672,7 +672,7 @@ public partial class StateDomParser : pritatix.lang.Object, IStateDomParser {
 
     // Brings the target list in line with the entries read: entries missing from the document
     // are removed and new ones are appended, while the entries that stay keep their place.
-    private static void performDelta(pritatix.util.List entries, pritatix.util.Collection target)
+    private static void performDelta(java.util.List entries, java.util.Collection target)
     {
         object[] current = target.toArray();
         for (int i = 0; i < current.Length; i++)

@@ -7,7 +7,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
-	public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSerializer
+	public partial class StateDomSerializer : java.lang.Object, IStateDomSerializer
 	{
 		[LineNumberTable(174)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			bool flag = drillManager.getDrillOperations() != null;
 			if (flag)
 			{
-				pritatix.util.Iterator iterator = drillManager.getDrillOperations().iterator();
+				java.util.Iterator iterator = drillManager.getDrillOperations().iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IDrillManagerOperationInternal drillManagerOperationInternal = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IDrillManagerOperationInternal)iterator.next();

@@ -39,13 +39,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 	using IDomWriter = dramevel.ip.bi.@base.service.xml.IDomWriter;
 	using BicsProgrammErrorException = dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException;
-	using Iterator = pritatix.util.Iterator;
-	using Date = pritatix.util.Date;
-	using Integer = pritatix.lang.Integer;
-	using Long = pritatix.lang.Long;
-	using Double = pritatix.lang.Double;
-	using Boolean = pritatix.lang.Boolean;
-	using Object = pritatix.lang.Object;
+	using Iterator = java.util.Iterator;
+	using Date = java.util.Date;
+	using Integer = java.lang.Integer;
+	using Long = java.lang.Long;
+	using Double = java.lang.Double;
+	using Boolean = java.lang.Boolean;
+	using Object = java.lang.Object;
     using System.Runtime.CompilerServices;
 
     public partial class StateDomSerializer : Object, IStateDomSerializer

@@ -11,7 +11,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
-	public partial class StateDomSerializer : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer
+	public partial class StateDomSerializer : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 165, 225, 113, 113, 113, 113, 189, 113, 182, 107, 
@@ -37,12 +37,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			domWriter.nodeCompleted();
 			domWriter.addNode("CHARACTERISTICS");
 			domWriter.addNodeAttribute("defaultOperator", exception.getDefaultCharacteristicContextOperator().getName());
-			pritatix.util.Iterator iterator;
+			java.util.Iterator iterator;
 			// A null characteristic context or null thresholds still leave their empty container
 			// nodes. This keeps the element layout fixed for readers.
 			if (exception.getCharacteristicContext() != null)
 			{
-				iterator = ((pritatix.util.List)exception.getCharacteristicContext()).iterator();
+				iterator = ((java.util.List)exception.getCharacteristicContext()).iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvCharacteristicContext next = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvCharacteristicContext)iterator.next();
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			domWriter.addNode("THRESHOLDS");
 			if (exception.getThresholds() != null)
 			{
-				iterator = ((pritatix.util.List)exception.getThresholds()).iterator();
+				iterator = ((java.util.List)exception.getThresholds()).iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvThreshold next2 = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvThreshold)iterator.next();
@@ -103,26 +103,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			// entries, and the two are combined into one iterator.
 			if (drillContext == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.DrillContext.CHARACTERISTICS)
 			{
-				writeConditionCharacteristicContextIntoDom(condition, domWriter, ((pritatix.util.List)condition.getDrillContextCharacteristics()).iterator());
+				writeConditionCharacteristicContextIntoDom(condition, domWriter, ((java.util.List)condition.getDrillContextCharacteristics()).iterator());
 			}
 			else if (condition.getCharacteristicLevelRestriction() != null || condition.getCharacteristicLeafRestriction() != null)
 			{
-				global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
+				global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
 				if (condition.getCharacteristicLevelRestriction() != null)
 				{
-					((pritatix.util.List)arrayList).addAll((pritatix.util.Collection)condition.getCharacteristicLevelRestriction().keySet());
+					((java.util.List)arrayList).addAll((java.util.Collection)condition.getCharacteristicLevelRestriction().keySet());
 				}
 				if (condition.getCharacteristicLeafRestriction() != null)
 				{
-					((pritatix.util.List)arrayList).addAll((pritatix.util.Collection)condition.getCharacteristicLeafRestriction());
+					((java.util.List)arrayList).addAll((java.util.Collection)condition.getCharacteristicLeafRestriction());
 				}
-				writeConditionCharacteristicContextIntoDom(condition, domWriter, ((pritatix.util.List)arrayList).iterator());
+				writeConditionCharacteristicContextIntoDom(condition, domWriter, ((java.util.List)arrayList).iterator());
 			}
 			domWriter.nodeCompleted();
 			domWriter.addNode("DATA_CELL_CONDITIONS");
 			if (condition.getDataCellConditions() != null)
 			{
-				pritatix.util.Iterator iterator = ((pritatix.util.List)condition.getDataCellConditions()).iterator();
+				java.util.Iterator iterator = ((java.util.List)condition.getDataCellConditions()).iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition.IQvDataCellCondition next = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition.IQvDataCellCondition)iterator.next();
@@ -152,15 +152,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 			// restriction the map passed on stays null.
 			if ((mode & 1073741824L) > 0L)
 			{
-				global::pritatix.util.HashMap hashMap = null;
+				global::java.util.HashMap hashMap = null;
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement iRsAxisTupleElement;
 				if (columnsRestriction != null)
 				{
-					hashMap = new global::pritatix.util.HashMap();
+					hashMap = new global::java.util.HashMap();
 					iRsAxisTupleElement = columnsRestriction;
 					while (iRsAxisTupleElement != null)
 					{
-						((pritatix.util.Map)hashMap).put(iRsAxisTupleElement.getCharacteristic(), iRsAxisTupleElement.getCharacteristicMember());
+						((java.util.Map)hashMap).put(iRsAxisTupleElement.getCharacteristic(), iRsAxisTupleElement.getCharacteristicMember());
 						// Walks a tuple element back toward index 0 of its tuple. Each step
 						// records that element's characteristic and member, so the map holds the
 						// restricting element and every element before it on the same tuple. An
@@ -175,12 +175,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					// characteristic.
 					if (hashMap == null)
 					{
-						hashMap = new global::pritatix.util.HashMap();
+						hashMap = new global::java.util.HashMap();
 					}
 					iRsAxisTupleElement = rowsRestriction;
 					while (iRsAxisTupleElement != null)
 					{
-						((pritatix.util.Map)hashMap).put(iRsAxisTupleElement.getCharacteristic(), iRsAxisTupleElement.getCharacteristicMember());
+						((java.util.Map)hashMap).put(iRsAxisTupleElement.getCharacteristic(), iRsAxisTupleElement.getCharacteristicMember());
 						iRsAxisTupleElement = (iRsAxisTupleElement.getIndex() > 0) ? iRsAxisTupleElement.getFirstTuple().getElement(iRsAxisTupleElement.getIndex() - 1) : null;
 					}
 				}
@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 		[global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/service/xml/IDomWriter;Ljava/lang/String;Ljava/util/List<*>;)V")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 171, 152, 148, 103, 104, 102, 107, 114, 101, 237, 
 		58, 232, 75 })]
-		private void writeListObjectReferences(dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, string name, pritatix.util.List list)
+		private void writeListObjectReferences(dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, string name, java.util.List list)
 		{
 			int num;
 			// A null or empty list writes nothing. Null entries are skipped. Named objects are
@@ -240,7 +240,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 						}
 						else
 						{
-							domWriter.addElement(name, ((global::pritatix.lang.Object)obj).ToString());
+							domWriter.addElement(name, ((global::java.lang.Object)obj).ToString());
 						}
 					}
 				}
@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				domWriter.nodeCompleted();
 				domWriter.nodeCompleted();
 				domWriter.addNode("MEMBER_CONTEXT");
-				pritatix.util.Iterator iterator = ((global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList)sorting.getSortByDataCellMemberContext()).unmodifiableIterator();
+				java.util.Iterator iterator = ((global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList)sorting.getSortByDataCellMemberContext()).unmodifiableIterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember characteristicMember = (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)iterator.next();
@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					if (type == global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.HIERARCHY_NODE)
 					{
 						dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-						throw pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
+						throw java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
 					}
 					domWriter.addNode("PRESENTATIONS");
 					domWriter.addElement(((global::dramevel.ip.bi.@base.constants.Constant)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT).ToString(), member.getText());
@@ -442,7 +442,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 					domWriter.addNode("ATTRIBUTES");
 					// The iterator step closes each ATTRIBUTE node, so every loop body must leave
 					// exactly one node open.
-					for (pritatix.util.Iterator iterator = attributes.iterator(); iterator.hasNext(); domWriter.nodeCompleted())
+					for (java.util.Iterator iterator = attributes.iterator(); iterator.hasNext(); domWriter.nodeCompleted())
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute attribute = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute)iterator.next();
 						domWriter.addNode("ATTRIBUTE", attribute.getName());

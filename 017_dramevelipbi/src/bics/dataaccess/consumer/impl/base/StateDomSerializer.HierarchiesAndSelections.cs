@@ -6,9 +6,9 @@ using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix.lang;
-using pritatix.util;
-using pritatix;
+using java.lang;
+using java.util;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
@@ -19,7 +19,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base 
 {
-    public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSerializer 
+    public partial class StateDomSerializer : java.lang.Object, IStateDomSerializer 
     {
         private void serializeHierarchy(IHierarchy hierarchy, IDomWriter domWriter, long mode) {
             // Mode bit 4 controls whether display texts are written; without it only structural

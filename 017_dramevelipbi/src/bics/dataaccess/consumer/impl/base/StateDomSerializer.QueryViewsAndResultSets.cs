@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.variableprocessor;
@@ -28,7 +28,7 @@ using ResultSet = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
-	public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSerializer
+	public partial class StateDomSerializer : java.lang.Object, IStateDomSerializer
 	{
 		[LineNumberTable(new byte[]
 		{
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 				}
 				IDocumentApplicationTag documentApplicationTag = assignedDocumentApplication.getDocumentApplicationTagHandler().getDocumentApplicationTag();
 				// The tag element is written only for a tag with a non-empty name.
-				if (documentApplicationTag != null && !pritatix.lang.String.instancehelper_isEmpty(documentApplicationTag.getName()))
+				if (documentApplicationTag != null && !java.lang.String.instancehelper_isEmpty(documentApplicationTag.getName()))
 				{
 					domWriter.addElement("DOCUMENT_APPLICATION_TAG", documentApplicationTag.getName());
 				}

@@ -29,14 +29,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 	using IVariable = dramevel.ip.bi.@base.application.variables.IVariable;
 	using IVariableRequestor = dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor;
 	using IDomWriter = dramevel.ip.bi.@base.service.xml.IDomWriter;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
 
 	using LineNumberTable = IKVM.Attributes.LineNumberTableAttribute;
 	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;
 	using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
 
-public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSerializer
+public partial class StateDomSerializer : java.lang.Object, IStateDomSerializer
 {
 
         [LineNumberTable(new byte[] { 167, 166, 103, 145, 107, 110, 112, 110, 112, 110, 112, 110, 112, 142 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -186,7 +186,7 @@ public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSeriali
 					}
 					else
 					{
-						throw new pritatix.lang.IllegalArgumentException("Grouping serialization: For Grouping leaves either member or member key must be provided.");
+						throw new java.lang.IllegalArgumentException("Grouping serialization: For Grouping leaves either member or member key must be provided.");
 					}
 				}
 				writer.addElement("NODE_TEXT", nodeText);
@@ -289,7 +289,7 @@ public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSeriali
 		writer.addNodeAttribute("type", dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.MEMBER.getName());
 		// The alternative name is written with the index appended. valueOf(object) turns a null
 		// name into text rather than failing.
-		writer.addNodeAttribute("alternativeName", pritatix.lang.String.valueOf((object) structureMember.getAlternativeName()) + pritatix.lang.String.valueOf(index));
+		writer.addNodeAttribute("alternativeName", java.lang.String.valueOf((object) structureMember.getAlternativeName()) + java.lang.String.valueOf(index));
 		writer.nodeCompleted();
 	}
 

@@ -4,8 +4,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.@base.service.xml;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
     [Implements(new string[] {
         "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomSerializer"
     })]
-    public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSerializer
+    public partial class StateDomSerializer : java.lang.Object, IStateDomSerializer
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             if (systemAlias != null && systemAlias.Length > 0)
             {
                 string masterAlias = selector.getApplication().getMasterSystemAlias();
-                if (masterAlias != null && !pritatix.lang.String.instancehelper_equals(masterAlias, systemAlias))
+                if (masterAlias != null && !java.lang.String.instancehelper_equals(masterAlias, systemAlias))
                 {
                     domWriter.addElement("SYSTEM_ALIAS", systemAlias);
                 }
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             }
             // Each extended property becomes an element whose name is the property key, so the
             // keys must be valid XML element names.
-            pritatix.util.Map propertiesExt = selectorServiceDescriptionInternal.getPropertiesExt();
+            java.util.Map propertiesExt = selectorServiceDescriptionInternal.getPropertiesExt();
             Iterator iterator = propertiesExt.keySet().iterator();
             while (iterator.hasNext())
             {
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
                 string data = (string)propertiesExt.get(key);
                 domWriter.addElement(key, data);
             }
-            pritatix.util.List characteristicNames = selectorServiceDescriptionInternal.getCharacteristicNames();
+            java.util.List characteristicNames = selectorServiceDescriptionInternal.getCharacteristicNames();
             if (characteristicNames != null && characteristicNames.size() > 0)
             {
                 domWriter.addNode("CHARACTERISTICS");
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             // its own STRUCTURE_MEMBERS node tagged with that index.
             for (int i = 0; i <= 1; i++)
             {
-                pritatix.util.List structureMemberNames = selectorServiceDescriptionInternal.getStructureMemberNames(i);
+                java.util.List structureMemberNames = selectorServiceDescriptionInternal.getStructureMemberNames(i);
                 if (structureMemberNames != null && structureMemberNames.size() > 0)
                 {
                     domWriter.addNode("STRUCTURE_MEMBERS");
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
                     domWriter.addElementCalendarDay("DUE_DATE", selectorServiceDescription.getDueDate());
                 }
             }
-            pritatix.util.List customerExitServiceDescriptions = selectorServiceDescriptionInternal.getCustomerExitServiceDescriptions();
+            java.util.List customerExitServiceDescriptions = selectorServiceDescriptionInternal.getCustomerExitServiceDescriptions();
             // Unlike the characteristic list, this list is not checked for null; an empty list
             // writes no CUSTOMER_EXITS node.
             if (customerExitServiceDescriptions.size() > 0)
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
         })]
         [Signature("(Lcom/sap/ip/bi/base/application/variableprocessor/IVariableProcessorBase;Lcom/sap/ip/bi/base/service/xml/IDomWriter;JLjava/util/Collection<+Lcom/sap/ip/bi/base/application/variables/IVariable;>;)V")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void serializeVariableProcessor(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessorBase variableProcessor, dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, pritatix.util.Collection variablesToSerialize)
+        private void serializeVariableProcessor(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessorBase variableProcessor, dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, java.util.Collection variablesToSerialize)
         {
             // Stays null when variants are not supported; it is only set back under that same
             // check.
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             {
                 currentVariant = variableProcessor.getCurrentVariant();
             }
-            pritatix.util.List variables = variableProcessor.getVariables();
+            java.util.List variables = variableProcessor.getVariables();
             int remainingCount = variables.size();
             int priority = 0;
             // Variables are written in ascending processing priority, starting at 0, so each
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             domWriter.addNodeAttribute("text", drillPath.getText());
             dramevel.ip.bi.@base.application.@base.IModifiableList levels = drillPath.getLevels();
             domWriter.addNode("LEVELS");
-            Iterator iterator = ((pritatix.util.List)levels).iterator();
+            Iterator iterator = ((java.util.List)levels).iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPathLevel drillPathLevel = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPathLevel)iterator.next();
@@ -286,7 +286,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
         })]
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/selection/ISelection;Lcom/sap/ip/bi/base/service/xml/IDomWriter;JLjava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;)V")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void serializeSelection(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection selection, dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, pritatix.util.Map restrictions)
+        public virtual void serializeSelection(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection selection, dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, java.util.Map restrictions)
         {
             // An empty selection takes its own path, and its root component is never read.
             if (selection.isEmptySelection())
@@ -339,8 +339,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
                 Iterator iterator = customParameterContainer.getCustomParameters().entrySet().iterator();
                 while (iterator.hasNext())
                 {
-                    pritatix.util.MapEntry mapEntry = (pritatix.util.MapEntry)iterator.next();
-                    pritatix.util.MapEntry mapEntry2 = mapEntry;
+                    java.util.MapEntry mapEntry = (java.util.MapEntry)iterator.next();
+                    java.util.MapEntry mapEntry2 = mapEntry;
                     // One NAMESPACE node per custom-parameter entry, keyed by the map key; a null
                     // parameter map writes nothing.
                     domWriter.addNode("NAMESPACE");
@@ -362,7 +362,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             // The characteristic part is written first; for an unused clone it writes nothing, yet
             // the structure nodes below are still added.
             serializeQvCharacteristic(structure, domWriter, mode);
-            pritatix.util.List members = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)structure).getMembers();
+            java.util.List members = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)structure).getMembers();
             // CUSTOM_MEMBER_TEXTS is always written, even when empty, and holds only members that
             // support custom text and have one set.
             domWriter.addNode("CUSTOM_MEMBER_TEXTS");
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             {
                 domWriter.addNode("RESTRICTION_MEMBERS");
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestrictionCapabilities restrictionCapabilities = structure.getRestrictionCapabilities();
-                pritatix.util.List restrictions = (pritatix.util.List)restrictionCapabilities.getRestrictions();
+                java.util.List restrictions = (java.util.List)restrictionCapabilities.getRestrictions();
                 if (!restrictions.isEmpty())
                 {
                     Iterator restrictionIterator = restrictions.iterator();
@@ -401,7 +401,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             if (structure.getAddKeyfigureCapability().supportsAddStructureMember())
             {
                 domWriter.addNode("ADDED_MEMBERS");
-                pritatix.util.List addedMembers = (pritatix.util.List)structure.getAddKeyfigureCapability().getAddedStructureMembers();
+                java.util.List addedMembers = (java.util.List)structure.getAddKeyfigureCapability().getAddedStructureMembers();
                 // The index gives each added member's position in the list, starting at 0.
                 int index = 0;
                 Iterator addedIterator = addedMembers.iterator();
@@ -502,7 +502,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             domWriter.addNode("RESULT_AGGREGATIONS");
             // RESULT_AGGREGATIONS is always written, and left empty when there are no aggregation
             // modes.
-            if (!((pritatix.util.List)characteristic.getResultAggregationModes()).isEmpty())
+            if (!((java.util.List)characteristic.getResultAggregationModes()).isEmpty())
             {
                 writeListObjectReferences(domWriter, "RESULT_AGGREGATION", characteristic.getResultAggregationModes());
             }
@@ -518,7 +518,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             else
             {
                 domWriter.addNodeAttribute("binding", binding.getName());
-                if (!((pritatix.util.List)characteristic.getResultSetPresentations()).isEmpty())
+                if (!((java.util.List)characteristic.getResultSetPresentations()).isEmpty())
                 {
                     writeListObjectReferences(domWriter, "PRESENTATION", characteristic.getResultSetPresentations());
                 }
@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
             domWriter.nodeCompleted();
             if (characteristic.getFormulaCapabilities().supportsNewFormulas())
             {
-                pritatix.util.Map disabledFormulas = characteristic.getFormulaCapabilities().getDisabledFormulas();
+                java.util.Map disabledFormulas = characteristic.getFormulaCapabilities().getDisabledFormulas();
                 // The node name and the attribute name are both MEMBER; the attribute holds the
                 // formula name and STATE holds its value from the map.
                 if (disabledFormulas != null && disabledFormulas.size() > 0)
@@ -578,7 +578,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
                 domWriter.addNode("FORMULA_MEMBERS");
                 if (characteristic.getFormulaCapabilities().hasFormulaMembers())
                 {
-                    pritatix.util.List formulaMembers = (pritatix.util.List)characteristic.getFormulaCapabilities().getFormulaMembers();
+                    java.util.List formulaMembers = (java.util.List)characteristic.getFormulaCapabilities().getFormulaMembers();
                     Iterator formulaMemberIterator = formulaMembers.iterator();
                     while (formulaMemberIterator.hasNext())
                     {

@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
+using java;
+using java.io;
+using java.lang;
 using ikvm.runtime;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.@base.application.@base;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
   /// <summary>
   /// Serializer for selectors.
   /// </summary>
-  public partial class StateDomSerializer : pritatix.lang.Object, IStateDomSerializer {
+  public partial class StateDomSerializer : java.lang.Object, IStateDomSerializer {
     /// <summary>
     /// </summary>
     /// <param name="characteristic"> </param>
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
         // hierarchy. If none are found, no empty wrapper is written. The closing call further down
         // must stay tied to the same flag, or the open and close calls get out of balance.
         int lv_thsFollow = 0;
-        pritatix.util.Iterator it_9 = characteristic.getTransientHierarchies(false).iterator();
+        java.util.Iterator it_9 = characteristic.getTransientHierarchies(false).iterator();
         while (it_9.hasNext()) {
           dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdHierarchy = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy) it_9.next();
           // Non-transient hierarchies from the list are skipped without writing anything.
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
     /// <param name="restrictions">            axis selection restrication (drill) </param>
     /// @throws Exception 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public virtual void serializeSelector(dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector selector, dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, pritatix.util.Map restrictions) {
+    public virtual void serializeSelector(dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector selector, dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, java.util.Map restrictions) {
       // Bit 8192 suppresses the service description.
       if ((mode & 8192L) == 0L) {
         serializeServiceDescription(selector, domWriter, mode);
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
           if (createdBy != null && createdBy.Length > 0) {
             domWriter.addElement("CREATED_BY", createdBy);
           }
-          pritatix.util.Date createdOn = mdInfoProvider.getCreatedOn();
+          java.util.Date createdOn = mdInfoProvider.getCreatedOn();
           if (createdOn != null) {
             domWriter.addElementCalendarDay("CREATED_ON", createdOn);
           } 
@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
         if ((mode & 4L) > 0L) {
           domWriter.addNodeAttribute("text", selector.getText());
         } 
-        pritatix.util.Date dueDate = selector.getDueDate();
+        java.util.Date dueDate = selector.getDueDate();
         if (dueDate != null) {
           domWriter.addElementCalendarDay("DUE_DATE", dueDate);
         } 
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
           if (createdBy != null && createdBy.Length > 0) {
             domWriter.addElement("CREATED_BY", createdBy);
           }
-          pritatix.util.Date createdOn = selector.getCreatedOn();
+          java.util.Date createdOn = selector.getCreatedOn();
           if (createdOn != null) {
             domWriter.addElementCalendarDay("CREATED_ON", createdOn);
           }
@@ -235,13 +235,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
         // The flat-mode flag is copied only when the property equals the text of Boolean.TRUE,
         // compared ignoring case. Any other value, or a missing property, leaves the attribute
         // out.
-        if (selector.getVariableProcessor() != null && selector.getVariableProcessor().getServiceDescription().getPropertiesExt().get("VARIABLE_HNV_FLAT_MODE") != null && ((string) selector.getVariableProcessor().getServiceDescription().getPropertiesExt().get("VARIABLE_HNV_FLAT_MODE")).Equals(pritatix.lang.Boolean.TRUE.ToString(), StringComparison.OrdinalIgnoreCase)) {
-          domWriter.addNodeAttribute("VARIABLE_HNV_FLAT_MODE", pritatix.lang.Boolean.TRUE.ToString());
+        if (selector.getVariableProcessor() != null && selector.getVariableProcessor().getServiceDescription().getPropertiesExt().get("VARIABLE_HNV_FLAT_MODE") != null && ((string) selector.getVariableProcessor().getServiceDescription().getPropertiesExt().get("VARIABLE_HNV_FLAT_MODE")).Equals(java.lang.Boolean.TRUE.ToString(), StringComparison.OrdinalIgnoreCase)) {
+          domWriter.addNodeAttribute("VARIABLE_HNV_FLAT_MODE", java.lang.Boolean.TRUE.ToString());
         }
         dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor variableProcessor = selector.getVariableProcessor();
         if (variableProcessor != null && variableProcessor is dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessorBase) {
           // An empty list is always passed as the variables argument here.
-          pritatix.util.List variables = pritatix.util.Collections.emptyList();
+          java.util.List variables = java.util.Collections.emptyList();
           serializeVariableProcessor((dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessorBase) variableProcessor, domWriter, mode, variables);
         }
         domWriter.nodeCompleted();
@@ -250,9 +250,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
       if (selector.isStateInitialized()) {
         if (selector is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) {
           dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView) selector;
-          pritatix.util.List drillPaths = queryView.getDrillPaths();
+          java.util.List drillPaths = queryView.getDrillPaths();
           domWriter.addNode("QUERY_VIEW_DRILL_PATHS");
-          pritatix.util.Iterator it_1 = drillPaths.iterator();
+          java.util.Iterator it_1 = drillPaths.iterator();
           while (it_1.hasNext()) {
             dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath drillPath = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath) it_1.next();
             // Only changeable drill paths are serialized
@@ -285,7 +285,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList chars = selector.getCharacteristicsExt();
         // A null characteristics list still produces an empty CHARACTERISTICS node.
         if (chars != null) {
-          pritatix.util.Iterator it_8 = chars.iterator();
+          java.util.Iterator it_8 = chars.iterator();
           while (it_8.hasNext()) {
             dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic characteristic = (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic) it_8.next();
             domWriter.addNode("CHARACTERISTIC", characteristic.getName());
@@ -319,7 +319,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
     /// <param name="restrictions">        axis selection restrication (drill) </param>
     /// <exception cref="SerializationException">              </exception>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public virtual void serializeQvAxis(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis axis, dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, pritatix.util.Map restrictions) {
+    public virtual void serializeQvAxis(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis axis, dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, java.util.Map restrictions) {
       domWriter.addNode("HIERARCHY");
       // A missing axis text is passed as null instead of calling getAxisText.
       string axisText = !axis.hasAxisText() ? null : axis.getAxisText();
@@ -347,8 +347,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
        else {
         // The list is copied so that the additions and removals below do not touch the axis's own
         // characteristic list.
-        pritatix.util.ArrayList listWithoutDrilledChars = new pritatix.util.ArrayList(axis.getCharacteristics());
-        pritatix.util.Iterator it_5 = restrictions.keySet().iterator();
+        java.util.ArrayList listWithoutDrilledChars = new java.util.ArrayList(axis.getCharacteristics());
+        java.util.Iterator it_5 = restrictions.keySet().iterator();
         while (it_5.hasNext()) {
           dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic ch = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic) it_5.next();
           dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic itCH = ch;
@@ -406,7 +406,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
       }
       // Decimal places are written as a string, while the other numeric settings use the long
       // overload.
-      domWriter.addElement("DECIMALS", pritatix.lang.String.valueOf(dataCell.getDecimalPlaces()));
+      domWriter.addElement("DECIMALS", java.lang.String.valueOf(dataCell.getDecimalPlaces()));
       domWriter.addElement("SCALING_FACTOR", (long) dataCell.getScalingFactor());
       domWriter.addElement("EMPHASIZED", dataCell.isEmphasized());
       domWriter.addElement("SIGN_REVERSAL", dataCell.hasSignReversal());
@@ -447,7 +447,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base {
           domWriter.addNodeAttribute("mode", "");
         }
         domWriter.addNode("CHARACTERISTICS");
-        pritatix.util.Iterator it_2 = dataCell.getExceptionAggregationCharacteristics().iterator();
+        java.util.Iterator it_2 = dataCell.getExceptionAggregationCharacteristics().iterator();
         while (it_2.hasNext()) {
           dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic iqvCharacteristic = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic) it_2.next();
           domWriter.addElement("CHARACTERISTIC", iqvCharacteristic.getName());

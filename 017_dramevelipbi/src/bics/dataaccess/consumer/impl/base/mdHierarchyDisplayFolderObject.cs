@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
 {
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
     using dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using dramevel.ip.bi.@base.application.@base;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
     [IKVM.Attributes.Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/base/IDisplayFolderObject<Lcom" +
         "/sap/ip/bi/bics/dataaccess/consumer/metadata/IMdHierarchy;>;Lcom/sap/ip/bi/base/" +
         "service/session/ISessionBoundObject;")]
-    public class MdHierarchyDisplayFolderObject : global::pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.@base.IDisplayFolderObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+    public class MdHierarchyDisplayFolderObject : global::java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.@base.IDisplayFolderObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
         [IKVM.Attributes.Signature("Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderDisplayFolderObject" +
             "<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderMdHierarchy" +
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
         [IKVM.Attributes.LineNumberTable(new byte[] {
                 115, 134, 247, 70, 103, 109, 109, 103, 237, 60,
                 237, 71})]
-        private void setup(pritatix.util.List @object)
+        private void setup(java.util.List @object)
         {
             if (null != (object)@object)
             {
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.@base
         {
             if (this.isNode())
             {
-                throw new pritatix.lang.UnsupportedOperationException("Display Folder " + this.getName() + " is not a node!");
+                throw new java.lang.UnsupportedOperationException("Display Folder " + this.getName() + " is not a node!");
             }
 
             return this.mdHierachy;

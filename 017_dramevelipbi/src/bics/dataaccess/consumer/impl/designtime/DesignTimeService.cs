@@ -31,12 +31,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime
 		{
 			// The profiling event is ended in the finally block, so it closes on success and on
 			// each translated exception alike.
-			dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = this.getApplication().getStatisticManager().startProfilingEvent(new pritatix.lang.StringBuilder("Create design time query ").append(queryName).ToString());
+			dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = this.getApplication().getStatisticManager().startProfilingEvent(new java.lang.StringBuilder("Create design time query ").append(queryName).ToString());
 			try
 			{
 				// The name is upper-cased with the English locale so the result never depends on
 				// the user's locale; "sales" becomes "SALES".
-				dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery dtQueryInfo = this.providerService.createDesignTimeQuery(pritatix.lang.String.instancehelper_toUpperCase(queryName, pritatix.util.Locale.ENGLISH));
+				dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery dtQueryInfo = this.providerService.createDesignTimeQuery(java.lang.String.instancehelper_toUpperCase(queryName, java.util.Locale.ENGLISH));
 				// The returned DtQuery is built from this service's application and the provider's
 				// query info.
 				return new DtQuery(this.getApplication(), dtQueryInfo);
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime
 		}
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[LineNumberTable(1)]
-		[NameSig("createQuery", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtQuery;")]
+		[NameSig("createQuery", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtQuery;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual IDtQuery __n26f5927c670e99194c7a351c(string s)

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime
 {
-    using pritatix;
-    using pritatix.lang;
+    using java;
+    using java.lang;
 	using dramevel.ip.bi.@base.application.@base;
 	
 	

@@ -6,9 +6,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents {
     using dramevel.ip.bi.bics.dataaccess.consumer.km.assignment;
     using dramevel.ip.bi.bics.dataaccess.consumer.km.source;
     using dramevel.ip.bi.km.@base;
-    using pritatix.io;
-    using pritatix.lang;
-    using pritatix.util;
+    using java.io;
+    using java.lang;
+    using java.util;
     
     
     /// <summary>
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents {
     /// </summary>
     [global::IKVM.Attributes.Implements(new string[] {
         "dramevel.ip.bi.bics.dataaccess.consumer.km.IBIResource"})]
-    public class BiResource : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.km.IBIResource, global::dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation {
+    public class BiResource : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.km.IBIResource, global::dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation {
         
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         private int version;
@@ -40,11 +40,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents {
         }
         
         // No lifecycle data is stored, so every creation and update accessor returns null.
-        public virtual global::pritatix.util.Date getCreatedOn() {
+        public virtual global::java.util.Date getCreatedOn() {
             return null;
         }
         
-        public virtual global::pritatix.util.Date getUpdatedOn() {
+        public virtual global::java.util.Date getUpdatedOn() {
             return null;
         }
         
@@ -61,13 +61,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents {
         public virtual string getName() {
             // Name and description are both the version number as text; for example, version 3
             // gives "3".
-            return global::pritatix.lang.String.valueOf(this.version);
+            return global::java.lang.String.valueOf(this.version);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(64)]
         public virtual string getDescription() {
-            return global::pritatix.lang.String.valueOf(this.version);
+            return global::java.lang.String.valueOf(this.version);
         }
         
         [global::IKVM.Attributes.Throws(new string[] {
@@ -95,16 +95,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents {
             return false;
         }
         
-        public virtual global::pritatix.util.List getSupportedFunctions() {
+        public virtual global::java.util.List getSupportedFunctions() {
             return null;
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(98)]
-        public virtual global::pritatix.io.InputStream getContent() {
+        public virtual global::java.io.InputStream getContent() {
             // Each call returns a new stream starting at byte 0, so several readers do not share a
             // position.
-            return new global::pritatix.io.ByteArrayInputStream(this.document);
+            return new global::java.io.ByteArrayInputStream(this.document);
         }
         
         public virtual string getContentType() {

@@ -1,7 +1,7 @@
 using System;
 
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.documents;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
     /// <summary>
     /// Builds, from a provider document, one list item per stored version that has text.
     /// </summary>
-    public class BiResourceBase : pritatix.lang.Object, IBiResourceListDetails
+    public class BiResourceBase : java.lang.Object, IBiResourceListDetails
     {
         internal IProviderDocument providerDocumentValue;
         internal List biResourceListValue;
@@ -42,11 +42,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 
                 // Each entry in the version list is a boxed integer version number, not an index;
                 // it is used both to fetch the text and to label the resource.
-                byte[] data = providerDocument.getText(((pritatix.lang.Integer)providerDocument.getVersions().get(count)).intValue());
+                byte[] data = providerDocument.getText(((java.lang.Integer)providerDocument.getVersions().get(count)).intValue());
 
                 if (data != null)
                 {
-                    BiResource biResource = new BiResource(((pritatix.lang.Integer)providerDocument.getVersions().get(count)).intValue(), providerDocument.getDocumentType(), data);
+                    BiResource biResource = new BiResource(((java.lang.Integer)providerDocument.getVersions().get(count)).intValue(), providerDocument.getDocumentType(), data);
                     biResourceList.add(new BiResourceListItem(biResource));
                 }
             }

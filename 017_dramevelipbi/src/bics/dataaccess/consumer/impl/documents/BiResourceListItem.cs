@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.documents;
@@ -16,7 +16,7 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using IKVM.Attributes;
-using biUtil = pritatix.util;
+using biUtil = java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 {
@@ -265,7 +265,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			{
 				IProviderRsDataCellDocuments providerRsDataCellDocuments = (IProviderRsDataCellDocuments)this.getProviderObject(dataCell);
 				int documentId = providerRsDataCellDocuments.getDocumentId();
-				pritatix.lang.Integer k = pritatix.lang.Integer.valueOf(documentId);
+				java.lang.Integer k = java.lang.Integer.valueOf(documentId);
 				// The id's entry is taken out of the index before the provider delete runs, so it
 				// stays removed even if the delete fails. If the id is not indexed, only this cell
 				// is passed on to the provider removal.
@@ -370,7 +370,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			return unsupported || ((IProviderDocumentSupport)this.providerDocumentApplication).isWriteAuthorized();
 		}
 
-		public virtual bool addDocument(IRsDataCell dataCell, pritatix.io.InputStream document, IDocumentApplication.MimeType type)
+		public virtual bool addDocument(IRsDataCell dataCell, java.io.InputStream document, IDocumentApplication.MimeType type)
 		{
 			return false;
 		}
@@ -402,7 +402,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			{
 				// The key comparison ignores case. Only the applicationTag key pushes the tag down
 				// to the provider and rebuilds the handler from the tag the provider then reports.
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(contextTagKey, "applicationTag"))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(contextTagKey, "applicationTag"))
 				{
 					IProviderDocumentApplicationTagHandler providerDocumentApplicationTagHandler = (IProviderDocumentApplicationTagHandler)this.providerDocumentApplication;
 					IProviderDocumentApplicationTag providerDocumentApplicationTag = ((DocumentApplicationTag)documentApplicationTag).getProviderDocumentApplicationTag();
@@ -433,7 +433,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			}
 			if (this.providerDocumentApplication is IProviderDocumentApplicationTagHandler)
 			{
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(documentapplicationtag, "applicationTag"))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(documentapplicationtag, "applicationTag"))
 				{
 					IProviderDocumentApplicationTagHandler providerDocumentApplicationTagHandler = (IProviderDocumentApplicationTagHandler)this.providerDocumentApplication;
 					providerDocumentApplicationTagHandler.setProviderDocumentApplicationTag(null);
@@ -454,7 +454,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		[Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
 		public virtual biUtil.List getRsDataCellByIBiResourceId(int resourceId)
 		{
-			pritatix.lang.Integer k = pritatix.lang.Integer.valueOf(resourceId);
+			java.lang.Integer k = java.lang.Integer.valueOf(resourceId);
 			biUtil.Map byDocumentId = dataCellsByDocumentId;
 			if (byDocumentId != null)
 			{
@@ -481,7 +481,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			// constant exists. Returns null when nothing matches.
 			for (int index = 0; index < IDocumentApplication.MimeType.values().Length; index++)
 			{
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(IDocumentApplication.MimeType.values()[index].name(), mimeTypeName))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(IDocumentApplication.MimeType.values()[index].name(), mimeTypeName))
 				{
 					return IDocumentApplication.MimeType.values()[index];
 				}

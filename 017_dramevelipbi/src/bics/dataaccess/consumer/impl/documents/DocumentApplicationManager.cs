@@ -9,9 +9,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 	using IServiceDescription = dramevel.ip.bi.@base.application.service.IServiceDescription;
 	using IServiceManagement = dramevel.ip.bi.@base.application.service.IServiceManagement;
 	using IServiceResourceDescription = dramevel.ip.bi.@base.application.service.IServiceResourceDescription;
-	using HashMap = pritatix.util.HashMap;
-	using Iterator = pritatix.util.Iterator;
-	using Map = pritatix.util.Map;
+	using HashMap = java.util.HashMap;
+	using Iterator = java.util.Iterator;
+	using Map = java.util.Map;
 
 	/// <summary>
 	/// Caches one document application manager service per system alias. release must be called to

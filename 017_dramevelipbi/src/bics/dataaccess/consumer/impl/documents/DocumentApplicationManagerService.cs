@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 {
@@ -13,9 +13,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 	{
 		private DocumentApplicationManager systemDocumentApplicationManager;
 
-		private pritatix.util.Map documentApplicationMap;
+		private java.util.Map documentApplicationMap;
 
-		private pritatix.util.Map assignedDocumentApplication;
+		private java.util.Map assignedDocumentApplication;
 
 		[LineNumberTable(new byte[] { 
 	160, 64, 109, 102, 129, 119, 102, 104, 104, 120,
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 				setDocumentApplicationContext(documentApplication, providerDocumentApplication);
 				// The application is cached under the view only after its context is set, so later
 				// lookups see the tag name.
-				assignedDocumentApplication.put((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()), (object)documentApplication);
+				assignedDocumentApplication.put((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()), (object)documentApplication);
 				// The listener is registered so that a documents-changed event clears cached
 				// documents on every assigned application.
 				documentApplication.registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.DOCUMENTS_CHANGED, this);
@@ -53,20 +53,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		{
 			64, 98, 123, 102, 101, 156, 120, 46, 168, 120
 		})]
-		private void setupList(pritatix.util.List providerList, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView)
+		private void setupList(java.util.List providerList, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView)
 		{
 			DocumentApplicationList documentApplicationList;
 			// Reuses the cached list for this view, so provider applications are appended to it
 			// rather than replacing it.
-			if (!documentApplicationMap.containsKey((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode())))
+			if (!documentApplicationMap.containsKey((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode())))
 			{
 				documentApplicationList = new DocumentApplicationList();
 			}
 			else
 			{
-				documentApplicationList = (DocumentApplicationList)documentApplicationMap.get((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()));
+				documentApplicationList = (DocumentApplicationList)documentApplicationMap.get((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()));
 			}
-			pritatix.util.Iterator iterator = providerList.iterator();
+			java.util.Iterator iterator = providerList.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplication providerDocumentApplication = (dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplication)iterator.next();
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			}
 			// Put back even when the list came from the map, which also covers the newly created
 			// case.
-			documentApplicationMap.put((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()), (object)documentApplicationList);
+			documentApplicationMap.put((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()), (object)documentApplicationList);
 		}
 
 		[LineNumberTable(new byte[]
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			// Assumes setupDocumentApplication or assignDocumentApplication has already cached an
 			// application for this view. If none is cached, the cast-and-call on the missing entry
 			// fails.
-			dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication documentApplication = (dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication)assignedDocumentApplication.get((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()));
+			dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication documentApplication = (dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication)assignedDocumentApplication.get((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()));
 			return ((DocumentApplication)documentApplication).getProviderDocumentApplication();
 		}
 
@@ -151,8 +151,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			{
 				// The maps are created only when documents are supported. Other methods assume
 				// isApplicable returned true.
-				documentApplicationMap = new pritatix.util.HashMap();
-				assignedDocumentApplication = new pritatix.util.HashMap();
+				documentApplicationMap = new java.util.HashMap();
+				assignedDocumentApplication = new java.util.HashMap();
 				return true;
 			}
 			return false;
@@ -197,23 +197,23 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		{
 			51, 123, 156, 109, 102, 130, 119, 104
 		})]
-		public virtual pritatix.util.List getDocumentApplications(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView)
+		public virtual java.util.List getDocumentApplications(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView)
 		{
 			// Cached per view. The provider is asked only on the first call, and null is returned
 			// when the view has no provider service.
-			if (documentApplicationMap.containsKey((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode())))
+			if (documentApplicationMap.containsKey((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode())))
 			{
-				return (pritatix.util.List)documentApplicationMap.get((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()));
+				return (java.util.List)documentApplicationMap.get((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()));
 			}
 			dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplicationManagerService providerDocumentApplicationManagerService = systemDocumentApplicationManager.getProviderDocumentApplicationManagerService(queryView);
 			if (providerDocumentApplicationManagerService == null)
 			{
 				return null;
 			}
-			pritatix.util.List providerList = providerDocumentApplicationManagerService.getDocumentApplications((dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView)((dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.SelectionObject)queryView).getProviderObject());
+			java.util.List providerList = providerDocumentApplicationManagerService.getDocumentApplications((dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView)((dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.SelectionObject)queryView).getProviderObject());
 			setupList(providerList, queryView);
 			// Read back from the map so the caller gets the same list instance that stays cached.
-			return (pritatix.util.List)documentApplicationMap.get((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()));
+			return (java.util.List)documentApplicationMap.get((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()));
 		}
 
 		[LineNumberTable(new byte[] { 78, 127, 24, 130 })]
@@ -233,9 +233,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		})]
 		public virtual dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication getAssignedDocumentApplication(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView)
 		{
-			if (assignedDocumentApplication.containsKey((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode())))
+			if (assignedDocumentApplication.containsKey((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode())))
 			{
-				return (dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication)assignedDocumentApplication.get((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()));
+				return (dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication)assignedDocumentApplication.get((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()));
 			}
 			return null;
 		}
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		[LineNumberTable(new byte[] { 96, 119 })]
 		public virtual bool removeAssignedDocumentApplication(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView)
 		{
-			assignedDocumentApplication.remove((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()));
+			assignedDocumentApplication.remove((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()));
 			// The local entry is removed before the provider call, so it is gone even if the
 			// provider reports false.
 			return systemDocumentApplicationManager.getProviderDocumentApplicationManagerService(queryView).removeAssignedDocumentApplication((dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView)((dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.SelectionObject)queryView).getProviderObject());
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		{
 			// The cache is updated and the change event raised before the tag handler is set and
 			// before the provider is told.
-			assignedDocumentApplication.put((object)pritatix.lang.Integer.valueOf(((pritatix.lang.Object)queryView).GetHashCode()), (object)documentApplication);
+			assignedDocumentApplication.put((object)java.lang.Integer.valueOf(((java.lang.Object)queryView).GetHashCode()), (object)documentApplication);
 			((dramevel.ip.bi.@base.@event.EventSource)documentApplication).raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.DOCUMENTS_APPLICATION_CHANGED);
 			setDocumentApplicationContextValues(documentApplication);
 			return systemDocumentApplicationManager.getProviderDocumentApplicationManagerService(queryView).assignDocumentApplication((dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView)((dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.SelectionObject)queryView).getProviderObject(), ((DocumentApplication)documentApplication).getProviderDocumentApplication());
@@ -267,11 +267,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			111, 234, 43, 235, 89, 108, 130, 126, 111, 103, 124, 55, 169, 234, 58, 232,
 			72
 		})]
-		public virtual bool readDocuments(pritatix.util.List dataCells)
+		public virtual bool readDocuments(java.util.List dataCells)
 		{
-			pritatix.util.HashMap hashMap = new pritatix.util.HashMap();
-			pritatix.util.HashMap hashMap2 = new pritatix.util.HashMap();
-			pritatix.util.Iterator iterator = dataCells.iterator();
+			java.util.HashMap hashMap = new java.util.HashMap();
+			java.util.HashMap hashMap2 = new java.util.HashMap();
+			java.util.Iterator iterator = dataCells.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell rsDataCell = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell)iterator.next();
@@ -283,13 +283,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 					dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplicationManagerService providerDocumentApplicationManagerService = systemDocumentApplicationManager.getProviderDocumentApplicationManagerService(((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext)rsDataCell).getQueryView());
 					if (!hashMap.containsKey((object)providerDocumentApplicationManagerService))
 					{
-						pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-						((pritatix.util.List)arrayList).add((object)providerDocumentApplication);
+						java.util.ArrayList arrayList = new java.util.ArrayList();
+						((java.util.List)arrayList).add((object)providerDocumentApplication);
 						hashMap.put((object)providerDocumentApplicationManagerService, (object)arrayList);
 					}
 					else
 					{
-						pritatix.util.List list = (pritatix.util.List)hashMap.get((object)providerDocumentApplicationManagerService);
+						java.util.List list = (java.util.List)hashMap.get((object)providerDocumentApplicationManagerService);
 						// Each application is listed once per service, while its cells accumulate
 						// below in the second map.
 						if (!list.contains((object)providerDocumentApplication))
@@ -300,13 +300,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 					dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell providerRsDataCell = (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell)((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess)rsDataCell).getProviderObject();
 					if (!hashMap2.containsKey((object)providerDocumentApplication))
 					{
-						pritatix.util.ArrayList arrayList2 = new pritatix.util.ArrayList();
-						((pritatix.util.List)arrayList2).add((object)providerRsDataCell);
+						java.util.ArrayList arrayList2 = new java.util.ArrayList();
+						((java.util.List)arrayList2).add((object)providerRsDataCell);
 						hashMap2.put((object)providerDocumentApplication, (object)arrayList2);
 					}
 					else
 					{
-						pritatix.util.List list2 = (pritatix.util.List)hashMap2.get((object)providerDocumentApplication);
+						java.util.List list2 = (java.util.List)hashMap2.get((object)providerDocumentApplication);
 						list2.add((object)providerRsDataCell);
 					}
 				}
@@ -320,13 +320,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplicationManagerService key = (dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplicationManagerService)iterator.next();
-				pritatix.util.List list3 = (pritatix.util.List)hashMap.get((object)key);
-				pritatix.util.HashMap hashMap3 = new pritatix.util.HashMap();
-				pritatix.util.Iterator iterator2 = list3.iterator();
+				java.util.List list3 = (java.util.List)hashMap.get((object)key);
+				java.util.HashMap hashMap3 = new java.util.HashMap();
+				java.util.Iterator iterator2 = list3.iterator();
 				while (iterator2.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplication providerDocumentApplication2 = (dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplication)iterator2.next();
-					hashMap3.put((object)providerDocumentApplication2, (object)(pritatix.util.List)hashMap2.get((object)providerDocumentApplication2));
+					hashMap3.put((object)providerDocumentApplication2, (object)(java.util.List)hashMap2.get((object)providerDocumentApplication2));
 				}
 				key.readDocuments(hashMap3);
 			}
@@ -341,10 +341,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 		{
 			// Any event clears every assigned application's cache, not only the application that
 			// raised it.
-			pritatix.util.Iterator iterator = assignedDocumentApplication.keySet().iterator();
+			java.util.Iterator iterator = assignedDocumentApplication.keySet().iterator();
 			while (iterator.hasNext())
 			{
-				pritatix.lang.Integer integer = (pritatix.lang.Integer)iterator.next();
+				java.lang.Integer integer = (java.lang.Integer)iterator.next();
 				dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication documentApplication = (dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplication)assignedDocumentApplication.get((object)integer);
 				((DocumentApplication)documentApplication).clearDocumentCache();
 			}

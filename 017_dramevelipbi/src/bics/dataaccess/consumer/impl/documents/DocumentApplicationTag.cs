@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents
 	/// the provider tag.
 	/// </summary>
 	[Implements(new System.String[] { "dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplicationTag" })]
-	public class DocumentApplicationTag : pritatix.lang.Object, IDocumentApplicationTag, dramevel.ip.bi.@base.application.@base.IObject
+	public class DocumentApplicationTag : java.lang.Object, IDocumentApplicationTag, dramevel.ip.bi.@base.application.@base.IObject
 	{
 
 		// The provider tag is required; if it is null, getName and getText fail.

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents{
     /// when the provider document application also handles tags.
     /// </summary>
     [IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplicationTagHandler"})]
-    public  class DocumentApplicationTagHandler : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplicationTagHandler
+    public  class DocumentApplicationTagHandler : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplicationTagHandler
     {
   private DocumentApplicationTag documentApplicationTag;
 
@@ -61,24 +61,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.documents{
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [IKVM.Attributes.LineNumberTable(new byte[]{3, 103, 102, 136, 103, 102, 121, 46, 168})]
   [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/documents/IDocumentApplicationTag;>;")]
-  public virtual  pritatix.util.List getAllDocumentApplicationTags()
+  public virtual  java.util.List getAllDocumentApplicationTags()
   {
     // Without a provider tag handler the result is an empty, unmodifiable list rather than null.
     dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplicationTagHandler tagHandler = this.getProviderDocumentApplicationTagHandler();
     if (tagHandler == null)
     {
-      return pritatix.util.Collections.emptyList();
+      return java.util.Collections.emptyList();
     }
 
     // Each provider tag is wrapped in a new consumer tag, so the list holds fresh objects on every
     // call.
-    pritatix.util.List providerTags = tagHandler.getDocumentApplicationTags();
-    pritatix.util.ArrayList tags = new pritatix.util.ArrayList();
-    pritatix.util.Iterator iterator = providerTags.iterator();
+    java.util.List providerTags = tagHandler.getDocumentApplicationTags();
+    java.util.ArrayList tags = new java.util.ArrayList();
+    java.util.Iterator iterator = providerTags.iterator();
     while (iterator.hasNext())
     {
       dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplicationTag providerTag = (dramevel.ip.bi.bics.dataaccess.provider.queryview.documents.IProviderDocumentApplicationTag) iterator.next();
-      ((pritatix.util.List) tags).add((dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplicationTag) new dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationTag(providerTag));
+      ((java.util.List) tags).add((dramevel.ip.bi.bics.dataaccess.consumer.documents.IDocumentApplicationTag) new dramevel.ip.bi.bics.dataaccess.consumer.impl.documents.DocumentApplicationTag(providerTag));
     }
 
     return tags;

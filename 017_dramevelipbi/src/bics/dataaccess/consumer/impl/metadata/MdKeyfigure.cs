@@ -2,10 +2,10 @@ using System;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.bundle;
-using pritatix;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.lang;
+using java.text;
+using java.util;
 using dramevel.ip.bi.bics;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata
 	/// lookups.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdKeyfigure" })]
-	public class MdKeyfigure : pritatix.lang.Object, IMdKeyfigure
+	public class MdKeyfigure : java.lang.Object, IMdKeyfigure
 	{
 		 internal IProviderMetaObject providerObject;
 		 internal ISelectorBase selectionObject;

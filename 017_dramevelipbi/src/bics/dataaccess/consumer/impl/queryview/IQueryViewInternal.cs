@@ -1,4 +1,4 @@
-using Map = pritatix.util.Map;
+using Map = java.util.Map;
 using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
 using IEventListener = dramevel.ip.bi.@base.@event.IEventListener;
 using ICustomParameterContainer = dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainer;

@@ -1,4 +1,4 @@
-using List = pritatix.util.List;
+using List = java.util.List;
 
 using IRestrictedModifiableListBase = dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase;
 

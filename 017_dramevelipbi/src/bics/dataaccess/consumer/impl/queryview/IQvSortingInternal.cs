@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 	using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
 	using PresentationType = dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType;
 	using IResultSetBaseInt = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBaseInt;
-	using BaliList = pritatix.util.List;
+	using JavaList = java.util.List;
 
 	///
 	/// <summary>
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		// The Java signature shows an int, a list of axis tuple elements and an int array, and a
 		// boolean result.
 		[Signature("(ILjava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;[I)Z")]
-		bool sortTupleElements(int i, BaliList l, int[] iarr);
+		bool sortTupleElements(int i, JavaList l, int[] iarr);
 
 		// Binds the sorting to its characteristic, presentation type, provider sorting and query
 		// view.

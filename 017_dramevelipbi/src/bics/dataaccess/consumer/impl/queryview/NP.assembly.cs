@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.event.IEventSource", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvAxisCharacteristicsInternal" })]
     [IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;Lcom/sap/ip/bi/base/event/IEventSource;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/IQvAxisCharacteristicsInternal;")]
-    public class QvAxisCharacteristics : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.@event.IEventSource, IQvAxisCharacteristicsInternal, dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase, dramevel.ip.bi.@base.application.@base.IModifiableListBase, dramevel.ip.bi.@base.application.@base.IModifiableList, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList
+    public class QvAxisCharacteristics : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.@event.IEventSource, IQvAxisCharacteristicsInternal, dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase, dramevel.ip.bi.@base.application.@base.IModifiableListBase, dramevel.ip.bi.@base.application.@base.IModifiableList, java.util.List, java.util.Collection, java.lang.Iterable, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList
     {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(32)]
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
             // an axis. Anything else throws instead of returning false.
             if (!availableCharacteristics.contains(element) && !element.isClone())
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             IQvCharacteristicInternal qvCharacteristic = (IQvCharacteristicInternal)element;
             IQvAxisInternal oldAxis = qvCharacteristic.getAxis();
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         {
             if (!availableCharacteristics.contains(element) && !element.isClone())
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             IQvCharacteristicInternal qvCharacteristic = (IQvCharacteristicInternal)element;
             IQvAxisInternal oldAxis = qvCharacteristic.getAxis();
@@ -235,10 +235,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
             // them while an overlapping one is drilled.
             QvAxisCharacteristics otherCharacteristics = (QvAxisCharacteristics)qvAxis.getOtherDrillAxis().getCharacteristics();
             dramevel.ip.bi.@base.application.@base.IModifiableListBase otherProviderCharacteristics = otherCharacteristics.providerQvCharacteristics;
-            pritatix.util.ArrayList drillDownCharacteristics = new pritatix.util.ArrayList();
-            drillDownCharacteristics.addAll((pritatix.util.Collection)providerQvCharacteristics);
-            drillDownCharacteristics.addAll((pritatix.util.Collection)otherProviderCharacteristics);
-            pritatix.util.Iterator iterator = drillDownCharacteristics.iterator();
+            java.util.ArrayList drillDownCharacteristics = new java.util.ArrayList();
+            drillDownCharacteristics.addAll((java.util.Collection)providerQvCharacteristics);
+            drillDownCharacteristics.addAll((java.util.Collection)otherProviderCharacteristics);
+            java.util.Iterator iterator = drillDownCharacteristics.iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic drilledCharacteristic = (dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic)iterator.next();
@@ -257,10 +257,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
             // Result-set sorting of conditions is rechecked when the affected characteristic is
             // the last one on a non-free axis, or when force is set. A null characteristic is
             // accepted when force is set.
-            if (qvAxis.getAxisName() != dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE && (force || (qvCharacteristic != null && ((pritatix.util.List)providerQvCharacteristics).contains(qvCharacteristic.getProviderQvCharacteristic()))))
+            if (qvAxis.getAxisName() != dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE && (force || (qvCharacteristic != null && ((java.util.List)providerQvCharacteristics).contains(qvCharacteristic.getProviderQvCharacteristic()))))
             {
-                int position = qvCharacteristic != null ? ((pritatix.util.List)providerQvCharacteristics).indexOf(qvCharacteristic.getProviderQvCharacteristic()) : -1;
-                if (force || position == ((pritatix.util.List)providerQvCharacteristics).size() - 1)
+                int position = qvCharacteristic != null ? ((java.util.List)providerQvCharacteristics).indexOf(qvCharacteristic.getProviderQvCharacteristic()) : -1;
+                if (force || position == ((java.util.List)providerQvCharacteristics).size() - 1)
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.QvConditionList conditions = qvAxis.getQueryViewBase().getConditions();
                     conditions.checkResultSetSorting();
@@ -274,7 +274,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         {
             if (!contains(element))
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             // Clones are not kept in the free axis. They are dropped outright.
             if (((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)element).isClone())
@@ -314,7 +314,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         private bool hasSharedParts(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic first, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic second)
         {
             dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMultipleKeyCharacteristic multipleKeyCharacteristic;
-            pritatix.util.Iterator parts;
+            java.util.Iterator parts;
             // Either side may be a multiple-key characteristic. Its parts are compared one by one,
             // recursing so that nested compounds are expanded too. Two plain characteristics are
             // shared only when they are equal.
@@ -356,7 +356,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         {
             if (!availableCharacteristics.contains(element) && !element.isClone())
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             // Setting an element that is already at the index changes nothing and only returns the
             // previous entry.
@@ -444,12 +444,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
                 return null;
             }
             // Out-of-range indexes throw rather than return null.
-            throw new pritatix.lang.IndexOutOfBoundsException();
+            throw new java.lang.IndexOutOfBoundsException();
         }
     
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 4, 135, 123, 136 })]
-        public static IQvAxisCharacteristicsInternal createAxisCharacteristics(IQvAxisInternal qvAxis, pritatix.util.List providerQvCharacteristics)
+        public static IQvAxisCharacteristicsInternal createAxisCharacteristics(IQvAxisInternal qvAxis, java.util.List providerQvCharacteristics)
         {
             dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor = qvAxis.getSessionAnchor();
             // Instances are created through the session's object factory and must be set up before
@@ -461,7 +461,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
     
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 21, 141, 108, 167, 210, 108, 145, 101, 108, 151, 102, 181, 103, 232, 55, 232, 76 })]
-        public virtual void setupQvAxisCharacteristics(IQvAxisInternal qvAxis, pritatix.util.List providerQvCharacteristics)
+        public virtual void setupQvAxisCharacteristics(IQvAxisInternal qvAxis, java.util.List providerQvCharacteristics)
         {
             // The providers list given here sets the initial order. Every provider entry must map
             // by name to a drill-down characteristic, or setup fails.
@@ -471,7 +471,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
             // This list is wrapped as a unique list, so the same provider characteristic cannot
             // appear twice.
             this.providerQvCharacteristics = dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(qvAxis.getSessionAnchor(), providerQvCharacteristics);
-            pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)this.providerQvCharacteristics).unmodifiableIterator();
+            java.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)this.providerQvCharacteristics).unmodifiableIterator();
             availableCharacteristics = qvAxis.getQueryViewBase().getCharacteristicsForDrillDown();
             while (iterator.hasNext())
             {
@@ -564,7 +564,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
         [IKVM.Attributes.LineNumberTableAttribute(1)]
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        [IKVM.Attributes.NameSigAttribute("get", "(Lbali.lang.String;)Lbali.lang.Object;")]
+        [IKVM.Attributes.NameSigAttribute("get", "(Ljava.lang.String;)Ljava.lang.Object;")]
         public virtual object getObject(string name)
         {
             return get(name);
@@ -574,7 +574,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
         [IKVM.Attributes.LineNumberTableAttribute(1)]
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        [IKVM.Attributes.NameSigAttribute("remove", "(I)Lbali.lang.Object;")]
+        [IKVM.Attributes.NameSigAttribute("remove", "(I)Ljava.lang.Object;")]
         public virtual object removeObject(int index)
         {
             return remove(index);

@@ -92,12 +92,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				}
 
 				else if (providerQvAttribute.haveMembersText())
-                    resultSetPresentations = global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, getPresentations(), true, new global::pritatix.util.ArrayList((global::pritatix.util.Collection) global::pritatix.util.Arrays.asList((object[]) new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]
+                    resultSetPresentations = global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, getPresentations(), true, new global::java.util.ArrayList((global::java.util.Collection) global::java.util.Arrays.asList((object[]) new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]
                     {
                         dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT 
                     })));
 				else
-                    resultSetPresentations = global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, getPresentations(), true, new global::pritatix.util.ArrayList((global::pritatix.util.Collection) global::pritatix.util.Arrays.asList((object[]) new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]
+                    resultSetPresentations = global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, getPresentations(), true, new global::java.util.ArrayList((global::java.util.Collection) global::java.util.Arrays.asList((object[]) new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]
                     {
                         dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY
                     })));
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				// object and the attribute binding controller still listen for STATE_CHANGED.
 				if (providerQvAttributeContainer == null)
 				{
-					resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(getSessionAnchor(), getAttributes(), new global::pritatix.util.ArrayList(0), true);
+					resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(getSessionAnchor(), getAttributes(), new global::java.util.ArrayList(0), true);
 					((dramevel.ip.bi.@base.@event.IEventSource) resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
 					((dramevel.ip.bi.@base.@event.IEventSource) resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, presentationTypeAttributeBindingController);
 				}

@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		public override double getDouble() {
 			// A null or empty member has no numeric, date or time span value, so each typed getter
 			// throws instead of returning a default.
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 	
 	
@@ -123,15 +123,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		///{@inheritDoc}
 		/// </summary>
 		public override int getInt() {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 	
 	
 		/// <summary>
 		///{@inheritDoc}
 		/// </summary>
-		public override pritatix.util.Date getDate() {
-			throw new pritatix.lang.UnsupportedOperationException();
+		public override java.util.Date getDate() {
+			throw new java.lang.UnsupportedOperationException();
 		}
 	
 	
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		///{@inheritDoc}
 		/// </summary>
 		public override long getTimeSpan() {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 	
 	}

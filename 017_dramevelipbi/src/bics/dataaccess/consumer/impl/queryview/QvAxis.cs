@@ -64,13 +64,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			bool result = default(bool);
 			if (text == null)
 			{
-				if (axisText != null && global::pritatix.lang.String.instancehelper_length(axisText) > 0)
+				if (axisText != null && global::java.lang.String.instancehelper_length(axisText) > 0)
 				{
 					return true;
 				}
 				return false;
 			}
-			if (global::pritatix.lang.String.instancehelper_equals(text, (object)axisText))
+			if (global::java.lang.String.instancehelper_equals(text, (object)axisText))
 			{
 				result = false;
 			}
@@ -127,9 +127,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void resetDrillOperations()
 		{
-			if (((global::pritatix.util.List)getCharacteristics()).size() > 0)
+			if (((global::java.util.List)getCharacteristics()).size() > 0)
 			{
-				global::pritatix.util.Iterator statementIterator = ((global::pritatix.util.List)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView)((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic)((global::pritatix.util.List)getCharacteristics()).get(0)).getSelector()).getDrillOperations()).iterator();
+				global::java.util.Iterator statementIterator = ((global::java.util.List)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView)((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic)((global::java.util.List)getCharacteristics()).get(0)).getSelector()).getDrillOperations()).iterator();
 				for (; statementIterator.hasNext(); )
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation operation = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation)statementIterator.next();
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual int countCharacteristics()
 		{
-			return ((global::pritatix.util.List)getCharacteristics()).size();
+			return ((global::java.util.List)getCharacteristics()).size();
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 17, 108, 135, 115, 119, 14, 232, 71 })]
@@ -230,16 +230,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				if (supportedZeroTupleSuppressionTargets == null)
 				{
-					global::pritatix.util.List source = ((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAxisZeroSuppressionTargetSupport)m_providerQvAxis).getSupportedZeroTupleSuppressionTargets();
+					global::java.util.List source = ((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAxisZeroSuppressionTargetSupport)m_providerQvAxis).getSupportedZeroTupleSuppressionTargets();
 					supportedZeroTupleSuppressionTargets = global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor(), source.size());
-					((global::pritatix.util.List)supportedZeroTupleSuppressionTargets).addAll((global::pritatix.util.Collection)source);
+					((global::java.util.List)supportedZeroTupleSuppressionTargets).addAll((global::java.util.Collection)source);
 					// The list is locked so that callers cannot change the cached copy of the
 					// targets.
 					supportedZeroTupleSuppressionTargets.setLocked(true);
 				}
 				return supportedZeroTupleSuppressionTargets;
 			}
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException("No zero suppression target support."));
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException("No zero suppression target support."));
 		}
 		
 		public virtual global::dramevel.ip.bi.bics.dataaccess.@base.constants.ZeroSuppressionMode getZeroTupleSuppressionMode()
@@ -287,11 +287,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (!supportsZeroSuppressionTargets())
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException("No zero suppression target support."));
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException("No zero suppression target support."));
 			}
 			if (targetCellType != null && !getSupportedZeroTupleSuppressionTargets().contains(targetCellType))
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException("Not supported zero tuple suppression target."));
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException("Not supported zero tuple suppression target."));
 			}
 			// Resetting the mode here is safe from recursion: setZeroTupleSuppressionMode only
 			// clears the target if one is already set, and that clear passes null, which skips
@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal getQvCharacteristic(int index)
 		{
-			return (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal)((global::pritatix.util.List)getCharacteristics()).get(index);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal)((global::java.util.List)getCharacteristics()).get(index);
 		}
 		
 		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvAxisCharacteristicsInternal getCharacteristicsExt()
@@ -379,13 +379,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual string getAxisText()
 		{
-			if (axisText == null || global::pritatix.lang.String.instancehelper_length(axisText) == 0)
+			if (axisText == null || global::java.lang.String.instancehelper_length(axisText) == 0)
 			{
-				if (((global::pritatix.util.List)getCharacteristics()).size() == 0)
+				if (((global::java.util.List)getCharacteristics()).size() == 0)
 				{
 					return "";
 				}
-				return ((global::dramevel.ip.bi.@base.application.@base.IObject)((global::pritatix.util.List)getCharacteristics()).get(0)).getText();
+				return ((global::dramevel.ip.bi.@base.application.@base.IObject)((global::java.util.List)getCharacteristics()).get(0)).getText();
 			}
 			return axisText;
 		}
@@ -413,12 +413,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				if (!supportsHierarchy())
 				{
-					throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+					throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 				}
 				if (hasSymmetricDrillMode())
 				{
 					global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-					throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Display axis hierarchically not possible while symmetric dill is set."));
+					throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Display axis hierarchically not possible while symmetric dill is set."));
 				}
 			}
 			if (newState != (isHierarchyActive() ? 1 : 0))
@@ -534,11 +534,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		public virtual void writeStateIntoDom(global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode)
 		{
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer ss = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer.FACTORY.instantiateObject(getSessionAnchor());
-			ss.serializeQvAxis(this, domWriter, mode, (global::pritatix.util.Map)null);
+			ss.serializeQvAxis(this, domWriter, mode, (global::java.util.Map)null);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSig(("toString"), ("()Lbali.lang.String;"))]
+		[global::IKVM.Attributes.NameSig(("toString"), ("()Ljava.lang.String;"))]
 		[global::IKVM.Attributes.LineNumberTable(382)]
 		public override string ToString()
 		{
@@ -581,7 +581,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				return zeroTupleSuppressionTarget;
 			}
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException("No zero suppression target support."));
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException("No zero suppression target support."));
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(482)]
@@ -668,7 +668,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature(("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/parameter/IParameterList;>;"))]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 225, 107, 130 })]
-		public virtual global::pritatix.util.Map getCustomParameters()
+		public virtual global::java.util.Map getCustomParameters()
 		{
 			if (customParameterContainer == null)
 			{
@@ -703,16 +703,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			if ((symmetricDrillMode ? 1 : 0) != symmetric_ && symmetric_ != 0 && isHierarchyActive())
 			{
 				global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Symmetric drill on hierarchically displayed axis not possible."));
+				throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Symmetric drill on hierarchically displayed axis not possible."));
 			}
 			if ((symmetricDrillMode ? 1 : 0) != symmetric_)
 			{
 				symmetricDrillMode = symmetric_ != 0;
 				raiseEvent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
 				global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.IQvDrillOperationsInternal existingOperations = m_queryView.getDrillOperations();
-				if (((global::pritatix.util.List)existingOperations).size() > 0)
+				if (((global::java.util.List)existingOperations).size() > 0)
 				{
-					global::pritatix.util.Iterator iterator = ((global::pritatix.util.List)existingOperations).iterator();
+					global::java.util.Iterator iterator = ((global::java.util.List)existingOperations).iterator();
 					for (; iterator.hasNext(); )
 					{
 						global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation operation = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation)iterator.next();

@@ -28,13 +28,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		
 		protected internal dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaSupport providerFormulaSupport;
 		
-		private pritatix.util.Map consumerMemberCache;
+		private java.util.Map consumerMemberCache;
 		
 		private dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IRequestedAttributesBase resultSetAttributes;
 		
 		private dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IRequestedObjectsBase resultSetPresentation;
 		
-		private pritatix.util.HashMap disabledFormulas;
+		private java.util.HashMap disabledFormulas;
 		
 		private dramevel.ip.bi.@base.application.@base.IModifiableList validDrillPaths;
 		
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		
 		private string @alias;
 		
-		private pritatix.util.Map resultMembers;
+		private java.util.Map resultMembers;
 		
 		private string customText;
 		
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				{
 					// Without native provider support, every aggregation type is offered. Only
 					// DEFAULT_AGGREGATION starts out selected.
-					this.aggregationModes = new dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects((dramevel.ip.bi.@base.application.IApplication)this.getQueryView().getApplication(), (IUnmodifiableList)dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), pritatix.util.Arrays.asList((object[])dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.values())), true);
+					this.aggregationModes = new dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects((dramevel.ip.bi.@base.application.IApplication)this.getQueryView().getApplication(), (IUnmodifiableList)dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), java.util.Arrays.asList((object[])dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.values())), true);
 					((IModifiableList)this.aggregationModes).add((object)dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION);
 				}
 				((IUnmodifiableList)this.aggregationModes).registerListObjectStateChangedListener(this);
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// on demand, and stays -1 when there is no axis or this characteristic is not on it.
 			if (this.axisPosition == -1 && this.qvAxis != null)
 			{
-				this.axisPosition = ((pritatix.util.List)this.qvAxis.getCharacteristics()).indexOf((object)this);
+				this.axisPosition = ((java.util.List)this.qvAxis.getCharacteristics()).indexOf((object)this);
 			}
 			return this.axisPosition;
 		}
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			if (this.isClone() && this.isCloneInUse())
 			{
 				IQvCharacteristic cloneParentCharacteristic = this.getCloneParentCharacteristic();
-				if (!cloneParentCharacteristic.isUsed() && cloneParentCharacteristic.getHierarchy() != null && cloneParentCharacteristic.getHierarchy().isActive() && pritatix.lang.String.instancehelper_equals(cloneParentCharacteristic.getHierarchy().getName(), (object)hierarchy.getName()))
+				if (!cloneParentCharacteristic.isUsed() && cloneParentCharacteristic.getHierarchy() != null && cloneParentCharacteristic.getHierarchy().isActive() && java.lang.String.instancehelper_equals(cloneParentCharacteristic.getHierarchy().getName(), (object)hierarchy.getName()))
 				{
 					((dramevel.ip.bi.@base.application.message.IMessageProducer)(object)this.getQueryView().getMessageManager()).addMessage(dramevel.ip.bi.@base.application.message.Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.Localization).TypeHandle), "set_hierarchy_not_successful", new object[]
 					{
@@ -268,7 +268,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				// so repeated lookups return the same object.
 				if (providerQvCharacteristicMemberResult.isOverallResult())
 				{
-					pritatix.util.Map cache = this.getConsumerMemberCache();
+					java.util.Map cache = this.getConsumerMemberCache();
 					IQvCharacteristicMember overallResultMember = (IQvCharacteristicMember)cache.get((object)providerMember);
 					if (overallResultMember == null)
 					{
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// its provider member.
 			if (providerMember.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.RESULT)
 			{
-				pritatix.util.Map cache = this.getConsumerMemberCache();
+				java.util.Map cache = this.getConsumerMemberCache();
 				IQvCharacteristicMember memberResultLegacy = (IQvCharacteristicMember)cache.get((object)providerMember);
 				if (memberResultLegacy == null)
 				{
@@ -298,11 +298,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return null;
 		}
 		
-		private pritatix.util.Map getConsumerMemberCache()
+		private java.util.Map getConsumerMemberCache()
 		{
 			if (this.consumerMemberCache == null)
 			{
-				this.consumerMemberCache = new pritatix.util.HashMap();
+				this.consumerMemberCache = new java.util.HashMap();
 			}
 			return this.consumerMemberCache;
 		}
@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (this.resultMembers == null)
 			{
-				this.resultMembers = new pritatix.util.HashMap();
+				this.resultMembers = new java.util.HashMap();
 			}
 			IQvCharacteristicMemberResult resultMember = (IQvCharacteristicMemberResult)this.resultMembers.get((object)aggregationMode);
 			if (resultMember == null)
@@ -384,14 +384,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				{
 					if (this.providerQvCharacteristic.haveMembersText())
 					{
-						this.resultSetPresentation = dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(applicationBase, this.getPresentations(), true, new pritatix.util.ArrayList((pritatix.util.Collection)pritatix.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]
+						this.resultSetPresentation = dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(applicationBase, this.getPresentations(), true, new java.util.ArrayList((java.util.Collection)java.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]
 						{
 							dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT
 						})));
 					}
 					else
 					{
-						this.resultSetPresentation = dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(applicationBase, this.getPresentations(), true, new pritatix.util.ArrayList((pritatix.util.Collection)pritatix.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]
+						this.resultSetPresentation = dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(applicationBase, this.getPresentations(), true, new java.util.ArrayList((java.util.Collection)java.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]
 						{
 							dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY
 						})));
@@ -409,7 +409,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				if (this.providerQvAttributeContainer == null)
 				{
-					this.resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(this.getSessionAnchor(), this.getAttributes(), new pritatix.util.ArrayList(0), true);
+					this.resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(this.getSessionAnchor(), this.getAttributes(), new java.util.ArrayList(0), true);
 					((dramevel.ip.bi.@base.@event.IEventSource)this.resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
 					((dramevel.ip.bi.@base.@event.IEventSource)this.resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this.presentationTypeAttributeBindingController);
 				}
@@ -461,11 +461,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (this.providerRsAccessProvider == null)
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			if (this.resultSetAccessModes == null)
 			{
-				pritatix.util.List list = this.providerRsAccessProvider.getResultSetAccessModes();
+				java.util.List list = this.providerRsAccessProvider.getResultSetAccessModes();
 				if (list == null)
 				{
 					// A null provider list gives an empty list, not a null result.
@@ -474,7 +474,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				else
 				{
 					this.resultSetAccessModes = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), list.size());
-					pritatix.util.Iterator iterator = list.iterator();
+					java.util.Iterator iterator = list.iterator();
 					while (iterator.hasNext())
 					{
 						((IModifiableList)this.resultSetAccessModes).add((object)(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode)iterator.next());
@@ -490,7 +490,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (this.providerRsAccessProvider == null)
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode qvResultSetAccessMode = this.providerRsAccessProvider.getDefaultResultSetAccessMode();
 			dramevel.ip.bi.@base.application.@base.IUnmodifiableList unmodifiableList = this.getResultSetAccessModes();
@@ -513,7 +513,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (this.providerRsAccessProvider == null)
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode resultSetAccessMode = this.providerRsAccessProvider.getResultSetAccessMode();
 			// The provider's current mode falls back to its default mode, and null is returned if
@@ -582,8 +582,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		private void disableFormulas()
 		{
 			IModifiableList formulaMembers = this.getFormulaCapabilities().getFormulaMembers();
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = ((pritatix.util.List)formulaMembers).iterator();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.Iterator iterator = ((java.util.List)formulaMembers).iterator();
 			while (iterator.hasNext())
 			{
 				IQvCharacteristicMember member = (IQvCharacteristicMember)iterator.next();
@@ -594,7 +594,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				if (qvFormula.isBoundToHierarchy())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvHierarchy hierarchy = qvFormula.getCharacteristic().getHierarchy();
-					if (hierarchy != null && hierarchy.isActive() && !pritatix.lang.String.instancehelper_equals(hierarchy.getHierarchyName(), (object)qvFormula.getHierarchy()))
+					if (hierarchy != null && hierarchy.isActive() && !java.lang.String.instancehelper_equals(hierarchy.getHierarchyName(), (object)qvFormula.getHierarchy()))
 					{
 						arrayList.add((object)qvFormula);
 					}
@@ -617,8 +617,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (this.disabledFormulas != null && this.disabledFormulas.size() > 0)
 			{
-				pritatix.util.Set set = this.disabledFormulas.keySet();
-				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList((pritatix.util.Collection)set);
+				java.util.Set set = this.disabledFormulas.keySet();
+				java.util.ArrayList arrayList = new java.util.ArrayList((java.util.Collection)set);
 				int i = 0;
 				int size = arrayList.size();
 				while (i < size)
@@ -638,7 +638,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (!this.supportsCloning())
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Characteristic cloning is not supported!");
+				throw new java.lang.UnsupportedOperationException("Characteristic cloning is not supported!");
 			}
 			// New clones are always built from the root characteristic's provider object. The
 			// parent name recorded, however, is this characteristic's name.
@@ -677,13 +677,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (!this.isClone())
 			{
-				throw new pritatix.lang.IllegalArgumentException();
+				throw new java.lang.IllegalArgumentException();
 			}
 			// A clone that is still used in a selection, on an axis or in an exception context
 			// cannot be released.
 			if (this.isCloneInUse())
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			// The clone is removed from the query view before it is destroyed, so the view never
 			// holds a destroyed characteristic.
@@ -730,7 +730,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				// The third component carries the count after the "FOLDED_MEMBER_" prefix. For
 				// example, "FOLDED_MEMBER_12" yields 12. Non-numeric text makes the integer parse
 				// fail.
-				return new QvCharacteristicMemberFolded(this, pritatix.lang.Integer.valueOf(pritatix.lang.String.instancehelper_substring(component, pritatix.lang.String.instancehelper_length("FOLDED_MEMBER_"))).intValue());
+				return new QvCharacteristicMemberFolded(this, java.lang.Integer.valueOf(java.lang.String.instancehelper_substring(component, java.lang.String.instancehelper_length("FOLDED_MEMBER_"))).intValue());
 			}
 			// Formula and single-member-exit identifiers take their name from the last component,
 			// whether there are two or three components.
@@ -760,26 +760,26 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (this.supportsSelectionState())
 			{
-				if (((pritatix.util.List)this.getSelectionState().getComponents()).size() > 0)
+				if (((java.util.List)this.getSelectionState().getComponents()).size() > 0)
 				{
 					return true;
 				}
-				if (((pritatix.util.List)this.getVisualSelectionStateForResultSet().getComponents()).size() > 0)
+				if (((java.util.List)this.getVisualSelectionStateForResultSet().getComponents()).size() > 0)
 				{
 					return true;
 				}
 			}
-			if (this.supportsDrillDown() && (((pritatix.util.List)this.getQueryView().getRowsAxis().getCharacteristics()).contains((object)this) || ((pritatix.util.List)this.getQueryView().getColumnsAxis().getCharacteristics()).contains((object)this) || ((pritatix.util.List)this.getQueryView().getFreeAxis().getCharacteristics()).contains((object)this)))
+			if (this.supportsDrillDown() && (((java.util.List)this.getQueryView().getRowsAxis().getCharacteristics()).contains((object)this) || ((java.util.List)this.getQueryView().getColumnsAxis().getCharacteristics()).contains((object)this) || ((java.util.List)this.getQueryView().getFreeAxis().getCharacteristics()).contains((object)this)))
 			{
 				return true;
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvExceptionList exceptions = this.getQueryView().getExceptions();
-			pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)exceptions).iterator();
+			java.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)exceptions).iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException qvException = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException)iterator.next();
 				IModifiableList characteristicContext = qvException.getCharacteristicContext();
-				pritatix.util.Iterator contextIterator = ((pritatix.util.List)characteristicContext).iterator();
+				java.util.Iterator contextIterator = ((java.util.List)characteristicContext).iterator();
 				while (contextIterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvCharacteristicContext qvCharacteristicContext = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvCharacteristicContext)contextIterator.next();
@@ -828,7 +828,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.QvFormula.arb();
 				return new dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.QvFormula(this, this.providerFormulaSupport.createFormula(), this.providerFormulaSupport.getMemberPresentationForInputString());
 			}
-			throw new pritatix.lang.UnsupportedOperationException("No Formula Support!");
+			throw new java.lang.UnsupportedOperationException("No Formula Support!");
 		}
 		public virtual bool hasCustomText()
 		{
@@ -848,21 +848,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic) getProviderCharacteristic();
 		}
 		
-		public virtual pritatix.util.List getDrillPaths()
+		public virtual java.util.List getDrillPaths()
 		{
 			if (this.validDrillPaths == null)
 			{
 				this.validDrillPaths = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor());
 				if ((object)this.selector is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView)
 				{
-					pritatix.util.List drillPaths = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView)(object)this.selector).getDrillPaths();
-					pritatix.util.Iterator iterator = drillPaths.iterator();
+					java.util.List drillPaths = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView)(object)this.selector).getDrillPaths();
+					java.util.Iterator iterator = drillPaths.iterator();
 					while (iterator.hasNext())
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath qvDrillPath = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath)iterator.next();
 						// Keeps only paths that have a level for this characteristic, and skips
 						// duplicates.
-						if (qvDrillPath.getLevel(this) != null && !((pritatix.util.List)this.validDrillPaths).contains((object)qvDrillPath))
+						if (qvDrillPath.getLevel(this) != null && !((java.util.List)this.validDrillPaths).contains((object)qvDrillPath))
 						{
 							this.validDrillPaths.add((object)qvDrillPath);
 						}
@@ -885,7 +885,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				{
 					dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderQvCharacteristicMemberPlanning providerQvCharacteristicMemberPlanning = (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderQvCharacteristicMemberPlanning)this.providerQvCharacteristic;
 					this.newLineAccessModes = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), providerQvCharacteristicMemberPlanning.getNewLineAccessModes().size());
-					pritatix.util.Iterator iterator = providerQvCharacteristicMemberPlanning.getNewLineAccessModes().iterator();
+					java.util.Iterator iterator = providerQvCharacteristicMemberPlanning.getNewLineAccessModes().iterator();
 					while (iterator.hasNext())
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode memberAccessMode = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode)iterator.next();
@@ -923,11 +923,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return this.getMemberAccessMode();
 		}
 		
-		public virtual pritatix.util.HashMap getDisabledFormulas()
+		public virtual java.util.HashMap getDisabledFormulas()
 		{
 			if (this.disabledFormulas == null)
 			{
-				this.disabledFormulas = new pritatix.util.HashMap();
+				this.disabledFormulas = new java.util.HashMap();
 			}
 			return this.disabledFormulas;
 		}
@@ -977,7 +977,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				return (IQvCharacteristicMember)infoObjectMember;
 			}
 			// Any base member that is not a query-view member is rejected.
-			throw new pritatix.lang.IllegalArgumentException();
+			throw new java.lang.IllegalArgumentException();
 		}
 		
 		public override IInfoObjectMember getMember(string name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
@@ -1169,7 +1169,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (this.providerRsAccessProvider == null)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("No Resultset Member Access Support!");
+				throw new java.lang.UnsupportedOperationException("No Resultset Member Access Support!");
 			}
 			dramevel.ip.bi.@base.application.@base.IUnmodifiableList unmodifiableList = this.getResultSetAccessModes();
 			// A null mode means the default mode.
@@ -1193,7 +1193,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			if (this.isClone() && this.isCloneInUse())
 			{
 				IQvCharacteristic cloneParentCharacteristic = this.getCloneParentCharacteristic();
-				if (!cloneParentCharacteristic.isUsed() && cloneParentCharacteristic.getHierarchy() != null && cloneParentCharacteristic.getHierarchy().isActive() && pritatix.lang.String.instancehelper_equals(cloneParentCharacteristic.getHierarchy().getName(), (object)hierarchy.getName()))
+				if (!cloneParentCharacteristic.isUsed() && cloneParentCharacteristic.getHierarchy() != null && cloneParentCharacteristic.getHierarchy().isActive() && java.lang.String.instancehelper_equals(cloneParentCharacteristic.getHierarchy().getName(), (object)hierarchy.getName()))
 				{
 					((dramevel.ip.bi.@base.application.message.IMessageProducer)(object)this.getQueryView().getMessageManager()).addMessage(dramevel.ip.bi.@base.application.message.Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.Localization).TypeHandle), "set_hierarchy_not_successful", new object[]
 					{
@@ -1209,7 +1209,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// The name counts as unchanged when both names are null, or when the new name is
 			// non-null and equals the old one. Examples: "A"→"A" is unchanged, null→"A" is
 			// changed, "A"→null is changed.
-			if ((text != null || text2 != null) && (text2 == null || !pritatix.lang.String.instancehelper_equals(text2, (object)text)))
+			if ((text != null || text2 != null) && (text2 == null || !java.lang.String.instancehelper_equals(text2, (object)text)))
 			{
 				unchanged = 0;
 			}
@@ -1265,7 +1265,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			this.cloneParent = name;
 		}
 		
-		public virtual pritatix.util.List checkFormulaDependencies(dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula formula, bool noMessages)
+		public virtual java.util.List checkFormulaDependencies(dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula formula, bool noMessages)
 		{
 			int suppressMessages = (noMessages ? 1 : 0);
 			// Builds the formula list before use. Without formula support, formulaMembers stays
@@ -1284,7 +1284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			{
 				this.getFormulaMembers();
 			}
-			pritatix.util.Iterator iterator = this.getQueryView().getCharacteristicsExt().iterator();
+			java.util.Iterator iterator = this.getQueryView().getCharacteristicsExt().iterator();
 			while (iterator.hasNext())
 			{
 				IQvCharacteristic qvCharacteristic = (IQvCharacteristic)iterator.next();
@@ -1307,7 +1307,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				this.formulaOperators = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor());
 				if (this.providerFormulaSupport != null)
 				{
-					((pritatix.util.List)this.formulaOperators).addAll((pritatix.util.Collection)this.providerFormulaSupport.getFormulaOperators());
+					((java.util.List)this.formulaOperators).addAll((java.util.Collection)this.providerFormulaSupport.getFormulaOperators());
 				}
 				this.formulaOperators.setLocked(true);
 			}
@@ -1321,7 +1321,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				this.formulaValueTypes = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor());
 				if (this.providerFormulaSupport != null)
 				{
-					((pritatix.util.List)this.formulaValueTypes).addAll((pritatix.util.Collection)this.providerFormulaSupport.getFormulaValueTypes());
+					((java.util.List)this.formulaValueTypes).addAll((java.util.Collection)this.providerFormulaSupport.getFormulaValueTypes());
 				}
 				this.formulaValueTypes.setLocked(true);
 			}
@@ -1380,7 +1380,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			// A trailing ";" is appended as the statement terminator. For example, "A+B" is parsed
 			// as "A+B;".
-			dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.IFormulaParserCharStream formulaParserCharStream = dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.BicsFormulaParserFactory.createCountingCharStream(this.getSessionAnchor(), new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)formulaExpression)).append(";").ToString());
+			dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.IFormulaParserCharStream formulaParserCharStream = dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.BicsFormulaParserFactory.createCountingCharStream(this.getSessionAnchor(), new java.lang.StringBuilder(java.lang.String.valueOf((object)formulaExpression)).append(";").ToString());
 			// One parser instance is kept per characteristic and re-initialised for each
 			// expression. A parser returned earlier is reset by the next call.
 			if (this.parser == null)
@@ -1445,11 +1445,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			}
 			// Cached result and legacy members are checked next. When several share a name,
 			// getFirstLexicographicalMember picks one.
-			pritatix.util.Iterator iterator = this.getConsumerMemberCache().values().iterator();
+			java.util.Iterator iterator = this.getConsumerMemberCache().values().iterator();
 			while (iterator.hasNext())
 			{
 				IQvCharacteristicMember qvCharacteristicMember = (IQvCharacteristicMember)iterator.next();
-				if (pritatix.lang.String.instancehelper_equals(qvCharacteristicMember.getName(), (object)name))
+				if (java.lang.String.instancehelper_equals(qvCharacteristicMember.getName(), (object)name))
 				{
 					infoObjectMember = this.getFirstLexicographicalMember(infoObjectMember, qvCharacteristicMember);
 				}
@@ -1465,7 +1465,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				while (iterator.hasNext())
 				{
 					IQvCharacteristicMember resultMember = (IQvCharacteristicMember)iterator.next();
-					if (pritatix.lang.String.instancehelper_equals(resultMember.getName(), (object)name))
+					if (java.lang.String.instancehelper_equals(resultMember.getName(), (object)name))
 					{
 						infoObjectMember = this.getFirstLexicographicalMember(infoObjectMember, resultMember);
 					}
@@ -1483,11 +1483,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			int disabled = 0;
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula qvFormula = null;
-			pritatix.util.Iterator iterator = ((pritatix.util.List)this.getFormulaCapabilities().getFormulaMembers()).iterator();
+			java.util.Iterator iterator = ((java.util.List)this.getFormulaCapabilities().getFormulaMembers()).iterator();
 			while (iterator.hasNext())
 			{
 				IQvCharacteristicMember qvCharacteristicMember = (IQvCharacteristicMember)iterator.next();
-				if (pritatix.lang.String.instancehelper_equals(qvCharacteristicMember.getName(), (object)formulaName))
+				if (java.lang.String.instancehelper_equals(qvCharacteristicMember.getName(), (object)formulaName))
 				{
 					qvFormula = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula)qvCharacteristicMember;
 					break;
@@ -1502,7 +1502,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			}
 			if (this.disabledFormulas == null)
 			{
-				this.disabledFormulas = new pritatix.util.HashMap();
+				this.disabledFormulas = new java.util.HashMap();
 			}
 			// If the name is already disabled, its stored state is kept and the call returns
 			// false.
@@ -1521,7 +1521,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 						disabled = 1;
 					}
 				}
-				else if (pritatix.lang.String.instancehelper_equals(domReader.getName(), (object)"MEMBER") && pritatix.lang.String.instancehelper_equals(domReader.getAttributeString("type"), (object)dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.FORMULA.getName()))
+				else if (java.lang.String.instancehelper_equals(domReader.getName(), (object)"MEMBER") && java.lang.String.instancehelper_equals(domReader.getAttributeString("type"), (object)dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.FORMULA.getName()))
 				{
 					this.disabledFormulas.put((object)formulaName, (object)domReader.toString(domReader.getCurrentNode()));
 					disabled = 1;
@@ -1552,7 +1552,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			if (this.isClone() && this.getHierarchy() != null && this.getHierarchy().isActive())
 			{
 				IQvCharacteristic cloneParentCharacteristic = this.getCloneParentCharacteristic();
-				if (cloneParentCharacteristic.getHierarchy() != null && cloneParentCharacteristic.getHierarchy().isActive() && pritatix.lang.String.instancehelper_equals(cloneParentCharacteristic.getHierarchy().getName(), (object)this.getHierarchy().getName()) && !cloneParentCharacteristic.isUsed())
+				if (cloneParentCharacteristic.getHierarchy() != null && cloneParentCharacteristic.getHierarchy().isActive() && java.lang.String.instancehelper_equals(cloneParentCharacteristic.getHierarchy().getName(), (object)this.getHierarchy().getName()) && !cloneParentCharacteristic.isUsed())
 				{
 					return false;
 				}
@@ -1589,7 +1589,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			// True only on a real change, including a change between null and text. Only then is
 			// STATE_CHANGED raised.
-			if ((this.customText != null && !pritatix.lang.String.instancehelper_equals(this.customText, (object)newCustomText)) || (this.customText == null && newCustomText != null))
+			if ((this.customText != null && !java.lang.String.instancehelper_equals(this.customText, (object)newCustomText)) || (this.customText == null && newCustomText != null))
 			{
 				this.customText = newCustomText;
 				this.raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
@@ -1639,7 +1639,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// definition returns null instead of throwing.
 			if (!(this.getProviderCharacteristic() is dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyManager))
 			{
-				throw new pritatix.lang.UnsupportedOperationException("This Operation is only supported by the BW provider currently!");
+				throw new java.lang.UnsupportedOperationException("This Operation is only supported by the BW provider currently!");
 			}
 			// Only REGULAR definitions go on. The cast to IRegularTransientHierarchyDefinition
 			// below depends on this check.
@@ -1652,7 +1652,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// True only when a hierarchy is assigned and its name is the transient name plus the
 			// "//99991231" suffix. For example, transient "H1" matches an assigned "H1//99991231".
 			// The provider gets this flag so it can rebuild a hierarchy that is already in use.
-			int currentlyAssigned = (!this.isHierarchyAssigned() || !pritatix.lang.String.instancehelper_equals(this.getHierarchy().getName(), (object)new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)transientHierarchy.getName())).append("//99991231").ToString())) ? 0 : 1;
+			int currentlyAssigned = (!this.isHierarchyAssigned() || !java.lang.String.instancehelper_equals(this.getHierarchy().getName(), (object)new java.lang.StringBuilder(java.lang.String.valueOf((object)transientHierarchy.getName())).append("//99991231").ToString())) ? 0 : 1;
 			if (existingTransientHierarchy != null)
 			{
 				// The metadata hierarchy list is kept locked. It is unlocked only around each
@@ -1701,7 +1701,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			this.getDrillPaths();
 			// The navigation path must be one of this characteristic's valid drill paths, meaning
 			// a path with a level for it. Null clears the path and always succeeds.
-			int valid = ((pritatix.util.List)this.validDrillPaths).contains((object)drillPath) ? 1 : 0;
+			int valid = ((java.util.List)this.validDrillPaths).contains((object)drillPath) ? 1 : 0;
 			if (valid != 0)
 			{
 				this.drillPathForNavigation = drillPath;
@@ -1718,7 +1718,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			this.getDrillPaths();
 			IQvDrillPathLevel drillPathLevel = drillPath.getLevel(this);
-			if (drillPathLevel != null && !((pritatix.util.List)this.validDrillPaths).contains((object)drillPath))
+			if (drillPathLevel != null && !((java.util.List)this.validDrillPaths).contains((object)drillPath))
 			{
 				this.validDrillPaths.add((object)drillPath);
 				return true;
@@ -1729,7 +1729,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		public virtual bool removeDrillPath(dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath drillPath)
 		{
 			this.getDrillPaths();
-			if (drillPath != null && ((pritatix.util.List)this.validDrillPaths).contains((object)drillPath))
+			if (drillPath != null && ((java.util.List)this.validDrillPaths).contains((object)drillPath))
 			{
 				// Removing the path used for navigation also clears that setting.
 				if (drillPath.Equals((object)this.drillPathForNavigation))
@@ -1778,13 +1778,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 						levelIndex = 0;
 						for (; levelIndex <= targetLevelNumber; levelIndex++)
 						{
-							levelCharacteristic = (IQvCharacteristic)((IQvDrillPathLevel)((pritatix.util.List)this.drillPathForNavigation.getLevels()).get(levelIndex)).getCharacteristic();
+							levelCharacteristic = (IQvCharacteristic)((IQvDrillPathLevel)((java.util.List)this.drillPathForNavigation.getLevels()).get(levelIndex)).getCharacteristic();
 							levelCharacteristic.setDrillPathForNavigation(this.drillPathForNavigation);
 							if (levelIndex < currentLevelNumber)
 							{
 								((IModifiableList)axis.getCharacteristics()).add(index, (object)levelCharacteristic);
 								nextIndex = index + 1;
-								if (nextIndex >= ((pritatix.util.List)axis.getCharacteristics()).size())
+								if (nextIndex >= ((java.util.List)axis.getCharacteristics()).size())
 								{
 									((IModifiableList)axis.getCharacteristics()).add((object)this);
 								}
@@ -1808,7 +1808,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 						levelIndex = 0;
 						for (; levelIndex < targetLevelNumber; levelIndex++)
 						{
-							levelCharacteristic = (IQvCharacteristic)((IQvDrillPathLevel)((pritatix.util.List)this.drillPathForNavigation.getLevels()).get(levelIndex)).getCharacteristic();
+							levelCharacteristic = (IQvCharacteristic)((IQvDrillPathLevel)((java.util.List)this.drillPathForNavigation.getLevels()).get(levelIndex)).getCharacteristic();
 							if ((object)levelCharacteristic.getAxis() == (object)axis && (object)this.getAxis() == (object)axis)
 							{
 								index = this.getIndex();
@@ -1826,11 +1826,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				// there.
 				if (levelNumber >= level.getLevelNumber())
 				{
-					currentLevelNumber = ((pritatix.util.List)this.drillPathForNavigation.getLevels()).size();
+					currentLevelNumber = ((java.util.List)this.drillPathForNavigation.getLevels()).size();
 					targetLevelNumber = 0;
 					for (; targetLevelNumber < currentLevelNumber; targetLevelNumber++)
 					{
-						pathCharacteristic = (IQvCharacteristic)((IQvDrillPathLevel)((pritatix.util.List)this.drillPathForNavigation.getLevels()).get(targetLevelNumber)).getCharacteristic();
+						pathCharacteristic = (IQvCharacteristic)((IQvDrillPathLevel)((java.util.List)this.drillPathForNavigation.getLevels()).get(targetLevelNumber)).getCharacteristic();
 						if ((object)pathCharacteristic != (object)this)
 						{
 							((IModifiableList)this.queryView.getFreeAxis().getCharacteristics()).add((object)pathCharacteristic);
@@ -1843,7 +1843,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 						targetLevelNumber = 0;
 						for (; targetLevelNumber <= level.getLevelNumber(); targetLevelNumber++)
 						{
-							pathCharacteristic = (IQvCharacteristic)((IQvDrillPathLevel)((pritatix.util.List)this.drillPathForNavigation.getLevels()).get(targetLevelNumber)).getCharacteristic();
+							pathCharacteristic = (IQvCharacteristic)((IQvDrillPathLevel)((java.util.List)this.drillPathForNavigation.getLevels()).get(targetLevelNumber)).getCharacteristic();
 							pathCharacteristic.setDrillPathForNavigation(this.drillPathForNavigation);
 							((IModifiableList)axis.getCharacteristics()).add(index, (object)pathCharacteristic);
 							index++;
@@ -1869,11 +1869,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				// The previous level is one below this characteristic's level. Level 0 has no
 				// previous level, so the call returns false.
 				int previousLevelNumber = this.drillPathForNavigation.getLevel(this).getLevelNumber() - 1;
-				if (previousLevelNumber < 0 || previousLevelNumber >= ((pritatix.util.List)this.drillPathForNavigation.getLevels()).size())
+				if (previousLevelNumber < 0 || previousLevelNumber >= ((java.util.List)this.drillPathForNavigation.getLevels()).size())
 				{
 					return false;
 				}
-				IQvDrillPathLevel level = (IQvDrillPathLevel)((pritatix.util.List)this.drillPathForNavigation.getLevels()).get(previousLevelNumber);
+				IQvDrillPathLevel level = (IQvDrillPathLevel)((java.util.List)this.drillPathForNavigation.getLevels()).get(previousLevelNumber);
 				IQvCharacteristic previousCharacteristic = (IQvCharacteristic)level.getCharacteristic();
 				previousCharacteristic.setDrillPathForNavigation(this.drillPathForNavigation);
 				((IModifiableList)previousCharacteristic.getSelectionState()).clear();
@@ -2005,7 +2005,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return result;
 		}
 		
-		public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList componentList, bool usePresentationChanged)
+		public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList componentList, bool usePresentationChanged)
 		{
 			int presentationChanged = (usePresentationChanged ? 1 : 0);
 			return base.getMembers(componentList, presentationChanged != 0);
@@ -2013,7 +2013,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		
 		// These members forward to the typed methods above. The explicit interface implementations
 		// below call them.
-		public virtual pritatix.util.Map __n586019b673e1765b893832f5()
+		public virtual java.util.Map __n586019b673e1765b893832f5()
 		{
 			return this.getDisabledFormulas();
 		}
@@ -2198,7 +2198,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			return (IQueryView) this.getSelector();
 		}
 		
-		pritatix.util.Map dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.IQvFormulaCapabilitiesInternal.getDisabledFormulas()
+		java.util.Map dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.IQvFormulaCapabilitiesInternal.getDisabledFormulas()
 		{
 			return this.__n586019b673e1765b893832f5();
 		}

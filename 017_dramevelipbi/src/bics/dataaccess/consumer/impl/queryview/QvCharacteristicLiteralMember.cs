@@ -11,9 +11,9 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 
 using System.ComponentModel;
 
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
+using java;
+using java.util;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
     /// <summary>

@@ -1,6 +1,6 @@
 using System.ComponentModel;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		}
 
 		[LineNumberTable(31)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.aggregationType.ToString();

@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 {
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 
 	using dramevel.ip.bi.bics.dataaccess.consumer;
 	using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
     /// members of the column tuple and of the row tuple name the data cell. The cells found are
     /// kept until the next initialize.
     /// </summary>
-    public class QvDataCellAccess : pritatix.lang.Object
+    public class QvDataCellAccess : java.lang.Object
     {
         private readonly IQueryViewInternal queryView;
 

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
     [global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCellExceptionAggregationGrou" +
         "p" })]
     public class QvDataCellExceptionAggregationModeGroups
-        : pritatix.lang.Object,
+        : java.lang.Object,
           IQvDataCellExceptionAggregationGroup
     {
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         [global::IKVM.Attributes.LineNumberTable(39)]
         [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;" +
             ">;")]
-        public virtual pritatix.util.List getAggregationModes()
+        public virtual java.util.List getAggregationModes()
         {
             return providerGroup.getAggregationMode();
         }

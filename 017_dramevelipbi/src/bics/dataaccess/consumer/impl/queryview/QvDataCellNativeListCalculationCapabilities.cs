@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using IKVM.Attributes;
 
@@ -12,7 +12,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
 
     [Modifiers(Modifiers.Super)]
-    internal sealed class QvDataCellNativeListCalculationCapabilities : pritatix.lang.Object
+    internal sealed class QvDataCellNativeListCalculationCapabilities : java.lang.Object
     {
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]

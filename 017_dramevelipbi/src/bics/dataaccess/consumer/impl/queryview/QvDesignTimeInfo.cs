@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.@base.service.objectfactory;
 using global::IKVM.Attributes;
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				// Called right before the throw, as the code does wherever it raises this
 				// exception.
 				ApplicationProgramErrorException.cvh();
-				throw global::pritatix.lang.Throwable.__unmap(new ApplicationProgramErrorException("No Design Time Info Support"));
+				throw global::java.lang.Throwable.__unmap(new ApplicationProgramErrorException("No Design Time Info Support"));
 			}
 		}
 	}

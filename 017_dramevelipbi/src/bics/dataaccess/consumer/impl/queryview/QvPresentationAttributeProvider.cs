@@ -3,7 +3,7 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using global::pritatix.lang;
+using global::java.lang;
 using global::dramevel.ip.bi.@base.application.@base;
 using global::dramevel.ip.bi.@base.service.localization;
 using global::dramevel.ip.bi.bics.dataaccess.@base.constants;

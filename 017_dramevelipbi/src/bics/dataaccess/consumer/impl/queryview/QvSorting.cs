@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// skipped, which means the provider can receive fewer members than the context holds,
 			// or an empty list.
 			global::dramevel.ip.bi.@base.application.@base.IModifiableListBase modifiableListBase = global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.Sorting)this).getSessionAnchor());
-			global::pritatix.util.Iterator iterator = ((global::pritatix.util.List)this.dataCellMemberContext).iterator();
+			global::java.util.Iterator iterator = ((global::java.util.List)this.dataCellMemberContext).iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember iQvCharacteristicMember = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)((object)iterator.next());
@@ -111,11 +111,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			108
 		})]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;)Z")]
-		private bool applyTupleElementSorting(global::pritatix.util.List elements)
+		private bool applyTupleElementSorting(global::java.util.List elements)
 		{
 			// The list is sorted in place, and this method always reports true. Whether anything
 			// actually moved is decided later, when the shifts are computed.
-			global::pritatix.util.Collections.sort(elements, this.tupleElementComparator);
+			global::java.util.Collections.sort(elements, this.tupleElementComparator);
 			return true;
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			238,
 			84
 		})]
-		private bool setTupleElementSortingShifts(int[] shift, global::pritatix.util.List elements)
+		private bool setTupleElementSortingShifts(int[] shift, global::java.util.List elements)
 		{
 			// Computes, for each axis index, how far the sorted elements' tuples move.
 			// Precondition: elements are already in their new order, and shift must be at least as
@@ -298,7 +298,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			if ((object)this.currentSortingType == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DATA_CELL_VALUE)
 			{
 				global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvDataCell providerObject = providerSorting.getDataCell();
-				global::pritatix.util.Iterator iterator = this.queryView.getDataCells().unmodifiableIterator();
+				global::java.util.Iterator iterator = this.queryView.getDataCells().unmodifiableIterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvDataCellInternal iQvDataCellInternal = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvDataCellInternal)iterator.next();
@@ -445,14 +445,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 						// contexts of the other characteristics on the same axis that support
 						// result-set sorting. Names are compared, so this characteristic's own
 						// context is left alone. Clearing those contexts raises their own events.
-						if (((global::pritatix.util.List)this.dataCellMemberContext).size() > 0)
+						if (((global::java.util.List)this.dataCellMemberContext).size() > 0)
 						{
 							global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList characteristics = axis.getCharacteristics();
-							global::pritatix.util.Iterator iterator = ((global::pritatix.util.List)characteristics).iterator();
+							global::java.util.Iterator iterator = ((global::java.util.List)characteristics).iterator();
 							while (iterator.hasNext())
 							{
 								global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic iQvCharacteristic = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)iterator.next();
-								if (!global::pritatix.lang.String.instancehelper_equals(iQvCharacteristic.getName(), this.getInfoObject().getName()) && iQvCharacteristic.supportsResultSetSorting())
+								if (!global::java.lang.String.instancehelper_equals(iQvCharacteristic.getName(), this.getInfoObject().getName()) && iQvCharacteristic.supportsResultSetSorting())
 								{
 									iQvCharacteristic.getResultSetSorting().getSortByDataCellMemberContext().clear();
 								}
@@ -539,7 +539,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// sorting forces it for this sorting as well.
 			if (!sortingRequired && (object)this.getType() != (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DEFAULT)
 			{
-				global::pritatix.util.Iterator iterator = ((global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.queryView.getConditions()).iterator();
+				global::java.util.Iterator iterator = ((global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.queryView.getConditions()).iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.IQvConditionInternal iQvConditionInternal = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition.IQvConditionInternal)iterator.next();
@@ -559,7 +559,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 						return false;
 					}
 					global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList resultAggregationModes = qvCharacteristic.getResultAggregationModes();
-					if (!((global::pritatix.util.List)resultAggregationModes).isEmpty() && (object)((global::pritatix.util.List)resultAggregationModes).get(((global::pritatix.util.List)resultAggregationModes).size() - 1) != (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION)
+					if (!((global::java.util.List)resultAggregationModes).isEmpty() && (object)((global::java.util.List)resultAggregationModes).get(((global::java.util.List)resultAggregationModes).size() - 1) != (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION)
 					{
 						return true;
 					}
@@ -590,7 +590,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			// A non-empty member context can only be handled by a provider that supports tuples.
 			// Any other provider makes the whole sorting unsupported. As a side effect of this
 			// check, the context is also pushed to the provider.
-			if (supported && (object)this.getType() == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DATA_CELL_VALUE && this.dataCellMemberContext != null && ((global::pritatix.util.List)this.dataCellMemberContext).size() > 0)
+			if (supported && (object)this.getType() == (object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DATA_CELL_VALUE && this.dataCellMemberContext != null && ((global::java.util.List)this.dataCellMemberContext).size() > 0)
 			{
 				if ((object)this.providerSorting is global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvSortingTupleSupport)
 				{
@@ -624,7 +624,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			70
 		})]
 		[global::IKVM.Attributes.Signature("(ILjava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;[I)Z")]
-		public virtual bool sortTupleElements(int focusElementIndex, global::pritatix.util.List elements, int[] shift)
+		public virtual bool sortTupleElements(int focusElementIndex, global::java.util.List elements, int[] shift)
 		{
 			// Sorts sibling tuple elements in place with the prepared comparator and records the
 			// row shifts. Returns false and changes nothing if default sorting is switched off, or
@@ -715,9 +715,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 				{
 					return null;
 				}
-				if (((global::pritatix.util.List)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject)this.baseInfoObject).getResultSetPresentations()).size() > 0)
+				if (((global::java.util.List)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject)this.baseInfoObject).getResultSetPresentations()).size() > 0)
 				{
-					return (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((global::pritatix.util.List)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject)this.baseInfoObject).getResultSetPresentations()).get(0);
+					return (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((global::java.util.List)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject)this.baseInfoObject).getResultSetPresentations()).get(0);
 				}
 			}
 			return null;
@@ -735,7 +735,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			141
 		})]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Type;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Direction;>;")]
-		public virtual global::pritatix.util.List getSupportedDirectionsForType(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type type)
+		public virtual global::java.util.List getSupportedDirectionsForType(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type type)
 		{
 			// Directions come from the provider when it supports the type. Otherwise every
 			// direction is allowed for a type supported locally, and an empty list is returned for
@@ -750,9 +750,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 			}
 			if (this.getTypes().contains(type))
 			{
-				return global::pritatix.util.Arrays.asList(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.getAllConstants());
+				return global::java.util.Arrays.asList(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.getAllConstants());
 			}
-			return global::pritatix.util.Collections.emptyList();
+			return global::java.util.Collections.emptyList();
 		}
 	}
 }

@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview {
-using pritatix;
+using java;
 
 public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IStructureBase {
 
@@ -9,7 +9,7 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
     private bool zeroSuppressionGrouping = true;
 
     //@Description: the map used to convert from a custom text value to the representing structure member
-    private readonly pritatix.util.Map customTextToRealTextMap = new pritatix.util.HashMap();
+    private readonly java.util.Map customTextToRealTextMap = new java.util.HashMap();
 
     //@Description: the provider object associated with this structure holding the relevant provider knowledge to it
     private readonly dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructure providerStructure;
@@ -38,9 +38,9 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
         {
             // The list size is read once before the loop, so the restriction list must not grow or
             // shrink while ids are being shifted.
-            int c = ((pritatix.util.List)getRestrictionCapabilities().getRestrictions()).size();
+            int c = ((java.util.List)getRestrictionCapabilities().getRestrictions()).size();
             for (int i = 0; i < c; i++) {
-                restriction = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction)((pritatix.util.List)getRestrictionCapabilities().getRestrictions()).get(i);
+                restriction = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction)((java.util.List)getRestrictionCapabilities().getRestrictions()).get(i);
                 // A member whose id equals the deleted id is shifted too, so ids stay dense after
                 // the delete. Example: members 3, 4, 5 with 4 deleted leaves the ids 3, 3 and 4,
                 // and the member being deleted is decremented along with the rest.
@@ -52,9 +52,9 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
         {
             // Formula members get the same shift as restrictions, since both live in the same
             // internal id space of this structure.
-            int c_1 = ((pritatix.util.List)getFormulaCapabilities().getFormulaMembers()).size();
+            int c_1 = ((java.util.List)getFormulaCapabilities().getFormulaMembers()).size();
             for (int i_1 = 0; i_1 < c_1; i_1++) {
-                formulaMember = (QvCharacteristicMember)((pritatix.util.List)getFormulaCapabilities().getFormulaMembers()).get(i_1);
+                formulaMember = (QvCharacteristicMember)((java.util.List)getFormulaCapabilities().getFormulaMembers()).get(i_1);
                 if (formulaMember.getInternalId() >= memberIdToBeDeleted) {
                     formulaMember.decreaseMemberIdCounter();
                 }
@@ -145,7 +145,7 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
             increaseNameCount();
             return new dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.QvStructureFormula(this, providerFormulaSupport.createFormula(), providerFormulaSupport.getMemberPresentationForInputString());
         }
-        throw new pritatix.lang.UnsupportedOperationException();
+        throw new java.lang.UnsupportedOperationException();
     }
 
     //@Description: lookup the corresponding member for the given provider
@@ -160,8 +160,8 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
         if (result == null) {
             if (providerMember.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.FORMULA && supportsNewFormulas()) {
                 dramevel.ip.bi.@base.application.@base.IModifiableList list = getFormulaMembers();
-                for (int i = 0, c = ((pritatix.util.List)list).size(); i < c; i++) {
-                    IObjectProviderAccess formula = (IObjectProviderAccess)((pritatix.util.List)list).get(i);
+                for (int i = 0, c = ((java.util.List)list).size(); i < c; i++) {
+                    IObjectProviderAccess formula = (IObjectProviderAccess)((java.util.List)list).get(i);
                     // This is reference equality on the provider object, so an equal but distinct
                     // provider instance does not match.
                     if (formula.getProviderObject() == (object)providerMember) {
@@ -172,7 +172,7 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
             } else {
                 if (providerMember.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.RESTRICTION && getRestrictionCapabilities().supportsNewRestrictions()) {
                     dramevel.ip.bi.@base.application.@base.IModifiableList list = getRestrictionCapabilities().getRestrictions();
-                    pritatix.util.Iterator iterator = ((pritatix.util.List)list).iterator();
+                    java.util.Iterator iterator = ((java.util.List)list).iterator();
                     while (iterator.hasNext()) {
                         dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction res = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction)iterator.next();
                         if (((IObjectProviderAccess)res).getProviderObject() == (object)providerMember) {
@@ -279,13 +279,13 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
         return true;
     }
 
-    public virtual pritatix.util.List getRootDisplayFolders() {
+    public virtual java.util.List getRootDisplayFolders() {
         // Callers must check supportsDisplayFolders first; otherwise this throws rather than
         // returning an empty list.
         if (!supportsDisplayFolders()) {
-            throw new pritatix.lang.UnsupportedOperationException("Check supportsDisplayFolders() first");
+            throw new java.lang.UnsupportedOperationException("Check supportsDisplayFolders() first");
         }
-        pritatix.util.List providerRootFolders = providerDisplayFolderSupport.getRootDisplayFolders();
+        java.util.List providerRootFolders = providerDisplayFolderSupport.getRootDisplayFolders();
         dramevel.ip.bi.@base.application.@base.IModifiableListBase list = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor(), providerRootFolders.size());
         for (int i = 0; i < providerRootFolders.size(); i++) {
             ((dramevel.ip.bi.@base.application.@base.IModifiableList)list).add(new QvStructureDisplayFolderObject((dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderDisplayFolderObject)providerRootFolders.get(i), this, null));
@@ -298,7 +298,7 @@ public class QvStructure : QvCharacteristic, IQvStructureInternal, dramevel.ip.b
 
     public virtual void setupStructure(dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.ISelectorBase selectionObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructure providerStructure) {
         // Structures of a query view are not set up through a selector; this call always throws.
-        throw new pritatix.lang.UnsupportedOperationException();
+        throw new java.lang.UnsupportedOperationException();
     }
 
     public override dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList getResultAggregationModes() {

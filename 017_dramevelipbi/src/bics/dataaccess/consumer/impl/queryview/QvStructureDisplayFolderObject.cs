@@ -9,9 +9,9 @@ using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 {
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        [NameSig("getObject", "()Lbali.lang.Object;")]
+        [NameSig("getObject", "()Ljava.lang.Object;")]
         [Modifiers(Modifiers.Public | Modifiers.Volatile | Modifiers.Bridge | Modifiers.Synthetic)]
         public virtual object __n8b09522d6b88a9565bb8f907()
         {

@@ -157,15 +157,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview{
                 this.dataCells = null;
         }
         
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [LineNumberTable(new byte[]{99, 119, 191, 19})]
         public override string ToString() {
             // Structure 0 is reported as "Structure 1" and any other structure as "Structure 2",
             // so the label is 1-based and assumes at most two structures.
             if ((object)this.characteristic == (object)getQueryView().getStructure(0))
-                return new pritatix.lang.StringBuilder("Structure 1 member ").append(this.memberId).append(":").append(getText()).ToString();
+                return new java.lang.StringBuilder("Structure 1 member ").append(this.memberId).append(":").append(getText()).ToString();
 
-            return new pritatix.lang.StringBuilder("Structure 2 member ").append(this.memberId).append(":").append(getText()).ToString();
+            return new java.lang.StringBuilder("Structure 2 member ").append(this.memberId).append(":").append(getText()).ToString();
         }
         
         [LineNumberTable(new byte[]{108, 118, 135})]
@@ -187,13 +187,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview{
             // Throws rather than returning false, so callers should check supportsCustomText
             // first.
             if (!supportsCustomText()) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Custom text is not supported for members of this characteristic"));
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Custom text is not supported for members of this characteristic"));
             }
             QvStructure qvStructure = (QvStructure)(object)characteristic;
             // A change is applied only when the text really differs: old text replaced by a
             // different value or null, or no text replaced by a non-null value. Setting the same
             // text, or null when none is set, returns false and raises no event.
-            if (hasCustomText() && !pritatix.lang.String.instancehelper_equals(this.customText, newCustomText) || !hasCustomText() && newCustomText != null) {
+            if (hasCustomText() && !java.lang.String.instancehelper_equals(this.customText, newCustomText) || !hasCustomText() && newCustomText != null) {
                 // The old mapping must be removed before the new one is added so the structure
                 // never maps a stale text to this member.
                 if (hasCustomText())

@@ -1,6 +1,6 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.impl;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -55,11 +55,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             {
                 if(providerAttribute.supports(ProviderMdAttributeCapability.SEGMENTS))
                 {
-                    pritatix.util.List providerSegmentCharacteristics = providerAttribute.getSegmentCharacteristics();
+                    java.util.List providerSegmentCharacteristics = providerAttribute.getSegmentCharacteristics();
                     // The list is unique, so a provider characteristic that maps to the same
                     // consumer characteristic twice is kept once; capacity is the provider count.
                     this.segmentCharacteristics = UniqueModifiableList.createUniqueModifiableList(getSessionAnchor(), providerSegmentCharacteristics.size());
-                    pritatix.util.Iterator iterator = providerSegmentCharacteristics.iterator();
+                    java.util.Iterator iterator = providerSegmentCharacteristics.iterator();
                     while(iterator.hasNext())
                     {
                         IProviderCharacteristic providerCharacteristic = (IProviderCharacteristic)iterator.next();
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                         else
                         {
                             BicsBaseRuntimeException.dky();
-                            throw pritatix.lang.Throwable.__unmap(new BicsBaseRuntimeException("0003", new object[] {providerCharacteristic.getName()}));
+                            throw java.lang.Throwable.__unmap(new BicsBaseRuntimeException("0003", new object[] {providerCharacteristic.getName()}));
                         }
                     }
                 }
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             return attributeContainer;
         }
 
-        [IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LineNumberTable(173)]
         public override string ToString()

@@ -10,10 +10,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 	using IAttributeContainer = dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeContainer;
 	using IProviderAttribute = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute;
 	using IProviderAttributeContainer = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collection = pritatix.util.Collection;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
+	using ArrayList = java.util.ArrayList;
+	using Collection = java.util.Collection;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
 
 	public abstract class AttributeContainer : InfoObject, IAttributeContainerBase, IAttributeContainer
 	{
@@ -338,7 +338,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			return customParamterContainer;
 		}
 
-		public override pritatix.util.Map getCustomParameters()
+		public override java.util.Map getCustomParameters()
 		{
 			if (customParamterContainer == null)
 			{

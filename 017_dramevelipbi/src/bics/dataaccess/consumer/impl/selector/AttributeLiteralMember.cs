@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			return getAttribute().getSelector();
 		}
 		[IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;)Ljava/util/List<Ljava/lang/String;>;")]
-		public virtual pritatix.util.List getValues(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+		public virtual java.util.List getValues(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
 		{
 			// Returns null instead of a list; callers must check for null.
 			return null;

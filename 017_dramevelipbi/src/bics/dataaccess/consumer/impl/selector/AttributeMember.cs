@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		}
 		
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;)Ljava/util/List<Ljava/lang/String;>;")]
-		public virtual pritatix.util.List getValues(Presentation presentation)
+		public virtual java.util.List getValues(Presentation presentation)
 		{
 			// Always returns null for every presentation, so callers must handle null.
 			return null;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
 		// Multi-value lists are not provided for exit values; callers get null, not an empty list.
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;)Ljava/util/List<Ljava/lang/String;>;")]
-		public virtual pritatix.util.List getValues(Presentation presentation)
+		public virtual java.util.List getValues(Presentation presentation)
 		{
 			return null;
 		}

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
 	[global::IKVM.Attributes.Implements(new string[] {
 		"dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdBusinessObjectContext"})]
-	internal sealed class BusinessObjectContext : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdBusinessObjectContext
+	internal sealed class BusinessObjectContext : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdBusinessObjectContext
 	{
 		
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
-using pritatix;
+using java;
 using ikvm.runtime;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 {
@@ -31,9 +31,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         protected internal dramevel.ip.bi.@base.application.@base.IModifiableListBase mdHierarchiesWithDueDate; /*<signature>Lcom/sap/ip/bi/base/application/base/IModifiableListBase<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/IMdHierarchy;>;</signature>*/
         private dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdDimension mdDimension;
         protected internal bool allMdHierarchiesLoaded;
-        private pritatix.util.Date dueDate;
+        private java.util.Date dueDate;
         private dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.ISelectionCapabilities selectionStateCapabilities;
-        private pritatix.util.Map hierarchies; /*<signature>Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderHierarchy;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/hierarchy/IHierarchyBase;>;</signature>*/
+        private java.util.Map hierarchies; /*<signature>Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderHierarchy;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/hierarchy/IHierarchyBase;>;</signature>*/
         private dramevel.ip.bi.@base.application.@base.IUnmodifiableList displayFolders; /*<signature>Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/base/IDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/IMdHierarchy;>;>;</signature>*/
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             }
 
             if (this.hierarchies == null) {
-                this.hierarchies = new pritatix.util.HashMap();
+                this.hierarchies = new java.util.HashMap();
             }
 
             dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IHierarchyBase hierarchy = (dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IHierarchyBase)this.hierarchies.get(providerHierarchy);
@@ -89,9 +89,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             }
 
             object mdHierarchy = null;
-            pritatix.util.Date d = this.getDueDate();
+            java.util.Date d = this.getDueDate();
             if (this.mdHierarchies != null) {
-                mdHierarchy = this.getMdHierarchy((pritatix.util.Collection)((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)this.mdHierarchies).unmodifiableList(), name, version);
+                mdHierarchy = this.getMdHierarchy((java.util.Collection)((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)this.mdHierarchies).unmodifiableList(), name, version);
             }
 
             // Once the full list is loaded, a cache miss is final; the provider is asked only
@@ -124,13 +124,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             // A non-null result that is not an IMdHierarchy is reported as a class-change error
             // rather than returned as null.
             if (!(__result is dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy) && __result != null) {
-                throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy");
+                throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy");
             }
             return __retVal;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(308)]
-        private pritatix.util.Date getDueDate() {
+        private java.util.Date getDueDate() {
             // The characteristic's own due date takes precedence over the selector's.
             return (object)this.dueDate != null ? this.dueDate : this.selector.getDueDate();
         }
@@ -138,13 +138,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 
         160, 140, 135, 103, 168, 101, 140, 113, 114, 115, 
         127, 3, 162, 226, 54, 232, 80})]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy getMdHierarchy(pritatix.util.Collection hierarchies, string name, string version) {
-            pritatix.util.Iterator it = hierarchies.iterator();
-            pritatix.util.Date d = this.getDueDate();
+        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy getMdHierarchy(java.util.Collection hierarchies, string name, string version) {
+            java.util.Iterator it = hierarchies.iterator();
+            java.util.Date d = this.getDueDate();
             long dl = this.getDueDateTime(d);
             while (it.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdh = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy)it.next();
-                if (pritatix.lang.String.instancehelper_equals(mdh.getHierarchyName(), name) && this.extendedEquals(version, mdh.getVersion())) {
+                if (java.lang.String.instancehelper_equals(mdh.getHierarchyName(), name) && this.extendedEquals(version, mdh.getVersion())) {
                     if (dl != 0L && mdh.hasValidityTimeSpan()) {
                         if (dl >= mdh.getValidFrom().getTime() && dl <= mdh.getValidTo().getTime()) {
                             return mdh;
@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(304)]
-        private long getDueDateTime(pritatix.util.Date d) {
+        private long getDueDateTime(java.util.Date d) {
             // 0 stands for "no due date" in every validity check in this class.
             return (object)d != null ? d.getTime() : 0L;
         }
@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             }
 
             if (a == null) {
-                if (pritatix.lang.String.instancehelper_length(b) == 0) {
+                if (java.lang.String.instancehelper_length(b) == 0) {
                     return true;
                 }
 
@@ -204,14 +204,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             }
 
             if (b == null) {
-                if (pritatix.lang.String.instancehelper_length(a) == 0) {
+                if (java.lang.String.instancehelper_length(a) == 0) {
                     return true;
                 }
 
                 return false;
             }
 
-            return pritatix.lang.String.instancehelper_equals(a, b);
+            return java.lang.String.instancehelper_equals(a, b);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 
@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         public virtual dramevel.ip.bi.@base.application.@base.IUnmodifiableList getAllMdHierarchies() {
             if (this.mdHierarchies == null || !this.allMdHierarchiesLoaded) {
                 if (this.providerHierarchySupport != null) {
-                    pritatix.util.List hierarchies = this.providerHierarchySupport.getMdHierarchies();
+                    java.util.List hierarchies = this.providerHierarchySupport.getMdHierarchies();
                     if (hierarchies == null) {
                         // A null list from the provider becomes the shared empty list, so callers
                         // never see null.
@@ -233,7 +233,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                         // keep comparing equal to the active one.
                         dramevel.ip.bi.@base.application.@base.IModifiableListBase oldMdHierarchies = this.mdHierarchies;
                         this.mdHierarchies = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), hierarchies.size());
-                        pritatix.util.Iterator it = hierarchies.iterator();
+                        java.util.Iterator it = hierarchies.iterator();
                         while (it.hasNext()) {
                             dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy providerMdH = (dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy)it.next();
                             object mdH;
@@ -326,7 +326,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
                     dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdHierarchy = mdh as dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy;
                     if (!(mdh is dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy) && mdh != null) {
-                        throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy");
+                        throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy");
                     }
                     this.hierarchy = this.createHierarchy(mdHierarchy, ph);
                     this.hierarchy.registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, (dramevel.ip.bi.@base.@event.IEventListener)this);
@@ -349,11 +349,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         public virtual void setHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy hierarchy) {
             if (this.providerHierarchySupport == null) {
                 if (hierarchy != null) {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException((new pritatix.lang.StringBuilder()).append("No Hierarchy Support! ").append(this.getName()).ToString()));
+                    throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException((new java.lang.StringBuilder()).append("No Hierarchy Support! ").append(this.getName()).ToString()));
                 }
             } else if (hierarchy == null) {
                 if (!this.supportsFlatMode()) {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Flat mode is not supported!"));
+                    throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Flat mode is not supported!"));
                 }
 
                 // Nothing happens, and no event is raised, when the provider already has no
@@ -408,14 +408,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         107, 102, 133, 107, 136, 111, 135, 117, 135, 104, 
         165, 230, 40, 235, 94})]
         private void validateSelectionAgainstHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList selectionState, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IHierarchyBase hierarchy, dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation selectionValidation) {
-            pritatix.util.Iterator it = ((pritatix.util.List)selectionState).iterator();
+            java.util.Iterator it = ((java.util.List)selectionState).iterator();
 
             while (it.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent component = (dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)it.next();
                 if ((object)component.getType() == (object)dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER && ((dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.IComponentBase)(object)component).isNodeSelection()) {
                     dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.ISingleMember singleMember = (dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.ISingleMember)component;
                     dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode node = (dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode)singleMember.get();
-                    if (!pritatix.lang.Object.instancehelper_equals(node.getHierarchy().getMdHierarchy(), (object)hierarchy.getMdHierarchy())) {
+                    if (!java.lang.Object.instancehelper_equals(node.getHierarchy().getMdHierarchy(), (object)hierarchy.getMdHierarchy())) {
                         if (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic.HierarchySelectionValidation.DELETE_SELECTION.Equals(selectionValidation)) {
                             // Removal goes through the iterator so the list can be changed while
                             // it is being walked.
@@ -475,10 +475,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         public virtual dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMdHierarchies() {
             this.getAllMdHierarchies();
             if (this.mdHierarchiesWithDueDate == null) {
-                pritatix.util.Date d = this.getDueDate();
+                java.util.Date d = this.getDueDate();
                 long dl = this.getDueDateTime(d);
-                this.mdHierarchiesWithDueDate = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), ((pritatix.util.List)this.mdHierarchies).size());
-                pritatix.util.Iterator it = ((pritatix.util.List)this.mdHierarchies).iterator();
+                this.mdHierarchiesWithDueDate = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), ((java.util.List)this.mdHierarchies).size());
+                java.util.Iterator it = ((java.util.List)this.mdHierarchies).iterator();
                 while (it.hasNext()) {
                     dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy h = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy)it.next();
                     dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdh = h;
@@ -546,7 +546,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                     this.getAllMdHierarchies();
                     // Manager-held transient hierarchies are cached under their name with this
                     // suffix appended, and getTransientHierarchy builds the same key.
-                    dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdHierarchy = this.getMdHierarchy((new pritatix.lang.StringBuilder()).append(pritatix.lang.String.valueOf(transientHierarchy.getName())).append("//99991231").ToString());
+                    dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdHierarchy = this.getMdHierarchy((new java.lang.StringBuilder()).append(java.lang.String.valueOf(transientHierarchy.getName())).append("//99991231").ToString());
                     if (ok != 0) {
                         this.mdHierarchies.setLocked(false);
                         ((dramevel.ip.bi.@base.application.@base.IModifiableList)this.mdHierarchies).remove((object)mdHierarchy);
@@ -554,18 +554,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                         // An active hierarchy that was just deleted must be unassigned. If flat
                         // mode is mandatory, that unassignment throws and the failure is rethrown
                         // with an explanatory message.
-                        if (this.isHierarchyAssigned() && pritatix.lang.String.instancehelper_equals(this.getHierarchy().getHierarchyName(), name)) {
+                        if (this.isHierarchyAssigned() && java.lang.String.instancehelper_equals(this.getHierarchy().getHierarchyName(), name)) {
                             try {
                                 this.setHierarchy((dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy)null);
                             } catch (System.Exception x) {
-                                pritatix.lang.Exception causeBy = (pritatix.lang.Exception)pritatix.lang.Throwable.__map(x, typeof(pritatix.lang.Exception), true);
-                                // Exceptions that do not map to a bali exception propagate
+                                java.lang.Exception causeBy = (java.lang.Exception)java.lang.Throwable.__map(x, typeof(java.lang.Exception), true);
+                                // Exceptions that do not map to a java exception propagate
                                 // unchanged.
                                 if ((object)causeBy == null) {
                                     throw;
                                 }
 
-                                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException((new pritatix.lang.StringBuilder()).append("Cannot delete an assigned Hierarchy and cannot unassign hierarchy because an active view hierarchy is mandatory for this characteristic. Please change active hierarchy to another hierarchy before deleting it. Hierarchy '").append(name).append("' is currently assigned to characteristic '").append(this.getBaseInfoObjectName()).append("'.").ToString()));
+                                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException((new java.lang.StringBuilder()).append("Cannot delete an assigned Hierarchy and cannot unassign hierarchy because an active view hierarchy is mandatory for this characteristic. Please change active hierarchy to another hierarchy before deleting it. Hierarchy '").append(name).append("' is currently assigned to characteristic '").append(this.getBaseInfoObjectName()).append("'.").ToString()));
                             }
                         }
                     }
@@ -589,7 +589,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         164, 86, 102, 159, 4})]
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy getTransientHierarchy(string name) {
             if (name != null) {
-                return this.getMdHierarchy((new pritatix.lang.StringBuilder()).append(pritatix.lang.String.valueOf(name)).append("//99991231").ToString());
+                return this.getMdHierarchy((new java.lang.StringBuilder()).append(java.lang.String.valueOf(name)).append("//99991231").ToString());
             }
 
             return null;
@@ -621,7 +621,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                     dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchySupport transientHierarchySupport = (dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchySupport)this.providerCharacteristic;
                     int ok = transientHierarchySupport.addTransientHierarchy(((dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.TransientHierarchy)(object)transientHierarchy).getProviderTransientHierarchy()) ? 1 : 0;
                     if (ok != 0) {
-                        pritatix.util.Date d = this.getDueDate();
+                        java.util.Date d = this.getDueDate();
                         long dl = this.getDueDateTime(d);
                         if (this.mdHierarchiesWithDueDate != null && (dl == 0L || !transientHierarchy.hasValidityTimeSpan() || transientHierarchy.getValidFrom().getTime() <= dl && transientHierarchy.getValidTo().getTime() >= dl)) {
                             this.mdHierarchiesWithDueDate.setLocked(false);
@@ -689,7 +689,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                     this.mdHierarchies.setLocked(true);
                     // The due-date view may not exist yet. It is then built later by
                     // getMdHierarchies from the full cache.
-                    pritatix.util.Date d = this.getDueDate();
+                    java.util.Date d = this.getDueDate();
                     long dl = this.getDueDateTime(d);
                     // Same validity rule as in getMdHierarchies: a zero due date or no validity
                     // span always passes, and both bounds are inclusive.
@@ -734,7 +734,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             }
 
             if (this.supportsTransientHierarchies()) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("This Operation is only supported by the BW provider currently!"));
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("This Operation is only supported by the BW provider currently!"));
             }
 
             return null;
@@ -835,7 +835,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(422)]
-        [global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             return dramevel.ip.bi.bics.dataaccess.@base.impl.StateDomConverterServices.getString((dramevel.ip.bi.@base.service.xml.IStateDomWriter)this, "CHARACTERISTIC", 5L);
         }
@@ -856,7 +856,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             this.setHierarchy(hierarchy);
             // Validation runs only when switching to a different, non-null hierarchy; switching to
             // flat mode leaves node selections untouched.
-            if (hierarchy != null && !((pritatix.lang.Object)(object)oldMdHierarchy).Equals((object)hierarchy)) {
+            if (hierarchy != null && !((java.lang.Object)(object)oldMdHierarchy).Equals((object)hierarchy)) {
                 this.validateSelectionAgainstHierarchy(this.getSelectionState(), this.hierarchy, selectionValidation);
             }
         }
@@ -905,12 +905,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode providerNode = (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode)(object)providerMember;
                 dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType providerNodeType = providerNode.getNodeType();
                 if (providerNodeType == null) {
-                    throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException((new pritatix.lang.StringBuilder()).append("NodeType Not Available for: ").append(providerMember.getName()).ToString()));
+                    throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException((new java.lang.StringBuilder()).append("NodeType Not Available for: ").append(providerMember.getName()).ToString()));
                 }
 
                 dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IHierarchyBase nodeHierarchy = this.getHierarchy(providerNodeType.getHierarchy());
                 if (nodeHierarchy == null) {
-                    throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
+                    throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
                 }
 
                 dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.INodeTypeBase nodeType = nodeHierarchy.getNodeTypeBase(providerNode.getNodeType().getName());
@@ -951,14 +951,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 return this.selectionStateCapabilities;
             }
 
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException((new pritatix.lang.StringBuilder()).append("No Selection State Support! ").append(this.getName()).ToString()));
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException((new java.lang.StringBuilder()).append("No Selection State Support! ").append(this.getName()).ToString()));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 
         162, 97, 107, 139, 110})]
         public virtual void putHierarchy(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy providerHierarchy, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IHierarchyBase hierarchy) {
             if (this.hierarchies == null) {
-                this.hierarchies = new pritatix.util.HashMap();
+                this.hierarchies = new java.util.HashMap();
             }
 
             this.hierarchies.put((object)providerHierarchy, (object)hierarchy);
@@ -971,14 +971,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 this.hierarchies.remove(hierarchy.getProviderObject());
             }
         }
-        public virtual pritatix.util.Date getHierarchyDueDate() {
+        public virtual java.util.Date getHierarchyDueDate() {
             return this.dueDate;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 
         162, 156, 107, 108, 135, 102, 173, 140, 107, 176, 
         171})]
-        public virtual void setHierarchyDueDate(pritatix.util.Date dueDate) {
+        public virtual void setHierarchyDueDate(java.util.Date dueDate) {
             if (this.providerHierarchySupport != null && (object)this.dueDate != (object)dueDate) {
                 this.dueDate = dueDate;
                 this.mdHierarchiesWithDueDate = null;
@@ -1051,9 +1051,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 retVar.setLocked(true);
                 return retVar;
             } else {
-                pritatix.util.List rootList = this.providerHierarchyDisplayFolderSupport.getRootDisplayFolders();
+                java.util.List rootList = this.providerHierarchyDisplayFolderSupport.getRootDisplayFolders();
                 dramevel.ip.bi.@base.application.@base.IModifiableListBase retVar = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), rootList.size());
-                pritatix.util.Iterator it = rootList.iterator();
+                java.util.Iterator it = rootList.iterator();
                 while (it.hasNext()) {
                     dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderDisplayFolderObject dfo = (dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderDisplayFolderObject)it.next();
                     ((dramevel.ip.bi.@base.application.@base.IModifiableList)retVar).add((object)new dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.MdHierarchyDisplayFolderObject(dfo, (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic)this));
@@ -1097,13 +1097,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] { 
         164, 5, 112, 147, 112, 147})]
-        public virtual pritatix.util.List getSupportedTransientHierarchyDefinitions() {
+        public virtual java.util.List getSupportedTransientHierarchyDefinitions() {
             if (this.providerCharacteristic is dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchySupport) {
                 return ((dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchySupport)(object)this.providerCharacteristic).getSupportedTransientHierarchyDefinitions();
             } else if (this.providerCharacteristic is dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyManager) {
                 return ((dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyManager)(object)this.providerCharacteristic).getSupportedTransientHierarchyDefinitions();
             } else {
-                return pritatix.util.Collections.emptyList();
+                return java.util.Collections.emptyList();
             }
 
         }
@@ -1171,7 +1171,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
             dramevel.ip.bi.@base.application.@base.IModifiableListBase retVar = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(this.getSessionAnchor(), 0);
             if (this.mdHierarchies != null) {
-                pritatix.util.Iterator it = ((pritatix.util.List)this.mdHierarchies).iterator();
+                java.util.Iterator it = ((java.util.List)this.mdHierarchies).iterator();
                 while (it.hasNext()) {
                     dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy mdH = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy)it.next();
                     if (mdH != null && mdH.isTransient()) {
@@ -1192,7 +1192,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-        [global::IKVM.Attributes.NameSig("getMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember;")]
+        [global::IKVM.Attributes.NameSig("getMember", "(Ljava.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember;")]
         [global::IKVM.Attributes.LineNumberTable(1)]
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember __n839df2e714f61d88f0e438f7(string text, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation) {
             return this.getMember(text, presentation);

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.impl;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -83,9 +83,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             // The structure fallback needs the selector, so after destroy() a reserved-name miss
             // would dereference null.
             if (characteristic1 == null)
-                if (global::pritatix.lang.String.instancehelper_equals((string)CharacteristicList.STRUCTURE_NAME_1, (object)name))
+                if (global::java.lang.String.instancehelper_equals((string)CharacteristicList.STRUCTURE_NAME_1, (object)name))
                     return this.selector.getStructure(0);
-                else if (global::pritatix.lang.String.instancehelper_equals((string)CharacteristicList.STRUCTURE_NAME_2, (object)name))
+                else if (global::java.lang.String.instancehelper_equals((string)CharacteristicList.STRUCTURE_NAME_2, (object)name))
                     return this.selector.getStructure(1);
                 else
                     return null;
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
-        [global::IKVM.Attributes.NameSigAttribute("get", "(Lbali.lang.String;)Lbali.lang.Object;")]
+        [global::IKVM.Attributes.NameSigAttribute("get", "(Ljava.lang.String;)Ljava.lang.Object;")]
         [global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)4161)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual object __ncd2833f1648ea169d246a9ca(string s)

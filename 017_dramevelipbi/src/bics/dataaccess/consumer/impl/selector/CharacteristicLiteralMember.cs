@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;

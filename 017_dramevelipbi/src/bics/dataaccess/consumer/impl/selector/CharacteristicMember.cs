@@ -120,14 +120,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			{
 				// The fields are already assigned when this throws; a null provider member is
 				// rejected rather than carried into getType and serialization.
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Assertion: providerMember != null"));
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Assertion: providerMember != null"));
 			}
-			string name = pritatix.lang.Object.instancehelper_getClass(providerMember).getName();
+			string name = java.lang.Object.instancehelper_getClass(providerMember).getName();
 			// Only ordinary members draw a number from the characteristic: a provider
 			// structure-member result (matched by exact runtime class name) and structure-local
 			// members keep memberId at 0. Renaming or subclassing that provider class changes this
 			// outcome.
-			if (!pritatix.lang.String.instancehelper_equals("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvStructureMemberResult", name) && !this.isStructureLocalMember())
+			if (!java.lang.String.instancehelper_equals("dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvStructureMemberResult", name) && !this.isStructureLocalMember())
 			{
 				// Each call consumes a new id from the characteristic, so constructing a member
 				// has a side effect on the characteristic's numbering.

@@ -1,8 +1,8 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.@base.application.@base;

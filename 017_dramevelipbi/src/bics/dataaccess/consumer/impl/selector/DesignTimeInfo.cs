@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 #if (!COMPACT_FRAMEWORK)
 [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IDesignTimeInfoBase" })]
 #endif
-public class DesignTimeInfo : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IDesignTimeInfoBase, dramevel.ip.bi.bics.dataaccess.consumer.selector.IDesignTimeInfo, dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation, dramevel.ip.bi.@base.application.@base.IObject
+public class DesignTimeInfo : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IDesignTimeInfoBase, dramevel.ip.bi.bics.dataaccess.consumer.selector.IDesignTimeInfo, dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation, dramevel.ip.bi.@base.application.@base.IObject
 {
 private dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector selector;
 private dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector providerSelector;
@@ -20,7 +20,7 @@ private dramevel.ip.bi.bics.dataaccess.consumer.selector.IDesignTimeInfo designT
 public static dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IDesignTimeInfoBase createDesignTimeInfo(dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector selector, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector providerSelector) 
   {
     dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor = selector.getSessionAnchor();
-    pritatix.lang.@Class designTimeInfoClass = ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.DesignTimeInfo).TypeHandle);
+    java.lang.@Class designTimeInfoClass = ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.DesignTimeInfo).TypeHandle);
     dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IDesignTimeInfoBase designTimeInfo = (dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IDesignTimeInfoBase) dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstance().instantiateObject(sessionAnchor, designTimeInfoClass);
     designTimeInfo.setupDesignTimeInfo(selector, providerSelector);
     return designTimeInfo;
@@ -55,7 +55,7 @@ public virtual void setupDesignTimeInfo(dramevel.ip.bi.bics.dataaccess.consumer.
     this.providerSelector = providerSelector;
     if (!(providerSelector is dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderDesignTimeInfoProvider)) {
       dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException.cvh();
-      throw pritatix.lang.Throwable.__unmap((System.Exception) new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("No Design Time Info Support"));
+      throw java.lang.Throwable.__unmap((System.Exception) new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("No Design Time Info Support"));
     }
   }
 
@@ -79,7 +79,7 @@ public virtual void setupDesignTimeInfo(dramevel.ip.bi.bics.dataaccess.consumer.
 
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 31, 112, 174 })]
-  public virtual pritatix.util.Date getCreatedOn()
+  public virtual java.util.Date getCreatedOn()
   {
     if (!this.selector.hasVariables())
       return this.selector.getCreatedOn();
@@ -88,7 +88,7 @@ public virtual void setupDesignTimeInfo(dramevel.ip.bi.bics.dataaccess.consumer.
 
   [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 40, 112, 174 })]
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-  public virtual pritatix.util.Date getUpdatedOn()
+  public virtual java.util.Date getUpdatedOn()
   {
     if (!this.selector.hasVariables())
       return this.selector.getUpdatedOn();

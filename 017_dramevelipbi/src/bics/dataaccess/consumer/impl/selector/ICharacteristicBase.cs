@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         /// </summary>
         /// <param name="c"> <see cref="dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy" />s
         /// </param>
-        dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy getMdHierarchy(pritatix.util.Collection c, string s, string s1);
+        dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy getMdHierarchy(java.util.Collection c, string s, string s1);
 
         /// <summary>
         /// <para>Gets (and if necessary create) a hierarchy in this

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         /// Adds to the given collection the presentations that exits supply for the given
         /// presentation type. The collection is filled in place.
         /// </summary>
-        void retrieveExitPresentations(pritatix.util.Collection c, PresentationType pt);
+        void retrieveExitPresentations(java.util.Collection c, PresentationType pt);
 
         /// <summary>
         /// Returns the formatter used to turn member values of this InfoObject into display text.

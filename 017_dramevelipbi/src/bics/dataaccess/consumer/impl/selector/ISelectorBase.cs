@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
         // Writes the selector state into the DOM. The long argument and the map are passed on to
         // the implementation, which decides how they are used.
-        void writeStateIntoDom(dramevel.ip.bi.@base.service.xml.IDomWriter idw, long l, pritatix.util.Map m);
+        void writeStateIntoDom(dramevel.ip.bi.@base.service.xml.IDomWriter idw, long l, java.util.Map m);
 
         // Adds a characteristic to this selector. Pair it with removeCharacteristic so the
         // selector's list matches the provider.

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.@base.@event;
 
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		
 		private static global::dramevel.ip.bi.@base.application.@base.IModifiableListBase PRESENTATIONS_KEYS_TEXT;
 		
-		private global::pritatix.util.HashMap members;
+		private global::java.util.HashMap members;
 		
 		private bool allMembersExitsLoaded;
 		
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		
 		public abstract global::dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainerBase getCustomParameterContainer();
 		
-		public abstract global::pritatix.util.Map getCustomParameters();
+		public abstract global::java.util.Map getCustomParameters();
 		
 		public abstract void writeStateIntoDom(global::dramevel.ip.bi.@base.service.xml.IDomWriter p0, long p1);
 		
@@ -101,19 +101,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 				// list is KEY and DISPLAY_KEY, plus TEXT when the provider reports member texts.
 				if ((this.providerInfoObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)) {
 					global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport providerObject = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)(this.providerInfoObject));
-					global::pritatix.util.ArrayList temp = new global::pritatix.util.ArrayList(providerObject.getPresentations().size());
-					temp.addAll(((global::pritatix.util.Collection)(providerObject.getPresentations())));
-					this.supportedPresentation = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(this.getSessionAnchor(), ((global::pritatix.util.List)(temp)));
+					global::java.util.ArrayList temp = new global::java.util.ArrayList(providerObject.getPresentations().size());
+					temp.addAll(((global::java.util.Collection)(providerObject.getPresentations())));
+					this.supportedPresentation = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(this.getSessionAnchor(), ((global::java.util.List)(temp)));
 				}
 				else {
-					global::pritatix.util.ArrayList temp = new global::pritatix.util.ArrayList(2);
+					global::java.util.ArrayList temp = new global::java.util.ArrayList(2);
 					if (this.providerInfoObject.haveMembersText()) {
-						temp.addAll(((global::pritatix.util.Collection)(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObject.PRESENTATIONS_KEYS_TEXT)));
+						temp.addAll(((global::java.util.Collection)(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObject.PRESENTATIONS_KEYS_TEXT)));
 					}
 					else {
-						temp.addAll(((global::pritatix.util.Collection)(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObject.PRESENTATIONS_KEYS_ONLY)));
+						temp.addAll(((global::java.util.Collection)(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObject.PRESENTATIONS_KEYS_ONLY)));
 					}
-					this.supportedPresentation = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(this.getSessionAnchor(), ((global::pritatix.util.List)(temp)));
+					this.supportedPresentation = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(this.getSessionAnchor(), ((global::java.util.List)(temp)));
 				}
 				// Locked so that callers cannot change the shared list. Only setupExitExtensions
 				// unlocks it, and only while it appends exit presentations.
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 					this.requestedPresentation.setSynchronizer(new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.PresentationSynchronizer(this.requestedPresentation, providerObject.getPresentations(), providerObject.getMemberAccessPresentations()));
 				}
 				else {
-					global::pritatix.util.ArrayList list = new global::pritatix.util.ArrayList(2);
+					global::java.util.ArrayList list = new global::java.util.ArrayList(2);
 					if (this.providerInfoObject.haveMembersText()) {
 						list.add(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 					}
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 					}
 					// Listeners registered here forward state changes through onEvent and keep
 					// bound presentation types aligned in the binding controller.
-					this.requestedPresentation = global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, this.getPresentations(), false, ((global::pritatix.util.List)(list)));
+					this.requestedPresentation = global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, this.getPresentations(), false, ((global::java.util.List)(list)));
 				}
 				((global::dramevel.ip.bi.@base.@event.IEventSource)(this.requestedPresentation)).registerEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
 				((global::dramevel.ip.bi.@base.@event.IEventSource)(this.requestedPresentation)).registerEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this.presentationTypeBindingController);
@@ -179,12 +179,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 				// the list is then unlocked for the duration of the loop and locked again
 				// afterwards.
 				this.getPresentations();
-				global::pritatix.util.ArrayList list = null;
+				global::java.util.ArrayList list = null;
 				this.supportedPresentation.setLocked(false);
 				for (int i = 0, __len = exitServices.size(); i < __len; i++) {
 					global::dramevel.ip.bi.@base.application.customerexits.IExitService exitService = ((global::dramevel.ip.bi.@base.application.customerexits.IExitService)(exitServices.get(i)));
 					if ((exitService.getExit() is global::dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IMasterDataExit)) {
-						global::dramevel.ip.bi.@base.application.statistic.IStatisticEvent @event = this.m_statisticManager.startProfilingEvent(new global::pritatix.lang.StringBuilder("Customer exit: Get master data extension of ").append(this.getName()).ToString());
+						global::dramevel.ip.bi.@base.application.statistic.IStatisticEvent @event = this.m_statisticManager.startProfilingEvent(new global::java.lang.StringBuilder("Customer exit: Get master data extension of ").append(this.getName()).ToString());
 						global::dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IInfoObjectExtension @extension = ((global::dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IMasterDataExit)(exitService.getExit())).getInfoObjectExtensions(this);
 						this.m_statisticManager.endEvent(@event);
 						// Extensions that return null or have no exit presentations are dropped,
@@ -193,10 +193,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 						if (((@extension != null) 
 									&& (@extension.getExitPresentations().size() > 0))) {
 							if ((list == null)) {
-								list = new global::pritatix.util.ArrayList();
+								list = new global::java.util.ArrayList();
 							}
 							list.add(@extension);
-							for (global::pritatix.util.Iterator iter2 = @extension.getExitPresentations().iterator(); iter2.hasNext(); ) {
+							for (global::java.util.Iterator iter2 = @extension.getExitPresentations().iterator(); iter2.hasNext(); ) {
 								global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = ((global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(iter2.next()));
 								if (((presentation != null) 
 											&& (!this.supportedPresentation.contains(presentation)))) {
@@ -284,12 +284,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 				char[] targetChar = keyValue.ToCharArray();
 				if ((b != 0)) {
 					for (int i = 0; (i < targetChar.Length); i++) {
-						targetChar[i] = global::pritatix.lang.Character.toUpperCase(targetChar[i]);
+						targetChar[i] = global::java.lang.Character.toUpperCase(targetChar[i]);
 					}
 				}
 				else {
 					for (int i = 0; (i < targetChar.Length); i++) {
-						targetChar[i] = global::pritatix.lang.Character.toLowerCase(targetChar[i]);
+						targetChar[i] = global::java.lang.Character.toLowerCase(targetChar[i]);
 					}
 				}
 				keyValue = new string(targetChar);
@@ -302,7 +302,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 			int b0 = ((int)(ignoreLeading));
 			if ((this.providerInfoObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport) 
 						== false) {
-				throw new global::pritatix.lang.UnsupportedOperationException(NO_MEMBER_ACCESS_SUPPORT);
+				throw new global::java.lang.UnsupportedOperationException(NO_MEMBER_ACCESS_SUPPORT);
 			}
 			// Casing is applied before the null check. A null name with a key presentation
 			// therefore reaches applyMemberKeyCasing, and its casing switch calls methods on that
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 			this.lastGetMemberAccessWasExact = true;
 			if ((this.providerInfoObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport) 
 						== false) {
-				throw new global::pritatix.lang.UnsupportedOperationException(NO_MEMBER_ACCESS_SUPPORT);
+				throw new global::java.lang.UnsupportedOperationException(NO_MEMBER_ACCESS_SUPPORT);
 			}
 			if (((presentation != null) 
 						&& presentation.isKeyPresentation())) {
@@ -414,9 +414,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 					literalMember.setValue(presentation, name);
 					global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSingleMember singleMemberSelection = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSingleMember)(this.getProviderMemberAccessor().createSelectionComponent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER)));
 					singleMemberSelection.set(literalMember);
-					global::pritatix.util.List providerMembers = this.getProviderMemberAccessor().getMembers(((global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent)(singleMemberSelection)));
+					global::java.util.List providerMembers = this.getProviderMemberAccessor().getMembers(((global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent)(singleMemberSelection)));
 					if ((providerMembers.size() > 0)) {
-						global::pritatix.util.List members = this.getMembersFromProviderMembers(providerMembers);
+						global::java.util.List members = this.getMembersFromProviderMembers(providerMembers);
 						// A provider that implements IProviderMemberOrdering picks the first
 						// member itself. Otherwise the code keeps, among the members whose value
 						// in this presentation equals the name exactly, the one
@@ -592,7 +592,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 			global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent selectionComponent = this.createSelectionComponent(component.getType());
 			if ((component is global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList)) {
 				global::dramevel.ip.bi.@base.application.@base.IModifiableList selectionComponents = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList)(selectionComponent)).getComponents();
-				for (global::pritatix.util.Iterator iter2 = ((global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList)(((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList)(component)).getComponents())).unmodifiableIterator(); iter2.hasNext(); ) {
+				for (global::java.util.Iterator iter2 = ((global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList)(((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList)(component)).getComponents())).unmodifiableIterator(); iter2.hasNext(); ) {
 					global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent crtComponent = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)(iter2.next()));
 					global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent copiedComponent = this.createSelectionComponent(crtComponent, (b != 0));
 					if ((copiedComponent != null)) {
@@ -688,15 +688,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		/// Loads every provider exit once; allMembersExitsLoaded stops further reloads. Each exit
 		/// is registered in both the member cache and the exit list.
 		/// </summary>
-		public virtual global::pritatix.util.List getMembersExits() {
+		public virtual global::java.util.List getMembersExits() {
 			if ((this.allMembersExitsLoaded == false)) {
 				if ((this.membersExit == null)) {
 					this.membersExit = global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObjectMemberAccessor)(this)).getSessionAnchor());
 				}
 				if ((this.providerInfoObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberExitSupport)) {
-					global::pritatix.util.List providerExits = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberExitSupport)(this.providerInfoObject)).getMembersExits();
+					global::java.util.List providerExits = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberExitSupport)(this.providerInfoObject)).getMembersExits();
 					if ((providerExits != null)) {
-						for (global::pritatix.util.Iterator iter2 = providerExits.iterator(); iter2.hasNext(); ) {
+						for (global::java.util.Iterator iter2 = providerExits.iterator(); iter2.hasNext(); ) {
 							global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMembersExit providerMemberExit = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMembersExit)(iter2.next()));
 							global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMembersExit consumerMemberExit;
 							if ((providerMemberExit is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSingleMemberExit)) {
@@ -728,7 +728,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		public virtual global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList getSelectionPresentations() {
 			if ((this.selectionPresentation == null)) {
 				this.selectionPresentation = new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects(this.getSelector().getApplication(), this.getPresentations(), false);
-				this.selectionPresentation.addAll(((global::pritatix.util.Collection)(this.getMemberAccessPresentations())));
+				this.selectionPresentation.addAll(((global::java.util.Collection)(this.getMemberAccessPresentations())));
 				((global::dramevel.ip.bi.@base.@event.IEventSource)(this.selectionPresentation)).registerEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
 				((global::dramevel.ip.bi.@base.@event.IEventSource)(this.selectionPresentation)).registerEventListener(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this.presentationTypeBindingController);
 			}
@@ -819,8 +819,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		/// the type's own list, so exit presentations registered as attributes in
 		/// setupExitExtensions are still found.
 		/// </summary>
-		private global::pritatix.util.List getPresentationsForTypeWithCustomAttributePresentations(global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType) {
-			global::pritatix.util.ArrayList presentations = new global::pritatix.util.ArrayList(((global::pritatix.util.Collection)(this.getPresentationsForType(presentationType))));
+		private global::java.util.List getPresentationsForTypeWithCustomAttributePresentations(global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType) {
+			global::java.util.ArrayList presentations = new global::java.util.ArrayList(((global::java.util.Collection)(this.getPresentationsForType(presentationType))));
 			if ((this is global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeContainer)) {
 				global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeContainer attributeContainer = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeContainer)(this));
 				global::dramevel.ip.bi.@base.application.@base.IModifiableList attributes = attributeContainer.getAttributesForPresentationType(presentationType);
@@ -843,12 +843,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		/// requested for the given type. An extension with no requested presentation is skipped,
 		/// which saves an exit call.
 		/// </summary>
-		public virtual void retrieveExitPresentations(global::pritatix.util.Collection members, global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType) {
+		public virtual void retrieveExitPresentations(global::java.util.Collection members, global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType) {
 			if ((this.infoObjectExtensions != null)) {
-				global::pritatix.util.List presentations = this.getPresentationsForTypeWithCustomAttributePresentations(presentationType);
+				global::java.util.List presentations = this.getPresentationsForTypeWithCustomAttributePresentations(presentationType);
 				for (int i = 0; (i < this.infoObjectExtensions.Length); i++) {
 					global::dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IInfoObjectExtension @extension = this.infoObjectExtensions[i];
-					global::pritatix.util.ArrayList exitPresentations = new global::pritatix.util.ArrayList(@extension.getExitPresentations());
+					global::java.util.ArrayList exitPresentations = new global::java.util.ArrayList(@extension.getExitPresentations());
 					// Iterates backwards so that removing an item does not shift the indexes still
 					// to be visited.
 					for (int j = (exitPresentations.size() - 1); (j >= 0); j--) {
@@ -857,7 +857,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 						}
 					}
 					if ((exitPresentations.size() > 0)) {
-						global::dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = this.m_statisticManager.startProfilingEvent(new global::pritatix.lang.StringBuilder("Customer exit: Master data prepare value access of ").append(this.getName()).ToString());
+						global::dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent = this.m_statisticManager.startProfilingEvent(new global::java.lang.StringBuilder("Customer exit: Master data prepare value access of ").append(this.getName()).ToString());
 						@extension.prepareForMasterDataAccess(members, exitPresentations);
 						this.m_statisticManager.endEvent(statisticEvent);
 					}
@@ -891,7 +891,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember getMember(string name) {
 			this.lastGetMemberAccessWasExact = true;
 			name = this.applyMemberKeyCasing(name);
-			global::pritatix.util.Iterator iter2 = this.members.values().iterator();
+			global::java.util.Iterator iter2 = this.members.values().iterator();
 			global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember regularKeyMatch = null;
 			global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember otherKeyMatch = null;
 			global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember alternativeNameMatch = null;
@@ -1011,17 +1011,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		/// Shared defaults for providers without presentation support; they have no session anchor.
 		/// </summary>
 		static InfoObject() {
-			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObject.PRESENTATIONS_KEYS_ONLY = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(((global::dramevel.ip.bi.@base.service.session.ISessionAnchor)(null)), global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[] {
+			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObject.PRESENTATIONS_KEYS_ONLY = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(((global::dramevel.ip.bi.@base.service.session.ISessionAnchor)(null)), global::java.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[] {
 						global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY,
 						global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY}));
-			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObject.PRESENTATIONS_KEYS_TEXT = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(((global::dramevel.ip.bi.@base.service.session.ISessionAnchor)(null)), global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[] {
+			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.InfoObject.PRESENTATIONS_KEYS_TEXT = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(((global::dramevel.ip.bi.@base.service.session.ISessionAnchor)(null)), global::java.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[] {
 						global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY,
 						global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY,
 						global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT}));
 		}
 		
 		public InfoObject() {
-			this.members = new global::pritatix.util.HashMap();
+			this.members = new global::java.util.HashMap();
 			this.allMembersExitsLoaded = false;
 			this.memberIdCounter = 0;
 			this.memberKeyCase = 0;
@@ -1055,7 +1055,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 			this.visualizationLevel = global::dramevel.ip.bi.bics.dataaccess.@base.constants.VisualizationLevel.DEFAULT;
 		}
 		
-		public virtual void retrievePresentations(global::pritatix.util.Collection presentations) {
+		public virtual void retrievePresentations(global::java.util.Collection presentations) {
 			if ((this.providerInfoObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)) {
 				((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)(this.providerInfoObject)).retrievePresentations(presentations);
 			}
@@ -1065,17 +1065,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		/// Consumer members are mapped to their provider objects, and those without one are
 		/// skipped. An empty member collection never reaches the provider.
 		/// </summary>
-		public virtual void retrievePresentations(global::pritatix.util.Collection presentations, global::pritatix.util.Collection members) {
+		public virtual void retrievePresentations(global::java.util.Collection presentations, global::java.util.Collection members) {
 			if (((this.providerInfoObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport) 
 						&& (members.size() > 0))) {
-				global::pritatix.util.ArrayList providerMembers = new global::pritatix.util.ArrayList(members.size());
-				for (global::pritatix.util.Iterator iter2 = members.iterator(); iter2.hasNext(); ) {
+				global::java.util.ArrayList providerMembers = new global::java.util.ArrayList(members.size());
+				for (global::java.util.Iterator iter2 = members.iterator(); iter2.hasNext(); ) {
 					global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember providerMember = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)(((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess)(iter2.next())).getProviderObject()));
 					if ((providerMember != null)) {
 						providerMembers.add(providerMember);
 					}
 				}
-				((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)(this.providerInfoObject)).retrievePresentations(presentations, ((global::pritatix.util.Collection)(providerMembers)));
+				((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)(this.providerInfoObject)).retrievePresentations(presentations, ((global::java.util.Collection)(providerMembers)));
 			}
 		}
 		
@@ -1248,10 +1248,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		/// <summary>
 		/// Forces all exits to load, then keeps only the single member exits.
 		/// </summary>
-		public virtual global::pritatix.util.List getSingleMemberExits() {
-			global::pritatix.util.List exits = this.getMembersExits();
-			global::pritatix.util.ArrayList singleExits = new global::pritatix.util.ArrayList(exits.size());
-			for (global::pritatix.util.Iterator iter2 = exits.iterator(); iter2.hasNext(); ) {
+		public virtual global::java.util.List getSingleMemberExits() {
+			global::java.util.List exits = this.getMembersExits();
+			global::java.util.ArrayList singleExits = new global::java.util.ArrayList(exits.size());
+			for (global::java.util.Iterator iter2 = exits.iterator(); iter2.hasNext(); ) {
 				global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMembersExit exit = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMembersExit)(iter2.next()));
 				if ((exit is global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ISingleMemberExit)) {
 					singleExits.add(exit);
@@ -1284,7 +1284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 			return null;
 		}
 		
-		public virtual global::pritatix.util.Date getCreatedOn() {
+		public virtual global::java.util.Date getCreatedOn() {
 			return null;
 		}
 		
@@ -1292,7 +1292,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 			return null;
 		}
 		
-		public virtual global::pritatix.util.Date getUpdatedOn() {
+		public virtual global::java.util.Date getUpdatedOn() {
 			return null;
 		}
 		
@@ -1419,7 +1419,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 			return this.infoObjectExtensions;
 		}
 		
-		protected internal override void prepareMembersForMemberAccess(global::pritatix.util.Collection members) {
+		protected internal override void prepareMembersForMemberAccess(global::java.util.Collection members) {
 			this.retrieveExitPresentations(members, global::dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.MEMBER_ACCESS);
 		}
 		
@@ -1607,9 +1607,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector {
 		protected internal virtual void removeMember(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member) {
 			if (((member.getType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER) 
 						&& (this.ignoreCache() == false))) {
-				global::pritatix.util.Iterator iter2 = this.members.entrySet().iterator();
+				global::java.util.Iterator iter2 = this.members.entrySet().iterator();
 				while (iter2.hasNext()) {
-					global::pritatix.util.MapEntry entry2 = ((global::pritatix.util.MapEntry)(iter2.next()));
+					global::java.util.MapEntry entry2 = ((global::java.util.MapEntry)(iter2.next()));
 					if (entry2.getValue().Equals(member)) {
 						iter2.remove();
 						break;

@@ -1,9 +1,9 @@
-using pritatix;
+using java;
 using System.Collections.Generic;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 {
-    public abstract class InfoObjectMember : pritatix.lang.Object, IInfoObjectMemberBase, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.application.rri.ISender, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.xml.IStateDomWriter, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+    public abstract class InfoObjectMember : java.lang.Object, IInfoObjectMemberBase, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.application.rri.ISender, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.xml.IStateDomWriter, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
         private IInfoObjectBase infoObject;
 
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
         private dramevel.ip.bi.@base.application.rri.ISender rriSender;
 
-        private pritatix.util.Map attributeMembers;
+        private java.util.Map attributeMembers;
 
         protected internal string globalIdentifier;
 
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             // and only if the info object offers that presentation. The order sets priority: text
             // variants come first, then display keys, then keys, and the raw name last. For
             // example, a member with no text and only KEY offered ends up with getValue(KEY).
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT))
                 {
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
             }
 
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.LONG_TEXT))
                 {
@@ -213,7 +213,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
             }
 
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.MIDDLE_TEXT))
                 {
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
             }
 
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.SHORT_TEXT))
                 {
@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
             }
 
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_MIXED_COMPOUNDMENT))
                 {
@@ -237,7 +237,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
             }
 
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY))
                 {
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
             }
 
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_NOT_COMPOUND))
                 {
@@ -253,7 +253,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
             }
 
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY))
                 {
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 }
             }
 
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 if (infoObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY_NOT_COMPOUND))
                 {
@@ -271,7 +271,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
             // This is the last resort, so a null result is possible only when the name itself is
             // null.
-            if (result == null || pritatix.lang.String.instancehelper_length(result) == 0)
+            if (result == null || java.lang.String.instancehelper_length(result) == 0)
             {
                 result = getName();
             }
@@ -298,7 +298,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Date getDate()
+        public virtual java.util.Date getDate()
         {
             return providerMember.getDate();
         }
@@ -386,15 +386,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 // Empty presentation values are skipped so that no stray spaces appear. Non-empty
                 // values are joined with single spaces. For example, the key "A1" and the text
                 // "Alpha" give "A1 Alpha".
-                if (value != null && pritatix.lang.String.instancehelper_length(value) > 0)
+                if (value != null && java.lang.String.instancehelper_length(value) > 0)
                 {
-                    if (displayString == null || pritatix.lang.String.instancehelper_length(displayString) == 0)
+                    if (displayString == null || java.lang.String.instancehelper_length(displayString) == 0)
                     {
                         displayString = value;
                     }
                     else
                     {
-                        displayString = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)displayString)).append(" ").append(value).ToString();
+                        displayString = new java.lang.StringBuilder(java.lang.String.valueOf((object)displayString)).append(" ").append(value).ToString();
                     }
 
                 }
@@ -428,11 +428,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                             // The attribute member formats itself with the same presentation type.
                             // That call uses its own attributes unless omitAttributes applies
                             // inside it, and the overload used here always includes them.
-                            displayString = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)attribute.getText())).append(((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)attributeMember).getDisplayString(presentationType)).ToString();
+                            displayString = new java.lang.StringBuilder(java.lang.String.valueOf((object)attribute.getText())).append(((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)attributeMember).getDisplayString(presentationType)).ToString();
                         }
                         else
                         {
-                            displayString = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)displayString)).append(", ").append(attribute.getText()).append(": ").append(((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)attributeMember).getDisplayString(presentationType)).ToString();
+                            displayString = new java.lang.StringBuilder(java.lang.String.valueOf((object)displayString)).append(", ").append(attribute.getText()).append(": ").append(((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)attributeMember).getDisplayString(presentationType)).ToString();
                         }
 
                     }
@@ -443,7 +443,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
             // If neither presentations nor attributes produced anything, the member text is used,
             // so the display string is empty only when getText is too.
-            if (displayString == null || pritatix.lang.String.instancehelper_length(displayString) == 0)
+            if (displayString == null || java.lang.String.instancehelper_length(displayString) == 0)
             {
                 displayString = getText();
             }
@@ -485,7 +485,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 {
                     if (attributeMembers == null)
                     {
-                        attributeMembers = new pritatix.util.Hashtable();
+                        attributeMembers = new java.util.Hashtable();
                     }
 
                     // The consumer wrapper is obtained through the attribute's own info object, so
@@ -526,7 +526,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             // PARTIALLY_CONTAINED.
             var member = (dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.ISingleMember)(object)((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)infoObject).createSelectionComponent(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER);
             member.set(this);
-            var members = default(pritatix.util.List);
+            var members = default(java.util.List);
             var infoObjectMember = default(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember);
             // When the component holds only single members, those members are tested directly.
             // Otherwise, the info object expands the component into members, and containment is
@@ -656,7 +656,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             // Equality rests on the wrapped provider member, not on this wrapper, so two consumer
             // members over the same provider member compare equal. When no provider member is set,
             // the other side must also report a null provider object.
-            return providerMember != null ? ((pritatix.lang.Object)providerMember).Equals(that.getProviderObject()) : that.getProviderObject() == null;
+            return providerMember != null ? ((java.lang.Object)providerMember).Equals(that.getProviderObject()) : that.getProviderObject() == null;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -664,7 +664,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         {
             // The hash comes from the provider member so that it agrees with equals, which also
             // compares provider members.
-            return ((pritatix.lang.Object)providerMember).GetHashCode();
+            return ((java.lang.Object)providerMember).GetHashCode();
         }
 
         public virtual object getProviderObject()
@@ -724,7 +724,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getRRIReceivers()
+        public virtual java.util.List getRRIReceivers()
         {
             if (rriSender == null)
             {

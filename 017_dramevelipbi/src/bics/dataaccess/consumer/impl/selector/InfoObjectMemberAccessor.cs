@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector{
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector{
 	using IStatisticManagerBase = dramevel.ip.bi.@base.application.statistic.IStatisticManagerBase;
 	using IStatisticEvent = dramevel.ip.bi.@base.application.statistic.IStatisticEvent;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 	
 	public abstract class InfoObjectMemberAccessor:EventSource, IObjectProviderAccess, IInfoObjectMemberAccessorBase, IInfoObjectMemberAccessor, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
@@ -548,7 +548,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector{
 
 			if (members2.size() > fromIndex)
 			{
-				return members2.subList(fromIndex, pritatix.lang.Math.min(toIndex, members2.size()));
+				return members2.subList(fromIndex, java.lang.Math.min(toIndex, members2.size()));
 			}
 
 			// If no member lies at or beyond fromIndex, the shared empty unmodifiable list is

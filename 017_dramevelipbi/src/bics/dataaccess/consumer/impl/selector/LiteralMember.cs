@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 	/// and all typed getters (date, numbers, boolean) throw UnsupportedOperationException.
 	/// </summary>
 	[IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.selector.ILiteralMember", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess" })]
-	public abstract class LiteralMember : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.selector.ILiteralMember, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.application.rri.ISender, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess
+	public abstract class LiteralMember : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.selector.ILiteralMember, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.application.rri.ISender, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess
 	{
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private IInfoObjectBase infoObject;
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			}
 			else if (!infoObject.getMemberAccessSelectionCapabilities().getSupportedLiteralPresentations().contains(presentation))
 			{
-				throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 			}
 			providerLiteralMember.setValue(presentation, value);
 		}
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 					if (other is dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember) other;
-						return pritatix.lang.String.instancehelper_equals(getText(), (object) member.getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY));
+						return java.lang.String.instancehelper_equals(getText(), (object) member.getValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY));
 					}
 				}
 			}
@@ -226,7 +226,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 				{
 					return false;
 				}
-				return pritatix.lang.String.instancehelper_equals(getText(), (object) ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember) literalMember).getValue(providerLiteralMember.getPresentation()));
+				return java.lang.String.instancehelper_equals(getText(), (object) ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember) literalMember).getValue(providerLiteralMember.getPresentation()));
 			}
 			return false;
 		}
@@ -240,39 +240,39 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(292)]
-		public virtual pritatix.util.Date getDate()
+		public virtual java.util.Date getDate()
 		{
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(300)]
 		public virtual long getTimeSpan()
 		{
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(308)]
 		public virtual double getDouble()
 		{
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(316)]
 		public virtual int getInt()
 		{
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(324)]
 		public virtual long getLong()
 		{
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(332)]
 		public virtual bool getBoolean()
 		{
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 226, 118, 103 })]
@@ -298,7 +298,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 248, 107, 177 })]
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/rri/IReceiver;>;")]
-		public virtual pritatix.util.List getRRIReceivers()
+		public virtual java.util.List getRRIReceivers()
 		{
 			if (rriSender == null)
 			{
@@ -348,7 +348,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			}
 			// Only DISPLAY_KEY literals have an input string; call hasInputStringForSelection
 			// first.
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(429)]

@@ -1,9 +1,9 @@
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -13,7 +13,7 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 {
-    [Implements(new string[] { "bali.util.Comparator" })]
+    [Implements(new string[] { "java.util.Comparator" })]
     public class MemberAccessComparator : Object, Comparator
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]

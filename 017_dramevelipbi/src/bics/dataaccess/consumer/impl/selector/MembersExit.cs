@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.@base.impl;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		"dramevel.ip.bi.bics.dataaccess.consumer.selector.IMembersExit", 
 		"dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess"
 	})]
-	public abstract class MembersExit : pritatix.lang.Object, IMembersExit, IObjectProviderAccess
+	public abstract class MembersExit : java.lang.Object, IMembersExit, IObjectProviderAccess
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Private)]
 		private IInfoObjectBase infoObject;
@@ -183,44 +183,44 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		// UnsupportedOperationException instead of returning a default.
 		[LineNumberTable(112)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.Date getDate()
+		public virtual java.util.Date getDate()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(120)]
 		public virtual long getTimeSpan()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(128)]
 		public virtual double getDouble()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTable(136)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int getInt()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(144)]
 		public virtual long getLong()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTable(152)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool getBoolean()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual IAttributeMember getAttributeMember(IAttribute attribute)
@@ -321,7 +321,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 				{
 					// Only the left side reads the provider directly; the other side goes through
 					// getName(), which a subclass may override.
-					result = pritatix.lang.String.instancehelper_equals(providerMembersExit.getName(), membersExit.getName());
+					result = java.lang.String.instancehelper_equals(providerMembersExit.getName(), membersExit.getName());
 				}
 				else
 				{
@@ -397,7 +397,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/rri/IReceiver;>;")]
-		public virtual pritatix.util.List getRRIReceivers()
+		public virtual java.util.List getRRIReceivers()
 		{
 			if (rriSender == null)
 			{
@@ -473,7 +473,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual string getInputStringForSelection()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTable(400)]

@@ -3,11 +3,11 @@ using System;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.nio;
-using pritatix.util;
+using java;
+using java.lang;
+using java.io;
+using java.nio;
+using java.util;
 
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.localization;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 	/// members are read through the extension exit.
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute"})]
-    public class PresentationAttributeProvider : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttribute, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
+    public class PresentationAttributeProvider : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttribute, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
     {
 		[LineNumberTable(new byte[]{100, 147, 102, 162})]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -12,12 +12,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 	using Modifiers = IKVM.Attributes.Modifiers;
 	using ModifiersAttribute = IKVM.Attributes.ModifiersAttribute;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
-	using pritatix;
-	using Object = pritatix.lang.Object;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-	using Collections = pritatix.util.Collections;
-	using Date = pritatix.util.Date;
-	using List = pritatix.util.List;
+	using java;
+	using Object = java.lang.Object;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+	using Collections = java.util.Collections;
+	using Date = java.util.Date;
+	using List = java.util.List;
 
 	/// <summary>
 	/// This class is designed to be used by the selector class within the presentation layer.

@@ -1,7 +1,7 @@
 using System;
 
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
     /// <summary>
     /// Bind a presentation type to other presentation types. This class uses an event manager.
     /// </summary>
-    public class PresentationTypeBindingController : pritatix.lang.Object, IEventListener
+    public class PresentationTypeBindingController : java.lang.Object, IEventListener
     {
         /// <summary>
         /// Maps each presentation type to the type it is bound to (its master); a null value means

@@ -1,4 +1,3 @@
-using java = pritatix;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 {
@@ -6,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
     /// Passes business-object navigation context to the provider by forwarding each call to the
     /// wrapped consumer context.
     /// </summary>
-    internal sealed class ProviderBOReceiverContext : java::lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderBOReceiverContext
+    internal sealed class ProviderBOReceiverContext : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderBOReceiverContext
     {
         private readonly dramevel.ip.bi.bics.dataaccess.consumer.selector.IBOReceiverContext context;
 
@@ -20,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
             this.context = context;
         }
 
-        public java::util.List getSelection()
+        public java.util.List getSelection()
         {
             return context.getSelection();
         }

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -14,28 +14,28 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderOBNReceiverParameters" })]
     [Modifiers(Modifiers.Super)]
-    internal sealed class ProviderOBNReceiverParameters : pritatix.lang.Object, IProviderOBNReceiverParameters 
+    internal sealed class ProviderOBNReceiverParameters : java.lang.Object, IProviderOBNReceiverParameters 
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private IOBNReceiverParameters receiverParameters;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/ProviderBOReceiverContext;>;")]
-        private pritatix.util.List providerContexts;
+        private java.util.List providerContexts;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 165, 104, 135, 102, 135, 114, 167, 101, 109, 14, 232, 70, 108 })]
         internal ProviderOBNReceiverParameters(IOBNReceiverParameters receiverParameters)
         {
             this.receiverParameters = receiverParameters;
-            pritatix.util.ArrayList providerContexts;
-            providerContexts = new pritatix.util.ArrayList();
-            pritatix.util.List ctxs;
+            java.util.ArrayList providerContexts;
+            providerContexts = new java.util.ArrayList();
+            java.util.List ctxs;
             // A null or empty context list gives an empty list, so the getter never returns null.
             ctxs = receiverParameters.getBOContexts();
             if (ctxs != null && ctxs.size() > 0)
             {
-                pritatix.util.Iterator ctxsIter;
+                java.util.Iterator ctxsIter;
                 ctxsIter = ctxs.iterator();
                 while (ctxsIter.hasNext())
                 {
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
             // Read-only, so callers cannot add or remove contexts; the wrappers themselves are not
             // copied.
-            this.providerContexts = pritatix.util.Collections.unmodifiableList(providerContexts);
+            this.providerContexts = java.util.Collections.unmodifiableList(providerContexts);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
 
         [Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/IProviderBOReceiverContext;>;")]
-        public pritatix.util.List getBOContexts()
+        public java.util.List getBOContexts()
         {
             return providerContexts;
         }

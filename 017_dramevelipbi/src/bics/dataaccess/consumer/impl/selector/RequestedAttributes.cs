@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 	/// </summary>
 	[global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/bics/dataaccess/base/impl/UniqueModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IAttribute;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/IRequestedAttributesBase;")]
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IRequestedAttributesBase" })]
-	public class RequestedAttributes : global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IRequestedAttributesBase, global::dramevel.ip.bi.@base.application.@base.IModifiableListBase, global::dramevel.ip.bi.@base.application.@base.IModifiableList, global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::dramevel.ip.bi.@base.@event.IEventSource, global::dramevel.ip.bi.@base.@event.IEventSourceBase, global::dramevel.ip.bi.@base.@event.IEventListener, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase, global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList
+	public class RequestedAttributes : global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IRequestedAttributesBase, global::dramevel.ip.bi.@base.application.@base.IModifiableListBase, global::dramevel.ip.bi.@base.application.@base.IModifiableList, global::java.util.List, global::java.util.Collection, global::java.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::dramevel.ip.bi.@base.@event.IEventSource, global::dramevel.ip.bi.@base.@event.IEventSourceBase, global::dramevel.ip.bi.@base.@event.IEventListener, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase, global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList
 	{
 		
 		private global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedAttributes;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			// Only attributes from the supported list may be stored; any other attribute is
 			// rejected before either list changes.
 			if (!this.supportedAttributes.contains((object) element))
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute providerAttribute = ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeBase) element).getProviderAttribute();
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeBase oldAttr = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeBase) base.@set(index, element);
 			// Presentation attribute providers are never mirrored. Note that the old attribute's
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		public new virtual void @add(int index, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute element)
 		{
 			if (!this.supportedAttributes.contains((object) element))
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute providerAttribute = ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeBase) element).getProviderAttribute();
 			// The consumer list is updated first. If it throws, the provider list is not changed.
 			base.@add(index, element);
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		public new virtual bool @add(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute element)
 		{
 			if (!this.supportedAttributes.contains((object) element))
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			// The provider attribute is added even when added is false. The unique provider list
 			// is expected to ignore the duplicate.
 			bool added = base.@add((object) element);
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IRequestedAttributesBase createRequestedAttributes(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedAttributes, global::pritatix.util.List providerRequestedAttributes, bool resultSetChanging)
+		public static global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IRequestedAttributesBase createRequestedAttributes(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedAttributes, global::java.util.List providerRequestedAttributes, bool resultSetChanging)
 		{
 			// Built through the object factory and then set up, so callers need this method rather
 			// than the constructor.
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual void setupRequestedAttributes(global::dramevel.ip.bi.@base.service.session.ISessionAnchor application, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedAttributes, global::pritatix.util.List providerRequestedAttributes, bool resultSetChanging)
+		public virtual void setupRequestedAttributes(global::dramevel.ip.bi.@base.service.session.ISessionAnchor application, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList supportedAttributes, global::java.util.List providerRequestedAttributes, bool resultSetChanging)
 		{
 			// The list is sized from the provider list, or from 0 when that list is null.
 			this.setup(application, (providerRequestedAttributes != null ? providerRequestedAttributes.size() : (int) 0));
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 				// The provider list is copied into a unique list, which drops duplicates before
 				// the consumer entries are rebuilt.
 				this.providerRequestedAttributes = global::dramevel.ip.bi.bics.dataaccess.@base.impl.UniqueModifiableList.createUniqueModifiableList(application, providerRequestedAttributes);
-				global::pritatix.util.Iterator iter = ((global::pritatix.util.List) this.providerRequestedAttributes).iterator();
+				global::java.util.Iterator iter = ((global::java.util.List) this.providerRequestedAttributes).iterator();
 				while (iter.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute providerAttribute = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute) iter.next());
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		public override bool @remove(object element)
 		{
 			if (!this.supportedAttributes.contains(element))
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			// The supported check passes for any supported attribute, so the provider remove runs
 			// even when this list does not hold the element.
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute providerAttribute = ((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeBase) element).getProviderAttribute();
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 			return this.@add((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute) o);
 		}
 		
-		[global::IKVM.Attributes.NameSigAttribute("remove", "(I)Lbali.lang.Object;")]
+		[global::IKVM.Attributes.NameSigAttribute("remove", "(I)Ljava.lang.Object;")]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Public)]
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Never)]

@@ -63,15 +63,15 @@ using dramevel.ip.bi.bics.persistence.views;
 using dramevel.ip.bi.km.@base;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
-using Boolean = pritatix.lang.Boolean;
-using InputStream = pritatix.io.InputStream;
-using Integer = pritatix.lang.Integer;
-using OutputStream = pritatix.io.OutputStream;
+using java.io;
+using java.lang;
+using java.util;
+using Boolean = java.lang.Boolean;
+using InputStream = java.io.InputStream;
+using Integer = java.lang.Integer;
+using OutputStream = java.io.OutputStream;
 using Selection = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.Selection;
-using String = pritatix.lang.String;
+using String = java.lang.String;
 using ISelection = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection;
 using Level = dramevel.ip.bi.@base.application.message.Level;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
@@ -3125,7 +3125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		
 		[LineNumberTable(2526)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return StateDomConverterServices.getString(this, 5L);
@@ -3201,7 +3201,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[LineNumberTable(1)]
-		[NameSig("getCharacteristic", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic;")]
+		[NameSig("getCharacteristic", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic;")]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Public | Modifiers.Bridge)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual ICharacteristic __n1d275685effbbb7fb822d93e(string s)
@@ -3233,7 +3233,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 		[Modifiers(Modifiers.Synthetic | Modifiers.Public | Modifiers.Bridge)]
 		[LineNumberTable(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getProviderObject", "()Lbali.lang.Object;")]
+		[NameSig("getProviderObject", "()Ljava.lang.Object;")]
 		public virtual object __nc20b234f0110dca289c14e27()
 		{
 			return this.getProviderObject();

@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
@@ -120,7 +120,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
         virtual public bool hasPredefinedMembersOrder()
         {
             // A list that was created but left empty counts as no predefined order.
-            if (predefinedMemberOrder != null && ((pritatix.util.List)predefinedMemberOrder).size() > 0)
+            if (predefinedMemberOrder != null && ((java.util.List)predefinedMemberOrder).size() > 0)
             {
                 return true;
             }
@@ -197,9 +197,9 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
                 }
                 // Otherwise the first member access presentation is the default; with none, null
                 // is returned.
-                if (((pritatix.util.List)baseInfoObject.getMemberAccessPresentations()).size() > 0)
+                if (((java.util.List)baseInfoObject.getMemberAccessPresentations()).size() > 0)
                 {
-                    return (Presentation)((pritatix.util.List)baseInfoObject.getMemberAccessPresentations()).get(0);
+                    return (Presentation)((java.util.List)baseInfoObject.getMemberAccessPresentations()).get(0);
                 }
             }
             return null;
@@ -245,9 +245,9 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
                 else
                 {
                     IRestrictedModifiableList presentations = baseInfoObject.getPresentationsForType(this.presentationType);
-                    if (((pritatix.util.List)presentations).size() > 0)
+                    if (((java.util.List)presentations).size() > 0)
                     {
-                        presentation = (Presentation)((pritatix.util.List)presentations).get(0);
+                        presentation = (Presentation)((java.util.List)presentations).get(0);
                     }
                     else
                     {
@@ -293,7 +293,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
                     }
                     return false;
                 }
-                pritatix.util.List attributes = providerSorting.getAttributes();
+                java.util.List attributes = providerSorting.getAttributes();
                 // An attribute can be sorted by the provider only if the provider knows it and
                 // offers the presentation for it.
                 if (attributes != null && attributes.contains(providerObjectType) && providerSorting.getPresentations(providerObjectType).contains(currentSortByMembersPresentation))
@@ -571,7 +571,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
             {
                 if (providerSorting.supports(capability))
                 {
-                    if (!((pritatix.util.List)supportedTypes).contains(type))
+                    if (!((java.util.List)supportedTypes).contains(type))
                     {
                         // The list must be unlocked before it can be changed; getTypes locks it
                         // again.
@@ -579,7 +579,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
                         ((IModifiableList)supportedTypes).add(type);
                     }
                 }
-                else if (((pritatix.util.List)supportedTypes).contains(type))
+                else if (((java.util.List)supportedTypes).contains(type))
                 {
                     supportedTypes.setLocked(false);
                     ((IModifiableList)supportedTypes).remove(type);
@@ -591,7 +591,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
         virtual protected internal void enforceSupportedType(Sorting_Type type)
         {
             // Added only when hierarchy sorting is not in the list, and a null type is ignored.
-            if (!((pritatix.util.List)supportedTypes).contains(Sorting_Type.HIERARCHY) && type != null && !((pritatix.util.List)supportedTypes).contains(type))
+            if (!((java.util.List)supportedTypes).contains(Sorting_Type.HIERARCHY) && type != null && !((java.util.List)supportedTypes).contains(type))
             {
                 supportedTypes.setLocked(false);
                 ((IModifiableList)supportedTypes).add(type);
@@ -616,7 +616,7 @@ using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
             supportedTypes.setLocked(false);
             if (supportsSortBySelection())
             {
-                if (!((pritatix.util.List)supportedTypes).contains(Sorting_Type.SELECTION))
+                if (!((java.util.List)supportedTypes).contains(Sorting_Type.SELECTION))
                 {
                     ((IModifiableList)supportedTypes).add(Sorting_Type.SELECTION);
                 }

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.assignment
     /// Returns the list of members. </summary>
     /// <returns> A list of members of the associated bi resource. If no members or 
     /// not all members are assigned the result is an empty list. </returns>
-    pritatix.util.List getMembers();
+    java.util.List getMembers();
 
   }
 

@@ -14,13 +14,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.assignment
     /// <summary>
     /// Returns a collection of characteristics. </summary>
     /// <returns> collection of characteristics. </returns>
-    pritatix.util.Collection getCharacteristics();
+    java.util.Collection getCharacteristics();
 
 
     /// <summary>
     /// Returns a collection of characteristic assignments. </summary>
     /// <returns> collection of characteristic assignments. </returns>
-    pritatix.util.Collection getCharacteristicAssignments();
+    java.util.Collection getCharacteristicAssignments();
 
 
     /// <summary>
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.assignment
 
     /// <summary>
     /// getKeyfigures </summary>
-    pritatix.util.Collection getKeyfigures();
+    java.util.Collection getKeyfigures();
   }
 
 }

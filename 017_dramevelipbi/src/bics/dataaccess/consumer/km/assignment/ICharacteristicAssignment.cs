@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.assignment {
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	using dramevel.ip.bi.km.@base;
 
     #region Attributes

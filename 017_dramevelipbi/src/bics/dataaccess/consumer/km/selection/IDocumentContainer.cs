@@ -2,7 +2,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection
 {
-  using Set = pritatix.util.Set;
+  using Set = java.util.Set;
 
   /// <summary>
   /// DocumentContainer

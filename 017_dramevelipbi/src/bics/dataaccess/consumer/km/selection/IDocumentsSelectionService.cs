@@ -9,8 +9,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection
     using global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
     using global::dramevel.ip.bi.bics.dataaccess.consumer.selector;
     using global::dramevel.ip.bi.bics.dataaccess.consumer.km.metadata;
-    using global::pritatix;
-    using global::pritatix.util;
+    using global::java;
+    using global::java.util;
     using IKVM.Attributes;
     
     
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection
          * <p>
          * Example:
          * <pre>
-         * &lt;%@ page import="bali.util.*" %&gt;
+         * &lt;%@ page import="java.util.*" %&gt;
          * &lt;%
          *     IRsData irsd = qv.getDataProvider().getRsData();
          *     IResultSet irs = irsd.getResultSet( IRsData.ROW_AXIS );

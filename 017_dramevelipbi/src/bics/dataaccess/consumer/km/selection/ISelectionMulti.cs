@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection
     /// <summary>
     /// Returns the key figures of the query </summary>
     /// <returns> key figures </returns>
-    pritatix.util.List getKeyfigures();
+    java.util.List getKeyfigures();
 
   }
 

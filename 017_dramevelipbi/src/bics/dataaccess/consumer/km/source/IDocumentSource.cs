@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.source
 		Type getType();
 
 		[Signature("(Ljava/util/ArrayList<Ljava/lang/String;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/km/selection/ISelection;Z)Lcom/sap/ip/bi/bics/dataaccess/consumer/km/IBIResourceList;")]
-		IBIResourceList prepareList(pritatix.util.ArrayList al, ISelection @is, bool b);
+		IBIResourceList prepareList(java.util.ArrayList al, ISelection @is, bool b);
 
 		[SourceFile("IDocumentSource.java")]
 		[InnerClass(null, Modifiers.Public | Modifiers.Static)]

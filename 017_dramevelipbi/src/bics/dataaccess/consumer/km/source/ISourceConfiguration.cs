@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
 using System.Collections.Generic;
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.km.selection;
 
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.source
 		///         is not supported.
 		/// </returns>
 		[Throws(new string[] { "dramevel.ip.bi.km.base.BIKmBaseException" })]
-		pritatix.util.List getDocumentSources(dramevel.ip.bi.km.@base.DocumentClass dc);
+		java.util.List getDocumentSources(dramevel.ip.bi.km.@base.DocumentClass dc);
 		/// <summary>
 		/// Returns a document source that can be used for creating new documents for
 		///  the specifed document class. This source will be chosen by the backend system if

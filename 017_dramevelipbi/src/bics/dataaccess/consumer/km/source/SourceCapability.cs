@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.km.source
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.source
 	/// Fixed set of capabilities a document source can declare. Equality and hash come from the
 	/// numeric id alone.
 	/// </summary>
-	public class SourceCapability : pritatix.lang.Object
+	public class SourceCapability : java.lang.Object
 	{
 
 		internal static SourceCapability propertyDocumentClass;

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 using IKVM.Attributes;
 
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
 		IConditionalTransientHierarchyDefinition.LogicalOperator getLogicalOperator();
 
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synchronized | Modifiers.Enum), SourceFile("IConditionalTransientHierarchyDefinition.java"), InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IConditionalTransientHierarchyDefinition$LogicalOperator;>;")]
-		public sealed class LogicalOperator : pritatix.lang.Enum
+		public sealed class LogicalOperator : java.lang.Enum
 		{
 			[LineNumberTable(new byte[]
 			{
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
 			public static IConditionalTransientHierarchyDefinition.LogicalOperator valueOf(string s)
 			{
 				// Looks the name up on the enum class; only "AND" and "OR" match a constant.
-				return (IConditionalTransientHierarchyDefinition.LogicalOperator)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(IConditionalTransientHierarchyDefinition.LogicalOperator).TypeHandle), s);
+				return (IConditionalTransientHierarchyDefinition.LogicalOperator)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(IConditionalTransientHierarchyDefinition.LogicalOperator).TypeHandle), s);
 			}
 
 			[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Static | Modifiers.Synthetic)]

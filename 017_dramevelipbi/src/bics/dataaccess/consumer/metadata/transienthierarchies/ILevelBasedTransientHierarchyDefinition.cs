@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.@base;
 
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
 		/// ITransientLevel.
 		/// </summary>
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/ITransientLevel;>;")]
-		pritatix.util.List getTransientLevels();
+		java.util.List getTransientLevels();
 		/// <summary>
 		/// Signals the definition that all its objects are now finally applied at the definition end point and that no other addition must be done.
 		/// This is currently only used for validations and must not be used by a garbage collection. It tells the transient hierarchy service "validate now!".

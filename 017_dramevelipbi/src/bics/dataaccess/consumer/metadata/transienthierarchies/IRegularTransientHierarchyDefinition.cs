@@ -19,27 +19,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies 
         bool isNoRestNodes();
         void setNoRestNodes(bool b);
         // The Signature attribute records the Java generic element type that the raw
-        // bali.util.List hides. Here that type is IRegularTransientHierarchyNode, and callers must
+        // java.util.List hides. Here that type is IRegularTransientHierarchyNode, and callers must
         // put only that type into the list.
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;")]
-        pritatix.util.List getNodes();
+        java.util.List getNodes();
         [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;)V")]
-        void setNodes(pritatix.util.List l);
+        void setNodes(java.util.List l);
         // Creates a node from a name string and a list of members. The element type of that list
         // is given only by the Signature attribute above.
         [Signature("(Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;")]
-        IRegularTransientHierarchyNode createNewNode(string s, pritatix.util.List l);
+        IRegularTransientHierarchyNode createNewNode(string s, java.util.List l);
         [Signature("(Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;Ljava/lang/Integer;)Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;")]
-        IRegularTransientHierarchyNode createNewNode(string s, pritatix.util.List l, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom, pritatix.lang.Integer i);
+        IRegularTransientHierarchyNode createNewNode(string s, java.util.List l, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom, java.lang.Integer i);
         [Signature("(Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;Ljava/lang/Integer;)Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;")]
-        IRegularTransientHierarchyNode createNewNodeWithNodeReference(string s, pritatix.util.List l, IRegularTransientHierarchyNode irthn, pritatix.lang.Integer i);
-        IRegularTransientHierarchyNode createNewLeaf(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom1, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom2, pritatix.lang.Integer i);
-        IRegularTransientHierarchyNode createNewLeafWithNodeReference(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom, IRegularTransientHierarchyNode irthn, pritatix.lang.Integer i);
+        IRegularTransientHierarchyNode createNewNodeWithNodeReference(string s, java.util.List l, IRegularTransientHierarchyNode irthn, java.lang.Integer i);
+        IRegularTransientHierarchyNode createNewLeaf(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom1, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom2, java.lang.Integer i);
+        IRegularTransientHierarchyNode createNewLeafWithNodeReference(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom, IRegularTransientHierarchyNode irthn, java.lang.Integer i);
         // A node can be looked up three ways: by string, by member, or by a list of members.
         IRegularTransientHierarchyNode getNode(string s);
         IRegularTransientHierarchyNode getNodeByMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom);
         [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;")]
-        pritatix.util.List getNodesByMembers(pritatix.util.List l);
+        java.util.List getNodesByMembers(java.util.List l);
         // Removal is overloaded by string and by member, and returns the removed node.
         IRegularTransientHierarchyNode removeNode(string s);
         IRegularTransientHierarchyNode removeNode(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom);
@@ -50,15 +50,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies 
         void extractDefinitionFromHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy ih);
         void extractDefinitionFromHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic ic, string s);
         [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        pritatix.util.List removeElementsFromHierarchy(pritatix.util.List l);
+        java.util.List removeElementsFromHierarchy(java.util.List l);
         // The move operations take a source, a target and a boxed Integer, matching the parameter
         // shape of the create methods.
-        void moveElement(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom1, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom2, pritatix.lang.Integer i);
-        void moveNode(IRegularTransientHierarchyNode irthn1, IRegularTransientHierarchyNode irthn2, pritatix.lang.Integer i);
+        void moveElement(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom1, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom2, java.lang.Integer i);
+        void moveNode(IRegularTransientHierarchyNode irthn1, IRegularTransientHierarchyNode irthn2, java.lang.Integer i);
         AdHocHierarchyType getHierarchyType();
         void setHierarchyType(AdHocHierarchyType ahht);
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/AdHocHierarchyType;>;")]
-        pritatix.util.List getSupportedHierarchyTypes();
+        java.util.List getSupportedHierarchyTypes();
         // The mirror of SUPPORTS_MULTIPLE_DEFINITIONS must stay equal to the interface constant.
         [HideFromJava]
         public sealed class __Fields {

@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
 {
 	
-	using Integer = pritatix.lang.Integer;
-	using String = pritatix.lang.String;
-	using List = pritatix.util.List;
+	using Integer = java.lang.Integer;
+	using String = java.lang.String;
+	using List = java.util.List;
 
 	using IInfoObjectMember = dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember;
 	using Signature = IKVM.Attributes.SignatureAttribute;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.application.@base;
 
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
 		/// of a transient hierarchy, otherwise an empty list.
 		/// </returns>
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/TransientHierarchyDefinitionType;>;")]
-		pritatix.util.List getSupportedTransientHierarchyDefinitions();
+		java.util.List getSupportedTransientHierarchyDefinitions();
 		/// <summary>
 		/// Adds the first parameter to the list of transient hierarchies
 		/// that are maintained by a characteristic.

@@ -4,8 +4,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
 {
     using IKVM.Attributes;
     using System.Runtime.CompilerServices;
-    using pritatix.lang;
-    using pritatix.util;
+    using java.lang;
+    using java.util;
     using dramevel.ip.bi.@base.constants;
 
     /// <summary>
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
                 Map map = (object) (created) is Map ? (Map) created : null;
                 if (map == null)
                 {
-                    throw new IncompatibleClassChangeError("bali.util.Map");
+                    throw new IncompatibleClassChangeError("java.util.Map");
                 }
                 instances = map;
             }

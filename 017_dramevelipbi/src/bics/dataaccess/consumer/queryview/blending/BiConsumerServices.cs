@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending {
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
+    using java;
     
     
     /// <summary>
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending {
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/blending/QvMa" +
         "ppingType;>;")]
-    public sealed class QvMappingType : global::pritatix.lang.Enum {
+    public sealed class QvMappingType : global::java.lang.Enum {
         
         internal static QvMappingType leftOuter;
         
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending {
             QvMappingType[] source = valueArray;
             int length = source.Length;
             QvMappingType[] copy = new QvMappingType[length];
-            global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+            global::java.lang.System2.arraycopy(source, 0, copy, 0, length);
             return copy;
         }
         
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending {
         public static QvMappingType valueOf(string s) {
             // Looks the constant up by its exact declared name through the shared enum base, so
             // "INNER" matches and any other spelling does not.
-            return ((QvMappingType)(global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(QvMappingType).TypeHandle), s)));
+            return ((QvMappingType)(global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(QvMappingType).TypeHandle), s)));
         }
         
         [Serializable]
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
+    using java;
     
     
     /// <summary>
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/sele" +
         "ction/CapabilityMode;>;")]
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-    public sealed class CapabilityMode : global::pritatix.lang.Enum {
+    public sealed class CapabilityMode : global::java.lang.Enum {
         
         internal static CapabilityMode selection;
         
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
             CapabilityMode[] source = valueArray;
             int length = source.Length;
             CapabilityMode[] copy = new CapabilityMode[length];
-            global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+            global::java.lang.System2.arraycopy(source, 0, copy, 0, length);
             return copy;
         }
         
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static CapabilityMode valueOf(string s) {
             // Looks the constant up by its exact declared name through the shared enum base.
-            return ((CapabilityMode)(global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(CapabilityMode).TypeHandle), s)));
+            return ((CapabilityMode)(global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(CapabilityMode).TypeHandle), s)));
         }
         
         [Serializable]
@@ -216,9 +216,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
     
     
     /// <summary>
@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
     /// </summary>
     [Implements(new string[] {
             "dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.ITdLineRange"})]
-    public abstract class AbstractTdLineRange : global::pritatix.lang.Object, ITdLineRange, Comparable, ITdIntegerIterable, Iterable, global::System.IComparable {
+    public abstract class AbstractTdLineRange : global::java.lang.Object, ITdLineRange, Comparable, ITdIntegerIterable, Iterable, global::System.IComparable {
         
         // Subclasses provide the axis and an inclusive first and last line. The shared methods
         // below assume first is not greater than last whenever a non-empty range is meant.
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
             // Exact runtime class must match, so two different subclasses covering the same axis
             // and lines are never equal. The axis is compared by reference, and hashCode below
             // uses the same three fields, so equal ranges hash alike.
-            if ((this.getClass() != global::pritatix.lang.Object.instancehelper_getClass(obj))) {
+            if ((this.getClass() != global::java.lang.Object.instancehelper_getClass(obj))) {
                 return false;
             }
             ITdLineRange rhs = ((ITdLineRange)(obj));
@@ -375,7 +375,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
         
         [LineNumberTable(new byte[] {
                 109, 108, 152})]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString() {
             // The single-number form depends on size(), which subclasses supply, not on first and
@@ -383,7 +383,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
             if ((this.size() == 1)) {
                 return new StringBuilder().append(this.getFirstLine()).ToString();
             }
-            return new StringBuilder(global::pritatix.lang.String.valueOf(this.getFirstLine())).append(" - ").append(this.getLastLine()).ToString();
+            return new StringBuilder(global::java.lang.String.valueOf(this.getFirstLine())).append(" - ").append(this.getLastLine()).ToString();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -397,7 +397,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1)]
-        [NameSig("iterator", "()Lbali.util.Iterator;")]
+        [NameSig("iterator", "()Ljava.util.Iterator;")]
         [Modifiers(Modifiers.Synthetic | Modifiers.Public | Modifiers.Bridge)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual Iterator __n3e0da5b7966bf8424fd83975() {
@@ -469,124 +469,124 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Set.@add(object a) {
+            bool global::java.util.Set.@add(object a) {
                 return ((AbstractCollection)(this)).@add(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Set.addAll(Collection a) {
+            bool global::java.util.Set.addAll(Collection a) {
                 return ((AbstractCollection)(this)).addAll(a);
             }
             
             [HideFromJava()]
-            void global::pritatix.util.Set.clear() {
+            void global::java.util.Set.clear() {
                 ((AbstractCollection)(this)).clear();
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Set.contains(object a) {
+            bool global::java.util.Set.contains(object a) {
                 return ((AbstractCollection)(this)).contains(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Set.containsAll(Collection a) {
+            bool global::java.util.Set.containsAll(Collection a) {
                 return ((AbstractCollection)(this)).containsAll(a);
             }
             
             
             
             [HideFromJava()]
-            bool global::pritatix.util.Set.isEmpty() {
+            bool global::java.util.Set.isEmpty() {
                 return ((AbstractCollection)(this)).isEmpty();
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Set.@remove(object a) {
+            bool global::java.util.Set.@remove(object a) {
                 return ((AbstractCollection)(this)).@remove(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Set.removeAll(Collection a) {
+            bool global::java.util.Set.removeAll(Collection a) {
                 return this.removeAll(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Set.retainAll(Collection a) {
+            bool global::java.util.Set.retainAll(Collection a) {
                 return ((AbstractCollection)(this)).retainAll(a);
             }
             
             [HideFromJava()]
-            object[] global::pritatix.util.Set.toArray() {
+            object[] global::java.util.Set.toArray() {
                 return ((AbstractCollection)(this)).toArray();
             }
             
             [HideFromJava()]
-            object[] global::pritatix.util.Set.toArray(object[] a) {
+            object[] global::java.util.Set.toArray(object[] a) {
                 return ((AbstractCollection)(this)).toArray(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.@add(object a) {
+            bool global::java.util.Collection.@add(object a) {
                 return ((AbstractCollection)(this)).@add(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.addAll(Collection a) {
+            bool global::java.util.Collection.addAll(Collection a) {
                 return ((AbstractCollection)(this)).addAll(a);
             }
             
             [HideFromJava()]
-            void global::pritatix.util.Collection.clear() {
+            void global::java.util.Collection.clear() {
                 ((AbstractCollection)(this)).clear();
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.contains(object a) {
+            bool global::java.util.Collection.contains(object a) {
                 return ((AbstractCollection)(this)).contains(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.containsAll(Collection a) {
+            bool global::java.util.Collection.containsAll(Collection a) {
                 return ((AbstractCollection)(this)).containsAll(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.Equals(object a) {
+            bool global::java.util.Collection.Equals(object a) {
                 return Equals(a);
             }
             
             [HideFromJava()]
-            int global::pritatix.util.Collection.GetHashCode() {
+            int global::java.util.Collection.GetHashCode() {
                 return GetHashCode();
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.isEmpty() {
+            bool global::java.util.Collection.isEmpty() {
                 return ((AbstractCollection)(this)).isEmpty();
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.@remove(object a) {
+            bool global::java.util.Collection.@remove(object a) {
                 return ((AbstractCollection)(this)).@remove(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.removeAll(Collection a) {
+            bool global::java.util.Collection.removeAll(Collection a) {
                 return this.removeAll(a);
             }
             
             [HideFromJava()]
-            bool global::pritatix.util.Collection.retainAll(Collection a) {
+            bool global::java.util.Collection.retainAll(Collection a) {
                 return ((AbstractCollection)(this)).retainAll(a);
             }
             
             [HideFromJava()]
-            object[] global::pritatix.util.Collection.toArray() {
+            object[] global::java.util.Collection.toArray() {
                 return ((AbstractCollection)(this)).toArray();
             }
             
             [HideFromJava()]
-            object[] global::pritatix.util.Collection.toArray(object[] a) {
+            object[] global::java.util.Collection.toArray(object[] a) {
                 return ((AbstractCollection)(this)).toArray(a);
             }
             
@@ -595,7 +595,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer {
             [Implements(new string[] {
                     "dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.ITdIntegerItera" +
                         "tor"})]
-            internal sealed class RangeIterator : global::pritatix.lang.Object, ITdIntegerIterator, Iterator {
+            internal sealed class RangeIterator : global::java.lang.Object, ITdIntegerIterator, Iterator {
                 
                 [Modifiers(Modifiers.Final | Modifiers.Synthetic)]
                 internal RangeSet rangeSet;

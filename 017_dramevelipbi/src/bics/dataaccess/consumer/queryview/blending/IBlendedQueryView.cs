@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending
 	
 	using Int64 = System.Int64;
 
-	using Properties = pritatix.util.Properties;
+	using Properties = java.util.Properties;
 	using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
 	using IService = dramevel.ip.bi.@base.application.service.IService;

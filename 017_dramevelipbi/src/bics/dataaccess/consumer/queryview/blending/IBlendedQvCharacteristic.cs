@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
 using dramevel.ip.bi.bics.dataaccess.consumer.km.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;

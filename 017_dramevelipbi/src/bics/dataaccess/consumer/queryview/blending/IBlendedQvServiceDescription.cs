@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.service.session;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending
 	/// </summary>
 	[Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ISelectorServiceDescriptionGeneric<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/blending/IBlendedQueryView;>;")]
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelectorServiceDescriptionGeneric" })]
-	public interface IBlendedQvServiceDescription : ISelectorServiceDescriptionGeneric, ISystemServiceWithVariablesDescription, ISystemServiceDescription, IServiceDescription, ISessionBoundObject, IServiceWithVariablesDescription, pritatix.lang.Cloneable.__Interface
+	public interface IBlendedQvServiceDescription : ISelectorServiceDescriptionGeneric, ISystemServiceWithVariablesDescription, ISystemServiceDescription, IServiceDescription, ISessionBoundObject, IServiceWithVariablesDescription, java.lang.Cloneable.__Interface
 	{
 		// The blend specification in XML form; the object returned by getBlendSpecification
 		// describes the same blend.

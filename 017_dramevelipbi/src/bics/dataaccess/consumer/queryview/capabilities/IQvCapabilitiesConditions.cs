@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.capabilities
@@ -20,12 +20,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.capabilities
 		bool allowsMultipleDataCellConditions();
 
 		[Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Condition$DrillContext;>;")]
-		pritatix.util.Set getSupportedContexts();
+		java.util.Set getSupportedContexts();
 
 		/// <summary>
 		/// Operators accepted in data cell conditions; wildcard set, so read only.
 		/// </summary>
 		[Signature("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/base/constants/NumberOperator;>;")]
-		pritatix.util.Set getSupportedOperators();
+		java.util.Set getSupportedOperators();
 	}
 }

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.condition
 		void setValue(double d);
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/base/constants/NumberOperator;>;")]
-		pritatix.util.List getSupportedOperators();
+		java.util.List getSupportedOperators();
 
 		/// <summary>
 		/// The base operator and values are held apart from the working operator and values and can

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.currencytranslation;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.currencytranslation
 		// Lists only the modes usable with the given target currency; pick a mode from here to
 		// keep currency and mode consistent.
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/currencytranslation/IQvTargetCurrency;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/currencytranslation/IQvCurrencyTranslationMode;>;")]
-		pritatix.util.List getTranslationModes(IQvTargetCurrency iqtc);
+		java.util.List getTranslationModes(IQvTargetCurrency iqtc);
 
 		// Returns the translation set by setTranslation.
 		IQvCurrencyTranslation getTranslation();

@@ -8,8 +8,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception
 	/// sorted.
 	/// </summary>
 	[Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvContext;Ljava/lang/Comparable<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
-	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext", "bali.lang.Comparable" })]
-	public interface IQvThreshold : global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::pritatix.lang.Comparable
+	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext", "java.lang.Comparable" })]
+	public interface IQvThreshold : global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::java.lang.Comparable
 	{
 		global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel getAlertLevel();
 

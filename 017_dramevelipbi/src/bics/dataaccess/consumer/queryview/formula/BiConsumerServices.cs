@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection getSelectionState();
         dramevel.ip.bi.@base.application.@base.IObjectSorting getSelectionStateSorting();
         dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection getEffectiveSelection();
-        pritatix.util.Date getDueDate();
+        java.util.Date getDueDate();
         dramevel.ip.bi.bics.dataaccess.consumer.selector.command.ICommandFactory getCommandFactory();
         /// <summary>
         /// Pushes the locally held selection state to the server. The drill-down variant below is
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector
         /// differ only in where the XML comes from.
         /// </summary>
         void setStateByXml(dramevel.ip.bi.@base.service.xml.IDomReader idr, long l);
-        void setStateByXml(pritatix.io.InputStream @is, long l);
+        void setStateByXml(java.io.InputStream @is, long l);
         void setStateByXml(string s, long l);
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMdDimensions();
         dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdDimension getMdDimension(string s);
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy
         void removeFunctionListener(IRfcFunctionListener irfl);
         IRfcFunction createFunctionWithGracefulFailure(string s);
         bool hasFunction(string s);
-        pritatix.util.List getFunctionListener();
+        java.util.List getFunctionListener();
 
         [Obsolete]
         IRfcFunction createFunction(string s);
@@ -278,8 +278,8 @@ namespace dramevel.ip.bi.@base.service.logging
         /// </summary>
         public const string NEW_LINE = "\n";
         ICategory getCategory(CategoryName cn);
-        ILocation getLocation(pritatix.lang.Class c);
-        pritatix.util.Locale getLocale();
+        ILocation getLocation(java.lang.Class c);
+        java.util.Locale getLocale();
         /// <summary>
         /// The meaning of the integer level is defined by the implementation.
         /// </summary>
@@ -311,8 +311,8 @@ namespace dramevel.ip.bi.@base.service.xml
         int getNodeLevel();
         void addNodeAttribute(string s, long l);
         void addNodeAttribute(string s, double d);
-        void addNodeAttributeDateTime(string s, pritatix.util.Date d);
-        void addNodeAttributeCalendarDay(string s, pritatix.util.Date d);
+        void addNodeAttributeDateTime(string s, java.util.Date d);
+        void addNodeAttributeCalendarDay(string s, java.util.Date d);
         /// <summary>
         /// The long argument is a time span value rather than a date; use the DateTime and
         /// CalendarDay variants for dates.
@@ -321,13 +321,13 @@ namespace dramevel.ip.bi.@base.service.xml
         void setNodeValue(string s);
         void setNodeValue(long l);
         void setNodeValue(double d);
-        void setNodeValueDateTime(pritatix.util.Date d);
-        void setNodeValueCalendarDay(pritatix.util.Date d);
+        void setNodeValueDateTime(java.util.Date d);
+        void setNodeValueCalendarDay(java.util.Date d);
         void setNodeValueTimeSpan(long l);
         void addElement(string s, long l);
         void addElement(string s, double d);
-        void addElementDateTime(string s, pritatix.util.Date d);
-        void addElementCalendarDay(string s, pritatix.util.Date d);
+        void addElementDateTime(string s, java.util.Date d);
+        void addElementCalendarDay(string s, java.util.Date d);
         void addElementTimeSpan(string s, long l);
         /// <summary>
         /// The two bool arguments select parameter-writing options that are defined by the
@@ -339,8 +339,8 @@ namespace dramevel.ip.bi.@base.service.xml
         /// The long argument takes a mode flag value; the overload with a bool adds one more output
         /// option.
         /// </summary>
-        void writeXml(pritatix.io.OutputStream os, long l);
-        void writeXml(pritatix.io.OutputStream os, long l, bool b);
+        void writeXml(java.io.OutputStream os, long l);
+        void writeXml(java.io.OutputStream os, long l, bool b);
         IDomReader getReader();
         /// <summary>
         /// Returns a reader over the document built so far and then resets the writer, so later
@@ -375,8 +375,8 @@ namespace dramevel.ip.bi.@base.application.statistic
         /// </summary>
         IBIStepIds writeEvents(bool b);
         void loadNewData();
-        pritatix.util.List getBIStatisticSteps();
-        pritatix.util.Properties getAbapWorkprocessProperties();
+        java.util.List getBIStatisticSteps();
+        java.util.Properties getAbapWorkprocessProperties();
         /// <summary>
         /// Writes the statistics recorded when the service closes; call it once, at the end of use.
         /// </summary>

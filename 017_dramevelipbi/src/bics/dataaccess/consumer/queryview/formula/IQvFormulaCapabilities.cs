@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula
 		/// changes how the check is done.
 		/// </summary>
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/formula/IQvFormula;Z)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/formula/IQvFormula;>;")]
-		global::pritatix.util.List checkFormulaDependencies(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula iqf, bool b);
+		global::java.util.List checkFormulaDependencies(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula iqf, bool b);
 
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula createFormulaMember();
 

@@ -7,8 +7,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy
 	/// One drill step on a hierarchy. It is Comparable, so a list of operations can be ordered.
 	/// </summary>
 	[Signature("Ljava/lang/Object;Ljava/lang/Comparable<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/hierarchy/IQvDrillOperation;>;")]
-	[Implements(new string[] { "bali.lang.Comparable" })]
-	public interface IQvDrillOperation : global::pritatix.lang.Comparable
+	[Implements(new string[] { "java.lang.Comparable" })]
+	public interface IQvDrillOperation : global::java.lang.Comparable
 	{
 		global::dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState getDrillState();
 

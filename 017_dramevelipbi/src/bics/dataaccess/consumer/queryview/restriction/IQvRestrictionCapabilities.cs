@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction createRestriction();
         dramevel.ip.bi.@base.application.@base.IModifiableList getRestrictions();
         bool supportsNewRestrictions();
-        pritatix.util.List checkRestrictionDependencies(dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction restriction, bool noMessages);
+        java.util.List checkRestrictionDependencies(dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction restriction, bool noMessages);
     }
 }

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
     public interface IRsAlertContext
     {
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvThreshold getMaxAlertThreshold();
-        pritatix.util.List getAlertThresholds();
+        java.util.List getAlertThresholds();
         int countAlerts();
         dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel getMaxAlertLevel();
     }

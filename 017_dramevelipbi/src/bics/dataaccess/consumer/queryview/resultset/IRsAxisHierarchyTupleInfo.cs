@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
         IRsAxisTuple getParent();
         int getDisplayLevel();
         dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState getDrillState();
-        pritatix.util.Collection getSupportedDrillStates();
+        java.util.Collection getSupportedDrillStates();
         void setDrillState(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState);
     }
 }

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
     /// <summary>
     /// A tuple of a result set axis.
     /// </summary>
-    public interface IRsAxisTuple : dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.rri.ISender
+    public interface IRsAxisTuple : dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, java.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.rri.ISender
     {
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement getElement(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic);
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement getElement(int index);
@@ -13,14 +13,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis getAxis();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleDataCellDetails getDataCellDetails();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple getPermaObject();
-        pritatix.util.Iterator characteristicMemberIterator();
+        java.util.Iterator characteristicMemberIterator();
         int countAlerts();
         int equalsUpToIndex(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple axisTuple);
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisHierarchyTupleInfo getAxisHierarchyInfo();
         int getAxisIndex();
         int getDrillLevel();
         dramevel.ip.bi.@base.application.@base.IUnmodifiableList getElements();
-        pritatix.util.Iterator getElementsIterator();
+        java.util.Iterator getElementsIterator();
         int getGroupLevel();
         dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel getMaxAlertLevel();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell getSortingDataCell();

@@ -7,9 +7,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset {
     /// Comparable is parameterised there as Comparable&lt;IRsDataCell&gt;, so compareTo expects
     /// another data cell.
     /// </summary>
-    [Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext", "dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry", "dramevel.ip.bi.base.application.base.IInputEnabled", "dramevel.ip.bi.base.application.rri.ISender", "bali.lang.Comparable", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues"})]
+    [Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext", "dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry", "dramevel.ip.bi.base.application.base.IInputEnabled", "dramevel.ip.bi.base.application.rri.ISender", "java.lang.Comparable", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues"})]
     [Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsContext;Lcom/sap/ip/bi/bics/dataaccess/consumer/km/IDocumentsEnabled;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAlertContext;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataEntry;Lcom/sap/ip/bi/base/application/base/IInputEnabled;Lcom/sap/ip/bi/base/application/rri/ISender;Ljava/lang/Comparable<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCellFormattingSource;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCellBaseValues;")]
-    public interface IRsDataCell : IRsContext, IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, IRsAlertContext, IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, pritatix.lang.Comparable, IRsDataCellFormattingSource, IRsDataCellCoreValues, IRsDataCellBaseValues {
+    public interface IRsDataCell : IRsContext, IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, IRsAlertContext, IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, java.lang.Comparable, IRsDataCellFormattingSource, IRsDataCellCoreValues, IRsDataCellBaseValues {
         // These static readonly fields receive their values outside the lines here. __Fields
         // copies whatever they hold when its static constructor runs.
         public static readonly dramevel.ip.bi.@base.application.@base.ValueType VALUE_TYPE_DOUBLE;
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset {
         int getBaseDecimalPlaces();
         int getBaseDefaultDecimalPlaces();
         double getOriginalValue();
-        pritatix.util.Date getOriginalDate();
+        java.util.Date getOriginalDate();
         long getOriginalTimeSpan();
         int getNumericalPrecision();
         IRsAxisTuple getAxisTuple(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a);
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset {
         // setValue has overloads for double, date, long and string. Only the string overload
         // returns a bool.
         void setValue(double d);
-        void setValue(pritatix.util.Date d);
+        void setValue(java.util.Date d);
         void setValue(long l);
         bool setValue(string s);
         // Returns a string, separate from the numeric getters.

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
         dramevel.ip.bi.@base.application.@base.ValueType getBaseValueType();
         double getBaseValue();
         long getBaseTimeSpan();
-        pritatix.util.Date getBaseDateValue();
+        java.util.Date getBaseDateValue();
         string getBaseValueString();
         dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getBaseValueException();
     }

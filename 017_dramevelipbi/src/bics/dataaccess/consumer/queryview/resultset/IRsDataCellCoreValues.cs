@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
     {
         bool getBoolean();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit getCurrencyUnit();
-        pritatix.util.Date getDate();
+        java.util.Date getDate();
         int getDefaultDecimalPlaces();
         int getDefaultScalingFactor();
         long getLong();

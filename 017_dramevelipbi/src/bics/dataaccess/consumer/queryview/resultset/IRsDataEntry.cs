@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
     /// </summary>
     public interface IRsDataEntry
     {
-        pritatix.util.List getInvalidValueMessages();
+        java.util.List getInvalidValueMessages();
         bool hasInvalidValue();
         bool hasNewValue();
         bool isDataEntryEnabled();

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsClippingWindow createClipping();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsClippingWindow getClipping(int index);
         int getClippingCount();
-        pritatix.util.Map getResultSetAxesExtent();
+        java.util.Map getResultSetAxesExtent();
         void removeClipping(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsClippingWindow clipping);
         bool supportsResultSetAxisExtent();
     }

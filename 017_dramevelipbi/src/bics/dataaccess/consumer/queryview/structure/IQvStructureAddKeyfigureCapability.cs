@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.structure
     public interface IQvStructureAddKeyfigureCapability
     {
         dramevel.ip.bi.@base.application.@base.IModifiableList getAddedStructureMembers();
-        pritatix.util.List getStructureMemberCandidates();
+        java.util.List getStructureMemberCandidates();
         bool supportsAddStructureMember();
     }
 }

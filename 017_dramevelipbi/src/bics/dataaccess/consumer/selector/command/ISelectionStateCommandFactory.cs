@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
 using dramevel.ip.bi.@base.command;
 using IKVM.Attributes;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.command
         /// overload clears all selections.
         /// </summary>
         [SignatureAttribute("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ICharacteristic;>;)Lcom/sap/ip/bi/base/command/ICommandParameterList;")]
-        global::dramevel.ip.bi.@base.command.ICommandParameterList clearSelectionState(global::pritatix.util.Collection c);
+        global::dramevel.ip.bi.@base.command.ICommandParameterList clearSelectionState(global::java.util.Collection c);
 
         /// <summary>
         /// addRange adds to the existing selection, while setRange replaces it.

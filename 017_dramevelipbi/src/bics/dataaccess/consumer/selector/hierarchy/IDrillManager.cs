@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.service.xml;
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy {
         // nodes.
         [Signature("(II)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierar" +
             "chy/IDrillManagerNode;>;")]
-        pritatix.util.List getNodes(int i1, int i2);
+        java.util.List getNodes(int i1, int i2);
         
         IDrillManagerNode getNode(string s);
         
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy {
         
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ICharact" +
             "eristicMember;>;)V")]
-        void drillToMembers(pritatix.util.Collection c);
+        void drillToMembers(java.util.Collection c);
         
         void reset();
         

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.session;
 using IKVM.Attributes;
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy
 		int countChildren();
 
 		[SignatureAttribute("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarchy/IDrillManagerNode;>;")]
-		global::pritatix.util.Iterator getChildren();
+		global::java.util.Iterator getChildren();
 
 		[SignatureAttribute("()Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarchy/IDrillManagerNode;>;")]
 		global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getChildrenList();
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy
 		// The two ints select a slice of the children; whether they are offsets or counts is not
 		// given by the contract.
 		[SignatureAttribute("(II)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarchy/IDrillManagerNode;>;")]
-		global::pritatix.util.List getChildrenList(int i1, int i2);
+		global::java.util.List getChildrenList(int i1, int i2);
 
 		// getSubtreeSize and getSubtreeList cover the whole subtree, not only the direct children.
 		int getSubtreeSize();

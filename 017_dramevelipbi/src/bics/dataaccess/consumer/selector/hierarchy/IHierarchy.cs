@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy
 		
 		dramevel.ip.bi.@base.application.@base.IUnmodifiableList getAncestorsPathNodes(ICharacteristicMember member);
 		
-		pritatix.util.Map getAncestorsPathNodes(pritatix.util.List members);
+		java.util.Map getAncestorsPathNodes(java.util.List members);
 		
 		ILevel getMinimumLevel();
 		

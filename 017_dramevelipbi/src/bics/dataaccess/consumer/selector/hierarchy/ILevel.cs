@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using IKVM.Attributes;
 using System;
@@ -11,9 +11,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy
 	/// ILevel is Comparable&lt;ILevel&gt;, so levels can be ordered, which getLevelNumber suggests.
 	/// </summary>
 	[ImplementsAttribute(new string[] {
-		"bali.lang.Comparable"})]
+		"java.lang.Comparable"})]
 	[SignatureAttribute("Ljava/lang/Object;Ljava/lang/Comparable<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarchy/ILevel;>;")]
-	public interface ILevel : global::pritatix.lang.Comparable
+	public interface ILevel : global::java.lang.Comparable
 	{
 		bool isVisible();
 

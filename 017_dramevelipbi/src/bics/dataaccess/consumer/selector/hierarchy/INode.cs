@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy
 
 		// Returns a slice bounded by the two ints.
 		[SignatureAttribute("(II)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ICharacteristicMember;>;")]
-		global::pritatix.util.List getChildren(int i1, int i2);
+		global::java.util.List getChildren(int i1, int i2);
 
 		int countChildren();
 

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
         public static readonly dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory FACTORY = dramevel.ip.bi.@base.service.objectfactory.CustomObjectFactory.create("BICS", "SEL_OPT_TABLE");
         void add(dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLine isol);
         string getInputString();
-        global::pritatix.util.Iterator iterator();
+        global::java.util.Iterator iterator();
         /// <summary>
         /// Parameterless overload creates and appends a new line and returns it for filling, unlike
         /// the one taking a line.

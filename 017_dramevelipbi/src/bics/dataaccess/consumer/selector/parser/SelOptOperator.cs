@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
 {
-    using pritatix;
+    using java;
     using dramevel.ip.bi.@base.constants;
     using IKVM.Attributes;
     using System;
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser
         /// Returns the display string, which is empty for EQ, BT, NB and CP, so those print as
         /// nothing.
         /// </summary>
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return this.pDisplayString;

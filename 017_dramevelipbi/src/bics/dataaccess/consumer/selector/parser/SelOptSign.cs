@@ -4,9 +4,9 @@ using dramevel.ip.bi.@base.constants;
 using dramevel.ip.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using String = System.String;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser

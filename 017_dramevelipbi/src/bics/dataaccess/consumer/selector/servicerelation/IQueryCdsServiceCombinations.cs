@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation
 	{
 		string getQueryName();
 		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		pritatix.util.List getServiceNames();
+		java.util.List getServiceNames();
 		string getCdsviewName();
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation.IQueryCdsServiceCombination getQueryCdsServiceCombination(string s);
 	}

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation
 	using ServiceType = dramevel.ip.bi.@base.application.service.ServiceType;
 	using IService = dramevel.ip.bi.@base.application.service.IService;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	using Implements = IKVM.Attributes.ImplementsAttribute;
 	using Signature = IKVM.Attributes.SignatureAttribute;
 	

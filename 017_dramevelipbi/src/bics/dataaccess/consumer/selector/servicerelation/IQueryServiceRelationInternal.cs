@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation
 	public interface IQueryServiceRelationInternal
 	{
 		[IKVM.Attributes.Signature("(Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/servicerelation/IQueryCdsServiceCombinations;>;)V")]
-		void setQuerynameServices(string s, pritatix.util.List l);
+		void setQuerynameServices(string s, java.util.List l);
 		/// <summary>
 		/// Looks a relation up by two strings; hasQueryCdsServiceRelation tests by one.
 		/// </summary>

@@ -1,11 +1,11 @@
 using System;
-using pritatix;
+using java;
 using ikvm.runtime;
 using ikvm.@internal;
 using IKVM.Attributes;
-using Object = pritatix.lang.Object;
-using StringBuffer = pritatix.lang.StringBuffer;
-using System2 = pritatix.lang.System2;
+using Object = java.lang.Object;
+using StringBuffer = java.lang.StringBuffer;
+using System2 = java.lang.System2;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation
 {
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override String ToString()
 		{
 			// Each field is written as a labelled line ended by the platform line separator, so

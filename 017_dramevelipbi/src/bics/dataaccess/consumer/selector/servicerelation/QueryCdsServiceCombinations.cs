@@ -1,13 +1,13 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation {
     using System;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
 
     /// <summary>
     /// Links one query and CDS view with the services that can use them.
     /// </summary>
-    public class QueryCdsServiceCombinations : pritatix.lang.Object, IQueryCdsServiceCombinations
+    public class QueryCdsServiceCombinations : java.lang.Object, IQueryCdsServiceCombinations
     {
 
         private readonly string queryName;
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation {
             while(iterator.hasNext())
             {
                 string serviceNameItoration = (string) iterator.next();
-                if(pritatix.lang.String.instancehelper_equalsIgnoreCase(serviceNameItoration, serviceName))
+                if(java.lang.String.instancehelper_equalsIgnoreCase(serviceNameItoration, serviceName))
                 {
                     return QueryCdsServiceCombination.create(queryName, cdsViewName, serviceNameItoration);
                 }

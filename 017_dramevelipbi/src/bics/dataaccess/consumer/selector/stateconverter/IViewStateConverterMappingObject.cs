@@ -8,11 +8,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 	{
 		void setSourceXML(string s);
 		[IKVM.Attributes.Signature("()Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]
-		pritatix.util.Map getStructureMemberMapping();
+		java.util.Map getStructureMemberMapping();
 		[IKVM.Attributes.Signature("()Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]
-		pritatix.util.Map getCharacteristicMapping();
+		java.util.Map getCharacteristicMapping();
 		[IKVM.Attributes.Signature("(Ljava/lang/String;)Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]
-		pritatix.util.Map getAttributeMappingForCharacteristic(string s);
+		java.util.Map getAttributeMappingForCharacteristic(string s);
 		string getSourceXML();
 	}
 }

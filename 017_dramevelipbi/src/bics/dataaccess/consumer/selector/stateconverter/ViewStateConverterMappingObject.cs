@@ -2,8 +2,8 @@ using IKVM.Attributes;
 
 using System.Runtime.CompilerServices;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter

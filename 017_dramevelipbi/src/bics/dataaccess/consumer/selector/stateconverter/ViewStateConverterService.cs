@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 			domModifier.firstChild();
 			// Only the first child is checked, so a SERVICE_DESCRIPTION node anywhere else in the
 			// view is kept.
-			if (pritatix.lang.String.instancehelper_equals("SERVICE_DESCRIPTION", (object)domModifier.getName()))
+			if (java.lang.String.instancehelper_equals("SERVICE_DESCRIPTION", (object)domModifier.getName()))
 			{
 				domModifier.remove();
 			}
@@ -40,32 +40,32 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 		{
 			// The cast means only mapping objects from createMappingObject work here; any other
 			// implementation throws.
-			global::pritatix.util.Map attributeMapping = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter.ViewStateConverterMappingObject)mappingObject).getAttributeMapping();
-			global::pritatix.util.Set characteristicEntries = attributeMapping.entrySet();
-			global::pritatix.util.Iterator characteristicIterator = characteristicEntries.iterator();
+			global::java.util.Map attributeMapping = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter.ViewStateConverterMappingObject)mappingObject).getAttributeMapping();
+			global::java.util.Set characteristicEntries = attributeMapping.entrySet();
+			global::java.util.Iterator characteristicIterator = characteristicEntries.iterator();
 			for (;;)
 			{
 				if (!characteristicIterator.hasNext())
 				{
 					break;
 				}
-				global::pritatix.util.MapEntry characteristicEntry = (global::pritatix.util.MapEntry)characteristicIterator.next();
+				global::java.util.MapEntry characteristicEntry = (global::java.util.MapEntry)characteristicIterator.next();
 				string characteristicName = (string)characteristicEntry.getKey();
-				global::pritatix.util.Map attributeMap = (global::pritatix.util.Map)characteristicEntry.getValue();
+				global::java.util.Map attributeMap = (global::java.util.Map)characteristicEntry.getValue();
 				// Each characteristic search starts from the root, so the order of entries in the
 				// outer map does not matter.
 				domModifier.restart();
 				goToChildNode(domModifier, "CHARACTERISTICS", null, null);
 				goToChildNode(domModifier, "CHARACTERISTIC", "name", characteristicName);
-				global::pritatix.util.Set attributeEntries = attributeMap.entrySet();
-				global::pritatix.util.Iterator attributeIterator = attributeEntries.iterator();
+				global::java.util.Set attributeEntries = attributeMap.entrySet();
+				global::java.util.Iterator attributeIterator = attributeEntries.iterator();
 				for (;;)
 				{
 					if (!attributeIterator.hasNext())
 					{
 						break;
 					}
-					global::pritatix.util.MapEntry attributeEntry = (global::pritatix.util.MapEntry)attributeIterator.next();
+					global::java.util.MapEntry attributeEntry = (global::java.util.MapEntry)attributeIterator.next();
 					goToChildNode(domModifier, "ATTRIBUTES", null, null);
 					goToChildNode(domModifier, "ATTRIBUTE", "name", (string)attributeEntry.getKey());
 					domModifier.addNodeAttribute("name", (string)attributeEntry.getValue());
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 					global::System.Object textContent = domModifier.getCurrentNode().getTextContent();
 					// Text is replaced only when it equals the old key exactly, so a node that
 					// goToChildNode stopped on without a match keeps its text.
-					if ((textContent != null) && (global::pritatix.lang.String.instancehelper_equals((string)attributeEntry.getKey(), textContent))) {
+					if ((textContent != null) && (global::java.lang.String.instancehelper_equals((string)attributeEntry.getKey(), textContent))) {
 						domModifier.setNodeValue((string)attributeEntry.getValue());
 					}
 					rollBack(domModifier, "CHARACTERISTIC");
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 		{
 			// An empty map skips the tree walk, but restart still runs so the next step starts
 			// from the root.
-			global::pritatix.util.Map localMap = mappingObject.getCharacteristicMapping();
+			global::java.util.Map localMap = mappingObject.getCharacteristicMapping();
 			if (!localMap.isEmpty()) {
 				traverseTreeAndReplaceAttributeValues(domModifier, "CHARACTERISTIC", "name", localMap);
 			}
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void mapStructureMembers(global::dramevel.ip.bi.@base.service.xml.IDomModifier domModifier, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter.IViewStateConverterMappingObject mappingObject)
 		{
-			global::pritatix.util.Map localMap = mappingObject.getStructureMemberMapping();
+			global::java.util.Map localMap = mappingObject.getStructureMemberMapping();
 			if (!localMap.isEmpty()) {
 				traverseTreeAndReplaceAttributeValues(domModifier, "MEMBER", "name", localMap);
 			}
@@ -120,11 +120,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 		[LineNumberTable(new byte[] { 74, 145, 108, 104, 109, 110, 136, 101, 103, 109, 110, 199, 107, 134, 107, 104, 135, 118 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/xml/IDomModifier;Ljava/lang/String;Ljava/lang/String;Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;)V")]
-		private void traverseTreeAndReplaceAttributeValues(global::dramevel.ip.bi.@base.service.xml.IDomModifier domModifier, string nodeName, string attributeName, global::pritatix.util.Map mapping)
+		private void traverseTreeAndReplaceAttributeValues(global::dramevel.ip.bi.@base.service.xml.IDomModifier domModifier, string nodeName, string attributeName, global::java.util.Map mapping)
 		{
 			for (;;)
 			{
-				if (pritatix.lang.String.instancehelper_equals(nodeName, (object)domModifier.getName()))
+				if (java.lang.String.instancehelper_equals(nodeName, (object)domModifier.getName()))
 				{
 					if (domModifier.hasAttribute(attributeName))
 					{
@@ -177,19 +177,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 				domModifier.firstChild();
 				for (;;)
 				{
-					if (pritatix.lang.String.instancehelper_equals(nodeName, (object)domModifier.getName()))
+					if (java.lang.String.instancehelper_equals(nodeName, (object)domModifier.getName()))
 					{
 						if (attributeName == null)
 						{
 							if ((attributeValue == null) ||
-								(pritatix.lang.String.instancehelper_equals(attributeValue, (object)domModifier.getString()))) {
+								(java.lang.String.instancehelper_equals(attributeValue, (object)domModifier.getString()))) {
 								return;
 							}
 						}
 						// When attributeName is null and the text differs, this check runs with a
 						// null attribute name.
 						if ((domModifier.hasAttribute(attributeName)) &&
-							(pritatix.lang.String.instancehelper_equals(domModifier.getAttributeString(attributeName), (object)attributeValue))) {
+							(java.lang.String.instancehelper_equals(domModifier.getAttributeString(attributeName), (object)attributeValue))) {
 							return;
 						}
 					}
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void rollBack(global::dramevel.ip.bi.@base.service.xml.IDomModifier domModifier, string nodeName)
 		{
-			while (!pritatix.lang.String.instancehelper_equals(domModifier.getCurrentNode().getNodeName(), (object)nodeName)) {
+			while (!java.lang.String.instancehelper_equals(domModifier.getCurrentNode().getNodeName(), (object)nodeName)) {
 				rollBack(domModifier);
 			}
 		}
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter
 			mapDisplayAttributes(domModifier, mappingObject);
 			mapCharacteristics(domModifier, mappingObject);
 			mapStructureMembers(domModifier, mappingObject);
-			string result = ((pritatix.lang.Object)domModifier).ToString();
+			string result = ((java.lang.Object)domModifier).ToString();
 			return result;
 		}
         [HideFromJava]

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.designtime.exceptions
 {

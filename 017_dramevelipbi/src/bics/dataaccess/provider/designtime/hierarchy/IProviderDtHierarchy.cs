@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;

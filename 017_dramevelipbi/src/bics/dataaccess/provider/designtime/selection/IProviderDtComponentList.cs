@@ -1,15 +1,15 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.@base;
 using IKVM.Attributes;
 using System;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.designtime.selection
 {
     /// <summary>
     /// Composite component that is iterable, so lists of components can nest.
     /// </summary>
-    [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent", "dramevel.ip.bi.base.application.base.IObject", "bali.lang.Iterable" })]
+    [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent", "dramevel.ip.bi.base.application.base.IObject", "java.lang.Iterable" })]
     [Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/selection/IProviderDtComponent;Lcom/sap/ip/bi/base/application/base/IObject;Ljava/lang/Iterable<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/selection/IProviderDtComponent;>;")]
     public interface IProviderDtComponentList : IProviderDtComponent, dramevel.ip.bi.@base.application.@base.IObject, Iterable
     {

@@ -6,7 +6,7 @@ using System;
 using System;
 using System;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.designtime.variable
 {

@@ -11,9 +11,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional
 		
 		string getVersion();
 		
-		global::pritatix.util.Date getValidFrom();
+		global::java.util.Date getValidFrom();
 		
-		global::pritatix.util.Date getValidTo();
+		global::java.util.Date getValidTo();
 		
 		/// <summary>
 		/// Drill level a hierarchy opens at when no other level is set.

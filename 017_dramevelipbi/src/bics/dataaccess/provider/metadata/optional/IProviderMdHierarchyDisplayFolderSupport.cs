@@ -8,6 +8,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional
 		/// Root display folders, each one holding hierarchies.
 		/// </summary>
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderMdHierarchy;>;>;")]
-		global::pritatix.util.List getRootDisplayFolders();
+		global::java.util.List getRootDisplayFolders();
 	}
 }

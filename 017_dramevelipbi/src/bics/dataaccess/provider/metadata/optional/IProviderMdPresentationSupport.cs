@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional
 	public interface IProviderMdPresentationSupport
 	{
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		global::pritatix.util.List getPresentations();
+		global::java.util.List getPresentations();
 		
 		/// <summary>
 		/// Length for one presentation, which should be one of the values from getPresentations.

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.runtime;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional

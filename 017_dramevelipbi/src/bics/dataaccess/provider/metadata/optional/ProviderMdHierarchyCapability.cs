@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional
 		internal static ProviderMdHierarchyCapability nodeAlignmentBottom;
 
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/ProviderMdHierarchyCapability;>;")]
-		private static pritatix.util.Map instances;
+		private static java.util.Map instances;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
@@ -112,10 +112,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional
 			if (instances == null)
 			{
 				object created;
-				instances = (created = new pritatix.util.TreeMap()) as pritatix.util.Map;
-				if (!(created is pritatix.util.Map) && created != null)
+				instances = (created = new java.util.TreeMap()) as java.util.Map;
+				if (!(created is java.util.Map) && created != null)
 				{
-					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+					throw new global::java.lang.IncompatibleClassChangeError("java.util.Map");
 				}
 			}
 			instances.put((object)constant, (object)this);

@@ -7,10 +7,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
 	/// </summary>
 	public interface IProviderDocument
 	{
-		pritatix.lang.Integer getDocumentId();
+		java.lang.Integer getDocumentId();
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/Integer;>;")]
-		global::pritatix.util.List getVersions();
+		global::java.util.List getVersions();
 		
 		/// <summary>
 		/// Text for one version; the overload with no argument gives the current text.

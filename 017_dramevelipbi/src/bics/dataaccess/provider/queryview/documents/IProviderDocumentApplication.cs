@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
 		bool deleteComment(IProviderRsDataCell iprdc);
 		
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsDataCell;>;)V")]
-		void removeDocuments(global::pritatix.util.List l);
+		void removeDocuments(global::java.util.List l);
 		
 		bool hasDocument();
 		
@@ -34,6 +34,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
 		/// Gets documents for a list of cells in one call.
 		/// </summary>
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsDataCell;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/documents/IProviderDocument;>;")]
-		global::pritatix.util.List getDocuments(global::pritatix.util.List l);
+		global::java.util.List getDocuments(global::java.util.List l);
 	}
 }

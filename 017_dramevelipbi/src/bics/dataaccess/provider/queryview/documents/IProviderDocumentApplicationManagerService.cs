@@ -2,7 +2,7 @@ using System;
 using System;
 
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.session;

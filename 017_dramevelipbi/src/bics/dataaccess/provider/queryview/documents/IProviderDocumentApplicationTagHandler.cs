@@ -17,6 +17,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
 		IProviderDocumentApplicationTag getProviderDocumentAppliactionTag(string s);
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/documents/IProviderDocumentApplicationTag;>;")]
-		global::pritatix.util.List getDocumentApplicationTags();
+		global::java.util.List getDocumentApplicationTags();
 	}
 }

@@ -5,9 +5,9 @@ using IKVM.Attributes;
 
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 
 //namespace: dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.documents
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new virtual int hashCode()
 		{
-			return ((pritatix.lang.Object)getSessionAnchor()).GetHashCode();
+			return ((java.lang.Object)getSessionAnchor()).GetHashCode();
 		}
 
 		[LineNumberTable(new byte[] { 159, 163, 107, 149 })]

@@ -8,6 +8,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 	/// </summary>
 	public interface IProviderQvAttributeContainer : dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer, IProviderMdAttributeContainer
 	{
-		global::pritatix.util.List getResultSetAttributes();
+		global::java.util.List getResultSetAttributes();
 	}
 }

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 		/// Zero suppression targets the provider supports; set one of these.
 		/// </summary>
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/ZeroSuppressionTarget;>;")]
-		global::pritatix.util.List getSupportedZeroTupleSuppressionTargets();
+		global::java.util.List getSupportedZeroTupleSuppressionTargets();
 		
 		dramevel.ip.bi.bics.dataaccess.@base.constants.ZeroSuppressionTarget getZeroSuppressionTarget();
 		

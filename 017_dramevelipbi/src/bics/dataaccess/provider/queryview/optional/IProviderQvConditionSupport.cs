@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 		/// Conditions on this query view.
 		/// </summary>
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/condition/IProviderQvCondition;>;")]
-		global::pritatix.util.List getConditions();
+		global::java.util.List getConditions();
 		
 		dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition createCondition();
 	}

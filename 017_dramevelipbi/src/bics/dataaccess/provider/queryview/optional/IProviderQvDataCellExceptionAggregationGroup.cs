@@ -12,9 +12,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 		int getMaxRefCharacteristics();
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;")]
-		global::pritatix.util.List getAggregationMode();
+		global::java.util.List getAggregationMode();
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-		global::pritatix.util.List getSupportedCharacteristics();
+		global::java.util.List getSupportedCharacteristics();
 	}
 }

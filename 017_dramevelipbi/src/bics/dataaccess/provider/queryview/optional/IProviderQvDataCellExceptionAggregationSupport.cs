@@ -10,13 +10,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 		bool supportsExceptionAggregation();
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;")]
-		global::pritatix.util.List getSupportedExceptionAggregationModes();
+		global::java.util.List getSupportedExceptionAggregationModes();
 		
 		void setExceptionAggregationMode(dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode dcam);
 		
 		dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode getExceptionAggregationMode();
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-		global::pritatix.util.List getExceptionAggregationCharacteristics();
+		global::java.util.List getExceptionAggregationCharacteristics();
 	}
 }

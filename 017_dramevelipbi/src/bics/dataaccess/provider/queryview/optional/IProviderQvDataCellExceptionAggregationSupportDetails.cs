@@ -12,12 +12,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 		int getMaxAllowedCharacterstics(dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode dcam);
 		
 		[IKVM.Attributes.Signature("()Ljava/util/Map<Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;>;")]
-		global::pritatix.util.Map getGroupAggregationModes();
+		global::java.util.Map getGroupAggregationModes();
 		
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-		global::pritatix.util.List getSupportedCharacteristics(dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode dcam);
+		global::java.util.List getSupportedCharacteristics(dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode dcam);
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/IProviderQvDataCellExceptionAggregationGroup;>;")]
-		global::pritatix.util.List getExceptionAggregationGroups();
+		global::java.util.List getExceptionAggregationGroups();
 	}
 }

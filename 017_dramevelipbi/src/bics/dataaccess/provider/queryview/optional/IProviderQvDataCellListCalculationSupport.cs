@@ -9,13 +9,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 	public interface IProviderQvDataCellListCalculationSupport : IProviderCapability
 	{
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$DetailCalculation;>;")]
-		global::pritatix.util.List getSupportedDetailCalculationOperators();
+		global::java.util.List getSupportedDetailCalculationOperators();
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$ResultCalculation;>;")]
-		global::pritatix.util.List getSupportedResultCalculationOperators();
+		global::java.util.List getSupportedResultCalculationOperators();
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$CalculationDirection;>;")]
-		global::pritatix.util.List getSupportedDetailCalculationDirections();
+		global::java.util.List getSupportedDetailCalculationDirections();
 		
 		/// <summary>
 		/// Use operators that getSupportedDetailCalculationOperators lists.

@@ -8,6 +8,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 		/// Drill paths, which may be subtypes of the given type.
 		/// </summary>
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/drillpath/IProviderQvDrillPath;>;")]
-		global::pritatix.util.List getDrillPaths();
+		global::java.util.List getDrillPaths();
 	}
 }

@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
         // The SignatureAttribute keeps the Java generic type, so callers can expect every element
         // of the returned raw list to be a Presentation value.
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-    pritatix.util.List getResultSetPresentations();
+    java.util.List getResultSetPresentations();
     }
     
 }

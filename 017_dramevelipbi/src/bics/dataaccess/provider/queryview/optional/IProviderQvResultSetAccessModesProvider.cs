@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
         /// IQvResultSetAccessMode, so callers should only read them, not add to the list.
         /// </summary>
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvResultSetAccessMode;>;")]
-    pritatix.util.List getResultSetAccessModes();
+    java.util.List getResultSetAccessModes();
         IQvResultSetAccessMode getDefaultResultSetAccessMode();
         IQvResultSetAccessMode getResultSetAccessMode();
         void setResultSetAccessMode(IQvResultSetAccessMode iqrsam);

@@ -14,6 +14,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
         /// axis's extent for the given query view.
         /// </summary>
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQueryView;)Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Axis;Ljava/lang/Integer;>;")]
-    pritatix.util.Map getAxesExtent(IQueryView iqv);
+    java.util.Map getAxesExtent(IQueryView iqv);
     }
 }

@@ -24,6 +24,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
         // The list is typed by the Java signature, so it holds only Sorting.Direction values valid
         // for the given sorting type.
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Type;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Direction;>;")]
-        pritatix.util.List getSupportedDirectionsForType(Sorting.Type st);
+        java.util.List getSupportedDirectionsForType(Sorting.Type st);
     }
 }

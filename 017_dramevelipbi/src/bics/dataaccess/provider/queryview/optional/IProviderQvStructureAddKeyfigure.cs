@@ -10,9 +10,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
     public interface IProviderQvStructureAddKeyfigure
     {
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;")]
-        pritatix.util.List getStructureMemberCandidates();
+        java.util.List getStructureMemberCandidates();
 		[SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;")]
-        pritatix.util.List getStructureMemberList();
+        java.util.List getStructureMemberList();
 		/// <summary>
 		/// Should be checked before the add-keyfigure lists are used.
 		/// </summary>

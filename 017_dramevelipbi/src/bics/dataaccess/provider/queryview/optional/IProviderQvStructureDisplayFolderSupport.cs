@@ -16,6 +16,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
         /// IProviderQvStructureMember.
         /// </summary>
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;>;")]
-        pritatix.util.List getRootDisplayFolders();
+        java.util.List getRootDisplayFolders();
     }
 }

@@ -1,5 +1,5 @@
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 {

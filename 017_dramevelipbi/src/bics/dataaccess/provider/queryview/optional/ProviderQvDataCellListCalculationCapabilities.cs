@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 		internal static ProviderQvDataCellListCalculationCapabilities cumulation;
 		internal static ProviderQvDataCellListCalculationCapabilities resultCalculationBasedOnCalculatedValues;
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/ProviderQvDataCellListCalculationCapabilities;>;")]
-		private static pritatix.util.Map instances;
+		private static java.util.Map instances;
 
 		public static ProviderQvDataCellListCalculationCapabilities DETAIL_CALCULATION
 		{
@@ -85,8 +85,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional
 			// initialization, before any field initializer would help.
 			if (ProviderQvDataCellListCalculationCapabilities.instances == null)
 			{
-				object created = new pritatix.util.TreeMap();
-				ProviderQvDataCellListCalculationCapabilities.instances = (pritatix.util.Map)((created is pritatix.util.Map || created == null) ? created : throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map"));
+				object created = new java.util.TreeMap();
+				ProviderQvDataCellListCalculationCapabilities.instances = (java.util.Map)((created is java.util.Map || created == null) ? created : throw new java.lang.IncompatibleClassChangeError("java.util.Map"));
 			}
 			// Registering an existing name again replaces the earlier instance; the TreeMap keeps
 			// the names sorted.

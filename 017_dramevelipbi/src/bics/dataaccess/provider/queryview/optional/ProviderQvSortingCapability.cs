@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional

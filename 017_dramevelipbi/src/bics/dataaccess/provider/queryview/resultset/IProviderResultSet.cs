@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset
         /// </summary>
         IProviderRsDataCell getDataCell(int i1, int i2);
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsDataCell;>;")]
-        pritatix.util.List getDataCells();
+        java.util.List getDataCells();
         void clear();
     }
 }

@@ -13,6 +13,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset
             : IProviderResultSet
     {
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvBlendingSource;>;")]
-        pritatix.util.List getSourcesWithDuplicateMeasures();
+        java.util.List getSourcesWithDuplicateMeasures();
     }
 }

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset
     {
         IProviderRsDataCell getDataCell(int i);
         [SignatureAttribute("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsDataCell;>;")]
-        pritatix.util.Iterator getDataCellsIterator();
+        java.util.Iterator getDataCellsIterator();
         // Gives the number of data cells.
         int size();
     }

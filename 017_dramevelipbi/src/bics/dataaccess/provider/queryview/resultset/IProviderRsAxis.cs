@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset
     public interface IProviderRsAxis
     {
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsAxisTuple;>;")]
-        pritatix.util.List getTuples();
+        java.util.List getTuples();
     }
 }

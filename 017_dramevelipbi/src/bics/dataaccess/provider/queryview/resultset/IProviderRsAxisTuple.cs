@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset
     public interface IProviderRsAxisTuple
     {
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsAxisTupleElement;>;")]
-        pritatix.util.List getElements();
+        java.util.List getElements();
     }
 }

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset
         ValueType getValueType();
         double getValue();
         long getInt();
-        pritatix.util.Date getDate();
+        java.util.Date getDate();
         long getTimeSpan();
         string getString();
         bool getBoolean();

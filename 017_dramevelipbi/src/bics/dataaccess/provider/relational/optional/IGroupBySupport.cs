@@ -5,14 +5,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional
 	/// </summary>
 	public interface IGroupBySupport
 	{
-		global::pritatix.util.Set getGroupByFields();
+		global::java.util.Set getGroupByFields();
 
-		global::pritatix.util.Set getAggregationFields();
+		global::java.util.Set getAggregationFields();
 
 		bool supportsGroupBy();
 
-		void setFieldsForAggregation(global::pritatix.util.Set s);
+		void setFieldsForAggregation(global::java.util.Set s);
 
-		void setFieldsForGrouping(global::pritatix.util.Set s);
+		void setFieldsForGrouping(global::java.util.Set s);
 	}
 }

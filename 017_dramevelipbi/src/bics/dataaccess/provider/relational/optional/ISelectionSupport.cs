@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional
 	/// </summary>
 	public interface ISelectionSupport
 	{
-		global::pritatix.util.List getSelectableFields();
+		global::java.util.List getSelectableFields();
 
 		void removeSelection(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField @if);
 
@@ -16,6 +16,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional
 		/// </summary>
 		bool supportsMultiComponentSelection(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField @if);
 
-		void setSelection(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField @if, global::pritatix.util.List l);
+		void setSelection(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField @if, global::java.util.List l);
 	}
 }

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.impl {
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix.util;
+    using java.util;
     using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
     using dramevel.ip.bi.bics.dataaccess.provider.selector.selection;
     using dramevel.ip.bi.@base.application.rri;
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.impl {
         private IProviderSelection preSelectionSpace;
 
         // The due date of the query execution; null means today.
-        private pritatix.util.Date dueDate;
+        private java.util.Date dueDate;
 
         [LineNumberTable(new byte[] {
             159, 188, 233, 50, 135, 139, 139, 235, 
@@ -44,11 +44,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.impl {
         protected internal ProviderSelectorServiceDescriptionGeneric(ServiceType serviceType) : base(serviceType) {
         }
 
-        public virtual pritatix.util.Date getDueDate() {
+        public virtual java.util.Date getDueDate() {
             return dueDate;
         }
 
-        public virtual void setDueDate(pritatix.util.Date dueDate) {
+        public virtual void setDueDate(java.util.Date dueDate) {
             this.dueDate = dueDate;
         }
 
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.impl {
             if (i == 1) {
                 return this.structure2MemberNames;
             }
-            throw new pritatix.lang.IllegalArgumentException();
+            throw new java.lang.IllegalArgumentException();
         }
 
         [Signature("()Ljava/util/List<Ljava/lang/String;>;")]

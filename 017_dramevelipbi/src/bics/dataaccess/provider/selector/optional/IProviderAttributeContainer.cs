@@ -6,11 +6,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttributeContainer" })]
 	public interface IProviderAttributeContainer : global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttributeContainer, global::dramevel.ip.bi.@base.application.@base.IObject
 	{
-		global::pritatix.util.List getAttributes();
+		global::java.util.List getAttributes();
 
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute getAttribute(string s);
 
 		// Attributes available through member access.
-		global::pritatix.util.List getMemberAccessAttributes();
+		global::java.util.List getMemberAccessAttributes();
 	}
 }

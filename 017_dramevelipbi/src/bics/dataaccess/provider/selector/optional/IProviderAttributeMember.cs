@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.base.application.base.IObject", "dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember" })]
 	public interface IProviderAttributeMember : global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase
 	{
-		global::pritatix.util.List getValues(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p);
+		global::java.util.List getValues(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p);
 	}
 }

@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdBusinessObjectContext" })]
 	public interface IProviderBOReceiverContext : global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdBusinessObjectContext
 	{
-		global::pritatix.util.List getSelection();
+		global::java.util.List getSelection();
 	}
 }

@@ -7,6 +7,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
 	{
 		bool hasDefaultView();
 
-		global::pritatix.io.InputStream getDefaultView();
+		global::java.io.InputStream getDefaultView();
 	}
 }

@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
 	public interface IProviderDimensionSupport
 	{
 		[global::IKVM.Attributes.Signature("()Ljava/util/Collection<+Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderMdDimension;>;")]
-		global::pritatix.util.Collection getMdDimensions();
+		global::java.util.Collection getMdDimensions();
 	}
 }

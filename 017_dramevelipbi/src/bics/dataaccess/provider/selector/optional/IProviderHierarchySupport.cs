@@ -16,8 +16,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
 		global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy getHierarchy();
 
 		// The date at which hierarchy data is read.
-		global::pritatix.util.Date getHierarchyDueDate();
+		global::java.util.Date getHierarchyDueDate();
 
-		void setHierarchyDueDate(global::pritatix.util.Date d);
+		void setHierarchyDueDate(global::java.util.Date d);
 	}
 }

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
         /// The Java signature marks this as a list of member access modes.
         /// </summary>
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IMemberAccessMode;>;")]
-        pritatix.util.List getMemberAccessModes();
+        java.util.List getMemberAccessModes();
         /// <summary>
         /// The mode in force before any call to set one.
         /// </summary>

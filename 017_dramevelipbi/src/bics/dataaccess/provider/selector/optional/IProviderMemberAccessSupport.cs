@@ -6,15 +6,15 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
     public interface IProviderMemberAccessSupport : dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
         IProviderInfoObjectMember getMember(string s);
         // Looks up members for a list of keys.
-        pritatix.util.List getMembers(pritatix.util.List l);
-        pritatix.util.List getMembers();
+        java.util.List getMembers(java.util.List l);
+        java.util.List getMembers();
         // The int overloads add an extra limit on the lookup.
-        pritatix.util.List getMembers(int i);
-        pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc);
-        pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc, int i);
+        java.util.List getMembers(int i);
+        java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc);
+        java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc, int i);
         // The components are read within the given selection, which narrows the member set first.
-        pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection ips, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc);
-        pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection ips, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc, int i);
+        java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection ips, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc);
+        java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection ips, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc, int i);
         IProviderSorting getMemberAccessSorting();
         dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getMemberAccessSelectionCapabilities();
         // The component created here belongs to this provider, so build selections for getMembers

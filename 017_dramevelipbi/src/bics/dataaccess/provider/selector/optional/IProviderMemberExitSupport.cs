@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
         /// <summary>
         /// Lists every members exit that getMembersExit can return by name.
         /// </summary>
-        pritatix.util.List getMembersExits();
+        java.util.List getMembersExits();
         IProviderMembersExit getMembersExit(string s);
     }
 }

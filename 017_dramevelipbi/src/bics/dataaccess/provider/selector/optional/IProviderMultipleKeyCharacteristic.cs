@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
         /// isMultipleKeyCharacteristic is true.
         /// </summary>
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderCharacteristic;>;")]
-        pritatix.util.List getPartCharacteristics();
+        java.util.List getPartCharacteristics();
     }
 }

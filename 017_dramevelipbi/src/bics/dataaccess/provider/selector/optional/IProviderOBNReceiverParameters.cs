@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
     /// Gives the business object contexts and the operation name for a receiver call.
     /// </summary>
     public interface IProviderOBNReceiverParameters {
-        pritatix.util.List getBOContexts();
+        java.util.List getBOContexts();
         string getOBNOperation();
     }
 }

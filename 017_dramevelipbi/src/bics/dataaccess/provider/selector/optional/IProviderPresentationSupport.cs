@@ -7,13 +7,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
     public interface IProviderPresentationSupport : dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport {
         // The Java signature marks this as a list of presentations usable in member access.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        pritatix.util.List getMemberAccessPresentations();
+        java.util.List getMemberAccessPresentations();
         // Fetches the given presentations for all members of this provider.
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;)V")]
-        void retrievePresentations(pritatix.util.Collection c);
+        void retrievePresentations(java.util.Collection c);
         // Fetches the presentations in the first collection only for the members in the second
         // collection.
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;Ljava/util/Collection<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;)V")]
-        void retrievePresentations(pritatix.util.Collection c1, pritatix.util.Collection c2);
+        void retrievePresentations(java.util.Collection c1, java.util.Collection c2);
     }
 }

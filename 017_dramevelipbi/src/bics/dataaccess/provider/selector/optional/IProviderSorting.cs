@@ -6,13 +6,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.base.IProviderCapability" })]
     public interface IProviderSorting : dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
         // The sort types on offer; getType reports the current one.
-        pritatix.util.List getTypes();
+        java.util.List getTypes();
         dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type getType();
         dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction getDirection();
         void setDirection(dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction sd);
-        pritatix.util.List getAttributes();
+        java.util.List getAttributes();
         // The presentations allowed for setSortByMembersPresentation on that info object.
-        pritatix.util.List getPresentations(IProviderInfoObject ipio);
+        java.util.List getPresentations(IProviderInfoObject ipio);
         // Sorts by members of the info object in the given presentation; getInfoObject and
         // getPresentation report this choice.
         void setSortByMembersPresentation(IProviderInfoObject ipio, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p);

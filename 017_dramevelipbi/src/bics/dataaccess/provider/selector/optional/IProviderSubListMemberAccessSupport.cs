@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional {
         /// The two ints set the window of the full result that is returned, and countMembers gives
         /// the size of that full result.
         /// </summary>
-        pritatix.util.List getMembersSubList(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection ips, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc, int i1, int i2);
+        java.util.List getMembersSubList(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection ips, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent ipc, int i1, int i2);
         /// <summary>
         /// Counts the members under the same selection and component as getMembersSubList.
         /// </summary>

@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional

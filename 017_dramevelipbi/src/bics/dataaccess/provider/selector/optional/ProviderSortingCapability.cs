@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional
 		/// Shared with subclasses: their constants go into the same map, keyed by constant name.
 		/// </summary>
 		[IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/ProviderSortingCapability;>;")]
-private static pritatix.util.Map instances;
+private static java.util.Map instances;
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 [SpecialName]
@@ -81,11 +81,11 @@ protected internal ProviderSortingCapability(string constant) : base(constant)
 	if (ProviderSortingCapability.instances == null)
 	{
 		// TreeMap keeps the names sorted and throws on a null key, so a null constant fails here.
-		Object created = new pritatix.util.TreeMap();
-		pritatix.util.Map map = created as pritatix.util.Map;
-		if (!(created is pritatix.util.Map) && created != null)
+		Object created = new java.util.TreeMap();
+		java.util.Map map = created as java.util.Map;
+		if (!(created is java.util.Map) && created != null)
 		{
-			throw new pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+			throw new java.lang.IncompatibleClassChangeError("java.util.Map");
 		}
 		ProviderSortingCapability.instances = map;
 	}

@@ -4,6 +4,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.selection {
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent" })]
     public interface IProviderUnion : dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent, IProviderSelectionComponent {
-        pritatix.util.List getComponents();
+        java.util.List getComponents();
     }
 }

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.selection
 		/// Shared instance for the COMPLEX_SELECTION capability.
 		/// </summary>
 		internal static ProviderSelectionCapability complexSelection;
-		private static pritatix.util.Map instances;
+		private static java.util.Map instances;
 		
 		public static ProviderSelectionCapability COMPLEX_SELECTION
 		{
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.selection
 			// The constructor itself fills the registry.
 			if (instances == null)
 			{
-				instances = new pritatix.util.TreeMap();
+				instances = new java.util.TreeMap();
 			}
 			// Each constructed capability registers under its name. A second instance with the
 			// same name replaces the first in lookups.

@@ -11,13 +11,13 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 	/// Escapes '.', '/' and '%' in names as percent tags and reverses that, so a name can never be
 	/// split at a path separator.
 	/// </summary>
-	public class EscapeUtil : pritatix.lang.Object
+	public class EscapeUtil : java.lang.Object
 	{
 		/// <summary>
 		/// Maps each escaped Character to its three-character tag; filled once by the static
 		/// constructor.
 		/// </summary>
-		private static pritatix.util.Map s_escapeMap;
+		private static java.util.Map s_escapeMap;
 
 			[LineNumberTable(new byte[] { 159, 172, 103, 246, 70, 115, 100, 137, 147, 103, 105, 101, 233, 55, 235, 77})]
 public static string escape(string value) 
@@ -29,7 +29,7 @@ public static string escape(string value)
 
 			foreach (var c0 in charArray) {
 				int c = (int)c0;
-				pritatix.lang.Character ch = new pritatix.lang.Character((char) c);
+				java.lang.Character ch = new java.lang.Character((char) c);
 				string escapeTag = (string)s_escapeMap.get(ch);
 				if (escapeTag != null)
 				{
@@ -61,7 +61,7 @@ public static string escape(string value)
 			if (c == '%') {
 				// A '%' within the last two characters throws rather than reading past the end.
 				if (i + 2 >= charArray.Length) {
-					throw new pritatix.lang.IllegalArgumentException("Escaping tag without two hexadecimal escape numbers: " + value);
+					throw new java.lang.IllegalArgumentException("Escaping tag without two hexadecimal escape numbers: " + value);
 				}
 				int c1 = charArray[i + 1];
 				int c2 = charArray[i + 2];
@@ -79,7 +79,7 @@ public static string escape(string value)
 					i1 = c1 - '0';
 				}
 				else {
-					throw new pritatix.lang.IllegalArgumentException("Decoding hex error: Ilegal character: " + value);
+					throw new java.lang.IllegalArgumentException("Decoding hex error: Ilegal character: " + value);
 				}
 				if (c2 >= 'A' && c2 <= 'F')
 				{
@@ -94,7 +94,7 @@ public static string escape(string value)
 					i2 = c2 - '0';
 				}
 				else {
-					throw new pritatix.lang.IllegalArgumentException("Decoding hex error: Ilegal character: " + value);
+					throw new java.lang.IllegalArgumentException("Decoding hex error: Ilegal character: " + value);
 				}
 				// High digit times 16 plus low digit, e.g. "%2F" gives 2*16+15 = 47.
 				key = (i1 << 4) + i2;
@@ -113,11 +113,11 @@ public static string escape(string value)
 		[LineNumberTable(new byte[] { 159, 157, 170, 119, 119, 119})]
 	static EscapeUtil() 
 	{
-		s_escapeMap = new pritatix.util.HashMap();
-		s_escapeMap.put(new pritatix.lang.Character('.'), "%2E");
-		s_escapeMap.put(new pritatix.lang.Character('/'), "%2F");
+		s_escapeMap = new java.util.HashMap();
+		s_escapeMap.put(new java.lang.Character('.'), "%2E");
+		s_escapeMap.put(new java.lang.Character('/'), "%2F");
 		// '%' must be escaped too, or unescape would read a literal '%' as the start of a tag.
-		s_escapeMap.put(new pritatix.lang.Character('%'), "%25");
+		s_escapeMap.put(new java.lang.Character('%'), "%25");
 	}
 	
 

@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			}
 			// A clone is returned so callers cannot reorder or overwrite entries of the cached
 			// array; the child nodes themselves are shared.
-			return (IOsConsumerNode[])pritatix.lang.Object.instancehelper_clone(cachedChildren);
+			return (IOsConsumerNode[])java.lang.Object.instancehelper_clone(cachedChildren);
 		}
 
 		[IKVM.Attributes.LineNumberTable(new byte[]
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			while (i < count)
 			{
 				IOsConsumerNode osConsumerNode = iOsConsumerNodes2[i];
-				if (pritatix.lang.String.instancehelper_equals(osConsumerNode.getId(), id))
+				if (java.lang.String.instancehelper_equals(osConsumerNode.getId(), id))
 				{
 					return osConsumerNode;
 				}
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			while (i < count)
 			{
 				IOsConsumerNode osConsumerNode = iOsConsumerNodes2[i];
-				if ((object)osConsumerNode.getType() == (object)type && pritatix.lang.String.instancehelper_equals(osConsumerNode.getName(), name))
+				if ((object)osConsumerNode.getType() == (object)type && java.lang.String.instancehelper_equals(osConsumerNode.getName(), name))
 				{
 					return osConsumerNode;
 				}
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		public string getObjectServicesPath()
 		{
 			// Collects this node and its ancestors, leaf first, until a node has no parent.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
 			object osConsumerNode = this;
 			while (osConsumerNode != null)
 			{
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		{
 			// Only the name is escaped; the type name after the dot is appended as is, e.g. name
 			// "a/b" of type "x" becomes escape("a/b") + ".x".
-			string objectServicesFileName = dramevel.ip.bi.util.StringUtils.concatenate(EscapeUtil.escape(getName()), pritatix.lang.String.valueOf('.'), getType().getName());
+			string objectServicesFileName = dramevel.ip.bi.util.StringUtils.concatenate(EscapeUtil.escape(getName()), java.lang.String.valueOf('.'), getType().getName());
 			return objectServicesFileName;
 		}
 
@@ -274,7 +274,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		public virtual IOsConsumerNode[] getObjectServicesPathArray()
 		{
 			object osConsumerNode = this;
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
 			while (osConsumerNode != null)
 			{
 				// Inserting at the front yields the array ordered root first, ending with this
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		{
 			// Nodes without a native directory rely on this throwing; subclasses that have one
 			// must override it.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public virtual bool hasCreateLinkCapability()
@@ -316,18 +316,18 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		})]
 		[IKVM.Attributes.Signature("(Ljava/util/Map<Ljava/lang/Object;Ljava/lang/Object;>;)Ljava/lang/String;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected internal virtual string getSurrogateKey(pritatix.util.Map keyProperties)
+		protected internal virtual string getSurrogateKey(java.util.Map keyProperties)
 		{
 			// Builds a single lookup record from the system alias plus every key property; keys
 			// and values must be strings or the casts fail.
 			dramevel.ip.bi.bics.persistence.external.objectservice.ILookupService lookupService = getAccessContainer().getLookupService();
 			dramevel.ip.bi.bics.persistence.external.objectservice.ILookupRecord record = lookupService.createLookupRecord();
 			record.setSystemAlias(getSystem());
-			pritatix.util.Properties properties = record.getProperties();
-			pritatix.util.Iterator entryIterator = keyProperties.entrySet().iterator();
+			java.util.Properties properties = record.getProperties();
+			java.util.Iterator entryIterator = keyProperties.entrySet().iterator();
 			while (entryIterator.hasNext())
 			{
-				pritatix.util.MapEntry mapEntry = (pritatix.util.MapEntry)entryIterator.next();
+				java.util.MapEntry mapEntry = (java.util.MapEntry)entryIterator.next();
 				properties.setProperty((string)mapEntry.getKey(), (string)mapEntry.getValue());
 			}
 			// The lookup service fills the object id into the record it was given, which is why

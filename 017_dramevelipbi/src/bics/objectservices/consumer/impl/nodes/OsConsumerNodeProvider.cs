@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.parameter;

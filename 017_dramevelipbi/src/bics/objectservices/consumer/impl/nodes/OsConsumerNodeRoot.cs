@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		/// one. It is null once destroy() has run.
 		/// </summary>
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/objectservices/consumer/impl/nodes/OsConsumerNodeSystems;>;")]
-		private pritatix.util.List createdNodes;
+		private java.util.List createdNodes;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(1)]
@@ -53,14 +53,14 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		{
 			// The list starts empty. It grows by one each time children are requested and is only
 			// emptied by destroy().
-			createdNodes = new pritatix.util.ArrayList();
+			createdNodes = new java.util.ArrayList();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 159, 178, 125, 38, 200, 103, 102 })]
 		public override void destroy()
 		{
-			pritatix.util.Iterator iterator = createdNodes.iterator();
+			java.util.Iterator iterator = createdNodes.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.objectservices.consumer.impl.nodes.OsConsumerNodeSystems osConsumerNodeSystems = (global::dramevel.ip.bi.bics.objectservices.consumer.impl.nodes.OsConsumerNodeSystems)iterator.next();
@@ -296,7 +296,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 		}
 
 		[IKVM.Attributes.HideFromReflection]
-		protected internal override string getSurrogateKey(pritatix.util.Map keyValues)
+		protected internal override string getSurrogateKey(java.util.Map keyValues)
 		{
 			return base.getSurrogateKey(keyValues);
 		}

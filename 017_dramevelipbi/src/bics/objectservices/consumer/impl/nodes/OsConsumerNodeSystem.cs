@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.statistic;
@@ -265,7 +265,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			// nodes, so a null result passes through unchanged.
 			if (!(result is IOsConsumerNode) && result != null)
 			{
-				throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode");
+				throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.objectservices.consumer.IOsConsumerNode");
 			}
 			return (IOsConsumerNode)result;
 		}

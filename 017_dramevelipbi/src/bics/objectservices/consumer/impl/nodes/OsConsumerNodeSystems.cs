@@ -4,8 +4,8 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.service;
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl.nodes
 			{
 				if (!treeMap.containsKey(text))
 				{
-					bool isMasterSystem = pritatix.lang.String.instancehelper_equals(text, masterSystemAlias);
+					bool isMasterSystem = java.lang.String.instancehelper_equals(text, masterSystemAlias);
 					if (lazySystemsInitialization)
 					{
 						OsConsumerNodeSystem value = new OsConsumerNodeSystem(this.getAccessContainer(), this, text, text, null, isMasterSystem);

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi
 {
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi
 			if (sid != null && parentType != null)
 			{
 				dramevel.ip.bi.@base.application.service.rfcproxy.IRfcProxy rfcProxy = this.getRfcProxy();
-				global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
+				global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
 				global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterNodeStructure[] viewsForKey = dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.BWOsProviderRfcFunctions.getViewsForKey(rfcProxy, sid, parentType);
 				global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterNodeStructure[] array = viewsForKey;
 				int count = array.Length;

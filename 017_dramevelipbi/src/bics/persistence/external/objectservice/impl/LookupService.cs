@@ -51,11 +51,11 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice.impl
 			IRfcStructure stuExp = func.getExportingParameters();
 			IRfcStructure iRfcStructure = stuExp.getStructure("E_S_CUBE");
 			string str = iRfcStructure.getString("OBJECT_ID");
-			if (pritatix.lang.String.instancehelper_length(str) > 0)
+			if (java.lang.String.instancehelper_length(str) > 0)
 			{
 				LookupRecord lookupRecord =  new LookupRecord(this);
-				((pritatix.util.Hashtable)lookupRecord.getProperties()).put("INFO_PROVIDER", iRfcStructure.getString("CUBE"));
-				((pritatix.util.Hashtable)lookupRecord.getProperties()).put("SCHEMA", iRfcStructure.getString("CUBE_SCHEMA"));
+				((java.util.Hashtable)lookupRecord.getProperties()).put("INFO_PROVIDER", iRfcStructure.getString("CUBE"));
+				((java.util.Hashtable)lookupRecord.getProperties()).put("SCHEMA", iRfcStructure.getString("CUBE_SCHEMA"));
 				lookupRecord.setSystemAlias(iRfcStructure.getString("SYSTEM_ALIAS"));
 				lookupRecord.setObjectId(str);
 				return lookupRecord;
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice.impl
 			for (int i = 0; i < array.Length; i++)
 			{
 				ILookupRecord record = array[i];
-				pritatix.util.Properties properties = record.getProperties();
+				java.util.Properties properties = record.getProperties();
 				iRfcTable.set("SYSTEM_ALIAS", record.getSystemAlias());
 				iRfcTable.set("CUBE_SCHEMA", properties.getProperty("SCHEMA"));
 				iRfcTable.set("CUBE", properties.getProperty("INFO_PROVIDER"));
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice.impl
 			74
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getLookupRecords(string systemAlias, pritatix.util.Properties properties)
+		public virtual java.util.List getLookupRecords(string systemAlias, java.util.Properties properties)
 		{
 			IRfcProxy rfcProxy = getRfcProxy();
 			IRfcFunction func = rfcProxy.createFunctionWithoutGracefulFailure("BICS_CONS_GET_EXT_CUBE_OBJS");
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice.impl
 			{
 				iRfcStructure.set("SYSTEM_ALIAS", "%");
 			}
-			if (((pritatix.util.Hashtable)properties).containsKey("SCHEMA"))
+			if (((java.util.Hashtable)properties).containsKey("SCHEMA"))
 			{
 				iRfcStructure.set("CUBE_SCHEMA", properties.getProperty("SCHEMA"));
 			}
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice.impl
 			{
 				iRfcStructure.set("CUBE_SCHEMA", "%");
 			}
-			if (((pritatix.util.Hashtable)properties).containsKey("INFO_PROVIDER"))
+			if (((java.util.Hashtable)properties).containsKey("INFO_PROVIDER"))
 			{
 				iRfcStructure.set("CUBE", properties.getProperty("INFO_PROVIDER"));
 			}
@@ -161,18 +161,18 @@ namespace dramevel.ip.bi.bics.persistence.external.objectservice.impl
 			IRfcTable iRfcTable = stuExp.getTable("E_T_CUBES");
 			// Each returned row becomes a new record carrying provider, schema, alias and object
 			// id.
-			pritatix.util.ArrayList arrayList =  new pritatix.util.ArrayList(((pritatix.util.List)iRfcTable).size());
+			java.util.ArrayList arrayList =  new java.util.ArrayList(((java.util.List)iRfcTable).size());
 			iRfcTable.firstRow();
 			int i = 0;
-			int count = ((pritatix.util.List)iRfcTable).size();
+			int count = ((java.util.List)iRfcTable).size();
 			while (i < count)
 			{
 				LookupRecord lookupRecord =  new LookupRecord(this);
-				((pritatix.util.Hashtable)lookupRecord.getProperties()).put("INFO_PROVIDER", iRfcTable.getString("CUBE"));
-				((pritatix.util.Hashtable)lookupRecord.getProperties()).put("SCHEMA", iRfcTable.getString("CUBE_SCHEMA"));
+				((java.util.Hashtable)lookupRecord.getProperties()).put("INFO_PROVIDER", iRfcTable.getString("CUBE"));
+				((java.util.Hashtable)lookupRecord.getProperties()).put("SCHEMA", iRfcTable.getString("CUBE_SCHEMA"));
 				lookupRecord.setSystemAlias(iRfcTable.getString("SYSTEM_ALIAS"));
 				lookupRecord.setObjectId(iRfcTable.getString("OBJECT_ID"));
-				((pritatix.util.List)arrayList).add(lookupRecord);
+				((java.util.List)arrayList).add(lookupRecord);
 				iRfcTable.nextRow();
 				i=i+1;
 			}

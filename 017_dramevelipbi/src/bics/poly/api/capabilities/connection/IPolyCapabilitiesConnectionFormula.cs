@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.capabilities.connection
 {

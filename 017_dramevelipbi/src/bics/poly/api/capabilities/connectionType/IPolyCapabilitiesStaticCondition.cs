@@ -1,6 +1,6 @@
 using System.Linq;
 using dramevel.ip.bi.bics.poly.api.types;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.capabilities.connectionType
 {

@@ -1,5 +1,5 @@
 using dramevel.ip.bi.bics.poly.api.types;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.capabilities.connectionType
 {

@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.capabilities.connectionType
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.api.capabilities.query
 {

@@ -16,13 +16,13 @@ namespace dramevel.ip.bi.bics.poly.api.response.member
 		/// Members for one axis, with the int as a position on that axis; the list holds MemberT.
 		/// </summary>
 		[Signature("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;I)Ljava/util/List<TMemberT;>;")]
-		pritatix.util.List getMemberList(dramevel.ip.bi.bics.poly.api.util.PolyAxis pa, int i);
+		java.util.List getMemberList(dramevel.ip.bi.bics.poly.api.util.PolyAxis pa, int i);
 
 		/// <summary>
 		/// Same axis and position arguments as getMemberList, but only the top-level nodes.
 		/// </summary>
 		[Signature("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;I)Ljava/util/List<TMemberT;>;")]
-		pritatix.util.List getRootNodes(dramevel.ip.bi.bics.poly.api.util.PolyAxis pa, int i);
+		java.util.List getRootNodes(dramevel.ip.bi.bics.poly.api.util.PolyAxis pa, int i);
 
 		/// <summary>
 		/// Single member addressed by axis and two integer positions.

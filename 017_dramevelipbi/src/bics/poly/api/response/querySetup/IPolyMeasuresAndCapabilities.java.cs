@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.api.response.querySetup
 	public interface IPolyMeasuresAndCapabilities
 	{
 		[Signature("()Ljava/util/List<TMeasureT;>;")]
-		pritatix.util.List getMeasures();
+		java.util.List getMeasures();
 
 		dramevel.ip.bi.bics.poly.api.capabilities.query.IPolyCapabilitiesFromQueryMeasures getMeasureCapabilities();
 	}

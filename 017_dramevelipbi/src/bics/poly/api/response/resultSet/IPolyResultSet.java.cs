@@ -13,10 +13,10 @@ namespace dramevel.ip.bi.bics.poly.api.response.resultSet
 		/// Tuples for one axis only; each axis is read separately.
 		/// </summary>
 		[Signature("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Ljava/util/List<TTupleT;>;")]
-		pritatix.util.List getTuples(dramevel.ip.bi.bics.poly.api.util.PolyAxis pa);
+		java.util.List getTuples(dramevel.ip.bi.bics.poly.api.util.PolyAxis pa);
 
 		[Signature("()Ljava/util/List<TDataCellT;>;")]
-		pritatix.util.List getDataCells();
+		java.util.List getDataCells();
 
 		[Signature("()Lcom/sap/ip/bi/bics/poly/api/response/member/IPolyMemberCollection<+Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;>;")]
 		dramevel.ip.bi.bics.poly.api.response.member.IPolyMemberCollection getMemberCollection();
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.poly.api.response.resultSet
 		/// Query ids of sources that have duplicate measures, per the Java list signature.
 		/// </summary>
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryId;>;")]
-		pritatix.util.List getSourcesWithDuplicateMeasures();
+		java.util.List getSourcesWithDuplicateMeasures();
 	}
 
 }

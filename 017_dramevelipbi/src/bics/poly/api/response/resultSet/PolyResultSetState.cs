@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.api.response.resultSet
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/response/resultSet/PolyResultSetS" +
 		"tate;>;")]
-	public sealed class PolyResultSetState : global::pritatix.lang.Enum
+	public sealed class PolyResultSetState : global::java.lang.Enum
 	{
 		/// <summary>
 		/// Filled once in the static constructor; the ordinals 0 to 3 follow declaration order and
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.poly.api.response.resultSet
 		public static PolyResultSetState[] values()
 		{
 			PolyResultSetState[] copy = new PolyResultSetState[allValues.Length];
-			global::pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
+			global::java.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
 			return copy;
 		}
 
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.poly.api.response.resultSet
 		{
 			// Lookup by exact constant name, such as "ERROR"; a name that matches no constant is
 			// rejected by the base enum lookup.
-			return (PolyResultSetState)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyResultSetState).TypeHandle), s);
+			return (PolyResultSetState)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(PolyResultSetState).TypeHandle), s);
 		}
 	}
 }

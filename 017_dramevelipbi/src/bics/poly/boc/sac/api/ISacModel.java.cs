@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 		dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelDetail getModelDetail();
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/boc/sac/api/IVersion;>;")]
-		pritatix.util.List getVersions();
+		java.util.List getVersions();
 
 		/// <summary>
 		/// Builds operations for the version named by the string.

@@ -8,18 +8,18 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 	{
 		// The Java signature makes this a set, so each SacCategory appears at most once.
 		[Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacCategory;>;")]
-		pritatix.util.Set getCategories();
+		java.util.Set getCategories();
 
 		// Plain string names of technical query variables.
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		pritatix.util.List getTechnicalQueryVariables();
+		java.util.List getTechnicalQueryVariables();
 
 		dramevel.ip.bi.bics.poly.boc.sac.api.SacType getType();
 
 		// Creation and modification times use the Java date type.
-		pritatix.util.Date getCreatedTime();
+		java.util.Date getCreatedTime();
 
-		pritatix.util.Date getModifiedTime();
+		java.util.Date getModifiedTime();
 
 		string getOwner();
 	}

@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 		/// The Java signature makes this a set of SacFeature values, so no duplicates.
 		/// </summary>
 		[Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacFeature;>;")]
-		pritatix.util.Set getSupportedFeatures();
+		java.util.Set getSupportedFeatures();
 	}
 
 }

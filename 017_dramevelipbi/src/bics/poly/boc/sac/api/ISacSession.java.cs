@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 	public interface ISacSession
 	{
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/boc/sac/api/ISacModelMetadata;>;")]
-		pritatix.util.List getAvailableModels();
+		java.util.List getAvailableModels();
 
 		/// <summary>
 		/// Opens the model named by the string.

@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 		/// A set of VersionCapabilities; check it before calling a version operation.
 		/// </summary>
 		[Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/VersionCapabilities;>;")]
-		pritatix.util.Set getCapabilities();
+		java.util.Set getCapabilities();
 	}
 
 }

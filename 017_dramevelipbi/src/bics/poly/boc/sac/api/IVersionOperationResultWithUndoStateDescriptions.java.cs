@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 	{
 		// Undo state descriptions as plain strings, on top of the normal result.
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		pritatix.util.List getUndoStateDescriptions();
+		java.util.List getUndoStateDescriptions();
 	}
 
 }

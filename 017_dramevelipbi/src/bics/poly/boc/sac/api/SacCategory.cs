@@ -2,10 +2,10 @@ using System;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.api
 {
-	using pritatix;
+	using java;
 	using ikvm.runtime;
 
-	using ENUM = pritatix.lang.Enum;
+	using ENUM = java.lang.Enum;
 
 	/// <summary> Categories of SAC's.
 	/// </summary>

@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.api{
 
 [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacFeature;>;")]
-public sealed class SacFeature : pritatix.lang.Enum
+public sealed class SacFeature : java.lang.Enum
 {
 public static SacFeature REMOTE{[HideFromJava] get{return remote;}}
 internal static SacFeature remote;
@@ -66,7 +66,7 @@ private static SacFeature[] allValues;
 	{
 		// A fresh copy is returned so that callers cannot reorder or overwrite the shared array.
 		SacFeature[] result = new SacFeature[allValues.Length];
-		pritatix.lang.System2.arraycopy(allValues, 0, result, 0, allValues.Length);
+		java.lang.System2.arraycopy(allValues, 0, result, 0, allValues.Length);
 		return result;
 	}
 
@@ -76,7 +76,7 @@ private static SacFeature[] allValues;
 	{
 		// Exact, case-sensitive name match; unlike TdPosition.getEnum there is no null fallback
 		// for unknown names.
-		return (SacFeature)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SacFeature).TypeHandle), s);
+		return (SacFeature)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SacFeature).TypeHandle), s);
 	}
 }
 }

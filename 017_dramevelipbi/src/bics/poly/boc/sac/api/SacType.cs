@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class SacType : pritatix.lang.Enum
+	public sealed class SacType : java.lang.Enum
 	{
 		internal static SacType analytic;
 		internal static SacType view;
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 
 		public static SacType valueOf(string s)
 		{
-			return (SacType)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SacType).TypeHandle), s);
+			return (SacType)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SacType).TypeHandle), s);
 		}
 
 		public static SacType ANALYTIC

@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.api
 {
 	[Modifiers(Modifiers.Final | Modifiers.Public | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/boc/sac/api/VersionCapabilities;>;")]
-	public sealed class VersionCapabilities : pritatix.lang.Enum
+	public sealed class VersionCapabilities : java.lang.Enum
 	{
 		[LineNumberTable(new byte[]
 		{
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.api
 		public static VersionCapabilities valueOf(string s)
 		{
 			// Throws if s names no constant; the match is exact and case-sensitive.
-			return (VersionCapabilities)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(VersionCapabilities).TypeHandle), s);
+			return (VersionCapabilities)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(VersionCapabilities).TypeHandle), s);
 		}
 
 		[Serializable]

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;

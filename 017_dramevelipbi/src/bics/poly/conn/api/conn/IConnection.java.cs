@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.conn.api.conn
 		void setClientInfo(dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo ipci);
 
 		[Signature("<MetaDataT::Lcom/sap/ip/bi/bics/poly/api/response/querySetup/IPolyQueryMetaData;>(Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyMetaDataFactory<TMetaDataT;>;)Ljava/util/List<TMetaDataT;>;")]
-		pritatix.util.List getAvailableMetaDataObjects(dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyMetaDataFactory ipmdf);
+		java.util.List getAvailableMetaDataObjects(dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyMetaDataFactory ipmdf);
 
 		dramevel.ip.bi.bics.poly.api.capabilities.connection.IPolyCapabilitiesConnection getConnectionCapabilities();
 

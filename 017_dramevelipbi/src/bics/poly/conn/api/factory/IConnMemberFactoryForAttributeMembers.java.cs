@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.conn.api.factory
 		/// Builds a list of attribute members, sized or keyed by the int.
 		/// </summary>
 		[Signature("(I)Ljava/util/List<TAttributeMemberT;>;")]
-		pritatix.util.List newAttributeMemberList(int i);
+		java.util.List newAttributeMemberList(int i);
 	}
 
 }

@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.capabilities.query;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.factory.additionalObjects;

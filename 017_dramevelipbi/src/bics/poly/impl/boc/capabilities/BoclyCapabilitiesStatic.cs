@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 	})]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/capabilities/BoclyCapabilitiesStatic;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStatic;")]
-	public sealed class BoclyCapabilitiesStatic : pritatix.lang.Enum, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStatic
+	public sealed class BoclyCapabilitiesStatic : java.lang.Enum, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStatic
 	{
 		internal static BoclyCapabilitiesStatic instanceValue;
 		
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		{
 			// Callers must not ask for hierarchy member request capabilities from this backend;
 			// every call throws UnsupportedOperationException.
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 		
 		
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			// change the stored order.
 			int count = allValues.Length;
 			BoclyCapabilitiesStatic[] copy = new global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStatic[count];
-			global::pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, count);
+			global::java.lang.System2.arraycopy(allValues, 0, copy, 0, count);
 			return copy;
 		}
 		
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		public static BoclyCapabilitiesStatic valueOf(string s)
 		{
 			// Name lookup goes through the base enum; with one constant, only "INSTANCE" resolves.
-			return (global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStatic)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStatic).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStatic)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStatic).TypeHandle), s);
 		}
 	
 		[Serializable]
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		/// Static variable capabilities for this connection type: submitting never resets the query
 		/// and member values are never validated.
 		/// </summary>
-		internal sealed class AnonymousClassIPolyCapabilitiesStaticVariable : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticVariable
+		internal sealed class AnonymousClassIPolyCapabilitiesStaticVariable : java.lang.Object, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticVariable
 		{
 			public bool isSubmissionResettingQuery()
 			{

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using dramevel.ip.bi.bics.poly.api.types;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities;
 [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/capabilities/BoclyCapabilitiesStaticCondition;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticCondition;")]
 [Implements(new[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticCondition" })]
-public sealed class BoclyCapabilitiesStaticCondition : global::pritatix.lang.Enum, IPolyCapabilitiesStaticCondition
+public sealed class BoclyCapabilitiesStaticCondition : global::java.lang.Enum, IPolyCapabilitiesStaticCondition
 {
 	[Serializable]
 	[HideFromJava]
@@ -153,7 +153,7 @@ public sealed class BoclyCapabilitiesStaticCondition : global::pritatix.lang.Enu
 	{
 		// Resolves by constant name. Any name other than "INSTANCE" throws, as the base
 		// Enum.valueOf does.
-		object value = global::pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticCondition).TypeHandle), s);
+		object value = global::java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticCondition).TypeHandle), s);
 		return (global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticCondition)value;
 	}
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
+using java;
+using java.io;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using IKVM.Attributes;
 using ikvm.@internal;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
     [Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Synchronized | IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Enum)]
     [Implements(new String[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticDataCellSorting" })]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/capabilities/BoclyCapabilitiesStaticDataCellSorting;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticDataCellSorting;")]
-    public sealed class BoclyCapabilitiesStaticDataCellSorting : pritatix.lang.Enum, IPolyCapabilitiesStaticDataCellSorting
+    public sealed class BoclyCapabilitiesStaticDataCellSorting : java.lang.Enum, IPolyCapabilitiesStaticDataCellSorting
     {
         internal static BoclyCapabilitiesStaticDataCellSorting
             instance;
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
         {
             // Looks the name up through the enum base; only "INSTANCE" resolves, and any other
             // name throws.
-            return (BoclyCapabilitiesStaticDataCellSorting)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticDataCellSorting).TypeHandle), s);
+            return (BoclyCapabilitiesStaticDataCellSorting)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticDataCellSorting).TypeHandle), s);
         }
 
         [Serializable]

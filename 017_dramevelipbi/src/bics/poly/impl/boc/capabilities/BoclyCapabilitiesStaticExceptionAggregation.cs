@@ -12,14 +12,14 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities{
 	[Implements(new string[]{"dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticExceptionAggregation"})]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/capabilities/BoclyCapabilitiesStaticExceptionAggregation;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticExceptionAggregation;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class BoclyCapabilitiesStaticExceptionAggregation :  pritatix.lang.Enum , dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticExceptionAggregation
+	public sealed class BoclyCapabilitiesStaticExceptionAggregation :  java.lang.Enum , dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticExceptionAggregation
 	{
 		internal static BoclyCapabilitiesStaticExceptionAggregation instance;
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
 		private static BoclyCapabilitiesStaticExceptionAggregation[] __Values;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyExceptionAggregationType;>;")]
-		private pritatix.util.Set supportedTypesForRuntimeMeasures;
+		private java.util.Set supportedTypesForRuntimeMeasures;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
 		public static void __Init()
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities{
 		{
             // Ten types are added. The set is wrapped as unmodifiable so that callers sharing the
             // single instance cannot change it.
-            pritatix.util.Set types = (pritatix.util.Set)new pritatix.util.HashSet(10);
+            java.util.Set types = (java.util.Set)new java.util.HashSet(10);
 		    types.add((object)dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType.SUM);
 		    types.add((object)dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType.AVERAGE);
 		    types.add((object)dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType.COUNT_DISTINCT);
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities{
 		    types.add((object)dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType.DEVIATION);
 		    types.add((object)dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType.FIRST);
 		    types.add((object)dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType.LAST);
-		    this.supportedTypesForRuntimeMeasures = pritatix.util.Collections.unmodifiableSet(types);
+		    this.supportedTypesForRuntimeMeasures = java.util.Collections.unmodifiableSet(types);
             GC.KeepAlive((object)this);
 		}
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities{
 		[LineNumberTable(new byte[] { 159, 134, 131, 113, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/api/types/PolyMeasureType;Z)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyExceptionAggregationType;>;")]
-		public pritatix.util.Set getSupportedExceptionAggregationTypes(dramevel.ip.bi.bics.poly.api.types.PolyMeasureType measureType, bool inBlending)
+		public java.util.Set getSupportedExceptionAggregationTypes(dramevel.ip.bi.bics.poly.api.types.PolyMeasureType measureType, bool inBlending)
 		{
 			// Runtime measures used in blending, and every other measure type, get an empty set,
 			// meaning no exception aggregation is supported.
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities{
 			{
 				return this.supportedTypesForRuntimeMeasures;
 			}
-			return pritatix.util.Collections.emptySet();
+			return java.util.Collections.emptySet();
 		}
 
 		// Counters are never supported on this connection type.
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities{
 		    // A new copy is returned on each call, so callers may modify it without affecting the
 		    // enum.
 		    BoclyCapabilitiesStaticExceptionAggregation[] result = new BoclyCapabilitiesStaticExceptionAggregation[source.Length];
-		    pritatix.lang.System2.arraycopy((object)source, 0, (object)result, 0, source.Length);
+		    java.lang.System2.arraycopy((object)source, 0, (object)result, 0, source.Length);
 		    return result;
 		}
 
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities{
 		public static BoclyCapabilitiesStaticExceptionAggregation valueOf(String name)
 		{
 			// Throws for any name other than INSTANCE.
-			return (BoclyCapabilitiesStaticExceptionAggregation)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticExceptionAggregation).TypeHandle), name);
+			return (BoclyCapabilitiesStaticExceptionAggregation)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticExceptionAggregation).TypeHandle), name);
 		}
 
 		[Serializable]

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticMemberSorting" })]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/capabilities/BoclyCapabilitiesStaticMemberSorting;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticMemberSorting;")]
-	public sealed class BoclyCapabilitiesStaticMemberSorting : pritatix.lang.Enum, IPolyCapabilitiesStaticMemberSorting
+	public sealed class BoclyCapabilitiesStaticMemberSorting : java.lang.Enum, IPolyCapabilitiesStaticMemberSorting
 	{
 		private static readonly BoclyCapabilitiesStaticMemberSorting instance = new BoclyCapabilitiesStaticMemberSorting("INSTANCE", 0);
 

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticNodeId" })]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/capabilities/BoclyCapabilitiesStaticNodeId;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticNodeId;")]
-	public sealed class BoclyCapabilitiesStaticNodeId : pritatix.lang.Enum, IPolyCapabilitiesStaticNodeId
+	public sealed class BoclyCapabilitiesStaticNodeId : java.lang.Enum, IPolyCapabilitiesStaticNodeId
 	{
 		// The one enum constant, created in the static constructor.
 		internal static BoclyCapabilitiesStaticNodeId instance;
@@ -59,11 +59,11 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		{
 			int parentChild = (isParentChild ? 1 : 0);
 			// Shared prefix "[D].[H]." that both forms start with.
-			string prefix = new pritatix.lang.StringBuilder("[").append(dimId).append("].[").append(hierId).append("].")
+			string prefix = new java.lang.StringBuilder("[").append(dimId).append("].[").append(hierId).append("].")
 				.ToString();
 			if (parentChild != 0)
 			{
-				return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)prefix)).append("&[")
+				return new java.lang.StringBuilder(java.lang.String.valueOf((object)prefix)).append("&[")
 					.append(nodeName)
 					.append("]")
 					.ToString();
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			{
 				return null;
 			}
-			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)prefix)).append("[")
+			return new java.lang.StringBuilder(java.lang.String.valueOf((object)prefix)).append("[")
 				.append(nodeTypeId)
 				.append("].")
 				.append("[")
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static BoclyCapabilitiesStaticNodeId valueOf(string s)
 		{
-			return (BoclyCapabilitiesStaticNodeId)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticNodeId).TypeHandle), s);
+			return (BoclyCapabilitiesStaticNodeId)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticNodeId).TypeHandle), s);
 		}
 
 		[Serializable]

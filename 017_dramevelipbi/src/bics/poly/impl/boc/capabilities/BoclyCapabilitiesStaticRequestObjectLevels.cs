@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using dramevel.ip.bi.bics.poly.api.request.@base;
-using System2 = pritatix.lang.System2;
-using Enum = pritatix.lang.Enum;
-using BaliType = ikvm.runtime.Util;
+using System2 = java.lang.System2;
+using Enum = java.lang.Enum;
+using JavaType = ikvm.runtime.Util;
 
 namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities {
     /// <summary>
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities {
         [LineNumberTable((ushort)1)]
         public static BoclyCapabilitiesStaticRequestObjectLevels valueOf(string s) {
             // An unknown name fails in the base enum lookup rather than returning null.
-            return ((BoclyCapabilitiesStaticRequestObjectLevels)(Enum.valueOf(BaliType.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticRequestObjectLevels).TypeHandle), s)));
+            return ((BoclyCapabilitiesStaticRequestObjectLevels)(Enum.valueOf(JavaType.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticRequestObjectLevels).TypeHandle), s)));
         }
         
         [Serializable]

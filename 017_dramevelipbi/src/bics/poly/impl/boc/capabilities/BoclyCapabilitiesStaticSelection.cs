@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 {
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		"icSelection;")]
 	[global::IKVM.Attributes.Implements(new global::System.String[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticSelection" })]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-	public sealed class BoclyCapabilitiesStaticSelection : global::pritatix.lang.Enum, global::dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticSelection
+	public sealed class BoclyCapabilitiesStaticSelection : global::java.lang.Enum, global::dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticSelection
 	{
 		// Sole instance, created in the static constructor and returned by INSTANCE.
 		internal static global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection instance;
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			// Fresh copy each call, so callers cannot change the shared array.
 			global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection[] source = global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection.allValues;
 			global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection[] array = new global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection[source.Length];
-			global::pritatix.lang.System2.arraycopy((object)source, 0, (object)array, 0, array.Length);
+			global::java.lang.System2.arraycopy((object)source, 0, (object)array, 0, array.Length);
 			return array;
 		}
 
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		[global::IKVM.Attributes.LineNumberTable((ushort)1)]
 		public static global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection valueOf(global::System.String s)
 		{
-			return (global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.capabilities.BoclyCapabilitiesStaticSelection).TypeHandle), s);
 		}
 
 		// .NET-side mirror of the single constant.

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
 using dramevel.ip.bi.bics.poly.api.request.@base;
 using dramevel.ip.bi.bics.poly.api.types;
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 	[ModifiersAttribute(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/capabilities/BoclyRequestObjectLevelsHierLevel;>;Lcom/sap/ip/bi/bics/poly/api/request/base/IPolyRequestObject;")]
 	public sealed class BoclyRequestObjectLevelsHierLevel
-		: global::pritatix.lang.Enum, IPolyRequestObject
+		: global::java.lang.Enum, IPolyRequestObject
 	{
 		[Serializable]
 		[HideFromJava]
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		[LineNumberTable(1)]
 		public static BoclyRequestObjectLevelsHierLevel valueOf(string name)
 		{
-			return (BoclyRequestObjectLevelsHierLevel)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyRequestObjectLevelsHierLevel).TypeHandle), name);
+			return (BoclyRequestObjectLevelsHierLevel)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyRequestObjectLevelsHierLevel).TypeHandle), name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

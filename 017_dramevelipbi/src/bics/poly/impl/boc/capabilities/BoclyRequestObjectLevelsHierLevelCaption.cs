@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 {
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.poly.api.request.base.IPolyRequestObject"
 	})]
-	public sealed class BoclyRequestObjectLevelsHierLevelCaption : global::pritatix.lang.Enum, dramevel.ip.bi.bics.poly.api.request.@base.IPolyRequestObject
+	public sealed class BoclyRequestObjectLevelsHierLevelCaption : global::java.lang.Enum, dramevel.ip.bi.bics.poly.api.request.@base.IPolyRequestObject
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
@@ -71,11 +71,11 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			159, 167, 112
 		})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;")]
-		public global::pritatix.util.List getPresentations()
+		public global::java.util.List getPresentations()
 		{
 			// Exactly one presentation, of type KEY, is exposed for this object.
 			dramevel.ip.bi.bics.poly.impl.boc.obj.BocPresentation bocPresentation = new dramevel.ip.bi.bics.poly.impl.boc.obj.BocPresentation("Key$$HierarchyLevelCaption$$", dramevel.ip.bi.bics.poly.api.types.PolyPresentationType.KEY);
-			return global::pritatix.util.Collections.singletonList(bocPresentation);
+			return global::java.util.Collections.singletonList(bocPresentation);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 			// A fresh copy on every call, so callers cannot change the shared allValues array.
 			BoclyRequestObjectLevelsHierLevelCaption[] array3 = new BoclyRequestObjectLevelsHierLevelCaption[length = array2.Length];
 			BoclyRequestObjectLevelsHierLevelCaption[] array4 = array3;
-			global::pritatix.lang.System2.arraycopy(array, offset, array3, 0, length);
+			global::java.lang.System2.arraycopy(array, offset, array3, 0, length);
 			return array4;
 		}
 
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		public static BoclyRequestObjectLevelsHierLevelCaption valueOf(string name)
 		{
 			// Looks up the constant by name through the base enum; only "INSTANCE" matches.
-			return (BoclyRequestObjectLevelsHierLevelCaption)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyRequestObjectLevelsHierLevelCaption).TypeHandle), name);
+			return (BoclyRequestObjectLevelsHierLevelCaption)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyRequestObjectLevelsHierLevelCaption).TypeHandle), name);
 		}
 
 		internal static BoclyRequestObjectLevelsHierLevelCaption singleton;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.request.@base;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.impl.boc.obj;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/capabilities/BoclyRequestObjectLevelsHierLevelName;>;Lcom/sap/ip/bi/bics/poly/api/request/base/IPolyRequestObject;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.request.base.IPolyRequestObject" })]
-	public sealed class BoclyRequestObjectLevelsHierLevelName : pritatix.lang.Enum, IPolyRequestObject
+	public sealed class BoclyRequestObjectLevelsHierLevelName : java.lang.Enum, IPolyRequestObject
 	{
 		internal static BoclyRequestObjectLevelsHierLevelName instance;
 
@@ -70,12 +70,12 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;")]
 		[LineNumberTable(new byte[] { 159, 167, 112 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.List getPresentations()
+		public java.util.List getPresentations()
 		{
 			// A single key presentation for the level-name attribute; the returned list is a
 			// singleton list and cannot be changed.
 			BocPresentation bocPresentation = new BocPresentation("Key$$HierarchyLevelName$$", PolyPresentationType.KEY);
-			return pritatix.util.Collections.singletonList(bocPresentation);
+			return java.util.Collections.singletonList(bocPresentation);
 		}
 
 		[LineNumberTable((ushort)1)]
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.capabilities
 		public static BoclyRequestObjectLevelsHierLevelName valueOf(string text)
 		{
 			// Throws for any name other than "INSTANCE".
-			return (BoclyRequestObjectLevelsHierLevelName)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(BoclyRequestObjectLevelsHierLevelName).TypeHandle), text);
+			return (BoclyRequestObjectLevelsHierLevelName)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(BoclyRequestObjectLevelsHierLevelName).TypeHandle), text);
         }
 
 		[Serializable]

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
     /// Single-constant enum used as the factory for the "SAC" connection type. It receives the JSON
     /// and SAC services through setters and builds pipe connections over them.
     /// </summary>
-    public sealed class BoclyConnectionFactory : global::pritatix.lang.Enum, global::dramevel.ip.bi.bics.poly.api.connection.IPolyConnectionFactory, global::dramevel.ip.bi.bics.poly.api.service.IPolyService, global::dramevel.ip.bi.bics.json.api.IJsonConsumer, global::dramevel.ip.bi.bics.poly.boc.sac.api.ISacConsumer
+    public sealed class BoclyConnectionFactory : global::java.lang.Enum, global::dramevel.ip.bi.bics.poly.api.connection.IPolyConnectionFactory, global::dramevel.ip.bi.bics.poly.api.service.IPolyService, global::dramevel.ip.bi.bics.json.api.IJsonConsumer, global::dramevel.ip.bi.bics.poly.boc.sac.api.ISacConsumer
     {
         public const string CONNECTION_TYPE = "SAC";
 
@@ -39,25 +39,25 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
         /// "XS_ENGINE". Any other value, or a missing property, yields the Java session without a
         /// tenant.
         /// </summary>
-        private global::dramevel.ip.bi.bics.poly.boc.sac.api.ISacSession newSacConnection(global::pritatix.util.Properties properties, global::dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile propertiesFile)
+        private global::dramevel.ip.bi.bics.poly.boc.sac.api.ISacSession newSacConnection(global::java.util.Properties properties, global::dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile propertiesFile)
         {
             // setSacService must run before any connection resource is created; otherwise creation
             // stops here.
             if(service == null)
             {
-                throw new global::pritatix.lang.IllegalStateException("No implementation for ISacService was loaded");
+                throw new global::java.lang.IllegalStateException("No implementation for ISacService was loaded");
             }
-            global::dramevel.ip.bi.bics.http.api.IHttp @http = (global::dramevel.ip.bi.bics.http.api.IHttp)(object)((global::pritatix.util.Hashtable)properties).get((object)global::dramevel.ip.bi.bics.poly.api.types.PolyConnectionProperty.HTTP_CONNECTION.name());
-            string bali_specificMethodName = properties.getProperty(global::dramevel.ip.bi.bics.poly.api.types.PolyConnectionProperty.PROPERTY_SAC_OBJECT_SERVICES_METHOD.name());
-            global::pritatix.lang.Boolean bali_craftedSessionNeedsTenant = global::pritatix.lang.Boolean.valueOf(XS_ENGINE.Equals(bali_specificMethodName));
+            global::dramevel.ip.bi.bics.http.api.IHttp @http = (global::dramevel.ip.bi.bics.http.api.IHttp)(object)((global::java.util.Hashtable)properties).get((object)global::dramevel.ip.bi.bics.poly.api.types.PolyConnectionProperty.HTTP_CONNECTION.name());
+            string java_specificMethodName = properties.getProperty(global::dramevel.ip.bi.bics.poly.api.types.PolyConnectionProperty.PROPERTY_SAC_OBJECT_SERVICES_METHOD.name());
+            global::java.lang.Boolean java_craftedSessionNeedsTenant = global::java.lang.Boolean.valueOf(XS_ENGINE.Equals(java_specificMethodName));
 
             // In the XS_ENGINE case a missing TENANT property is refused before any session is
             // requested.
-            if (bali_craftedSessionNeedsTenant.booleanValue() && properties.getProperty(global::dramevel.ip.bi.bics.poly.api.types.PolyConnectionProperty.TENANT.name()) == null)
+            if (java_craftedSessionNeedsTenant.booleanValue() && properties.getProperty(global::dramevel.ip.bi.bics.poly.api.types.PolyConnectionProperty.TENANT.name()) == null)
             {
-                throw new global::pritatix.lang.IllegalStateException();
+                throw new global::java.lang.IllegalStateException();
             }
-            if (bali_craftedSessionNeedsTenant.booleanValue())
+            if (java_craftedSessionNeedsTenant.booleanValue())
             {
                 string tenantName = properties.getProperty(global::dramevel.ip.bi.bics.poly.api.types.PolyConnectionProperty.TENANT.name());
                 return service.newSacServiceSessionXS(@http, tenantName);
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
         /// The session is created here through newSacConnection, so the missing-service and
         /// missing-tenant checks run at resource creation, not at connect time.
         /// </summary>
-        public global::dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResource createConnectionResource(global::pritatix.util.Properties properties, global::dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile propertiesFile, global::dramevel.ip.bi.bics.poly.api.logging.IPolyLoggerFactory loggerFactory)
+        public global::dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResource createConnectionResource(global::java.util.Properties properties, global::dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile propertiesFile, global::dramevel.ip.bi.bics.poly.api.logging.IPolyLoggerFactory loggerFactory)
         {
             return new BoclyConnectionResource(
                 global::dramevel.ip.bi.bics.poly.conn.boc.json.
@@ -156,13 +156,13 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
         public static global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory[] values()
         {
             global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory[] result = new global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory[enumValues.Length];
-            global::pritatix.lang.System2.arraycopy(enumValues, 0, result, 0, result.Length);
+            global::java.lang.System2.arraycopy(enumValues, 0, result, 0, result.Length);
             return result;
         }
 
         public static global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory valueOf(string @string)
         {
-            return (global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory).TypeHandle), @string);
+            return (global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory).TypeHandle), @string);
         }
 
         [Serializable]

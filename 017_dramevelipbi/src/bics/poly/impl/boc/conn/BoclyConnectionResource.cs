@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.connection.resource;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
 {
     [Modifiers(Modifiers.Super)]
     [ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResourceBOC"})]
-    internal sealed class BoclyConnectionResource: pritatix.lang.Object, IPolyConnectionResourceBOC
+    internal sealed class BoclyConnectionResource: java.lang.Object, IPolyConnectionResourceBOC
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private IPolyPropertiesFile properties;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.runtime;
-using global::pritatix.lang;
+using global::java.lang;
 using global::dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
 using global::dramevel.ip.bi.bics.poly.conn.boc.api.request.member;
 using global::dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
 "ultset/IBocResultSetRequest;Lcom/sap/ip/bi/bics/poly/conn/boc/api/request/mem" +
 "ber/IBocMemberRequest;Lcom/sap/ip/bi/bics/poly/conn/api/response/resultSet" +
 "/IConnResultResponse;>;")]
-    public sealed class BoclyPipe : global::pritatix.lang.Enum, global::dramevel.ip.bi.bics.poly.pipe.api.IPipe
+    public sealed class BoclyPipe : global::java.lang.Enum, global::dramevel.ip.bi.bics.poly.pipe.api.IPipe
     {
         // The constructor below is private and the static initializer makes only one value, so
         // this field holds the one instance there is.
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
         {
             global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyPipe[] source = BoclyPipe.valuesArray;
             global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyPipe[] copy = new global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyPipe[source.Length];
-            global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
+            global::java.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
             return copy;
         }
         // Looks the value up by its enum name. Only "INSTANCE" matches; any other name fails in
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
         [LineNumberTable((ushort)1), MethodImpl(MethodImplOptions.NoInlining)]
         public static global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyPipe valueOf(string name)
         {
-            return (global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyPipe)global::pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyPipe).TypeHandle), name);
+            return (global::dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyPipe)global::java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyPipe).TypeHandle), name);
         }
         // Bridge taking an untyped request. Anything other than an IBocResultSetRequest fails the
         // cast here.
@@ -141,12 +141,12 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
         }
         // These two bridges share a name and differ only by parameter type. They forward to the
         // typed newRequest overloads.
-        [NameSig("newRequest", "(Ldramevel.ip.bi.bics.poly.api.request.member.IPolyMemberRequest;)Lbali.lang.Object;"), LineNumberTable((ushort)1), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining)]
+        [NameSig("newRequest", "(Ldramevel.ip.bi.bics.poly.api.request.member.IPolyMemberRequest;)Ljava.lang.Object;"), LineNumberTable((ushort)1), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining)]
         public object __n6674e653ad0763c27f51b10d(global::dramevel.ip.bi.bics.poly.api.request.member.IPolyMemberRequest iPolyMemberRequest)
         {
             return this.newRequest(iPolyMemberRequest);
         }
-        [NameSig("newRequest", "(Ldramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest;)Lbali.lang.Object;"), LineNumberTable((ushort)1), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining)]
+        [NameSig("newRequest", "(Ldramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest;)Ljava.lang.Object;"), LineNumberTable((ushort)1), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining)]
         public object __n6674e653ad0763c27f51b10d(global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest iPolyResultSetRequest)
         {
             return this.newRequest(iPolyResultSetRequest);

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
 using dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
 	{
 		"dramevel.ip.bi.bics.poly.pipe.api.IPipeRsObjFactoryContainer"
 	}), Signature("<MeasureT::Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;DimensionT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;MemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;AttributeT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;AttributeMemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;TupleT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;DataCellT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyDataCell;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/pipe/api/IPipeRsObjFactoryContainer<TMeasureT;TDimensionT;TMemberT;TAttributeT;TAttributeMemberT;TTupleT;TDataCellT;>;")]
-	public class BoclyRsObjectFactory : pritatix.lang.Object, IPipeRsObjFactoryContainer
+	public class BoclyRsObjectFactory : java.lang.Object, IPipeRsObjFactoryContainer
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IBocResultSetRequest request;

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.conn
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.connection.IPolyTestFeatures" })]
 	[global::IKVM.Attributes.EnclosingMethodAttribute("dramevel.ip.bi.bics.poly.impl.boc.conn.BoclyConnectionFactory", "getTestFeatures", "()Ldramevel.ip.bi.bics.poly.api.connection.IPolyTestFeatures;")]
 	[global::IKVM.Attributes.SourceFileAttribute("BoclyConnectionFactory.java")]
-	internal sealed class BoclyTestFeatures : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.api.connection.IPolyTestFeatures
+	internal sealed class BoclyTestFeatures : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.api.connection.IPolyTestFeatures
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
 		internal BoclyConnectionFactory factory;

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.obj
 	/// and have no setters.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation" })]
-	public class BocPresentation : global::pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation, 
+	public class BocPresentation : global::java.lang.Object, dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation, 
 		dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private

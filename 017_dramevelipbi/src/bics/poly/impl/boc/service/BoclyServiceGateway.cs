@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.service
     using global::System.ComponentModel;
     using global::System.Runtime.CompilerServices;
     using global::IKVM.Attributes;
-    using global::pritatix;
+    using global::java;
     using global::dramevel.ip.bi.bics.poly.api.connection;
     using global::dramevel.ip.bi.bics.poly.api.service;
     using global::dramevel.ip.bi.bics.poly.impl.boc.conn;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.service
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.api.service.IPolyServiceGateway" })]
     [Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/boc/service/BoclyServiceGateway;>;Lcom/sap/ip/bi/bics/poly/api/service/IPolyServiceGateway<Lcom/sap/ip/bi/bics/poly/api/connection/IPolyConnectionFactory;>;")]
-    public sealed class BoclyServiceGateway : global::pritatix.lang.Enum, IPolyServiceGateway
+    public sealed class BoclyServiceGateway : global::java.lang.Enum, IPolyServiceGateway
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(13)]
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.service
             BoclyServiceGateway[] array3;
             BoclyServiceGateway[] result = array3 = new BoclyServiceGateway[length = array2.Length];
             BoclyServiceGateway[] array4 = array3;
-            global::pritatix.lang.System2.arraycopy(array, start, array4, 0, length);
+            global::java.lang.System2.arraycopy(array, start, array4, 0, length);
             return result;
         }
 
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.service
         public static BoclyServiceGateway valueOf(string s)
         {
             // This throws if s names no constant. The only name it accepts is "INSTANCE".
-            return (BoclyServiceGateway)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyServiceGateway).TypeHandle), (string)s);
+            return (BoclyServiceGateway)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyServiceGateway).TypeHandle), (string)s);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

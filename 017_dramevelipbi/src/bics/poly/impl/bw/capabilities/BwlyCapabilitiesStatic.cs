@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using global::dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
-using global::pritatix.lang;
+using global::java.lang;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 {
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 	{
 		"dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStatic"
 	})]
-	public sealed class BwlyCapabilitiesStatic : global::pritatix.lang.Enum, IPolyCapabilitiesStatic
+	public sealed class BwlyCapabilitiesStatic : global::java.lang.Enum, IPolyCapabilitiesStatic
 	{
 		[Serializable]
 		[global::IKVM.Attributes.HideFromJava]
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 			// Returns a copy so callers cannot replace the single entry in the shared array.
 			BwlyCapabilitiesStatic[] array = allValues;
 			BwlyCapabilitiesStatic[] result = new BwlyCapabilitiesStatic[array.Length];
-			global::pritatix.lang.System2.arraycopy(array, 0, result, 0, array.Length);
+			global::java.lang.System2.arraycopy(array, 0, result, 0, array.Length);
 			return result;
 		}
 
@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		public static BwlyCapabilitiesStatic valueOf(string text)
 		{
 			// Throws for any name other than "INSTANCE", as the enum has only that constant.
-			return (BwlyCapabilitiesStatic)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStatic).TypeHandle), text);
+			return (BwlyCapabilitiesStatic)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStatic).TypeHandle), text);
 		}
 
 		[LineNumberTable(new byte[]

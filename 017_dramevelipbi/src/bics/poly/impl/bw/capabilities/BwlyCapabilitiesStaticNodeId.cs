@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
 	using ikvm.runtime;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Single-instance enum building hierarchy node ids from the node type and the node name only.
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticNodeId"
 	})]
-	public sealed class BwlyCapabilitiesStaticNodeId : pritatix.lang.Enum, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticNodeId
+	public sealed class BwlyCapabilitiesStaticNodeId : java.lang.Enum, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticNodeId
 	{
 		// Set only by the static constructor and returned by INSTANCE.
 		internal static BwlyCapabilitiesStaticNodeId instance;
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 			// The id is the type id, "!", then the name, so type "T" and name "N" give "T!N"; a
 			// null type gives "!N". The dimension, hierarchy and parent-child arguments are not
 			// used.
-			return new global::pritatix.lang.StringBuilder().append(global::pritatix.lang.String.valueOf(nodeTypeId != null ? nodeTypeId : "")).append("!").append(nodeName).ToString();
+			return new global::java.lang.StringBuilder().append(global::java.lang.String.valueOf(nodeTypeId != null ? nodeTypeId : "")).append("!").append(nodeName).ToString();
 		}
 
 		public bool isNodeIdInferrable()
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
         [LineNumberTable((ushort)1)]
 		public static BwlyCapabilitiesStaticNodeId valueOf(string s)
 		{
-			return (BwlyCapabilitiesStaticNodeId) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticNodeId).TypeHandle), s);
+			return (BwlyCapabilitiesStaticNodeId) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticNodeId).TypeHandle), s);
 		}
 
 		[Serializable]

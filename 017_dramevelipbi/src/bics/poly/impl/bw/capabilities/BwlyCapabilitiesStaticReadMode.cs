@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using dramevel.ip.bi.bics.poly.api.types;
 using IKVM.Attributes;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 	[Implements(new String[]{"dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticReadMode"})]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/capabilities/BwlyCapabilitiesStaticReadMode;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticReadMode;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class BwlyCapabilitiesStaticReadMode : pritatix.lang.Enum, IPolyCapabilitiesStaticReadMode
+	public sealed class BwlyCapabilitiesStaticReadMode : java.lang.Enum, IPolyCapabilitiesStaticReadMode
 	{
 		internal static BwlyCapabilitiesStaticReadMode instance;
 
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 			int length;
 			BwlyCapabilitiesStaticReadMode[] array2 = new BwlyCapabilitiesStaticReadMode[length = objArray.Length];
 			BwlyCapabilitiesStaticReadMode[] converted = array2;
-			pritatix.lang.System2.arraycopy(dramevel_ip_bi_bics_poly_impl_bw_capabilities_BwlyCapabilitiesStaticReadMode_Values, srcPos, array2, 0, length);
+			java.lang.System2.arraycopy(dramevel_ip_bi_bics_poly_impl_bw_capabilities_BwlyCapabilitiesStaticReadMode_Values, srcPos, array2, 0, length);
 			return converted;
 		}
 
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 		public static BwlyCapabilitiesStaticReadMode valueOf(String name)
 		{
-			return (BwlyCapabilitiesStaticReadMode) pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticReadMode).TypeHandle), name);
+			return (BwlyCapabilitiesStaticReadMode) java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticReadMode).TypeHandle), name);
 		}
 	}
 }

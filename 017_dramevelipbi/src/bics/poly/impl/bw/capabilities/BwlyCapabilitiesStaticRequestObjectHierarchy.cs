@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using dramevel.ip.bi.bics.poly.api.request.@base;
 using dramevel.ip.bi.bics.poly.impl.bw.capabilities;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 	[Modifiers((Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum))]
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticRequestObjectHierarchy" })]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/capabilities/BwlyCapabilitiesStaticRequestObjectHierarchy;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticRequestObjectHierarchy;")]
-	public sealed class BwlyCapabilitiesStaticRequestObjectHierarchy : pritatix.lang.Enum, IPolyCapabilitiesStaticRequestObjectHierarchy
+	public sealed class BwlyCapabilitiesStaticRequestObjectHierarchy : java.lang.Enum, IPolyCapabilitiesStaticRequestObjectHierarchy
 	{
 		#region _INNERCLASSINFO_
 
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 			int length;
 			BwlyCapabilitiesStaticRequestObjectHierarchy[] array = new BwlyCapabilitiesStaticRequestObjectHierarchy[length = allValues.Length];
 			BwlyCapabilitiesStaticRequestObjectHierarchy[] result = array;
-			pritatix.lang.System2.arraycopy(allValues, start, array, 0, length);
+			java.lang.System2.arraycopy(allValues, start, array, 0, length);
 			return result;
 		}
 
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 		public static BwlyCapabilitiesStaticRequestObjectHierarchy valueOf(string text)
 		{
-			return (BwlyCapabilitiesStaticRequestObjectHierarchy)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticRequestObjectHierarchy).TypeHandle), text);
+			return (BwlyCapabilitiesStaticRequestObjectHierarchy)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticRequestObjectHierarchy).TypeHandle), text);
 		}
 	}
 }

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 	[IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/capabilities/BwlyCapabilitiesStaticSelection;>;Lcom/sap/ip/bi/bics/poly/api/capabilities/connectionType/IPolyCapabilitiesStaticSelection;")]
 	[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
 	[IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticSelection" })]
-	public sealed class BwlyCapabilitiesStaticSelection : pritatix.lang.Enum, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticSelection
+	public sealed class BwlyCapabilitiesStaticSelection : java.lang.Enum, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticSelection
 	{
 		internal static BwlyCapabilitiesStaticSelection instanceValue;
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Synthetic)]
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		{
 			// Returns a copy so callers cannot alter the shared values array.
 			BwlyCapabilitiesStaticSelection[] copy = new BwlyCapabilitiesStaticSelection[allValues.Length];
-			pritatix.lang.System2.arraycopy((object) allValues, 0, (object) copy, 0, copy.Length);
+			java.lang.System2.arraycopy((object) allValues, 0, (object) copy, 0, copy.Length);
 			return copy;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 		public static BwlyCapabilitiesStaticSelection valueOf(string s)
 		{
 			// Throws for any name but "INSTANCE".
-			return (BwlyCapabilitiesStaticSelection) (object) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticSelection).TypeHandle), s);
+			return (BwlyCapabilitiesStaticSelection) (object) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyCapabilitiesStaticSelection).TypeHandle), s);
 		}
 		[System.Serializable]
 		[IKVM.Attributes.HideFromJavaAttribute]

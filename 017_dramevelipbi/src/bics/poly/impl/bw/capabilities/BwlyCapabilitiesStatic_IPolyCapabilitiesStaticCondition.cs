@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticCondition" })]
     [IKVM.Attributes.EnclosingMethod("dramevel.ip.bi.bics.poly.impl.bw.capabilities.BwlyCapabilitiesStatic", "getConditionCapabilities", "()Ldramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticCondition;")]
     [IKVM.Attributes.SourceFile("BwlyCapabilitiesStatic.java")]
-    internal sealed class BwlyCapabilitiesStatic_IPolyCapabilitiesStaticCondition : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticCondition
+    internal sealed class BwlyCapabilitiesStatic_IPolyCapabilitiesStaticCondition : java.lang.Object, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticCondition
     {
         // Reference to the creating capabilities object; none of the methods shown read it.
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Synthetic)]
@@ -54,20 +54,20 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
         [MethodImpl(MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(76)]
         [IKVM.Attributes.Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/IPolyFilterOperator;>;")]
-        public pritatix.util.Set getSupportedOperators()
+        public java.util.Set getSupportedOperators()
         {
             // An empty set means no filter operator is offered; callers get an empty set here,
             // never null.
-            return pritatix.util.Collections.emptySet();
+            return java.util.Collections.emptySet();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [IKVM.Attributes.Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyConditionContext;>;")]
         [IKVM.Attributes.LineNumberTable(81)]
-        public pritatix.util.Set getSupportedContexts()
+        public java.util.Set getSupportedContexts()
         {
             // Empty, so no condition context is supported.
-            return pritatix.util.Collections.emptySet();
+            return java.util.Collections.emptySet();
         }
 
         public bool canSourceOfDimensionBeDifferentToSourceOfMeasure()

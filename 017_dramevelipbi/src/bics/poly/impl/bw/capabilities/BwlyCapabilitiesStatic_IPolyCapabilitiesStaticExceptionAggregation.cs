@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticExceptionAggregation" })]
     [IKVM.Attributes.InnerClass((string)null, (IKVM.Attributes.Modifiers)0)]
-    internal sealed class BwlyCapabilitiesStatic_IPolyCapabilitiesStaticExceptionAggregation : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticExceptionAggregation
+    internal sealed class BwlyCapabilitiesStatic_IPolyCapabilitiesStaticExceptionAggregation : java.lang.Object, dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticExceptionAggregation
     {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Synthetic)]
         internal BwlyCapabilitiesStatic __Outer__BwlyCapabilitiesStatic;
@@ -31,10 +31,10 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
         [MethodImpl(MethodImplOptions.NoInlining)]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/api/types/PolyMeasureType;Z)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyExceptionAggregationType;>;")]
         [IKVM.Attributes.LineNumberTable(118)]
-        public pritatix.util.Set getSupportedExceptionAggregationTypes(dramevel.ip.bi.bics.poly.api.types.PolyMeasureType measureType, bool flag)
+        public java.util.Set getSupportedExceptionAggregationTypes(dramevel.ip.bi.bics.poly.api.types.PolyMeasureType measureType, bool flag)
         {
             // Empty for every measure type and flag value; both arguments are ignored.
-            return pritatix.util.Collections.emptySet();
+            return java.util.Collections.emptySet();
         }
     }
 }

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 	{
 		"dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticMemberSorting"
 	})]
-	internal sealed class BwlyMemberSortingCapabilities : pritatix.lang.Object, IPolyCapabilitiesStaticMemberSorting
+	internal sealed class BwlyMemberSortingCapabilities : java.lang.Object, IPolyCapabilitiesStaticMemberSorting
 	{
 		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
 		internal BwlyCapabilitiesStatic outer;

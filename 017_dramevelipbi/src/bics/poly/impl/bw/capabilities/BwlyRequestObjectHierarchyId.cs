@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using ikvm.runtime;
 using IKVM.Attributes;
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities {
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Enum | Modifiers.Super)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/capabilities/BwlyRequestObjectHierarchyId;>;Lcom/sap/ip/bi/bics/poly/api/request/base/IPolyRequestObject;")]
 	[Implements(new string[] {"dramevel.ip.bi.bics.poly.api.request.base.IPolyRequestObject"})]
-	sealed public class BwlyRequestObjectHierarchyId : pritatix.lang.Enum, dramevel.ip.bi.bics.poly.api.request.@base.IPolyRequestObject
+	sealed public class BwlyRequestObjectHierarchyId : java.lang.Enum, dramevel.ip.bi.bics.poly.api.request.@base.IPolyRequestObject
 	{
 		
 		internal static BwlyRequestObjectHierarchyId instance;
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities {
 			BwlyRequestObjectHierarchyId[] source = allValues;
 			int length = source.Length;
 			BwlyRequestObjectHierarchyId[] copy = new BwlyRequestObjectHierarchyId[length];
-			pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 		
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities {
 		[LineNumberTable(1)]
 		public static BwlyRequestObjectHierarchyId valueOf(string s) {
 			// Resolves by constant name; only "INSTANCE" names a value here.
-			return (BwlyRequestObjectHierarchyId) pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(BwlyRequestObjectHierarchyId).TypeHandle), s);
+			return (BwlyRequestObjectHierarchyId) java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(BwlyRequestObjectHierarchyId).TypeHandle), s);
 		}
 		
 		[Serializable]

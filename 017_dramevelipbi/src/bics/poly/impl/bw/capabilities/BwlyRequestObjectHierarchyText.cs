@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities {
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities {
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Enum | Modifiers.Super)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/capabilities/BwlyRequestObjectHierarchyText;>;Lcom/sap/ip/bi/bics/poly/api/request/base/IPolyRequestObject;")]
 	[Implements(new string[] {"dramevel.ip.bi.bics.poly.api.request.base.IPolyRequestObject"})]
-	sealed public class BwlyRequestObjectHierarchyText : pritatix.lang.Enum, dramevel.ip.bi.bics.poly.api.request.@base.IPolyRequestObject
+	sealed public class BwlyRequestObjectHierarchyText : java.lang.Enum, dramevel.ip.bi.bics.poly.api.request.@base.IPolyRequestObject
 	{
 		private static readonly BwlyRequestObjectHierarchyText instance = new BwlyRequestObjectHierarchyText("INSTANCE", 0);
 

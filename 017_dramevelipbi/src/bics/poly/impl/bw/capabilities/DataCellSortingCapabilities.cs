@@ -2,8 +2,8 @@
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.capabilities
 {
-	using pritatix;
-	using pritatix.lang;
+	using java;
+	using java.lang;
 	using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 	using IKVM.Attributes;
 

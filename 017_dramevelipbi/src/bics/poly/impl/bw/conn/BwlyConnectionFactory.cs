@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.logging;
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 		"dramevel.ip.bi.bics.poly.api.connection.IPolyConnectionFactory",
 		"dramevel.ip.bi.bics.json.api.IJsonConsumer"
 	})]
-	public sealed class BwlyConnectionFactory : global::pritatix.lang.Enum, IPolyConnectionFactory, IPolyService, IJsonConsumer
+	public sealed class BwlyConnectionFactory : global::java.lang.Enum, IPolyConnectionFactory, IPolyService, IJsonConsumer
 	{
 		[Serializable]
 		[HideFromJava]
@@ -169,14 +169,14 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 			int count = length = array2.Length;
 			BwlyConnectionFactory[] array3 = new BwlyConnectionFactory[length];
 			BwlyConnectionFactory[] result = array3;
-			global::pritatix.lang.System2.arraycopy(array, 0, array3, 0, count);
+			global::java.lang.System2.arraycopy(array, 0, array3, 0, count);
 			return result;
 		}
 
 		[LineNumberTable(1)]
 		public static BwlyConnectionFactory valueOf(string s)
 		{
-			return (BwlyConnectionFactory)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyConnectionFactory).TypeHandle), s);
+			return (BwlyConnectionFactory)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyConnectionFactory).TypeHandle), s);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.connection;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern;
 using dramevel.ip.bi.bics.poly.ina.req.impl.service;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 	[InnerClass((string)null, 0)]
 	[EnclosingMethod("dramevel.ip.bi.bics.poly.impl.bw.conn.BwlyConnectionFactory", "getTestFeatures", "()Ldramevel.ip.bi.bics.poly.api.connection.IPolyTestFeatures;")]
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.connection.IPolyTestFeatures" })]
-	internal sealed class BwlyTestFeatures : pritatix.lang.Object, IPolyTestFeatures
+	internal sealed class BwlyTestFeatures : java.lang.Object, IPolyTestFeatures
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal BwlyConnectionFactory connectionFactory;

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.impl.bw.conn {
 	[IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)0x0020)]
 	[IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResourceBw" })]
-	internal sealed class BwlyConnectionResource : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResourceBw, dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResource {
+	internal sealed class BwlyConnectionResource : java.lang.Object, dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResourceBw, dramevel.ip.bi.bics.poly.api.connection.resource.IPolyConnectionResource {
 		[IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)0x0012)]
 		private dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile properties;
 

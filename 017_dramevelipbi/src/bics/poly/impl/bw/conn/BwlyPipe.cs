@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.request.member;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
         "p/ip/bi/bics/poly/pipe/api/IPipe<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyR" +
         "esultSetRequest;Lcom/sap/ip/bi/bics/poly/api/request/member/IPolyMemberRequest;Lc" +
         "om/sap/ip/bi/bics/poly/conn/api/response/resultSet/IConnResultResponse;>;")]
-    public sealed class BwlyPipe : global::pritatix.lang.Enum, global::dramevel.ip.bi.bics.poly.pipe.api.IPipe
+    public sealed class BwlyPipe : global::java.lang.Enum, global::dramevel.ip.bi.bics.poly.pipe.api.IPipe
     {
         // Set once by the static constructor to the only constant. INSTANCE returns this field.
         internal static BwlyPipe ety;
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
             int b = 0;
             int i = a.Length;
             global::dramevel.ip.bi.bics.poly.impl.bw.conn.BwlyPipe[] bwlyPipes0 = (global::dramevel.ip.bi.bics.poly.impl.bw.conn.BwlyPipe[])new BwlyPipe[i];
-            global::pritatix.lang.System2.arraycopy((object)a, b, (object)bwlyPipes0, 0, i);
+            global::java.lang.System2.arraycopy((object)a, b, (object)bwlyPipes0, 0, i);
             return bwlyPipes0;
         }
 
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
         public static BwlyPipe valueOf(string s)
         {
-            return (global::dramevel.ip.bi.bics.poly.impl.bw.conn.BwlyPipe)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyPipe).TypeHandle), s);
+            return (global::dramevel.ip.bi.bics.poly.impl.bw.conn.BwlyPipe)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyPipe).TypeHandle), s);
         }
 
         // Untyped bridge for the interface. Casting o to IPolyResultSetRequest fails for any other
@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
-        [global::IKVM.Attributes.NameSigAttribute("newRequest", "(Ldramevel.ip.bi.bics.poly.api.request.member.IPolyMemberRequest;)Lbali.lang." +
+        [global::IKVM.Attributes.NameSigAttribute("newRequest", "(Ldramevel.ip.bi.bics.poly.api.request.member.IPolyMemberRequest;)Ljava.lang." +
             "Object;")]
         [global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)4161)]
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
         [global::IKVM.Attributes.NameSigAttribute("newRequest", "(Ldramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest;" +
-            ")Lbali.lang.Object;")]
+            ")Ljava.lang.Object;")]
         [global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)4161)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public object __n6674e653ad0763c27f51b10d(IPolyResultSetRequest iprsr)

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 		"et/IPolyDataCell;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/pipe/api/response/o" +
 		"bj/factory/IPipeSimpleObjectFactory<TMeasureT;TDimensionT;TMemberT;TAttributeT;T" +
 		"AttributeMemberT;TTupleT;TDataCellT;>;")]
-	public class BwlySimpleObjectFactory : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory.IPipeSimpleObjectFactory, global::dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory, global::dramevel.ip.bi.bics.poly.conn.api.factory.IConnMeasureFactory
+	public class BwlySimpleObjectFactory : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory.IPipeSimpleObjectFactory, global::dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory, global::dramevel.ip.bi.bics.poly.conn.api.factory.IConnMeasureFactory
 	{
 
 		[global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/bics/poly/api/factory/IPolyMultiFactory<TMeasureT;TDimensionT;TMemberT;TAt" +
@@ -85,12 +85,12 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 			"bics/poly/api/types/PolyReadMode;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/type" +
 			"s/PolyReadMode;>;)TDimensionT;")]
 		[global::IKVM.Attributes.LineNumberTable(58)]
-		public virtual global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension newDimension(global::System.String internalId, global::System.String text, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType memberValueType, global::dramevel.ip.bi.bics.poly.api.types.PolySemanticValueType semanticType, global::pritatix.util.List attributes, global::pritatix.util.List presentations, global::pritatix.util.List defaultResultSetPresentations, global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, global::pritatix.util.List hierarchies, global::pritatix.util.List hierarchiesPresentations, global::dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, global::pritatix.util.List capabilities, global::pritatix.util.List visibleAggregations, global::System.Boolean isConditionalAggregationVisibility, global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode defaultReadMode, global::pritatix.util.List supportedReadModes) 
+		public virtual global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension newDimension(global::System.String internalId, global::System.String text, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType memberValueType, global::dramevel.ip.bi.bics.poly.api.types.PolySemanticValueType semanticType, global::java.util.List attributes, global::java.util.List presentations, global::java.util.List defaultResultSetPresentations, global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, global::java.util.List hierarchies, global::java.util.List hierarchiesPresentations, global::dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, global::java.util.List capabilities, global::java.util.List visibleAggregations, global::System.Boolean isConditionalAggregationVisibility, global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode defaultReadMode, global::java.util.List supportedReadModes) 
 		{
 			{
 				// The supportedReadModes argument is ignored; the dimension always gets this fixed
 				// list of MASTER, BOOKED and DIMENSION_TABLE, in that order.
-				global::pritatix.util.List fallbackReadModes = global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode[] { global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode.MASTER, global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode.BOOKED, global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode.DIMENSION_TABLE});
+				global::java.util.List fallbackReadModes = global::java.util.Arrays.asList(new global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode[] { global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode.MASTER, global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode.BOOKED, global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode.DIMENSION_TABLE});
 				// Hierarchies presentations are followed by a hard-coded false, and MASTER is
 				// passed ahead of the caller's defaultReadMode, so callers cannot change either of
 				// these through this method.
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 			"l/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;" +
 			">;Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;)TAttributeT;")]
 		[global::IKVM.Attributes.LineNumberTable(63)]
-		public virtual global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute newAttribute(global::System.String internalId, global::System.String text, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType memberValueType, global::dramevel.ip.bi.bics.poly.api.types.PolySemanticValueType semanticType, global::pritatix.util.List presentations, global::pritatix.util.List resultSetPresentations, global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType) 
+		public virtual global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute newAttribute(global::System.String internalId, global::System.String text, global::dramevel.ip.bi.bics.poly.api.types.PolyValueType memberValueType, global::dramevel.ip.bi.bics.poly.api.types.PolySemanticValueType semanticType, global::java.util.List presentations, global::java.util.List resultSetPresentations, global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType) 
 		{
 			return polyFactory.getAttributeFactory().newAttribute(internalId, text, memberValueType, semanticType, presentations, resultSetPresentations, defaultTextPresentationType);
 		}
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 		[global::IKVM.Attributes.Signature("(TDimensionT;Ljava/lang/Object;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom" +
 			"/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;)TMemberT;")]
 		[global::IKVM.Attributes.LineNumberTable(83)]
-		public virtual global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, global::System.Object key, global::System.String displayKey, global::System.String text, global::pritatix.util.List attributeMembers) 
+		public virtual global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, global::System.Object key, global::System.String displayKey, global::System.String text, global::java.util.List attributeMembers) 
 		{
 			// The key arrives as Object but is cast to String, so a non-string key throws
 			// InvalidCastException here; a null key passes the cast as null.
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 			"a/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/" +
 			"bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;)TMemberT;")]
 		[global::IKVM.Attributes.LineNumberTable(88)]
-		public virtual global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, global::System.Object key, global::System.String displayKey, global::System.String shortText, global::System.String mediumText, global::System.String longText, global::System.String keyNotCompound, global::System.String displayKeyNotCompound, global::pritatix.util.List attributeMembers) 
+		public virtual global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, global::System.Object key, global::System.String displayKey, global::System.String shortText, global::System.String mediumText, global::System.String longText, global::System.String keyNotCompound, global::System.String displayKeyNotCompound, global::java.util.List attributeMembers) 
 		{
 			// Same String cast on the key as the shorter overload; the three texts and the
 			// non-compound key pair are forwarded in the same order they were received.
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 			"mber;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;TMemberT;Z" +
 			"II)TMemberT;")]
 		[global::IKVM.Attributes.LineNumberTable(103)]
-		public virtual global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, global::System.String key, global::System.String displayKey, global::System.String text, global::System.String internalId, global::pritatix.util.List attributeMembers, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember parent, global::System.Boolean isLeaf, global::System.Int32 levelNumber, global::System.Int32 displayLevel) 
+		public virtual global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, global::System.String key, global::System.String displayKey, global::System.String text, global::System.String internalId, global::java.util.List attributeMembers, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember parent, global::System.Boolean isLeaf, global::System.Int32 levelNumber, global::System.Int32 displayLevel) 
 		{
 			// Hierarchy nodes take their key already typed as String, so unlike newMember there is
 			// no cast.
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
 			"t<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/s" +
 			"ap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;TMemberT;ZII)TMemberT;")]
 		[global::IKVM.Attributes.LineNumberTable(108)]
-		public virtual global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, global::System.String key, global::System.String displayKey, global::System.String shortText, global::System.String mediumText, global::System.String longText, global::System.String keyNotCompound, global::System.String displayKeyNotCompound, global::System.String internalId, global::pritatix.util.List attributeMembers, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember parent, global::System.Boolean isLeaf, global::System.Int32 levelNumber, global::System.Int32 displayLevel) 
+		public virtual global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, global::System.String key, global::System.String displayKey, global::System.String shortText, global::System.String mediumText, global::System.String longText, global::System.String keyNotCompound, global::System.String displayKeyNotCompound, global::System.String internalId, global::java.util.List attributeMembers, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember parent, global::System.Boolean isLeaf, global::System.Int32 levelNumber, global::System.Int32 displayLevel) 
 		{
 			return polyFactory.getDimensionMemberFactory().newNode(dimension, key, displayKey, shortText, mediumText, longText, keyNotCompound, displayKeyNotCompound, internalId, attributeMembers, hierarchy, parent, isLeaf, levelNumber, displayLevel);
 		}

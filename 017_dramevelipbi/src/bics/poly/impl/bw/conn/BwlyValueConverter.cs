@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util.regex;
+using java;
+using java.io;
+using java.lang;
+using java.util.regex;
 using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
     /// </summary>
     [Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Synchronized | IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/conn/BwlyValueConverter;>;")]
-    public sealed class BwlyValueConverter : pritatix.lang.Enum
+    public sealed class BwlyValueConverter : java.lang.Enum
     {
         internal static BwlyValueConverter instance;
 
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
             // through unchanged, and the unit definition is ignored.
             if (valueType == PolyValueType.DATE && valueException == PolyValueException.ZERO)
             {
-                value = new pritatix.util.Date(0L);
+                value = new java.util.Date(0L);
             }
 
             return value;
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn
         public static BwlyValueConverter valueOf(string s)
         {
             // Throws for any name other than INSTANCE.
-            return (BwlyValueConverter)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyValueConverter).TypeHandle), s);
+            return (BwlyValueConverter)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwlyValueConverter).TypeHandle), s);
         }
 
         [Serializable]

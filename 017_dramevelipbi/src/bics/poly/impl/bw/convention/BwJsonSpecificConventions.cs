@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.convention {
   /// <summary>
   /// String constants used as names and values in the JSON server protocol.
   /// </summary>
-  public  class BwJsonSpecificConventions : pritatix.lang.Object {
+  public  class BwJsonSpecificConventions : java.lang.Object {
 
         public 	const string HIERARCHY_TYPE = "Hierarchy";
 

@@ -5,7 +5,7 @@ using dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic;
 using dramevel.ip.bi.bics.poly.ina.req.impl.@object;
 using dramevel.ip.bi.bics.poly.ina.req.impl.service;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 {
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 	/// Builds the common frame of a BW request: { root: { Capabilities, DataSource } }. The data
 	/// source names the query, and the dimension when one is given; callers add the rest.
 	/// </summary>
-	public sealed class BwJsonFactoryBase : pritatix.lang.Object
+	public sealed class BwJsonFactoryBase : java.lang.Object
 	{
 		public static readonly BwJsonFactoryBase INSTANCE = new BwJsonFactoryBase();
 

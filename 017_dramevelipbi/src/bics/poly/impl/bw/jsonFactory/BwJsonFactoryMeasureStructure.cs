@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
     /// </summary>
     [global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/jsonFactory/BwJsonFactoryMeasureStructure;>;")]
     [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Public)]
-    public sealed class BwJsonFactoryMeasureStructure : global::pritatix.lang.Enum
+    public sealed class BwJsonFactoryMeasureStructure : global::java.lang.Enum
     {
         
         private BwJsonFactoryMeasureStructure(string name, int ordinal) : 
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
             "apability;Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryId;Lcom/sap/ip/bi/bics/poly" +
             "/api/clientinfo/IPolyClientInfo;)Lcom/sap/ip/bi/bics/json/api/IJsonObject;")]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public global::dramevel.ip.bi.bics.json.api.IJsonObject newJson(global::dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest request, global::pritatix.util.Set capabilities, global::dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, global::dramevel.ip.bi.bics.poly.api.query.IPolyQueryId queryId, global::dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
+        public global::dramevel.ip.bi.bics.json.api.IJsonObject newJson(global::dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest request, global::java.util.Set capabilities, global::dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, global::dramevel.ip.bi.bics.poly.api.query.IPolyQueryId queryId, global::dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
         {
             #line 41
             // The public entry always sends a null request type and the cell-set type "Query", so
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
             "ry/IPolyQueryId;Lcom/sap/ip/bi/bics/poly/api/clientinfo/IPolyClientInfo;)Lcom" +
             "/sap/ip/bi/bics/json/api/IJsonObject;")]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private global::dramevel.ip.bi.bics.json.api.IJsonObject newJsonInternal(global::dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest request, global::pritatix.util.Set capabilities, string requestType, string cellSetType, global::dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, global::dramevel.ip.bi.bics.poly.api.query.IPolyQueryId queryId, global::dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
+        private global::dramevel.ip.bi.bics.json.api.IJsonObject newJsonInternal(global::dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest request, global::java.util.Set capabilities, string requestType, string cellSetType, global::dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, global::dramevel.ip.bi.bics.poly.api.query.IPolyQueryId queryId, global::dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
         {
             #line 44
             // The scaffold supplies the "Analytics" root with a data source object inside it, and
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
         public static BwJsonFactoryMeasureStructure valueOf(string name)
         {
             #line 1
-            return (BwJsonFactoryMeasureStructure) global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwJsonFactoryMeasureStructure).TypeHandle), name);
+            return (BwJsonFactoryMeasureStructure) global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwJsonFactoryMeasureStructure).TypeHandle), name);
         }
     
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]

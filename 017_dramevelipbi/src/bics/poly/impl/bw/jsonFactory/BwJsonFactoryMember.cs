@@ -12,9 +12,9 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory {
     using dramevel.ip.bi.bics.poly.ina.req.impl.sort;
     using dramevel.ip.bi.bics.poly.ina.req.impl.type;
     using System.Runtime.CompilerServices;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
 
     using IKVM.Attributes;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.impl.bw.request;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 {
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/jsonFactory/BwJsonFactoryQuerySetup;>;")]
-	public sealed class BwJsonFactoryQuerySetup : pritatix.lang.Enum
+	public sealed class BwJsonFactoryQuerySetup : java.lang.Enum
 	{
 		[Signature("(Lcom/sap/ip/bi/bics/poly/impl/bw/request/BwJsRequestQuerySetup;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/api/clientinfo/IPolyClientInfo;)Lcom/sap/ip/bi/bics/json/api/IJsonObject;")]
 		[LineNumberTable(new byte[] { 159, 160, 151, 102, 109, 102, 113, 113, 136, 108, 113, 123, 102, 183 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 		public static BwJsonFactoryQuerySetup valueOf(string s)
 		{
-			return (BwJsonFactoryQuerySetup)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwJsonFactoryQuerySetup).TypeHandle), s);
+			return (BwJsonFactoryQuerySetup)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwJsonFactoryQuerySetup).TypeHandle), s);
 		}
 
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,11 +3,11 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 	using System;
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using global::pritatix.lang;
+	using global::java.lang;
 
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/jsonFactory/BwJsonFactoryResultSet;>;")]
-	public sealed class BwJsonFactoryResultSet : global::pritatix.lang.Enum
+	public sealed class BwJsonFactoryResultSet : global::java.lang.Enum
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
@@ -30,11 +30,11 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyResultSetRequest;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/ina/req/api/IInaCapability;Lcom/sap/ip/bi/bics/poly/api/clientinfo/IPolyClientInfo;)Lc" +
 			"om/sap/ip/bi/bics/json/api/IJsonObject;")]
-		public global::dramevel.ip.bi.bics.json.api.IJsonObject newJson(global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest request, global::pritatix.util.Set capabilities, global::dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, global::dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
+		public global::dramevel.ip.bi.bics.json.api.IJsonObject newJson(global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest request, global::java.util.Set capabilities, global::dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, global::dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
 		{
 			// The request is built with an empty capability set; the caller's capabilities only go
 			// into the scaffold below.
-			global::dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest inaRequest = getFactory().newResultSetRequest(global::pritatix.util.Collections.emptySet(), request, inaCapability, clientInfo);
+			global::dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest inaRequest = getFactory().newResultSetRequest(global::java.util.Collections.emptySet(), request, inaCapability, clientInfo);
 			global::dramevel.ip.bi.bics.json.api.IJsonObject scaffold = global::dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryBase.INSTANCE.newScaffold("Analytics", request.getQueryComposition().getPrimaryQuery(), capabilities);
 			global::dramevel.ip.bi.bics.json.api.IJsonObject requestJson = inaRequest.newJson();
 			global::dramevel.ip.bi.bics.json.api.IJsonObject definition = requestJson.getJSONObject("Analytics").getJSONObject(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsDefinition.getInstance().getJsonName());
@@ -74,10 +74,10 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 			if (!definition.isNull("Sort"))
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonArray sortings = definition.getJSONArray("Sort");
-				global::pritatix.util.List measureNames = new global::pritatix.util.ArrayList();
+				global::java.util.List measureNames = new global::java.util.ArrayList();
 				if (sortings != null)
 				{
-					global::pritatix.util.Iterator sortingIterator = sortings.iterator();
+					global::java.util.Iterator sortingIterator = sortings.iterator();
 					while (sortingIterator.hasNext())
 					{
 						global::dramevel.ip.bi.bics.json.api.IJsonObject sorting = (global::dramevel.ip.bi.bics.json.api.IJsonObject)sortingIterator.next();
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void updateMemberSortings(global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest request, global::dramevel.ip.bi.bics.json.api.IJsonObject definition)
 		{
-			global::pritatix.util.List memberSortings = newMemberSortings(request);
+			global::java.util.List memberSortings = newMemberSortings(request);
 			if (memberSortings != null && !memberSortings.isEmpty())
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonArray memberSortJson = BwJsonReqFactoryMemberSort.INSTANCE.newJson(memberSortings);
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 				// existing entries, so they come later in the sort order.
 				if (definition.has(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsDefinition.SORT.getJsonName()))
 				{
-					global::pritatix.util.Iterator memberSortIterator = memberSortJson.iterator();
+					global::java.util.Iterator memberSortIterator = memberSortJson.iterator();
 					while (memberSortIterator.hasNext())
 					{
 						definition.getJSONArray(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsDefinition.SORT.getJsonName()).put((global::dramevel.ip.bi.bics.json.api.IJsonObject)memberSortIterator.next());
@@ -130,16 +130,16 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 		[LineNumberTable(new byte[] { 12, 103, 113, 162, 108, 120, 109, 31, 18, 200 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyResultSetRequest;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;")]
-		private global::pritatix.util.List newMemberSortings(global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest request)
+		private global::java.util.List newMemberSortings(global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest request)
 		{
-			global::pritatix.util.List requestedSortings = request.getMemberSortings();
+			global::java.util.List requestedSortings = request.getMemberSortings();
 			if (requestedSortings == null || requestedSortings.isEmpty())
 			{
 				// Returns null rather than an empty list; the caller checks for both.
 				return null;
 			}
-			global::pritatix.util.List memberSortings = new global::pritatix.util.ArrayList(requestedSortings.size());
-			global::pritatix.util.Iterator sortingIterator = requestedSortings.iterator();
+			global::java.util.List memberSortings = new global::java.util.ArrayList(requestedSortings.size());
+			global::java.util.Iterator sortingIterator = requestedSortings.iterator();
 			while (sortingIterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolySortingSectionMember sortingMember = (global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolySortingSectionMember)sortingIterator.next();
@@ -153,10 +153,10 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 		[LineNumberTable(new byte[] { 55, 102, 120, 102, 104, 103, 110, 233, 59, 232, 71, 109 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonObject;Ljava/util/List<Ljava/lang/String;>;)V")]
-		private void addQueryDataCells(global::dramevel.ip.bi.bics.json.api.IJsonObject definition, global::pritatix.util.List measureNames)
+		private void addQueryDataCells(global::dramevel.ip.bi.bics.json.api.IJsonObject definition, global::java.util.List measureNames)
 		{
 			global::dramevel.ip.bi.bics.json.api.IJsonArray queryDataCells = global::dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory.newJsonArray();
-			global::pritatix.util.Iterator measureIterator = measureNames.iterator();
+			global::java.util.Iterator measureIterator = measureNames.iterator();
 			while (measureIterator.hasNext())
 			{
 				string measureName = (string)measureIterator.next();
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static BwJsonFactoryResultSet valueOf(string s)
 		{
-			return (BwJsonFactoryResultSet)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof (BwJsonFactoryResultSet).TypeHandle), s);
+			return (BwJsonFactoryResultSet)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof (BwJsonFactoryResultSet).TypeHandle), s);
         }
 #pragma warning disable CS1591
         [Serializable, HideFromJava]

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.jsonFactory
 [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
 [IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/jsonFactory/BwJsonFactoryVariable;>;")]
 #endif
-public sealed class BwJsonFactoryVariable : pritatix.lang.Enum
+public sealed class BwJsonFactoryVariable : java.lang.Enum
 {
  internal static dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable instance;
 
@@ -70,9 +70,9 @@ static BwJsonFactoryVariable()
 [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 166, 117, 124, 103, 155, 109, 147, 103, 114, 111, 112, 151 })]
 [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyResultSetRequest;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/ina/req/api/IInaCapability;Lcom/sap/ip/bi/bics/poly/api/clientinfo/IPolyClientInfo;)Lcom/sap/ip/bi/bics/json/api/IJsonObject;")]
 #endif
-public dramevel.ip.bi.bics.json.api.IJsonObject newJson(dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest request, pritatix.util.Set capabilities, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
+public dramevel.ip.bi.bics.json.api.IJsonObject newJson(dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest request, java.util.Set capabilities, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
   {
-    dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest irq = this.getFactory().newResultSetRequest(global::pritatix.util.Collections.emptySet(), request, inaCapability, clientInfo);
+    dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest irq = this.getFactory().newResultSetRequest(global::java.util.Collections.emptySet(), request, inaCapability, clientInfo);
     dramevel.ip.bi.bics.json.api.IJsonObject analyticsJson = dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryBase.INSTANCE.newScaffold("Analytics", request.getQueryComposition().getPrimaryQuery(), capabilities);
     dramevel.ip.bi.bics.json.api.IJsonObject irqJson = irq.newJson();
     dramevel.ip.bi.bics.json.api.IJsonObject irqAnalytics = irqJson.getJSONObject("Analytics").getJSONObject(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsDefinition.getInstance().getJsonName());
@@ -93,7 +93,7 @@ public static dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable
 {
     dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable[] source = global::dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable.valuesArray;
     dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable[] copy = new dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable[source.Length];
-    pritatix.lang.System2.arraycopy((object) source, 0, (object) copy, 0, source.Length);
+    java.lang.System2.arraycopy((object) source, 0, (object) copy, 0, source.Length);
     return copy;
 }
 
@@ -104,8 +104,8 @@ public static dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable
 public static dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable valueOf(string name) 
 {
     var enumType = typeof(dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable);
-    pritatix.lang.@Class enumClass = ikvm.runtime.Util.getClassFromTypeHandle(enumType.TypeHandle);
-    pritatix.lang.Enum value = pritatix.lang.Enum.valueOf(enumClass, name);
+    java.lang.@Class enumClass = ikvm.runtime.Util.getClassFromTypeHandle(enumType.TypeHandle);
+    java.lang.Enum value = java.lang.Enum.valueOf(enumClass, name);
     return (dramevel.ip.bi.bics.poly.impl.bw.jsonFactory.BwJsonFactoryVariable) value;
 }
 

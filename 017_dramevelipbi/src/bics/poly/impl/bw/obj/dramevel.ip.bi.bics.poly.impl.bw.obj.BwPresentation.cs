@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.obj {
 	/// as given, null included, and nothing checks them.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation" })]
-	public class BwPresentation : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable {
+	public class BwPresentation : java.lang.Object, dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable {
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private string id;
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]

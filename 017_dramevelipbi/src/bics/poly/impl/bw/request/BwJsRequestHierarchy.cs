@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.request.member;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.request
 	/// when newJson is called.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest" })]
-	public class BwJsRequestHierarchy : pritatix.lang.Object, IInaRequest
+	public class BwJsRequestHierarchy : java.lang.Object, IInaRequest
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IPolyMemberRequest hierarchyMemberRequest;

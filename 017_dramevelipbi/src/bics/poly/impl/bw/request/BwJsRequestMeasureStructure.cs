@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.request
 "")]
         [LineNumberTable(new byte[] { 
         159, 163, 109, 104, 103})]
-        public BwJsRequestMeasureStructure(global::pritatix.util.Set capabilities, dramevel.ip.bi.bics.poly.api.query.IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest measureMemberRequest, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo) : 
+        public BwJsRequestMeasureStructure(global::java.util.Set capabilities, dramevel.ip.bi.bics.poly.api.query.IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest measureMemberRequest, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo) : 
                 base(capabilities, inaCapability, clientInfo)
         {
             this.measureMemberRequest = measureMemberRequest;

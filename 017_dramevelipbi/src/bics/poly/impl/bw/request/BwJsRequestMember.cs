@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.request {
             "PolyMemberRequest;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/" +
             "InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/ina/req/api/IInaCapability;Lco" +
             "m/sap/ip/bi/bics/poly/api/clientinfo/IPolyClientInfo;)V")]
-        public BwJsRequestMember(dramevel.ip.bi.bics.poly.api.request.member.IPolyMemberRequest polyRequest, pritatix.util.Set capabilities, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo) : 
+        public BwJsRequestMember(dramevel.ip.bi.bics.poly.api.request.member.IPolyMemberRequest polyRequest, java.util.Set capabilities, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo) : 
                 base(capabilities, inaCapability, clientInfo) {
             this.polyRequest = polyRequest;
         }

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.request
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyResultSetRequest;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/ina/req/api/IInaCapability;Lcom/sap/ip/bi/bics/poly/api/clientinfo/IPolyClientInfo;)V")]
 		[IKVM.Attributes.LineNumberTable(new byte[]{159, 159, 108, 103})]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public BwJsRequestResultSet(dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest polyRequest, pritatix.util.Set capabilities, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo) : base(capabilities, inaCapability, clientInfo)
+		public BwJsRequestResultSet(dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest polyRequest, java.util.Set capabilities, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo) : base(capabilities, inaCapability, clientInfo)
 		{
 			this.polyRequest = polyRequest;
 		}

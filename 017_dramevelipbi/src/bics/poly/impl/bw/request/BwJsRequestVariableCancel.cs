@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.request
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 159, 107 })]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyResultSetRequest;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/ina/req/api/IInaCapability;Lcom/sap/ip/bi/bics/poly/api/clientinfo/IPolyClientInfo;)V")]
-		public BwJsRequestVariableCancel(global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest polyRequest, global::pritatix.util.Set capabilities, global::dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, global::dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
+		public BwJsRequestVariableCancel(global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest polyRequest, global::java.util.Set capabilities, global::dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, global::dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo clientInfo)
 			: base(polyRequest, capabilities, inaCapability, clientInfo)
 		{
 		}

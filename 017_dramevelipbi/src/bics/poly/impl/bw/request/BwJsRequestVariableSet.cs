@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.poly.impl.bw.service
 {
-    using pritatix.lang;
+    using java.lang;
     using dramevel.ip.bi.bics.poly.api.connection;
     using dramevel.ip.bi.bics.poly.api.service;
     using dramevel.ip.bi.bics.poly.impl.bw.conn;
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.service
     using System;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
-    using Enum = pritatix.lang.Enum;
+    using Enum = java.lang.Enum;
 
     /// <summary>
     /// Single-constant enum that acts as the singleton gateway to the connection factory.

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.query;
 using dramevel.ip.bi.bics.poly.api.request.member;

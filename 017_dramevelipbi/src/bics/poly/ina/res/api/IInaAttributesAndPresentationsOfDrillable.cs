@@ -8,19 +8,19 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 	public interface IInaAttributesAndPresentationsOfDrillable {
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;")]
-		pritatix.util.List getHierarchyPresentations();
+		java.util.List getHierarchyPresentations();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;")]
-		pritatix.util.List getDimensionPresentations();
+		java.util.List getDimensionPresentations();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;")]
-		pritatix.util.List getDefaultResultSetPresentations();
+		java.util.List getDefaultResultSetPresentations();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<TAttributeT;>;")]
-		pritatix.util.List getAttributes();
+		java.util.List getAttributes();
 
 		 
 		/// <summary>
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 		/// any of the lists above.
 		/// </summary>
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;)Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;")]
-		dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation getPresentation(dramevel.ip.bi.bics.poly.api.types.PolyPresentationType ppt, pritatix.util.List l);
+		dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation getPresentation(dramevel.ip.bi.bics.poly.api.types.PolyPresentationType ppt, java.util.List l);
 
 		 
 		dramevel.ip.bi.bics.poly.api.types.PolyPresentationType getDefaultTextPresentation();

@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;>;")]
-		pritatix.util.List getHierarchies();
+		java.util.List getHierarchies();
 	}
 }

@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/Set<Ljava/lang/String;>;")]
-		pritatix.util.Set getMeasureNames();
+		java.util.Set getMeasureNames();
 	}
 }

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 	public interface IInaResponseFactory {
 		 
 		[IKVM.Attributes.Signature("<DimensionT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;AttributeT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;>(Lcom/sap/ip/bi/bics/json/api/IJsonObject;Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnDimensionFactory<TDimensionT;TAttributeT;>;)Ljava/util/List<+TDimensionT;>;")]
-		pritatix.util.List newDimensions(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory icdf);
+		java.util.List newDimensions(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory icdf);
 
 		 
 		dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasureStructureProperties newMeasureStructureProperties(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.IPolyInfoObjectAncillaryFactory ipioaf);
@@ -17,18 +17,18 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 		/// The dimension factory is used for variables that refer to dimensions.
 		/// </summary>
 		[IKVM.Attributes.Signature("<VariableT::Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>(Lcom/sap/ip/bi/bics/json/api/IJsonObject;Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyVariableFactory<TVariableT;>;Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnDimensionFactory<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;>;)Ljava/util/List<+TVariableT;>;")]
-		pritatix.util.List newVariables(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyVariableFactory ipvf, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory icdf);
+		java.util.List newVariables(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyVariableFactory ipvf, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory icdf);
 
 		 
 		/// <summary>
 		/// As above, but the given dimensions are passed in for the variables to refer to.
 		/// </summary>
 		[IKVM.Attributes.Signature("<VariableT::Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>(Lcom/sap/ip/bi/bics/json/api/IJsonObject;Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyVariableFactory<TVariableT;>;Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnDimensionFactory<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;>;)Ljava/util/List<+TVariableT;>;")]
-		pritatix.util.List newVariables(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyVariableFactory ipvf, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory icdf, pritatix.util.List l);
+		java.util.List newVariables(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyVariableFactory ipvf, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory icdf, java.util.List l);
 
 		 
 		[IKVM.Attributes.Signature("<SelectionT::Lcom/sap/ip/bi/bics/poly/api/query/IPolySelectionComponent;>(Lcom/sap/ip/bi/bics/json/api/IJsonObject;Lcom/sap/ip/bi/bics/poly/api/factory/IPolySelectionComponentFactory<TSelectionT;>;)Ljava/util/List<TSelectionT;>;")]
-		pritatix.util.List newSelectionComponentsFromDynamicFilter(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.IPolySelectionComponentFactory ipscf);
+		java.util.List newSelectionComponentsFromDynamicFilter(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.IPolySelectionComponentFactory ipscf);
 
 		 
 		dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasurePropertiesCollection newMeasureProperties(dramevel.ip.bi.bics.json.api.IJsonObject ijo);
@@ -59,14 +59,14 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 		/// Reads the server capabilities that a request later checks via supportsServerCapability.
 		/// </summary>
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonObject;Lcom/sap/ip/bi/bics/poly/api/logging/IPolyLoggerFactory;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-		pritatix.util.Set newCapabilities(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.logging.IPolyLoggerFactory iplf);
+		java.util.Set newCapabilities(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.logging.IPolyLoggerFactory iplf);
 
 		 
 		[IKVM.Attributes.Signature("<SelectionT::Lcom/sap/ip/bi/bics/poly/api/query/IPolySelectionComponent;>(Lcom/sap/ip/bi/bics/json/api/IJsonObject;Lcom/sap/ip/bi/bics/poly/api/factory/IPolySelectionComponentFactory<TSelectionT;>;)Ljava/util/List<TSelectionT;>;")]
-		pritatix.util.List newSelectionComponentsFromFixedFilters(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.IPolySelectionComponentFactory ipscf);
+		java.util.List newSelectionComponentsFromFixedFilters(dramevel.ip.bi.bics.json.api.IJsonObject ijo, dramevel.ip.bi.bics.poly.api.factory.IPolySelectionComponentFactory ipscf);
 
 		 
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonObject;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/operator/PolyFormulaOperatorType;>;")]
-		pritatix.util.List newFormulaOperators(dramevel.ip.bi.bics.json.api.IJsonObject ijo);
+		java.util.List newFormulaOperators(dramevel.ip.bi.bics.json.api.IJsonObject ijo);
 	}
 }

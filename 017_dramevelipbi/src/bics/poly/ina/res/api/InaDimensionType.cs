@@ -5,10 +5,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.api
 {
 	using dramevel.ip.bi.bics.poly.api.types;
 	using IKVM.Attributes;
-	using global::pritatix.lang;
-	using Enum = pritatix.lang.Enum;
+	using global::java.lang;
+	using Enum = java.lang.Enum;
 	using Exception = System.Exception;
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/api/InaDimensionType;>;")]
 	public sealed class InaDimensionType : Enum

@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.api
 {

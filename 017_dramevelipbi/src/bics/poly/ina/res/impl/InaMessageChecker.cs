@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.logging;
 using dramevel.ip.bi.bics.poly.ina.res.impl.type;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl
 {
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/InaMessageChecker;>;")]
-	public sealed class InaMessageChecker : pritatix.lang.Enum
+	public sealed class InaMessageChecker : java.lang.Enum
 	{
 		internal static InaMessageChecker instance;
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl
 		[LineNumberTable(1)]
 		public static InaMessageChecker valueOf(string s)
 		{
-			return (InaMessageChecker)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMessageChecker).TypeHandle), s);
+			return (InaMessageChecker)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMessageChecker).TypeHandle), s);
 		}
 		
 		[HideFromJava]

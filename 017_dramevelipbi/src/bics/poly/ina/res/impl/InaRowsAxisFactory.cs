@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl
 {
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/InaRowsAxisFactory;>;")]
-	public sealed class InaRowsAxisFactory : pritatix.lang.Enum
+	public sealed class InaRowsAxisFactory : java.lang.Enum
 	{
 		/// <summary>
 		/// Expects Grids to have at least one entry and reads only the first grid. Any further
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 		public static InaRowsAxisFactory valueOf(string s)
 		{
-			return (InaRowsAxisFactory)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRowsAxisFactory).TypeHandle), s);
+			return (InaRowsAxisFactory)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRowsAxisFactory).TypeHandle), s);
 		}
 
 		internal static InaRowsAxisFactory instance;

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.api.response {
         // The list element type is bounded by IPolyMeasure, so callers may only read measures from
         // it, never add them.
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;>;")]
-        global::pritatix.util.List getMeasures();
+        global::java.util.List getMeasures();
         
         int getIndexOfMeasureInStructure(global::dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure ipm);
     }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.factory.additionalObjects;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
@@ -44,23 +44,23 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private pritatix.util.List newHierarchiesFromRequest(IPolyHierarchyBatchRequest polyHierarchiesRequest) {
-            pritatix.util.List hierarchyResponses;
+        private java.util.List newHierarchiesFromRequest(IPolyHierarchyBatchRequest polyHierarchiesRequest) {
+            java.util.List hierarchyResponses;
             try {
                 // A runtime failure in the batch call makes the whole method return null, not a
                 // partial list.
                 hierarchyResponses = ((IConnectionHierarchyRequest)connection).newHierarchies(polyHierarchiesRequest);
-            } catch (pritatix.lang.RuntimeException) {
+            } catch (java.lang.RuntimeException) {
                 return null;
             }
 
             // One member collection per hierarchy response, in the order the responses come back.
-            pritatix.util.ArrayList memberCollections = new pritatix.util.ArrayList(hierarchyResponses.size());
-            pritatix.util.Iterator responseIterator = hierarchyResponses.iterator();
+            java.util.ArrayList memberCollections = new java.util.ArrayList(hierarchyResponses.size());
+            java.util.Iterator responseIterator = hierarchyResponses.iterator();
             while (responseIterator.hasNext()) {
                 IConnResultResponseWithDimensionId resultResponseWithDimensionId = (IConnResultResponseWithDimensionId)responseIterator.next();
                 PipeSingleDimensionContainer dimensionContainer = null;
-                pritatix.util.Iterator requestIterator = polyHierarchiesRequest.getHierarchyRequests().iterator();
+                java.util.Iterator requestIterator = polyHierarchiesRequest.getHierarchyRequests().iterator();
                 // Finds the request whose dimension id matches this response; the first match
                 // wins.
                 while (requestIterator.hasNext()) {
@@ -153,12 +153,12 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn {
         /// Create hierarchy response.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List newHierarchies(IPolyHierarchyBatchRequest polyHierarchiesRequest) {
+        public virtual java.util.List newHierarchies(IPolyHierarchyBatchRequest polyHierarchiesRequest) {
             // Batch hierarchies need the connection to implement IConnectionHierarchyRequest;
             // other connections throw.
             if (connection is IConnectionHierarchyRequest)
                 return newHierarchiesFromRequest(polyHierarchiesRequest);
-            throw new pritatix.lang.UnsupportedOperationException("This connection does not support batch hierarchy requests");
+            throw new java.lang.UnsupportedOperationException("This connection does not support batch hierarchy requests");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn {
             // throw.
             if (connection is IConnectionLevelRequest)
                 return newLevelsFromRequest(polyLevelRequest, queryId);
-            throw new pritatix.lang.UnsupportedOperationException("This connection does not support level requests");
+            throw new java.lang.UnsupportedOperationException("This connection does not support level requests");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

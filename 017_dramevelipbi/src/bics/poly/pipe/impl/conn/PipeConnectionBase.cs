@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.factory.additionalObjects;
 using dramevel.ip.bi.bics.poly.conn.api.conn;
 using dramevel.ip.bi.bics.poly.conn.api.querySetup;
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn {
     /// Shared base for pipe connections: keeps the resource, the connection and the pipe, and
     /// passes metadata and capability queries straight to the connection.
     /// </summary>
-    public class PipeConnectionBase : pritatix.lang.Object, IPolyConnectionBase {
+    public class PipeConnectionBase : java.lang.Object, IPolyConnectionBase {
 
         private IPolyConnectionResource connectionResource;
 
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getAvailableMetaDataObjects(IPolyMetaDataFactory metaDataFactory) {
+        public virtual java.util.List getAvailableMetaDataObjects(IPolyMetaDataFactory metaDataFactory) {
             return connection.getAvailableMetaDataObjects(metaDataFactory);
         }
 

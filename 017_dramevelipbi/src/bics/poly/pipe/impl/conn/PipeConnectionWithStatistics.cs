@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.connection.resource;
 
 using dramevel.ip.bi.bics.poly.conn.api.conn;
@@ -17,7 +17,7 @@ using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.api.query.member.attribute;
 using dramevel.ip.bi.bics.poly.api.resultSet;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.conn

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn
 	/// Adapts a connection measure setup to the query response interface by adding the connection's
 	/// measure factory to each call.
 	/// </summary>
-	public class PipeMeasureSetupResponse : pritatix.lang.Object, IPolyMeasureSetupResponse
+	public class PipeMeasureSetupResponse : java.lang.Object, IPolyMeasureSetupResponse
 	{
 		private readonly IConnMeasureFactory measureFactory;
 		private readonly IConnMeasureSetup measureSetup;

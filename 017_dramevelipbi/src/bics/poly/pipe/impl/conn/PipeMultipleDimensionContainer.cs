@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
 using dramevel.ip.bi.bics.poly.api.util;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn
 	{
 		"dramevel.ip.bi.bics.poly.pipe.api.response.IPipeDimensionContainer"
 	})]
-	public class PipeMultipleDimensionContainer : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.pipe.api.response.IPipeDimensionContainer
+	public class PipeMultipleDimensionContainer : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.pipe.api.response.IPipeDimensionContainer
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IPolyLayoutSection layout;
@@ -60,26 +60,26 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn
 		{
 			// Rows are searched before columns, so when both axes hold the same id the row
 			// dimension is returned.
-			global::pritatix.util.List list = this.layout.getDrillables(PolyAxis.ROWS);
-			global::pritatix.util.Iterator iterator = list.iterator();
+			global::java.util.List list = this.layout.getDrillables(PolyAxis.ROWS);
+			global::java.util.Iterator iterator = list.iterator();
 			IPolyDrillable drillable;
 			while (iterator.hasNext())
 			{
 				// Every drillable on an axis is cast to a dimension; a match that is not a
 				// dimension fails the cast.
 				drillable = (IPolyDrillable)(object)iterator.next();
-				if (pritatix.lang.String.instancehelper_equals(drillable.getId(), (object)id))
+				if (java.lang.String.instancehelper_equals(drillable.getId(), (object)id))
 				{
 					return (IPolyDimension)(object)drillable;
 				}
 			}
 
-			global::pritatix.util.List list2 = this.layout.getDrillables(PolyAxis.COLUMNS);
-			global::pritatix.util.Iterator iterator2 = list2.iterator();
+			global::java.util.List list2 = this.layout.getDrillables(PolyAxis.COLUMNS);
+			global::java.util.Iterator iterator2 = list2.iterator();
 			while (iterator2.hasNext())
 			{
 				IPolyDrillable drillable2 = (IPolyDrillable)(object)iterator2.next();
-				if (pritatix.lang.String.instancehelper_equals(drillable2.getId(), (object)id))
+				if (java.lang.String.instancehelper_equals(drillable2.getId(), (object)id))
 				{
 					return (IPolyDimension)(object)drillable2;
 				}
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn
 
 			// A missing id, including null, throws instead of returning null, so callers never
 			// need a null check.
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException(new global::pritatix.lang.StringBuilder("Cannot find dimesion: ").append(id).append(".").ToString()));
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException(new global::java.lang.StringBuilder("Cannot find dimesion: ").append(id).append(".").ToString()));
 		}
 	}
 }

@@ -4,9 +4,9 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn
 
    using IKVM.Attributes;
 
-   using pritatix;
-   using pritatix.lang;
-   using pritatix.util;
+   using java;
+   using java.lang;
+   using java.util;
 
    using dramevel.ip.bi.bics.poly.api.capabilities.query;
    using dramevel.ip.bi.bics.poly.api.factory;

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn
 	/// Single-constant enum used as a stateless service that hands out the pipe-layer factories and
 	/// connections; every method builds a new object per call.
 	/// </summary>
-	public sealed class PipeResponseFactoryContainer : pritatix.lang.Enum, dramevel.ip.bi.bics.poly.pipe.api.response.IPipeResponseFactoryContainer, dramevel.ip.bi.bics.poly.api.service.IPolyService
+	public sealed class PipeResponseFactoryContainer : java.lang.Enum, dramevel.ip.bi.bics.poly.pipe.api.response.IPipeResponseFactoryContainer, dramevel.ip.bi.bics.poly.api.service.IPolyService
 	{
 		/// <summary>
 		/// The constant name and ordinal must match what valueOf and values() expect, since
@@ -90,14 +90,14 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.conn
 		{
 			// A copy is returned so callers cannot change the shared values array.
 			PipeResponseFactoryContainer[] copy = new PipeResponseFactoryContainer[Enum_values.Length];
-			pritatix.lang.System2.arraycopy(Enum_values, 0, copy, 0, Enum_values.Length);
+			java.lang.System2.arraycopy(Enum_values, 0, copy, 0, Enum_values.Length);
 			return copy;
 		}
 
 		public static PipeResponseFactoryContainer valueOf(string name)
 		{
 			// Unknown names throw, as Enum.valueOf does; the only accepted name is "INSTANCE".
-			return (PipeResponseFactoryContainer)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PipeResponseFactoryContainer).TypeHandle), name);
+			return (PipeResponseFactoryContainer)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PipeResponseFactoryContainer).TypeHandle), name);
 		}
 		
 		/// <summary>

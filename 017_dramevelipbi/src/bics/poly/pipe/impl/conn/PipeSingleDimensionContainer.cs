@@ -2,7 +2,7 @@ using IKVM.Attributes;
 
 using System.Runtime.CompilerServices;
 
-using pritatix.lang;
+using java.lang;
 
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.pipe.api.response;

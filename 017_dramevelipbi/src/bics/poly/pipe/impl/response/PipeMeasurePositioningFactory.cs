@@ -1,6 +1,6 @@
 using System;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
@@ -10,7 +10,7 @@ using dramevel.ip.bi.bics.poly.api.util;
 using dramevel.ip.bi.bics.poly.pipe.api.response;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response {
-    public sealed class PipeMeasurePositioningFactory : pritatix.lang.Enum {
+    public sealed class PipeMeasurePositioningFactory : java.lang.Enum {
         internal static PipeMeasurePositioningFactory instance;
         private static PipeMeasurePositioningFactory[] valuesArray;
 
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response {
 
             for (Iterator iterator = measures.iterator(); iterator.hasNext(); ) {
                 IPolyMeasure measureRef = (IPolyMeasure) iterator.next();
-                ((Map) mapping).put(measureFactory.getMeasure(measureRef), pritatix.lang.Integer.valueOf(pos++));
+                ((Map) mapping).put(measureFactory.getMeasure(measureRef), java.lang.Integer.valueOf(pos++));
             }
 
             PolyAxis measureStructureAxis = null;
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response {
         }
 
         public static PipeMeasurePositioningFactory valueOf(string s) {
-            return (PipeMeasurePositioningFactory) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PipeMeasurePositioningFactory).TypeHandle), s);
+            return (PipeMeasurePositioningFactory) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PipeMeasurePositioningFactory).TypeHandle), s);
         }
 
         [Serializable]

@@ -6,8 +6,8 @@ using dramevel.ip.bi.bics.poly.api.util;
 using dramevel.ip.bi.bics.poly.pipe.api.response;
 using ikvm.runtime;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response
     "dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositionOnAxis"
 }
 )]
-    public class PipeMeasurePositioningOnAxis : pritatix.lang.Object, IPipeMeasurePositionOnAxis
+    public class PipeMeasurePositioningOnAxis : java.lang.Object, IPipeMeasurePositionOnAxis
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private PolyAxis axis;
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response
         {
             // The returned Integer is unboxed. A measure that is missing from the map gives null,
             // which fails here instead of returning a default.
-            return ((pritatix.lang.Integer)this.indexOfMeasureInStructure.@get((object)measure)).intValue();
+            return ((java.lang.Integer)this.indexOfMeasureInStructure.@get((object)measure)).intValue();
         }
 
         /// <summary> {@inheritDoc}

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response
 {
 	[IKVM.Attributes.Implements(new string[] {"dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositionSingleBackgroundFilter"})]
-	public class PipeMeasurePositioningSingleBackgroundFilter : pritatix.lang.Object, dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositionSingleBackgroundFilter, dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositioning
+	public class PipeMeasurePositioningSingleBackgroundFilter : java.lang.Object, dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositionSingleBackgroundFilter, dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositioning
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure singleMeasureInBackgroundFilter;

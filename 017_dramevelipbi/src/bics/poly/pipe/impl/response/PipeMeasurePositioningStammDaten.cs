@@ -3,7 +3,7 @@ using ikvm.@internal;
 using IKVM.Attributes;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.poly.pipe.api.response;
-namespace dramevel.ip.bi.bics.poly.pipe.impl.response{public sealed class PipeMeasurePositioningStammDaten:pritatix.lang.Enum, IPipeMeasurePositioning
+namespace dramevel.ip.bi.bics.poly.pipe.impl.response{public sealed class PipeMeasurePositioningStammDaten:java.lang.Enum, IPipeMeasurePositioning
 {
 /// <summary>
 /// Enum with a single constant, INSTANCE, at ordinal 0.
@@ -29,13 +29,13 @@ public static PipeMeasurePositioningStammDaten[] values()
 {
 // Hands out a copy so that callers cannot change the shared values array.
 PipeMeasurePositioningStammDaten[] array=new PipeMeasurePositioningStammDaten[valuesArray.Length];
-pritatix.lang.System2.arraycopy(valuesArray, 0, array, 0, array.Length);
+java.lang.System2.arraycopy(valuesArray, 0, array, 0, array.Length);
 return array;
 }
 public static PipeMeasurePositioningStammDaten valueOf(string s)
 {
 // Lookup by the exact constant name, so only "INSTANCE" resolves.
-return (PipeMeasurePositioningStammDaten)(object)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PipeMeasurePositioningStammDaten).TypeHandle),s);
+return (PipeMeasurePositioningStammDaten)(object)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PipeMeasurePositioningStammDaten).TypeHandle),s);
 }
 	}
 	}

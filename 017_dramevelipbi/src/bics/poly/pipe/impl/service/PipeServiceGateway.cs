@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.service
     /// container.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.api.service.IPolyServiceGateway" }), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/pipe/impl/service/PipeServiceGateway;>;Lcom/sap/ip/bi/bics/poly/api/service/IPolyServiceGateway<Lcom/sap/ip/bi/bics/poly/pipe/api/response/IPipeResponseFactoryContainer;>;"), Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-    public sealed class PipeServiceGateway : pritatix.lang.Enum, IPolyServiceGateway
+    public sealed class PipeServiceGateway : java.lang.Enum, IPolyServiceGateway
     {
         private static readonly PipeServiceGateway instance = new PipeServiceGateway("INSTANCE", 0);
 

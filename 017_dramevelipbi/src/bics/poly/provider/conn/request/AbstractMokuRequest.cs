@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.query;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.query.variable;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
     /// over all seven.
     /// </summary>
     [Implements(new[] { "dramevel.ip.bi.bics.poly.api.request.base.IPolyBaseRequest" })]
-    public abstract class AbstractMokuRequest : pritatix.lang.Object, IPolyBaseRequest, IPolyDrillablePropertiesContainer
+    public abstract class AbstractMokuRequest : java.lang.Object, IPolyBaseRequest, IPolyDrillablePropertiesContainer
     {
         
         internal IPolyQueryComposite ber;
@@ -30,9 +30,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
         }
 
         
-        internal pritatix.util.Map bes;
+        internal java.util.Map bes;
 
-        protected internal pritatix.util.Map drillableProperties {
+        protected internal java.util.Map drillableProperties {
             [HideFromJava]
             [Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuDrillableProperties;>;")]
             get{return bes;}
@@ -40,9 +40,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
         }
 
         
-        internal pritatix.util.List bet;
+        internal java.util.List bet;
 
-        protected internal pritatix.util.List dynamicFilters {
+        protected internal java.util.List dynamicFilters {
             [HideFromJava]
             [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyDimensionFilterList;>;")]
             get{return bet;}
@@ -50,9 +50,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
         }
 
         
-        internal pritatix.util.List beu;
+        internal java.util.List beu;
 
-        protected internal pritatix.util.List fixedFilters {
+        protected internal java.util.List fixedFilters {
             [HideFromJava]
             [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyFilterList;>;")]
             get{return beu;}
@@ -60,9 +60,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
         }
 
         
-        internal pritatix.util.List bev;
+        internal java.util.List bev;
 
-        protected internal pritatix.util.List deltaDrills {
+        protected internal java.util.List deltaDrills {
             [HideFromJava]
             [Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPolyDeltaDrill;>;")]
             get{return bev;}
@@ -70,9 +70,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
         }
 
         
-        internal pritatix.util.Set bew;
+        internal java.util.Set bew;
 
-        protected internal pritatix.util.Set globalFlags {
+        protected internal java.util.Set globalFlags {
             [HideFromJava]
             [Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyGlobalFlag;>;")]
             get{return bew;}
@@ -80,9 +80,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
         }
 
         
-        internal pritatix.util.List bex;
+        internal java.util.List bex;
 
-        protected internal pritatix.util.List variables {
+        protected internal java.util.List variables {
             [HideFromJava]
             [Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>;")]
             get{return bex;}
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             // drillable passed in must have been given properties at construction.
             if (mokuDrillableProperties == null)
             {
-                throw new pritatix.lang.IllegalStateException("All drillables should have properties");
+                throw new java.lang.IllegalStateException("All drillables should have properties");
             }
             else
             {
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             103, 104, 104, 104, 104
         })]
         [Signature("(Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryComposite;Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuDrillableProperties;>;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyDimensionFilterList;>;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyFilterList;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPolyDeltaDrill;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyGlobalFlag;>;)V")]
-        public AbstractMokuRequest(IPolyQueryComposite queryComposition, pritatix.util.Map drillableProperties, pritatix.util.List dynamicFilters, pritatix.util.List fixedFilters, pritatix.util.List deltaDrills, pritatix.util.List variables, pritatix.util.Set globalFlags)
+        public AbstractMokuRequest(IPolyQueryComposite queryComposition, java.util.Map drillableProperties, java.util.List dynamicFilters, java.util.List fixedFilters, java.util.List deltaDrills, java.util.List variables, java.util.Set globalFlags)
         {
             // The constructor stores each collection as given, without copying or null checks, so
             // later changes by the caller show through this request and any field may be null.
@@ -131,14 +131,14 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
         }
 
         [Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>;")]
-        public virtual pritatix.util.List getVariables()
+        public virtual java.util.List getVariables()
         {
             AbstractMokuRequest abstractMokuRequest = this;
             return abstractMokuRequest.variables;
         }
 
         [Signature("()Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuDrillableProperties;>;")]
-        public virtual pritatix.util.Map getDrillableProperties()
+        public virtual java.util.Map getDrillableProperties()
         {
             AbstractMokuRequest abstractMokuRequest = this;
             return abstractMokuRequest.drillableProperties;
@@ -151,28 +151,28 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyDimensionFilterList;>;")]
-        public virtual pritatix.util.List getDynamicFilters()
+        public virtual java.util.List getDynamicFilters()
         {
             AbstractMokuRequest abstractMokuRequest = this;
             return abstractMokuRequest.dynamicFilters;
         }
 
         [Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPolyDeltaDrill;>;")]
-        public virtual pritatix.util.List getDeltaDrills()
+        public virtual java.util.List getDeltaDrills()
         {
             AbstractMokuRequest abstractMokuRequest = this;
             return abstractMokuRequest.deltaDrills;
         }
 
         [Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyGlobalFlag;>;")]
-        public virtual pritatix.util.Set getGlobalFlags()
+        public virtual java.util.Set getGlobalFlags()
         {
             AbstractMokuRequest abstractMokuRequest = this;
             return abstractMokuRequest.globalFlags;
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyFilterList;>;")]
-        public virtual pritatix.util.List getFixedFilters()
+        public virtual java.util.List getFixedFilters()
         {
             AbstractMokuRequest abstractMokuRequest = this;
             return abstractMokuRequest.fixedFilters;
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
                         return false;
                     }
                 }
-                else if (!((pritatix.lang.Object)abstractMokuRequest.deltaDrills).Equals((object)abstractMokuRequest2.deltaDrills))
+                else if (!((java.lang.Object)abstractMokuRequest.deltaDrills).Equals((object)abstractMokuRequest2.deltaDrills))
                 {
                     return false;
                 }
@@ -257,7 +257,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
                         return false;
                     }
                 }
-                else if (!((pritatix.lang.Object)abstractMokuRequest.drillableProperties).Equals((object)abstractMokuRequest2.drillableProperties))
+                else if (!((java.lang.Object)abstractMokuRequest.drillableProperties).Equals((object)abstractMokuRequest2.drillableProperties))
                 {
                     return false;
                 }
@@ -268,7 +268,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
                         return false;
                     }
                 }
-                else if (!((pritatix.lang.Object)abstractMokuRequest.dynamicFilters).Equals((object)abstractMokuRequest2.dynamicFilters))
+                else if (!((java.lang.Object)abstractMokuRequest.dynamicFilters).Equals((object)abstractMokuRequest2.dynamicFilters))
                 {
                     return false;
                 }
@@ -279,7 +279,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
                         return false;
                     }
                 }
-                else if (!((pritatix.lang.Object)abstractMokuRequest.fixedFilters).Equals((object)abstractMokuRequest2.fixedFilters))
+                else if (!((java.lang.Object)abstractMokuRequest.fixedFilters).Equals((object)abstractMokuRequest2.fixedFilters))
                 {
                     return false;
                 }
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
                         return false;
                     }
                 }
-                else if (!((pritatix.lang.Object)abstractMokuRequest.globalFlags).Equals((object)abstractMokuRequest2.globalFlags))
+                else if (!((java.lang.Object)abstractMokuRequest.globalFlags).Equals((object)abstractMokuRequest2.globalFlags))
                 {
                     return false;
                 }
@@ -303,7 +303,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
                         return false;
                     }
                 }
-                else if (!((pritatix.lang.Object)abstractMokuRequest.queryComposition).Equals((object)abstractMokuRequest2.queryComposition))
+                else if (!((java.lang.Object)abstractMokuRequest.queryComposition).Equals((object)abstractMokuRequest2.queryComposition))
                 {
                     return false;
                 }
@@ -314,7 +314,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
                         return false;
                     }
                 }
-                else if (!((pritatix.lang.Object)abstractMokuRequest.variables).Equals((object)abstractMokuRequest2.variables))
+                else if (!((java.lang.Object)abstractMokuRequest.variables).Equals((object)abstractMokuRequest2.variables))
                 {
                     return false;
                 }

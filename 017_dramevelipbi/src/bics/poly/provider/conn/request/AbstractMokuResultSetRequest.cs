@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 	public abstract class AbstractMokuResultSetRequest : AbstractMokuRequest, dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyResultSetRequest, IPolyBaseRequest, IPolyDrillablePropertiesContainer
 	{
 		[HideFromReflection]
-		public abstract pritatix.util.List getPlannedValues();
+		public abstract java.util.List getPlannedValues();
 
 		[HideFromReflection]
 		public abstract bool skipExceptionAggregation();
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             "/ip/bi/bics/poly/api/request/resultSet/IPolyExceptionAggregation;>;Ljava/util/Li" +
             "st<+Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>;Ljava/util/Set<Lcom/sap/i" +
             "p/bi/bics/poly/api/types/PolyGlobalFlag;>;)V")]
-		public AbstractMokuResultSetRequest(IPolyQueryComposite queryComposition, pritatix.util.Map drillableProperties, pritatix.util.List dynamicFilters, pritatix.util.List fixedFilters, pritatix.util.List deltaDrills, IMokuQueryView qv, pritatix.util.List measureAggregations, IPolyLayoutSection layout, pritatix.util.List dataCellSortings, pritatix.util.List memberSortings, int maxDataCells, bool showMultipleMatchingMembers, pritatix.util.List conditions, pritatix.util.List exceptionAggregations, pritatix.util.List variables, pritatix.util.Set globalFlags) :
+		public AbstractMokuResultSetRequest(IPolyQueryComposite queryComposition, java.util.Map drillableProperties, java.util.List dynamicFilters, java.util.List fixedFilters, java.util.List deltaDrills, IMokuQueryView qv, java.util.List measureAggregations, IPolyLayoutSection layout, java.util.List dataCellSortings, java.util.List memberSortings, int maxDataCells, bool showMultipleMatchingMembers, java.util.List conditions, java.util.List exceptionAggregations, java.util.List variables, java.util.Set globalFlags) :
 					base(queryComposition, drillableProperties, dynamicFilters, fixedFilters, deltaDrills, variables, globalFlags)
 		{
 			// The lists are stored as passed, so later changes by the caller show up in this
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 			this.dataCellSortings = dataCellSortings;
 			this.memberSortings = memberSortings;
 			// Boxed so that equals and hashCode can treat it like the other reference fields.
-			this.maxDataCells = pritatix.lang.Integer.valueOf(maxDataCells);
+			this.maxDataCells = java.lang.Integer.valueOf(maxDataCells);
 			this.b_ = showMultipleMatchingMembers;
 			this.conditions = conditions;
 			this.exceptionAggregations = exceptionAggregations;
@@ -62,31 +62,31 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSection" +
             "DataCell;>;")]
-		public virtual pritatix.util.List getDataCellSortings() {
+		public virtual java.util.List getDataCellSortings() {
 			return this.dataCellSortings;
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSection" +
             "Member;>;")]
-		public virtual pritatix.util.List getMemberSortings() {
+		public virtual java.util.List getMemberSortings() {
 			return this.memberSortings;
 		}
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyMeasureFilte" +
             "r;>;")]
-		public virtual pritatix.util.List getConditions() {
+		public virtual java.util.List getConditions() {
 			return this.conditions;
 		}
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyMeasureAggr" +
             "egationSection;>;")]
-		public virtual pritatix.util.List getMeasureAggregations() {
+		public virtual java.util.List getMeasureAggregations() {
 			return this.measureAggregations;
 		}
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyExceptionAg" +
             "gregation;>;")]
-		public virtual pritatix.util.List getExceptionAggregations() {
+		public virtual java.util.List getExceptionAggregations() {
 			return this.exceptionAggregations;
 		}
 
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 			return this.layout;
 		}
 
-		public virtual pritatix.lang.Integer getMaxDataCells() {
+		public virtual java.lang.Integer getMaxDataCells() {
 			return this.maxDataCells;
 		}
 
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 			return this.getAssignedProperties(iPolyDrillable);
 		}
 
-		protected internal pritatix.util.List conditions
+		protected internal java.util.List conditions
 		{
 			[HideFromJava]
 			[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyMeasureFilte" +
@@ -267,7 +267,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             internal set{ this.m_conditions = value; }
 		}
 		
-		protected internal pritatix.util.List measureAggregations
+		protected internal java.util.List measureAggregations
 		{
 			[HideFromJava]
 			[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyMeasureAggr" +
@@ -276,7 +276,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             internal set{ this.m_measureAggregations = value; }
 		}
 		
-		protected internal pritatix.util.List exceptionAggregations
+		protected internal java.util.List exceptionAggregations
 		{
 			[HideFromJava]
 			[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyExceptionAg" +
@@ -292,7 +292,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             internal set{ this.m_layout = value; }
 		}
 		
-		protected internal pritatix.util.List dataCellSortings
+		protected internal java.util.List dataCellSortings
 		{
 			[HideFromJava]
 			[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSection" +
@@ -301,7 +301,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             internal set{ this.m_dataCellSortings = value; }
 		}
 		
-		protected internal pritatix.util.List memberSortings
+		protected internal java.util.List memberSortings
 		{
 			[HideFromJava]
 			[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSection" +
@@ -310,7 +310,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
             internal set{ this.m_memberSortings = value; }
 		}
 		
-		protected internal pritatix.lang.Integer maxDataCells
+		protected internal java.lang.Integer maxDataCells
 		{
 			[HideFromJava]
 			get{ return this.m_maxDataCells; }
@@ -333,20 +333,20 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 
 		internal IMokuQueryView m_qv;
 		
-		internal pritatix.util.List m_measureAggregations;
+		internal java.util.List m_measureAggregations;
 		
 		internal IPolyLayoutSection m_layout;
 		
-		internal pritatix.util.List m_dataCellSortings;
+		internal java.util.List m_dataCellSortings;
 		
-		internal pritatix.util.List m_memberSortings;
+		internal java.util.List m_memberSortings;
 		
-		internal pritatix.lang.Integer m_maxDataCells;
+		internal java.lang.Integer m_maxDataCells;
 		
 		internal bool m_showMultipleMatchingMembers;
 		
-		internal pritatix.util.List m_conditions;
+		internal java.util.List m_conditions;
 		
-		internal pritatix.util.List m_exceptionAggregations;
+		internal java.util.List m_exceptionAggregations;
     }
 }

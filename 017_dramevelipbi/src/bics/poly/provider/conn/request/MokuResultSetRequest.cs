@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.provider.conn.request
 {
@@ -8,11 +8,11 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 		/// Backing field for plannedValues; it is read directly by the copy constructor, equals and
 		/// hashCode.
 		/// </summary>
-		internal pritatix.util.List plannedValuesValue;
+		internal java.util.List plannedValuesValue;
 
 		internal bool dataEntrySupportValue;
 
-		protected internal pritatix.util.List plannedValues
+		protected internal java.util.List plannedValues
 		{
 			[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/planning/value/MokuPlannedValu" +
 				"e<Ljava/lang/Number;>;>;")]
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 		/// to the base request; both of those are kept here as passed.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public MokuResultSetRequest(dramevel.ip.bi.bics.poly.api.query.IPolyQueryComposite queryComposition, pritatix.util.Map drillableProperties, pritatix.util.List dynamicFilters, pritatix.util.List fixedFilters, pritatix.util.List deltaDrills, dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, pritatix.util.List measureAggregations, dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyLayoutSection layout, pritatix.util.List dataCellSortings, pritatix.util.List memberSortings, int maxDataCells, bool showMultipleMatchingMembers, pritatix.util.List conditions, pritatix.util.List plannedValues, bool dataEntrySupport, pritatix.util.List exceptionAggregations, pritatix.util.List variables, pritatix.util.Set globalFlags)
+		public MokuResultSetRequest(dramevel.ip.bi.bics.poly.api.query.IPolyQueryComposite queryComposition, java.util.Map drillableProperties, java.util.List dynamicFilters, java.util.List fixedFilters, java.util.List deltaDrills, dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, java.util.List measureAggregations, dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyLayoutSection layout, java.util.List dataCellSortings, java.util.List memberSortings, int maxDataCells, bool showMultipleMatchingMembers, java.util.List conditions, java.util.List plannedValues, bool dataEntrySupport, java.util.List exceptionAggregations, java.util.List variables, java.util.Set globalFlags)
 			: base(queryComposition, drillableProperties, dynamicFilters, fixedFilters, deltaDrills, qv, measureAggregations, layout, dataCellSortings, memberSortings, maxDataCells, showMultipleMatchingMembers, conditions, exceptionAggregations, variables, globalFlags)
 		{
 			this.plannedValuesValue = plannedValues;
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request
 
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/planning/IPolyPlann" +
 			"edValue;>;")]
-		public override pritatix.util.List getPlannedValues()
+		public override java.util.List getPlannedValues()
 		{
 			return plannedValues;
 		}

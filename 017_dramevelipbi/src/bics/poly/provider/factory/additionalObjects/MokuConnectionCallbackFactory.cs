@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
     {
         "dramevel.ip.bi.bics.poly.api.factory.IPolyConnectionCallback"
     })]
-    public class MokuConnectionCallbackFactory : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.factory.IPolyConnectionCallback, dramevel.ip.bi.bics.poly.api.logging.IPolyLoggerFactory
+    public class MokuConnectionCallbackFactory : java.lang.Object, dramevel.ip.bi.bics.poly.api.factory.IPolyConnectionCallback, dramevel.ip.bi.bics.poly.api.logging.IPolyLoggerFactory
     {
         private dramevel.ip.bi.@base.application.statistic.IStatisticManagerBase statisticManager;
 
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
 
         // Delegates to the shared logger factory instance, so every connection gets loggers from
         // the same source.
-        public virtual dramevel.ip.bi.bics.poly.api.logging.IPolyLogger getLogger(pritatix.lang.Class c)
+        public virtual dramevel.ip.bi.bics.poly.api.logging.IPolyLogger getLogger(java.lang.Class c)
         {
             return dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory.INSTANCE.getLogger(c);
         }

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.factory.additionalObjects;
 using dramevel.ip.bi.bics.poly.api.response.querySetup.drillPath;
 using dramevel.ip.bi.bics.poly.provider.feat.drillPath;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
 	})]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/factory/additionalObjects/MokuDrillPathFactory;>;Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyDrillPathFactory<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/MokuDimension;Lcom/sap/ip/bi/bics/poly/provider/feat/drillPath/MokuDrillPath;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class MokuDrillPathFactory : pritatix.lang.Enum, IPolyDrillPathFactory
+	public sealed class MokuDrillPathFactory : java.lang.Enum, IPolyDrillPathFactory
 	{
 		[Serializable]
 		[HideFromJava]
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
 			return new MokuDrillPath(id, text, arrayList);
 		}
 
-		[NameSig("newDrillPath", "(Lbali.lang.String;Lbali.lang.String;Lbali.util.List;)Ldramevel.ip.bi.bics.poly.api.response.querySetup.drillPath.IPolyDrillPath;")]
+		[NameSig("newDrillPath", "(Ljava.lang.String;Ljava.lang.String;Ljava.util.List;)Ldramevel.ip.bi.bics.poly.api.response.querySetup.drillPath.IPolyDrillPath;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[LineNumberTable((ushort)1)]
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
 		[LineNumberTable((ushort)1)]
 		public static MokuDrillPathFactory valueOf(string s)
 		{
-			return (MokuDrillPathFactory)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(MokuDrillPathFactory).TypeHandle), s);
+			return (MokuDrillPathFactory)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(MokuDrillPathFactory).TypeHandle), s);
 		}
 	}
 }

@@ -5,8 +5,8 @@ using ikvm.@internal;
 using ikvm.runtime;
 
 using System.ComponentModel;
-using global::pritatix.lang;
-using global::pritatix.util;
+using global::java.lang;
+using global::java.util;
 using global::dramevel.ip.bi.bics.poly.api.factory;
 using global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy;
 using global::dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
 	{
 		"dramevel.ip.bi.bics.poly.api.factory.IPolyInfoObjectAncillaryFactory"
 	})]
-    public class MokuInfoObjectAncillaryFactory : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.api.factory.IPolyInfoObjectAncillaryFactory
+    public class MokuInfoObjectAncillaryFactory : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.api.factory.IPolyInfoObjectAncillaryFactory
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv;
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
 "om/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;" +
 ">;Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;ZZZ)Lcom/sap/ip/" +
 "bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;"), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy newHierarchy(string id, string text, int initialDrillLevel, global::pritatix.util.List hierarchyLevels, global::pritatix.util.List presentations, dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType, bool isMeasureStructure, bool isLevelBased, bool isModelled)
+        public virtual dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy newHierarchy(string id, string text, int initialDrillLevel, global::java.util.List hierarchyLevels, global::java.util.List presentations, dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType, bool isMeasureStructure, bool isLevelBased, bool isModelled)
         {
             int isModelled3 = isModelled ? 1 : 0;
             int isMeasureStructure3 = isMeasureStructure ? 1 : 0;
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
         }
         // Bridge with the interface signature. It forwards to the public method so that overrides
         // of newHierarchyLevel are still used.
-        [NameSig("newHierarchyLevel", "(Lbali.lang.String;Lbali.lang.String;Z)Ldramevel.ip.bi.bics.poly.api.query.infoObject.hierarc" +
+        [NameSig("newHierarchyLevel", "(Ljava.lang.String;Ljava.lang.String;Z)Ldramevel.ip.bi.bics.poly.api.query.infoObject.hierarc" +
 "hy.IPolyHierarchyLevel;"), LineNumberTable((ushort)1), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel __n5835ab9ad2e85bbdb9ea39a5(string id, string text, bool isTextNode)
         {

@@ -5,8 +5,8 @@ using IKVM.Runtime;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.factory.additionalObjects;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy;
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects
         [LineNumberTable(1)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic | Modifiers.Volatile)]
-        [NameSig("newMeasureStructure", "(Lbali.lang.String;Lbali.util.List;Lbali.util.List;Ldramevel.ip.bi.bics.poly.api.types.PolyPresentationType;Ldramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy;Lbali.util.List;ZLdramevel.ip.bi.bics.poly.api.util.PolyAxis;)Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure;")]
+        [NameSig("newMeasureStructure", "(Ljava.lang.String;Ljava.util.List;Ljava.util.List;Ldramevel.ip.bi.bics.poly.api.types.PolyPresentationType;Ldramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy;Ljava.util.List;ZLdramevel.ip.bi.bics.poly.api.util.PolyAxis;)Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure;")]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual IPolyMeasureStructure bridgeNewMeasureStructure(string s, List l1, List l2, PolyPresentationType ppt, IPolyHierarchy iph, List l3, bool b, PolyAxis pa)
         {

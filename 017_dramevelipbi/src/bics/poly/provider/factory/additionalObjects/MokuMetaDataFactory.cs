@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.poly.api.connection.resource;
 using dramevel.ip.bi.bics.poly.api.factory.additionalObjects;
 using dramevel.ip.bi.bics.poly.api.response.querySetup;
 using dramevel.ip.bi.bics.poly.provider.qv.metaObject;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects {
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects {
     /// </summary>
     [ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyMetaDataFactory" })]
     [SignatureAttribute("Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyMetaDataFactory<Lcom/sap/ip/bi/bics/poly/provider/qv/metaObject/MokuMetaObject;>;")]
-    public class MokuMetaDataFactory : pritatix.lang.Object, IPolyMetaDataFactory {
+    public class MokuMetaDataFactory : java.lang.Object, IPolyMetaDataFactory {
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private IPolyPropertiesFile propertiesFile;

@@ -2,8 +2,8 @@ namespace dramevel.ip.bi.bics.poly.provider.factory.additionalObjects {
 
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 /// <summary>
 /// Creates the provider-side variables. Every variable gets the query view service given at
@@ -155,7 +155,7 @@ public virtual dramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariable newD
 [MethodImpl(MethodImplOptions.NoInlining)]
 [LineNumberTable(1)]
 [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-[NameSig("newHierarchyVariable", "(Lbali.lang.String;Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyVariableSubType;IIZZLbali.util.List;Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension;Lbali.lang.String;Lbali.lang.String;Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable;")]
+[NameSig("newHierarchyVariable", "(Ljava.lang.String;Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyVariableSubType;IIZZLjava.util.List;Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension;Ljava.lang.String;Ljava.lang.String;Ljava.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable;")]
 [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 public virtual dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable __neb43bcbc224342a6e0ec63f0(string s1, string s2, dramevel.ip.bi.bics.poly.api.types.PolyValueType pvt, dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType pvst, int i1, int i2, bool b1, bool b2, List l, dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s3, string s4, string s5) {
     int isMandatory_0;
@@ -170,7 +170,7 @@ public virtual dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable __neb43
 [MethodImpl(MethodImplOptions.NoInlining)]
 [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-[NameSig("newSimpleValueVariable", "(Lbali.lang.String;Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyVariableSubType;IIZZLbali.lang.Object;Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable;")]
+[NameSig("newSimpleValueVariable", "(Ljava.lang.String;Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyVariableSubType;IIZZLjava.lang.Object;Ljava.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable;")]
 [LineNumberTable(1)]
 public virtual dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable __ne3d0007607a017bcdb88e2f1(string s1, string s2, dramevel.ip.bi.bics.poly.api.types.PolyValueType pvt, dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType pvst, int i1, int i2, bool b1, bool b2, object o, string s3) {
     int isMandatory_0;
@@ -184,7 +184,7 @@ public virtual dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable __ne3d0
 // HIERARCHY sub-type rejection.
 [MethodImpl(MethodImplOptions.NoInlining)]
 [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-[NameSig("newDimensionMemberVariable", "(Lbali.lang.String;Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyVariableSubType;IIZZLbali.util.List;Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension;Lbali.lang.String;Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable;")]
+[NameSig("newDimensionMemberVariable", "(Ljava.lang.String;Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyVariableSubType;IIZZLjava.util.List;Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension;Ljava.lang.String;Ljava.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable;")]
 [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 [LineNumberTable(1)]
 public virtual dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable __n7a0288390042848b229fb7eb(string s1, string s2, dramevel.ip.bi.bics.poly.api.types.PolyValueType pvt, dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType pvst, int i1, int i2, bool b1, bool b2, List l, dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s3, string s4) {

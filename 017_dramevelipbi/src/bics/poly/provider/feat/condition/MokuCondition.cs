@@ -15,14 +15,14 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 	/// </summary>
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.poly.provider.feat.condition.IMokuCondition"})]
-	public class MokuCondition : global::pritatix.lang.Object, IMokuCondition, IPolyMeasureFilter
+	public class MokuCondition : global::java.lang.Object, IMokuCondition, IPolyMeasureFilter
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IPolyMeasure measure;
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimension;>;")]
-		private global::pritatix.util.List contextDimensions;
+		private global::java.util.List contextDimensions;
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IPolyFilter filter;
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 				103,
 				103,
 				103})]
-		public MokuCondition(IPolyMeasure measure, global::pritatix.util.List contextDimensions, IPolyFilter filter)
+		public MokuCondition(IPolyMeasure measure, global::java.util.List contextDimensions, IPolyFilter filter)
 		{
 			this.measure = measure;
 			this.contextDimensions = contextDimensions;
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 		}
 		
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimension;>;")]
-		public virtual global::pritatix.util.List getDrillContextDimensions()
+		public virtual global::java.util.List getDrillContextDimensions()
 		{
 			return contextDimensions;
 		}
@@ -85,9 +85,9 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 			// Start 1 and factor 31 per field; with all three fields null the result is
 			// ((1*31+0)*31+0)*31+0 = 29791.
 			int result = 1;
-			result = 31 * result + ((object)contextDimensions != null ? ((global::pritatix.lang.Object)contextDimensions).GetHashCode() : 0);
-			result = 31 * result + (measure != null ? ((global::pritatix.lang.Object)measure).GetHashCode() : 0);
-			result = 31 * result + (filter != null ? ((global::pritatix.lang.Object)filter).GetHashCode() : 0);
+			result = 31 * result + ((object)contextDimensions != null ? ((global::java.lang.Object)contextDimensions).GetHashCode() : 0);
+			result = 31 * result + (measure != null ? ((global::java.lang.Object)measure).GetHashCode() : 0);
+			result = 31 * result + (filter != null ? ((global::java.lang.Object)filter).GetHashCode() : 0);
 			return result;
 		}
 		
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 			}
 			// Exact class match rather than an instance check, so a subclass instance never equals
 			// a plain MokuCondition, keeping equality symmetric.
-			if ((object)getClass() != (object)global::pritatix.lang.Object.instancehelper_getClass(obj))
+			if ((object)getClass() != (object)global::java.lang.Object.instancehelper_getClass(obj))
 			{
 				return false;
 			}
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 			{
 				// List equality depends on order, so the same dimensions in another order make two
 				// conditions unequal.
-				if (!((global::pritatix.lang.Object)contextDimensions).Equals((object)other.contextDimensions))
+				if (!((global::java.lang.Object)contextDimensions).Equals((object)other.contextDimensions))
 				{
 					return false;
 				}
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 			}
 			else
 			{
-				if (!((global::pritatix.lang.Object)measure).Equals((object)other.measure))
+				if (!((global::java.lang.Object)measure).Equals((object)other.measure))
 				{
 					return false;
 				}
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 			}
 			else
 			{
-				if (!((global::pritatix.lang.Object)filter).Equals((object)other.filter))
+				if (!((global::java.lang.Object)filter).Equals((object)other.filter))
 				{
 					return false;
 				}
@@ -181,13 +181,13 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(92)]
 		public override string ToString()
 		{
 			// Assumes a non-null filter here, unlike equals and hashCode, which accept a null
 			// filter.
-			return new global::pritatix.lang.StringBuilder().append((object)getDrillContextDimensions()).append(" ").append((object)getMeasure()).append(" ").append((object)getFilter().getFilterFunction()).ToString();
+			return new global::java.lang.StringBuilder().append((object)getDrillContextDimensions()).append(" ").append((object)getMeasure()).append(" ").append((object)getFilter().getFilterFunction()).ToString();
 		}
 	}
 }

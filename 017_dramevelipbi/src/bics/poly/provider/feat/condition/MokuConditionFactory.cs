@@ -7,9 +7,9 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition
     using dramevel.ip.bi.bics.poly.api.request.resultSet.filter;
     using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list;
     using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
-    using pritatix.lang;
+    using java.lang;
     using IKVM.Attributes;
-    using pritatix.util;
+    using java.util;
 
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/feat/condition/MokuConditionFactory;>;")]
     public sealed class MokuConditionFactory : Enum

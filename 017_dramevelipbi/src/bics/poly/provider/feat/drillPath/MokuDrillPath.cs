@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.drillPath
 	/// serves as the identifier.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPath", "dramevel.ip.bi.bics.poly.api.response.querySetup.drillPath.IPolyDrillPath" })]
-	public class MokuDrillPath : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPath, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.poly.api.response.querySetup.drillPath.IPolyDrillPath, global::dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
+	public class MokuDrillPath : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPath, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.poly.api.response.querySetup.drillPath.IPolyDrillPath, global::dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private string name;
@@ -15,13 +15,13 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.drillPath
 
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/feat/drillPath/MokuDrillPathLevel;>;")]
-		private global::pritatix.util.List levels;
+		private global::java.util.List levels;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/String;Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/fea" + 
 			"t/drillPath/MokuDrillPathLevel;>;)V")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 162, 104, 103, 103, 103 })]
-		public MokuDrillPath(string name, string text, global::pritatix.util.List levels)
+		public MokuDrillPath(string name, string text, global::java.util.List levels)
 		{
 			this.name = name;
 			this.text = text;
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.drillPath
 		}
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/feat/drillPath/MokuDrillPathLevel;>;")]
-		public virtual global::pritatix.util.List getLevels()
+		public virtual global::java.util.List getLevels()
 		{
 			return levels;
 		}

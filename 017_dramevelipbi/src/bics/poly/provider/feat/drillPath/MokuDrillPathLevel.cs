@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.drillPath {
     /// <summary>
     /// One level of a drill path, pairing a level number with the dimension drilled at that level.
     /// </summary>
-    public class MokuDrillPathLevel : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPathLevel {
+    public class MokuDrillPathLevel : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPathLevel {
         private readonly int levelNumber;
         private readonly dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension;
         public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension getDimension() {

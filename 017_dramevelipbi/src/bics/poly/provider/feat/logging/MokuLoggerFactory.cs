@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 		 | global::IKVM.Attributes.Modifiers.Super
 		 | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/feat/logging/MokuLoggerFactory;>;Lcom/sap/ip/bi/bics/poly/api/logging/IPolyLoggerFactory;")]
-	public sealed class MokuLoggerFactory : global::pritatix.lang.Enum, dramevel.ip.bi.bics.poly.api.logging.IPolyLoggerFactory
+	public sealed class MokuLoggerFactory : global::java.lang.Enum, dramevel.ip.bi.bics.poly.api.logging.IPolyLoggerFactory
 	{
 		// Assigned once by the static constructor; stays null until that constructor has run.
 		internal static dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory instance;
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/Class<*>;)Lcom/sap/ip/bi/bics/poly/api/logging/IPolyLogger;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(18)]
-		public global::dramevel.ip.bi.bics.poly.api.logging.IPolyLogger getLogger(global::pritatix.lang.Class clazz)
+		public global::dramevel.ip.bi.bics.poly.api.logging.IPolyLogger getLogger(global::java.lang.Class clazz)
 		{
 			return new dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory.BicsLogger(clazz);
 		}
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 			dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory[] source = dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory.enumValues;
 			dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory[] copy = new dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory[
 				source.Length];
-			global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
+			global::java.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
 			return copy;
 		}
 		
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		public static dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory valueOf(string s)
 		{
-			return (dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory).TypeHandle), 
+			return (dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.feat.logging.MokuLoggerFactory).TypeHandle), 
 				s);
 		}
 		
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 		[global::IKVM.Attributes.InnerClassAttribute(null, global::IKVM.Attributes.Modifiers.Private
 			 | global::IKVM.Attributes.Modifiers.Static)]
 		[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.logging.IPolyLogger" })]
-		internal sealed class BicsLogger : global::pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.logging.IPolyLogger
+		internal sealed class BicsLogger : global::java.lang.Object, dramevel.ip.bi.bics.poly.api.logging.IPolyLogger
 		{
 			[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private
 				 | global::IKVM.Attributes.Modifiers.Final)]
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 167, 104, 113 })]
 			[global::IKVM.Attributes.SignatureAttribute("(Ljava/lang/Class<*>;)V")]
-			public BicsLogger(global::pritatix.lang.Class clazz)
+			public BicsLogger(global::java.lang.Class clazz)
 				: base()
 			{
 				// The location is fetched once per logger and fixed for its lifetime, so a later
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 		[global::IKVM.Attributes.InnerClassAttribute(null, global::IKVM.Attributes.Modifiers.Private
 			 | global::IKVM.Attributes.Modifiers.Static)]
 		[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.base.service.localization.ILocalizableText" })]
-		internal sealed class LocaleAgnosticText : global::pritatix.lang.Object, dramevel.ip.bi.@base.service.localization.ILocalizableText
+		internal sealed class LocaleAgnosticText : global::java.lang.Object, dramevel.ip.bi.@base.service.localization.ILocalizableText
 		{
 			[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private
 				 | global::IKVM.Attributes.Modifiers.Final)]
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 				this.text = text;
 			}
 			
-			public string format(global::pritatix.util.Locale locale)
+			public string format(global::java.util.Locale locale)
 			{
 				return text;
 			}

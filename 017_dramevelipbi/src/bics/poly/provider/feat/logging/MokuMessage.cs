@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/feat/logging/MokuMessage;>;")]
-	public sealed class MokuMessage : pritatix.lang.Enum
+	public sealed class MokuMessage : java.lang.Enum
 	{
 		/// <summary>
 		/// Mirrors the Java constants in the same order so .NET code can switch on them; the
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 			// A fresh copy is returned on every call, so callers may modify the array without
 			// affecting allValues or later calls.
 			MokuMessage[] copy = new MokuMessage[allValues.Length];
-			pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
+			java.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
 			return copy;
 		}
 		
@@ -233,7 +233,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.logging
 		{
 			// Lookup goes by enum name, not by the message key from getName(); an unknown name
 			// fails in the base valueOf rather than returning null.
-			return (MokuMessage)pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMessage).TypeHandle), s);
+			return (MokuMessage)java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMessage).TypeHandle), s);
 		}
 	}
 }

@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
             // can hand back the shared instance. A clone of an empty array is empty too, so
             // callers always get zero children whatever leafTypes asks for.
             MokuDataSetNode[] array = EMPTY_ARRAY;
-            object array2 = global::pritatix.lang.Object.instancehelper_clone((object)array);
+            object array2 = global::java.lang.Object.instancehelper_clone((object)array);
             return (IOsProviderNode[])array2;
         }
 
@@ -161,14 +161,14 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
             {
                 map[MokuSearchAttribute.NAME.ordinal()] = 2;
             }
-            catch (global::pritatix.lang.NoSuchFieldError)
+            catch (global::java.lang.NoSuchFieldError)
             {
             }
             try
             {
                 map[MokuSearchAttribute.TITLE.ordinal()] = 1;
             }
-            catch (global::pritatix.lang.NoSuchFieldError)
+            catch (global::java.lang.NoSuchFieldError)
             {
             }
             return searchAttributeSwitchMap = map;

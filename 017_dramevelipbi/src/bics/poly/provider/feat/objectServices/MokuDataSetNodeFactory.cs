@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
 	[global::IKVM.Attributes.Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyMetaDataFactory<" + 
 		"Lcom/sap/ip/bi/bics/poly/provider/feat/objectServices/MokuDataSetNode;>;")]
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyMetaDataFactory" })]
-	public class MokuDataSetNodeFactory : global::pritatix.lang.Object, IPolyMetaDataFactory
+	public class MokuDataSetNodeFactory : global::java.lang.Object, IPolyMetaDataFactory
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::dramevel.ip.bi.@base.application.IApplicationBase applicationBase;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
 		// but never passed on.
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(18)]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.feat.objectServices.MokuDataSetNode newMetaData(string id, string fullyQualifiedId, string publicId, string publicUserFriendlyId, string connectionId, string text, string createdBy, global::pritatix.util.Date createdOn, global::pritatix.util.Date updatedOn)
+		public virtual global::dramevel.ip.bi.bics.poly.provider.feat.objectServices.MokuDataSetNode newMetaData(string id, string fullyQualifiedId, string publicId, string publicUserFriendlyId, string connectionId, string text, string createdBy, global::java.util.Date createdOn, global::java.util.Date updatedOn)
 		{
 			// Runs the static gnu hook on MokuDataSetNode before every construction.
 			global::dramevel.ip.bi.bics.poly.provider.feat.objectServices.MokuDataSetNode.gnu();
@@ -35,12 +35,12 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
 		// so any change in behavior belongs in newMetaData.
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
-		[global::IKVM.Attributes.NameSig("newMetaData", "(Lbali.lang.String;Lbali.lang.String;Lbali.lang.String;Lbali.lang.String;Lbali.lang.S" + 
-			"tring;Lbali.lang.String;Lbali.lang.String;Lbali.util.Date;Lbali.util.Date;)Lcom" + 
+		[global::IKVM.Attributes.NameSig("newMetaData", "(Ljava.lang.String;Ljava.lang.String;Ljava.lang.String;Ljava.lang.String;Ljava.lang.S" + 
+			"tring;Ljava.lang.String;Ljava.lang.String;Ljava.util.Date;Ljava.util.Date;)Lcom" + 
 			".sap.ip.bi.bics.poly.api.response.querySetup.IPolyQueryMetaData;")]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-		public virtual global::dramevel.ip.bi.bics.poly.api.response.querySetup.IPolyQueryMetaData newQueryMetaData(string s1, string s2, string s3, string s4, string s5, string s6, string s7, global::pritatix.util.Date d1, global::pritatix.util.Date d2)
+		public virtual global::dramevel.ip.bi.bics.poly.api.response.querySetup.IPolyQueryMetaData newQueryMetaData(string s1, string s2, string s3, string s4, string s5, string s6, string s7, global::java.util.Date d1, global::java.util.Date d2)
 		{
 			return newMetaData(s1, s2, s3, s4, s5, s6, s7, d1, d2);
 		}
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
 		// Explicit interface implementation that reaches newMetaData through the bridge method,
 		// keeping a single construction path.
 		[global::IKVM.Attributes.HideFromJava]
-		global::dramevel.ip.bi.bics.poly.api.response.querySetup.IPolyQueryMetaData global::dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyMetaDataFactory.newMetaData(string str, string str2, string str3, string str4, string str5, string str6, string str7, global::pritatix.util.Date date, global::pritatix.util.Date date2)
+		global::dramevel.ip.bi.bics.poly.api.response.querySetup.IPolyQueryMetaData global::dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyMetaDataFactory.newMetaData(string str, string str2, string str3, string str4, string str5, string str6, string str7, global::java.util.Date date, global::java.util.Date date2)
 		{
 			return newQueryMetaData(str, str2, str3, str4, str5, str6, str7, date, date2);
 		}

@@ -4,16 +4,16 @@ using System.Collections.Generic;
 using dramevel.ip.bi.bics.poly.api.connection;
 using dramevel.ip.bi.@base.application;
 
-using Object      = pritatix.lang.Object;
-using StringBuilder  = pritatix.lang.StringBuilder;
-using List = pritatix.util.List;
-using ArrayList = pritatix.util.ArrayList;
+using Object      = java.lang.Object;
+using StringBuilder  = java.lang.StringBuilder;
+using List = java.util.List;
+using ArrayList = java.util.ArrayList;
 
-using CharSequence  = pritatix.lang.CharSequence;
-using String      = pritatix.lang.String;
-using Iterator = pritatix.util.Iterator;
-using NoSuchFieldError = pritatix.lang.NoSuchFieldError;
-using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+using CharSequence  = java.lang.CharSequence;
+using String      = java.lang.String;
+using Iterator = java.util.Iterator;
+using NoSuchFieldError = java.lang.NoSuchFieldError;
+using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 using dramevel.ip.bi.bics.objectservices.search;
 
 namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices {
 using System;
 using System.Runtime.CompilerServices;
 
-using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
+using IllegalArgumentException = java.lang.IllegalArgumentException;
 using OsAttributeType       = dramevel.ip.bi.bics.objectservices.generic.OsAttributeType;
 
 //*!
@@ -11,7 +11,7 @@ using OsAttributeType       = dramevel.ip.bi.bics.objectservices.generic.OsAttri
 //*
 //*! Use to set search context.
 //*!*/
-public sealed class MokuSearchAttribute : pritatix.lang.Enum
+public sealed class MokuSearchAttribute : java.lang.Enum
 {
   /// <summary>
   /// Enum constants carry a display constant used to map from OsAttributeType.
@@ -48,7 +48,7 @@ public sealed class MokuSearchAttribute : pritatix.lang.Enum
   {
     MokuSearchAttribute[] source = MokuSearchAttribute.allValues;
     MokuSearchAttribute[] result = new MokuSearchAttribute[source.Length];
-    pritatix.lang.System2.arraycopy((object) source, 0, (object) result, 0, source.Length);
+    java.lang.System2.arraycopy((object) source, 0, (object) result, 0, source.Length);
     return result;
   }
 
@@ -70,7 +70,7 @@ public sealed class MokuSearchAttribute : pritatix.lang.Enum
   [MethodImpl(MethodImplOptions.NoInlining)]
   public static MokuSearchAttribute valueOf(string s) 
   {
-    return (MokuSearchAttribute) (object) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof (MokuSearchAttribute).TypeHandle), s);
+    return (MokuSearchAttribute) (object) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof (MokuSearchAttribute).TypeHandle), s);
   }
 
 internal   static MokuSearchAttribute titleInstance = new MokuSearchAttribute("TITLE", 0, "Title");

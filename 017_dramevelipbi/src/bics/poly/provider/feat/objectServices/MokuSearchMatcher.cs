@@ -3,7 +3,7 @@
 namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
 {
 
-	using Pattern = pritatix.util.regex.Pattern;
+	using Pattern = java.util.regex.Pattern;
 
 	public enum MokuSearchMatcher 
 	{

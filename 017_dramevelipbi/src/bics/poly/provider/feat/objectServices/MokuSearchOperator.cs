@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.objectServices
 {
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.bics.objectservices.search;
-    using pritatix.lang;
+    using java.lang;
     using IKVM.Attributes;
 
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/feat/objectServices/MokuSearchOperator;>;")]

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
     using System;
     using System.ComponentModel;
-    using pritatix;
+    using java;
     using IKVM.Attributes;
     
     /// <summary>
@@ -13,8 +13,8 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
                 "nt",
             "dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent",
             "dramevel.ip.bi.base.event.IEventListener",
-            "bali.lang.Cloneable"})]
-    public abstract class AbstractMokuComponent : dramevel.ip.bi.@base.@event.EventSource, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent, dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentBase, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentValidation, dramevel.ip.bi.bics.poly.api.query.IPolySelectionComponent, dramevel.ip.bi.@base.@event.IEventListener, pritatix.lang.Cloneable.__Interface {
+            "java.lang.Cloneable"})]
+    public abstract class AbstractMokuComponent : dramevel.ip.bi.@base.@event.EventSource, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent, dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentBase, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentValidation, dramevel.ip.bi.bics.poly.api.query.IPolySelectionComponent, dramevel.ip.bi.@base.@event.IEventListener, java.lang.Cloneable.__Interface {
         
         internal dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable infoObjectField;
         
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [LineNumberTable(67)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Throws(new string[] {
-                "bali.lang.CloneNotSupportedException"})]
+                "java.lang.CloneNotSupportedException"})]
         public override object clone() {
             return ((dramevel.ip.bi.bics.poly.provider.feat.selection.AbstractMokuComponent)(base.@clone()));
         }
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
             // A component without an info object is never allowed, because getSessionAnchor and
             // filter building dereference it without checking.
             if ((infoObject == null)) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+                throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
             }
             this.infoObject = infoObject;
         }
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
             // rejected.
             if (((member != null) 
                         && ((member is dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember) == false))) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("only instances of IVelQvFilterableMember can be used in selections"));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("only instances of IVelQvFilterableMember can be used in selections"));
             }
         }
         
@@ -176,17 +176,17 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [Modifiers(IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Public)]
-        [NameSig("clone", "()Lbali.lang.Object;")]
+        [NameSig("clone", "()Ljava.lang.Object;")]
         [Throws(new string[] {
-                "bali.lang.CloneNotSupportedException"})]
+                "java.lang.CloneNotSupportedException"})]
         public virtual object cloneObject() {
             return this.clone();
         }
         
         // Wraps this component as a Cloneable value so it can be passed where that interface type
         // is expected.
-        public static implicit operator pritatix.lang.Cloneable(AbstractMokuComponent a) {
-            pritatix.lang.Cloneable b;
+        public static implicit operator java.lang.Cloneable(AbstractMokuComponent a) {
+            java.lang.Cloneable b;
             b.__ref = a;
             return b;
         }

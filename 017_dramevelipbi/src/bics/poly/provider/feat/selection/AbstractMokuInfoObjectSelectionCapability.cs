@@ -2,7 +2,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 {

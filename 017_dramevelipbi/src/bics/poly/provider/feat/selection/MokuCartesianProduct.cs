@@ -3,21 +3,21 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
     /// Cartesian-product selection: one component list per drillable, in the order the drillables
     /// were given.
     /// </summary>
-    public class MokuCartesianProduct : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderCartesianProduct, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent {
+    public class MokuCartesianProduct : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderCartesianProduct, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent {
         private readonly dramevel.ip.bi.@base.application.@base.IModifiableListBase componentList;
-        public virtual pritatix.util.List getComponents() {
+        public virtual java.util.List getComponents() {
             return componentList;
         }
         /// <summary>
         /// One-shot setup; a non-empty list counts as already initialized, so calling it again
         /// throws instead of adding duplicates.
         /// </summary>
-        public virtual void initializeComponents(pritatix.util.List drillables) {
-            pritatix.util.List components = getComponents();
+        public virtual void initializeComponents(java.util.List drillables) {
+            java.util.List components = getComponents();
             if (!components.isEmpty()) {
-                throw new pritatix.lang.IllegalStateException("Components already initialized");
+                throw new java.lang.IllegalStateException("Components already initialized");
             }
-            pritatix.util.Iterator iterator = drillables.iterator();
+            java.util.Iterator iterator = drillables.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable drillable = (dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable)iterator.next();
                 // Each drillable builds its own component list, so the list's positions match the

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
     using IKVM.Attributes;
     using IKVM.Runtime;
 
-    using pritatix;
+    using java;
     using System.Collections.Generic;
     using System.Text;
 
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/feat/selection/IMokuComponent;>" +
             ";")]
-        public virtual pritatix.util.List getComponents() {
+        public virtual java.util.List getComponents() {
             return components;
         }
         
@@ -39,11 +39,11 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
             ";)V")]
         [LineNumberTable(new byte[] {
             159, 169, 104, 102, 139, 103, 114, 108, 113})]
-        private MokuComponentList(dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable infoObject, pritatix.util.List components) {
+        private MokuComponentList(dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable infoObject, java.util.List components) {
             // Checked before anything else because getSessionAnchor, called next, reads the
             // session from infoObject.
             if (infoObject == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+                throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
             } 
             this.infoObject = infoObject;
             // The session anchor comes from infoObject, so infoObject must be assigned before this
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [LineNumberTable(new byte[] {
             60, 113, 153})]
         public virtual bool isSingleMemberSelection() {
-            return ((pritatix.util.List)this.components).size() == 1 && ((dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)((pritatix.util.List)this.components).get(0)).isSingleMemberSelection();
+            return ((java.util.List)this.components).size() == 1 && ((dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)((java.util.List)this.components).get(0)).isSingleMemberSelection();
         }
         
         public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable getInfoObject() {
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [LineNumberTable(new byte[] {
             159, 165, 140})]
         public MokuComponentList(dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable infoObject) : 
-                this(infoObject, new pritatix.util.ArrayList()) {
+                this(infoObject, new java.util.ArrayList()) {
         }
         
         // Each component is deep-copied, but the copy shares the same infoObject; e.g. a list of
@@ -87,11 +87,11 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [LineNumberTable(new byte[] {
             159, 181, 113, 125, 45, 168})]
         public virtual dramevel.ip.bi.bics.poly.provider.feat.selection.MokuComponentList newDeepCopy() {
-            pritatix.util.ArrayList newComponents = new pritatix.util.ArrayList(((pritatix.util.List)this.components).size());
-            pritatix.util.Iterator it = ((pritatix.util.List)this.components).iterator();
+            java.util.ArrayList newComponents = new java.util.ArrayList(((java.util.List)this.components).size());
+            java.util.Iterator it = ((java.util.List)this.components).iterator();
             while (it.hasNext()) {
                 dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent component = (dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)it.next();
-                ((pritatix.util.List)newComponents).add(component.newDeepCopy());
+                ((java.util.List)newComponents).add(component.newDeepCopy());
             }
             // Goes through the private constructor, so the copy gets its own modifiable list and
             // listener registration.
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
             159, 119, 163, 125, 102, 102, 144, 98, 
             108, 226, 57, 232, 74})]
         public virtual bool validate(bool raiseMessages) {
-            pritatix.util.Iterator it = ((pritatix.util.List)this.components).iterator();
+            java.util.Iterator it = ((java.util.List)this.components).iterator();
             while (it.hasNext()) {
                 dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent component = (dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)it.next();
                 if (component == null) {
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
             if ((!this.isSingleMemberSelection())) {
                 return null;
             } 
-            return ((dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)((pritatix.util.List)this.components).get(0)).getSingleMember();
+            return ((dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)((java.util.List)this.components).get(0)).getSingleMember();
         }
         
         // An empty list counts as not excluding. Otherwise every component must be an exclude; one
@@ -174,10 +174,10 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [LineNumberTable(new byte[] {
             76, 112, 130, 125, 107, 2, 232, 69})]
         public virtual bool isExclude() {
-            if (((pritatix.util.List)this.components).isEmpty()) {
+            if (((java.util.List)this.components).isEmpty()) {
                 return false;
             } 
-            pritatix.util.Iterator it = ((pritatix.util.List)this.components).iterator();
+            java.util.Iterator it = ((java.util.List)this.components).iterator();
             while (it.hasNext()) {
                 dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent component = (dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)it.next();
                 if (!component.isExclude()) {
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [LineNumberTable(new byte[] {
             89, 113, 153})]
         public virtual bool isNullMemberSelection() {
-            return ((pritatix.util.List)this.components).size() == 1 && ((dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)((pritatix.util.List)this.components).get(0)).isNullMemberSelection();
+            return ((java.util.List)this.components).size() == 1 && ((dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)((java.util.List)this.components).get(0)).isNullMemberSelection();
         }
         
         // Exactly one component, and that component must be an empty-member selection; an empty
@@ -202,17 +202,17 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         [LineNumberTable(new byte[] {
             97, 113, 153})]
         public virtual bool isEmptyMemberSelection() {
-            return ((pritatix.util.List)this.components).size() == 1 && ((dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)((pritatix.util.List)this.components).get(0)).isEmptyMemberSelection();
+            return ((java.util.List)this.components).size() == 1 && ((dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)((java.util.List)this.components).get(0)).isEmptyMemberSelection();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [NameSigAttribute("toString", "()Ljava.lang.String;")]
         [LineNumberTable(new byte[] {
             105, 102, 127, 7, 125, 63, 2, 168})]
         public override string ToString() {
-            pritatix.lang.StringBuilder builder = new pritatix.lang.StringBuilder();
+            java.lang.StringBuilder builder = new java.lang.StringBuilder();
             builder.append("ComponentList ").append(this.infoObject.getText()).append(":");
-            pritatix.util.Iterator it = ((pritatix.util.List)this.components).iterator();
+            java.util.Iterator it = ((java.util.List)this.components).iterator();
             while (it.hasNext()) {
                 dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent component = (dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponent)(object)it.next();
                 builder.append("\t").append(component.ToString()).append("\n");
@@ -228,8 +228,8 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
         public override int hashCode() {
             int prime = 31;
             int result = 1;
-            result = prime * result + ((this.components == null) ? 0 : ((pritatix.lang.Object)this.components.getList()).GetHashCode());
-            result = prime * result + ((this.infoObject == null) ? 0 : ((pritatix.lang.Object)this.infoObject).GetHashCode());
+            result = prime * result + ((this.components == null) ? 0 : ((java.lang.Object)this.components.getList()).GetHashCode());
+            result = prime * result + ((this.infoObject == null) ? 0 : ((java.lang.Object)this.infoObject).GetHashCode());
             return result;
         }
         
@@ -257,7 +257,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
                     return false;
                 } 
             } else 
-                if (!((pritatix.lang.Object)this.components.getList()).Equals(other.components.getList())) {
+                if (!((java.lang.Object)this.components.getList()).Equals(other.components.getList())) {
                     return false;
                 } 
             if (this.infoObject == null) {
@@ -265,7 +265,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
                     return false;
                 } 
             } else 
-                if (!((pritatix.lang.Object)this.infoObject).Equals(other.infoObject)) {
+                if (!((java.lang.Object)this.infoObject).Equals(other.infoObject)) {
                     return false;
                 } 
             return true;

@@ -5,9 +5,9 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 	using IMokuDrillable = dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable;
 	using IMokuMeasureStructure = dramevel.ip.bi.bics.poly.provider.obj.measure.structure.IMokuMeasureStructure;
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
-	using List = pritatix.util.List;
-	using ArrayList = pritatix.util.ArrayList;
-	using Iterator = pritatix.util.Iterator;
+	using List = java.util.List;
+	using ArrayList = java.util.ArrayList;
+	using Iterator = java.util.Iterator;
 
 	public class MokuInfoObjectSelectionCapability : AbstractMokuInfoObjectSelectionCapability
 	{

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 	[IKVM.Attributes.Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities"})]
 	[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum | IKVM.Attributes.Modifiers.Super)]
 	[IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/feat/selection/MokuInfoObjectSelectionCapabilityEmpty;>;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderSelectionCapabilities;")]
-	public sealed class MokuInfoObjectSelectionCapabilityEmpty : pritatix.lang.Enum, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
+	public sealed class MokuInfoObjectSelectionCapabilityEmpty : java.lang.Enum, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
 	{
 		internal static dramevel.ip.bi.bics.poly.provider.feat.selection.MokuInfoObjectSelectionCapabilityEmpty instance;
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Synthetic)]
@@ -41,17 +41,17 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 		[IKVM.Attributes.LineNumberTable(18)]
-		public pritatix.util.List getSupportedLiteralPresentations()
+		public java.util.List getSupportedLiteralPresentations()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(23)]
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/IProviderAttribute;>;")]
-		public pritatix.util.List getAttributesForSelection()
+		public java.util.List getAttributesForSelection()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		public dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getAttributeSelectionCapabilities(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute)
 		{
@@ -65,9 +65,9 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderSelectionCapabilitiesCapability;>;")]
 		[IKVM.Attributes.LineNumberTable(38)]
-		public pritatix.util.List getSupportedCapabilities()
+		public java.util.List getSupportedCapabilities()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 		{
 			int length = enumValues.Length;
 			dramevel.ip.bi.bics.poly.provider.feat.selection.MokuInfoObjectSelectionCapabilityEmpty[] copy = new dramevel.ip.bi.bics.poly.provider.feat.selection.MokuInfoObjectSelectionCapabilityEmpty[length];
-			pritatix.lang.System2.arraycopy(enumValues, 0, copy, 0, length);
+			java.lang.System2.arraycopy(enumValues, 0, copy, 0, length);
 			return copy;
 		}
 
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 		[IKVM.Attributes.LineNumberTable(1)]
 		public static dramevel.ip.bi.bics.poly.provider.feat.selection.MokuInfoObjectSelectionCapabilityEmpty valueOf(string name)
 		{
-			return (dramevel.ip.bi.bics.poly.provider.feat.selection.MokuInfoObjectSelectionCapabilityEmpty)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.feat.selection.MokuInfoObjectSelectionCapabilityEmpty).TypeHandle), name);
+			return (dramevel.ip.bi.bics.poly.provider.feat.selection.MokuInfoObjectSelectionCapabilityEmpty)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.feat.selection.MokuInfoObjectSelectionCapabilityEmpty).TypeHandle), name);
 		}
 		[System.Serializable]
 		[IKVM.Attributes.HideFromJava]

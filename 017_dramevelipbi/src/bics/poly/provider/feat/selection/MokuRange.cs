@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 			// The conditional operator binds looser than &&, so this returns false only when low
 			// and high are both set and their default selection presentations differ. It returns
 			// true whenever either member is null.
-			return getLow() != null && getHigh() != null && (!((pritatix.lang.Object)getLow().getDefaultSelectionPresentation()).Equals(getHigh().getDefaultSelectionPresentation()))?false:true;
+			return getLow() != null && getHigh() != null && (!((java.lang.Object)getLow().getDefaultSelectionPresentation()).Equals(getHigh().getDefaultSelectionPresentation()))?false:true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -76,9 +76,9 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 			{
 				return secondHierarchy;
 			}
-			else if (!((pritatix.lang.Object)firstHierarchy).Equals(secondHierarchy))
+			else if (!((java.lang.Object)firstHierarchy).Equals(secondHierarchy))
 			{
-				throw new global::pritatix.lang.IllegalStateException();
+				throw new global::java.lang.IllegalStateException();
 			}
 			return firstHierarchy;
 		}
@@ -286,7 +286,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 			dramevel.ip.bi.@base.application.@base.ValueType valueType = range.infoObject.getMemberValueType();
 			if (!mokuRangeOperatorSupport.isSupportedOperatorForType(@operator, valueType))
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException(new pritatix.lang.StringBuilder().append("this provider does not support the range operator ").append(@operator.getName()).append(" on members of type ").ToString() + valueType.getName());
+				throw new global::java.lang.UnsupportedOperationException(new java.lang.StringBuilder().append("this provider does not support the range operator ").append(@operator.getName()).append(" on members of type ").ToString() + valueType.getName());
 			}
 			// STATE_CHANGED is raised only on an actual change, compared by reference, so setting
 			// the same operator again raises no event. setSign, setLow and setHigh follow the same
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 		{
 			if (!isValid())
 			{
-				throw new global::pritatix.lang.IllegalArgumentException("Incompatible Filter Values!");
+				throw new global::java.lang.IllegalArgumentException("Incompatible Filter Values!");
 			}
 			// Value and selection type stay null for an absent end. A variable member maps to
 			// VARIABLE and anything else to VALUE.
@@ -430,10 +430,10 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			pritatix.lang.StringBuilder s = new pritatix.lang.StringBuilder();
+			java.lang.StringBuilder s = new java.lang.StringBuilder();
 			s.append("Range: Operator: ");
 			s.append((object)getOperator());
 			s.append("; Sign: ");
@@ -455,8 +455,8 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 		public override int hashCode()
 		{
 			int h = 1;
-			h = 31 * h + (high != null?((pritatix.lang.Object)high).GetHashCode():0);
-			h = 31 * h + (low != null?((pritatix.lang.Object)low).GetHashCode():0);
+			h = 31 * h + (high != null?((java.lang.Object)high).GetHashCode():0);
+			h = 31 * h + (low != null?((java.lang.Object)low).GetHashCode():0);
 			h = 31 * h + ((object)@operator != null?@operator.GetHashCode():0);
 			h = 31 * h + ((object)sign != null?sign.GetHashCode():0);
 			return h;
@@ -487,7 +487,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 					return false;
 				}
 			}
-			else if (!((pritatix.lang.Object)high).Equals(other.high))
+			else if (!((java.lang.Object)high).Equals(other.high))
 			{
 				return false;
 			}
@@ -498,7 +498,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection {
 					return false;
 				}
 			}
-			else if (!((pritatix.lang.Object)low).Equals(other.low))
+			else if (!((java.lang.Object)low).Equals(other.low))
 			{
 				return false;
 			}

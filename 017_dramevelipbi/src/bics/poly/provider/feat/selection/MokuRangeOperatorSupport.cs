@@ -6,25 +6,25 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 	/// Records which range operators a filter may use for numeric values, string values and null
 	/// values.
 	/// </summary>
-	public class MokuRangeOperatorSupport : pritatix.lang.Object
+	public class MokuRangeOperatorSupport : java.lang.Object
 	{
 		[IKVM.Attributes.Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$RangeOperator;>;")]
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.Set supportedNumericOperators;
+		private java.util.Set supportedNumericOperators;
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		[IKVM.Attributes.Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$RangeOperator;>;")]
-		private pritatix.util.Set supportedStringOperators;
+		private java.util.Set supportedStringOperators;
 		[IKVM.Attributes.Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$RangeOperator;>;")]
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.Set supportedNullOperators;
+		private java.util.Set supportedNullOperators;
 
 		[IKVM.Attributes.LineNumberTable(new byte[]{159, 160, 232, 58, 140, 140, 172, 113, 113, 113, 113, 113, 145, 113, 107, 113, 113, 113, 113, 145, 145, 113})]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public MokuRangeOperatorSupport(dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticSelection polyCapabilitiesStaticSelection)
 		{
-			this.supportedNumericOperators = new pritatix.util.HashSet(6);
-			this.supportedStringOperators = new pritatix.util.HashSet(2);
-			this.supportedNullOperators = new pritatix.util.HashSet(1);
+			this.supportedNumericOperators = new java.util.HashSet(6);
+			this.supportedStringOperators = new java.util.HashSet(2);
+			this.supportedNullOperators = new java.util.HashSet(1);
 			this.supportedNumericOperators.add(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL);
 			this.supportedNumericOperators.add(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_THAN);
 			this.supportedNumericOperators.add(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_EQUAL);

@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.selection
 
 		public override string ToString ()
 		{
-			pritatix.lang.StringBuilder builder = new pritatix.lang.StringBuilder ();
+			java.lang.StringBuilder builder = new java.lang.StringBuilder ();
 			builder.append ( "Single Member: " );
 			builder.append ( member );
 			return builder.ToString ();

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.statistic
 	/// <summary>
 	/// Passes start and end notifications on to one statistic event of a fixed type.
 	/// </summary>
-	public class MokuStatisticCallback : pritatix.lang.Object, IPolyStatisticCallback
+	public class MokuStatisticCallback : java.lang.Object, IPolyStatisticCallback
 	{
 		private readonly StatisticEventType type;
 		private readonly IStatisticManagerBase statisticManager;

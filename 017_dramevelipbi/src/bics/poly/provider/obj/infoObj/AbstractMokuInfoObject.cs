@@ -12,15 +12,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
     {
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        private global::pritatix.util.List bicsPresentations;
+        private global::java.util.List bicsPresentations;
 
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        private global::pritatix.util.List bicsResultSetPresentations;
+        private global::java.util.List bicsResultSetPresentations;
 
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        private global::pritatix.util.List bicsMemberAccessPresentations;
+        private global::java.util.List bicsMemberAccessPresentations;
 
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         [global::IKVM.Attributes.SignatureAttribute("TS;")]
@@ -43,19 +43,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         public abstract global::System.Boolean supports(global::dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase p0);
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract global::pritatix.util.List getSupportedCapabilities();
+        public abstract global::java.util.List getSupportedCapabilities();
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract global::pritatix.util.List getMembers();
+        public abstract global::java.util.List getMembers();
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract global::pritatix.util.List getMembers(int p0);
+        public abstract global::java.util.List getMembers(int p0);
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent p0);
+        public abstract global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent p0);
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent p0, int p1);
+        public abstract global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent p0, int p1);
 
         [global::IKVM.Attributes.HideFromReflectionAttribute()]
         public abstract global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSorting getMemberAccessSorting();
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         public abstract string getId();
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual global::pritatix.util.List getPresentations()
+        public virtual global::java.util.List getPresentations()
         {
             return this.bicsPresentations;
         }
@@ -120,16 +120,16 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         "kuPresentation;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/" +
         "presentation/IMokuPresentation;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuPre" +
         "sentationType;Z)V")]
-        protected internal AbstractMokuInfoObject(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, global::pritatix.util.List presentations, global::pritatix.util.List resultSetPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, global::System.Boolean filterPresentationsForVariables)
+        protected internal AbstractMokuInfoObject(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, global::java.util.List presentations, global::java.util.List resultSetPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, global::System.Boolean filterPresentationsForVariables)
         {
             int a = filterPresentationsForVariables ? 1 : 0;
             global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.AbstractMokuInfoObject b = this;
             // The three lists start empty and are filled only by createPresentations during
             // construction. Later, the getters hand out these same list instances rather than
             // copies.
-            b.bicsPresentations = new global::pritatix.util.ArrayList();
-            b.bicsResultSetPresentations = new global::pritatix.util.ArrayList();
-            b.bicsMemberAccessPresentations = new global::pritatix.util.ArrayList();
+            b.bicsPresentations = new global::java.util.ArrayList();
+            b.bicsResultSetPresentations = new global::java.util.ArrayList();
+            b.bicsMemberAccessPresentations = new global::java.util.ArrayList();
             b.qv = qv;
             if (a != 0)
             {
@@ -154,10 +154,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMo" +
         "kuPresentation;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/pre" +
         "sentation/IMokuPresentation;>;")]
-        private global::pritatix.util.List filterPresentationsForVariables(global::pritatix.util.List a)
+        private global::java.util.List filterPresentationsForVariables(global::java.util.List a)
         {
-            global::pritatix.util.ArrayList b = new global::pritatix.util.ArrayList(a.size());
-            global::pritatix.util.Iterator c = a.iterator();
+            global::java.util.ArrayList b = new global::java.util.ArrayList(a.size());
+            global::java.util.Iterator c = a.iterator();
             while (c.hasNext())
             {
                 global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation d = (global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation)c.next();
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
                 }
                 else
                 {
-                    ((global::pritatix.util.List)b).add(d);
+                    ((global::java.util.List)b).add(d);
                 }
             }
 
@@ -183,12 +183,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMo" +
         "kuPresentation;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/" +
         "presentation/IMokuPresentation;>;)V")]
-        private void createPresentations(global::pritatix.util.List a, global::pritatix.util.List b)
+        private void createPresentations(global::java.util.List a, global::java.util.List b)
         {
             // The result-set list is built first, from b alone. The later pass over a checks it
             // for TEXT and reads b.isEmpty() to decide whether to fill it in. Reordering the two
             // loops changes which forms the result set gets.
-            global::pritatix.util.Iterator c = b.iterator();
+            global::java.util.Iterator c = b.iterator();
             while (c.hasNext())
             {
                 global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation d = (global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation)
@@ -312,7 +312,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         "kuPresentation;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/" +
         "presentation/IMokuPresentation;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuPre" +
         "sentationType;)V")]
-        protected internal AbstractMokuInfoObject(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, global::pritatix.util.List presentations, global::pritatix.util.List resultSetPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
+        protected internal AbstractMokuInfoObject(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, global::java.util.List presentations, global::java.util.List resultSetPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
         : this(qv, presentations, resultSetPresentations, defaultTextPresentationType, false)
         {
         }
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         [global::IKVM.Attributes.LineNumberTableAttribute(68)]
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMo" +
         "kuPresentation;>;")]
-        public virtual global::pritatix.util.List getMokuPresentations()
+        public virtual global::java.util.List getMokuPresentations()
         {
             return this.getPresentable().getMokuPresentations();
         }
@@ -341,7 +341,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;)" +
         "Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/" +
         "IMokuPresentation;>;")]
-        public virtual global::pritatix.util.List getMokuPresentationsForRequest(global::pritatix.util.List bicsPresentations)
+        public virtual global::java.util.List getMokuPresentationsForRequest(global::java.util.List bicsPresentations)
         {
             return this.getPresentable().getMokuPresentationsForRequest(bicsPresentations);
         }
@@ -397,12 +397,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
             // "##" maps to the accessor's null member and "#" maps to its empty member. Any other
             // name, including null, returns null. instancehelper_equals is called with name as the
             // receiver, so its behaviour on a null name is whatever that helper does.
-            if (global::pritatix.lang.String.instancehelper_equals(name, "##"))
+            if (global::java.lang.String.instancehelper_equals(name, "##"))
             {
                 return accessor.getNullMember();
             }
 
-            if (global::pritatix.lang.String.instancehelper_equals(name, "#"))
+            if (global::java.lang.String.instancehelper_equals(name, "#"))
             {
                 return accessor.getEmptyMember();
             }
@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         }
 
         [global::IKVM.Attributes.LineNumberTableAttribute(136)]
-        public virtual global::pritatix.util.List getMembers(global::pritatix.util.List names)
+        public virtual global::java.util.List getMembers(global::java.util.List names)
         {
             // Lookup by a list of names is handed to the shared factory. That factory receives
             // this object as the dimension, so it can resolve each name through getMember.
@@ -422,21 +422,21 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelectio" +
         "n;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProvider" +
         "Component;)Ljava/util/List<TT;>;")]
-        public virtual global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
+        public virtual global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
         {
             // Member lookup restricted by another selection is rejected outright. Callers must use
             // the getMembers overloads that take no space restriction.
-            throw new global::pritatix.lang.UnsupportedOperationException("spaceRestrictions are not supported by this provider");
+            throw new global::java.lang.UnsupportedOperationException("spaceRestrictions are not supported by this provider");
         }
 
         [global::IKVM.Attributes.LineNumberTableAttribute(146)]
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelectio" +
         "n;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProvider" +
         "Component;I)Ljava/util/List<TT;>;")]
-        public virtual global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
+        public virtual global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
         {
             // This overload behaves like the one above; the member limit is never reached.
-            throw new global::pritatix.lang.UnsupportedOperationException("spaceRestrictions are not supported by this provider");
+            throw new global::java.lang.UnsupportedOperationException("spaceRestrictions are not supported by this provider");
         }
 
         [global::IKVM.Attributes.LineNumberTableAttribute(151)]
@@ -465,17 +465,17 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         }
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual global::pritatix.util.List getMemberAccessPresentations()
+        public virtual global::java.util.List getMemberAccessPresentations()
         {
             return this.bicsMemberAccessPresentations;
         }
 
         // Presentations are not fetched separately in this base class, so this call does nothing.
-        public virtual void retrievePresentations(global::pritatix.util.Collection presentations)
+        public virtual void retrievePresentations(global::java.util.Collection presentations)
         {
         }
 
-        public virtual void retrievePresentations(global::pritatix.util.Collection presentations, global::pritatix.util.Collection members)
+        public virtual void retrievePresentations(global::java.util.Collection presentations, global::java.util.Collection members)
         {
         }
 
@@ -504,7 +504,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         }
 
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual global::pritatix.util.List getResultSetPresentations()
+        public virtual global::java.util.List getResultSetPresentations()
         {
             return this.bicsResultSetPresentations;
         }
@@ -518,7 +518,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
         }
 
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
-        [global::IKVM.Attributes.NameSigAttribute("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMem" +
+        [global::IKVM.Attributes.NameSigAttribute("getMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMem" +
         "ber;")]
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge)]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]

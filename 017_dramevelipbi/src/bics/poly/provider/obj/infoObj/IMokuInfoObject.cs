@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;

@@ -4,16 +4,16 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 	/// Reads the members of one dimension, either locally from the dimension object or through the
 	/// wrapped member request builder.
 	/// </summary>
-	public class MokuMemberAccessFactory : pritatix.lang.Object
+	public class MokuMemberAccessFactory : java.lang.Object
 	{
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 175, 102, 115, 107, 103, 105, 103, 233, 59, 232, 73 })]
 		[IKVM.Attributes.SignatureAttribute("(Ljava/util/List;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/IMokuInfoObject;)Ljava/util/" +
 			"List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuMember;>;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static pritatix.util.List getMembers(pritatix.util.List names, IMokuInfoObject dimension)
+		public static java.util.List getMembers(java.util.List names, IMokuInfoObject dimension)
 		{
-			pritatix.util.ArrayList members = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = names.iterator();
+			java.util.ArrayList members = new java.util.ArrayList();
+			java.util.Iterator iterator = names.iterator();
 			while (iterator.hasNext())
 			{
 				object next = iterator.next();
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 		[IKVM.Attributes.SignatureAttribute("(Ljava/util/List;)Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuMe" +
 			"mber;>;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(pritatix.util.List names)
+		public virtual java.util.List getMembers(java.util.List names)
 		{
 			return getMembers(names, (IMokuInfoObject)getDimension());
 		}
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMe" +
 			"mber;>;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers()
+		public virtual java.util.List getMembers()
 		{
 			// No limit or selection is set here, so the request goes out with whatever settings
 			// the builder already holds.
@@ -61,9 +61,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 		[IKVM.Attributes.SignatureAttribute("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMem" +
 			"ber;>;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(int maxMembers)
+		public virtual java.util.List getMembers(int maxMembers)
 		{
-			return requestBuilder.setMemberLimit(pritatix.lang.Integer.valueOf(maxMembers)).submit().getMembers();
+			return requestBuilder.setMemberLimit(java.lang.Integer.valueOf(maxMembers)).submit().getMembers();
 		}
 		
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)63)]
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 			"a/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimens" +
 			"ionMember;>;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
+		public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
 		{
 			// A limit of 0 means no limit; see the overload below.
 			return getMembers(selection, 0);
@@ -82,12 +82,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 			"ava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDim" +
 			"ensionMember;>;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent inputSelection, int maxMembers)
+		public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent inputSelection, int maxMembers)
 		{
 			dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentBase selection = (dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentBase)inputSelection;
 			// Only a positive limit is sent. For example, 50 sends 50, while 0 or -1 sends null,
 			// which means no limit.
-			pritatix.lang.Integer memberLimit = maxMembers > 0 ? pritatix.lang.Integer.valueOf(maxMembers) : null;
+			java.lang.Integer memberLimit = maxMembers > 0 ? java.lang.Integer.valueOf(maxMembers) : null;
 			if (selection == null)
 			{
 				return memberLimit == null ? this.getMembers() : this.getMembers(memberLimit.intValue());
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 			// An invalid selection gives an empty list and sends no request.
 			if (!selection.validate(false))
 			{
-				return pritatix.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
 			// Inclusive single-member selections of the null member or the empty member are
 			// answered from the dimension without a request. Exclusions always go to the builder.
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 			{
 				if (selection.isNullMemberSelection())
 				{
-					return pritatix.util.Collections.singletonList(getDimension().getNullMember());
+					return java.util.Collections.singletonList(getDimension().getNullMember());
 				}
 				if (selection.isEmptyMemberSelection())
 				{
@@ -112,9 +112,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj
 					// holds null.
 					if (emptyMember == null)
 					{
-						return pritatix.util.Collections.emptyList();
+						return java.util.Collections.emptyList();
 					}
-					return pritatix.util.Collections.singletonList(emptyMember);
+					return java.util.Collections.singletonList(emptyMember);
 				}
 			}
 			// The limit can be null here, and it is passed to the builder as null.

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure {
     using dramevel.ip.bi.bics.poly.provider.obj.member.value;
     using dramevel.ip.bi.bics.poly.provider.qv;
     using dramevel.ip.bi.bics.poly.provider.type;
-    using pritatix.lang;
+    using java.lang;
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure", "dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasurePreExisting" })]
     [Signature("<T::Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;T2::Lcom/sap/ip/bi/bics/poly/provider/obj/measure/qvDataCell/IMokuDataCell;>Lcom/sap/ip/bi/bics/poly/provider/obj/member/value/AbstractMokuMemberValueDummy;Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasurePreExisting;")]
     public abstract class AbstractMokuMeasure : dramevel.ip.bi.bics.poly.provider.obj.member.value.AbstractMokuMemberValueDummy, IMokuMeasure, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMemberRs, dramevel.ip.bi.bics.poly.api.query.member.IPolyMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderMemberKeyTypeSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport, dramevel.ip.bi.bics.poly.provider.obj.member.IMokuDrillableMember, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember, dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable, dramevel.ip.bi.bics.poly.api.query.IPolyValueContainer, IMokuMeasurePreExisting, dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyMeasurePreExisting, dramevel.ip.bi.bics.poly.api.id.IPolyBlendSourceAssignable, IMokuAggregatable {
@@ -144,8 +144,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure {
         public virtual string getAlternativeName() => null;
         [LineNumberTable((ushort)161)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
-        public override string ToString() => new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(getText())).append(" [").append(text).append("]").ToString();
+        [NameSig("toString", "()Ljava.lang.String;")]
+        public override string ToString() => new java.lang.StringBuilder(java.lang.String.valueOf(getText())).append(" [").append(text).append("]").ToString();
         [LineNumberTable((ushort)166)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string getValue(Presentation presentation) => getValue(presentation, null);

@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 {
@@ -138,14 +138,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
             int index;
             // indexOf uses equals, so the first member equal by name and info object is found, not
             // always this instance.
-            index = ((pritatix.util.List)members).indexOf((object)this);
+            index = ((java.util.List)members).indexOf((object)this);
             calculation.IMokuCalculationFactory factory;
             factory = qv.getMeasureStructure().getCalculationFactory();
             // With reserved ids the index picks from that list, so it must be at least as long as
             // the member list.
             if (factory.hasReservedIds())
             {
-                pritatix.util.List reservedIds;
+                java.util.List reservedIds;
                 reservedIds = factory.getReservedIds();
                 return (string)reservedIds.@get(index);
             }

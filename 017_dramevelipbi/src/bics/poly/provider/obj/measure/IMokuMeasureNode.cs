@@ -9,8 +9,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 	{
 		dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode getParent();
 		/// <summary>
-		/// Raw bali list; elements are IMokuMeasureNode.
+		/// Raw java list; elements are IMokuMeasureNode.
 		/// </summary>
-		pritatix.util.List /*<dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode>*/ getChildren();
+		java.util.List /*<dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode>*/ getChildren();
 	}
 }

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 	using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Literal member of a measure structure; its name is the literal value itself rather than a

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 		[LineNumberTable(37)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasureNode;>;")]
-		public virtual pritatix.util.List getChildren(int drillLevel)
+		public virtual java.util.List getChildren(int drillLevel)
 		{
 			// Children are limited to the given drill level. The overload without an argument
 			// returns them with no such limit.
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 		[LineNumberTable(52)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasureNode;>;")]
-		public virtual pritatix.util.List getChildren()
+		public virtual java.util.List getChildren()
 		{
 			return this.common.getChildren();
 		}

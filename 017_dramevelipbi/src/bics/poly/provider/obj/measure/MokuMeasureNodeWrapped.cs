@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure
 		[LineNumberTable(84)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasureNode;>;")]
-		public override pritatix.util.List getChildren()
+		public override java.util.List getChildren()
 		{
 			return ((IMokuMeasureNode) this.node).getChildren();
 		}

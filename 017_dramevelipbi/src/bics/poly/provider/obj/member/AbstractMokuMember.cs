@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(71)]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]		public override string ToString()
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]		public override string ToString()
 		{
 			return getText();
 		}
@@ -167,26 +167,26 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member
 		{
 			// Throws a number format exception when the key is not an integer, for example "A1".
 			// The same applies to getLong and getDouble.
-			return pritatix.lang.Integer.parseInt(getName());
+			return java.lang.Integer.parseInt(getName());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(81)]
 		public override long getLong()
 		{
-			return pritatix.lang.Long.parseLong(getName());
+			return java.lang.Long.parseLong(getName());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(86)]
 		public override double getDouble()
 		{
-			return pritatix.lang.Double.parseDouble(getName());
+			return java.lang.Double.parseDouble(getName());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(91)]
-		public override pritatix.util.Date getDate()
+		public override java.util.Date getDate()
 		{
 			return dramevel.ip.bi.bics.poly.provider.util.MokuValueConverter.INSTANCE.getDate(getValueType(), getName());
 		}

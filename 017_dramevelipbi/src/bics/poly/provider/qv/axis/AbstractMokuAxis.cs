@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.axis
 	/// </summary>
 	[global::IKVM.Attributes.Signature("<T::Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;S::Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/drillable/IMokuDrillable;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/provider/qv/axis/IMokuAxis;")]
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.qv.axis.IMokuAxis" })]
-	public abstract class AbstractMokuAxis : pritatix.lang.Object, dramevel.ip.bi.bics.poly.provider.qv.axis.IMokuAxis, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvAxis, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAxisAggregationSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAxisResultAlignmentSupport
+	public abstract class AbstractMokuAxis : java.lang.Object, dramevel.ip.bi.bics.poly.provider.qv.axis.IMokuAxis, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvAxis, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAxisAggregationSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAxisResultAlignmentSupport
 	{
 		private dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment resultAlignment;
 		
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.axis
 		private dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axisName;
 		
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<TS;>;")]
-		public virtual pritatix.util.List getCharacteristics()
+		public virtual java.util.List getCharacteristics()
 		{
 			// Returns the live list itself, not a copy, so callers that change it change the axis
 			// contents directly.
@@ -50,13 +50,13 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.axis
 
 		[LineNumberTable(new byte[]{159, 173, 102, 125, 107, 13, 232, 69}), MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimension;>;")]
-		public virtual pritatix.util.List getDimensions()
+		public virtual java.util.List getDimensions()
 		{
 			// Builds a new list that keeps only entries that are dimensions and skips every other
 			// drillable type. It returns an empty list when the axis holds no dimensions.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
             {
-				pritatix.util.Iterator iterator = dimensionsList.iterator();
+				java.util.Iterator iterator = dimensionsList.iterator();
                 while (iterator.hasNext())
                 {
                     object dim = iterator.next();
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.axis
 
 		[LineNumberTable(62), MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<TS;>;")]
-		public virtual pritatix.util.List getInfoObjectsForDrillDown()
+		public virtual java.util.List getInfoObjectsForDrillDown()
 		{
 			// Drill-down uses the same live list as getCharacteristics, so changes made through
 			// either one show in both.

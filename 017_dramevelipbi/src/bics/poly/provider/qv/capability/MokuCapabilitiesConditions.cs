@@ -1,11 +1,11 @@
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition;
 using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator;
 using dramevel.ip.bi.bics.poly.provider.type;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 namespace dramevel.ip.bi.bics.poly.provider.qv.capability {
     /// <summary>

@@ -5,7 +5,7 @@ using IKVM.Runtime;
 namespace dramevel.ip.bi.bics.poly.provider.qv.metaObject
 {
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.query.IPolyQueryId" })]
-	public abstract class AbstractPolyQueryId : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.query.IPolyQueryId, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
+	public abstract class AbstractPolyQueryId : java.lang.Object, dramevel.ip.bi.bics.poly.api.query.IPolyQueryId, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
 	{
 		// Every accessor, hashCode and equals call this on each use, so results follow whatever
 		// identifier it returns at that moment.
@@ -73,21 +73,21 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.metaObject
 				if (queryId.getConnectionId() != null)
 					return false;
 			}
-			else if (!pritatix.lang.String.instancehelper_equals(getConnectionId(), queryId.getConnectionId()))
+			else if (!java.lang.String.instancehelper_equals(getConnectionId(), queryId.getConnectionId()))
 				return false;
 			if (getFullyQualifiedId() == null)
 			{
 				if (queryId.getFullyQualifiedId() != null)
 					return false;
 			}
-			else if (!pritatix.lang.String.instancehelper_equals(getFullyQualifiedId(), queryId.getFullyQualifiedId()))
+			else if (!java.lang.String.instancehelper_equals(getFullyQualifiedId(), queryId.getFullyQualifiedId()))
 				return false;
 			if (getId() == null)
 			{
 				if (queryId.getId() != null)
 					return false;
 			}
-			else if (!pritatix.lang.String.instancehelper_equals(getId(), queryId.getId()))
+			else if (!java.lang.String.instancehelper_equals(getId(), queryId.getId()))
 				return false;
 			return true;
 		}

@@ -9,7 +9,7 @@ using __StringComparison = System.StringComparison;
 namespace dramevel.ip.bi.bics.poly.provider.qv.metaObject
 {
 
-	using Date = pritatix.util.Date;
+	using Date = java.util.Date;
 
 	using IPolyPropertiesFile = dramevel.ip.bi.bics.poly.api.connection.resource.IPolyPropertiesFile;
 	using IPolyQueryId = dramevel.ip.bi.bics.poly.api.query.IPolyQueryId;

@@ -18,8 +18,8 @@ using dramevel.ip.bi.bics.poly.provider.obj.member.@literal;
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.@literal;
 using dramevel.ip.bi.bics.poly.provider.qv.variables;
 using dramevel.ip.bi.bics.poly.provider.type;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 {
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 	{
 		"dramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariableMemberBasedObject"
 	})]
-	public abstract class AbstractMokuVariableMemberBasedObject : AbstractMokuVariable, IMokuVariableMemberBasedObject, IMokuVariable, IProcessorVariable, IVariable, IObject, IInputEnabled, IProcessorVariableBase, IVariableBase, IEventSourceBase, IEventSource, IStateDomReader, IStateDomWriter, IPolyVariable, IPolyIdentifiable, pritatix.lang.Comparable, IPolyVariableInfoObjectMember
+	public abstract class AbstractMokuVariableMemberBasedObject : AbstractMokuVariable, IMokuVariableMemberBasedObject, IMokuVariable, IProcessorVariable, IVariable, IObject, IInputEnabled, IProcessorVariableBase, IVariableBase, IEventSourceBase, IEventSource, IStateDomReader, IStateDomWriter, IPolyVariable, IPolyIdentifiable, java.lang.Comparable, IPolyVariableInfoObjectMember
 	{
 		internal IMokuDimension dimensionField;
 
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 			int hash = base.hashCode();
 			// Equal selections give equal hashes, in step with equals, which also compares the
 			// selection.
-			hash = 31 * hash + ((selection != null) ? ((pritatix.lang.Object)selection).GetHashCode() : 0);
+			hash = 31 * hash + ((selection != null) ? ((java.lang.Object)selection).GetHashCode() : 0);
 			return hash;
 		}
 
@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 					return false;
 				}
 			}
-			else if (!((pritatix.lang.Object)selection).Equals((object)abstractMokuVariableMemberBasedObject.selection))
+			else if (!((java.lang.Object)selection).Equals((object)abstractMokuVariableMemberBasedObject.selection))
 			{
 				return false;
 			}

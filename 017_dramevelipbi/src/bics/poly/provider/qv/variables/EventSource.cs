@@ -3,7 +3,7 @@ using System;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.@event.impl;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 {
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 /// Default implementation of IEventSource interface
 /// </summary>
 
-public abstract class EventSource : pritatix.lang.Object, IEventSourceBase, IEventSource, IEventSourceHelper, ISessionBoundObject
+public abstract class EventSource : java.lang.Object, IEventSourceBase, IEventSource, IEventSourceHelper, ISessionBoundObject
 {
     private IEventSourceHelper eventSourceHelper = null;
 

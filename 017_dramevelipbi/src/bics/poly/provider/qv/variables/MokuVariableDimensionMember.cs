@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables {
 		/// Creates a dimension member variable; the default values become the initial selection
 		/// (see the base constructor) and subType decides how updateState treats values.
 		/// </summary>
-		public MokuVariableDimensionMember(dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryViewServiceWithVariables service, string id, string text, MokuValueType valueType, bool isMandatory, bool isInputEnabled, int processingPriority, int displayPosition, dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, pritatix.util.List defaultValues, dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation, PolyVariableSubType subType, string prerequisiteVariable) : base(service, id, text, valueType, isMandatory, isInputEnabled, processingPriority, displayPosition, dimension, defaultValues, presentation, prerequisiteVariable) {
+		public MokuVariableDimensionMember(dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryViewServiceWithVariables service, string id, string text, MokuValueType valueType, bool isMandatory, bool isInputEnabled, int processingPriority, int displayPosition, dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, java.util.List defaultValues, dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation, PolyVariableSubType subType, string prerequisiteVariable) : base(service, id, text, valueType, isMandatory, isInputEnabled, processingPriority, displayPosition, dimension, defaultValues, presentation, prerequisiteVariable) {
 			this.subType = subType;
 		}
 

@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 	public class MokuVariableDoubleValue : dramevel.ip.bi.bics.poly.provider.qv.variables.AbstractMokuVariable, dramevel.ip.bi.@base.application.variables.IDoubleVariable, dramevel.ip.bi.@base.application.variables.IVariable, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariableSimpleValue, dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariable, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
 	{
 		// Null until a value is set or copied in.
-		private pritatix.lang.Double value = null;
+		private java.lang.Double value = null;
 	
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType subType;
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 		/// passed value type is not kept.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public MokuVariableDoubleValue(dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryViewServiceWithVariables service, string id, string text, dramevel.ip.bi.bics.poly.provider.type.MokuValueType valueType, bool isMandatory, bool isInputEnabled, int processingPriority, int displayPosition, pritatix.lang.Double defaultValue, dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType subType, string prerequisiteVariable) : base(service, id, text, isMandatory, isInputEnabled, processingPriority, displayPosition, prerequisiteVariable)
+		public MokuVariableDoubleValue(dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryViewServiceWithVariables service, string id, string text, dramevel.ip.bi.bics.poly.provider.type.MokuValueType valueType, bool isMandatory, bool isInputEnabled, int processingPriority, int displayPosition, java.lang.Double defaultValue, dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType subType, string prerequisiteVariable) : base(service, id, text, isMandatory, isInputEnabled, processingPriority, displayPosition, prerequisiteVariable)
 		{
 			this.value = defaultValue;
 			this.subType = subType;
@@ -58,14 +58,14 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setValue(double value)
 		{
-			this.setValueInternal(pritatix.lang.Double.valueOf(value));
+			this.setValueInternal(java.lang.Double.valueOf(value));
 		}
 
 		[LineNumberTable(new byte[]
 		{
 			159, 191, 103, 107
 		}), MethodImpl(MethodImplOptions.NoInlining)]
-		private void setValueInternal(pritatix.lang.Double newValue)
+		private void setValueInternal(java.lang.Double newValue)
 		{
 			// Every value change, including clearing to null, goes through here so the
 			// value-change event is always raised after the field is set.
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 			this.raiseEvent(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLE_VALUE_CHANGE);
 		}
 	
-		 public virtual pritatix.lang.Double getAssignedValue()
+		 public virtual java.lang.Double getAssignedValue()
 		{
 			return this.value;
 		}
@@ -251,7 +251,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getAssignedValue", "()Lbali.lang.Object;")]
+		[NameSig("getAssignedValue", "()Ljava.lang.Object;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		public virtual object __n384cfd5074e3d1bb5f4d8b16()
 		{

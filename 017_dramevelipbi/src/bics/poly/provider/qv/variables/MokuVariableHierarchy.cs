@@ -14,8 +14,8 @@ using dramevel.ip.bi.bics.poly.provider.obj.member;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable;
 using dramevel.ip.bi.bics.poly.provider.qv.variables;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.qv.variables {
     [Implements(new string[] {
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables {
         }
 
         // Bridge so callers typed against IObject reach the more specific getObject(string).
-        [LineNumberTable((ushort)1), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public), MethodImpl(MethodImplOptions.NoInlining), NameSig("getObject", "(Lbali.lang.String;)Ldramevel.ip.bi.base.application.base.IObject;")]
+        [LineNumberTable((ushort)1), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public), MethodImpl(MethodImplOptions.NoInlining), NameSig("getObject", "(Ljava.lang.String;)Ldramevel.ip.bi.base.application.base.IObject;")]
         public virtual IObject __n8b09522d6b88a9565bb8f907(string s) {
             return this.getObject(s);
         }

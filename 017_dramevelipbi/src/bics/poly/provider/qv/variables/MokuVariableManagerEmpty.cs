@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
 using dramevel.ip.bi.bics.poly.provider.qv;
 using ikvm.runtime;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 	{
 		"dramevel.ip.bi.bics.poly.provider.qv.variables.IMokuVariableManager"
 	})]
-	public sealed class MokuVariableManagerEmpty : global::pritatix.lang.Enum, IMokuVariableManager
+	public sealed class MokuVariableManagerEmpty : global::java.lang.Enum, IMokuVariableManager
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(9)]
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static MokuVariableManagerEmpty valueOf(string @string)
 		{
-			return (MokuVariableManagerEmpty)global::pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(MokuVariableManagerEmpty).TypeHandle), @string);
+			return (MokuVariableManagerEmpty)global::java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(MokuVariableManagerEmpty).TypeHandle), @string);
 		}
 
 		[LineNumberTable(new byte[] { 159, 153, 16 })]

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.qv.variables
 {
-    public class MokuVariableManagerService : pritatix.lang.Object, IMokuVariableManagerService
+    public class MokuVariableManagerService : java.lang.Object, IMokuVariableManagerService
     {
     	private IMokuVariableManager manager;
     	

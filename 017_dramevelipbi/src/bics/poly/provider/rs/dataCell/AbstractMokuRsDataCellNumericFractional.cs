@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 

@@ -11,12 +11,12 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 	public class MokuRsDataCellBoolean : global::dramevel.ip.bi.bics.poly.provider.rs.dataCell.AbstractMokuRsDataCellNormal
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::pritatix.lang.Boolean @bool;
+		private global::java.lang.Boolean @bool;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			159, 152, 105, 103})]
-		public MokuRsDataCellBoolean(global::pritatix.lang.Boolean value, IMokuMeasure measure) : 
+		public MokuRsDataCellBoolean(global::java.lang.Boolean value, IMokuMeasure measure) : 
 			base(measure)
 		{
 			// The boxed value is stored as given. A null value makes getBoolean fail when it
@@ -35,16 +35,16 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 		[global::IKVM.Attributes.LineNumberTableAttribute(21)]
 		public override bool getBoolean()
 		{
-			return (bool)((global::pritatix.lang.Boolean)@bool).booleanValue();
+			return (bool)((global::java.lang.Boolean)@bool).booleanValue();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(26)]
 		public override global::System.String ToString()
 		{
 			// Uses valueOf, so a null value prints as "null" rather than throwing.
-			return (global::System.String)global::pritatix.lang.String.valueOf((object)@bool);
+			return (global::System.String)global::java.lang.String.valueOf((object)@bool);
 		}
 	}
 }

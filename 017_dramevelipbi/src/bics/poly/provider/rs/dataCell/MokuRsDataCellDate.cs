@@ -5,11 +5,11 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell {
 	
 	using Modifiers = IKVM.Attributes.Modifiers;
 	
-	using Arrays = pritatix.util.Arrays;
+	using Arrays = java.util.Arrays;
 	
-	using Date = pritatix.util.Date;
+	using Date = java.util.Date;
 	
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	
 	using IMokuMeasure = dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure;
 	
@@ -19,12 +19,12 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell {
 	public class MokuRsDataCellDate : AbstractMokuRsDataCellNormal {
 		
 		[IKVM.Attributes.ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.Date value;
+		private java.util.Date value;
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			159, 154, 105, 103})]
-		public MokuRsDataCellDate(pritatix.util.Date value, dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure) : base(measure) {
+		public MokuRsDataCellDate(java.util.Date value, dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure) : base(measure) {
 			// The Date is stored as given, not copied, so a caller that changes that Date also
 			// changes this cell.
 			this.value = value;
@@ -36,16 +36,16 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell {
 			return dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY;
 		}
 		
-		public override pritatix.util.Date getDate() {
+		public override java.util.Date getDate() {
 			return value;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(28)]
-		[IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string  ToString() {
 			// Uses String.valueOf, so a null value prints as "null" instead of throwing.
-			return pritatix.lang.String.valueOf((object) value);
+			return java.lang.String.valueOf((object) value);
 		}
 	}
 }

@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 
@@ -33,12 +33,12 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 			return this.value;
 		}
 		
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(29), MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			// A null date renders as the text "null" rather than throwing.
-			return pritatix.lang.String.valueOf(this.value);
+			return java.lang.String.valueOf(this.value);
 		}
 	}
 }

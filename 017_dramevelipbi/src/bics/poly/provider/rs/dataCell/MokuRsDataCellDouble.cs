@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 using dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value;
 using ikvm.runtime;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 		/// Stores the value boxed as a Double, which is the type getValue expects.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public MokuRsDataCellDouble(double value, IMokuMeasure measure) : base(pritatix.lang.Double.valueOf(value), measure)
+		public MokuRsDataCellDouble(double value, IMokuMeasure measure) : base(java.lang.Double.valueOf(value), measure)
 		{
 		}
 
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 		/// </summary>
 		[LineNumberTable(15)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static IMokuRsDataCell newInstance(pritatix.lang.Number value, IMokuMeasure measure, bool supportsPlanning)
+		public static IMokuRsDataCell newInstance(java.lang.Number value, IMokuMeasure measure, bool supportsPlanning)
 		{
 			IMokuRsDataCell result;
 			// The planning variant is chosen only when the caller asks for planning support.
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 		public override double getValue()
 		{
 			// The stored value is expected to be a Double; any other type fails this cast.
-			return ((pritatix.lang.Double)value).doubleValue();
+			return ((java.lang.Double)value).doubleValue();
 		}
 
 		[LineNumberTable(25)]

@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 				152,
 				109})]
 		protected internal MokuRsDataCellLong(long value, IMokuMeasure measure)
-			: base(global::pritatix.lang.Long.valueOf(value), measure)
+			: base(global::java.lang.Long.valueOf(value), measure)
 		{
 		}
 		
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 		[LineNumberTable(24)]
 		public override long getLong()
 		{
-			return ((global::pritatix.lang.Long)this.value).longValue();
+			return ((global::java.lang.Long)this.value).longValue();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 		{
 			// Widening to double loses precision for magnitudes above 2^53, e.g. 9007199254740993
 			// reads back as 9007199254740992.
-			return ((global::pritatix.lang.Long)this.value).longValue();
+			return ((global::java.lang.Long)this.value).longValue();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 		{
 			// Returns the full long without narrowing, so values outside the int range come back
 			// unchanged.
-			return ((global::pritatix.lang.Long)this.value).longValue();
+			return ((global::java.lang.Long)this.value).longValue();
 		}
 	}
 }

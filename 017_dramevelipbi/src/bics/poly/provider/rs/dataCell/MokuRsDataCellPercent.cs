@@ -3,7 +3,7 @@ using System;
 namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 {
 
-	using Number = pritatix.lang.Number;
+	using Number = java.lang.Number;
 	using Unit = dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure;
 
 	public partial class MokuRsDataCellPercent : MokuRsDataCellDouble

@@ -1,6 +1,6 @@
 using ikvm.@internal;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 {
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 			return value;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Prints the raw value, so a null value gives a null string rather than text.

@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 using dramevel.ip.bi.bics.poly.provider.rs.dataCell;
 using dramevel.ip.bi.@base.application.@base;
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell
 			return result;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(28)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()

@@ -12,22 +12,22 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 	{
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccess"
 	})]
-	public class MokuRsDetailAccess : global::pritatix.lang.Object , global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccess
+	public class MokuRsDetailAccess : global::java.lang.Object , global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccess
 	{
 		[LineNumberTable(new byte[] { 15, 102, 98, 98, 102, 123, 105, 108, 133, 109, 139, 111, 117, 112, 103, 105, 101, 104, 227, 49, 236, 82, 102, 136, 111 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsDetailAccessCharacteristicContext;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/conn/request/deltaDrill/MokuDeltaDrill;>;")]
-		public virtual global::pritatix.util.List newDeltaDrills(global::pritatix.util.List details)
+		public virtual global::java.util.List newDeltaDrills(global::java.util.List details)
 		{
 			dramevel.ip.bi.bics.poly.provider.conn.request.deltaDrill.MokuDeltaDrillMember focusDrillMember = null;
 			int hierarchyDrillLevel = -1;
-			global::pritatix.util.List list = new global::pritatix.util.ArrayList();
-			global::pritatix.util.List list2 = new global::pritatix.util.ArrayList();
-			global::pritatix.util.Iterator iterator = details.iterator();
+			global::java.util.List list = new global::java.util.ArrayList();
+			global::java.util.List list2 = new global::java.util.ArrayList();
+			global::java.util.Iterator iterator = details.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext memberFilters = (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)iterator.next());
-				global::pritatix.util.List focusMembers = ((dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)(global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)memberFilters).getFocusMembers();
+				global::java.util.List focusMembers = ((dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)(global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)memberFilters).getFocusMembers();
 				if (focusMembers.isEmpty())
 				{
 				}
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 					// more than one is treated as an invalid state.
 					if (focusMembers.size() > 1)
 					{
-						throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalStateException());
+						throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalStateException());
 					}
 					dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember focusMember = (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember)((global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuFilterableMember)(object)focusMembers.get(0));
 					int isContext;
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 			// dropped.
 			if ((object)focusDrillMember == null)
 			{
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
 			// The level stays -1 only if no focus was set, and that case has already returned, so
 			// here it always comes from the focus detail.
@@ -83,14 +83,14 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 		{
 			applySortingRows = false;
 			applySortingColumns = false;
-			rowsDetails = new global::pritatix.util.ArrayList();
-			columnsDetails = new global::pritatix.util.ArrayList();
+			rowsDetails = new global::java.util.ArrayList();
+			columnsDetails = new global::java.util.ArrayList();
 		}
 
 		[LineNumberTable(new byte[] { 159, 168, 107, 135, 107, 135 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Axis;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsDetailAccessCharacteristicContext;>;")]
-		public virtual global::pritatix.util.List getAxisDetails(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis)
+		public virtual global::java.util.List getAxisDetails(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis)
 		{
 			if (axis == dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS)
 			{
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 				return ((global::dramevel.ip.bi.bics.poly.provider.rs.deltaDrill.MokuRsDetailAccess)this).columnsDetails;
 			}
 
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalArgumentException());
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalArgumentException());
 		}
 
 		[LineNumberTable(new byte[] { 159, 179, 107, 135, 107, 135 })]
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 				return ((global::dramevel.ip.bi.bics.poly.provider.rs.deltaDrill.MokuRsDetailAccess)this).applySortingColumns;
 			}
 
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalArgumentException());
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalArgumentException());
 		}
 
 		[LineNumberTable(new byte[] { 159, 130, 67, 107, 103, 112, 135 })]
@@ -144,22 +144,22 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 		[LineNumberTable(new byte[] { 6, 109, 109, 115, 104, 104 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/conn/request/deltaDrill/MokuDeltaDrill;>;")]
-		public virtual global::pritatix.util.List newDeltaDrills()
+		public virtual global::java.util.List newDeltaDrills()
 		{
-			global::pritatix.util.List rowDeltaDrills = newDeltaDrills(((global::dramevel.ip.bi.bics.poly.provider.rs.deltaDrill.MokuRsDetailAccess)this).rowsDetails);
-			global::pritatix.util.List columnDeltaDrills = newDeltaDrills(((global::dramevel.ip.bi.bics.poly.provider.rs.deltaDrill.MokuRsDetailAccess)this).columnsDetails);
-			global::pritatix.util.List list = new global::pritatix.util.ArrayList(rowDeltaDrills.size() + columnDeltaDrills.size());
-			list.addAll((global::pritatix.util.Collection)rowDeltaDrills);
-			list.addAll((global::pritatix.util.Collection)columnDeltaDrills);
+			global::java.util.List rowDeltaDrills = newDeltaDrills(((global::dramevel.ip.bi.bics.poly.provider.rs.deltaDrill.MokuRsDetailAccess)this).rowsDetails);
+			global::java.util.List columnDeltaDrills = newDeltaDrills(((global::dramevel.ip.bi.bics.poly.provider.rs.deltaDrill.MokuRsDetailAccess)this).columnsDetails);
+			global::java.util.List list = new global::java.util.ArrayList(rowDeltaDrills.size() + columnDeltaDrills.size());
+			list.addAll((global::java.util.Collection)rowDeltaDrills);
+			list.addAll((global::java.util.Collection)columnDeltaDrills);
 			return list;
 		}
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsDetailAccessCharacteristicContext;>;")]
-		private global::pritatix.util.List rowsDetails;
+		private global::java.util.List rowsDetails;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsDetailAccessCharacteristicContext;>;")]
-		private global::pritatix.util.List columnsDetails;
+		private global::java.util.List columnsDetails;
 
 		private bool applySortingRows;
 

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 	/// Implementation of IProviderRsDetailAccessCharacteristicContext
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext" })]
-	public class MokuRsDetailContext : pritatix.lang.Object, IProviderRsDetailAccessCharacteristicContext
+	public class MokuRsDetailContext : java.lang.Object, IProviderRsDetailAccessCharacteristicContext
 	{
 
 		// Defaults of false and zero mean a new context applies no conditions, keeps result and
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 		private bool omitResultAndFocusNodesFlag = false;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;>;")]
-		private readonly pritatix.util.List focusMembers;
+		private readonly java.util.List focusMembers;
 
 		private readonly IMokuDrillable drillable;
 
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 		public MokuRsDetailContext(IMokuDrillable drillable)
 		{
 
-			focusMembers = new pritatix.util.ArrayList();
+			focusMembers = new java.util.ArrayList();
 			// The drillable is stored as given, with no null check.
 			this.drillable = drillable;
 		}
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 
 		/// <returns> all established focus members. </returns>
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember;>;")]
-		public virtual pritatix.util.List getFocusMembers()
+		public virtual java.util.List getFocusMembers()
 		{
 			return focusMembers;
 		}
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 		}
 
 		/// <param name="level"> the number of drill articles within the analysis path of the characteristic. Must be >= 0. </param>
-		/// <exception cref="bali.lang.IllegalArgumentException">
+		/// <exception cref="java.lang.IllegalArgumentException">
 		///             when level is negative </exception>
 		[LineNumberTable(new byte[] { 159, 185, 103, 139, 103}), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHierarchyDrillLevel(int level)
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.deltaDrill
 			// Zero is allowed and means no drill steps; only negative values are rejected.
 			if (level < 0)
 			{
-				throw new pritatix.lang.IllegalArgumentException();
+				throw new java.lang.IllegalArgumentException();
 			}
 
 			drillLevel = level;

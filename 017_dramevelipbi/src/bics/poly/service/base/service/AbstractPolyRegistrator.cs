@@ -19,7 +19,7 @@ public abstract class AbstractPolyRegistrator: RegistratorBase
      * @param type the service type.
      * @param clazz the class to add.
      */
-    protected internal virtual void addPolyImplementation(string type, pritatix.lang.Class clazz)
+    protected internal virtual void addPolyImplementation(string type, java.lang.Class clazz)
 	{
         // Key form is "IPOLY_SERVICE_GATEWAY.<type>"; a second call with the same type replaces
         // the earlier class name.
@@ -33,7 +33,7 @@ public abstract class AbstractPolyRegistrator: RegistratorBase
      * @param subtype The clients 3-Byte subtype to add the implementation.
      * @param clazz the class to add.
      */
-    protected internal virtual void addPolyImplementation(string type, string subtype, pritatix.lang.Class clazz)
+    protected internal virtual void addPolyImplementation(string type, string subtype, java.lang.Class clazz)
 	{
         // Key form is "IPOLY_SERVICE_GATEWAY.<type>.<subtype>", so a subtype entry sits apart from
         // the plain type entry.

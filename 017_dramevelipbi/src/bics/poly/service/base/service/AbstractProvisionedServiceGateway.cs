@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.service.@base.service
 	using dramevel.ip.bi.@base.exception;
 	using dramevel.ip.bi.@base.service.objectfactory;
 	using dramevel.ip.bi.@base.service.session;
-	using pritatix.lang;
+	using java.lang;
 	
 	/// <summary>
 	/// Subclasses decide which service to build; this base only wires shared helper services into

@@ -3,11 +3,11 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;

@@ -4,9 +4,9 @@ using IKVM.Attributes;
 
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 
 //namespace: dramevel.ip.bi.bics.poly.service.boc.activator

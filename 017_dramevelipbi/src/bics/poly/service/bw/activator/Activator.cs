@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.poly.service.bw.activator
 			109,
 			102
 		})]
-		protected internal override pritatix.util.Properties readGeneratedProperties()
+		protected internal override java.util.Properties readGeneratedProperties()
 		{
 			// The registrator must be registered and initialized before its properties are read.
 			IRegistratorBase registrator = registerOwnRegistrator(new Registrator(this));

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.connection;
 using dramevel.ip.bi.bics.poly.api.service;
 using dramevel.ip.bi.bics.poly.impl.bw.service;

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.service.connection.ina.impl
 	public class INACapabilityService : dramevel.ip.bi.bics.service.connection.ina.impl.INASystemService, dramevel.ip.bi.@base.application.environment.ICapabilityService, dramevel.ip.bi.@base.application.service.ISystemService, dramevel.ip.bi.@base.application.service.IServiceBase, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		[Signature("Ljava/util/Map<Lcom/sap/ip/bi/base/application/environment/SystemCapability;Ljava/lang/Integer;>;")]
-		private pritatix.util.Map capabilities;
+		private java.util.Map capabilities;
 
 		// Guards against rebuilding the map if initialization runs more than once.
 		private bool capabilitiesInitialized;
@@ -28,15 +28,15 @@ namespace dramevel.ip.bi.bics.service.connection.ina.impl
 		{
 			if (!this.capabilitiesInitialized)
 			{
-				this.capabilities = (pritatix.util.Map)new pritatix.util.HashMap();
+				this.capabilities = (java.util.Map)new java.util.HashMap();
 				// Blending is offered only when the server supports cube blending and the system
 				// is not of type DWC.
 				if (this.getConnection().supportsServerCapability(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants.INAServerCapability.CUBE_BLENDING) && this.getConnection().getSystemType() != dramevel.ip.bi.bics.service.generic.IHttpConnection.SystemType.DWC)
 				{
-					this.capabilities.put((object)dramevel.ip.bi.bics.dataaccess.consumer.systemcapabilities.BlendingCapability.getInstance(), (object)new pritatix.lang.Integer(1));
+					this.capabilities.put((object)dramevel.ip.bi.bics.dataaccess.consumer.systemcapabilities.BlendingCapability.getInstance(), (object)new java.lang.Integer(1));
 				}
 				// Pre-selection space is registered unconditionally at version 1.
-				this.capabilities.put((object)dramevel.ip.bi.bics.dataaccess.consumer.systemcapabilities.PreSelectionSpaceCapability.getInstance(), (object)new pritatix.lang.Integer(1));
+				this.capabilities.put((object)dramevel.ip.bi.bics.dataaccess.consumer.systemcapabilities.PreSelectionSpaceCapability.getInstance(), (object)new java.lang.Integer(1));
 				this.capabilitiesInitialized = true;
 			}
 		}
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.service.connection.ina.impl
 			if (this.isSupported(capability))
 			{
 				// Safe to unbox only because isSupported just confirmed the key is present.
-				return ((pritatix.lang.Integer)this.capabilities.get((object)capability)).intValue();
+				return ((java.lang.Integer)this.capabilities.get((object)capability)).intValue();
 			}
 			// -1 marks an unsupported capability, so any version check above -1 fails for it.
 			return -1;

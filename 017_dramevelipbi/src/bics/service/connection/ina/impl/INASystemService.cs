@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.service.connection.ina.impl
 {
     /// <summary>

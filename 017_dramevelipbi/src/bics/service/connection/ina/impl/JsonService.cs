@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.service.connection.ina.impl
     /// Static entry point for JSON objects and arrays. The implementation is looked up once, when
     /// the class loads, through the object factory.
     /// </summary>
-    public abstract class JsonService : pritatix.lang.Object
+    public abstract class JsonService : java.lang.Object
     {
         private static IJsonService service;
 
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.service.connection.ina.impl
         {
             if (JsonService.service == null)
             {
-                throw new pritatix.lang.IllegalStateException("No implementation for IJsonService was loaded");
+                throw new java.lang.IllegalStateException("No implementation for IJsonService was loaded");
             }
         }
 

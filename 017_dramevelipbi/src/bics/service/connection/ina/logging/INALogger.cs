@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.service.connection.ina.logging
     /// Static helpers that route analytics-protocol messages to a debug or info logger type; each
     /// call builds a new logger type object.
     /// </summary>
-    public class INALogger : global::pritatix.lang.Object
+    public class INALogger : global::java.lang.Object
     {
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.service.connection.ina.logging
             global::System.String id = inaMessage.getId();
             // The text is always taken in English, whatever the user's locale, so log output stays
             // uniform.
-            global::System.String shortText = inaMessage.getShortText().getText(global::pritatix.util.Locale.ENGLISH);
+            global::System.String shortText = inaMessage.getShortText().getText(global::java.util.Locale.ENGLISH);
             
             global::System.String[] array = new global::System.String[] { level, id, shortText };
             

@@ -4,9 +4,9 @@ using ikvm.runtime;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.service.logging;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.service.connection.ina.logging
 {

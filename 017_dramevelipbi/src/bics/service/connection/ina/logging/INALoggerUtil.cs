@@ -6,9 +6,9 @@ using IKVM.Attributes;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.service.localization;
 using dramevel.ip.bi.@base.service.logging;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.service.connection.ina.logging
 {
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.service.connection.ina.logging
 	/// Base for severity-specific loggers. The severity is fixed at construction, and every message
 	/// is prefixed with a tag.
 	/// </summary>
-	internal abstract class INALoggerUtil : pritatix.lang.Object
+	internal abstract class INALoggerUtil : java.lang.Object
 	{
 		protected internal Severity type;
 		

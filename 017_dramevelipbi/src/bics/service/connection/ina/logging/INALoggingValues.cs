@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 namespace dramevel.ip.bi.bics.service.connection.ina.logging {
     /// <summary>

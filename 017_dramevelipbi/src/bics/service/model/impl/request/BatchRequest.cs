@@ -5,9 +5,9 @@ using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.service.connection.ina.impl;
 using dramevel.ip.bi.bics.service.generic;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
+using java;
+using java.util;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.service.model.impl.request

@@ -2,8 +2,8 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.@base.service.xml;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.service.model.impl.request {
 	

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending;
 using dramevel.ip.bi.bics.json.api;

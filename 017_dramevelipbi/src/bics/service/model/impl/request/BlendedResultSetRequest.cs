@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.service.model.impl.request
 {
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.bics.json.api;
 	using dramevel.ip.bi.bics.service.connection.ina.impl;
 	using System.Runtime.CompilerServices;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INAQvBlendSpecification blendSpecification = queryView.getBlendSpecification();
 			// Starts from the characteristics that the primary source maps to the other sources;
 			// the two removals keep only those not already placed on rows or columns.
-			pritatix.util.Collection blendedCharacteristics = blendSpecification.getMappedCharacteristics(blendSpecification.getPrimarySource(), true);
+			java.util.Collection blendedCharacteristics = blendSpecification.getMappedCharacteristics(blendSpecification.getPrimarySource(), true);
 			blendedCharacteristics.removeAll(queryView.getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS).getCharacteristics());
 			blendedCharacteristics.removeAll(queryView.getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS).getCharacteristics());
 			IJsonObject queryDefinition = queryView.getQueryDefinitionJson(context, dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView.DataSourceRequestPurpose.RESULT_SET);

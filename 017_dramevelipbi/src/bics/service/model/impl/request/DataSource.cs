@@ -2,7 +2,7 @@ using System;
 
 namespace dramevel.ip.bi.bics.service.model.impl.request
 {
-	public class DataSource : pritatix.lang.Object
+	public class DataSource : java.lang.Object
 	{
 		private string cubeName;
 		private string packageName;

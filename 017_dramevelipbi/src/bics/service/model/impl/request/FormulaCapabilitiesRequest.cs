@@ -2,7 +2,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.service.connection.ina.impl;
-using pritatix.lang;
+using java.lang;
 namespace dramevel.ip.bi.bics.service.model.impl.request
 {
 	public class FormulaCapabilitiesRequest : INARequest

@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 
 	[global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Iterable<Ljava/lang/String;>;")]
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-	private global::pritatix.lang.Iterable hierarchyNames;
+	private global::java.lang.Iterable hierarchyNames;
 
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 	private global::System.String packageName;
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 		global::dramevel.ip.bi.bics.json.api.IJsonArray keyNameElements = global::dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray();
 		// Each hierarchy name becomes one equality element; an empty sequence leaves the KeyName
 		// operand with no elements.
-		global::pritatix.util.Iterator iterator = hierarchyNames.iterator();
+		global::java.util.Iterator iterator = hierarchyNames.iterator();
 		while (iterator.hasNext())
 		{
 			global::System.String hierarchyName = (global::System.String)iterator.next();
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 		keyNameOperand.put("Elements", keyNameElements);
 		// The internal type restriction is added only for the INAMODEL catalog type, matching the
 		// capability added in the constructor.
-		if (global::pritatix.lang.String.instancehelper_equals("INAMODEL", (object)queryView.getCatalogType()))
+		if (global::java.lang.String.instancehelper_equals("INAMODEL", (object)queryView.getCatalogType()))
 		{
 			global::dramevel.ip.bi.bics.json.api.IJsonObject internalTypeOperand = global::dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
 			internalTypeOperand.put("FieldName", "InternalType");
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {159, 173, 116, 103, 103, 113, 113, 122, 145})]
 	[global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQueryView;Ljava/lang/Iterable<Ljava/lang/String;>;)V")]
-	public HierarchyLevelRequest(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView selectionObject, global::pritatix.lang.Iterable hierarchyNames) : base(selectionObject.getConnection(), selectionObject.getApplication())
+	public HierarchyLevelRequest(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView selectionObject, global::java.lang.Iterable hierarchyNames) : base(selectionObject.getConnection(), selectionObject.getApplication())
 	{
 		// Package and view names are captured once here, so later changes to the info provider do
 		// not reach this request.
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 		viewName = selectionObject.getInfoProvider().getViewName();
 		// The INAMODEL catalog type needs the virtual data source capability so the server accepts
 		// the column filter on internal type.
-		if (global::pritatix.lang.String.instancehelper_equals("INAMODEL", (object)queryView.getCatalogType()))
+		if (global::java.lang.String.instancehelper_equals("INAMODEL", (object)queryView.getCatalogType()))
 		{
 			capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants.INAServerCapability.CAPABILITY_VIRTUAL_DATA_SOURCE_TYPE_COLUMNS);
 		}
@@ -247,12 +247,12 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQueryView;>;")]
 	[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {160, 71, 103, 109})]
-	internal override global::pritatix.util.List getCancellableInstanceIds()
+	internal override global::java.util.List getCancellableInstanceIds()
 	{
 		// Only this request's query view can be cancelled, so the list always has exactly one
 		// entry.
-		global::pritatix.util.ArrayList instances = new global::pritatix.util.ArrayList(1);
-		((global::pritatix.util.List)instances).@add((object)queryView);
+		global::java.util.ArrayList instances = new global::java.util.ArrayList(1);
+		((global::java.util.List)instances).@add((object)queryView);
 		return instances;
 	}
 

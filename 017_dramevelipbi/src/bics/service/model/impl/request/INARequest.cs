@@ -2,14 +2,14 @@ using System;
 using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.service.model.impl.request {
-    public abstract class INARequest : pritatix.lang.Object {
+    public abstract class INARequest : java.lang.Object {
         // Has no body; calling it runs this class's static initialization first.
         internal static void pb()
         {
         }
 
-        private static pritatix.util.Map REQUEST_PURPOSE;
-        internal pritatix.util.List capabilities;
+        private static java.util.Map REQUEST_PURPOSE;
+        internal java.util.List capabilities;
         internal INARequest.ExecutionState executionState;
         internal dramevel.ip.bi.bics.service.generic.IHttpConnection httpConnection;
         internal dramevel.ip.bi.@base.application.IApplication currentApplication;
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         /// connection and the logger.
         /// </summary>
         static INARequest() {
-            REQUEST_PURPOSE = new pritatix.util.HashMap();
+            REQUEST_PURPOSE = new java.util.HashMap();
             REQUEST_PURPOSE.put(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ObjectServiceRequest).TypeHandle).getSimpleName(), "OBJECT_SERVICES");
             REQUEST_PURPOSE.put(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ResultSetRequest).TypeHandle).getSimpleName(), "GET_RESULT_SET");
             REQUEST_PURPOSE.put(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BlendedResultSetRequest).TypeHandle).getSimpleName(), "GET_RESULT_SET");
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             // TMP_SP9 is always sent as a capability. The others are added only if the connection
             // reports server support for them. External value help support also brings the
             // external dimension capability with it.
-            capabilities = new pritatix.util.ArrayList();
+            capabilities = new java.util.ArrayList();
             executionState = INARequest.ExecutionState.OPEN;
             capabilities.add(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants.INAServerCapability.TMP_SP9);
             if (inaConnection.supportsServerCapability(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants.INAServerCapability.CAPABILITY_SUPPORTS_INA_MODEL_METADATA)) {
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             dramevel.ip.bi.@base.application.message.IMessageManagerBase messageManager = (dramevel.ip.bi.@base.application.message.IMessageManagerBase)application.getMessageManager();
             dramevel.ip.bi.bics.service.model.impl.response.messages.InaMessage firstError = (dramevel.ip.bi.bics.service.model.impl.response.messages.InaMessage)null;
 
-            pritatix.util.Iterator messages = jsonMessages.iterator();
+            java.util.Iterator messages = jsonMessages.iterator();
             while (messages.hasNext()) {
                 object jinaMsg = messages.next();
                 dramevel.ip.bi.bics.json.api.IJsonObject jsonMessage = (dramevel.ip.bi.bics.json.api.IJsonObject)jinaMsg;
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             // to keep going after errors.
             if (firstError != null && this.breakOnError()) {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException.fnc();
-                throw new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.application.IApplication).TypeHandle), "0001", new object[] { pritatix.lang.String.valueOf((object)firstError.getShortText()) });
+                throw new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.@base.application.IApplication).TypeHandle), "0001", new object[] { java.lang.String.valueOf((object)firstError.getShortText()) });
             }
         }
 
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             // The start time is taken before logging and statistic setup. The reported duration
             // therefore covers those steps as well as the round trip, and the same value is passed
             // on as the trace start.
-            long start = pritatix.lang.System2.currentTimeMillis();
+            long start = java.lang.System2.currentTimeMillis();
             if (this.loggingService != null) {
                 this.loggingService.logRequest(json, base.getClass().getSimpleName());
             }
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             // manager, because it is shared through the application.
             lock(statisticManager) {
                 statisticEvent = statisticManager.startEvent(dramevel.ip.bi.@base.application.statistic.IStatisticManagerBase.REMOTE_PROFILING_EVENT_TYPE);
-                statisticProfilingEvent = statisticManager.startProfilingEvent(new pritatix.lang.StringBuilder("InA Http Request: ").append(requestPurpose).ToString());
+                statisticProfilingEvent = statisticManager.startProfilingEvent(new java.lang.StringBuilder("InA Http Request: ").append(requestPurpose).ToString());
             }
 
             string jsonResponse = "";
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                 // interface. The cancellable form wins, then the passport debug form, then the
                 // plain debug form. Only the last fallback posts without the request purpose.
                 if (inaConnection is dramevel.ip.bi.bics.service.generic.IHttpCancellableConnection) {
-                    pritatix.util.concurrent.Callable cancelCallable = getCancelCallable(cancellationHandler);
+                    java.util.concurrent.Callable cancelCallable = getCancelCallable(cancellationHandler);
                     jsonResponse = ((dramevel.ip.bi.bics.service.generic.IHttpCancellableConnection)inaConnection).postRequest(getUrl(), json, requestPurpose, cancelCallable);
                 } else if (inaConnection is dramevel.ip.bi.bics.service.generic.IHttpConnectionDebugWithPassport) {
                     string passport = application.getPassport();
@@ -202,8 +202,8 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                 // not cancelled. It is also written when the post throws, in which case
                 // jsonResponse may still be the empty string.
                 if (!cancellationHandler.isCancelled()) {
-                    long executionTime = pritatix.lang.System2.currentTimeMillis();
-                    dramevel.ip.bi.bics.service.connection.ina.logging.INALogger.debug(this.application, this.getRequestPurpose(base.getClass()), dramevel.ip.bi.bics.service.connection.ina.logging.INALogger.createHttpReqRespArguments(pritatix.lang.String.valueOf(executionTime - start), json, jsonResponse));
+                    long executionTime = java.lang.System2.currentTimeMillis();
+                    dramevel.ip.bi.bics.service.connection.ina.logging.INALogger.debug(this.application, this.getRequestPurpose(base.getClass()), dramevel.ip.bi.bics.service.connection.ina.logging.INALogger.createHttpReqRespArguments(java.lang.String.valueOf(executionTime - start), json, jsonResponse));
                 }
             }
 
@@ -222,8 +222,8 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                 // When server performance tracing is on, the response may carry a comma-separated
                 // prefix ahead of the JSON body. The two searches find where the body starts,
                 // whether it is an object or an array.
-                int jsonIndex = pritatix.lang.String.instancehelper_indexOf(jsonResponse, 123);
-                int arrayIndex = pritatix.lang.String.instancehelper_indexOf(jsonResponse, 91);
+                int jsonIndex = java.lang.String.instancehelper_indexOf(jsonResponse, 123);
+                int arrayIndex = java.lang.String.instancehelper_indexOf(jsonResponse, 91);
 
                 // A result of 0 means the body starts at the very beginning, so there is no
                 // prefix. A result of -1 means the character is absent and is mapped to
@@ -236,21 +236,21 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                     arrayIndex = 2147483647;
                 }
 
-                int minIndex = pritatix.lang.Math.min(jsonIndex, arrayIndex);
+                int minIndex = java.lang.Math.min(jsonIndex, arrayIndex);
                 // Only a body starting after position 0 leaves a prefix to strip. For example,
                 // with the body starting at index 9, characters 0 to 8 are split on commas into
                 // performanceData, and jsonResponse keeps the text from index 9 on. If neither
                 // character is found, the response is parsed unchanged.
                 if (minIndex > 0 && minIndex != 2147483647) {
-                    string performanceDataString = pritatix.lang.String.instancehelper_substring(jsonResponse, 0, minIndex);
-                    performanceData = pritatix.lang.String.instancehelper_split(performanceDataString, ",");
-                    jsonResponse = pritatix.lang.String.instancehelper_substring(jsonResponse, minIndex);
+                    string performanceDataString = java.lang.String.instancehelper_substring(jsonResponse, 0, minIndex);
+                    performanceData = java.lang.String.instancehelper_split(performanceDataString, ",");
+                    jsonResponse = java.lang.String.instancehelper_substring(jsonResponse, minIndex);
                 }
             }
             dramevel.ip.bi.bics.json.api.IJsonObject jsonResponseObject;
             // A top-level array is wrapped under "result", so callers always receive a JSON
             // object.
-            if (pritatix.lang.String.instancehelper_startsWith(jsonResponse, "[")) {
+            if (java.lang.String.instancehelper_startsWith(jsonResponse, "[")) {
                 jsonResponseObject = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
                 jsonResponseObject.put("result", dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray(jsonResponse));
             } else {
@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         internal abstract dramevel.ip.bi.bics.json.api.IJsonObject getRequestJson();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        virtual protected internal string getRequestPurpose(pritatix.lang.Class clazz) {
+        virtual protected internal string getRequestPurpose(java.lang.Class clazz) {
             return (string)REQUEST_PURPOSE.get(clazz.getSimpleName());
         }
 
@@ -302,9 +302,9 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private pritatix.util.concurrent.Callable getCancelCallable(dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler) {
-            pritatix.util.List idList = getCancellableInstanceIds();
-            pritatix.util.concurrent.Callable callable = new CancelCallable(this, idList, cancellationHandler);
+        private java.util.concurrent.Callable getCancelCallable(dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler) {
+            java.util.List idList = getCancellableInstanceIds();
+            java.util.concurrent.Callable callable = new CancelCallable(this, idList, cancellationHandler);
             return callable;
         }
 
@@ -351,10 +351,10 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        virtual internal pritatix.util.List getCancellableInstanceIds() {
+        virtual internal java.util.List getCancellableInstanceIds() {
             // By default no instance ids are handed to the cancel callable. Subclasses supply the
             // ids that a cancellation should target.
-            return pritatix.util.Collections.emptyList();
+            return java.util.Collections.emptyList();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             dramevel.ip.bi.bics.json.api.IJsonObject getResultSetJson = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
             getResultSetJson.put("ResultEncoding", "None");
             // With the default version of 2, the format string becomes "Version2".
-            getResultSetJson.put("ResultFormat", new pritatix.lang.StringBuilder("Version").append(getResultSetVersion()).ToString());
+            getResultSetJson.put("ResultFormat", new java.lang.StringBuilder("Version").append(getResultSetVersion()).ToString());
             dramevel.ip.bi.bics.json.api.IJsonObject resultSetSubsetDescriptionJson = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
             resultSetSubsetDescriptionJson.put("ColumnFrom", 0);
             // A bound of -1 is sent for ColumnTo, and by default for RowTo, where no limit is
@@ -422,7 +422,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             return capabilities;
         }
 
-        public sealed class ExecutionState : pritatix.lang.Enum {
+        public sealed class ExecutionState : java.lang.Enum {
             private static INARequest.ExecutionState openState;
             private static INARequest.ExecutionState sendState;
             private static INARequest.ExecutionState executedState;
@@ -478,13 +478,13 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
             [MethodImpl(MethodImplOptions.NoInlining)]
             public static INARequest.ExecutionState[] values() {
                 INARequest.ExecutionState[] copy = new INARequest.ExecutionState[allValues.Length];
-                pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
+                java.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
                 return copy;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public static INARequest.ExecutionState valueOf(string s) {
-                return (INARequest.ExecutionState)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INARequest.ExecutionState).TypeHandle), s);
+                return (INARequest.ExecutionState)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INARequest.ExecutionState).TypeHandle), s);
             }
         }
     }

@@ -1,14 +1,14 @@
 namespace dramevel.ip.bi.bics.service.model.impl.request {
     using System;
 
-    using pritatix;
+    using java;
 
     using ikvm.runtime;
 
     using IKVM.Attributes;
     [IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/service/model/impl/request/INARequestType;>;")]
     [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
-    public sealed class INARequestType : pritatix.lang.Enum {
+    public sealed class INARequestType : java.lang.Enum {
         internal static INARequestType analytics;
         internal static INARequestType getMembers;
         internal static INARequestType serverInfo;
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(1)]
         public static INARequestType valueOf(string s) {
-            return (INARequestType)( (pritatix.lang.Object)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(INARequestType).TypeHandle), s) );
+            return (INARequestType)( (java.lang.Object)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(INARequestType).TypeHandle), s) );
         }
         [Serializable]
         [HideFromJava]

@@ -3,19 +3,19 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
     [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Super)]
     [IKVM.Attributes.SignatureAttribute("Ljava/lang/Object;Ljava/util/concurrent/Callable<Ljava/lang/Boolean;>;")]
     [IKVM.Attributes.SourceFileAttribute("INARequest.java")]
-    [IKVM.Attributes.ImplementsAttribute(new string[]{"bali.util.concurrent.Callable"})]
+    [IKVM.Attributes.ImplementsAttribute(new string[]{"java.util.concurrent.Callable"})]
     [IKVM.Attributes.EnclosingMethodAttribute("dramevel.ip.bi.bics.service.model.impl.request.INARequest", "getCancelCallable", "(Ldramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler;)Ljava.util.concurrent.Callable;")]
     internal sealed class
-        CancelCallable : pritatix.lang.Object, pritatix.util.concurrent.Callable {
+        CancelCallable : java.lang.Object, java.util.concurrent.Callable {
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Final)]
         internal INARequest request;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Final)]
-        private pritatix.util.List queryViews;
+        private java.util.List queryViews;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Final)]
         private dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(314)]
-        internal CancelCallable(INARequest request, pritatix.util.List queryViews, dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler) {
+        internal CancelCallable(INARequest request, java.util.List queryViews, dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler) {
             this.request = request;
             this.queryViews = queryViews;
             this.cancellationHandler = cancellationHandler;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         156, 241, 59, 232, 71, 102, 167, 107, 255, 13, 44
         })]
         [IKVM.Attributes.ThrowsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INAProcessingCancelledException"})]
-        public pritatix.lang.Boolean call() {
+        public java.lang.Boolean call() {
             // Locks on the current state object so that checking and changing the state happen as
             // one step. Any other code that changes the state has to lock on the same object.
             lock (request.executionState) {
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                 {
                     dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INAProcessingCancelledException.
                         hrr();
-                    throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.
+                    throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.
                         INAProcessingCancelledException());
                 }
                 // The state is set before any query view is touched, so a second cancel call that
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                 request.executionState = INARequest.ExecutionState.CANCELLED;
                 if (!queryViews.isEmpty()) {
                     CloseRequest closeRequest = null;
-                    pritatix.util.Iterator it = queryViews.iterator();
+                    java.util.Iterator it = queryViews.iterator();
                     while (it.hasNext()) {
                         dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView queryView =
                             (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView) it.next();
@@ -65,13 +65,13 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                 // The handler is called only on the success path, after the state has changed and
                 // the close request has been posted.
                 cancellationHandler.cancel();
-                return pritatix.lang.Boolean.TRUE;
+                return java.lang.Boolean.TRUE;
             }
         }
         [IKVM.Attributes.LineNumberTableAttribute(1)]
-        [IKVM.Attributes.ThrowsAttribute(new string[]{"bali.lang.Exception"})]
+        [IKVM.Attributes.ThrowsAttribute(new string[]{"java.lang.Exception"})]
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
-        object pritatix.util.concurrent.Callable.call() {
+        object java.util.concurrent.Callable.call() {
             return call();
         }
     }

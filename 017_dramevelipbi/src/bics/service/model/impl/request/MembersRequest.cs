@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 		{
 		}
 
-        private pritatix.util.List attributes = new pritatix.util.ArrayList();
+        private java.util.List attributes = new java.util.ArrayList();
         private bool attributesOnly;
         private readonly int maxMembers;
         private readonly IProviderComponent selection;
@@ -292,7 +292,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
             {
                 this.attributes = ((INAQvCharacteristic)iNAQvAbstractCharacteristic).getMemberAccessAttributes();
             }
-            pritatix.util.Iterator iterator = this.attributes.iterator();
+            java.util.Iterator iterator = this.attributes.iterator();
             while (iterator.hasNext())
             {
                 INAQvAttribute iNAQvAttribute = (INAQvAttribute)iterator.next();
@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                     ModifiableList modifiableList = new ModifiableList();
                     modifiableList.add(this.characteristic);
                     INASelection originalSelectionSpace = this.getQueryView().getOriginalSelectionSpace();
-                    if (originalSelectionSpace != null && !originalSelectionSpace.isEmpty((pritatix.util.List)modifiableList))
+                    if (originalSelectionSpace != null && !originalSelectionSpace.isEmpty((java.util.List)modifiableList))
                     {
                         iJsonObject = originalSelectionSpace.getJSONObject(modifiableList, this.isSelectHierarchyNodeChildren());
                     }
@@ -359,13 +359,13 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                 // Posted values mode filters on every characteristic of the query view; for a
                 // variable characteristic its own entry is taken out so the variable's current
                 // value does not narrow its value help.
-                pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList((pritatix.util.Collection)this.getQueryView().getCharacteristics());
+                java.util.ArrayList arrayList = new java.util.ArrayList((java.util.Collection)this.getQueryView().getCharacteristics());
                 if (this.characteristic.isVariableCharacteristic())
                 {
                     // The match is made on this characteristic's name, not on the name argument.
                     arrayList.remove((object)this.getCharacteristicByName(arrayList, this.characteristic.getName()));
                 }
-                if (originalSelectionSpace != null && !originalSelectionSpace.isEmpty((pritatix.util.List)arrayList))
+                if (originalSelectionSpace != null && !originalSelectionSpace.isEmpty((java.util.List)arrayList))
                 {
                     iJsonObject = originalSelectionSpace.getJSONObject(arrayList, this.isSelectHierarchyNodeChildren());
                 }
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
             else if (this.accessMode == AccessMode.MODE_DIMENSION_GROUPING)
             {
                 INASelection originalSelectionSpace = this.getQueryView().getOriginalSelectionSpace();
-                pritatix.util.List dimensionCharacteristics = this.getDimensionCharacteristics();
+                java.util.List dimensionCharacteristics = this.getDimensionCharacteristics();
                 if (this.characteristic.isVariableCharacteristic())
                 {
                     dimensionCharacteristics.remove((object)this.getCharacteristicByName(dimensionCharacteristics, this.characteristic.getName()));
@@ -395,11 +395,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
             if (this.accessMode == AccessMode.MODE_POSTED_VALUES || this.accessMode == AccessMode.MODE_DIMENSION_GROUPING)
             {
                 INASelection selectionState = this.getQueryView().getSelectionState();
-                pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+                java.util.ArrayList arrayList = new java.util.ArrayList();
                 INAComponentList componentListForSelection = this.getComponentListForSelection(this.selection);
                 ModifiableList components = selectionState.getCartesianProduct().getComponents();
 
-                pritatix.util.Iterator iterator = ((pritatix.util.List)components).iterator();
+                java.util.Iterator iterator = ((java.util.List)components).iterator();
                 while (iterator.hasNext())
                 {
                     INAComponentList componentList = (INAComponentList)iterator.next();
@@ -416,9 +416,9 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                 // result; the contains check keeps a list from being added twice.
                 if (this.accessMode == AccessMode.MODE_DIMENSION_GROUPING)
                 {
-                    pritatix.util.List dimensionCharacteristics = this.getDimensionCharacteristics();
+                    java.util.List dimensionCharacteristics = this.getDimensionCharacteristics();
 
-                    pritatix.util.Iterator iterator1 = ((pritatix.util.List)components).iterator();
+                    java.util.Iterator iterator1 = ((java.util.List)components).iterator();
                     while (iterator1.hasNext())
                     {
                         INAComponentList componentList1 = (INAComponentList)iterator1.next();
@@ -485,10 +485,10 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 			return false;
 		}
 
-        private pritatix.util.List getDimensionCharacteristics()
+        private java.util.List getDimensionCharacteristics()
 		{
             INAQvAbstractCharacteristic iNAQvAbstractCharacteristic = this.characteristic;
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+            java.util.ArrayList arrayList = new java.util.ArrayList();
             // A structure has no dimension, so it yields an empty list.
             INADimension iNADimension = (iNAQvAbstractCharacteristic.isStructure() ? null : ((INAQvCharacteristic)iNAQvAbstractCharacteristic).getMdDimension());
             if (iNADimension != null)
@@ -506,9 +506,9 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
             return arrayList;
         }
 
-        private INAInfoObject getCharacteristicByName(pritatix.util.List csNames, string name)
+        private INAInfoObject getCharacteristicByName(java.util.List csNames, string name)
 		{
-            pritatix.util.Iterator it = csNames.iterator();
+            java.util.Iterator it = csNames.iterator();
             while (it.hasNext())
             {
                 INAInfoObject candidate = (INAInfoObject)it.next();
@@ -573,10 +573,10 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
             base.addInAMessageToMessageManager(messageManager, message2);
 		}
 
-        internal override pritatix.util.List getCancellableInstanceIds()
+        internal override java.util.List getCancellableInstanceIds()
 		{
 			// Cancelling the query view cancels this request.
-			return pritatix.util.Collections.singletonList(this.getQueryView());
+			return java.util.Collections.singletonList(this.getQueryView());
 		}
 	}
 }

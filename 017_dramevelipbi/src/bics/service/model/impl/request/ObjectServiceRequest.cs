@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 
         [SignatureAttribute("Ljava/util/ArrayList<Ljava/lang/String;>;")]
         [ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.ArrayList dimensions;
+        private java.util.ArrayList dimensions;
 
         [ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
         private SEARCH_MODE searchMode;
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
         [InnerClass((string)null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
         [SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/service/model/impl/request/ObjectServiceRequest$SEARCH_MODE;>;")]
         [ModifiersAttribute(Modifiers.Final | Modifiers.Public | Modifiers.Super | Modifiers.Enum)]
-        public sealed class SEARCH_MODE : pritatix.lang.Enum
+        public sealed class SEARCH_MODE : java.lang.Enum
         {
 
             [ModifiersAttribute(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
@@ -91,14 +91,14 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
                 int length;
                 SEARCH_MODE[] array2 = new SEARCH_MODE[length = array.Length];
                 SEARCH_MODE[] result = array2;
-                pritatix.lang.System2.arraycopy((object)allValues, srcOffset, (object)array2, 0, length);
+                java.lang.System2.arraycopy((object)allValues, srcOffset, (object)array2, 0, length);
                 return result;
             }
 
             [LineNumberTable((ushort)1), MethodImpl(MethodImplOptions.NoInlining)]
             public static SEARCH_MODE valueOf(string s)
             {
-                return (SEARCH_MODE)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SEARCH_MODE).TypeHandle), s);
+                return (SEARCH_MODE)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SEARCH_MODE).TypeHandle), s);
             }
 
             public static SEARCH_MODE ALL
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 			this.keyPackageName = "KeyPackageName";
 			this.VIRTUAL_DATA_SOURCE = "$$DataSource$$";
 			this.CATALOG_VIEW = "CatalogView";
-			this.dimensions = new pritatix.util.ArrayList();
+			this.dimensions = new java.util.ArrayList();
 			this.searchMode = searchMode;
 			this.filterOperator = filterOperator;
 			// These capabilities are added before any request is built, so getCapabilitiesJson can
@@ -273,21 +273,21 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 			{
 				array2[ObjectServiceRequest.SEARCH_MODE.ALL.ordinal()] = 1;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				array2[ObjectServiceRequest.SEARCH_MODE.PACKAGES.ordinal()] = 2;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				array2[ObjectServiceRequest.SEARCH_MODE.VIEWS.ordinal()] = 3;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			return ObjectServiceRequest.searchModeSwitchMap = array2;
@@ -333,7 +333,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 		private IJsonArray getDimensionsArray()
 		{
 			IJsonArray iJsonArray = JsonService.newJsonArray();
-			pritatix.util.Iterator iterator = this.dimensions.iterator();
+			java.util.Iterator iterator = this.dimensions.iterator();
 			while (iterator.hasNext())
 			{
 				string value = (string)iterator.next();
@@ -417,10 +417,10 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 			string comparison = "=";
 			// Only ALL with a non-empty name turns the test into a prefix match. For example
 			// "sales" becomes MATCH "sales*". Every other case keeps "=" on the name as given.
-			if (this.searchMode == ObjectServiceRequest.SEARCH_MODE.ALL && pritatix.lang.String.instancehelper_length(packageName) > 0)
+			if (this.searchMode == ObjectServiceRequest.SEARCH_MODE.ALL && java.lang.String.instancehelper_length(packageName) > 0)
 			{
 				comparison = "MATCH";
-				packageName = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)packageName)).append("*").ToString();
+				packageName = new java.lang.StringBuilder(java.lang.String.valueOf((object)packageName)).append("*").ToString();
 			}
 			iJsonObject.put("Comparison", comparison);
 			iJsonObject.put("Low", packageName);
@@ -572,7 +572,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request
 			IJsonArray iJsonArray = JsonService.newJsonArray();
 			IJsonObject iJsonObject = JsonService.newJsonObject();
 			iJsonObject.put("Comparison", "MATCH");
-			iJsonObject.put("Low", new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)this.packageName)).append("/*").ToString());
+			iJsonObject.put("Low", new java.lang.StringBuilder(java.lang.String.valueOf((object)this.packageName)).append("/*").ToString());
 			iJsonArray.put(iJsonObject);
 			IJsonObject iJsonObject2 = JsonService.newJsonObject();
 			iJsonObject2.put("FieldName", "ObjectName");

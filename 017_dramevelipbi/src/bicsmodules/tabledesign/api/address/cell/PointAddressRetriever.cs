@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell{
     /// </summary>
     [IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bicsmodules.tabledesign.api.address.TableDesignSemanticAddress$ITdAddressRetriever"})]
     [IKVM.Attributes.Signature("<T::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;>Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/address/TableDesignSemanticAddress$ITdAddressRetriever<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;>;")]
-    public  class PointAddressRetriever : pritatix.lang.Object, TableDesignSemanticAddress.ITdAddressRetriever
+    public  class PointAddressRetriever : java.lang.Object, TableDesignSemanticAddress.ITdAddressRetriever
     {
   internal dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress pointAddress;
 
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell{
     // The lookup runs only once; later changes to the matrix are not seen by this instance.
     if (this.pointAddress == null)
     {
-      pritatix.util.List addresses = ((dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base.IMxGridMatrixLineAddableSemantic)this.tableDesignManager.getEngine().getMatrix()).getPointAddresses(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint(this.x, this.y), this.withPresentation);
+      java.util.List addresses = ((dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base.IMxGridMatrixLineAddableSemantic)this.tableDesignManager.getEngine().getMatrix()).getPointAddresses(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint(this.x, this.y), this.withPresentation);
       // A cell with a twin yields two addresses: index 0 is the primary one and index 1 is the
       // twin.
       if (this.useTwin)
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell{
         // rejected here.
         if (addresses.size() < 2)
         {
-          throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("You should have checked if this cell hasTwin() before using the twin meaning"));
+          throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("You should have checked if this cell hasTwin() before using the twin meaning"));
         }
 
         this.pointAddress = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress) addresses.get(1);

@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 		/// <returns> the hasTwinCoordinate Boolean </returns>
 		public virtual bool hasTwinCoordinate()
 		{
-			pritatix.util.List twins = ((dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base.IMxGridMatrixLineAddableSemantic)getMatrix()).getPointAddresses(getPoint());
+			java.util.List twins = ((dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base.IMxGridMatrixLineAddableSemantic)getMatrix()).getPointAddresses(getPoint());
 			// A point counts as having a twin only when the matrix reports more than one address
 			// for it. A single address or an empty list both give false.
 			if (twins.size() > 1)
@@ -329,13 +329,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 		/// <code>getAppliedOperations()</code>
 		/// </summary>
 		/// <returns> the applied operations of the cell </returns>
-		public virtual pritatix.util.List getAppliedOperations()
+		public virtual java.util.List getAppliedOperations()
 		{
 			if (!hasOperations())
 			{
 				// A fresh empty list is returned each time, so a caller may add to it without
 				// affecting other cells.
-				return new pritatix.util.ArrayList(0);
+				return new java.util.ArrayList(0);
 			}
 			// Internal operations are converted into API operations bound to this manager, so the
 			// list holds wrapper objects and not the matrix's own entries.
@@ -480,7 +480,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 		/// 
 		/// <para> empty tableDesignformula, instead of creating a new formula instance per cell, we cache a reference here. </para>
 		/// </summary>
-		public class EmptyTableDesignFormulaProperty : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignPropertyFormula
+		public class EmptyTableDesignFormulaProperty : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignPropertyFormula
 		{
 			/// <summary>
 			/// One instance is shared by every cell that has no formula, so this class must keep no
@@ -503,15 +503,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 			{
 				return false;
 			}
-			public virtual pritatix.util.List getAppliedOperations()
+			public virtual java.util.List getAppliedOperations()
 			{
 				// New empty lists are returned on each call, so a caller that changes them cannot
 				// corrupt the shared instance.
-				return new pritatix.util.ArrayList(0);
+				return new java.util.ArrayList(0);
 			}
-			public virtual pritatix.util.List getAppliedValues()
+			public virtual java.util.List getAppliedValues()
 			{
-				return new pritatix.util.ArrayList(0);
+				return new java.util.ArrayList(0);
 			}
 			[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 			public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation __n9c8475b54a905032282e3919()
@@ -537,7 +537,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 		/// 
 		/// <para> empty property, instead of creating a new property instance per cell, we cache a reference here. </para>
 		/// </summary>
-		public class EmptyTableDesignCellProperty : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty
+		public class EmptyTableDesignCellProperty : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty
 		{
 			/// <summary>
 			/// This type is shared across the text, comment and style empty fields and across all
@@ -558,13 +558,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 			{
 				return false;
 			}
-			public virtual pritatix.util.List getAppliedOperations()
+			public virtual java.util.List getAppliedOperations()
 			{
-				return new pritatix.util.ArrayList(0);
+				return new java.util.ArrayList(0);
 			}
-			public virtual pritatix.util.List getAppliedValues()
+			public virtual java.util.List getAppliedValues()
 			{
-				return new pritatix.util.ArrayList(0);
+				return new java.util.ArrayList(0);
 			}
 			[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 			public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation __n9c8475b54a905032282e3919()
@@ -581,7 +581,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 		/// 
 		/// <para> access the internal modiefied wrapper property </para>
 		/// </summary>
-		public class TableDesignCellProperty : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty
+		public class TableDesignCellProperty : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty
 		{
 			internal TableDesignSemanticPointModifiable owner;
 			private dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable.TdMxGridMatrixModificationTracker.TdOverlayCell.OverlayCellProperty cellProperty;
@@ -608,14 +608,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 			{
 				return cellProperty.isModified();
 			}
-			public virtual pritatix.util.List getAppliedOperations()
+			public virtual java.util.List getAppliedOperations()
 			{
 				// Every applied internal operation is converted in order. The result list has the
 				// same length and order as the source list.
-				pritatix.util.List operations = cellProperty.getAppliedOperations();
-				pritatix.util.ArrayList result = new pritatix.util.ArrayList();
+				java.util.List operations = cellProperty.getAppliedOperations();
+				java.util.ArrayList result = new java.util.ArrayList();
 				{
-					pritatix.util.Iterator op_iter = operations.iterator();
+					java.util.Iterator op_iter = operations.iterator();
 					while (op_iter.hasNext())
 					{
 						// The cast assumes the overlay property only holds cell operations. Any
@@ -626,7 +626,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 				}
 				return result;
 			}
-			public virtual pritatix.util.List getAppliedValues()
+			public virtual java.util.List getAppliedValues()
 			{
 				return cellProperty.getAppliedValues();
 			}
@@ -689,14 +689,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.cell
 			{
 				return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITableDesignFormula)getValue();
 			}
-			public override pritatix.util.List getAppliedValues()
+			public override java.util.List getAppliedValues()
 			{
 				// Each applied value is expected to be a formula description. The cast throws on
 				// anything else.
-				pritatix.util.List values = (pritatix.util.List)base.getAppliedValues();
-				pritatix.util.ArrayList result = new pritatix.util.ArrayList();
+				java.util.List values = (java.util.List)base.getAppliedValues();
+				java.util.ArrayList result = new java.util.ArrayList();
 				{
-					pritatix.util.Iterator value_iter = values.iterator();
+					java.util.Iterator value_iter = values.iterator();
 					while (value_iter.hasNext())
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITableDesignFormulaDescription value = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITableDesignFormulaDescription)value_iter.next();

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.line
 		[InnerClass(null, Modifiers.Public)]
 		[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty" })]
 		[Signature("<T:Ljava/lang/Object;S::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdLineObject<TS;>;:Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<TT;>;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignProperty<TT;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperationLine<TT;TS;>;>;")]
-		public class TableDesignLineProperty : pritatix.lang.Object, ITableDesignProperty, ITdValue
+		public class TableDesignLineProperty : java.lang.Object, ITableDesignProperty, ITdValue
 		{
 			[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 			internal TableDesignSemanticLineModifiable outerLine;
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.address.line
 		[InnerClass(null, Modifiers.Public | Modifiers.Static)]
 		[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignProperty" })]
 		[Signature("<T:Ljava/lang/Object;S::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdLineObject<TS;>;:Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<TT;>;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignProperty<TT;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperationLine<TT;TS;>;>;")]
-		public class EmptyTableDesignLineProperty : pritatix.lang.Object, ITableDesignProperty, ITdValue
+		public class EmptyTableDesignLineProperty : java.lang.Object, ITableDesignProperty, ITdValue
 		{
 			[LineNumberTable(125)]
 			[MethodImpl(MethodImplOptions.NoInlining)]

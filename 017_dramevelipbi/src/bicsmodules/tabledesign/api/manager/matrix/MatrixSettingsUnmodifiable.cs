@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.@base.application.display.contextmenu;
 using dramevel.ip.bi.@base.application.display.mime;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.matrix
 	[Implements(new string[] {
 	"dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings.IPivotTableSettings"})]
 	[Modifiers(Modifiers.Super)]
-	internal sealed class MatrixSettingsUnmodifiable : pritatix.lang.Object, IPivotTableSettings, 
+	internal sealed class MatrixSettingsUnmodifiable : java.lang.Object, IPivotTableSettings, 
 		IAttributeWidth, IAttributeHeight
 	{
 		[LineNumberTable(new byte[] {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 {
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		"dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection"
 	})]
 	[Signature("<T::Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/ITdOperationCollection<TT;>;")]
-	public class AbstractTdOperationCollection : global::pritatix.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.ITdOperationCollectionBase, global::pritatix.util.Collection, global::pritatix.lang.Iterable
+	public class AbstractTdOperationCollection : global::java.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.ITdOperationCollectionBase, global::java.util.Collection, global::java.lang.Iterable
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/ITdOperationCollection<TT;>;")]
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		[Signature("(TT;)Z")]
 		public virtual bool add(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation e)
 		{
-			return ((global::pritatix.util.Collection)operationCollection).add((object)e);
+			return ((global::java.util.Collection)operationCollection).add((object)e);
 		}
 
 		[Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/ITdOperationCollection<TT;>;)V")]
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 					return false;
 				}
 			}
-			else if (((global::pritatix.lang.Object)operationCollection).Equals((object)abstractTdOperationCollection.operationCollection) == false)
+			else if (((global::java.lang.Object)operationCollection).Equals((object)abstractTdOperationCollection.operationCollection) == false)
 			{
 				return false;
 			}
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 
 		[Signature("()Ljava/util/Collection<TT;>;")]
 		[LineNumberTable(58)]
-		public virtual global::pritatix.util.Collection getApplicableList()
+		public virtual global::java.util.Collection getApplicableList()
 		{
 			return operationCollection.getApplicableList();
 		}
@@ -133,73 +133,73 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		[LineNumberTable(78)]
 		public virtual int size()
 		{
-			return ((global::pritatix.util.Collection)operationCollection).size();
+			return ((global::java.util.Collection)operationCollection).size();
 		}
 
 		[LineNumberTable(83)]
 		public virtual bool isEmpty()
 		{
-			return ((global::pritatix.util.Collection)operationCollection).isEmpty();
+			return ((global::java.util.Collection)operationCollection).isEmpty();
 		}
 
 		[LineNumberTable(88)]
 		public virtual bool contains(object o)
 		{
-			return ((global::pritatix.util.Collection)operationCollection).contains(o);
+			return ((global::java.util.Collection)operationCollection).contains(o);
 		}
 
 		[Signature("()Ljava/util/Iterator<TT;>;")]
 		[LineNumberTable(93)]
-		public virtual global::pritatix.util.Iterator iterator()
+		public virtual global::java.util.Iterator iterator()
 		{
-			return ((global::pritatix.util.Collection)operationCollection).iterator();
+			return ((global::java.util.Collection)operationCollection).iterator();
 		}
 
 		[LineNumberTable(98)]
 		public virtual object[] toArray()
 		{
-			return ((global::pritatix.util.Collection)operationCollection).toArray();
+			return ((global::java.util.Collection)operationCollection).toArray();
 		}
 
 		[LineNumberTable(103)]
 		[Signature("<T:Ljava/lang/Object;>([TT;)[TT;")]
 		public virtual object[] toArray(object[] a)
 		{
-			return ((global::pritatix.util.Collection)operationCollection).toArray(a);
+			return ((global::java.util.Collection)operationCollection).toArray(a);
 		}
 
 		[LineNumberTable(113)]
 		public virtual bool remove(object o)
 		{
-			return ((global::pritatix.util.Collection)operationCollection).remove(o);
+			return ((global::java.util.Collection)operationCollection).remove(o);
 		}
 
 		[Signature("(Ljava/util/Collection<*>;)Z")]
 		[LineNumberTable(118)]
-		public virtual bool containsAll(global::pritatix.util.Collection c)
+		public virtual bool containsAll(global::java.util.Collection c)
 		{
-			return ((global::pritatix.util.Collection)operationCollection).containsAll(c);
+			return ((global::java.util.Collection)operationCollection).containsAll(c);
 		}
 
 		[Signature("(Ljava/util/Collection<+TT;>;)Z")]
 		[LineNumberTable(123)]
-		public virtual bool addAll(global::pritatix.util.Collection c)
+		public virtual bool addAll(global::java.util.Collection c)
 		{
-			return ((global::pritatix.util.Collection)operationCollection).addAll(c);
+			return ((global::java.util.Collection)operationCollection).addAll(c);
 		}
 
 		[Signature("(Ljava/util/Collection<*>;)Z")]
 		[LineNumberTable(128)]
-		public virtual bool removeAll(global::pritatix.util.Collection c)
+		public virtual bool removeAll(global::java.util.Collection c)
 		{
-			return ((global::pritatix.util.Collection)operationCollection).removeAll(c);
+			return ((global::java.util.Collection)operationCollection).removeAll(c);
 		}
 
 		[Signature("(Ljava/util/Collection<*>;)Z")]
 		[LineNumberTable(133)]
-		public virtual bool retainAll(global::pritatix.util.Collection c)
+		public virtual bool retainAll(global::java.util.Collection c)
 		{
-			return ((global::pritatix.util.Collection)operationCollection).retainAll(c);
+			return ((global::java.util.Collection)operationCollection).retainAll(c);
 		}
 
 		[LineNumberTable(new byte[]
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		})]
 		public virtual void clear()
 		{
-			((global::pritatix.util.Collection)operationCollection).clear();
+			((global::java.util.Collection)operationCollection).clear();
 		}
 
 		[LineNumberTable(new byte[]
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		}
 
 		[LineNumberTable(148)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return operationCollection.ToString();
@@ -234,13 +234,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.Collection.Equals(object a)
+		bool global::java.util.Collection.Equals(object a)
 		{
 			return Equals(a);
 		}
 
 		[HideFromJava]
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}

@@ -38,14 +38,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		/// Each element raises its own subtype event. A non-operation element throws only after the
 		/// base call has already changed the collection.
 		/// </summary>
-		private bool raiseEventIfTrue(bool changed, pritatix.util.Collection operations)
+		private bool raiseEventIfTrue(bool changed, java.util.Collection operations)
 		{
 			int changedFlag = (changed) ? 1 : 0;
 			if (changedFlag != 0)
 			{
 				if (eventSource != null)
 				{
-					pritatix.util.Iterator iterator = operations.iterator();
+					java.util.Iterator iterator = operations.iterator();
 					while (iterator.hasNext())
 					{
 						object element = iterator.next();
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 						}
 						else
 						{
-							throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException("Can only remove ITableDesignOperations!"));
+							throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException("Can only remove ITableDesignOperations!"));
 						}
 					}
 				}
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 			return raiseEventIfTrue(base.add(operation), operation);
 		}
 
-		public override bool addAll(pritatix.util.Collection operations)
+		public override bool addAll(java.util.Collection operations)
 		{
 			return raiseEventIfTrue(base.addAll(operations), operations);
 		}
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 			return raiseEventIfTrue(base.remove(operation));
 		}
 
-		public override bool removeAll(pritatix.util.Collection operations)
+		public override bool removeAll(java.util.Collection operations)
 		{
 			// Bulk removal always reports a single GRID_CHANGED rather than one event per
 			// operation.

@@ -11,13 +11,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 	{
 		[MethodImpl(MethodImplOptions.NoInlining), SignatureAttribute("(Ljava/util/Collection<*>;)Z"), LineNumberTable(new byte[] { 12, 102, 139, 107, 130, 103, 98, 115, 108, 26, 232, 70 })
 		]
-		public override bool removeAll(pritatix.util.Collection a)
+		public override bool removeAll(java.util.Collection a)
 		{
 			// A null argument is rejected up front, while an empty one returns false without
 			// touching the collection.
 			if (a == null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+				throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
 			}
 			bool result;
 			if (a.isEmpty())
@@ -28,9 +28,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 			{
 				// Iterates over a snapshot because removing an operation also removes its
 				// children, which may be the same collection passed in.
-				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(a);
+				java.util.ArrayList arrayList = new java.util.ArrayList(a);
 				int removed = 0;
-				pritatix.util.Iterator iterator = arrayList.iterator();
+				java.util.Iterator iterator = arrayList.iterator();
 				while (iterator.hasNext())
 				{
 					object a2 = iterator.next();
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation tableDesignOperation = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)((object)a);
                 // Children are removed through removeAll, so nested children are removed
                 // recursively through this same method.
-                pritatix.util.List childrenOperations = tableDesignOperation.getChildrenOperations();
+                java.util.List childrenOperations = tableDesignOperation.getChildrenOperations();
                 int afterChildren;
                 if (!local.removeAll(childrenOperations) && removed == 0)
                 {
@@ -98,11 +98,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), SignatureAttribute("(Ljava/util/Collection<TT;>;)V"), LineNumberTable(new byte[] { 159, 163, 103 })]
-		public TdCollectionModifierNoDuplicates(pritatix.util.Collection a) : base(a)
+		public TdCollectionModifierNoDuplicates(java.util.Collection a) : base(a)
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(26), NameSig("toString", "()Lbali.lang.String;")]
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(26), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			TdCollectionModifierNoDuplicates local = this;
@@ -119,10 +119,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 181, 120, 113, 2, 232, 69 }), SignatureAttribute("(Ljava/util/Collection<+TT;>;)Z")]
-		public override bool addAll(pritatix.util.Collection a)
+		public override bool addAll(java.util.Collection a)
 		{
 			TdCollectionModifierNoDuplicates local = this;
-			pritatix.util.Iterator iterator = a.iterator();
+			java.util.Iterator iterator = a.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation item = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)(object)iterator.next();
@@ -137,9 +137,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		}
 
 		[LineNumberTable(82), SignatureAttribute("(Ljava/util/Collection<*>;)Z"), MethodImpl(MethodImplOptions.NoInlining)]
-		public override bool retainAll(pritatix.util.Collection a)
+		public override bool retainAll(java.util.Collection a)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[HideFromJava]

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 	/// source and optionally initial contents.
 	/// </summary>
 	[Signature("<T::Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/AbstractTdOperationCollection<TT;>;")]
-	public class TdOperationCollection : dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.AbstractTdOperationCollection, global::pritatix.util.Collection
+	public class TdOperationCollection : dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.AbstractTdOperationCollection, global::java.util.Collection
 	{
 		[LineNumberTable(11)]
 		[Signature("<T::Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>(Lcom/sap/ip/bi/base/event/IEventSourceBase;)Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/ITdOperationCollection<TT;>;")]
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 
 		[LineNumberTable(15)]
 		[Signature("<T::Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>(Ljava/util/Collection<TT;>;Lcom/sap/ip/bi/base/event/IEventSourceBase;)Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/ITdOperationCollection<TT;>;")]
-		private static dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection createCollection(global::pritatix.util.Collection a, dramevel.ip.bi.@base.@event.IEventSourceBase b)
+		private static dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection createCollection(global::java.util.Collection a, dramevel.ip.bi.@base.@event.IEventSourceBase b)
 		{
 			return (dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection)new dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdCollectionModifierChangeTracker((dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.ITdOperationCollectionBase)new dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdCollectionModifierEvents((dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.ITdOperationCollectionBase)new dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdCollectionModifierNoDuplicates(a), b));
 		}
@@ -39,18 +39,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 			159, 165, 109
 		})]
 		[Signature("(Ljava/util/Collection<TT;>;Lcom/sap/ip/bi/base/event/IEventSourceBase;)V")]
-		public TdOperationCollection(global::pritatix.util.Collection existingCollection, dramevel.ip.bi.@base.@event.IEventSourceBase eventSource) : base(createCollection(existingCollection, eventSource))
+		public TdOperationCollection(global::java.util.Collection existingCollection, dramevel.ip.bi.@base.@event.IEventSourceBase eventSource) : base(createCollection(existingCollection, eventSource))
 		{
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.Collection.Equals(object a)
+		bool global::java.util.Collection.Equals(object a)
 		{
 			return Equals(a);
 		}
 
 		[HideFromJava]
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}

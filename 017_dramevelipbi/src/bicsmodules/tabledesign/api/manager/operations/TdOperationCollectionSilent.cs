@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using ikvm.runtime;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations

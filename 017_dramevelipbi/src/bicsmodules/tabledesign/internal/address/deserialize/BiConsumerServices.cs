@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 
         [LineNumberTable(360)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal TdCharacteristicNaturalAddressDeserializer(string name, int ordinal, pritatix.lang.Class type) : base(name, ordinal, type, null as dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)
+        internal TdCharacteristicNaturalAddressDeserializer(string name, int ordinal, java.lang.Class type) : base(name, ordinal, type, null as dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)
         {
             GC.KeepAlive(this);
         }
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
             "les/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/" +
             "tabledesign/internal/address/line/characteristic/TdCharacteristicNatural;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicNatural deserializeCharacteristic(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map keyToOperation)
+        public dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicNatural deserializeCharacteristic(dramevel.ip.bi.@base.service.xml.IDomReader domReader, java.util.Map keyToOperation)
         {
             if (domReader.hasChildren())
             {
@@ -42,11 +42,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                 do
                 {
                     string xmlName = domReader.getName();
-                    if (pritatix.lang.String.instancehelper_equals(xmlName, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.KEY.ToString()))
+                    if (java.lang.String.instancehelper_equals(xmlName, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.KEY.ToString()))
                     {
                         keyValue = domReader.getString();
                     }
-                    else if (pritatix.lang.String.instancehelper_equals(xmlName, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.IS_STRUCTURE.ToString()))
+                    else if (java.lang.String.instancehelper_equals(xmlName, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.IS_STRUCTURE.ToString()))
                     {
                         if (domReader.getBoolean())
                         {
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
         [LineNumberTable(1)]
         [Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map keyToOperation)
+        public override object deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, java.util.Map keyToOperation)
         {
             return this.deserializeCharacteristic(domReader, keyToOperation);
         }
@@ -140,12 +140,12 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override string makeUrl()
         {
-            return new pritatix.lang.StringBuilder("/").append(this.encode(this.encode(this.model))).append(this.http.newUrlParameters("?")).ToString();
+            return new java.lang.StringBuilder("/").append(this.encode(this.encode(this.model))).append(this.http.newUrlParameters("?")).ToString();
         }
 
         [LineNumberTable(1)]
         [Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
-        [NameSig("execute", "()Lbali.lang.Object;")]
+        [NameSig("execute", "()Ljava.lang.Object;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override object __nd6a42f9bd5d97a2945157804()
         {
@@ -238,7 +238,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             "bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;>;ZLcom/sap/ip/bi/bics/poly" +
             "/api/util/PolyAxis;)V")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MokuMeasureStructureWithHierarchy(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, pritatix.util.List members, dramevel.ip.bi.bics.poly.provider.obj.measure.calculation.IMokuCalculationFactory calculationFactory, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, pritatix.util.List hierarchies, bool isMandatoryHierarchy, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis) : base(qv, id, members, calculationFactory, presentations, resultSetPresentations, defaultTextPresentationType, defaultAxis)
+        public MokuMeasureStructureWithHierarchy(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, java.util.List members, dramevel.ip.bi.bics.poly.provider.obj.measure.calculation.IMokuCalculationFactory calculationFactory, java.util.List presentations, java.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, java.util.List hierarchies, bool isMandatoryHierarchy, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis) : base(qv, id, members, calculationFactory, presentations, resultSetPresentations, defaultTextPresentationType, defaultAxis)
         {
             bool isMandatory = isMandatoryHierarchy;
             this.hierarchyManager = new dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuHierarchyManagementForDrillables((dramevel.ip.bi.bics.poly.provider.obj.measure.structure.MokuMeasureStructureWithHierarchy)qv.getMeasureStructure(), hierarchies, defaultHierarchy, isMandatory);
@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
 
         [LineNumberTable(60)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Date getHierarchyDueDate()
+        public virtual java.util.Date getHierarchyDueDate()
         {
             return this.hierarchyManager.getHierarchyDueDate();
         }
@@ -292,7 +292,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
 
         [LineNumberTable(75)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getMdHierarchy(string name, string version, pritatix.util.Date dueDate)
+        public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getMdHierarchy(string name, string version, java.util.Date dueDate)
         {
             return this.hierarchyManager.getMdHierarchy(name, version, dueDate);
         }
@@ -301,7 +301,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             "iderMdHierarchy;>;")]
         [LineNumberTable(80)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMdHierarchies()
+        public virtual java.util.List getMdHierarchies()
         {
             return this.hierarchyManager.getMdHierarchies();
         }
@@ -318,7 +318,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             15, 108
         })]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void setHierarchyDueDate(pritatix.util.Date dueDate)
+        public virtual void setHierarchyDueDate(java.util.Date dueDate)
         {
             this.hierarchyManager.setHierarchyDueDate(dueDate);
         }
@@ -371,9 +371,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         [Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        [NameSig("getMdHierarchy", "(Lbali.lang.String;Lbali.lang.String;Lbali.util.Date;)Ldramevel.ip.bi.bics.dataacce" +
+        [NameSig("getMdHierarchy", "(Ljava.lang.String;Ljava.lang.String;Ljava.util.Date;)Ldramevel.ip.bi.bics.dataacce" +
             "ss.provider.metadata.optional.IProviderMdHierarchy;")]
-        public virtual dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getProviderMdHierarchy(string name, string version, pritatix.util.Date dueDate)
+        public virtual dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getProviderMdHierarchy(string name, string version, java.util.Date dueDate)
         {
             return this.getMdHierarchy(name, version, dueDate);
         }
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         [Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        [NameSig("getMdHierarchy", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.metadata.optional" +
+        [NameSig("getMdHierarchy", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.metadata.optional" +
             ".IProviderMdHierarchy;")]
         public virtual dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getProviderMdHierarchy(string name)
         {
@@ -396,7 +396,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport.getMdHierarchy(string name) { return getProviderMdHierarchy(name); }
 
         [HideFromJava]
-        dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport.getMdHierarchy(string name, string version, pritatix.util.Date dueDate) { return getProviderMdHierarchy(name, version, dueDate); }
+        dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport.getMdHierarchy(string name, string version, java.util.Date dueDate) { return getProviderMdHierarchy(name, version, dueDate); }
 
         [HideFromJava]
         dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType.getHierarchy() { return getProviderHierarchy(); }

@@ -1,12 +1,12 @@
 #pragma warning disable 109
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 {

@@ -9,18 +9,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute((ushort)675)]
-        internal ColumnStaticLineAddressDeserializer(string name, int ordinal, global::pritatix.lang.Class declaringClass) : base(name, ordinal, declaringClass, (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)null) {
+        internal ColumnStaticLineAddressDeserializer(string name, int ordinal, global::java.lang.Class declaringClass) : base(name, ordinal, declaringClass, (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)null) {
             global::System.GC.KeepAlive(this);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/ColumnStaticLineAddress;"), global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             162, 52, 104, 102, 130
         })]
-        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map operations) {
+        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map operations) {
             // A null line number means the address could not be resolved, for example when an
             // operation it refers to is missing. It comes back as null rather than as an
             // exception.
-            global::pritatix.lang.Integer lineNumber = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.deserializeLineAddressNumber(reader, operations);
+            global::java.lang.Integer lineNumber = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.deserializeLineAddressNumber(reader, operations);
             if ((object)lineNumber == null) {
                 return null;
             }
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [global::IKVM.Attributes.NameSigAttribute("newClassicMeasure", "(Lbali.lang.String;Lbali.lang.String;Lbali.lang.String;Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType;Ldramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition;)Ldramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;")]
+        [global::IKVM.Attributes.NameSigAttribute("newClassicMeasure", "(Ljava.lang.String;Ljava.lang.String;Ljava.lang.String;Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType;Ldramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition;)Ldramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;")]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         [global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)4161)]
         [global::IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [global::IKVM.Attributes.NameSigAttribute("newPreExistingFormula", "(Lbali.lang.String;Lbali.lang.String;Lbali.lang.String;Lbali.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType;Ldramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition;)Ldramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;")]
+        [global::IKVM.Attributes.NameSigAttribute("newPreExistingFormula", "(Ljava.lang.String;Ljava.lang.String;Ljava.lang.String;Ljava.lang.String;Ldramevel.ip.bi.bics.poly.api.types.PolyValueType;Ldramevel.ip.bi.bics.poly.api.types.PolyDataCellAggregationType;Ldramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition;)Ldramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;")]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         [global::IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
         [global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)4161)]
@@ -124,15 +124,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute((ushort)531)]
-        internal PointAddressDeserializer(string name, int ordinal, global::pritatix.lang.Class declaringClass) : base(name, ordinal, declaringClass, (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)null) {
+        internal PointAddressDeserializer(string name, int ordinal, global::java.lang.Class declaringClass) : base(name, ordinal, declaringClass, (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)null) {
             global::System.GC.KeepAlive(this);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/TdPointAddress;"), global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             161, 164, 104, 119, 130, 109, 109
         })]
-        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map operations) {
-            global::pritatix.util.List lines = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.deserializePointAddressWithTwoAddressLines(reader, operations);
+        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map operations) {
+            global::java.util.List lines = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.deserializePointAddressWithTwoAddressLines(reader, operations);
             // A point address needs exactly two lines, the first and the second. Fewer than two
             // gives null. Any lines after the first two are ignored.
             if (lines.isEmpty() || lines.size() < 2) {
@@ -169,9 +169,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
             // The line range is the intersection of every natural element's range and the virtual
             // element's range. The first range found is the starting point, and each later one
             // narrows it with subset().
-            global::pritatix.util.Collection naturalElements = this.getNaturalElements().values();
+            global::java.util.Collection naturalElements = this.getNaturalElements().values();
             if (!naturalElements.isEmpty()) {
-                global::pritatix.util.Iterator iterator = naturalElements.iterator();
+                global::java.util.Iterator iterator = naturalElements.iterator();
                 while (iterator.hasNext()) {
                     global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural element = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural)(object)iterator.next();
                     if ((object)location == null) {
@@ -203,14 +203,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement;)V"), global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             159, 174, 104
         })]
-        public TdTupleLine(global::pritatix.util.Map naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement) : base(naturalElements, virtualElement) {
+        public TdTupleLine(global::java.util.Map naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement) : base(naturalElements, virtualElement) {
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement;)V"), global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             159, 178, 104
         })]
-        public TdTupleLine(global::pritatix.util.Collection naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement) : base(naturalElements, virtualElement) {
+        public TdTupleLine(global::java.util.Collection naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement) : base(naturalElements, virtualElement) {
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
@@ -226,7 +226,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
             }
             // The set built here has exactly one element, so the order of the HashSet makes no
             // difference.
-            return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleLine((global::pritatix.util.Collection)new global::pritatix.util.HashSet((global::pritatix.util.Collection)global::pritatix.util.Arrays.asList((object[])new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.TdTupleElementResult[] {
+            return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleLine((global::java.util.Collection)new global::java.util.HashSet((global::java.util.Collection)global::java.util.Arrays.asList((object[])new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.TdTupleElementResult[] {
                 new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.TdTupleElementResult((global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)characteristic, global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION)
             })), (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement)null);
         }
@@ -253,13 +253,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
             }
             // This is a working copy of the characteristics in this tuple, and matched ones are
             // removed from it. The map's own key set is never changed.
-            global::pritatix.util.HashSet remainingCharacteristics = new global::pritatix.util.HashSet((global::pritatix.util.Collection)this.getNaturalElements().keySet());
+            global::java.util.HashSet remainingCharacteristics = new global::java.util.HashSet((global::java.util.Collection)this.getNaturalElements().keySet());
             // This is a second, mutable copy of the characteristics on the opposite axis. Each one
             // the loop has handled is removed, so the structure scan below only sees the
             // characteristics still ahead of the current one.
-            global::pritatix.util.ArrayList oppositeCharacteristics = new global::pritatix.util.ArrayList((global::pritatix.util.Collection)matrixInformation.getAddressLocations().getCharacteristicsOnQueryView(axis.opposite()));
+            global::java.util.ArrayList oppositeCharacteristics = new global::java.util.ArrayList((global::java.util.Collection)matrixInformation.getAddressLocations().getCharacteristicsOnQueryView(axis.opposite()));
             global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural lastMatched = null;
-            global::pritatix.util.Iterator iterator = matrixInformation.getAddressLocations().getCharacteristicsOnQueryView(axis.opposite()).iterator();
+            global::java.util.Iterator iterator = matrixInformation.getAddressLocations().getCharacteristicsOnQueryView(axis.opposite()).iterator();
             while (iterator.hasNext()) {
                 global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural characteristic = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)(object)iterator.next();
                 // The scaling factor characteristic is left out of the axis check entirely. It is
@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
                     // example, remaining [A, S, B] with only S a structure gives 1, and [A, B]
                     // gives 0.
                     int hasStructure = 0;
-                    global::pritatix.util.Iterator structureIterator = ((global::pritatix.util.List)oppositeCharacteristics).iterator();
+                    global::java.util.Iterator structureIterator = ((global::java.util.List)oppositeCharacteristics).iterator();
 
                     while (structureIterator.hasNext()) {
                         global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural candidate = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)(object)structureIterator.next();
@@ -306,14 +306,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
                         }
                     }
                     else if (lastMatched != null && this.getNaturalElements().get((object)lastMatched) is global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.TdTupleElementResult && hasStructure != 0) {
-                        ((global::pritatix.util.List)oppositeCharacteristics).remove((object)characteristic);
+                        ((global::java.util.List)oppositeCharacteristics).remove((object)characteristic);
                         continue;
                     }
                     // Any other gap in the opposite-axis order means the tuple does not fit this
                     // axis.
                     return null;
                 }
-                ((global::pritatix.util.List)oppositeCharacteristics).remove((object)characteristic);
+                ((global::java.util.List)oppositeCharacteristics).remove((object)characteristic);
             }
             // At most one tuple characteristic may stay unmatched. For example, 3 characteristics
             // with 2 matched gives the axis, and 3 with 1 matched gives null.
@@ -341,7 +341,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
             // Each map entry is written as a MAP_ELEMENT holding two ADDRESS nodes: the
             // characteristic first, then its tuple element. Each addNode needs its own
             // nodeCompleted, and reading back relies on this order.
-            global::pritatix.util.Iterator iterator = this.getNaturalElements().keySet().iterator();
+            global::java.util.Iterator iterator = this.getNaturalElements().keySet().iterator();
             while (iterator.hasNext()) {
                 global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural characteristic = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)(object)iterator.next();
                 domWriter.addNode(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.MAP_ELEMENT.ToString());
@@ -359,7 +359,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
                 // Only the virtual element's type and id are stored, not its content. Reading it
                 // back needs the operation with this id in the operations map.
                 domWriter.addNodeAttribute(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.type.ToString(), this.getVirtualElement().getLineAddressType().ToString());
-                domWriter.addNodeAttribute(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.operation_id.ToString(), global::pritatix.lang.String.instancehelper_toString(this.getVirtualElement().getId()));
+                domWriter.addNodeAttribute(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.operation_id.ToString(), global::java.lang.String.instancehelper_toString(this.getVirtualElement().getId()));
                 domWriter.nodeCompleted();
             }
         }

@@ -1,8 +1,8 @@
 using System;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header;
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
 				TdAxis tdAxis = null;
 				if (reader.hasChildren()) {
 					reader.firstChild();
-					if (pritatix.lang.String.instancehelper_equals(reader.getName(), TdDomElements.AXIS.ToString())) {
+					if (java.lang.String.instancehelper_equals(reader.getName(), TdDomElements.AXIS.ToString())) {
 						tdAxis = TdAxis.valueOf(reader.getString());
 					}
 					reader.childrenCompleted();
@@ -52,12 +52,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
 					reader.firstChild();
 					do {
 						string name = reader.getName();
-						if (pritatix.lang.String.instancehelper_equals(name, TdDomElements.OPPOSITE.ToString())) {
+						if (java.lang.String.instancehelper_equals(name, TdDomElements.OPPOSITE.ToString())) {
 							// Stored as 0 or 1 and turned back into a bool when the header line is
 							// built.
 							opposite = ((!reader.getBoolean()) ? 0 : 1);
 						}
-						if (pritatix.lang.String.instancehelper_equals(name, "ADDRESS")) {
+						if (java.lang.String.instancehelper_equals(name, "ADDRESS")) {
 							TdLineAddressType tdLineAddressType = TdLineAddressType.getEnum(reader.getAttributeString(TdDomAttributes.type.ToString()));
 							if (tdLineAddressType.Equals(TdLineAddressType.HEADERLINE_ANCHOR)) {
 								tdHeaderLine = getAnchorHeaderLine(reader);

@@ -18,7 +18,7 @@ using dramevel.ip.bi.@base.service.xml;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 {
-    public abstract partial class TdAddressDeserializer : pritatix.lang.Enum, ITdDeserialize
+    public abstract partial class TdAddressDeserializer : java.lang.Enum, ITdDeserialize
     {
         internal static TdAddressDeserializer characteristic;
         internal static TdAddressDeserializer tupleLine;
@@ -47,13 +47,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 
 		private static TdAddressDeserializer[] enumValues;
 
-		private pritatix.lang.Class classType;
+		private java.lang.Class classType;
 
 		private static int[] lineAddressTypeMap;
 
 		private static int[] pointAddressTypeMap;
 
-		public abstract object deserialize(IDomReader p0, pritatix.util.Map p1);
+		public abstract object deserialize(IDomReader p0, java.util.Map p1);
 
 		/// <summary>
 		/// Has no body; the deserializer constants call it from their static constructors so that
@@ -69,9 +69,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		/// The reader's position is restored with childrenCompleted after each level that was
 		/// entered, so the caller stays on the element it passed in.
 		/// </summary>
-		public static pritatix.util.Map deserializeMapElementListForTuple(IDomReader domReader, pritatix.util.Map addLineOperationsMap)
+		public static java.util.Map deserializeMapElementListForTuple(IDomReader domReader, java.util.Map addLineOperationsMap)
 		{
-			pritatix.util.HashMap hashMap = new pritatix.util.HashMap();
+			java.util.HashMap hashMap = new java.util.HashMap();
 			if (domReader.hasChildren())
 			{
 				domReader.firstChild();
@@ -127,11 +127,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 											break;
 										default:
 										{
-											pritatix.lang.StringBuilder val = new pritatix.lang.StringBuilder();
+											java.lang.StringBuilder val = new java.lang.StringBuilder();
 											val = val.append("Deserialization for line address type ");
 											val = val.append((object)enum1);
 											val = val.append(" not implemented!");
-											throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException(val.ToString()));
+											throw java.lang.Throwable.__unmap((System.Exception)new java.lang.UnsupportedOperationException(val.ToString()));
 										}
 										}
 									}
@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		/// The HEADERLINE_ANCHOR (22) and TUPLE_PLANNING (13) types are mapped but have no case
 		/// here, so they throw UnsupportedOperationException.
 		/// </summary>
-		public static ITdLineAddress getLineAddress(IDomReader domReader, pritatix.util.Map addLineOperationsMap)
+		public static ITdLineAddress getLineAddress(IDomReader domReader, java.util.Map addLineOperationsMap)
 		{
 			TdLineAddressType @enum = TdLineAddressType.getEnum(domReader.getAttributeString(TdDomAttributes.type.ToString()));
 			object address = null;
@@ -266,11 +266,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 					break;
 				default:
 				{
-					pritatix.lang.StringBuilder val = new pritatix.lang.StringBuilder();
+					java.lang.StringBuilder val = new java.lang.StringBuilder();
 					val = val.append("Deserialization for Address Type ");
 					val = val.append((object)@enum);
 					val = val.append(" not implemented!");
-					throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException(val.ToString()));
+					throw java.lang.Throwable.__unmap((System.Exception)new java.lang.UnsupportedOperationException(val.ToString()));
 				}
 				}
 			}
@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			ITdLineAddress lineAddress = address as ITdLineAddress;
 			if (address != null && lineAddress == null)
 			{
-				throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
+				throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
 			}
 			return lineAddress;
 		}
@@ -477,7 +477,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		{
 			int length = enumValues.Length;
 			TdAddressDeserializer[] result = new TdAddressDeserializer[length];
-			pritatix.lang.System2.arraycopy((object)enumValues, 0, (object)result, 0, length);
+			java.lang.System2.arraycopy((object)enumValues, 0, (object)result, 0, length);
 			return result;
 		}
 
@@ -493,34 +493,34 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			// 0. The map is built lazily and cached in a plain static field; if two threads race,
 			// each builds an identical array, so the last write does no harm.
 			int[] map = new int[TdLineAddressType.values().Length];
-			try { map[TdLineAddressType.CHARACTERISTIC.ordinal()] = 1; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.CHARACTERISTIC_ATTRIBUTE_PRESENTATION.ordinal()] = 9; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.CHARACTERISTIC_COMBINATION.ordinal()] = 7; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.CHARACTERISTIC_EMPTY.ordinal()] = 3; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.CHARACTERISTIC_EMPTY_ALTERNATIVE_AXIS.ordinal()] = 4; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.CHARACTERISTIC_KEY_FIGURE_STRUCTURE.ordinal()] = 5; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.CHARACTERISTIC_PRESENTATION.ordinal()] = 8; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.CHARACTERISTIC_SCALING_FACTOR.ordinal()] = 6; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.CHARACTERISTIC_VIRTUAL.ordinal()] = 2; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.GROUP_LINE.ordinal()] = 19; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.GROUP_LINE_VIRTUAL.ordinal()] = 20; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.HEADERLINE.ordinal()] = 21; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.HEADERLINE_ANCHOR.ordinal()] = 22; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.HEADERLINE_VIRTUAL.ordinal()] = 23; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.LINE_RANGE_AFTER_SEPERATOR.ordinal()] = 27; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.LINE_RANGE_BEFORE_SEPERATOR.ordinal()] = 26; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.LINE_RANGE_ENTIRE_MATRIX.ordinal()] = 28; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.STATIC_COLUMN.ordinal()] = 25; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.STATIC_ROW.ordinal()] = 24; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_COMBINATION.ordinal()] = 15; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_COMBINATION_BASE.ordinal()] = 17; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_COMBINATION_NATURAL.ordinal()] = 16; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_ELEMENT.ordinal()] = 10; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_ELEMENT_VIRTUAL.ordinal()] = 11; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_LINE.ordinal()] = 14; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_LINE_VIRTUAL.ordinal()] = 18; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_PLANNING.ordinal()] = 13; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdLineAddressType.TUPLE_RESULT.ordinal()] = 12; } catch (pritatix.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC.ordinal()] = 1; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC_ATTRIBUTE_PRESENTATION.ordinal()] = 9; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC_COMBINATION.ordinal()] = 7; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC_EMPTY.ordinal()] = 3; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC_EMPTY_ALTERNATIVE_AXIS.ordinal()] = 4; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC_KEY_FIGURE_STRUCTURE.ordinal()] = 5; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC_PRESENTATION.ordinal()] = 8; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC_SCALING_FACTOR.ordinal()] = 6; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.CHARACTERISTIC_VIRTUAL.ordinal()] = 2; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.GROUP_LINE.ordinal()] = 19; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.GROUP_LINE_VIRTUAL.ordinal()] = 20; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.HEADERLINE.ordinal()] = 21; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.HEADERLINE_ANCHOR.ordinal()] = 22; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.HEADERLINE_VIRTUAL.ordinal()] = 23; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.LINE_RANGE_AFTER_SEPERATOR.ordinal()] = 27; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.LINE_RANGE_BEFORE_SEPERATOR.ordinal()] = 26; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.LINE_RANGE_ENTIRE_MATRIX.ordinal()] = 28; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.STATIC_COLUMN.ordinal()] = 25; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.STATIC_ROW.ordinal()] = 24; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_COMBINATION.ordinal()] = 15; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_COMBINATION_BASE.ordinal()] = 17; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_COMBINATION_NATURAL.ordinal()] = 16; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_ELEMENT.ordinal()] = 10; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_ELEMENT_VIRTUAL.ordinal()] = 11; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_LINE.ordinal()] = 14; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_LINE_VIRTUAL.ordinal()] = 18; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_PLANNING.ordinal()] = 13; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdLineAddressType.TUPLE_RESULT.ordinal()] = 12; } catch (java.lang.NoSuchFieldError) { }
 			return lineAddressTypeMap = map;
 		}
 
@@ -530,7 +530,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		/// when nothing matches, and the result is checked with classType.cast before it is
 		/// returned.
 		/// </summary>
-		public static ITdLineAddress deserialize(pritatix.lang.Class classType, IDomReader domReader, pritatix.util.Map addLineOperationsMap)
+		public static ITdLineAddress deserialize(java.lang.Class classType, IDomReader domReader, java.util.Map addLineOperationsMap)
 		{
 			// values() copies the array on every call, so each lookup allocates one array of 24
 			// entries.
@@ -540,10 +540,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 				TdAddressDeserializer tdAddressDeserializer = array[index];
 				if (tdAddressDeserializer.classType.Equals((object)classType))
 				{
-					return (ITdLineAddress)(object)classType.cast((pritatix.lang.Object)tdAddressDeserializer.deserialize(domReader, addLineOperationsMap));
+					return (ITdLineAddress)(object)classType.cast((java.lang.Object)tdAddressDeserializer.deserialize(domReader, addLineOperationsMap));
 				}
 			}
-			throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalArgumentException());
+			throw java.lang.Throwable.__unmap((System.Exception)new java.lang.IllegalArgumentException());
 		}
 
 		internal static int[] pointAddressTypeSwitchMap()
@@ -555,13 +555,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			// This works the same way as the line map. SPAN_FILTERED is given 1, but
 			// getPointAddress has no case 1, so that type throws.
 			int[] map = new int[TdPointAddressType.values().Length];
-			try { map[TdPointAddressType.DATA_CELL_POINT_ADDRESS.ordinal()] = 4; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdPointAddressType.DATA_CELL_POINT_ADDRESS_EXPANDING.ordinal()] = 5; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdPointAddressType.DYNAMIC_VIRTUAL_TUPLE_ELEMENT_POINT.ordinal()] = 7; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdPointAddressType.DYNAMIC_lINE_RANGE_POINT.ordinal()] = 6; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdPointAddressType.POINT_ADDRESS.ordinal()] = 2; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdPointAddressType.SPAN_FILTERED.ordinal()] = 1; } catch (pritatix.lang.NoSuchFieldError) { }
-			try { map[TdPointAddressType.STATIC_POINT_ADDRESS.ordinal()] = 3; } catch (pritatix.lang.NoSuchFieldError) { }
+			try { map[TdPointAddressType.DATA_CELL_POINT_ADDRESS.ordinal()] = 4; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdPointAddressType.DATA_CELL_POINT_ADDRESS_EXPANDING.ordinal()] = 5; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdPointAddressType.DYNAMIC_VIRTUAL_TUPLE_ELEMENT_POINT.ordinal()] = 7; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdPointAddressType.DYNAMIC_lINE_RANGE_POINT.ordinal()] = 6; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdPointAddressType.POINT_ADDRESS.ordinal()] = 2; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdPointAddressType.SPAN_FILTERED.ordinal()] = 1; } catch (java.lang.NoSuchFieldError) { }
+			try { map[TdPointAddressType.STATIC_POINT_ADDRESS.ordinal()] = 3; } catch (java.lang.NoSuchFieldError) { }
 			return pointAddressTypeMap = map;
 		}
 
@@ -569,7 +569,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		/// classType is the key that deserialize(Class, ...) matches on. Two constants that shared
 		/// a class would leave the second one unreachable through that lookup.
 		/// </summary>
-		private TdAddressDeserializer(string A_0, int A_1, pritatix.lang.Class A_2)
+		private TdAddressDeserializer(string A_0, int A_1, java.lang.Class A_2)
 			: base(A_0, A_1)
 		{
 			classType = A_2;
@@ -662,7 +662,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			};
 		}
 
-		public static ITdPointAddress getPointAddress(IDomReader domReader, pritatix.util.Map addLineOperationsMap)
+		public static ITdPointAddress getPointAddress(IDomReader domReader, java.util.Map addLineOperationsMap)
 		{
 			// Point addresses are dispatched on the super_type attribute, whereas line addresses
 			// use type. A missing or unknown value returns null rather than throwing.
@@ -685,18 +685,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 					return (ITdPointAddress)DYNAMIC_VIRTUAL_TUPLE_ELEMENT_POINT.deserialize(domReader, addLineOperationsMap);
 				default:
 				{
-					pritatix.lang.StringBuilder val = new pritatix.lang.StringBuilder();
+					java.lang.StringBuilder val = new java.lang.StringBuilder();
 					val = val.append("Deserialization for Address Type ");
 					val = val.append((object)@enum);
 					val = val.append(" not implemented!");
-					throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException(val.ToString()));
+					throw java.lang.Throwable.__unmap((System.Exception)new java.lang.UnsupportedOperationException(val.ToString()));
 				}
 				}
 			}
 			return null;
 		}
 
-		public static pritatix.util.List deserializePointAddressWithTwoAddressLines(IDomReader domReader, pritatix.util.Map addLineOperationsMap)
+		public static java.util.List deserializePointAddressWithTwoAddressLines(IDomReader domReader, java.util.Map addLineOperationsMap)
 		{
 			// The first ADDRESS child that is read fills the first slot and every later one
 			// overwrites the second. With three ADDRESS children, the result is the first and the
@@ -732,15 +732,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			// callers.
 			if (iTdLineAddress != null && iTdLineAddress2 != null)
 			{
-				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+				java.util.ArrayList arrayList = new java.util.ArrayList();
 				arrayList.add((object)iTdLineAddress);
 				arrayList.add((object)iTdLineAddress2);
 				return arrayList;
 			}
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
-		public static pritatix.lang.Integer deserializeLineAddressNumber(IDomReader domReader, pritatix.util.Map addLineOperationsMap)
+		public static java.lang.Integer deserializeLineAddressNumber(IDomReader domReader, java.util.Map addLineOperationsMap)
 		{
 			// -1 is the marker for "not found". A negative number stored in the XML is treated the
 			// same way, so only values of 0 or more come back as an Integer.
@@ -757,9 +757,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 					{
 						try
 						{
-							lineNumber = pritatix.lang.Integer.parseInt(domReader.getString());
+							lineNumber = java.lang.Integer.parseInt(domReader.getString());
 						}
-						catch (pritatix.lang.NumberFormatException)
+						catch (java.lang.NumberFormatException)
 						{
 							domReader.childrenCompleted();
 							return null;
@@ -771,7 +771,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			}
 			if (lineNumber >= 0)
 			{
-				return new pritatix.lang.Integer(lineNumber);
+				return new java.lang.Integer(lineNumber);
 			}
 			return null;
 		}
@@ -782,20 +782,20 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		/// </summary>
 		public static TdAddressDeserializer valueOf(string s)
 		{
-			return (TdAddressDeserializer)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdAddressDeserializer).TypeHandle), s);
+			return (TdAddressDeserializer)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdAddressDeserializer).TypeHandle), s);
 		}
 
 		/// <summary>
 		/// This constructor exists for the nested constant subclasses and ignores its last
 		/// argument.
 		/// </summary>
-		internal TdAddressDeserializer(string A_0, int A_1, pritatix.lang.Class A_2, TdAddressDeserializer A_3)
+		internal TdAddressDeserializer(string A_0, int A_1, java.lang.Class A_2, TdAddressDeserializer A_3)
 			: this(A_0, A_1, A_2)
 		{
 			GC.KeepAlive(this);
 		}
 
-		public sealed class TdDomAttributes : pritatix.lang.Enum
+		public sealed class TdDomAttributes : java.lang.Enum
 		{
 			internal static TdDomAttributes typeAttribute;
 
@@ -915,17 +915,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			{
 				int length = attributeValues.Length;
 				TdDomAttributes[] result = new TdDomAttributes[length];
-				pritatix.lang.System2.arraycopy((object)attributeValues, 0, (object)result, 0, length);
+				java.lang.System2.arraycopy((object)attributeValues, 0, (object)result, 0, length);
 				return result;
 			}
 
 			public static TdDomAttributes valueOf(string s)
 			{
-				return (TdDomAttributes)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDomAttributes).TypeHandle), s);
+				return (TdDomAttributes)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDomAttributes).TypeHandle), s);
 			}
 		}
 
-		public sealed class TdDomElements : pritatix.lang.Enum
+		public sealed class TdDomElements : java.lang.Enum
 		{
 			internal static TdDomElements mapElementList;
 
@@ -1177,13 +1177,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 			{
 				int length = elementValues.Length;
 				TdDomElements[] result = new TdDomElements[length];
-				pritatix.lang.System2.arraycopy((object)elementValues, 0, (object)result, 0, length);
+				java.lang.System2.arraycopy((object)elementValues, 0, (object)result, 0, length);
 				return result;
 			}
 
 			public static TdDomElements valueOf(string s)
 			{
-				return (TdDomElements)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDomElements).TypeHandle), s);
+				return (TdDomElements)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdDomElements).TypeHandle), s);
 			}
 		}
 	}

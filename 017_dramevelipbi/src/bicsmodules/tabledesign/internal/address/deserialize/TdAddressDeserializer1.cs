@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		}
 		
 		[global::IKVM.Attributes.LineNumberTable(665)]
-		internal TdAddressDeserializer1(string xmlTagName, int version, global::pritatix.lang.Class serializableClass) : base(
+		internal TdAddressDeserializer1(string xmlTagName, int version, global::java.lang.Class serializableClass) : base(
 		                                                                                                                                  xmlTagName, 
 		                                                                                                                                  version, 
 		                                                                                                                                  serializableClass, 
@@ -32,8 +32,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		
 		[LineNumberTable(new byte[] { 162, 42, 104, 102, 130 })]
 		[Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/RowStaticLineAddress;")]
-		public global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.RowStaticLineAddress deserializeRowStaticLineAddress(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map linesWithDestinationToAddRow) {
-			global::pritatix.lang.Integer lineAddressNumber = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.deserializeLineAddressNumber(reader, linesWithDestinationToAddRow);
+		public global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.RowStaticLineAddress deserializeRowStaticLineAddress(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map linesWithDestinationToAddRow) {
+			global::java.lang.Integer lineAddressNumber = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.deserializeLineAddressNumber(reader, linesWithDestinationToAddRow);
 			if (lineAddressNumber == null) {
 				return null;
 			}
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
 		[LineNumberTable(1)]
-		public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map linesWithDestinationToAddRow) {
+		public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map linesWithDestinationToAddRow) {
 			return this.deserializeRowStaticLineAddress(reader, linesWithDestinationToAddRow);
 		}
 	}

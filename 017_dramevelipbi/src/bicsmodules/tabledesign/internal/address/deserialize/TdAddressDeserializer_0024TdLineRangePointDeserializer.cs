@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(635)]
-        internal TdAddressDeserializer_0024TdLineRangePointDeserializer(string name, int ordinal, global::pritatix.lang.Class addressClass)
+        internal TdAddressDeserializer_0024TdLineRangePointDeserializer(string name, int ordinal, global::java.lang.Class addressClass)
             : base(name, ordinal, addressClass, null)
         {
             global::System.GC.KeepAlive(this);
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
         [global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip" +
             "/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/" +
             "ip/bi/bicsmodules/tabledesign/internal/address/ITdAddress;")]
-        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::pritatix.util.Map addLineOperationsMap)
+        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::java.util.Map addLineOperationsMap)
         {
             global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress first = null;
             global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea area = null;
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                 do 
                 {
                     string name = domReader.getName();
-                    if (global::pritatix.lang.String.instancehelper_equals(name, "ADDRESS"))
+                    if (global::java.lang.String.instancehelper_equals(name, "ADDRESS"))
                     {
                         global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress c = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.getLineAddress(domReader, addLineOperationsMap);
                         // A null result from a first ADDRESS leaves first unset, so a later
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                     
                     // When several AREA children appear, the last one wins; an unknown area string
                     // resets area to null.
-                    if (global::pritatix.lang.String.instancehelper_equals(name, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.AREA.ToString()))
+                    if (global::java.lang.String.instancehelper_equals(name, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.AREA.ToString()))
                     {
                         area = global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea.getEnum(domReader.getString());
                     }

@@ -1,13 +1,13 @@
 #pragma warning disable 109
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 {
@@ -63,19 +63,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 				do
 				{
 					string name = reader.getName();
-					if (pritatix.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.MAP_ELEMENT_LIST.ToString()))
+					if (java.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.MAP_ELEMENT_LIST.ToString()))
 					{
 						// A later MAP_ELEMENT_LIST child replaces an earlier one; only the last is
 						// kept.
 						elementMap = TdAddressDeserializer.deserializeMapElementListForTuple(reader, operations);
 					}
-					if (pritatix.lang.String.instancehelper_equals(name, "ADDRESS"))
+					if (java.lang.String.instancehelper_equals(name, "ADDRESS"))
 					{
 						UUID operationId = null;
 						string idText = reader.getAttributeString(TdAddressDeserializer.TdDomAttributes.operation_id.ToString());
 						// A blank or whitespace-only id leaves operationId null, and a null key is
 						// then looked up in the map.
-						if (idText != null && !pritatix.lang.String.instancehelper_equals(pritatix.lang.String.instancehelper_trim(idText), ""))
+						if (idText != null && !java.lang.String.instancehelper_equals(java.lang.String.instancehelper_trim(idText), ""))
 						{
 							operationId = UUID.fromString(reader.getAttributeString(TdAddressDeserializer.TdDomAttributes.operation_id.ToString()));
 						}
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 				if (map == null && elementMap != null)
 				{
 					// Raised when the deserialized element map is not a Map.
-					throw new IncompatibleClassChangeError("bali.util.Map");
+					throw new IncompatibleClassChangeError("java.util.Map");
 				}
 				return new TdDataCellSingle(map, tupleElements);
 			}

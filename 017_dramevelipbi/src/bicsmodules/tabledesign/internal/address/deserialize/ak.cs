@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(231)]
-        internal ak(string name, int ordinal, pritatix.lang.Class enumClass) : base(name, ordinal, enumClass, null) {
+        internal ak(string name, int ordinal, java.lang.Class enumClass) : base(name, ordinal, enumClass, null) {
             System.GC.KeepAlive(this);
         }
         
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [IKVM.Attributes.LineNumberTable(1)]
-        public override object deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map mapOfOperations) {
+        public override object deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, java.util.Map mapOfOperations) {
             return this.deserializedCharacteristicAttributePresentation(domReader, mapOfOperations);
         }
         
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] { 160, 127, 98, 98, 130, 107, 134, 103, 117, 135, 117, 172, 117, 105, 103, 108, 104, 101, 240, 69, 107, 134, 102, 130 })]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/presentation/TdCharacteristicAttributePresentation;")]
-        private dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.TdCharacteristicAttributePresentation deserializedCharacteristicAttributePresentation(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map mapOfOperations) {
+        private dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.TdCharacteristicAttributePresentation deserializedCharacteristicAttributePresentation(dramevel.ip.bi.@base.service.xml.IDomReader domReader, java.util.Map mapOfOperations) {
             string key = null;
             dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural tdCharacteristicNatural = null;
             dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = null;
@@ -44,13 +44,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
                 domReader.firstChild();
                 do {
                     string name = domReader.getName();
-                    if (pritatix.lang.String.instancehelper_equals(name, (object)dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.KEY.ToString())) {
+                    if (java.lang.String.instancehelper_equals(name, (object)dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.KEY.ToString())) {
                         key = domReader.getString();
                     }
-                    if (pritatix.lang.String.instancehelper_equals(name, (object)dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.PRESENTATION.ToString())) {
+                    if (java.lang.String.instancehelper_equals(name, (object)dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.PRESENTATION.ToString())) {
                         presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.@get(domReader.getString());
                     }
-                    if (pritatix.lang.String.instancehelper_equals(name, (object)pritatix.lang.String.instancehelper_toString("ADDRESS"))) {
+                    if (java.lang.String.instancehelper_equals(name, (object)java.lang.String.instancehelper_toString("ADDRESS"))) {
                         dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress lineAddress = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.getLineAddress(domReader, mapOfOperations);
                         // A null line address is tolerated here and only leads to a null result
                         // below, whereas a non-null address of the wrong type throws.
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize {
                                 tdCharacteristicNatural = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)lineAddress;
                             }
                             else {
-                                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException("Line Address can only be of type ITdCharacteristicNatural here. Error deserializing CHARACTERISTIC_ATTRIBUTE_PRESENTATION"));
+                                throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException("Line Address can only be of type ITdCharacteristicNatural here. Error deserializing CHARACTERISTIC_ATTRIBUTE_PRESENTATION"));
                             }
                         }
                     }

@@ -1,7 +1,7 @@
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		}
 
 		[LineNumberTable(86), MethodImpl(MethodImplOptions.NoInlining)]
-		internal ax(string name, int ordinal, pritatix.lang.Class type) : base(name, ordinal, type, null)
+		internal ax(string name, int ordinal, java.lang.Class type) : base(name, ordinal, type, null)
 		{
 			GC.KeepAlive(this);
 		}

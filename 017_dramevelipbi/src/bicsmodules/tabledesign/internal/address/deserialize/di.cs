@@ -1,9 +1,9 @@
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
@@ -53,13 +53,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 				do
 				{
 					string nodeName = _reader.getName();
-					if (pritatix.lang.String.instancehelper_equals(nodeName, TdAddressDeserializer.TdDomElements.MAP_ELEMENT_LIST.ToString()))
+					if (java.lang.String.instancehelper_equals(nodeName, TdAddressDeserializer.TdDomElements.MAP_ELEMENT_LIST.ToString()))
 					{
 						// If several MAP_ELEMENT_LIST children appear, only the last one is kept.
 						mapElementList = TdAddressDeserializer.deserializeMapElementListForTuple(_reader, addLineOperations);
 					}
 
-					if (pritatix.lang.String.instancehelper_equals(nodeName, "ADDRESS"))
+					if (java.lang.String.instancehelper_equals(nodeName, "ADDRESS"))
 					{
 						// The operation_id attribute must hold a UUID string; fromString throws on
 						// a malformed value.

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize{
     internal sealed class dq : TdAddressDeserializer {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(495)]
-        internal dq(String name, int ordinal, pritatix.lang.Class type)  : base(name, ordinal, type, null)
+        internal dq(String name, int ordinal, java.lang.Class type)  : base(name, ordinal, type, null)
         {
             // The constructor does nothing beyond the base call; the null passed there is its
             // fourth argument.

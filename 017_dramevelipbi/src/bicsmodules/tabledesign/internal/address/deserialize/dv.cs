@@ -3,8 +3,8 @@ using System;
 //Source File Name:   TdAddressDeserializer.java
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize

@@ -3,8 +3,8 @@ using System;
 //Source File Name:   TdAddressDeserializer.java
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
@@ -55,12 +55,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                     string elementName = reader.getName();
                     // Element names are compared by exact string equality, so any other child name
                     // is skipped silently.
-                    if (pritatix.lang.String.instancehelper_equals(elementName, (object)TdAddressDeserializer.TdDomElements.PRESENTATION.ToString()))
+                    if (java.lang.String.instancehelper_equals(elementName, (object)TdAddressDeserializer.TdDomElements.PRESENTATION.ToString()))
                     {
                         // If PRESENTATION appears more than once, the last one read wins.
                         presentation = Presentation.get(reader.getString());
                     }
-                    if (pritatix.lang.String.instancehelper_equals(elementName, (object)pritatix.lang.String.instancehelper_toString("ADDRESS")))
+                    if (java.lang.String.instancehelper_equals(elementName, (object)java.lang.String.instancehelper_toString("ADDRESS")))
                     {
                         // Nested ADDRESS children are resolved recursively through the shared
                         // deserializer, with the same operations map.

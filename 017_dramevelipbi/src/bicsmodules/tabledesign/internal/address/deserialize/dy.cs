@@ -3,8 +3,8 @@ using System;
 //Source File Name:   TdAddressDeserializer.java
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                 do
                 {
                     string elementName = reader.getName();
-                    if (pritatix.lang.String.instancehelper_equals(elementName, (object)pritatix.lang.String.instancehelper_toString("ADDRESS")))
+                    if (java.lang.String.instancehelper_equals(elementName, (object)java.lang.String.instancehelper_toString("ADDRESS")))
                     {
                         // Each ADDRESS child is resolved recursively; null results are skipped,
                         // not treated as errors.

@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(196)]
-        internal dz(string name, int ordinal, global::pritatix.lang.Class targetClass) : 
+        internal dz(string name, int ordinal, global::java.lang.Class targetClass) : 
                 base(name, ordinal, targetClass, ((global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)(null)))
         {
             global::System.GC.KeepAlive(this);
@@ -37,11 +37,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
             "/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/s" +
             "ap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/TdCharact" +
             "eristicCombinationConsecutive;")]
-        private global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicCombinationConsecutive deserializeCharacteristicCombination(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map contextOperationAddLine)
+        private global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicCombinationConsecutive deserializeCharacteristicCombination(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map contextOperationAddLine)
         {
             // Collects every natural characteristic address found among the children, in document
             // order.
-            global::pritatix.util.ArrayList exportableLineOperands = new global::pritatix.util.ArrayList();
+            global::java.util.ArrayList exportableLineOperands = new global::java.util.ArrayList();
             if (reader.hasChildren())
             {
                 // Children are walked once from the first; the reader must be closed with
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                     string name = reader.getName();
                     // Only ADDRESS children are read; any other element name is skipped without
                     // error.
-                    if (global::pritatix.lang.String.instancehelper_equals(name, "ADDRESS"))
+                    if (global::java.lang.String.instancehelper_equals(name, "ADDRESS"))
                     {
                         global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress lineAddress = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.getLineAddress(reader, contextOperationAddLine);
                         // A null line address is dropped silently rather than failing the whole
@@ -62,13 +62,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                             if (lineAddress is global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)
                             {
                                 global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural charNatural = ((global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)(lineAddress));
-                                ((global::pritatix.util.List)(exportableLineOperands)).add(charNatural);
+                                ((global::java.util.List)(exportableLineOperands)).add(charNatural);
                             }
                             else
                             {
                                 // Any address kind other than natural characteristic aborts
                                 // deserialization, because the combination accepts only that type.
-                                throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException("Line Address can only be of type ITdCharacteristicNatural here. Error deserializi" +
+                                throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException("Line Address can only be of type ITdCharacteristicNatural here. Error deserializi" +
                                             "ng CHARACTERISTIC_COMBINATION"));
                             }
                         }
@@ -81,17 +81,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
             }
             // No usable addresses, including a node without children, yields null instead of an
             // empty combination.
-            if (((global::pritatix.util.List)(exportableLineOperands)).isEmpty())
+            if (((global::java.util.List)(exportableLineOperands)).isEmpty())
             {
                 return null;
             }
-            return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicCombinationConsecutive(((global::pritatix.util.Collection)(exportableLineOperands)));
+            return new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicCombinationConsecutive(((global::java.util.Collection)(exportableLineOperands)));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map contextOperationAddLine)
+        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map contextOperationAddLine)
         {
             // Typed entry point used through the base enum; it only forwards to the private
             // reader.

@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(506)]
-        internal ec(string name, int ordinal, global::pritatix.lang.Class targetClass) : 
+        internal ec(string name, int ordinal, global::java.lang.Class targetClass) : 
                 base(name, ordinal, targetClass, ((global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)(null)))
         {
             global::System.GC.KeepAlive(this);
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
             "/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/s" +
             "ap/ip/bi/bicsmodules/tabledesign/internal/address/line/range/TdStaticLineRangeA" +
             "ddress;")]
-        private global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range.TdStaticLineRangeAddress deserializeStaticLineRange(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map contextOperationAddLine)
+        private global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range.TdStaticLineRangeAddress deserializeStaticLineRange(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map contextOperationAddLine)
         {
             // Both start null so a missing element can be detected after the loop.
             global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea area = null;
@@ -49,13 +49,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
                 {
                     string name = reader.getName();
                     // If AXIS appears more than once, the last value wins.
-                    if (global::pritatix.lang.String.instancehelper_equals(name, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.AXIS.ToString()))
+                    if (global::java.lang.String.instancehelper_equals(name, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.AXIS.ToString()))
                     {
                         // valueOf follows the enum's own rules for an unknown name; no fallback is
                         // applied here.
                         axis = global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis.valueOf(reader.getString());
                     }
-                    if (global::pritatix.lang.String.instancehelper_equals(name, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.AREA.ToString()))
+                    if (global::java.lang.String.instancehelper_equals(name, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.AREA.ToString()))
                     {
                         // AREA is resolved through getEnum rather than valueOf, so its text form
                         // may differ from the constant name.
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map contextOperationAddLine)
+        public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map contextOperationAddLine)
         {
             // Typed entry point used through the base enum; it only forwards to the private
             // reader.

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(317)]
-		internal ew(string name, int ordinal, global::pritatix.lang.Class type) : base(name, ordinal, type, (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)null)
+		internal ew(string name, int ordinal, global::java.lang.Class type) : base(name, ordinal, type, (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer)null)
 		{
 			GC.KeepAlive(this);
 		}
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[global::IKVM.Attributes.LineNumberTable(1)]
-		public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map addLineOperations)
+		public override object deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map addLineOperations)
 		{
 			// Forwards the untyped entry point to the typed reader so callers through the base
 			// type get the same result.
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 206, 98, 98, 98, 98, 107, 134, 104, 118, 135, 118, 135, 118, 167, 118, 105, 103, 108, 104, 101, 240, 69, 107, 166, 114, 130 }), global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/natural/AbstractTdTupleElementNatural;")]
-		public global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.AbstractTdTupleElementNatural deserializeNatural(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::pritatix.util.Map addLineOperations)
+		public global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.AbstractTdTupleElementNatural deserializeNatural(global::dramevel.ip.bi.@base.service.xml.IDomReader reader, global::java.util.Map addLineOperations)
 		{
 			string key = null;
 			string nodeType = null;
@@ -52,22 +52,22 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 					string elementName = reader.getName();
 					// The checks are independent, so a repeated child element overwrites the
 					// earlier value and the last occurrence wins.
-					if (global::pritatix.lang.String.instancehelper_equals(elementName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.KEY.ToString()))
+					if (global::java.lang.String.instancehelper_equals(elementName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.KEY.ToString()))
 					{
 						key = reader.getString();
 					}
-					if (global::pritatix.lang.String.instancehelper_equals(elementName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.IS_LEAF.ToString()))
+					if (global::java.lang.String.instancehelper_equals(elementName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.IS_LEAF.ToString()))
 					{
 						isLeaf = reader.getBoolean();
 					}
-					if (global::pritatix.lang.String.instancehelper_equals(elementName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.NODE_TYPE.ToString()))
+					if (global::java.lang.String.instancehelper_equals(elementName, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.NODE_TYPE.ToString()))
 					{
 						nodeType = reader.getString();
 					}
 					// Unlike the other names, the address element is matched against a literal
 					// rather than a shared element constant, so renaming the constants does not
 					// change it.
-					if (global::pritatix.lang.String.instancehelper_equals(elementName, global::pritatix.lang.String.instancehelper_toString("ADDRESS")))
+					if (global::java.lang.String.instancehelper_equals(elementName, global::java.lang.String.instancehelper_toString("ADDRESS")))
 					{
 						global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress lineAddress = global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.getLineAddress(reader, addLineOperations);
 						// A null line address is skipped silently, which leaves the characteristic
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 							}
 							else
 							{
-								throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException("Line Address can only be of type ITdCharacteristicNatural here. Error deserializing NATURAL_TUPLE_ELEMENT"));
+								throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException("Line Address can only be of type ITdCharacteristicNatural here. Error deserializing NATURAL_TUPLE_ELEMENT"));
 							}
 						}
 					}

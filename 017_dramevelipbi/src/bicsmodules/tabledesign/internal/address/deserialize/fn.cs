@@ -7,11 +7,11 @@ using ITdLineAddress = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.
 using RowStaticLineAddress = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.RowStaticLineAddress;
 using TdStaticPointAddress = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdStaticPointAddress;
 using IDomReader = dramevel.ip.bi.@base.service.xml.IDomReader;
-using List = pritatix.util.List;
-using Map = pritatix.util.Map;
+using List = java.util.List;
+using Map = java.util.Map;
 using System;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 	/// <summary>
 	/// Enum constant whose deserializer turns an XML point address into a static cell address.
@@ -20,7 +20,7 @@ using pritatix;
 	internal sealed class fn : TdAddressDeserializer
 	{
 		[LineNumberTable(543)]
-		internal fn(string name, int ordinal, pritatix.lang.Class declaringClass) : base(name, ordinal, declaringClass, (TdAddressDeserializer) null)
+		internal fn(string name, int ordinal, java.lang.Class declaringClass) : base(name, ordinal, declaringClass, (TdAddressDeserializer) null)
 		{
 			GC.KeepAlive(this);
 		}

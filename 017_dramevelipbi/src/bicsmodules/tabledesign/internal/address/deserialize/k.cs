@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize
 		{
 		}
 
-		internal k(string name, int ordinal, pritatix.lang.Class declaringClass) : base(name, ordinal, declaringClass, null)
+		internal k(string name, int ordinal, java.lang.Class declaringClass) : base(name, ordinal, declaringClass, null)
 		{
 			GC.KeepAlive(this);
 		}

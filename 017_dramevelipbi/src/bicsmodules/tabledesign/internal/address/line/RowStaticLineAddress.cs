@@ -1,10 +1,10 @@
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.nio;
+using java;
+using java.lang;
+using java.io;
+using java.nio;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;

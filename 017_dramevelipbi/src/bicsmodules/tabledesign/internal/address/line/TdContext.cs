@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line {
@@ -10,15 +10,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line {
     /// A table design context made of an ordered list of context elements; the list passed in is
     /// kept as given, not copied, so later changes to it show through here.
     /// </summary>
-    public class TdContext : global::pritatix.lang.Object, ITableDesignContext {
+    public class TdContext : global::java.lang.Object, ITableDesignContext {
 
-        internal global::pritatix.util.List contextElements;
+        internal global::java.util.List contextElements;
 
-        public TdContext(global::pritatix.util.List contextElements) {
+        public TdContext(global::java.util.List contextElements) {
             this.contextElements = contextElements;
         }
 
-        public virtual global::pritatix.util.List getContextElements() {
+        public virtual global::java.util.List getContextElements() {
             return contextElements;
         }
 
@@ -27,9 +27,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line {
         /// gives "[]".
         /// </summary>
         public override string ToString() {
-            global::pritatix.lang.StringBuilder sb = new global::pritatix.lang.StringBuilder();
+            global::java.lang.StringBuilder sb = new global::java.lang.StringBuilder();
             sb.append("[");
-            global::pritatix.util.Iterator it = contextElements.iterator();
+            global::java.util.Iterator it = contextElements.iterator();
             while (it.hasNext())     {
                 global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement element = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement)it.next();
                 sb.append(element.ToString());

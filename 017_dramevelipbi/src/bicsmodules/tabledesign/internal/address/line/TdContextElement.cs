@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line
 	using System.Runtime.CompilerServices;
 
 	using IKVM.Attributes;
-	using Object = pritatix.lang.Object;
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using Object = java.lang.Object;
+	using StringBuilder = java.lang.StringBuilder;
 	using IQvAttribute = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute;
 	using IQvCharacteristic = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic;
 	using IQvCharacteristicMember = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line
 	/// seven fields, so instances work as map keys.
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement"})]
-	public class TdContextElement : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement
+	public class TdContextElement : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string name;
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line
 
 		// Only type, characteristic and member are printed, so two unequal elements can show the
 		// same text.
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]{61, 102, 108, 109, 108, 107, 114, 101, 140, 108, 107, 114, 101, 140, 108})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line
 			}
 			// Exact class match, so a subclass instance never equals a base instance, keeping the
 			// relation symmetric.
-			if (base.getClass() != pritatix.lang.Object.instancehelper_getClass(obj))
+			if (base.getClass() != java.lang.Object.instancehelper_getClass(obj))
 			{
 				return false;
 			}

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 	[IKVM.Attributes.Signature("<T1::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/ITdLineAddress;T2::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/ITdLineAddress;>Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;")]
 	[IKVM.Attributes.Implements(new string[]{
 		"dramevel.ip.bi.bicsmodules.tabledesign.internal.address.point.ITdPointAddress"})]
-	public abstract class AbstractBaseTdPointAddress : global::pritatix.lang.Object, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress, ITdAddress, ITdAxisSupport
+	public abstract class AbstractBaseTdPointAddress : global::java.lang.Object, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress, ITdAddress, ITdAxisSupport
 	{
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/common/IMatrixInformation;" +
 			")TT1;")]
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		public abstract void serializeAddress(global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter);
 
 		[global::IKVM.Attributes.HideFromReflection]
-		public abstract global::pritatix.util.List getParentOperations();
+		public abstract global::java.util.List getParentOperations();
 
 		[global::IKVM.Attributes.HideFromReflection]
 		public abstract global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAddressType getAddressType();
@@ -38,14 +38,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/core/TdMxGridMat" +
 			"rixEngine;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryv" +
 			"iew/module/tabledesign/util/TdPoint;>;")]
-		public virtual global::pritatix.util.List getPointLocations(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine)
+		public virtual global::java.util.List getPointLocations(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine)
 		{
 			// The first location is the primary line adjusted by the secondary one; if it cannot
 			// be found, the point has no location and an empty list is returned rather than null.
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer firstLineLocation = getFirstLineLocation(engine);
 			if(firstLineLocation == null)
 			{
-				return global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint[]{
+				return global::java.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint[]{
 					});
 			};
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer secondLineLocation = getSecondLineLocation(engine);
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			// axis both give an empty result.
 			if((secondLineLocation == null) || (firstLineLocation.getAxis() == secondLineLocation.getAxis()))
 			{
-				return global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint[]{
+				return global::java.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint[]{
 					});
 			};
 			// Each crossing of the two line ranges becomes one point, so a line spanning several
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		{
 			// Primary context elements come first, then secondary ones; a null primary or
 			// secondary line throws here rather than yielding a partial context.
-			global::pritatix.util.ArrayList contextElements = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList contextElements = new global::java.util.ArrayList();
 			global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint tdContextPoint = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint(contextElements, false);
 			tdContextPoint.getContextElements().addAll(getPrimaryLine(tableDesignManager.getEngine().getMatrixInformation()).getContext(tableDesignManager).getContextElements());
 			tdContextPoint.getContextElements().addAll(getSecondaryLine(tableDesignManager.getEngine().getMatrixInformation()).getContext(tableDesignManager).getContextElements());
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		{
 			// A point is present only when it resolves to at least one grid location; null and
 			// empty are treated alike.
-			global::pritatix.util.List pointLocations = getPointLocations(engine);
+			global::java.util.List pointLocations = getPointLocations(engine);
 			if((pointLocations == null) || pointLocations.isEmpty())
 			{
 				return false;

@@ -1,23 +1,22 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 {
-    using bali = global::pritatix;
     using System;
     using System.Collections;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using System.Text;
 
-    public abstract partial class AbstractTdDataCell : bali.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdDataCell, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAxisSupport
+    public abstract partial class AbstractTdDataCell : java.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdDataCell, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAddress, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.ITdAxisSupport
     {
         /// <summary>
         /// A shared, fixed-size empty list returned when a cell has no position; adding to it
         /// throws.
         /// </summary>
-        protected internal static readonly bali.util.List EMPTY = bali.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint[0]);
-        private bali.util.List virtualElements = new bali.util.ArrayList();
-        private bali.util.Map naturalElements;
+        protected internal static readonly java.util.List EMPTY = java.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint[0]);
+        private java.util.List virtualElements = new java.util.ArrayList();
+        private java.util.Map naturalElements;
 
-        protected internal abstract dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine createTuple(bali.util.Map m, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement itvte);
+        protected internal abstract dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine createTuple(java.util.Map m, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement itvte);
 
         protected internal abstract dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap getIntersectionLines(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine tmgme);
 
@@ -35,7 +34,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         /// callers must not modify the result.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bali.util.List getPointLocations(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine)
+        public virtual java.util.List getPointLocations(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine)
         {
             var imd = this.getIntersectionLines(engine);
             if (imd == null || imd.get(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis.ROWS) == null || imd.get(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis.COLUMNS) == null)
@@ -58,7 +57,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void init(bali.util.List insertOperations)
+        private void init(java.util.List insertOperations)
         {
             // The special EMPTY markers are dropped so they count neither as natural elements nor
             // toward isEmptyDataCell, equals or the serialized address.
@@ -66,18 +65,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
             this.naturalElements.remove(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicSpecial.EMPTY_ALTERNATIVE_AXIS);
             // Null entries are removed before copying, so virtualElements never holds null after
             // construction. The caller's list is changed in place.
-            insertOperations.removeAll((bali.util.Collection)bali.util.Collections.singleton((object)null));
+            insertOperations.removeAll((java.util.Collection)java.util.Collections.singleton((object)null));
             // Order is kept: index 0 is read as the row-side inserted element and index 1 as the
             // column-side one in getPrimaryLine and getSecondaryLine.
-            this.virtualElements.addAll((bali.util.Collection)insertOperations);
+            this.virtualElements.addAll((java.util.Collection)insertOperations);
         }
 
-        public virtual bali.util.Map getNaturalElements()
+        public virtual java.util.Map getNaturalElements()
         {
             return this.naturalElements;
         }
 
-        public virtual bali.util.List getVirtualElements()
+        public virtual java.util.List getVirtualElements()
         {
             return this.virtualElements;
         }
@@ -88,12 +87,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
             var target = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap();
             foreach (var axis in dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis.values())
             {
-                target.put(axis, new bali.util.HashMap());
+                target.put(axis, new java.util.HashMap());
             }
             var it = this.getNaturalElements().entrySet().iterator();
             while (it.hasNext())
             {
-                var entry = (bali.util.MapEntry)it.next();
+                var entry = (java.util.MapEntry)it.next();
                 var axis = ((dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.ITupleCollection)matrixInformation.getAddressLocations()).getAxis((dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural)entry.getValue());
                 // One natural element that the matrix cannot place on an axis makes the whole
                 // split fail, rather than dropping just that element.
@@ -101,7 +100,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
                 {
                     return null;
                 }
-                ((bali.util.Map)target.get(axis)).put((dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)entry.getKey(), (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural)entry.getValue());
+                ((java.util.Map)target.get(axis)).put((dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)entry.getKey(), (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural)entry.getValue());
             }
             return target;
         }
@@ -162,7 +161,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
             var target = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap();
             foreach (var axis in dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis.values())
             {
-                var mapping = (bali.util.Map)natElements.get(axis);
+                var mapping = (java.util.Map)natElements.get(axis);
                 var virtElement = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement)virtElements.get(axis);
                 // An axis with no natural elements and no inserted element gets a tuple only when
                 // the opposite axis defines an empty-line characteristic; otherwise the axis is
@@ -209,7 +208,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
                 // which the column line's element comes second.
                 if (this.getVirtualElements().size() > 1)
                 {
-                    return new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleLine(new bali.util.HashMap(), (dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement)this.getVirtualElements().get(1));
+                    return new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.TdTupleLine(new java.util.HashMap(), (dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement)this.getVirtualElements().get(1));
                 }
                 else if (this.isEmptyDataCell())
                 {
@@ -228,7 +227,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual TdContextPoint getContext(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager)
         {
-            var elements = new bali.util.ArrayList();
+            var elements = new java.util.ArrayList();
             var context = new TdContextPoint(elements, true);
             // Context elements are gathered from natural elements first and inserted elements
             // second; a cell with neither yields an empty context.
@@ -236,13 +235,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
             while (it.hasNext())
             {
                 var natEl = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural)it.next();
-                context.getContextElements().addAll((bali.util.Collection)natEl.getContext(tableDesignManager).getContextElements());
+                context.getContextElements().addAll((java.util.Collection)natEl.getContext(tableDesignManager).getContextElements());
             }
             it = this.getVirtualElements().iterator();
             while (it.hasNext())
             {
                 var virtEl = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement)it.next();
-                context.getContextElements().addAll((bali.util.Collection)virtEl.getContext(tableDesignManager).getContextElements());
+                context.getContextElements().addAll((java.util.Collection)virtEl.getContext(tableDesignManager).getContextElements());
             }
             return context;
         }
@@ -274,7 +273,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public AbstractTdDataCell(bali.util.Map naturalElements, bali.util.List virtualElements)
+        public AbstractTdDataCell(java.util.Map naturalElements, java.util.List virtualElements)
         {
             this.naturalElements = naturalElements;
             this.init(virtualElements);
@@ -288,10 +287,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AbstractTdDataCell(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine tupleLine1, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine tupleLine2)
         {
-            var natMap = new bali.util.HashMap();
+            var natMap = new java.util.HashMap();
             natMap.putAll(tupleLine1.getNaturalElements());
             natMap.putAll(tupleLine2.getNaturalElements());
-            var virtList = new bali.util.ArrayList();
+            var virtList = new java.util.ArrayList();
             virtList.add(tupleLine1.getVirtualElement());
             virtList.add(tupleLine2.getVirtualElement());
             this.naturalElements = natMap;
@@ -299,9 +298,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public AbstractTdDataCell(bali.util.List tupleElements, bali.util.List virtualElements)
+        public AbstractTdDataCell(java.util.List tupleElements, java.util.List virtualElements)
         {
-            var map = new bali.util.HashMap();
+            var map = new java.util.HashMap();
             var it = tupleElements.iterator();
             while (it.hasNext())
             {
@@ -321,9 +320,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual bali.util.List getParentOperations()
+        public virtual java.util.List getParentOperations()
         {
-            var list = new bali.util.ArrayList();
+            var list = new java.util.ArrayList();
             var it = this.getVirtualElements().iterator();
             while (it.hasNext())
             {
@@ -379,19 +378,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
                 if (itte != null)
                 {
                     domWriter.addNodeAttribute(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.type.ToString(), itte.getLineAddressType().ToString());
-                    domWriter.addNodeAttribute(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.operation_id.ToString(), bali.lang.String.instancehelper_toString(itte.getId()));
+                    domWriter.addNodeAttribute(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.operation_id.ToString(), java.lang.String.instancehelper_toString(itte.getId()));
                 }
                 domWriter.nodeCompleted();
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             var counter = 0;
             var count = 0;
-            var builder = new bali.lang.StringBuilder();
+            var builder = new java.lang.StringBuilder();
             builder.append("[");
             var it = getNaturalElements().keySet().iterator();
             while (it.hasNext())
@@ -415,7 +414,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
                     counter++;
                     // Inserted elements are listed by id in a nested bracket pair, for example
                     // "[x, y[3, 5]]".
-                    builder.append(bali.lang.String.instancehelper_toString(itte.getId()));
+                    builder.append(java.lang.String.instancehelper_toString(itte.getId()));
                     if (getVirtualElements().size() > counter)
                     {
                         builder.append(", ");
@@ -434,8 +433,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
             // the field initializer.
             var prime = 31;
             var result = 1;
-            result = prime * result + ((this.naturalElements != null) ? ((bali.lang.Object)this.naturalElements).GetHashCode() : 0);
-            result = prime * result + ((bali.lang.Object)this.virtualElements).GetHashCode();
+            result = prime * result + ((this.naturalElements != null) ? ((java.lang.Object)this.naturalElements).GetHashCode() : 0);
+            result = prime * result + ((java.lang.Object)this.virtualElements).GetHashCode();
             return result;
         }
 
@@ -464,14 +463,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
             }
             else
             {
-                if (!((bali.lang.Object)this.naturalElements).Equals((object)other.naturalElements))
+                if (!((java.lang.Object)this.naturalElements).Equals((object)other.naturalElements))
                 {
                     return false;
                 }
             }
             // List equality depends on order, so two cells holding the same inserted elements in a
             // different order are not equal.
-            if (!((bali.lang.Object)this.virtualElements).Equals((object)other.virtualElements))
+            if (!((java.lang.Object)this.virtualElements).Equals((object)other.virtualElements))
             {
                 return false;
             }

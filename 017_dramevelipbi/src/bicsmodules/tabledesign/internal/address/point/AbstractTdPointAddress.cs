@@ -60,11 +60,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITd" +
 			"OperationAddLine<*>;>;")]
-		public override global::pritatix.util.List getParentOperations()
+		public override global::java.util.List getParentOperations()
 		{
 			// Primary operations come before secondary ones; a line returning null simply adds
 			// nothing.
-			global::pritatix.util.ArrayList parentOperations = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList parentOperations = new global::java.util.ArrayList();
 			if(primaryLine.getParentOperations() != null)
 			{
 				parentOperations.addAll(primaryLine.getParentOperations());
@@ -101,12 +101,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			domWriter.nodeCompleted();
 		}
 
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTable(71)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return new global::pritatix.lang.StringBuilder("[").append(primaryLine.ToString()).append(", ").append(secondaryLine.ToString()).append("]").ToString();
+			return new global::java.lang.StringBuilder("[").append(primaryLine.ToString()).append(", ").append(secondaryLine.ToString()).append("]").ToString();
 		}
 
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 
@@ -118,8 +118,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			// Standard 31-based combination over both lines, matching equals, so equal points hash
 			// alike; for line hashes 5 and 7 the result is (31 * (31 + 5)) + 7 = 1123.
 			int result = 1;
-			result = (31 * result) + (primaryLine != null ? ((global::pritatix.lang.Object)primaryLine).GetHashCode() : 0);
-			result = (31 * result) + (secondaryLine != null ? ((global::pritatix.lang.Object)secondaryLine).GetHashCode() : 0);
+			result = (31 * result) + (primaryLine != null ? ((global::java.lang.Object)primaryLine).GetHashCode() : 0);
+			result = (31 * result) + (secondaryLine != null ? ((global::java.lang.Object)secondaryLine).GetHashCode() : 0);
 			return result;
 		}
 

@@ -10,14 +10,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 	{
 		// Returns the virtual elements involved in this cell. The list may mix element types.
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement<*>;>;")]
-		global::pritatix.util.List getVirtualElements();
+		global::java.util.List getVirtualElements();
 		// Returns the line crossing this cell on the given axis, narrowed to a tuple line.
 		global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine getLine(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation imi);
 		
 		// Returns a map from each natural characteristic to this cell's element for it, so each
 		// characteristic has at most one element per cell.
 		[Signature("()Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;")]
-		global::pritatix.util.Map getNaturalElements();
+		global::java.util.Map getNaturalElements();
 		// Returns the primary line for the current matrix layout.
 		global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleLine getPrimaryLine(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation imi);
 		// Returns the secondary line for the current matrix layout.

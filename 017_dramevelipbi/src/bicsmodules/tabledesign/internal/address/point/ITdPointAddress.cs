@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		// Returns every grid position this address maps to. The result is a list, so one address
 		// can cover several cells, or none.
 		[Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/core/TdMxGridMatrixEngine;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/util/TdPoint;>;")]
-		global::pritatix.util.List getPointLocations(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine tmgme);
+		global::java.util.List getPointLocations(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine tmgme);
 		// Primary and secondary depend on the matrix information, so they can swap when the layout
 		// changes.
 		global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress getPrimaryLine(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation imi);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using pritatix;
+using java;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
         /// </summary>
         private static int[] contextTypeSwitchMap;
 
-        public TdContextPoint(global::pritatix.util.List contextElements, bool isDataCell) : base(contextElements) {
+        public TdContextPoint(global::java.util.List contextElements, bool isDataCell) : base(contextElements) {
             this.isDataCell = isDataCell;
         }
 
@@ -61,12 +61,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
         }
 
         public override string ToString() {
-            global::pritatix.util.List contextElements = getContextElements();
-            global::pritatix.util.ArrayList additions = new global::pritatix.util.ArrayList();
-            global::pritatix.util.Iterator it1 = contextElements.iterator();
+            global::java.util.List contextElements = getContextElements();
+            global::java.util.ArrayList additions = new global::java.util.ArrayList();
+            global::java.util.Iterator it1 = contextElements.iterator();
             while (it1.hasNext())     {
                 global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement element = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement)it1.next();
-                global::pritatix.lang.StringBuilder sb = new global::pritatix.lang.StringBuilder();
+                global::java.lang.StringBuilder sb = new global::java.lang.StringBuilder();
                 sb.append("[");
                 // Characteristic and attribute presentations map to 1 and 2, which have no case
                 // either, and print as "[]".
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
                         // context in braces, e.g. "[BEFORE {[...]} ]".
                         string address = element.getLineOperation().getAddress().getContext().ToString();
                         global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition op = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition)element.getLineOperation().getValue();
-                        sb.append(new global::pritatix.lang.StringBuilder().append(op).append(" {").append(address).append("} ").ToString());
+                        sb.append(new global::java.lang.StringBuilder().append(op).append(" {").append(address).append("} ").ToString());
                         break;
                     
                     case 6: 
@@ -118,9 +118,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
             // Sorting makes the text independent of element order, so two points with the same
             // elements in any order print alike; unlike the base class, no outer brackets are
             // added.
-            global::pritatix.util.Collections.sort(additions);
-            global::pritatix.lang.StringBuilder sb2 = new global::pritatix.lang.StringBuilder();
-            global::pritatix.util.Iterator it2 = additions.iterator();
+            global::java.util.Collections.sort(additions);
+            global::java.lang.StringBuilder sb2 = new global::java.lang.StringBuilder();
+            global::java.util.Iterator it2 = additions.iterator();
             while (it2.hasNext())     {
                 string tileSymbol = (string)it2.next();
                 sb2.append(tileSymbol);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using java = pritatix;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 {

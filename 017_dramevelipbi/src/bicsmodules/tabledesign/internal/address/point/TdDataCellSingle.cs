@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-using pritatix;
+using java;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line;
@@ -20,8 +20,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 	using TdMxGridMatrixEngine = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine;
 	using AxisMap = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap;
 	using ITdVirtualTupleElement = dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement;
-    using Map = pritatix.util.Map;
-    using List = pritatix.util.List;
+    using Map = java.util.Map;
+    using List = java.util.List;
 
 	/// <summary>
 	/// Table Design data cell (aka intersection) single.

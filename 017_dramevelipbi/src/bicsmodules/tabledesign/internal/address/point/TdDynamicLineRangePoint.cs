@@ -46,9 +46,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] { 30, 102, 104, 127, 9 })]
         public override dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint getContext(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager) {
-            pritatix.util.ArrayList contextElements = new pritatix.util.ArrayList();
+            java.util.ArrayList contextElements = new java.util.ArrayList();
             dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint result = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.TdContextPoint(contextElements, false);
-            result.getContextElements().addAll((pritatix.util.Collection)this.getPrimaryLine(tableDesignManager.getEngine().getMatrixInformation()).getContext(tableDesignManager).getContextElements());
+            result.getContextElements().addAll((java.util.Collection)this.getPrimaryLine(tableDesignManager.getEngine().getMatrixInformation()).getContext(tableDesignManager).getContextElements());
             return result;
         }
         
@@ -82,9 +82,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] { 18, 102, 114 })]
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine<*>;>;")]
-        public override pritatix.util.List getParentOperations() {
-            pritatix.util.ArrayList parentOperations = new pritatix.util.ArrayList();
-            parentOperations.addAll((pritatix.util.Collection)this.primaryLine.getParentOperations());
+        public override java.util.List getParentOperations() {
+            java.util.ArrayList parentOperations = new java.util.ArrayList();
+            parentOperations.addAll((java.util.Collection)this.primaryLine.getParentOperations());
             return parentOperations;
         }
         

@@ -2,8 +2,8 @@ using IKVM.Attributes;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			}
 			// An exact class match is required, so a subclass instance is never equal to this
 			// class.
-			if (this.getClass() != pritatix.lang.Object.instancehelper_getClass(obj))
+			if (this.getClass() != java.lang.Object.instancehelper_getClass(obj))
 			{
 				return false;
 			}

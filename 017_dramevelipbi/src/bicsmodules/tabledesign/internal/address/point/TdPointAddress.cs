@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi;
 using dramevel.ip.bi.bicsmodules.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/TdPointAddressType;" + ">;")]
-	public sealed class TdPointAddressType : pritatix.lang.Enum
+	public sealed class TdPointAddressType : java.lang.Enum
 	{
 		internal static TdPointAddressType dataCellPointAddress;
 		internal static TdPointAddressType dataCellPointAddressExpanding;
@@ -34,11 +34,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 				// The two misspelled names are matched first, ignoring case, so input written with
 				// the "DYANMIC" transposition still resolves to the dynamic constants; removing
 				// these checks would make such input return null.
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(value, "DYANMIC_lINE_RANGE_POINT"))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(value, "DYANMIC_lINE_RANGE_POINT"))
 				{
 					return TdPointAddressType.DYNAMIC_lINE_RANGE_POINT;
 				}
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(value, "DYANMIC_VIRTUAL_TUPLE_ELEMENT_POINT"))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(value, "DYANMIC_VIRTUAL_TUPLE_ELEMENT_POINT"))
 				{
 					return TdPointAddressType.DYNAMIC_VIRTUAL_TUPLE_ELEMENT_POINT;
 				}
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 				while (i < count)
 				{
 					TdPointAddressType tdPointAddressType = array[i];
-					if (!pritatix.lang.String.instancehelper_equalsIgnoreCase(value, tdPointAddressType.ToString()))
+					if (!java.lang.String.instancehelper_equalsIgnoreCase(value, tdPointAddressType.ToString()))
 					{
 						i++;
 						continue;
@@ -182,7 +182,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 		public static TdPointAddressType valueOf(string s)
 		{
 			// Exact, case-sensitive lookup that throws for unknown names, unlike getEnum.
-			return (TdPointAddressType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdPointAddressType).TypeHandle), s);
+			return (TdPointAddressType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdPointAddressType).TypeHandle), s);
 		}
 
 		[Serializable]

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser
 	[global::IKVM.Attributes.ImplementsAttribute(new string[]{
 			"dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParser"
 		})]
-	public class TdFormulaParserNonAntlr : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParser
+	public class TdFormulaParserNonAntlr : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParser
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private string rawformula;
@@ -24,14 +24,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser
 				107, 108, 103, 108, 101, 103, 103, 140, 101, 103, 
 				103, 103, 140
 			})]
-		public TdFormulaParserNonAntlr(string inputFormula, global::pritatix.util.List array, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParserFactory parserFactory)
+		public TdFormulaParserNonAntlr(string inputFormula, global::java.util.List array, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParserFactory parserFactory)
 			
 		{
 			// The factory is checked before anything else, so a null factory fails before either
 			// stage runs.
 			if (parserFactory == null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalArgumentException("Invalid Parser Factory."));
+				throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalArgumentException("Invalid Parser Factory."));
 			}
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParser variableParser = parserFactory.getVariableParser(inputFormula, array);
 			// The input text is kept as given, even when a stage fails, so
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser
 			{
 				return result;
 			}
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.IllegalArgumentException("Invalid Formula: Check isValid() before retrieving results"));
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.IllegalArgumentException("Invalid Formula: Check isValid() before retrieving results"));
 		}
 		
 		public virtual string getErrorLog()

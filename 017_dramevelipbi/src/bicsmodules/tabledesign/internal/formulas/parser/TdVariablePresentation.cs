@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser {
     [global::IKVM.Attributes.Implements(new string[] {
         "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdPars" +
             "er"})]
-    public class TdVariablePresentation : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParser {
+    public class TdVariablePresentation : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParser {
         
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         private string rawformula;
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser {
         [global::IKVM.Attributes.Signature("(Ljava/lang/String;Ljava/util/List<Ljava/lang/String;" +
             ">;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/formula/ITd" +
             "ParserFactory;)V")]
-        public TdVariablePresentation(string inputFormula, global::pritatix.util.List array, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParserFactory parserFactory) {
+        public TdVariablePresentation(string inputFormula, global::java.util.List array, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParserFactory parserFactory) {
             // The parser is made and queried only here. Later calls read the stored copies, so the
             // parser itself is not kept.
             global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.ITdParser parser = parserFactory.getVariableParser(inputFormula, array);
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser {
             if (this.valid) {
                 return this.result;
             } else {
-                throw new global::pritatix.lang.IllegalArgumentException("Invalid Formula: Check isValid() before retrieving results");
+                throw new global::java.lang.IllegalArgumentException("Invalid Formula: Check isValid() before retrieving results");
             }
         }
         

@@ -13,17 +13,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 		/// getValuesAsString.
 		/// </summary>
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		global::pritatix.util.List getDisplayValuesAsString();
+		global::java.util.List getDisplayValuesAsString();
 		
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		global::pritatix.util.List getValuesAsString();
+		global::java.util.List getValuesAsString();
 		
 		/// <summary>
 		/// Returns the grid points the values were read from. They are kept as a list so positions
 		/// can be matched with the value lists.
 		/// </summary>
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/util/TdPoint;>;")]
-		global::pritatix.util.List getPointLocations();
+		global::java.util.List getPointLocations();
 		/// <summary>
 		/// Returns the variable this result was produced for.
 		/// </summary>
@@ -33,12 +33,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 		/// Returns the display values as boxed doubles, so entries may be null.
 		/// </summary>
 		[Signature("()Ljava/util/List<Ljava/lang/Double;>;")]
-		global::pritatix.util.List getDisplayValuesAsDouble();
+		global::java.util.List getDisplayValuesAsDouble();
 		
 		/// <summary>
 		/// Returns the raw values as boxed doubles, so entries may be null.
 		/// </summary>
 		[Signature("()Ljava/util/List<Ljava/lang/Double;>;")]
-		global::pritatix.util.List getValuesAsDouble();
+		global::java.util.List getValuesAsDouble();
 	}
 }

@@ -1,7 +1,7 @@
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 		{
 			159, 182, 229, 69, 226, 59
 		})]
-		public static TdExpandingStaticVariable deserialize(IDomReader domReader, global::pritatix.util.Map addLineOperationsMap)
+		public static TdExpandingStaticVariable deserialize(IDomReader domReader, global::java.util.Map addLineOperationsMap)
 		{
 			return (TdExpandingStaticVariable)AbstractTdStaticVariable.internalDeserialize(new TdExpandingStaticVariableCreator(), domReader, addLineOperationsMap);
 		}
@@ -41,11 +41,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 		{
 			// Returns the offset of the input point from the first location of the formula line
 			// that uses this variable, or -1 when no applied formula references it.
-			global::pritatix.util.Iterator iterator = property.getAppliedValues().iterator();
+			global::java.util.Iterator iterator = property.getAppliedValues().iterator();
 			while (iterator.hasNext())
 			{
 				ITableDesignFormulaDescription tableDesignFormulaDescription = (ITableDesignFormulaDescription)iterator.next();
-				global::pritatix.util.Iterator iterator2 = tableDesignFormulaDescription.getVariableList().iterator();
+				global::java.util.Iterator iterator2 = tableDesignFormulaDescription.getVariableList().iterator();
 				while (iterator2.hasNext())
 				{
 					ITableDesignFormulaVariable tableDesignFormulaVariable = (ITableDesignFormulaVariable)iterator2.next();
@@ -56,11 +56,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 						TdAxis axis = tableDesignFormulaDescription.getFormulaLocation().getPrimaryLine().getAxis();
 						// When the probed axis differs from the formula's primary axis, the
 						// secondary line's locations are used instead.
-						global::pritatix.util.Set set = ((primaryAxis != axis) ? tableDesignFormulaDescription.getFormulaLocation().getSecondaryLine().getLineLocations() : tableDesignFormulaDescription.getFormulaLocation().getPrimaryLine().getLineLocations());
+						global::java.util.Set set = ((primaryAxis != axis) ? tableDesignFormulaDescription.getFormulaLocation().getSecondaryLine().getLineLocations() : tableDesignFormulaDescription.getFormulaLocation().getPrimaryLine().getLineLocations());
 						// The offset is measured against the smallest line location, e.g. input
 						// row 7 with locations {5, 6, 7} gives 2; ROWS uses Y, any other axis uses
 						// X.
-						return (primaryAxis != TdAxis.ROWS) ? (inputPointPhysical.getX() - ((global::pritatix.lang.Integer)global::pritatix.util.Collections.min(set)).intValue()) : (inputPointPhysical.getY() - ((global::pritatix.lang.Integer)global::pritatix.util.Collections.min(set)).intValue());
+						return (primaryAxis != TdAxis.ROWS) ? (inputPointPhysical.getX() - ((global::java.lang.Integer)global::java.util.Collections.min(set)).intValue()) : (inputPointPhysical.getY() - ((global::java.lang.Integer)global::java.util.Collections.min(set)).intValue());
 					}
 				}
 			}

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 	/// Factory handed to the static-variable deserializer so it can build the expanding variant
 	/// from an address and a location comment.
 	/// </summary>
-	sealed class TdExpandingStaticVariableCreator : global::pritatix.lang.Object, AbstractTdStaticVariable.Factory
+	sealed class TdExpandingStaticVariableCreator : global::java.lang.Object, AbstractTdStaticVariable.Factory
 	{
 		internal TdExpandingStaticVariableCreator()
 		{

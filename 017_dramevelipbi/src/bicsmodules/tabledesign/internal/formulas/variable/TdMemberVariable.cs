@@ -2,8 +2,8 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable {
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix.lang;
-    using pritatix.util;
+    using java.lang;
+    using java.util;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 {
-    using pritatix.lang;
+    using java.lang;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
         /// <summary>
         /// Reads the one child address node; null when there is none.
         /// </summary>
-        public static TdMemberVariableDynamic deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, pritatix.util.Map addLineOperationsMap)
+        public static TdMemberVariableDynamic deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader, java.util.Map addLineOperationsMap)
         {
             ITdSingleLineInCharacteristicArea line = null;
             if (domReader.hasChildren())

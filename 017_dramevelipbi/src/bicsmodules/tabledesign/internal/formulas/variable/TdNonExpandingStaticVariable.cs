@@ -7,7 +7,7 @@ using TdAxis = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledes
 using TdPoint = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint;
 using TdVariableType = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula.TdVariableType;
 using IDomReader = dramevel.ip.bi.@base.service.xml.IDomReader;
-using Map = pritatix.util.Map;
+using Map = java.util.Map;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable {
     

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 	[global::IKVM.Attributes.SourceFile("TdNonExpandingStaticVariable.java")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
 	[global::IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bicsmodules.tabledesign.internal.formulas.variable.AbstractTdStaticVariable$Factory"})]
-	sealed class TdNonExpandingStaticVariableFactory : global::pritatix.lang.Object, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable.AbstractTdStaticVariable.Factory
+	sealed class TdNonExpandingStaticVariableFactory : global::java.lang.Object, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable.AbstractTdStaticVariable.Factory
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(36)]

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -566,7 +566,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 			{
 				return null;
 			}
-			pritatix.util.Collections.sort(pointList);
+			java.util.Collections.sort(pointList);
 			return new TdVariableResult(pointList, this, engine.getMatrixInformation().getTableDesignManager());
 		}
 

@@ -9,12 +9,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable {
 /// Holds the formula variables of a table design and saves them as ADDRESS child nodes, loading
 /// them back the same way.
 /// </summary>
-public class TdVariableState : global::pritatix.lang.Object {
+public class TdVariableState : global::java.lang.Object {
     public const string XML_TAG = "VARIABLE_STATE";
 
-    private readonly global::pritatix.util.List variableList;
+    private readonly global::java.util.List variableList;
 
-  public TdVariableState(global::pritatix.util.List formulaVariables)
+  public TdVariableState(global::java.util.List formulaVariables)
   {
     this.variableList = formulaVariables;
   }
@@ -23,16 +23,16 @@ public class TdVariableState : global::pritatix.lang.Object {
     /// Returns one result per variable in list order. If any variable gives null, the whole answer
     /// is an empty list, never a partial one.
     /// </summary>
-    public virtual global::pritatix.util.List getResultList(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis inputAxis, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint inputPoint)
+    public virtual global::java.util.List getResultList(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis inputAxis, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint inputPoint)
   {
-    global::pritatix.util.ArrayList resultList = new global::pritatix.util.ArrayList(this.variableList.size());
-    global::pritatix.util.Iterator iterator = this.variableList.iterator();
+    global::java.util.ArrayList resultList = new global::java.util.ArrayList(this.variableList.size());
+    global::java.util.Iterator iterator = this.variableList.iterator();
     while (iterator.hasNext()) {
       ITdFormulaVariable variable = (ITdFormulaVariable)iterator.next();
       ITdVariableResult variableResult = 
         variable.getResult(engine, inputAxis, inputPoint);
       if (variableResult == null) {
-        return global::pritatix.util.Arrays.asList(new ITdVariableResult[0]);
+        return global::java.util.Arrays.asList(new ITdVariableResult[0]);
       }
 
       resultList.add(variableResult);
@@ -40,7 +40,7 @@ public class TdVariableState : global::pritatix.lang.Object {
     return resultList;
   }
 
-    public virtual global::pritatix.util.List getVariableList()
+    public virtual global::java.util.List getVariableList()
   {
     return variableList;
   }
@@ -50,7 +50,7 @@ public class TdVariableState : global::pritatix.lang.Object {
     /// list empty.
     /// </summary>
     public virtual bool isPresent(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis formulaLineAxis, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint point) {
-    global::pritatix.util.List variableResultList = getResultList(engine, formulaLineAxis, point);
+    global::java.util.List variableResultList = getResultList(engine, formulaLineAxis, point);
     if ((variableResultList == null) || (variableResultList.isEmpty())) {
       return false;
     }
@@ -93,7 +93,7 @@ public class TdVariableState : global::pritatix.lang.Object {
   }
 
     public virtual void serialize(global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter) {
-    for (global::pritatix.util.Iterator localIterator = this.variableList.iterator(); localIterator.hasNext();) {
+    for (global::java.util.Iterator localIterator = this.variableList.iterator(); localIterator.hasNext();) {
       ITdFormulaVariable variable = (ITdFormulaVariable)localIterator.next();
 
       domWriter.addNode("ADDRESS");
@@ -107,11 +107,11 @@ public class TdVariableState : global::pritatix.lang.Object {
     /// an unknown type still lets the loop finish and close the children, and then null is
     /// returned. A node with no children gives an empty state.
     /// </summary>
-    public static TdVariableState deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::pritatix.util.Map addLineOperationsMap)
+    public static TdVariableState deserialize(global::dramevel.ip.bi.@base.service.xml.IDomReader domReader, global::java.util.Map addLineOperationsMap)
   {
     int error = 0;
 
-    global::pritatix.util.ArrayList variableList = new global::pritatix.util.ArrayList();
+    global::java.util.ArrayList variableList = new global::java.util.ArrayList();
 
     if (domReader.hasChildren()) {
       domReader.firstChild();

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
 {
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using Bali=pritatix.util;
+    using Java=java.util;
     using dramevel.ip.bi.@base.service.xml;
     using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable
     /// Formula variable fixed to one static cell address, with an optional location comment.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.formulas.variable.ITdFormulaVariable", "dramevel.ip.bi.bicsmodules.tabledesign.internal.formulas.variable.ITdLocationCommentSupport" })]
-public abstract class AbstractTdStaticVariable : pritatix.lang.Object, ITdFormulaVariable, ITdLocationCommentSupport{
+public abstract class AbstractTdStaticVariable : java.lang.Object, ITdFormulaVariable, ITdLocationCommentSupport{
     internal TdStaticPointAddress pointAddress;
 
     [Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -57,7 +57,7 @@ public abstract class AbstractTdStaticVariable : pritatix.lang.Object, ITdFormul
         {
             return null;
         }
-        return new TdVariableResult(pritatix.util.Collections.singletonList(p),this,engine.getMatrixInformation().getTableDesignManager());
+        return new TdVariableResult(java.util.Collections.singletonList(p),this,engine.getMatrixInformation().getTableDesignManager());
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ public abstract class AbstractTdStaticVariable : pritatix.lang.Object, ITdFormul
 
 
     [MethodImpl(MethodImplOptions.NoInlining),Signature("<T:Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/formulas/variable/AbstractTdStaticVariable;>(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/formulas/variable/AbstractTdStaticVariable$Factory<TT;>;Lcom/sap/ip/bi/base/service/xml/IDomReader;Ljava/util/Map<Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine;>;)TT;")]
-    protected internal static AbstractTdStaticVariable internalDeserialize(AbstractTdStaticVariable.Factory factory,IDomReader domReader,Bali.Map addLineOperationsMap)
+    protected internal static AbstractTdStaticVariable internalDeserialize(AbstractTdStaticVariable.Factory factory,IDomReader domReader,Java.Map addLineOperationsMap)
     {
         TdStaticPointAddress address=null;
         TdLocationComment locationComment=null;
@@ -93,7 +93,7 @@ public abstract class AbstractTdStaticVariable : pritatix.lang.Object, ITdFormul
             do
             {
                 string name=domReader.getName();
-                if(pritatix.lang.String.instancehelper_equals(name,"ADDRESS"))
+                if(java.lang.String.instancehelper_equals(name,"ADDRESS"))
                 {
                     ITdPointAddress pa=TdAddressDeserializer.getPointAddress(domReader,addLineOperationsMap);
                     // A non-static point address is dropped, which leaves the result null.
@@ -102,7 +102,7 @@ public abstract class AbstractTdStaticVariable : pritatix.lang.Object, ITdFormul
                      address=(TdStaticPointAddress)pa;
                     }
                 }
-                else if(pritatix.lang.String.instancehelper_equals(name,"LOCATION_COMMENT"))
+                else if(java.lang.String.instancehelper_equals(name,"LOCATION_COMMENT"))
                 {
                     locationComment=TdLocationComment.deserialize(domReader);
                 }
@@ -135,7 +135,7 @@ public abstract class AbstractTdStaticVariable : pritatix.lang.Object, ITdFormul
     protected internal virtual TdPoint getIntersectionPoint(TdMxGridMatrixEngine engine)
     {
         AbstractTdStaticVariable self=this;
-        Bali.List pts=self.staticPointAddress.getPointLocations(engine);
+        Java.List pts=self.staticPointAddress.getPointLocations(engine);
         if(pts.isEmpty())
             return null;
 

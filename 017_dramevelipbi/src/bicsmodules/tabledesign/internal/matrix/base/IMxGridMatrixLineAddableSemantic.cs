@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base
 		// Returns the addresses at a point. A single point can carry several addresses, so a list
 		// is returned.
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/util/TdPoint;)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;>;")]
-		global::pritatix.util.List getPointAddresses(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint tp);
+		global::java.util.List getPointAddresses(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint tp);
 		// Returns the line address at the given index on the given axis.
 		global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdLineAddress getLineAddress(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta, int i);
 		// Returns the number of fixed (header) lines on the given axis.
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base
 		
 		// Overload with an extra flag that changes how addresses are gathered.
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/util/TdPoint;Z)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;>;")]
-		global::pritatix.util.List getPointAddresses(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint tp, bool b);
+		global::java.util.List getPointAddresses(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint tp, bool b);
 		// Returns the natural characteristics of the axis as an array, unlike the list returned by
 		// getCharacteristicsOnQueryView.
 		global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural[] getNaturalCharacteristics(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base
 		int getSeparatorPosition(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
 		
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
-		global::pritatix.util.List getCharacteristicsOnQueryView(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
+		global::java.util.List getCharacteristicsOnQueryView(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
 		// Reports whether the given axis holds no characteristics.
 		bool isEmptyAxis(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
 		// True if the cell at this point may be edited.

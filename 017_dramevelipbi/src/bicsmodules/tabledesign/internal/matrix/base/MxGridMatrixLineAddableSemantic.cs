@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.@base {
 /// added planning lines. Counts, tuples and point addresses are read from the modifiable copy; the
 /// unadjusted getters read the original.
 /// </summary>
-public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatrixLineAddableSemantic, ITdMatrixDimension {
+public class MxGridMatrixLineAddableSemantic : java.lang.Object, IMxGridMatrixLineAddableSemantic, ITdMatrixDimension {
     private IMatrixInformation matrixInformation;
     
     private IAddressList unadjustedLinesAccess;
@@ -54,7 +54,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
     }
 
 
-    public virtual pritatix.util.List getCharacteristicsOnQueryView(TdAxis axis) {
+    public virtual java.util.List getCharacteristicsOnQueryView(TdAxis axis) {
         return getMatrixInformation().getAddressLocations().getCharacteristicsOnQueryView(axis);
     }
 
@@ -82,11 +82,11 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
     /// and then its column-header address. Throws when no address results or when any address found
     /// is not visible, so a non-null result always holds only visible addresses.
     /// </summary>
-    public virtual pritatix.util.List getPointAddresses(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint point, bool withPresentation) {
+    public virtual java.util.List getPointAddresses(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint point, bool withPresentation) {
         if (!point.isWithinMatrix((ITdMatrixDimension)this)) {
             return null;
         }
-        pritatix.util.ArrayList addresses = new pritatix.util.ArrayList();
+        java.util.ArrayList addresses = new java.util.ArrayList();
         TdMatrixArea area = getMatrixArea(point);
         ITdPointAddress secondAddress = null;
         ITdPointAddress firstAddress;
@@ -103,13 +103,13 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
             addresses.@add((object)secondAddress);
         }
         if (addresses.isEmpty()) {
-            throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalArgumentException("Please check: TableDesignMatrix.isModifiablePoint(TdPoint point, boolean useTwinMeaning) - Point is not modifiable."));
+            throw java.lang.Throwable.__unmap((System.Exception)new java.lang.IllegalArgumentException("Please check: TableDesignMatrix.isModifiablePoint(TdPoint point, boolean useTwinMeaning) - Point is not modifiable."));
         }
-        pritatix.util.Iterator iterator = ((pritatix.util.AbstractList)addresses).iterator();
+        java.util.Iterator iterator = ((java.util.AbstractList)addresses).iterator();
         while (iterator.hasNext()) {
             ITdPointAddress address = (ITdPointAddress)iterator.next();
             if (!getMatrixInformation().isVisibleAddress(address)) {
-                throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalArgumentException("Please check: TableDesignMatrix.isModifiablePoint(TdPoint point, boolean useTwinMeaning) - Point is not modifiable."));
+                throw java.lang.Throwable.__unmap((System.Exception)new java.lang.IllegalArgumentException("Please check: TableDesignMatrix.isModifiablePoint(TdPoint point, boolean useTwinMeaning) - Point is not modifiable."));
             }
         }
         return addresses;
@@ -172,7 +172,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
                 if (addLineCharacteristic.getPosition().Equals((object)TdPosition.AFTER)) {
                     baseCharacteristic = (ITdCharacteristic)(object)addLineCharacteristic.getAddress();
                 } else {
-                    pritatix.util.List characteristics = matrixInformation.getCharacteristicsOnQueryView(axis.opposite());
+                    java.util.List characteristics = matrixInformation.getCharacteristicsOnQueryView(axis.opposite());
                     int index = characteristics.indexOf((object)addLineCharacteristic.getAddress());
                     if (index == 0) {
                         baseCharacteristic = addLineCharacteristic;
@@ -195,7 +195,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
                 if (line is TdOperationAddLineCharacteristic) {
                     ITdLineAddress addLineAddress = line as ITdLineAddress;
                     if (!(line is ITdLineAddress) && line != null) {
-                        throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
+                        throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
                     }
                     return new TdPointAddress(tupleElement, addLineAddress);
                 }
@@ -209,7 +209,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
                 }
                 ITdLineAddress presentationAddress = presentationLine as ITdLineAddress;
                 if (!(presentationLine is ITdLineAddress) && presentationLine != null) {
-                    throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
+                    throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
                 }
                 return new TdPointAddress(tupleElement, presentationAddress);
             }
@@ -219,7 +219,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
             }
             ITdLineAddress lineAddress = line as ITdLineAddress;
             if (!(line is ITdLineAddress) && line != null) {
-                throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
+                throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress");
             }
             return new TdPointAddress(tupleElement, lineAddress);
         } else if ((object)area == (object)TdMatrixArea.DATA_AREA) {
@@ -229,7 +229,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
             TdDataCellSingle.egl();
             return new TdDataCellSingle((ITdTupleLine)rowTuple.getTupleLine(), (ITdTupleLine)columnTuple.getTupleLine());
         } else if ((object)area == (object)TdMatrixArea.TWIN_CELL) {
-            throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalStateException("Twin Cell has two point addresses"));
+            throw java.lang.Throwable.__unmap((System.Exception)new java.lang.IllegalStateException("Twin Cell has two point addresses"));
         }
         return null;
     }
@@ -250,7 +250,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
         if ((object)axis == (object)TdAxis.COLUMNS) {
             return getColumnCount();
         }
-        throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.NullPointerException());
+        throw java.lang.Throwable.__unmap((System.Exception)new java.lang.NullPointerException());
     }
 
 
@@ -282,7 +282,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
     /// Returns a clone, so a caller changing the array leaves the list's array untouched.
     /// </summary>
     public virtual ITdCharacteristicNatural[] getNaturalCharacteristics(TdAxis axis) {
-        return (ITdCharacteristicNatural[])pritatix.lang.Object.instancehelper_clone((object)(ITdCharacteristicNatural[])(object)unadjustedLinesAccess.getCharacteristics(axis));
+        return (ITdCharacteristicNatural[])java.lang.Object.instancehelper_clone((object)(ITdCharacteristicNatural[])(object)unadjustedLinesAccess.getCharacteristics(axis));
     }
 
 
@@ -322,7 +322,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
         }
         IRsAxisTuple baseTuple = ((ITableDesignRsAxisTuple)adjustedLinesAccess.getTupleLineWithRsIndex(axis, pos)).getBaseTuple();
         if (baseTuple == null) {
-            throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.IllegalStateException());
+            throw java.lang.Throwable.__unmap((System.Exception)new java.lang.IllegalStateException());
         }
         return baseTuple.getAxisIndex();
     }
@@ -349,7 +349,7 @@ public class MxGridMatrixLineAddableSemantic : pritatix.lang.Object, IMxGridMatr
     }
 
 
-    public virtual pritatix.util.List getPointAddresses(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint point) {
+    public virtual java.util.List getPointAddresses(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint point) {
         return getPointAddresses(point, false);
     }
 

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common
 	public interface IMatrixInformation
 	{
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
-		global::pritatix.util.List getCharacteristicsOnQueryView(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
+		global::java.util.List getCharacteristicsOnQueryView(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
 		
 		/// <summary>
 		/// Returns the table design manager.
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common
 		/// Returns the presentation addresses on the axis, in query view order.
 		/// </summary>
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/presentation/ITdPresentationAddress;>;")]
-		global::pritatix.util.List getPresentationsOnQueryView(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
+		global::java.util.List getPresentationsOnQueryView(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
 		/// <summary>
 		/// Overloads: one checks a single axis, the other the whole matrix.
 		/// </summary>

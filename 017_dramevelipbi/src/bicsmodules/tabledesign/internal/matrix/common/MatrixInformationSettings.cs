@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common {
     [IKVM.Attributes.ImplementsAttribute(new string[] {
         "dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.common.IMatrixInformation"
     })]
-    public abstract class MatrixInformationSettings : pritatix.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation {
+    public abstract class MatrixInformationSettings : java.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation {
         internal dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager;
         
         internal dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView legacyQueryView;
@@ -63,9 +63,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common {
         
         public abstract int getNumberOfCharacteristicPresentations(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural characteristic);
         
-        public abstract pritatix.util.List getCharacteristicsOnQueryView(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis);
+        public abstract java.util.List getCharacteristicsOnQueryView(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis);
         
-        public abstract pritatix.util.List getPresentationsOnQueryView(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis);
+        public abstract java.util.List getPresentationsOnQueryView(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis);
         
         public abstract int getCharacteristicsCount(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis);
         
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common {
             if (axis == dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis.COLUMNS) {
                 return 0;
             }
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
+            throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
         }
         
         public virtual dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.NEW_LINES_POSITION_Value getNewLinesPosition() {

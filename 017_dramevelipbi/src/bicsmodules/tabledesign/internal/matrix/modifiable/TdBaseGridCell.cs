@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 	/// construction, so what a caller sees always reflects the overlay's current state rather than
 	/// a snapshot.
 	/// </summary>
-	public class TdBaseGridCell : pritatix.lang.Object
+	public class TdBaseGridCell : java.lang.Object
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable.TdMxGridMatrixModificationTracker.TdOverlayCell overlay;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(34)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationObject<Lco" + "m/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;*>;" + ">;")]
-		public virtual global::pritatix.util.List getAppliedOperations()
+		public virtual global::java.util.List getAppliedOperations()
 		{
 			// The list is whatever the overlay returns; this class neither copies nor filters it.
 			return overlay.getAppliedOperations();
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationObject<Lco" + "m/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;*>;" + ">;")]
 		[global::IKVM.Attributes.LineNumberTable(42)]
-		public virtual global::pritatix.util.List getEffectiveOperations()
+		public virtual global::java.util.List getEffectiveOperations()
 		{
 			// Returns the same applied operations as getAppliedOperations; both methods read one
 			// overlay list, so changing one without the other makes them disagree.
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			// type; here cell texts are exposed as strings. Swapping the arguments asks the
 			// overlay for a different property.
 			return overlay
-				.getProperty(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text.TdCellText).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::pritatix.lang.String).TypeHandle));
+				.getProperty(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text.TdCellText).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::java.lang.String).TypeHandle));
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			// Comments use the same string-exposed shape as texts but a separate stored type, so
 			// the two never share an entry.
 			return overlay
-				.getProperty(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text.TdCellComment).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::pritatix.lang.String).TypeHandle));
+				.getProperty(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text.TdCellComment).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::java.lang.String).TypeHandle));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable {
     /// <summary>
     /// Read-only view of one grid line's edits, backed by the tracker's overlay line.
     /// </summary>
-    public class TdBaseGridLine : pritatix.lang.Object {
+    public class TdBaseGridLine : java.lang.Object {
         
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)18)]
         private TdMxGridMatrixModificationTracker.TdOverlayLine overlay;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable {
             "peration/TdOperationObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/addre" +
             "ss/line/ITdLineAddress;*>;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(28)]
-        public virtual pritatix.util.List getAppliedOperations() {
+        public virtual java.util.List getAppliedOperations() {
             // Returns the overlay's list directly, so a caller sees later changes made through the
             // overlay.
             return this.overlay.getAppliedOperations();
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable {
         public virtual TdMxGridMatrixModificationTracker.TdOverlayLine.OverlayLineProperty getLineExtentProperties() {
             // Asks the overlay for the line-extent property, with the extent type and Integer as
             // the two type arguments.
-            return this.overlay.getProperty(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.lineextent.TdLineExtent).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(pritatix.lang.Integer).TypeHandle));
+            return this.overlay.getProperty(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.lineextent.TdLineExtent).TypeHandle), ikvm.runtime.Util.getClassFromTypeHandle(typeof(java.lang.Integer).TypeHandle));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable {
             "peration/TdOperationObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/addre" +
             "ss/line/ITdLineAddress;*>;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(36)]
-        public virtual pritatix.util.List getEffectiveOperations() {
+        public virtual java.util.List getEffectiveOperations() {
             // Currently returns the same list as getAppliedOperations.
             return this.overlay.getAppliedOperations();
         }

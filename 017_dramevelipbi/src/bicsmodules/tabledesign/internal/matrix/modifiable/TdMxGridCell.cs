@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
     /// Table-design view of one grid cell: the base matrix cell is fetched lazily, while operations
     /// and text, style and formula properties come from the overlay cell.
     /// </summary>
-    public class TdMxGridCell : pritatix.lang.Object {
+    public class TdMxGridCell : java.lang.Object {
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable.TdMxGridCell.CellRetriever cellRetriever;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Private)]
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
             "ationObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPoin" +
             "tAddress;*>;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(56)]
-        public virtual pritatix.util.List getAppliedOperations() {
+        public virtual java.util.List getAppliedOperations() {
             // Both operation getters return whatever list the overlay gives, with no copy taken
             // here.
             return baseGridCell.getAppliedOperations();
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
             "ationObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPoin" +
             "tAddress;*>;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(60)]
-        public virtual pritatix.util.List getEffectiveOperations() {
+        public virtual java.util.List getEffectiveOperations() {
             return baseGridCell.getEffectiveOperations();
         }
         
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
         /// </summary>
         [IKVM.Attributes.SourceFileAttribute("TdMxGridCell.java")]
         [IKVM.Attributes.InnerClassAttribute(null, IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Static)]
-        internal  sealed class CellRetriever : pritatix.lang.Object {
+        internal  sealed class CellRetriever : java.lang.Object {
             
             internal int x;
             

@@ -3,8 +3,8 @@ using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.lineextent;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable {
 

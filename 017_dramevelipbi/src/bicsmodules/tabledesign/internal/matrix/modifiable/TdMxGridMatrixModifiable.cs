@@ -62,12 +62,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			return base.getCreatorOperation(axis,lineNumber);
 		}
 		
-		public virtual bool setCellObject(pritatix.lang.Class classType,TdOperationCellObject operation,pritatix.util.List pointList)
+		public virtual bool setCellObject(java.lang.Class classType,TdOperationCellObject operation,java.util.List pointList)
 		{
 			return trackerMatrix.setCellObject(classType,operation,pointList);
 		}
 		
-		public virtual bool setLineObject(pritatix.lang.Class classType,TdOperationLineObject operation,TdLineRangeContainer lineList)
+		public virtual bool setLineObject(java.lang.Class classType,TdOperationLineObject operation,TdLineRangeContainer lineList)
 		{
 			return trackerMatrix.setLineObject(classType,operation,lineList);
 		}

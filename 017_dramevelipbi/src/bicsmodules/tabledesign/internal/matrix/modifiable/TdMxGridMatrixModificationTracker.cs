@@ -7,7 +7,7 @@ using dramevel.ip.bi.@base.application.display.matrix;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 {
-	public class TdMxGridMatrixModificationTracker : pritatix.lang.Object
+	public class TdMxGridMatrixModificationTracker : java.lang.Object
 	{
 		private TdOverlayCellMatrix overlayCellMatrix;
 
@@ -56,12 +56,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			return new TdBaseGridLine(getOverlayLineMatrix().getOverlay(axis, lineNumber));
 		}
 
-		public virtual bool setCellObject(pritatix.lang.Class classType, TdOperationCellObject operation, pritatix.util.List pointList)
+		public virtual bool setCellObject(java.lang.Class classType, TdOperationCellObject operation, java.util.List pointList)
 		{
 			return getOverlayCellMatrix().setOverlay(classType, operation, pointList);
 		}
 
-		public virtual bool setLineObject(pritatix.lang.Class classType, TdOperationLineObject operation, TdLineRangeContainer lineList)
+		public virtual bool setLineObject(java.lang.Class classType, TdOperationLineObject operation, TdLineRangeContainer lineList)
 		{
 			return getOverlayLineMatrix().setOverlay(classType, operation, lineList);
 		}
@@ -115,18 +115,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			return getOverlayCellMatrix().getCellCount(axis);
 		}
 
-		public abstract class TdOverlay : pritatix.lang.Object
+		public abstract class TdOverlay : java.lang.Object
 		{
-			private pritatix.util.Map operationMap;
+			private java.util.Map operationMap;
 
-			private pritatix.util.List operationList;
+			private java.util.List operationList;
 
 			internal virtual bool hasOperations()
 			{
 				return !operationMap.isEmpty();
 			}
 
-			protected TdOperationObject getOperation(pritatix.lang.Class classType)
+			protected TdOperationObject getOperation(java.lang.Class classType)
 			{
 				return (TdOperationObject)operationMap.get(classType);
 			}
@@ -135,10 +135,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			/// Builds a new list, so callers can change the result without touching this overlay's
 			/// history.
 			/// </summary>
-			private pritatix.util.List downCastOperationList(pritatix.util.List original)
+			private java.util.List downCastOperationList(java.util.List original)
 			{
-				pritatix.util.ArrayList retList = new pritatix.util.ArrayList();
-				pritatix.util.Iterator cursor = original.iterator();
+				java.util.ArrayList retList = new java.util.ArrayList();
+				java.util.Iterator cursor = original.iterator();
 				while (cursor.hasNext())
 				{
 					TdOperationObject current = (TdOperationObject)cursor.next();
@@ -147,24 +147,24 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				return retList;
 			}
 
-			public virtual pritatix.util.List getAppliedOperations()
+			public virtual java.util.List getAppliedOperations()
 			{
 				return this.downCastOperationList(this.operationList);
 			}
 
 			protected TdOverlay()
 			{
-				operationMap = new pritatix.util.HashMap(0);
-				operationList = new pritatix.util.ArrayList(0);
+				operationMap = new java.util.HashMap(0);
+				operationList = new java.util.ArrayList(0);
 			}
 
-			protected TdOverlay(TdOverlay oldOverlay, pritatix.lang.Class classType, TdOperationObject operation)
+			protected TdOverlay(TdOverlay oldOverlay, java.lang.Class classType, TdOperationObject operation)
 			{
 				// Copy-on-write: the old overlay's map and list are copied, never changed, so an
 				// overlay shared by many cells or lines is not affected when one of them gets a
 				// new operation.
-				operationMap = new pritatix.util.HashMap(oldOverlay.operationMap);
-				operationList = new pritatix.util.ArrayList(oldOverlay.operationList);
+				operationMap = new java.util.HashMap(oldOverlay.operationMap);
+				operationList = new java.util.ArrayList(oldOverlay.operationList);
 				// A later operation of the same class type replaces the map entry but stays in the
 				// list. The map holds the current operation per type, and the list holds the full
 				// history in the order applied.
@@ -172,11 +172,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				operationList.add(operation);
 			}
 
-			protected pritatix.util.List getAppliedOperations(pritatix.lang.Class classType)
+			protected java.util.List getAppliedOperations(java.lang.Class classType)
 			{
-				pritatix.util.List target = getAppliedOperations();
-				pritatix.util.ArrayList matching = new pritatix.util.ArrayList();
-				pritatix.util.Iterator cursor = target.iterator();
+				java.util.List target = getAppliedOperations();
+				java.util.ArrayList matching = new java.util.ArrayList();
+				java.util.Iterator cursor = target.iterator();
 				while (cursor.hasNext())
 				{
 					TdOperationObject operation = (TdOperationObject)cursor.next();
@@ -192,13 +192,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			/// Changes this overlay in place, unlike the copying constructor, so using it would
 			/// also alter every cell that shares this overlay.
 			/// </summary>
-			private void addObject(TdOverlay oldOverlay, pritatix.lang.Class classType, TdOperationObject operation)
+			private void addObject(TdOverlay oldOverlay, java.lang.Class classType, TdOperationObject operation)
 			{
 				operationMap.put(classType, operation);
 				operationList.add(operation);
 			}
 
-			public virtual ITdObject getObject(pritatix.lang.Class classType)
+			public virtual ITdObject getObject(java.lang.Class classType)
 			{
 				// An overlay with no operations yields null for any type before the map is
 				// queried.
@@ -213,15 +213,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				}
 				// Casts the stored object to the requested class type. This throws if the stored
 				// object is not of that type.
-				return (ITdObject)classType.cast((pritatix.lang.Object)(object)operation.getObject());
+				return (ITdObject)classType.cast((java.lang.Object)(object)operation.getObject());
 			}
 
-			public virtual pritatix.util.List getEffectiveOperations()
+			public virtual java.util.List getEffectiveOperations()
 			{
 				// Keeps the order in which operations were applied but drops those replaced by a
 				// later one of the same type. Example: list [A1, B1, A2] with map {A: A2, B: B1}
 				// gives [B1, A2].
-				pritatix.util.ArrayList retList = new pritatix.util.ArrayList(this.operationList);
+				java.util.ArrayList retList = new java.util.ArrayList(this.operationList);
 				retList.retainAll(operationMap.values());
 				return downCastOperationList(retList);
 			}
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			{
 			}
 
-			public TdOverlayLine(TdOverlayLine oldOverlay, pritatix.lang.Class classType, TdOperationObject operation) : base(oldOverlay, classType, operation)
+			public TdOverlayLine(TdOverlayLine oldOverlay, java.lang.Class classType, TdOperationObject operation) : base(oldOverlay, classType, operation)
 			{
 			}
 
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			{
 			}
 
-			public new virtual TdOperationLineObject getOperation(pritatix.lang.Class classType)
+			public new virtual TdOperationLineObject getOperation(java.lang.Class classType)
 			{
 				TdOperationObject operation = base.getOperation(classType);
 				if (operation == null)
@@ -282,11 +282,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				return new TdOperationLineObject(operation);
 			}
 
-			public new virtual pritatix.util.List getAppliedOperations(pritatix.lang.Class classType)
+			public new virtual java.util.List getAppliedOperations(java.lang.Class classType)
 			{
-				pritatix.util.List target = base.getAppliedOperations(classType);
-				pritatix.util.ArrayList lineOperations = new pritatix.util.ArrayList();
-				pritatix.util.Iterator cursor = target.iterator();
+				java.util.List target = base.getAppliedOperations(classType);
+				java.util.ArrayList lineOperations = new java.util.ArrayList();
+				java.util.Iterator cursor = target.iterator();
 				while (cursor.hasNext())
 				{
 					TdOperationObject next = (TdOperationObject)cursor.next();
@@ -295,7 +295,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				return lineOperations;
 			}
 
-			public static TdOverlayLine newInstance(TdOverlayLine oldOverlay, pritatix.lang.Class classType, TdOperationObject operation)
+			public static TdOverlayLine newInstance(TdOverlayLine oldOverlay, java.lang.Class classType, TdOperationObject operation)
 			{
 				return new TdOverlayLine(oldOverlay, classType, operation);
 			}
@@ -303,7 +303,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			/// <summary>
 			/// returnType is not used.
 			/// </summary>
-			public virtual OverlayLineProperty getProperty(pritatix.lang.Class type, pritatix.lang.Class returnType)
+			public virtual OverlayLineProperty getProperty(java.lang.Class type, java.lang.Class returnType)
 			{
 				// Returns null when no operation of this type is in effect, so a returned property
 				// is always modified when it is created.
@@ -314,13 +314,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				return new OverlayLineProperty(this, type);
 			}
 
-			public class OverlayLineProperty : pritatix.lang.Object, ITdValue
+			public class OverlayLineProperty : java.lang.Object, ITdValue
 			{
 				internal TdOverlayLine overlayLine;
 
-				private pritatix.lang.Class classType;
+				private java.lang.Class classType;
 
-				internal OverlayLineProperty(TdOverlayLine overlayLine, pritatix.lang.Class classType)
+				internal OverlayLineProperty(TdOverlayLine overlayLine, java.lang.Class classType)
 				{
 					this.overlayLine = overlayLine;
 					this.classType = classType;
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 					return internalObject;
 				}
 
-				public virtual pritatix.util.List getAppliedOperations()
+				public virtual java.util.List getAppliedOperations()
 				{
 					return overlayLine.getAppliedOperations(classType);
 				}
@@ -365,11 +365,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				/// including values that were later replaced. getValue returns only the one in
 				/// effect.
 				/// </summary>
-				public virtual pritatix.util.List getAppliedValues()
+				public virtual java.util.List getAppliedValues()
 				{
-					pritatix.util.List operations = this.getAppliedOperations();
-					pritatix.util.ArrayList values = new pritatix.util.ArrayList();
-					pritatix.util.Iterator cursor = operations.iterator();
+					java.util.List operations = this.getAppliedOperations();
+					java.util.ArrayList values = new java.util.ArrayList();
+					java.util.Iterator cursor = operations.iterator();
 					while (cursor.hasNext())
 					{
 						TdOperationLineObject operation = (TdOperationLineObject)cursor.next();
@@ -405,7 +405,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			{
 			}
 
-			public TdOverlayCell(TdOverlayCell oldOverlay, pritatix.lang.Class classType, TdOperationObject operation) : base(oldOverlay, classType, operation)
+			public TdOverlayCell(TdOverlayCell oldOverlay, java.lang.Class classType, TdOperationObject operation) : base(oldOverlay, classType, operation)
 			{
 			}
 
@@ -414,7 +414,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				emptyOverlay = new TdOverlayCell();
 			}
 
-			public new virtual TdOperationCellObject getOperation(pritatix.lang.Class classType)
+			public new virtual TdOperationCellObject getOperation(java.lang.Class classType)
 			{
 				TdOperationObject operation = base.getOperation(classType);
 				if (operation == null)
@@ -425,11 +425,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				return (TdOperationCellObject)operation;
 			}
 
-			public new virtual pritatix.util.List getAppliedOperations(pritatix.lang.Class classType)
+			public new virtual java.util.List getAppliedOperations(java.lang.Class classType)
 			{
-				pritatix.util.List target = base.getAppliedOperations(classType);
-				pritatix.util.ArrayList cellOperations = new pritatix.util.ArrayList();
-				pritatix.util.Iterator cursor = target.iterator();
+				java.util.List target = base.getAppliedOperations(classType);
+				java.util.ArrayList cellOperations = new java.util.ArrayList();
+				java.util.Iterator cursor = target.iterator();
 				while (cursor.hasNext())
 				{
 					TdOperationObject next = (TdOperationObject)cursor.next();
@@ -442,13 +442,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 						// Every operation on a cell overlay is expected to be a
 						// TdOperationCellObject. Any other kind stops the read instead of being
 						// skipped.
-						throw new pritatix.lang.IllegalStateException("Unexpected Type");
+						throw new java.lang.IllegalStateException("Unexpected Type");
 					}
 				}
 				return cellOperations;
 			}
 
-			public static TdOverlayCell newInstance(TdOverlayCell oldOverlay, pritatix.lang.Class classType, TdOperationObject operation)
+			public static TdOverlayCell newInstance(TdOverlayCell oldOverlay, java.lang.Class classType, TdOperationObject operation)
 			{
 				return new TdOverlayCell(oldOverlay, classType, operation);
 			}
@@ -456,7 +456,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			/// <summary>
 			/// returnType is not used.
 			/// </summary>
-			public virtual OverlayCellProperty getProperty(pritatix.lang.Class type, pritatix.lang.Class returnType)
+			public virtual OverlayCellProperty getProperty(java.lang.Class type, java.lang.Class returnType)
 			{
 				if (getObject(type) == null)
 				{
@@ -465,13 +465,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				return new OverlayCellProperty(this, type);
 			}
 
-			public class OverlayCellProperty : pritatix.lang.Object, ITdValue
+			public class OverlayCellProperty : java.lang.Object, ITdValue
 			{
 				internal TdOverlayCell overlayCell;
 
-				private pritatix.lang.Class classType;
+				private java.lang.Class classType;
 
-				internal OverlayCellProperty(TdOverlayCell overlayCell, pritatix.lang.Class classType)
+				internal OverlayCellProperty(TdOverlayCell overlayCell, java.lang.Class classType)
 				{
 					this.overlayCell = overlayCell;
 					this.classType = classType;
@@ -483,7 +483,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 					return internalObject;
 				}
 
-				public virtual pritatix.util.List getAppliedOperations()
+				public virtual java.util.List getAppliedOperations()
 				{
 					return overlayCell.getAppliedOperations(classType);
 				}
@@ -516,11 +516,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				/// including values that were later replaced. getValue returns only the one in
 				/// effect.
 				/// </summary>
-				public virtual pritatix.util.List getAppliedValues()
+				public virtual java.util.List getAppliedValues()
 				{
-					pritatix.util.List operations = this.getAppliedOperations();
-					pritatix.util.ArrayList values = new pritatix.util.ArrayList();
-					pritatix.util.Iterator cursor = operations.iterator();
+					java.util.List operations = this.getAppliedOperations();
+					java.util.ArrayList values = new java.util.ArrayList();
+					java.util.Iterator cursor = operations.iterator();
 					while (cursor.hasNext())
 					{
 						TdOperationCellObject operation = (TdOperationCellObject)cursor.next();
@@ -531,16 +531,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			}
 		}
 
-		public sealed class TdOverlayCellMatrix : pritatix.lang.Object
+		public sealed class TdOverlayCellMatrix : java.lang.Object
 		{
 			private TdOverlayCell nullOverlayCell;
 
-			private pritatix.util.List overlayMatrix;
+			private java.util.List overlayMatrix;
 
 			internal TdOverlayCellMatrix(int columnCount, int rowCount)
 			{
 				nullOverlayCell = TdOverlayCell.EMPTY_OVERLAY;
-				overlayMatrix = new pritatix.util.ArrayList(columnCount);
+				overlayMatrix = new java.util.ArrayList(columnCount);
 				for (int column = 0; column < columnCount; column++)
 				{
 					overlayMatrix.add(getNullOverlayCellColumnLine(rowCount));
@@ -549,22 +549,22 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 
 			internal TdOverlayCell getOverlay(int x, int y)
 			{
-				return (TdOverlayCell)((pritatix.util.List)overlayMatrix.get(x)).get(y);
+				return (TdOverlayCell)((java.util.List)overlayMatrix.get(x)).get(y);
 			}
 
-			internal bool setOverlay(pritatix.lang.Class classType, TdOperationCellObject operation, pritatix.util.List pointList)
+			internal bool setOverlay(java.lang.Class classType, TdOperationCellObject operation, java.util.List pointList)
 			{
 				// Returns false only when pointList is empty. A point outside the grid throws from
 				// the list lookup instead.
 				bool success = false;
-				pritatix.util.HashMap cache = new pritatix.util.HashMap();
-				pritatix.util.Iterator cursor = pointList.iterator();
+				java.util.HashMap cache = new java.util.HashMap();
+				java.util.Iterator cursor = pointList.iterator();
 				while (cursor.hasNext())
 				{
 					TdPoint point = (TdPoint)cursor.next();
 					int x = point.getX();
 					int y = point.getY();
-					TdOverlayCell currentOverlayCell = (TdOverlayCell)((pritatix.util.List)overlayMatrix.get(x)).get(y);
+					TdOverlayCell currentOverlayCell = (TdOverlayCell)((java.util.List)overlayMatrix.get(x)).get(y);
 					// Overlays are immutable and shared, so every point holding the same overlay
 					// gets one shared successor. Example: 100 untouched points all hold
 					// EMPTY_OVERLAY, so one new overlay is built and stored 100 times, and the
@@ -575,15 +575,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 						newOverlayCell = TdOverlayCell.newInstance(currentOverlayCell, classType, operation);
 						cache.put(currentOverlayCell, newOverlayCell);
 					}
-					((pritatix.util.List)overlayMatrix.get(x)).set(y, newOverlayCell);
+					((java.util.List)overlayMatrix.get(x)).set(y, newOverlayCell);
 					success = true;
 				}
 				return success;
 			}
 
-			private pritatix.util.ArrayList getNullOverlayCellColumnLine(int size)
+			private java.util.ArrayList getNullOverlayCellColumnLine(int size)
 			{
-				return new pritatix.util.ArrayList(pritatix.util.Collections.nCopies(size, nullOverlayCell));
+				return new java.util.ArrayList(java.util.Collections.nCopies(size, nullOverlayCell));
 			}
 
 			internal int getCellCount(TdAxis axis)
@@ -597,12 +597,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 					// With no columns the row count cannot be read, so it is reported as 0.
 					if (overlayMatrix.size() > 0)
 					{
-						return ((pritatix.util.List)overlayMatrix.get(0)).size();
+						return ((java.util.List)overlayMatrix.get(0)).size();
 					}
 					return 0;
 				}
 				// Any axis other than COLUMNS or ROWS throws here.
-				throw new pritatix.lang.NullPointerException();
+				throw new java.lang.NullPointerException();
 			}
 
 			internal void addNewLine(TdAxis axis, int lineNumber)
@@ -611,7 +611,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				// values are left to the list's add method to reject.
 				if (getCellCount(axis) < lineNumber)
 				{
-					throw new pritatix.lang.IllegalArgumentException();
+					throw new java.lang.IllegalArgumentException();
 				}
 				if (axis == TdAxis.COLUMNS)
 				{
@@ -622,17 +622,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				if (axis == TdAxis.ROWS)
 				{
 					// Inserting a row means inserting one slot at lineNumber in every column list.
-					pritatix.util.Iterator cursor = overlayMatrix.iterator();
+					java.util.Iterator cursor = overlayMatrix.iterator();
 					while (cursor.hasNext())
 					{
-						pritatix.util.List current = (pritatix.util.List)cursor.next();
+						java.util.List current = (java.util.List)cursor.next();
 						current.add(lineNumber, nullOverlayCell);
 					}
 				}
 			}
 		}
 
-		public sealed class TdOverlayLineMatrix : pritatix.lang.Object
+		public sealed class TdOverlayLineMatrix : java.lang.Object
 		{
 			private AxisMap overlayLines;
 
@@ -642,27 +642,27 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 			{
 				overlayLines = new AxisMap();
 				nullOverlayLine = TdOverlayLine.EMPTY_OVERLAY;
-				overlayLines.put(TdAxis.COLUMNS, new pritatix.util.ArrayList(pritatix.util.Collections.nCopies(columnCount, nullOverlayLine)));
-				overlayLines.put(TdAxis.ROWS, new pritatix.util.ArrayList(pritatix.util.Collections.nCopies(rowCount, nullOverlayLine)));
+				overlayLines.put(TdAxis.COLUMNS, new java.util.ArrayList(java.util.Collections.nCopies(columnCount, nullOverlayLine)));
+				overlayLines.put(TdAxis.ROWS, new java.util.ArrayList(java.util.Collections.nCopies(rowCount, nullOverlayLine)));
 			}
 
 			internal TdOverlayLine getOverlay(TdAxis axis, int lineNumber)
 			{
-				return (TdOverlayLine)((pritatix.util.List)overlayLines.get(axis)).get(lineNumber);
+				return (TdOverlayLine)((java.util.List)overlayLines.get(axis)).get(lineNumber);
 			}
 
-			public bool setOverlay(pritatix.lang.Class classType, TdOperationLineObject operation, TdLineRangeContainer linesList)
+			public bool setOverlay(java.lang.Class classType, TdOperationLineObject operation, TdLineRangeContainer linesList)
 			{
 				TdAxis axis = linesList.getAxis();
-				pritatix.util.Iterator cursor = linesList.iterator();
+				java.util.Iterator cursor = linesList.iterator();
 				while (cursor.hasNext())
 				{
-					int lineNumber = ((pritatix.lang.Integer)cursor.next()).intValue();
-					TdOverlayLine currentOverlayLine = (TdOverlayLine)((pritatix.util.List)overlayLines.get(axis)).get(lineNumber);
+					int lineNumber = ((java.lang.Integer)cursor.next()).intValue();
+					TdOverlayLine currentOverlayLine = (TdOverlayLine)((java.util.List)overlayLines.get(axis)).get(lineNumber);
 					// No cache is used here, so each line gets its own new overlay even when
 					// several lines shared the same old one.
 					TdOverlayLine newOverlayLine = TdOverlayLine.newInstance(currentOverlayLine, classType, operation);
-					((pritatix.util.List)overlayLines.get(axis)).set(lineNumber, newOverlayLine);
+					((java.util.List)overlayLines.get(axis)).set(lineNumber, newOverlayLine);
 				}
 				// Always true, even for an empty range.
 				return true;
@@ -670,7 +670,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 
 			private int size(TdAxis axis)
 			{
-				return ((pritatix.util.List)overlayLines.get(axis)).size();
+				return ((java.util.List)overlayLines.get(axis)).size();
 			}
 
 			internal void addNewLine(TdAxis axis, int index, ITdOperationAddLine newLine)
@@ -679,9 +679,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 				// though the new overlay does not keep it.
 				if (size(axis) < index || index < 0 || newLine == null)
 				{
-					throw new pritatix.lang.IllegalArgumentException();
+					throw new java.lang.IllegalArgumentException();
 				}
-				pritatix.util.List lines = (pritatix.util.List)overlayLines.get(axis);
+				java.util.List lines = (java.util.List)overlayLines.get(axis);
 				lines.add(index, new TdOverlayLine(newLine));
 			}
 		}

@@ -1,14 +1,14 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.awt;
+using java;
+using java.awt;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;
 using dramevel.ip.bi.@base.service.xml;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 {

@@ -11,18 +11,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 	/// manager.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle" }), Modifiers(Modifiers.Super)]
-	public sealed class TdCellStyle : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdStyleIdentifiable
+	public sealed class TdCellStyle : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdStyleIdentifiable
 	{
 		[Modifiers(Modifiers.Protected | Modifiers.Final)]
 		protected internal dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleId id;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.awt.Color cellColor;
+		private java.awt.Color cellColor;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private TdCellStyleFont fontStyle;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private bool noDefinition;
 
-		public pritatix.awt.Color getCellColor()
+		public java.awt.Color getCellColor()
 		{
 			return cellColor;
 		}
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		}
 
 		[LineNumberTable(new byte[] { 159, 173, 104, 109, 103, 104, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
-		internal TdCellStyle(string name, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleType styleType, pritatix.awt.Color cellColor, TdCellStyleFont fontStyle)
+		internal TdCellStyle(string name, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleType styleType, java.awt.Color cellColor, TdCellStyleFont fontStyle)
 		{
 			id = new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleId(name, styleType);
 			this.cellColor = cellColor;
@@ -60,8 +60,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		internal TdCellStyle(string name, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleType styleType)
 		{
 			id = new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleId(name, styleType);
-			cellColor = new pritatix.awt.Color(255, 255, 255);
-			fontStyle = new TdCellStyleFont(false, false, new pritatix.awt.Color(0, 0, 0), 8);
+			cellColor = new java.awt.Color(255, 255, 255);
+			fontStyle = new TdCellStyleFont(false, false, new java.awt.Color(0, 0, 0), 8);
 			noDefinition = true;
 		}
 
@@ -71,8 +71,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		public TdCellStyle(TdCellStyle.TdCellStyleEmpty emptyStyle)
 		{
 			id = TdCellStyle.TdCellStyleEmpty.accessId(emptyStyle);
-			cellColor = new pritatix.awt.Color(255, 255, 255);
-			fontStyle = new TdCellStyleFont(false, false, new pritatix.awt.Color(0, 0, 0), 8);
+			cellColor = new java.awt.Color(255, 255, 255);
+			fontStyle = new TdCellStyleFont(false, false, new java.awt.Color(0, 0, 0), 8);
 			noDefinition = true;
 		}
 
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 			// instead of writing an empty font node.
 			if (!(x is TdCellStyleFont))
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
 			}
 			((TdCellStyleFont)x).serialize(writer);
 			writer.nodeCompleted();
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		// white/black placeholder and registers it.
 		[InnerClass(null, Modifiers.Static)]
 		[SourceFile("TdCellStyle.java")]
-		public sealed class TdCellStyleEmpty : pritatix.lang.Object
+		public sealed class TdCellStyleEmpty : java.lang.Object
 		{
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
 			private dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager;
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		[SourceFile("TdCellStyle.java")]
 		[InnerClass(null, Modifiers.Static)]
 		[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle$ITdCellStyleBuilder" })]
-		internal sealed class TdCellStyleBuilder : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle.ITdCellStyleBuilder
+		internal sealed class TdCellStyleBuilder : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle.ITdCellStyleBuilder
 		{
 			private bool isItalic;
 			private int fontSize;
@@ -180,9 +180,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
 			private dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleId id;
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
-			private pritatix.awt.Color cellColor;
+			private java.awt.Color cellColor;
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
-			private pritatix.awt.Color fontColor;
+			private java.awt.Color fontColor;
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
 			private bool isBold;
 
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 			}
 
 			[Modifiers(Modifiers.Static | Modifiers.Synthetic), LineNumberTable(122)]
-			internal static pritatix.awt.Color accessCellColor(TdCellStyle.TdCellStyleBuilder builder)
+			internal static java.awt.Color accessCellColor(TdCellStyle.TdCellStyleBuilder builder)
 			{
 				return builder.cellColor;
 			}
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 			}
 
 			[Modifiers(Modifiers.Static | Modifiers.Synthetic), LineNumberTable(124)]
-			internal static pritatix.awt.Color accessFontColor(TdCellStyle.TdCellStyleBuilder builder)
+			internal static java.awt.Color accessFontColor(TdCellStyle.TdCellStyleBuilder builder)
 			{
 				return builder.fontColor;
 			}
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 			// Defaults: not italic, 8-point font. Colours, boldness and id are supplied and stay
 			// fixed for every build.
 			[LineNumberTable(new byte[] { 159, 109, 67, 232, 60, 135, 167, 103, 103, 103, 104, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
-			internal TdCellStyleBuilder(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleId id, pritatix.awt.Color cellColor, pritatix.awt.Color fontColor, bool bold)
+			internal TdCellStyleBuilder(dramevel.ip.bi.bicsmodules.tabledesign.api.manager.TableDesignManager tableDesignManager, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdStyleId id, java.awt.Color cellColor, java.awt.Color fontColor, bool bold)
 			{
 				isItalic = false;
 				fontSize = 8;

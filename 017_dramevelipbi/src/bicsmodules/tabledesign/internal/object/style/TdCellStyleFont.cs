@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
     	Modifiers(Modifiers.Super), 
     	Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle$ITdCellStyleFont" })
 	]
-    public sealed class TdCellStyleFont : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle.ITdCellStyleFont
+    public sealed class TdCellStyleFont : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle.ITdCellStyleFont
     {
 	    [Modifiers(Modifiers.Private | Modifiers.Final)]
 	    private bool bold;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 	    private bool italic;
 
 	    [Modifiers(Modifiers.Private | Modifiers.Final)]
-	    private pritatix.awt.Color fontColor;
+	    private java.awt.Color fontColor;
 
 	    [Modifiers(Modifiers.Private | Modifiers.Final)]
 	    private int fontSize;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 	    	LineNumberTable(new byte[] { 159, 134, 70, 104, 110, 139, 103, 103, 103, 104 }),
 	    	MethodImpl(MethodImplOptions.NoInlining)
 	    ]
-	    internal TdCellStyleFont(bool isBold, bool isItalic, pritatix.awt.Color color, int size)
+	    internal TdCellStyleFont(bool isBold, bool isItalic, java.awt.Color color, int size)
 	    {
 		    bool bold = isBold;
 		    bool italic = isItalic;
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		    // A null color or a size of -1 is rejected with IllegalArgumentException.
 		    if (color == null || size == -1)
 		    {
-			    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
+			    throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
 		    }
 		    this.bold = bold ? true : false;
 		    this.italic = italic ? true : false;
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 		    return this.bold;
 	    }
 
-	    public pritatix.awt.Color getFontColor()
+	    public java.awt.Color getFontColor()
 	    {
 		    return this.fontColor;
 	    }
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 			    {
 				    // Exact class match is required; the class is sealed, so this only rules out
 				    // other types.
-				    if (base.getClass() != pritatix.lang.Object.instancehelper_getClass(obj))
+				    if (base.getClass() != java.lang.Object.instancehelper_getClass(obj))
 				    {
 					    result = false;
 				    }
@@ -181,26 +181,26 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style
 	    {
 		    // Defaults match what serialize leaves out: not bold, not italic, size 8.
 		    int boldValue = 0;
-		    pritatix.awt.Color color = null;
+		    java.awt.Color color = null;
 		    int italicValue = 0;
 		    int size = 8;
 		    do
 		    {
 			    // Each child element is checked by name; unknown names are skipped and a repeated
 			    // name keeps the last value.
-			    if (pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.COLOR.ToString()))
+			    if (java.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.COLOR.ToString()))
 			    {
-				    color = new pritatix.awt.Color((int) reader.getInt());
+				    color = new java.awt.Color((int) reader.getInt());
 			    }
-			    if (pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.BOLD.ToString()))
+			    if (java.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.BOLD.ToString()))
 			    {
 				    boldValue = (reader.getBoolean() ? 1 : 0);
 			    }
-			    if (pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.ITALIC.ToString()))
+			    if (java.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.ITALIC.ToString()))
 			    {
 				    italicValue = (reader.getBoolean() ? 1 : 0);
 			    }
-			    if (pritatix.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.SIZE.ToString()))
+			    if (java.lang.String.instancehelper_equals(reader.getName(), dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.SIZE.ToString()))
 			    {
 				    size = (int) reader.getInt();
 			    }

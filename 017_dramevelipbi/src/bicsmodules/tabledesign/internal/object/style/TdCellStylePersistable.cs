@@ -9,12 +9,12 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 	[Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.object.ITdCellObject", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle" })]
 	[Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdCellObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/style/TdCellStylePersistable;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/ITdCellStyle;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/ITdCellStyle;")]
-	public class TdCellStylePersistable : pritatix.lang.Object, ITdCellObject, ITdObject, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdStyleIdentifiable
+	public class TdCellStylePersistable : java.lang.Object, ITdCellObject, ITdObject, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdStyleIdentifiable
 	{
 		
 		internal static string XML_TAG;
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 		public static TdCellStyle deserialize(dramevel.ip.bi.@base.service.xml.IDomReader domReader) {
 			string str = domReader.getAttributeString(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.name.ToString());
 			TdStyleType tdStyleType = TdStyleType.getEnum(domReader.getAttributeString(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.subType.ToString()));
-			pritatix.awt.Color color = null;
+			java.awt.Color color = null;
 			TdCellStyleFont tdCellStyleFont = null;
 			int noStyle = 0;
 			// Elements may come in any order and unknown ones are skipped. If an element repeats,
@@ -47,18 +47,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 				domReader.firstChild();
 				do {
 					string name = domReader.getName();
-					if (pritatix.lang.String.instancehelper_equals(name, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.COLOR.ToString())) {
+					if (java.lang.String.instancehelper_equals(name, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.COLOR.ToString())) {
 						// The colour is taken as a single integer from the element.
-						color = new pritatix.awt.Color((int)domReader.getInt());
+						color = new java.awt.Color((int)domReader.getInt());
 					}
-					if (pritatix.lang.String.instancehelper_equals(name, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.NO_STYLE_DEFINITION.ToString())) {
+					if (java.lang.String.instancehelper_equals(name, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomElements.NO_STYLE_DEFINITION.ToString())) {
 						// The element's content is not read: its presence alone marks the style as
 						// having no definition.
 						noStyle = 1;
 					}
 					// The font is read only when FONT_STYLE has children. An empty FONT_STYLE
 					// leaves the font null, which makes a defined style read back as null.
-					if (pritatix.lang.String.instancehelper_equals(name, "FONT_STYLE") && domReader.hasChildren()) {
+					if (java.lang.String.instancehelper_equals(name, "FONT_STYLE") && domReader.hasChildren()) {
 						domReader.firstChild();
 						tdCellStyleFont = TdCellStyleFont.deserialize(domReader);
 						// Returns the reader to the FONT_STYLE level so the outer next() goes on
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationCellObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/style/TdCellStylePersistable;>;")]
 		[LineNumberTable(66)]
-		public virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject deserializeTdOperation(pritatix.util.UUID uuid, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress address) {
+		public virtual dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject deserializeTdOperation(java.util.UUID uuid, dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress address) {
 			// Wraps this cell style, together with its own class, as the cell object of an
 			// operation, so the operation can be converted back through
 			// convertToTableDesignOperation.
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(111)]
-		public virtual pritatix.awt.Color getCellColor() {
+		public virtual java.awt.Color getCellColor() {
 			return getStyle().getCellColor();
 		}
 		
@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.style {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		[NameSig("getValue", "()Lbali.lang.Object;")]
+		[NameSig("getValue", "()Ljava.lang.Object;")]
 		[LineNumberTable(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual  object __nb129fa9544914a1db8f5f131() {

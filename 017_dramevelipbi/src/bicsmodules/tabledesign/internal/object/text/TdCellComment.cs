@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text
     /// </summary>
     [Implements(new string[] {"dramevel.ip.bi.bicsmodules.tabledesign.internal.object.ITdCellObject", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue"})]
     [Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdCellObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/text/TdCellComment;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<Ljava/lang/String;>;")]
-    public class TdCellComment : pritatix.lang.Object, ITdCellObject, ITdObject, bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
+    public class TdCellComment : java.lang.Object, ITdCellObject, ITdObject, bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
     {
         // Has no body; calling it runs this class's static initialization first.
         internal static void esm()
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text
         // payload.
         [Signature("(Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationCellObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/text/TdCellComment;>;")]
         [LineNumberTable(45)]
-        public virtual operation.TdOperationCellObject deserializeTdOperation(pritatix.util.UUID uuid, @internal.address.point.ITdPointAddress address)
+        public virtual operation.TdOperationCellObject deserializeTdOperation(java.util.UUID uuid, @internal.address.point.ITdPointAddress address)
         {
             return new operation.TdOperationCellObject(uuid, address, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCellComment).TypeHandle), this);
         }

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.operation;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text {
     /// Cell content that is only text; it keeps the string as given, with no check, and hands it
     /// back unchanged as the cell value.
     /// </summary>
-    public class TdCellText : pritatix.lang.Object, ITdCellObject, ITdObject, ITdValue {
+    public class TdCellText : java.lang.Object, ITdCellObject, ITdObject, ITdValue {
         // Has no body; calling it runs this class's static initialization first.
         internal static void bsm()
         {
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual TdOperationCellObject deserializeTdOperation(pritatix.util.UUID uuid, ITdPointAddress address) {
+        public virtual TdOperationCellObject deserializeTdOperation(java.util.UUID uuid, ITdPointAddress address) {
             // The operation is tagged with this class, which ties the loaded operation to the text
             // cell type.
             return new TdOperationCellObject(uuid, address, ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCellText).TypeHandle), this);

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text
 	/// <summary>
 	/// Free-text comment attached to a table-design location and stored as a single XML element.
 	/// </summary>
-	public class TdLocationComment : global::pritatix.lang.Object
+	public class TdLocationComment : global::java.lang.Object
 	{
 		
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]

@@ -8,8 +8,8 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 {
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
     /// A range of cells spanning a separated area along one axis, anchored to the lines of a point
     /// address. Which axis is used is given relative to the address, as primary or secondary.
     /// </summary>
-    public class TdBoundedRange : pritatix.lang.Object
+    public class TdBoundedRange : java.lang.Object
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private TdSeperatedArea area;
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
             TdAxis tdAxis = pointAddress.getAxis(matrixInformation);
             if (tdAxis == null)
             {
-                throw pritatix.lang.Throwable.__unmap(new IllegalStateException("The address is currently not present. Ranges can only be defined on present addresses"));
+                throw java.lang.Throwable.__unmap(new IllegalStateException("The address is currently not present. Ranges can only be defined on present addresses"));
             }
             if (axis == tdAxis)
             {
@@ -71,11 +71,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
                 do
                 {
                     string name = domReader.getName();
-                    if (pritatix.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.AREA.ToString()))
+                    if (java.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.AREA.ToString()))
                     {
                         tdSeperatedArea = TdSeperatedArea.getEnum(domReader.getString());
                     }
-                    if (pritatix.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.LINE_ADDRESS_NUMBER.ToString()))
+                    if (java.lang.String.instancehelper_equals(name, TdAddressDeserializer.TdDomElements.LINE_ADDRESS_NUMBER.ToString()))
                     {
                         tdGenericAxis = TdGenericAxis.getEnum(domReader.getString());
                     }

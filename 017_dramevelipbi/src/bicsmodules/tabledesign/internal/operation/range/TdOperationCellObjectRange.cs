@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 		})]
 		[Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/range/TdBoundedRange;Ljava/lang/Class<TT;>;TT;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TdOperationCellObjectRange(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress address, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdBoundedRange range, global::pritatix.lang.Class classType, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdCellObject @object) : base(address, classType, @object)
+		public TdOperationCellObjectRange(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress address, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdBoundedRange range, global::java.lang.Class classType, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdCellObject @object) : base(address, classType, @object)
 		{
 			this.range = range;
 		}
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 		})]
 		[Signature("(Ljava/util/UUID;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/point/ITdPointAddress;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/range/TdBoundedRange;Ljava/lang/Class<TT;>;TT;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TdOperationCellObjectRange(global::pritatix.util.UUID uuid, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress address, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdBoundedRange range, global::pritatix.lang.Class classType, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdCellObject @object) : base(uuid, address, classType, @object)
+		public TdOperationCellObjectRange(global::java.util.UUID uuid, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress address, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range.TdBoundedRange range, global::java.lang.Class classType, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdCellObject @object) : base(uuid, address, classType, @object)
 		{
 			this.range = range;
 		}
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 		[LineNumberTable(59)]
 		[Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/core/TdMxGridMatrixEngine;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/util/TdPoint;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override global::pritatix.util.List getAreaOfEffect(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine)
+		public override global::java.util.List getAreaOfEffect(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core.TdMxGridMatrixEngine engine)
 		{
 			return this.range.getPoints(engine, (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.ITdPointAddress)getAddress());
 		}

@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -244,7 +244,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range
 				TdSeparatedAreaHelper.TdSeperatedAreaInternal[] source = allValues;
 				int length = source.Length;
 				TdSeparatedAreaHelper.TdSeperatedAreaInternal[] copy = new TdSeparatedAreaHelper.TdSeperatedAreaInternal[length];
-				global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+				global::java.lang.System2.arraycopy(source, 0, copy, 0, length);
 				return copy;
 			}
 

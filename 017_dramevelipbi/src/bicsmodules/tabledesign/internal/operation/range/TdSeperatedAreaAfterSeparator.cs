@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.range;

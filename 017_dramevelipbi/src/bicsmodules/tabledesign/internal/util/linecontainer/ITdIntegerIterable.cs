@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
 	/// ITdIntegerIterator and can read primitive ints.
 	/// </summary>
 	[Signature("Ljava/lang/Object;Ljava/lang/Iterable<Ljava/lang/Integer;>;")]
-	[Implements(new[] { "bali.lang.Iterable" })]
+	[Implements(new[] { "java.lang.Iterable" })]
 	public interface ITdIntegerIterable : Iterable
 	{
 		ITdIntegerIterator iterator();

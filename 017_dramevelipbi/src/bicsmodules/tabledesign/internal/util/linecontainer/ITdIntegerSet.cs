@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
 	/// A set of boxed Integer; iterator is redeclared to return the int-capable ITdIntegerIterator.
 	/// </summary>
 	[Signature("Ljava/lang/Object;Ljava/util/Set<Ljava/lang/Integer;>;")]
-	[Implements(new[] { "bali.util.Set" })]
+	[Implements(new[] { "java.util.Set" })]
 	public interface ITdIntegerSet : Set, Iterable
 	{
 		ITdIntegerIterator iterator();

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
 	/// Comparable against other ITdLineRange objects and iterable over its line numbers as ints.
 	/// </summary>
 	[Signature("Ljava/lang/Object;Ljava/lang/Comparable<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/util/linecontainer/ITdLineRange;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/util/linecontainer/ITdIntegerIterable;")]
-	[Implements(new[] { "bali.lang.Comparable", "dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.ITdIntegerIterable" })]
+	[Implements(new[] { "java.lang.Comparable", "dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.ITdIntegerIterable" })]
 	public interface ITdLineRange : Comparable, ITdIntegerIterable, Iterable
 	{
 

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
 {
 
 	[Implements(new[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.util.linecontainer.ITdIntegerIterable" })]
-	public interface ITdLineRangeContainer : ITdIntegerIterable, pritatix.lang.Iterable
+	public interface ITdLineRangeContainer : ITdIntegerIterable, java.lang.Iterable
 	{
 		TdAxis getAxis();
 		int[] toArray();

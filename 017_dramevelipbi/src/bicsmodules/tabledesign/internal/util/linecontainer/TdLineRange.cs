@@ -3,7 +3,7 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using global::pritatix.lang;
+using global::java.lang;
 using global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             // assigned before the check runs.
             if (firstLine < 0 || lastLine < 0 || lastLine < firstLine)
             {
-                throw Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException());
+                throw Throwable.__unmap(new global::java.lang.IllegalArgumentException());
             }
             this.firstLineValue = firstLine;
             this.lastLineValue = lastLine;

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
     /// the binary search in indexOf stays valid. lowestKey and highestKey are -1 until a range is
     /// added.
     /// </summary>
-    public class TdLineRangeContainer : global::pritatix.lang.Object, ITdLineRangeContainer
+    public class TdLineRangeContainer : global::java.lang.Object, ITdLineRangeContainer
     {
         private int lowestKey;
         private int highestKey;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
         internal TdLineRangeContainer linecontainer0;
 
         private TdAxis axis;
-        private global::pritatix.util.ArrayList rangeSortedList;
+        private global::java.util.ArrayList rangeSortedList;
         public virtual TdAxis getAxis()
         {
             return axis;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             // marker.
             if (lowestKey == -1)
             {
-                throw new global::pritatix.lang.IllegalStateException();
+                throw new global::java.lang.IllegalStateException();
             }
             return lowestKey;
         }
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             // marker.
             if (highestKey == -1)
             {
-                throw new global::pritatix.lang.IllegalStateException();
+                throw new global::java.lang.IllegalStateException();
             }
             return highestKey;
         }
@@ -54,11 +54,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getLineIntersections(TdLineRangeContainer intersectionLines)
+        public virtual global::java.util.List getLineIntersections(TdLineRangeContainer intersectionLines)
         {
             if (intersectionLines == null || intersectionLines.getAxis().Equals(getAxis()))
             {
-                throw new global::pritatix.lang.IllegalArgumentException();
+                throw new global::java.lang.IllegalArgumentException();
             }
 
             ITdIntegerSet a, b;
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             }
 
             // One point per row-column pair, so capacity is the product of the two line counts.
-            global::pritatix.util.ArrayList lineIntersections = new global::pritatix.util.ArrayList(a.size() * b.size());
+            global::java.util.ArrayList lineIntersections = new global::java.util.ArrayList(a.size() * b.size());
 
             ITdIntegerIterator baseLinesIt = a.iterator();
 
@@ -96,22 +96,22 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
         {
             if (containerToCompare == null)
             {
-                throw new global::pritatix.lang.IllegalArgumentException();
+                throw new global::java.lang.IllegalArgumentException();
             }
 
             if (!getAxis().Equals(containerToCompare.getAxis()))
             {
-                throw new global::pritatix.lang.IllegalArgumentException();
+                throw new global::java.lang.IllegalArgumentException();
             }
 
-            global::pritatix.util.ArrayList subset = new global::pritatix.util.ArrayList();
+            global::java.util.ArrayList subset = new global::java.util.ArrayList();
             int size = 0;
 
-            for (global::pritatix.util.Iterator rangeIt = getLineRangeSet().iterator(); rangeIt.hasNext(); )
+            for (global::java.util.Iterator rangeIt = getLineRangeSet().iterator(); rangeIt.hasNext(); )
             {
                 ITdLineRange range = (ITdLineRange) rangeIt.next();
 
-                for (global::pritatix.util.Iterator rangeToCompareIt = containerToCompare.getLineRangeSet().iterator(); rangeToCompareIt.hasNext(); )
+                for (global::java.util.Iterator rangeToCompareIt = containerToCompare.getLineRangeSet().iterator(); rangeToCompareIt.hasNext(); )
                 {
                     ITdLineRange rangeToCompare = (ITdLineRange) rangeToCompareIt.next();
 
@@ -187,7 +187,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             size = 0;
             linecontainer0 = null;
             axis = lineRange.getAxis();
-            rangeSortedList = new global::pritatix.util.ArrayList();
+            rangeSortedList = new global::java.util.ArrayList();
             add(lineRange);
         }
 
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             // and free of overlaps, which indexOf depends on. Adding [3-5] after [2-4] throws.
             if (highestKey >= firstLine)
             {
-                throw new global::pritatix.lang.IllegalArgumentException("You can only add in ascending order");
+                throw new global::java.lang.IllegalArgumentException("You can only add in ascending order");
             }
 
             // -1 marks an empty container, so the first range sets both bounds from its first
@@ -241,13 +241,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             size += range.size();
         }
 
-        public virtual global::pritatix.util.List getLineRangeSet()
+        public virtual global::java.util.List getLineRangeSet()
         {
             return rangeSortedList;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TdLineRangeContainer(global::pritatix.util.ArrayList rangeSortedList, int size)
+        public TdLineRangeContainer(global::java.util.ArrayList rangeSortedList, int size)
         {
             lowestKey = -1;
             highestKey = -1;
@@ -349,11 +349,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
                 tdSmallerContainer = this;
             }
 
-            global::pritatix.util.Iterator it = tdLargerContainer.iterator();
+            global::java.util.Iterator it = tdLargerContainer.iterator();
 
             while (it.hasNext())
             {
-                global::pritatix.lang.Integer value = (global::pritatix.lang.Integer) it.next();
+                global::java.lang.Integer value = (global::java.lang.Integer) it.next();
                 if (tdSmallerContainer.isWithinAnySpan(value.intValue()))
                 {
                     return true;
@@ -365,11 +365,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            global::pritatix.lang.StringBuilder builder = new global::pritatix.lang.StringBuilder();
+            global::java.lang.StringBuilder builder = new global::java.lang.StringBuilder();
             // The first entry opens with "[" and later ones with ", ", giving e.g. "[r1, r2]".
             string delim = "[";
 
-            for (global::pritatix.util.Iterator it = rangeSortedList.iterator(); it.hasNext(); )
+            for (global::java.util.Iterator it = rangeSortedList.iterator(); it.hasNext(); )
             {
                 ITdLineRange range = (ITdLineRange) it.next();
                 builder.append(delim + range);
@@ -390,13 +390,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
 
             for (int i = 0; i < size; i++)
             {
-                lineNumberArray[i] = ((global::pritatix.lang.Integer) it.next()).intValue();
+                lineNumberArray[i] = ((global::java.lang.Integer) it.next()).intValue();
             }
 
             return lineNumberArray;
         }
 
-        global::pritatix.util.Iterator global::pritatix.lang.Iterable.iterator()
+        global::java.util.Iterator global::java.lang.Iterable.iterator()
         {
             return iterator();
         }
@@ -405,7 +405,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
         /// Presents every line of every range as one integer set, in ascending order, with no
         /// storage of its own.
         /// </summary>
-        internal sealed class SuperSet : global::pritatix.util.AbstractSet, ITdIntegerSet
+        internal sealed class SuperSet : global::java.util.AbstractSet, ITdIntegerSet
         {
             internal TdLineRangeContainer container;
 
@@ -439,12 +439,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             {
                 // Only Integer values can match. Any other object gives false instead of an
                 // exception.
-                if (!(value is global::pritatix.lang.Integer))
+                if (!(value is global::java.lang.Integer))
                 {
                     return false;
                 }
 
-                global::pritatix.lang.Integer integer = (global::pritatix.lang.Integer)value;
+                global::java.lang.Integer integer = (global::java.lang.Integer)value;
 
                 if (container.contains(integer.intValue()) != null)
                 {
@@ -454,22 +454,22 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public override global::pritatix.util.Iterator iterator()
+            public override global::java.util.Iterator iterator()
             {
                 ITdIntegerSet integerSet = this;
                 return integerSet.iterator();
             }
 
-            internal sealed class SuperSetIterator : global::pritatix.lang.Object, ITdIntegerIterator
+            internal sealed class SuperSetIterator : global::java.lang.Object, ITdIntegerIterator
             {
                 internal TdLineRangeContainer.SuperSet owner;
 
-                private global::pritatix.util.Iterator superSetIterator;
+                private global::java.util.Iterator superSetIterator;
 
                 private ITdIntegerIterator index;
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
-                public SuperSetIterator(SuperSet owner, global::pritatix.util.Iterator rangeIterator)
+                public SuperSetIterator(SuperSet owner, global::java.util.Iterator rangeIterator)
                 {
                     this.owner = owner;
                     superSetIterator = rangeIterator;
@@ -493,13 +493,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
                     }
 
                     // Reached only when no range has lines left.
-                    throw new global::pritatix.util.NoSuchElementException("There are no elements size = " + owner.size());
+                    throw new global::java.util.NoSuchElementException("There are no elements size = " + owner.size());
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
-                public global::pritatix.lang.Integer next()
+                public global::java.lang.Integer next()
                 {
-                    return global::pritatix.lang.Integer.valueOf(nextInt());
+                    return global::java.lang.Integer.valueOf(nextInt());
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -524,11 +524,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
                 public void remove()
                 {
                     // The set is read-only through this iterator.
-                    throw new global::pritatix.lang.UnsupportedOperationException();
+                    throw new global::java.lang.UnsupportedOperationException();
                 }
 
                 [MethodImpl(MethodImplOptions.NoInlining)]
-                object global::pritatix.util.Iterator.next()
+                object global::java.util.Iterator.next()
                 {
                     return next();
                 }

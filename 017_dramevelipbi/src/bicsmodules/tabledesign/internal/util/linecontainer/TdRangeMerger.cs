@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
     /// Collects line ranges into a single span from the smallest first line to the largest last
     /// line, on the axis of the container added last.
     /// </summary>
-    public class TdRangeMerger : pritatix.lang.Object
+    public class TdRangeMerger : java.lang.Object
     {
         private int lowestKey;
         private int highestKey;
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void add(TdLineRangeContainer lineRangeContainer)
         {
-            pritatix.util.Iterator iterator = lineRangeContainer.getLineRangeSet().iterator();
+            java.util.Iterator iterator = lineRangeContainer.getLineRangeSet().iterator();
             while (iterator.hasNext())
             {
                 ITdLineRange range = (ITdLineRange)iterator.next();

@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bundle.conv.dac.res.bi
 		{
 			159, 175, 114, 102
 		})]
-		protected internal override pritatix.util.Properties readGeneratedProperties()
+		protected internal override java.util.Properties readGeneratedProperties()
 		{
 			dramevel.ip.bi.@base.bundle.IRegistratorBase registratorBase = registerOwnRegistrator(new Registrator(this));
 			registratorBase.initialize();

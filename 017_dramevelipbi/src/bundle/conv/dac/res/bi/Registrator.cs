@@ -169,10 +169,10 @@ namespace dramevel.ip.bi.bundle.conv.dac.res.bi
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 63, 102, 108, 108, 108, 108, 108, 108, 108, 108, 108 })]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/rsadmin/RSAdminParameter;>;")]
-		protected internal override pritatix.util.List collectRsAdminParameters()
+		protected internal override java.util.List collectRsAdminParameters()
 		{
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.List list = (pritatix.util.List) arrayList;
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.List list = (java.util.List) arrayList;
 			list.add((object) PROPERTY_BICS_ATTRIBUTE_TEXT_DISPLAY);
 			list.add((object) PROPERTY_PLAN_ALLOW_NOT_EXIST_MEM);
 			list.add((object) PROPERTY_RSBOLAP_DELTA_ENABLE);

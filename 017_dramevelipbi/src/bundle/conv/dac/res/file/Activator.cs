@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bundle.conv.dac.res.@file
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected internal override global::pritatix.util.Properties readGeneratedProperties()
+		protected internal override global::java.util.Properties readGeneratedProperties()
 		{
 			// The registrator is registered before it is initialized, so its properties are read
 			// only after registration and initialization.

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bundle.conv.dac.res.@file
 {

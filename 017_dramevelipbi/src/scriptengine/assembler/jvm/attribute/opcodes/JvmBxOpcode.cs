@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.scriptengine.assembler.jvm.attribute.opcodes
 {
-    using pritatix.lang;
+    using java.lang;
     using dramevel.ip.bi.scriptengine.assembler.jvm.fragments;
 
     public abstract class JvmBxOpcode : JvmBxRaw, IJvmBxOpcode, IJvmBytecodeFragment

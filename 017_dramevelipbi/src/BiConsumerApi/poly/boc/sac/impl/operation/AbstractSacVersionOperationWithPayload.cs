@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
                 // result with no version, not an exception.
                 return new VersionOperationResult(newVersion(fetch()), true, null);
             }
-            catch (pritatix.lang.RuntimeException)
+            catch (java.lang.RuntimeException)
             {
             }
 

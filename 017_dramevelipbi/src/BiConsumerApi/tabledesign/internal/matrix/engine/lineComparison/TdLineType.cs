@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
     /// Line kinds used in line comparison, each with its own priority, separate from the ordinal:
     /// characteristic 1, anchor 2, tuple 3.
     /// </summary>
-    public sealed class TdLineType : pritatix.lang.Enum
+    public sealed class TdLineType : java.lang.Enum
     {
         public static TdLineType CHARACTERISTIC = new TdLineType("CHARACTERISTIC", 0, 1);
         public static TdLineType ANCHOR = new TdLineType("ANCHOR", 1, 2);
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 
         public static TdLineType valueOf(string name)
         {
-            return (TdLineType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineType).TypeHandle), name);
+            return (TdLineType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineType).TypeHandle), name);
         }
     }
 }

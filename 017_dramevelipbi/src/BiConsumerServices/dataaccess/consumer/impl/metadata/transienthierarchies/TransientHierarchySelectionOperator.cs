@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         public virtual IProviderTransientHierarchySelectionOperator getProviderOperator()
         {
             providerOperator.getOperands().clear();
-            pritatix.util.Iterator iterator = getOperands().iterator();
+            java.util.Iterator iterator = getOperands().iterator();
             while (iterator.hasNext())
             {
                 object operand = iterator.next();
@@ -70,13 +70,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         public virtual bool validate()
         {
             // A selection needs both an operator and at least one operand to be valid.
-            if ((getOperator() == null) || ((pritatix.util.List)getOperands()).isEmpty())
+            if ((getOperator() == null) || ((java.util.List)getOperands()).isEmpty())
             {
                 return false;
             }
 
             bool valid = true;
-            pritatix.util.Iterator iterator = getOperands().iterator();
+            java.util.Iterator iterator = getOperands().iterator();
             while (iterator.hasNext())
             {
                 ITransientHierarchySelectionElement operand = (ITransientHierarchySelectionElement)iterator.next();

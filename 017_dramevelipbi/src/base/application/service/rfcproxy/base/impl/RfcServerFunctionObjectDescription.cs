@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Security;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.impl;
 

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
     /// <summary>
     /// Wraps a connector object so wrappers compare by the identity of the wrapped object.
     /// </summary>
-    public class Jco3ComplexTypeWrapper : pritatix.lang.Object
+    public class Jco3ComplexTypeWrapper : java.lang.Object
     {
 	    internal object @object;
 

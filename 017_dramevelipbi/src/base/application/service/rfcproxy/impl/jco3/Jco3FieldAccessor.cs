@@ -1,5 +1,4 @@
 using System;
-using java = pritatix;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 {

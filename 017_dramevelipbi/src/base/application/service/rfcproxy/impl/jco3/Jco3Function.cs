@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			this.throughtPutString = null;
 			if (jcoFunction == null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("jcoFunction == null"));
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("jcoFunction == null"));
 			}
 			this.cvx = jcoFunction;
 		}
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		[LineNumberTable(138)]
 		public override string getName()
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
 		}
 		#pragma warning restore 109
 		
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		{
 			if (this.importing == null)
 			{
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
 			}
 			return this.importing;
 		}
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		{
 			if (this.exporting == null)
 			{
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
 			}
 			return this.exporting;
 		}
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		{
 			if (this.tables == null)
 			{
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
 			}
 			return this.tables;
 		}
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 160, 171, 110, 103 })]
-		public override void setStateByXml(pritatix.io.InputStream inputStream)
+		public override void setStateByXml(java.io.InputStream inputStream)
 		{
 			dramevel.ip.bi.@base.service.xml.IDomReader reader = dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomReader(inputStream, true, true, Jco3Function.ROOT_NODE_NAME);
 			this.setStateByXml(reader);
@@ -107,14 +107,14 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 				do
 				{
 					string name = reader.getName();
-					if (pritatix.lang.String.instancehelper_equals(name, "EXECUTED"))
+					if (java.lang.String.instancehelper_equals(name, "EXECUTED"))
 					{
 						bool executed = reader.getBoolean();
 						this.executed = executed;
 					}
 					else
 					{
-						if (pritatix.lang.String.instancehelper_equals(name, "IMPORTING"))
+						if (java.lang.String.instancehelper_equals(name, "IMPORTING"))
 						{
 							IRfcStructure importingParameters = this.getImportingParameters();
 							((dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer)importingParameters).setStateByXml(reader);
@@ -123,19 +123,19 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 							// section.
 							continue;
 						}
-						if (pritatix.lang.String.instancehelper_equals(name, "EXPORTING"))
+						if (java.lang.String.instancehelper_equals(name, "EXPORTING"))
 						{
 							IRfcStructure exportingParameters = this.getExportingParameters();
 							((dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer)exportingParameters).setStateByXml(reader);
 							continue;
 						}
-						if (pritatix.lang.String.instancehelper_equals(name, "TABLES"))
+						if (java.lang.String.instancehelper_equals(name, "TABLES"))
 						{
 							IRfcStructure tablesParameters = this.getTablesParameters();
 							((dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer)tablesParameters).setStateByXml(reader);
 							continue;
 						}
-						if (pritatix.lang.String.instancehelper_equals(name, "EXCEPTION"))
+						if (java.lang.String.instancehelper_equals(name, "EXCEPTION"))
 						{
 							this.exception = reader.getString();
 						}
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			dramevel.ip.bi.@base.service.connection.IConnectionContainer connectionContainer = rfcProxyObjectDescription.getConnectionContainer();
 			if (connectionContainer != null)
 			{
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
 			}
 			try
 			{
@@ -170,12 +170,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				// Exceptions that do not map to the backend exception type are rethrown unchanged.
 				// Mapped ones take the throwing path.
-				Exception ex = pritatix.lang.Throwable.__map(t, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Function).TypeHandle, "dramevel.conn.jco.JCoException"), true);
+				Exception ex = java.lang.Throwable.__map(t, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Function).TypeHandle, "dramevel.conn.jco.JCoException"), true);
 				if (ex == null)
 				{
 					throw;
 				}
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoException");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoException");
 			}
 			finally
 			{
@@ -198,13 +198,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[] { 112, 127, 21, 107, 108, 101, 107, 107, 108, 101, 159, 2, 101, 172, 108, 109, 108, 140, 108, 109, 108, 140, 108, 109, 108, 140 })]
 		public override string ToString()
 		{
 			// The builder comes from a factory pool and is given back by resolveAndRelease. It
 			// must not be used after that call.
-			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Jco3Function).TypeHandle), new pritatix.lang.StringBuilder("Function module: ").append(this.getName()).append("\n").ToString());
+			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Jco3Function).TypeHandle), new java.lang.StringBuilder("Function module: ").append(this.getName()).append("\n").ToString());
 			// A null proxy marks a call that runs on the server, so no execution state is reported
 			// for it.
 			if (this.rfcProxy == null)
@@ -308,10 +308,10 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		
 		#pragma warning disable 109
 		[LineNumberTable(247)]
-		public override void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+		public override void getStateXml(java.io.OutputStream outputStream, long mode)
 		{
 			dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-			throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Not Supported."));
+			throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Not Supported."));
 		}
 		#pragma warning restore 109
 		
@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		public override dramevel.ip.bi.@base.service.xml.IDomReader getStateDomReader(long mode)
 		{
 			dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-			throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Not Supported."));
+			throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("Not Supported."));
 		}
 		#pragma warning restore 109
 		
@@ -339,28 +339,28 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			// encoding name. For example, for the prefix followed by ISO-8859-1 and a closing
 			// quote, the slice from encodingStart to the next quote is ISO-8859-1, and it is replaced with
 			// utf-8. The text is then encoded as UTF-8 to match the declaration.
-			int encodingStart = pritatix.lang.String.instancehelper_indexOf(xml, "<?xml version=\"1.0\" encoding=\"");
-			pritatix.io.InputStream inputStream;
+			int encodingStart = java.lang.String.instancehelper_indexOf(xml, "<?xml version=\"1.0\" encoding=\"");
+			java.io.InputStream inputStream;
 			if (encodingStart >= 0)
 			{
 				encodingStart += 30;
 				// If no closing quote follows, indexOf returns -1 and the substring call throws.
-				int size = pritatix.lang.String.instancehelper_indexOf(xml, "\"", encodingStart);
+				int size = java.lang.String.instancehelper_indexOf(xml, "\"", encodingStart);
 				try
 				{
-					xml = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_substring(xml, 0, encodingStart))).append("utf-8").append(pritatix.lang.String.instancehelper_substring(xml, size)).ToString();
-					inputStream = new pritatix.io.ByteArrayInputStream(pritatix.lang.String.instancehelper_getBytes(xml, "utf-8"));
+					xml = new java.lang.StringBuilder(java.lang.String.valueOf(java.lang.String.instancehelper_substring(xml, 0, encodingStart))).append("utf-8").append(java.lang.String.instancehelper_substring(xml, size)).ToString();
+					inputStream = new java.io.ByteArrayInputStream(java.lang.String.instancehelper_getBytes(xml, "utf-8"));
 				}
-				catch (pritatix.io.UnsupportedEncodingException)
+				catch (java.io.UnsupportedEncodingException)
 				{
-					inputStream = new pritatix.io.ByteArrayInputStream(pritatix.lang.String.instancehelper_getBytes(xml));
+					inputStream = new java.io.ByteArrayInputStream(java.lang.String.instancehelper_getBytes(xml));
 				}
 			}
 			else
 			{
 				// Without an XML declaration, the text is encoded with the platform default
 				// charset.
-				inputStream = new pritatix.io.ByteArrayInputStream(pritatix.lang.String.instancehelper_getBytes(xml));
+				inputStream = new java.io.ByteArrayInputStream(java.lang.String.instancehelper_getBytes(xml));
 			}
 			this.setStateByXml(inputStream);
 		}

@@ -26,34 +26,34 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 					IStatisticEvent event_ = null;
 					if (getStatisticManager() != null)
 					{
-						event_ = getStatisticManager().startProfilingEvent(new pritatix.lang.StringBuilder("Getting metadata for RFC-function ").append(name).ToString());
+						event_ = getStatisticManager().startProfilingEvent(new java.lang.StringBuilder("Getting metadata for RFC-function ").append(name).ToString());
 					}
 					// The connector type cannot be loaded, so this always throws; the statistic
 					// event started above is never finished.
-					throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRepository");
+					throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRepository");
 				}
 			}
 			catch (System.Exception exception)
 			{
 				// Only exceptions mapping to the connector's exception type are handled here;
 				// anything else, including the missing-class error, is rethrown unchanged.
-				System.Exception jcoException = pritatix.lang.Throwable.__map(exception, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoException"), true);
+				System.Exception jcoException = java.lang.Throwable.__map(exception, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoException"), true);
 				if (jcoException == null)
 				{
 					throw;
 				}
 				ILocation location = LoggingService.getInstance().getLocation(getClass());
-				if (!(jcoException is pritatix.lang.Exception))
+				if (!(jcoException is java.lang.Exception))
 				{
-					throw new pritatix.lang.IncompatibleClassChangeError("bali.lang.Exception");
+					throw new java.lang.IncompatibleClassChangeError("java.lang.Exception");
 				}
-				location.catching((pritatix.lang.Exception)jcoException);
+				location.catching((java.lang.Exception)jcoException);
 				// Graceful mode returns null so callers such as hasFunction can treat a lookup
 				// failure as "function missing" instead of an error.
 				if (!gracefulFailure)
 				{
 					BIBaseRuntimeException.ne();
-					throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoException");
+					throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoException");
 				}
 				return null;
 			}
@@ -109,23 +109,23 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 				m_destination = ByteCodeHelper.DynamicCast(resource, typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoDestination");
 				try
 				{
-					throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoDestination");
+					throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoDestination");
 				}
 				catch (System.Exception exception)
 				{
-					System.Exception jcoException = pritatix.lang.Throwable.__map(exception, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoException"), true);
+					System.Exception jcoException = java.lang.Throwable.__map(exception, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoException"), true);
 					if (jcoException == null)
 					{
 						throw;
 					}
-					if (!(jcoException is pritatix.lang.Exception))
+					if (!(jcoException is java.lang.Exception))
 					{
-						throw new pritatix.lang.IncompatibleClassChangeError("bali.lang.Exception");
+						throw new java.lang.IncompatibleClassChangeError("java.lang.Exception");
 					}
-					pritatix.lang.Exception ex = (pritatix.lang.Exception)jcoException;
+					java.lang.Exception ex = (java.lang.Exception)jcoException;
 					// Connector exceptions are wrapped unchecked so isApplicable keeps its
 					// signature without declaring them.
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException(ex));
+					throw java.lang.Throwable.__unmap(new java.lang.RuntimeException(ex));
 				}
 			}
 			return false;
@@ -181,12 +181,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				lock (getSessionAnchor())
 				{
-					throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRepository");
+					throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRepository");
 				}
 			}
 			catch (System.Exception exception)
 			{
-				System.Exception jcoException = pritatix.lang.Throwable.__map(exception, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoException"), true);
+				System.Exception jcoException = java.lang.Throwable.__map(exception, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoException"), true);
 				// Unlike createFunction, handled connector errors are swallowed without logging
 				// and null is returned.
 				if (jcoException == null)
@@ -203,12 +203,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				lock (getSessionAnchor())
 				{
-					throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRepository");
+					throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRepository");
 				}
 			}
 			catch (System.Exception exception)
 			{
-				System.Exception jcoException = pritatix.lang.Throwable.__map(exception, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoException"), true);
+				System.Exception jcoException = java.lang.Throwable.__map(exception, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoException"), true);
 				if (jcoException == null)
 				{
 					throw;
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			ByteCodeHelper.DynamicCast(jCoFunction, typeof(Jco3Proxy).TypeHandle, "dramevel.conn.jco.JCoFunction");
 			lock (getSessionAnchor())
 			{
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoDestination");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoDestination");
 			}
 		}
 

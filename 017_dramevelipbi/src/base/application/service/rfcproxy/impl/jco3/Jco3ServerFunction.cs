@@ -4,11 +4,11 @@ using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.xml;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 {
-	public partial class Jco3ServerFunction : pritatix.lang.Object, IRfcServerFunction
+	public partial class Jco3ServerFunction : java.lang.Object, IRfcServerFunction
 	{
 		internal Jco3Function function;
 
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		{
 			throw new BIBaseRuntimeException("Not Supported.");
 		}
-		public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+		public virtual void getStateXml(java.io.OutputStream outputStream, long mode)
 		{
 			throw new BIBaseRuntimeException("Not Supported.");
 		}
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		{
 			throw new BIBaseRuntimeException("Not Supported.");
 		}
-		public virtual void setStateByXml(pritatix.io.InputStream inputStream)
+		public virtual void setStateByXml(java.io.InputStream inputStream)
 		{
 			throw new BIBaseRuntimeException("Not Supported.");
 		}

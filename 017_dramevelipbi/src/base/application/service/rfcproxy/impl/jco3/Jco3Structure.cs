@@ -8,10 +8,10 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 	using IDomReader = dramevel.ip.bi.@base.service.xml.IDomReader;
 	using TimeUtils = dramevel.ip.bi.util.TimeUtils;
 	using StringUtils = dramevel.ip.bi.util.StringUtils;
-	using OutputStream = pritatix.io.OutputStream;
+	using OutputStream = java.io.OutputStream;
 	using NameSigAttribute = IKVM.Attributes.NameSigAttribute;
 
-	public partial class Jco3Structure : pritatix.lang.Object, IRfcStructure, IServerCallStateSerializer
+	public partial class Jco3Structure : java.lang.Object, IRfcStructure, IServerCallStateSerializer
 	{
 		[NameSig("jcoRecord", "Ldramevel.conn.jco.JCoRecord;")]
 		internal object jcoRecord;
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private void @set(int index, bool value)
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private string getString(int index)
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private void @set(int index, string value)
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private int getInt(int index)
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private void @set(int index, int value)
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private void @set(int index, double value)
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private byte[] getBytes(int index)
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		internal virtual void @set(int index, byte[] value)
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private char[] getChars(int index)
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private void @set(int index, char[] value)
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private double getDouble(int index)
@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private void @set(int index, IRfcStructure value)
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 				setFocus();
 			}
 			Jco3Structure otherStructure = (Jco3Structure) value;
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private IRfcStructure getStructure(int index)
@@ -187,7 +187,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private IRfcTable getTable(int index)
@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		/// <summary>
@@ -209,7 +209,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				return new string[0];
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		/// <summary>
@@ -221,87 +221,87 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				return false;
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual string getString(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(string name, string value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual IRfcStructure getStructure(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(string name, IRfcStructure value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual IRfcTable getTable(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(string name, IRfcTable value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual int getInt(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(string name, int value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual double getDouble(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(string name, double value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
-		public virtual pritatix.util.Date getCalendarDay(string name)
+		public virtual java.util.Date getCalendarDay(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
-		public virtual void @set(string name, pritatix.util.Date value)
+		public virtual void @set(string name, java.util.Date value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual long getTimeSpan(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void setTimeSpan(string name, long millis)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual byte[] getBytes(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(string name, byte[] value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		/// <summary>
@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		/// Years outside 0..9999 and year zero are handled apart before the day is formatted with
 		/// getDateForYMD.
 		/// </summary>
-		private void @set(int index, pritatix.util.Date value)
+		private void @set(int index, java.util.Date value)
 		{
 			if(supportsFocus)
 			{
@@ -317,9 +317,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			}
 			if((object) value == null)
 			{
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 			}
-			pritatix.util.Calendar dateLocal = pritatix.util.Calendar.getInstance(dramevel.ip.bi.util.TimeUtils.gmtTimeZone);
+			java.util.Calendar dateLocal = java.util.Calendar.getInstance(dramevel.ip.bi.util.TimeUtils.gmtTimeZone);
 			dateLocal.setTime(value);
 			int yr = dateLocal.get(1);
 			// Calendar months are zero-based, so one is added; January is read as 0 and stored as
@@ -330,28 +330,28 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			// calendar before the write.
 			if(yr < 0 || yr > 9999)
 			{
-				dateLocal = pritatix.util.Calendar.getInstance();
+				dateLocal = java.util.Calendar.getInstance();
 				dateLocal.set(1, yr);
 				dateLocal.set(2, month);
 				dateLocal.set(5, date);
 				dateLocal.getTime();
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 			}
 			if(yr == 0)
 			{
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 			}
 			string stringValue = TimeUtils.getDateForYMD(yr, month, date);
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
-		private pritatix.util.Date getDate(int index)
+		private java.util.Date getDate(int index)
 		{
 			if(supportsFocus)
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		/// <summary>
@@ -372,12 +372,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual string getDDicName()
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void toString(string prefix, BiStringBuilder sb)
@@ -389,7 +389,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			string[] fieldNames = getFields();
 			for(int i = 0, n = fieldNames.Length; i < n; i++)
 			{
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 			}
 		}
 
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		private void @set(int index, byte value)
@@ -408,7 +408,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			{
 				setFocus();
 			}
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		/// <summary>
@@ -482,7 +482,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 				default:
 				{
 					ApplicationProgramErrorException.cvh();
-					throw pritatix.lang.Throwable.__unmap(new ApplicationProgramErrorException(new pritatix.lang.StringBuilder("Invalid JCO field type:").append(jcoType).ToString()));
+					throw java.lang.Throwable.__unmap(new ApplicationProgramErrorException(new java.lang.StringBuilder("Invalid JCO field type:").append(jcoType).ToString()));
 				}
 			}
 		}
@@ -502,7 +502,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 			for(int i = 0, n = flds.Length; i < n; i++)
 			{
 				string name = flds[i];
-				throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+				throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 			}
 			return sb.resolveAndRelease();
 		}
@@ -520,7 +520,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 				do
 				{
 					string xmlName = xmlParser.getName();
-					if(pritatix.lang.String.instancehelper_equals(xmlName, "FIELD"))
+					if(java.lang.String.instancehelper_equals(xmlName, "FIELD"))
 					{
 						int type = (int) xmlParser.getAttributeInt("type");
 						string name = xmlParser.getAttributeString("name");
@@ -591,7 +591,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 					}
 					else
 					{
-						if(pritatix.lang.String.instancehelper_equals(xmlName, "STRUCTURE"))
+						if(java.lang.String.instancehelper_equals(xmlName, "STRUCTURE"))
 						{
 							string name = xmlParser.getAttributeString("name");
 							IRfcStructure s = getStructure(name);
@@ -599,13 +599,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 						}
 						else
 						{
-							if(pritatix.lang.String.instancehelper_equals(xmlName, "TABLE"))
+							if(java.lang.String.instancehelper_equals(xmlName, "TABLE"))
 							{
 								string name = xmlParser.getAttributeString("name");
 								// Entries of this table are skipped on restore; continue in a
 								// do-while still evaluates next(), so the reader advances past the
 								// node.
-								if(pritatix.lang.String.instancehelper_equals(name, "I_T_STATISTIC_INFO"))
+								if(java.lang.String.instancehelper_equals(name, "I_T_STATISTIC_INFO"))
 								{
 									continue;
 								}
@@ -615,7 +615,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 							else
 							{
 								BIBaseRuntimeException.ne();
-								throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("incorrect node for deserialize"));
+								throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("incorrect node for deserialize"));
 							}
 						}
 					}
@@ -634,7 +634,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		public virtual void clear()
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual IRfcFieldAccessor createFieldAccessor(string name)
@@ -653,12 +653,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		public virtual bool getBoolean(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(string name, bool value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(IRfcFieldAccessor accessor, bool value)
@@ -703,7 +703,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		public virtual char[] getChars(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual char[] getChars(IRfcFieldAccessor accessor)
@@ -713,7 +713,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		public virtual void @set(string name, char[] value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(IRfcFieldAccessor accessor, char[] value)
@@ -768,17 +768,17 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 				string name = allCommonFields[i];
 				if(hasField(name))
 				{
-					throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+					throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 				}
 			}
 		}
 
-		public virtual void @set(IRfcFieldAccessor accessor, pritatix.util.Date value)
+		public virtual void @set(IRfcFieldAccessor accessor, java.util.Date value)
 		{
 			@set(((Jco3FieldAccessor) accessor).getIndex(this), value);
 		}
 
-		public virtual pritatix.util.Date getCalendarDay(IRfcFieldAccessor accessor)
+		public virtual java.util.Date getCalendarDay(IRfcFieldAccessor accessor)
 		{
 			return getDate(((Jco3FieldAccessor) accessor).getIndex(this));
 		}
@@ -810,7 +810,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		/// Uses a pooled builder and releases it after formatting; the empty prefix starts at the
 		/// top level.
 		/// </summary>
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			BiStringBuilder sb = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(Jco3Structure).TypeHandle));
@@ -820,7 +820,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		public virtual byte getByte(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual byte getByte(IRfcFieldAccessor accessor)
@@ -830,7 +830,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		public virtual void @set(string name, byte value)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual void @set(IRfcFieldAccessor accessor, byte value)
@@ -845,22 +845,22 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 
 		public virtual RfcFieldDataType getFieldType(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual RfcFieldDataType getFieldType(IRfcFieldAccessor accessor)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual string getFieldDescription(string name)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		public virtual string getFieldDescription(IRfcFieldAccessor accessor)
 		{
-			throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
+			throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoRecord");
 		}
 
 		/// <summary>
@@ -870,13 +870,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		public virtual void getStateXml(OutputStream OS, long timestamp)
 		{
 			BIBaseRuntimeException.ne();
-			throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not Supported."));
+			throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not Supported."));
 		}
 
 		public virtual IDomReader getStateDomReader(long timestamp)
 		{
 			BIBaseRuntimeException.ne();
-			throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not Supported."));
+			throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not Supported."));
 		}
 
 		/// <summary>
@@ -891,13 +891,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3
 		public virtual void setStateByXml(string xml)
 		{
 			BIBaseRuntimeException.ne();
-			throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not Supported."));
+			throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not Supported."));
 		}
 
-		public virtual void setStateByXml(pritatix.io.InputStream IS)
+		public virtual void setStateByXml(java.io.InputStream IS)
 		{
 			BIBaseRuntimeException.ne();
-			throw pritatix.lang.Throwable.__unmap(new BIBaseRuntimeException("Not Supported."));
+			throw java.lang.Throwable.__unmap(new BIBaseRuntimeException("Not Supported."));
 		}
 	}
 }

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
     using RfcTableRowHandler = dramevel.ip.bi.@base.application.service.rfcproxy.@base.RfcTableRowHandler;
     using IRfcTableRowBase = dramevel.ip.bi.@base.application.service.rfcproxy.@base.IRfcTableRowBase;
     
-    internal partial class Jco3Table : Jco3Structure, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure, dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable {
+    internal partial class Jco3Table : Jco3Structure, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure, dramevel.ip.bi.@base.application.service.validator.IServerCallStateSerializer, java.util.List, java.util.Collection, java.lang.Iterable {
         /// <summary>
         /// The cached row count. Operations that remove rows set it to -1 so the next size() call
         /// computes it again. insertRows keeps it current by adding the inserted count.
@@ -38,11 +38,11 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                     // A single-field row is printed on the same line as its index, for example "
                     // 3: ". Wider rows get their own "Row 3" header and indented fields.
                     if (fields == 1) {
-                        base.toString(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)pre)).append("  ").append(i).append(": ").ToString(), buf);
+                        base.toString(new java.lang.StringBuilder(java.lang.String.valueOf((object)pre)).append("  ").append(i).append(": ").ToString(), buf);
                     }
                     else {
                         buf.append(pre).append("Row ").append(i).append("\n");
-                        base.toString(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)pre)).append("  ").ToString(), buf);
+                        base.toString(new java.lang.StringBuilder(java.lang.String.valueOf((object)pre)).append("  ").ToString(), buf);
                     }
                 }
                 // This puts the caller's cursor back. Only the non-empty branch moved it, so an
@@ -101,8 +101,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 iReader.firstChild();
                 while (true) {
                     string tagName = iReader.getName();
-                    if (!pritatix.lang.String.instancehelper_equals(tagName, "SIZE")) {
-                        if (pritatix.lang.String.instancehelper_equals(tagName, "ROWS")) {
+                    if (!java.lang.String.instancehelper_equals(tagName, "SIZE")) {
+                        if (java.lang.String.instancehelper_equals(tagName, "ROWS")) {
                             if (iReader.hasChildren()) {
                                 iReader.firstChild();
                                 // Existing rows are dropped only once a non-empty ROWS element is
@@ -115,12 +115,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                                     // throws after the empty row has been added.
                                     appendRow();
                                     tagName = iReader.getName();
-                                    if (pritatix.lang.String.instancehelper_equals(tagName, "ROW")) {
+                                    if (java.lang.String.instancehelper_equals(tagName, "ROW")) {
                                         base.setStateByXml(iReader);
                                     }
                                     else {
                                         dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                                        throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("incorrect node for deserialization"));
+                                        throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("incorrect node for deserialization"));
                                     }
                                     if (!iReader.next())
                                         break;
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                         }
                         else {
                             dramevel.ip.bi.@base.exception.BIBaseRuntimeException.ne();
-                            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("incorrect node for deserialization"));
+                            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.exception.BIBaseRuntimeException("incorrect node for deserialization"));
                         }
                     }
                     if (!iReader.next())
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             if (perf == -1) 
                 {
                     _ = impl;
-                    throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+                    throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
                 }
             return perf;
         }
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 currentRow = n;
             }
             else {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
         }
 
@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 }
                 return (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow)rowBase;
             }
-            throw new pritatix.lang.IndexOutOfBoundsException();
+            throw new java.lang.IndexOutOfBoundsException();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -202,9 +202,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             // pos may equal size(), which means appending after the last row.
             if (pos >= 0 && pos <= size()) {
                 _ = impl;
-                throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+                throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
             }
-            throw new pritatix.lang.IndexOutOfBoundsException();
+            throw new java.lang.IndexOutOfBoundsException();
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             // deserialization and addAll.
             dramevel.ip.bi.util.memory.MemoryCheck.assureCheckPoint(16384);
             _ = impl;
-            throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+            throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
         }
 
         /// <summary>
@@ -312,9 +312,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         virtual public void removeRow(int pos) {
             if (pos >= 0 && pos < size()) {
                 _ = impl;
-                throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+                throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
             }
-            throw new pritatix.lang.IndexOutOfBoundsException(new pritatix.lang.StringBuilder("Incorrect index: ").append(pos).ToString());
+            throw new java.lang.IndexOutOfBoundsException(new java.lang.StringBuilder("Incorrect index: ").append(pos).ToString());
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         override public void clear() {
             _ = impl;
-            throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+            throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -349,13 +349,13 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             
             if (currentRow < 0 || currentRow >= size()) {
                 if (currentRow < 0)
-                    throw new pritatix.lang.IndexOutOfBoundsException(new pritatix.lang.StringBuilder("Current row: ").append(currentRow).append(" < 0").ToString());
+                    throw new java.lang.IndexOutOfBoundsException(new java.lang.StringBuilder("Current row: ").append(currentRow).append(" < 0").ToString());
                 else
-                    throw new pritatix.lang.IndexOutOfBoundsException(new pritatix.lang.StringBuilder("Current row >= size: ").append(currentRow).append(" >= ").append(size()).ToString());
+                    throw new java.lang.IndexOutOfBoundsException(new java.lang.StringBuilder("Current row >= size: ").append(currentRow).append(" >= ").append(size()).ToString());
             }
             
             _ = impl;
-            throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+            throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             // last row.
             if (n > 0) {
                 _ = impl;
-                throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+                throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
             }
             lastRow();
         }
@@ -428,7 +428,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             if (position >= 0 && position <= size()) {
                 for (int i = 0; i < n; i++) {
                     _ = impl;
-                    throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+                    throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
                 }
                 if (perf != -1)
                     perf += n;
@@ -438,7 +438,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 this.setRow(position);
                 return;
             }
-            throw new pritatix.lang.IndexOutOfBoundsException();
+            throw new java.lang.IndexOutOfBoundsException();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -449,7 +449,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             if (position >= 0 && position < size() - n + 1) {
                 for (int i = 0; i < n; i++) {
                     _ = impl;
-                    throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+                    throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
                 }
                 perf = -1;
                 if (rowHandler != null) {
@@ -465,7 +465,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 }
             }
             else {
-                throw new pritatix.lang.IndexOutOfBoundsException(new pritatix.lang.StringBuilder("Incorrect index: ").append(position).append(" and number: ").append(n).ToString());
+                throw new java.lang.IndexOutOfBoundsException(new java.lang.StringBuilder("Incorrect index: ").append(position).append(" and number: ").append(n).ToString());
             }
         }
 
@@ -485,7 +485,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 }
                 return (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow)rowBase;
             }
-            throw new pritatix.lang.IndexOutOfBoundsException();
+            throw new java.lang.IndexOutOfBoundsException();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -508,10 +508,10 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public bool addAll(int index, pritatix.util.Collection c) {
+        virtual public bool addAll(int index, java.util.Collection c) {
             if (c.isEmpty())
                 return false;
-            pritatix.util.Iterator it = c.iterator();
+            java.util.Iterator it = c.iterator();
             while (it.hasNext()) {
                 // The index is advanced so that the elements keep their order. For example,
                 // inserting A and B at 2 puts A at 2 and B at 3.
@@ -522,10 +522,10 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public bool addAll(pritatix.util.Collection c) {
+        virtual public bool addAll(java.util.Collection c) {
             if (c.isEmpty())
                 return false;
-            pritatix.util.Iterator it = c.iterator();
+            java.util.Iterator it = c.iterator();
             while (it.hasNext()) {
                 this.add(it.next());
             }
@@ -533,8 +533,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public bool containsAll(pritatix.util.Collection c) {
-            pritatix.util.Iterator it = c.iterator();
+        virtual public bool containsAll(java.util.Collection c) {
+            java.util.Iterator it = c.iterator();
             while (it.hasNext()) {
                 bool contains = this.contains(it.next());
                 if (!contains)
@@ -544,12 +544,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public bool removeAll(pritatix.util.Collection c) {
+        virtual public bool removeAll(java.util.Collection c) {
             // Elements that are not rows of this table are ignored. The result is true for any
             // non-empty argument, even if nothing was removed.
             if (c.isEmpty())
                 return false;
-            pritatix.util.Iterator it = c.iterator();
+            java.util.Iterator it = c.iterator();
             while (it.hasNext()) {
                 this.remove(it.next());
             }
@@ -557,28 +557,28 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public bool retainAll(pritatix.util.Collection c) {
-            throw new pritatix.lang.UnsupportedOperationException();
+        virtual public bool retainAll(java.util.Collection c) {
+            throw new java.lang.UnsupportedOperationException();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public pritatix.util.Iterator iterator() {
+        virtual public java.util.Iterator iterator() {
             return new RowIterator(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public pritatix.util.List subList(int fromIndex, int toIndex) {
-            throw new pritatix.lang.UnsupportedOperationException();
+        virtual public java.util.List subList(int fromIndex, int toIndex) {
+            throw new java.lang.UnsupportedOperationException();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public pritatix.util.ListIterator listIterator() {
-            throw new pritatix.lang.UnsupportedOperationException();
+        virtual public java.util.ListIterator listIterator() {
+            throw new java.lang.UnsupportedOperationException();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        virtual public pritatix.util.ListIterator listIterator(int index) {
-            throw new pritatix.lang.UnsupportedOperationException();
+        virtual public java.util.ListIterator listIterator(int index) {
+            throw new java.lang.UnsupportedOperationException();
         }
 
         /// <summary>
@@ -602,7 +602,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             if (a is dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow[]) {
                 return toArray();
             }
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -625,7 +625,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 return null;
             }
             _ = impl;
-            throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+            throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -634,7 +634,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 return null;
             }
             _ = impl;
-            throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+            throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -644,7 +644,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 return null;
             }
             _ = impl;
-            throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+            throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -657,7 +657,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
         /// Iterates by index from -1. remove() deletes the last returned row and steps the index
         /// back one, so the following next() returns the row that moved into its place.
         /// </summary>
-        internal sealed class RowIterator : pritatix.lang.Object, pritatix.util.Iterator {
+        internal sealed class RowIterator : java.lang.Object, java.util.Iterator {
             internal Jco3Table table;
             
             internal bool removed;
@@ -727,9 +727,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
             override protected internal void setFocus() {
                 if (isValid()) {
                     _ = impl;
-                    throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
+                    throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoTable");
                 }
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -737,7 +737,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3 {
                 if (isValid()) {
                     return table;
                 }
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             
             /// <summary>

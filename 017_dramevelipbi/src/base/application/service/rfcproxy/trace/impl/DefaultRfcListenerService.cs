@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.trace.impl
 		/// for null.
 		/// </summary>
 		[Signature("(Ljava/lang/String;)Ljava/util/List<Lcom/sap/ip/bi/base/application/service/validator/IServerCallValidator;>;")]
-		public override pritatix.util.List getValidators(string sessionId)
+		public override java.util.List getValidators(string sessionId)
 		{
 			return null;
 		}
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.trace.impl
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/service/validator/IServerCallValidator;>;")]
-		public override pritatix.util.List getValidators()
+		public override java.util.List getValidators()
 		{
 			return null;
 		}

@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.trace.impl {
-    using pritatix;
+    using java;
     
     
     /// <summary>
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.trace.impl {
     [IKVM.Attributes.EnclosingMethodAttribute("dramevel.ip.bi.base.application.service.rfcproxy.trace.impl.DefaultRfcListenerSe" +
         "rvice", null, null)]
     [IKVM.Attributes.InnerClassAttribute(null, ((IKVM.Attributes.Modifiers)(0)))]
-    internal sealed class DefaultRfcListenerServiceFactory : pritatix.lang.Object, dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory {
+    internal sealed class DefaultRfcListenerServiceFactory : java.lang.Object, dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(16)]

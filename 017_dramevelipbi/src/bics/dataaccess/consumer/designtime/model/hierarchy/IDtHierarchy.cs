@@ -16,8 +16,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy
     /// Differs from the inherited getName only as far as the implementation defines it.
     /// </summary>
     string getHierarchyName();
-    pritatix.util.Date getValidFrom();
-    pritatix.util.Date getValidTo();
+    java.util.Date getValidFrom();
+    java.util.Date getValidTo();
 
     IDtLevel getMaximumLevel();
 

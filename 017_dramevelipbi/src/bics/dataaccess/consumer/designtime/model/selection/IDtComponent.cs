@@ -1,4 +1,4 @@
-using List = pritatix.util.List;
+using List = java.util.List;
 
 using IDtInfoObject = dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject;
 using IDtInfoObjectMember = dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;

@@ -1,11 +1,11 @@
-using List = pritatix.util.List;
+using List = java.util.List;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection
 {
 	/// <summary>
 	/// Ordered list of selection components that is itself a component, so lists can nest.
 	/// </summary>
-	public interface IDtComponentList : IDtComponent, pritatix.lang.Iterable, dramevel.ip.bi.@base.application.@base.IObject {
+	public interface IDtComponentList : IDtComponent, java.lang.Iterable, dramevel.ip.bi.@base.application.@base.IObject {
 
 		/// <summary>
 		/// Adds a plain member as a component rather than a prebuilt component.

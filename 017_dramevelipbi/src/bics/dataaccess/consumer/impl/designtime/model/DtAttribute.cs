@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.application;
@@ -273,7 +273,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model{
         [EditorBrowsable(EditorBrowsableState.Never)]
         [LineNumberTable(1)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override String ToString()
         {

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using BaliLangObject=pritatix.lang.Object;
-using BaliString=pritatix.lang.String;
+using JavaLangObject=java.lang.Object;
+using JavaString=java.lang.String;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

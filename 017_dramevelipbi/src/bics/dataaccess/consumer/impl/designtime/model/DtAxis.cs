@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
     /// This is a design-time view of one axis. Scalar properties are read live from the provider
     /// axis, and the characteristic list is built once.
     /// </summary>
-    public sealed class DtAxis : global::pritatix.lang.Object, IDtAxis
+    public sealed class DtAxis : global::java.lang.Object, IDtAxis
     {
         private DtQuery query;
 

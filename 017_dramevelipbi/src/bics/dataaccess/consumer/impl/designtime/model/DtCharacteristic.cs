@@ -1,8 +1,8 @@
 using System.ComponentModel;
-using pritatix;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.lang;
+using java.text;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.cube;
@@ -52,9 +52,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		{
 			if (hierarchies == null)
 			{
-				global::pritatix.util.List listOfDtHierarchies = ((IProviderDtCharacteristic) providerObject).getHierarchies();
+				global::java.util.List listOfDtHierarchies = ((IProviderDtCharacteristic) providerObject).getHierarchies();
 				hierarchies = ModifiableList.createModifiableList(((ISessionBoundObject) getApplication()).getSessionAnchor(), listOfDtHierarchies.size());
-				global::pritatix.util.Iterator hierarchyIterator = listOfDtHierarchies.iterator();
+				global::java.util.Iterator hierarchyIterator = listOfDtHierarchies.iterator();
 				while (hierarchyIterator.hasNext())
 				{
 					IProviderDtHierarchy pdth = (IProviderDtHierarchy) hierarchyIterator.next();
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 
 			// Called for its side effect of filling the cached list before it is iterated.
 			getHierarchies();
-			global::pritatix.util.Iterator iterator = hierarchies.iterator();
+			global::java.util.Iterator iterator = hierarchies.iterator();
 
 			while (iterator.hasNext())
 			{
@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 					}
 					else
 					{
-						global::pritatix.util.Iterator iterator = hierarchies.iterator();
+						global::java.util.Iterator iterator = hierarchies.iterator();
 						while (iterator.hasNext())
 						{
 							DtHierarchy temp = (DtHierarchy) iterator.next();
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		public virtual DtHierarchy getHierarchy(string name)
 		{
 			getHierarchies();
-			global::pritatix.util.Iterator hierarchiesIt = hierarchies.iterator();
+			global::java.util.Iterator hierarchiesIt = hierarchies.iterator();
 
 			while (hierarchiesIt.hasNext())
 			{
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			return base.getMembers();
 		}
 
-		public override IUnmodifiableList getMembers(global::pritatix.util.List names)
+		public override IUnmodifiableList getMembers(global::java.util.List names)
 		{
 			return base.getMembers(names);
 		}
@@ -459,7 +459,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getHierarchy", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy.IDtHierarchy;")]
+		[NameSig("getHierarchy", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy.IDtHierarchy;")]
 		public virtual IDtHierarchy __ne23368ef237622a8f58a7d22(string s)
 		{
 			return getHierarchy(s);
@@ -473,14 +473,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		}
 
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		[NameSig("getMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;")]
+		[NameSig("getMember", "(Ljava.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public new virtual IDtInfoObjectMember __n839df2e714f61d88f0e438f7(string s, Presentation p)
 		{
 			return getMember(s, p);
 		}
 
-		[NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;")]
+		[NameSig("getMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public new virtual IDtInfoObjectMember __n839df2e714f61d88f0e438f7(string s)
@@ -533,7 +533,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public override global::pritatix.util.List getRuntimePresentations()
+		public override global::java.util.List getRuntimePresentations()
 		{
 			return base.getRuntimePresentations();
 		}
@@ -548,7 +548,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public override global::pritatix.util.List getPresentations()
+		public override global::java.util.List getPresentations()
 		{
 			return base.getPresentations();
 		}
@@ -604,7 +604,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-		public override global::pritatix.util.List getCapabilities()
+		public override global::java.util.List getCapabilities()
 		{
 			return base.getCapabilities();
 		}
@@ -616,7 +616,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			return base.getInputStringForMember(idiom);
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		public override string ToString()

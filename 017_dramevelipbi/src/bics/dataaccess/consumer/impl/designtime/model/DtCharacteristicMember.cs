@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		private DtCharacteristic characteristic;
 
 		// The attribute members of this member, by attribute; filled on first use.
-		private pritatix.util.Hashtable attributeMembers;
+		private java.util.Hashtable attributeMembers;
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 175, 105, 103 })]
 		public DtCharacteristicMember(DtCharacteristic characteristic, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember providerMember) : base(providerMember)
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 				{
 					if (attributeMembers == null)
 					{
-						attributeMembers = new pritatix.util.Hashtable();
+						attributeMembers = new java.util.Hashtable();
 					}
 					// The member is built through the attribute, and then cached under that same
 					// attribute. Later calls with the same attribute return this exact instance.
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			// Only the attributes requested for member access are shown, in the order that list
 			// gives.
 			DtRequestedAttributes memberAccessAttributes = characteristic.getMemberAccessAttributes();
-			pritatix.util.Iterator it = ((pritatix.util.List)memberAccessAttributes).iterator();
+			java.util.Iterator it = ((java.util.List)memberAccessAttributes).iterator();
 			while (it.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtAttribute dtAttribute = (dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtAttribute)(object)it.next();

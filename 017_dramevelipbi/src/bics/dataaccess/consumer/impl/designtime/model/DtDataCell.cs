@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 	/// A data cell of a design-time query, described by one structure member per query structure
 	/// plus an optional key figure.
 	/// </summary>
-	public class DtDataCell : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtDataCell, dramevel.ip.bi.@base.application.@base.IObject
+	public class DtDataCell : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtDataCell, dramevel.ip.bi.@base.application.@base.IObject
 	{
 		private DtQuery query;
 
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			{
 				return structureMembers[0].getText();
 			}
-			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)structureMembers[0].getText())).append(" / ").append(structureMembers[1].getText()).ToString();
+			return new java.lang.StringBuilder(java.lang.String.valueOf((object)structureMembers[0].getText())).append(" / ").append(structureMembers[1].getText()).ToString();
 		}
 
 		/// <summary>

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
     {
         protected internal readonly dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.cube.DtCube cube;
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/DesignTime$DesignTimeCapability;>;")]
-        protected internal pritatix.util.List capabilities;
+        protected internal java.util.List capabilities;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtSorting sorting;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtSorting runtimeSorting;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtSingleMember inputStringFormatter;
@@ -48,12 +48,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             {
                 // The English locale keeps the result the same whatever the default locale of the
                 // process is.
-                result = pritatix.lang.String.instancehelper_toUpperCase(key, pritatix.util.Locale.ENGLISH);
+                result = java.lang.String.instancehelper_toUpperCase(key, java.util.Locale.ENGLISH);
                 // Locale-aware upper-casing can change the string length when one character maps
                 // to several, for example a single sharp s becoming two letters. A key of length 5
                 // could then come back with length 6. In that case the code falls back to
                 // per-character conversion, which always keeps the length equal to the input.
-                if (pritatix.lang.String.instancehelper_length(key) != pritatix.lang.String.instancehelper_length(result))
+                if (java.lang.String.instancehelper_length(key) != java.lang.String.instancehelper_length(result))
                 {
                     result = this.convertCasingIgnoreLocale(key);
                 }
@@ -142,15 +142,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         {
             name = this.applyMemberKeyCasing(name);
             dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember alternativeMatch = null;
-            pritatix.util.Iterator iterator = this.members.values().iterator();
+            java.util.Iterator iterator = this.members.values().iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember member = (dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember)iterator.next();
-                if (pritatix.lang.String.instancehelper_equals(member.getName(), name))
+                if (java.lang.String.instancehelper_equals(member.getName(), name))
                 {
                     return member;
                 }
-                if (alternativeMatch == null && member.hasAlternativeName() && pritatix.lang.String.instancehelper_equals(member.getAlternativeName(), name))
+                if (alternativeMatch == null && member.hasAlternativeName() && java.lang.String.instancehelper_equals(member.getAlternativeName(), name))
                 {
                     alternativeMatch = member;
                 }
@@ -180,12 +180,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             return this.createSelectionComponent(providerComponent.getType(), providerComponent);
         }
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual pritatix.util.List getPresentations()
+        public virtual java.util.List getPresentations()
         {
             return ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject)this.providerObject).getPresentations();
         }
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual pritatix.util.List getRuntimePresentations()
+        public virtual java.util.List getRuntimePresentations()
         {
             return ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject)this.providerObject).getRuntimePresentations();
         }
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         {
             if (memberType == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.RESULT)
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             return this.getMemberByIdentifierInternal(memberType, identifier);
         }
@@ -240,11 +240,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             {
                 throw new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("Name or presentation null!");
             }
-            pritatix.util.Iterator iterator = this.members.values().iterator();
+            java.util.Iterator iterator = this.members.values().iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember member = (dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember)iterator.next();
-                if (pritatix.lang.String.instancehelper_equals(name, member.getValue(presentation)))
+                if (java.lang.String.instancehelper_equals(name, member.getValue(presentation)))
                 {
                     return member;
                 }
@@ -257,11 +257,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                 providerLiteralMember.setValue(presentation, name);
                 dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtSingleMember providerSingleMember = (dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtSingleMember)((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject)this.getProviderObject()).createSelectionComponent(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER);
                 providerSingleMember.set(providerLiteralMember);
-                pritatix.util.List providerMembers = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject)this.getProviderObject())).getMembers(providerSingleMember);
+                java.util.List providerMembers = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject)this.getProviderObject())).getMembers(providerSingleMember);
                 if (providerMembers.size() > 0)
                 {
                     dramevel.ip.bi.@base.application.@base.IUnmodifiableList foundMembers = this.getMembersFromProviderMembers(providerMembers);
-                    pritatix.util.Iterator foundIterator = foundMembers.iterator();
+                    java.util.Iterator foundIterator = foundMembers.iterator();
                     while (foundIterator.hasNext())
                     {
                         dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember next = (dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember)foundIterator.next();
@@ -270,7 +270,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                         // exactly. If none does, the first found member is returned, so the result
                         // can differ from the requested value. An empty provider result gives
                         // null.
-                        if (candidate != null && pritatix.lang.String.instancehelper_equals(name, candidate.getValue(presentation)))
+                        if (candidate != null && java.lang.String.instancehelper_equals(name, candidate.getValue(presentation)))
                         {
                             return candidate;
                         }
@@ -292,12 +292,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         {
             if (key != null)
             {
-                char[] charArray = pritatix.lang.String.instancehelper_toCharArray(key);
+                char[] charArray = java.lang.String.instancehelper_toCharArray(key);
                 for (int i = 0; i < charArray.Length; i++)
                 {
-                    charArray[i] = pritatix.lang.Character.toUpperCase(charArray[i]);
+                    charArray[i] = java.lang.Character.toUpperCase(charArray[i]);
                 }
-                key = pritatix.lang.String.valueOf(charArray);
+                key = java.lang.String.valueOf(charArray);
             }
             return key;
         }
@@ -363,10 +363,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             : base(providerObject)
         {
             this.cube = cube;
-            this.capabilities = new pritatix.util.ArrayList();
+            this.capabilities = new java.util.ArrayList();
         }
         [IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/DesignTime$DesignTimeCapability;>;")]
-        public override pritatix.util.List getCapabilities()
+        public override java.util.List getCapabilities()
         {
             // Returns the live list, not a copy, so callers can change what supports reports.
             return this.capabilities;

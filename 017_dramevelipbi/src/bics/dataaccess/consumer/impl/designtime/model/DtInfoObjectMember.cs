@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.@base.impl;
@@ -111,7 +111,7 @@ public abstract class DtInfoObjectMember : DtObject, IDtInfoObjectMember
             {
                 Presentation presentation = (Presentation) iterator.next();
                 string presentationValue = getValue(presentation);
-                if (presentationValue != null && pritatix.lang.String.instancehelper_length(presentationValue) > 0)
+                if (presentationValue != null && java.lang.String.instancehelper_length(presentationValue) > 0)
                 {
                     // No separator is written before the first value, so the result never starts
                     // with a space.

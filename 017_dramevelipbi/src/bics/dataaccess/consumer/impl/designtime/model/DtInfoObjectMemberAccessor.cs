@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
     {
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Protected | global::IKVM.Attributes.Modifiers.Final)]
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMember;Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtInfoObjectMember;>;")]
-        protected internal global::pritatix.util.Map members;
+        protected internal global::java.util.Map members;
         // Null exactly when the provider offers no member access modes; supportsMemberAccessModes
         // reads this.
         private global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtInfoObjectMemberAccessorModeSupport modeSupport;
@@ -23,11 +23,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             : base((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtObject)((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)providerAccessor))
         {
             // Cache from provider member to consumer member, filled lazily by getMember.
-            this.members = (global::pritatix.util.Map)new global::pritatix.util.HashMap();
+            this.members = (global::java.util.Map)new global::java.util.HashMap();
             // Mode support is created only when the provider object also implements the optional
             // member access mode interface; otherwise the field stays null and every mode method
             // throws.
-            if ((global::pritatix.lang.Object)this.providerObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport)
+            if ((global::java.lang.Object)this.providerObject is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport)
             {
                 this.modeSupport = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtInfoObjectMemberAccessorModeSupport)new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtInfoObjectMemberAccessorModeSupport((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport)(object)providerAccessor);
             }
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         public abstract bool supports(global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.DesignTime.DesignTimeCapability capability);
 
         [global::IKVM.Attributes.HideFromReflectionAttribute]
-        public abstract global::pritatix.util.List getCapabilities();
+        public abstract global::java.util.List getCapabilities();
 
         [global::IKVM.Attributes.HideFromReflectionAttribute]
         public abstract global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember getMember(string memberName);
@@ -61,13 +61,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             // naming the info object instead of a null reference error.
             if (!this.supportsMemberAccessModes())
             {
-                throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException(new global::pritatix.lang.StringBuilder("Member access modes not supported for info object ").append(this.getName()).append("!").ToString())));
+                throw global::java.lang.Throwable.__unmap((global::System.Exception)((global::System.Exception)new global::java.lang.UnsupportedOperationException(new global::java.lang.StringBuilder("Member access modes not supported for info object ").append(this.getName()).append("!").ToString())));
             }
         }
 
         public virtual bool supportsMemberAccessModes()
         {
-            if ((global::pritatix.lang.Object)this.modeSupport != (global::pritatix.lang.Object)null)
+            if ((global::java.lang.Object)this.modeSupport != (global::java.lang.Object)null)
                 return true;
             return false;
         }
@@ -77,11 +77,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(int maxMembers)
         {
-            global::pritatix.util.List providerMembers = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)this.providerObject).getMembers(maxMembers);
+            global::java.util.List providerMembers = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)this.providerObject).getMembers(maxMembers);
             // The list is sized to the provider result and locked before return, so callers
             // receive a read-only view.
             global::dramevel.ip.bi.@base.application.@base.IModifiableListBase memberList = this.createMemberList(providerMembers.size());
-            global::pritatix.util.Iterator iterator = (global::pritatix.util.Iterator)providerMembers.iterator();
+            global::java.util.Iterator iterator = (global::java.util.Iterator)providerMembers.iterator();
             while (iterator.hasNext())
             {
                 global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember providerMember = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)(object)iterator.next();
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
     "access/consumer/designtime/model/IDtInfoObjectMember;>;")]
         public virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent selection, int maxMembers)
         {
-            global::pritatix.util.List providerMembers;
+            global::java.util.List providerMembers;
             // A null selection means no restriction and gives the same result as the overload
             // without a selection.
             if (selection == null)
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                 // Shortcut for a selection that names exactly one member of this info object: that
                 // member is returned directly without asking the provider, but only for plain
                 // members and server-based formulas.
-                if (selection.isSingleMemberSelection() && ((global::pritatix.lang.Object)selection.getInfoObject()).Equals((object)this))
+                if (selection.isSingleMemberSelection() && ((global::java.lang.Object)selection.getInfoObject()).Equals((object)this))
                 {
                     global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember singleMember = selection.getSingleMember();
                     // Any other member type falls through to the provider query below, even when
@@ -176,12 +176,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
     "<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtInfoObjectMember;>" +
     ";")]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 87, 173, 152, 104, 232, 61, 232, 69, 135 })]
-        internal virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembersFromProviderMembers(global::pritatix.util.List providerMembers)
+        internal virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembersFromProviderMembers(global::java.util.List providerMembers)
         {
             // Shared conversion for provider results: each entry passes through getMember, so
             // cached members are reused and null entries stay null.
             global::dramevel.ip.bi.@base.application.@base.IModifiableListBase memberList = this.createMemberList(providerMembers.size());
-            global::pritatix.util.Iterator iterator = (global::pritatix.util.Iterator)providerMembers.iterator();
+            global::java.util.Iterator iterator = (global::java.util.Iterator)providerMembers.iterator();
             while (iterator.hasNext())
             {
                 global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember providerMember = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)(object)iterator.next();
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         {
             // Lazily wraps the provider capabilities once; not synchronized, so concurrent first
             // calls may each build a wrapper.
-            if ((global::pritatix.lang.Object)this.memberAccessSelectionCapabilities == (global::pritatix.lang.Object)null)
+            if ((global::java.lang.Object)this.memberAccessSelectionCapabilities == (global::java.lang.Object)null)
                 this.memberAccessSelectionCapabilities = new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtSelectionCapabilities(((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)this.providerObject).getMemberAccessSelectionCapabilities());
             return this.memberAccessSelectionCapabilities;
         }
@@ -265,17 +265,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Ljava/lang/String;>;)Lcom/sap/ip/bi/base/application/base/IUnmodifi" +
     "ableList<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtInfoObject" +
     "Member;>;")]
-        public virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(global::pritatix.util.List memberNames)
+        public virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(global::java.util.List memberNames)
         {
             // A null name list gives a null result, not an empty list; an empty name list gives
             // whatever the provider returns for it.
-            if ((global::pritatix.lang.Object)memberNames == (global::pritatix.lang.Object)null)
+            if ((global::java.lang.Object)memberNames == (global::java.lang.Object)null)
                 return (global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList)null;
             // Result order and size follow the provider's answer, not necessarily the order or
             // count of the names given.
-            global::pritatix.util.List providerMembers = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)this.providerObject).getMembers(memberNames);
+            global::java.util.List providerMembers = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)this.providerObject).getMembers(memberNames);
             global::dramevel.ip.bi.@base.application.@base.IModifiableListBase memberList = this.createMemberList(providerMembers.size());
-            global::pritatix.util.Iterator iterator = (global::pritatix.util.Iterator)providerMembers.iterator();
+            global::java.util.Iterator iterator = (global::java.util.Iterator)providerMembers.iterator();
             while (iterator.hasNext())
             {
                 global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember providerMember = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)(object)iterator.next();

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 	/// This wraps a provider object and exposes its member access modes as a locked list. It only
 	/// accepts modes that are already in that list.
 	/// </summary>
-	public class DtInfoObjectMemberAccessorModeSupport : pritatix.lang.Object
+	public class DtInfoObjectMemberAccessorModeSupport : java.lang.Object
 	{
 		/// <summary>
 		/// This is the source of the modes list, the default mode and the current mode. It is set
@@ -49,9 +49,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			// not reflected here.
 			if (modes == null)
 			{
-				global::pritatix.util.List memberAccessModes = providerObject.getMemberAccessModes();
+				global::java.util.List memberAccessModes = providerObject.getMemberAccessModes();
 				modes = ModifiableList.createModifiableList((ISessionAnchor)null, memberAccessModes.size());
-				pritatix.util.Iterator iterator = memberAccessModes.iterator();
+				java.util.Iterator iterator = memberAccessModes.iterator();
 				while (iterator.hasNext())
 				{
 					IMemberAccessMode ima = (IMemberAccessMode)iterator.next();

@@ -2,7 +2,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 {
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             }
             else
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
         }
 

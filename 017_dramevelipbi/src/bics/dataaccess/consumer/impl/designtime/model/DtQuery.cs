@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             // Loads dimensions before scanning. Matching is by reference identity with the
             // provider dimension, and null is returned when none matches.
             this.getDimensions();
-            pritatix.util.Iterator it = this.dimensions.iterator();
+            java.util.Iterator it = this.dimensions.iterator();
             while (it.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.cube.DtDimension @object = ((dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.cube.DtDimension)(object)it.next());
@@ -94,9 +94,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             if (((this.variables == null) 
                         && this.hasVariables()))
             {
-                pritatix.util.List vars = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getVariables();
+                java.util.List vars = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getVariables();
                 this.variables = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), vars.size());
-                pritatix.util.Iterator it = vars.iterator();
+                java.util.Iterator it = vars.iterator();
                 while (it.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable providerVariable = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable)(object)it.next());
@@ -127,10 +127,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             // DtStructure objects placed in both lists. Both lists are locked afterwards.
             if ((this.characteristics == null))
             {
-                pritatix.util.List chars = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getCharacteristics();
+                java.util.List chars = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getCharacteristics();
                 this.characteristics = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), chars.size());
                 this.structures = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getStructures().size());
-                pritatix.util.Iterator it = chars.iterator();
+                java.util.Iterator it = chars.iterator();
                 while (it.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristic characteristic = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristic)(object)it.next());
@@ -162,15 +162,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             // list is never locked.
             if ((this.dimensions == null))
             {
-                pritatix.util.List dims = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getDimensions();
+                java.util.List dims = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getDimensions();
                 this.dimensions = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), dims.size());
-                pritatix.util.Iterator it = dims.iterator();
+                java.util.Iterator it = dims.iterator();
                 while (it.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtDimension dimension = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtDimension)(object)it.next());
-                    pritatix.util.List chars = dimension.getCharacteristics();
+                    java.util.List chars = dimension.getCharacteristics();
                     dramevel.ip.bi.@base.application.@base.IModifiableListBase charList = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), chars.size());
-                    pritatix.util.Iterator it2 = chars.iterator();
+                    java.util.Iterator it2 = chars.iterator();
                     while (it2.hasNext())
                     {
                         dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristic characteristic = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristic)(object)it2.next());
@@ -294,12 +294,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             // out of both the list and the index.
             if ((this.dataCells == null))
             {
-                pritatix.util.List cells = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getDataCells();
+                java.util.List cells = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getDataCells();
                 this.dataCells = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), cells.size());
                 this.dataCellIndex = new dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtDataCell[cells.size()];
                 // Structures must exist before indices can be computed.
                 this.getStructures();
-                pritatix.util.Iterator it = cells.iterator();
+                java.util.Iterator it = cells.iterator();
                 while (it.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtDataCell cell = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtDataCell)(object)it.next());
@@ -339,7 +339,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             // A null axis is rejected. Any other value besides FREE and COLUMNS maps to ROWS.
             if ((name == null))
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
             }
             if ((this.axes == null))
             {
@@ -376,7 +376,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Date getCreatedOn()
+        public virtual java.util.Date getCreatedOn()
         {
             return ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getCreatedOn();
         }
@@ -390,21 +390,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
         
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Date getUpdatedOn()
+        public virtual java.util.Date getUpdatedOn()
         {
             return ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getUpdatedOn();
         }
         
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Properties getProperties()
+        public virtual java.util.Properties getProperties()
         {
             return ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getProperties();
         }
         
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Date getDueDate()
+        public virtual java.util.Date getDueDate()
         {
             return ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getDueDate();
         }
@@ -418,7 +418,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             if ((this.drillDownCharacteristics == null))
             {
                 this.drillDownCharacteristics = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), this.getCharacteristics().size());
-                pritatix.util.Iterator it = this.getCharacteristics().iterator();
+                java.util.Iterator it = this.getCharacteristics().iterator();
                 while (it.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtCharacteristic dtCharacteristicConsumer = ((dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.DtCharacteristic)(object)it.next());
@@ -430,7 +430,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                 // Without a provider sort list the default order is used. Otherwise the order
                 // follows the provider's names, looked up among drill-down characteristics. Names
                 // not found there add whatever get returns.
-                pritatix.util.List selectionStateSorting = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getSelectionStateSorting();
+                java.util.List selectionStateSorting = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getSelectionStateSorting();
                 dramevel.ip.bi.@base.application.@base.impl.ObjectSorter objectSorter = new dramevel.ip.bi.@base.application.@base.impl.ObjectSorter(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), this.drillDownCharacteristics);
                 if (((selectionStateSorting == null) 
                             || (selectionStateSorting.size() == 0)))
@@ -440,7 +440,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                 else
                 {
                     objectSorter.setSortingType(dramevel.ip.bi.@base.application.@base.ObjectSortingType.OBJECT_LIST);
-                    pritatix.util.Iterator it2 = selectionStateSorting.iterator();
+                    java.util.Iterator it2 = selectionStateSorting.iterator();
                     while (it2.hasNext())
                     {
                         string dtCharacteristicName = ((string)(object)it2.next());
@@ -477,7 +477,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             if ((this.getVariables() != null))
             {
                 dramevel.ip.bi.@base.application.@base.IModifiableListBase var = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((dramevel.ip.bi.@base.service.session.ISessionBoundObject)(object)this.application).getSessionAnchor(), this.variables.size());
-                pritatix.util.Iterator it = this.variables.iterator();
+                java.util.Iterator it = this.variables.iterator();
                 while (it.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable.IDtVariable variable = ((dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable.IDtVariable)(object)it.next());
@@ -531,15 +531,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             "/consumer/designtime/model/variable/IDtVariableDependency;>;")]
         public virtual dramevel.ip.bi.@base.application.@base.IUnmodifiableList getVariablesOrderedByDependency()
         {
-            pritatix.util.ArrayList list = new pritatix.util.ArrayList();
+            java.util.ArrayList list = new java.util.ArrayList();
             // Rebuilds when not yet built, or when the cached list is empty while the provider
             // reports variables.
             if (this.variablesOrderedByDependingOnInformation == null || this.variablesOrderedByDependingOnInformation.isEmpty() && hasVariables())
             {
                 this.getVariables();
                 this.variablesOrderedByDependingOnInformation = new dramevel.ip.bi.@base.application.@base.impl.ModifiableList();
-                pritatix.util.List orderedVariables = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getVariablesOrderedByDependency();
-                pritatix.util.Iterator iterator = orderedVariables.iterator();
+                java.util.List orderedVariables = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getVariablesOrderedByDependency();
+                java.util.Iterator iterator = orderedVariables.iterator();
                 while (iterator.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable dtVariablePro = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable)(object)iterator.next());
@@ -548,7 +548,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
                     dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable.IDtVariable dtVariableCon = ((dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.variable.IDtVariable)(object)this.variables.get(dtVariablePro.getName()));
                     if (dtVariablePro.isDependingOn())
                     {
-                        pritatix.util.Iterator dependingOnIterator = dtVariablePro.getDependingOnList().iterator();
+                        java.util.Iterator dependingOnIterator = dtVariablePro.getDependingOnList().iterator();
                         while (dependingOnIterator.hasNext())
                         {
                             string name = ((string)(object)dependingOnIterator.next());
@@ -582,8 +582,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
             // True as soon as any provider variable lists at least one dependency. The whole list
             // is still traversed.
             int hasDependency = 0;
-            pritatix.util.List orderedVariables = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getVariablesOrderedByDependency();
-            pritatix.util.Iterator iterator = orderedVariables.iterator();
+            java.util.List orderedVariables = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtQuery)(object)this.providerObject).getVariablesOrderedByDependency();
+            java.util.Iterator iterator = orderedVariables.iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable dtVariablePro = ((dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariable)(object)iterator.next());

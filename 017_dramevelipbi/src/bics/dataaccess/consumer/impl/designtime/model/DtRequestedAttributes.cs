@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base;
@@ -25,13 +25,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 	})]
 	[Modifiers(Modifiers.Super)]
 	[Signature("Lcom/sap/ip/bi/bics/dataaccess/base/impl/UniqueModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtAttribute;>;Lcom/sap/ip/bi/base/application/base/IModifiableListBase<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtAttribute;>;Lcom/sap/ip/bi/bics/dataaccess/base/IRestrictedModifiableListBase<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/IDtAttribute;>;")]
-	public sealed class DtRequestedAttributes : UniqueModifiableList, IModifiableListBase, IModifiableList, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable, IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject, IRestrictedModifiableListBase, IRestrictedModifiableList
+	public sealed class DtRequestedAttributes : UniqueModifiableList, IModifiableListBase, IModifiableList, java.util.List, java.util.Collection, java.lang.Iterable, IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.@event.IEventSourceBase, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject, IRestrictedModifiableListBase, IRestrictedModifiableList
 	{
 		[Signature("Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/designtime/model/DtAttribute;>;")]
 		private IUnmodifiableList supportedAttributes;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtAttribute;>;")]
-		private pritatix.util.List providerRequestedAttributes;
+		private java.util.List providerRequestedAttributes;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
@@ -122,14 +122,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 			232, 59, 232, 71
 		})]
 		[Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/designtime/model/DtAttribute;>;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtAttribute;>;)V")]
-		internal DtRequestedAttributes(ISessionAnchor sessionAnchor, IUnmodifiableList supportedAttributes, pritatix.util.List providerRequestedAttributes)
+		internal DtRequestedAttributes(ISessionAnchor sessionAnchor, IUnmodifiableList supportedAttributes, java.util.List providerRequestedAttributes)
 		{
 			// Capacity matches the provider list, since each provider entry yields one element
 			// here.
 			setup(sessionAnchor, providerRequestedAttributes.size());
 			this.supportedAttributes = supportedAttributes;
 			this.providerRequestedAttributes = providerRequestedAttributes;
-			pritatix.util.Iterator iterator = providerRequestedAttributes.iterator();
+			java.util.Iterator iterator = providerRequestedAttributes.iterator();
 			while (iterator.hasNext())
 			{
 				IProviderDtAttribute providerDtAttribute = (IProviderDtAttribute)iterator.next();
@@ -221,97 +221,97 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.addAll(int index, pritatix.util.Collection c)
+		bool java.util.List.addAll(int index, java.util.Collection c)
 		{
 			return addAll(index, c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.containsAll(pritatix.util.Collection c)
+		bool java.util.List.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.Equals(object obj)
+		bool java.util.List.Equals(object obj)
 		{
 			return Equals(obj);
 		}
 
 		[HideFromJava]
-		int pritatix.util.List.GetHashCode()
+		int java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		pritatix.util.ListIterator pritatix.util.List.listIterator(int index)
+		java.util.ListIterator java.util.List.listIterator(int index)
 		{
 			return listIterator(index);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.removeAll(pritatix.util.Collection c)
+		bool java.util.List.removeAll(java.util.Collection c)
 		{
 			return base.removeAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.retainAll(pritatix.util.Collection c)
+		bool java.util.List.retainAll(java.util.Collection c)
 		{
 			return base.retainAll(c);
 		}
 
 		[HideFromJava]
-		pritatix.util.List pritatix.util.List.subList(int fromIndex, int toIndex)
+		java.util.List java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return subList(fromIndex, toIndex);
 		}
 
 		[HideFromJava]
-		object[] pritatix.util.List.toArray(object[] a)
+		object[] java.util.List.toArray(object[] a)
 		{
 			return base.toArray(a);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.containsAll(pritatix.util.Collection c)
+		bool java.util.Collection.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.Equals(object obj)
+		bool java.util.Collection.Equals(object obj)
 		{
 			return Equals(obj);
 		}
 
 		[HideFromJava]
-		int pritatix.util.Collection.GetHashCode()
+		int java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.removeAll(pritatix.util.Collection c)
+		bool java.util.Collection.removeAll(java.util.Collection c)
 		{
 			return base.removeAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.retainAll(pritatix.util.Collection c)
+		bool java.util.Collection.retainAll(java.util.Collection c)
 		{
 			return base.retainAll(c);
 		}
 
 		[HideFromJava]
-		object[] pritatix.util.Collection.toArray(object[] a)
+		object[] java.util.Collection.toArray(object[] a)
 		{
 			return base.toArray(a);
 		}
 
 		[HideFromJava]
-		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection c)
+		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}

@@ -10,9 +10,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 	using Direction = dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction;
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
 	using IRestrictedModifiableList = dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList;
-	using Collections = pritatix.util.Collections;
-	using List = pritatix.util.List;
-	using Iterator = pritatix.util.Iterator;
+	using Collections = java.util.Collections;
+	using List = java.util.List;
+	using Iterator = java.util.Iterator;
 	using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
 	using IModifiableList = dramevel.ip.bi.@base.application.@base.IModifiableList;
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model
 	/// <seealso cref= IDtSorting </seealso>
 	/// <seealso cref= IDtMemberAccessSorting </seealso>
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtMemberAccessSorting"})]
-	public class DtSorting : pritatix.lang.Object, IDtMemberAccessSorting
+	public class DtSorting : java.lang.Object, IDtMemberAccessSorting
 	{
 		// Design-time wrapper of the characteristic this sorting belongs to; attribute sortings
 		// are resolved through it as an attribute container.

@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.cube;
@@ -134,9 +134,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model {
             // Members are created once here and cached by provider member; getMembers and
             // getMember only look them up later, so a provider member added after construction has
             // no cached wrapper.
-            global::pritatix.util.List providerMembers = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructure)(object)
+            global::java.util.List providerMembers = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructure)(object)
                             this.providerObject).getMembers();
-            global::pritatix.util.Iterator iterator = providerMembers.iterator();
+            global::java.util.Iterator iterator = providerMembers.iterator();
             while (iterator.hasNext()) {
                 global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructureMember providerMember = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructureMember)(object)
                                 iterator.next());
@@ -162,11 +162,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model {
             global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember providerMember;
             // The list is rebuilt from the provider's current member list on each call, which
             // keeps the provider's order rather than the order of the cached map.
-            global::pritatix.util.List providerMembers = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristic)(object)
+            global::java.util.List providerMembers = ((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor)(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristic)(object)
                             this.providerObject).getMembers(0);
             // Sized to the provider member count so the list needs no growth while it is filled.
             global::dramevel.ip.bi.@base.application.@base.IModifiableListBase memberList = global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(((global::dramevel.ip.bi.@base.service.session.ISessionBoundObject)getApplication()).getSessionAnchor(), providerMembers.size());
-            global::pritatix.util.Iterator iterator = providerMembers.iterator();
+            global::java.util.Iterator iterator = providerMembers.iterator();
             while (iterator.hasNext()) {
                 // Each provider member is looked up in the map filled by the constructor; a member
                 // missing from the map adds null to the list.

@@ -1,5 +1,5 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies {
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/ITransientHierarchyCondition;>;")]
-        private pritatix.util.List conditions;
+        private java.util.List conditions;
         
         private string sourceHierarchyName;
         
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             // The cast requires the provider definition passed in to be a conditional definition;
             // any other kind fails here when the object is built.
             this.conditionalDefinition = ((IProviderConditionalTransientHierarchyDefinition)(this.definition));
-            this.conditions = new pritatix.util.ArrayList();
+            this.conditions = new java.util.ArrayList();
         }
         
         public virtual string getSourceHierarchyName() {
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         }
         
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/ITransientHierarchyCondition;>;")]
-        public virtual pritatix.util.List getConditions() {
+        public virtual java.util.List getConditions() {
             return this.conditions;
         }
         

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 	using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix.lang;
+	using java.lang;
 
 	/// <summary>
 	/// Grouping element that holds only the name of an attribute; the name is stored as given,

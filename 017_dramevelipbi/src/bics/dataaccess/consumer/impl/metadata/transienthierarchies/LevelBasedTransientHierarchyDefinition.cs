@@ -13,12 +13,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 	using ITransientHierarchySelectionElement = dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchySelectionElement;
 	using ITransientLevel = dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientLevel;
 	using TransientHierarchyDefinitionType = dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.TransientHierarchyDefinitionType;
-	using ArrayList = pritatix.util.ArrayList;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using MapEntry = pritatix.util.MapEntry;
-	using Set = pritatix.util.Set;
-	using TreeMap = pritatix.util.TreeMap;
+	using ArrayList = java.util.ArrayList;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using MapEntry = java.util.MapEntry;
+	using Set = java.util.Set;
+	using TreeMap = java.util.TreeMap;
 	
 	/// <summary>
 	/// Custom hierarchy defined by numbered levels; transferDefinition hands the levels to the
@@ -47,9 +47,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 			
             // An occupied number is overwritten only when forceReplacement is set; otherwise the
             // existing level stays and false is returned.
-            if (!levels.containsKey(pritatix.lang.Integer.valueOf(levelNumber)) || forceReplacement)
+            if (!levels.containsKey(java.lang.Integer.valueOf(levelNumber)) || forceReplacement)
 			{
-                levels.put(pritatix.lang.Integer.valueOf(levelNumber), transientLevel);
+                levels.put(java.lang.Integer.valueOf(levelNumber), transientLevel);
 				return true;
 			}
 			return false;
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 				// Matches by reference, so an equal but distinct level object is not found here
 				// even if containsValue matched it.
 				if ((object) mapEntry.getValue() == (object) transientLevel)
-					return ((pritatix.lang.Integer) mapEntry.getKey()).intValue();
+					return ((java.lang.Integer) mapEntry.getKey()).intValue();
 			}
 			return - 1;
 		}
@@ -81,9 +81,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[]{(byte) 32, (byte) 118, (byte) 114, (byte) 130})]
 		public virtual bool removeTransientLevel(int levelNumber)
 		{
-            if (levels.containsKey(pritatix.lang.Integer.valueOf(levelNumber)))
+            if (levels.containsKey(java.lang.Integer.valueOf(levelNumber)))
 			{
-                levels.remove(pritatix.lang.Integer.valueOf(levelNumber));
+                levels.remove(java.lang.Integer.valueOf(levelNumber));
 				return true;
 			}
 			return false;
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 		[IKVM.Attributes.LineNumberTableAttribute((ushort) 77)]
 		public virtual ITransientLevel getTransientLevel(int levelNumber)
 		{
-			return (ITransientLevel) levels.get(pritatix.lang.Integer.valueOf(levelNumber));
+			return (ITransientLevel) levels.get(java.lang.Integer.valueOf(levelNumber));
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -182,7 +182,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 			while (iter.hasNext())
 			{
 				MapEntry mapEntry = (MapEntry) iter.next();
-				pritatix.lang.Integer levelNumber = (pritatix.lang.Integer) mapEntry.getKey();
+				java.lang.Integer levelNumber = (java.lang.Integer) mapEntry.getKey();
 				ITransientLevel transientLevel = (ITransientLevel) mapEntry.getValue();
 
 				// name the LEVEL ...

@@ -3,14 +3,14 @@ using System;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyDefinition" })]
     public class RegularTransientHierarchyDefinition : TransientHierarchyDefinition, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyDefinition, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchyDefinition, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchySelectionElement {
-        internal static pritatix.lang.Integer hierarchyBaseLevel;
+        internal static java.lang.Integer hierarchyBaseLevel;
         [IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/AdHocHierarchyType;>;")]
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)26)]
-        private static pritatix.util.List VALID_HIERARCHY_TYPES;
+        private static java.util.List VALID_HIERARCHY_TYPES;
         private bool noRestNodes;
         private dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType hierarchyType;
         [IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;")]
-        private pritatix.util.List nodes;
+        private java.util.List nodes;
         private string text;
         private string name;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         public static void oe()
         {
         }
-        public static pritatix.lang.Integer HIERARCHY_BASE_LEVEL {
+        public static java.lang.Integer HIERARCHY_BASE_LEVEL {
             [IKVM.Attributes.HideFromJavaAttribute]
             get {
                 return RegularTransientHierarchyDefinition.hierarchyBaseLevel;
@@ -32,12 +32,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         public virtual bool consumerValidate() {
             // Valid means: at least one node, every node passes its own consistency check, and no
             // text node repeats a text already seen.
-            pritatix.util.ArrayList texts = new pritatix.util.ArrayList();
+            java.util.ArrayList texts = new java.util.ArrayList();
             // A null or empty definition is invalid.
             if ((object)this.nodes == null || this.nodes.isEmpty()) {
                 return false;
             }
-            pritatix.util.Iterator iterator = this.nodes.iterator();
+            java.util.Iterator iterator = this.nodes.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
                 if (!node.checkConsistency()) {
@@ -45,10 +45,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                 }
                 // The list collects the texts of every node, not only text nodes. A text node is
                 // therefore also rejected when its text equals that of any earlier node.
-                if (node.isTextNodeType() && ((pritatix.util.List)texts).contains((object)node.getText())) {
+                if (node.isTextNodeType() && ((java.util.List)texts).contains((object)node.getText())) {
                     return false;
                 }
-                ((pritatix.util.List)texts).@add((object)node.getText());
+                ((java.util.List)texts).@add((object)node.getText());
             }
             return true;
         }
@@ -63,19 +63,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                 return false;
             }
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode lastChild = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)parent.getChildren().@get(parent.getChildren().size() - 1);
-            return ((pritatix.lang.Object)node).Equals((object)lastChild);
+            return ((java.lang.Object)node).Equals((object)lastChild);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Ljava/lang/IllegalArgumentException;")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)20, (byte)98, (byte)98, (byte)98, (byte)130, (byte)120, (byte)136, (byte)102, (byte)165, (byte)121, (byte)116, (byte)165, (byte)106, (byte)103, (byte)165, (byte)104, (byte)137, (byte)110, (byte)191, (byte)54, (byte)109, (byte)255, (byte)55, (byte)46, (byte)235, (byte)57, (byte)235, (byte)94 })]
-        private pritatix.lang.IllegalArgumentException validateChildren(pritatix.util.List members) {
-            pritatix.util.Iterator outer = members.iterator();
+        private java.lang.IllegalArgumentException validateChildren(java.util.List members) {
+            java.util.Iterator outer = members.iterator();
             while (outer.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)outer.next();
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = this.getNodeByMember(member);
                 if (node == null) {
                 } else {
-                    pritatix.util.Iterator inner = members.iterator();
+                    java.util.Iterator inner = members.iterator();
                     while (inner.hasNext()) {
                         dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember otherMember = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)inner.next();
                         // Pairs are ordered by `indexOf`, which returns the first occurrence. A
@@ -86,13 +86,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                             if (otherNode == null) {
                                 continue;
                             }
-                            pritatix.util.List nodeElements = node.getElementsRecursively();
-                            pritatix.util.List otherElements = otherNode.getElementsRecursively();
+                            java.util.List nodeElements = node.getElementsRecursively();
+                            java.util.List otherElements = otherNode.getElementsRecursively();
                             if (nodeElements.contains((object)otherNode)) {
-                                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("The list of children of the new node contains children that have a parent/child relationship with each other.\nThis is not allowed.\n(").append(otherNode.getTextualPresentation()).append(" is child or grandchild of ").append(node.getTextualPresentation()).append(":\n").append((object)node).append(")").ToString()));
+                                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("The list of children of the new node contains children that have a parent/child relationship with each other.\nThis is not allowed.\n(").append(otherNode.getTextualPresentation()).append(" is child or grandchild of ").append(node.getTextualPresentation()).append(":\n").append((object)node).append(")").ToString()));
                             }
                             if (otherElements.contains((object)node)) {
-                                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("The list of children of the new node contains children that have a parent/child relationship with each other.\nThis is not allowed.\n(").append(node.getTextualPresentation()).append(" is child or grandchild of ").append(otherNode.getTextualPresentation()).append(":\n").append((object)otherNode).append(")").ToString()));
+                                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("The list of children of the new node contains children that have a parent/child relationship with each other.\nThis is not allowed.\n(").append(node.getTextualPresentation()).append(" is child or grandchild of ").append(otherNode.getTextualPresentation()).append(":\n").append((object)otherNode).append(")").ToString()));
                             }
                         }
                     }
@@ -107,10 +107,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode getNodeByMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember child) {
             // Linear search by member equality. Text nodes without a member never match, and only
             // the first match in flat order is returned.
-            pritatix.util.Iterator iterator = this.nodes.iterator();
+            java.util.Iterator iterator = this.nodes.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
-                if (node.getMember() != null && ((pritatix.lang.Object)node.getMember()).Equals((object)child)) {
+                if (node.getMember() != null && ((java.lang.Object)node.getMember()).Equals((object)child)) {
                     return node;
                 }
             }
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)83, (byte)118, (byte)194, (byte)115, (byte)176, (byte)105, (byte)98, (byte)101, (byte)108, (byte)130, (byte)231, (byte)60, (byte)227, (byte)71 })]
-        private dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode getParentForLevel(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor, pritatix.lang.Integer level) {
+        private dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode getParentForLevel(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor, java.lang.Integer level) {
             if (predecessor == null || level.Equals((object)RegularTransientHierarchyDefinition.HIERARCHY_BASE_LEVEL)) {
                 return null;
             }
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             // parent, so it is rejected before the walk. Example: a predecessor at 1 and a
             // requested level of 3 throws.
             if (predecessor.getLevel() + 1 < level.intValue()) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: wrong object level, check level validation"));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: wrong object level, check level validation"));
             }
             // Example: the predecessor is at level 2 and the target level is 1. The walk returns
             // the level-0 ancestor. Reaching the top without a match throws.
@@ -189,24 +189,24 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                     return candidate;
                 }
             }
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: no parent found on the desired level"));
+            throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: no parent found on the desired level"));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)148, (byte)102, (byte)98, (byte)120, (byte)104, (byte)102, (byte)133, (byte)104, (byte)127, (byte)1, (byte)47, (byte)233, (byte)58, (byte)232, (byte)74 })]
-        private pritatix.util.List getNodesByMembersRecursively(pritatix.util.List members) {
-            pritatix.util.ArrayList result = new pritatix.util.ArrayList();
-            pritatix.util.Iterator iterator = members.iterator();
+        private java.util.List getNodesByMembersRecursively(java.util.List members) {
+            java.util.ArrayList result = new java.util.ArrayList();
+            java.util.Iterator iterator = members.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)iterator.next();
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = this.getNodeByMember(member);
                 if (node == null) {
                 } else {
-                    ((pritatix.util.List)result).@add((object)node);
-                    pritatix.util.Iterator childIterator = node.getChildren().iterator();
+                    ((java.util.List)result).@add((object)node);
+                    java.util.Iterator childIterator = node.getChildren().iterator();
                     while (childIterator.hasNext()) {
                         dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode child = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)childIterator.next();
-                        ((pritatix.util.List)result).addAll((pritatix.util.Collection)this.getNodesRecursively(child));
+                        ((java.util.List)result).addAll((java.util.Collection)this.getNodesRecursively(child));
                     }
                 }
             }
@@ -214,7 +214,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)163, (byte)74, (byte)98, (byte)168, (byte)183, (byte)98, (byte)133, (byte)110, (byte)242, (byte)61, (byte)232, (byte)71, (byte)141, (byte)100, (byte)101, (byte)99, (byte)102, (byte)142, (byte)163, (byte)164 })]
-        private int identifyAbsolutePositionForInsertion(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor, pritatix.lang.Integer level) {
+        private int identifyAbsolutePositionForInsertion(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor, java.lang.Integer level) {
             int hasChildren = this.nodeHasChildren(predecessor) ? 1 : 0;
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode lastDescendant;
             int index, position;
@@ -248,13 +248,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)164, (byte)102, (byte)104, (byte)125, (byte)46, (byte)168 })]
-        private pritatix.util.List getNodesRecursively(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node) {
-            pritatix.util.ArrayList result = new pritatix.util.ArrayList();
-            ((pritatix.util.List)result).@add((object)node);
-            pritatix.util.Iterator iterator = node.getChildren().iterator();
+        private java.util.List getNodesRecursively(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node) {
+            java.util.ArrayList result = new java.util.ArrayList();
+            ((java.util.List)result).@add((object)node);
+            java.util.Iterator iterator = node.getChildren().iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode child = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
-                ((pritatix.util.List)result).addAll((pritatix.util.Collection)this.getNodesRecursively(child));
+                ((java.util.List)result).addAll((java.util.Collection)this.getNodesRecursively(child));
             }
             return result;
         }
@@ -268,15 +268,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)88, (byte)163, (byte)108, (byte)195, (byte)102, (byte)166, (byte)108, (byte)104, (byte)102, (byte)199, (byte)168, (byte)140, (byte)208, (byte)244, (byte)69, (byte)99, (byte)103, (byte)114, (byte)144, (byte)100, (byte)101, (byte)135, (byte)138, (byte)103, (byte)240, (byte)69, (byte)100, (byte)135, (byte)134, (byte)103, (byte)142, (byte)133, (byte)145, (byte)119, (byte)126, (byte)101, (byte)240, (byte)69, (byte)103, (byte)231, (byte)71, (byte)103, (byte)106, (byte)106, (byte)117, (byte)103, (byte)255, (byte)2, (byte)71, (byte)236, (byte)69, (byte)103, (byte)238, (byte)69, (byte)98, (byte)134, (byte)119, (byte)133, (byte)250, (byte)70, (byte)105, (byte)238, (byte)70, (byte)236, (byte)73, (byte)114, (byte)99, (byte)164, (byte)107, (byte)165, (byte)214, (byte)114, (byte)99, (byte)229, (byte)55, (byte)229, (byte)78, (byte)103, (byte)113, (byte)133, (byte)227, (byte)72, (byte)143, (byte)102, (byte)106, (byte)138, (byte)178 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;Ljava/lang/Integer;Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;Z)Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;")]
-        private dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewNode(string nodeText, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member, pritatix.util.List children, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessorMember, pritatix.lang.Integer level, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessorNode, bool isLeaf) {
+        private dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewNode(string nodeText, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member, java.util.List children, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessorMember, java.lang.Integer level, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessorNode, bool isLeaf) {
             int leafFlag = isLeaf ? 1 : 0;
             // The shared root sentinel stands for "no predecessor" and is compared by reference.
             // From here on it is treated exactly like null, meaning insertion at the top.
             if ((object)predecessorNode == (object)RegularTransientHierarchyNode.ROOT_NODE) {
                 predecessorNode = null;
             }
-            pritatix.util.ArrayList childList = new pritatix.util.ArrayList();
-            pritatix.lang.IllegalArgumentException validationError;
+            java.util.ArrayList childList = new java.util.ArrayList();
+            java.lang.IllegalArgumentException validationError;
             // Child lists with two or more members must not contain a node together with one of
             // its own descendants. `validateChildren` throws in that case, so the returned error
             // check is reached only with null.
@@ -284,15 +284,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                 if (children.size() > 1) {
                     validationError = this.validateChildren(children);
                     if ((object)validationError != null) {
-                        throw pritatix.lang.Throwable.__unmap(validationError);
+                        throw java.lang.Throwable.__unmap(validationError);
                     }
                 }
-                ((pritatix.util.List)childList).addAll((pritatix.util.Collection)children);
+                ((java.util.List)childList).addAll((java.util.Collection)children);
             }
             // At least one of text or member is required. When both are given, the text wins and a
             // text (group) node is created, as `memberNode` below shows.
             if (nodeText == null && member == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: object type has to be provided for object creation"));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: object type has to be provided for object creation"));
             }
             int memberNode = nodeText != null || member == null ? 0 : 1;
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor = null;
@@ -300,16 +300,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             // must already be in this definition, or the call fails before anything is changed.
             if (predecessorNode != null) {
                 if (!this.nodes.contains((object)predecessorNode)) {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: preceding node not part of the current hierarchy or definition"));
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: preceding node not part of the current hierarchy or definition"));
                 }
                 predecessor = predecessorNode;
             } else if (predecessorMember != null) {
                 predecessor = this.getNodeByMember(predecessorMember);
                 if (predecessor == null) {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: preceding member not part of the current hierarchy or definition"));
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: preceding member not part of the current hierarchy or definition"));
                 }
             }
-            pritatix.lang.Integer effectiveLevel = level;
+            java.lang.Integer effectiveLevel = level;
             // Default level when none is given. A leaf takes the level of its predecessor, which
             // makes it a sibling. A group node with children takes the level of its first child,
             // which must already be in the definition. Anything left over falls back to the base
@@ -317,13 +317,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             if ((object)effectiveLevel == null) {
                 if (leafFlag != 0) {
                     if (predecessor != null) {
-                        effectiveLevel = pritatix.lang.Integer.valueOf(predecessor.getLevel());
+                        effectiveLevel = java.lang.Integer.valueOf(predecessor.getLevel());
                     }
                 } else if (memberNode == 0 && (object)children != null && !children.isEmpty()) {
                     if (this.getNodeByMember((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)children.@get(0)) != null) {
-                        effectiveLevel = pritatix.lang.Integer.valueOf(this.getNodeByMember((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)children.@get(0)).getLevel());
+                        effectiveLevel = java.lang.Integer.valueOf(this.getNodeByMember((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)children.@get(0)).getLevel());
                     } else {
-                        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: First provided child is not yet part of the current hierarchy, therefore it cannot be used for level calculation. Either update the hierarchy before adding this node (sync with backend) or provide an explicit level for the new node."));
+                        throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: First provided child is not yet part of the current hierarchy, therefore it cannot be used for level calculation. Either update the hierarchy before adding this node (sync with backend) or provide an explicit level for the new node."));
                     }
                 }
                 if ((object)effectiveLevel == null) {
@@ -339,7 +339,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                 isLastChild = this.nodeIsLastChild(predecessor) ? 1 : 0;
                 levelValid = this.validateLevel(predecessor, effectiveLevel.intValue(), hasChildren != 0, isLastChild != 0) ? 1 : 0;
                 if (levelValid == 0) {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Grouping: illegal hierarchy level according to predecessor: Level ").append((object)effectiveLevel).ToString()));
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Grouping: illegal hierarchy level according to predecessor: Level ").append((object)effectiveLevel).ToString()));
                 }
             }
             // The parent is resolved before any children are removed from `nodes`. The predecessor
@@ -347,10 +347,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode parent = this.getParentForLevel(predecessor, effectiveLevel);
             // Snapshot of the flat order taken before the children are removed. It is needed below
             // to find a surviving anchor if the predecessor disappears from `nodes`.
-            pritatix.util.ArrayList previousNodes = new pritatix.util.ArrayList();
-            ((pritatix.util.List)previousNodes).addAll((pritatix.util.Collection)this.nodes);
+            java.util.ArrayList previousNodes = new java.util.ArrayList();
+            ((java.util.List)previousNodes).addAll((java.util.Collection)this.nodes);
             RegularTransientHierarchyNode newNode;
-            pritatix.util.List replacedNodes;
+            java.util.List replacedNodes;
             if (memberNode != 0) {
                 RegularTransientHierarchyNode.fxn();
                 newNode = new RegularTransientHierarchyNode(member, parent, this, effectiveLevel.intValue());
@@ -359,9 +359,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                 // The grouped children and all their descendants are removed from the flat list.
                 // They are re-added in one run directly under the new node once its position is
                 // known.
-                newNode = new RegularTransientHierarchyNode(nodeText, (pritatix.util.List)childList, parent, predecessor, this, effectiveLevel.intValue());
+                newNode = new RegularTransientHierarchyNode(nodeText, (java.util.List)childList, parent, predecessor, this, effectiveLevel.intValue());
                 replacedNodes = this.getNodesByMembersRecursively(childList);
-                this.nodes.removeAll((pritatix.util.Collection)replacedNodes);
+                this.nodes.removeAll((java.util.Collection)replacedNodes);
             }
             int position = this.identifyAbsolutePositionForInsertion(predecessor, effectiveLevel);
             // If the predecessor was one of the moved children, it is no longer in `nodes`. Its
@@ -369,15 +369,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             if (!this.nodes.contains((object)predecessor)) {
                 int found = 0;
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode candidate = predecessor;
-                int candidateIndex = ((pritatix.util.List)previousNodes).indexOf((object)candidate);
+                int candidateIndex = ((java.util.List)previousNodes).indexOf((object)candidate);
                 // Walks backwards through the snapshot to the nearest earlier node that is still
                 // present, then inserts after it. If none survives, the insert goes at 0. Example:
                 // the snapshot is [X, C1, C2] and C1, the predecessor, moved into the group. The
                 // anchor is X, so the new node goes at index 1.
                 while (candidateIndex > 0) {
-                    pritatix.util.ArrayList previous = previousNodes;
+                    java.util.ArrayList previous = previousNodes;
                     candidateIndex += -1;
-                    candidate = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)((pritatix.util.List)previous).@get(candidateIndex);
+                    candidate = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)((java.util.List)previous).@get(candidateIndex);
                     if (this.nodes.contains((object)candidate)) {
                         found = 1;
                         break;
@@ -393,21 +393,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             // A group node is followed immediately by its whole subtree, minus itself, so the
             // depth-first contiguity of `nodes` holds. A member leaf has no subtree to add.
             if (memberNode == 0) {
-                pritatix.util.List descendants = this.getNodesRecursively(newNode);
+                java.util.List descendants = this.getNodesRecursively(newNode);
                 descendants.@remove((object)newNode);
-                this.nodes.addAll(position + 1, (pritatix.util.Collection)descendants);
+                this.nodes.addAll(position + 1, (java.util.Collection)descendants);
             }
             return newNode;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;Ljava/lang/Integer;)Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)99, (byte)113, (byte)144, (byte)102, (byte)144 })]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewNode(string name, pritatix.util.List children, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessor, pritatix.lang.Integer level) {
-            if (name == null || pritatix.lang.String.instancehelper_isEmpty(name)) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("<code>name</code> is either <null> or empty! The <code>name</code> parameter is mandatory."));
+        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewNode(string name, java.util.List children, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessor, java.lang.Integer level) {
+            if (name == null || java.lang.String.instancehelper_isEmpty(name)) {
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("<code>name</code> is either <null> or empty! The <code>name</code> parameter is mandatory."));
             }
             if (predecessor == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("<code>predecessor</code> is <null>! This method demands the presence of a predecessor. Check method documentation for details."));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("<code>predecessor</code> is <null>! This method demands the presence of a predecessor. Check method documentation for details."));
             }
             return this.createNewNode(name, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, children, predecessor, level, (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)null, false);
         }
@@ -416,10 +416,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         private void removeNode(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node) {
             // `getNodesRecursively` already contains `node` as its first element, so after this
             // add the list holds `node` twice.
-            pritatix.util.List nodesToRemove = this.getNodesRecursively(node);
+            java.util.List nodesToRemove = this.getNodesRecursively(node);
             nodesToRemove.@add((object)node);
-            this.nodes.removeAll((pritatix.util.Collection)nodesToRemove);
-            pritatix.util.Iterator iterator = nodesToRemove.iterator();
+            this.nodes.removeAll((java.util.Collection)nodesToRemove);
+            java.util.Iterator iterator = nodesToRemove.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode current = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
                 current.@remove();
@@ -437,35 +437,35 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)162, (byte)251, (byte)108, (byte)176, (byte)98, (byte)102, (byte)136, (byte)102, (byte)240, (byte)70, (byte)98, (byte)103, (byte)114, (byte)144, (byte)99, (byte)101, (byte)134, (byte)136, (byte)102, (byte)240, (byte)69, (byte)99, (byte)102, (byte)102, (byte)108, (byte)101, (byte)230, (byte)71, (byte)104, (byte)105, (byte)114, (byte)103, (byte)240, (byte)70, (byte)170, (byte)234, (byte)71, (byte)105, (byte)142, (byte)106, (byte)112 })]
-        private void moveInternal(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessorMember, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessorNode, pritatix.lang.Integer level) {
+        private void moveInternal(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessorMember, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessorNode, java.lang.Integer level) {
             if (member == null && node == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: node or member to be moved has to be provided"));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: node or member to be moved has to be provided"));
             }
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode nodeToMove = node;
             if (nodeToMove == null) {
                 nodeToMove = this.getNodeByMember(member);
             }
             if (nodeToMove == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: the provided member or node is not part of the current hierarchy or definition"));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: the provided member or node is not part of the current hierarchy or definition"));
             }
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor = null;
             if (predecessorNode != null) {
                 if (!this.nodes.contains((object)predecessorNode)) {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: preceding node not part of the current hierarchy or definition"));
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: preceding node not part of the current hierarchy or definition"));
                 }
                 predecessor = predecessorNode;
             } else if (predecessorMember != null) {
                 predecessor = this.getNodeByMember(predecessorMember);
                 if (predecessor == null) {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: preceding member not part of the current hierarchy or definition"));
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: preceding member not part of the current hierarchy or definition"));
                 }
             }
-            pritatix.lang.Integer targetLevel = level;
+            java.lang.Integer targetLevel = level;
             // A missing level means the node stays at the predecessor's level, becoming its
             // sibling. With no predecessor, it goes to the base level.
             if ((object)targetLevel == null) {
                 if (predecessor != null) {
-                    targetLevel = pritatix.lang.Integer.valueOf(predecessor.getLevel());
+                    targetLevel = java.lang.Integer.valueOf(predecessor.getLevel());
                 } else {
                     targetLevel = RegularTransientHierarchyDefinition.HIERARCHY_BASE_LEVEL;
                 }
@@ -475,40 +475,40 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             int isLastChild = this.nodeIsLastChild(predecessor) ? 1 : 0;
             int levelValid = this.validateLevel(predecessor, targetLevel.intValue(), hasChildren != 0, isLastChild != 0) ? 1 : 0;
             if (levelValid == 0) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Grouping: illegal hierarchy level according to predecessor"));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Grouping: illegal hierarchy level according to predecessor"));
             }
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode parent = this.getParentForLevel(predecessor, targetLevel);
             // The tree links are updated first. The subtree is then collected from the moved node,
             // so it includes any descendants that move along with it.
             nodeToMove.move(parent, predecessor, targetLevel);
-            pritatix.util.List movedNodes = this.getNodesRecursively(nodeToMove);
+            java.util.List movedNodes = this.getNodesRecursively(nodeToMove);
             // The subtree must come out of the flat list before the insertion index is computed.
             // Its old entries would otherwise shift the indices and could be counted as
             // descendants of the predecessor.
-            this.nodes.removeAll((pritatix.util.Collection)movedNodes);
+            this.nodes.removeAll((java.util.Collection)movedNodes);
             int position = this.identifyAbsolutePositionForInsertion(predecessor, targetLevel);
-            this.nodes.addAll(position, (pritatix.util.Collection)movedNodes);
+            this.nodes.addAll(position, (java.util.Collection)movedNodes);
         }
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)187, (byte)235, (byte)69 })]
         static RegularTransientHierarchyDefinition() {
             // Base level is 0. Top-level entries use it, and members recreated from a hierarchy
             // sit one below it, at -1.
-            RegularTransientHierarchyDefinition.hierarchyBaseLevel = pritatix.lang.Integer.valueOf(0);
+            RegularTransientHierarchyDefinition.hierarchyBaseLevel = java.lang.Integer.valueOf(0);
             // Fixed-size list. `setHierarchyType` accepts only these two values, and
             // `getSupportedHierarchyTypes` returns this same list.
-            RegularTransientHierarchyDefinition.VALID_HIERARCHY_TYPES = pritatix.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType[]{dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType.T, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType.E});
+            RegularTransientHierarchyDefinition.VALID_HIERARCHY_TYPES = java.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType[]{dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType.T, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType.E});
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)22, (byte)233, (byte)48, (byte)135, (byte)235, (byte)79, (byte)107 })]
         public RegularTransientHierarchyDefinition(dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderRegularTransientHierarchyDefinition definition) : base(definition) {
             this.noRestNodes = false;
             this.hierarchyType = dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType.T;
-            this.nodes = new pritatix.util.ArrayList();
+            this.nodes = new java.util.ArrayList();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)122, (byte)131, (byte)233, (byte)38, (byte)135, (byte)235, (byte)89, (byte)103, (byte)103, (byte)103 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;Ljava/lang/String;Z)V")]
-        public RegularTransientHierarchyDefinition(pritatix.util.List nodes, string text, bool noRestNodes) : base((dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyDefinition)null) {
+        public RegularTransientHierarchyDefinition(java.util.List nodes, string text, bool noRestNodes) : base((dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyDefinition)null) {
             int noRestFlag = noRestNodes ? 1 : 0;
             // Field defaults are set first, then the constructor argument replaces `noRestNodes`.
             // The given `nodes` list is stored as the passed reference, and later edits change it.
@@ -525,12 +525,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             this.hierarchyType = dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType.T;
             this.name = hierarchy.getName();
             this.text = hierarchy.getText();
-            this.nodes = new pritatix.util.ArrayList();
+            this.nodes = new java.util.ArrayList();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)117, (byte)99, (byte)233, (byte)19, (byte)135, (byte)235, (byte)108, (byte)103, (byte)103, (byte)103, (byte)104 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/lang/String;ZLjava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;)V")]
-        public RegularTransientHierarchyDefinition(string name, string text, bool noRestNodes, pritatix.util.List nodes) : base((dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyDefinition)null) {
+        public RegularTransientHierarchyDefinition(string name, string text, bool noRestNodes, java.util.List nodes) : base((dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyDefinition)null) {
             int noRestFlag = noRestNodes ? 1 : 0;
             this.noRestNodes = false;
             this.hierarchyType = dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.AdHocHierarchyType.T;
@@ -557,16 +557,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)63, (byte)113, (byte)144, (byte)113, (byte)176, (byte)115, (byte)102, (byte)176, (byte)104, (byte)98, (byte)122, (byte)212, (byte)102, (byte)212, (byte)107, (byte)176 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;")]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewNode(string name, pritatix.util.List children) {
-            if (name == null || pritatix.lang.String.instancehelper_isEmpty(name)) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("<code>name</code> is either <null> or empty! The <code>name</code> parameter is mandatory."));
+        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewNode(string name, java.util.List children) {
+            if (name == null || java.lang.String.instancehelper_isEmpty(name)) {
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("<code>name</code> is either <null> or empty! The <code>name</code> parameter is mandatory."));
             }
             if ((object)children == null || children.isEmpty()) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("<code>children</code> is either <null> or empty! At least one child is mandatory."));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("<code>children</code> is either <null> or empty! At least one child is mandatory."));
             }
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode firstChild = this.getNodeByMember((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)children.@get(0));
             if (firstChild == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("First element of <code>children</code> is not part of the current hierarchy definition yet!"));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("First element of <code>children</code> is not part of the current hierarchy definition yet!"));
             }
             int position = this.getNodePosition(firstChild);
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor = null;
@@ -579,63 +579,63 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             // without a member, such as a text node, must be passed by reference because it cannot
             // be found by member.
             if (predecessor == null) {
-                return this.createNewNode(name, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, children, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, (pritatix.lang.Integer)null, (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)RegularTransientHierarchyNode.ROOT_NODE, false);
+                return this.createNewNode(name, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, children, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, (java.lang.Integer)null, (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)RegularTransientHierarchyNode.ROOT_NODE, false);
             }
             if (predecessor.getMember() == null) {
-                return this.createNewNode(name, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, children, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, (pritatix.lang.Integer)null, predecessor, false);
+                return this.createNewNode(name, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, children, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, (java.lang.Integer)null, predecessor, false);
             }
             // A member predecessor goes through the public overload, which repeats the name check.
-            return this.createNewNode(name, children, predecessor.getMember(), (pritatix.lang.Integer)null);
+            return this.createNewNode(name, children, predecessor.getMember(), (java.lang.Integer)null);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)113, (byte)113, (byte)144, (byte)102, (byte)144 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;Ljava/lang/Integer;)Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;")]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewNodeWithNodeReference(string name, pritatix.util.List children, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor, pritatix.lang.Integer level) {
-            if (name == null || pritatix.lang.String.instancehelper_isEmpty(name)) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("<code>name</code> is either <null> or empty! The <code>name</code> parameter is mandatory."));
+        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewNodeWithNodeReference(string name, java.util.List children, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor, java.lang.Integer level) {
+            if (name == null || java.lang.String.instancehelper_isEmpty(name)) {
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("<code>name</code> is either <null> or empty! The <code>name</code> parameter is mandatory."));
             }
             if (predecessor == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("<code>predecessor</code> is <null>! This method demands the presence of a predecessor. Check method documentation for details."));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("<code>predecessor</code> is <null>! This method demands the presence of a predecessor. Check method documentation for details."));
             }
             return this.createNewNode(name, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, children, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, level, predecessor, false);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)127, (byte)102, (byte)144, (byte)102, (byte)144 })]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewLeaf(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember leaf, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessor, pritatix.lang.Integer level) {
+        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewLeaf(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember leaf, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessor, java.lang.Integer level) {
             // Leaf creation by member. Both the leaf and the predecessor member are required. The
             // level defaults to the predecessor's, unless a level is given, in which case it is
             // validated.
             if (leaf == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("leaf is <null>! It is not possible to create a leaf out of a <null> reference."));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("leaf is <null>! It is not possible to create a leaf out of a <null> reference."));
             }
             if (predecessor == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("<code>predecessor</code> is <null>! This method demands the presence of a predecessor. Check method documentation for details."));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("<code>predecessor</code> is <null>! This method demands the presence of a predecessor. Check method documentation for details."));
             }
-            return this.createNewNode((string)null, leaf, (pritatix.util.List)null, predecessor, level, (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)null, true);
+            return this.createNewNode((string)null, leaf, (java.util.List)null, predecessor, level, (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)null, true);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)141, (byte)102, (byte)144 })]
-        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewLeafWithNodeReference(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember leaf, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor, pritatix.lang.Integer level) {
+        public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode createNewLeafWithNodeReference(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember leaf, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode predecessor, java.lang.Integer level) {
             // The leaf member itself is not checked here. A null leaf reaches the shared worker,
             // which rejects it because no text is given either.
             if (predecessor == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("<code>predecessor</code> is <null>! This method demands the presence of a predecessor. Check method documentation for details."));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("<code>predecessor</code> is <null>! This method demands the presence of a predecessor. Check method documentation for details."));
             }
-            return this.createNewNode((string)null, leaf, (pritatix.util.List)null, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, level, predecessor, true);
+            return this.createNewNode((string)null, leaf, (java.util.List)null, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, level, predecessor, true);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)184, (byte)134, (byte)120, (byte)126, (byte)114, (byte)137, (byte)229, (byte)60, (byte)40, (byte)232, (byte)74 })]
-        public virtual pritatix.util.List getNodesByMembers(pritatix.util.List members) {
-            pritatix.util.ArrayList result = new pritatix.util.ArrayList();
-            pritatix.util.Iterator memberIterator = members.iterator();
+        public virtual java.util.List getNodesByMembers(java.util.List members) {
+            java.util.ArrayList result = new java.util.ArrayList();
+            java.util.Iterator memberIterator = members.iterator();
             while (memberIterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)memberIterator.next();
-                pritatix.util.Iterator nodeIterator = this.nodes.iterator();
+                java.util.Iterator nodeIterator = this.nodes.iterator();
                 while (nodeIterator.hasNext()) {
                     dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)nodeIterator.next();
-                    if (node.getMember() != null && ((pritatix.lang.Object)node.getMember()).Equals((object)member)) {
-                        ((pritatix.util.List)result).@add((object)node);
+                    if (node.getMember() != null && ((java.lang.Object)node.getMember()).Equals((object)member)) {
+                        ((java.util.List)result).@add((object)node);
                         break;
                     }
                 }
@@ -647,10 +647,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode removeNode(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member) {
             // The iterator is abandoned right after the removal, so changing `nodes` during the
             // loop has no effect on it.
-            pritatix.util.Iterator iterator = this.nodes.iterator();
+            java.util.Iterator iterator = this.nodes.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
-                if (node.getMember() != null && ((pritatix.lang.Object)node.getMember()).Equals((object)member)) {
+                if (node.getMember() != null && ((java.lang.Object)node.getMember()).Equals((object)member)) {
                     this.removeNode(node);
                     return node;
                 }
@@ -660,10 +660,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)234, (byte)125, (byte)124, (byte)103, (byte)226, (byte)61, (byte)232, (byte)70 })]
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode removeNode(string nodeText) {
-            pritatix.util.Iterator iterator = this.nodes.iterator();
+            java.util.Iterator iterator = this.nodes.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
-                if (node.isTextNodeType() && pritatix.lang.String.instancehelper_equals(node.getText(), (object)nodeText)) {
+                if (node.isTextNodeType() && java.lang.String.instancehelper_equals(node.getText(), (object)nodeText)) {
                     this.removeNode(node);
                     return node;
                 }
@@ -673,10 +673,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)161, (byte)245, (byte)125, (byte)124, (byte)2, (byte)232, (byte)69 })]
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode getNode(string text) {
-            pritatix.util.Iterator iterator = this.nodes.iterator();
+            java.util.Iterator iterator = this.nodes.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
-                if (node.isTextNodeType() && pritatix.lang.String.instancehelper_equals(node.getText(), (object)text)) {
+                if (node.isTextNodeType() && java.lang.String.instancehelper_equals(node.getText(), (object)text)) {
                     return node;
                 }
             }
@@ -685,10 +685,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)162, (byte)2, (byte)125, (byte)113, (byte)2, (byte)232, (byte)69 })]
         public virtual bool nodeExists(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member) {
-            pritatix.util.Iterator iterator = this.nodes.iterator();
+            java.util.Iterator iterator = this.nodes.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
-                if (node.getMember() != null && ((pritatix.lang.Object)node.getMember()).Equals((object)member)) {
+                if (node.getMember() != null && ((java.lang.Object)node.getMember()).Equals((object)member)) {
                     return true;
                 }
             }
@@ -696,23 +696,23 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)162, (byte)38, (byte)102, (byte)98, (byte)125, (byte)103, (byte)199, (byte)108, (byte)255, (byte)2, (byte)57, (byte)232, (byte)74, (byte)123 })]
-        [IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             // Only nodes at the level of the first node in flat order are appended. Each node's
             // own string is expected to render its subtree.
             string description = "AdHoc-Hierarchy-DESCRIPTION\n";
             int topLevel = -1;
-            pritatix.util.Iterator iterator = this.nodes.iterator();
+            java.util.Iterator iterator = this.nodes.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)iterator.next();
                 if (topLevel == -1) {
                     topLevel = node.getLevel();
                 }
                 if (node.getLevel() == topLevel) {
-                    description = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)description)).append((object)node).append("\n").ToString();
+                    description = new java.lang.StringBuilder(java.lang.String.valueOf((object)description)).append((object)node).append("\n").ToString();
                 }
             }
-            description = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)description)).append("END DESCRIPTION").ToString();
+            description = new java.lang.StringBuilder(java.lang.String.valueOf((object)description)).append("END DESCRIPTION").ToString();
             return description;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -725,7 +725,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             result = 31 * result + (!this.noRestNodes ? 1237 : 1231);
             result = 31 * result + (this.name != null ? ((object)this.name).GetHashCode() : 0);
             result = 31 * result + (this.text != null ? ((object)this.text).GetHashCode() : 0);
-            result = 31 * result + ((object)this.nodes != null ? ((pritatix.lang.Object)this.nodes).GetHashCode() : 0);
+            result = 31 * result + ((object)this.nodes != null ? ((java.lang.Object)this.nodes).GetHashCode() : 0);
             return result;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -739,7 +739,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             }
             // Exact runtime class match: a subclass instance never equals a base instance. The
             // node lists are compared element by element in order.
-            if ((object)this.getClass() != (object)pritatix.lang.Object.instancehelper_getClass(obj)) {
+            if ((object)this.getClass() != (object)java.lang.Object.instancehelper_getClass(obj)) {
                 return false;
             }
             RegularTransientHierarchyDefinition other = (RegularTransientHierarchyDefinition)obj;
@@ -750,21 +750,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                 if (other.name != null) {
                     return false;
                 }
-            } else if (!pritatix.lang.String.instancehelper_equals(this.name, (object)other.name)) {
+            } else if (!java.lang.String.instancehelper_equals(this.name, (object)other.name)) {
                 return false;
             }
             if (this.text == null) {
                 if (other.text != null) {
                     return false;
                 }
-            } else if (!pritatix.lang.String.instancehelper_equals(this.text, (object)other.text)) {
+            } else if (!java.lang.String.instancehelper_equals(this.text, (object)other.text)) {
                 return false;
             }
             if ((object)this.nodes == null) {
                 if ((object)other.nodes != null) {
                     return false;
                 }
-            } else if (!((pritatix.lang.Object)this.nodes).Equals((object)other.nodes)) {
+            } else if (!((java.lang.Object)this.nodes).Equals((object)other.nodes)) {
                 return false;
             }
             return true;
@@ -787,10 +787,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         public virtual void extractDefinitionFromHierarchy(dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy hierarchy) {
             this.name = hierarchy.getHierarchyName();
             this.text = hierarchy.getText();
-            this.nodes = new pritatix.util.ArrayList();
+            this.nodes = new java.util.ArrayList();
             this.noRestNodes = true;
             dramevel.ip.bi.@base.application.@base.IUnmodifiableList rootNodes = hierarchy.getRootNodes();
-            pritatix.util.Iterator iterator = rootNodes.iterator();
+            java.util.Iterator iterator = rootNodes.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember rootNode = (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)(object)iterator.next();
                 if (rootNode.getNode() != null && rootNode.getNode().getNodeType().getId() == 2000000502) {
@@ -799,7 +799,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                     // Each root is rebuilt and then appended with its whole subtree in depth-first
                     // order, keeping `nodes` flat and contiguous per subtree.
                     RegularTransientHierarchyNode node = this.recreateNodeDefinition(rootNode);
-                    this.nodes.addAll((pritatix.util.Collection)this.getNodesRecursively(node));
+                    this.nodes.addAll((java.util.Collection)this.getNodesRecursively(node));
                 }
             }
         }
@@ -822,7 +822,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
                 return null;
             }
             if (!hierarchy.isTransient()) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Hierarchy ").append(hierarchy.getHierarchyName()).append(" is not of type TransientHierarchy!").ToString()));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Hierarchy ").append(hierarchy.getHierarchyName()).append(" is not of type TransientHierarchy!").ToString()));
             }
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchy transientHierarchy = hierarchy.getCharacteristic().createTransientHierarchy(hierarchy.getName(), hierarchy.getText());
             dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyDefinition regularDefinition = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyDefinition)(object)transientHierarchy.createTransientHierarchyDefinition(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.TransientHierarchyDefinitionType.REGULAR);
@@ -832,59 +832,59 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)162, (byte)213, (byte)166, (byte)134, (byte)120, (byte)136, (byte)105, (byte)103, (byte)105, (byte)105, (byte)137, (byte)103, (byte)124, (byte)103, (byte)108, (byte)238, (byte)61, (byte)233, (byte)54, (byte)235, (byte)82, (byte)109 })]
-        public virtual pritatix.util.List removeElementsFromHierarchy(pritatix.util.List children) {
-            pritatix.util.ArrayList removedMembers = new pritatix.util.ArrayList();
-            pritatix.util.ArrayList removedNodes = new pritatix.util.ArrayList();
-            pritatix.util.Iterator iterator = children.iterator();
+        public virtual java.util.List removeElementsFromHierarchy(java.util.List children) {
+            java.util.ArrayList removedMembers = new java.util.ArrayList();
+            java.util.ArrayList removedNodes = new java.util.ArrayList();
+            java.util.Iterator iterator = children.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember child = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)iterator.next();
-                ((pritatix.util.List)removedMembers).@add((object)child);
+                ((java.util.List)removedMembers).@add((object)child);
                 dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode node = this.getNodeByMember(child);
                 if (node != null) {
-                    ((pritatix.util.List)removedNodes).@add((object)node);
+                    ((java.util.List)removedNodes).@add((object)node);
                     // The descendants are collected before `node.remove()` so they can still be
                     // detached and removed afterwards.
-                    pritatix.util.List descendants = node.getElementsRecursively();
-                    ((pritatix.util.List)removedNodes).addAll((pritatix.util.Collection)descendants);
+                    java.util.List descendants = node.getElementsRecursively();
+                    ((java.util.List)removedNodes).addAll((java.util.Collection)descendants);
                     node.@remove();
-                    pritatix.util.Iterator descendantIterator = descendants.iterator();
+                    java.util.Iterator descendantIterator = descendants.iterator();
                     while (descendantIterator.hasNext()) {
                         dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode descendant = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)(object)descendantIterator.next();
                         descendant.@remove();
                         if (descendant.getMember() != null) {
-                            ((pritatix.util.List)removedMembers).@add((object)descendant.getMember());
+                            ((java.util.List)removedMembers).@add((object)descendant.getMember());
                         }
                     }
                 }
             }
             // The flat list is cleaned once at the end, after all the tree links have been
             // detached.
-            this.nodes.removeAll((pritatix.util.Collection)removedNodes);
+            this.nodes.removeAll((java.util.Collection)removedNodes);
             return removedMembers;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)162, (byte)242, (byte)107 })]
-        public virtual void moveNode(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode nodeToBeMoved, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode precedingNode, pritatix.lang.Integer level) {
+        public virtual void moveNode(dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode nodeToBeMoved, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode precedingNode, java.lang.Integer level) {
             this.moveInternal((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, nodeToBeMoved, (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)null, precedingNode, level);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)162, (byte)247, (byte)107 })]
-        public virtual void moveElement(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember memberToBeMoved, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessor, pritatix.lang.Integer level) {
+        public virtual void moveElement(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember memberToBeMoved, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember predecessor, java.lang.Integer level) {
             this.moveInternal(memberToBeMoved, (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)null, predecessor, (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)null, level);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)163, (byte)108, (byte)107, (byte)139 })]
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;")]
-        public virtual pritatix.util.List getNodes() {
+        public virtual java.util.List getNodes() {
             // Null is replaced lazily with an empty list. Callers always get the live list, so
             // edits to it change this definition.
             if ((object)this.nodes == null) {
-                this.nodes = new pritatix.util.ArrayList();
+                this.nodes = new java.util.ArrayList();
             }
             return this.nodes;
         }
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/IRegularTransientHierarchyNode;>;)V")]
-        public virtual void setNodes(pritatix.util.List nodes) {
+        public virtual void setNodes(java.util.List nodes) {
             this.nodes = nodes;
         }
         public virtual string getName() {
@@ -907,11 +907,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
             if (RegularTransientHierarchyDefinition.VALID_HIERARCHY_TYPES.contains((object)type)) {
                 this.hierarchyType = type;
             } else {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("AdHocHierarchyType ").append((object)type).append(" is not supported.").ToString()));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("AdHocHierarchyType ").append((object)type).append(" is not supported.").ToString()));
             }
         }
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/AdHocHierarchyType;>;")]
-        public virtual pritatix.util.List getSupportedHierarchyTypes() {
+        public virtual java.util.List getSupportedHierarchyTypes() {
             return RegularTransientHierarchyDefinition.VALID_HIERARCHY_TYPES;
         }
     }

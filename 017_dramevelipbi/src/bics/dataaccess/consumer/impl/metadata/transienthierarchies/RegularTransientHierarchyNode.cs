@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 
     [Implements(new string[] {
         "dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode"})]
-    public class RegularTransientHierarchyNode : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode {
+    public class RegularTransientHierarchyNode : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode {
         // Calling it runs the static initialization of the class first.
         public static void fxn()
         {
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
         [Modifiers(Modifiers.Private | Modifiers.Final)]
 [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/I" +
 "RegularTransientHierarchyNode;>;")]
-private pritatix.util.List children;
+private java.util.List children;
         
         [Modifiers(Modifiers.Private | Modifiers.Final)]
 private RegularTransientHierarchyDefinition myDefinition;
@@ -40,12 +40,12 @@ private RegularTransientHierarchyDefinition myDefinition;
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal  RegularTransientHierarchyNode(dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode node, RegularTransientHierarchyDefinition definition, dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode parentNode) {
             this.parentId = -1;
-            this.children = ((pritatix.util.List)new pritatix.util.ArrayList());
+            this.children = ((java.util.List)new java.util.ArrayList());
             this.member = node;
             this.text = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)node.
                 getNode()).getDisplayString();
             this.myDefinition = definition;
-            if (pritatix.lang.String.instancehelper_equals(node.getNodeType().getName(), (object)"1HIER_NODE_SIMPLE")) {
+            if (java.lang.String.instancehelper_equals(node.getNodeType().getName(), (object)"1HIER_NODE_SIMPLE")) {
                 this.nodeTypeId = "1HIER_NODE_SIMPLE";
             }
             else {
@@ -55,17 +55,17 @@ private RegularTransientHierarchyDefinition myDefinition;
             
             // Children are built before this node's parent is set, but each child gets this node
             // directly as its parent, so the links stay consistent.
-            pritatix.util.Iterator iterator = node.getChildren().unmodifiableList().iterator();
+            java.util.Iterator iterator = node.getChildren().unmodifiableList().iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember memberChild = (dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)iterator.next();
                 if (memberChild is dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode) {
                     this.children.@add(
-                        (pritatix.lang.Object)new RegularTransientHierarchyNode(memberChild as dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode, definition, 
+                        (java.lang.Object)new RegularTransientHierarchyNode(memberChild as dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode, definition, 
                         this));
                 }
                 else {
                     this.children.@add(
-                        (pritatix.lang.Object)new RegularTransientHierarchyNode(memberChild, definition, 
+                        (java.lang.Object)new RegularTransientHierarchyNode(memberChild, definition, 
                         this, this.level));
                 }
             }
@@ -80,7 +80,7 @@ private RegularTransientHierarchyDefinition myDefinition;
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal  RegularTransientHierarchyNode(dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember member, RegularTransientHierarchyDefinition definition, dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode parentNode, int parentLevel) {
             this.parentId = -1;
-            this.children = ((pritatix.util.List)new pritatix.util.ArrayList());
+            this.children = ((java.util.List)new java.util.ArrayList());
             this.member = member;
             this.myDefinition = definition;
             this.nodeTypeId = "7777777";
@@ -103,7 +103,7 @@ private RegularTransientHierarchyDefinition myDefinition;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal  RegularTransientHierarchyNode(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode parentNode, RegularTransientHierarchyDefinition definition, int level) {
             this.parentId = -1;
-            this.children = ((pritatix.util.List)new pritatix.util.ArrayList());
+            this.children = ((java.util.List)new java.util.ArrayList());
             this.member = member;
             this.myDefinition = definition;
             this.parent = (IRegularTransientHierarchyNode)parentNode;
@@ -127,9 +127,9 @@ private RegularTransientHierarchyDefinition myDefinition;
 "mer/metadata/transienthierarchies/IRegularTransientHierarchyNode;Lcom/sap/ip/bi/" +
 "bics/dataaccess/consumer/impl/metadata/transienthierarchies/RegularTransientHier" +
 "archyDefinition;I)V")]
-        internal  RegularTransientHierarchyNode(string text, pritatix.util.List members, IRegularTransientHierarchyNode parentNode, IRegularTransientHierarchyNode precedingNode, RegularTransientHierarchyDefinition definition, int level) {
+        internal  RegularTransientHierarchyNode(string text, java.util.List members, IRegularTransientHierarchyNode parentNode, IRegularTransientHierarchyNode precedingNode, RegularTransientHierarchyDefinition definition, int level) {
             this.parentId = -1;
-            this.children = ((pritatix.util.List)new pritatix.util.ArrayList());
+            this.children = ((java.util.List)new java.util.ArrayList());
             this.text = text;
             this.myDefinition = definition;
             this.parent = (IRegularTransientHierarchyNode)parentNode;
@@ -140,7 +140,7 @@ private RegularTransientHierarchyDefinition myDefinition;
             if (this.parent == null) {
                 this.level = RegularTransientHierarchyDefinition.HIERARCHY_BASE_LEVEL.intValue();
             }
-            pritatix.util.Iterator iterator = members.iterator();
+            java.util.Iterator iterator = members.iterator();
             while (iterator.hasNext()) {
                        dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember memberChild = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)iterator.next();
                     object o = 
@@ -187,7 +187,7 @@ private RegularTransientHierarchyDefinition myDefinition;
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal  RegularTransientHierarchyNode(RegularTransientHierarchyDefinition definition) {
             this.parentId = -1;
-            this.children = ((pritatix.util.List)new pritatix.util.ArrayList());
+            this.children = ((java.util.List)new java.util.ArrayList());
             this.myDefinition = definition;
         }
         
@@ -201,7 +201,7 @@ private RegularTransientHierarchyDefinition myDefinition;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public  RegularTransientHierarchyNode(int level, string chavl, int parent_id, string node_type_id) {
             this.parentId = -1;
-            this.children = ((pritatix.util.List)new pritatix.util.ArrayList());
+            this.children = ((java.util.List)new java.util.ArrayList());
             this.myDefinition = null;
             this.level = level;
             if (node_type_id == "1HIER_NODE_SIMPLE") {
@@ -219,7 +219,7 @@ private RegularTransientHierarchyDefinition myDefinition;
         [MethodImpl(MethodImplOptions.NoInlining)]
         private  RegularTransientHierarchyNode() {
             this.parentId = -1;
-            this.children = ((pritatix.util.List)new pritatix.util.ArrayList());
+            this.children = ((java.util.List)new java.util.ArrayList());
             this.myDefinition = null;
         }
         
@@ -229,8 +229,8 @@ private RegularTransientHierarchyDefinition myDefinition;
             54, 103, 120, 110, 107, 231, 61, 232, 70})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void adjustGrandChildrenLevels(IRegularTransientHierarchyNode node) {
-            pritatix.util.List childrenRelativeToA = node.getChildren();
-            pritatix.util.Iterator iterator = childrenRelativeToA.iterator();
+            java.util.List childrenRelativeToA = node.getChildren();
+            java.util.Iterator iterator = childrenRelativeToA.iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
                 childItem.setLevel(node.getLevel() + 1);
@@ -242,8 +242,8 @@ private RegularTransientHierarchyDefinition myDefinition;
         
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthiera" +
 "rchies/IRegularTransientHierarchyNode;>;")]
-public virtual pritatix.util.List getChildren() {
-            return (pritatix.util.List)this.children;
+public virtual java.util.List getChildren() {
+            return (java.util.List)this.children;
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthiera" +
@@ -252,16 +252,16 @@ public virtual pritatix.util.List getChildren() {
             160, 127, 102, 125, 107, 104, 101, 237, 60, 232, 
             71})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getLeavesRecursively() {
-            pritatix.util.List leaves = (pritatix.util.List)new pritatix.util.ArrayList();
-            pritatix.util.Iterator iterator = this.getChildren().iterator();
+        public virtual java.util.List getLeavesRecursively() {
+            java.util.List leaves = (java.util.List)new java.util.ArrayList();
+            java.util.Iterator iterator = this.getChildren().iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
                 if (!childItem.isTextNodeType()) {
-                    leaves.@add((pritatix.lang.Object)childItem);
+                    leaves.@add((java.lang.Object)childItem);
                 }
                 else {
-                    leaves.addAll((pritatix.util.Collection)
+                    leaves.addAll((java.util.Collection)
                         childItem.getLeavesRecursively());
                 }
             }
@@ -276,14 +276,14 @@ public virtual pritatix.util.List getChildren() {
         [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transient" +
 "hierarchies/IRegularTransientHierarchyNode;>;)Ljava/util/List<Lcom/sap/ip/bi/bic" +
 "s/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-        private pritatix.util.List asMembers(pritatix.util.List list) {
-            pritatix.util.List members = (pritatix.util.List)new pritatix.util.ArrayList();
-            pritatix.util.Iterator iterator = list.iterator();
+        private java.util.List asMembers(java.util.List list) {
+            java.util.List members = (java.util.List)new java.util.ArrayList();
+            java.util.Iterator iterator = list.iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
                 if (childItem.getMember() != null) {
                     members.@add(
-                        (pritatix.lang.Object)childItem.getMember());
+                        (java.lang.Object)childItem.getMember());
                 }
             }
             return members;
@@ -297,16 +297,16 @@ public virtual pritatix.util.List getChildren() {
             160, 145, 102, 125, 104, 107, 133, 237, 59, 232, 
             71})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getElementsRecursively() {
-            pritatix.util.List elements = (pritatix.util.List)new pritatix.util.ArrayList();
-            pritatix.util.Iterator iterator = this.getChildren().iterator();
+        public virtual java.util.List getElementsRecursively() {
+            java.util.List elements = (java.util.List)new java.util.ArrayList();
+            java.util.Iterator iterator = this.getChildren().iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
                 elements.@add(
-                    (pritatix.lang.Object)childItem);
+                    (java.lang.Object)childItem);
                 bool isLeaf = !childItem.hasChildren();
                 if (!isLeaf) {
-                    elements.addAll((pritatix.util.Collection)
+                    elements.addAll((java.util.Collection)
                         childItem.getElementsRecursively());
                 }
             }
@@ -329,7 +329,7 @@ public virtual pritatix.util.List getChildren() {
         [LineNumberTable((ushort)375)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool isTextNodeType() {
-            return pritatix.lang.String.instancehelper_equals(this.nodeTypeId, (object)
+            return java.lang.String.instancehelper_equals(this.nodeTypeId, (object)
 "1HIER_NODE_SIMPLE");
         }
         
@@ -341,7 +341,7 @@ public virtual pritatix.util.List getChildren() {
         public virtual void remove() {
             if (this.parent != null) {
                 this.parent.getChildren().@remove(
-                    (pritatix.lang.Object)this);
+                    (java.lang.Object)this);
                 this.parent = null;
             }
         }
@@ -365,7 +365,7 @@ public virtual pritatix.util.List getChildren() {
             160, 97, 125, 124, 2, 232, 69})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IRegularTransientHierarchyNode getNodeChild(string text) {
-            pritatix.util.Iterator iterator = this.children.iterator();
+            java.util.Iterator iterator = this.children.iterator();
             IRegularTransientHierarchyNode node;
             do {
                 bool exhausted = !iterator.hasNext();
@@ -375,7 +375,7 @@ public virtual pritatix.util.List getChildren() {
                 }
                 return null;
             }
-            while (!node.isTextNodeType() || !pritatix.lang.String.instancehelper_equals(node.getText(), (object)text));
+            while (!node.isTextNodeType() || !java.lang.String.instancehelper_equals(node.getText(), (object)text));
             return node;
         }
         
@@ -385,7 +385,7 @@ public virtual pritatix.util.List getChildren() {
             160, 107, 109})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void addChild(IRegularTransientHierarchyNode node) {
-            this.children.@add((pritatix.lang.Object)node);
+            this.children.@add((java.lang.Object)node);
         }
         
         public virtual IRegularTransientHierarchyNode getParent() {
@@ -400,7 +400,7 @@ public virtual pritatix.util.List getChildren() {
 "ember;>;")]
 [LineNumberTable((ushort)254)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getLeavesRecursivelyAsInfoObjects() {
+        public virtual java.util.List getLeavesRecursivelyAsInfoObjects() {
             return this.asMembers(this.getLeavesRecursively());
         }
         
@@ -408,7 +408,7 @@ public virtual pritatix.util.List getChildren() {
 "ember;>;")]
 [LineNumberTable((ushort)272)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getElementsRecursivelyAsInfoObjects() {
+        public virtual java.util.List getElementsRecursivelyAsInfoObjects() {
             return this.asMembers(this.getElementsRecursively());
         }
         
@@ -425,16 +425,16 @@ public virtual pritatix.util.List getChildren() {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool checkConsistency() {
             if (this.hasChildren()) {
-                if (this.text == null || pritatix.lang.String.instancehelper_isEmpty(this.text)) {
+                if (this.text == null || java.lang.String.instancehelper_isEmpty(this.text)) {
                     return false;
                 }
             }
             if (this.hasChildren()) {
-                if (this.children.contains((pritatix.lang.Object)this.parent)) {
+                if (this.children.contains((java.lang.Object)this.parent)) {
                     return false;
                 }
             }
-            pritatix.util.Iterator iterator = this.getChildren().iterator();
+            java.util.Iterator iterator = this.getChildren().iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childNode = (IRegularTransientHierarchyNode)iterator.next();
                 if (!childNode.checkConsistency()) {
@@ -453,7 +453,7 @@ public virtual pritatix.util.List getChildren() {
             if (precedingNode != null) {
                 for (int i = 0; i < this.children.size(); i++) {
                     bool matches = ((IRegularTransientHierarchyNode)this.children.@get(i))
-                        .Equals((pritatix.lang.Object)precedingNode);
+                        .Equals((java.lang.Object)precedingNode);
                     if (matches) {
                         return i;
                     }
@@ -468,7 +468,7 @@ public virtual pritatix.util.List getChildren() {
             160, 214, 109})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void addChild(IRegularTransientHierarchyNode regularTransientHierarchyNode, int positionInParentsChildrensList) {
-            this.children.@add(positionInParentsChildrensList, (pritatix.lang.Object)regularTransientHierarchyNode);
+            this.children.@add(positionInParentsChildrensList, (java.lang.Object)regularTransientHierarchyNode);
         }
         
         // Each level above the base level adds two spaces to the indent, and children are printed
@@ -478,12 +478,12 @@ public virtual pritatix.util.List getChildren() {
             107, 177, 127, 2, 159, 50, 112, 127, 14, 127, 
             1, 63, 5, 201})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             string space = " ";
             int levelCounter;
             for (levelCounter = RegularTransientHierarchyDefinition.HIERARCHY_BASE_LEVEL.intValue(); levelCounter < this.level; levelCounter++) {
-                space = pritatix.lang.String.valueOf((object)space) + "  ";
+                space = java.lang.String.valueOf((object)space) + "  ";
             }
 
             string memberText = null;
@@ -499,13 +499,13 @@ public virtual pritatix.util.List getChildren() {
             // A parent that is a characteristic node has no text, so null shows as "null" here.
             string parentText = this.parent == null ? "" : this.parent.getText();
 
-            string toString = pritatix.lang.String.valueOf((object)space) + "Node: " + pritatix.lang.String.valueOf((object)memberText) + " (parent: " + pritatix.lang.String.valueOf((object)parentText) + ", level: " + this.level + ")";
+            string toString = java.lang.String.valueOf((object)space) + "Node: " + java.lang.String.valueOf((object)memberText) + " (parent: " + java.lang.String.valueOf((object)parentText) + ", level: " + this.level + ")";
             if (!this.children.isEmpty()) {
-                toString = pritatix.lang.String.valueOf((object)toString) + "\n" + space + "Children:";
-                pritatix.util.Iterator iterator = this.children.iterator();
+                toString = java.lang.String.valueOf((object)toString) + "\n" + space + "Children:";
+                java.util.Iterator iterator = this.children.iterator();
                 while (iterator.hasNext()) {
                     IRegularTransientHierarchyNode currentNode = (IRegularTransientHierarchyNode)iterator.next();
-                    toString = pritatix.lang.String.valueOf((object)toString) + "\n" + (pritatix.lang.Object)currentNode;
+                    toString = java.lang.String.valueOf((object)toString) + "\n" + (java.lang.Object)currentNode;
                 }
             }
             return toString;
@@ -522,7 +522,7 @@ public virtual pritatix.util.List getChildren() {
         [LineNumberTable((ushort)370)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool isCharacteristicNodeType() {
-            return pritatix.lang.String.instancehelper_equals(this.nodeTypeId, (object)"7777777");
+            return java.lang.String.instancehelper_equals(this.nodeTypeId, (object)"7777777");
         }
         
         public virtual int getLevel() {
@@ -557,7 +557,7 @@ public virtual pritatix.util.List getChildren() {
             161, 49, 102, 108, 167, 134, 109, 207, 157, 19, 
             200})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void move(IRegularTransientHierarchyNode parentNode, IRegularTransientHierarchyNode precedingNode, pritatix.lang.Integer level) {
+        public virtual void move(IRegularTransientHierarchyNode parentNode, IRegularTransientHierarchyNode precedingNode, java.lang.Integer level) {
             this.remove();
             this.level = level.intValue();
             this.parent = parentNode;
@@ -566,10 +566,10 @@ public virtual pritatix.util.List getChildren() {
                 int position = this.parent.getChildPosition(precedingNode);
                 this.parent.addChild((IRegularTransientHierarchyNode)this, position + 1);
             }
-            pritatix.util.Iterator iterator = this.children.iterator();
+            java.util.Iterator iterator = this.children.iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
-                childItem.moveOwnChildren(pritatix.lang.Integer.valueOf(level.intValue()+1));
+                childItem.moveOwnChildren(java.lang.Integer.valueOf(level.intValue()+1));
             }
         }
         
@@ -577,12 +577,12 @@ public virtual pritatix.util.List getChildren() {
         [LineNumberTable(new byte[] {
             161, 69, 140, 157, 19, 200})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void moveOwnChildren(pritatix.lang.Integer level) {
+        public virtual void moveOwnChildren(java.lang.Integer level) {
             this.level = level.intValue();
-            pritatix.util.Iterator iterator = this.children.iterator();
+            java.util.Iterator iterator = this.children.iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
-                childItem.moveOwnChildren(pritatix.lang.Integer.valueOf(this.level+1));
+                childItem.moveOwnChildren(java.lang.Integer.valueOf(this.level+1));
             }
         }
         
@@ -595,15 +595,15 @@ public virtual pritatix.util.List getChildren() {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int hashCode() {
             int prime = 1;
-            pritatix.util.Iterator iterator = this.children.iterator();
+            java.util.Iterator iterator = this.children.iterator();
             while (iterator.hasNext()) {
                 IRegularTransientHierarchyNode childItem = (IRegularTransientHierarchyNode)iterator.next();
                 prime = 31 * prime + (childItem.isTextNodeType() ? childItem.getText().GetHashCode() : childItem.getMember().getDisplayString().GetHashCode());
             }
             prime = 31 * prime + this.level;
-            prime = 31 * prime + ((this.member != null) ? ((pritatix.lang.Object)this.member).GetHashCode() : 0);
+            prime = 31 * prime + ((this.member != null) ? ((java.lang.Object)this.member).GetHashCode() : 0);
             prime = 31 * prime + this.nodeTypeId.GetHashCode();
-            prime = 31 * prime + (this.parent != null ? ((pritatix.lang.Object)this.parent).GetHashCode() : 0);
+            prime = 31 * prime + (this.parent != null ? ((java.lang.Object)this.parent).GetHashCode() : 0);
             prime = 31 * prime + (this.text != null ? this.text.GetHashCode() : 0);
             return prime;
         }
@@ -629,7 +629,7 @@ public virtual pritatix.util.List getChildren() {
                 result = false;
                 return result;
             }
-            if (this.getClass() != pritatix.lang.Object.instancehelper_getClass(obj)) {
+            if (this.getClass() != java.lang.Object.instancehelper_getClass(obj)) {
                 result = false;
                 return result;
             }
@@ -649,7 +649,7 @@ public virtual pritatix.util.List getChildren() {
                 }
             }
             else {
-                if (!pritatix.lang.String.instancehelper_equals(this.text, (object)other.text)) {
+                if (!java.lang.String.instancehelper_equals(this.text, (object)other.text)) {
                     result = false;
                     return result;
                 }
@@ -661,7 +661,7 @@ public virtual pritatix.util.List getChildren() {
                 }
             }
             else {
-                if (!((pritatix.lang.Object)this.member).Equals((pritatix.lang.Object)other.member)) {
+                if (!((java.lang.Object)this.member).Equals((java.lang.Object)other.member)) {
                     result = false;
                     return result;
                 }
@@ -673,7 +673,7 @@ public virtual pritatix.util.List getChildren() {
                 }
             }
             else {
-                if (!pritatix.lang.String.instancehelper_equals(this.memberKey, (object)other.memberKey)) {
+                if (!java.lang.String.instancehelper_equals(this.memberKey, (object)other.memberKey)) {
                     result = false;
                     return result;
                 }
@@ -685,7 +685,7 @@ public virtual pritatix.util.List getChildren() {
                 }
             }
             else {
-                if (!((pritatix.lang.Object)this.parent).Equals((pritatix.lang.Object)other.parent)) {
+                if (!((java.lang.Object)this.parent).Equals((java.lang.Object)other.parent)) {
                     result = false;
                     return result;
                 }
@@ -700,13 +700,13 @@ public virtual pritatix.util.List getChildren() {
                     return result;
                 }
                 if (((IRegularTransientHierarchyNode)this.children.@get(i)).isTextNodeType()) {
-                    if (!pritatix.lang.String.instancehelper_equals(((IRegularTransientHierarchyNode)this.children.@get(i)).getText(), (object)((IRegularTransientHierarchyNode)other.children.@get(i)).getText())) {
+                    if (!java.lang.String.instancehelper_equals(((IRegularTransientHierarchyNode)this.children.@get(i)).getText(), (object)((IRegularTransientHierarchyNode)other.children.@get(i)).getText())) {
                         result = false;
                         return result;
                     }
                 }
                 else {
-                    if (!pritatix.lang.String.instancehelper_equals(((IRegularTransientHierarchyNode)this.children.@get(i)).getMember().getDisplayString(), (object)((IRegularTransientHierarchyNode)other.children.@get(i)).getMember().getDisplayString())) {
+                    if (!java.lang.String.instancehelper_equals(((IRegularTransientHierarchyNode)this.children.@get(i)).getMember().getDisplayString(), (object)((IRegularTransientHierarchyNode)other.children.@get(i)).getMember().getDisplayString())) {
                         result = false;
                         return result;
                     }

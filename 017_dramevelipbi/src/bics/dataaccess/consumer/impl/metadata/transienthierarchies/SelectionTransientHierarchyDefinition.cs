@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 			}
 			else
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException());
 			}
 		}
 		

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies;

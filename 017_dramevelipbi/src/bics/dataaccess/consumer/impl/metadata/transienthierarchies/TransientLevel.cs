@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 	/// element.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientLevel"})]
-	public class TransientLevel : global::pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientLevel
+	public class TransientLevel : global::java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientLevel
 	{
 		internal int levelNumber;
 		

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 	/// Transient hirarchies to create a hierarchy artificially 
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchy", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess" })]
-	public class TransientHierarchy : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchy, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess
+	public class TransientHierarchy : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.ITransientHierarchy, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess
 	{
 		//####################################################################################
 		// Transient HIERARCHY
@@ -83,12 +83,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 			return false;
 		}
 
-		public virtual pritatix.util.Date getValidFrom()
+		public virtual java.util.Date getValidFrom()
 		{
 			return null;
 		}
 
-		public virtual pritatix.util.Date getValidTo()
+		public virtual java.util.Date getValidTo()
 		{
 			return null;
 		}
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 			// created for it.
 			if (type == null)
 			{
-				throw new pritatix.lang.IllegalArgumentException("Given hierarchy definition type is not supported");
+				throw new java.lang.IllegalArgumentException("Given hierarchy definition type is not supported");
 			}
 
 			dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyDefinition providerDefinition = null;
@@ -257,7 +257,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 		}
 
 		[LineNumberTable(new byte[] { 160, 114, 107, 145, 109 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+		public virtual void getStateXml(java.io.OutputStream outputStream, long mode)
 		{
 			if (serializerHelper == null)
 			{
@@ -292,7 +292,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarc
 		}
 
 		[LineNumberTable(new byte[] { 160, 143, 107, 145, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual void setStateByXml(pritatix.io.InputStream inputStream)
+		public virtual void setStateByXml(java.io.InputStream inputStream)
 		{
 			if (serializerHelper == null)
 			{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.ComponentModel;
 using System;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 {
@@ -493,7 +493,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 161, 167, 120, 108, 107, 109, 98, 123, 110, 108, 112, 109, 139, 229, 57, 233, 59, 235, 81 })]
 		[Signature("<T::Lcom/sap/ip/bi/base/application/base/IObject;>(Ljava/lang/Iterable<+TT;>;Ljava/lang/Iterable<+TT;>;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvBlendingSource;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvBlendingSource;Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;)V")]
-		private void addMappingForList(pritatix.lang.Iterable primaryList, pritatix.lang.Iterable secondaryList, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvBlendingSource primarySource, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvBlendingSource secondarySource, Map map)
+		private void addMappingForList(java.lang.Iterable primaryList, java.lang.Iterable secondaryList, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvBlendingSource primarySource, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvBlendingSource secondarySource, Map map)
 		{
 			IEnumerator enumerator = ((IEnumerable)primaryList).GetEnumerator();
 			while (((IEnumerator)enumerator).MoveNext())
@@ -815,7 +815,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getProviderObject", "()Lbali.lang.Object;")]
+		[NameSig("getProviderObject", "()Ljava.lang.Object;")]
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		public override object __nc20b234f0110dca289c14e27()
@@ -838,7 +838,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getCharacteristic", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic;")]
+		[NameSig("getCharacteristic", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic;")]
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		public override dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic __n1d275685effbbb7fb822d93e(string name)

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 	{
 		"dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvCapabilities"
 	})]
-	internal sealed class BlendedQueryViewCapabilities : pritatix.lang.Object, IBlendedQvCapabilities
+	internal sealed class BlendedQueryViewCapabilities : java.lang.Object, IBlendedQvCapabilities
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IProviderBlendedQueryView providerBlendedQuery;

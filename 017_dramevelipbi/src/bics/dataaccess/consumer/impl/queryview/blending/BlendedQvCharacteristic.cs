@@ -7,8 +7,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 	using IModifiableListBase = dramevel.ip.bi.@base.application.@base.IModifiableListBase;
 	using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
 	using ModifiableList = dramevel.ip.bi.@base.application.@base.impl.ModifiableList;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
 	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;
 	using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
 

@@ -10,7 +10,7 @@ using dramevel.ip.bi.@base.application.@base.impl;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 {
-	public partial class QvBlendingSource : pritatix.lang.Object, IQvBlendingSource, IObject, IQvCharacteristicContainer, 
+	public partial class QvBlendingSource : java.lang.Object, IQvBlendingSource, IObject, IQvCharacteristicContainer, 
 		IStructureContainer, IObjectProviderAccess
 	{
 		private readonly BlendedQueryView queryView;
@@ -64,9 +64,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		{
 			if (this.characteristics == null)
 			{
-				pritatix.util.List providerCharacteristics = this.providerSource.getCharacteristics();
+				java.util.List providerCharacteristics = this.providerSource.getCharacteristics();
 				this.characteristics = ModifiableList.createModifiableList(this.queryView.getSessionAnchor(), providerCharacteristics.size());
-				pritatix.util.Iterator iterator = providerCharacteristics.iterator();
+				java.util.Iterator iterator = providerCharacteristics.iterator();
 				while (iterator.hasNext())
 				{
 					IProviderQvCharacteristic providerCharacteristic = (IProviderQvCharacteristic)iterator.next();
@@ -85,14 +85,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 						{
 							// Last fallback scans blended characteristics whose source name for
 							// this source equals the provider name; the last match wins.
-							pritatix.util.Iterator blendedIterator = this.queryView.getCharacteristicsExt().iterator();
+							java.util.Iterator blendedIterator = this.queryView.getCharacteristicsExt().iterator();
 							while (blendedIterator.hasNext())
 							{
 								IBlendedQvCharacteristicInternal blendedCharacteristic = (IBlendedQvCharacteristicInternal)blendedIterator.next();
 								if (blendedCharacteristic.isBlended())
 								{
 									string sourceCharacteristicName = blendedCharacteristic.getSourceCharacteristicName(this);
-									if (pritatix.lang.String.instancehelper_equals(name, sourceCharacteristicName))
+									if (java.lang.String.instancehelper_equals(name, sourceCharacteristicName))
 									{
 										characteristic = blendedCharacteristic;
 									}
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 						// than left out, so the list keeps the provider size.
 						if (characteristic == null)
 						{
-							throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+							throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 						}
 					}
 					((IModifiableList)this.characteristics).add(characteristic);
@@ -126,9 +126,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			// first call.
 			if (this.structureMembers == null)
 			{
-				pritatix.util.List providerMembers = this.providerSource.getStructureMembers();
+				java.util.List providerMembers = this.providerSource.getStructureMembers();
 				this.structureMembers = ModifiableList.createModifiableList(this.queryView.getSessionAnchor(), providerMembers.size());
-				pritatix.util.Iterator iterator = providerMembers.iterator();
+				java.util.Iterator iterator = providerMembers.iterator();
 				while (iterator.hasNext())
 				{
 					IProviderQvStructureMember providerQvStructureMember = (IProviderQvStructureMember)iterator.next();
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 			// accessor.
 			if (index >= this.countStructures() || index < 0)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IndexOutOfBoundsException());
+				throw java.lang.Throwable.__unmap(new java.lang.IndexOutOfBoundsException());
 			}
 			return new QvBlendingStructureAccessor(this);
 		}

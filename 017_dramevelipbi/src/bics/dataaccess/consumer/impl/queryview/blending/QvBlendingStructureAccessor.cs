@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
     [Implements(new[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberAccessor"})]
     [Modifiers(Modifiers.Super)]
     [SourceFile("QvBlendingSource.java")]
-    internal sealed class QvBlendingStructureAccessor : pritatix.lang.Object, IQvStructureMemberAccessor, IStructureWithKeyFigureCheck {
+    internal sealed class QvBlendingStructureAccessor : java.lang.Object, IQvStructureMemberAccessor, IStructureWithKeyFigureCheck {
 
 		[LineNumberTable(109)]
 		internal QvBlendingStructureAccessor(QvBlendingSource source) : base() {
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.blending
 		[LineNumberTable(112)]
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMemb" +
             "er;>;")]
-		public pritatix.util.List getMembers() {
+		public java.util.List getMembers() {
 			// Callers get an unmodifiable list, so changes to the members must go through the
 			// source.
 			return this.source.getStructureMembers().unmodifiableList();

@@ -1,9 +1,9 @@
-using pritatix;
+using java;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.capabilities;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 

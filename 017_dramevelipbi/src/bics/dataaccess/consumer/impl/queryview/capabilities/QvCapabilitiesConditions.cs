@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.capabilities
 {
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.capabilities
 	/// </summary>
 	[ImplementsAttribute(new string[] {
 			"dramevel.ip.bi.bics.dataaccess.consumer.queryview.capabilities.IQvCapabilitiesConditions"})    ]
-	public class QvCapabilitiesConditions : pritatix.lang.Object , dramevel.ip.bi.bics.dataaccess.consumer.queryview.capabilities.IQvCapabilitiesConditions
+	public class QvCapabilitiesConditions : java.lang.Object , dramevel.ip.bi.bics.dataaccess.consumer.queryview.capabilities.IQvCapabilitiesConditions
 	{
 		 [ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCapabilitiesConditions

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command{[Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.command.IQvAxisCommandFactory","dramevel.ip.bi.base.command.ICommandProcessor"})]
 public class QvAxisCommands:Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.command.IQvAxisCommandFactory, dramevel.ip.bi.@base.command.ICommandProcessor, dramevel.ip.bi.@base.command.ICommandProcessorIdentifier{[LineNumberTable(new byte[]{159, 180, 104, 103})][MethodImpl(MethodImplOptions.NoInlining)]internal QvAxisCommands(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView)
 {this.queryView = queryView;}[LineNumberTable(new byte[]{103, 187, 134, 118, 183, 134, 109, 99, 149, 119, 118, 118, 123, 121, 103, 235, 70, 117, 109, 101, 142, 237, 69})][MethodImpl(MethodImplOptions.NoInlining)]private dramevel.ip.bi.@base.command.ICommandResult drillDown(dramevel.ip.bi.@base.command.ICommandParameterList parameters)

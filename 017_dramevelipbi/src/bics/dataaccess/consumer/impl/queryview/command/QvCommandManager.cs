@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 			// The result becomes PROCESSED once any listed property is applied to any found cell;
 			// null entries from the lookup are skipped.
 			dramevel.ip.bi.@base.command.CommandResultType result = dramevel.ip.bi.@base.command.ICommandResult.NOT_PROCESSED;
-			for (global::pritatix.util.Iterator it = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command.Tools.findDataCells(command, queryView).iterator(); it
+			for (global::java.util.Iterator it = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command.Tools.findDataCells(command, queryView).iterator(); it
 				.hasNext(); )
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell dataCell = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell)it.next();
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 			// Each parameter is applied independently, and enum values whose names do not resolve
 			// are ignored without marking the command processed.
 			dramevel.ip.bi.@base.command.CommandResultType result = dramevel.ip.bi.@base.command.ICommandResult.NOT_PROCESSED;
-			for (global::pritatix.util.Iterator it = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command.Tools.findDataCells(command, queryView).iterator(); it
+			for (global::java.util.Iterator it = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command.Tools.findDataCells(command, queryView).iterator(); it
 				.hasNext(); )
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell dataCell = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell)it.next();
@@ -554,40 +554,40 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 			result = dramevel.ip.bi.@base.command.CommandFactory.createCommandResult(dramevel.ip.bi.@base.command.ICommandResult.NOT_PROCESSED);
 			global::System.String commandType = command.getCommandType();
 			// Command types are matched case-insensitively against the metadata names.
-			if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_DATA_CELL_PROPERITES.getName(), commandType))
+			if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_DATA_CELL_PROPERITES.getName(), commandType))
 			{
 				result = setDataCellProperties(command);
 			}
-			else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_LIST_CALCULATION.getName(), commandType))
+			else if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_LIST_CALCULATION.getName(), commandType))
 			{
 				result = setListCalculation(command);
 			}
-			else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_DATA_ENTRY_MODE.getName(), commandType))
+			else if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_DATA_ENTRY_MODE.getName(), commandType))
 			{
 				result = setDataEntryMode(command);
 			}
-			else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_SIGN_PRESENTATION.getName(), commandType))
+			else if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_SIGN_PRESENTATION.getName(), commandType))
 			{
 				result = setSignPresentation(command);
 			}
-			else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_ZERO_PRESENTATION.getName(), commandType))
+			else if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_ZERO_PRESENTATION.getName(), commandType))
 			{
 				result = setZeroPresentation(command);
 			}
-			else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_CURRENCY_TRANSLATION.getName(), commandType))
+			else if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.SET_CURRENCY_TRANSLATION.getName(), commandType))
 			{
 				result = setCurrencyTranslation(command);
 			}
-			else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.RESET_DATA_CELL_VALUE.getName(), commandType))
+			else if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.RESET_DATA_CELL_VALUE.getName(), commandType))
 			{
 				result = resetDataCellValue(command);
 			}
-			else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.LOCK_DATA_CELL_VALUE.getName(), commandType
+			else if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataCommands.LOCK_DATA_CELL_VALUE.getName(), commandType
 				))
 			{
 				result = lockDataCellValue(command);
 			}
-			else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.md.bics.BicsMetadataProvider.COMMAND_RELOAD_DATA.getName(), commandType))
+			else if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.md.bics.BicsMetadataProvider.COMMAND_RELOAD_DATA.getName(), commandType))
 			{
 				result = reloadData(command);
 			}
@@ -684,7 +684,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 			}
 			else
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException());
 			}
 			dramevel.ip.bi.@base.parameter.IParameter element = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command.Tools.buildParameterElementWithChildList(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.MEMBER_PRESENTATION_LIST
 				, true);
@@ -733,7 +733,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 			}
 			else
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException());
 			}
 			dramevel.ip.bi.@base.parameter.IParameter element = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command.Tools.buildParameterElementWithChildList(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.ATTRIBUTE_LIST
 				, true);

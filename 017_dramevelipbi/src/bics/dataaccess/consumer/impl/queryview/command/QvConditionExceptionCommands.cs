@@ -1,5 +1,5 @@
 using ikvm.runtime;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.message;

@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
             }
             // Toggle: expanded or drilled-down goes to collapsed, collapsed goes to expanded; any
             // other current state leaves newState null and the command unprocessed.
-            if (pritatix.lang.String.instancehelper_equalsIgnoreCase(requestedState, ((MetadataCaption)SharedMetadataParameter.DRILL_STATE_Value.F4_TOGGLED).getName()))
+            if (java.lang.String.instancehelper_equalsIgnoreCase(requestedState, ((MetadataCaption)SharedMetadataParameter.DRILL_STATE_Value.F4_TOGGLED).getName()))
             {
                 if ((object)currentState == (object)dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED || (object)currentState == (object)dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.DRILL_DOWN)
                 {
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 			if (lvCommandResult.getResult() == ICommandResult.NOT_PROCESSED)
 			{
 				string lvCommandType = command.getCommandType();
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataCommands.SET_DRILL_STATE.getName(), lvCommandType))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataCommands.SET_DRILL_STATE.getName(), lvCommandType))
 				{
 					lvCommandResult = setDrillState(command);
 				}

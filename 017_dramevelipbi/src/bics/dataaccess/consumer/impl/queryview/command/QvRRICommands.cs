@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
     /// receiver, and the sender by its data row, data column and characteristic.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.command.IQvRRICommandFactory", "dramevel.ip.bi.base.command.ICommandProcessor" })]
-    public class QvRRICommands : pritatix.lang.Object, IQvRRICommandFactory, ICommandProcessor, ICommandProcessorIdentifier
+    public class QvRRICommands : java.lang.Object, IQvRRICommandFactory, ICommandProcessor, ICommandProcessorIdentifier
     {
         internal IQueryView queryView;
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
             string receiverName = command.getValueWithDefault(SharedMetadataParameter.RRI_RECEIVER.getName(), "");
             if (sender != null)
             {
-                pritatix.util.List receivers = sender.getRRIReceivers();
+                java.util.List receivers = sender.getRRIReceivers();
                 for (int i = 0; receivers != null && i < receivers.size(); i++)
                 {
                     IReceiver receiver = (IReceiver)receivers.get(i);

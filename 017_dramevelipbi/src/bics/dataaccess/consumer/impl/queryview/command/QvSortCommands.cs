@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 {
     using System;
     using System.Runtime.CompilerServices;
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bics.dataaccess.consumer;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command;

@@ -10,12 +10,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.command
 	using IParameterList = dramevel.ip.bi.@base.parameter.IParameterList;
 	using SharedMetadataParameter = dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter;
 	using IMetadataParameter = dramevel.ip.bi.web.metadata.IMetadataParameter;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collection = pritatix.util.Collection;
-	using Iterator = pritatix.util.Iterator;
-	using Collections = pritatix.util.Collections;
+	using ArrayList = java.util.ArrayList;
+	using Collection = java.util.Collection;
+	using Iterator = java.util.Iterator;
+	using Collections = java.util.Collections;
 	using ParameterEnumeration = dramevel.ip.bi.@base.parameter.ParameterEnumeration;
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	/// <summary>
 	/// Helpers that turn request parameters into data cells and data cells back into parameters.

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 	[global::IKVM.Attributes.Signature(@"Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/condition/IQvDataCellCondition;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/IStateDomListExtension;")]
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension" })]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
-	internal sealed class QvDataCellConditionList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::pritatix.util.Collection, global::pritatix.util.List
+	internal sealed class QvDataCellConditionList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::java.util.Collection, global::java.util.List
 	{
 		
 		/// <summary>
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.addAll(int index, global::pritatix.util.Collection collection) 
+		bool global::java.util.List.addAll(int index, global::java.util.Collection collection) 
 		{
 			// The explicit interface members below forward to the inherited collection
 			// implementation.
@@ -106,99 +106,99 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.containsAll(global::pritatix.util.Collection collection) 
+		bool global::java.util.List.containsAll(global::java.util.Collection collection) 
 		{
-			return ((bool)((global::pritatix.util.AbstractCollection)this).containsAll(collection));
+			return ((bool)((global::java.util.AbstractCollection)this).containsAll(collection));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.Equals(object obj) 
+		bool global::java.util.List.Equals(object obj) 
 		{
 			return Equals(obj);
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		int global::pritatix.util.List.GetHashCode() 
+		int global::java.util.List.GetHashCode() 
 		{
 			return GetHashCode();
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		global::pritatix.util.ListIterator global::pritatix.util.List.listIterator(int index) 
+		global::java.util.ListIterator global::java.util.List.listIterator(int index) 
 		{
-			return ((global::pritatix.util.ListIterator)this.listIterator(index));
+			return ((global::java.util.ListIterator)this.listIterator(index));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.removeAll(global::pritatix.util.Collection collection) 
+		bool global::java.util.List.removeAll(global::java.util.Collection collection) 
 		{
-			return ((bool)((global::pritatix.util.AbstractCollection)this).removeAll(collection));
+			return ((bool)((global::java.util.AbstractCollection)this).removeAll(collection));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.retainAll(global::pritatix.util.Collection collection) 
+		bool global::java.util.List.retainAll(global::java.util.Collection collection) 
 		{
-			return ((bool)((global::pritatix.util.AbstractCollection)this).retainAll(collection));
+			return ((bool)((global::java.util.AbstractCollection)this).retainAll(collection));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		global::pritatix.util.List global::pritatix.util.List.subList(int fromIndex, int toIndex) 
+		global::java.util.List global::java.util.List.subList(int fromIndex, int toIndex) 
 		{
-			return ((global::pritatix.util.List)this.subList(fromIndex, toIndex));
+			return ((global::java.util.List)this.subList(fromIndex, toIndex));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		object[] global::pritatix.util.List.toArray(object[] array) 
+		object[] global::java.util.List.toArray(object[] array) 
 		{
-			return ((object[])((global::pritatix.util.AbstractCollection)this).toArray(array));
+			return ((object[])((global::java.util.AbstractCollection)this).toArray(array));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.containsAll(global::pritatix.util.Collection collection) 
+		bool global::java.util.Collection.containsAll(global::java.util.Collection collection) 
 		{
-			return ((bool)((global::pritatix.util.AbstractCollection)this).containsAll(collection));
+			return ((bool)((global::java.util.AbstractCollection)this).containsAll(collection));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.Equals(object obj) 
+		bool global::java.util.Collection.Equals(object obj) 
 		{
 			return Equals(obj);
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		int global::pritatix.util.Collection.GetHashCode() 
+		int global::java.util.Collection.GetHashCode() 
 		{
 			return GetHashCode();
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.removeAll(global::pritatix.util.Collection collection) 
+		bool global::java.util.Collection.removeAll(global::java.util.Collection collection) 
 		{
-			return ((bool)((global::pritatix.util.AbstractCollection)this).removeAll(collection));
+			return ((bool)((global::java.util.AbstractCollection)this).removeAll(collection));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.retainAll(global::pritatix.util.Collection collection) 
+		bool global::java.util.Collection.retainAll(global::java.util.Collection collection) 
 		{
-			return ((bool)((global::pritatix.util.AbstractCollection)this).retainAll(collection));
+			return ((bool)((global::java.util.AbstractCollection)this).retainAll(collection));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		object[] global::pritatix.util.Collection.toArray(object[] array) 
+		object[] global::java.util.Collection.toArray(object[] array) 
 		{
-			return ((object[])((global::pritatix.util.AbstractCollection)this).toArray(array));
+			return ((object[])((global::java.util.AbstractCollection)this).toArray(array));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::pritatix.util.Collection collection) 
+		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::java.util.Collection collection) 
 		{
-			return ((bool)((global::pritatix.util.AbstractCollection)this).containsAll(collection));
+			return ((bool)((global::java.util.AbstractCollection)this).containsAll(collection));
 		}
 		
 		[global::IKVM.Attributes.HideFromJava]
 		object[] global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] array) 
 		{
-			return ((object[])((global::pritatix.util.AbstractCollection)this).toArray(array));
+			return ((object[])((global::java.util.AbstractCollection)this).toArray(array));
 		}
 	}
 }

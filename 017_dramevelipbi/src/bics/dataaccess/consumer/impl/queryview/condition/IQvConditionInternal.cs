@@ -40,12 +40,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		///         storing level restriction by <code>IQvCharacteristics</code>
 		/// @since 4.0 </summary>
 		[Signature("()Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;Ljava/lang/Integer;>;")]
-		pritatix.util.Map getCharacteristicLevelRestriction();
+		java.util.Map getCharacteristicLevelRestriction();
 
 		/// <summary>
 		/// @return <code>IQvCharacteristic</code> list storing leaf restrictions </summary>
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;")]
-		pritatix.util.List getCharacteristicLeafRestriction();
+		java.util.List getCharacteristicLeafRestriction();
 
 		// Tells whether sorting has to be done on the consumer side for this condition.
 		bool isConsumerSortingRequired();

@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 	using global::dramevel.ip.bi.@base.service.objectfactory;
 	using global::dramevel.ip.bi.@base.service.session;
 	using global::dramevel.ip.bi.@base.service.xml;
-	using Throwable = pritatix.lang.Throwable;
+	using Throwable = java.lang.Throwable;
 	using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
 	/// <summary>
@@ -63,17 +63,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/condition/IProviderQvCondition;>;")]
 
-		private pritatix.util.List providerConditions;
+		private java.util.List providerConditions;
 
 		private CustomParameterContainer customParamterContainer;
 
 		[Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;Ljava/lang/Integer;>;")]
 
-		private pritatix.util.Map characteristicLevelRestriction;
+		private java.util.Map characteristicLevelRestriction;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;")]
 
-		private pritatix.util.List characteristicLeafRestriction;
+		private java.util.List characteristicLeafRestriction;
 
 		public  QvCondition()
 		{
@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 			}
 			// Levels are stored by number, so the level is looked up again in the characteristic's
 			// current hierarchy on each call.
-			pritatix.lang.Integer integer = (pritatix.lang.Integer)characteristicLevelRestriction.get(characteristic);
+			java.lang.Integer integer = (java.lang.Integer)characteristicLevelRestriction.get(characteristic);
 			return integer == null ? null : characteristic.getHierarchy().getLevel(integer.intValue());
 		}
 
@@ -320,8 +320,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 			{
 				// Matches are gathered first and removed after the loop, so the list is never
 				// changed while its iterator is running.
-				pritatix.util.Stack stack = new pritatix.util.Stack();
-				pritatix.util.Iterator iterator = dataCellConditions.iterator();
+				java.util.Stack stack = new java.util.Stack();
+				java.util.Iterator iterator = dataCellConditions.iterator();
 				while (iterator.hasNext())
 				{
 					IQvDataCellCondition iQvDataCellCondition = (IQvDataCellCondition)iterator.next();
@@ -401,7 +401,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 			{
 				// The list is created on first binding; resetting clears it but keeps the
 				// instance.
-				providerConditions = new pritatix.util.ArrayList(5);
+				providerConditions = new java.util.ArrayList(5);
 			}
 			providerConditions.add(providerCondition);
 		}
@@ -453,7 +453,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 
 		[LineNumberTable(410)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return (string)StateDomConverterServices.getString(this, 5L);
@@ -550,7 +550,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 					DrillContext drillContext = getDrillContext();
 					if (drillContext == DrillContext.CHARACTERISTICS)
 					{
-						pritatix.util.Iterator iterator = getDrillContextCharacteristics().iterator();
+						java.util.Iterator iterator = getDrillContextCharacteristics().iterator();
 						while (iterator.hasNext())
 						{
 							IQvCharacteristic characteristic = (IQvCharacteristic)iterator.next();
@@ -642,7 +642,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		[Signature("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/base/parameter/IParameterList;>;")]
 		[LineNumberTable(199)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.Map getCustomParameters()
+		public virtual java.util.Map getCustomParameters()
 		{
 			if (customParamterContainer == null)
 			{
@@ -670,13 +670,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;")]
-		public virtual pritatix.util.List getCharacteristicLeafRestriction()
+		public virtual java.util.List getCharacteristicLeafRestriction()
 		{
 			return characteristicLeafRestriction;
 		}
 
 		[Signature("()Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;Ljava/lang/Integer;>;")]
-		public virtual pritatix.util.Map getCharacteristicLevelRestriction()
+		public virtual java.util.Map getCharacteristicLevelRestriction()
 		{
 			return characteristicLevelRestriction;
 		}
@@ -701,7 +701,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 			{
 				if (!supportsHierarchyLevelRestriction(characteristic))
 				{
-					throw Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+					throw Throwable.__unmap(new java.lang.UnsupportedOperationException());
 				}
 				// Setting the same level again is a no-op with no event.
 				if (getHierarchyLevelRestriction(characteristic) != level)
@@ -709,13 +709,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 					// The level must belong to this very characteristic's hierarchy.
 					if (level.getHierarchy().getCharacteristic() != characteristic)
 					{
-						throw Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+						throw Throwable.__unmap(new java.lang.UnsupportedOperationException());
 					}
 					if (characteristicLevelRestriction == null)
 					{
-						characteristicLevelRestriction = new pritatix.util.HashMap();
+						characteristicLevelRestriction = new java.util.HashMap();
 					}
-					characteristicLevelRestriction.put(characteristic, new pritatix.lang.Integer(level.getLevelNumber()));
+					characteristicLevelRestriction.put(characteristic, new java.lang.Integer(level.getLevelNumber()));
 					// Level and leaf restrictions exclude each other: setting a level drops any
 					// leaf restriction on the characteristic.
 					if (characteristicLeafRestriction != null && characteristicLeafRestriction.contains(characteristic))
@@ -748,13 +748,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 			{
 				if (!supportsHierarchyLevelRestriction(characteristic))
 				{
-					throw Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+					throw Throwable.__unmap(new java.lang.UnsupportedOperationException());
 				}
 				if (!isHierarchyRestrictedToLeafs(characteristic))
 				{
 					if (characteristicLeafRestriction == null)
 					{
-						characteristicLeafRestriction = new pritatix.util.ArrayList();
+						characteristicLeafRestriction = new java.util.ArrayList();
 					}
 					characteristicLeafRestriction.add(characteristic);
 					// Setting the leaf restriction drops any level restriction, keeping the two

@@ -9,15 +9,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 	
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 	
-	using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
+	using IllegalArgumentException = java.lang.IllegalArgumentException;
 	
-	using IndexOutOfBoundsException = pritatix.lang.IndexOutOfBoundsException;
+	using IndexOutOfBoundsException = java.lang.IndexOutOfBoundsException;
 	
-	using RuntimeException = pritatix.lang.RuntimeException;
+	using RuntimeException = java.lang.RuntimeException;
 	
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using StringBuilder = java.lang.StringBuilder;
 	
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 	
 	using InnerClassAttribute = IKVM.Attributes.InnerClassAttribute;
 	
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 		private dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView providerQueryView;
 		
 		[IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/condition/IProviderQvCondition;>;")]
-		private pritatix.util.List providerConditions;
+		private java.util.List providerConditions;
 		
 		// Only conditions that are both switched on and in the ACTIVE state are touched; a
 		// condition bound to details on columns or rows then gets the default result set sorting.
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 			// Get all active conditions and sort conditions that are characteristic state
 			IQvAxisInternal rows = queryView.getRowsAxis();
 			IQvAxisInternal cols = queryView.getColumnsAxis();
-			pritatix.util.List conds = new pritatix.util.ArrayList(size());
+			java.util.List conds = new java.util.ArrayList(size());
 			for (int i = 0;i < size(); i ++) {
 				IQvConditionInternal cond = (IQvConditionInternal) get(i);
 				
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 					// consecutive run on the rows or on the columns.
 					if (cmembers.size() == 1) {
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic cinst = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic) cmembers.get(0);
-						valid = ((pritatix.util.List) rows.getCharacteristics()).contains(cinst) || ((pritatix.util.List) cols.getCharacteristics()).contains(cinst);
+						valid = ((java.util.List) rows.getCharacteristics()).contains(cinst) || ((java.util.List) cols.getCharacteristics()).contains(cinst);
 					}
 					else {
 						valid = checkCharacteristicSequence(rows.getCharacteristics(), cmembers.unmodifiableList());
@@ -155,10 +155,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 			clearProviderConditions();
 			
 			// filled conditions characteristic values
-			pritatix.util.List charList = new pritatix.util.ArrayList(rows.countCharacteristics() + cols.countCharacteristics());
+			java.util.List charList = new java.util.ArrayList(rows.countCharacteristics() + cols.countCharacteristics());
 			// charList ends up holding every axis characteristic except the structures; conditions
 			// without their own characteristics are bound to each entry in turn.
-			pritatix.util.List axisChars = rows.getCharacteristics().unmodifiableList();
+			java.util.List axisChars = rows.getCharacteristics().unmodifiableList();
 			charList.addAll(axisChars);
 			axisChars = cols.getCharacteristics().unmodifiableList();
 			charList.addAll(axisChars);
@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 			}
 			
 			// Sort all active conditions by their relevance with respect to the result set
-			pritatix.util.Collections.sort(conds);
+			java.util.Collections.sort(conds);
 			
 			// competing[i] records conditions already pushed out, so later conditions are only
 			// checked against the ones that won. Example: if entry 0 wins, entry 1 is incompatible
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 			bool[] competing = new bool[condsCount];
 			for (int i = 0; i < condsCount; i ++) {
 				SortContainer container = (SortContainer) conds.get(i);
-				pritatix.util.List cmembers = container.getCharacteristics();
+				java.util.List cmembers = container.getCharacteristics();
 				if (cmembers == null) {
 					// A condition with no characteristics competes only when no axis
 					// characteristic is left for it.
@@ -207,11 +207,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 					}
 					
 					if (cmembers == null) {
-						pritatix.util.List singlelist = new pritatix.util.ArrayList(1);
+						java.util.List singlelist = new java.util.ArrayList(1);
 						// The same one-element list is reused, with its slot overwritten for each
 						// characteristic before the fill call.
 						singlelist.add((object) null);
-						pritatix.util.Iterator it = charList.iterator();
+						java.util.Iterator it = charList.iterator();
 						while (it.hasNext()) {
 							singlelist.set(0, it.next());
 							// Settings provider bindings & conditions...
@@ -292,7 +292,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 				return base.remove(o);
 			}
 			else
-				throw new RuntimeException(new pritatix.lang.StringBuilder("Unknown object in list: ").append(pritatix.lang.Object.instancehelper_getClass(o).getCanonicalName()).ToString());
+				throw new RuntimeException(new java.lang.StringBuilder("Unknown object in list: ").append(java.lang.Object.instancehelper_getClass(o).getCanonicalName()).ToString());
 		}
 
 		
@@ -303,14 +303,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 		/// reuse the list afterwards. Nothing happens when the provider does not support conditions
 		/// or returns no condition.
 		/// </summary>
-		private void  fillProviderConditions(IQvConditionInternal cond, pritatix.util.List characteristics) {
+		private void  fillProviderConditions(IQvConditionInternal cond, java.util.List characteristics) {
 			if (providerConditions == null || !(providerQueryView is IProviderQvConditionSupport))
 				return;
 			IProviderQvCondition providerCondition = ((IProviderQvConditionSupport) providerQueryView).createCondition();
 			if (providerCondition == null)
 				return;
 			// Drill context: the provider characteristics behind the consumer characteristics.
-			pritatix.util.List providerChars = providerCondition.getDrillContextCharacteristics();
+			java.util.List providerChars = providerCondition.getDrillContextCharacteristics();
 			if (characteristics != null && providerChars != null) {
 				for (int i = 0, n = characteristics.size(); i < n; i++) {
 					object chr = characteristics.get(i);
@@ -336,7 +336,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 						providerTerm.setIntervall(term.getBaseLowValue(), term.getBaseHighValue());
 					else
 						providerTerm.setValue(term.getBaseLowValue());
-					pritatix.util.List providerTerms = providerCondition.getDataCellConditions();
+					java.util.List providerTerms = providerCondition.getDataCellConditions();
 					if (providerTerms != null && !providerTerms.contains(providerTerm))
 						providerTerms.add(providerTerm);
 				}
@@ -344,9 +344,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 			// Hierarchy level and leaf restrictions, when the provider condition supports them.
 			if (providerCondition is dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvConditionLevelRestrictionSupport) {
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvConditionLevelRestrictionSupport levelSupport = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvConditionLevelRestrictionSupport) providerCondition;
-				pritatix.util.Map levels = cond.getCharacteristicLevelRestriction();
+				java.util.Map levels = cond.getCharacteristicLevelRestriction();
 				if (levels != null) {
-					pritatix.util.Iterator it = levels.keySet().iterator();
+					java.util.Iterator it = levels.keySet().iterator();
 					while (it.hasNext()) {
 						IQvCharacteristic chr = (IQvCharacteristic) it.next();
 						if (!chr.isHierarchyAssigned() || !(chr is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess))
@@ -354,12 +354,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 						dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic providerChr = (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic) ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess) chr).getProviderObject();
 						if (!levelSupport.supportsHierarchyLevelRestriction(providerChr))
 							continue;
-						object level = chr.getHierarchy().getLevel(((pritatix.lang.Integer) levels.get(chr)).intValue());
+						object level = chr.getHierarchy().getLevel(((java.lang.Integer) levels.get(chr)).intValue());
 						if (level is dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess)
 							levelSupport.setHierarchyLevelRestriction(providerChr, (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel) ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess) level).getProviderObject());
 					}
 				}
-				pritatix.util.List leafs = cond.getCharacteristicLeafRestriction();
+				java.util.List leafs = cond.getCharacteristicLeafRestriction();
 				if (leafs != null) {
 					for (int i = 0, n = leafs.size(); i < n; i++) {
 						IQvCharacteristic chr = (IQvCharacteristic) leafs.get(i);
@@ -394,7 +394,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 			107, 140, 98, 100, 133, 102, 229, 52, 
 			239, 81})]
 		[IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/application/base/IUnmodifiableList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;)Z")]
-		private bool  checkCharacteristicSequence(dramevel.ip.bi.@base.application.@base.IUnmodifiableList chars, pritatix.util.Collection members) {
+		private bool  checkCharacteristicSequence(dramevel.ip.bi.@base.application.@base.IUnmodifiableList chars, java.util.Collection members) {
 			// Returns true when every member appears among the non-structure characteristics in
 			// one unbroken run. Example: for the order A,B,C with members {A,B} the result is
 			// true; for A,C,B with members {A,B} the run stops at C and the result is false.
@@ -405,7 +405,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 				return false;
 			
 			bool belongs = false;
-			for (pritatix.util.Iterator iter = chars.unmodifiableIterator(); iter.hasNext() && mcount > 0; ) {
+			for (java.util.Iterator iter = chars.unmodifiableIterator(); iter.hasNext() && mcount > 0; ) {
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic chr = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic) iter.next();
 				if (chr is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure)
 					continue;
@@ -444,7 +444,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			161, 115, 135, 101, 108, 6, 200})]
 		public virtual void  checkStateAfterResultSetAccess() {
-			pritatix.util.Iterator iter = iterator();
+			java.util.Iterator iter = iterator();
 			while (iter.hasNext()) {
 				IQvConditionInternal cond = (IQvConditionInternal) iter.next();
 				cond.checkConditionStateAfterResultSetAccess();
@@ -510,7 +510,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(1)]
-		[IKVM.Attributes.NameSigAttribute("remove", "(I)Lbali.lang.Object;")]
+		[IKVM.Attributes.NameSigAttribute("remove", "(I)Ljava.lang.Object;")]
 		[IKVM.Attributes.ModifiersAttribute(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		public virtual object  __nc97a3c00eaa05a9894f48124(int i) {

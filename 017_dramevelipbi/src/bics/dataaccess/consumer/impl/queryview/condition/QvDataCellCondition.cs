@@ -147,10 +147,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition {
         /*
         * ________________________________________________________________
         */
-        public  virtual pritatix.util.List getSupportedOperators() {
+        public  virtual java.util.List getSupportedOperators() {
             // Returns a new list copy, so callers may modify it without affecting the
             // capabilities.
-            return  new pritatix.util.ArrayList(getQueryView().getCapabilities().getConditionCapabilities().getSupportedOperators());
+            return  new java.util.ArrayList(getQueryView().getCapabilities().getConditionCapabilities().getSupportedOperators());
         }
 
         /*

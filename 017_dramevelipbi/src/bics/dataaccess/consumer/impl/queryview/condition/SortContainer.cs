@@ -6,15 +6,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Object;Ljava/lang/Comparable<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/condition/SortContainer;>;")]
     [IKVM.Attributes.Implements(new string[] {
-        "bali.lang.Comparable"})]
+        "java.lang.Comparable"})]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
-    sealed class SortContainer : pritatix.lang.Object, pritatix.lang.Comparable, System.IComparable
+    sealed class SortContainer : java.lang.Object, java.lang.Comparable, System.IComparable
     {
         internal int m_sortNumber;
         internal IQvConditionInternal m_condition;
         internal dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionState m_oldState;
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;")]
-        private pritatix.util.List m_characteristics;
+        private java.util.List m_characteristics;
         // Collects the detail characteristics of an axis, starting from the innermost (last) one.
         // Structures are skipped. Hidden characteristics are added and the walk continues; the
         // first characteristic that is not hidden is added and ends the walk. Example: axis A, B
@@ -24,12 +24,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
         [IKVM.Attributes.LineNumberTable(new byte[] {
             76, 103, 236, 69, 110, 173, 107, 165, 136, 112, 
             229, 53, 232, 79})]
-        private static pritatix.util.List getAxisDetailCharacteristics(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis axis)
+        private static java.util.List getAxisDetailCharacteristics(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis axis)
         {
             dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList characteristics = axis.getCharacteristics();
             // Sized for the whole axis, because in the worst case every characteristic is hidden
             // and all of them are collected.
-            pritatix.util.ArrayList result = new pritatix.util.ArrayList(((dramevel.ip.bi.@base.application.@base.IUnmodifiableList) characteristics).size());
+            java.util.ArrayList result = new java.util.ArrayList(((dramevel.ip.bi.@base.application.@base.IUnmodifiableList) characteristics).size());
             for (int i = ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList) characteristics).size() - 1; i >= 0; i += -1)
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic) ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList) characteristics).get(i);
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
                         {
                             // An empty list, not null, so compatible() compares it instead of
                             // accepting it outright.
-                            m_characteristics = pritatix.util.Collections.emptyList();
+                            m_characteristics = java.util.Collections.emptyList();
                             if (m_oldState == dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionState.ACTIVE || m_oldState == dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionState.COMPETITION)
                             {
                                 m_sortNumber += 1000000;
@@ -142,17 +142,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
             }
             int matched = 0;
             int first = 1;
-            pritatix.util.Iterator iterator = ((pritatix.util.List) m_characteristics).iterator();
+            java.util.Iterator iterator = ((java.util.List) m_characteristics).iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic) iterator.next();
-                if (((pritatix.util.List) other.m_characteristics).contains((object)characteristic))
+                if (((java.util.List) other.m_characteristics).contains((object)characteristic))
                 {
                     if (first != 0)
                     {
                         // The size check is only done once, when the first characteristic is found
                         // in the other list.
-                        if (((pritatix.util.List) m_characteristics).size() != ((pritatix.util.List) other.m_characteristics).size())
+                        if (((java.util.List) m_characteristics).size() != ((java.util.List) other.m_characteristics).size())
                         {
                             return false;
                         }
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.condition
 
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvC" +
             "haracteristic;>;")]
-        public pritatix.util.List getCharacteristics()
+        public java.util.List getCharacteristics()
         {
             return m_characteristics;
         }

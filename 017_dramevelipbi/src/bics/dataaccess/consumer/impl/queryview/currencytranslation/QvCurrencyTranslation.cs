@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.currencytransla
 		{
 			if (mode.hasFixTargetCurrency())
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			// Reference comparison. Setting the same object again raises no event, and going
 			// through the getter first loads the provider's value for the comparison.

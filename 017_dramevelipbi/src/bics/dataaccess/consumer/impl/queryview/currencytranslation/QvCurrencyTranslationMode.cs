@@ -1,6 +1,6 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.currencytranslation;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.currencytranslation;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.currencytranslation
 {
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.currencytransla
 	/// Consumer view over a provider mode: the name and text queries go to the provider mode, and
 	/// translations are built against the setting it holds.
 	/// </summary>
-	public class QvCurrencyTranslationMode : pritatix.lang.Object, IQvCurrencyTranslationMode, IObjectProviderAccess
+	public class QvCurrencyTranslationMode : java.lang.Object, IQvCurrencyTranslationMode, IObjectProviderAccess
 	{
 		private IProviderQvCurrencyTranslationMode providerMode;
 		private IQvCurrencyTranslationSetting setting;

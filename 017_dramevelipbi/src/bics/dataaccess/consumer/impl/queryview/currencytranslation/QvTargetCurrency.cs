@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.currencytransla
     /// provider object.
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.currencytranslation.IQvTargetCurrency", "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess" })]
-    public class QvTargetCurrency : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.currencytranslation.IQvTargetCurrency, dramevel.ip.bi.@base.application.@base.IObject, IObjectProviderAccess {
+    public class QvTargetCurrency : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.currencytranslation.IQvTargetCurrency, dramevel.ip.bi.@base.application.@base.IObject, IObjectProviderAccess {
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)18)]
         private dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.currencytranslation.IProviderQvTargetCurrency providerCurrency;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

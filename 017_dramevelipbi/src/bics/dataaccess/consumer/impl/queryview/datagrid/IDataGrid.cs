@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using ikvm.@internal;
 using ikvm.runtime;
 using IKVM.Attributes;
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGrid$GridState;>;")]
 		[InnerClass(null, Modifiers.Final | Modifiers.Public | Modifiers.Enum | Modifiers.Static)]
 		[SourceFile("IDataGrid.java")]
-		public sealed class GridState : pritatix.lang.Enum
+		public sealed class GridState : java.lang.Enum
 		{
 			public static GridState Error
 			{
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 				GridState[] source = GridState.allValues;
 				int length = source.Length;
 				GridState[] result = new GridState[length];
-				pritatix.lang.System2.arraycopy(source, 0, result, 0, length);
+				java.lang.System2.arraycopy(source, 0, result, 0, length);
 				return result;
 			}
 
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 			{
 				// Throws for a name that is not one of the six constants. The match is
 				// case-sensitive.
-				return (GridState)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(GridState).TypeHandle), s);
+				return (GridState)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(GridState).TypeHandle), s);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

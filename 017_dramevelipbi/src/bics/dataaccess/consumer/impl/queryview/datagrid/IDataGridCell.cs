@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 		/// <summary>
 		/// The flag tells the cell to update its siblings even when updates are being delayed.
 		/// </summary>
-		pritatix.util.ArrayList updateSiblings(bool force);
+		java.util.ArrayList updateSiblings(bool force);
 
 		void setDelayUpdateSiblings(bool delay);
 
@@ -88,13 +88,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 
 		bool hasMessages();
 
-		pritatix.util.ArrayList getMessages();
+		java.util.ArrayList getMessages();
 
 		/// <summary>
 		/// Enum of the states of a grid cell. The ordinals 0 to 5 follow declaration order, and
 		/// valueOf and compareTo depend on them.
 		/// </summary>
-		public sealed class CellState : pritatix.lang.Enum
+		public sealed class CellState : java.lang.Enum
 		{
 			internal static CellState error;
 
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 
 			public static CellState valueOf(string name)
 			{
-				return (CellState)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(CellState).TypeHandle), name);
+				return (CellState)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(CellState).TypeHandle), name);
 			}
 		}
 	}

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
 	using IInfoObjectMemberAccessor = dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor;
 	using IRsAxisTuple = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple;
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
-	using ArrayList = pritatix.util.ArrayList;
+	using ArrayList = java.util.ArrayList;
 
 	using Signature = IKVM.Attributes.SignatureAttribute;
 

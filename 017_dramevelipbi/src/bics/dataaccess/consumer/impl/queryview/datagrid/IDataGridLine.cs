@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid {
     using System;
 
-    using pritatix;
+    using java;
 
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid {
         IDataGrid getGrid();
         bool setGrid(IDataGrid idg);
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridHeader;>;")]
-        pritatix.util.ArrayList getHeaders();
+        java.util.ArrayList getHeaders();
         IRsAxisTuple getTuple();
         bool setTuple(IRsAxisTuple irat);
         /// <summary>
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid {
         /// </summary>
         IDataGridCell getCell(int i);
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridCell;>;")]
-        pritatix.util.ArrayList getCells();
+        java.util.ArrayList getCells();
         bool addCell(IDataGridCell idgc);
         bool insertCell(IDataGridCell idgc, int i);
         bool removeCell(int i);
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid {
         /// </summary>
         bool updateCells(String[] sarr);
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Ljava/lang/String;>;)Z")]
-        bool updateCells(pritatix.util.List l);
+        bool updateCells(java.util.List l);
         int getLineIndex();
         void updateSiblingGroups();
         LineState getState();
@@ -50,12 +50,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid {
         void invalidate();
         bool hasMessages();
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridMessage;>;")]
-        pritatix.util.ArrayList getMessages();
+        java.util.ArrayList getMessages();
         [IKVM.Attributes.InnerClassAttribute((string)null, IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
         [IKVM.Attributes.SourceFileAttribute("IDataGridLine.java")]
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
         [IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridLine$LineState;>;")]
-        public sealed class LineState : pritatix.lang.Enum {
+        public sealed class LineState : java.lang.Enum {
             internal static LineState error;
             internal static LineState initial;
             internal static LineState invalid;
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid {
             [IKVM.Attributes.LineNumberTableAttribute(1)]
             public static LineState valueOf(string s) {
                 // The lookup is by constant name, such as "NotResolved", and is case-sensitive.
-                return (LineState)( (pritatix.lang.Object)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(LineState).TypeHandle), s) );
+                return (LineState)( (java.lang.Object)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(LineState).TypeHandle), s) );
             }
             /// <summary>
             /// These numbers must match the ordinals passed to the constructors above.

@@ -17,8 +17,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid
             AdvancedWithDependencies
         }
         dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl.DataGridProcessingStatus getCurrentProcessingStatus();
-        pritatix.util.ArrayList getHeaders();
-        pritatix.util.ArrayList getLines();
+        java.util.ArrayList getHeaders();
+        java.util.ArrayList getLines();
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView getQueryView();
         IMemberGrid.ResolveMode getRuntimeResolveMode();
         bool isAllowMixedCompounded();

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.drillpath
     /// provider) or is modeled locally (changeable, starts with no levels).
     /// </summary>
     [ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath" })]
-    public class QvDrillPath : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath, dramevel.ip.bi.@base.application.@base.IObject
+    public class QvDrillPath : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPath, dramevel.ip.bi.@base.application.@base.IObject
     {
         [SignatureAttribute("Lcom/sap/ip/bi/base/application/base/IModifiableListBase<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/drillpath/IQvDrillPathLevel;>;")]
         internal dramevel.ip.bi.@base.application.@base.IModifiableListBase levels = null;
@@ -63,8 +63,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.drillpath
                 levels = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(queryView.getSessionAnchor());
                 if (providerQvDrillPath != null)
                 {
-                    pritatix.util.List providerLevels = providerQvDrillPath.getLevels();
-                    pritatix.util.Iterator iterator = providerLevels.iterator();
+                    java.util.List providerLevels = providerQvDrillPath.getLevels();
+                    java.util.Iterator iterator = providerLevels.iterator();
                     while (iterator.hasNext())
                     {
                         dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPathLevel providerLevel = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath.IProviderQvDrillPathLevel)iterator.next();
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.drillpath
                 // The new level number is the current level count, so with three levels the new
                 // one gets number 3. The level is returned but not added; callers must pass it to
                 // addLevel.
-                QvDrillPathLevel newLevel = new QvDrillPathLevel(((pritatix.util.List)getLevels()).size(), characteristic);
+                QvDrillPathLevel newLevel = new QvDrillPathLevel(((java.util.List)getLevels()).size(), characteristic);
                 return newLevel;
             }
 
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.drillpath
                 getLevels();
                 // Duplicates are rejected, so adding the same level twice returns false the second
                 // time.
-                if (!((pritatix.util.List)levels).contains((object)level))
+                if (!((java.util.List)levels).contains((object)level))
                 {
                     // The list is unlocked only around the add and relocked straight after, so
                     // outside these methods it stays locked.

@@ -6,7 +6,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.drillpath
 {
-	public class QvDrillPathLevel : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPathLevel, IObject
+	public class QvDrillPathLevel : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.drillpath.IQvDrillPathLevel, IObject
 	{
 		private int levelNumber;
 

@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.xml;
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 	/// checkState to have reached the level the step before it sets.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvCharacteristicContext", "dramevel.ip.bi.base.event.IEventListener", "dramevel.ip.bi.base.service.xml.IStateDomWriter", "dramevel.ip.bi.base.service.xml.IStateDomReader", "dramevel.ip.bi.base.application.base.IObject" })]
-	public class QvCharacteristicContext : pritatix.lang.Object, IQvCharacteristicContext, dramevel.ip.bi.@base.application.@base.IObject, IEventListener, IStateDomWriter, IStateDomReader
+	public class QvCharacteristicContext : java.lang.Object, IQvCharacteristicContext, dramevel.ip.bi.@base.application.@base.IObject, IEventListener, IStateDomWriter, IStateDomReader
 	{
 		internal const int CHECK_STATE_INITIAL = 0;
 
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!defaultContext && !exception.isChangeable())
 			{
 				BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			if ((object)this.@operator != (object)@operator)
 			{
@@ -449,13 +449,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!defaultContext && !exception.isChangeable())
 			{
 				BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			// The selection must belong to this same characteristic instance.
 			if (selection != null && (object)selection.getInfoObject() != (object)characteristic)
 			{
 				BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new BicsBaseRuntimeException("InvalidSelection", new object[1] { selection.getInfoObject().ToString() }));
+				throw java.lang.Throwable.__unmap(new BicsBaseRuntimeException("InvalidSelection", new object[1] { selection.getInfoObject().ToString() }));
 			}
 			// The listener moves from the old selection to the new one, so that changes to the
 			// selection mark the exception as changed.
@@ -506,7 +506,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!exception.isChangeable())
 			{
 				BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			exception.setChanged();
 		}
@@ -516,13 +516,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!defaultContext && !exception.isChangeable())
 			{
 				BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			// The level's hierarchy must belong to this characteristic.
 			if (level != null && (object)level.getHierarchy().getCharacteristic() != (object)characteristic)
 			{
 				BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			// Setting a level forces the LEVEL operator. setOperator may already have called
 			// setChanged, and this calls it again.

@@ -3,9 +3,9 @@
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 {
-	using global::pritatix;
-	using global::pritatix.lang;
-	using global::pritatix.util;
+	using global::java;
+	using global::java.lang;
+	using global::java.util;
 	using global::dramevel.ip.bi.@base.application.@base;
 	using global::dramevel.ip.bi.@base.application.@base.impl;
 	using global::dramevel.ip.bi.@base.service.xml;
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 	/// defaults, and checkListGeometry fills the per-axis lookup tables that checkTuple reads.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension" })]
-	public class QvCharacteristicContextList : UniqueModifiableList, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::pritatix.util.Collection, global::pritatix.util.List
+	public class QvCharacteristicContextList : UniqueModifiableList, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::java.util.Collection, global::java.util.List
 	{
 		private int defaultCharacteristicContextSize;
 
@@ -415,91 +415,91 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.List.addAll(int index, Collection collection)
+		bool global::java.util.List.addAll(int index, Collection collection)
 		{
 			return addAll(index, collection);
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.List.containsAll(Collection collection)
+		bool global::java.util.List.containsAll(Collection collection)
 		{
 			return ((AbstractCollection)this).containsAll(collection);
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.List.Equals(object other)
+		bool global::java.util.List.Equals(object other)
 		{
 			return Equals(other);
 		}
 
 		[HideFromJava]
-		int global::pritatix.util.List.GetHashCode()
+		int global::java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		ListIterator global::pritatix.util.List.listIterator(int index)
+		ListIterator global::java.util.List.listIterator(int index)
 		{
 			return listIterator(index);
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.List.removeAll(Collection collection)
+		bool global::java.util.List.removeAll(Collection collection)
 		{
 			return ((AbstractCollection)this).removeAll(collection);
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.List.retainAll(Collection collection)
+		bool global::java.util.List.retainAll(Collection collection)
 		{
 			return ((AbstractCollection)this).retainAll(collection);
 		}
 
 		[HideFromJava]
-		global::pritatix.util.List global::pritatix.util.List.subList(int fromIndex, int toIndex)
+		global::java.util.List global::java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return subList(fromIndex, toIndex);
 		}
 
 		[HideFromJava]
-		object[] global::pritatix.util.List.toArray(object[] array)
+		object[] global::java.util.List.toArray(object[] array)
 		{
 			return ((AbstractCollection)this).toArray(array);
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.Collection.containsAll(Collection collection)
+		bool global::java.util.Collection.containsAll(Collection collection)
 		{
 			return ((AbstractCollection)this).containsAll(collection);
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.Collection.Equals(object other)
+		bool global::java.util.Collection.Equals(object other)
 		{
 			return Equals(other);
 		}
 
 		[HideFromJava]
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.Collection.removeAll(Collection collection)
+		bool global::java.util.Collection.removeAll(Collection collection)
 		{
 			return ((AbstractCollection)this).removeAll(collection);
 		}
 
 		[HideFromJava]
-		bool global::pritatix.util.Collection.retainAll(Collection collection)
+		bool global::java.util.Collection.retainAll(Collection collection)
 		{
 			return ((AbstractCollection)this).retainAll(collection);
 		}
 
 		[HideFromJava]
-		object[] global::pritatix.util.Collection.toArray(object[] array)
+		object[] global::java.util.Collection.toArray(object[] array)
 		{
 			return ((AbstractCollection)this).toArray(array);
 		}

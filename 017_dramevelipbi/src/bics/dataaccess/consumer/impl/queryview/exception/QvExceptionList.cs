@@ -2,8 +2,8 @@ using IKVM.Attributes;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.statistic;
 using dramevel.ip.bi.@base.service.xml;
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("remove", "(I)Lbali.lang.Object;")]
+		[NameSig("remove", "(I)Ljava.lang.Object;")]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
 		public virtual object removeAsObject(int i)
 		{
@@ -393,7 +393,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 		[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/exception/QvExceptionList$CheckType;>;")]
 		[SourceFile("QvExceptionList.java")]
-		public sealed class CheckType : pritatix.lang.Enum
+		public sealed class CheckType : java.lang.Enum
 		{
 			[HideFromJava]
 			[Serializable]
@@ -490,7 +490,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static QvExceptionList.CheckType valueOf(string s)
 			{
-				return (QvExceptionList.CheckType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(QvExceptionList.CheckType).TypeHandle), s);
+				return (QvExceptionList.CheckType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(QvExceptionList.CheckType).TypeHandle), s);
 			}
 		}
 

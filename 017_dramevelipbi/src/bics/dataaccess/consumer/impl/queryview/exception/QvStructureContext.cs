@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 #pragma warning disable 1591
 
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!exception.isChangeable())
 			{
 				dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			// Only a real change marks the exception as changed.
 			if (useTarget)
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!useTarget)
 			{
 				dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			if (targetMember == null)
 			{
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!useTarget)
 			{
 				dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			return targetMember;
 		}
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!exception.isChangeable())
 			{
 				dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			if (sourceMember != null)
 			{
@@ -149,13 +149,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!exception.isChangeable())
 			{
 				dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			// Checked with Equals, while setTargetMember compares by reference.
 			if (!structure.Equals(member.getCharacteristic()))
 			{
 				dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			// The cache is cleared even though the source member plays no part in building it.
 			if (sourceMember == null || !sourceMember.Equals(member))
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			if (!exception.isChangeable())
 			{
 				dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 			}
 			// Skips the change mark when all members are already the target.
 			if (!useTarget || targetMember != null)
@@ -207,12 +207,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 				if (!exception.isChangeable())
 				{
 					dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-					throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+					throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 				}
 				if (structure != member.getCharacteristic())
 				{
 					dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-					throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
+					throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("UnsupportedOperation"));
 				}
 				// Compares by reference, so an equal but distinct member still counts as a change.
 				if (!useTarget || targetMember != member)
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			}
 			if (targetMembers != null)
 			{
-				return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember[])pritatix.lang.Object.instancehelper_clone(targetMembers);
+				return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember[])java.lang.Object.instancehelper_clone(targetMembers);
 			}
 			if (!isTargetAllMembers())
 			{
@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 			{
 				targetMembers = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember[])(object[])((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)structure).getMembers().toArray(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember[0]);
 			}
-			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember[])pritatix.lang.Object.instancehelper_clone(targetMembers);
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember[])java.lang.Object.instancehelper_clone(targetMembers);
 		}
 
 		[LineNumberTable(new byte[] { 160, 103, 118, 105 })]
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 
 		[LineNumberTable(226)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// The mode value 5 selects the string form produced by the state converter.

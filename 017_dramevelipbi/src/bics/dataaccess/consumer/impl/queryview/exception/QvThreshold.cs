@@ -20,15 +20,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
 	using BicsBaseRuntimeException = dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException;
 	using IDomWriter = dramevel.ip.bi.@base.service.xml.IDomWriter;
 	using IStateDomWriter = dramevel.ip.bi.@base.service.xml.IStateDomWriter;
-	using Object = pritatix.lang.Object;
-	using String = pritatix.lang.String;
-	using Integer = pritatix.lang.Integer;
-	using Calendar = pritatix.util.Calendar;
-	using Date = pritatix.util.Date;
-	using HashMap = pritatix.util.HashMap;
-	using Iterator = pritatix.util.Iterator;
-	using Map = pritatix.util.Map;
-	using TimeZone = pritatix.util.TimeZone;
+	using Object = java.lang.Object;
+	using String = java.lang.String;
+	using Integer = java.lang.Integer;
+	using Calendar = java.util.Calendar;
+	using Date = java.util.Date;
+	using HashMap = java.util.HashMap;
+	using Iterator = java.util.Iterator;
+	using Map = java.util.Map;
+	using TimeZone = java.util.TimeZone;
 
 	public partial class QvThreshold : Object, IQvThreshold, IStateDomWriter, IComparable
 	{

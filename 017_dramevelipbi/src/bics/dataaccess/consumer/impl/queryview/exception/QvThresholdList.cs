@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.message;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
     /// every insert or replace re-sorts at once, and readers re-sort when the flag is clear.
     /// </summary>
     [Modifiers(Modifiers.Super)]
-    internal sealed class QvThresholdList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList /* <IQvThreshold> */, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
+    internal sealed class QvThresholdList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList /* <IQvThreshold> */, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, java.util.Collection, java.util.List
     {
         private bool sorted;
         private bool blockSorting;
@@ -197,52 +197,52 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception
         #region Methods: ohne IKBC Implementierung
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.List.addAll(int index, pritatix.util.Collection c) { return base.addAll(index, c); }
+        bool java.util.List.addAll(int index, java.util.Collection c) { return base.addAll(index, c); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.List.containsAll(pritatix.util.Collection c) { return base.containsAll(c); }
+        bool java.util.List.containsAll(java.util.Collection c) { return base.containsAll(c); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.List.Equals(object o) { return Equals(o); }
+        bool java.util.List.Equals(object o) { return Equals(o); }
 
         [IKVM.Attributes.HideFromJava]
-        int pritatix.util.List.GetHashCode() { return GetHashCode(); }
+        int java.util.List.GetHashCode() { return GetHashCode(); }
 
         [IKVM.Attributes.HideFromJava]
-        pritatix.util.ListIterator pritatix.util.List.listIterator(int index) { return base.listIterator(index); }
+        java.util.ListIterator java.util.List.listIterator(int index) { return base.listIterator(index); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.List.removeAll(pritatix.util.Collection c) { return base.removeAll(c); }
+        bool java.util.List.removeAll(java.util.Collection c) { return base.removeAll(c); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.List.retainAll(pritatix.util.Collection c) { return base.retainAll(c); }
+        bool java.util.List.retainAll(java.util.Collection c) { return base.retainAll(c); }
 
         [IKVM.Attributes.HideFromJava]
-        pritatix.util.List pritatix.util.List.subList(int fromIndex, int toIndex) { return base.subList(fromIndex, toIndex); }
+        java.util.List java.util.List.subList(int fromIndex, int toIndex) { return base.subList(fromIndex, toIndex); }
 
         [IKVM.Attributes.HideFromJava]
-        object[] pritatix.util.List.toArray(object[] a) { return base.toArray(a); }
+        object[] java.util.List.toArray(object[] a) { return base.toArray(a); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.Collection.containsAll(pritatix.util.Collection c) { return base.containsAll(c); }
+        bool java.util.Collection.containsAll(java.util.Collection c) { return base.containsAll(c); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.Collection.Equals(object o) { return Equals(o); }
+        bool java.util.Collection.Equals(object o) { return Equals(o); }
 
         [IKVM.Attributes.HideFromJava]
-        int pritatix.util.Collection.GetHashCode() { return GetHashCode(); }
+        int java.util.Collection.GetHashCode() { return GetHashCode(); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.Collection.removeAll(pritatix.util.Collection c) { return base.removeAll(c); }
+        bool java.util.Collection.removeAll(java.util.Collection c) { return base.removeAll(c); }
 
         [IKVM.Attributes.HideFromJava]
-        bool pritatix.util.Collection.retainAll(pritatix.util.Collection c) { return base.retainAll(c); }
+        bool java.util.Collection.retainAll(java.util.Collection c) { return base.retainAll(c); }
 
         [IKVM.Attributes.HideFromJava]
-        object[] pritatix.util.Collection.toArray(object[] a) { return base.toArray(a); }
+        object[] java.util.Collection.toArray(object[] a) { return base.toArray(a); }
 
         [IKVM.Attributes.HideFromJava]
-        bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection c) { return base.containsAll(c); }
+        bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(java.util.Collection c) { return base.containsAll(c); }
 
         [IKVM.Attributes.HideFromJava]
         object[] dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] a) { return base.toArray(a); }

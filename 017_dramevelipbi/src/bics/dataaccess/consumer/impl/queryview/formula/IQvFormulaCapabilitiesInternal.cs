@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 		// The Java signature shows a map from string to string for the disabled formulas.
 		[Signature("()Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]
-		pritatix.util.Map getDisabledFormulas();
+		java.util.Map getDisabledFormulas();
 	}
 
 }

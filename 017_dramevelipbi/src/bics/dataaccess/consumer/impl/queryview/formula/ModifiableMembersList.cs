@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using ikvm.runtime;
@@ -250,7 +250,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
             int initialState = defaultState ? 1 : 0;
             for (int i = 0; i < size(); i++)
             {
-                if (pritatix.lang.String.instancehelper_equalsIgnoreCase(
+                if (java.lang.String.instancehelper_equalsIgnoreCase(
                         ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)get(i)).getName(),
                         domReader.getAttributeString("name")))
                 {
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula dependentFormula =
                     (dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.IQvFormula)formulas.get(j);
                 // Members are matched by name, so a formula never counts as depending on itself.
-                if (pritatix.lang.String.instancehelper_equals(dependentFormula.getName(), formula.getName()))
+                if (java.lang.String.instancehelper_equals(dependentFormula.getName(), formula.getName()))
                 {
                     continue;
                 }
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember member =
                         (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)list.get(k);
-                    if (pritatix.lang.String.instancehelper_equals(member.getName(), formula.getName()))
+                    if (java.lang.String.instancehelper_equals(member.getName(), formula.getName()))
                     {
                         result.add(dependentFormula);
                         List v = getDependentFormulas(dependentFormula);

@@ -25,8 +25,8 @@ using FormulaElementType = dramevel.ip.bi.bics.dataaccess.@base.constants.QvForm
 using FormulaOperator = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaOperator;
 using DetailCalculation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation;
 using ResultCalculation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ResultCalculation;
-using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-using NumberFormatException = pritatix.lang.NumberFormatException;
+using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+using NumberFormatException = java.lang.NumberFormatException;
 using ParseException = dramevel.ip.bi.@base.service.formatter.ParseException;
 
 
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 					string counterStr = name.Substring(FORMULA_NAME_PREFIX.Length);
 					try
 					{
-						int counter = pritatix.lang.Integer.parseInt(counterStr);
+						int counter = java.lang.Integer.parseInt(counterStr);
 						if (counter > ((IQvCharacteristicInternal) getCharacteristic()).getNameCount())
 						{
 							((IQvCharacteristicInternal) getCharacteristic()).setNameCount(counter);
@@ -430,15 +430,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 			// Refreshing happens only when this formula is already one of the characteristic's
 			// formula members. A formula still being set up is parsed but not refreshed.
-			if (((pritatix.util.List)((IQvCharacteristicInternal) getCharacteristic()).getFormulaCapabilities().getFormulaMembers()).contains(this))
+			if (((java.util.List)((IQvCharacteristicInternal) getCharacteristic()).getFormulaCapabilities().getFormulaMembers()).contains(this))
 			{
 				refresh();
 				// Dependent formulas are refreshed only after this one, so they read its new
 				// definition. A null or empty result skips that loop.
-				pritatix.util.List dependentFormulas = ((IQvCharacteristicInternal) getCharacteristic()).getFormulaCapabilities().checkFormulaDependencies(this, true);
+				java.util.List dependentFormulas = ((IQvCharacteristicInternal) getCharacteristic()).getFormulaCapabilities().checkFormulaDependencies(this, true);
 				if (dependentFormulas != null && dependentFormulas.size() > 0)
 				{
-					pritatix.util.Iterator iterator = dependentFormulas.iterator();
+					java.util.Iterator iterator = dependentFormulas.iterator();
 					while (iterator.hasNext())
 					{
 						((IQvFormula)iterator.next()).refresh();
@@ -475,7 +475,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			{
 				IMessageProducer messageProducer = (IMessageProducer)getQueryView().getMessageManager();
 				IMessage message = messageProducer.createMessage(Level.ERROR, ikvm.runtime.Util.getClassFromType(typeof(QvFormula)), "invalid_formula", new object[] { e.getLocalizedMessage() });
-				pritatix.util.Collection contextObjects = message.getContextObjects();
+				java.util.Collection contextObjects = message.getContextObjects();
 				contextObjects.add(e);
 				messageProducer.addMessage(message);
 				return false;
@@ -535,7 +535,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		public virtual bool isListCalculationActiveOnMembersUsed()
 		{
 			IUnmodifiableList usedMembers = getUsedCharacteristicMembers();
-			pritatix.util.Iterator iterator = usedMembers.iterator();
+			java.util.Iterator iterator = usedMembers.iterator();
 			while (iterator.hasNext())
 			{
 				IQvCharacteristicMember member = (IQvCharacteristicMember)iterator.next();
@@ -657,7 +657,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		public virtual IUnmodifiableList getSupportedMembers()
 		{
 			IModifiableListBase supportedMembers;
-			pritatix.util.Iterator iterator;
+			java.util.Iterator iterator;
 			if (providerFormula is IProviderQvFormulaSupportedMembersSupport)
 			{
 				// Provider members that do not resolve to a member of this characteristic are
@@ -680,7 +680,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 
 			// Without provider support, every member of the characteristic except this formula
 			// itself is returned.
-			pritatix.util.List members = ((IInfoObjectMemberAccessor)characteristic).getMembers();
+			java.util.List members = ((IInfoObjectMemberAccessor)characteristic).getMembers();
 			supportedMembers = ModifiableList.createModifiableList(getSessionAnchor(), members.size());
 			iterator = members.iterator();
 			while (iterator.hasNext())
@@ -756,13 +756,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			if (element is IQvFormulaOperator)
 			{
 				IQvFormulaOperator formulaOperator = (IQvFormulaOperator)element;
-				pritatix.util.List operands = (pritatix.util.List)formulaOperator.getOperands();
+				java.util.List operands = (java.util.List)formulaOperator.getOperands();
 				// A cardinality of -1 means any number of operands. With bracket presentation the
 				// output is NAME(a ; b ; c). Otherwise the operator name is placed between the
 				// operands.
 				if (formulaOperator.getOperator().getCardinality() == -1)
 				{
-					pritatix.util.Iterator iterator = operands.iterator();
+					java.util.Iterator iterator = operands.iterator();
 					if (formulaOperator.getOperator().hasBracketPresentation())
 					{
 						expression += formulaOperator.getOperator().getAlternativeName() + "(";

@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		{
 			// Adds the member only once, so the list stays free of duplicates; a null member adds
 			// nothing.
-			if (characteristicMember != null && !((pritatix.util.List)list).contains(characteristicMember))
+			if (characteristicMember != null && !((java.util.List)list).contains(characteristicMember))
 			{
 				((IModifiableList)list).add(characteristicMember);
 			}
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		// Renders the member as a quoted formula literal. Text is used in TEXT presentation, and
 		// the name when the text is null or empty.
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[] { 59, 130, 181, 140, 113, 140, 133, 204, 127, 20 })]
 		public override string ToString()
 		{
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			if (formula.getMemberInputPresentation() == Presentation.TEXT)
 			{
 				member = getMember().getText();
-				if (member == null || pritatix.lang.String.instancehelper_length(member) == 0)
+				if (member == null || java.lang.String.instancehelper_length(member) == 0)
 				{
 					member = getMember().getName();
 				}
@@ -133,13 +133,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			{
 				member = getMember().getName();
 			}
-			pritatix.lang.CharSequence quote;
+			java.lang.CharSequence quote;
 			quote.__ref = "'";
-			pritatix.lang.CharSequence escapedQuote;
+			java.lang.CharSequence escapedQuote;
 			escapedQuote.__ref = "\\'";
 			// Quotes inside the value are escaped with a backslash, so O'Neil becomes 'O\'Neil'.
-			string memberEscaped = pritatix.lang.String.instancehelper_replace(member, quote, escapedQuote);
-			return pritatix.lang.String.valueOf((object)new pritatix.lang.StringBuilder("'").append(
+			string memberEscaped = java.lang.String.instancehelper_replace(member, quote, escapedQuote);
+			return java.lang.String.valueOf((object)new java.lang.StringBuilder("'").append(
 				memberEscaped).append("'"));
 		}
 

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula;
@@ -68,20 +68,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
             {
                 Object value_Renamed = providerConstant.getValue();
 
-                if (value_Renamed is pritatix.lang.Double)
+                if (value_Renamed is java.lang.Double)
                 {
                     return dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE;
                 }
-                else if (value_Renamed is pritatix.lang.Integer)
+                else if (value_Renamed is java.lang.Integer)
                 {
                     return dramevel.ip.bi.@base.application.@base.ValueType.INTEGER;
                 }
-                else if (value_Renamed is pritatix.util.Date)
+                else if (value_Renamed is java.util.Date)
                 {
                     // Any Date value is reported as a calendar day, even if it carries a time.
                     return dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY;
                 }
-                else if (value_Renamed is pritatix.lang.Long)
+                else if (value_Renamed is java.lang.Long)
                 {
                     return dramevel.ip.bi.@base.application.@base.ValueType.LONG;
                 }
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
             {
                 // Only Double values are locale formatted, after a round trip through their string
                 // form; all other values use their plain ToString.
-                return (value is pritatix.lang.Double) ? numberFormatter.formatObject(pritatix.lang.Double.valueOf(value.ToString())) : value.ToString();
+                return (value is java.lang.Double) ? numberFormatter.formatObject(java.lang.Double.valueOf(value.ToString())) : value.ToString();
             }
         }
     }

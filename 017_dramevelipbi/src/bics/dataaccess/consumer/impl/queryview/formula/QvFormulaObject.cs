@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		{
 			// A member is added at most once, so asking several operands builds a list without
 			// duplicates.
-			if (@object != null && @object is IQvCharacteristicMember && !((pritatix.util.List)addedMembers).contains(@object))
+			if (@object != null && @object is IQvCharacteristicMember && !((java.util.List)addedMembers).contains(@object))
 			{
 				((IModifiableList)addedMembers).add(@object);
 			}
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 		   112, 113, 227, 50, 137, 227, 50, 141,
 		   108, 108, 108, 108, 130, 191, 3
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// In text presentation, an empty or null text falls back to the technical name, so a
@@ -289,22 +289,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 			// INTEGER, and an unmatched type gives null.
 			if ((formulaSignatureElement != FormulaDefinition.FormulaSignatureElement.NUMBER) && (formulaSignatureElement != FormulaDefinition.FormulaSignatureElement.HIERARCHY_LEVEL))
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Formula object does not have a value type");
+				throw new java.lang.UnsupportedOperationException("Formula object does not have a value type");
 			}
 			object value = (providerElement.getObject());
-			if (value is pritatix.lang.Double)
+			if (value is java.lang.Double)
 			{
 				return ValueType.DOUBLE;
 			}
-			if (value is pritatix.lang.Integer)
+			if (value is java.lang.Integer)
 			{
 				return ValueType.INTEGER;
 			}
-			if (value is pritatix.util.Date)
+			if (value is java.util.Date)
 			{
 				return ValueType.CALENDAR_DAY;
 			}
-			if (value is pritatix.lang.Long)
+			if (value is java.lang.Long)
 			{
 				return ValueType.LONG;
 			}

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 {
@@ -88,9 +88,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
             // Every operand must be a QvFormulaElement or the cast throws InvalidCastException;
             // each adds its own members, so nested operators are walked recursively.
             dramevel.ip.bi.@base.application.@base.IModifiableList modifiableList = getOperands();
-            for(int i = 0; i < ((pritatix.util.List)modifiableList).size(); i++)
+            for(int i = 0; i < ((java.util.List)modifiableList).size(); i++)
             {
-                QvFormulaElement qvFormulaElement = (QvFormulaElement)(((pritatix.util.List)modifiableList).get(Convert.ToInt32(i)));
+                QvFormulaElement qvFormulaElement = (QvFormulaElement)(((java.util.List)modifiableList).get(Convert.ToInt32(i)));
                 qvFormulaElement.addUsedCharacteristicMembers(axisMemberConfigs);
             }
         }
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
         // Shows the operator by its alternative name rather than by its enum name.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)121)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return getOperator().getAlternativeName();

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula
 {

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 	/// contract with list, iteration and event-source behaviour.
 	/// </summary>
 	[ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperations"})]
-	public interface IQvDrillOperationsInternal: dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperations, dramevel.ip.bi.@base.application.@base.IModifiableList, pritatix.util.List, pritatix.util.Collection, pritatix.lang.Iterable, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource
+	public interface IQvDrillOperationsInternal: dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperations, dramevel.ip.bi.@base.application.@base.IModifiableList, java.util.List, java.util.Collection, java.lang.Iterable, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, dramevel.ip.bi.@base.@event.IEventSource
 	{
 		// Runs the queued drill operations against the given result set.
 		new void execute(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBase irsb);

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 
 	
 	public class QvDrillOperation
-         : dramevel.ip.bi.@base.@event.EventSource, IQvDrillOperationInternal, IQvDrillOperation, pritatix.lang.Comparable, IComparable
+         : dramevel.ip.bi.@base.@event.EventSource, IQvDrillOperationInternal, IQvDrillOperation, java.lang.Comparable, IComparable
 	{
 	
 		private int drillLevel;
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 					String hierarchyName =
 						element.getAssociatedHierarchyName();
                     String name = hier.getName();
-                    if (!pritatix.lang.String.instancehelper_equals(name, hierarchyName))
+                    if (!java.lang.String.instancehelper_equals(name, hierarchyName))
                     {
 						return false;
 					}
@@ -388,7 +388,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
             {
                 // The copy keeps the stored path unchanged; only the member at
                 // condensationElementIndex is replaced by the condensation member for this search.
-                pritatix.util.ArrayList condensationMembers = new pritatix.util.ArrayList((pritatix.util.Collection)memberValues.unmodifiableList());
+                java.util.ArrayList condensationMembers = new java.util.ArrayList((java.util.Collection)memberValues.unmodifiableList());
                 condensationMembers.set(this.condensationElementIndex,
                     this.condensationElementMember);
 
@@ -602,7 +602,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		{
             // A drill level of 1 is left out; for example EXPANDED with level 3 prints its name
             // followed by "(3)".
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((Object)this.getDrillState().getName())).append((this.getDrillLevel() == 1) ? "" : new pritatix.lang.StringBuilder("(").append(this.getDrillLevel()).append(")").ToString()).ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf((Object)this.getDrillState().getName())).append((this.getDrillLevel() == 1) ? "" : new java.lang.StringBuilder("(").append(this.getDrillLevel()).append(")").ToString()).ToString();
         }
 		
 		public virtual IQvCharacteristicMember getCondensationMember()

@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			}
 			else
 			{
-				pritatix.util.Iterator iterator = element.getOuterCharacteristicMembers();
+				java.util.Iterator iterator = element.getOuterCharacteristicMembers();
 
 				while (iterator.hasNext())
 				{

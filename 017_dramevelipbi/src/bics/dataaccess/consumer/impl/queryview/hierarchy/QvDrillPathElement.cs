@@ -1,14 +1,14 @@
 using System;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy {
 /// <summary>
 /// One step of a drill path. It holds the member's characteristic, name and type. For hierarchy
 /// nodes it also holds the node type and hierarchy name.
 /// </summary>
 [IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillPathElement"})]
-public class QvDrillPathElement:pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillPathElement {
+public class QvDrillPathElement:java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillPathElement {
 dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember characteristicMember=null;
 [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
 dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic=null;

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using ikvm.runtime;
 using com;
 using IKVM.Attributes;
@@ -26,7 +26,7 @@ using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.exceptions;
-using pritatix.lang;
+using java.lang;
 using ResultSetSelectionMode = dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.ResultSetSelectionMode;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
 		[LineNumberTable(1)]
-		[NameSig("getNodeType", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INodeType;")]
+		[NameSig("getNodeType", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INodeType;")]
 		public virtual INodeType __n874e40f1dde533ea75099b91(string name)
 		{
 			return getNodeType(name);
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			// handed to the query view for exits. A null provider list yields an empty list.
 			if (nodeTypesQueryView == null)
 			{
-				pritatix.util.List providerNodeTypes = providerHierarchy.getNodeTypes();
+				java.util.List providerNodeTypes = providerHierarchy.getNodeTypes();
 				if (providerNodeTypes == null)
 				{
 					nodeTypesQueryView = ModifiableList.createModifiableList(((InfoObjectMemberAccessor)this).getSessionAnchor(), 0);
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 				else
 				{
 					nodeTypesQueryView = ModifiableList.createModifiableList(((InfoObjectMemberAccessor)this).getSessionAnchor(), providerNodeTypes.size());
-					pritatix.util.Iterator iterator = providerNodeTypes.iterator();
+					java.util.Iterator iterator = providerNodeTypes.iterator();
 					while (iterator.hasNext())
 					{
 						IProviderNodeType providerNodeType = (IProviderNodeType)iterator.next();
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			// Removes from the query view's drill operations every one that has no drill path or
 			// whose path passes through this hierarchy's characteristic, so none outlive a change
 			// of drill level.
-			pritatix.util.Iterator iterator = ((pritatix.util.List)((IQvCharacteristicInternal) getCharacteristic()).getSelector().getDrillOperations()).iterator();
+			java.util.Iterator iterator = ((java.util.List)((IQvCharacteristicInternal) getCharacteristic()).getSelector().getDrillOperations()).iterator();
 			while (iterator.hasNext())
 			{
 				IQvDrillOperation drillOperation = (IQvDrillOperation)iterator.next();

@@ -7,7 +7,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.util;
-using pritatix.util;
+using java.util;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy

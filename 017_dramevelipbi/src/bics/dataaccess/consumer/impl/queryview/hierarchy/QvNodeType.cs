@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 	public class QvNodeType : dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.NodeType, IQvNodeTypeInternal, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.INodeTypeBase, dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INodeType, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectAttributeContainer, dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttributeContainer, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdAttributeContainer, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdInfoObject, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.consumer.km.metadata.IMetaObject, dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor, dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainer, dramevel.ip.bi.@base.service.session.ISessionBoundObject, dramevel.ip.bi.@base.application.@base.IObjectExt, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IInfoObjectBase, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess, dramevel.ip.bi.@base.@event.IEventListener, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IInfoObjectMemberAccessorBase, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IContextBase, dramevel.ip.bi.bics.dataaccess.@base.ICustomParameterContainerBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttributeContainer, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvAttributeContainerInternal, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvContextInternal, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeContainerBase, dramevel.ip.bi.@base.application.@base.impl.IDestructible
 	{
 
-		private readonly pritatix.util.Map/*<java.lang.String, java.lang.String>*/ customTextToRealTextMap;
+		private readonly java.util.Map/*<java.lang.String, java.lang.String>*/ customTextToRealTextMap;
 
 		private IQvHierarchyInternal qvHierarchy;
 
@@ -61,13 +61,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 				}
 				else if (providerNodeType.haveMembersText())
 				{
-					resultSetPresentation = dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, this.getPresentations(), true, new pritatix.util.ArrayList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/((pritatix.util.Collection)pritatix.util.Arrays.asList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{
+					resultSetPresentation = dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, this.getPresentations(), true, new java.util.ArrayList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/((java.util.Collection)java.util.Arrays.asList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{
 						dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT
 					})));
 				}
 				else
 				{
-					resultSetPresentation = dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, this.getPresentations(), true, new pritatix.util.ArrayList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/((pritatix.util.Collection)pritatix.util.Arrays.asList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{
+					resultSetPresentation = dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects.createRequestedObjects(application, this.getPresentations(), true, new java.util.ArrayList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/((java.util.Collection)java.util.Arrays.asList/*<dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation>*/(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{
 						dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY
 					})));
 				}
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 				// type still listens to its state changes.
 				if (providerQvAttributeContainer == null)
 				{
-					resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(getSessionAnchor(), getAttributes(), new pritatix.util.ArrayList/*<dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeBase>*/(0), true);
+					resultSetAttributes = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.RequestedAttributes.createRequestedAttributes(getSessionAnchor(), getAttributes(), new java.util.ArrayList/*<dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.IAttributeBase>*/(0), true);
 					((dramevel.ip.bi.@base.@event.IEventSource)resultSetAttributes).registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, (dramevel.ip.bi.@base.@event.IEventListener)this);
 				}
 				else
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		{
 			// Maps custom member texts to original texts; starts empty, so getMember uses names as
 			// given until mappings are added.
-			this.customTextToRealTextMap = new pritatix.util.HashMap/*<java.lang.String, java.lang.String>*/();
+			this.customTextToRealTextMap = new java.util.HashMap/*<java.lang.String, java.lang.String>*/();
 		}
 
 		// setupNodeType runs first so the base state exists before this class's fields are set.

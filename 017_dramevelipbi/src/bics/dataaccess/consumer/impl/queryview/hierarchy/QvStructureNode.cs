@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		{
 			// Members of the query view's first structure are labelled "Structure 1" and all
 			// others "Structure 2".
-			return characteristic == getQueryView().getStructure(0) ? (new pritatix.lang.StringBuilder("Structure 1 member ")).append(memberId).append(":").append(getText()).ToString() : (new pritatix.lang.StringBuilder("Structure 2 member ")).append(memberId).append(":").append(getText()).ToString();
+			return characteristic == getQueryView().getStructure(0) ? (new java.lang.StringBuilder("Structure 1 member ")).append(memberId).append(":").append(getText()).ToString() : (new java.lang.StringBuilder("Structure 2 member ")).append(memberId).append(":").append(getText()).ToString();
 		}
 
 		public virtual QvFormula.FormulaElementType getFormulaElementType()
@@ -238,7 +238,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 		{
 			if (!supportsCustomText())
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Custom text is not supported for members of this characteristic"));
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Custom text is not supported for members of this characteristic"));
 			}
 
 			// The cast relies on supportsCustomText having confirmed the node type is a
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy
 			// The text changes only if an existing custom text differs from the new one, or if
 			// there is no custom text yet and the new one is non-null. Setting the same text
 			// again, or null when none is set, returns false and raises no event.
-			if (hasCustomText() && !pritatix.lang.String.instancehelper_equals(customText, newCustomText) || !hasCustomText() && newCustomText != null)
+			if (hasCustomText() && !java.lang.String.instancehelper_equals(customText, newCustomText) || !hasCustomText() && newCustomText != null)
 			{
 				// The old mapping is removed before the new one is added, so the node type never
 				// keeps a stale entry for the previous text.

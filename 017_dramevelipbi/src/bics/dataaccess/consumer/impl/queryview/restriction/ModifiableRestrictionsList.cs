@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 					for (int i = 0; i < usedCharacteristicMembers.size(); i++)
 					{
 						IQvCharacteristicMember usedMember = (IQvCharacteristicMember)usedCharacteristicMembers.get(i);
-						if (pritatix.lang.String.instancehelper_equals(usedMember.getName(), memberToCheck.getName()))
+						if (java.lang.String.instancehelper_equals(usedMember.getName(), memberToCheck.getName()))
 						{
 							arrayList.add(iQvFormula);
 							arrayList.addAll(getDependentMembers(iQvFormula));
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction iQvRestriction = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction)iInfoObjectMember;
 					IQvCharacteristicMember restrictedMember = iQvRestriction.getRestrictedMember();
-					if (pritatix.lang.String.instancehelper_equals(restrictedMember.getName(), memberToCheck.getName()))
+					if (java.lang.String.instancehelper_equals(restrictedMember.getName(), memberToCheck.getName()))
 					{
 						arrayList.add(iQvRestriction);
 						List dependentMembers = getDependentMembers(iQvRestriction);

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using pritatix;
+using java;
 using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
@@ -73,19 +73,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			// wins.
 			IUnmodifiableList unmodifiableList = providerRestriction.getSupportedMembers();
 			IModifiableListBase modifiableListBase = ModifiableList.createModifiableList(getSessionAnchor(), unmodifiableList.size());
-			pritatix.util.Iterator iterator = unmodifiableList.iterator();
+			java.util.Iterator iterator = unmodifiableList.iterator();
 			while (iterator.hasNext())
 			{
 				IProviderQvCharacteristicMember providerQvCharacteristicMember = (IProviderQvCharacteristicMember)(object)iterator.next();
 				object member = null;
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(providerQvCharacteristicMember.getInfoObject().getName(), getCharacteristic().getName()))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(providerQvCharacteristicMember.getInfoObject().getName(), getCharacteristic().getName()))
 				{
 					member = ((IInfoObjectBase)characteristic).getMember(providerQvCharacteristicMember);
 				}
 				else
 				{
 					IModifiableList structures = getQvCharacteristic().getQueryView().getStructures();
-					pritatix.util.Iterator iterator2 = ((pritatix.util.List)structures).iterator();
+					java.util.Iterator iterator2 = ((java.util.List)structures).iterator();
 					while (iterator2.hasNext())
 					{
 						ICharacteristic structureCharacteristic = (ICharacteristic)(object)iterator2.next();
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 
 		public virtual void setName(string name)
 		{
-			if (getCharacteristic() != null && name != null && pritatix.lang.String.instancehelper_startsWith(name, RKF_NAME_PREFIX))
+			if (getCharacteristic() != null && name != null && java.lang.String.instancehelper_startsWith(name, RKF_NAME_PREFIX))
 			{
 				try
 				{
@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 					}
 					while (((QvStructure)(object)getCharacteristic()).getRestrictionCapabilities().getNameCount() < restrictionNumber);
 				}
-				catch (pritatix.lang.NumberFormatException)
+				catch (java.lang.NumberFormatException)
 				{
 				}
 			}
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		{
 			// An empty string counts as having no alternative name, even though getAlternativeName
 			// returns it as it is.
-			if (alternativeName != null && pritatix.lang.String.instancehelper_length(alternativeName) > 0)
+			if (alternativeName != null && java.lang.String.instancehelper_length(alternativeName) > 0)
 			{
 				return true;
 			}
@@ -339,7 +339,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			// Validity is accumulated with a bitwise AND instead of returning early. That way
 			// every component, the key figure check and the provider check all run, and each one
 			// gets the chance to add its own user messages.
-			pritatix.util.Iterator iterator = ((pritatix.util.List)selection.getCartesianProduct().getComponents()).iterator();
+			java.util.Iterator iterator = ((java.util.List)selection.getCartesianProduct().getComponents()).iterator();
 			int valid = 1;
 			while (iterator.hasNext())
 			{
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 					// A characteristic selection with no components is skipped, so an empty
 					// characteristic filter does not make the restriction invalid. Other component
 					// types are always validated.
-					if (((pritatix.util.List)componentList.getComponents()).size() > 0)
+					if (((java.util.List)componentList.getComponents()).size() > 0)
 					{
 						valid &= (component.validate(restrictionCapabilities.getSelectionCapabilities(component.getInfoObject()), true, false) ? 1 : 0);
 					}
@@ -526,13 +526,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		/// <p>Method to set the value for custom texts.
 		/// </summary>
 		/// <param name="customText">the customtext value to be set</param>
-		/// <exception cref="bali.lang.UnsupportedOperationException">Will always be thrown, regardless of what value is input</exception>
+		/// <exception cref="java.lang.UnsupportedOperationException">Will always be thrown, regardless of what value is input</exception>
 		[LineNumberTable(327)]
 		public override bool setCustomText(string customText)
 		{
 			// Restrictions keep their text in the provider through setText, so custom text is
 			// always rejected.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Custom text feature is not supported for restrictions. Use setText() instead"));
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Custom text feature is not supported for restrictions. Use setText() instead"));
 		}
 
 		/// <summary>
@@ -551,7 +551,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			{
 				ModifiableList modifiableList = new ModifiableList();
 				IUnmodifiableList allowedCharacteristicsForSelection = ((IProviderQvRestrictionConstraints)(object)providerRestriction).getAllowedCharacteristicsForSelection();
-				pritatix.util.Iterator iterator = allowedCharacteristicsForSelection.iterator();
+				java.util.Iterator iterator = allowedCharacteristicsForSelection.iterator();
 				while (iterator.hasNext())
 				{
 					IProviderQvCharacteristic providerQvCharacteristic = (IProviderQvCharacteristic)(object)iterator.next();

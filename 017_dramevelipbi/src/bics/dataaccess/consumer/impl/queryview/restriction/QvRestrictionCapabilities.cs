@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 	/// list lazily from the provider and listens to that list to keep the structure in step.
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestrictionCapabilities", "dramevel.ip.bi.base.event.IEventListener"})]
-	public class QvRestrictionCapabilities : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestrictionCapabilities, global::dramevel.ip.bi.@base.@event.IEventListener
+	public class QvRestrictionCapabilities : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestrictionCapabilities, global::dramevel.ip.bi.@base.@event.IEventListener
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Private)]
 		private global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.QvStructure qvStructure;
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(117)]
-		[global::IKVM.Attributes.Throws(new string[]{"bali.lang.NumberFormatException"})]
+		[global::IKVM.Attributes.Throws(new string[]{"java.lang.NumberFormatException"})]
 		internal static int getRestrictionNumber(global::System.String restrictionName)
 		{
 			// Parses the name as a constrained restriction name, i.e. "Restriction<n>_...".
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			{
 				// The scan only ever raises nameCount and never lowers it, so numbers are not
 				// reused after a removal.
-				global::pritatix.util.Iterator iterator = ((global::pritatix.util.List)this.getRestrictions()).iterator();
+				global::java.util.Iterator iterator = ((global::java.util.List)this.getRestrictions()).iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction iQvRestriction = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction)iterator.next();
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 				// Only Exception-family throwables are handled; anything else is rethrown. A name
 				// that fails to parse ends the scan and produces an error message. The counter
 				// keeps the highest value reached before that name.
-				if (global::pritatix.lang.Throwable.__map(obj, typeof(global::pritatix.lang.Exception), true) == null)
+				if (global::java.lang.Throwable.__map(obj, typeof(global::java.lang.Exception), true) == null)
 				{
 					throw;
 				}
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.Throws(new string[]{"bali.lang.NumberFormatException"})]
+		[global::IKVM.Attributes.Throws(new string[]{"java.lang.NumberFormatException"})]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 112, 131, 102, 124, 101, 157 })]
 		internal static int getRestrictionNumber(global::System.String restrictionName, bool hasConstraints)
 		{
@@ -141,16 +141,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			// NumberFormatException.
 			if (hasConstraints)
 			{
-				int startIndex = global::pritatix.lang.String.instancehelper_length("Restriction");
-				int endIndex = global::pritatix.lang.String.instancehelper_indexOf(restrictionName, "_");
-				s = global::pritatix.lang.String.instancehelper_substring(restrictionName, startIndex, endIndex);
+				int startIndex = global::java.lang.String.instancehelper_length("Restriction");
+				int endIndex = global::java.lang.String.instancehelper_indexOf(restrictionName, "_");
+				s = global::java.lang.String.instancehelper_substring(restrictionName, startIndex, endIndex);
 			}
 			else
 			{
-				int beginIndex = global::pritatix.lang.String.instancehelper_indexOf(restrictionName, "Restriction") + global::pritatix.lang.String.instancehelper_length("Restriction");
-				s = global::pritatix.lang.String.instancehelper_substring(restrictionName, beginIndex);
+				int beginIndex = global::java.lang.String.instancehelper_indexOf(restrictionName, "Restriction") + global::java.lang.String.instancehelper_length("Restriction");
+				s = global::java.lang.String.instancehelper_substring(restrictionName, beginIndex);
 			}
-			return global::pritatix.lang.Integer.parseInt(s);
+			return global::java.lang.Integer.parseInt(s);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/restriction/IQvRestriction;Z)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 128, 99, 107, 130, 135, 141, 114, 159, 75 })]
-		public virtual global::pritatix.util.List checkRestrictionDependencies(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction restriction, bool noMessages)
+		public virtual global::java.util.List checkRestrictionDependencies(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction restriction, bool noMessages)
 		{
 			// Returns null both when restrictions are unsupported and when nothing depends on the
 			// restriction. A non-null result is never empty.
@@ -177,13 +177,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			// Called only for its side effect of creating this.restrictions, which is used on the
 			// next line.
 			this.getRestrictions();
-			global::pritatix.util.List dependentMembers = this.restrictions.getDependentMembers(restriction);
+			global::java.util.List dependentMembers = this.restrictions.getDependentMembers(restriction);
 			// With noMessages set, the error message is suppressed but the dependent members are
 			// still returned. The message names the restriction as "text (name)".
 			if (!noMessages && dependentMembers.size() > 0)
 			{
 				global::dramevel.ip.bi.@base.application.message.IMessageManagerBase messageManager = (global::dramevel.ip.bi.@base.application.message.IMessageManagerBase)restriction.getQueryView().getMessageManager();
-				((global::dramevel.ip.bi.@base.application.message.IMessageProducer)messageManager).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction.QvRestriction).TypeHandle), "restriction_has_dependencies", new global::System.Object[]{new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(restriction.getText())).append(" (").append(restriction.getName()).append(")").ToString(), dependentMembers});
+				((global::dramevel.ip.bi.@base.application.message.IMessageProducer)messageManager).addMessage(global::dramevel.ip.bi.@base.application.message.Level.ERROR, global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction.QvRestriction).TypeHandle), "restriction_has_dependencies", new global::System.Object[]{new global::java.lang.StringBuilder(global::java.lang.String.valueOf(restriction.getText())).append(" (").append(restriction.getName()).append(")").ToString(), dependentMembers});
 			}
 			if (dependentMembers != null && !dependentMembers.isEmpty())
 			{
@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			// Sorting that points at the restriction is reset before removal, so no sort keeps a
 			// reference to the removed member. Because of the break, only the first matching
 			// characteristic is reset.
-			global::pritatix.util.Iterator characteristicExts = this.qvStructure.getQueryView().getCharacteristicsExt().iterator();
+			global::java.util.Iterator characteristicExts = this.qvStructure.getQueryView().getCharacteristicsExt().iterator();
 			while (characteristicExts.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic qvCharacteristic = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)characteristicExts.next();
@@ -233,8 +233,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.restriction
 			{
 				this.qvStructure.getQueryView().notifyStructureMemberSetupChanged();
 				((QvCharacteristic)this.qvStructure).onEvent(@event);
-				global::pritatix.util.List members = this.qvStructure.getMembers();
-				global::pritatix.util.Iterator iterator = ((global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.restrictions).iterator();
+				global::java.util.List members = this.qvStructure.getMembers();
+				global::java.util.Iterator iterator = ((global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.restrictions).iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction iQvRestriction = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.restriction.IQvRestriction)iterator.next();

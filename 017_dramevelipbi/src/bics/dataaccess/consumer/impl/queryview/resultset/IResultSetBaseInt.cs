@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
-    using pritatix;
-    using pritatix.util;
+    using java;
+    using java.util;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells;
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
     using dramevel.ip.bi.@base.service.xml;
     using IKVM.Attributes;
 
-    using Enum = pritatix.lang.Enum;
+    using Enum = java.lang.Enum;
 
     /// <summary>
     /// Internal result-set contract, covering data cell allocation and storage, change tracking,

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.@event;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.legacy;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell;
@@ -336,7 +336,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
                 string stringValue = getQueryView().getApplication().getProperties().getStringValue(Registrator.PROPERTY_BICS_USE_OPTIMIZED_ROUNDING);
                 // The value "X", in any case, turns on optimized rounding. A missing or other
                 // value gives standard rounding.
-                if (stringValue != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(stringValue, "X")) {
+                if (stringValue != null && java.lang.String.instancehelper_equalsIgnoreCase(stringValue, "X")) {
                     dataCellRoundingMode = IResultSetBaseInt.DataCellRoundingMode.optimized;
                 } else {
                     dataCellRoundingMode = IResultSetBaseInt.DataCellRoundingMode.standard;
@@ -346,9 +346,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
                 string stringValue2 = getQueryView().getApplication().getProperties().getStringValue(Registrator.PROPERTY_BICS_LIST_CALC_COMPATIBLE);
                 // "C" selects compatible and "S" selects skip summation, in any case. A missing or
                 // other value gives standard.
-                if (stringValue2 != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(stringValue2, "C")) {
+                if (stringValue2 != null && java.lang.String.instancehelper_equalsIgnoreCase(stringValue2, "C")) {
                     listCalculationCompatibilityMode = IResultSetBaseInt.ListCalculationCompatibilityMode.compatible;
-                } else if (stringValue2 != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(stringValue2, "S")) {
+                } else if (stringValue2 != null && java.lang.String.instancehelper_equalsIgnoreCase(stringValue2, "S")) {
                     listCalculationCompatibilityMode = IResultSetBaseInt.ListCalculationCompatibilityMode.skipSummation;
                 } else {
                     listCalculationCompatibilityMode = IResultSetBaseInt.ListCalculationCompatibilityMode.standard;

@@ -13,10 +13,10 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.impl;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 using LineNumberTable = IKVM.Attributes.LineNumberTableAttribute;
 

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.message;
@@ -37,7 +37,7 @@ if(noDeltaLoadSupported){return false;}return true;}public virtual void  setInSy
 /// <summary>
 /// This object is not meant to receive events through onEvent, and any call throws.
 /// </summary>
-public virtual void  onEvent(IEvent @event){throw new global::pritatix.lang.IllegalStateException();}
+public virtual void  onEvent(IEvent @event){throw new global::java.lang.IllegalStateException();}
 /// <summary>
 /// A pending new-data state keeps resultSetChangeOnlyNewData as it is. Any other data change clears
 /// it, so the next sync knows the change was not only new lines.
@@ -78,7 +78,7 @@ public virtual bool hasInvalidChangedDataCells() {return dataCells.hasInvalidCha
 [Obsolete]
 public virtual Set getInvalidChangedDataCells() {return dataCells.getInvalidChangedDataCells();}
 public virtual Set getInvalidChangedDataCellsExt() {return dataCells.getInvalidChangedDataCellsExt();}
-public virtual void  getAuthorizationDescription(global::pritatix.io.OutputStream outputStream){
+public virtual void  getAuthorizationDescription(global::java.io.OutputStream outputStream){
 if(providerResultSet is IProviderResultSetDetails){IProviderResultSetDetails details=(IProviderResultSetDetails)providerResultSet;details.getAuthorizationDescription(outputStream);}}public virtual QvException.AlertLevel getMaxAlertLevel() {
 // NORMAL is returned when no threshold is set.
 if(maxAlertThreshold==null){return QvException.AlertLevel.NORMAL;}return maxAlertThreshold.getAlertLevel();}public virtual int countAlerts() {
@@ -99,15 +99,15 @@ if(serializerHelper==null){serializerHelper=new StateSerializerHelper(this,"BICS
 /// The bytes are decoded as UTF-8. If that encoding is rejected, the literal text "Unsupported
 /// Encoding" is returned instead of the XML.
 /// </summary>
-public virtual void getStateXml(global::pritatix.io.OutputStream outputStream, long mode){if(serializerHelper==null){serializerHelper=new StateSerializerHelper(this,"BICS_VIEW");}serializerHelper.getStateXml(outputStream,mode);}public virtual IDomReader getStateDomReader(long mode) {if(serializerHelper==null){serializerHelper=new StateSerializerHelper(this,"BICS_VIEW");}return serializerHelper.getStateDomReader(mode);}public virtual string getStateXml(long mode, IRsAxisTupleElement columnsRestriction, IRsAxisTupleElement rowsRestriction){global::pritatix.io.ByteArrayOutputStream os=new global::pritatix.io.ByteArrayOutputStream();getStateXml((global::pritatix.io.OutputStream)os,mode,columnsRestriction,rowsRestriction);try{return os.ToString("UTF-8");}catch (global::pritatix.io.UnsupportedEncodingException){}return ("Unsupported Encoding");}public virtual IDomReader getStateDomReader(long mode,IRsAxisTupleElement columnsRestriction, IRsAxisTupleElement rowsRestriction){IDomWriter domWriter=DomReaderWriterFactory.createDomWriter("BICS_VIEW");writeStateIntoDom(domWriter,mode,columnsRestriction,rowsRestriction);return domWriter.getReaderAndReset();}
+public virtual void getStateXml(global::java.io.OutputStream outputStream, long mode){if(serializerHelper==null){serializerHelper=new StateSerializerHelper(this,"BICS_VIEW");}serializerHelper.getStateXml(outputStream,mode);}public virtual IDomReader getStateDomReader(long mode) {if(serializerHelper==null){serializerHelper=new StateSerializerHelper(this,"BICS_VIEW");}return serializerHelper.getStateDomReader(mode);}public virtual string getStateXml(long mode, IRsAxisTupleElement columnsRestriction, IRsAxisTupleElement rowsRestriction){global::java.io.ByteArrayOutputStream os=new global::java.io.ByteArrayOutputStream();getStateXml((global::java.io.OutputStream)os,mode,columnsRestriction,rowsRestriction);try{return os.ToString("UTF-8");}catch (global::java.io.UnsupportedEncodingException){}return ("Unsupported Encoding");}public virtual IDomReader getStateDomReader(long mode,IRsAxisTupleElement columnsRestriction, IRsAxisTupleElement rowsRestriction){IDomWriter domWriter=DomReaderWriterFactory.createDomWriter("BICS_VIEW");writeStateIntoDom(domWriter,mode,columnsRestriction,rowsRestriction);return domWriter.getReaderAndReset();}
 /// <summary>
 /// State can only be written, never read back. supportsSetState returns false to match.
 /// </summary>
-public virtual void  setStateByXml(string xml){throw new global::pritatix.lang.UnsupportedOperationException();}
-public virtual void  setStateByXml(global::pritatix.io.InputStream inputStream){throw new global::pritatix.lang.UnsupportedOperationException();}
-public virtual void  setStateByXml(IDomReader reader){throw new global::pritatix.lang.UnsupportedOperationException();}
+public virtual void  setStateByXml(string xml){throw new global::java.lang.UnsupportedOperationException();}
+public virtual void  setStateByXml(global::java.io.InputStream inputStream){throw new global::java.lang.UnsupportedOperationException();}
+public virtual void  setStateByXml(IDomReader reader){throw new global::java.lang.UnsupportedOperationException();}
 public virtual bool supportsSetState() {return false;}
-public virtual bool readStateFromDom(IDomReader domReader, bool defaultState){throw new global::pritatix.lang.UnsupportedOperationException();}
+public virtual bool readStateFromDom(IDomReader domReader, bool defaultState){throw new global::java.lang.UnsupportedOperationException();}
 public virtual Date getDataAccessDate() {
 return lastDataRefresh;}
 public virtual long getResultSetSize() {

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.legacy;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
@@ -90,10 +90,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
                     resultSetState = State.NO_DATA_AVAILABLE;
                 }
             }
-            lastDataRefresh = new pritatix.util.Date();
+            lastDataRefresh = new java.util.Date();
             providerDrillOperationSupport = ((!((object)providerResultSet is IProviderRsDrillOperationSupport)) ? null : ((IProviderRsDrillOperationSupport)providerResultSet));
             int deltaUpdate = 0;
-            pritatix.util.List previousDataCells = null;
+            java.util.List previousDataCells = null;
             // Delta update stays on only if both axes exist and the current data cells are an
             // RsDataCells. Each axis preserves its tuples before the refresh below overwrites
             // them, and the old cells are kept aside so the new cells can be compared with them
@@ -314,9 +314,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
             // Returns true only when every structure member of the cell is fully contained in its
             // structure's selection state. With no structures it returns true.
             int used = 1;
-            for (int i = 0; i < ((pritatix.util.List)queryView.getStructures()).size(); i++)
+            for (int i = 0; i < ((java.util.List)queryView.getStructures()).size(); i++)
             {
-                IQvStructure structure = (IQvStructure)((pritatix.util.List)queryView.getStructures()).get(i);
+                IQvStructure structure = (IQvStructure)((java.util.List)queryView.getStructures()).get(i);
                 IQvStructureMember structureMember = dataCell.getStructureMember(structure);
                 if ((object)((IInfoObjectMember)structureMember).containedInSelection((IComponent)structure.getSelectionState()) != dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.IntersectionType.CONTAINED)
                 {
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
             if ((alertLevelsSet && exceptionChanged) || (force != 0 || listCalculationChanged))
             {
                 resetAlertInfos();
-                pritatix.util.Iterator iterator = getDataCellsIterator();
+                java.util.Iterator iterator = getDataCellsIterator();
                 while (iterator.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal dataCell = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal)iterator.next();
@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
                         dataCell.resetAlertInfos();
                     }
                 }
-                pritatix.util.Iterator tuplesIterator = getRowsAxis().getTuplesIterator();
+                java.util.Iterator tuplesIterator = getRowsAxis().getTuplesIterator();
                 while (tuplesIterator.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase rowTuple = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase)tuplesIterator.next();
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
             // calculation as changed so that it is computed again.
             if (force != 0 || (listCalculationValuesSet && (listCalculationChanged || exceptionChanged)))
             {
-                pritatix.util.Iterator iterator = getDataCellsIterator();
+                java.util.Iterator iterator = getDataCellsIterator();
                 while (iterator.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal dataCell = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal)iterator.next();
@@ -450,7 +450,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
                 if (!queryView.supportsNativeListCalculation())
                 {
                     refreshQueryResultReferenceData();
-                    pritatix.util.Iterator iterator = dataCells.iterator();
+                    java.util.Iterator iterator = dataCells.iterator();
                     while (iterator.hasNext())
                     {
                         IQvDataCellInternal dataCell = (IQvDataCellInternal)iterator.next();
@@ -530,13 +530,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Iterator getDataCellsIterator()
+        public virtual java.util.Iterator getDataCellsIterator()
         {
             // When every selection for a characteristic is invalid, no cells are returned, even
             // though dataCells may still contain some.
             if (allSelectionsForOneCharacteristicAreInvalid)
             {
-                return pritatix.util.Collections.emptyList().iterator();
+                return java.util.Collections.emptyList().iterator();
             }
             return dataCells.getDataCellsIterator();
         }

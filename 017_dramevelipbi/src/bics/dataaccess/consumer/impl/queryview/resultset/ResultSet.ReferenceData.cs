@@ -22,8 +22,8 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using Sorting = dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset{

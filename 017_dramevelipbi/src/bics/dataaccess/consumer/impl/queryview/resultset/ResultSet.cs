@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
         {
         }
 
-        private static pritatix.util.List emptyUnmodifiableThresholdList;
+        private static java.util.List emptyUnmodifiableThresholdList;
         private IResultSetBaseInt.DataCellRoundingMode dataCellRoundingMode;
         private IResultSetBaseInt.ListCalculationCompatibilityMode listCalculationCompatibilityMode;
         private IRsResultSetManagerBase manager;
@@ -33,11 +33,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisDetailsAccess axisDetailsAccessColumns;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisDetailsAccess axisDetailsAccessRows;
         private dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvThreshold maxAlertThreshold;
-        private pritatix.util.List alertThresholds;
-        private pritatix.util.List unmodifiableAlertThreshold;
+        private java.util.List alertThresholds;
+        private java.util.List unmodifiableAlertThreshold;
         private int resultSetSize;
         private dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.State resultSetState;
-        private pritatix.util.Date lastDataRefresh;
+        private java.util.Date lastDataRefresh;
         private bool resultSetNewData;
         private bool exceptionChanged;
         private bool alertLevelsSet;
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
         private bool noDeltaLoadSupported;
         private bool changedLockState;
         private bool resortTuples;
-        private pritatix.util.Map queryResultReferenceData;
+        private java.util.Map queryResultReferenceData;
         private bool predefinedMemberListChanged;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric emptyColumns;
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric emptyRows;
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
                     maxAlertThreshold = threshold;
                 } else {
                     if (alertThresholds == null) {
-                        alertThresholds = new pritatix.util.ArrayList(4);
+                        alertThresholds = new java.util.ArrayList(4);
                         alertThresholds.@add((object)maxAlertThreshold);
                         alertThresholds.@add((object)threshold);
                     } else if (!alertThresholds.contains((object)threshold)) {
@@ -282,7 +282,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
         /// entry support is skipped.
         /// </summary>
         public virtual void resetProviderValueChecks() {
-            pritatix.util.Iterator iterator = getChangedDataCells().iterator();
+            java.util.Iterator iterator = getChangedDataCells().iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal rsDataCellInternal = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal)iterator.next();
                 if (rsDataCellInternal.isDataEntryEnabled() && rsDataCellInternal.hasInvalidValue()) {
@@ -341,9 +341,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
         /// <summary>
         /// Returns an empty list while the selection state is empty, instead of the stored cells.
         /// </summary>
-        public virtual pritatix.util.List getDataCells() {
+        public virtual java.util.List getDataCells() {
             if (allSelectionsForOneCharacteristicAreInvalid) {
-                return pritatix.util.Collections.emptyList();
+                return java.util.Collections.emptyList();
             }
             return dataCells.getDataCells();
         }

@@ -1,4 +1,4 @@
-using pritatix.io;
+using java.io;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation;
 using dramevel.ip.bi.util.builder.bi;

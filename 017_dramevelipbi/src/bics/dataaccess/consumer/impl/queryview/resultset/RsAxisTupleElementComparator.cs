@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 {
     
-    public class RsAxisTupleElementComparator : dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.MemberAccessComparator, pritatix.util.Comparator
+    public class RsAxisTupleElementComparator : dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.MemberAccessComparator, java.util.Comparator
     {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private IQvSortingInternal sorting;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
         
         [IKVM.Attributes.Signature("Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>" +
             ";")]
-        private pritatix.util.ArrayList breakGroupLevelCharacteristics;
+        private java.util.ArrayList breakGroupLevelCharacteristics;
         
         private int dataCellOrtAxisTupleIndex;
         
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
         
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>" +
             ";")]
-        private pritatix.util.List dataCellLookupMembers;
+        private java.util.List dataCellLookupMembers;
         
         private int[] dataCellReferenceLookup;
         
@@ -31,12 +31,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/IResultSetBaseInt;" +
             "Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvChara" +
             "cteristic;>;)V")]
-        private void breakGroupLevelsForCharacteristics(IResultSetBaseInt resultSet, pritatix.util.ArrayList breakGroupLevelCharacteristics)
+        private void breakGroupLevelsForCharacteristics(IResultSetBaseInt resultSet, java.util.ArrayList breakGroupLevelCharacteristics)
         {
             dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric rsAxis = ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.RsAxisGeneric)(resultSet.getAxis(this.axis)));
             rsAxis.applyResultVisibility();
-            pritatix.util.List groupLevels = rsAxis.getGroupLevels();
-            pritatix.util.Iterator i = breakGroupLevelCharacteristics.iterator();
+            java.util.List groupLevels = rsAxis.getGroupLevels();
+            java.util.Iterator i = breakGroupLevelCharacteristics.iterator();
             for (; i.hasNext(); ) {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)(i.next()));
                 if (characteristic == null) {
@@ -176,8 +176,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
             // to avoid searching by members over the split elements.
             axis.setHasBrokenTuples(true);
             dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement providerTupleElement = null;
-            pritatix.util.List groupLevelTuples = groupLevel.getGroupLevelTuples();
-            pritatix.util.Iterator i = groupLevelTuples.iterator();
+            java.util.List groupLevelTuples = groupLevel.getGroupLevelTuples();
+            java.util.Iterator i = groupLevelTuples.iterator();
             for (; i.hasNext(); ) {
                 dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple tuple = ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple)(i.next()));
                 dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement currentElement = ((dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement)(tuple.getElement(characteristic)));
@@ -369,7 +369,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
                 {
                     if ((this.breakGroupLevelCharacteristics == null))
                     {
-                        this.breakGroupLevelCharacteristics = new pritatix.util.ArrayList();
+                        this.breakGroupLevelCharacteristics = new java.util.ArrayList();
                     }
                     else
                     {
@@ -451,8 +451,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
                     }
                     // The filter below walks the reversed list from its end, so candidates are
                     // checked in the order they were added, from inner to outer.
-                    pritatix.util.Collections.reverse(this.breakGroupLevelCharacteristics);
-                    pritatix.util.ArrayList orderedCharaceristics = new pritatix.util.ArrayList();
+                    java.util.Collections.reverse(this.breakGroupLevelCharacteristics);
+                    java.util.ArrayList orderedCharaceristics = new java.util.ArrayList();
                     i = (this.breakGroupLevelCharacteristics.size() - 1);
                     for (; (i >= 0); i--)
                     {
@@ -505,13 +505,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
                 {
                     // The key has one slot per characteristic on the other axis. Slots the sort
                     // context does not fill stay null for the search.
-                    pritatix.util.ArrayList otherCharValues = new pritatix.util.ArrayList(otherCharacteristicsSize);
+                    java.util.ArrayList otherCharValues = new java.util.ArrayList(otherCharacteristicsSize);
                     int i = 0;
                     for (; (i < otherCharacteristicsSize); i++)
                     {
                         otherCharValues.add(null);
                     }
-                    pritatix.util.Iterator memberIter = this.sorting.getSortByDataCellMemberContext().iterator();
+                    java.util.Iterator memberIter = this.sorting.getSortByDataCellMemberContext().iterator();
                     for (; memberIter.hasNext(); ) {
                         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember member = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)(memberIter.next()));
                         dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic = member.getCharacteristic();
@@ -551,13 +551,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
                 // Fixed flags and members are kept for this axis and are used by lookupDataCell to
                 // build per-element search keys.
                 this.dataCellLookupFixedMembers = new bool[otherCharacteristicsSize];
-                this.dataCellLookupMembers = new pritatix.util.ArrayList(otherCharacteristicsSize);
+                this.dataCellLookupMembers = new java.util.ArrayList(otherCharacteristicsSize);
                 int i2 = 0;
                 for (; (i2 < otherCharacteristicsSize); i2++)
                 {
                     this.dataCellLookupMembers.add(null);
                 }
-                pritatix.util.Iterator lookupMemberIter = this.sorting.getSortByDataCellMemberContext().iterator();
+                java.util.Iterator lookupMemberIter = this.sorting.getSortByDataCellMemberContext().iterator();
                 for (; lookupMemberIter.hasNext(); ) {
                     dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember member = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)(lookupMemberIter.next()));
                     dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic = member.getCharacteristic();
@@ -743,7 +743,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
         }
         
         [IKVM.Attributes.HideFromJava()]
-        bool pritatix.util.Comparator.Equals(object a)
+        bool java.util.Comparator.Equals(object a)
         {
             return Equals(a);
         }

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset {
     // Created: Jun 14, 2006 8:39:50 AM</p>
     // 
     [Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsClippingWindow"})]
-	public class RsClippingWindow : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsClippingWindow
+	public class RsClippingWindow : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsClippingWindow
 	{
 		// A count of -1 means no size has been set yet. The window starts at row 0 and column 0.
 		[LineNumberTable(new byte[] {

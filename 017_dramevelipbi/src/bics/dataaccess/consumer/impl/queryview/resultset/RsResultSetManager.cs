@@ -1,7 +1,7 @@
 using System;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 {
-	public class RsResultSetManager : pritatix.lang.Object, dramevel.ip.bi.@base.@event.IEventListener, IRsResultSetManagerBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManager, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+	public class RsResultSetManager : java.lang.Object, dramevel.ip.bi.@base.@event.IEventListener, IRsResultSetManagerBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManager, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		private static dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType DEFAULT_TYPE = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType.OBJECTS;
 
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 
 		private int resultSetSizeLimitDefault;
 
-		private pritatix.util.List clippings;
+		private java.util.List clippings;
 
 		private IQueryViewInternal queryView;
 
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 		{
 			this.resultSetSizeLimitMax = -1;
 			this.resultSetSizeLimitDefault = -1;
-			this.clippings = new pritatix.util.ArrayList();
+			this.clippings = new java.util.ArrayList();
 			this.queryView = queryView;
 			this.queryView.registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
 		}
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 						statisticEvent = this.startProfilingEvent("AsynchronousAccess: Join");
 						this.asynchronousResultSetAccess.join();
 					}
-					catch (pritatix.lang.InterruptedException)
+					catch (java.lang.InterruptedException)
 					{
 						// An interrupted join leaves no usable result set; clearing it forces the
 						// creation branch below to build a new one synchronously.
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 						}
 						else
 						{
-							throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException(new pritatix.lang.StringBuilder("Illegal new resultset type: ").append(resultSetType).ToString()));
+							throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException(new java.lang.StringBuilder("Illegal new resultset type: ").append(resultSetType).ToString()));
 						}
 					}
 					// Every new result set must have the query view registered for
@@ -187,17 +187,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 						bool hasValue = stringValue != null;
 						if (hasValue)
 						{
-							hasValue = (pritatix.lang.String.instancehelper_length(stringValue) > 0);
+							hasValue = (java.lang.String.instancehelper_length(stringValue) > 0);
 						}
 						if (hasValue)
 						{
-							if (pritatix.lang.String.instancehelper_equals("export", stringValue))
+							if (java.lang.String.instancehelper_equals("export", stringValue))
 							{
 								this.requestedResultSetType = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType.EXPORT;
 							}
 							else
 							{
-								if (pritatix.lang.String.instancehelper_equals("base", stringValue))
+								if (java.lang.String.instancehelper_equals("base", stringValue))
 								{
 									this.requestedResultSetType = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView.ResultSetType.CURSOR;
 								}
@@ -242,7 +242,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 				}
 				else
 				{
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException(new pritatix.lang.StringBuilder("Wrong requested type: ").append(requestedResultSetType).ToString()));
+					throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException(new java.lang.StringBuilder("Wrong requested type: ").append(requestedResultSetType).ToString()));
 				}
 			}
 			return result;
@@ -354,12 +354,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 						else
 						{
 							dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.IQvDrillOperationsInternal drillOperations = this.queryView.getDrillOperations();
-							if (((pritatix.util.List)drillOperations).size() > 0)
+							if (((java.util.List)drillOperations).size() > 0)
 							{
 								int compatible = 1;
-								for (int i = 0; i < ((pritatix.util.List)drillOperations).size(); i++)
+								for (int i = 0; i < ((java.util.List)drillOperations).size(); i++)
 								{
-									dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation iQvDrillOperation = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation)((pritatix.util.List)drillOperations).get(i);
+									dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation iQvDrillOperation = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation)((java.util.List)drillOperations).get(i);
 									IQvAxisInternal iQvAxisInternal = (IQvAxisInternal)iQvDrillOperation.getAxisForDrillOperation();
 									// One drill operation whose axis is missing or not symmetric
 									// is enough to rule out the cursor result set.
@@ -404,7 +404,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 				else
 				{
 					dramevel.ip.bi.@base.application.@base.IUnmodifiableList dataCells = this.queryView.getDataCells();
-					pritatix.util.Iterator iterator = dataCells.iterator();
+					java.util.Iterator iterator = dataCells.iterator();
 					while (iterator.hasNext())
 					{
 						IQvDataCellInternal iQvDataCell = (IQvDataCellInternal)iterator.next();
@@ -419,10 +419,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 							}
 						}
 					}
-					pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-					((pritatix.util.List)arrayList).addAll(this.queryView.getColumnsAxis().getCharacteristics());
-					((pritatix.util.List)arrayList).addAll(this.queryView.getRowsAxis().getCharacteristics());
-					pritatix.util.Iterator iterator2 = ((pritatix.util.List)arrayList).iterator();
+					java.util.ArrayList arrayList = new java.util.ArrayList();
+					((java.util.List)arrayList).addAll(this.queryView.getColumnsAxis().getCharacteristics());
+					((java.util.List)arrayList).addAll(this.queryView.getRowsAxis().getCharacteristics());
+					java.util.Iterator iterator2 = ((java.util.List)arrayList).iterator();
 					while (iterator2.hasNext())
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic iQvCharacteristic = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic)iterator2.next();
@@ -456,7 +456,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 								return result;
 							}
 							dramevel.ip.bi.@base.application.@base.IUnmodifiableList levels = iQvHierarchy.getLevels();
-							pritatix.util.Iterator iterator3 = levels.iterator();
+							java.util.Iterator iterator3 = levels.iterator();
 							while (iterator3.hasNext())
 							{
 								dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.ILevel iLevel = (dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.ILevel)iterator3.next();
@@ -489,7 +489,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 			dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvExceptionList exceptions = this.queryView.getExceptions();
 			if (exceptions != null)
 			{
-				pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)exceptions).iterator();
+				java.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)exceptions).iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException qvException = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException)iterator.next();
@@ -678,7 +678,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 			if (this.resultSet == null)
 			{
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("No result set available."));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("No result set available."));
 			}
 			this.resultSet.refreshData();
 			this.notifyResultSetChanged(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.RESULT_SET_CHANGED);
@@ -689,7 +689,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 			if (this.resultSet == null)
 			{
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("No result set available."));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("No result set available."));
 			}
 			return this.resultSet.supportsDataRefresh();
 		}
@@ -797,7 +797,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset
 			return this.queryView.supportsResultSetAxisExtent();
 		}
 
-		public virtual pritatix.util.Map getResultSetAxesExtent()
+		public virtual java.util.Map getResultSetAxesExtent()
 		{
 			return this.queryView.getResultSetAxesExtent();
 		}

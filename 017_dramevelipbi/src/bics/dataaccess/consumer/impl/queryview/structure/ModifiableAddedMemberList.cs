@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.base.IStateDomListExtension" })]
 	[global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/bics/dataaccess/consumer/ObjectListWithProviderObjects<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvStructureMember;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/base/IStateDomListExtension;")]
-	public class ModifiableAddedMemberList : ObjectListWithProviderObjects, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::pritatix.util.Collection, global::pritatix.util.List
+	public class ModifiableAddedMemberList : ObjectListWithProviderObjects, dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomListExtension, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::java.util.Collection, global::java.util.List
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private
 			| global::IKVM.Attributes.Modifiers.Final)]
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;Ljava/lang/Class<+Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/IObjectProviderAccess;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvStructure;)V")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 178, 107, 109 })]
-		public ModifiableAddedMemberList(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, pritatix.util.List providerList, pritatix.lang.Class objectsClass, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure structure)
+		public ModifiableAddedMemberList(dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, java.util.List providerList, java.lang.Class objectsClass, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructure structure)
 			: base(sessionAnchor, providerList, objectsClass)
 		{
 			// The constructor accepts the interface but casts at once, so any IQvStructure other
@@ -63,30 +63,30 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 			// Picks from the key figure candidates the first whose alternative name is contained
 			// in the DOM's "alternativeName" attribute. The attribute is read on each pass, and
 			// the name parameter is not used.
-			pritatix.util.List structureMemberCandidates = this.structure.getAddKeyfigureCapability().getStructureMemberCandidates();
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = structureMemberCandidates.iterator();
+			java.util.List structureMemberCandidates = this.structure.getAddKeyfigureCapability().getStructureMemberCandidates();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.Iterator iterator = structureMemberCandidates.iterator();
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberCandidate qvStructureMemberCandidate;
 			while (iterator.hasNext())
 			{
 				qvStructureMemberCandidate = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberCandidate)iterator.next();
 				string alternativeName = domReader.getAttributeString("alternativeName");
 				string candidateName = qvStructureMemberCandidate.getAlternativeName();
-				global::pritatix.lang.CharSequence charSequence;
+				global::java.lang.CharSequence charSequence;
 				charSequence.__ref = candidateName;
 				// This is a substring test, not equality. Example: an attribute "KF_SALES_2"
 				// matches a candidate named "KF_SALES", so order in the candidate list decides
 				// which one wins.
-				if (pritatix.lang.String.instancehelper_contains(alternativeName, charSequence))
+				if (java.lang.String.instancehelper_contains(alternativeName, charSequence))
 				{
-					((pritatix.util.List)arrayList).add((object)qvStructureMemberCandidate);
+					((java.util.List)arrayList).add((object)qvStructureMemberCandidate);
 					// Stops at the first match, so at most one member is added per call.
 					break;
 				}
 			}
 			// Matches are gathered first and added afterwards, so the candidate list is not walked
 			// while add changes it through updateMemberCandidates.
-			iterator = ((pritatix.util.List)arrayList).iterator();
+			iterator = ((java.util.List)arrayList).iterator();
 			while (iterator.hasNext())
 			{
 				qvStructureMemberCandidate = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMemberCandidate)iterator.next();
@@ -174,105 +174,105 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.addAll(int a, pritatix.util.Collection b)
+		bool global::java.util.List.addAll(int a, java.util.Collection b)
 		{
 			return ((global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).addAll(a, b);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.containsAll(pritatix.util.Collection a)
+		bool global::java.util.List.containsAll(java.util.Collection a)
 		{
-			return ((pritatix.util.AbstractCollection)this).containsAll(a);
+			return ((java.util.AbstractCollection)this).containsAll(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.Equals(object a)
+		bool global::java.util.List.Equals(object a)
 		{
 			return Equals(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		int global::pritatix.util.List.GetHashCode()
+		int global::java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		pritatix.util.ListIterator global::pritatix.util.List.listIterator(int a)
+		java.util.ListIterator global::java.util.List.listIterator(int a)
 		{
 			return ((global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).listIterator(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.removeAll(pritatix.util.Collection a)
+		bool global::java.util.List.removeAll(java.util.Collection a)
 		{
-			return ((pritatix.util.AbstractCollection)this).removeAll(a);
+			return ((java.util.AbstractCollection)this).removeAll(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.List.retainAll(pritatix.util.Collection a)
+		bool global::java.util.List.retainAll(java.util.Collection a)
 		{
-			return ((pritatix.util.AbstractCollection)this).retainAll(a);
+			return ((java.util.AbstractCollection)this).retainAll(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		pritatix.util.List global::pritatix.util.List.subList(int a, int b)
+		java.util.List global::java.util.List.subList(int a, int b)
 		{
 			return ((global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).subList(a, b);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		object[] global::pritatix.util.List.toArray(object[] a)
+		object[] global::java.util.List.toArray(object[] a)
 		{
-			return ((pritatix.util.AbstractCollection)this).toArray(a);
+			return ((java.util.AbstractCollection)this).toArray(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.containsAll(pritatix.util.Collection a)
+		bool global::java.util.Collection.containsAll(java.util.Collection a)
 		{
-			return ((pritatix.util.AbstractCollection)this).containsAll(a);
+			return ((java.util.AbstractCollection)this).containsAll(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.Equals(object a)
+		bool global::java.util.Collection.Equals(object a)
 		{
 			return Equals(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.removeAll(pritatix.util.Collection a)
+		bool global::java.util.Collection.removeAll(java.util.Collection a)
 		{
-			return ((pritatix.util.AbstractCollection)this).removeAll(a);
+			return ((java.util.AbstractCollection)this).removeAll(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.retainAll(pritatix.util.Collection a)
+		bool global::java.util.Collection.retainAll(java.util.Collection a)
 		{
-			return ((pritatix.util.AbstractCollection)this).retainAll(a);
+			return ((java.util.AbstractCollection)this).retainAll(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		object[] global::pritatix.util.Collection.toArray(object[] a)
+		object[] global::java.util.Collection.toArray(object[] a)
 		{
-			return ((pritatix.util.AbstractCollection)this).toArray(a);
+			return ((java.util.AbstractCollection)this).toArray(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection a)
+		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(java.util.Collection a)
 		{
-			return ((pritatix.util.AbstractCollection)this).containsAll(a);
+			return ((java.util.AbstractCollection)this).containsAll(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
 		object[] global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] a)
 		{
-			return ((pritatix.util.AbstractCollection)this).toArray(a);
+			return ((java.util.AbstractCollection)this).toArray(a);
 		}
 	}
 

@@ -1,11 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 {
-	using BaliObject = pritatix.lang.Object;
+	using JavaObject = java.lang.Object;
 	using IQvStructureFormulaInternal = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.IQvStructureFormulaInternal;
 	using IQvStructureAddKeyfigureCapability = dramevel.ip.bi.bics.dataaccess.consumer.queryview.structure.IQvStructureAddKeyfigureCapability;
 	using IQvStructureMember = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.structure
 	/// Capability implementation for adding keyfigures to a structure
 	/// 
 	/// </summary>
-	public class QvStructureAddKeyfigureCapability : BaliObject, IQvStructureAddKeyfigureCapability, IEventListener
+	public class QvStructureAddKeyfigureCapability : JavaObject, IQvStructureAddKeyfigureCapability, IEventListener
 	{
 		/// <summary>
 		/// The structure. </summary>

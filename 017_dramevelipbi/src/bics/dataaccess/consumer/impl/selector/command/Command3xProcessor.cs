@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 			{
 				ioName = command.getValue("FILTER_IOBJNM", 0);
 			}
-			global::pritatix.util.ArrayList indexList = new global::pritatix.util.ArrayList(10);
+			global::java.util.ArrayList indexList = new global::java.util.ArrayList(10);
 			global::dramevel.ip.bi.@base.parameter.ParameterEnumeration parameters = command.getParameters();
 			// Collects the distinct indexes that carry a value or operator parameter. An index
 			// with only FILTER_SIGN or FILTER_VALUE_LOW is not picked up here.
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 				global::dramevel.ip.bi.@base.parameter.IParameter parameter = parameters.nextElement();
 				if (String.instancehelper_equalsIgnoreCase("FILTER_VALUE", parameter.getName()) || String.instancehelper_equalsIgnoreCase("FILTER_VALUE_EXT", parameter.getName()) || String.instancehelper_equalsIgnoreCase("FILTER_OPERATOR", parameter.getName()) || String.instancehelper_equalsIgnoreCase("FILTER_VALUE_HIGH", parameter.getName()) || String.instancehelper_equalsIgnoreCase("FILTER_VALUE_HIGH_EXT", parameter.getName()))
 				{
-					global::pritatix.lang.Integer index = new global::pritatix.lang.Integer(command.getIndex(parameter));
+					global::java.lang.Integer index = new global::java.lang.Integer(command.getIndex(parameter));
 					if (!indexList.contains((object)index))
 					{
 						indexList.@add((object)index);
@@ -107,19 +107,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 			}
 			// Sorting makes each group start from its lowest index, so lower indexes decide the
 			// group order.
-			global::pritatix.util.Collections.sort((global::pritatix.util.List)indexList);
+			global::java.util.Collections.sort((global::java.util.List)indexList);
 			// Each pass builds one characteristic's selection from every index naming it, and
 			// removes those indexes. The loop ends because each pass removes at least its first
 			// index.
 			while (indexList.size() > 0)
 			{
-				global::pritatix.util.Iterator iter = ((global::pritatix.util.AbstractList)indexList).iterator();
+				global::java.util.Iterator iter = ((global::java.util.AbstractList)indexList).iterator();
 				string groupIoName = null;
 				global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic characteristic = null;
 				global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList componentList = null;
 				for (; iter.hasNext(); )
 				{
-					global::pritatix.lang.Integer index2 = (global::pritatix.lang.Integer)iter.next();
+					global::java.lang.Integer index2 = (global::java.lang.Integer)iter.next();
 					if (groupIoName == null)
 					{
 						// Index 0 never looks up its own FILTER_IOBJNM, so it always uses the
@@ -319,7 +319,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 									}
 									catch (global::System.Exception ex)
 									{
-										if (global::pritatix.lang.Throwable.__map(ex, typeof(global::pritatix.lang.Exception), true) == null)
+										if (global::java.lang.Throwable.__map(ex, typeof(global::java.lang.Exception), true) == null)
 										{
 											throw;
 										}
@@ -392,12 +392,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 				}
 				// The existing selection is replaced only when this group produced something. An
 				// empty group leaves the previous filter in place.
-				if (componentList != null && characteristic != null && ((global::pritatix.util.List)componentList.getComponents()).size() > 0)
+				if (componentList != null && characteristic != null && ((global::java.util.List)componentList.getComponents()).size() > 0)
 				{
 					characteristic.getSelectionState().getComponents().clear();
 					// Components are copied one by one into the characteristic's own selection
 					// state, so componentList is not shared with it.
-					global::pritatix.util.Iterator iter3 = ((global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList)componentList.getComponents()).unmodifiableIterator();
+					global::java.util.Iterator iter3 = ((global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList)componentList.getComponents()).unmodifiableIterator();
 					for (; iter3.hasNext(); )
 					{
 						characteristic.getSelectionState().getComponents().@add((object)(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent)iter3.next());

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command {
 	/// Dispatches commands against a single selector, and also serves as the factory that exposes
 	/// the hierarchy, sort and selection-state command builders.
 	/// </summary>
-	public class CommandManager : pritatix.lang.Object, dramevel.ip.bi.@base.command.ICommandProcessor, dramevel.ip.bi.@base.command.ICommandProcessorIdentifier, dramevel.ip.bi.bics.dataaccess.consumer.selector.command.ICommandFactory {
+	public class CommandManager : java.lang.Object, dramevel.ip.bi.@base.command.ICommandProcessor, dramevel.ip.bi.@base.command.ICommandProcessorIdentifier, dramevel.ip.bi.bics.dataaccess.consumer.selector.command.ICommandFactory {
 		
 		internal Command3xProcessor command3xProcessor;
 		
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command {
 				}else {
 					result = dramevel.ip.bi.@base.command.CommandFactory.createCommandResult(dramevel.ip.bi.@base.command.ICommandResult.NOT_PROCESSED);
 				}
-			} catch (pritatix.io.IOException exception) 
+			} catch (java.io.IOException exception) 
 						{
 				BicsBaseRuntimeException.dky();
 				throw new BicsBaseRuntimeException(exception);

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
     /// Processes SET_HIERARCHY and SET_NODE_ALIGNMENT commands against the selector's
     /// characteristics and builds such commands for callers.
     /// </summary>
-    public class HierarchyCommands : pritatix.lang.Object, IHierarchyCommandFactory, ICommandProcessor, ICommandProcessorIdentifier, ISessionBoundObject
+    public class HierarchyCommands : java.lang.Object, IHierarchyCommandFactory, ICommandProcessor, ICommandProcessorIdentifier, ISessionBoundObject
     {
         internal ISelector selectionObject;
 
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
             int processed = 0;
             // A missing or empty characteristic name means the command is not for any
             // characteristic, so nothing is done.
-            if (pritatix.lang.String.instancehelper_length(characteristicName) == 0)
+            if (java.lang.String.instancehelper_length(characteristicName) == 0)
             {
                 return CommandFactory.createCommandResult(ICommandResult.NOT_PROCESSED);
             }
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 
                     // An empty hierarchy name requests removal, which is only honoured when the
                     // characteristic can run without a hierarchy. Removal does not set processed.
-                    if (pritatix.lang.String.instancehelper_length(hierarchyName) == 0)
+                    if (java.lang.String.instancehelper_length(hierarchyName) == 0)
                     {
                         if (characteristic.isHierarchyAssigned())
                         {
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
                             }
                             else if (getSessionAnchor().isDebugMode())
                             {
-                                message = new pritatix.lang.StringBuilder("Hierarchy has to be assigned! ").append(characteristic.getName()).append(" does not support flat mode!").ToString();
+                                message = new java.lang.StringBuilder("Hierarchy has to be assigned! ").append(characteristic.getName()).append(" does not support flat mode!").ToString();
                                 ((IMessageProducer)selectionObject.getMessageManagerBase()).addMessage(Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(BIBaseException).TypeHandle), "PLAIN_TEXT", new object[]{message});
                             }
 
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
                             version = hierarchyParameters.getValue(SharedMetadataParameter.VERSION.getName());
                         }
 
-                        pritatix.util.Date dueDate = null;
+                        java.util.Date dueDate = null;
                         if (hierarchyParameters.exists(SharedMetadataParameter.DUEDATE.getName()))
                         {
 
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
                         IMdHierarchy mdHierarchy = characteristic.getMdHierarchy(hierarchyName, version);
                         if (mdHierarchy == null)
                         {
-                            ((IMessageProducer)selectionObject.getMessageManagerBase()).addMessage(Level.WARNING, this.getClass(), "InvalidHierarchy", new object[]{new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)hierarchyName)).append(version != null ? new pritatix.lang.StringBuilder(" ").append(version).ToString() : "").append(dueDate != null ? new pritatix.lang.StringBuilder(" ").append(StateDomConverterServices.dateToString(dueDate)).ToString() : "").ToString()});
+                            ((IMessageProducer)selectionObject.getMessageManagerBase()).addMessage(Level.WARNING, this.getClass(), "InvalidHierarchy", new object[]{new java.lang.StringBuilder(java.lang.String.valueOf((object)hierarchyName)).append(version != null ? new java.lang.StringBuilder(" ").append(version).ToString() : "").append(dueDate != null ? new java.lang.StringBuilder(" ").append(StateDomConverterServices.dateToString(dueDate)).ToString() : "").ToString()});
 
                             return CommandFactory.createCommandResult(ICommandResult.NOT_PROCESSED);
                         }
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
                     {
                         if (getSessionAnchor().isDebugMode())
                         {
-                            String deactivationMessage = new pritatix.lang.StringBuilder("Deactivation of hierarchy not supported! ").append(characteristic.getName()).append(" does not support flat mode!").ToString();
+                            String deactivationMessage = new java.lang.StringBuilder("Deactivation of hierarchy not supported! ").append(characteristic.getName()).append(" does not support flat mode!").ToString();
                             ((IMessageProducer)selectionObject.getMessageManagerBase()).addMessage(Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(BIBaseException).TypeHandle), "PLAIN_TEXT", new object[]{deactivationMessage});
                         }
 
@@ -264,11 +264,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
         {
             String str = command.getCommandType();
 
-            if (pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataCommands.SET_HIERARCHY.getName(), str))
+            if (java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataCommands.SET_HIERARCHY.getName(), str))
             {
                 return setHierarchy(command);
             }
-            else if (pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataCommands.SET_NODE_ALIGNMENT.getName(), str))
+            else if (java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataCommands.SET_NODE_ALIGNMENT.getName(), str))
             {
                 return setNodeAlignment(command);
             }

@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
     /// are reported as not processed.
     /// </para>
     /// </summary>
-    public class SelectionStateCommands : pritatix.lang.Object, ISelectionStateCommandFactory, ICommandProcessor, ICommandProcessorIdentifier, ISessionBoundObject
+    public class SelectionStateCommands : java.lang.Object, ISelectionStateCommandFactory, ICommandProcessor, ICommandProcessorIdentifier, ISessionBoundObject
     {
         internal ISelector selectionObject;
 
@@ -427,7 +427,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
         {
             dramevel.ip.bi.@base.command.impl.Command command = new dramevel.ip.bi.@base.command.impl.Command(SharedMetadataCommands.SET_SELECTION_STATE.getName());
             IParameterList all = ParameterFactory.createParameterList();
-            pritatix.util.Map byCharacteristic = new pritatix.util.LinkedHashMap();
+            java.util.Map byCharacteristic = new java.util.LinkedHashMap();
             for (int i = 0; i < members.Length; i++)
             {
                 if (members[i] == null)
@@ -435,20 +435,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
                     continue;
                 }
                 string name = members[i].getCharacteristic().getName();
-                pritatix.util.List keys = (pritatix.util.List)byCharacteristic.get(name);
+                java.util.List keys = (java.util.List)byCharacteristic.get(name);
                 if (keys == null)
                 {
-                    keys = new pritatix.util.ArrayList();
+                    keys = new java.util.ArrayList();
                     byCharacteristic.put(name, keys);
                 }
                 keys.add(members[i].getValue(Presentation.KEY));
             }
             int index = 0;
-            pritatix.util.Iterator it = byCharacteristic.keySet().iterator();
+            java.util.Iterator it = byCharacteristic.keySet().iterator();
             while (it.hasNext())
             {
                 string name = (string)it.next();
-                pritatix.util.List keys = (pritatix.util.List)byCharacteristic.get(name);
+                java.util.List keys = (java.util.List)byCharacteristic.get(name);
                 IParameterList selections = ParameterFactory.createParameterList();
                 for (int i = 0; i < keys.size(); i++)
                 {
@@ -474,12 +474,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
             return command;
         }
 
-        public virtual ICommandParameterList clearSelectionState(pritatix.util.Collection characteristics)
+        public virtual ICommandParameterList clearSelectionState(java.util.Collection characteristics)
         {
             dramevel.ip.bi.@base.command.impl.Command command = new dramevel.ip.bi.@base.command.impl.Command(SharedMetadataCommands.CLEAR_SELECTION_STATES.getName());
             IParameterList names = ParameterFactory.createParameterList();
             int index = 0;
-            pritatix.util.Iterator it = characteristics.iterator();
+            java.util.Iterator it = characteristics.iterator();
             while (it.hasNext())
             {
                 names.set(SharedMetadataParameter.CHARACTERISTIC.getName(), ((ICharacteristic)it.next()).getName(), index++);

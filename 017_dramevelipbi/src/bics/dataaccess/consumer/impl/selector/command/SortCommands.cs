@@ -1,8 +1,8 @@
 using IKVM.Attributes;
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.command;
 using dramevel.ip.bi.@base.command.impl;
@@ -17,7 +17,7 @@ using ikvm.runtime;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 {
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.selector.command.ISortCommandFactory", "dramevel.ip.bi.base.command.ICommandProcessor" })]
-	public class SortCommands : global::pritatix.lang.Object, ISortCommandFactory, global::dramevel.ip.bi.@base.command.ICommandProcessor, global::dramevel.ip.bi.@base.command.ICommandProcessorIdentifier
+	public class SortCommands : global::java.lang.Object, ISortCommandFactory, global::dramevel.ip.bi.@base.command.ICommandProcessor, global::dramevel.ip.bi.@base.command.ICommandProcessorIdentifier
 	{
 		// Calling it runs the static initialization of the class first.
 		public static void gkt()
@@ -198,15 +198,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 		{
 			// Sort-by names are matched case-insensitively. Any name that matches none of the
 			// branches yields NOT_PROCESSED and leaves the sorting untouched.
-			if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.SORT_BY_CHARACTERISTIC_MEMBER.getName(), sortBy.getName()))
+			if (global::java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.SORT_BY_CHARACTERISTIC_MEMBER.getName(), sortBy.getName()))
 			{
 				return setSortingByCharacteristicMember(characteristic, sortBy.getChildList(), sorting);
 			}
-			if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.SORT_BY_ATTRIBUTE_MEMBER.getName(), sortBy.getName()))
+			if (global::java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.SORT_BY_ATTRIBUTE_MEMBER.getName(), sortBy.getName()))
 			{
 				return setSortingByAttributeMember(characteristic, sortBy.getChildList(), sorting);
 			}
-			if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.SORT_BY_SELECTION.getName(), sortBy.getName()))
+			if (global::java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.SORT_BY_SELECTION.getName(), sortBy.getName()))
 			{
 				return setSortingBySelection(characteristic, sortBy.getChildList(), sorting);
 			}
@@ -417,7 +417,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command
 			string commandType = command.getCommandType();
 			// The command type is compared case-insensitively. Any type other than SET_SORTING is
 			// returned as NOT_PROCESSED, so another processor may handle it.
-			if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataCommands.SET_SORTING.getName(), commandType))
+			if (global::java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataCommands.SET_SORTING.getName(), commandType))
 			{
 				return setSelectorSorting(command);
 			}

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
     [IKVM.Attributes.Signature("Ljava/util/AbstractList<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarc" +
         "hy/IDrillManagerNode;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/hierarchy" +
         "/IDrillManagerBase;")]
-    public class DrillManager : global::pritatix.util.AbstractList, IDrillManagerBase, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManager, global::dramevel.ip.bi.@base.service.xml.IStateSerializer, global::dramevel.ip.bi.@base.service.xml.IStateDomReader, global::dramevel.ip.bi.@base.service.xml.IStateDomWriter, global::dramevel.ip.bi.@base.@event.IEventSource, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.@base.@event.IEventListener {
+    public class DrillManager : global::java.util.AbstractList, IDrillManagerBase, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManager, global::dramevel.ip.bi.@base.service.xml.IStateSerializer, global::dramevel.ip.bi.@base.service.xml.IStateDomReader, global::dramevel.ip.bi.@base.service.xml.IStateDomWriter, global::dramevel.ip.bi.@base.@event.IEventSource, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.@base.@event.IEventListener {
         
         protected internal global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IHierarchy hierarchy;
         
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
         
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/hierarchy" +
             "/DrillManagerOperation;>;")]
-        private global::pritatix.util.List drillOperations;
+        private global::java.util.List drillOperations;
         
         private int nameCounter;
         
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
             if ((this.drillOperations == null)) {
                 // The operations list is created on first use, so getDrillOperations returns null
                 // until an operation is added. Reset sets it back to null.
-                this.drillOperations = new global::pritatix.util.ArrayList(32);
+                this.drillOperations = new global::java.util.ArrayList(32);
             }
             this.drillOperations.add(opManager);
             raiseEvent(global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.LIST_CHANGED);
@@ -221,8 +221,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
             if ((this.roots != null)) {
                 // The roots list must be unlocked before it can be cleared.
                 this.roots.setLocked(false);
-                global::pritatix.util.Iterator rootIt;
-                rootIt = ((global::pritatix.util.List)(this.roots)).iterator();
+                global::java.util.Iterator rootIt;
+                rootIt = ((global::java.util.List)(this.roots)).iterator();
                 for (; rootIt.hasNext(); ) {
                     global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode node;
                     node = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode)(rootIt.next()));
@@ -294,9 +294,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
             if ((characteristicMember == null)) {
                 return null;
             }
-            for (int rootIndex = 0; (rootIndex < ((global::pritatix.util.List)(this.roots)).size()); rootIndex = (rootIndex + 1)) {
+            for (int rootIndex = 0; (rootIndex < ((global::java.util.List)(this.roots)).size()); rootIndex = (rootIndex + 1)) {
                 global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode node;
-                node = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode)(((global::pritatix.util.List)(this.roots)).get(rootIndex))).getSubTreeNode(characteristicMember);
+                node = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode)(((global::java.util.List)(this.roots)).get(rootIndex))).getSubTreeNode(characteristicMember);
                 // Nodes that do not implement the internal interface are skipped, and the search
                 // goes on in the next root.
                 if (((node != null) 
@@ -319,14 +319,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
             // and the size in the message.
             if ((((index < 0) 
                         || (index >= this.listSize)) ? 1 : 0) != 0) {
-                throw new global::pritatix.lang.IndexOutOfBoundsException(new global::pritatix.lang.StringBuilder().append("Requested index: ").append(index).append("; size of the list: ").append(this.listSize).ToString());
+                throw new global::java.lang.IndexOutOfBoundsException(new global::java.lang.StringBuilder().append("Requested index: ").append(index).append("; size of the list: ").append(this.listSize).ToString());
             }
             // Walks the roots and subtracts each root's subtree size until the index falls inside
             // one root. Example: subtree sizes 3 and 4 with index 5 skip the first root (5-3=2)
             // and return row 2 of the second root.
-            for (int rootIndex = 0; (rootIndex < ((global::pritatix.util.List)(this.roots)).size()); rootIndex = (rootIndex + 1)) {
+            for (int rootIndex = 0; (rootIndex < ((global::java.util.List)(this.roots)).size()); rootIndex = (rootIndex + 1)) {
                 DrillManagerNode node;
-                node = ((DrillManagerNode)(((global::pritatix.util.List)(this.roots)).get(rootIndex)));
+                node = ((DrillManagerNode)(((global::java.util.List)(this.roots)).get(rootIndex)));
                 if ((node.getSubtreeSize() <= index)) {
                     index = (index - node.getSubtreeSize());
                     continue;
@@ -385,7 +385,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
         
         [IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/hier" +
             "archy/IDrillManagerOperationInternal;>;")]
-        public virtual global::pritatix.util.List getDrillOperations() {
+        public virtual global::java.util.List getDrillOperations() {
             return this.drillOperations;
         }
         
@@ -410,7 +410,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
                     160, 92, 135, 103, 163, 110, 169, 103, 163})]
         [IKVM.Attributes.Signature("(II)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarc" +
             "hy/IDrillManagerNode;>;")]
-        public virtual global::pritatix.util.List getNodes(int fromIndex, int toIndex) {
+        public virtual global::java.util.List getNodes(int fromIndex, int toIndex) {
             // Clamps the range instead of throwing. A negative start becomes 0 and an end past
             // size becomes size. An empty or inverted range, or a start at or after size, returns
             // a new empty list.
@@ -421,7 +421,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
             }
             if (((toIndex <= fromIndex) 
                         || (fromIndex >= size))) {
-                return new global::pritatix.util.ArrayList(0);
+                return new global::java.util.ArrayList(0);
             }
             if ((toIndex > size)) {
                 toIndex = size;
@@ -468,7 +468,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
         [IKVM.Attributes.LineNumberTable(
             new byte[] {
                     160, 230, 107, 177, 109})]
-        public virtual void getStateXml(global::pritatix.io.OutputStream outputStream, long mode) {
+        public virtual void getStateXml(global::java.io.OutputStream outputStream, long mode) {
             if ((this.serializerHelper == null)) {
                 this.serializerHelper = new global::dramevel.ip.bi.@base.service.xml.StateSerializerHelper(this, "BICS_DRILL_MANAGER_STATE");
             }
@@ -505,7 +505,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
         [IKVM.Attributes.LineNumberTable(
             new byte[] {
                     161, 18, 107, 177, 108})]
-        public virtual void setStateByXml(global::pritatix.io.InputStream inputStream) {
+        public virtual void setStateByXml(global::java.io.InputStream inputStream) {
             if ((this.serializerHelper == null)) {
                 this.serializerHelper = new global::dramevel.ip.bi.@base.service.xml.StateSerializerHelper(this, "BICS_DRILL_MANAGER_STATE");
             }
@@ -535,8 +535,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode node;
             node = null;
             // Returns the first match, in root order. If no root matches, node is still null.
-            for (int rootIndex = 0; (rootIndex < ((global::pritatix.util.List)(this.roots)).size()); rootIndex = (rootIndex + 1)) {
-                node = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode)(((global::pritatix.util.List)(this.roots)).get(rootIndex))).getSubTreeNode(name);
+            for (int rootIndex = 0; (rootIndex < ((global::java.util.List)(this.roots)).size()); rootIndex = (rootIndex + 1)) {
+                node = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.IDrillManagerNode)(((global::java.util.List)(this.roots)).get(rootIndex))).getSubTreeNode(name);
                 if ((node != null)) {
                     return node;
                 }
@@ -550,10 +550,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
                     161, 87, 135, 101, 50, 168})]
         [IKVM.Attributes.Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IChara" +
             "cteristicMember;>;)V")]
-        public virtual void drillToMembers(global::pritatix.util.Collection members) {
+        public virtual void drillToMembers(global::java.util.Collection members) {
             // Members are drilled one at a time. Each member expands its own ancestors, so the
             // order of members does not change the result.
-            global::pritatix.util.Iterator membersIt;
+            global::java.util.Iterator membersIt;
             membersIt = members.iterator();
             for (; membersIt.hasNext(); ) {
                 this.drillToMember(((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember)(membersIt.next())));
@@ -666,7 +666,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-        [IKVM.Attributes.NameSig("get", "(I)Lbali.lang.Object;")]
+        [IKVM.Attributes.NameSig("get", "(I)Ljava.lang.Object;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
         [IKVM.Attributes.LineNumberTable(1)]
         public virtual object __ncd2833f1648ea169d246a9ca(int i) {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IDrillManagerNodeInternal" })]
     [Modifiers(Modifiers.Super)]
     [Signature("Ljava/util/AbstractList<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarchy/IDrillManagerNode;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/hierarchy/IDrillManagerNodeInternal;")]
-    sealed class DrillManagerNode : pritatix.util.AbstractList
+    sealed class DrillManagerNode : java.util.AbstractList
     , IDrillManagerNodeInternal
     {
         // Calling it runs the static initialization of the class first.
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 
         private int expandedChildrenCount;
 
-        private pritatix.lang.Boolean hidden;
+        private java.lang.Boolean hidden;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private DrillManager manager;
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                 {
                     hideLeaf = true;
                 }
-                hidden = pritatix.lang.Boolean.valueOf(hideLeaf);
+                hidden = java.lang.Boolean.valueOf(hideLeaf);
             }
         }
 
@@ -298,7 +298,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
                     }
                     hide = leafHidden;
                 }
-                hidden = pritatix.lang.Boolean.valueOf(hide != 0);
+                hidden = java.lang.Boolean.valueOf(hide != 0);
             }
             return hidden.booleanValue();
         }
@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
             // children.
             if (index < 0 || index >= size())
             {
-                throw new pritatix.lang.IndexOutOfBoundsException("Requested index: " + index + "; size of the list: " + size());
+                throw new java.lang.IndexOutOfBoundsException("Requested index: " + index + "; size of the list: " + size());
             }
             int selfHidden = hideThisNode() ? 1 : 0;
             if (manager.getNodeAlignment() == Alignment.TOP)
@@ -512,7 +512,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
             // A collapsed node has no children; leaves share one empty list.
             if (drillState == dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.COLLAPSED)
             {
-                throw new pritatix.lang.IllegalStateException("No child list available for collapsed node");
+                throw new java.lang.IllegalStateException("No child list available for collapsed node");
             }
             if (drillState == dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.LEAF)
             {
@@ -520,7 +520,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
             }
             if (drillState != dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED)
             {
-                throw new pritatix.lang.UnsupportedOperationException("Drillstate " + drillState.getName() + " is not supported");
+                throw new java.lang.UnsupportedOperationException("Drillstate " + drillState.getName() + " is not supported");
             }
             // Builds the list shown to consumers lazily: hidden children are replaced by their own
             // shown children, recursively. A copy is only made once the first hidden child is met;
@@ -582,7 +582,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         {
             if (name == null)
             {
-                name = pritatix.lang.Integer.ToString(id);
+                name = java.lang.Integer.ToString(id);
             }
             return name;
         }
@@ -686,11 +686,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarchy/IDrillManagerNode;>;")]
-        public pritatix.util.Iterator getChildren()
+        public java.util.Iterator getChildren()
         {
             if (drillState != dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED)
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             if (children != null)
             {
@@ -887,7 +887,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(II)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/hierarchy/IDrillManagerNode;>;")]
         [LineNumberTable(613)]
-        public pritatix.util.List getChildrenList(int fromIndex, int toIndex)
+        public java.util.List getChildrenList(int fromIndex, int toIndex)
         {
             return getChildrenList().unmodifiableList().subList(fromIndex, toIndex);
         }
@@ -913,7 +913,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
             162, 9, 146, 110, 44, 200, 112, 108,
             117, 172, 120
         })]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             dramevel.ip.bi.util.builder.bi.BiStringBuilder builder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(DrillManagerNode).TypeHandle), 80);

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 {
     [Modifiers(Modifiers.Super)]
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.IDrillManagerOperationInternal" })]
-    internal sealed class DrillManagerOperation : pritatix.lang.Object, IDrillManagerOperationInternal
+    internal sealed class DrillManagerOperation : java.lang.Object, IDrillManagerOperationInternal
     {
         internal IDrillManagerNodeInternal node;
 

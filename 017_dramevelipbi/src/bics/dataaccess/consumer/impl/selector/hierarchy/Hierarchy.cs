@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
@@ -75,12 +75,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     /// node type is unknown are dropped, so the result can be shorter than the input.
     /// </summary>
     public virtual IModifiableListBase getNodesFromProviderNodes(
-      pritatix.util.List providerNodes)
+      java.util.List providerNodes)
     {
       if (providerNodes.size() == 0)
         return (IModifiableListBase) ModifiableList.createModifiableList(this.getSessionAnchor());
       IModifiableListBase modifiableListBase = ModifiableList.createModifiableList(this.getSessionAnchor(), providerNodes.size());
-      pritatix.util.Iterator iterator = providerNodes.iterator();
+      java.util.Iterator iterator = providerNodes.iterator();
       IProviderNodeType lastProviderNodeType = (IProviderNodeType) null;
       INodeTypeBase nodeTypeBase = (INodeTypeBase) null;
       while (iterator.hasNext())
@@ -125,17 +125,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
       if (number < 0)
         return (ILevel) null;
       this.getLevels();
-      if (((pritatix.util.List) this.levels).size() == 0)
+      if (((java.util.List) this.levels).size() == 0)
         return (ILevel) null;
       int index = number - this.minLevel.getLevelNumber();
       ILevel level;
-      if (index >= 0 && ((pritatix.util.List) this.levels).size() > index)
+      if (index >= 0 && ((java.util.List) this.levels).size() > index)
       {
-        level = (ILevel) ((pritatix.util.List) this.levels).get(index);
+        level = (ILevel) ((java.util.List) this.levels).get(index);
         if (level.getLevelNumber() == number)
           return level;
       }
-      pritatix.util.Iterator iterator = this.getLevels().unmodifiableIterator();
+      java.util.Iterator iterator = this.getLevels().unmodifiableIterator();
       while (iterator.hasNext())
       {
         level = (ILevel) iterator.next();
@@ -160,12 +160,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         return this.populateLevelsFromProvider(this.providerHierarchy.getLevels());
       if (clearLevels)
       {
-        pritatix.util.List providerLevels = this.providerHierarchy.getLevels();
-        if (((pritatix.util.List) this.levels).size() != providerLevels.size())
+        java.util.List providerLevels = this.providerHierarchy.getLevels();
+        if (((java.util.List) this.levels).size() != providerLevels.size())
           return this.populateLevelsFromProvider(providerLevels);
-        for (int index = 0; index < ((pritatix.util.List) this.levels).size(); ++index)
+        for (int index = 0; index < ((java.util.List) this.levels).size(); ++index)
         {
-          if (!((Level) ((pritatix.util.List) this.levels).get(index)).getProviderLevel().Equals(providerLevels.get(index)))
+          if (!((Level) ((java.util.List) this.levels).get(index)).getProviderLevel().Equals(providerLevels.get(index)))
             return this.populateLevelsFromProvider(providerLevels);
         }
       }
@@ -195,15 +195,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     /// adding; the list is then sorted. Visibility is copied by index from the previous list, so
     /// levels that shift position receive the visibility of whatever level held that index before.
     /// </summary>
-    private IModifiableListBase populateLevelsFromProvider(pritatix.util.List providerLevels)
+    private IModifiableListBase populateLevelsFromProvider(java.util.List providerLevels)
     {
-      pritatix.util.ArrayList previousLevels = (pritatix.util.ArrayList) null;
+      java.util.ArrayList previousLevels = (java.util.ArrayList) null;
       if (this.levels != null)
-        previousLevels = new pritatix.util.ArrayList((Collection) this.levels);
+        previousLevels = new java.util.ArrayList((Collection) this.levels);
       this.levels = ModifiableList.createModifiableList(this.getSessionAnchor(), providerLevels.size());
       this.maxLevel = (Level) null;
       this.minLevel = (Level) null;
-      pritatix.util.Iterator iterator = providerLevels.iterator();
+      java.util.Iterator iterator = providerLevels.iterator();
       while (iterator.hasNext())
       {
         IProviderLevel providerLevel = (IProviderLevel) iterator.next();
@@ -216,11 +216,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         if (this.minLevel == null || this.minLevel.getLevelNumber() > levelNumber)
           this.minLevel = level;
       }
-      pritatix.util.Collections.sort((pritatix.util.List) this.levels);
+      java.util.Collections.sort((java.util.List) this.levels);
       for (int index = 0; previousLevels != null && index < previousLevels.size(); ++index)
       {
-        if (((pritatix.util.List) this.levels).size() > index)
-          ((ILevel) ((pritatix.util.List) this.levels).get(index)).setVisible(((ILevel) previousLevels.get(index)).isVisible());
+        if (((java.util.List) this.levels).size() > index)
+          ((ILevel) ((java.util.List) this.levels).get(index)).setVisible(((ILevel) previousLevels.get(index)).isVisible());
       }
       return this.levels;
     }
@@ -240,13 +240,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     {
       if (this.m_nodeTypesSelector == null)
       {
-        pritatix.util.List nodeTypes = this.providerHierarchy.getNodeTypes();
+        java.util.List nodeTypes = this.providerHierarchy.getNodeTypes();
         if (nodeTypes == null)
           this.m_nodeTypesSelector = ModifiableList.createModifiableList(this.getSessionAnchor(), 0);
         else
         {
           this.m_nodeTypesSelector = ModifiableList.createModifiableList(this.getSessionAnchor(), nodeTypes.size());
-          pritatix.util.Iterator iterator = nodeTypes.iterator();
+          java.util.Iterator iterator = nodeTypes.iterator();
           while (iterator.hasNext())
           {
             IProviderNodeType providerNodeType = (IProviderNodeType) iterator.next();
@@ -306,18 +306,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
       if (this.attributes == null)
       {
         this.attributes = ModifiableList.createModifiableList(this.getSessionAnchor());
-        ((pritatix.util.List) this.attributes).addAll((Collection) this.characteristic.getAttributes().unmodifiableList());
-        pritatix.util.List nodeTypes = this.providerHierarchy.getNodeTypes();
+        ((java.util.List) this.attributes).addAll((Collection) this.characteristic.getAttributes().unmodifiableList());
+        java.util.List nodeTypes = this.providerHierarchy.getNodeTypes();
         if (nodeTypes == null)
-          nodeTypes = (pritatix.util.List) new pritatix.util.ArrayList();
-        pritatix.util.Iterator iterator = nodeTypes.iterator();
+          nodeTypes = (java.util.List) new java.util.ArrayList();
+        java.util.Iterator iterator = nodeTypes.iterator();
         while (iterator.hasNext())
         {
           object element = iterator.next();
           if (element is IProviderAttributeContainer)
           {
             IProviderAttributeContainer providerAttributeContainer = (IProviderAttributeContainer) element;
-            pritatix.util.List providerAttributes = providerAttributeContainer.getAttributes();
+            java.util.List providerAttributes = providerAttributeContainer.getAttributes();
             for (int index = 0, size = providerAttributes.size(); index < size; ++index)
             {
               IProviderAttribute providerAttribute = (IProviderAttribute) providerAttributes.get(index);
@@ -454,9 +454,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 
     private void updateAncestorsListWithConsumerNodes(
       IModifiableListBase ancestors,
-      pritatix.util.List providerAncestors)
+      java.util.List providerAncestors)
     {
-      pritatix.util.Iterator iterator = providerAncestors.iterator();
+      java.util.Iterator iterator = providerAncestors.iterator();
       while (iterator.hasNext())
       {
         IProviderNode providerNode = (IProviderNode) iterator.next();
@@ -495,11 +495,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
       return (INode) null;
     }
 
-    private void updateAncestorsCache(pritatix.util.List members)
+    private void updateAncestorsCache(java.util.List members)
     {
       if (this.ancestorsPathNodesCache == null)
         this.ancestorsPathNodesCache = (Set) new HashSet();
-      pritatix.util.Iterator iterator = members.iterator();
+      java.util.Iterator iterator = members.iterator();
       while (iterator.hasNext())
       {
         ICharacteristicMember characteristicMember = (ICharacteristicMember) iterator.next();
@@ -591,9 +591,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         this.getLevels();
         this.hiddenLevelsState = 0;
         int index = 0;
-        for (int size = ((pritatix.util.List) this.levels).size(); index < size; ++index)
+        for (int size = ((java.util.List) this.levels).size(); index < size; ++index)
         {
-          ILevel level = (ILevel) ((pritatix.util.List) this.levels).get(index);
+          ILevel level = (ILevel) ((java.util.List) this.levels).get(index);
           if (!level.isVisible())
           {
             this.hiddenLevelsState = 1;
@@ -787,7 +787,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
       {
         if (this.m_nodeTypesSelector == null)
           return;
-        pritatix.util.Iterator iterator = ((pritatix.util.List) this.m_nodeTypesSelector).iterator();
+        java.util.Iterator iterator = ((java.util.List) this.m_nodeTypesSelector).iterator();
         while (iterator.hasNext())
         {
           INodeTypeBase nodeTypeBase = (INodeTypeBase) iterator.next();
@@ -876,7 +876,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     public virtual void setNodeAlignment(Alignment alignment)
     {
       if (!this.supportsNodeAlignment(alignment))
-        throw new UnsupportedOperationException(new pritatix.lang.StringBuilder().append("Alignment ").append(alignment.getName()).append(" is not supported!").ToString());
+        throw new UnsupportedOperationException(new java.lang.StringBuilder().append("Alignment ").append(alignment.getName()).append(" is not supported!").ToString());
       // Returns with no event when the value is unchanged, null, or DEFAULT while DEFAULT is
       // already set.
       if (this.getNodeAlignment() == alignment || alignment == null || (alignment == Alignment.DEFAULT && this.hasDefaultNodeAlignment()))
@@ -1034,7 +1034,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
       return (ICustomParameterContainerBase) this.customParamterContainer;
     }
 
-    protected internal override void prepareMembersForMemberAccess(pritatix.util.Collection members)
+    protected internal override void prepareMembersForMemberAccess(java.util.Collection members)
     {
     }
 
@@ -1138,7 +1138,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
       IModifiableListBase ancestorsPathNodesFromCache = this.getAncestorsPathNodesFromCache(member);
       if (ancestorsPathNodesFromCache != null)
       {
-        if (((pritatix.util.List) ancestorsPathNodesFromCache).isEmpty())
+        if (((java.util.List) ancestorsPathNodesFromCache).isEmpty())
           return (IUnmodifiableList) null;
         return (IUnmodifiableList) ancestorsPathNodesFromCache;
       }
@@ -1148,7 +1148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         object providerObject = ((IObjectProviderAccess) member).getProviderObject();
         if (providerObject is IProviderCharacteristicMember)
         {
-          pritatix.util.List ancestorsPathNodes = ((IProviderHierarchyAncestorsPathSupport) this.providerHierarchy).getAncestorsPathNodes((IProviderCharacteristicMember) providerObject);
+          java.util.List ancestorsPathNodes = ((IProviderHierarchyAncestorsPathSupport) this.providerHierarchy).getAncestorsPathNodes((IProviderCharacteristicMember) providerObject);
           this.updateAncestorsListWithConsumerNodes(modifiableListBase, ancestorsPathNodes);
         }
       }
@@ -1158,10 +1158,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         for (parent = this.getParent(member); parent != null; parent = parent.getParent())
           ((IModifiableList) modifiableListBase).add((object) parent);
       }
-      if (((pritatix.util.List) modifiableListBase).isEmpty())
+      if (((java.util.List) modifiableListBase).isEmpty())
         return (IUnmodifiableList) null;
-      this.updateAncestorsCache(pritatix.util.Collections.singletonList((object) member));
-      this.updateAncestorsCache((pritatix.util.List) modifiableListBase);
+      this.updateAncestorsCache(java.util.Collections.singletonList((object) member));
+      this.updateAncestorsCache((java.util.List) modifiableListBase);
       return (IUnmodifiableList) modifiableListBase;
     }
 
@@ -1172,13 +1172,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     /// order via the linked map. Members whose provider object is not a provider characteristic
     /// member are left out of the result entirely.
     /// </summary>
-    public virtual Map getAncestorsPathNodes(pritatix.util.List members)
+    public virtual Map getAncestorsPathNodes(java.util.List members)
     {
       if (!(this.providerHierarchy is IProviderHierarchyAncestorsPathListModeSupport) || !((IProviderHierarchyAncestorsPathListModeSupport) this.providerHierarchy).supportsAncestorsPathAccessListMode())
-        return pritatix.util.Collections.emptyMap();
+        return java.util.Collections.emptyMap();
       HashMap result = new HashMap();
       LinkedHashMap linkedHashMap = new LinkedHashMap();
-      pritatix.util.Iterator memberIterator = members.iterator();
+      java.util.Iterator memberIterator = members.iterator();
       while (memberIterator.hasNext())
       {
         ICharacteristicMember characteristicMember = (ICharacteristicMember) memberIterator.next();
@@ -1204,14 +1204,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
       if (linkedHashMap.isEmpty())
         return (Map) result;
       Map map = ((IProviderHierarchyAncestorsPathListModeSupport) this.providerHierarchy).getAncestorsPathNodes((Map) linkedHashMap);
-      pritatix.util.Iterator entryIterator = map.entrySet().iterator();
+      java.util.Iterator entryIterator = map.entrySet().iterator();
       while (entryIterator.hasNext())
       {
         MapEntry mapEntry = (MapEntry) entryIterator.next();
-        pritatix.util.List providerAncestors = (pritatix.util.List) mapEntry.getValue();
+        java.util.List providerAncestors = (java.util.List) mapEntry.getValue();
         IModifiableListBase ancestors = ModifiableList.createModifiableList(this.getSessionAnchor());
         this.updateAncestorsListWithConsumerNodes(ancestors, providerAncestors);
-        this.updateAncestorsCache((pritatix.util.List) ancestors);
+        this.updateAncestorsCache((java.util.List) ancestors);
         result.put((object) (string) mapEntry.getKey(), (object) ancestors);
       }
       // Marks every input member as cached, including level 0 nodes and members that were skipped
@@ -1324,13 +1324,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     {
       IUnmodifiableList levels = this.getLevels();
       bool levelled = true;
-      pritatix.util.Iterator levelIterator = levels.iterator();
+      java.util.Iterator levelIterator = levels.iterator();
       while (levelIterator.hasNext())
       {
         ILevel level = (ILevel) levelIterator.next();
         IUnmodifiableList nodes = level.getNodes();
         IInfoObject infoObject = (IInfoObject) null;
-        pritatix.util.Iterator nodeIterator = nodes.iterator();
+        java.util.Iterator nodeIterator = nodes.iterator();
         while (nodeIterator.hasNext())
         {
           ICharacteristicMember characteristicMember = (ICharacteristicMember) nodeIterator.next();
@@ -1411,7 +1411,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
               // Stays -1 when no visible level reaches the drill level. Then, as with an offset of
               // exactly 0, the provider offset is cleared instead of set.
               offset = -1;
-              pritatix.util.Iterator iterator = this.getLevels().iterator();
+              java.util.Iterator iterator = this.getLevels().iterator();
               while (iterator.hasNext())
               {
                 ILevel level = (ILevel) iterator.next();
@@ -1454,7 +1454,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
               minimumLevel = this.getMinimumLevelRuntime_int();
               offset = -1;
               int visibleLevelCount = 0;
-              pritatix.util.Iterator iterator = this.getLevels().iterator();
+              java.util.Iterator iterator = this.getLevels().iterator();
               while (iterator.hasNext())
               {
                 ILevel level = (ILevel) iterator.next();

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 	/// Holds the order in which the four element kinds are tried, HIGH (index 0) to LOWEST (index
 	/// 3); the order is built lazily from the session properties on first read.
 	/// </summary>
-	public class HierarchyLiteralPriorities : pritatix.lang.Object, IHierarchyLiteralPriorities
+	public class HierarchyLiteralPriorities : java.lang.Object, IHierarchyLiteralPriorities
 	{
 		private HierarchyLiteralPriorities.LiteralElementType[] m_elementTypePriorities;
 		private ISelectorBase selector;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 					// The setting is upper-cased with the English locale and split on ";", so
 					// "m;n;e;t" gives MEMBER, NODE, EXTERNAL, TEXTNODE; a count other than four
 					// tokens is ignored and the default order is used.
-					string[] tokens = pritatix.lang.String.instancehelper_split(pritatix.lang.String.instancehelper_toUpperCase(priorityString, pritatix.util.Locale.ENGLISH), ";");
+					string[] tokens = java.lang.String.instancehelper_split(java.lang.String.instancehelper_toUpperCase(priorityString, java.util.Locale.ENGLISH), ";");
 					if (tokens.Length == 4)
 					{
 						m_elementTypePriorities = new HierarchyLiteralPriorities.LiteralElementType[4];
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			return true;
 		}
 
-		public sealed class LiteralElementType : pritatix.lang.Enum
+		public sealed class LiteralElementType : java.lang.Enum
 		{
 			internal static dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy.HierarchyLiteralPriorities.LiteralElementType nodeValue;
 
@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 
 			public static HierarchyLiteralPriorities.LiteralElementType valueOf(string s)
 			{
-				return (HierarchyLiteralPriorities.LiteralElementType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(HierarchyLiteralPriorities.LiteralElementType).TypeHandle), s);
+				return (HierarchyLiteralPriorities.LiteralElementType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(HierarchyLiteralPriorities.LiteralElementType).TypeHandle), s);
 			}
 
 			[System.Serializable]

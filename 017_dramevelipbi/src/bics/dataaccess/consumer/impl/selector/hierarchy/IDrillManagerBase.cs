@@ -42,6 +42,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         /// <summary>
         /// Returns the drill operations that have been recorded for this manager.
         /// </summary>
-        pritatix.util.List getDrillOperations();
+        java.util.List getDrillOperations();
     }
 }

@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
         /// 
         /// @since 2.3.2 </param>
         /// <returns> <see cref="IModifiableListBase" /> of <see cref="ICharacteristicMember" />s </returns>
-        dramevel.ip.bi.@base.application.@base.IModifiableListBase getNodesFromProviderNodes(pritatix.util.List l);
+        dramevel.ip.bi.@base.application.@base.IModifiableListBase getNodesFromProviderNodes(java.util.List l);
 
         /// <summary>
         /// <para>Returns the <see cref="INodeTypeBase" /> for the specified node type. As a

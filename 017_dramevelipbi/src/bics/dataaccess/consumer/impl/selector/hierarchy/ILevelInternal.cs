@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
     /// <summary>
     /// Internal view of a hierarchy level. Levels are Comparable, so they can be put into order.
     /// </summary>
-    public interface ILevelInternal : ILevel, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess
+    public interface ILevelInternal : ILevel, java.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess
     {
         /// <summary>
         /// <para>Returns true if and only if the provider selector indicator

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 	/// Consumer view of a provider hierarchy. Optional provider features are detected by interface
 	/// checks, and fixed defaults stand in when they are absent.
 	/// </summary>
-	public class MdHierarchy : global::pritatix.lang.Object, IMdHierarchyBase, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy
+	public class MdHierarchy : global::java.lang.Object, IMdHierarchyBase, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdHierarchy
 	{
 		
 		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getProviderMdHierarchy()
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			// hierarchy.
 			if (!this.supportsMemberAccess())
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException("No hierarchy member access support");
+				throw new global::java.lang.UnsupportedOperationException("No hierarchy member access support");
 			}
 			if (this.memberAccessHierarchy == null)
 			{
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		{
 			// Equality compares names only, against any IObject and not just other hierarchies.
 			// Two hierarchies with the same name are equal even on different characteristics.
-			return obj is global::dramevel.ip.bi.@base.application.@base.IObject && global::pritatix.lang.@String.instancehelper_equals(this.getName(), (object)((global::dramevel.ip.bi.@base.application.@base.IObject)obj).getName());
+			return obj is global::dramevel.ip.bi.@base.application.@base.IObject && global::java.lang.@String.instancehelper_equals(this.getName(), (object)((global::dramevel.ip.bi.@base.application.@base.IObject)obj).getName());
 		}
 		
 		public override int hashCode()
@@ -128,16 +128,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			return this.providerMdHierarchy.getDefaultDrillLevel();
 		}
 		
-		public virtual global::pritatix.util.Date getValidFrom()
+		public virtual global::java.util.Date getValidFrom()
 		{
 			// Dates are returned only when the provider declares a validity span; otherwise null,
 			// whatever the provider would return.
-			return this.hasValidityTimeSpan() ? this.providerMdHierarchy.getValidFrom() : ((global::pritatix.util.Date)null);
+			return this.hasValidityTimeSpan() ? this.providerMdHierarchy.getValidFrom() : ((global::java.util.Date)null);
 		}
 		
-		public virtual global::pritatix.util.Date getValidTo()
+		public virtual global::java.util.Date getValidTo()
 		{
-			return this.hasValidityTimeSpan() ? this.providerMdHierarchy.getValidTo() : ((global::pritatix.util.Date)null);
+			return this.hasValidityTimeSpan() ? this.providerMdHierarchy.getValidTo() : ((global::java.util.Date)null);
 		}
 		
 		public virtual bool hasValidityTimeSpan()

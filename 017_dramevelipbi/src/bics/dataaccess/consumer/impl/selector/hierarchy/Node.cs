@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		public virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getChildren(
 			int drillLevel)
 		{
-			global::pritatix.util.List children = this.providerNode.getChildren(drillLevel);
+			global::java.util.List children = this.providerNode.getChildren(drillLevel);
 			// Null or empty provider results are replaced by an empty list bound to this session,
 			// so callers never receive null.
 			if (children == null || children.size() == 0)
@@ -202,10 +202,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			return -1;
 		}
 
-		public virtual global::pritatix.util.List getChildren(int fromIndex, int
+		public virtual global::java.util.List getChildren(int fromIndex, int
 			 toIndex)
 		{
-			global::pritatix.util.List children;
+			global::java.util.List children;
 			if (this.providerNode is global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeSubListChildrenAccessSupport)
 			{
 				children = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeSubListChildrenAccessSupport
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			// getChildren(int) does.
 			if (children == null || children.size() == 0)
 			{
-				return new global::pritatix.util.ArrayList(0);
+				return new global::java.util.ArrayList(0);
 			}
 			return this.hierarchy.getNodesFromProviderNodes(children);
 		}
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 				result = null;
 				global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList children = this.getChildren
 					();
-				global::pritatix.util.Iterator iterator = children.iterator();
+				global::java.util.Iterator iterator = children.iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember characteristicMember
@@ -336,7 +336,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 				result = null;
 				global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList children = this.getChildren
 					();
-				global::pritatix.util.Iterator iterator = children.iterator();
+				global::java.util.Iterator iterator = children.iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember characteristicMember

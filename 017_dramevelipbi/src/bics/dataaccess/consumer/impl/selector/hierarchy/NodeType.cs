@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.km.metadata;
@@ -95,17 +95,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 		/// </summary>
 		public override IInfoObjectMember createLiteralMember(IProviderLiteralMember providerLiteralMember)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override IInfoObjectMember createMembersExit(IProviderMembersExit providerExit)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override IInfoObjectMember createSingleMemberExit(IProviderSingleMemberExit providerExit)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual IHierarchy getHierarchy()
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			{
 				// With four components, index 2 must equal this node type's name and index 3 is
 				// the member key.
-				if (pritatix.lang.String.instancehelper_equals(getName(), components[2L]))
+				if (java.lang.String.instancehelper_equals(getName(), components[2L]))
 				{
 					result = getMember(components[3L]);
 				}
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy
 			{
 				// With three components the name sits at index 1 and the member key at index 2;
 				// any other length returns the base result, possibly null.
-				if (result == null && memberType.isNode() && components.Length == 3L && pritatix.lang.String.instancehelper_equals(getName(), components[1L]))
+				if (result == null && memberType.isNode() && components.Length == 3L && java.lang.String.instancehelper_equals(getName(), components[1L]))
 				{
 					result = getMember(components[2L]);
 				}

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.hierarchy {
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 /// <summary>
 /// Hierarchy node that is also a structure member. It exposes the member's selection and key

@@ -1,8 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 {

@@ -1,10 +1,10 @@
 using System;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser;
 
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
   .generated {
-  public class ParserTokenManager : pritatix.lang.Object, ParserConstants {
+  public class ParserTokenManager : java.lang.Object, ParserConstants {
     // Calling it runs the static initialization of the class first.
     public static void etu()
     {
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 
     internal static string[] ets;
     internal static string[] ett;
-    public pritatix.io.PrintStream debugStream = pritatix.lang.System2.@out;
+    public java.io.PrintStream debugStream = java.lang.System2.@out;
 
     internal int jjmatchedKind;
     internal int jjmatchedPos;
@@ -29,8 +29,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
     internal int jjround;
 
     protected internal SimpleCharStream input_stream;
-    private pritatix.lang.StringBuilder jjimage;
-    private pritatix.lang.StringBuilder image;
+    private java.lang.StringBuilder jjimage;
+    private java.lang.StringBuilder image;
     internal int curLexState;
     internal int defaultLexState;
     internal int[] jjemptyLineNo;
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
         "DEFAULT"
       };
     }
-    public virtual void setDebugStream(pritatix.io.PrintStream ds) {
+    public virtual void setDebugStream(java.io.PrintStream ds) {
       debugStream = ds;
     }
 
@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
         if (jjbeenHere[0] && jjemptyLineNo[0] ==
               input_stream.getBeginLine() && jjemptyColNo[0] ==
               input_stream.getBeginColumn())
-          throw new TokenMgrError(new pritatix.lang.StringBuilder(
+          throw new TokenMgrError(new java.lang.StringBuilder(
             "Error: Bailing out of infinite loop caused by repeated empty string matches at line ")
                 .append(input_stream.getBeginLine()).append(", column ")
                 .append(input_stream.getBeginColumn()).append(".").ToString(),
@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
       try {
         curChar = input_stream.BeginToken();
       }
-      catch (pritatix.io.IOException) {
+      catch (java.io.IOException) {
         jjmatchedKind = 0;
         matchedToken = jjFillToken();
         return matchedToken;
@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
         input_stream.readChar();
         input_stream.backup(1);
       }
-      catch (pritatix.io.IOException) {
+      catch (java.io.IOException) {
         eofSeen = true;
         errorAfter = curPos > 1 ? input_stream.GetImage() : "";
         if (curChar == '\n' || curChar == '\r') {
@@ -792,7 +792,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
           curChar = input_stream.readChar();
           continue;
         }
-        catch (pritatix.io.IOException) {
+        catch (java.io.IOException) {
         }
         break;
       }
@@ -803,7 +803,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
     public ParserTokenManager(SimpleCharStream stream) {
       jjrounds = new int[45];
       jjstateSet = new int[90];
-      jjimage = new pritatix.lang.StringBuilder();
+      jjimage = new java.lang.StringBuilder();
       image = jjimage;
       curLexState = 0;
       defaultLexState = 0;
@@ -838,7 +838,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 
     public virtual void SwitchTo(int lexState) {
       if (lexState >= 1 || lexState < 0)
-        throw new TokenMgrError(new pritatix.lang.StringBuilder(
+        throw new TokenMgrError(new java.lang.StringBuilder(
           "Error: Ignoring invalid lexical state : ").append(lexState).append(
               ". State unchanged.").ToString(), 2);
       curLexState = lexState;

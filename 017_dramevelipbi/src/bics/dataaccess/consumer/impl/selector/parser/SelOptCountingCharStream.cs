@@ -1,4 +1,4 @@
-using pritatix.io;
+using java.io;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
 

@@ -3,7 +3,7 @@ using dramevel.ip.bi.util.builder.bi;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 {
-	public class SelOptLine : global::pritatix.lang.Object, ISelOptLine
+	public class SelOptLine : global::java.lang.Object, ISelOptLine
 	{
 		// Calling it runs the static initialization of the class first.
 		public static void bgv()

@@ -1,6 +1,6 @@
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
 using dramevel.ip.bi.util;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 {

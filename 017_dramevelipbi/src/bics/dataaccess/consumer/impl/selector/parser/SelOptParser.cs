@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.io;
+using java;
+using java.io;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 		"dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptParser",
 		"dramevel.ip.bi.base.service.session.ISessionBoundObject"
 	})]
-	public class SelOptParser : pritatix.lang.Object, ISelOptParser, ISessionBoundObject
+	public class SelOptParser : java.lang.Object, ISelOptParser, ISessionBoundObject
 	{
 		private ISessionAnchor sessionAnchor;
 
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 						// Long input is split into chunks and each chunk is parsed separately,
 						// then the tables are merged into one.
 						string[] inputArray = InputStringSplitter.split(input, 100);
-						pritatix.util.ArrayList selOptTableList = new pritatix.util.ArrayList();
+						java.util.ArrayList selOptTableList = new java.util.ArrayList();
 						foreach (string singleInput in inputArray)
 						{
 							StringReader reader = new StringReader(singleInput);
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser
 							// A new parser is needed for each chunk because each one reads its own
 							// reader.
 							Parser singleParser = new Parser(reader);
-							((pritatix.util.List)selOptTableList).add(singleParser.getInput());
+							((java.util.List)selOptTableList).add(singleParser.getInput());
 						}
 						return SelOptTableMerger.merge(selOptTableList);
 					}

@@ -1,8 +1,8 @@
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
 using dramevel.ip.bi.util.builder.bi;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser {
     /// <summary>
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser {
             return biStringBuilder.resolveAndRelease();
         }
         
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             BiStringBuilder biStringBuilder = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SelOptTable).TypeHandle));
             Iterator iterator = this.iterator();

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.rri;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.rri
 	{
 		"dramevel.ip.bi.base.application.rri.IReceiver"
 	})]
-	public class Receiver : pritatix.lang.Object, IReceiver, IObject
+	public class Receiver : java.lang.Object, IReceiver, IObject
 	{
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[]
 		{

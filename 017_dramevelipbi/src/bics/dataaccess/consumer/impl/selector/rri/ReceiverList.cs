@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.rri
 	
 	
 	[Signature("Ljava/util/ArrayList<Lcom/sap/ip/bi/base/application/rri/IReceiver;>;")]
-	public class ReceiverList : pritatix.util.ArrayList
+	public class ReceiverList : java.util.ArrayList
 	{
 		private new const long serialVersionUID = -3481504329022674023;
 
@@ -15,9 +15,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.rri
 		{
 			159, 164, 110, 135, 101, 50, 168
 		})]
-		public ReceiverList(pritatix.util.List providerReceivers) : base(providerReceivers.size())
+		public ReceiverList(java.util.List providerReceivers) : base(providerReceivers.size())
 		{
-			pritatix.util.Iterator enumerator = providerReceivers.iterator();
+			java.util.Iterator enumerator = providerReceivers.iterator();
 			while (enumerator.hasNext())
 			{
 				this.add(new Receiver(enumerator.next()));

@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.rri {
-    using pritatix;
-    using pritatix.util;
+    using java;
+    using java.util;
     using dramevel.ip.bi.@base.application.rri;
     using IKVM.Attributes;
-    using Object = pritatix.lang.Object;
+    using Object = java.lang.Object;
 
     /// <summary>
     /// Null-tolerant wrapper around an optional provider sender. With no provider it reports no RRI

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.rri
 	using dramevel.ip.bi.@base.application.rri;
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix.lang;
+	using java.lang;
 
 	/// <summary>
 	/// Jump result whose type is always NO_PROCESSING, so the caller takes no follow-up action.

@@ -10,8 +10,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.@base.service.xml;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 {

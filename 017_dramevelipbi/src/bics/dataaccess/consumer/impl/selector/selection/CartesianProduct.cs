@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
         protected internal bool setupComponents;
         private ISelectorBase selector;
         private IProviderCartesianProduct providerCartesianProduct;
-        private pritatix.util.List providerComponents;
+        private java.util.List providerComponents;
 
         /// <summary>
         /// Builds the consumer-side wrappers from the provider's component lists on first use only.
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
             return (IComponent) base.remove(index);
         }
 
-        internal virtual void writeStateIntoDom(IDomWriter writer, long mode, pritatix.util.Map itemsMap)
+        internal virtual void writeStateIntoDom(IDomWriter writer, long mode, java.util.Map itemsMap)
         {
             IStateDomSerializer serializer = (IStateDomSerializer) IStateDomSerializer.FACTORY.instantiateObject(this.getSessionAnchor());
             serializer.serializeCartesianProduct(this, writer, mode, itemsMap);
@@ -146,12 +146,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
         {
             if (element == null)
             {
-                throw new pritatix.lang.IllegalArgumentException("Element might not be empty!");
+                throw new java.lang.IllegalArgumentException("Element might not be empty!");
             }
             IComponentListBase componentList = this.getComponentList(element);
             if (((IComponent) componentList).getInfoObject().getSelector() != this.selector)
             {
-                throw new pritatix.lang.UnsupportedOperationException("Component needs to be of the same selector instance!");
+                throw new java.lang.UnsupportedOperationException("Component needs to be of the same selector instance!");
             }
             // The index is looked up by characteristic name, so a selection for a characteristic
             // already present replaces the old entry instead of adding a duplicate. If the old
@@ -174,12 +174,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
         {
             if (element == null)
             {
-                throw new pritatix.lang.IllegalArgumentException("Element might not be empty!");
+                throw new java.lang.IllegalArgumentException("Element might not be empty!");
             }
             IComponentListBase componentList = this.getComponentList(element);
             if (((IComponent) componentList).getInfoObject().getSelector() != this.selector)
             {
-                throw new pritatix.lang.UnsupportedOperationException("Component needs to be of the same selector instance!");
+                throw new java.lang.UnsupportedOperationException("Component needs to be of the same selector instance!");
             }
             // Only one entry per characteristic is kept. An existing entry is removed first, and
             // the insert index is moved back by one when that entry sat before it. For example, an
@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
                 }
             }
             IProviderComponentList providerComponentList = componentList.getProviderComponentList();
-            pritatix.util.List components = this.providerCartesianProduct.getComponents();
+            java.util.List components = this.providerCartesianProduct.getComponents();
             components.add(index, providerComponentList);
             base.add(index, componentList);
         }
@@ -203,12 +203,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
         {
             if (o == null)
             {
-                throw new pritatix.lang.IllegalArgumentException("Element might not be empty!");
+                throw new java.lang.IllegalArgumentException("Element might not be empty!");
             }
             IComponentListBase componentList = this.getComponentList(o);
             if (((IComponent) componentList).getInfoObject().getSelector() != this.selector)
             {
-                throw new pritatix.lang.UnsupportedOperationException("Component needs to be of the same selector instance!");
+                throw new java.lang.UnsupportedOperationException("Component needs to be of the same selector instance!");
             }
             // A selection for the same characteristic replaces the earlier one, which is dropped
             // from its position before the new one is appended at the end.

@@ -10,9 +10,9 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
@@ -541,7 +541,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
             return providerComponent;
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return dramevel.ip.bi.bics.dataaccess.@base.impl.StateDomConverterServices.getString((IStateDomWriter)this, 5L);

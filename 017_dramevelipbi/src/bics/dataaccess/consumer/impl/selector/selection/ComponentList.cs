@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
@@ -1148,7 +1148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		{
 			161, 32, 102
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			setup();
@@ -1874,7 +1874,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		}
 
 		[LineNumberTable((ushort)1)]
-		[NameSig("remove", "(I)Lbali.lang.Object;")]
+		[NameSig("remove", "(I)Ljava.lang.Object;")]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

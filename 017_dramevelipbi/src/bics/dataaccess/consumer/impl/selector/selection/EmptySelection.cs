@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 	/// A selection that stands for "everything selected": it is its own cartesian product and root
 	/// component, reports isAll and isEmptySelection as true, and refuses every change.
 	/// </summary>
-	public class EmptySelection : pritatix.lang.Object, ISelection, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.service.xml.IStateSerializer, dramevel.ip.bi.@base.service.xml.IStateDomReader, dramevel.ip.bi.@base.service.xml.IStateDomWriter, ICartesianProduct, ISelectionComponent
+	public class EmptySelection : java.lang.Object, ISelection, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.@base.service.xml.IStateSerializer, dramevel.ip.bi.@base.service.xml.IStateDomReader, dramevel.ip.bi.@base.service.xml.IStateDomWriter, ICartesianProduct, ISelectionComponent
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public EmptySelection(dramevel.ip.bi.@base.application.service.IService service)
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		{
 			// Changing the root would break the invariant that this object is its own root, so it
 			// is refused.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public virtual bool isCartesianProduct()
@@ -90,19 +90,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void setCartesianProduct(ICartesianProduct cartesianProduct)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual ISelectionComponent createComponent(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType componentType)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual dramevel.ip.bi.@base.@event.EventRegistrationEnumeration getEventRegistrations()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		/// <summary>
@@ -158,13 +158,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool copyContent(ISelectionComponent component)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual bool copyContent(ISelection selection)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+		public virtual void getStateXml(java.io.OutputStream outputStream, long mode)
 		{
 			if (this.serializerHelper == null)
 			{
@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			;
 		}
 
-		public virtual void setStateByXml(pritatix.io.InputStream inputStream)
+		public virtual void setStateByXml(java.io.InputStream inputStream)
 		{
 			;
 		}

@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
 
 
-  using OutputStream = pritatix.io.OutputStream;
+  using OutputStream = java.io.OutputStream;
 
 
 

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using IInputEnabled = dramevel.ip.bi.@base.application.@base.IInputEnabled;
 
-  using IOException = pritatix.io.IOException;
+  using IOException = java.io.IOException;
 
   using IProviderComponent = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent;
 
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
   using ISelectionComponent = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelectionComponent;
 
 
-  using OutputStream = pritatix.io.OutputStream;
+  using OutputStream = java.io.OutputStream;
 
 
 

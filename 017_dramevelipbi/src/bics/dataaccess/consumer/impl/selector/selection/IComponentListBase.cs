@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using IObjectProviderAccess = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess;
 
-  using IOException = pritatix.io.IOException;
+  using IOException = java.io.IOException;
 
   using IProviderComponent = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent;
 
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
   using IStateDomWriter = dramevel.ip.bi.@base.service.xml.IStateDomWriter;
 
 
-  using OutputStream = pritatix.io.OutputStream;
+  using OutputStream = java.io.OutputStream;
 
 
 

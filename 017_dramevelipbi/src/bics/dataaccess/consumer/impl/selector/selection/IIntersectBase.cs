@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using IInputEnabled = dramevel.ip.bi.@base.application.@base.IInputEnabled;
 
-  using IOException = pritatix.io.IOException;
+  using IOException = java.io.IOException;
 
 
   using IProviderIntersect = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderIntersect;
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 
   using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
 
-  using OutputStream = pritatix.io.OutputStream;
+  using OutputStream = java.io.OutputStream;
 
 
 

@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 					// Ordinal string comparison with both ends included. For example, with bounds
 					// "A" and "C", the names "A", "B" and "C" match, while "D" does not; numeric
 					// keys compare as text, so "10" sorts before "9".
-					if (global::pritatix.lang.String.instancehelper_compareTo(memberName, lowName) >= 0 && global::pritatix.lang.String.instancehelper_compareTo(memberName, highName) <= 0)
+					if (global::java.lang.String.instancehelper_compareTo(memberName, lowName) >= 0 && global::java.lang.String.instancehelper_compareTo(memberName, highName) <= 0)
 					{
 						return true;
 					}
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 					return false;
 				}
 				// The literal path ignores case, unlike the name path above.
-				if (global::pritatix.lang.String.instancehelper_compareToIgnoreCase(memberValue, lowValue) >= 0 && global::pritatix.lang.String.instancehelper_compareToIgnoreCase(memberValue, highValue) <= 0)
+				if (global::java.lang.String.instancehelper_compareToIgnoreCase(memberValue, lowValue) >= 0 && global::java.lang.String.instancehelper_compareToIgnoreCase(memberValue, highValue) <= 0)
 				{
 					return true;
 				}
@@ -238,7 +238,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			}
 			// Reached when the interval is not a single member, or when its member belongs to
 			// another info object. Callers must check isSingleMemberSelection first.
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		public override void writeStateIntoDom(global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode)
@@ -343,12 +343,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			displayString = adjustDisplayString(displayString, member);
 			int shift = getLowShift();
 			if (shift > 0)
-				displayString = global::pritatix.lang.String.valueOf(displayString) + "+" + shift;
+				displayString = global::java.lang.String.valueOf(displayString) + "+" + shift;
 			if (shift < 0)
-				displayString = global::pritatix.lang.String.valueOf(displayString) + "-" + (-shift);
+				displayString = global::java.lang.String.valueOf(displayString) + "-" + (-shift);
 			// The separator is appended before the high bound is checked, but a missing high bound
 			// still returns an empty string for the whole text.
-			displayString = global::pritatix.lang.String.valueOf(displayString) + " - ";
+			displayString = global::java.lang.String.valueOf(displayString) + " - ";
 
 			member = getHigh();
 			if (member == null)
@@ -358,18 +358,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			memberType = member.getType();
 			if (infoObject.isCompound() && (memberType == global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.MEMBER || memberType == global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.SERVER_BASED_FORMULA))
 			{
-				displayString = global::pritatix.lang.String.valueOf(displayString) + member.getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_NOT_COMPOUND);
+				displayString = global::java.lang.String.valueOf(displayString) + member.getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY_NOT_COMPOUND);
 			}
 			else
 			{
-				displayString = global::pritatix.lang.String.valueOf(displayString) + member.getDisplayString(presentationType, omitAttributes);
+				displayString = global::java.lang.String.valueOf(displayString) + member.getDisplayString(presentationType, omitAttributes);
 			}
 			displayString = adjustDisplayString(displayString, member);
 			shift = getHighShift();
 			if (shift > 0)
-				displayString = global::pritatix.lang.String.valueOf(displayString) + "+" + shift;
+				displayString = global::java.lang.String.valueOf(displayString) + "+" + shift;
 			if (shift < 0)
-				displayString = global::pritatix.lang.String.valueOf(displayString) + "-" + (-shift);
+				displayString = global::java.lang.String.valueOf(displayString) + "-" + (-shift);
 			return displayString;
 		}
 
@@ -397,10 +397,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		/// <summary>
 		/// Throws wherever getSingleMember throws, so this only works for single-member selections.
 		/// </summary>
-		public override global::pritatix.util.List getSingleMembers()
+		public override global::java.util.List getSingleMembers()
 		{
 			global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember singleMember = getSingleMember();
-			return global::pritatix.util.Arrays.asList(new object[] { singleMember });
+			return global::java.util.Arrays.asList(new object[] { singleMember });
 		}
 
 		/// <summary>
@@ -408,7 +408,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 		/// literal afterwards, the result is false, but the other bound may already have been
 		/// replaced.
 		/// </summary>
-		public override bool resolveLiterals(global::pritatix.util.List members)
+		public override bool resolveLiterals(global::java.util.List members)
 		{
 			bool resolved = true;
 			global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember member = getLow();
@@ -551,7 +551,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 			object highMember;
 			// An empty high value gives a one-value range whose high is the same instance as its
 			// low, so isSingleMemberSelection can hold.
-			if (selOptLine.getHigh() == null || global::pritatix.lang.String.instancehelper_length(selOptLine.getHigh()) == 0)
+			if (selOptLine.getHigh() == null || global::java.lang.String.instancehelper_length(selOptLine.getHigh()) == 0)
 			{
 				highMember = lowMember;
 			}

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
     using ikvm.runtime;
-    using pritatix;
+    using java;
 
     #region class Range
     /// <summary>
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             if (!global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getType(), (object) component.getType()))
             {
                 global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                throw global::pritatix.lang.Throwable.__unmap((global::System.Exception) new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
+                throw global::java.lang.Throwable.__unmap((global::System.Exception) new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
             }
             if (!global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getInfoObject(), (object) component.getInfoObject()))
             {
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 else
                 {
                     global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                    throw global::pritatix.lang.Throwable.__unmap((global::System.Exception) new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
+                    throw global::java.lang.Throwable.__unmap((global::System.Exception) new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
                 }
             }
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IRange selectionRange = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IRange) (object) component;
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
             if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.BETWEEN))
                 displayString = base.getDisplayString(presentationType, omit != 0);
             else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_BETWEEN))
-                displayString = new global::pritatix.lang.StringBuilder("] ").append(base.getDisplayString(presentationType, omit != 0)).append(" [").ToString();
+                displayString = new global::java.lang.StringBuilder("] ").append(base.getDisplayString(presentationType, omit != 0)).append(" [").ToString();
             else
             { global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember low = this.getLow();
                 // When there is no low value, the result is an empty string, even for an excluding
@@ -237,19 +237,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 // A positive shift needs an explicit "+". A negative one already prints with its
                 // "-" when appended: 3 gives "X+3", and -3 gives "X-3".
                 if (lowShift > 0)
-                    displayString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object) displayString)).append("+").append(lowShift).ToString();
+                    displayString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object) displayString)).append("+").append(lowShift).ToString();
                 if (lowShift < 0)
-                    displayString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object) displayString)).append(lowShift).ToString();
+                    displayString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object) displayString)).append(lowShift).ToString();
                 // EQUAL and CONTAINS_PATTERN show the value alone; every other operator is put in
                 // front of it.
                 if (!global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL) && !global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.CONTAINS_PATTERN))
-                    displayString = new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object) @operator.getDisplayString())).append(displayString).ToString();
+                    displayString = new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object) @operator.getDisplayString())).append(displayString).ToString();
             }
             if (!global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) this.getSign(), (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING))
                 return displayString;
             if (this.getInfoObject().getSelector().getApplication().getProperties().getBooleanValue(global::dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_IS_BYD_SYSTEM))
-                return new global::pritatix.lang.StringBuilder("<>").append(displayString).ToString();
-            return new global::pritatix.lang.StringBuilder("!").append(displayString).ToString();
+                return new global::java.lang.StringBuilder("<>").append(displayString).ToString();
+            return new global::java.lang.StringBuilder("!").append(displayString).ToString();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)] [LineNumberTable(249)]
@@ -551,12 +551,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                     // backend lacks single-member literals; otherwise the providerValidate above decides.
                     if (raise != 0 && !capabilities.supportsSingleMemberLiterals())
                     { string name = low.getName();
-                        int dashIndex = global::pritatix.lang.String.instancehelper_indexOf(name, 45);
+                        int dashIndex = global::java.lang.String.instancehelper_indexOf(name, 45);
                         // Warns only when the literal has a single hyphen-like split with a
                         // character on both sides and no spaces around it. For example, "A-B" is
                         // suggested as "A - B", while "-A", "A-" and "A - B" get no interval hint.
-                        if (dashIndex > 0 && dashIndex < global::pritatix.lang.String.instancehelper_length(name) - 1 && (int) global::pritatix.lang.String.instancehelper_charAt(name, dashIndex - 1) != 32 && (int) global::pritatix.lang.String.instancehelper_charAt(name, dashIndex + 1) != 32)
-                        { string str = global::pritatix.lang.String.instancehelper_substring(name, 0, dashIndex) + " - " + global::pritatix.lang.String.instancehelper_substring(name, dashIndex + 1);
+                        if (dashIndex > 0 && dashIndex < global::java.lang.String.instancehelper_length(name) - 1 && (int) global::java.lang.String.instancehelper_charAt(name, dashIndex - 1) != 32 && (int) global::java.lang.String.instancehelper_charAt(name, dashIndex + 1) != 32)
+                        { string str = global::java.lang.String.instancehelper_substring(name, 0, dashIndex) + " - " + global::java.lang.String.instancehelper_substring(name, dashIndex + 1);
                             ((global::dramevel.ip.bi.@base.application.message.IMessageProducer) this.getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.WARNING, this.getClass(), "NoMasterDataInterval", new object[3]
                             {
                                 (object) this.infoObject.getText(),
@@ -662,7 +662,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 // same.
                 if (low == null && singleMember.get() == null)
                     return true;
-                if (low != null && ((global::pritatix.lang.Object) low).Equals((object) singleMember.get()))
+                if (low != null && ((global::java.lang.Object) low).Equals((object) singleMember.get()))
                     return true;
                 return false;
             }
@@ -699,13 +699,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 if (low1 == null && low2 != null)
                     equal = false;
                 else if (low1 != null)
-                { equal = ((global::pritatix.lang.Object) low1).Equals((object) low2) && this.getLowShift() == range.getLowShift();
+                { equal = ((global::java.lang.Object) low1).Equals((object) low2) && this.getLowShift() == range.getLowShift();
                     if (equal)
                     {
                         if (high1 == null && high2 != null)
                             equal = false;
                         else if (high1 != null)
-                        { equal = ((global::pritatix.lang.Object) high1).Equals((object) high2) && this.getHighShift() == range.getHighShift();
+                        { equal = ((global::java.lang.Object) high1).Equals((object) high2) && this.getHighShift() == range.getHighShift();
                         }
                     }
                 }
@@ -766,20 +766,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection {
                 // These comparisons ignore case and compare as strings, not as numbers. "10" sorts
                 // before "9", so "10" <= "9" is true here.
                 if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_EQUAL))
-                    contains = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) <= 0;
+                    contains = global::java.lang.String.instancehelper_compareToIgnoreCase(s, str) <= 0;
                 else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_THAN))
-                    contains = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) < 0;
+                    contains = global::java.lang.String.instancehelper_compareToIgnoreCase(s, str) < 0;
                 else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_EQUAL))
-                    contains = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) >= 0;
+                    contains = global::java.lang.String.instancehelper_compareToIgnoreCase(s, str) >= 0;
                 else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_THAN))
-                    contains = global::pritatix.lang.String.instancehelper_compareToIgnoreCase(s, str) > 0;
+                    contains = global::java.lang.String.instancehelper_compareToIgnoreCase(s, str) > 0;
                 else if (global::System.Runtime.CompilerServices.RuntimeHelpers.Equals((object) @operator, (object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.CONTAINS_PATTERN))
-                { string regex = global::pritatix.lang.String.instancehelper_replaceAll(str, "\\*", ".*");
-                    global::pritatix.lang.CharSequence input;
+                { string regex = global::java.lang.String.instancehelper_replaceAll(str, "\\*", ".*");
+                    global::java.lang.CharSequence input;
                     // The pattern match takes a CharSequence wrapper, so the member value s is
                     // placed in it here rather than passed as a plain string.
                     input.__ref = s;
-                    contains = global::pritatix.util.regex.Pattern.matches(regex, input);
+                    contains = global::java.util.regex.Pattern.matches(regex, input);
                 }
             }
             // The sign is applied last, to the result of the positive test.

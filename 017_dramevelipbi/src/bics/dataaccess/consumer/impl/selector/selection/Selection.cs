@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.io;
-using pritatix.util;
+using java;
+using java.io;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -115,7 +115,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 			// its effect on the characteristic.
 			if ((object)selector.getSelectionState() == (object)this)
 			{
-				global::pritatix.util.Iterator iterator = selector.getCharacteristicsExt().unmodifiableIterator();
+				global::java.util.Iterator iterator = selector.getCharacteristicsExt().unmodifiableIterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic characteristic = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic)iterator.next();
@@ -129,12 +129,12 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 		else
 		{
 			global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-			throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { selectionMember.getType() }));
+			throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { selectionMember.getType() }));
 		}
 	}
 
 	[LineNumberTable(new byte[] { 160, 140, 118, 106 })]
-	public virtual void writeStateIntoDom(global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, global::pritatix.util.Map restrictions)
+	public virtual void writeStateIntoDom(global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, global::java.util.Map restrictions)
 	{
 		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer iStateDomSerializer = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer)global::dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.IStateDomSerializer.FACTORY.instantiateObject(getSessionAnchor());
 		iStateDomSerializer.serializeSelection(this, domWriter, mode, restrictions);
@@ -233,25 +233,25 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 		if (componentType == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.INTERSECT)
 		{
 			global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-			throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
+			throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
 		}
 		if (componentType == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.UNION)
 		{
 			global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-			throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
+			throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
 		}
 		if (componentType == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.COMPLEMENT)
 		{
 			global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-			throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
+			throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
 		}
 		if (componentType == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.RANGE)
 		{
 			global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-			throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
+			throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
 		}
 		global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-		throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
+		throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelectionType", new object[] { componentType }));
 	}
 
 	[LineNumberTable(new byte[]
@@ -290,7 +290,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 		}
 	}
 
-	[NameSig("toString", "()Lbali.lang.String;")]
+	[NameSig("toString", "()Ljava.lang.String;")]
 	[LineNumberTable(new byte[] { 160, 123, 107, 142 })]
 	public override string ToString()
 	{
@@ -306,7 +306,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 	[LineNumberTable(new byte[] { 160, 131, 105 })]
 	public virtual void writeStateIntoDom(global::dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode)
 	{
-		writeStateIntoDom(domWriter, mode, (global::pritatix.util.Map)null);
+		writeStateIntoDom(domWriter, mode, (global::java.util.Map)null);
 	}
 
 	[LineNumberTable(new byte[]
@@ -380,7 +380,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 	}
 
 	[LineNumberTable(new byte[] { 160, 207, 107, 177, 109 })]
-	public virtual void getStateXml(global::pritatix.io.OutputStream outputStream, long mode)
+	public virtual void getStateXml(global::java.io.OutputStream outputStream, long mode)
 	{
 		if (serializerHelper == null)
 		{
@@ -415,7 +415,7 @@ public class Selection : global::dramevel.ip.bi.@base.@event.EventSource, global
 	}
 
 	[LineNumberTable(new byte[] { 160, 238, 107, 177, 108 })]
-	public virtual void setStateByXml(global::pritatix.io.InputStream inputStream)
+	public virtual void setStateByXml(global::java.io.InputStream inputStream)
 	{
 		if (serializerHelper == null)
 		{

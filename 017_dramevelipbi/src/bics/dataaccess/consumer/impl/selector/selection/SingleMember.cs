@@ -10,7 +10,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
-using Date = pritatix.util.Date;
+using Date = java.util.Date;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
 {
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
     using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
     using PresentationType = dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType;
     using IComponentListBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.IComponentListBase;
-    using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+    using UnsupportedOperationException = java.lang.UnsupportedOperationException;
     using ObjectFactoryService = dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService;
     using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
     
@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
                 literalMember.setValue(Presentation.DISPLAY_KEY_NOT_COMPOUND, selOptLine.getLow());
                 IComponentList compoundSelection = infoObject.createSelectionComponentList();
                 compoundSelection.addMember(literalMember);
-                pritatix.util.List compoundMembers = ((IInfoObjectMemberAccessor) infoObject).getMembers((IComponent)compoundSelection);
+                java.util.List compoundMembers = ((IInfoObjectMemberAccessor) infoObject).getMembers((IComponent)compoundSelection);
                 if (compoundMembers.size() > 0)
                 {
                     member = (IInfoObjectMember) compoundMembers.get(0);
@@ -650,7 +650,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
                         // wins.
                         if (hierarchies.size() > 0)
                         {
-                            pritatix.util.Iterator iterator = hierarchies.unmodifiableIterator();
+                            java.util.Iterator iterator = hierarchies.unmodifiableIterator();
                             while (iterator.hasNext())
                             {
                                 // Setting the hierarchy here changes the characteristic's state
@@ -869,13 +869,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override pritatix.util.List getSingleMembers()
+        public override java.util.List getSingleMembers()
         {
             if (this.isOnlySingleMembersSelection(true))
             {
                 // The list always holds exactly one member, taken from getSingleMember, which also
                 // unwraps exit members.
-                return pritatix.util.Arrays.asList(new IInfoObjectMember[]{this.getSingleMember()});
+                return java.util.Arrays.asList(new IInfoObjectMember[]{this.getSingleMember()});
             }
             else
             {
@@ -898,7 +898,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override bool resolveLiterals(pritatix.util.List members)
+        public override bool resolveLiterals(java.util.List members)
         {
             IInfoObjectMember member = this.get();
             // Only a stored literal is resolved; any other member, or an empty selection, counts

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.service.session;
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.servicerelation
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/servicerelation/IQueryCdsServiceCombinations;>;")]
-		public virtual pritatix.util.List getQuerynameCdsServicesCombination()
+		public virtual java.util.List getQuerynameCdsServicesCombination()
 		{
 			// With no map for the current system alias, a new empty list is returned each time, so
 			// adding to it is not stored; otherwise the stored map itself is returned and changes
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.servicerelation
 			QueryServiceMap queryServiceMap = (QueryServiceMap)this.queryServiceMapPerSystem.get(this.currentSystemAlias);
 			if (queryServiceMap == null)
 			{
-				return new pritatix.util.ArrayList();
+				return new java.util.ArrayList();
 			}
 			return queryServiceMap;
 		}
@@ -100,13 +100,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.servicerelation
 			{
 				return null;
 			}
-			pritatix.util.Iterator iterator = ((pritatix.util.AbstractList)queryServiceMap).iterator();
+			java.util.Iterator iterator = ((java.util.AbstractList)queryServiceMap).iterator();
 			while (iterator.hasNext())
 			{
 				IQueryCdsServiceCombinations queryCdsServiceCombinations = (IQueryCdsServiceCombinations)iterator.next();
 				// Query names match ignoring case; the first match in list order wins, and null is
 				// returned when the system or query is unknown.
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(queryName, queryCdsServiceCombinations.getQueryName()))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(queryName, queryCdsServiceCombinations.getQueryName()))
 				{
 					return queryCdsServiceCombinations;
 				}

@@ -3,8 +3,8 @@ using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.service.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.servicerelation;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.servicerelation {
     /// <summary>

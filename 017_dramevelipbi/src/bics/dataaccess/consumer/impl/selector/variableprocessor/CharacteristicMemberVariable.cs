@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.command;
@@ -64,14 +64,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                 // Any component type other than the four handled above is treated as a program
                 // error, not as an empty selection.
                 ApplicationProgramErrorException.cvh();
-                throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::pritatix.@lang.StringBuilder().append((object)"Unsupported selection type: ").append((object)type.getName()).ToString()));
+                throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::java.@lang.StringBuilder().append((object)"Unsupported selection type: ").append((object)type.getName()).ToString()));
             }
             object castSource = created;
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent component = castSource as global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent;
             // Throws only when the created object exists but is not an IComponent; a null result
             // passes through as null.
             if (!(castSource is global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent) && castSource != null)
-                throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent");
+                throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent");
             return component;
         }
 
@@ -175,11 +175,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             {
                 string name = this.getName();
                 int num = 0;
-                pritatix.util.Iterator iterator = this.processor.getVariables().iterator();
+                java.util.Iterator iterator = this.processor.getVariables().iterator();
                 while (iterator.hasNext())
                 {
                     global::dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable processorVariable = (global::dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable)(object)iterator.next();
-                    if (global::pritatix.lang.String.instancehelper_equals(name, (object)processorVariable.getName()))
+                    if (global::java.lang.String.instancehelper_equals(name, (object)processorVariable.getName()))
                     {
                         num = 1;
                         break;
@@ -279,7 +279,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             int strictEarlyCorrection = isStrictEarlyCorrection ? 1 : 0;
             // Returns true without any change when the selection takes no input string or the
             // string is unchanged.
-            if (!this.hasInputString() || global::pritatix.lang.String.instancehelper_equals(this.getInputString(), (object)@string))
+            if (!this.hasInputString() || global::java.lang.String.instancehelper_equals(this.getInputString(), (object)@string))
                 return true;
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponent selection = this.getSelection();
             // Both the setting step and a validation against the state capabilities must succeed;
@@ -320,7 +320,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             if (processed == 0 && this.supportsStringInput() && variableValueParameterList.exists(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()))
             {
                 string v1 = variableValueParameterList.getValue(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName());
-                if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INFO_OBJECT_MEMBER_VARIABLE.getName(), v1) || global::pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.SELECTION_BINDING_TYPE.getName(), v1))
+                if (global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.INFO_OBJECT_MEMBER_VARIABLE.getName(), v1) || global::java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.SELECTION_BINDING_TYPE.getName(), v1))
                 {
                     global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic characteristic = this.getCharacteristic();
                     global::dramevel.ip.bi.@base.parameter.IParameter parameter = variableValueParameterList.getParameter(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName());
@@ -371,13 +371,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         {
             // Only the first two members are needed; the second is a fallback when the first is
             // unusable.
-            pritatix.util.List iterable = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)this.getCharacteristic()).getMembers(2);
+            java.util.List iterable = ((global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)this.getCharacteristic()).getMembers(2);
             if (iterable.size() <= 0)
                 return;
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember infoObjectMember = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)iterable.@get(0);
             // A member with an empty name or a display key of "#" is skipped in favour of the
             // second member when there is one.
-            if ((global::pritatix.lang.String.instancehelper_length(infoObjectMember.getName()) == 0 || global::pritatix.lang.String.instancehelper_equals("#", (object)infoObjectMember.getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY))) && iterable.size() > 1)
+            if ((global::java.lang.String.instancehelper_length(infoObjectMember.getName()) == 0 || global::java.lang.String.instancehelper_equals("#", (object)infoObjectMember.getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY))) && iterable.size() > 1)
                 infoObjectMember = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)(object)iterable.@get(1);
             // A single-member component turns the chosen member into an input string, which is
             // then applied to the selection.

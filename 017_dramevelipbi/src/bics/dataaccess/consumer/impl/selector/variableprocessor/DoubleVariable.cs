@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.@base.application.variables;
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 		public override bool validateInputString(string @string)
 		{
 			// Empty or null input is valid because it stands for a null value.
-			if (@string == null || pritatix.lang.String.instancehelper_length(@string) == 0)
+			if (@string == null || java.lang.String.instancehelper_length(@string) == 0)
 			{
 				return true;
 			}
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			else
 			{
 				ApplicationProgramErrorException.cvh();
-				throw pritatix.lang.Throwable.__unmap(new ApplicationProgramErrorException("Incompatible Variables"));
+				throw java.lang.Throwable.__unmap(new ApplicationProgramErrorException("Incompatible Variables"));
 			}
 		}
 	}

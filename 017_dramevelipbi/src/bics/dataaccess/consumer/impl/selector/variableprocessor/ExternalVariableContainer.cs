@@ -7,7 +7,7 @@ using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.command;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocessor

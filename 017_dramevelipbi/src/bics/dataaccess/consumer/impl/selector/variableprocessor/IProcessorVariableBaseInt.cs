@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 
   using IInputEnabled = dramevel.ip.bi.@base.application.@base.IInputEnabled;
 
-  using IOException = pritatix.io.IOException;
+  using IOException = java.io.IOException;
 
   using IObject = dramevel.ip.bi.@base.application.@base.IObject;
 
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 
   using IVariableBase = dramevel.ip.bi.@base.application.variables.IVariableBase;
 
-  using OutputStream = pritatix.io.OutputStream;
+  using OutputStream = java.io.OutputStream;
 
 
 

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
 	using ikvm.runtime;
-	using pritatix;
+	using java;
 
 	using dramevel.ip.bi.web.metadata.v070;
 	using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 		{
 			// Null or empty input clears the value and counts as success rather than as a format
 			// error.
-			if (null == @string || pritatix.lang.String.instancehelper_length(@string) == 0) {
+			if (null == @string || java.lang.String.instancehelper_length(@string) == 0) {
 				setNullValue();
 				return true;
 			}
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         [LineNumberTable(new byte[] { 70, 113, 194, 127, 13, 134, 162 })]
 		public override bool validateInputString(string @string)
 		{
-			if (null == @string || pritatix.lang.String.instancehelper_length(@string) == 0) {
+			if (null == @string || java.lang.String.instancehelper_length(@string) == 0) {
 				return true;
 			}
             try
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 			int processed = base.processSetValueCommand(variableValueParameterList) ? 1 : 0;
 			// The VARIABLE_TYPE value must equal FORMULA_VARIABLE ignoring case, and the value
 			// itself sits in a child parameter of that name.
-			if (processed == 0 && supportsStringInput() && variableValueParameterList.exists(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()) && pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.FORMULA_VARIABLE.getName(), variableValueParameterList.getValue(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()))) {
+			if (processed == 0 && supportsStringInput() && variableValueParameterList.exists(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()) && java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.FORMULA_VARIABLE.getName(), variableValueParameterList.getValue(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()))) {
 				dramevel.ip.bi.@base.parameter.IParameter variableType = variableValueParameterList.getParameter(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName());
 				if (variableType.hasChildren()) {
 					dramevel.ip.bi.@base.parameter.IParameterList variableTypeChildren = variableType.getChildList();
@@ -200,11 +200,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 							// Plain int parsing without locale formatting, so values outside int
 							// range or with grouping fail here even though setValue accepts a
 							// long.
-							int integer = pritatix.lang.Integer.parseInt(variableValue);
+							int integer = java.lang.Integer.parseInt(variableValue);
                             setValue((long)integer);
 							return true;
                         }
-                        catch (pritatix.lang.NumberFormatException)
+                        catch (java.lang.NumberFormatException)
                         {
 						    ((dramevel.ip.bi.@base.application.message.IMessageProducer) processor.getMessageManagerBase()).addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.@base.RequestedObjects).TypeHandle), "InvalidVariableValueFormat", new object[] {getText(), variableValue});
 						}
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
 					}
 				}
 			} else {
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("Incompatible Variables"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("Incompatible Variables"));
 			}
 		}
 	}

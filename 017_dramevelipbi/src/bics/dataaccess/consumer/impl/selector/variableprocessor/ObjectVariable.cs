@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             {
                 return "";
             }
-            else if (o.getText() == null || global::pritatix.lang.String.instancehelper_length(o.getText()) == 0)
+            else if (o.getText() == null || global::java.lang.String.instancehelper_length(o.getText()) == 0)
             {
                 return o.getName();
             }
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                 // Shows text and name together, for example text "Sales" and name "H1" give "Sales
                 // (H1)". The name alone is used when the text is null or empty, and "" is used
                 // when no object is set.
-                return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(o.getText())).append(" (").append(o.getName()).append(")").ToString();
+                return new global::java.lang.StringBuilder(global::java.lang.String.valueOf(o.getText())).append(" (").append(o.getName()).append(")").ToString();
             }
         }
 
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             global::dramevel.ip.bi.@base.application.@base.IObject object2 = getObject(@string);
             int n;
             int n2;
-            if (@string != null && global::pritatix.lang.String.instancehelper_length(@string) != 0)
+            if (@string != null && global::java.lang.String.instancehelper_length(@string) != 0)
             {
                 n = 0;
             }
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             global::dramevel.ip.bi.@base.application.@base.IObject object2 = getObject(@string);
             // Same acceptance rule as setInputString: empty or null input is valid, and a
             // non-empty name must resolve to an object.
-            if (object2 == null && @string != null && global::pritatix.lang.String.instancehelper_length(@string) != 0)
+            if (object2 == null && @string != null && global::java.lang.String.instancehelper_length(@string) != 0)
             {
                 return false;
             }
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                 string variableType = variableValueParameterList.getValue(SharedMetadataParameter.VARIABLE_TYPE.getName());
                 // Hierarchy and value-set commands name the target object directly in a child
                 // parameter. A hierarchy entry wins over a value-set entry when both are present.
-                if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.HIERARCHY_VARIABLE.getName(), variableType) || global::pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.VALUE_SET_VARIABLE.getName(), variableType))
+                if (global::java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.HIERARCHY_VARIABLE.getName(), variableType) || global::java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.VALUE_SET_VARIABLE.getName(), variableType))
                 {
                     IParameter variableType2 = variableValueParameterList.getParameter(SharedMetadataParameter.VARIABLE_TYPE.getName());
                     if (variableType2.hasChildren())
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                         }
                     }
                 }
-                else if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.SELECTION_BINDING_TYPE.getName(), variableType))
+                else if (global::java.lang.String.instancehelper_equalsIgnoreCase(SharedMetadataParameter.SELECTION_BINDING_TYPE.getName(), variableType))
                 {
                     IParameter variableType2 = variableValueParameterList.getParameter(SharedMetadataParameter.VARIABLE_TYPE.getName());
                     if (variableType2.hasChildren())
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                             {
                                 string referenceVariableName = (string)processingContext;
                                 // An empty name clears the value. It does not look up an object.
-                                if (global::pritatix.lang.String.instancehelper_equals(referenceVariableName, ""))
+                                if (global::java.lang.String.instancehelper_equals(referenceVariableName, ""))
                                 {
                                     setObject(null);
                                     return true;

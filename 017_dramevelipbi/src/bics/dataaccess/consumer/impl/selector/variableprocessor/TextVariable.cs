@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLineBuilder iSelOptLineBuilder = (dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLineBuilder)dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLineBuilder.FACTORY.instantiateObject(this.getSessionAnchor());
             // getValues throws for single-value variables, so only call this when
             // supportsMultipleValues is true, as the display and input-string getters do.
-            pritatix.util.Iterator iterator = ((pritatix.util.List)this.getValues()).iterator();
+            java.util.Iterator iterator = ((java.util.List)this.getValues()).iterator();
             while (iterator.hasNext())
             {
                 string value = (string)iterator.next();
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                 return this.providerTextVariable.getValues();
             }
 
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         [LineNumberTable(new byte[] { 10, 108 })]
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                         dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptParser iSelOptParser = (dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptParser)dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptParser.FACTORY.instantiateObject(this.getSessionAnchor());
                         iSelOptParser.setup(this.getSessionAnchor(), @string);
                         dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptTable iSelOptTable = iSelOptParser.getInput();
-                        pritatix.util.Iterator iterator = iSelOptTable.iterator();
+                        java.util.Iterator iterator = iSelOptTable.iterator();
                         while (iterator.hasNext())
                         {
                             dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLine iSelOptLine = (dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptLine)iterator.next();
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             {
                 // Setting an equal value is skipped, so the provider is only written when the text
                 // actually changes.
-                if (!pritatix.lang.String.instancehelper_equals(@string, this.getValue()))
+                if (!java.lang.String.instancehelper_equals(@string, this.getValue()))
                 {
                     this.setValue(@string);
                 }
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             int processSetValueCommandByWebSDK = (base.processSetValueCommand(variableValueParameterList) ? 1 : 0);
             // Applies only when VARIABLE_TYPE names the text type (case-insensitive) and carries a
             // TEXT_VARIABLE child. Any other shape returns the base result, which is false here.
-            if (processSetValueCommandByWebSDK == 0 && this.supportsStringInput() && variableValueParameterList.exists(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()) && pritatix.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.TEXT_VARIABLE.getName(), variableValueParameterList.getValue(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName())))
+            if (processSetValueCommandByWebSDK == 0 && this.supportsStringInput() && variableValueParameterList.exists(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName()) && java.lang.String.instancehelper_equalsIgnoreCase(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.TEXT_VARIABLE.getName(), variableValueParameterList.getValue(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName())))
             {
                 dramevel.ip.bi.@base.parameter.IParameter iParameter = variableValueParameterList.getParameter(dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.VARIABLE_TYPE.getName());
                 if (iParameter.hasChildren())

@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             return providerProcessorVariable.isMerged();
         }
 
-        public virtual pritatix.util.List getBaseRequestors()
+        public virtual java.util.List getBaseRequestors()
         {
             return providerProcessorVariable.getBaseRequestors();
         }

@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.km.selection.impl
 				// Selectors are compared by reference, not with equals.
 				if (this.selector != (object)documentsSelectionServiceDescription.getSelector() || documentsSelectionServiceDescription.getSystemAlias() != null || getSystemAlias() != null)
 				{
-					if (this.selector != (object)documentsSelectionServiceDescription.getSelector() || documentsSelectionServiceDescription.getSystemAlias() == null || !pritatix.lang.String.instancehelper_equals(documentsSelectionServiceDescription.getSystemAlias(), getSystemAlias()))
+					if (this.selector != (object)documentsSelectionServiceDescription.getSelector() || documentsSelectionServiceDescription.getSystemAlias() == null || !java.lang.String.instancehelper_equals(documentsSelectionServiceDescription.getSystemAlias(), getSystemAlias()))
 					{
 						return false;
 					}

@@ -6,9 +6,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
+    using java;
     
-#if !BALI_AJ
+#if !JAVA_AJ
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IBlendedQvServiceDescription" })]
     [Signature("Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/SelectorServiceDescriptionGeneric<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/blending/IBlendedQueryView;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/blending/IBlendedQvServiceDescription;")]
     #endif
@@ -44,14 +44,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
                             domReader.firstChild();
                             do
                             {
-                                if (pritatix.lang.String.instancehelper_equals("SERVICE_DESCRIPTION", domReader.getName()))
+                                if (java.lang.String.instancehelper_equals("SERVICE_DESCRIPTION", domReader.getName()))
                                 {
                                     if (domReader.hasChildren())
                                     {
                                         domReader.firstChild();
                                         do
                                         {
-                                            if (pritatix.lang.String.instancehelper_equals("BLEND_SPECIFICATION", domReader.getName()))
+                                            if (java.lang.String.instancehelper_equals("BLEND_SPECIFICATION", domReader.getName()))
                                             {
                                                 xmlDef = domReader.getString();
                                                 break;
@@ -75,9 +75,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
                 byte[] xmlDefAsBytes;
                 try
                 {
-                    xmlDefAsBytes = pritatix.lang.String.instancehelper_getBytes(xmlDef, "UTF-8");
+                    xmlDefAsBytes = java.lang.String.instancehelper_getBytes(xmlDef, "UTF-8");
                 }
-                catch (pritatix.io.UnsupportedEncodingException e)
+                catch (java.io.UnsupportedEncodingException e)
                 {
                     throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(e);
                 }
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
             if (this.blendSpecification != null)
             {
                 this.cleanUpQueryView(this.blendSpecification.getPrimaryBlendingSource());
-                pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.blendSpecification.getMappings()).iterator();
+                java.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.blendSpecification.getMappings()).iterator();
                 while (iterator.hasNext())
                 {
                     IQvMapping mapping = (IQvMapping)iterator.next();
@@ -170,9 +170,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
                 byte[] decompressed = dramevel.ip.bi.util.StringUtils.decompress(this.sourceDefinition);
                 try
                 {
-                    return pritatix.lang.String.newhelper(decompressed, "UTF-8");
+                    return java.lang.String.newhelper(decompressed, "UTF-8");
                 }
-                catch (pritatix.io.UnsupportedEncodingException e)
+                catch (java.io.UnsupportedEncodingException e)
                 {
                     throw new dramevel.ip.bi.@base.exception.BIBaseRuntimeException(e);
                 }

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 	using IKVM.Attributes;
 	using System;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending;
 	using dramevel.ip.bi.util.builder.bi;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 	/// for blending.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	internal sealed class QvCharacteristicMapping : global::pritatix.lang.Object, IQvCharacteristicMapping
+	internal sealed class QvCharacteristicMapping : global::java.lang.Object, IQvCharacteristicMapping
 	{
 		private IQvCharacteristic primary;
 		private IQvCharacteristic secondary;
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 		{
 			159, 173, 108, 108, 124, 124
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// The builder comes from a factory and is handed back by resolveAndRelease; it must

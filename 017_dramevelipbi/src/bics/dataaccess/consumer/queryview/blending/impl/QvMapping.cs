@@ -1,6 +1,6 @@
 using System;
 using ikvm.runtime;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 {
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping" })]
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Super)]
-	internal sealed class QvMapping : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping
+	internal sealed class QvMapping : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl.QvBlendSpecification specification;
@@ -31,13 +31,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
 			// Either check failing raises IllegalArgumentException before anything is created.
 			if (!specification.getPrimaryBlendingSource().getCharacteristicsExt().contains(primaryCharacteristic) || !secondaryQueryView.getCharacteristicsExt().contains(secondaryCharacteristic))
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException());
 			}
 			// Mapping a characteristic onto one from the same query view is rejected, so every
 			// mapping links two distinct views.
 			if ((object) primaryCharacteristic.getQueryView() == (object) secondaryCharacteristic.getQueryView())
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException());
 			}
 			// The new mapping is only returned, not added to the characteristic mapping list;
 			// callers add it through getCharacteristicMappings().

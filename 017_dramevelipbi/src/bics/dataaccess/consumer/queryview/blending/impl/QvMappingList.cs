@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
     [Signature("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataacce" +
         "ss/consumer/queryview/blending/IQvMapping;>;")]
     [Modifiers(IKVM.Attributes.Modifiers.Super)]
-    internal sealed class QvMappingList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
+    internal sealed class QvMappingList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, java.util.Collection, java.util.List
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
             // on purpose: once on MAPPING for the mapping type, and once on TARGET for the source
             // type.
             writer.addNode("MAPPINGS");
-            pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).iterator();
+            java.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping mappingEntry = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)iterator.next();
@@ -59,10 +59,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
                 writer.nodeCompleted();
                 // If there are no characteristic mappings, the CHARACTERISTIC_MAPPINGS wrapper is
                 // left out entirely instead of being written empty.
-                if (!((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getCharacteristicMappings()).isEmpty())
+                if (!((java.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getCharacteristicMappings()).isEmpty())
                 {
                     writer.addNode("CHARACTERISTIC_MAPPINGS");
-                    pritatix.util.Iterator iterator2 = ((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getCharacteristicMappings()).iterator();
+                    java.util.Iterator iterator2 = ((java.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getCharacteristicMappings()).iterator();
                     while (iterator2.hasNext())
                     {
                         dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvCharacteristicMapping characteristicMapping = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvCharacteristicMapping)iterator2.next();
@@ -88,14 +88,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
         {
             // Targets are compared by reference, not by Equals. Two different objects with the
             // same name both pass, but adding the same query view twice throws.
-            pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).iterator();
+            java.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping mappingEntry = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)iterator.next();
                 // In set, the entry being replaced is checked too. Putting a mapping back at its
                 // own index with the same target therefore throws.
                 if ((object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mappingEntry).getSecondaryQueryView() == (object)((dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.IQvMapping)mapping).getSecondaryQueryView())
-                    throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException());
+                    throw java.lang.Throwable.__unmap((System.Exception)new java.lang.UnsupportedOperationException());
             }
         }
 
@@ -161,105 +161,105 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.impl
         /// through the duplicate-target check.
         /// </summary>
         [HideFromJava]
-        bool pritatix.util.List.addAll(int n, pritatix.util.Collection c)
+        bool java.util.List.addAll(int n, java.util.Collection c)
         {
-            return ((pritatix.util.AbstractList)this).addAll(n, c);
+            return ((java.util.AbstractList)this).addAll(n, c);
         }
 
         [HideFromJava]
-        bool pritatix.util.List.containsAll(pritatix.util.Collection c)
+        bool java.util.List.containsAll(java.util.Collection c)
         {
-            return ((pritatix.util.AbstractCollection)this).containsAll(c);
+            return ((java.util.AbstractCollection)this).containsAll(c);
         }
 
         [HideFromJava]
-        bool pritatix.util.List.Equals(object o)
+        bool java.util.List.Equals(object o)
         {
             return Equals(o);
         }
 
         [HideFromJava]
-        int pritatix.util.List.GetHashCode()
+        int java.util.List.GetHashCode()
         {
             return GetHashCode();
         }
 
         [HideFromJava]
-        pritatix.util.ListIterator pritatix.util.List.listIterator(int n)
+        java.util.ListIterator java.util.List.listIterator(int n)
         {
             return ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).listIterator(n);
         }
 
         [HideFromJava]
-        bool pritatix.util.List.removeAll(pritatix.util.Collection c)
+        bool java.util.List.removeAll(java.util.Collection c)
         {
-            return ((pritatix.util.AbstractCollection)this).removeAll(c);
+            return ((java.util.AbstractCollection)this).removeAll(c);
         }
 
         [HideFromJava]
-        bool pritatix.util.List.retainAll(pritatix.util.Collection c)
+        bool java.util.List.retainAll(java.util.Collection c)
         {
-            return ((pritatix.util.AbstractCollection)this).retainAll(c);
+            return ((java.util.AbstractCollection)this).retainAll(c);
         }
 
         [HideFromJava]
-        pritatix.util.List pritatix.util.List.subList(int n, int i)
+        java.util.List java.util.List.subList(int n, int i)
         {
             return ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this).subList(n, i);
         }
 
         [HideFromJava]
-        object[] pritatix.util.List.toArray(object[] array)
+        object[] java.util.List.toArray(object[] array)
         {
-            return ((pritatix.util.AbstractCollection)this).toArray(array);
+            return ((java.util.AbstractCollection)this).toArray(array);
         }
 
         [HideFromJava]
-        bool pritatix.util.Collection.containsAll(pritatix.util.Collection Collection)
+        bool java.util.Collection.containsAll(java.util.Collection Collection)
         {
-            return ((pritatix.util.AbstractCollection)this).containsAll(Collection);
+            return ((java.util.AbstractCollection)this).containsAll(Collection);
         }
 
         [HideFromJava]
-        bool pritatix.util.Collection.Equals(object obj)
+        bool java.util.Collection.Equals(object obj)
         {
             return Equals(obj);
         }
 
         [HideFromJava]
-        int pritatix.util.Collection.GetHashCode()
+        int java.util.Collection.GetHashCode()
         {
             return GetHashCode();
         }
 
         [HideFromJava]
-        bool pritatix.util.Collection.removeAll(pritatix.util.Collection Collection)
+        bool java.util.Collection.removeAll(java.util.Collection Collection)
         {
-            return ((pritatix.util.AbstractCollection)this).removeAll(Collection);
+            return ((java.util.AbstractCollection)this).removeAll(Collection);
         }
 
         [HideFromJava]
-        bool pritatix.util.Collection.retainAll(pritatix.util.Collection Collection)
+        bool java.util.Collection.retainAll(java.util.Collection Collection)
         {
-            return ((pritatix.util.AbstractCollection)this).retainAll(Collection);
+            return ((java.util.AbstractCollection)this).retainAll(Collection);
         }
 
         [HideFromJava]
-        object[] pritatix.util.Collection.toArray(object[] objectArray)
+        object[] java.util.Collection.toArray(object[] objectArray)
         {
-            return ((pritatix.util.AbstractCollection)this).toArray(objectArray);
+            return ((java.util.AbstractCollection)this).toArray(objectArray);
         }
 
         [HideFromJava]
-        bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection c)
+        bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(java.util.Collection c)
         {
-            return ((pritatix.util.AbstractCollection)this).containsAll(c);
+            return ((java.util.AbstractCollection)this).containsAll(c);
         }
 
         [HideFromJava]
         object[] dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] array)
         {
-            return ((pritatix.util.AbstractCollection)this).toArray(array);
+            return ((java.util.AbstractCollection)this).toArray(array);
         }
     }
 }

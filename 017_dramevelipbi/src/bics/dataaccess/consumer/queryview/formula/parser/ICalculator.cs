@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.service.objectfactory;

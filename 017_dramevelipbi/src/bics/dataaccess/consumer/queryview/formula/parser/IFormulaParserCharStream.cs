@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser
     using System;
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.@base.service.objectfactory;
-    using global::pritatix.io;
+    using global::java.io;
     using IKVM.Attributes;
     
     
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser
         void setup(string s);
 
         [Throws(new string[] {
-                    "bali.io.IOException"})]
+                    "java.io.IOException"})]
         char readChar();
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser
         /// input is exhausted.
         /// </summary>
         [Throws(new string[] {
-                    "bali.io.IOException"})]
+                    "java.io.IOException"})]
         char BeginToken();
 
         /// <summary>

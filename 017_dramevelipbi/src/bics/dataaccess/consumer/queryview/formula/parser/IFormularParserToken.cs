@@ -7,8 +7,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser
 	/// Lexical token. Tokens form a linked chain through getNext, and the begin line and column
 	/// locate the token in the source text.
 	/// </summary>
-	[Implements(new string[] { "bali.io.Serializable" })]
-	public interface IFormularParserToken : global::pritatix.io.Serializable
+	[Implements(new string[] { "java.io.Serializable" })]
+	public interface IFormularParserToken : global::java.io.Serializable
 	{
 		object getValue();
 

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/export/ICSVExportConfiguration$ExportMode;>;")]
 		[SourceFile("ICSVExportConfiguration.java")]
 		[Modifiers(Modifiers.Final | Modifiers.Enum | Modifiers.Super | Modifiers.Public)]
-		public sealed class ExportMode : pritatix.lang.Enum
+		public sealed class ExportMode : java.lang.Enum
 		{
 			/// <summary>
 			/// The ordinals 0 to 2 follow declaration order and must match the order of allValues
@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 			{
 				ICSVExportConfiguration.ExportMode[] original = ICSVExportConfiguration.ExportMode.allValues;
 				ICSVExportConfiguration.ExportMode[] copy = new ICSVExportConfiguration.ExportMode[original.Length];
-				pritatix.lang.System2.arraycopy(original, 0, copy, 0, original.Length);
+				java.lang.System2.arraycopy(original, 0, copy, 0, original.Length);
 				return copy;
 			}
 
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static ICSVExportConfiguration.ExportMode valueOf(string s)
 			{
-				return (ICSVExportConfiguration.ExportMode)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICSVExportConfiguration.ExportMode).TypeHandle), s);
+				return (ICSVExportConfiguration.ExportMode)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICSVExportConfiguration.ExportMode).TypeHandle), s);
 			}
 
 			/// <summary>
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 		[SourceFile("ICSVExportConfiguration.java")]
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/export/ICSVExportConfiguration$DisplayMode;>;")]
 		[Modifiers(Modifiers.Final | Modifiers.Enum | Modifiers.Super | Modifiers.Public)]
-		public sealed class DisplayMode : pritatix.lang.Enum
+		public sealed class DisplayMode : java.lang.Enum
 		{
 			/// <summary>
 			/// The ordinals 0 to 3 must keep matching allValues and __Enum.
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 			{
 				ICSVExportConfiguration.DisplayMode[] original = ICSVExportConfiguration.DisplayMode.allValues;
 				ICSVExportConfiguration.DisplayMode[] copy = new ICSVExportConfiguration.DisplayMode[original.Length];
-				pritatix.lang.System2.arraycopy(original, 0, copy, 0, original.Length);
+				java.lang.System2.arraycopy(original, 0, copy, 0, original.Length);
 				return copy;
 			}
 
@@ -257,7 +257,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static ICSVExportConfiguration.DisplayMode valueOf(string s)
 			{
-				return (ICSVExportConfiguration.DisplayMode)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICSVExportConfiguration.DisplayMode).TypeHandle), s);
+				return (ICSVExportConfiguration.DisplayMode)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ICSVExportConfiguration.DisplayMode).TypeHandle), s);
 			}
 
 			[HideFromJava]

@@ -14,9 +14,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 		bool isWithStateXml();
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;>;")]
-		global::pritatix.util.List getExcludedCharacteristics();
+		global::java.util.List getExcludedCharacteristics();
 
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/ICharacteristic;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/IMdHierarchy;>;")]
-		global::pritatix.util.List getExportedHierarchies(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic ic);
+		global::java.util.List getExportedHierarchies(global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristic ic);
 	}
 }

@@ -3,12 +3,12 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.net;
+using java.text;
+using java.util;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 		 Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/export/IExportFile$FileType;>;"),
 		 InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum),
 		 SourceFile("IExportFile.java")]
-		public sealed class FileType : pritatix.lang.Enum
+		public sealed class FileType : java.lang.Enum
 		{
 
 			[LineNumberTable(new byte[] { 159, 162, 107, 101, 107, 101, 107, 101, 107, 101, 107, 229, 54 })]
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 			{
 				// Looks up a constant by its exact name; the Java enum lookup rejects unknown
 				// names.
-				return (FileType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(FileType).TypeHandle), s);
+				return (FileType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(FileType).TypeHandle), s);
 			}
 
 			public static FileType MetaData

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export
 		bool isSuccessful();
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/export/IExportFile;>;")]
-		global::pritatix.util.List getExportedFiles();
+		global::java.util.List getExportedFiles();
 
 		global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.export.IExportVolume getExportVolume();
 	}

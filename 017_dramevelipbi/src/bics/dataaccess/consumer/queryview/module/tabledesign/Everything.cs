@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
         [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
         [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignMatrix$TdSpecialGridMode;>;")]
         [SourceFile("ITableDesignMatrix.java")]
-        public sealed class TdSpecialGridMode : pritatix.lang.Enum
+        public sealed class TdSpecialGridMode : java.lang.Enum
         {
             internal static ITableDesignMatrix.TdSpecialGridMode cellStyle;
             internal static ITableDesignMatrix.TdSpecialGridMode cellText;
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
                 ITableDesignMatrix.TdSpecialGridMode[] source = ITableDesignMatrix.TdSpecialGridMode.allValues;
                 int length = source.Length;
                 ITableDesignMatrix.TdSpecialGridMode[] copy = new ITableDesignMatrix.TdSpecialGridMode[length];
-                pritatix.lang.System2.arraycopy((object)source, 0, (object)copy, 0, length);
+                java.lang.System2.arraycopy((object)source, 0, (object)copy, 0, length);
                 return copy;
             }
 
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
             {
                 // Throws for a name that is not one of the five constants. Matching is on the
                 // exact constant name, such as CELL_TEXT_NO_REPEAT.
-                return (ITableDesignMatrix.TdSpecialGridMode)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ITableDesignMatrix.TdSpecialGridMode).TypeHandle), s);
+                return (ITableDesignMatrix.TdSpecialGridMode)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ITableDesignMatrix.TdSpecialGridMode).TypeHandle), s);
             }
 
             [Serializable]
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 {
 
     [Implements(new string[] { "dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterInitParams" })]
-    public class OsMasterInitParams : pritatix.lang.Object, IOsMasterInitParams
+    public class OsMasterInitParams : java.lang.Object, IOsMasterInitParams
     {
         internal bool hasAttrib;
         internal bool hasAttribKey;
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
         {
             // Returns a shallow copy, so callers cannot reorder the stored array. The tables
             // themselves are shared, and the setter stores the caller's array without copying.
-            return (IOsMasterNameValueTable[])(object)pritatix.lang.Object.instancehelper_clone((object)this.nameValueTable);
+            return (IOsMasterNameValueTable[])(object)java.lang.Object.instancehelper_clone((object)this.nameValueTable);
         }
 
         public virtual void setNameValueTable(IOsMasterNameValueTable[] nameValueTable)
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
 
 
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdDimension" })]
-    public class MdDimension : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdDimension, dramevel.ip.bi.@base.application.@base.IObject
+    public class MdDimension : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.metadata.IMdDimension, dramevel.ip.bi.@base.application.@base.IObject
     {
 
         private dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector selector;
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
                 // not asked again.
                 if (providerCharacteristics != null)
                 {
-                    pritatix.util.Iterator characteristicsIt = providerCharacteristics.iterator();
+                    java.util.Iterator characteristicsIt = providerCharacteristics.iterator();
                     while (characteristicsIt.hasNext())
                     {
                         dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic providerCharacteristic = (dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdCharacteristic)(object)characteristicsIt.next();
@@ -355,13 +355,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [LineNumberTable(64)]
         public override string ToString()
         {
             // Formats as text[name], for example Sales[0SALES]. A null text appears as "null"
             // because it goes through String.valueOf.
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)this.getText())).append("[").append(this.getName()).append("]").ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf((object)this.getText())).append("[").append(this.getName()).append("]").ToString();
         }
 
         // Bridge for callers that expect the unmodifiable list type. It returns the same cached,
@@ -427,7 +427,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
         {
             // For example, a count of 12 gives the name FOLDED_MEMBER_12, using the BASE_KEY
             // prefix.
-            return new pritatix.lang.StringBuilder().append("FOLDED_MEMBER_").append(this.memberCount).ToString();
+            return new java.lang.StringBuilder().append("FOLDED_MEMBER_").append(this.memberCount).ToString();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -439,7 +439,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
             return (string)(object)this.getCharacteristic().getQueryView().getApplication().getLocalizationService()
                 .getLocalizedString(this.getClass(), "Folded_Members", new object[1]
                 {
-                        (object)new pritatix.lang.Integer(this.getMemberCount())
+                        (object)new java.lang.Integer(this.getMemberCount())
                 });
         }
     }
@@ -449,7 +449,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdBusinessObjectContext" })]
-    public class ProviderBusinessObjectContext : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdBusinessObjectContext
+    public class ProviderBusinessObjectContext : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdBusinessObjectContext
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure metaData;
@@ -531,7 +531,7 @@ namespace dramevel.ip.bi.@base.application.service.version
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 {
-    public class SelectionAccessor : pritatix.lang.Object
+    public class SelectionAccessor : java.lang.Object
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable selections;
@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
         {
             // Null or empty member tables leave the info object unchanged. The accessors are not
             // created in that case.
-            if (this.members != null && !((pritatix.util.List)this.members).isEmpty())
+            if (this.members != null && !((java.util.List)this.members).isEmpty())
             {
                 // Resets the shared cursor on every call. A second call for another info object
                 // scans from the top again instead of resuming where the last call stopped.
@@ -628,7 +628,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.visitor
 {
-    public class Localization : pritatix.lang.Object
+    public class Localization : java.lang.Object
     {
         public const string _CIRCULAR_REFERENCE = "circular_reference";
 
@@ -710,7 +710,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
         public override int getCharacteristicIndex(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation)
         {
             // A scaling-factor line has no characteristic index, so this always throws.
-            throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((System.Exception)new java.lang.UnsupportedOperationException());
         }
 
         [HideFromJava]

@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// <summary>
         /// Unlike the params overloads, this one takes the cell type explicitly.
         /// </summary>
-        ITableDesignSemanticDataCell getDataCell(TableDesignSemanticDataCellType tdsdct, pritatix.util.List/*<IQvCharacteristicMember>*/ l);
+        ITableDesignSemanticDataCell getDataCell(TableDesignSemanticDataCellType tdsdct, java.util.List/*<IQvCharacteristicMember>*/ l);
 
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignQvCharacteristicMemberVirtual getQvCharacteristicMemberByOperationId(String s);
 
 
-        ITableDesignSemanticLine createTupleCombination(TableDesignSemanticTupleType tdstt, pritatix.util.Collection /*<IQvCharacteristicMember>*/ c);
+        ITableDesignSemanticLine createTupleCombination(TableDesignSemanticTupleType tdstt, java.util.Collection /*<IQvCharacteristicMember>*/ c);
         /// <summary>
         /// Addresses the characteristic as shown in one presentation, so edits apply only to that
         /// display form.

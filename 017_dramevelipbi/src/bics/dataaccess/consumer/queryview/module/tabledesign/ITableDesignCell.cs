@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// <summary>
         /// The list holds the applied operations of all kinds together.
         /// </summary>
-        pritatix.util.List /*<ITableDesignOperation>*/ getAppliedOperations();
+        java.util.List /*<ITableDesignOperation>*/ getAppliedOperations();
         
         ITableDesignProperty /*<ITdCellStyle, ? extends ITableDesignOperationPoint<ITdCellStyle>>*/ getStyleProperties();
 

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// <summary>
         /// The elements together describe which part of the result an address refers to.
         /// </summary>
-        pritatix.util.List /*<ITableDesignContextElement>*/ getContextElements();
+        java.util.List /*<ITableDesignContextElement>*/ getContextElements();
 
     }
 }

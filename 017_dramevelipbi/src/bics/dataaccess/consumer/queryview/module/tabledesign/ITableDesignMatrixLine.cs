@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// </summary>
         ITableDesignOperationAddLine getCreatorOperation();
 
-        pritatix.util.List /*<ITableDesignOperation>*/ getAppliedOperations();
+        java.util.List /*<ITableDesignOperation>*/ getAppliedOperations();
 
         /// <summary>
         /// Carries integer extent values set through setExtent.

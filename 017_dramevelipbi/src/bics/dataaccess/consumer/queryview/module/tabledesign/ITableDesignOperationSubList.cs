@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
     /// <summary>
     /// A view over one group of operations, reached through getSubList.
     /// </summary>
-    public interface ITableDesignOperationSubList : pritatix.lang.Iterable /*<ITableDesignOperation>*/ {
+    public interface ITableDesignOperationSubList : java.lang.Iterable /*<ITableDesignOperation>*/ {
 
         int size();
 
@@ -21,6 +21,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// <summary>
         /// Walks the operations from last to first.
         /// </summary>
-        pritatix.util.Iterator /*<ITableDesignOperation>*/ reverseIterator();
+        java.util.Iterator /*<ITableDesignOperation>*/ reverseIterator();
     }
 }

@@ -18,11 +18,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// <summary>
         /// Values in the order they were applied, so earlier values stay visible behind later ones.
         /// </summary>
-        pritatix.util.List /*<? extends T>*/ getAppliedValues();
+        java.util.List /*<? extends T>*/ getAppliedValues();
 
         ITableDesignOperation /*S*/ getOperation();
 
-        pritatix.util.List /*<S>*/ getAppliedOperations();
+        java.util.List /*<S>*/ getAppliedOperations();
     }
 #pragma warning restore 1987
 }

@@ -16,6 +16,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// </summary>
         new ITableDesignFormula getValue();
 
-        new pritatix.util.List /*<ITableDesignFormula>*/ getAppliedValues();
+        new java.util.List /*<ITableDesignFormula>*/ getAppliedValues();
     }
 }

@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// <summary>
         /// A single semantic line can map to several physical lines.
         /// </summary>
-        pritatix.util.Set /*<Integer>*/ getLineLocations();
+        java.util.Set /*<Integer>*/ getLineLocations();
 
         /// <summary>
         /// The point lies where this line crosses the given line.

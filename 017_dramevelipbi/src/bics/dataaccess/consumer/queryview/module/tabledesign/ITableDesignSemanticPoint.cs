@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
         /// <summary>
         /// A single semantic point can map to several physical locations.
         /// </summary>
-        pritatix.util.Set /*<TdPoint>*/ getPointLocations();
+        java.util.Set /*<TdPoint>*/ getPointLocations();
 
         /// <summary>
         /// Spreads the style from this point over the separated area along the given axis.

@@ -24,13 +24,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
        /// <summary>
        /// The two colors and the flag go into a builder for the style named by the string.
        /// </summary>
-       ITdCellStyle.ITdCellStyleBuilder getStyleBuilder(String s, pritatix.awt.Color c1, pritatix.awt.Color c2, bool b);
+       ITdCellStyle.ITdCellStyleBuilder getStyleBuilder(String s, java.awt.Color c1, java.awt.Color c2, bool b);
 
 
-       ITdCellStyle.ITdCellStyleBuilder getStyleBuilder(ITdStyleIdentifiable itsi, pritatix.awt.Color c1, pritatix.awt.Color c2, bool b);
+       ITdCellStyle.ITdCellStyleBuilder getStyleBuilder(ITdStyleIdentifiable itsi, java.awt.Color c1, java.awt.Color c2, bool b);
        ITdCellStyle getStyle(String s);
        ITdCellStyle getStyle(ITdStyleIdentifiable itsi);
-       pritatix.util.Collection /*<? extends ITdCellStyle>*/ getStyles();
+       java.util.Collection /*<? extends ITdCellStyle>*/ getStyles();
        /// <summary>
        /// Returns the style that was removed.
        /// </summary>

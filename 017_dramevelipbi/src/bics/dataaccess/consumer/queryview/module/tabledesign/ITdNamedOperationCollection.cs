@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
     /// <summary>
     /// Operations can be looked up by name, by what they are attached to, or by group.
     /// </summary>
-    public interface ITdNamedOperationCollection /*<T extends ITableDesignOperation>*/ : pritatix.util.Collection /*<T>*/ {
+    public interface ITdNamedOperationCollection /*<T extends ITableDesignOperation>*/ : java.util.Collection /*<T>*/ {
 
        /// <summary>
        /// Check this before assigning a name, so that names stay unique.
@@ -23,16 +23,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
        /// <summary>
        /// Operations tied to the given characteristic at the given position.
        /// </summary>
-       pritatix.util.List /*<? extends ITableDesignOperation>*/ getAssociatedOperations(IQvCharacteristic iqc, TdPosition tp);
+       java.util.List /*<? extends ITableDesignOperation>*/ getAssociatedOperations(IQvCharacteristic iqc, TdPosition tp);
 
-       pritatix.util.List /*<? extends ITableDesignOperation>*/ getAssociatedOperations(TdLineAddressType tlat, TdPosition tp);
+       java.util.List /*<? extends ITableDesignOperation>*/ getAssociatedOperations(TdLineAddressType tlat, TdPosition tp);
 
        ITableDesignOperationSubList getSubList(TdOperationGroupType togt);
 
        /// <summary>
        /// Visits operations from last to first.
        /// </summary>
-       pritatix.util.Iterator /*<T>*/ reverseIterator();
+       java.util.Iterator /*<T>*/ reverseIterator();
 
     }
 #pragma warning restore 1987

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 	/// Event types for table-design changes. All of them sit under the shared STATE_CHANGED type,
 	/// so a listener on an ancestor type also covers these.
 	/// </summary>
-	public class TableDesignEventTypes : pritatix.lang.Object
+	public class TableDesignEventTypes : java.lang.Object
 	{
 		internal static dramevel.ip.bi.@base.@event.EventType gridChanged;
 		internal static dramevel.ip.bi.@base.@event.EventType talbeDesignStateChanged;

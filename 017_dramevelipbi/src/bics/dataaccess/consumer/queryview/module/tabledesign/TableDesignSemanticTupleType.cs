@@ -3,11 +3,11 @@ using System;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.nio;
-using pritatix.util;
+using java;
+using java.lang;
+using java.io;
+using java.nio;
+using java.util;
 using IKVM.Attributes;
 
 
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TableDesignSemanticTupleType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Enum | Modifiers.Final)]
-    public sealed class TableDesignSemanticTupleType : pritatix.lang.Enum
+    public sealed class TableDesignSemanticTupleType : java.lang.Enum
     {
 		[LineNumberTable((ushort)3)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TableDesignSemanticTupleType valueOf(string s)
         {
-            return (TableDesignSemanticTupleType) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TableDesignSemanticTupleType).TypeHandle), s);
+            return (TableDesignSemanticTupleType) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TableDesignSemanticTupleType).TypeHandle), s);
         }
 
         public static TableDesignSemanticTupleType TUPLE_COMBINATION_NATURAL_CONSECUTIVE

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAddressType;>;")]
-	public sealed class TdAddressType : pritatix.lang.Enum
+	public sealed class TdAddressType : java.lang.Enum
 	{
 		internal static TdAddressType tupleValue;
 		internal static TdAddressType characteristicValue;
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		{
 			int count = TdAddressType.allValues.Length;
 			TdAddressType[] copy = new TdAddressType[count];
-			global::pritatix.lang.System2.arraycopy(TdAddressType.allValues, 0, copy, 0, count);
+			global::java.lang.System2.arraycopy(TdAddressType.allValues, 0, copy, 0, count);
 			return copy;
 		}
 
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 			{
 				// The null check sits inside the loop, so a null value falls through every
 				// candidate and the method returns null.
-				if (value != null && global::pritatix.lang.String.instancehelper_equalsIgnoreCase(value, candidate.ToString()))
+				if (value != null && global::java.lang.String.instancehelper_equalsIgnoreCase(value, candidate.ToString()))
 				{
 					return candidate;
 				}
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		public static TdAddressType valueOf(string s)
 		{
 			// Exact, case-sensitive lookup by name through the base enum.
-			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAddressType)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdAddressType).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAddressType)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdAddressType).TypeHandle), s);
 		}
 
 		[HideFromJava]

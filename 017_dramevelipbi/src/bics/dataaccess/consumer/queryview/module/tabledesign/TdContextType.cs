@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
     /// </summary>
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdContextType;>;")]
-    public sealed class TdContextType : pritatix.lang.Enum
+    public sealed class TdContextType : java.lang.Enum
     {
         internal static TdContextType characteristic;
         internal static TdContextType characteristicMember;
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
         {
             // Returns a copy so that callers cannot change the shared array.
             TdContextType[] copy = new TdContextType[allValues.Length];
-            pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
+            java.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
             return copy;
         }
 
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
         public static TdContextType valueOf(string s)
         {
             // Name lookup only; the name must match a constant exactly.
-            return (TdContextType)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdContextType).TypeHandle), s);
+            return (TdContextType)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdContextType).TypeHandle), s);
         }
 
         public static TdContextType CHARACTERISTIC

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdGenericAxis;>;")]
-    public sealed class TdGenericAxis : pritatix.lang.Enum
+    public sealed class TdGenericAxis : java.lang.Enum
     {
         [Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
         public static readonly TdGenericAxis PRIMARY = new TdGenericAxis("PRIMARY", 0);
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
                     return value;
                 }
             }
-            throw new pritatix.lang.IllegalArgumentException(name);
+            throw new java.lang.IllegalArgumentException(name);
         }
 
         /// <summary>

@@ -1,10 +1,10 @@
 using System;
 
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 {
-    public sealed class TdLineAddressType : pritatix.lang.Enum
+    public sealed class TdLineAddressType : java.lang.Enum
     {
         public static TdLineAddressType CHARACTERISTIC { get; private set; }
         public static TdLineAddressType CHARACTERISTIC_VIRTUAL { get; private set; }
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
             {
                 // The null test is inside the loop, so a null value still walks all 28 entries
                 // before returning null.
-                if ((value != null) && pritatix.lang.String.instancehelper_equalsIgnoreCase(value, type.ToString()))
+                if ((value != null) && java.lang.String.instancehelper_equalsIgnoreCase(value, type.ToString()))
                 {
                     return type;
                 }
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
         /// Groups line types for primary-address ranking. Each category holds one fixed chance, and
         /// the line types only refer to it.
         /// </summary>
-        internal sealed class TdLineAddressTypeCategory : pritatix.lang.Enum
+        internal sealed class TdLineAddressTypeCategory : java.lang.Enum
         {
             public static TdLineAddressTypeCategory CHARACTERISTIC;
             public static TdLineAddressTypeCategory TUPLE_ELEMENT;
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
             /// </summary>
             public static TdLineAddressTypeCategory valueOf(string s)
                 {
-                    return (TdLineAddressTypeCategory)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineAddressTypeCategory).TypeHandle), s);
+                    return (TdLineAddressTypeCategory)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineAddressTypeCategory).TypeHandle), s);
                 }
         }
 
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 
         public static TdLineAddressType valueOf(string s)
             {
-                return (TdLineAddressType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineAddressType).TypeHandle), s);
+                return (TdLineAddressType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineAddressType).TypeHandle), s);
             }
 
         public TdAddressType getAddressType()

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 {
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdOperationGroupType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class TdOperationGroupType : global::pritatix.lang.Enum
+	public sealed class TdOperationGroupType : global::java.lang.Enum
 	{
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 146, 112, 112, 112, 112, 240, 59 })]
 		static TdOperationGroupType()
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		public static TdOperationGroupType valueOf(string @string)
 		{
 			// An unknown name is rejected by the base valueOf, not answered with null.
-			return (TdOperationGroupType)global::pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(TdOperationGroupType).TypeHandle), @string);
+			return (TdOperationGroupType)global::java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(TdOperationGroupType).TypeHandle), @string);
 		}
 
 		internal static TdOperationGroupType addLine;

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdOperationSubType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class TdOperationSubType : pritatix.lang.Enum
+	public sealed class TdOperationSubType : java.lang.Enum
 	{
 		internal static TdOperationSubType addLineGroup;
 
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 			int start = 0;
 			TdOperationSubType[] array3 = new TdOperationSubType[array2.Length];
 			TdOperationSubType[] result = array3;
-			pritatix.lang.System2.arraycopy(array, start, array3, 0, array2.Length);
+			java.lang.System2.arraycopy(array, start, array3, 0, array2.Length);
 			return result;
 		}
 
@@ -266,7 +266,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		[LineNumberTable(1)]
 		public static TdOperationSubType valueOf(string s)
 		{
-			return (TdOperationSubType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationSubType).TypeHandle), s);
+			return (TdOperationSubType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationSubType).TypeHandle), s);
 		}
 
 		/// <summary>

@@ -1,7 +1,7 @@
 using System;using ikvm.@internal;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 {
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdOperationType;>;")]
-	public sealed class TdOperationType : pritatix.lang.Enum
+	public sealed class TdOperationType : java.lang.Enum
 	{
 		/// <summary>
 		/// Ordinals must match the order in allValues, because values() and Enum ordering depend on
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		{
 			foreach (TdOperationType operationType in values())
 			{
-				if (value != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(value, operationType.ToString()))
+				if (value != null && java.lang.String.instancehelper_equalsIgnoreCase(value, operationType.ToString()))
 				{
 					return operationType;
 				}
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		{
 			// Exact-case lookup through the base Enum; an unknown name throws instead of returning
 			// null.
-			return (TdOperationType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationType).TypeHandle), name);
+			return (TdOperationType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationType).TypeHandle), name);
 		}
 
 		public TdOperationGeneralType getGeneralType()
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		/// </summary>
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdOperationType$TdOperationGeneralType;>;")]
-		public sealed class TdOperationGeneralType : pritatix.lang.Enum
+		public sealed class TdOperationGeneralType : java.lang.Enum
 		{
 			internal static TdOperationGeneralType addLine = new TdOperationGeneralType("ADD_LINE", 0);
 			internal static TdOperationGeneralType objectType = new TdOperationGeneralType("OBJECT", 1);
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 
 			public static TdOperationGeneralType valueOf(string name)
 			{
-				return (TdOperationGeneralType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationGeneralType).TypeHandle), name);
+				return (TdOperationGeneralType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdOperationGeneralType).TypeHandle), name);
 			}
 		}
 	}

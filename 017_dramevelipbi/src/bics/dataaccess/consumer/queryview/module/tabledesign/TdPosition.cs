@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign{
 
 [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdPosition;>;")]
-public sealed class TdPosition : pritatix.lang.Enum
+public sealed class TdPosition : java.lang.Enum
 {
 public static TdPosition BEFORE{[HideFromJava] get{return before;}}
 internal static TdPosition before;
@@ -42,7 +42,7 @@ private static TdPosition[] allValues;
 		{
 			TdPosition position = positions[i];
 			// A null value matches nothing, so getEnum(null) returns null without throwing.
-			if (value != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(value, position.ToString()))
+			if (value != null && java.lang.String.instancehelper_equalsIgnoreCase(value, position.ToString()))
 			{
 				return position;
 			}
@@ -66,7 +66,7 @@ private static TdPosition[] allValues;
 	{
 		// Returns a copy so that callers cannot change the shared array that getEnum relies on.
 		TdPosition[] result = new TdPosition[allValues.Length];
-		pritatix.lang.System2.arraycopy(allValues, 0, result, 0, allValues.Length);
+		java.lang.System2.arraycopy(allValues, 0, result, 0, allValues.Length);
 		return result;
 	}
 
@@ -74,7 +74,7 @@ private static TdPosition[] allValues;
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static TdPosition valueOf(string s)
 	{
-		return (TdPosition)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdPosition).TypeHandle), s);
+		return (TdPosition)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdPosition).TypeHandle), s);
 	}
 }
 }

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 	/// </summary>
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdSeperatedArea;>;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-	public sealed class TdSeperatedArea : global::pritatix.lang.Enum
+	public sealed class TdSeperatedArea : global::java.lang.Enum
 	{
 		
 		internal static dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea lastArea;
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 				// A null line address type fails earlier, when ordinal() is called on it, not
 				// here.
 				default: 
-					throw pritatix.lang.Throwable.@__unmap(new global::pritatix.lang.IllegalArgumentException());
+					throw java.lang.Throwable.@__unmap(new global::java.lang.IllegalArgumentException());
 				
 			}
 		}
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea[] source = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea.areaValues;
 			int length = source.Length;
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea[] copy = new dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea[length];
-			pritatix.lang.System2.arraycopy((object)source, 0, (object)copy, 0, length);
+			java.lang.System2.arraycopy((object)source, 0, (object)copy, 0, length);
 			return copy;
 		}
 		
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 				default: 
 					// Reached only if an area has no entry in the switch map, which cannot happen
 					// with the three constants set in the static constructor.
-					throw pritatix.lang.Throwable.@__unmap(new global::pritatix.lang.IllegalStateException());
+					throw java.lang.Throwable.@__unmap(new global::java.lang.IllegalStateException());
 				
 			}
 		}
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea area = areas[index];
 				// A null value never matches, so the loop runs to the end and null is returned
 				// instead of throwing.
-				if (value != null && global::pritatix.lang.String.instancehelper_equalsIgnoreCase((string)value, (string)area.ToString()))
+				if (value != null && global::java.lang.String.instancehelper_equalsIgnoreCase((string)value, (string)area.ToString()))
 				{
 					return area;
 				}
@@ -196,21 +196,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 				// leaves only its slot at 0 and the others still fill.
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea.BOTH_AREAS.ordinal()] = 3;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea.FIRST_AREA.ordinal()] = 1;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea.LAST_AREA.ordinal()] = 2;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			return dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea.areaSwitchMap = map;
@@ -235,196 +235,196 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 				// exist but lead to the exception.
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC.ordinal()] = 1;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_ATTRIBUTE_PRESENTATION.ordinal()] = 9;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_COMBINATION.ordinal()] = 7;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_EMPTY.ordinal()] = 3;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_EMPTY_ALTERNATIVE_AXIS.ordinal()] = 4;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_KEY_FIGURE_STRUCTURE.ordinal()] = 5;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_PRESENTATION.ordinal()] = 8;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_SCALING_FACTOR.ordinal()] = 6;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.CHARACTERISTIC_VIRTUAL.ordinal()] = 2;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.GROUP_LINE.ordinal()] = 19;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.GROUP_LINE_VIRTUAL.ordinal()] = 20;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE.ordinal()] = 21;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE_ANCHOR.ordinal()] = 22;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.HEADERLINE_VIRTUAL.ordinal()] = 23;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_AFTER_SEPERATOR.ordinal()] = 27;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_BEFORE_SEPERATOR.ordinal()] = 26;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.LINE_RANGE_ENTIRE_MATRIX.ordinal()] = 28;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.STATIC_COLUMN.ordinal()] = 25;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.STATIC_ROW.ordinal()] = 24;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION.ordinal()] = 15;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION_BASE.ordinal()] = 17;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_COMBINATION_NATURAL.ordinal()] = 16;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_ELEMENT.ordinal()] = 10;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_ELEMENT_VIRTUAL.ordinal()] = 11;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_LINE.ordinal()] = 14;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_LINE_VIRTUAL.ordinal()] = 18;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_PLANNING.ordinal()] = 13;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType.TUPLE_RESULT.ordinal()] = 12;
 			}
-			catch (global::pritatix.lang.NoSuchFieldError)
+			catch (global::java.lang.NoSuchFieldError)
 			{
 			}
 			return dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea.lineAddressTypeSwitchMap = map;
@@ -449,7 +449,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign
 		public static dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea valueOf(string s)
 		{
 			// Throws for an unknown name, unlike getEnum, and matches the name exactly, with case.
-			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea)(object)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea).TypeHandle), (string)s);
+			return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea)(object)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdSeperatedArea).TypeHandle), (string)s);
 		}
 		[global::System.Serializable]
 		[global::IKVM.Attributes.HideFromJava]

@@ -19,7 +19,7 @@ public interface IBicsPresentableObjectMemberReceiver
 #if (!COMPACT_FRAMEWORK)
     [IKVM.Attributes.InnerClassAttribute(null, IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Static)]
 #endif
-    public sealed class Type : pritatix.lang.Object
+    public sealed class Type : java.lang.Object
     {
     internal static dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.axis.IBicsPresentableObjectMemberReceiver.Type newColumnsTupleElement;
     internal static dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.axis.IBicsPresentableObjectMemberReceiver.Type newRowsTupleElement;
@@ -27,7 +27,7 @@ public interface IBicsPresentableObjectMemberReceiver
 #if (!COMPACT_FRAMEWORK)
     [IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/axis/IBicsPresentableObjectMemberReceiver$Type;>;")]
 #endif
-    private static pritatix.util.Map lookupMap;
+    private static java.util.Map lookupMap;
 
 #if (!COMPACT_FRAMEWORK)
     [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
@@ -79,14 +79,14 @@ public interface IBicsPresentableObjectMemberReceiver
     [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 171, 234, 69, 239, 69 })]
     static Type() 
     {
-      lookupMap = (pritatix.util.Map) new pritatix.util.HashMap();
+      lookupMap = (java.util.Map) new java.util.HashMap();
       newRowsTupleElement = new dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.axis.IBicsPresentableObjectMemberReceiver.Type("NewRowsTupleElement");
       newColumnsTupleElement = new dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.axis.IBicsPresentableObjectMemberReceiver.Type("NewColumnsTupleElement");
     }
 
 
 #if (!COMPACT_FRAMEWORK)
-    [IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+    [IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 #endif
     public override string ToString() 
       {

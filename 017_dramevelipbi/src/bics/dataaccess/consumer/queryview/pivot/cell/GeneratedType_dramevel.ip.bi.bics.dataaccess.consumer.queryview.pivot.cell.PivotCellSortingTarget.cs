@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell
 	/// Selects what a pivot cell is sorted by. Only the three shared instances exist, so they can
 	/// be compared by reference.
 	/// </summary>
-	public class PivotCellSortingTarget : global::pritatix.lang.Object
+	public class PivotCellSortingTarget : global::java.lang.Object
 	{
 		
 		internal static global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.PivotCellSortingTarget data;
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell
 			text = new dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.PivotCellSortingTarget("Text");
 		}
 		
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString() 
 		{
 			return this.sortingTargetConstant;

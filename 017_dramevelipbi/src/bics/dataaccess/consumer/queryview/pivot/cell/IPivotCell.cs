@@ -1,6 +1,6 @@
 using System;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum;

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell
 {

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell {
     /// Type-safe set of alignment values; ToString gives the text of each constant, for example
     /// "Middle".
     /// </summary>
-    public class PivotCellAlignment : pritatix.lang.Object {
+    public class PivotCellAlignment : java.lang.Object {
         public static PivotCellAlignment START {
             get {
                 return start;

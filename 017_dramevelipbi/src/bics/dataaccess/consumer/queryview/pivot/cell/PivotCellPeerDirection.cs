@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell {
     /// Two fixed instances, one per direction between neighbouring grid cells; callers can compare
     /// them by reference.
     /// </summary>
-    public class PivotCellPeerDirection : pritatix.lang.Object
+    public class PivotCellPeerDirection : java.lang.Object
     {
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell {
             verticalDirection = new PivotCellPeerDirection("Vertical");
         }
 
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             // Returns "Horizontal" or "Vertical", the text given when the instance was made.

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell
 	/// Closed set of named style schemes. The constructor is private, so only the static instances
 	/// below exist, and reference comparison between schemes is valid.
 	/// </summary>
-	public class PivotCellStyleScheme : pritatix.lang.Object
+	public class PivotCellStyleScheme : java.lang.Object
 	{
 		internal static PivotCellStyleScheme normal;
 
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell
 			stayleSchemeConstant = styleSchemeConstant;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return stayleSchemeConstant;

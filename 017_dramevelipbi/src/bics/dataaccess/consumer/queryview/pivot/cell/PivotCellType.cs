@@ -3,10 +3,10 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
-using pritatix.text;
+using java;
+using java.util;
+using java.lang;
+using java.text;
 
 using String = System.String;
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell {
 /// <summary>
 /// Cell kinds form a single-parent tree rooted at CELL, and isTypeOf tests membership in a subtree.
 /// </summary>
-public class PivotCellType : pritatix.lang.Object {
+public class PivotCellType : java.lang.Object {
 	internal static PivotCellType twin;
 
 	public static PivotCellType TWIN {
@@ -174,7 +174,7 @@ public class PivotCellType : pritatix.lang.Object {
 		return parent != null && parent.isTypeOf(type);
 	}
 
-	[NameSig("toString", "()Lbali.lang.String;")]
+	[NameSig("toString", "()Ljava.lang.String;")]
 	public override String ToString(){
 		unchecked {
 			return cellTypeConstant;

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-using pritatix;
+using java;
 
 using IKVM.Attributes;
 

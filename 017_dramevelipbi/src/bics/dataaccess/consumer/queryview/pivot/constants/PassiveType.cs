@@ -1,14 +1,14 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.constants
 {
 	/// <summary>
 	/// A named constant that registers itself in a global map keyed by its code.
 	/// </summary>
-	public abstract class PassiveType : pritatix.lang.Object
+	public abstract class PassiveType : java.lang.Object
 	{
 		// Calling it runs the static initialization of the class first.
 		public static void nm()
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.constants
 		{
 			// The name is upper-cased but the map key keeps the case it was given, so lookup must
 			// use the original casing.
-			this.passiveTypeConstant = pritatix.lang.String.instancehelper_toUpperCase(constant, Locale.ENGLISH);
+			this.passiveTypeConstant = java.lang.String.instancehelper_toUpperCase(constant, Locale.ENGLISH);
 			// A duplicate code throws, although by then the map already holds the new instance in
 			// place of the old one.
 			if (PassiveType.lookupMap.put(constant, this) != null)
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.constants
 			}
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.passiveTypeConstant;

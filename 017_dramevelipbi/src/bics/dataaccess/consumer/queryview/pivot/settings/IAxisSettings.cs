@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings
 		// reference; the private constructor means no other instances exist.
 		[InnerClass(null, Modifiers.Public | Modifiers.Static)]
 		[SourceFile("IAxisSettings.java")]
-		public class SelectMode : pritatix.lang.Object
+		public class SelectMode : java.lang.Object
 		{
 			[LineNumberTable(new byte[]
 			{
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings
 			/// <summary>
 			/// Returns the constant text given at creation, e.g. "Multiple" for MULTIPLE.
 			/// </summary>
-			[NameSig("toString", "()Lbali.lang.String;")]
+			[NameSig("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
 				return this.selectModeConstant;

@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings {
         /// Typed constant with a private constructor, so NONE and MODULE are the only instances and
         /// can be compared by reference.
         /// </summary>
-        public class ModificationType : pritatix.lang.Object {
+        public class ModificationType : java.lang.Object {
             internal static ModificationType none;
 
             internal static ModificationType module;
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings {
         /// Typed constant in the same pattern; only the four instances created in the static
         /// constructor exist.
         /// </summary>
-        public class WorkMode : pritatix.lang.Object {
+        public class WorkMode : java.lang.Object {
             internal static WorkMode classicStatic;
 
             internal static WorkMode spreadsheet;

@@ -4,9 +4,9 @@ using IKVM.Attributes;
 
 using ikvm.@internal;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.util
 	// example: 
 	// <dim-1-member-1>.<dim-2-member-2>.<dim-3-member-3> 
 	// <dim-1-member-1>.<dim-2-node-1!dim-2-node-member-1>.<dim-3-member-3> 
-	public class TupleHelper : pritatix.lang.Object
+	public class TupleHelper : java.lang.Object
 	{
 		/// <summary>
 		/// Builds one key per tuple by joining each element's member name with "."; a node member

@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
     public interface IRsValidationGrid
     {
         string getGrid();
-        void getGrid(pritatix.io.Writer writer);
+        void getGrid(java.io.Writer writer);
     }
 }

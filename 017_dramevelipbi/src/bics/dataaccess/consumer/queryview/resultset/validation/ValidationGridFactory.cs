@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation
     /// Builds validation grid models and their text, data and HTML views; every object comes from
     /// its interface factory and is set up before return.
     /// </summary>
-    public class ValidationGridFactory : pritatix.lang.Object
+    public class ValidationGridFactory : java.lang.Object
     {
         [LineNumberTable(new byte[] {
             159, 129, 163, 104, 103

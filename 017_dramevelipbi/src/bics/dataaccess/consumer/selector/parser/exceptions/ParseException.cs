@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions {
     /// failing token and the expected token sequences, a generated description of what was found
     /// and what would have been accepted.
     /// </summary>
-    public class ParseException : pritatix.lang.Exception {
+    public class ParseException : java.lang.Exception {
         
         /// <summary>
         /// Each inner array is one token sequence the parser would have accepted; entries index
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions {
         public ParseException(string message) : 
                 base(message) {
             // Falls back to a bare newline when the line separator property is not set.
-            this.eol = pritatix.lang.System2.getProperty("line.separator", "\n");
+            this.eol = java.lang.System2.getProperty("line.separator", "\n");
             this.specialConstructor = false;
         }
         
@@ -46,8 +46,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions {
             // The builder comes from a pool and is handed back by resolveAndRelease, so every path
             // must reach that call.
             dramevel.ip.bi.util.builder.bi.BiStringBuilder retval = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ParseException).TypeHandle));
-            for (int i = 0; (i < pritatix.lang.String.instancehelper_length(str)); i = (i + 1)) {
-                char ch = pritatix.lang.String.instancehelper_charAt(str, i);
+            for (int i = 0; (i < java.lang.String.instancehelper_length(str)); i = (i + 1)) {
+                char ch = java.lang.String.instancehelper_charAt(str, i);
                 // NUL characters are dropped rather than escaped.
                 if ((ch == 0)) {
                     continue;
@@ -84,12 +84,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions {
                     retval.append("\\\\");
                     continue;
                 }
-                char current = pritatix.lang.String.instancehelper_charAt(str, i);
+                char current = java.lang.String.instancehelper_charAt(str, i);
                 int c = ((int)(current));
                 if (((current < ' ') 
                             || (c > 126))) {
-                    string s = new pritatix.lang.StringBuilder("0000").append(pritatix.lang.Integer.ToString(c, 16)).ToString();
-                    retval.append("\\u").append(pritatix.lang.String.instancehelper_substring(s, (pritatix.lang.String.instancehelper_length(s) - 4), pritatix.lang.String.instancehelper_length(s)));
+                    string s = new java.lang.StringBuilder("0000").append(java.lang.Integer.ToString(c, 16)).ToString();
+                    retval.append("\\u").append(java.lang.String.instancehelper_substring(s, (java.lang.String.instancehelper_length(s) - 4), java.lang.String.instancehelper_length(s)));
                 }
                 else {
                     retval.append(((char)(c)));
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions {
                 159, 189, 237, 160, 78, 245, 159, 179, 103, 103, 103, 103})]
         public ParseException(ISelOptParserToken currentTokenVal, int[][] expectedTokenSequencesVal, string[] tokenImageVal) : 
                 base("") {
-            this.eol = pritatix.lang.System2.getProperty("line.separator", "\n");
+            this.eol = java.lang.System2.getProperty("line.separator", "\n");
             this.specialConstructor = true;
             this.currentToken = currentTokenVal;
             this.expectedTokenSequences = expectedTokenSequencesVal;
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions {
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] {
                 12, 232, 127, 245, 2, 103})]
         public ParseException() {
-            this.eol = pritatix.lang.System2.getProperty("line.separator", "\n");
+            this.eol = java.lang.System2.getProperty("line.separator", "\n");
             this.specialConstructor = false;
         }
         
@@ -144,14 +144,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions {
                 int tokenCount = tokens.Length;
                 for (int tokenIndex = 0; (tokenIndex < tokenCount); tokenIndex++) {
                     int kind = tokens[tokenIndex];
-                    expected = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(expected)))).append(this.tokenImage[kind]).append(" ").ToString();
+                    expected = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(expected)))).append(this.tokenImage[kind]).append(" ").ToString();
                 }
                 // A sequence that does not end in token kind 0 (end of input) could continue, so
                 // it is marked with "...".
                 if ((expectedTokenSequence[(expectedTokenSequence.Length - 1)] != 0)) {
-                    expected = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(expected)))).append("...").ToString();
+                    expected = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(expected)))).append("...").ToString();
                 }
-                expected = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(expected)))).append(this.eol).append("    ").ToString();
+                expected = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(expected)))).append(this.eol).append("    ").ToString();
             }
             string retval = "Encountered \"";
             // The offending input starts at the token after currentToken, so currentToken must
@@ -159,27 +159,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.exceptions {
             ISelOptParserToken tok = this.currentToken.getNext();
             for (int i = 0; (i < maxSize); i = (i + 1)) {
                 if ((i != 0)) {
-                    retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(retval)))).append(" ").ToString();
+                    retval = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(retval)))).append(" ").ToString();
                 }
                 // Stops echoing at end of input and prints its image instead of reading past it.
                 if ((tok.getKind() == 0)) {
-                    retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(retval)))).append(this.tokenImage[0]).ToString();
+                    retval = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(retval)))).append(this.tokenImage[0]).ToString();
                     break;
                 }
-                retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(retval)))).append(this.add_escapes(tok.getImage())).ToString();
+                retval = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(retval)))).append(this.add_escapes(tok.getImage())).ToString();
                 tok = tok.getNext();
             }
-            retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(retval)))).append("\" at line ").append(this.currentToken.getNext().getBeginLine()).append(", column ").append(this.currentToken.getNext().getBeginColumn()).ToString();
-            retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(retval)))).append(".").append(this.eol).ToString();
+            retval = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(retval)))).append("\" at line ").append(this.currentToken.getNext().getBeginLine()).append(", column ").append(this.currentToken.getNext().getBeginColumn()).ToString();
+            retval = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(retval)))).append(".").append(this.eol).ToString();
             // A single expected sequence reads "Was expecting:"; zero or several read "Was
             // expecting one of:".
             if ((this.expectedTokenSequences.Length == 1)) {
-                retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(retval)))).append("Was expecting:").append(this.eol).append("    ").ToString();
+                retval = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(retval)))).append("Was expecting:").append(this.eol).append("    ").ToString();
             }
             else {
-                retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(retval)))).append("Was expecting one of:").append(this.eol).append("    ").ToString();
+                retval = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(retval)))).append("Was expecting one of:").append(this.eol).append("    ").ToString();
             }
-            retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(((object)(retval)))).append(expected).ToString();
+            retval = new java.lang.StringBuilder(java.lang.String.valueOf(((object)(retval)))).append(expected).ToString();
             return retval;
         }
     }

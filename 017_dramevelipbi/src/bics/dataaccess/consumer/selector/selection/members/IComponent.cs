@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members
 		bool containsMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom);
 		// The generic signature fixes the list element type to IInfoObjectMember.
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;")]
-		pritatix.util.List getSingleMembers();
+		java.util.List getSingleMembers();
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject getInfoObject();
 		bool containsMember(dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember iiom, bool b, string s);
 		int getMinimumLevel();

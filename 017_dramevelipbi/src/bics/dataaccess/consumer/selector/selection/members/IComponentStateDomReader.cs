@@ -12,6 +12,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members
 		bool readStateFromDom(dramevel.ip.bi.@base.service.xml.IDomReader idr, bool b1, dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList icl, bool b2);
 		// Takes a list of IInfoObjectMember and reports the result as a bool.
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IInfoObjectMember;>;)Z")]
-		bool resolveLiterals(pritatix.util.List l);
+		bool resolveLiterals(java.util.List l);
 	}
 }

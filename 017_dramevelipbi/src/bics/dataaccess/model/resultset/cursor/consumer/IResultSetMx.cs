@@ -14,11 +14,11 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer
 		int getDataCursorRowIndex();
 		// Currency units are keyed by object.
 		[IKVM.Attributes.Signature("()Ljava/util/Map<Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsCurrencyUnit;>;")]
-		pritatix.util.Map getCurrencyUnitContainer();
+		java.util.Map getCurrencyUnitContainer();
 		void setState(dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.State rss);
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsClippingWindow getActiveClipping();
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/exception/QvException;>;")]
-		pritatix.util.List getValidExceptions();
+		java.util.List getValidExceptions();
 		// Checks exceptions against the given tuple.
 		void checkExceptions(dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleMx iratm);
 	}

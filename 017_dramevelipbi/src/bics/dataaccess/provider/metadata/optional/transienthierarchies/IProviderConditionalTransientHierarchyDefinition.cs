@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthie
 		void removeCondition(IProviderTransientHierarchyCondition ipthc);
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/transienthierarchies/IProviderTransientHierarchyCondition;>;")]
-		global::pritatix.util.List getConditions();
+		global::java.util.List getConditions();
 		
 		/// <summary>
 		/// Creates a condition; use addCondition to put it in the list.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthie
 		[SourceFile("IProviderGroupingElement.java")]
 		[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
 		[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/transienthierarchies/IProviderGroupingElement$GroupingElementType;>;")]
-		public sealed class GroupingElementType : pritatix.lang.Enum
+		public sealed class GroupingElementType : java.lang.Enum
 		{
 			internal static GroupingElementType groupingAttribute;
 
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthie
 			{
 				// Matches the constant name exactly; an unknown name throws rather than returning
 				// null.
-				return (GroupingElementType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(GroupingElementType).TypeHandle), s);
+				return (GroupingElementType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(GroupingElementType).TypeHandle), s);
 			}
 
 			[Serializable]

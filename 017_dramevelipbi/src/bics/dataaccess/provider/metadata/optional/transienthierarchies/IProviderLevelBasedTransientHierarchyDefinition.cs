@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthie
 		IProviderTransientLevel createLevel(int i, string s);
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/transienthierarchies/IProviderTransientLevel;>;")]
-		global::pritatix.util.List getLevels();
+		global::java.util.List getLevels();
 		
 		bool addLevel(IProviderTransientLevel iptl);
 	}

@@ -8,10 +8,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthie
 	public interface IProviderRegularTransientHierarchyDefinition : IProviderTransientHierarchyDefinition, IProviderTransientHierarchySelectionElement
 	{
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/transienthierarchies/IProviderRegularTransientHierarchyNode;>;")]
-		global::pritatix.util.List getNodes();
+		global::java.util.List getNodes();
 		
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/transienthierarchies/IProviderRegularTransientHierarchyNode;>;)V")]
-		void setNodes(global::pritatix.util.List l);
+		void setNodes(global::java.util.List l);
 		
 		string getName();
 		

@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthie
 		bool supportsTransientHierarchies();
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/TransientHierarchyDefinitionType;>;")]
-		global::pritatix.util.List getSupportedTransientHierarchyDefinitions();
+		global::java.util.List getSupportedTransientHierarchyDefinitions();
 		
 		bool updateTransientHierarchy(IProviderTransientHierarchy ipth);
 	}

@@ -14,6 +14,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
         /// can be read but not added to.
         /// </summary>
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvBlendingSource;>;")]
-        pritatix.util.List getSources();
+        java.util.List getSources();
     }
 }

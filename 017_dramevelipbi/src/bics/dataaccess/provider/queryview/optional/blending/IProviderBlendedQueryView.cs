@@ -12,13 +12,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
         /// Primary source is one of those returned by getSources.
         /// </summary>
         dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvBlendingSource getPrimarySource();
-        global::pritatix.util.List getSources();
+        global::java.util.List getSources();
         /// <summary>
         /// Flag decides whether members are preserved when sources are combined.
         /// </summary>
         void setPreserveMembers(bool b);
         bool isPreserveMembers();
-        global::pritatix.util.List getCharacteristics();
+        global::java.util.List getCharacteristics();
         /// <summary>
         /// The result set is blended, so it is typed as such rather than as a plain result set.
         /// </summary>

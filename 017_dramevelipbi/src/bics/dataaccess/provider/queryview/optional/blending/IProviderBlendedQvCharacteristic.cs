@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
 	public interface IProviderBlendedQvCharacteristic : dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic
 	{
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvBlendingSource;>;")]
-		pritatix.util.List getSources();
+		java.util.List getSources();
 
 		string getSourceName(IProviderQvBlendingSource source);
 	}

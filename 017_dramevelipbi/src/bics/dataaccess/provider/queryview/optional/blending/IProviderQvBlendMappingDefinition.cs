@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
     public interface IProviderQvBlendMappingDefinition
     {
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-        pritatix.util.List getCharacteristics();
+        java.util.List getCharacteristics();
     }
 }

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
         /// </summary>
         IProviderQvMapping createMapping(IProviderQueryView ipqv, QvMappingType qmt);
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvMapping;>;")]
-        pritatix.util.List getMappings();
+        java.util.List getMappings();
         IProviderQueryView getPrimaryBlendingSource();
     }
 }

@@ -16,9 +16,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
     {
         // The wildcard element types make these lists read-only views for callers.
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-        pritatix.util.List getCharacteristics();
+        java.util.List getCharacteristics();
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;")]
-        pritatix.util.List getStructureMembers();
+        java.util.List getStructureMembers();
         // Gives the mapping type that applies to this source.
         QvMappingType getMappingType();
     }

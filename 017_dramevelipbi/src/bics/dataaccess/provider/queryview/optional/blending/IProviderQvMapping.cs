@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
         QvMappingType getType();
         IProviderQueryView getSecondaryQueryView();
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvCharacteristicMapping;>;")]
-        pritatix.util.List getCharacteristicMappings();
+        java.util.List getCharacteristicMappings();
         /// <summary>
         /// The first argument becomes the primary side and the second the secondary side, following
         /// the accessors of IProviderQvCharacteristicMapping.

@@ -23,11 +23,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
 			// any initializer could run.
 			if (ProviderBlendedQueryViewCapability.instances == null)
 			{
-				object created = new global::pritatix.util.TreeMap();
-				global::pritatix.util.Map result = created as global::pritatix.util.Map;
-				if (!(created is global::pritatix.util.Map) && created != null)
+				object created = new global::java.util.TreeMap();
+				global::java.util.Map result = created as global::java.util.Map;
+				if (!(created is global::java.util.Map) && created != null)
 				{
-					throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Map");
+					throw new global::java.lang.IncompatibleClassChangeError("java.util.Map");
 				}
 				ProviderBlendedQueryViewCapability.instances = result;
 			}
@@ -77,6 +77,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending
 
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/ProviderQueryViewCapability;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Static)]
-		private static global::pritatix.util.Map instances;
+		private static global::java.util.Map instances;
 	}
 }

@@ -23,9 +23,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition
         /// The wildcard signature limits this set to reading NumberOperator values.
         /// </summary>
         [SignatureAttribute("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/base/constants/NumberOperator;>;")]
-        pritatix.util.Set getSupportedOperators();
+        java.util.Set getSupportedOperators();
         [SignatureAttribute("()Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Condition$DrillContext;>;")]
-        pritatix.util.Set getSupportedContexts();
+        java.util.Set getSupportedContexts();
         bool supportsIgnoreNullValues();
     }
 }

@@ -11,9 +11,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition
     public interface IProviderQvCondition
     {
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-        pritatix.util.List getDrillContextCharacteristics();
+        java.util.List getDrillContextCharacteristics();
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/condition/IProviderQvDataCellCondition;>;")]
-        pritatix.util.List getDataCellConditions();
+        java.util.List getDataCellConditions();
         /// <summary>
         /// Creates a data-cell condition that belongs to this condition.
         /// </summary>

@@ -16,13 +16,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.currencytra
         bool getApplyDefaultTranslation();
         void setApplyDefaultTranslation(bool b);
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/currencytranslation/IProviderQvTargetCurrency;>;")]
-        pritatix.util.List getCurrencies();
+        java.util.List getCurrencies();
         /// <summary>
         /// Translations are created from these modes through createTranslation and then set through
         /// setTranslation.
         /// </summary>
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/currencytranslation/IProviderQvCurrencyTranslationMode;>;")]
-        pritatix.util.List getTranslationModes();
+        java.util.List getTranslationModes();
         IProviderQvCurrencyTranslation getTranslation();
         void setTranslation(IProviderQvCurrencyTranslation ipqct);
     }

@@ -14,6 +14,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath
     {
         // The wildcard type means this list is for reading only.
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/drillpath/IProviderQvDrillPathLevel;>;")]
-        pritatix.util.List getLevels();
+        java.util.List getLevels();
     }
 }

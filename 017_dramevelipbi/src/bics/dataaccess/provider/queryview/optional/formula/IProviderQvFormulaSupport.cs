@@ -15,15 +15,15 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula
         /// Lists the value types allowed for new formulas.
         /// </summary>
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/base/ValueType;>;")]
-        pritatix.util.List getFormulaValueTypes();
+        java.util.List getFormulaValueTypes();
         /// <summary>
         /// Lists the operators that can be used in formula elements.
         /// </summary>
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvFormula$FormulaOperator;>;")]
-        pritatix.util.List getFormulaOperators();
-        pritatix.util.List getFormulaVariables();
+        java.util.List getFormulaOperators();
+        java.util.List getFormulaVariables();
         IProviderQvFormula createFormula();
-        pritatix.util.List getFormulaMembers();
+        java.util.List getFormulaMembers();
         Presentation getMemberPresentationForInputString();
     }
 }

@@ -4,8 +4,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.impl
 
 	using dramevel.ip.bi.@base.application.@base;
 	using dramevel.ip.bi.bics.dataaccess.@base.constants;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 
 	/// <summary>
 	/// A data cell without authority.

@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 using global::dramevel.ip.bi.@base.application.@base;
 using global::dramevel.ip.bi.bics.dataaccess.@base.constants;

@@ -9,9 +9,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
     public interface IProviderResultSetDataEntrySupport
     {
         [SignatureAttribute("(Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsDataCell;>;)Z")]
-        bool setNewValues(pritatix.util.Set s);
+        bool setNewValues(java.util.Set s);
         [SignatureAttribute("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsDataCell;>;ZZ)Z")]
-        bool verifyNewValues(pritatix.util.Set s, bool b1, bool b2);
+        bool verifyNewValues(java.util.Set s, bool b1, bool b2);
         /// <summary>
         /// Finds the data cell where the two axis tuples cross.
         /// </summary>

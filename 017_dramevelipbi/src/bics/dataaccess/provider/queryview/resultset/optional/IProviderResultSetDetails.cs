@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
     /// </summary>
     public interface IProviderResultSetDetails
     {
-        void getAuthorizationDescription(pritatix.io.OutputStream os);
-        pritatix.util.Date getDataUpToDateness();
-        pritatix.util.Date getMaximumDataUpToDateness();
+        void getAuthorizationDescription(java.io.OutputStream os);
+        java.util.Date getDataUpToDateness();
+        java.util.Date getMaximumDataUpToDateness();
     }
 }

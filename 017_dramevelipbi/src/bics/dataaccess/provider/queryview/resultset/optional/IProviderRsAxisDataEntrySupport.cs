@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
 		// Per the signature, every element is an IProviderRsAxisTuple, so callers may cast each
 		// entry directly.
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsAxisTuple;>;")]
-		global::pritatix.util.List getDataEntryTuples();
+		global::java.util.List getDataEntryTuples();
 
 		// Creates a tuple for entering new data on this axis.
 		global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple createDataEntryTuple();

@@ -10,13 +10,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
 		// The value the cell held before any entry, used when reverting.
 		double getOriginalValue();
 
-		global::pritatix.util.Date getOriginalDate();
+		global::java.util.Date getOriginalDate();
 
 		long getOriginalTimeSpan();
 
 		void setValue(double d);
 
-		void setValue(global::pritatix.util.Date d);
+		void setValue(global::java.util.Date d);
 
 		void setValue(string s);
 

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
 		/// <summary>
 		/// Messages describing why the entered value was rejected.
 		/// </summary>
-		global::pritatix.util.List getInvalidValueMessages();
+		global::java.util.List getInvalidValueMessages();
 
 		bool hasNewValue();
 

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
 		/// One characteristic context per characteristic on the given axis, per the signature.
 		/// </summary>
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Axis;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsDetailAccessCharacteristicContext;>;")]
-		global::pritatix.util.List getAxisDetails(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a);
+		global::java.util.List getAxisDetails(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a);
 
 		/// <summary>
 		/// Whether sorting is applied to details on the given axis.

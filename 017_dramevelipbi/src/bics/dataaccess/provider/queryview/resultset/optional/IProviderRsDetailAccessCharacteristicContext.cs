@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
 	{
 		global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic getCharacteristic();
 
-		global::pritatix.util.List getFocusMembers();
+		global::java.util.List getFocusMembers();
 
 		/// <summary>
 		/// When true, result and focus nodes are left out of the detail result.

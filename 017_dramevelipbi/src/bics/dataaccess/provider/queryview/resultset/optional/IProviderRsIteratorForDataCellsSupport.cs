@@ -9,6 +9,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
 		/// Yields IProviderRsDataCell items, per the signature.
 		/// </summary>
 		[global::IKVM.Attributes.Signature("(IIII)Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsDataCell;>;")]
-		global::pritatix.util.Iterator getDataCellRangeIterator(int i1, int i2, int i3, int i4);
+		global::java.util.Iterator getDataCellRangeIterator(int i1, int i2, int i3, int i4);
 	}
 }

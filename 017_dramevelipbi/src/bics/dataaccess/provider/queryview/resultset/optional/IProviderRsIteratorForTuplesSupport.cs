@@ -11,6 +11,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional
 		/// Yields IProviderRsAxisTuple items, per the signature.
 		/// </summary>
 		[global::IKVM.Attributes.Signature("(II)Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsAxisTuple;>;")]
-		global::pritatix.util.Iterator getTupleRangeIterator(int i1, int i2);
+		global::java.util.Iterator getTupleRangeIterator(int i1, int i2);
 	}
 }

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.exceptions;
 using ikvm.runtime;
 using IKVM.Attributes;

@@ -10,13 +10,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		/// The collection holds IField entries that select which columns feed the extracted object.
 		/// </summary>
 		[global::IKVM.Attributes.Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IRecords;)Ljava/lang/Object;")]
-		object extract(global::pritatix.util.Collection c, global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords ir);
+		object extract(global::java.util.Collection c, global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords ir);
 
 		[global::IKVM.Attributes.Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/IRecordsDirectAccessSupport;)Ljava/lang/Object;")]
-		object extract(global::pritatix.util.Collection c, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IRecordsDirectAccessSupport irdas);
+		object extract(global::java.util.Collection c, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IRecordsDirectAccessSupport irdas);
 
 		[global::IKVM.Attributes.Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/IHierarchicalRecordsSupport;)Ljava/lang/Object;")]
-		object extract(global::pritatix.util.Collection c, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IHierarchicalRecordsSupport ihrs);
+		object extract(global::java.util.Collection c, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IHierarchicalRecordsSupport ihrs);
 
 		/// <summary>
 		/// Identifies the record storage content this extractor reads.
@@ -35,6 +35,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		/// <summary>
 		/// Being a set, the collection keeps each extracted object only once.
 		/// </summary>
-		global::pritatix.util.Set getLastExtractedObjects();
+		global::java.util.Set getLastExtractedObjects();
 	}
 }

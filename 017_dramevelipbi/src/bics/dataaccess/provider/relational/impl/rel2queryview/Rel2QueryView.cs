@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
+using java;
+using java.util;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 {
@@ -28,13 +28,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		private dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelResultSet resultSet;
 		private IRelationalQuery provRelationalQuery;
 		private dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.variables.RelVariableProcessor variableProcessor;
-		private pritatix.util.List dataCells;
+		private java.util.List dataCells;
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/IRelCharacteristic;>;")]
-		private pritatix.util.List characteristics;
+		private java.util.List characteristics;
 		private RelInfoProvider infoProvider;
 		private dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IQueryMetaDataSupport queryMetaDataSupport;
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-		private pritatix.util.List capabilities;
+		private java.util.List capabilities;
 		private dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IRelationalProviderSupport providerProxy;
 		private dramevel.ip.bi.@base.application.service.ISystemServiceWithVariablesBase provWithVariables;
 		private dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IGroupBySupport provGroupBySupport;
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		private dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IRoleSupport roleSupport;
 		private RelStructure structure;
 		[Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;")]
-		private pritatix.util.Set requestedFields;
+		private java.util.Set requestedFields;
 		private dramevel.ip.bi.@base.@event.IEventSourceHelper eventSourceHelper;
 
 		// Reads distinct member values for one info object by temporarily narrowing the provider
@@ -65,17 +65,17 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			if (rios is RelInfoObject)
 			{
 				RelInfoObject rio = (RelInfoObject)rios;
-				pritatix.util.Collection fieldsToRead = rio.getRelatedFields();
-				pritatix.util.Set oldAggregationFields = null;
-				pritatix.util.Set oldGroupByFields = null;
+				java.util.Collection fieldsToRead = rio.getRelatedFields();
+				java.util.Set oldAggregationFields = null;
+				java.util.Set oldGroupByFields = null;
 				if (provGroupBySupport != null)
 				{
 					oldAggregationFields = provGroupBySupport.getAggregationFields();
 					oldGroupByFields = provGroupBySupport.getGroupByFields();
 					// Aggregation is cleared so the provider returns one row per distinct
 					// combination of the related fields rather than key-figure totals.
-					provGroupBySupport.setFieldsForAggregation(pritatix.util.Collections.EMPTY_SET);
-					provGroupBySupport.setFieldsForGrouping(new pritatix.util.HashSet(fieldsToRead));
+					provGroupBySupport.setFieldsForAggregation(java.util.Collections.EMPTY_SET);
+					provGroupBySupport.setFieldsForGrouping(new java.util.HashSet(fieldsToRead));
 				}
 				if (provSelectionSupport != null)
 				{
@@ -83,11 +83,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 					// selectionState, so the member read does not alter the user's effective
 					// selection.
 					dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelection readSelection = new dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelection(getSessionAnchor(), provSelectionSupport);
-					pritatix.util.List components = readSelection.getCartesianProduct().getComponents();
+					java.util.List components = readSelection.getCartesianProduct().getComponents();
 					if (providerSelection != null)
 					{
-						pritatix.util.List selectionComponents = providerSelection.getCartesianProduct().getComponents();
-						components.addAll((pritatix.util.Collection)selectionComponents);
+						java.util.List selectionComponents = providerSelection.getCartesianProduct().getComponents();
+						components.addAll((java.util.Collection)selectionComponents);
 						if (providerSelection != null)
 						{
 							for (int i = 0, n = selectionComponents.size(); i < n; i++)
@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		}
 
 		[LineNumberTable(new byte[] { 126, 102 })]
-		public virtual pritatix.util.List getDataCells()
+		public virtual java.util.List getDataCells()
 		{
 			setupModel();
 			return dataCells;
@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		// at least once.
 		[LineNumberTable(new byte[] { 162, 100, 118, 102, 135 })]
 		[Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;")]
-		public virtual pritatix.util.Set getRequestedFields()
+		public virtual java.util.Set getRequestedFields()
 		{
 			if (provGroupBySupport != null && groupByChanged)
 			{
@@ -320,8 +320,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 				roleSupport = new RelDefaultRoleProvider(providerProxy);
 			}
 			string resultPresTypeDescr = getApplication().getLocalizationService().getLocalizedString(base.getClass(), "Result");
-			characteristics = new pritatix.util.ArrayList();
-			pritatix.util.Iterator roleIterator = roleSupport.getCharacteristics().iterator();
+			characteristics = new java.util.ArrayList();
+			java.util.Iterator roleIterator = roleSupport.getCharacteristics().iterator();
 			// Each characteristic gets a running position in creation order. The structure takes
 			// the next free position after all characteristics, including the selection-space
 			// extras.
@@ -335,9 +335,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			}
 			if (providerProxy.getSelectionSpaceSupport() != null)
 			{
-				pritatix.util.ArrayList extraDimensions = new pritatix.util.ArrayList();
-				pritatix.util.List fields = providerProxy.getSelectionSpaceSupport().getProviderSelectionFields();
-				pritatix.util.Iterator fieldIterator = fields.iterator();
+				java.util.ArrayList extraDimensions = new java.util.ArrayList();
+				java.util.List fields = providerProxy.getSelectionSpaceSupport().getProviderSelectionFields();
+				java.util.Iterator fieldIterator = fields.iterator();
 				while (fieldIterator.hasNext())
 				{
 					IField field = (IField)fieldIterator.next();
@@ -347,14 +347,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 					}
 					dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.ICharacteristic providerSelectionFieldAsCharacteristic = (dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.ICharacteristic)field;
 					bool isAlreadyExisting = false;
-					pritatix.util.Iterator existingIterator = characteristics.iterator();
+					java.util.Iterator existingIterator = characteristics.iterator();
 					while (existingIterator.hasNext())
 					{
 						dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelCharacteristic c = (dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelCharacteristic)existingIterator.next();
 						// Matching is case-insensitive on the text of the key field, so a
 						// selection-space field whose key text equals an existing characteristic's
 						// text is not added twice.
-						if (pritatix.lang.String.instancehelper_equalsIgnoreCase(c.getText(), providerSelectionFieldAsCharacteristic.getKeyField().getText()))
+						if (java.lang.String.instancehelper_equalsIgnoreCase(c.getText(), providerSelectionFieldAsCharacteristic.getKeyField().getText()))
 						{
 							isAlreadyExisting = true;
 						}
@@ -363,12 +363,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 					// characteristics.
 					if (isAlreadyExisting == false)
 					{
-						((pritatix.util.List)extraDimensions).@add((object)new RelCharacteristic(this, providerSelectionFieldAsCharacteristic, axis_pos_num++, resultPresTypeDescr, (dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability)null));
+						((java.util.List)extraDimensions).@add((object)new RelCharacteristic(this, providerSelectionFieldAsCharacteristic, axis_pos_num++, resultPresTypeDescr, (dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability)null));
 					}
 				}
-				if (((pritatix.util.List)extraDimensions).size() > 0)
+				if (((java.util.List)extraDimensions).size() > 0)
 				{
-					characteristics.addAll((pritatix.util.Collection)extraDimensions);
+					characteristics.addAll((java.util.Collection)extraDimensions);
 				}
 			}
 			// Without key figures there is no structure and no data cells, and result rows are
@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			}
 			else
 			{
-				dataCells = pritatix.util.Collections.EMPTY_LIST;
+				dataCells = java.util.Collections.EMPTY_LIST;
 				for (int i = 0, n = characteristics.size(); i < n; i++)
 				{
 					((IRelCharacteristic)characteristics.@get(i)).setResultVisibility(dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.HIDDEN);
@@ -391,19 +391,19 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			axes[0] = new RelAxis(getSessionAnchor(), dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS);
 			axes[1] = new RelAxis(getSessionAnchor(), dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS);
 			axes[2] = new RelAxis(getSessionAnchor(), dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE);
-			pritatix.util.ArrayList axisCharacteristics = new pritatix.util.ArrayList();
-			pritatix.util.Iterator characteristicIterator = characteristics.iterator();
+			java.util.ArrayList axisCharacteristics = new java.util.ArrayList();
+			java.util.Iterator characteristicIterator = characteristics.iterator();
 			while (characteristicIterator.hasNext())
 			{
 				IRelCharacteristic characteristic = (IRelCharacteristic)characteristicIterator.next();
 				if (characteristic.supports(dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.DRILL_DOWN))
 				{
-					((pritatix.util.List)axisCharacteristics).@add((object)characteristic);
+					((java.util.List)axisCharacteristics).@add((object)characteristic);
 				}
 			}
 			// Every drill-down-capable characteristic starts on the free axis. Rows stay empty
 			// until the user drills down.
-			axes[2].getCharacteristics().addAll((pritatix.util.Collection)axisCharacteristics);
+			axes[2].getCharacteristics().addAll((java.util.Collection)axisCharacteristics);
 			if (structure != null)
 			{
 				// The structure is moved from free to columns, so key figures appear as columns by
@@ -441,7 +441,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 
 		[LineNumberTable(new byte[] { 160, 71, 102 })]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/IRelCharacteristic;>;")]
-		public virtual pritatix.util.List getCharacteristics()
+		public virtual java.util.List getCharacteristics()
 		{
 			setupModel();
 			return characteristics;
@@ -482,32 +482,32 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		[LineNumberTable(new byte[] { 162, 109, 108, 172, 107, 171, 107, 141, 103, 201, 101, 110, 142, 101, 142, 109, 105, 114, 233, 58, 233, 60, 233, 85, 119, 136, 110, 108, 105, 127, 2, 109, 9, 233, 60, 233, 75, 135, 119, 141, 242, 47, 235, 86, 108, 172, 107, 120, 101, 139, 109, 109 })]
 		private void applyGroupBy()
 		{
-			pritatix.util.Set groupByFields = provGroupBySupport.getGroupByFields();
-			pritatix.util.Set aggregationFields = provGroupBySupport.getAggregationFields();
+			java.util.Set groupByFields = provGroupBySupport.getGroupByFields();
+			java.util.Set aggregationFields = provGroupBySupport.getAggregationFields();
 			// Both sets are built fresh, so fields from the previous layout that are no longer
 			// used are removed from the provider.
-			pritatix.util.HashSet newGroupByFields = new pritatix.util.HashSet(128);
-			pritatix.util.HashSet newAggregationFields = new pritatix.util.HashSet(128);
+			java.util.HashSet newGroupByFields = new java.util.HashSet(128);
+			java.util.HashSet newAggregationFields = new java.util.HashSet(128);
 			if (structure != null)
 			{
-				pritatix.util.List selectedMembers = structure.getSelectedMembers();
+				java.util.List selectedMembers = structure.getSelectedMembers();
 				if (selectedMembers != null)
 				{
-					pritatix.util.Iterator memberIterator = selectedMembers.iterator();
+					java.util.Iterator memberIterator = selectedMembers.iterator();
 					while (memberIterator.hasNext())
 					{
 						RelStructureMemberDataCell rsmdc = (RelStructureMemberDataCell)memberIterator.next();
-						pritatix.util.Iterator fieldIterator = rsmdc.getRelatedFields().iterator();
+						java.util.Iterator fieldIterator = rsmdc.getRelatedFields().iterator();
 						while (fieldIterator.hasNext())
 						{
 							IField sf = (IField)fieldIterator.next();
 							if (aggregationFields.contains((object)sf))
 							{
-								((pritatix.util.Set)newAggregationFields).@add((object)sf);
+								((java.util.Set)newAggregationFields).@add((object)sf);
 							}
 							else if (groupByFields.contains((object)sf))
 							{
-								((pritatix.util.Set)newGroupByFields).@add((object)sf);
+								((java.util.Set)newGroupByFields).@add((object)sf);
 							}
 						}
 					}
@@ -517,7 +517,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			// characteristics for i=2. After each pass it swaps the iterator, and the swap after
 			// i=2 never happens. The free axis is deliberately left out, so characteristics there
 			// are aggregated away.
-			pritatix.util.Iterator characteristicIterator = getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS).getCharacteristics().iterator();
+			java.util.Iterator characteristicIterator = getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS).getCharacteristics().iterator();
 			int i = 0;
 			for (; i < 3; i++)
 			{
@@ -529,13 +529,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 					if (ric is RelCharacteristic)
 					{
 						RelCharacteristic rc = (RelCharacteristic)ric;
-						pritatix.util.Iterator relatedFieldIterator = rc.getRelatedFields().iterator();
+						java.util.Iterator relatedFieldIterator = rc.getRelatedFields().iterator();
 						while (relatedFieldIterator.hasNext())
 						{
 							IField sf = (IField)relatedFieldIterator.next();
 							if (groupByFields.contains((object)sf))
 							{
-								((pritatix.util.Set)newGroupByFields).@add((object)sf);
+								((java.util.Set)newGroupByFields).@add((object)sf);
 							}
 						}
 					}
@@ -555,14 +555,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			{
 				// The set is sized from the two source sets; later calls clear and reuse the same
 				// instance, so callers holding the reference see the update.
-				requestedFields = new pritatix.util.HashSet(((pritatix.util.Set)newGroupByFields).size() + ((pritatix.util.Set)newAggregationFields).size());
+				requestedFields = new java.util.HashSet(((java.util.Set)newGroupByFields).size() + ((java.util.Set)newAggregationFields).size());
 			}
 			else
 			{
 				requestedFields.clear();
 			}
-			requestedFields.addAll((pritatix.util.Collection)newAggregationFields);
-			requestedFields.addAll((pritatix.util.Collection)newGroupByFields);
+			requestedFields.addAll((java.util.Collection)newAggregationFields);
+			requestedFields.addAll((java.util.Collection)newGroupByFields);
 			return;
 		}
 
@@ -576,7 +576,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			resultSet = null;
 			if (characteristics != null)
 			{
-				pritatix.util.Iterator characteristicIterator = characteristics.iterator();
+				java.util.Iterator characteristicIterator = characteristics.iterator();
 				while (characteristicIterator.hasNext())
 				{
 					IRelCharacteristic characteristic = (IRelCharacteristic)characteristicIterator.next();
@@ -609,8 +609,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			{
 				selectionSpace = new dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelection(getSessionAnchor(), provSelectionSupport);
 				dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelection space_selection = new dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelection(getSessionAnchor(), providerProxy.getSelectionSupport());
-				pritatix.util.List fields = providerSelectionSpaceSupport.getProviderSelectionFields();
-				pritatix.util.Iterator fieldIterator = fields.iterator();
+				java.util.List fields = providerSelectionSpaceSupport.getProviderSelectionFields();
+				java.util.Iterator fieldIterator = fields.iterator();
 				while (fieldIterator.hasNext())
 				{
 					IField field = (IField)fieldIterator.next();
@@ -619,12 +619,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 						continue;
 					}
 					dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.ICharacteristic characteristicRef = (dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.ICharacteristic)field;
-					pritatix.util.List selections = providerSelectionSpaceSupport.getProviderSelections(field);
+					java.util.List selections = providerSelectionSpaceSupport.getProviderSelections(field);
 					// This is a throwaway characteristic used only to own the fixed-selection
 					// components; it is not added to characteristics or to any axis.
 					RelCharacteristic characteristic = new RelCharacteristic(this, characteristicRef, 0, "Fixed Selection");
 					dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponentList srsc = new dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponentList(characteristic);
-					pritatix.util.Iterator selectionIterator = selections.iterator();
+					java.util.Iterator selectionIterator = selections.iterator();
 					while (selectionIterator.hasNext())
 					{
 						dramevel.ip.bi.bics.dataaccess.provider.relational.optional.ISelectionComponent providerSelectionComponent = (dramevel.ip.bi.bics.dataaccess.provider.relational.optional.ISelectionComponent)selectionIterator.next();
@@ -710,13 +710,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			// This call ensures the model and the characteristics list are built before the
 			// search.
 			getCharacteristics();
-			pritatix.util.Iterator characteristicIterator = characteristics.iterator();
+			java.util.Iterator characteristicIterator = characteristics.iterator();
 			while (characteristicIterator.hasNext())
 			{
 				IRelCharacteristic characteristic = (IRelCharacteristic)characteristicIterator.next();
 				// Names are matched exactly and case-sensitively; the first match wins, and null
 				// is returned if none matches.
-				if (pritatix.lang.String.instancehelper_equals(characteristic.getName(), (object)name))
+				if (java.lang.String.instancehelper_equals(characteristic.getName(), (object)name))
 				{
 					return (characteristic);
 				}
@@ -729,7 +729,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			return infoProvider;
 		}
 
-		public virtual pritatix.util.Date getDueDate()
+		public virtual java.util.Date getDueDate()
 		{
 			return (null);
 		}
@@ -798,7 +798,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			return this.capabilities.contains((object)capability);
 		}
 
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
 			return (this.capabilities);
 		}
@@ -875,7 +875,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			selectiveAccessSupported = provGroupBySupport != null || provSelectionSupport != null;
 			// The list starts empty, so supports returns false for every capability unless it is
 			// filled elsewhere.
-			this.capabilities = new pritatix.util.ArrayList();
+			this.capabilities = new java.util.ArrayList();
 			if (!hasVariables())
 			{
 				setupModel();
@@ -898,7 +898,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			}
 			if (characteristics != null)
 			{
-				pritatix.util.Iterator characteristicIterator = characteristics.iterator();
+				java.util.Iterator characteristicIterator = characteristics.iterator();
 				while (characteristicIterator.hasNext())
 				{
 					IRelCharacteristic characteristic = (IRelCharacteristic)characteristicIterator.next();

@@ -3,8 +3,8 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using global::pritatix.lang;
-using global::pritatix.util;
+using global::java.lang;
+using global::java.util;
 using global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview;
 using global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport;
@@ -30,14 +30,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         }
         // Returns the shared immutable empty list. Callers must not try to add to it.
         [LineNumberTable(20), MethodImpl(MethodImplOptions.NoInlining)]
-        public global::pritatix.util.List getSegmentCharacteristics()
+        public global::java.util.List getSegmentCharacteristics()
         {
-            return global::pritatix.util.Collections.EMPTY_LIST;
+            return global::java.util.Collections.EMPTY_LIST;
         }
         [LineNumberTable(28), MethodImpl(MethodImplOptions.NoInlining)]
-        public global::pritatix.util.List getSegmentMdCharacteristics()
+        public global::java.util.List getSegmentMdCharacteristics()
         {
-            return global::pritatix.util.Collections.EMPTY_LIST;
+            return global::java.util.Collections.EMPTY_LIST;
         }
         // Members of this attribute are created as attribute members that hold a reference back to
         // this attribute.

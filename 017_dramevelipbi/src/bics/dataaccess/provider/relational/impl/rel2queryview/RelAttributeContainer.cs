@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using System.Collections.Generic;
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview {
     /// <summary>
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
     /// </summary>
     public class RelAttributeContainer : dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelInfoObject, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvAttributeContainer, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdAttributeContainer, dramevel.ip.bi.@base.application.@base.IObject {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getAttributes() 
+        public virtual global::java.util.List getAttributes() 
         {
             // When the source reports no attributes, an empty list is returned and the attributes
             // field stays null, so getAttribute then yields null.
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 if (attributes == null) 
                 {
                     attributes = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor(), 0);
-                    global::pritatix.util.Iterator i = relAttribute.getAttributes().iterator();
+                    global::java.util.Iterator i = relAttribute.getAttributes().iterator();
                     // Positions start at 0 and follow iteration order, so the first source
                     // attribute gets index 0, the second 1, and so on.
                     int j = 0;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 }
                 return attributes;
             }
-            return global::pritatix.util.Collections.emptyList();
+            return global::java.util.Collections.emptyList();
         }
 
         /// <summary>
@@ -62,16 +62,16 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             base.setRelatedFields();
             // Calling getAttributes here builds the attribute wrappers if that has not happened
             // yet.
-            global::pritatix.util.List attr = getAttributes();
+            global::java.util.List attr = getAttributes();
             if (attr.size() > 0) 
             {
                 for (int j = 0, j1 = attr.size(); j < j1; j++)
                 {
-                    global::pritatix.util.Collection fields = ((dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelInfoObject)attr.@get(j)).getRelatedFields();
+                    global::java.util.Collection fields = ((dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelInfoObject)attr.@get(j)).getRelatedFields();
                     // An attribute may report no related fields; such an attribute is skipped.
                     if (fields != null) 
                     {
-                        global::pritatix.util.Iterator f = fields.iterator();
+                        global::java.util.Iterator f = fields.iterator();
                         while (f.hasNext())
                         {
                             dramevel.ip.bi.bics.dataaccess.provider.relational.IField f2 = (dramevel.ip.bi.bics.dataaccess.provider.relational.IField)f.next();
@@ -96,29 +96,29 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getMemberAccessAttributes() 
+        public virtual global::java.util.List getMemberAccessAttributes() 
         {
             // Both of these lists stay null when the source has no attributes; otherwise an empty
             // list is created once and kept, and callers fill it.
             if (relAttribute.hasAttributes() && memberAccessAttributes == null) 
             {
-                memberAccessAttributes = new global::pritatix.util.ArrayList(2);
+                memberAccessAttributes = new global::java.util.ArrayList(2);
             }
             return memberAccessAttributes;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getResultSetAttributes() 
+        public virtual global::java.util.List getResultSetAttributes() 
         {
             if (relAttribute.hasAttributes() && resultSetAttributes == null) 
             {
-                resultSetAttributes = new global::pritatix.util.ArrayList(2);
+                resultSetAttributes = new global::java.util.ArrayList(2);
             }
             return resultSetAttributes;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getMdAttributes() 
+        public virtual global::java.util.List getMdAttributes() 
         {
             // The metadata view and the query view share the same attribute wrappers.
             return getAttributes();
@@ -138,8 +138,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
 
         dramevel.ip.bi.@base.application.@base.IModifiableListBase attributes;
 
-        global::pritatix.util.List memberAccessAttributes;
+        global::java.util.List memberAccessAttributes;
 
-        global::pritatix.util.List resultSetAttributes;
+        global::java.util.List resultSetAttributes;
     }
 }

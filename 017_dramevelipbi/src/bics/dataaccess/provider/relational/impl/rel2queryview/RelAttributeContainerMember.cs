@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 {
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	using IProviderInfoObjectMember = dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;
 	using IProviderAttribute = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute;
@@ -8,9 +8,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 	using IProviderAttributeMember = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeMember;
 	using IRelationalMember = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember;
 
-	using List = pritatix.util.List;
-	using Iterator = pritatix.util.Iterator;
-	using Collections = pritatix.util.Collections;
+	using List = java.util.List;
+	using Iterator = java.util.Iterator;
+	using Collections = java.util.Collections;
 
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
 

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 {
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	using IProviderInfoObjectMember = dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;
 	using IProviderAttribute = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute;

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 	using dramevel.ip.bi.@base.service.session;
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix.util;
+	using java.util;
 
 	/// <summary>
 	/// Axis of a relational query view holding its characteristics; any change to that list is

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using System.Collections.Generic;
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview {
     /// <summary>
@@ -102,15 +102,15 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getMdHierarchies() 
+        public virtual global::java.util.List getMdHierarchies() 
         {
             // The metadata hierarchy wrappers are built once from the source list and cached;
             // later changes to the source list are not picked up.
             if ((object)hierarchySupport != null && hierarchies == null) 
             {
-                global::pritatix.util.List providerHierarchies = hierarchySupport.getHierarchies();
-                hierarchies = new global::pritatix.util.ArrayList(providerHierarchies.size());
-                global::pritatix.util.Iterator i = providerHierarchies.iterator();
+                global::java.util.List providerHierarchies = hierarchySupport.getHierarchies();
+                hierarchies = new global::java.util.ArrayList(providerHierarchies.size());
+                global::java.util.Iterator i = providerHierarchies.iterator();
                 while (i.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy providerHierarchy = (dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy)i.next();
@@ -127,12 +127,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             // supported or no name matches.
             if ((object)hierarchySupport != null) 
             {
-                global::pritatix.util.List hierarchies = getMdHierarchies();
-                global::pritatix.util.Iterator i = hierarchies.iterator();
+                global::java.util.List hierarchies = getMdHierarchies();
+                global::java.util.Iterator i = hierarchies.iterator();
                 while (i.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.RelMdHierarchy mdHierarchy = (dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.RelMdHierarchy)i.next();
-                    if (global::pritatix.lang.String.instancehelper_equals(mdHierarchy.getName(), name)) 
+                    if (global::java.lang.String.instancehelper_equals(mdHierarchy.getName(), name)) 
                     {
                         return mdHierarchy;
                     }
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         public virtual void raiseEvent(dramevel.ip.bi.@base.@event.EventType eventType) => eventSourceHelper.raiseEvent(eventType);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.RelMdHierarchy getMdHierarchy(string name, string version, global::pritatix.util.Date dueDate) 
+        public virtual dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.RelMdHierarchy getMdHierarchy(string name, string version, global::java.util.Date dueDate) 
         {
             // Version and due date are ignored; lookup is by name only.
             return getMdHierarchy(name);
@@ -248,22 +248,22 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 else
                 {
                     // Any hierarchy that is not in the metadata list and is not null is rejected.
-                    throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+                    throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
                 }
             }
         }
 
-        public virtual global::pritatix.util.Date getHierarchyDueDate() 
+        public virtual global::java.util.Date getHierarchyDueDate() 
         {
             return null;
         }
 
-        public virtual void setHierarchyDueDate(global::pritatix.util.Date dueDate) 
+        public virtual void setHierarchyDueDate(global::java.util.Date dueDate) 
         {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override object extract(global::pritatix.util.Collection requestedFields, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IHierarchicalRecordsSupport record) 
+        public override object extract(global::java.util.Collection requestedFields, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IHierarchicalRecordsSupport record) 
         {
             // When isFieldRequested holds, extraction yields no member for this record.
             if (isFieldRequested(requestedFields)) 
@@ -328,7 +328,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
 
         dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport.getMdHierarchy(string name) => getMdHierarchy(name);
 
-        dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport.getMdHierarchy(string name, string version, global::pritatix.util.Date dueDate) => getMdHierarchy(name, version, dueDate);
+        dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport.getMdHierarchy(string name, string version, global::java.util.Date dueDate) => getMdHierarchy(name, version, dueDate);
 
         dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility resultVisibility;
 
@@ -344,6 +344,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
 
         dramevel.ip.bi.@base.@event.IEventSourceHelper eventSourceHelper;
 
-        global::pritatix.util.List hierarchies;
+        global::java.util.List hierarchies;
     }
 }

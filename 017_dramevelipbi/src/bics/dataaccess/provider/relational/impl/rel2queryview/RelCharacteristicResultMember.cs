@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			"dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelInfoObjectMemberBase"
 		})
 	]
-    public class RelCharacteristicResultMember : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember
+    public class RelCharacteristicResultMember : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember
     {
 	    [Modifiers(Modifiers.Private | Modifiers.Final)]
 	    private dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject;
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		    return 0.0;
 	    }
 
-	    public virtual pritatix.util.Date getDate()
+	    public virtual java.util.Date getDate()
 	    {
 		    return null;
 	    }
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 
 	    [
 	    	LineNumberTable(169),
-	    	NameSig("toString", "()Lbali.lang.String;"),
+	    	NameSig("toString", "()Ljava.lang.String;"),
 	    	MethodImpl(MethodImplOptions.NoInlining)
 	    ]
 	    public override string ToString()

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport;
@@ -21,13 +21,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 	[ImplementsAttribute(new[] { "dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IRoleSupport" })]
 	[ModifiersAttribute(Modifiers.Super)]
 	
-	internal sealed class RelDefaultRoleProvider : global::pritatix.lang.Object, IRoleSupport
+	internal sealed class RelDefaultRoleProvider : global::java.lang.Object, IRoleSupport
 	{
 		[ImplementsAttribute(new[] { "dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IKeyfigure" })]
 		[InnerClass(null, Modifiers.Static)]
 		[SourceFile("RelDefaultRoleProvider.java")]
 		
-		internal sealed class DefaultKeyfigure : global::pritatix.lang.Object, IKeyfigure
+		internal sealed class DefaultKeyfigure : global::java.lang.Object, IKeyfigure
 		{
 			[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 			private IField field = null;
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		[SourceFile("RelDefaultRoleProvider.java")]
 		[InnerClass(null, Modifiers.Static)]
 		
-		internal sealed class DefaultCharacteristic : global::pritatix.lang.Object, ICharacteristic, IAttribute
+		internal sealed class DefaultCharacteristic : global::java.lang.Object, ICharacteristic, IAttribute
 		{
 			[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 			private IField field = null;

@@ -28,12 +28,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         public virtual int getRecordStorageContentId()
         {
             // Record storage content ids are not supported and always throw.
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
         
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
         [LineNumberTable(216)]
-        public virtual pritatix.util.List getPresentations()
+        public virtual java.util.List getPresentations()
         {
             return relAttribute.getPresentations();
         }
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             if (relatedFields == null)
             {
                 // The set is created on first use with an initial capacity of 32.
-                relatedFields = new pritatix.util.HashSet(32);
+                relatedFields = new java.util.HashSet(32);
             }
             if (!relatedFields.contains(field))
             {
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         [LineNumberTable(new byte[] {45, 113, 108, 101, 60, 168})]
         protected internal virtual void setRelatedFields()
         {
-            pritatix.util.Iterator i = relAttribute.getPresentations().iterator();
+            java.util.Iterator i = relAttribute.getPresentations().iterator();
             // The key field is added first, then one field per presentation. addRelatedField skips
             // duplicates, so a presentation that maps to the key field is not counted twice.
             addRelatedField(keyField);
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         
         [LineNumberTable(294)]
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;)Z")]
-        protected internal virtual bool isFieldRequested(pritatix.util.Collection requestedFields)
+        protected internal virtual bool isFieldRequested(java.util.Collection requestedFields)
         {
             // A null collection never counts, so extraction proceeds.
             return requestedFields != null && !requestedFields.contains(keyField);
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             }
             if (ft == dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY)
             {
-                pritatix.util.Date calendarDay = record.getDate(keyField);
+                java.util.Date calendarDay = record.getDate(keyField);
                 if (calendarDay == null)
                 {
                     // A null date that passed the null-value check still gets a fixed all-zero
@@ -108,34 +108,34 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
                     // The calendar is created on first use and then reused for every record. Each
                     // call overwrites its time, so this method must not run on one instance from
                     // several threads at once.
-                    calendar = pritatix.util.Calendar.getInstance(pritatix.util.TimeZone.getTimeZone("GMT"));
+                    calendar = java.util.Calendar.getInstance(java.util.TimeZone.getTimeZone("GMT"));
                 }
                 calendar.setTime(calendarDay);
                 // Calendar.MONTH counts from zero, hence the +1. For 7 March 2024 in GMT this
                 // gives 2024*10000 + 3*100 + 7 = 20240307. Reading the date in GMT keeps the name
                 // independent of the server's default time zone.
-                return pritatix.lang.String.valueOf((int)(calendar.get(pritatix.util.Calendar.YEAR) * 10000 + (calendar.get(pritatix.util.Calendar.MONTH) + 1) * 100 + calendar.get(pritatix.util.Calendar.DAY_OF_MONTH)));
+                return java.lang.String.valueOf((int)(calendar.get(java.util.Calendar.YEAR) * 10000 + (calendar.get(java.util.Calendar.MONTH) + 1) * 100 + calendar.get(java.util.Calendar.DAY_OF_MONTH)));
             }
             if (ft == dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME)
             {
-                pritatix.util.Date timestamp = record.getDate(keyField);
+                java.util.Date timestamp = record.getDate(keyField);
                 if (timestamp == null)
                 {
                     return "00000000";
                 }
                 if (calendar == null)
                 {
-                    calendar = pritatix.util.Calendar.getInstance(pritatix.util.TimeZone.getTimeZone("GMT"));
+                    calendar = java.util.Calendar.getInstance(java.util.TimeZone.getTimeZone("GMT"));
                 }
                 calendar.setTime(timestamp);
                 // The date part is built the same way as for CALENDAR_DAY, so the two value types
                 // share the yyyyMMdd prefix.
-                int date = calendar.get(pritatix.util.Calendar.YEAR) * 10000 + (calendar.get(pritatix.util.Calendar.MONTH) + 1) * 100 + calendar.get(pritatix.util.Calendar.DAY_OF_MONTH);
+                int date = calendar.get(java.util.Calendar.YEAR) * 10000 + (calendar.get(java.util.Calendar.MONTH) + 1) * 100 + calendar.get(java.util.Calendar.DAY_OF_MONTH);
                 // The time part packs hour, minute, second and millisecond into one int, so
                 // 13:45:30.250 gives 134530250. The result has no leading zeros, so 00:05:07.000
                 // gives 507000, and the member name for that case is "20240307_507000".
-                int time = calendar.get(pritatix.util.Calendar.HOUR_OF_DAY) * 10000000 + calendar.get(pritatix.util.Calendar.MINUTE) * 100000 + calendar.get(pritatix.util.Calendar.SECOND) * 1000 + calendar.get(pritatix.util.Calendar.MILLISECOND);
-                return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)pritatix.lang.String.valueOf((int)date))).append("_").append(pritatix.lang.String.valueOf((int)time)).ToString();
+                int time = calendar.get(java.util.Calendar.HOUR_OF_DAY) * 10000000 + calendar.get(java.util.Calendar.MINUTE) * 100000 + calendar.get(java.util.Calendar.SECOND) * 1000 + calendar.get(java.util.Calendar.MILLISECOND);
+                return new java.lang.StringBuilder(java.lang.String.valueOf((object)java.lang.String.valueOf((int)date))).append("_").append(java.lang.String.valueOf((int)time)).ToString();
             }
             if (ft == dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN)
             {
@@ -143,19 +143,19 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             }
             if (ft == dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE)
             {
-                return pritatix.lang.String.valueOf(record.getDouble(keyField));
+                return java.lang.String.valueOf(record.getDouble(keyField));
             }
             if (ft == dramevel.ip.bi.@base.application.@base.ValueType.INTEGER)
             {
-                return pritatix.lang.String.valueOf(record.getInt(keyField));
+                return java.lang.String.valueOf(record.getInt(keyField));
             }
             if (ft == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
             {
-                return pritatix.lang.String.valueOf(record.getDouble(keyField));
+                return java.lang.String.valueOf(record.getDouble(keyField));
             }
             // Any other value type is a programming error. getProviderObjectKeyFromRecord accepts
             // exactly the same set of types and must be kept in step with this method.
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new pritatix.lang.StringBuilder("Invalid value type:").append(ft.getName()).ToString()));
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new java.lang.StringBuilder("Invalid value type:").append(ft.getName()).ToString()));
         }
         
         [LineNumberTable(new byte[] {160, 167, 104, 102, 111, 135, 103, 107, 141})]
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         
         [LineNumberTable(new byte[] {160, 138, 108, 130, 104})]
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IRecords;)Ljava/lang/Object;")]
-        public virtual object extract(pritatix.util.Collection requestedFields, IRecords record)
+        public virtual object extract(java.util.Collection requestedFields, IRecords record)
         {
             // When the requested-field check holds, no member is created and null is returned to
             // the caller.
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             {
                 if (record.isNullValue(keyField))
                 {
-                    return new pritatix.util.Date(0);
+                    return new java.util.Date(0);
                 }
                 return record.getDate(keyField);
             }
@@ -223,9 +223,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             {
                 if (record.isNullValue(keyField))
                 {
-                    return new pritatix.lang.Long(0);
+                    return new java.lang.Long(0);
                 }
-                return new pritatix.lang.Long(record.getTimeSpan(keyField));
+                return new java.lang.Long(record.getTimeSpan(keyField));
             }
             // PERCENT is keyed as a Double, like DOUBLE, and getNameFromRecord also formats it as
             // a double.
@@ -233,19 +233,19 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             {
                 if (record.isNullValue(keyField))
                 {
-                    return new pritatix.lang.Double(0.0);
+                    return new java.lang.Double(0.0);
                 }
-                return new pritatix.lang.Double(record.getDouble(keyField));
+                return new java.lang.Double(record.getDouble(keyField));
             }
             if (ft == dramevel.ip.bi.@base.application.@base.ValueType.INTEGER)
             {
                 if (record.isNullValue(keyField))
                 {
-                    return new pritatix.lang.Integer(0);
+                    return new java.lang.Integer(0);
                 }
-                return new pritatix.lang.Integer(record.getInt(keyField));
+                return new java.lang.Integer(record.getInt(keyField));
             }
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new pritatix.lang.StringBuilder("Invalid value type:").append(ft.getName()).ToString()));
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new java.lang.StringBuilder("Invalid value type:").append(ft.getName()).ToString()));
         }
         
         [LineNumberTable(243)]
@@ -261,17 +261,17 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         
         [Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/RelInfoObjectMember;>;")]
         [LineNumberTable(new byte[] {161, 51, 107, 139, 107, 139})]
-        public virtual pritatix.util.Set getLastExtractedObjects()
+        public virtual java.util.Set getLastExtractedObjects()
         {
             // Reading the set is only allowed while collection is active. It is created lazily on
             // first access.
             if (!collectionOfExtractedObjectsActive)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             if (lastExtractedObjects == null)
             {
-                lastExtractedObjects = new pritatix.util.HashSet();
+                lastExtractedObjects = new java.util.HashSet();
             }
             return lastExtractedObjects;
         }
@@ -294,7 +294,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             // Each unit is padded to two digits. For example, 3725000 ms is 1 h, 2 min and 5 s,
             // which gives "010205". Hours are not capped, so 100 h or more yields a longer string.
             // Milliseconds under a second are dropped.
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)(hours <= (long)9 ? new pritatix.lang.StringBuilder("0").append(hours).ToString() : new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(hours)).ToString()))).append(minutes <= (long)9 ? new pritatix.lang.StringBuilder("0").append(minutes).ToString() : new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(minutes)).ToString()).append(seconds <= (long)9 ? new pritatix.lang.StringBuilder("0").append(seconds).ToString() : new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(seconds)).ToString()).ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf((object)(hours <= (long)9 ? new java.lang.StringBuilder("0").append(hours).ToString() : new java.lang.StringBuilder(java.lang.String.valueOf(hours)).ToString()))).append(minutes <= (long)9 ? new java.lang.StringBuilder("0").append(minutes).ToString() : new java.lang.StringBuilder(java.lang.String.valueOf(minutes)).ToString()).append(seconds <= (long)9 ? new java.lang.StringBuilder("0").append(seconds).ToString() : new java.lang.StringBuilder(java.lang.String.valueOf(seconds)).ToString()).ToString();
         }
         
         [LineNumberTable(new byte[] {161, 36, 107, 139, 107, 107, 101, 139})]
@@ -304,11 +304,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             // cleared.
             if (!collectionOfExtractedObjectsActive)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             if (lastExtractedObjects == null)
             {
-                lastExtractedObjects = new pritatix.util.HashSet();
+                lastExtractedObjects = new java.util.HashSet();
             }
             else
             {
@@ -340,7 +340,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             }
             // Only display presentations are offered for member access. If there are none, KEY is
             // used when the attribute supports it. The list may stay empty if neither applies.
-            memberAccessPresentations = new pritatix.util.ArrayList(getPresentations().size());
+            memberAccessPresentations = new java.util.ArrayList(getPresentations().size());
             int i = 0;
             int n = getPresentations().size();
             while (i < n)
@@ -358,7 +358,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             }
             // The result-set list starts as a separate copy, so changes to one list do not affect
             // the other.
-            resultSetPresentations = new pritatix.util.ArrayList(memberAccessPresentations);
+            resultSetPresentations = new java.util.ArrayList(memberAccessPresentations);
             // The member formatter depends only on the key field's value type and is fixed at
             // construction.
             displayKeyFormatter = queryView.getApplication().getFormatter(keyField.getValueType());
@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         
         [Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;")]
         [LineNumberTable(new byte[] {58, 107, 102, 135})]
-        internal pritatix.util.Collection getRelatedFields()
+        internal java.util.Collection getRelatedFields()
         {
             if (!relatedFieldsSet)
             {
@@ -414,13 +414,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         }
         
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual pritatix.util.List getResultSetPresentations()
+        public virtual java.util.List getResultSetPresentations()
         {
             return resultSetPresentations;
         }
         
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual pritatix.util.List getMemberAccessPresentations()
+        public virtual java.util.List getMemberAccessPresentations()
         {
             return memberAccessPresentations;
         }
@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/IHierarchicalRecordsSupport;)Ljava/lang/Object;")]
         [LineNumberTable(261)]
-        public virtual object extract(pritatix.util.Collection requestedFields, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IHierarchicalRecordsSupport record)
+        public virtual object extract(java.util.Collection requestedFields, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IHierarchicalRecordsSupport record)
         {
             // The hierarchical record is cast to IRecords, so it must also implement that
             // interface or the cast fails at runtime.
@@ -446,7 +446,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/IRecordsDirectAccessSupport;)Ljava/lang/Object;")]
         [LineNumberTable(new byte[] {160, 152, 108, 162, 98, 113, 102, 101, 141})]
-        public virtual object extract(pritatix.util.Collection requestedFields, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IRecordsDirectAccessSupport record)
+        public virtual object extract(java.util.Collection requestedFields, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IRecordsDirectAccessSupport record)
         {
             if (isFieldRequested(requestedFields))
             {
@@ -467,11 +467,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             return extractMember(record, name);
         }
         
-        public virtual void retrievePresentations(pritatix.util.Collection presentations)
+        public virtual void retrievePresentations(java.util.Collection presentations)
         {
         }
         
-        public virtual void retrievePresentations(pritatix.util.Collection presentations, pritatix.util.Collection members)
+        public virtual void retrievePresentations(java.util.Collection presentations, java.util.Collection members)
         {
         }
         
@@ -522,12 +522,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
             return memberAccessSelectionCapabilities;
         }
         
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [LineNumberTable(499)]
         public override string ToString()
         {
             // The output format is "text (name)".
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)getText())).append(" (").append(getName()).append(")").ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf((object)getText())).append(" (").append(getName()).append(")").ToString();
         }
         
         protected internal dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IAttribute relAttribute;
@@ -538,11 +538,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.List memberAccessPresentations;
+        private java.util.List memberAccessPresentations;
         
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.List resultSetPresentations;
+        private java.util.List resultSetPresentations;
         
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private dramevel.ip.bi.@base.service.formatter.IFormatter displayKeyFormatter;
@@ -550,12 +550,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         private bool relatedFieldsSet;
         
         [Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;")]
-        private pritatix.util.Set relatedFields;
+        private java.util.Set relatedFields;
         
         [Signature("Ljava/util/HashSet<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/RelInfoObjectMember;>;")]
-        private pritatix.util.HashSet lastExtractedObjects;
+        private java.util.HashSet lastExtractedObjects;
         
-        private pritatix.util.Calendar calendar;
+        private java.util.Calendar calendar;
         
         private bool collectionOfExtractedObjectsActive;
         

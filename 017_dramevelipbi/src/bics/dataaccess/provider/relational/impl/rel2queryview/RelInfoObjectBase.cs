@@ -9,24 +9,24 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport",
             "dramevel.ip.bi.base.service.session.ISessionBoundObject",
             "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport"})]
-    public abstract class RelInfoObjectBase : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, 
+    public abstract class RelInfoObjectBase : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, 
         global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, 
         global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, 
         global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdMemberAccessSupport, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, 
         global::dramevel.ip.bi.@base.service.session.ISessionBoundObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport {
         
         [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-        protected internal global::pritatix.util.List capabilities;
+        protected internal global::java.util.List capabilities;
         
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         [global::IKVM.Attributes.Signature("Ljava/util/HashMap<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderIn" +
             "foObjectMember;>;")]
-        private global::pritatix.util.HashMap members;
+        private global::java.util.HashMap members;
         
         [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMem" +
             "ber;>;")]
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-        private global::pritatix.util.List membersList;
+        private global::java.util.List membersList;
         
         protected internal Rel2QueryView queryView;
         
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         
         [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderIn" +
             "foObjectMember;>;")]
-        private global::pritatix.util.List componentMembers;
+        private global::java.util.List componentMembers;
         
         [global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/base/application/base/IModifiableListBase<Lcom/sap/ip/bi/bics/data" +
             "access/consumer/selector/IMemberAccessMode;>;")]
@@ -104,27 +104,27 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             try {
                 ordinals[global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_DIMENSION_GROUPING.ordinal()] = 4;
             }
-            catch (global::pritatix.lang.NoSuchFieldError) {
+            catch (global::java.lang.NoSuchFieldError) {
             }
             try {
                 ordinals[global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_DIMENSION_TABLE.ordinal()] = 5;
             }
-            catch (global::pritatix.lang.NoSuchFieldError) {
+            catch (global::java.lang.NoSuchFieldError) {
             }
             try {
                 ordinals[global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_FACT_TABLE.ordinal()] = 1;
             }
-            catch (global::pritatix.lang.NoSuchFieldError) {
+            catch (global::java.lang.NoSuchFieldError) {
             }
             try {
                 ordinals[global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_MASTER_DATA.ordinal()] = 3;
             }
-            catch (global::pritatix.lang.NoSuchFieldError) {
+            catch (global::java.lang.NoSuchFieldError) {
             }
             try {
                 ordinals[global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_POSTED_VALUES.ordinal()] = 2;
             }
-            catch (global::pritatix.lang.NoSuchFieldError) {
+            catch (global::java.lang.NoSuchFieldError) {
             }
             return accessModeOrdinals = ordinals;
         }
@@ -149,13 +149,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 127, 2, 105, 124, 233, 61, 233, 73})]
         [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderIn" +
             "foObjectMember;>;")]
-        private global::pritatix.util.List selectedComponents() {
+        private global::java.util.List selectedComponents() {
             // The characteristic's axis and position are taken from the last axis that contains
             // it; if no axis contains it, axis stays null and position stays -1.
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis = null;
             int position = -1;
-            global::pritatix.util.HashSet result = new global::pritatix.util.HashSet();
-            global::pritatix.util.HashSet restrictingComponents = new global::pritatix.util.HashSet();
+            global::java.util.HashSet result = new global::java.util.HashSet();
+            global::java.util.HashSet restrictingComponents = new global::java.util.HashSet();
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis[] allAxes = global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.getAllConstants();
             for (int i = 0; i < allAxes.Length; i++) {
                 global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis current = allAxes[i];
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                     position = queryView.getAxis(current).getCharacteristics().indexOf(this);
                 }
             }
-            global::pritatix.util.Iterator componentIterator = queryView.getSelectionState().getCartesianProduct().getComponents().iterator();
+            global::java.util.Iterator componentIterator = queryView.getSelectionState().getCartesianProduct().getComponents().iterator();
             while (componentIterator.hasNext()) {
                 global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent component = ((global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent)(componentIterator.next()));
                 // Components that select everything impose no restriction and are ignored; if all
@@ -188,13 +188,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 // RelCharacteristic.
                 position = ((RelCharacteristic)(this)).getRecordStorageContentId();
                 global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsRecordStorage storage = queryView.getResultSet().getRecordStorage();
-                global::pritatix.util.HashSet rows = null;
-                global::pritatix.util.Iterator iterator = restrictingComponents.iterator();
+                global::java.util.HashSet rows = null;
+                global::java.util.Iterator iterator = restrictingComponents.iterator();
                 while (iterator.hasNext()) {
                     global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent component = ((global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent)(iterator.next()));
                     // Each restricting component filters its own characteristic's cached members;
                     // maxMembers 0 means no limit.
-                    global::pritatix.util.List filtered = component.filterMembers(component.getInfoObject().getMemberCache(), 0);
+                    global::java.util.List filtered = component.filterMembers(component.getInfoObject().getMemberCache(), 0);
                     int contentId = ((RelCharacteristic)(component.getInfoObject())).getRecordStorageContentId();
                     // The first component supplies the starting row set; each later one narrows it
                     // to rows that also match, so the result is the intersection over all
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 }
                 iterator = rows.iterator();
                 while (iterator.hasNext()) {
-                    int row = ((global::pritatix.lang.Integer)(iterator.next())).intValue();
+                    int row = ((global::java.lang.Integer)(iterator.next())).intValue();
                     // The focus row is set before reading the row, matching the access pattern in
                     // returnMembersfromRecords.
                     storage.setFocusRow(row);
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             }
             // Collecting into a HashSet removes duplicate members, but the order of the returned
             // list is not defined.
-            return new global::pritatix.util.ArrayList(result);
+            return new global::java.util.ArrayList(result);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         [global::IKVM.Attributes.Signature(@"(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/" +
             "List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;" +
             ">;")]
-        public virtual global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers) {
+        public virtual global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers) {
             // A null search selection means no filtering, so the cached or freshly read member
             // list is returned under the current access mode.
             if ((searchSelection == null)) {
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 // consulting the cache.
                 if (((member.getType() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.MEMBER) 
                             || (member.getType() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.SERVER_BASED_FORMULA))) {
-                    return global::pritatix.util.Collections.singletonList(member);
+                    return global::java.util.Collections.singletonList(member);
                 }
                 if ((member.getType() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER)) {
                     global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember literal = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderLiteralMember)(member));
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                     if ((literal.getPresentation() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY)) {
                         member = getMember(literal.getName());
                         if ((member != null)) {
-                            return global::pritatix.util.Collections.singletonList(member);
+                            return global::java.util.Collections.singletonList(member);
                         }
                     }
                 }
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         [global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComp" +
             "onent;I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObj" +
             "ectMember;>;")]
-        public global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers) {
+        public global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers) {
             // The null is cast so that the call resolves to the three-argument overload with a
             // space restriction rather than recursing into this one.
             return getMembers(((global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection)(null)), selection, maxMembers);
@@ -297,7 +297,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 119, 149, 135})]
         [global::IKVM.Attributes.Signature("(I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObj" +
             "ectMember;>;")]
-        public virtual global::pritatix.util.List getMembers(int maxMembers) {
+        public virtual global::java.util.List getMembers(int maxMembers) {
             // The full member set is read when it is not yet loaded and a limit is given, or when
             // the cache holds fewer members than the limit. With maxMembers 0 and nothing loaded,
             // 0 >= 0 is true, so 0 also forces a full read.
@@ -323,7 +323,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                                         && (componentMembers.size() > maxMembers))) {
                                 // A copy is returned because subList is a view backed by
                                 // componentMembers, which is replaced on the next call.
-                                return new global::pritatix.util.ArrayList(componentMembers.subList(0, maxMembers));
+                                return new global::java.util.ArrayList(componentMembers.subList(0, maxMembers));
                             }
                             return componentMembers;
                         }
@@ -337,14 +337,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                     // filled only by addMember, so they match as long as member names are unique.
                     if (((maxMembers != 0) 
                                 && (members.size() > maxMembers))) {
-                        return new global::pritatix.util.ArrayList(membersList.subList(0, maxMembers));
+                        return new global::java.util.ArrayList(membersList.subList(0, maxMembers));
                     }
                     return membersList;
                 default:
                     // The case numbers come from getAccessModeOrdinals; any mode other than fact
                     // table or posted values ends here.
                     global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                    throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Unsupported member access mode"));
+                    throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Unsupported member access mode"));
             }
         }
         
@@ -375,7 +375,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
                 160, 199, 107, 174, 107, 149})]
-        protected internal virtual global::pritatix.util.List searchMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent searchSelection, int maxMembers) {
+        protected internal virtual global::java.util.List searchMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent searchSelection, int maxMembers) {
             // When the full set is loaded the cache already holds every member, so filtering is
             // done locally without a read.
             if (!hasAllMembers) {
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             // The cast to Collection selects the list's collection overload of filterMembers;
             // other components use the plain overload.
             if ((searchSelection is global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponentList)) {
-                return ((global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponentList)(searchSelection)).filterMembers(((global::pritatix.util.Collection)(membersList)), maxMembers);
+                return ((global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponentList)(searchSelection)).filterMembers(((global::java.util.Collection)(membersList)), maxMembers);
             }
             return searchSelection.filterMembers(membersList, maxMembers);
         }
@@ -417,7 +417,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 161, 157, 107, 134})]
         [global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IMemberAcces" +
             "sMode;>;")]
-        public virtual global::pritatix.util.List getMemberAccessModes() {
+        public virtual global::java.util.List getMemberAccessModes() {
             if ((memberAccessModes == null)) {
                 initMemberAccessModes();
             }
@@ -436,13 +436,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 140, 105, 110, 233, 55, 232, 79})]
         [global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Axis;I)Ljava/util/HashSet<Lcom/s" +
             "ap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
-        private global::pritatix.util.HashSet returnMembersfromTuples(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis, int position) {
+        private global::java.util.HashSet returnMembersfromTuples(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis, int position) {
             // Tuple elements that are not RelRsAxisTupleElement instances are skipped; duplicates
             // across tuples collapse in the set.
-            global::pritatix.util.HashSet result = new global::pritatix.util.HashSet();
-            global::pritatix.util.List tuples = queryView.getResultSet().getAxis(axis).getTuples();
+            global::java.util.HashSet result = new global::java.util.HashSet();
+            global::java.util.List tuples = queryView.getResultSet().getAxis(axis).getTuples();
             for (int i = 0, count = tuples.size(); i < count; i++) {
-                global::pritatix.util.List elements = ((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple)(tuples.get(i))).getElements();
+                global::java.util.List elements = ((global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple)(tuples.get(i))).getElements();
                 object element = elements.get(position);
                 if ((element is global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement)) {
                     global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement tupleElement = ((global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement)(element));
@@ -455,7 +455,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         
         [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderIn" +
             "foObjectMember;>;")]
-        public virtual global::pritatix.util.List getMemberCache() {
+        public virtual global::java.util.List getMemberCache() {
             return membersList;
         }
         
@@ -467,8 +467,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 60, 236, 77})]
         [global::IKVM.Attributes.Signature(@"(Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsRecordStorage;Ljava/util/Set<Ljava/lang/Integer;>;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;I)Ljava/util/HashSet<Ljava/lang/Integer;" +
             ">;")]
-        private global::pritatix.util.HashSet returnMembersfromRecords(global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsRecordStorage storage, global::pritatix.util.Set rows, global::pritatix.util.List filterMembers, int contentId) {
-            global::pritatix.util.HashSet result = new global::pritatix.util.HashSet();
+        private global::java.util.HashSet returnMembersfromRecords(global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsRecordStorage storage, global::java.util.Set rows, global::java.util.List filterMembers, int contentId) {
+            global::java.util.HashSet result = new global::java.util.HashSet();
             int rowCount = storage.getStorage().size();
             int row;
             // With no incoming rows every record is scanned; otherwise only the given rows are
@@ -478,29 +478,29 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 for (row = 0; row < rowCount; row++) {
                     storage.setFocusRow(row);
                     RelCharacteristicMember member = ((RelCharacteristicMember)(((object[])(storage.getStorage().get(row)))[contentId]));
-                    global::pritatix.util.Iterator filterIterator = filterMembers.iterator();
+                    global::java.util.Iterator filterIterator = filterMembers.iterator();
                     while (filterIterator.hasNext()) {
                         global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember filterMember = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)(filterIterator.next()));
                         // Matching is by member name, so a record matches if its member name
                         // equals any filter member name; the row index is added at most once
                         // because result is a set.
                         if (filterMember.getName().Equals(member.getName())) {
-                            result.add(global::pritatix.lang.Integer.valueOf(row));
+                            result.add(global::java.lang.Integer.valueOf(row));
                         }
                     }
                 }
             }
             else {
-                global::pritatix.util.Iterator rowIterator = rows.iterator();
+                global::java.util.Iterator rowIterator = rows.iterator();
                 while (rowIterator.hasNext()) {
-                    row = ((global::pritatix.lang.Integer)(rowIterator.next())).intValue();
+                    row = ((global::java.lang.Integer)(rowIterator.next())).intValue();
                     storage.setFocusRow(row);
                     RelCharacteristicMember member = ((RelCharacteristicMember)(((object[])(storage.getStorage().get(row)))[contentId]));
-                    global::pritatix.util.Iterator filterIterator = filterMembers.iterator();
+                    global::java.util.Iterator filterIterator = filterMembers.iterator();
                     while (filterIterator.hasNext()) {
                         global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember filterMember = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)(filterIterator.next()));
                         if (filterMember.getName().Equals(member.getName())) {
-                            result.add(global::pritatix.lang.Integer.valueOf(row));
+                            result.add(global::java.lang.Integer.valueOf(row));
                         }
                     }
                 }
@@ -512,9 +512,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
                 32, 104, 108, 107, 107, 103})]
         protected internal RelInfoObjectBase(Rel2QueryView queryView) {
-            this.capabilities = new global::pritatix.util.ArrayList(5);
-            this.members = new global::pritatix.util.HashMap();
-            this.membersList = new global::pritatix.util.ArrayList();
+            this.capabilities = new global::java.util.ArrayList(5);
+            this.members = new global::java.util.HashMap();
+            this.membersList = new global::java.util.ArrayList();
             this.queryView = queryView;
         }
         
@@ -540,7 +540,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 123, 135, 136, 199, 167})]
         [global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderIn" +
             "foObjectMember;>;")]
-        public virtual global::pritatix.util.List getMembers() {
+        public virtual global::java.util.List getMembers() {
             if (!hasAllMembers) {
                 queryView.readMembers(this, null, null);
                 hasAllMembers = true;
@@ -555,20 +555,20 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                                     && !componentMembers.isEmpty())) {
                             return componentMembers;
                         }
-                        return global::pritatix.util.Collections.emptyList();
+                        return global::java.util.Collections.emptyList();
                     }
                     return membersList;
                 case 1:
                     return membersList;
                 default:
                     global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                    throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Unsupported member access mode"));
+                    throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Unsupported member access mode"));
             }
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(189)]
-        public global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection) {
+        public global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection) {
             return getMembers(selection, 0);
         }
         
@@ -597,7 +597,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTable(263)]
-        public virtual global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection) {
+        public virtual global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection) {
             return getMembers(spaceRestriction, searchSelection, 0);
         }
         
@@ -624,14 +624,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 116, 103, 105, 101, 102, 135, 114, 104, 
                 110, 105, 110, 233, 50, 235, 83, 102, 
                 110, 112, 122, 103, 233, 61, 236, 71})]
-        public virtual global::pritatix.util.List getMembers(global::pritatix.util.List names) {
+        public virtual global::java.util.List getMembers(global::java.util.List names) {
             // Found members come first in the order of names; members read afterwards follow in
             // the order of missingNames. Names not found even after reading are left out, so the
             // result can be shorter than the input.
-            global::pritatix.util.ArrayList result = new global::pritatix.util.ArrayList(names.size());
-            global::pritatix.util.Iterator nameIterator = names.iterator();
+            global::java.util.ArrayList result = new global::java.util.ArrayList(names.size());
+            global::java.util.Iterator nameIterator = names.iterator();
             global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponentList missingSelection = null;
-            global::pritatix.util.ArrayList missingNames = new global::pritatix.util.ArrayList();
+            global::java.util.ArrayList missingNames = new global::java.util.ArrayList();
             global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember member;
             while (nameIterator.hasNext()) {
                 string name = ((string)(nameIterator.next()));
@@ -673,7 +673,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         
         [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBas" +
             "e;>;")]
-        public virtual global::pritatix.util.List getSupportedCapabilities() {
+        public virtual global::java.util.List getSupportedCapabilities() {
             return this.capabilities;
         }
         
@@ -716,7 +716,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             // unchanged.
             if (!getMemberAccessModes().contains(mode)) {
                 global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Unsupported member access mode"));
+                throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Unsupported member access mode"));
             }
             // The cast assumes every supported mode is an AccessMode, which holds for the modes
             // added in initMemberAccessModes.
@@ -787,18 +787,18 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                     "electionCapabilities"})]
         [global::IKVM.Attributes.InnerClass(null, ((global::IKVM.Attributes.Modifiers)(global::IKVM.Attributes.Modifiers.Protected | global::IKVM.Attributes.Modifiers.Static)))]
         [global::IKVM.Attributes.SourceFile("RelInfoObjectBase.java")]
-        public class SelectionCapabilities : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, 
+        public class SelectionCapabilities : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, 
             global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
             
             [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
             [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/" +
                 "members/ProviderSelectionCapabilitiesCapability;>;")]
-            private global::pritatix.util.List capabilities;
+            private global::java.util.List capabilities;
             
             [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
             [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;" +
                 ">;")]
-            private global::pritatix.util.List presentations;
+            private global::java.util.List presentations;
             
             [MethodImpl(MethodImplOptions.NoInlining)]
             [global::IKVM.Attributes.LineNumberTable(new byte[] {
@@ -806,10 +806,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                     113, 113, 103})]
             [global::IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;" +
                 ")V")]
-            public SelectionCapabilities(global::pritatix.util.List presentations) {
+            public SelectionCapabilities(global::java.util.List presentations) {
                 // Every selection capability set starts with these six; node selection is added or
                 // removed separately through allowHierarchySelection.
-                this.capabilities = new global::pritatix.util.ArrayList(5);
+                this.capabilities = new global::java.util.ArrayList(5);
                 this.capabilities.add(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS);
                 this.capabilities.add(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.INTERVAL);
                 this.capabilities.add(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.RANGE);
@@ -838,7 +838,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             
             [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;" +
                 ">;")]
-            public virtual global::pritatix.util.List getSupportedLiteralPresentations() {
+            public virtual global::java.util.List getSupportedLiteralPresentations() {
                 return presentations;
             }
 
@@ -846,8 +846,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             [global::IKVM.Attributes.LineNumberTable(482)]
             [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/re" +
                 "l2queryview/RelAttribute;>;")]
-            public virtual global::pritatix.util.List getAttributesForSelection() {
-                return global::pritatix.util.Collections.emptyList();
+            public virtual global::java.util.List getAttributesForSelection() {
+                return global::java.util.Collections.emptyList();
             }
             
             public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getAttributeSelectionCapabilities(global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute) {
@@ -862,7 +862,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             
             [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/" +
                 "members/ProviderSelectionCapabilitiesCapability;>;")]
-            public virtual global::pritatix.util.List getSupportedCapabilities() {
+            public virtual global::java.util.List getSupportedCapabilities() {
                 return this.capabilities;
             }
         }

@@ -2,21 +2,21 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 {
 
 
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using StringBuilder = java.lang.StringBuilder;
 
-	using Object = pritatix.lang.Object;
-	using String = pritatix.lang.String;
-	using Boolean = pritatix.lang.Boolean;
-	using Number = pritatix.lang.Number;
-	using Integer = pritatix.lang.Integer;
-	using Long = pritatix.lang.Long;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-	using NumberFormatException = pritatix.lang.NumberFormatException;
+	using Object = java.lang.Object;
+	using String = java.lang.String;
+	using Boolean = java.lang.Boolean;
+	using Number = java.lang.Number;
+	using Integer = java.lang.Integer;
+	using Long = java.lang.Long;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+	using NumberFormatException = java.lang.NumberFormatException;
 
-	using List = pritatix.util.List;
-	using Collections = pritatix.util.Collections;
-	using Date = pritatix.util.Date;
-	using Iterator = pritatix.util.Iterator;
+	using List = java.util.List;
+	using Collections = java.util.Collections;
+	using Date = java.util.Date;
+	using Iterator = java.util.Iterator;
 
 	using IFormatter = dramevel.ip.bi.@base.service.formatter.IFormatter;
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;

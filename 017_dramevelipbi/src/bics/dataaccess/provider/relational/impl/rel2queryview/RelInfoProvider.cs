@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview {
-    using pritatix;
+    using java;
 
     using dramevel.ip.bi.@base.application.@base;
     using dramevel.ip.bi.bics.dataaccess.@base;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
     /// the wrapped object.
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new [] { "dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMetaObject" })]
-    public class RelInfoProvider : pritatix.lang.Object, IProviderMetaObject, IObject, ILifeCycleInformation {
+    public class RelInfoProvider : java.lang.Object, IProviderMetaObject, IObject, ILifeCycleInformation {
         // The wrapped object is never checked, so a null passed to the constructor only fails when
         // a name or text is first read.
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
@@ -48,10 +48,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         }
         // No lifecycle data is available through this adapter, so all four lifecycle getters
         // always return null.
-        public virtual pritatix.util.Date getCreatedOn() {
+        public virtual java.util.Date getCreatedOn() {
             return null;
         }
-        public virtual pritatix.util.Date getUpdatedOn() {
+        public virtual java.util.Date getUpdatedOn() {
             return null;
         }
         public virtual string getUpdatedBy() {

@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.formatter;
 using dramevel.ip.bi.@base.service.session;
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
         /// </summary>
         public virtual void setValue(Presentation presentation, string value)
         {
-            if (this.presentation != presentation || !pritatix.lang.String.instancehelper_equals(value, this.value))
+            if (this.presentation != presentation || !java.lang.String.instancehelper_equals(value, this.value))
             {
                 this.presentation = presentation;
                 this.value = value;
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
                     if (memberValueType == dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY)
                     {
                         // A null, short or all-zero day key means no date, so null is returned.
-                        if (this.value == null || (int)pritatix.lang.String.instancehelper_length(this.value) < 8 || pritatix.lang.String.instancehelper_equals("00000000", this.value))
+                        if (this.value == null || (int)java.lang.String.instancehelper_length(this.value) < 8 || java.lang.String.instancehelper_equals("00000000", this.value))
                         {
                             return null;
                         }
@@ -202,16 +202,16 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
                         // Calendar fields 1, 2 and 5 are YEAR, MONTH and DAY_OF_MONTH; a
                         // non-numeric substring throws NumberFormatException, which is not caught
                         // here.
-                        instance.@set(1, pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(this.value, 0, 4)));
-                        instance.@set(2, pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(this.value, 4, 6)) - 1);
-                        instance.@set(5, pritatix.lang.Integer.parseInt(pritatix.lang.String.instancehelper_substring(this.value, 6, 8)));
+                        instance.@set(1, java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(this.value, 0, 4)));
+                        instance.@set(2, java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(this.value, 4, 6)) - 1);
+                        instance.@set(5, java.lang.Integer.parseInt(java.lang.String.instancehelper_substring(this.value, 6, 8)));
                         return instance.getTime();
                     }
                     if (memberValueType == dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN)
                     {
                         // Empty, short or all-zero time spans map to 0 instead of null, unlike
                         // calendar days.
-                        if (this.value == null || (int)pritatix.lang.String.instancehelper_length(this.value) < 8 || pritatix.lang.String.instancehelper_equals("00000000", this.value))
+                        if (this.value == null || (int)java.lang.String.instancehelper_length(this.value) < 8 || java.lang.String.instancehelper_equals("00000000", this.value))
                         {
                             return new Long((long)0);
                         }
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 
         public override string ToString()
         {
-            return (new StringBuilder(pritatix.lang.String.valueOf(this.value)).append(" ").append((object)this.presentation)).ToString();
+            return (new StringBuilder(java.lang.String.valueOf(this.value)).append(" ").append((object)this.presentation)).ToString();
         }
     }
 }

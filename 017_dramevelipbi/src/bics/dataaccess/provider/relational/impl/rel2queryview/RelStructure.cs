@@ -11,13 +11,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		internal global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsCurrencyUnitContainer currencyUnitContainer;
 		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-		internal static global::pritatix.util.List PRESENTATIONS;
+		internal static global::java.util.List PRESENTATIONS;
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
 		internal static global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities SELECTION_STATE_CAPABILITIES;
 		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		internal global::pritatix.util.List memberAccessPresentations;
+		internal global::java.util.List memberAccessPresentations;
 		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		internal global::pritatix.util.List resultSetPresentations;
+		internal global::java.util.List resultSetPresentations;
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private string keyfigureText;
 		internal int memberKeyLength;
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			})]
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2" +
 			"queryview/RelStructureMemberDataCell;>;")]
-		public virtual global::pritatix.util.List getSelectedMembers()
+		public virtual global::java.util.List getSelectedMembers()
 		{
 			// Uses the query view's current selection state; an "all" selection, or one with no
 			// component for this structure, yields every member.
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			{
 				return getMembers();
 			}
-			global::pritatix.util.Iterator iterator = selection.getCartesianProduct().getComponents().iterator();
+			global::java.util.Iterator iterator = selection.getCartesianProduct().getComponents().iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent component = (global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent)iterator.next();
@@ -60,19 +60,19 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 				101, 127, 0, 103, 109, 109, 136, 109, 109, 232, 
 				55, 232, 76, 103, 107
 			})]
-		public RelStructure(global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.Rel2QueryView queryView, global::dramevel.ip.bi.@base.service.localization.ILocalization localization, global::pritatix.util.List keyfigures, int nextRecordStorageContextId)
+		public RelStructure(global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.Rel2QueryView queryView, global::dramevel.ip.bi.@base.service.localization.ILocalization localization, global::java.util.List keyfigures, int nextRecordStorageContextId)
 			 : base(queryView)
 			
 		{
-			capabilities.add((global::pritatix.lang.Object)global::dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.DRILL_DOWN);
-			memberAccessPresentations = new global::pritatix.util.ArrayList(2);
-			memberAccessPresentations.add((global::pritatix.lang.Object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
-			resultSetPresentations = new global::pritatix.util.ArrayList(2);
-			resultSetPresentations.add((global::pritatix.lang.Object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
+			capabilities.add((global::java.lang.Object)global::dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.DRILL_DOWN);
+			memberAccessPresentations = new global::java.util.ArrayList(2);
+			memberAccessPresentations.add((global::java.lang.Object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
+			resultSetPresentations = new global::java.util.ArrayList(2);
+			resultSetPresentations.add((global::java.lang.Object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 			// The caption is looked up by this class and the key "Keyfigures", while getName() and
 			// ToString() always return the literal "Keyfigures".
-			keyfigureText = localization.getLocalizedString(((global::pritatix.lang.Object)this).getClass(), "Keyfigures");
-			global::pritatix.util.Iterator iterator = keyfigures.iterator();
+			keyfigureText = localization.getLocalizedString(((global::java.lang.Object)this).getClass(), "Keyfigures");
+			global::java.util.Iterator iterator = keyfigures.iterator();
 			int index = 0;
 			while (iterator.hasNext())
 			{
@@ -104,14 +104,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(319)]
-		public override global::pritatix.util.List getMembers()
+		public override global::java.util.List getMembers()
 		{
 			return getMemberCache();
 		}
 		
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;" +
 			">;")]
-		public virtual global::pritatix.util.List getPresentations()
+		public virtual global::java.util.List getPresentations()
 		{
 			return PRESENTATIONS;
 		}
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		{
 			// This list is fixed-size, so adding or removing entries throws. It is shared by every
 			// instance.
-			PRESENTATIONS = global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{
+			PRESENTATIONS = global::java.util.Arrays.asList(new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY, 
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY, 
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 			return true;
 		}
 		
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return "Keyfigures";
@@ -218,16 +218,16 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;" +
 			">;")]
-		public virtual global::pritatix.util.List getMemberAccessPresentations()
+		public virtual global::java.util.List getMemberAccessPresentations()
 		{
 			return memberAccessPresentations;
 		}
 		
-		public virtual void retrievePresentations(global::pritatix.util.Collection presentations)
+		public virtual void retrievePresentations(global::java.util.Collection presentations)
 		{
 		}
 		
-		public virtual void retrievePresentations(global::pritatix.util.Collection presentations, global::pritatix.util.Collection members)
+		public virtual void retrievePresentations(global::java.util.Collection presentations, global::java.util.Collection members)
 		{
 		}
 		
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview
 		
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;" +
 			">;")]
-		public virtual global::pritatix.util.List getResultSetPresentations()
+		public virtual global::java.util.List getResultSetPresentations()
 		{
 			return resultSetPresentations;
 		}

@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport", 
             "dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelInfoObjectMemberBase", 
             "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDataCellBaseValueDetails"})]
-    public class RelStructureMemberDataCell : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelCharacteristicMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelInfoObjectMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructureMember, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvDataCell, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDataCellDetails, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderStructureMemberDetails, global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRecordExtractor, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDataCellBaseValueDetails {
+    public class RelStructureMemberDataCell : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelCharacteristicMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRelInfoObjectMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructureMember, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvDataCell, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDataCellDetails, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderStructureMemberDetails, global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRecordExtractor, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDataCellBaseValueDetails {
         
         [Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         private global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelStructure structure;
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         
         [Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;")]
-        private global::pritatix.util.List relatedFields;
+        private global::java.util.List relatedFields;
         
         private int defaultDecimalPlaces;
         
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         private bool collectionOfExtractedObjectsActive;
         
         [Signature("Ljava/util/HashSet<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;")]
-        private global::pritatix.util.HashSet lastExtractedObjects;
+        private global::java.util.HashSet lastExtractedObjects;
         
         public virtual global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IKeyfigure getProviderKeyFigure() {
             return this.keyfigure;
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         }
         
         [Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;")]
-        internal global::pritatix.util.Collection getRelatedFields() {
+        internal global::java.util.Collection getRelatedFields() {
             return this.relatedFields;
         }
         
@@ -100,26 +100,26 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         // they make go straight into this member's state.
         [Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.Set getLastExtractedObjects() {
+        public virtual global::java.util.Set getLastExtractedObjects() {
             // Reading the tracked cells is only allowed while collection is switched on. Otherwise
             // this throws rather than returning an empty or stale set.
             if (!this.collectionOfExtractedObjectsActive) {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             // The set is created lazily, so a member that never collects never allocates it.
-            if ((global::pritatix.lang.Object)this.lastExtractedObjects == (global::pritatix.lang.Object)null) {
-                this.lastExtractedObjects = new global::pritatix.util.HashSet();
+            if ((global::java.lang.Object)this.lastExtractedObjects == (global::java.lang.Object)null) {
+                this.lastExtractedObjects = new global::java.util.HashSet();
             }
             return this.lastExtractedObjects;
         }
         
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IRecords;)Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsDataCell extract(global::pritatix.util.Collection requestedFields, global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords @record) {
+        public virtual global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsDataCell extract(global::java.util.Collection requestedFields, global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords @record) {
             // A null requestedFields means every field is requested. Otherwise the cell is built
             // only when this measure's value field is among the requested fields. Callers must be
             // ready for a null result.
-            if (((global::pritatix.lang.Object)requestedFields != (global::pritatix.lang.Object)null) && !requestedFields.contains((global::pritatix.lang.Object)this.keyfigure.getValueField())) {
+            if (((global::java.lang.Object)requestedFields != (global::java.lang.Object)null) && !requestedFields.contains((global::java.lang.Object)this.keyfigure.getValueField())) {
                 return null;
             }
             // The cell is created from the whole record, using this member and the structure's
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             // controls whether tracking happens. getLastExtractedObjects also creates the set on
             // first use.
             if (this.collectsLastExtractedObjects()) {
-                this.getLastExtractedObjects().add((global::pritatix.lang.Object)relRsDataCell);
+                this.getLastExtractedObjects().add((global::java.lang.Object)relRsDataCell);
             }
             return relRsDataCell;
         }
@@ -160,14 +160,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
             this.recordStorageContentId = recordStorageContentId;
             // Capacity 2 matches the most this list can hold: the value field plus an optional
             // currency/unit field.
-            this.relatedFields = new global::pritatix.util.ArrayList(2);
-            this.relatedFields.add((global::pritatix.lang.Object)this.keyfigure.getValueField());
+            this.relatedFields = new global::java.util.ArrayList(2);
+            this.relatedFields.add((global::java.lang.Object)this.keyfigure.getValueField());
             if (this.keyfigure is global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IKeyfigureDetails) {
                 global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IKeyfigureDetails iKeyfigureDetails = (global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IKeyfigureDetails)this.keyfigure;
                 this.defaultDecimalPlaces = iKeyfigureDetails.getDefaultDecimalPlaces();
                 this.defaultScalingFactor = iKeyfigureDetails.getDefaultScalingFactor();
                 if (iKeyfigureDetails.hasCurrencyUnitField()) {
-                    this.relatedFields.add((global::pritatix.lang.Object)iKeyfigureDetails.getCurrencyUnitField());
+                    this.relatedFields.add((global::java.lang.Object)iKeyfigureDetails.getCurrencyUnitField());
                 }
             }
             else {
@@ -206,32 +206,32 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         // values come from the data cells built by extract.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual int getInt() {
-            throw new global::pritatix.lang.UnsupportedOperationException();
+            throw new global::java.lang.UnsupportedOperationException();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual long getLong() {
-            throw new global::pritatix.lang.UnsupportedOperationException();
+            throw new global::java.lang.UnsupportedOperationException();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual double getDouble() {
-            throw new global::pritatix.lang.UnsupportedOperationException();
+            throw new global::java.lang.UnsupportedOperationException();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.Date getDate() {
-            throw new global::pritatix.lang.UnsupportedOperationException();
+        public virtual global::java.util.Date getDate() {
+            throw new global::java.lang.UnsupportedOperationException();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual long getTimeSpan() {
-            throw new global::pritatix.lang.UnsupportedOperationException();
+            throw new global::java.lang.UnsupportedOperationException();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool getBoolean() {
-            throw new global::pritatix.lang.UnsupportedOperationException();
+            throw new global::java.lang.UnsupportedOperationException();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -281,20 +281,20 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         // has the form "text (name)", for example "Revenue (REV)".
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ToString() {
-            return new global::pritatix.lang.StringBuilder().append(global::pritatix.lang.String.valueOf((object)this.getText())).append(" (").append(this.getName()).append(")").ToString();
+            return new global::java.lang.StringBuilder().append(global::java.lang.String.valueOf((object)this.getText())).append(" (").append(this.getName()).append(")").ToString();
         }
         
         // The typed overloads only narrow the record type and forward to the IRecords version, so
         // filtering and tracking work the same whatever record interface is used.
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/IRecordsDirectAccessSupport;)Ljava/lang/Object;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual object extract(global::pritatix.util.Collection requestedFields, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IRecordsDirectAccessSupport @record) {
+        public virtual object extract(global::java.util.Collection requestedFields, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IRecordsDirectAccessSupport @record) {
             return this.extract(requestedFields, (global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords)@record);
         }
         
         [Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/IHierarchicalRecordsSupport;)Ljava/lang/Object;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual object extract(global::pritatix.util.Collection requestedFields, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IHierarchicalRecordsSupport @record) {
+        public virtual object extract(global::java.util.Collection requestedFields, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IHierarchicalRecordsSupport @record) {
             return this.extract(requestedFields, (global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords)@record);
         }
         
@@ -303,12 +303,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void resetLastExtractedObjects() {
             if (!this.collectionOfExtractedObjectsActive) {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             // If the set was never created, a fresh set is made. Otherwise the existing instance
             // is cleared, so references handed out earlier see it become empty.
-            if ((global::pritatix.lang.Object)this.lastExtractedObjects == (global::pritatix.lang.Object)null) {
-                this.lastExtractedObjects = new global::pritatix.util.HashSet();
+            if ((global::java.lang.Object)this.lastExtractedObjects == (global::java.lang.Object)null) {
+                this.lastExtractedObjects = new global::java.util.HashSet();
             }
             else {
                 this.lastExtractedObjects.clear();
@@ -395,7 +395,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
         // The explicit interface implementation forwards to the public extract, so calls made
         // through IRecordExtractor also honour field filtering and cell tracking.
         [HideFromJava]
-        object global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRecordExtractor.extract(global::pritatix.util.Collection requestedFields, global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords @record) {
+        object global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.IRecordExtractor.extract(global::java.util.Collection requestedFields, global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords @record) {
             return this.extract(requestedFields, @record);
         }
     }

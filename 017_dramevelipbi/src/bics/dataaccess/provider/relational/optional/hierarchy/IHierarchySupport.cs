@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy
 	public interface IHierarchySupport
 	{
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/hierarchy/IRelationalHierarchy;>;")]
-		global::pritatix.util.List getHierarchies();
+		global::java.util.List getHierarchies();
 
 		global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy getHierarchy();
 

@@ -7,12 +7,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy
 	public interface IRelationalHierarchy : global::dramevel.ip.bi.@base.application.@base.IObject
 	{
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/memberaccess/IRelationalMember;>;")]
-		global::pritatix.util.List getRootNodes();
+		global::java.util.List getRootNodes();
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/hierarchy/IRelationalLevel;>;")]
-		global::pritatix.util.List getLevels();
+		global::java.util.List getLevels();
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/hierarchy/IRelationalNodeType;>;")]
-		global::pritatix.util.List getNodeTypes();
+		global::java.util.List getNodeTypes();
 	}
 }

@@ -10,6 +10,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy
 		string getLevelText();
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/memberaccess/IRelationalMember;>;")]
-		global::pritatix.util.List getNodes();
+		global::java.util.List getNodes();
 	}
 }

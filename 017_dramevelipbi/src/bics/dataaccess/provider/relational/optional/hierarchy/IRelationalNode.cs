@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy
 		global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNode getParent();
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/memberaccess/IRelationalMember;>;")]
-		global::pritatix.util.List getChildren();
+		global::java.util.List getChildren();
 
 		int getIndex();
 	}

@@ -11,13 +11,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberacce
 		global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember getMember(string s);
 
 		[global::IKVM.Attributes.Signature("(I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/memberaccess/IRelationalMember;>;")]
-		global::pritatix.util.List getMembers(int i);
+		global::java.util.List getMembers(int i);
 
 		/// <summary>
 		/// Returns members matching the given selection component.
 		/// </summary>
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/selections/IRelationalSelection;)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/memberaccess/IRelationalMember;>;")]
-		global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.selections.IRelationalSelection irs);
+		global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.selections.IRelationalSelection irs);
 
 		global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalLiteralMember createLiteralMember();
 

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesuppor
 		global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField getKeyField();
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		global::pritatix.util.List getPresentations();
+		global::java.util.List getPresentations();
 
 		global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField getPresentationField(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p);
 
@@ -17,6 +17,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesuppor
 		/// </summary>
 		bool hasAttributes();
 
-		global::pritatix.util.List getAttributes();
+		global::java.util.List getAttributes();
 	}
 }

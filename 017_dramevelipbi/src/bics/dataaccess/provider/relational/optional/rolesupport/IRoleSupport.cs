@@ -8,9 +8,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesuppor
 		bool supportsRoles();
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/rolesupport/ICharacteristic;>;")]
-		global::pritatix.util.List getCharacteristics();
+		global::java.util.List getCharacteristics();
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/rolesupport/IKeyfigure;>;")]
-		global::pritatix.util.List getKeyfigures();
+		global::java.util.List getKeyfigures();
 	}
 }

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.selections
 	public interface IRelationalSelectionList : global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.selections.IRelationalSelection
 	{
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/selections/IRelationalSelection;>;")]
-		global::pritatix.util.List getSelections();
+		global::java.util.List getSelections();
 
 		void add(global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember irm);
 	}

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.optional.variables
 	public interface IRelationalVariableProcessor : global::dramevel.ip.bi.@base.application.service.ISystemService
 	{
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/variables/IRelationalVariable;>;")]
-		global::pritatix.util.List getVariables();
+		global::java.util.List getVariables();
 
 		// Returns whether the submitted variable values were accepted.
 		bool submitVariables();

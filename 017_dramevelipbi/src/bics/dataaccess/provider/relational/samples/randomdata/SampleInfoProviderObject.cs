@@ -1,8 +1,8 @@
 using System;
 using dramevel.ip.bi.@base.application.@base;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
 {
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
 	{
 		"dramevel.ip.bi.base.application.base.IObject"
 	}), InnerClass(null, 0)]
-	internal sealed class SampleInfoProviderObject : pritatix.lang.Object, IObject
+	internal sealed class SampleInfoProviderObject : java.lang.Object, IObject
 	{
 		[LineNumberTable(65)]
 		internal SampleInfoProviderObject(SampleRelationalProvider provider)

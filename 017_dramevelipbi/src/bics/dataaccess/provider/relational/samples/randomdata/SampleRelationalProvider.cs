@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
 		private int rsSize;
 
 		[Signature("Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/samples/randomdata/SampleRelationalProviderField;>;")]
-		private global::pritatix.util.Collection fields;
+		private global::java.util.Collection fields;
 
 		private global::dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata.SampleRelationalResultSet resultSet;
 
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
 				return true;
 			}
 			dramevel.ip.bi.bics.dataaccess.provider.relational.IRelationalServiceDescription relationalServiceDescription = (dramevel.ip.bi.bics.dataaccess.provider.relational.IRelationalServiceDescription)getServiceDescription();
-			applicable = ((global::pritatix.util.Map)relationalServiceDescription.getPropertiesExt()).containsKey((object)"SAMPLE_DATA");
+			applicable = ((global::java.util.Map)relationalServiceDescription.getPropertiesExt()).containsKey((object)"SAMPLE_DATA");
 			return applicable;
 		}
 
@@ -65,10 +65,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
 				return;
 			}
 			dramevel.ip.bi.bics.dataaccess.provider.relational.IRelationalServiceDescription relationalServiceDescription = (dramevel.ip.bi.bics.dataaccess.provider.relational.IRelationalServiceDescription)getServiceDescription();
-			if (((global::pritatix.util.Map)relationalServiceDescription.getPropertiesExt()).containsKey((object)"RS_SIZE"))
+			if (((global::java.util.Map)relationalServiceDescription.getPropertiesExt()).containsKey((object)"RS_SIZE"))
 			{
 				// A non-numeric RS_SIZE makes parseInt throw, aborting initialization.
-				rsSize = global::pritatix.lang.Integer.parseInt((string)((global::pritatix.util.Map)relationalServiceDescription.getPropertiesExt()).get((object)"RS_SIZE"));
+				rsSize = global::java.lang.Integer.parseInt((string)((global::java.util.Map)relationalServiceDescription.getPropertiesExt()).get((object)"RS_SIZE"));
 			}
 			// Zero, negative or absent sizes fall back to 100 rows, so RS_SIZE=0 yields 100, not
 			// an empty result.
@@ -101,13 +101,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
 			1, 127, 1, 159,
 			1
 		})]
-		public virtual global::pritatix.util.Collection getFields()
+		public virtual global::java.util.Collection getFields()
 		{
 			// Built once on first use with nine fields in fixed order; later calls return the same
 			// mutable list.
 			if (fields == null)
 			{
-				fields = (global::pritatix.util.Collection)new global::pritatix.util.ArrayList(10);
+				fields = (global::java.util.Collection)new global::java.util.ArrayList(10);
 				fields.add((object)new global::dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata.SampleRelationalProviderField("CALENDAR_DAY", "Calendar day", (global::dramevel.ip.bi.@base.application.@base.ValueType)global::dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY));
 				fields.add((object)new global::dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata.SampleRelationalProviderField("DATE_TIME", "Timestamp", (global::dramevel.ip.bi.@base.application.@base.ValueType)global::dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME));
 				fields.add((object)new global::dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata.SampleRelationalProviderField("TIMESPAN", "Timespan", (global::dramevel.ip.bi.@base.application.@base.ValueType)global::dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN));

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
     /// Sample field for the random-data relational provider. It has no alternative name and reports
     /// a field length of 0 whatever the value type.
     /// </summary>
-    internal sealed class SampleRelationalProviderField : pritatix.lang.Object, IField
+    internal sealed class SampleRelationalProviderField : java.lang.Object, IField
     {
         private readonly string name;
         private readonly string text;

@@ -1,8 +1,8 @@
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.@base;
-using Date = pritatix.util.Date;
-using StringBuilder = pritatix.lang.StringBuilder;
-using Object = pritatix.lang.Object;
+using Date = java.util.Date;
+using StringBuilder = java.lang.StringBuilder;
+using Object = java.lang.Object;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata {
     /// <summary>

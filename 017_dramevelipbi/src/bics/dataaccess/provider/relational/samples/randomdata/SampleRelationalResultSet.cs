@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.provider.relational;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.samples.randomdata
 {

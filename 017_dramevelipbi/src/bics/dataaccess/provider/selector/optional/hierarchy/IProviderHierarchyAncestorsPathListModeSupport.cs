@@ -11,6 +11,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy {
         /// The map's keys carry over from the input map to the list of nodes on each path.
         /// </summary>
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderCharacteristicMember;>;)Ljava/util/Map<Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderNode;>;>;")]
-        pritatix.util.Map getAncestorsPathNodes(pritatix.util.Map m);
+        java.util.Map getAncestorsPathNodes(java.util.Map m);
     }
 }

@@ -11,6 +11,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy {
         /// The Java signature marks the result as a list of nodes.
         /// </summary>
         [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderCharacteristicMember;)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderNode;>;")]
-        pritatix.util.List getAncestorsPathNodes(IProviderCharacteristicMember ipcm);
+        java.util.List getAncestorsPathNodes(IProviderCharacteristicMember ipcm);
     }
 }

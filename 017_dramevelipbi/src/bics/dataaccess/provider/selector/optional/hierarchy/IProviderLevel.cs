@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy {
         int getLevelNumber();
         string getLevelText();
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
-        pritatix.util.List getNodes();
+        java.util.List getNodes();
     }
 }

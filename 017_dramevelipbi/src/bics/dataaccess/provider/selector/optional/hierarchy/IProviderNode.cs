@@ -6,9 +6,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember" })]
     public interface IProviderNode : IProviderCharacteristicMember, IProviderInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject, IProviderInfoObjectMemberBase {
         bool isLeaf();
-        pritatix.util.List getChildren();
+        java.util.List getChildren();
         // Children limited by the int argument.
-        pritatix.util.List getChildren(int i);
+        java.util.List getChildren(int i);
         bool hasParent();
         // Check hasParent first, since root nodes have no parent.
         IProviderNode getParent();

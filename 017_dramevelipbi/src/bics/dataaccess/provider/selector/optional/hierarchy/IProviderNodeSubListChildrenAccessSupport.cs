@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy {
         /// <summary>
         /// The two ints set a window of children, and countChildren gives the full count.
         /// </summary>
-        pritatix.util.List getChildren(int i1, int i2);
+        java.util.List getChildren(int i1, int i2);
         int countChildren();
     }
 }

@@ -4,6 +4,6 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members {
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent" })]
     public interface IProviderComponentList : IProviderComponent, IProviderSelectionComponent {
-        pritatix.util.List getComponents();
+        java.util.List getComponents();
     }
 }

@@ -6,10 +6,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members {
     public interface IProviderSelectionCapabilities : dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
         // Literal members in selections must use one of these presentations.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        pritatix.util.List getSupportedLiteralPresentations();
+        java.util.List getSupportedLiteralPresentations();
         // Attributes that can be selected on; the Java signature marks the element type.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/IProviderAttribute;>;")]
-        pritatix.util.List getAttributesForSelection();
+        java.util.List getAttributesForSelection();
         // The rules for selecting on the given attribute.
         IProviderSelectionCapabilities getAttributeSelectionCapabilities(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute ipa);
     }

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 
     public class BWCapabilityService : dramevel.ip.bi.@base.application.service.RfcService, dramevel.ip.bi.@base.application.environment.ICapabilityService, dramevel.ip.bi.@base.application.service.ISystemService, dramevel.ip.bi.@base.application.service.IServiceBase, dramevel.ip.bi.@base.application.service.IService, dramevel.ip.bi.@base.service.session.ISessionBoundObject
     {
-        private pritatix.util.Map capabilities;
+        private java.util.Map capabilities;
         private bool capabilitiesInitialized;
 
         private const string GET_CAPABILITIES = "BICS_PROV_GET_CAPABILITIES";
@@ -39,9 +39,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 
                 // Sized to the row count; an absent table yields an empty map, so every capability
                 // then reads as unsupported.
-                this.capabilities = new pritatix.util.HashMap(table != null ? ((pritatix.util.List)table).size() : 0);
+                this.capabilities = new java.util.HashMap(table != null ? ((java.util.List)table).size() : 0);
                 
-                if (table != null && !((pritatix.util.List)table).isEmpty())
+                if (table != null && !((java.util.List)table).isEmpty())
                 {
                     // The do/while reads the current row before advancing, so the cursor must be
                     // placed on the first row and the empty check above is needed.
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
                         // Each row maps a CAPABILITY code to its VERSION; a duplicate code keeps
                         // the last row's version.
                         this.capabilities.put(dramevel.ip.bi.bics.dataaccess.resource.bi.@base.BWProviderCapability.@get(((dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)table).getInt("CAPABILITY")), 
-                            pritatix.lang.Integer.valueOf(((dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)table).getInt("VERSION")));
+                            java.lang.Integer.valueOf(((dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)table).getInt("VERSION")));
                     }
                     while (table.nextRow());
                 }
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
         {
             if (this.isSupported(capability))
             {
-                return ((pritatix.lang.Integer)this.capabilities.@get(capability)).intValue();
+                return ((java.lang.Integer)this.capabilities.@get(capability)).intValue();
             }
             
             return -1;

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.IRequestedObjectListBase" })]
 	[global::IKVM.Attributes.SignatureAttribute("<E:Ljava/lang/Object;>Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/base/ObjectList<TE;>;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/base/IRequestedObjectListBase<TE;>;")]
-	public class RequestedObjectList : global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.ObjectList, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IRequestedObjectListBase, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IObjectListBase, global::dramevel.ip.bi.@base.application.@base.IModifiableListBase, global::dramevel.ip.bi.@base.application.@base.IModifiableList, global::pritatix.util.List, global::pritatix.util.Collection, global::pritatix.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::dramevel.ip.bi.@base.@event.IEventSource, global::dramevel.ip.bi.@base.@event.IEventSourceBase, global::dramevel.ip.bi.@base.@event.IEventListener, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject
+	public class RequestedObjectList : global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.ObjectList, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IRequestedObjectListBase, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IObjectListBase, global::dramevel.ip.bi.@base.application.@base.IModifiableListBase, global::dramevel.ip.bi.@base.application.@base.IModifiableList, global::java.util.List, global::java.util.Collection, global::java.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::dramevel.ip.bi.@base.@event.IEventSource, global::dramevel.ip.bi.@base.@event.IEventSourceBase, global::dramevel.ip.bi.@base.@event.IEventListener, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		[global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/base/IObjectListBase<TE;>;")]
 		protected internal global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IObjectListBase supportedObjects;
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			int i = strict ? 1 : 0;
 			// Sized from the id table, which is the most the list can hold once ids with no
 			// matching object are dropped.
-			setup(((global::dramevel.ip.bi.@base.service.session.ISessionBoundObject)supportedObjects).getSessionAnchor(), ((global::pritatix.util.List)idList).size());
+			setup(((global::dramevel.ip.bi.@base.service.session.ISessionBoundObject)supportedObjects).getSessionAnchor(), ((global::java.util.List)idList).size());
 
 			this.idList = idList;
 			this.supportedObjects = supportedObjects;
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			int l;
 			// The bound is read once before the loop, so removing rows inside it does not shorten
 			// the count of original rows visited.
-			for (l = ((global::pritatix.util.List)this.idList).size(); k < l; k++)
+			for (l = ((global::java.util.List)this.idList).size(); k < l; k++)
 			{
 				this.idList.setRow(k - j);
 				object modelObject = this.supportedObjects.@getById(((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)this.idList).getInt(""));
@@ -107,9 +107,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		{
 			// Only members of the supported objects may enter the list; anything else is rejected
 			// before list or table changes.
-			if (!((global::pritatix.util.List)supportedObjects).contains(element))
+			if (!((global::java.util.List)supportedObjects).contains(element))
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			}
 			object old = base.@set(index, element);
 			// The row at the same index is overwritten with the new element's id, so the old id is
@@ -125,9 +125,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		public override void @add(int index, object element)
 		{
 			// Same membership rule as for set; nothing is changed when it fails.
-			if (!((global::pritatix.util.List)supportedObjects).contains(element))
+			if (!((global::java.util.List)supportedObjects).contains(element))
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			}
 			base.@add(index, element);
 			// A new row is inserted at the index, shifting later rows just as the list shifts its
@@ -143,9 +143,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		public override bool @add(object element)
 		{
 			// Same membership rule; the id row is only appended once the element is accepted.
-			if (!((global::pritatix.util.List)supportedObjects).contains(element))
+			if (!((global::java.util.List)supportedObjects).contains(element))
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			}
 			// The row is appended whatever the base add returns, so the table grows by one on
 			// every accepted call.
@@ -188,109 +188,109 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		public override void clear()
 		{
 			base.clear();
-			((global::pritatix.util.List)idList).clear();
+			((global::java.util.List)idList).clear();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.addAll(int index, global::pritatix.util.Collection collection)
+		bool global::java.util.List.addAll(int index, global::java.util.Collection collection)
 		{
 			return this.addAll(index, collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.containsAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.containsAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((global::java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.Equals(object other)
+		bool global::java.util.List.Equals(object other)
 		{
 			return Equals(other);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		int global::pritatix.util.List.GetHashCode()
+		int global::java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		global::pritatix.util.ListIterator global::pritatix.util.List.listIterator(int index)
+		global::java.util.ListIterator global::java.util.List.listIterator(int index)
 		{
 			return this.listIterator(index);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.removeAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.removeAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).removeAll(collection);
+			return ((global::java.util.AbstractCollection)this).removeAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.retainAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.retainAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).retainAll(collection);
+			return ((global::java.util.AbstractCollection)this).retainAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		global::pritatix.util.List global::pritatix.util.List.subList(int fromIndex, int toIndex)
+		global::java.util.List global::java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return this.subList(fromIndex, toIndex);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		object[] global::pritatix.util.List.toArray(object[] array)
+		object[] global::java.util.List.toArray(object[] array)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).toArray(array);
+			return ((global::java.util.AbstractCollection)this).toArray(array);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.containsAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.containsAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((global::java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.Equals(object other)
+		bool global::java.util.Collection.Equals(object other)
 		{
 			return Equals(other);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.removeAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.removeAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).removeAll(collection);
+			return ((global::java.util.AbstractCollection)this).removeAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.retainAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.retainAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).retainAll(collection);
+			return ((global::java.util.AbstractCollection)this).retainAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		object[] global::pritatix.util.Collection.toArray(object[] array)
+		object[] global::java.util.Collection.toArray(object[] array)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).toArray(array);
+			return ((global::java.util.AbstractCollection)this).toArray(array);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::pritatix.util.Collection collection)
+		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((global::java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		object[] global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] array)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).toArray(array);
+			return ((global::java.util.AbstractCollection)this).toArray(array);
 		}
 	}
 }

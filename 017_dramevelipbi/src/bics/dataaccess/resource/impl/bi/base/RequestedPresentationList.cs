@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base {
             // Unsupported forms are rejected before the base list is touched, so a failed set
             // leaves both the list and the field unchanged.
             if (!supportedObjects.contains(element)) {
-                throw pritatix.lang.Throwable.__unmap( new global::pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap( new global::java.lang.UnsupportedOperationException());
             }
             global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation result = (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation) base.set(index, (object) element);
             setInternalValue();
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base {
             // As in set, the check comes before the insert, so a rejected element changes neither
             // the list nor the field.
             if (!supportedObjects.contains(element)) {
-                throw pritatix.lang.Throwable.__unmap( new global::pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap( new global::java.lang.UnsupportedOperationException());
             }
             base.add(index, (object)element);
             setInternalValue();
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base {
             // The value returned by base.add is passed through unchanged; the field is rewritten
             // even if the base list reports no change.
             if (!supportedObjects.contains(element)) {
-                throw pritatix.lang.Throwable.__unmap( new global::pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap( new global::java.lang.UnsupportedOperationException());
             }
             int result = base.add((object) element) ? 1 : 0;
             setInternalValue();
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base {
                         // rewritten.
                         if (strict_ != 0) {
                             global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-                            throw pritatix.lang.Throwable.__unmap( new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("0001"));
+                            throw java.lang.Throwable.__unmap( new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("0001"));
                         }
                         // In non-strict mode an unsupported form is dropped by clearing its bit.
                         // The cleaned value is written back after the loop, so the field never
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSigAttribute("remove", "(I)Lbali.lang.Object;")]
+        [IKVM.Attributes.NameSigAttribute("remove", "(I)Ljava.lang.Object;")]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
         [IKVM.Attributes.LineNumberTableAttribute(1)]

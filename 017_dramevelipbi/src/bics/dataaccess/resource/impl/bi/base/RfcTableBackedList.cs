@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 	/// </summary>
 	[IKVM.Attributes.Signature("<E:Ljava/lang/Object;>Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<TE;>;"
 		)]
-	public class RfcTableBackedList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
+	public class RfcTableBackedList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, java.util.Collection, java.util.List
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcTable;
@@ -153,97 +153,97 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.addAll(int a, pritatix.util.Collection b)
+		bool java.util.List.addAll(int a, java.util.Collection b)
 		{
 			return this.addAll(a, b);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.containsAll(pritatix.util.Collection a)
+		bool java.util.List.containsAll(java.util.Collection a)
 		{
 			return this.containsAll(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.Equals(object a)
+		bool java.util.List.Equals(object a)
 		{
 			return Equals(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		int pritatix.util.List.GetHashCode()
+		int java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		pritatix.util.ListIterator pritatix.util.List.listIterator(int a)
+		java.util.ListIterator java.util.List.listIterator(int a)
 		{
 			return this.listIterator(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.removeAll(pritatix.util.Collection a)
+		bool java.util.List.removeAll(java.util.Collection a)
 		{
 			return this.removeAll(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.List.retainAll(pritatix.util.Collection a)
+		bool java.util.List.retainAll(java.util.Collection a)
 		{
 			return this.retainAll(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		pritatix.util.List pritatix.util.List.subList(int a, int b)
+		java.util.List java.util.List.subList(int a, int b)
 		{
 			return this.subList(a, b);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		object[] pritatix.util.List.toArray(object[] a)
+		object[] java.util.List.toArray(object[] a)
 		{
 			return this.toArray(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.Collection.containsAll(pritatix.util.Collection a)
+		bool java.util.Collection.containsAll(java.util.Collection a)
 		{
 			return this.containsAll(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.Collection.Equals(object a)
+		bool java.util.Collection.Equals(object a)
 		{
 			return Equals(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		int pritatix.util.Collection.GetHashCode()
+		int java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.Collection.removeAll(pritatix.util.Collection a)
+		bool java.util.Collection.removeAll(java.util.Collection a)
 		{
 			return this.removeAll(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool pritatix.util.Collection.retainAll(pritatix.util.Collection a)
+		bool java.util.Collection.retainAll(java.util.Collection a)
 		{
 			return this.retainAll(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		object[] pritatix.util.Collection.toArray(object[] a)
+		object[] java.util.Collection.toArray(object[] a)
 		{
 			return this.toArray(a);
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection a)
+		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(java.util.Collection a)
 		{
 			return this.containsAll(a);
 		}

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 	/// <P>This is an internal implementation and not part of the published interface.
 	/// </P>
 	/// </summary>
-	public sealed class Rsbol : pritatix.lang.Object
+	public sealed class Rsbol : java.lang.Object
 	{
 		public Rsbol() {}
 
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// RSBOLAP_SO_TSX_CART_PRODUCT
 		//
 
-		public sealed class DataDictionaryNames : pritatix.lang.Object
+		public sealed class DataDictionaryNames : java.lang.Object
 		{
 			public DataDictionaryNames() : base() {}
 
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// ----- IntTP -----
 		//
 
-		public sealed class IntTp : pritatix.lang.Object
+		public sealed class IntTp : java.lang.Object
 		{
 			public IntTp() : base() {}
 
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// ----- ValueException -----
 		//
 
-		public sealed class ValueException : pritatix.lang.Object
+		public sealed class ValueException : java.lang.Object
 		{
 			public ValueException() : base() {}
 			/// <summary>
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// ----- Sorting -----
 		//
 
-		public sealed class SortingDirection : pritatix.lang.Object
+		public sealed class SortingDirection : java.lang.Object
 		{
 			public SortingDirection() : base() {}
 			/// <summary>
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			public const string HIERARCHY = "H";
 		}
 
-		public sealed class SortingType : pritatix.lang.Object
+		public sealed class SortingType : java.lang.Object
 		{
 			public SortingType() : base() {}
 			public const string KEY = "K";
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		//
 		// ----- Selection -----
 		//
-		public sealed class ConditionOperator : pritatix.lang.Object
+		public sealed class ConditionOperator : java.lang.Object
 		{
 			public ConditionOperator() : base() {}
 			/// <summary>
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		//
 		// ----- SelectionSign -----
 		//
-		public sealed class SelectionSign : pritatix.lang.Object
+		public sealed class SelectionSign : java.lang.Object
 		{
 			public SelectionSign() : base() {}
 			/// <summary>
@@ -226,7 +226,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		*
 		* @since BW Release 3.5 Support Package 11
 		*/
-		public sealed class SelectionOperator : pritatix.lang.Object
+		public sealed class SelectionOperator : java.lang.Object
 		{
 			public SelectionOperator() : base() {}
 
@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 					// keyed by "InvalidSelectionOperator", so the caller can see which code was
 					// sent.
 					dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException.hst();
-					throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidSelectionOperator", new object[] { @operator }));
+					throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidSelectionOperator", new object[] { @operator }));
 				}
 			}
 		}
@@ -315,7 +315,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		* @since BW consulting release 3
 		*
 		*/
-		public sealed class Alignment : pritatix.lang.Object
+		public sealed class Alignment : java.lang.Object
 		{
 			public Alignment() : base() {}
 
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		//
 		// ----- Visibility -----
 		//
-		public sealed class Visibility : pritatix.lang.Object
+		public sealed class Visibility : java.lang.Object
 		{
 			public Visibility() : base() {}
 
@@ -390,7 +390,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		//
 		// ----- Axis -----
 		//
-		public sealed class Axis : pritatix.lang.Object
+		public sealed class Axis : java.lang.Object
 		{
 			public Axis() : base() {}
 
@@ -407,7 +407,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// ----- DataProviderType -----
 		//
 
-		public sealed class DataProviderType : pritatix.lang.Object
+		public sealed class DataProviderType : java.lang.Object
 		{
 			public DataProviderType() : base() {}
 
@@ -419,7 +419,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		//
 		// ----- Presentation -----
 		//
-		public sealed class Presentation : pritatix.lang.Object
+		public sealed class Presentation : java.lang.Object
 		{
 			public Presentation() : base() {}
 			/// <summary>
@@ -493,7 +493,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// ----- RsbolValueType -----
 		// from: /sap/bw/gui/rsbol/value
 		//
-		public sealed class RsbolValueType : pritatix.lang.Object
+		public sealed class RsbolValueType : java.lang.Object
 		{
 			public RsbolValueType() : base() {}
 			/// <summary>
@@ -514,7 +514,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// ----- DrillState -----
 		//
 
-		public sealed class DrillState : pritatix.lang.Object
+		public sealed class DrillState : java.lang.Object
 		{
 			public DrillState() : base() {}
 			/// <summary>
@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// ----- Singleton Identification Service (SID) -----
 		/// <summary>from:   /sap/bw/gui/rsbol/sid </summary>
 
-		public sealed class Sid : pritatix.lang.Object
+		public sealed class Sid : java.lang.Object
 		{
 			public Sid() : base() {}
 
@@ -622,7 +622,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		//
 		// ----- FieldName -----
 		//
-		public sealed class FieldName : pritatix.lang.Object
+		public sealed class FieldName : java.lang.Object
 		{
 			public FieldName() : base() {}
 			/// <summary>
@@ -692,7 +692,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// /sap/bw/gui/rsbol/bics
 		//
 
-		public sealed class BicsProvFunction : pritatix.lang.Object
+		public sealed class BicsProvFunction : java.lang.Object
 		{
 			public BicsProvFunction() : base() {}
 
@@ -858,7 +858,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		// /sap/bw/gui/rsbol/bics - Design Time
 		//
 
-		public sealed class BicsDesignTimeFunction : pritatix.lang.Object
+		public sealed class BicsDesignTimeFunction : java.lang.Object
 		{
 			public BicsDesignTimeFunction() : base() {}
 

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 	/// Static converters between RSBOLAP and BICS codes; all date math runs in GMT, so results
 	/// never depend on the local zone.
 	/// </summary>
-	public abstract class RsbolConverter:pritatix.lang.Object
+	public abstract class RsbolConverter:java.lang.Object
 	{
 		/// <summary>
 		/// Equals 1 &lt;&lt; 29, above the 28 presentation bits, so it can flag that a key
@@ -27,10 +27,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		/// Keeps the day of date and replaces hour, minute and second from time in milliseconds,
 		/// e.g. 3723000 ms sets 01:02:03; the millisecond field is left as it was.
 		/// </summary>
-		public static pritatix.util.Date getDate(pritatix.util.Date date,long time)
+		public static java.util.Date getDate(java.util.Date date,long time)
 		{
 			if(object.ReferenceEquals(date,null)) return null;
-			pritatix.util.Calendar calender = pritatix.util.Calendar.getInstance(gmtTimeZone);
+			java.util.Calendar calender = java.util.Calendar.getInstance(gmtTimeZone);
 			calender.setTime(date);
 			time=time/1000;
 			calender.set(11,(int)time/3600);
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		/// Decodes yyyymmdd, e.g. 20240315 gives year 2024, month 3, day 15; zero means no date and
 		/// yields null.
 		/// </summary>
-		public static pritatix.util.Date intToDate(int intValue)
+		public static java.util.Date intToDate(int intValue)
 		{
 			if(intValue==0) return null;
 			
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			int month=(intValue%10000-day)/100;
 			int year=(intValue-100*month-day)/10000;
 			
-			pritatix.util.Calendar calender = pritatix.util.Calendar.getInstance(gmtTimeZone);
+			java.util.Calendar calender = java.util.Calendar.getInstance(gmtTimeZone);
 			// Calendar months are zero-based, hence month-1; milliseconds are cleared so equal
 			// days compare equal.
 			calender.set(year,month-1,day,0,0,0);calender.set(14,0);
@@ -116,16 +116,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 				
 		}
 		
-		public static pritatix.util.Date stringToDateBegin(string dateString)
+		public static java.util.Date stringToDateBegin(string dateString)
 		{
 			// Expects "yyyy-mm-dd"; shorter strings and the all-zero date yield null.
 			if(object.ReferenceEquals(dateString,null)||dateString.Length<10) return null;
 			string[] dateParts=dateString.Split('-');
-			int year=pritatix.lang.Integer.parseInt(dateParts[0]);
-			int month=pritatix.lang.Integer.parseInt(dateParts[1]);
-			int day=pritatix.lang.Integer.parseInt(dateParts[2]);
+			int year=java.lang.Integer.parseInt(dateParts[0]);
+			int month=java.lang.Integer.parseInt(dateParts[1]);
+			int day=java.lang.Integer.parseInt(dateParts[2]);
 			if(year==0&&month==0&&day==0) return null;
-			pritatix.util.Calendar calender = pritatix.util.Calendar.getInstance(gmtTimeZone);
+			java.util.Calendar calender = java.util.Calendar.getInstance(gmtTimeZone);
 			calender.set(year,month-1,day,0,0,0);
 			calender.set(14,0); 
 			return calender.getTime();   
@@ -137,15 +137,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		/// Same parsing as stringToDateBegin, but returns the last millisecond of that day, for use
 		/// as an inclusive upper bound.
 		/// </summary>
-		public static pritatix.util.Date stringToDateEnd(string dateString)
+		public static java.util.Date stringToDateEnd(string dateString)
 		{
 			if(object.ReferenceEquals(dateString,null)||dateString.Length<10) return null;
 			string[] dateParts=dateString.Split('-');
-			int year=pritatix.lang.Integer.parseInt(dateParts[0]);
-			int month=pritatix.lang.Integer.parseInt(dateParts[1]);
-			int day=pritatix.lang.Integer.parseInt(dateParts[2]);
+			int year=java.lang.Integer.parseInt(dateParts[0]);
+			int month=java.lang.Integer.parseInt(dateParts[1]);
+			int day=java.lang.Integer.parseInt(dateParts[2]);
 			if(year==0&&month==0&&day==0) return null;
-			pritatix.util.Calendar calender = pritatix.util.Calendar.getInstance(gmtTimeZone);
+			java.util.Calendar calender = java.util.Calendar.getInstance(gmtTimeZone);
 			calender.set(year,month-1,day);
 			calender.set(11,calender.getMaximum(11));
 			calender.set(12,calender.getMaximum(12)); 
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			return calender.getTime();              
 		}
 		
-		public static int PresentationBicsToRsbolBitList(pritatix.util.Collection presentations)
+		public static int PresentationBicsToRsbolBitList(java.util.Collection presentations)
 		{
 			return PresentationBicsToRsbolBitList(presentations,null);
 		}
@@ -164,10 +164,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		/// the first element, before simplification, decides the key-first flag. Duplicates
 		/// collapse into one bit.
 		/// </summary>
-		public static int PresentationBicsToRsbolBitList(pritatix.util.Collection presentations,ProviderInfoObject infoObject)
+		public static int PresentationBicsToRsbolBitList(java.util.Collection presentations,ProviderInfoObject infoObject)
 		{
 			int val=0;
-			pritatix.util.Iterator iterator=presentations.iterator();
+			java.util.Iterator iterator=presentations.iterator();
 			bool isFirst=true;
 			while(iterator.hasNext())
 			{
@@ -186,9 +186,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			return val;
 		}
 		
-		public static pritatix.util.List RsbolBitListToPresentationBics(int bitList)
+		public static java.util.List RsbolBitListToPresentationBics(int bitList)
 		{
-			pritatix.util.List resList=new pritatix.util.ArrayList();
+			java.util.List resList=new java.util.ArrayList();
 			// Without the flag, each found presentation is inserted at the front, so the list runs
 			// from highest code to lowest.
 			bool isKeyPresentationFirst=((bitList & KEY_FIRST_PRESENTATION_BIT)==0?false:true);
@@ -232,10 +232,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		/// <summary>
 		/// Inverse of intToDate, e.g. 15 March 2024 gives 20240315; null gives 0.
 		/// </summary>
-		public static int dateToInt(pritatix.util.Date date)
+		public static int dateToInt(java.util.Date date)
 		{
 			if(object.ReferenceEquals(date,null)) return 0;
-			pritatix.util.Calendar calender = pritatix.util.Calendar.getInstance(gmtTimeZone);
+			java.util.Calendar calender = java.util.Calendar.getInstance(gmtTimeZone);
 			calender.setTime(date);
 			int year=calender.get(1);
 			int month=calender.get(2);
@@ -250,7 +250,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			int day=intValue%100;
 			int month=(intValue%10000-day)/100;
 			int year=(intValue-100*month-day)/10000;
-			pritatix.util.Calendar calender = pritatix.util.Calendar.getInstance(gmtTimeZone);
+			java.util.Calendar calender = java.util.Calendar.getInstance(gmtTimeZone);
 			calender.set(year,month-1,day,0,0,0);calender.set(14,0);
 			return calender.getTimeInMillis();
 		}
@@ -295,7 +295,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 		   return ValueType.DOUBLE;
 		}
 		
-		private static pritatix.util.TimeZone gmtTimeZone = pritatix.util.TimeZone.getTimeZone("GMT");
+		private static java.util.TimeZone gmtTimeZone = java.util.TimeZone.getTimeZone("GMT");
 		
 	}
 }

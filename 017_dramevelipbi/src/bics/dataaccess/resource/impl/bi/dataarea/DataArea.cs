@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)16)]
         [IKVM.Attributes.SignatureAttribute("Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/dataarea/IDataAre" +
             "aAwareness;>;")]
-        internal pritatix.util.ArrayList listener;
+        internal java.util.ArrayList listener;
         
         internal bool containsChangedData = false;
         
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
             // ignoreAlreadyCreated is true. In that case the backend call is issued again.
             int ignoreCreated = System.Convert.ToInt32(ignoreAlreadyCreated);
             if ((this.created == true) && (ignoreCreated == 0)) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             // Unlike checkProperties, this lookup does not fail gracefully. A backend without the
             // create function fails here.
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                 139})]
         public virtual dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus.WorkStatusManager getWorkStatusManager() {
             if (!this.supportsWorkStatus()) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
             }
             return this.workStatusManager;
         }
@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
             this.created = false;
             // The listener list is created here, so the null checks on it elsewhere never trigger
             // for an instance built by this constructor.
-            this.listener = new pritatix.util.ArrayList(10);
+            this.listener = new java.util.ArrayList(10);
             this.containsChangedData = false;
             this.destroyed = false;
             this.propertiesSupported = dramevel.ip.bi.util.TriStateBool.DEFAULT;
@@ -443,7 +443,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                 return;
             }
             bool syncNeeded = false;
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+            java.util.ArrayList arrayList = new java.util.ArrayList();
             for (int i = 0; (i < this.listener.size()); i = (i + 1)) {
                 object entry = this.listener.get(i);
                 // A listener counts only if it implements IDataAreaPlanningStateSyncSupport.
@@ -467,7 +467,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                 dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction rfcFunction = this.getRfcProxy().createFunctionWithoutGracefulFailure(RFC_FUNCTION_PLAN_SYNC);
                 dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure tablesParameters = rfcFunction.getTablesParameters();
                 dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = tablesParameters.getTable("I_T_DATA_PROVIDER_HANDLE");
-                for (pritatix.util.Iterator iterator = arrayList.iterator(); iterator.hasNext(); ) {
+                for (java.util.Iterator iterator = arrayList.iterator(); iterator.hasNext(); ) {
                     dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaPlanningStateSyncSupport dataAreaPlanningStateSyncSupport2 = ((dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaPlanningStateSyncSupport)(iterator.next()));
                     dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure newStructure = table.createNewStructureOfTableRowType();
                     newStructure.set("HANDLE", dataAreaPlanningStateSyncSupport2.getUniqueID());
@@ -478,7 +478,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
                 string error = rfcFunction.execute();
                 if ((error != null)) {
                     dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                    throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(error));
+                    throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(error));
                 }
                 // This is cleared only after a successful backend sync.
                 this.forcePlanningSync = false;
@@ -689,7 +689,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea {
             "dramevel.ip.bi.base.application.service.rfcproxy.IRfcFunctionListener"})]
         [IKVM.Attributes.InnerClassAttribute(null, ((IKVM.Attributes.Modifiers)(0)))]
         [IKVM.Attributes.SourceFileAttribute("DataArea.java")]
-        internal sealed class FunctionListener : pritatix.lang.Object, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunctionListener {
+        internal sealed class FunctionListener : java.lang.Object, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunctionListener {
             
             [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)(4112))]
             internal DataArea dataArea;

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea
 {
     using System;
 
-    public sealed class DataAreaProperties : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaProperties
+    public sealed class DataAreaProperties : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.dataarea.IDataAreaProperties
     {
         private dramevel.ip.bi.bics.dataaccess.consumer.dataarea.DataAreaConstants.ValueLocking cellLocking;
         private readonly DataArea dataArea;
@@ -38,8 +38,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea
         {
             if (this.dataArea.isCreated())
             {
-                Exception ex = new pritatix.lang.UnsupportedOperationException();
-                throw pritatix.lang.Throwable.__unmap(ex);
+                Exception ex = new java.lang.UnsupportedOperationException();
+                throw java.lang.Throwable.__unmap(ex);
             }
             
             this.model = model;
@@ -49,8 +49,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea
         {
             if (this.dataArea.isCreated())
             {
-                Exception ex = new pritatix.lang.UnsupportedOperationException();
-                throw pritatix.lang.Throwable.__unmap(ex);
+                Exception ex = new java.lang.UnsupportedOperationException();
+                throw java.lang.Throwable.__unmap(ex);
             }
 
             this.environment = environment;

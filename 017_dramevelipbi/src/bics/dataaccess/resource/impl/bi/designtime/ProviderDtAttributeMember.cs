@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 				return false;
 			}
 			// The reference check skips the string comparison when obj is this same instance.
-			if (obj != (object)this && !global::pritatix.lang.String.instancehelper_equals(this.getName(), (object)other.getName()))
+			if (obj != (object)this && !global::java.lang.String.instancehelper_equals(this.getName(), (object)other.getName()))
 			{
 				return false;
 			}

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
     [global::IKVM.Attributes.ImplementsAttribute(new global::System.String[] {
         "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAxis"
     })]
-    public sealed class ProviderDtAxis : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAxis
+    public sealed class ProviderDtAxis : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAxis
     {
         [global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)18)]
         private global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtQuery query;
@@ -40,10 +40,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             // to the next row at the end of each pass.
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = metaData.getTable("CHARACTERISTICS");
             table.firstRow();
-            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicBase[] characteristicArray = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicBase[((global::pritatix.util.List)table).size()];
+            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicBase[] characteristicArray = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicBase[((global::java.util.List)table).size()];
             for (int index = 0; index < characteristicArray.Length; ++index)
             {
-                global::pritatix.util.Iterator iterator = query.getCharacteristics().iterator();
+                global::java.util.Iterator iterator = query.getCharacteristics().iterator();
                 while (iterator.hasNext())
                 {
                     global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicBase providerDtCharacteristic = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristicBase)(object)iterator.next();
@@ -73,11 +73,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         {
             global::System.String str = metaData.getString("ZERO_SUPPRESSION_MODE");
             // Null, empty and "NONE" all mean no suppression.
-            if (str == null || global::pritatix.lang.String.instancehelper_length(str) == 0 || global::pritatix.lang.String.instancehelper_equals(str, (object)"NONE"))
+            if (str == null || global::java.lang.String.instancehelper_length(str) == 0 || global::java.lang.String.instancehelper_equals(str, (object)"NONE"))
             {
                 return global::dramevel.ip.bi.bics.dataaccess.@base.constants.ZeroSuppressionMode.NONE;
             }
-            if (global::pritatix.lang.String.instancehelper_equals(str, (object)"BASED_ON_AGGREGATED_VALUES"))
+            if (global::java.lang.String.instancehelper_equals(str, (object)"BASED_ON_AGGREGATED_VALUES"))
             {
                 return global::dramevel.ip.bi.bics.dataaccess.@base.constants.ZeroSuppressionMode.BASED_ON_AGGREGATED_VALUES;
             }
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         {
             global::System.String str = metaData.getString("RESULT_ALIGNMENT");
             // Only "2" selects TOP. Null, empty or any other code gives BOTTOM.
-            if (global::pritatix.lang.String.instancehelper_equals("2", (object)str))
+            if (global::java.lang.String.instancehelper_equals("2", (object)str))
             {
                 return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment.TOP;
             }

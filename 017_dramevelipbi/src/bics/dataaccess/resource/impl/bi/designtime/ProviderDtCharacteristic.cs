@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchyBase hierarchy;
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtAttributeContainer attributeContainer;
 
-		internal pritatix.util.List hierarchies;
+		internal java.util.List hierarchies;
 
 		internal bool hierarchiesRead;
 
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		private ProviderDtHierarchy getHierarchyFromTable(
 		        string hName,
 		        string version,
-		        pritatix.util.Date dateTo) {
+		        java.util.Date dateTo) {
 			// Returns null on an empty table, because firstRow followed by the do-while would
 			// otherwise read a row that does not exist.
 			if (hierarchiesTable.isEmpty()) {
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 						// The key date comes from the integer field DATETO; when it converts to
 						// null, getHierarchyFromTable accepts the first matching row whatever its
 						// validity range.
-						pritatix.util.Date dateTo = RsbolConverter.intToDate(metaData.getInt("DATETO"));
+						java.util.Date dateTo = RsbolConverter.intToDate(metaData.getInt("DATETO"));
 						hierarchy = getHierarchyFromTable(hName, version, dateTo);
 					} else
 						throw new BIBaseRuntimeException("No hierarchy information available!");
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 * @param table Table containing all hierarchies of this characteristic.
 		 */
 		private void createHierarchies(IRfcTable table) {
-			pritatix.util.LinkedHashMap hierMap = new pritatix.util.LinkedHashMap();
+			java.util.LinkedHashMap hierMap = new java.util.LinkedHashMap();
 			if (table != null) {
 				table.beforeFirstRow();
 				while (table.nextRow()) {
@@ -241,11 +241,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 
 						// Keyed by hierarchy id, so a later row with the same id replaces the
 						// earlier one while the map keeps the first insertion order.
-						hierMap.put(pritatix.lang.Integer.valueOf(h.getId()), h);
+						hierMap.put(java.lang.Integer.valueOf(h.getId()), h);
 					}
 				}
 			}
-			hierarchies = new pritatix.util.ArrayList(hierMap.values());
+			hierarchies = new java.util.ArrayList(hierMap.values());
 		}
 
 		/**
@@ -266,7 +266,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 *
 		 * @return the attributes of this characteristic.
 		 */
-		public override pritatix.util.List getAttributes() {
+		public override java.util.List getAttributes() {
 			return getAttributeContainer().getAttributes();
 		}
 
@@ -281,7 +281,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		/**
 		 * Returns the hierarchies of this characteristic.
 		 */
-		public override pritatix.util.List getHierarchies() {
+		public override java.util.List getHierarchies() {
 			if (hierarchies == null) {
 				// Read Hierarchies
 				getHierarchy();
@@ -354,8 +354,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 				return new ProviderDtCharacteristicMember(this, sid);
 			}
 			ProviderDtNode member = new ProviderDtNode(sid, hierarchy, parentId, nodeTypeId, level);
-			getMembersMap().put(pritatix.lang.Integer.valueOf(sid), member);
-			member.getNodeType().getMembersMap().put(pritatix.lang.Integer.valueOf(sid), member);
+			getMembersMap().put(java.lang.Integer.valueOf(sid), member);
+			member.getNodeType().getMembersMap().put(java.lang.Integer.valueOf(sid), member);
 			return member;
 		}
 
@@ -363,7 +363,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 			getAttributeContainer().setupAttributes(attributesTable);
 		}
 
-		public override pritatix.util.List getRuntimeAttributesForType(PresentationType type) {
+		public override java.util.List getRuntimeAttributesForType(PresentationType type) {
 			return getAttributeContainer().getRuntimeAttributesForType(type);
 		}
 
@@ -376,10 +376,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 *             hierarchy
 		 *             structure.
 		 */
-		public override pritatix.util.Date getHierarchyDueDate() {
+		public override java.util.Date getHierarchyDueDate() {
 			// A due date exists only for a fixed hierarchy whose date is not filled by a variable.
 			if (getHierarchy() == null || metaData.getInt("DATETOFLAG") > 1) {
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 
 			return metaData.getCalendarDay("DATETO");
@@ -390,7 +390,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 *
 		 * @return List of additional special member access mode supporting attributes.
 		 */
-		public override pritatix.util.List getMemberAccessAttributes() {
+		public override java.util.List getMemberAccessAttributes() {
 			return getAttributeContainer().getMemberAccessAttributes();
 		}
 
@@ -419,7 +419,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 * @return The attribute object.
 		 */
 		public virtual ProviderDtAttribute getAttributeById(int attributeId) {
-			pritatix.util.Iterator l_attributesIterator = getAttributes().iterator();
+			java.util.Iterator l_attributesIterator = getAttributes().iterator();
 			while (l_attributesIterator.hasNext()) {
 				ProviderDtAttribute attribute = (ProviderDtAttribute) l_attributesIterator.next();
 				// The search is linear over all attributes and returns null when no id matches.
@@ -441,7 +441,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 *
 		 * @return The list of all access modes supported by this characteristic.
 		 */
-		public virtual pritatix.util.List getMemberAccessModes() {
+		public virtual java.util.List getMemberAccessModes() {
 			return getMemberAccessSupport().getMemberAccessModes();
 		}
 
@@ -484,9 +484,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 		 * name.
 		 * The list is empty if no hierarchy with the given name exists.
 		 */
-		public virtual pritatix.util.List getHierarchies(string hierarchyName) {
-			pritatix.util.ArrayList hierList = new pritatix.util.ArrayList();
-			pritatix.util.Iterator it = getHierarchies().iterator();
+		public virtual java.util.List getHierarchies(string hierarchyName) {
+			java.util.ArrayList hierList = new java.util.ArrayList();
+			java.util.Iterator it = getHierarchies().iterator();
 
 			ProviderDtHierarchy hier;
 

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
     public abstract class ProviderDtCharacteristicBase : ProviderDtInfoObject, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristic, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectAttributeContainer, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttributeContainer, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.@base.application.@base.impl.IDestructible {
         protected internal QueryDefinitionAccessor queryDefinitionAccessor;
-        private pritatix.util.List capabilities;
+        private java.util.List capabilities;
         protected internal dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSelectionCapabilities selectionCapabilities;
         private dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtComponentList selectionState;
         private dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtComponentList selectionSpace;
@@ -15,11 +15,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
             setup();
         }
 
-        public abstract pritatix.util.List getAttributes();
+        public abstract java.util.List getAttributes();
 
-        public abstract pritatix.util.List getRuntimeAttributesForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType);
+        public abstract java.util.List getRuntimeAttributesForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType presentationType);
 
-        public abstract pritatix.util.List getMemberAccessAttributes();
+        public abstract java.util.List getMemberAccessAttributes();
 
         public abstract dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtDimension getDimension();
 
@@ -31,18 +31,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
         // this bridge with the interface type.
         public abstract dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase getHierarchyBase();
 
-        public abstract pritatix.util.List getHierarchies();
+        public abstract java.util.List getHierarchies();
 
         public abstract bool isHierarchyAssigned();
 
-        public abstract pritatix.util.Date getHierarchyDueDate();
+        public abstract java.util.Date getHierarchyDueDate();
 
         /// <summary>
         /// Called from both constructors, so capabilities is never null before destroy. A flag
         /// counts only when the field exists and is true, since older metadata may lack it.
         /// </summary>
         private void setup() {
-            capabilities = new pritatix.util.ArrayList(3);
+            capabilities = new java.util.ArrayList(3);
             if (metaData.hasField("USED_FOR_NAVIGATION") && metaData.getBoolean("USED_FOR_NAVIGATION")) {
                 capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQvCharacteristicCapability.DRILL_DOWN);
             }
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
             return metaData.getBoolean("IS_STRUCTURE");
         }
 
-        public virtual pritatix.util.List getSupportedCapabilities() {
+        public virtual java.util.List getSupportedCapabilities() {
             return capabilities;
         }
 

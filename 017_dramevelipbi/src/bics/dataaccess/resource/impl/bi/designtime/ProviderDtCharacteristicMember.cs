@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	{
 	
 		private readonly int id;
-		private global::pritatix.util.List attributeMembers;
+		private global::java.util.List attributeMembers;
 	
 		public override int getId()
 		{
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		private ProviderDtAttributeMember getAttributeMemberByAttributeId(int key)
 		{
 			// A linear search, since attributeMembers is created with room for 5 entries.
-			global::pritatix.util.Iterator it = attributeMembers.iterator();
+			global::java.util.Iterator it = attributeMembers.iterator();
 			while (it.hasNext())
 			{
 				ProviderDtAttributeMember member = (ProviderDtAttributeMember)it.next();
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			// one that creates it.
 			if (attributeMembers == null)
 			{
-				attributeMembers = new global::pritatix.util.ArrayList(5);
+				attributeMembers = new global::java.util.ArrayList(5);
 			}
 			int id = ((ProviderDtAttribute) attribute).getId();
 			ProviderDtAttributeMember member = getAttributeMemberByAttributeId(id);
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			}
 			if (attributeMembers == null)
 			{
-				attributeMembers = new global::pritatix.util.ArrayList(5);
+				attributeMembers = new global::java.util.ArrayList(5);
 			}
 			ProviderDtAttributeMember member = getAttributeMemberByAttributeId(attributeId);
 			if (member == null)

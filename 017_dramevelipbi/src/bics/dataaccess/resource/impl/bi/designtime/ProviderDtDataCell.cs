@@ -18,7 +18,7 @@ using RsbolConverter = dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsb
 
 [Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtDataCell"})]
 [Modifiers(Modifiers.Super)]
-internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProviderDtDataCell
+internal sealed partial class ProviderDtDataCell : java.lang.Object, IProviderDtDataCell
 {
 	internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructureMember structureMember1;
 
@@ -64,7 +64,7 @@ internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProvid
     {
         // Linear scan returning the first member whose id equals num, or null when none does; with
         // duplicate ids the earlier one in iteration order wins.
-        pritatix.util.Iterator iterator = providerDtStructure.getMembers().iterator();
+        java.util.Iterator iterator = providerDtStructure.getMembers().iterator();
         while (iterator.hasNext())
         {
              ProviderDtStructureMember providerDtStructureMember = (ProviderDtStructureMember) iterator.next();
@@ -99,7 +99,7 @@ internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProvid
         string @string = ((IRfcStructure)rfcTableRow).getString("KEYFIGURE_NAME");
         // A null or empty name leaves keyFigure unset, so getKeyFigure returns null until a later
         // call finds one.
-        if (!object.ReferenceEquals(@string, null) && pritatix.lang.String.instancehelper_length(@string) > 0)
+        if (!object.ReferenceEquals(@string, null) && java.lang.String.instancehelper_length(@string) > 0)
         {
             keyFigure = new ProviderDtKeyFigure(@string, ((IRfcStructure)rfcTableRow).getString("KEYFIGURE_TEXT"));
         }
@@ -166,19 +166,19 @@ internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProvid
         if (metaData.hasField("AGGREGATION"))
         {
             string @string = ((IRfcStructure)metaData).getString("AGGREGATION");
-            if (pritatix.lang.String.instancehelper_equals("SUM", @string))
+            if (java.lang.String.instancehelper_equals("SUM", @string))
             {
                 return DataCell.AggregationMode.SUM;
             }
-            if (pritatix.lang.String.instancehelper_equals("MIN", @string))
+            if (java.lang.String.instancehelper_equals("MIN", @string))
             {
                 return DataCell.AggregationMode.MIN;
             }
-            if (pritatix.lang.String.instancehelper_equals("MAX", @string))
+            if (java.lang.String.instancehelper_equals("MAX", @string))
             {
                 return DataCell.AggregationMode.MAX;
             }
-            if (pritatix.lang.String.instancehelper_equals("NOP", @string))
+            if (java.lang.String.instancehelper_equals("NOP", @string))
             {
                 return DataCell.AggregationMode.NO_AGGREGATION;
             }
@@ -214,7 +214,7 @@ internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProvid
         string @string = ((IRfcStructure)metaData).getString("MWKZ");
         // "P" and "*" count as both currency and unit aware, so for those codes this and
         // isBaseValueUnitAware both return true.
-        if (pritatix.lang.String.instancehelper_equals(@string, "W") || pritatix.lang.String.instancehelper_equals(@string, "P") || pritatix.lang.String.instancehelper_equals(@string, "*"))
+        if (java.lang.String.instancehelper_equals(@string, "W") || java.lang.String.instancehelper_equals(@string, "P") || java.lang.String.instancehelper_equals(@string, "*"))
         {
             return true;
         }
@@ -229,7 +229,7 @@ internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProvid
     public bool isBaseValueUnitAware()
     {
         string @string = ((IRfcStructure)metaData).getString("MWKZ");
-        if (pritatix.lang.String.instancehelper_equals(@string, "M") || pritatix.lang.String.instancehelper_equals(@string, "P") || pritatix.lang.String.instancehelper_equals(@string, "*"))
+        if (java.lang.String.instancehelper_equals(@string, "M") || java.lang.String.instancehelper_equals(@string, "P") || java.lang.String.instancehelper_equals(@string, "*"))
         {
             return true;
         }
@@ -262,87 +262,87 @@ internal sealed partial class ProviderDtDataCell : pritatix.lang.Object, IProvid
         string @string = ((IRfcStructure)metaData).getString("DETAIL_CALCULATION");
         // The empty string is tested first, so an empty code maps to NONE rather than falling
         // through to the final null.
-        if (pritatix.lang.String.instancehelper_equals(@string, ""))
+        if (java.lang.String.instancehelper_equals(@string, ""))
         {
             return DataCell.DetailCalculation.NONE;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "R"))
+        if (java.lang.String.instancehelper_equals(@string, "R"))
         {
             return DataCell.DetailCalculation.NORMALIZE_UNRESTRICTED_OVERALL_RESULT;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "G"))
+        if (java.lang.String.instancehelper_equals(@string, "G"))
         {
             return DataCell.DetailCalculation.NORMALIZE_OVERALL_RESULT;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "C"))
+        if (java.lang.String.instancehelper_equals(@string, "C"))
         {
             return DataCell.DetailCalculation.NORMALIZE_GROUP_RESULT;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "N"))
+        if (java.lang.String.instancehelper_equals(@string, "N"))
         {
             return null;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "S"))
+        if (java.lang.String.instancehelper_equals(@string, "S"))
         {
             return DataCell.DetailCalculation.RANK;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "O"))
+        if (java.lang.String.instancehelper_equals(@string, "O"))
         {
             return DataCell.DetailCalculation.RANK_OLYMPIC;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "1"))
+        if (java.lang.String.instancehelper_equals(@string, "1"))
         {
             return null;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "2"))
+        if (java.lang.String.instancehelper_equals(@string, "2"))
         {
             return DataCell.DetailCalculation.MAX;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "3"))
+        if (java.lang.String.instancehelper_equals(@string, "3"))
         {
             return DataCell.DetailCalculation.MIN;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "A"))
+        if (java.lang.String.instancehelper_equals(@string, "A"))
         {
             return null;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "B"))
+        if (java.lang.String.instancehelper_equals(@string, "B"))
         {
             return null;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "D"))
+        if (java.lang.String.instancehelper_equals(@string, "D"))
         {
             return DataCell.DetailCalculation.MAX_ONLY_NORMAL;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "E"))
+        if (java.lang.String.instancehelper_equals(@string, "E"))
         {
             return DataCell.DetailCalculation.MIN_ONLY_NORMAL;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "4"))
+        if (java.lang.String.instancehelper_equals(@string, "4"))
         {
             return DataCell.DetailCalculation.COUNTER;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "5"))
+        if (java.lang.String.instancehelper_equals(@string, "5"))
         {
             return DataCell.DetailCalculation.COUNTER_ONLY_NORMAL;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "6"))
+        if (java.lang.String.instancehelper_equals(@string, "6"))
         {
             return DataCell.DetailCalculation.MOVING_AVERAGE;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "7"))
+        if (java.lang.String.instancehelper_equals(@string, "7"))
         {
             return DataCell.DetailCalculation.MOVING_AVERAGE_ONLY_NORMAL;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "8"))
+        if (java.lang.String.instancehelper_equals(@string, "8"))
         {
             return null;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "9"))
+        if (java.lang.String.instancehelper_equals(@string, "9"))
         {
             return null;
         }
-        if (pritatix.lang.String.instancehelper_equals(@string, "0"))
+        if (java.lang.String.instancehelper_equals(@string, "0"))
         {
             return DataCell.DetailCalculation.HIDE;
         }

@@ -22,16 +22,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         private global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube.ProviderDtCube cube;
         private global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtQuery query;
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        protected internal global::pritatix.util.List supportedPresentations;
+        protected internal global::java.util.List supportedPresentations;
         private global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation shortestText;
         private bool moreThanOneTextPresentation;
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        private global::pritatix.util.List memberAccessPresentations;
+        private global::java.util.List memberAccessPresentations;
         private global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtSelectionCapability memberAccessSelectionCapabilities;
         private global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberAccessor memberAccessor;
         private global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberPresentationAccessor memberPresentationAccessor;
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/Integer;TT;>;")]
-        private global::pritatix.util.Map membersMap;
+        private global::java.util.Map membersMap;
         
         protected internal abstract void configureGetMemberPresentations(global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction irf);
         
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember temp_IProviderDtInfoObjectMember0 = this.getMember(id0);
             if (temp_IProviderDtInfoObjectMember0 == null) {
                 temp_IProviderDtInfoObjectMember0 = this.__n6ca609e0eb7e92b01bb7fa29(hierarchy, id0, memberAccessor.getParentMemberId(member), memberAccessor.getNodeTypeId(member), memberAccessor.getLevel(member));
-                this.getMembersMap().put(global::pritatix.lang.Integer.valueOf(id0), temp_IProviderDtInfoObjectMember0);
+                this.getMembersMap().put(global::java.lang.Integer.valueOf(id0), temp_IProviderDtInfoObjectMember0);
             }
             global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember result = temp_IProviderDtInfoObjectMember0;
             int offset = memberAccessor.getPresentationIndexFrom(member);
@@ -117,12 +117,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             113, 107, 171, 113, 113, 113, 199, 113, 113, 107, 113, 
             113, 177})]
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual global::pritatix.util.List getPresentations() {
+        public virtual global::java.util.List getPresentations() {
             // The supported list is built once and then reused, and shortestText and
             // moreThanOneTextPresentation are set as side effects. Code that reads those fields
             // directly must call this method first.
             if (this.supportedPresentations == null) {
-                this.supportedPresentations = new global::pritatix.util.ArrayList(9);
+                this.supportedPresentations = new global::java.util.ArrayList(9);
                 // The text checks run from shortest to longest, so shortestText ends up as the
                 // first text length available.
                 if (this.metaData.getBoolean("HAS_SHORT_TEXT")) {
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             }
             // Callers receive a read-only view, so this cached list can only change through this
             // class or its subclasses, which can reach the protected field.
-            return global::pritatix.util.Collections.unmodifiableList(this.supportedPresentations);
+            return global::java.util.Collections.unmodifiableList(this.supportedPresentations);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -172,8 +172,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             160, 72, 145, 113, 98, 148, 104, 105, 105, 146, 102, 107, 
             105, 101, 169, 228, 52, 236, 78})]
-        public virtual global::pritatix.util.List getRuntimePresentations() {
-            global::pritatix.util.List result = new global::pritatix.util.ArrayList(this.getPresentations().size());
+        public virtual global::java.util.List getRuntimePresentations() {
+            global::java.util.List result = new global::java.util.ArrayList(this.getPresentations().size());
             int presentationMask = this.metaData.getInt("MEMBER_ACCESS_PRESENTATION");
             int mask = 1;
             // Bit 29 of the access mask chooses the order. When it is clear, each matching
@@ -216,7 +216,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             if (this.membersMap == null || this.membersMap.isEmpty()) {
                 return null;
             }
-            global::pritatix.util.Iterator it0 = this.membersMap.values().iterator();
+            global::java.util.Iterator it0 = this.membersMap.values().iterator();
             while (it0.hasNext()) {
                 global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember m = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)it0.next();
                 bool temp_boolean0 = name.Equals(m.getValue(presentation));
@@ -268,7 +268,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             141, 110, 103, 104, 127, 0, 8, 209})]
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/selection/IProviderDtCompone" +
             "nt;I)Ljava/util/List<+TT;>;")]
-        public virtual global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent searchSelection, int maxMembers) {
+        public virtual global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent searchSelection, int maxMembers) {
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction func = this.createGetMembersFunction(maxMembers);
             func.getTablesParameters();
             // A component list brings its own ready-made selection table. Any other component is
@@ -293,7 +293,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure func_tables = func.getTablesParameters();
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcTable = func_tables.getTable("E_T_MEMBERS");
             if (rfcTable.size() == 0) {
-                return global::pritatix.util.Collections.emptyList();
+                return global::java.util.Collections.emptyList();
             }
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcMemberPresentation = func.getExportTableParameter("E_T_MEMBER_PRESENTATION");
             rfcTable.firstRow();
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             if (this.memberPresentationAccessor == null) {
                 this.memberPresentationAccessor = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberPresentationAccessor(rfcMemberPresentation);
             }
-            global::pritatix.util.List result = new global::pritatix.util.ArrayList(rfcTable.size());
+            global::java.util.List result = new global::java.util.ArrayList(rfcTable.size());
             rfcTable.firstRow();
             // addMember does not advance the member table, so each iteration must call nextRow
             // itself. Results follow back-end row order and may hold members that were already
@@ -324,14 +324,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             159, 14, 127, 15, 255, 11, 69, 107, 127, 14, 159, 10, 127, 
             25, 159, 10, 127, 25, 255, 10, 69, 127, 9})]
         public virtual int getMemberAccessPresentationsAsBitList(bool adjustPresentations) {
-            global::pritatix.util.List runtimePresentations;
+            global::java.util.List runtimePresentations;
             // An explicitly set access list takes precedence over the metadata mask. It is copied
             // so that the additions below never change the stored list.
             if (this.memberAccessPresentations == null) {
                 runtimePresentations = this.getRuntimePresentations();
             }
             else {
-                runtimePresentations = new global::pritatix.util.ArrayList(this.memberAccessPresentations);
+                runtimePresentations = new global::java.util.ArrayList(this.memberAccessPresentations);
             }
             if (adjustPresentations) {
                 // The display forms are requested only when a conversion exit exists. Without one
@@ -383,9 +383,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             162, 107, 98, 98, 135, 98, 101, 108, 102, 130, 107, 168, 
             102, 136, 141, 229, 50, 232, 80})]
-        internal static int pesentationBicsToRsbolBitList(global::pritatix.util.Collection presentationList, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject infoObject) {
+        internal static int pesentationBicsToRsbolBitList(global::java.util.Collection presentationList, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject infoObject) {
             int result = 0;
-            global::pritatix.util.Iterator it0 = presentationList.iterator();
+            global::java.util.Iterator it0 = presentationList.iterator();
             // Only the first presentation in iteration order is examined for this flag. Bit 29 is
             // set when that presentation is a key presentation, which matches the flag
             // getRuntimePresentations tests.
@@ -463,16 +463,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             if (this.membersMap == null) {
                 return null;
             }
-            return (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)this.membersMap.get(global::pritatix.lang.Integer.valueOf(memberId));
+            return (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)this.membersMap.get(global::java.lang.Integer.valueOf(memberId));
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/Map<Ljava/lang/Integer;TT;>;")]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             162, 161, 107, 139})]
-        protected internal virtual global::pritatix.util.Map getMembersMap() {
+        protected internal virtual global::java.util.Map getMembersMap() {
             if (this.membersMap == null) {
-                this.membersMap = new global::pritatix.util.HashMap();
+                this.membersMap = new global::java.util.HashMap();
             }
             return this.membersMap;
         }
@@ -497,14 +497,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             "m/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMember;Lco" +
             "m/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtInfoObject<*>" +
             ";)V")]
-        internal virtual void retrievePresentations(global::pritatix.util.List presentationList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember mem, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject infoObject) {
+        internal virtual void retrievePresentations(global::java.util.List presentationList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember mem, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject infoObject) {
             // Presentations are first simplified and deduplicated, and nulls are dropped, so the
             // mask and the completeness check see only the forms actually stored.
             if (presentationList.isEmpty()) {
                 return;
             }
-            global::pritatix.util.List cleared = new global::pritatix.util.ArrayList(presentationList.size());
-            global::pritatix.util.Iterator it0 = presentationList.iterator();
+            global::java.util.List cleared = new global::java.util.ArrayList(presentationList.size());
+            global::java.util.Iterator it0 = presentationList.iterator();
             while (it0.hasNext()) {
                 global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p = (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)it0.next();
                 p = infoObject.simplifyPresentation(p);
@@ -662,7 +662,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             160, 97, 139, 140})]
-        public virtual global::pritatix.util.List getMemberAccessPresentations() {
+        public virtual global::java.util.List getMemberAccessPresentations() {
             // This is computed on first use and then stored, and
             // getMemberAccessPresentationsAsBitList reads the stored list after that. Later
             // metadata changes are therefore not seen.
@@ -694,10 +694,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             141, 107, 141, 113, 127, 0, 8, 204, 163})]
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/application/service/rfcproxy/IRfcTable;)Ljava/util/List<TT;>;" +
             "")]
-        public virtual global::pritatix.util.List prepareForSelectionMemberAccess(global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcSelection) {
+        public virtual global::java.util.List prepareForSelectionMemberAccess(global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcSelection) {
             // An empty selection returns an empty read-only list without calling the back end.
             if (rfcSelection.size() == 0) {
-                return global::pritatix.util.Collections.emptyList();
+                return global::java.util.Collections.emptyList();
             }
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction function = null;
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure functionTables = null;
@@ -707,7 +707,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             rfcSelection.beforeFirstRow();
             // The capacity is twice the row count, because BT and NB rows can each contribute a
             // low and a high member.
-            global::pritatix.util.List members = new global::pritatix.util.ArrayList(2 * rfcSelection.size());
+            global::java.util.List members = new global::java.util.ArrayList(2 * rfcSelection.size());
             while (rfcSelection.nextRow()) {
                 bool startReadLow = false;
                 bool startReadHigh = false;
@@ -847,7 +847,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             if (name == null) {
                 return null;
             }
-            global::pritatix.util.Iterator it0;
+            global::java.util.Iterator it0;
             global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember result;
             // The cache is searched by the name of each member, a linear scan over all loaded
             // members.
@@ -901,8 +901,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             109, 103, 230, 45, 236, 86, 109, 209, 108, 103, 109, 109, 103, 
             107, 141, 107, 141, 113, 126, 8, 236, 69})]
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Ljava/lang/String;>;)Ljava/util/List<+TT;>;")]
-        public virtual global::pritatix.util.List getMembers(global::pritatix.util.List names) {
-            global::pritatix.util.List results = new global::pritatix.util.ArrayList(names.size());
+        public virtual global::java.util.List getMembers(global::java.util.List names) {
+            global::java.util.List results = new global::java.util.ArrayList(names.size());
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction function = this.createGetMembersFunction(0);
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure functionTables = function.getTablesParameters();
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable importSelectionTable = function.getImportTableParameter("I_T_SELECTION");
@@ -911,12 +911,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             importSelectionTable.appendRows(names.size());
             int setMemberSelection = 0;
             importSelectionTable.firstRow();
-            global::pritatix.util.Iterator it0 = names.iterator();
+            global::java.util.Iterator it0 = names.iterator();
             while (it0.hasNext()) {
                 string name = (string)it0.next();
                 global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember cachedMember = null;
                 if (this.membersMap != null) {
-                    global::pritatix.util.Iterator it1 = this.membersMap.values().iterator();
+                    global::java.util.Iterator it1 = this.membersMap.values().iterator();
                     while (it1.hasNext()) {
                         global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember m = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)it1.next();
                         if (m.getName().Equals(name)) {
@@ -969,7 +969,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         [global::IKVM.Attributes.LineNumberTableAttribute((ushort)494)]
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/selection/IProviderDtCompone" +
             "nt;)Ljava/util/List<+TT;>;")]
-        public virtual global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent searchSelection) {
+        public virtual global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent searchSelection) {
             // Zero means no row limit here, because createGetMembersFunction passes it on as -1.
             return this.getMembers(searchSelection, 0);
         }
@@ -981,8 +981,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             161, 177, 140, 102, 107, 140, 107, 140, 110, 118, 102, 149, 
             104, 231, 58, 232, 72})]
-        public virtual global::pritatix.util.List addMembers(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy hierarchy, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcMembers, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcPresentations) {
-            global::pritatix.util.List temp_List0 = new global::pritatix.util.ArrayList(rfcMembers.size());
+        public virtual global::java.util.List addMembers(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy hierarchy, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcMembers, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcPresentations) {
+            global::java.util.List temp_List0 = new global::java.util.ArrayList(rfcMembers.size());
             rfcMembers.firstRow();
             if (this.memberAccessor == null) {
                 this.memberAccessor = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberAccessor(rfcMembers);
@@ -1008,7 +1008,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             161, 226, 102, 131, 104, 103, 102, 145, 103, 108, 107, 136, 
             109, 102, 107, 140, 107, 141, 109, 102, 104, 126, 7, 208})]
         [global::IKVM.Attributes.SignatureAttribute("(I)Ljava/util/List<+TT;>;")]
-        public virtual global::pritatix.util.List getMembers(int maxMembers) {
+        public virtual global::java.util.List getMembers(int maxMembers) {
             // This is the same 0-to--1 mapping that createGetMembersFunction applies, so -1
             // arrives there unchanged.
             if (maxMembers == 0) {
@@ -1022,7 +1022,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure functionTables = function.getTablesParameters();
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcMembers = functionTables.getTable("E_T_MEMBERS");
             if (rfcMembers.size() == 0) {
-                return global::pritatix.util.Collections.emptyList();
+                return global::java.util.Collections.emptyList();
             }
             global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcMemberPresentation = function.getExportTableParameter("E_T_MEMBER_PRESENTATION");
             rfcMembers.firstRow();
@@ -1032,7 +1032,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             if (this.memberPresentationAccessor == null) {
                 this.memberPresentationAccessor = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberPresentationAccessor(rfcMemberPresentation);
             }
-            global::pritatix.util.List results = new global::pritatix.util.ArrayList(rfcMembers.size());
+            global::java.util.List results = new global::java.util.ArrayList(rfcMembers.size());
             rfcMembers.firstRow();
             for (int i = 0; i < rfcMembers.size(); i++) {
                 results.add(this.addMember(null, this.memberAccessor, this.memberPresentationAccessor, rfcMembers, rfcMemberPresentation));
@@ -1047,7 +1047,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;Lc" +
             "om/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMember;)V" +
             "")]
-        internal virtual void retrievePresentationForMember(global::pritatix.util.List presentationList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember mem) {
+        internal virtual void retrievePresentationForMember(global::java.util.List presentationList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember mem) {
             this.retrievePresentations(presentationList, mem, this);
         }
         
@@ -1058,7 +1058,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
             ";)V")]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             163, 20, 105})]
-        internal virtual void retrievePresentationForMember(global::pritatix.util.List presentationList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember mem, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject infoObject) {
+        internal virtual void retrievePresentationForMember(global::java.util.List presentationList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember mem, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject infoObject) {
             this.retrievePresentations(presentationList, mem, infoObject);
         }
         

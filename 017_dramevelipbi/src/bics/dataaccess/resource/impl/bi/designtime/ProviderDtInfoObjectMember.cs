@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	/// <summary>
 	/// An abstract root class for MEMBER, HIERARCHY_NODE, FORMULA, CURRENCY, WEIGHT_UNIT, AMOUNT objects.
 	/// </summary>
-	public abstract class ProviderDtInfoObjectMember : global::pritatix.lang.Object, IProviderDtInfoObjectMember, IBIProviderObject
+	public abstract class ProviderDtInfoObjectMember : global::java.lang.Object, IProviderDtInfoObjectMember, IBIProviderObject
 	{
 		/// <summary>
 		/// One slot per presentation index, filled on demand by setValue; null means not loaded
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			int index = simplifyPresentation(presentation).getIndex();
 			if (index >= 0)
 			{
-				if (presentations[index] != null && global::pritatix.lang.String.instancehelper_length(presentations[index]) > 0)
+				if (presentations[index] != null && global::java.lang.String.instancehelper_length(presentations[index]) > 0)
 				{
 					return true;
 				}
@@ -63,13 +63,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	
 			// A key of "#" is stored as the empty string, and getValue turns an empty display key
 			// back into "#" when it is read.
-			if ((object)(presentation) == Presentation.KEY && global::pritatix.lang.String.instancehelper_equals("#", value))
+			if ((object)(presentation) == Presentation.KEY && global::java.lang.String.instancehelper_equals("#", value))
 			{
 				value = "";
 			}
 			// An empty text never overwrites a text that is already stored, so a later blank load
 			// cannot erase an earlier one.
-			if (presentation.isTextPresentation() && global::pritatix.lang.String.instancehelper_length(value) == 0 && presentations[presentation.getIndex()] != null)
+			if (presentation.isTextPresentation() && global::java.lang.String.instancehelper_length(value) == 0 && presentations[presentation.getIndex()] != null)
 			{
 				return;
 			}
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 						// the info object's list.
 						ProviderDtNodeType nodeType = ((ProviderDtNode)this).getNodeType();
 	
-						global::pritatix.util.List nodeTypePresentation = new global::pritatix.util.ArrayList(nodeType.getPresentations());
+						global::java.util.List nodeTypePresentation = new global::java.util.ArrayList(nodeType.getPresentations());
 	
 						// if key presentation is not compounded then noNode is present at nodeType at this position
 						// there is no need to call retreive presentation for this
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 					}
 					else
 					{
-						global::pritatix.util.List infoObjectPresentation = new global::pritatix.util.ArrayList(infoObject.getPresentations());
+						global::java.util.List infoObjectPresentation = new global::java.util.ArrayList(infoObject.getPresentations());
 	
 						if ((object)(presentation) != Presentation.KEY_NOT_COMPOUND)
 						{
@@ -184,14 +184,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 				if (presentation.isKeyPresentation() && presentation.isDisplayPresentation())
 				{
 					// A missing or blank display key is shown as "#".
-					if (value == null || global::pritatix.lang.String.instancehelper_length(value) == 0)
+					if (value == null || global::java.lang.String.instancehelper_length(value) == 0)
 					{
 						return "#";
 					}
 				}
 				if (presentation.isTextPresentation())
 				{
-					if (value == null || global::pritatix.lang.String.instancehelper_length(value) == 0)
+					if (value == null || global::java.lang.String.instancehelper_length(value) == 0)
 					{
 						// A blank text falls back to the display key, which itself falls back to
 						// "#", so text presentations never come back empty from here.
@@ -216,17 +216,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		{
 			if ((object)getInfoObject().getMemberValueType() != ValueType.INTEGER)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			// Only the part after the first inner space is parsed, so " 1 42" trims to "1 42" and
 			// yields 42. A name that does not parse throws, unlike getDouble.
-			string name = global::pritatix.lang.String.instancehelper_trim(getName());
-			int index = global::pritatix.lang.String.instancehelper_indexOf(name, ' ');
+			string name = global::java.lang.String.instancehelper_trim(getName());
+			int index = global::java.lang.String.instancehelper_indexOf(name, ' ');
 			if (index > 0)
 			{
-				name = global::pritatix.lang.String.instancehelper_substring(name, index + 1);
+				name = global::java.lang.String.instancehelper_substring(name, index + 1);
 			}
-			return global::pritatix.lang.Integer.parseInt(name);
+			return global::java.lang.Integer.parseInt(name);
 		}
 	
 	
@@ -276,24 +276,24 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			return null;
 		}
 	
-		public virtual global::pritatix.util.Date getDate()
+		public virtual global::java.util.Date getDate()
 		{
 			if (!getInfoObject().getMemberValueType().isDateBased())
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			// An empty name gives null instead of a parse error, and an unparsable name also gives
 			// null.
-			if (getName() == null || global::pritatix.lang.String.instancehelper_length(getName()) == 0)
+			if (getName() == null || global::java.lang.String.instancehelper_length(getName()) == 0)
 			{
 				return null;
 			}
 	
 			try
 			{
-				return RsbolConverter.intToDate(global::pritatix.lang.Integer.parseInt(getName()));
+				return RsbolConverter.intToDate(global::java.lang.Integer.parseInt(getName()));
 			}
-			catch (global::pritatix.lang.NumberFormatException)
+			catch (global::java.lang.NumberFormatException)
 			{
 			}
 			return null;
@@ -303,18 +303,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		{
 			if ((object)getInfoObject().getMemberValueType() != ValueType.TIMESPAN)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
-			if (getName() == null || global::pritatix.lang.String.instancehelper_length(getName()) == 0)
+			if (getName() == null || global::java.lang.String.instancehelper_length(getName()) == 0)
 			{
 				// An empty or unparsable name gives 0.
 				return 0;
 			}
 			try
 			{
-				return RsbolConverter.intToTimeSpan(global::pritatix.lang.Integer.parseInt(getName()));
+				return RsbolConverter.intToTimeSpan(global::java.lang.Integer.parseInt(getName()));
 			}
-			catch (global::pritatix.lang.NumberFormatException)
+			catch (global::java.lang.NumberFormatException)
 			{
 			}
 			return 0;
@@ -332,20 +332,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	
 			if ((object)getInfoObject().getMemberValueType() != ValueType.DOUBLE && (object)getInfoObject().getMemberValueType() != ValueType.PERCENT)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			// ignore leading char(*)
-			string name = global::pritatix.lang.String.instancehelper_trim(getName());
-			int index = global::pritatix.lang.String.instancehelper_indexOf(name, ' ');
+			string name = global::java.lang.String.instancehelper_trim(getName());
+			int index = global::java.lang.String.instancehelper_indexOf(name, ' ');
 			if (index > 0)
 			{
-				name = global::pritatix.lang.String.instancehelper_substring(name, index + 1);
+				name = global::java.lang.String.instancehelper_substring(name, index + 1);
 			}
 			try
 			{
-				return global::pritatix.lang.Double.parseDouble(name);
+				return global::java.lang.Double.parseDouble(name);
 			}
-			catch (global::pritatix.lang.NumberFormatException)
+			catch (global::java.lang.NumberFormatException)
 			{
 			}
 			// An unparsable name gives 0.0 and does not throw.
@@ -354,7 +354,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	
 		public override string ToString()
 		{
-			return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)getName())).append(" (").append(getText()).append(")").ToString();
+			return new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object)getName())).append(" (").append(getText()).append(")").ToString();
 		}
 	}
 	

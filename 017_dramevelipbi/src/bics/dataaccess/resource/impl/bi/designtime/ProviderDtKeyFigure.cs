@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
     /// Immutable key-figure description; the name and text are fixed at construction and there is
     /// never an alternative name, so callers get false and null.
     /// </summary>
-    public sealed class ProviderDtKeyFigure : pritatix.lang.Object, IProviderDtKeyFigure
+    public sealed class ProviderDtKeyFigure : java.lang.Object, IProviderDtKeyFigure
     {
         private readonly string name;
         private readonly string text;

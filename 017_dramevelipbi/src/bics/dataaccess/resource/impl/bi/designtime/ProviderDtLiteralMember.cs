@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using ikvm.@internal;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	/// chosen by the client.
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport"})]
-	public class ProviderDtMemberAccessModeSupport : pritatix.lang.Object, IProviderMemberAccessModeSupport
+	public class ProviderDtMemberAccessModeSupport : java.lang.Object, IProviderMemberAccessModeSupport
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IRfcStructure metaData;
@@ -39,12 +39,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			if (this.metaData.hasField("SUPPORTED_MEMBER_ACCESS_MODES"))
 			{
 				IRfcTable table = this.metaData.getTable("SUPPORTED_MEMBER_ACCESS_MODES");
-				memberAccessModes = new ArrayList(((pritatix.util.List)table).size());
+				memberAccessModes = new ArrayList(((java.util.List)table).size());
 				// Rows are read in table order, so the list keeps the backend's order of modes.
 				table.beforeFirstRow();
 				while (table.nextRow())
 				{
-					((pritatix.util.List)memberAccessModes).add((object)new ProviderMemberAccessMode(((IRfcStructure)table).getString("READ_MODE"), ((IRfcStructure)table).getString("TEXT")));
+					((java.util.List)memberAccessModes).add((object)new ProviderMemberAccessMode(((IRfcStructure)table).getString("READ_MODE"), ((IRfcStructure)table).getString("TEXT")));
 				}
 			}
 			else
@@ -78,13 +78,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			{
 				defaultMode = ((IRfcStructure)metaData).getString("DEFAULT_MEMBER_ACCESS_MODE");
 			}
-			global::pritatix.util.Iterator iterator = ((pritatix.util.List)memberAccessModes).iterator();
+			global::java.util.Iterator iterator = ((java.util.List)memberAccessModes).iterator();
 			while (iterator.hasNext())
 			{
 				ProviderMemberAccessMode providerMemberAccessMode = (ProviderMemberAccessMode)iterator.next();
 				// Matching compares the read-mode text with the mode's alternative name; with no
 				// match the method returns null.
-				if (pritatix.lang.String.instancehelper_equals(providerMemberAccessMode.getAlternativeName(), (object)defaultMode))
+				if (java.lang.String.instancehelper_equals(providerMemberAccessMode.getAlternativeName(), (object)defaultMode))
 				{
 					return providerMemberAccessMode;
 				}

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using IKVM.Attributes;
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 		[LineNumberTable(new byte[]
 		{
 			10, 103, 102, 130
-		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+		}), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			string name = this.getName();

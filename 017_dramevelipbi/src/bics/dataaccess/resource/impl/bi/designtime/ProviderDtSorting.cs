@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 /// <summary>
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime {
 /// DIRECTION fields hold one-letter codes.
 /// </summary>
 [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSorting" })]
-public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSorting, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
+public class ProviderDtSorting : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSorting, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
 	// Runs the static initializer of this class.
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	[global::System.Runtime.CompilerServices.SpecialName]
@@ -25,13 +25,13 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 
 	[Modifiers(Modifiers.Private|Modifiers.Static|Modifiers.Final)]
 	[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-	private static pritatix.util.List PRESENTATIONS_KEY;
+	private static java.util.List PRESENTATIONS_KEY;
 	[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 	[Modifiers(Modifiers.Private|Modifiers.Static|Modifiers.Final)]
-	private static pritatix.util.List PRESENTATIONS_TEXT;
+	private static java.util.List PRESENTATIONS_TEXT;
 	[Modifiers(Modifiers.Private|Modifiers.Static|Modifiers.Final)]
 	[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-	private static pritatix.util.List PRESENTATIONS_KEY_TEXT;
+	private static java.util.List PRESENTATIONS_KEY_TEXT;
 	[Modifiers(Modifiers.Private|Modifiers.Final)]
 	private dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure state;
 	[Modifiers(Modifiers.Private|Modifiers.Final)]
@@ -39,9 +39,9 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 	private ProviderDtInfoObject baseObject;
 	[Modifiers(Modifiers.Private|Modifiers.Final)]
 	[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/ProviderSortingCapability;>;")]
-	private pritatix.util.List capabilities;
+	private java.util.List capabilities;
 	[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-	private pritatix.util.List presentations;
+	private java.util.List presentations;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtInfoObject<*>;Lcom/sap/ip/bi/base/application/service/rfcproxy/IRfcStructure;)V")]
@@ -51,7 +51,7 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 		this.baseObject = baseObject;
 		// Characteristics can also sort by attributes; other info objects report no sorting
 		// capability, so the list may stay empty.
-		capabilities = new pritatix.util.ArrayList(1);
+		capabilities = new java.util.ArrayList(1);
 		if (baseObject is dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic) {
 			capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.ProviderSortingCapability.ATTRIBUTES);
 		}
@@ -67,13 +67,13 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 		// "H" is hierarchy order and reads as ascending; any unknown code returns null, which
 		// getDirection turns into ascending.
 		string a = state.getString("DIRECTION");
-		if (pritatix.lang.String.instancehelper_equals("A", (object)a)) {
+		if (java.lang.String.instancehelper_equals("A", (object)a)) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.ASCENDING;
 		}
-		if (pritatix.lang.String.instancehelper_equals("D", (object)a)) {
+		if (java.lang.String.instancehelper_equals("D", (object)a)) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.DESCENDING;
 		}
-		if (pritatix.lang.String.instancehelper_equals("H", (object)a)) {
+		if (java.lang.String.instancehelper_equals("H", (object)a)) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.ASCENDING;
 		}
 		return null;
@@ -85,7 +85,7 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 		// An empty or missing TYPE is not only read here but written: this getter turns it into a
 		// members sort by text when the object has a text presentation, otherwise by key.
 		string a = state.getString("TYPE");
-		if (a == null || pritatix.lang.String.instancehelper_length(a) == 0) {
+		if (a == null || java.lang.String.instancehelper_length(a) == 0) {
 			if (baseObject.getPresentations().contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT)) {
 				setSortByMembersPresentation(baseObject, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 			} else {
@@ -93,21 +93,21 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 			}
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS;
 		}
-		if (pritatix.lang.String.instancehelper_equals("T", (object)a)) {
+		if (java.lang.String.instancehelper_equals("T", (object)a)) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS;
 		}
-		if (pritatix.lang.String.instancehelper_equals("K", (object)a)) {
+		if (java.lang.String.instancehelper_equals("K", (object)a)) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS;
 		}
 		// "S" and "F" both map to a selection sort, so writing SELECTION back cannot tell which of
 		// the two was stored.
-		if (pritatix.lang.String.instancehelper_equals("S", (object)a) || pritatix.lang.String.instancehelper_equals("F", (object)a)) {
+		if (java.lang.String.instancehelper_equals("S", (object)a) || java.lang.String.instancehelper_equals("F", (object)a)) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.SELECTION;
 		}
-		if (pritatix.lang.String.instancehelper_equals("H", (object)a)) {
+		if (java.lang.String.instancehelper_equals("H", (object)a)) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.HIERARCHY;
 		}
-		if (pritatix.lang.String.instancehelper_equals("W", (object)a)) {
+		if (java.lang.String.instancehelper_equals("W", (object)a)) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DATA_CELL_VALUE;
 		}
 		// Any other TYPE code is treated as a programming error rather than defaulted.
@@ -160,9 +160,9 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 
 	[LineNumberTable(new byte[] { 159, 169, 157, 157 })]
 	static ProviderDtSorting() {
-		PRESENTATIONS_KEY = pritatix.util.Collections.unmodifiableList(pritatix.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY}));
-		PRESENTATIONS_TEXT = pritatix.util.Collections.unmodifiableList(pritatix.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT}));
-		PRESENTATIONS_KEY_TEXT = pritatix.util.Collections.unmodifiableList(pritatix.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT}));
+		PRESENTATIONS_KEY = java.util.Collections.unmodifiableList(java.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY}));
+		PRESENTATIONS_TEXT = java.util.Collections.unmodifiableList(java.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT}));
+		PRESENTATIONS_KEY_TEXT = java.util.Collections.unmodifiableList(java.util.Arrays.asList((object[])new dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[]{dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT}));
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -202,7 +202,7 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 			return null;
 		}
 		// getPresentation never returns KEY itself; any key sort reads back as DISPLAY_KEY.
-		if (pritatix.lang.String.instancehelper_equals("T", (object)state.getString("TYPE"))) {
+		if (java.lang.String.instancehelper_equals("T", (object)state.getString("TYPE"))) {
 			return dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT;
 		}
 		return dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY;
@@ -216,7 +216,7 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 	}
 
 	[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/ProviderSortingCapability;>;")]
-	public virtual pritatix.util.List getSupportedCapabilities() {
+	public virtual java.util.List getSupportedCapabilities() {
 		// Returns the internal list itself, not a copy.
 		return capabilities;
 	}
@@ -224,7 +224,7 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtAttribute;>;")]
 	[LineNumberTable(new byte[] { 160, 64, 112, 147 })]
-	public virtual pritatix.util.List getAttributes() {
+	public virtual java.util.List getAttributes() {
 		if (baseObject is ProviderDtCharacteristic) {
 			return ((ProviderDtCharacteristic)baseObject).getAttributes();
 		}
@@ -234,14 +234,14 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObject<*>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 	[LineNumberTable(new byte[] { 160, 72, 107, 102, 103, 112, 112, 102, 101, 198, 140, 110, 110, 120, 238, 61, 232, 70, 127, 11, 209 })]
-	public virtual pritatix.util.List getPresentations(dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject infoObject) {
+	public virtual java.util.List getPresentations(dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject infoObject) {
 		// Computed once on first call and cached; later calls return the same list whatever
 		// infoObject is passed.
 		if (presentations == null) {
 			// Allowed simplified presentations: KEY only, TEXT only when no display key exists, or
 			// both when text and display key are present.
-			pritatix.util.List a = PRESENTATIONS_KEY;
-			pritatix.util.List b = infoObject.getPresentations();
+			java.util.List a = PRESENTATIONS_KEY;
+			java.util.List b = infoObject.getPresentations();
 			if (b.contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT)) {
 				if (b.contains(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY)) {
 					a = PRESENTATIONS_KEY_TEXT;
@@ -249,7 +249,7 @@ public class ProviderDtSorting : pritatix.lang.Object, dramevel.ip.bi.bics.dataa
 					a = PRESENTATIONS_TEXT;
 				}
 			}
-			presentations = new pritatix.util.ArrayList(8);
+			presentations = new java.util.ArrayList(8);
 			for (int c = 0, d = b.size(); c < d; c++) {
 				dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation e = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)b.get(c);
 				// Each offered presentation is kept when its simplified form is allowed, keeping

@@ -1,8 +1,8 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.util.regex;
+using java.lang;
+using java.util;
+using java.util.regex;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	{
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtStructureHierarchy hierarchy;
 
-		internal pritatix.util.List members;
+		internal java.util.List members;
 
 		[LineNumberTable(new byte[]
 		{
@@ -487,7 +487,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
+		[NameSig("getMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[LineNumberTable(1)]
 		public virtual IProviderDtInfoObjectMember getInfoObjectMember(string s)

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructureMember", "dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode", "dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.IBIProviderObject" })]
 	public partial class ProviderDtStructureMember : ProviderDtObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtStructureMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, global::dramevel.ip.bi.@base.application.@base.IObjectExt
 	{
-		internal pritatix.util.List children;
+		internal java.util.List children;
 
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtKeyFigure keyFigure;
 
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			if ((object)keyFigure == null)
 			{
 				string basedOnName = metaData.getString("BASED_ON_NAME");
-				if (basedOnName != null && global::pritatix.lang.String.instancehelper_length(basedOnName) > 0)
+				if (basedOnName != null && global::java.lang.String.instancehelper_length(basedOnName) > 0)
 				{
 					keyFigure = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtKeyFigure(basedOnName, metaData.getString("BASED_ON_TEXT"));
 				}
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			// null; readers must handle that null.
 			if ((object)children == null)
 			{
-				children = new global::pritatix.util.ArrayList();
+				children = new global::java.util.ArrayList();
 			}
 			children.add((object)child);
 		}
@@ -157,37 +157,37 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 			return children.size();
 		}
 
-		public virtual global::pritatix.util.List getChildren(int drillLevel)
+		public virtual global::java.util.List getChildren(int drillLevel)
 		{
 			if ((object)children == null)
 			{
 				// With no children an empty list is returned rather than null; drillLevel is
 				// ignored and the live child list is handed out, not a copy.
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
 			return children;
 		}
 
-		public virtual global::pritatix.util.Date getDate()
+		public virtual global::java.util.Date getDate()
 		{
 			// A structure member carries no date, time span or numeric value; these accessors
 			// always throw UnsupportedOperationException.
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		public virtual long getTimeSpan()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		public virtual double getDouble()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		public virtual int getInt()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[global::IKVM.Attributes.NameSig("getInfoObject", "()Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObject;")]

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 {
 	[ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSelectionCapabilities" })]
 	[ModifiersAttribute(Modifiers.Super)]
-	internal sealed class ProviderDtStructureSelectionCapabilities : pritatix.lang.Object, IProviderDtSelectionCapabilities, IProviderCapability
+	internal sealed class ProviderDtStructureSelectionCapabilities : java.lang.Object, IProviderDtSelectionCapabilities, IProviderCapability
 	{
 		internal static ProviderDtStructureSelectionCapabilities MEMBER_ACCESS_CAPABILITIES;
 		internal static ProviderDtStructureSelectionCapabilities SELECTION_STATE_CAPABILITIES;

@@ -2,9 +2,9 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 {
-    using pritatix.lang;
+    using java.lang;
 
-    using pritatix.util;
+    using java.util;
 
     using dramevel.ip.bi.@base.application.service.rfcproxy;
 
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime
 
     using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor;
 
-    using pritatix;
+    using java;
 
     /// <summary>
     /// Reads query definition metadata from one remote function call result; each getter maps to

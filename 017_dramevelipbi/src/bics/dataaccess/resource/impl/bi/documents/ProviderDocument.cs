@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 {
     using global::dramevel.ip.bi.bics.dataaccess.provider.queryview.documents;
-    using global::pritatix.lang;
-    using global::pritatix.util;
+    using global::java.lang;
+    using global::java.util;
     using global::dramevel.ip.bi.@base.application.service.rfcproxy;
     
     /// <summary>

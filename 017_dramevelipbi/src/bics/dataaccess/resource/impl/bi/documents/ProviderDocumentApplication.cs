@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.message;
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 	  private ModifiableList addedDocuments;
 	  private ModifiableList deleteDocuments;
 	  /// <summary>
-	  /// Cache of loaded documents, keyed by document id as bali.lang.Integer.
+	  /// Cache of loaded documents, keyed by document id as java.lang.Integer.
 	  /// </summary>
 	  private Map documents;
 
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents.ProviderDocument doc = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents.ProviderDocument();
 		doc.setup(documents);
 
-		this.documents.put(pritatix.lang.Integer.valueOf(((IProviderRsDataCellDocuments) providerDataCell).getDocumentId()), doc);
+		this.documents.put(java.lang.Integer.valueOf(((IProviderRsDataCellDocuments) providerDataCell).getDocumentId()), doc);
 	  }
 
 	  // A document application read from the server row.
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		  // The new id from ID_NEW is written onto the cell, so later reads and deletes on this
 		  // cell use the server-side document.
 		  documentDetails.firstRow();
-		  ((IProviderRsDataCellDocuments) providerDataCell).setDocumentId(pritatix.lang.Integer.parseInt(documentDetails.getString("ID_NEW")));
+		  ((IProviderRsDataCellDocuments) providerDataCell).setDocumentId(java.lang.Integer.parseInt(documentDetails.getString("ID_NEW")));
 		}
 		catch (Exception e)
 		{
@@ -168,9 +168,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		return true;
 	  }
 
-	  private pritatix.lang.Integer getDocumentId(IProviderRsDataCell providerDataCell)
+	  private java.lang.Integer getDocumentId(IProviderRsDataCell providerDataCell)
 	  {
-		return pritatix.lang.Integer.valueOf(((IProviderRsDataCellDocuments) providerDataCell).getDocumentId());
+		return java.lang.Integer.valueOf(((IProviderRsDataCellDocuments) providerDataCell).getDocumentId());
 	  }
 
 	  public virtual string getName()
@@ -240,7 +240,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 
 		// The cache entry is dropped before the server call, so it is gone even if the delete then
 		// fails.
-		documents.remove(pritatix.lang.Integer.valueOf(((IProviderRsDataCellDocuments) dataCell).getDocumentId()));
+		documents.remove(java.lang.Integer.valueOf(((IProviderRsDataCellDocuments) dataCell).getDocumentId()));
 
 
 		IRfcFunction function = rfcProxy.createFunctionWithGracefulFailure("BICS_PROV_DELETE_COMMENTS");
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		// later add or modify is read again from the server so stale text is not returned.
 		if (documents.containsKey(getDocumentId(providerDataCell)) && !((ProviderDocument) documents.get(getDocumentId(providerDataCell))).isChanged())
 		{
-		  return (IProviderDocument) documents.get(pritatix.lang.Integer.valueOf(((IProviderRsDataCellDocuments) providerDataCell).getDocumentId()));
+		  return (IProviderDocument) documents.get(java.lang.Integer.valueOf(((IProviderRsDataCellDocuments) providerDataCell).getDocumentId()));
 		}
 
 		IRfcFunction function = rfcProxy.createFunctionWithoutGracefulFailure("BICS_PROV_DOCUMENTS_GET");

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 {
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	using dramevel.ip.bi.@base.application.service.rfcproxy;
 	using dramevel.ip.bi.@base.@event;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview;

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 	[global::IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/data" +
 		"access/provider/queryview/documents/IProviderDocumentApplication;>;")]
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Super)]
-	internal sealed class ProviderDocumentApplicationList : global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::pritatix.util.Collection, global::pritatix.util.List
+	internal sealed class ProviderDocumentApplicationList : global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList, global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList, global::java.util.Collection, global::java.util.List
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)11)]
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.addAll(int index, global::pritatix.util.Collection collection)
+		bool global::java.util.List.addAll(int index, global::java.util.Collection collection)
 		{
 			// Since this method is the explicit List member, the call binds to the public addAll
 			// the class inherits, not back to this method.
@@ -22,19 +22,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.containsAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.containsAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((global::java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.Equals(object other)
+		bool global::java.util.List.Equals(object other)
 		{
 			return Equals(other);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		int global::pritatix.util.List.GetHashCode()
+		int global::java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
@@ -43,21 +43,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		/// Forwards to the inherited listIterator, whose starting position is given by index.
 		/// </summary>
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		global::pritatix.util.ListIterator global::pritatix.util.List.listIterator(int index)
+		global::java.util.ListIterator global::java.util.List.listIterator(int index)
 		{
 			return listIterator(index);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.removeAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.removeAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).removeAll(collection);
+			return ((global::java.util.AbstractCollection)this).removeAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.List.retainAll(global::pritatix.util.Collection collection)
+		bool global::java.util.List.retainAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).retainAll(collection);
+			return ((global::java.util.AbstractCollection)this).retainAll(collection);
 		}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		/// set by the base list.
 		/// </summary>
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		global::pritatix.util.List global::pritatix.util.List.subList(int fromIndex, int toIndex)
+		global::java.util.List global::java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return subList(fromIndex, toIndex);
 		}
@@ -75,57 +75,57 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 		/// array's size and type apply.
 		/// </summary>
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		object[] global::pritatix.util.List.toArray(object[] array)
+		object[] global::java.util.List.toArray(object[] array)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).toArray(array);
+			return ((global::java.util.AbstractCollection)this).toArray(array);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.containsAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.containsAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((global::java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.Equals(object other)
+		bool global::java.util.Collection.Equals(object other)
 		{
 			return Equals(other);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.removeAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.removeAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).removeAll(collection);
+			return ((global::java.util.AbstractCollection)this).removeAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::pritatix.util.Collection.retainAll(global::pritatix.util.Collection collection)
+		bool global::java.util.Collection.retainAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).retainAll(collection);
+			return ((global::java.util.AbstractCollection)this).retainAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		object[] global::pritatix.util.Collection.toArray(object[] array)
+		object[] global::java.util.Collection.toArray(object[] array)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).toArray(array);
+			return ((global::java.util.AbstractCollection)this).toArray(array);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::pritatix.util.Collection collection)
+		bool global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(global::java.util.Collection collection)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((global::java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
 		object[] global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList.toArray(object[] array)
 		{
-			return ((global::pritatix.util.AbstractCollection)this).toArray(array);
+			return ((global::java.util.AbstractCollection)this).toArray(array);
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
     /// <summary>
     /// Holds no state and has only the default constructor.
     /// </summary>
-    public class ProviderDocumentApplicationQueryMap : pritatix.lang.Object
+    public class ProviderDocumentApplicationQueryMap : java.lang.Object
     {
 	    [
 	    	LineNumberTable(8), 

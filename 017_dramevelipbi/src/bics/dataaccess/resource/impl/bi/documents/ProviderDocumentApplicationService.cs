@@ -13,13 +13,13 @@ using dramevel.ip.bi.bics.exceptions;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 {
-	using System2 = global::pritatix.lang.System2;
-	using Integer = global::pritatix.lang.Integer;
-	using HashMap = global::pritatix.util.HashMap;
-	using ArrayList = global::pritatix.util.ArrayList;
-	using Iterator = global::pritatix.util.Iterator;
-	using List = global::pritatix.util.List;
-	using Map = global::pritatix.util.Map;
+	using System2 = global::java.lang.System2;
+	using Integer = global::java.lang.Integer;
+	using HashMap = global::java.util.HashMap;
+	using ArrayList = global::java.util.ArrayList;
+	using Iterator = global::java.util.Iterator;
+	using List = global::java.util.List;
+	using Map = global::java.util.Map;
 	using IModifiableList = global::dramevel.ip.bi.@base.application.@base.IModifiableList;
 	using ModifiableList = global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList;
 	using IServiceDescription = global::dramevel.ip.bi.@base.application.service.IServiceDescription;
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents
 			{
 				Integer key = (Integer)iterator.next();
 				ProviderDocumentApplication providerDocumentApplication = (ProviderDocumentApplication)assignedDocumentApplication.get(key);
-				if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(handole, providerDocumentApplication.getHandleId()))
+				if (global::java.lang.String.instancehelper_equalsIgnoreCase(handole, providerDocumentApplication.getHandleId()))
 				{
 					return providerDocumentApplication;
 				}

@@ -4,7 +4,7 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.documents{
-public class ProviderDocumentApplicationTag : pritatix.lang.Object, IProviderDocumentApplicationTag, IObject
+public class ProviderDocumentApplicationTag : java.lang.Object, IProviderDocumentApplicationTag, IObject
 {
   private readonly string rfcTag = "TAG";
   private readonly IRfcStructure docRfcStructure;

@@ -6,8 +6,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions
 	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;
 	using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
 	using SpecialName = System.Runtime.CompilerServices.SpecialNameAttribute;
-	using Exception = pritatix.lang.Exception;
-	using Object = pritatix.lang.Object;
+	using Exception = java.lang.Exception;
+	using Object = java.lang.Object;
 
 	using global::dramevel.ip.bi.bics.exceptions;
 	using Util = ikvm.runtime.Util;

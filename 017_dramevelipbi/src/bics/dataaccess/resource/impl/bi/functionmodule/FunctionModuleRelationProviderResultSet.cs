@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.functionmodule
 	/// Exposes the rows of a function-module result table through both IResultSet and IRecords;
 	/// getRecords hands back this same object.
 	/// </summary>
-	internal sealed class FunctionModuleRelationProviderResultSet : pritatix.lang.Object, IResultSet, IRecords
+	internal sealed class FunctionModuleRelationProviderResultSet : java.lang.Object, IResultSet, IRecords
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private IRfcTable resultTable;
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.functionmodule
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.Date getDate(IField field)
+		public java.util.Date getDate(IField field)
 		{
 			return resultTable.getCalendarDay(((FunctionModuleRelationalProviderField)(object)field).getFieldAccessor());
 		}

@@ -1,8 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.exception;

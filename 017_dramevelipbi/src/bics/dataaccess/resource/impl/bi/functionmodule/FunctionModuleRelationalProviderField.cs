@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.functionmodule
     /// </summary>
     [ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.relational.IField" })]
     [Modifiers(Modifiers.Super)]
-    internal sealed class FunctionModuleRelationalProviderField : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField, global::dramevel.ip.bi.@base.application.@base.IObject
+    internal sealed class FunctionModuleRelationalProviderField : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField, global::dramevel.ip.bi.@base.application.@base.IObject
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string name;

@@ -1,7 +1,7 @@
 using dramevel.ip.bi.@base.application.@base;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using Array = System.Array;
 using StringBuilder = System.Text.StringBuilder;
 using Console = System.Console;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.functionmodule
 		"Provider", "initialization", "()V")]
 	[ImplementsAttribute(new string[] {
 		"dramevel.ip.bi.base.application.base.IObject"})]
-	internal sealed class ef : pritatix.lang.Object, IObject
+	internal sealed class ef : java.lang.Object, IObject
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(131)]

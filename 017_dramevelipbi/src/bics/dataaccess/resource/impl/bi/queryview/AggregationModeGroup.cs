@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 	/// Groups aggregation modes with the characteristics they support, under a cap on how many
 	/// characteristics may be used.
 	/// </summary>
-	public class AggregationModeGroup : pritatix.lang.Object
+	public class AggregationModeGroup : java.lang.Object
 	{
 
 		/// <summary>
@@ -23,15 +23,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 		private int maxNumberOfCharacteristics;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;")]
-		private pritatix.util.List aggregationModes;
+		private java.util.List aggregationModes;
 
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-		private pritatix.util.List supportedCharacteristics;
+		private java.util.List supportedCharacteristics;
 
 		private readonly string groupName;
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 159, 171, 104, 103, 103, 104, 103 }), Signature("(Ljava/lang/String;ILjava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataC" + "ell$AggregationMode;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IPro" + "viderQvCharacteristic;>;)V")]
-		public AggregationModeGroup(string groupName, int maxNumberOfChracteristics, pritatix.util.List aggregationModes, pritatix.util.List supportedCharacteristics)
+		public AggregationModeGroup(string groupName, int maxNumberOfChracteristics, java.util.List aggregationModes, java.util.List supportedCharacteristics)
 		{
 			this.maxNumberOfCharacteristics = maxNumberOfChracteristics;
 			// Both lists are stored by reference, not copied, so later changes by the caller show
@@ -54,25 +54,25 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;")]
-		internal virtual pritatix.util.List getAggregationModes()
+		internal virtual java.util.List getAggregationModes()
 		{
 			return aggregationModes;
 		}
 
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$AggregationMode;>;)V")]
-		internal virtual void setAggregationModes(pritatix.util.List aggregationModes)
+		internal virtual void setAggregationModes(java.util.List aggregationModes)
 		{
 			this.aggregationModes = aggregationModes;
 		}
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-		internal virtual pritatix.util.List getSupportedCharacteristics()
+		internal virtual java.util.List getSupportedCharacteristics()
 		{
 			return supportedCharacteristics;
 		}
 
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;)V")]
-		internal virtual void setSupportedCharacteristics(pritatix.util.List supportedCharacteristics)
+		internal virtual void setSupportedCharacteristics(java.util.List supportedCharacteristics)
 		{
 			this.supportedCharacteristics = supportedCharacteristics;
 		}

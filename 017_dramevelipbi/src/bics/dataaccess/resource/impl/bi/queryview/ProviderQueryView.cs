@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         private int resultSetLimit;
 
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/exceptionaggregation/ProviderQvDataCellExceptionAggregationGroup;>;")]
-        private pritatix.util.Map aggregationModeGroups;
+        private java.util.Map aggregationModeGroups;
 
         [LineNumberTable(new byte[] {
             162, 241, 108, 102, 143
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             axes[2].registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.LIST_CHANGED, this);
             // Data entry is possible unless the query's INPUT_MODE is "7". This is evaluated again
             // on each state initialization.
-            this.dataEntryPossible = (!pritatix.lang.String.instancehelper_equals(metaQueryProperties.getString("INPUT_MODE"), "7"));
+            this.dataEntryPossible = (!java.lang.String.instancehelper_equals(metaQueryProperties.getString("INPUT_MODE"), "7"));
             // The currency setting is built on the current state properties. It is dropped here so
             // that getCurrencyTranslationSetting builds it again against the new state.
             if (currencyTranslationSetting != null)
@@ -289,7 +289,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             103
         })]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/ProviderQvDataCell;>;")]
-        public virtual pritatix.util.List getDataCells()
+        public virtual java.util.List getDataCells()
         {
             initializeState();
             // The cell list is rebuilt when it is missing or has fewer entries than the metadata
@@ -301,11 +301,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                 // Only the first cell whose MWKZ is "Z" is created with the first-cell flag set.
                 // Every later cell of that kind gets false.
                 bool isFirstSidCell = true;
-                pritatix.util.Iterator iterator = metaDataCells.iterator();
+                java.util.Iterator iterator = metaDataCells.iterator();
                 while (iterator.hasNext())
                 {
                     iterator.next();
-                    if (pritatix.lang.String.instancehelper_equals(metaDataCells.getString("MWKZ"), "Z"))
+                    if (java.lang.String.instancehelper_equals(metaDataCells.getString("MWKZ"), "Z"))
                     {
                         dataCells.add(new ProviderQvDataCellSID(metaDataCells, this, isFirstSidCell));
                         isFirstSidCell = false;
@@ -416,17 +416,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             108, 114, 233, 60, 8, 232, 76
         })]
         [Signature("(Lcom/sap/ip/bi/base/application/service/rfcproxy/IRfcTable;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;")]
-        private pritatix.util.List getProviderCharacteristics(dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable iRfcTable)
+        private java.util.List getProviderCharacteristics(dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable iRfcTable)
         {
             // For each ID in the table, every characteristic with a matching ID is added, in table
             // order. IDs with no match are skipped.
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+            java.util.ArrayList arrayList = new java.util.ArrayList();
             iRfcTable.beforeFirstRow();
             while (iRfcTable.nextRow())
             {
                 // The characteristics are scanned once for each table row.
                 int characteristicId = iRfcTable.getInt("");
-                pritatix.util.Iterator iterator = getCharacteristics().iterator();
+                java.util.Iterator iterator = getCharacteristics().iterator();
                 while (iterator.hasNext())
                 {
                     object item = iterator.next();
@@ -622,7 +622,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         [LineNumberTable(new byte[] {
             161, 4, 102, 107, 119, 140
         })]
-        public virtual pritatix.util.List getConditions()
+        public virtual java.util.List getConditions()
         {
             initializeState();
             if (conditions == null)
@@ -779,7 +779,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             // whose ID has no cell are skipped.
             getDataCells();
             table.firstRow();
-            pritatix.util.Iterator iterator = table.iterator();
+            java.util.Iterator iterator = table.iterator();
             while (iterator.hasNext())
             {
                 iterator.next();
@@ -792,7 +792,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                     string keyFigureTlogo = table.getString("KEYFIGURE_TLOGO");
                     // An empty or null TLOGO, or a name that MetaObjectType does not know, leaves
                     // the metadata object null.
-                    if (keyFigureTlogo != null && pritatix.lang.String.instancehelper_length(keyFigureTlogo) > 0)
+                    if (keyFigureTlogo != null && java.lang.String.instancehelper_length(keyFigureTlogo) > 0)
                     {
                         metaObjectType = dramevel.ip.bi.km.@base.MetaObjectType.getByName(keyFigureTlogo);
                     }
@@ -874,7 +874,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         {
             // Currency translation is offered unless CURKZ is "N". The setting receives true only
             // when CURKZ is "X".
-            return !pritatix.lang.String.instancehelper_equals("N", metaQueryProperties.getString("CURKZ"));
+            return !java.lang.String.instancehelper_equals("N", metaQueryProperties.getString("CURKZ"));
         }
 
         [LineNumberTable(new byte[] {
@@ -886,7 +886,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             // through onEvent and mark the result set stale.
             if (currencyTranslationSetting == null)
             {
-                currencyTranslationSetting = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.currencytranslation.ProviderQvCurrencyTranslationSetting(getSessionAnchor(), stateQueryProperties, pritatix.lang.String.instancehelper_equals("X", metaQueryProperties.getString("CURKZ")));
+                currencyTranslationSetting = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.currencytranslation.ProviderQvCurrencyTranslationSetting(getSessionAnchor(), stateQueryProperties, java.lang.String.instancehelper_equals("X", metaQueryProperties.getString("CURKZ")));
                 currencyTranslationSetting.registerEventListener(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED, this);
             }
             return currencyTranslationSetting;
@@ -1142,13 +1142,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             240, 76
         })]
         [Signature("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/exceptionaggregation/ProviderQvDataCellExceptionAggregationGroup;>;")]
-        internal virtual pritatix.util.Map getProviderAggregationModeGroups()
+        internal virtual java.util.Map getProviderAggregationModeGroups()
         {
             // The groups are built once from the backend table and keyed by their mapped group
             // name. If two rows map to the same name, the later row replaces the earlier one.
             if (aggregationModeGroups == null)
             {
-                aggregationModeGroups = new pritatix.util.HashMap();
+                aggregationModeGroups = new java.util.HashMap();
                 providerRfcAggregationModeGroups.beforeFirstRow();
                 while (providerRfcAggregationModeGroups.hasNext())
                 {

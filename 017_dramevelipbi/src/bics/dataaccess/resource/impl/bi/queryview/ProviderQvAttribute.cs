@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] {
                 159, 179, 139, 107, 135, 127, 5, 145})]
-        public virtual pritatix.util.List getResultSetPresentations() {
+        public virtual java.util.List getResultSetPresentations() {
             if ((this.resultSetPresentations == null)) {
                 // The requested list is built from the supported presentations, so those are
                 // loaded first if missing.

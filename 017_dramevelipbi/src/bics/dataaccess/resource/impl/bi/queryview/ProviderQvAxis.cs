@@ -7,8 +7,8 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using ikvm.@internal;
 using ikvm.runtime;
 using IKVM.Attributes;
-using java = pritatix;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 {

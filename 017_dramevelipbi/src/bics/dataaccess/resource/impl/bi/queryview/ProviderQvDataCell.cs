@@ -6,10 +6,10 @@ using System.Text;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
-using pritatix.io;
+using java;
+using java.util;
+using java.lang;
+using java.io;
 
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
     /// Data cell built from one backend metadata record. Selection and key figure are loaded lazily
     /// through the query view; exception aggregation exists only when the query view supports it.
     /// </summary>
-    public class ProviderQvDataCell : pritatix.lang.Object, IProviderQvDataCell, IBIProviderObject, IObjectExt, IObject, IProviderQvDataCellEntryEnabled, IProviderQvDataCellDetails, IProviderStructureMemberDetails, IProviderQvDisaggrDataCell, IProviderQvDataCellBaseValueDetails, IProviderQvDataCellIsDocumentable, IProviderQvDataCellExceptionAggregationSupport, IProviderQvDataCellExceptionAggregationSupportDetails
+    public class ProviderQvDataCell : java.lang.Object, IProviderQvDataCell, IBIProviderObject, IObjectExt, IObject, IProviderQvDataCellEntryEnabled, IProviderQvDataCellDetails, IProviderStructureMemberDetails, IProviderQvDisaggrDataCell, IProviderQvDataCellBaseValueDetails, IProviderQvDataCellIsDocumentable, IProviderQvDataCellExceptionAggregationSupport, IProviderQvDataCellExceptionAggregationSupportDetails
     {
         [LineNumberTable(new byte[]
         {
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         public virtual string getName()
         {
             // The name is just the numeric id as text, for example id 42 gives "42".
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(this.getId())).ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf(this.getId())).ToString();
         }
 
         public virtual int getDefaultDecimalPlaces()

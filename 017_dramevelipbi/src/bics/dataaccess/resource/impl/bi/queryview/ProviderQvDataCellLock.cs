@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 	/// Lock on a result-grid data cell, identified by the characteristic members of the cell's
 	/// column tuple followed by its row tuple.
 	/// </summary>
-	public class ProviderQvDataCellLock : pritatix.lang.Object
+	public class ProviderQvDataCellLock : java.lang.Object
 	{
 		private dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellBase dataCell;
 		private bool @lock;
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleBase columnsTuple = dataCell.getColumnsTuple();
 				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleBase rowsTuple = dataCell.getRowsTuple();
-				pritatix.util.List columnTailMemberList;
+				java.util.List columnTailMemberList;
 				// A missing axis tuple contributes no members; a cell with neither has an empty
 				// members array.
 				if (columnsTuple != null)
@@ -70,17 +70,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 				}
 				else
 				{
-					columnTailMemberList = pritatix.util.Collections.EMPTY_LIST;
+					columnTailMemberList = java.util.Collections.EMPTY_LIST;
 				}
 				int columnsDimLen = columnTailMemberList.size();
-				pritatix.util.List rowTailMemberList;
+				java.util.List rowTailMemberList;
 				if (rowsTuple != null)
 				{
 					rowTailMemberList = ((dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple) rowsTuple).getElements();
 				}
 				else
 				{
-					rowTailMemberList = pritatix.util.Collections.EMPTY_LIST;
+					rowTailMemberList = java.util.Collections.EMPTY_LIST;
 				}
 				int rowsDimLen = rowTailMemberList.size();
 				// Column members come first and row members follow, so equal locks must match in
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 					this.members[index] = ((dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement) columnTailMemberList.get(index)).getCharacteristicMember();
 					if (this.members[index] != null)
 					{
-						myGLC += ((pritatix.lang.Object) this.members[index]).GetHashCode();
+						myGLC += ((java.lang.Object) this.members[index]).GetHashCode();
 					}
 				}
 				index = 0;
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 					this.members[columnsDimLen + index] = ((dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement) rowTailMemberList.get(index)).getCharacteristicMember();
 					if (this.members[columnsDimLen + index] != null)
 					{
-						myGLC += ((pritatix.lang.Object) this.members[columnsDimLen + index]).GetHashCode();
+						myGLC += ((java.lang.Object) this.members[columnsDimLen + index]).GetHashCode();
 					}
 				}
 				if (myGLC > 2147483647)

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview {

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.awt;
+using java;
+using java.lang;
+using java.util;
+using java.awt;
 
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview{
 		private bool newMasterDataSupported;
 		
 		[IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/Integer;Ljava/lang/String;>;")]
-		private pritatix.util.Map mappings;
+		private java.util.Map mappings;
 		
 		private dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport memberAccessor;
 		
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview{
 				while (b.hasNext()) {
 					var next = b.next();
 					var mapEntry = (MapEntry)next;
-                    if (pritatix.lang.String.instancehelper_equals((string)mapEntry.getValue(), value))
+                    if (java.lang.String.instancehelper_equals((string)mapEntry.getValue(), value))
                         return (Integer)mapEntry.getKey();
 				}
 			}
@@ -294,23 +294,23 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview{
             if (this.masterDataSelector == null) {
                 dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelectorServiceDescription a = (IProviderSelectorServiceDescription)dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelector.SERVICE_TYPE_SELECTOR.createServiceDescription(this.queryView.getApplication());
                 a.setSystemAlias(this.queryView.getSystemDescription().getSystemAlias());
-                pritatix.util.List b = a.getCharacteristicNames();
+                java.util.List b = a.getCharacteristicNames();
                 b.add(this.chanm);
                 a.setDueDate(this.queryView.getDueDate());
                 a.getPropertiesExt().put("INFO_PROVIDER", this.queryView.getInfoProvider().getName());
                 this.masterDataSelector = (IProviderSelector)((IServiceDescription)a).createService(this.queryView.getApplication(), this.queryView);
             }
             if (this.masterDataSelector != null) {
-                pritatix.util.Iterator c = masterDataSelector.getCharacteristics().iterator();
+                java.util.Iterator c = masterDataSelector.getCharacteristics().iterator();
                 while (c.hasNext()) {
                     dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristic d = (IProviderCharacteristic)c.next();
-                    if (pritatix.lang.String.instancehelper_equals(this.chanm, d.getName()) && d is IProviderMemberAccessSupport) {
+                    if (java.lang.String.instancehelper_equals(this.chanm, d.getName()) && d is IProviderMemberAccessSupport) {
                         this.memberAccessor = (IProviderMemberAccessSupport)d;
                         return this.memberAccessor;
                     }
                 }
                 dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException.hst();
-                throw pritatix.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidCharacteristic", new object[]{this.chanm}));
+                throw java.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidCharacteristic", new object[]{this.chanm}));
             }
             return null;
         }

@@ -5,14 +5,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 	using dramevel.ip.bi.@base.application.@base;
 	using IObject = dramevel.ip.bi.@base.application.@base.IObject;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Result set access mode that turns the short codes "0", "1" and "2" and the empty string into
 	/// readable names.
 	/// </summary>
 	[ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode" })]
-	public class ProviderQvResultSetAccessMode : pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode, global::dramevel.ip.bi.@base.application.@base.IObject
+	public class ProviderQvResultSetAccessMode : java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode, global::dramevel.ip.bi.@base.application.@base.IObject
 	{
 		private string name;
 		private string alternativeName;
@@ -23,17 +23,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 		{
 			// For a coded input the original code is kept as the alternative name. For example "2"
 			// gives the name MASTER_DATA with the alternative name "2".
-			if (global::pritatix.lang.String.instancehelper_equals(name, "0"))
+			if (global::java.lang.String.instancehelper_equals(name, "0"))
 			{
 				this.name = "BOOKED_VALUES";
 				this.alternativeName = name;
 			}
-			else if (global::pritatix.lang.String.instancehelper_equals(name, "2"))
+			else if (global::java.lang.String.instancehelper_equals(name, "2"))
 			{
 				this.name = "MASTER_DATA";
 				this.alternativeName = name;
 			}
-			else if (global::pritatix.lang.String.instancehelper_equals(name, "1"))
+			else if (global::java.lang.String.instancehelper_equals(name, "1"))
 			{
 				this.name = "CHARACTERISTIC_RELATIONSHIPS";
 				this.alternativeName = name;
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 			else
 			{
 				// An empty name maps to DEFAULT, with "" kept as the alternative name.
-				if (global::pritatix.lang.String.instancehelper_equals(name, ""))
+				if (global::java.lang.String.instancehelper_equals(name, ""))
 				{
 					this.name = "DEFAULT";
 					this.alternativeName = name;

@@ -16,13 +16,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 		}
 
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-		private static global::pritatix.util.List supportedTypes;
+		private static global::java.util.List supportedTypes;
 
 		protected internal ProviderQueryView queryView;
 
 		static ProviderQvSorting()
 		{
-			supportedTypes = global::pritatix.util.Arrays.asList(new object[4]
+			supportedTypes = global::java.util.Arrays.asList(new object[4]
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS,
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.HIERARCHY,
@@ -67,20 +67,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 		}
 
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Type;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Direction;>;")]
-		public virtual global::pritatix.util.List getSupportedDirectionsForType(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type type)
+		public virtual global::java.util.List getSupportedDirectionsForType(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type type)
 		{
 			// Every direction is offered for any type in this class's type list. An unknown type
 			// gets an empty list.
 			if (getTypes().contains((object)type))
 			{
-				return global::pritatix.util.Arrays.asList((object[])global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.getAllConstants());
+				return global::java.util.Arrays.asList((object[])global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.getAllConstants());
 			}
-			return global::pritatix.util.Collections.emptyList();
+			return global::java.util.Collections.emptyList();
 		}
 
 		// Hides the base list so DATA_CELL_VALUE is included. setDirection and the base methods do
 		// not depend on this list.
-		public override global::pritatix.util.List getTypes()
+		public override global::java.util.List getTypes()
 		{
 			return supportedTypes;
 		}

@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             ProviderQvDataCell dataCell = providerSQ.getDataCellByKid(getId());
             if (dataCell == null)
             {
-                pritatix.util.List dataCells = providerSQ.getDataCells();
+                java.util.List dataCells = providerSQ.getDataCells();
                 int i = 0;
                 int size = dataCells.size();
                 while (i < size)
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
             ProviderQvDataCell dataCell = providerSQ.getDataCellByKid(getId());
             if (dataCell == null)
             {
-                pritatix.util.List dataCells = providerSQ.getDataCells();
+                java.util.List dataCells = providerSQ.getDataCells();
                 int i = 0;
                 int size = dataCells.size();
                 while (i < size)

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview {
     /// Placeholder member that stands for the result of a query structure; it has no real value, so
     /// every value getter returns a fixed default.
     /// </summary>
-    public class ProviderQvStructureMemberResult : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, dramevel.ip.bi.@base.application.@base.IObjectExt {
+    public class ProviderQvStructureMemberResult : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, dramevel.ip.bi.@base.application.@base.IObjectExt {
         private readonly dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject;
         /// <summary>
         /// The info object is kept only so getInfoObject can hand it back; nothing else reads it.
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview {
         /// <summary>
         /// No date exists for a result member, so callers must handle null here.
         /// </summary>
-        public virtual pritatix.util.Date getDate() {
+        public virtual java.util.Date getDate() {
             return null;
         }
         public virtual long getTimeSpan() {

@@ -1,6 +1,5 @@
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
-using bali = pritatix;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction;
@@ -10,7 +9,7 @@ using IProviderMember = dramevel.ip.bi.bics.dataaccess.provider.queryview.IProvi
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
 {
-    public class ProviderQvStructureState : bali.lang.Object
+    public class ProviderQvStructureState : java.lang.Object
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private IRfcTable metaDataCells;
@@ -43,13 +42,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                 // A member can match through either name column; the null checks keep a missing
                 // name from being compared.
                 if ((metaDataCells.getString("STRUCTURE_MEMBER_NAME_1") != null &&
-                     bali.lang.String.instancehelper_equalsIgnoreCase(metaDataCells.getString("STRUCTURE_MEMBER_NAME_1"),
+                     java.lang.String.instancehelper_equalsIgnoreCase(metaDataCells.getString("STRUCTURE_MEMBER_NAME_1"),
                          member.getName())) || (metaDataCells.getString("STRUCTURE_MEMBER_NAME_2") != null &&
-                                                bali.lang.String.instancehelper_equalsIgnoreCase(
+                                                java.lang.String.instancehelper_equalsIgnoreCase(
                                                     metaDataCells.getString("STRUCTURE_MEMBER_NAME_2"), member.getName())))
                 {
                     // When both columns match, column 1 wins, so its id is the one assigned.
-                    if (bali.lang.String.instancehelper_equalsIgnoreCase(metaDataCells.getString("STRUCTURE_MEMBER_NAME_1"),
+                    if (java.lang.String.instancehelper_equalsIgnoreCase(metaDataCells.getString("STRUCTURE_MEMBER_NAME_1"),
                         member.getName()))
                     {
                         if (member is IProviderQvRestriction)
@@ -83,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                     {
                         identifier = metaDataCells.getString("STRUCTURE_MEMBER_NAME_2");
                     }
-                    if (bali.lang.String.instancehelper_equalsIgnoreCase(candidate.getIdentifier(),
+                    if (java.lang.String.instancehelper_equalsIgnoreCase(candidate.getIdentifier(),
                         identifier))
                     {
                         // This path takes the row's ID column, not the STRUCTURE_MEMBER_ID columns

@@ -7,18 +7,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 	/// Pairs newly added key figures from two captured structures with their identifiers. Later, it
 	/// assigns those identifiers to members of a structure by matching alternative names.
 	/// </summary>
-	public class AddKeyfigureScenarioHandler : pritatix.lang.Object
+	public class AddKeyfigureScenarioHandler : java.lang.Object
 	{
-		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]		private pritatix.util.Map technameToBwKeyStructure1;
+		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]		private java.util.Map technameToBwKeyStructure1;
 		
-		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]		private pritatix.util.Map technameToBwKeyStructure2;
+		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;")]		private java.util.Map technameToBwKeyStructure2;
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 178, 120, 50, 168 })]
 		[global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/base/application/base/IModifiableList<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;)V")]
 		public virtual void captureAddedKeyfigureStructure1(dramevel.ip.bi.@base.application.@base.IModifiableList addedKeyfigures)
 		{
-			pritatix.util.Iterator it = ((pritatix.util.List)addedKeyfigures).iterator();
+			java.util.Iterator it = ((java.util.List)addedKeyfigures).iterator();
 			while (it.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember member = (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember)it.next();
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/selector/ProviderQvStructureMemberCandidate;Ljava/util/Map<Ljava/lang/String;Ljava/lang/String;>;)V")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 184, 115 })]
-		private void updateList(ProviderQvStructureMemberCandidate member, pritatix.util.Map technameToBwKeyStructure)
+		private void updateList(ProviderQvStructureMemberCandidate member, java.util.Map technameToBwKeyStructure)
 		{
 			// The provider member identifier maps to the identifier. A duplicate provider
 			// identifier overwrites the earlier entry.
@@ -47,14 +47,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			{
 				return null;
 			}
-			pritatix.util.Iterator iterator = technameToBwKeyStructure1.keySet().iterator();
+			java.util.Iterator iterator = technameToBwKeyStructure1.keySet().iterator();
 			string keyInToMap2 = null;
 			string keyInToMap1 = findKeys(iterator, alternativeName);
 			// Structure 1 is searched first. Structure 2 is only consulted when nothing in
 			// structure 1 matches.
 			if (keyInToMap1 == null)
 			{
-				pritatix.util.Iterator iterator2 = technameToBwKeyStructure2.keySet().iterator();
+				java.util.Iterator iterator2 = technameToBwKeyStructure2.keySet().iterator();
 				keyInToMap2 = findKeys(iterator2, alternativeName);
 			}
 			string keyToInsert = null;
@@ -75,17 +75,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 58, 101, 108, 124, 226, 61, 232, 70 })]
 		[global::IKVM.Attributes.SignatureAttribute("(Ljava/util/Iterator<Ljava/lang/String;>;Ljava/lang/String;)Ljava/lang/String;")]
-		private string findKeys(pritatix.util.Iterator it, string alternativeName)
+		private string findKeys(java.util.Iterator it, string alternativeName)
 		{
 			while (it.hasNext())
 			{
 				string keyInMap = (string)it.next();
-				pritatix.lang.CharSequence sequence;
+				java.lang.CharSequence sequence;
 				sequence.__ref = alternativeName;
                 // Substring match, not equality. The first key in hash order that contains the
                 // alternative name wins. For example, "Revenue" matches both "Revenue" and
                 // "NetRevenue".
-                if(pritatix.lang.String.instancehelper_contains(keyInMap, sequence))
+                if(java.lang.String.instancehelper_contains(keyInMap, sequence))
 				{
 					return keyInMap;
 				}
@@ -98,16 +98,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		public AddKeyfigureScenarioHandler()
 		{
 			AddKeyfigureScenarioHandler _this = this;
-			technameToBwKeyStructure1 = new pritatix.util.HashMap();
-			technameToBwKeyStructure2 = new pritatix.util.HashMap();
+			technameToBwKeyStructure1 = new java.util.HashMap();
+			technameToBwKeyStructure2 = new java.util.HashMap();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 0, 120, 50, 168 })]
 		[global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/IProviderQvStructureMemberCandidate;>;)V")]
-		public virtual void captureAddedKeyfigureStructure2(pritatix.util.List addedKeyfigures)
+		public virtual void captureAddedKeyfigureStructure2(java.util.List addedKeyfigures)
 		{
-			pritatix.util.Iterator it = addedKeyfigures.iterator();
+			java.util.Iterator it = addedKeyfigures.iterator();
 			while (it.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvStructureMemberCandidate member = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvStructureMemberCandidate)it.next();
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				return;
 			}
 			dramevel.ip.bi.@base.application.@base.IModifiableList addedMembers = structure.addedMembers;
-			pritatix.util.Iterator it = ((pritatix.util.List)addedMembers).iterator();
+			java.util.Iterator it = ((java.util.List)addedMembers).iterator();
 			while (it.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember member = (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember)it.next();

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.application.environment;
 using dramevel.ip.bi.@base.application.service;
@@ -107,12 +107,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 
                     if (supportSearchOverAttributes == 0)
                     {
-                        throw new pritatix.lang.UnsupportedOperationException("Search over attributes is not supported by the backend");
+                        throw new java.lang.UnsupportedOperationException("Search over attributes is not supported by the backend");
                     }
                 }
                 else
                 {
-                    throw new pritatix.lang.UnsupportedOperationException("Search over attributes is not supported by the backend");
+                    throw new java.lang.UnsupportedOperationException("Search over attributes is not supported by the backend");
                 }
             }
             else

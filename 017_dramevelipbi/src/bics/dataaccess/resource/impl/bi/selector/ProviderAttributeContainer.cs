@@ -7,7 +7,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {

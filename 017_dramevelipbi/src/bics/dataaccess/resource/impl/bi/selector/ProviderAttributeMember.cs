@@ -2,7 +2,7 @@ using System;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	using MemberType = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType;
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
 	using IProviderInfoObjectMember = dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;

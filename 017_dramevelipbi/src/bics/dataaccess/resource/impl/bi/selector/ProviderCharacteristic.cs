@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 
 		protected internal IModifiableListBase memberAccessModes;
 
-		private pritatix.util.Date hierarchyDueDate;
+		private java.util.Date hierarchyDueDate;
 		private IProviderMdDimension dimension;
 		public virtual void setMemberAccessModes(IModifiableListBase modes)
 		{
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		{
 			this.dimension = dimension;
 		}
-		public virtual IProviderMdHierarchy getMdHierarchy(string name, string version, pritatix.util.Date dueDate)
+		public virtual IProviderMdHierarchy getMdHierarchy(string name, string version, java.util.Date dueDate)
 		{
 			IProviderMdHierarchy hier = null;
 			if(hierarchies != null)
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					IRfcStructure meta = exportingParameters.getStructure("E_S_HIERARCHY");
 					// An empty NAME in the result means the backend found no hierarchy, so nothing
 					// is added and null is returned.
-					if((pritatix.lang.String.instancehelper_length(meta.getString("NAME")) > 0))
+					if((java.lang.String.instancehelper_length(meta.getString("NAME")) > 0))
 					{
 						hier = addMdHierarchy(meta);
 					}
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			{
 				// The name gets the suffix "//99991231" and goes through getMdHierarchy(string),
 				// which splits it into name, version and date components before the lookup.
-				hierarchy = getMdHierarchy(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)hierarchyName)).append("//99991231").ToString());
+				hierarchy = getMdHierarchy(new java.lang.StringBuilder(java.lang.String.valueOf((object)hierarchyName)).append("//99991231").ToString());
 			}
 			if(hierarchy != null)
 			{
@@ -264,21 +264,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 			if(a == null)
 			{
-				if((pritatix.lang.String.instancehelper_length(b) == 0)) return true; else return false;
+				if((java.lang.String.instancehelper_length(b) == 0)) return true; else return false;
 			}
 			if(b == null)
 			{
-				if((pritatix.lang.String.instancehelper_length(a) == 0)) return true; else return false;
+				if((java.lang.String.instancehelper_length(a) == 0)) return true; else return false;
 			}
-			return pritatix.lang.String.instancehelper_equals(a, b);
+			return java.lang.String.instancehelper_equals(a, b);
 		}
-		protected internal virtual IProviderMdHierarchy getMdHierarchy(pritatix.util.Collection hierarchyCollection, string name, string version, pritatix.util.Date dueDate)
+		protected internal virtual IProviderMdHierarchy getMdHierarchy(java.util.Collection hierarchyCollection, string name, string version, java.util.Date dueDate)
 		{
-			for(pritatix.util.Iterator iter = hierarchyCollection.iterator(); iter.hasNext(); ) {
+			for(java.util.Iterator iter = hierarchyCollection.iterator(); iter.hasNext(); ) {
 				IProviderMdHierarchy hierCand = (IProviderMdHierarchy)iter.next();
 				// The version comparison treats null and an empty string as equal, so a null
 				// version matches an entry with an empty version.
-				if(pritatix.lang.String.instancehelper_equals(hierCand.getHierarchyName(), name) && extendedEquals(version, hierCand.getVersion()))
+				if(java.lang.String.instancehelper_equals(hierCand.getHierarchyName(), name) && extendedEquals(version, hierCand.getVersion()))
 				{
 					// The due date is checked only when the hierarchy has a validity time span and
 					// a date is given; both bounds are inclusive. With no date, the first name and
@@ -298,7 +298,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 			return null;
 		}
-		public virtual pritatix.util.List getMdHierarchies()
+		public virtual java.util.List getMdHierarchies()
 		{
 			// The catalog is fetched again while allHierarchiesLoaded is false, even if single
 			// hierarchies were already added through addMdHierarchy.
@@ -310,13 +310,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				function.execute();
 				IRfcStructure exportingParameters = function.getTablesParameters();
 				IRfcTable hierarchiesTable = exportingParameters.getTable("E_T_HIERARCHY_CAT");
-				pritatix.util.Collection hierarchiesTmp = null;
+				java.util.Collection hierarchiesTmp = null;
 				IProviderMdHierarchy providerTransientHierarchy = null;
 				bool creatingTransientHierarchy = false;
 				if(hierarchies != null)
 				{
 					hierarchiesTmp = hierarchies;
-					for(pritatix.util.Iterator iter = hierarchiesTmp.iterator(); iter.hasNext(); ) {
+					for(java.util.Iterator iter = hierarchiesTmp.iterator(); iter.hasNext(); ) {
 						IProviderMdHierarchy hierarchy = (IProviderMdHierarchy)iter.next();
 						if(hierarchy is ProviderTransientMdHierarchy)
 						{
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						{
 							string hierarchyName = hierarchiesTable.getString("NAME");
 							string version = hierarchiesTable.getString("VERSION");
-							pritatix.util.Date validTo = hierarchiesTable.getCalendarDay("DATE_TO");
+							java.util.Date validTo = hierarchiesTable.getCalendarDay("DATE_TO");
 							mdHierarchy = getMdHierarchy(hierarchiesTmp, hierarchyName, version, validTo);
 							if(mdHierarchy == null)
 							{
@@ -383,7 +383,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				{
 					string hierarchyName = providerTransientHierarchy.getHierarchyName();
 					string version = providerTransientHierarchy.getVersion();
-					pritatix.util.Date validTo = providerTransientHierarchy.getValidTo();
+					java.util.Date validTo = providerTransientHierarchy.getValidTo();
 					IProviderMdHierarchy collectedTransientHier = getMdHierarchy(hierarchies, hierarchyName, version, validTo);
 					if(collectedTransientHier == null)
 					{
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			// stored on the metadata hierarchy.
 			if(exportingParameters.hasField("SUPPORTS_AD_HOC_MEMBER_ACCESS"))
 			{
-				pritatix.lang.Boolean bSupportsAdHocMemberAccess = pritatix.lang.Boolean.valueOf(exportingParameters.getBoolean("SUPPORTS_AD_HOC_MEMBER_ACCESS"));
+				java.lang.Boolean bSupportsAdHocMemberAccess = java.lang.Boolean.valueOf(exportingParameters.getBoolean("SUPPORTS_AD_HOC_MEMBER_ACCESS"));
 				if(mdHierarchy != null && mdHierarchy is IProviderMdHierarchyMemberAccessSupport)
 				{
 					bool backendSupport = ((IProviderMdHierarchyMemberAccessSupport)mdHierarchy).supportsMemberAccess();
@@ -484,7 +484,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				return new ProviderHierarchy(this.service, selectionStateChangeSource, this, mdHierarchy, handle, this.abapVersion, metaData, state);
 			}
 		}
-		public override pritatix.util.List getMemberAccessModes()
+		public override java.util.List getMemberAccessModes()
 		{
 			if(memberAccessModes == null)
 			{
@@ -516,7 +516,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			string[] components = ComponentSerializer.deserialize(name);
 			string hierarchyName = null;
 			string version = null;
-			pritatix.util.Date validDays = null;
+			java.util.Date validDays = null;
 			if((components.Length > 0))
 			{
 				hierarchyName = components[0];
@@ -525,7 +525,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					version = components[1];
 					if((components.Length > 2))
 					{
-						int downda = pritatix.lang.Integer.parseInt(components[2]);
+						int downda = java.lang.Integer.parseInt(components[2]);
 						validDays = RsbolConverter.intToDate(downda);
 					}
 				}
@@ -597,18 +597,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		public virtual bool isActiveHierarchyMandatory()
 		{
 			// A hierarchy is mandatory only when SELECTION_MODE is present and equals "N".
-			return metaData.hasField("SELECTION_MODE") && pritatix.lang.String.instancehelper_equals("N", metaData.getString("SELECTION_MODE"));
+			return metaData.hasField("SELECTION_MODE") && java.lang.String.instancehelper_equals("N", metaData.getString("SELECTION_MODE"));
 		}
 		protected internal override void configureGetMemberPresentations(IRfcFunction function)
 		{
 			IRfcStructure importingParameters = function.getImportingParameters();
 			importingParameters.set("I_CHARACTERISTIC_NAME", getName());
 		}
-		public virtual pritatix.util.Date getHierarchyDueDate()
+		public virtual java.util.Date getHierarchyDueDate()
 		{
 			return hierarchyDueDate;
 		}
-		public virtual void setHierarchyDueDate(pritatix.util.Date dueDate)
+		public virtual void setHierarchyDueDate(java.util.Date dueDate)
 		{
 			// Passing the same reference, including null to null, does nothing. Passing null never
 			// clears a set date, and an event is raised only when the time value actually changes.
@@ -640,7 +640,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 	 * @return List with ITransientHierarchyTypes
 	 */
 
-		public virtual pritatix.util.List getSupportedTransientHierarchyDefinitions()
+		public virtual java.util.List getSupportedTransientHierarchyDefinitions()
 		{
 			return transientHierarchyManager.getSupportedTransientHierarchyDefinitions();
 		}
@@ -669,7 +669,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			// The cached entry is removed only after the manager confirms the deletion.
 			if(deleted && hierarchies != null)
 			{
-				IProviderMdHierarchy hierarchy = getMdHierarchy(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)name)).append("//99991231").ToString());
+				IProviderMdHierarchy hierarchy = getMdHierarchy(new java.lang.StringBuilder(java.lang.String.valueOf((object)name)).append("//99991231").ToString());
 				if(hierarchy != null)
 				{
 					hierarchies.setLocked(false);
@@ -686,7 +686,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			// holds the old definition.
 			if(hierarchies != null)
 			{
-				IProviderMdHierarchy hierarchy = getMdHierarchy(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)hierarchyName)).append("//99991231").ToString());
+				IProviderMdHierarchy hierarchy = getMdHierarchy(new java.lang.StringBuilder(java.lang.String.valueOf((object)hierarchyName)).append("//99991231").ToString());
 				if(hierarchy != null)
 				{
 					hierarchies.setLocked(false);

@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 
         public override string ToString()
         {
-            return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(getId()))
+            return new global::java.lang.StringBuilder(global::java.lang.String.valueOf(getId()))
                 .append(", ")
                 .append(getName())
                 .append(", ")
@@ -64,12 +64,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
             return (object)service is ProviderSelectionObject && ((ProviderSelectionObject)(object)service).isRRISender();
         }
 
-        public virtual global::pritatix.util.List getRRIReceivers()
+        public virtual global::java.util.List getRRIReceivers()
         {
             dramevel.ip.bi.@base.application.service.ISystemService service = infoObject.getServiceBase();
             return (object)service is ProviderSelectionObject
                 ? ((ProviderSelectionObject)(object)service).getSpecificRRIReceivers(this)
-                : global::pritatix.util.Collections.EMPTY_LIST;
+                : global::java.util.Collections.EMPTY_LIST;
         }
 
         public virtual bool subComponentsHaveDifferentRRIReceivers()
@@ -80,9 +80,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
         /// <summary>
         /// The context holds just this member.
         /// </summary>
-        public virtual global::pritatix.util.List getMemberContext()
+        public virtual global::java.util.List getMemberContext()
         {
-            global::pritatix.util.ArrayList context = new global::pritatix.util.ArrayList(1);
+            global::java.util.ArrayList context = new global::java.util.ArrayList(1);
             context.add((object)this);
             return context;
         }
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
                 return true;
 
             return obj is ProviderInfoObjectMemberMapRetriever
-                ? ((global::pritatix.lang.Object)obj).Equals(this)
+                ? ((global::java.lang.Object)obj).Equals(this)
                 : obj is ProviderCharacteristicMember &&
                   ((ProviderCharacteristicMember)obj).sid == sid &&
                   ((ProviderCharacteristicMember)obj).infoObject.getId() == infoObject.getId();

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.designtimeinfo;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
     [Implements(new string[] {
         "dramevel.ip.bi.bics.dataaccess.consumer.selector.IDesignTimeInfo"
     })]
-    public class ProviderDesignTimeInfo : pritatix.lang.Object, IDesignTimeInfo, dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation, dramevel.ip.bi.@base.application.@base.IObject
+    public class ProviderDesignTimeInfo : java.lang.Object, IDesignTimeInfo, dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation, dramevel.ip.bi.@base.application.@base.IObject
     {
         protected internal IRfcFunction designTimeInfoFunction;
 

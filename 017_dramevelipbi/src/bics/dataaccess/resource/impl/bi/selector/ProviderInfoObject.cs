@@ -86,16 +86,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 	using IEventListener = dramevel.ip.bi.@base.@event.IEventListener;
 	using IEventSource = dramevel.ip.bi.@base.@event.IEventSource;
 	using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collection = pritatix.util.Collection;
-	using Collections = pritatix.util.Collections;
-	using HashMap = pritatix.util.HashMap;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
+	using ArrayList = java.util.ArrayList;
+	using Collection = java.util.Collection;
+	using Collections = java.util.Collections;
+	using HashMap = java.util.HashMap;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using Map = java.util.Map;
 	using Util = ikvm.runtime.Util;
-	using StringBuffer = pritatix.lang.StringBuffer;
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using StringBuffer = java.lang.StringBuffer;
+	using StringBuilder = java.lang.StringBuilder;
 
 	/// <summary>
 	/// This class represents a generic object supporting BICS interface IProviderInfoObject.
@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				return m;
 			}
 
-			if (darkMemberCreationMode && pritatix.lang.String.instancehelper_length(name) > 0)
+			if (darkMemberCreationMode && java.lang.String.instancehelper_length(name) > 0)
 			{
 				IProviderLiteralMember darkMember;
 				darkMember = createPresentationLiteralMember();
@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		public virtual string getBaseInfoObjectName()
 		{
 			string baseCharacteristic = this.metaData.getString("BASE_CHARACTERISTIC");
-			if (object.ReferenceEquals(baseCharacteristic, null) || pritatix.lang.String.instancehelper_length(baseCharacteristic) == 0)
+			if (object.ReferenceEquals(baseCharacteristic, null) || java.lang.String.instancehelper_length(baseCharacteristic) == 0)
 			{
 				return this.getName();
 			}
@@ -558,7 +558,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				IProviderInfoObjectMember member = (IProviderInfoObjectMember) membersNameMap.get(memberName);
 				// In dark mode every non-empty name becomes a literal member, even when a cached
 				// member exists. An empty name is read from the server.
-				if (darkMemberCreationMode && pritatix.lang.String.instancehelper_length(memberName) > 0)
+				if (darkMemberCreationMode && java.lang.String.instancehelper_length(memberName) > 0)
 				{
 					IProviderLiteralMember darkMember = createPresentationLiteralMember();
 					darkMember.setValue(Presentation.KEY, memberName);
@@ -1007,7 +1007,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				}
 				else if (oldValue != null && oldValue != (object) member && ((IBIProviderObject) oldValue).getId() == ((IBIProviderObject) member).getId())
 				{
-					bool newIsOtherResult = !pritatix.lang.String.instancehelper_equalsIgnoreCase(member.getName(), ((IProviderInfoObjectMember) oldValue).getName()) && member.getType().isResult();
+					bool newIsOtherResult = !java.lang.String.instancehelper_equalsIgnoreCase(member.getName(), ((IProviderInfoObjectMember) oldValue).getName()) && member.getType().isResult();
 					if (newIsOtherResult == ((IProviderInfoObjectMember) oldValue).getType().isResult())
 					{
 						this.handleNonUniqueMember(member, oldValue);
@@ -1135,7 +1135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		private string removeLeadingChars(string value, char leading)
 		{
 			// Null values and values of length 0 or 1 are returned unchanged.
-			if (value == null || pritatix.lang.String.instancehelper_length(value) <= 1)
+			if (value == null || java.lang.String.instancehelper_length(value) <= 1)
 			{
 				return value;
 			}
@@ -1305,7 +1305,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						// match the previous dark-mode range read, compared ignoring case; any
 						// other range replaces the remembered bounds, so the next read from the
 						// server overwrites result1.
-						if (darkLowValue != null && darkHighValue != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(low.getName(), darkLowValue.getName()) && pritatix.lang.String.instancehelper_equalsIgnoreCase(high.getName(), darkHighValue.getName()) && pritatix.lang.String.instancehelper_equalsIgnoreCase(name, darkInfoObject))
+						if (darkLowValue != null && darkHighValue != null && java.lang.String.instancehelper_equalsIgnoreCase(low.getName(), darkLowValue.getName()) && java.lang.String.instancehelper_equalsIgnoreCase(high.getName(), darkHighValue.getName()) && java.lang.String.instancehelper_equalsIgnoreCase(name, darkInfoObject))
 						{
 							if (result1 != null)
 							{
@@ -1864,14 +1864,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		/// Do not extend this method! </summary>
 		public override string ToString()
 		{
-			return (new StringBuilder(pritatix.lang.String.valueOf(this.getText()))).append(" (").append(this.getName()).append(")").ToString();
+			return (new StringBuilder(java.lang.String.valueOf(this.getText()))).append(" (").append(this.getName()).append(")").ToString();
 		}
 
 		/// <summary>
 		/// Do not extend this method! </summary>
 		public virtual bool hasAlternativeName()
 		{
-			if (!object.ReferenceEquals(this.alternativeName, null) && pritatix.lang.String.instancehelper_length(this.alternativeName) > 0)
+			if (!object.ReferenceEquals(this.alternativeName, null) && java.lang.String.instancehelper_length(this.alternativeName) > 0)
 			{
 				return true;
 			}
@@ -1942,7 +1942,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				return m;
 			}
 
-			if (darkMemberCreationMode && pritatix.lang.String.instancehelper_length(name) > 0)
+			if (darkMemberCreationMode && java.lang.String.instancehelper_length(name) > 0)
 			{
 				IProviderLiteralMember darkMember;
 				darkMember = createPresentationLiteralMember();
@@ -2094,7 +2094,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				string high = ((IRfcStructure) rfcSelection).getString("HIGH");
 				if (((string) "EQ").Equals(Operation))
 				{
-					if (object.ReferenceEquals(high, null) || pritatix.lang.String.instancehelper_length(high) == 0)
+					if (object.ReferenceEquals(high, null) || java.lang.String.instancehelper_length(high) == 0)
 					{
 						useLow = 1;
 					}
@@ -2122,7 +2122,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				}
 				else if (((string) "NE").Equals(Operation))
 				{
-					if (object.ReferenceEquals(high, null) || pritatix.lang.String.instancehelper_length(high) == 0)
+					if (object.ReferenceEquals(high, null) || java.lang.String.instancehelper_length(high) == 0)
 					{
 						useLow = 1;
 					}
@@ -2150,7 +2150,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					if (useLow != 0)
 					{
 						name1 = ((IRfcStructure) rfcSelection).getString("LOW");
-						if (darkMemberCreationMode && !object.ReferenceEquals(name1, null) && pritatix.lang.String.instancehelper_length(name1) > 0)
+						if (darkMemberCreationMode && !object.ReferenceEquals(name1, null) && java.lang.String.instancehelper_length(name1) > 0)
 						{
 							IProviderLiteralMember darkMember = createPresentationLiteralMember();
 							darkMember.setValue(Presentation.KEY, name1);
@@ -2174,7 +2174,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 					if (useHigh != 0)
 					{
 						name2 = ((IRfcStructure) rfcSelection).getString("HIGH");
-						if (darkMemberCreationMode && !object.ReferenceEquals(name2, null) && pritatix.lang.String.instancehelper_length(name2) > 0)
+						if (darkMemberCreationMode && !object.ReferenceEquals(name2, null) && java.lang.String.instancehelper_length(name2) > 0)
 						{
 							IProviderLiteralMember darkMember = createPresentationLiteralMember();
 							darkMember.setValue(Presentation.KEY, name2);
@@ -2297,7 +2297,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			// the technical names must also be equal.
 			if (other is ProviderInfoObject && this.getBaseInfoObjectName().Equals(other.getBaseInfoObjectName()))
 			{
-				if (pritatix.lang.String.instancehelper_length(this.getBaseInfoObjectName()) > 0)
+				if (java.lang.String.instancehelper_length(this.getBaseInfoObjectName()) > 0)
 				{
 					return true;
 				}
@@ -2407,7 +2407,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				businessObjectName = this.metaData.getString("BO_NAME");
 			}
 
-			if ((!object.ReferenceEquals(businessObjectName, null)) && pritatix.lang.String.instancehelper_length(businessObjectName) > 0)
+			if ((!object.ReferenceEquals(businessObjectName, null)) && java.lang.String.instancehelper_length(businessObjectName) > 0)
 			{
 				return new ProviderBusinessObjectContext(this.metaData);
 			}

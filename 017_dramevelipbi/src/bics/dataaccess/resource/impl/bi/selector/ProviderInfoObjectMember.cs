@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		"dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberCacheSupport",
 		"dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainerMember"
 	})]
-	public abstract class ProviderInfoObjectMember : pritatix.lang.Object, IBIProviderObject, IObjectExt, dramevel.ip.bi.@base.application.@base.IObject, IProviderInfoObjectMember, IProviderInfoObjectMemberBase, IProviderPresentationMemberCacheSupport, IProviderPresentationMemberSupport, IProviderAttributeContainerMember
+	public abstract class ProviderInfoObjectMember : java.lang.Object, IBIProviderObject, IObjectExt, dramevel.ip.bi.@base.application.@base.IObject, IProviderInfoObjectMember, IProviderInfoObjectMemberBase, IProviderPresentationMemberCacheSupport, IProviderPresentationMemberSupport, IProviderAttributeContainerMember
 	{
 		protected internal global::System.String[] presentations;
 
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				throw Throwable.__unmap(new UnsupportedOperationException());
 			}
 			string trimmed = getTrimmedValue();
-			return global::pritatix.lang.Integer.parseInt(trimmed);
+			return global::java.lang.Integer.parseInt(trimmed);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		protected internal virtual string getTrimmedValue()
 		{
 			// The trimmed key loses everything up to the first space, so "2024 15" yields "15".
-			string trimmed = global::pritatix.lang.String.instancehelper_trim(getName());
+			string trimmed = global::java.lang.String.instancehelper_trim(getName());
 			int spaceIndex = trimmed.IndexOf(' ');
 			if (spaceIndex != -1)
 			{
@@ -496,7 +496,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTable(408)]
 		public override string ToString()
 		{
@@ -530,7 +530,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 			try
 			{
-				return RsbolConverter.intToDate(global::pritatix.lang.Integer.parseInt(getName()));
+				return RsbolConverter.intToDate(global::java.lang.Integer.parseInt(getName()));
 			}
 			catch (NumberFormatException)
 			{
@@ -553,7 +553,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 			try
 			{
-				return RsbolConverter.intToTimeSpan(global::pritatix.lang.Integer.parseInt(getName()));
+				return RsbolConverter.intToTimeSpan(global::java.lang.Integer.parseInt(getName()));
 			}
 			catch (NumberFormatException)
 			{
@@ -581,7 +581,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			try
 			{
 				string trimmed = getTrimmedValue();
-				return global::pritatix.lang.Double.parseDouble(trimmed);
+				return global::java.lang.Double.parseDouble(trimmed);
 			}
 			catch (NumberFormatException)
 			{
@@ -598,7 +598,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				throw Throwable.__unmap(new UnsupportedOperationException());
 			}
 			string trimmed = getTrimmedValue();
-			return global::pritatix.lang.Long.parseLong(trimmed);
+			return global::java.lang.Long.parseLong(trimmed);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -611,8 +611,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 			// Only the name is trimmed here, without dropping a prefix before a space; any text
 			// other than "true" in any case reads as false.
-			string trimmed = global::pritatix.lang.String.instancehelper_trim(getName());
-			return global::pritatix.lang.Boolean.parseBoolean(trimmed);
+			string trimmed = global::java.lang.String.instancehelper_trim(getName());
+			return global::java.lang.Boolean.parseBoolean(trimmed);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using IKVM.Attributes;
 

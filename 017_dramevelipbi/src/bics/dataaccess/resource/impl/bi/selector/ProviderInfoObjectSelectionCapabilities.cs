@@ -12,11 +12,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector {
     /// </summary>
     [IKVM.Attributes.Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilitie" +
         "s"})]
-    public class ProviderInfoObjectSelectionCapabilities : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
+    public class ProviderInfoObjectSelectionCapabilities : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/Provi" +
             "derSelectionCapabilitiesCapability;>;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-        private global::pritatix.util.List capabilities;
+        private global::java.util.List capabilities;
         
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject;
@@ -64,27 +64,27 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector {
                 this.capabilities.clear();
                 // The selection type code decides the capabilities only when it is non-empty and
                 // no active hierarchy is assigned. An unrecognized code leaves the list empty.
-                if (this.vparsel != null && pritatix.lang.String.instancehelper_length(this.vparsel) > 0 && (!this.hierarchyAssigned || !this.hierarchyActive)) {
-                    if (pritatix.lang.String.instancehelper_equals("I", (object)this.vparsel)) {
+                if (this.vparsel != null && java.lang.String.instancehelper_length(this.vparsel) > 0 && (!this.hierarchyAssigned || !this.hierarchyActive)) {
+                    if (java.lang.String.instancehelper_equals("I", (object)this.vparsel)) {
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.INTERVAL);
-                    } else if (pritatix.lang.String.instancehelper_equals("M", (object)this.vparsel)) {
+                    } else if (java.lang.String.instancehelper_equals("M", (object)this.vparsel)) {
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER);
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS);
-                    } else if (pritatix.lang.String.instancehelper_equals("S", (object)this.vparsel)) {
+                    } else if (java.lang.String.instancehelper_equals("S", (object)this.vparsel)) {
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER);
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.INTERVAL);
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.RANGE);
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.EXCLUDING);
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS);
-                    } else if (pritatix.lang.String.instancehelper_equals("P", (object)this.vparsel)) {
+                    } else if (java.lang.String.instancehelper_equals("P", (object)this.vparsel)) {
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER);
-                    } else if (pritatix.lang.String.instancehelper_equals("W", (object)this.vparsel)) {
+                    } else if (java.lang.String.instancehelper_equals("W", (object)this.vparsel)) {
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.NODE);
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER);
-                    } else if (pritatix.lang.String.instancehelper_equals("N", (object)this.vparsel)) {
+                    } else if (java.lang.String.instancehelper_equals("N", (object)this.vparsel)) {
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.NODE);
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS);
-                    } else if (pritatix.lang.String.instancehelper_equals("U", (object)this.vparsel)) {
+                    } else if (java.lang.String.instancehelper_equals("U", (object)this.vparsel)) {
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER);
                         this.capabilities.@add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS);
                         // Not reachable through this branch, because an assigned active hierarchy
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProviderInfoObjectSelectionCapabilities(global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject, string vparsel) {
             // Starts empty and is filled on the first supports or getSupportedCapabilities call.
-            this.capabilities = (new global::pritatix.util.ArrayList());
+            this.capabilities = (new global::java.util.ArrayList());
             this.infoObject = infoObject;
             this.vparsel = vparsel;
         }
@@ -142,7 +142,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector {
         [LineNumberTable(new byte[] {
                 82, 102})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getSupportedCapabilities() {
+        public virtual global::java.util.List getSupportedCapabilities() {
             setupCapabilities();
             // Returns the internal list itself, which a later refresh clears and refills.
             return this.capabilities;
@@ -150,16 +150,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector {
         
         [LineNumberTable(141)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getSupportedLiteralPresentations() {
+        public virtual global::java.util.List getSupportedLiteralPresentations() {
             // The cast throws if the info object does not implement presentation support.
             return ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)this.infoObject).getPresentations();
         }
         
         [LineNumberTable(149)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getAttributesForSelection() {
+        public virtual global::java.util.List getAttributesForSelection() {
             // No attributes can be selected here, so every call gets the shared empty list.
-            return global::pritatix.util.Collections.EMPTY_LIST;
+            return global::java.util.Collections.EMPTY_LIST;
         }
         
         public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getAttributeSelectionCapabilities(global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute) {

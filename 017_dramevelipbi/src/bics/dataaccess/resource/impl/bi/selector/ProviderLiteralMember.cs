@@ -2,9 +2,9 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using global::dramevel.ip.bi.@base.application.@base;
 using global::dramevel.ip.bi.@base.@event;

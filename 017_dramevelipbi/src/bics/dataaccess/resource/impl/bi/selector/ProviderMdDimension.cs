@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 	/// is filled later through addCharacteristic.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdDimension" })]
-	public class ProviderMdDimension : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdDimension, dramevel.ip.bi.@base.application.@base.IObject
+	public class ProviderMdDimension : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdDimension, dramevel.ip.bi.@base.application.@base.IObject
 	{
 		
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]

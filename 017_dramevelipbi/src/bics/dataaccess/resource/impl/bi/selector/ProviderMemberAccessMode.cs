@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 	/// code as the alternative name.
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode"})]
-	public class ProviderMemberAccessMode : pritatix.lang.Object, IMemberAccessMode, IObject
+	public class ProviderMemberAccessMode : java.lang.Object, IMemberAccessMode, IObject
 	{
 		private string name;
 
@@ -32,34 +32,34 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			// Known one-letter codes, and the empty string, are turned into a readable name and
 			// the code is stored as the alternative name. For example, Q becomes BOOKED_VALUES
 			// with alternative name Q.
-			if (pritatix.lang.String.instancehelper_equals(name, "Q"))
+			if (java.lang.String.instancehelper_equals(name, "Q"))
 			{
 				this.name = "BOOKED_VALUES";
 				alternativeName = name;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "M"))
+			else if (java.lang.String.instancehelper_equals(name, "M"))
 			{
 				this.name = "MASTER_DATA";
 				alternativeName = name;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "A"))
+			else if (java.lang.String.instancehelper_equals(name, "A"))
 			{
 				this.name = "ATTRIBUTE_VALUES";
 				alternativeName = name;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "D"))
+			else if (java.lang.String.instancehelper_equals(name, "D"))
 			{
 				this.name = "DIMENSION_TABLE";
 				alternativeName = name;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, "P"))
+			else if (java.lang.String.instancehelper_equals(name, "P"))
 			{
 				// P has no readable name, so it keeps P but still counts as having an alternative
 				// name.
 				this.name = "P";
 				alternativeName = name;
 			}
-			else if (pritatix.lang.String.instancehelper_equals(name, ""))
+			else if (java.lang.String.instancehelper_equals(name, ""))
 			{
 				this.name = "DEFAULT";
 				alternativeName = name;
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		}
 
 		// Gives the mapped name, not the code, for example BOOKED_VALUES for Q.
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return name;

@@ -5,9 +5,9 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
 using dramevel.ip.bi.@base;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {
@@ -16,12 +16,12 @@ using IObject = dramevel.ip.bi.@base.application.@base.IObject;
 using ILifeCycleInformation = dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation;
 using IProviderMetaObject = dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMetaObject;
 using MetaObjectType = dramevel.ip.bi.km.@base.MetaObjectType;
-using Date = pritatix.util.Date;
+using Date = java.util.Date;
 /// <summary>
 /// Holds only a name, a text and a type. Lifecycle and alternative-name queries always report
 /// nothing, so callers must handle null results.
 /// </summary>
-public class ProviderMetaObject : pritatix.lang.Object, IProviderMetaObject
+public class ProviderMetaObject : java.lang.Object, IProviderMetaObject
 {
 	internal string name;
 	internal string text;

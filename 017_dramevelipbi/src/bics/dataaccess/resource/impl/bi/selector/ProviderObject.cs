@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector

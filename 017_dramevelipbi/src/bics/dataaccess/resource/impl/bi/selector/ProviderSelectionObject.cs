@@ -1,6 +1,6 @@
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;

@@ -15,19 +15,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 
 		[Modifiers(Modifiers.Static | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		internal static global::pritatix.util.List PRESENTATIONS_TEXT;
+		internal static global::java.util.List PRESENTATIONS_TEXT;
 
 		[Modifiers(Modifiers.Static | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		internal static global::pritatix.util.List PRESENTATIONS_KEY;
+		internal static global::java.util.List PRESENTATIONS_KEY;
 
 		[Modifiers(Modifiers.Static | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		internal static global::pritatix.util.List PRESENTATIONS_KEY_TEXT;
+		internal static global::java.util.List PRESENTATIONS_KEY_TEXT;
 
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Type;>;")]
-		private static global::pritatix.util.List supportedTypes;
+		private static global::java.util.List supportedTypes;
 
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
 		private static global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction undefinedDirection;
@@ -37,27 +37,27 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		internal ProviderInfoObject baseObject;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/ProviderSortingCapability;>;")]
-		protected internal global::pritatix.util.List capabilities;
+		protected internal global::java.util.List capabilities;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		private global::pritatix.util.List presentations;
+		private global::java.util.List presentations;
 
 		static ProviderSorting()
 		{
-			PRESENTATIONS_TEXT = global::pritatix.util.Collections.unmodifiableList((global::pritatix.util.List)global::pritatix.util.Arrays.asList((object[])(object)new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[1]
+			PRESENTATIONS_TEXT = global::java.util.Collections.unmodifiableList((global::java.util.List)global::java.util.Arrays.asList((object[])(object)new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[1]
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT
 			}));
-			PRESENTATIONS_KEY = global::pritatix.util.Collections.unmodifiableList((global::pritatix.util.List)global::pritatix.util.Arrays.asList((object[])(object)new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[1]
+			PRESENTATIONS_KEY = global::java.util.Collections.unmodifiableList((global::java.util.List)global::java.util.Arrays.asList((object[])(object)new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[1]
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY
 			}));
-			PRESENTATIONS_KEY_TEXT = global::pritatix.util.Collections.unmodifiableList((global::pritatix.util.List)global::pritatix.util.Arrays.asList((object[])(object)new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[2]
+			PRESENTATIONS_KEY_TEXT = global::java.util.Collections.unmodifiableList((global::java.util.List)global::java.util.Arrays.asList((object[])(object)new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation[2]
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY,
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT
 			}));
-			supportedTypes = global::pritatix.util.Arrays.asList((object[])(object)new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type[3]
+			supportedTypes = global::java.util.Arrays.asList((object[])(object)new global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type[3]
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS,
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.HIERARCHY,
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		{
 			state = jcoSorting;
 			this.baseObject = baseObject;
-			capabilities = new global::pritatix.util.ArrayList(1);
+			capabilities = new global::java.util.ArrayList(1);
 			capabilities.add((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.ProviderSortingCapability.ATTRIBUTES);
 			// Must run after ATTRIBUTES is added, because the later capabilities are appended to
 			// the same list in order.
@@ -107,15 +107,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		private global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction getDirectionInternal()
 		{
 			string @string = state.getString("DIRECTION");
-			if (global::pritatix.lang.String.instancehelper_equals("A", (object)@string))
+			if (global::java.lang.String.instancehelper_equals("A", (object)@string))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.ASCENDING;
 			}
-			if (global::pritatix.lang.String.instancehelper_equals("D", (object)@string))
+			if (global::java.lang.String.instancehelper_equals("D", (object)@string))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.DESCENDING;
 			}
-			if (global::pritatix.lang.String.instancehelper_equals("H", (object)@string))
+			if (global::java.lang.String.instancehelper_equals("H", (object)@string))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.ASCENDING;
 			}
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		public virtual global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type getType()
 		{
 			string @string = state.getString("TYPE");
-			if (@string == null || global::pritatix.lang.String.instancehelper_length(@string) == 0)
+			if (@string == null || global::java.lang.String.instancehelper_length(@string) == 0)
 			{
 				if (baseObject.getPresentations().contains((object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT))
 				{
@@ -184,17 +184,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				}
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS;
 			}
-			if (global::pritatix.lang.String.instancehelper_equals("T", (object)@string))
+			if (global::java.lang.String.instancehelper_equals("T", (object)@string))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS;
 			}
-			if (global::pritatix.lang.String.instancehelper_equals("K", (object)@string))
+			if (global::java.lang.String.instancehelper_equals("K", (object)@string))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS;
 			}
 			// "S" and "F" count as selection sorting only if SELECTION was granted at
 			// construction. Otherwise they fall back to a members sort.
-			if (global::pritatix.lang.String.instancehelper_equals("S", (object)@string) || global::pritatix.lang.String.instancehelper_equals("F", (object)@string))
+			if (global::java.lang.String.instancehelper_equals("S", (object)@string) || global::java.lang.String.instancehelper_equals("F", (object)@string))
 			{
 				if (capabilities.contains((object)global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.ProviderSortingCapability.SELECTION))
 				{
@@ -202,11 +202,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				}
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.MEMBERS;
 			}
-			if (global::pritatix.lang.String.instancehelper_equals("H", (object)@string))
+			if (global::java.lang.String.instancehelper_equals("H", (object)@string))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.HIERARCHY;
 			}
-			if (global::pritatix.lang.String.instancehelper_equals("W", (object)@string))
+			if (global::java.lang.String.instancehelper_equals("W", (object)@string))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Type.DATA_CELL_VALUE;
 			}
@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 			string @string = state.getString("TYPE");
 			string type = ((!presentation.isKeyPresentation()) ? "T" : "K");
-			if (!global::pritatix.lang.String.instancehelper_equals(type, (object)@string))
+			if (!global::java.lang.String.instancehelper_equals(type, (object)@string))
 			{
 				state.set("TYPE", type);
 				changed = 1;
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			{
 				return null;
 			}
-			if (global::pritatix.lang.String.instancehelper_equals("T", (object)state.getString("TYPE")))
+			if (global::java.lang.String.instancehelper_equals("T", (object)state.getString("TYPE")))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT;
 			}
@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/ProviderSortingCapability;>;")]
-		public virtual global::pritatix.util.List getSupportedCapabilities()
+		public virtual global::java.util.List getSupportedCapabilities()
 		{
 			// Returns the live list, so changes made by callers change what supports() reports.
 			return capabilities;
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			}
 		}
 
-		public virtual global::pritatix.util.List getAttributes()
+		public virtual global::java.util.List getAttributes()
 		{
 			if ((object)baseObject is ProviderCharacteristic)
 			{
@@ -320,14 +320,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		// Computed once and cached. Later calls return the first result whatever infoObject is
 		// passed, so the list reflects the object from the first call.
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObject;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		public virtual global::pritatix.util.List getPresentations(global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject)
+		public virtual global::java.util.List getPresentations(global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject)
 		{
 			if (presentations == null)
 			{
 				// Allowed simplified presentations: KEY by default, KEY and TEXT if the object has
 				// both TEXT and DISPLAY_KEY, and TEXT alone if it has TEXT without DISPLAY_KEY.
-				global::pritatix.util.List list = PRESENTATIONS_KEY;
-				global::pritatix.util.List objectPresentations = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)(object)infoObject).getPresentations();
+				global::java.util.List list = PRESENTATIONS_KEY;
+				global::java.util.List objectPresentations = ((global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)(object)infoObject).getPresentations();
 				if (objectPresentations.contains((object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT) && objectPresentations.contains((object)global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY))
 				{
 					list = PRESENTATIONS_KEY_TEXT;
@@ -336,7 +336,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				{
 					list = PRESENTATIONS_TEXT;
 				}
-				this.presentations = new global::pritatix.util.ArrayList(8);
+				this.presentations = new global::java.util.ArrayList(8);
 				int defaultValue = objectPresentations.size();
 				for (int i = 0; i < defaultValue; i++)
 				{
@@ -359,7 +359,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Sorting$Type;>;")]
-		public virtual global::pritatix.util.List getTypes()
+		public virtual global::java.util.List getTypes()
 		{
 			return supportedTypes;
 		}

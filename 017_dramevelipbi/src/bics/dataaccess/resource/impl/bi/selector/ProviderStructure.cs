@@ -1,6 +1,6 @@
-using pritatix.lang;
-using pritatix.util;
-using pritatix.util.regex;
+using java.lang;
+using java.util;
+using java.util.regex;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction;

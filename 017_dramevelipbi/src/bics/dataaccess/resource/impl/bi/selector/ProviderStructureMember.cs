@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {
 	using System;
-	using global::pritatix.util;
+	using global::java.util;
 	using global::dramevel.ip.bi.@base.application.@base;
 	using global::dramevel.ip.bi.@base.application.service.rfcproxy;
 	using global::dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 	using global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection;
 	using global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 	using global::dramevel.ip.bi.km.@base;
-	using Object = global::pritatix.lang.Object;
+	using Object = global::java.lang.Object;
 
 	/// <summary>
 	/// A structure member built from remote-call metadata. It also serves as a hierarchy node, with
@@ -296,27 +296,27 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 
 		public virtual Date getDate()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		public virtual long getTimeSpan()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		public virtual double getDouble()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		public virtual int getInt()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		public virtual long getLong()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		public virtual bool hasSelection()
@@ -363,14 +363,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			restrictionAllowedCharacteristics.firstRow();
 			while (restrictionAllowedCharacteristics.hasNext() && restrictionAllowedCharacteristics.nextRow())
 			{
-				arrayList.add(global::pritatix.lang.Integer.valueOf(((IRfcStructure)restrictionAllowedCharacteristics).getInt("CharacteristicId")));
+				arrayList.add(global::java.lang.Integer.valueOf(((IRfcStructure)restrictionAllowedCharacteristics).getInt("CharacteristicId")));
 			}
 			return arrayList;
 		}
 
 		public virtual bool getBoolean()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		public virtual void setSid(int sid)

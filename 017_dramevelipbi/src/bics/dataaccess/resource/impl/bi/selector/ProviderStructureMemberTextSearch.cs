@@ -1,9 +1,9 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {
-    public class ProviderStructureMemberTextSearch : pritatix.lang.Object
+    public class ProviderStructureMemberTextSearch : java.lang.Object
     {
         /// <summary>
         /// Checked in order, and the first hit ends the search. "\n" alone already catches "\r\n",
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
             for (int i = 0; i < array.Length; i++)
             {
                 string character = array[i];
-                if (pritatix.lang.String.instancehelper_contains(text, pritatix.lang.CharSequence.Cast(character)))
+                if (java.lang.String.instancehelper_contains(text, java.lang.CharSequence.Cast(character)))
                 {
                     result = true;
                     break;

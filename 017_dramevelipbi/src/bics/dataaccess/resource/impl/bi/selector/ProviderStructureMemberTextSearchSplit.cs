@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util.regex;
+using java;
+using java.lang;
+using java.util.regex;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {
@@ -27,16 +27,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			bool matched = false;
 			// The member text is split on CRLF and each line is tested on its own. The method
 			// returns true at the first line that matches.
-			string[] lines = pritatix.lang.String.instancehelper_split(memberText, "\r\n");
+			string[] lines = java.lang.String.instancehelper_split(memberText, "\r\n");
 			foreach (string line in lines) {
 				try {
 					// The selection text is used as a regular expression. Both sides are
 					// lowercased with the English locale, so matching ignores case and does not
 					// depend on the default locale. Pattern.matches needs the whole line to match.
-					string pattern = pritatix.lang.String.instancehelper_toLowerCase(selectionText, pritatix.util.Locale.ENGLISH);
+					string pattern = java.lang.String.instancehelper_toLowerCase(selectionText, java.util.Locale.ENGLISH);
 					CharSequence lowerLine;
-					lowerLine.__ref = pritatix.lang.String.instancehelper_toLowerCase(line, pritatix.util.Locale.ENGLISH);
-					matched = pritatix.util.regex.Pattern.matches(pattern, lowerLine);
+					lowerLine.__ref = java.lang.String.instancehelper_toLowerCase(line, java.util.Locale.ENGLISH);
+					matched = java.util.regex.Pattern.matches(pattern, lowerLine);
 					if (matched) {
 						return true;
 					}
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 				catch (System.Exception ex) {
 					// Any Exception, such as an invalid pattern, counts as no match for that line.
 					// Other throwables are rethrown.
-					if ((object) Throwable.__map(ex, typeof (pritatix.lang.Exception), true) == null) {
+					if ((object) Throwable.__map(ex, typeof (java.lang.Exception), true) == null) {
 						throw;
 					}
 					matched = false;

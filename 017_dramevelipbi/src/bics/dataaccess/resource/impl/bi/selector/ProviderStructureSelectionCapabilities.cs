@@ -6,7 +6,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
 
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using CapabilityBase = dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase;
 using IProviderAttribute = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute;
@@ -14,18 +14,18 @@ using IProviderAttribute = dramevel.ip.bi.bics.dataaccess.provider.selector.opti
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 {
 
-    #if !BALI_AJ
+    #if !JAVA_AJ
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
     #endif
-    public class ProviderStructureSelectionCapabilities : pritatix.lang.Object, IProviderSelectionCapabilities
+    public class ProviderStructureSelectionCapabilities : java.lang.Object, IProviderSelectionCapabilities
     {
 
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-        private static pritatix.util.List capabilitiesOnlyKeys;
+        private static java.util.List capabilitiesOnlyKeys;
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-        private static pritatix.util.List capabilities;
+        private static java.util.List capabilities;
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-        private static pritatix.util.List literalPresentations;
+        private static java.util.List literalPresentations;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private bool onlyKeys;
 
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
             this.onlyKeys = onlyKeys_;
         }
 
-        public virtual pritatix.util.List getSupportedCapabilities()
+        public virtual java.util.List getSupportedCapabilities()
         {
             if (this.onlyKeys)
             {
@@ -55,12 +55,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
         [LineNumberTable(new byte[] { (byte)159, (byte)163, (byte)159, (byte)25, (byte)159, (byte)41 })]
         static ProviderStructureSelectionCapabilities()
         {
-            capabilitiesOnlyKeys = pritatix.util.Arrays.asList(new object[] { ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS, ProviderSelectionCapabilitiesCapability.NODE, ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER, ProviderSelectionCapabilitiesCapability.EXCLUDING, ProviderSelectionCapabilitiesCapability.EXCLUDING_NODES });
-            capabilities = pritatix.util.Arrays.asList(new object[] { ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS, ProviderSelectionCapabilitiesCapability.NODE, ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER, ProviderSelectionCapabilitiesCapability.EXCLUDING, ProviderSelectionCapabilitiesCapability.PATTERN, ProviderSelectionCapabilitiesCapability.RANGE, ProviderSelectionCapabilitiesCapability.EXCLUDING_NODES });
-            literalPresentations = pritatix.util.Arrays.asList(new object[] { Presentation.TEXT });
+            capabilitiesOnlyKeys = java.util.Arrays.asList(new object[] { ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS, ProviderSelectionCapabilitiesCapability.NODE, ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER, ProviderSelectionCapabilitiesCapability.EXCLUDING, ProviderSelectionCapabilitiesCapability.EXCLUDING_NODES });
+            capabilities = java.util.Arrays.asList(new object[] { ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS, ProviderSelectionCapabilitiesCapability.NODE, ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER, ProviderSelectionCapabilitiesCapability.EXCLUDING, ProviderSelectionCapabilitiesCapability.PATTERN, ProviderSelectionCapabilitiesCapability.RANGE, ProviderSelectionCapabilitiesCapability.EXCLUDING_NODES });
+            literalPresentations = java.util.Arrays.asList(new object[] { Presentation.TEXT });
         }
 
-        public virtual pritatix.util.List getSupportedLiteralPresentations()
+        public virtual java.util.List getSupportedLiteralPresentations()
         {
             return literalPresentations;
         }
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
             return getSupportedCapabilities().contains((object)capability);
         }
 
-        public virtual pritatix.util.List getAttributesForSelection()
+        public virtual java.util.List getAttributesForSelection()
         {
             return null;
         }

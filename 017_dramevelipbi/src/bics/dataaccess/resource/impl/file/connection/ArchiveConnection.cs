@@ -4,9 +4,9 @@ using dramevel.ip.bi.bics.dataaccess;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection;
 using dramevel.ip.bi.@base.application.service.connection.file;
 using dramevel.ip.bi.@base.service.objectfactory;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using ikvm.runtime;
 
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 			{
 				this.clazz = ObjectFactoryService.getInstance().getClassOrException(resourceClassName);
 			}
-			catch (pritatix.lang.Exception ex)
+			catch (java.lang.Exception ex)
 			{
 				// The lookup failure is wrapped so callers see the path and the class name
 				// together, with the cause kept.

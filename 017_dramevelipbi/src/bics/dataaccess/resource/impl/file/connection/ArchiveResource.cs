@@ -3,12 +3,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection
 	using ResourceConnectionException = dramevel.ip.bi.@base.application.service.connection.@file.ResourceConnectionException;
 	using StreamUtils = dramevel.ip.bi.util.StreamUtils;
 
-	using Class = pritatix.lang.Class;
-	using BufferedReader = pritatix.io.BufferedReader;
-	using InputStream = pritatix.io.InputStream;
-	using InputStreamReader = pritatix.io.InputStreamReader;
-	using IOException = pritatix.io.IOException;
-	using Reader = pritatix.io.Reader;
+	using Class = java.lang.Class;
+	using BufferedReader = java.io.BufferedReader;
+	using InputStream = java.io.InputStream;
+	using InputStreamReader = java.io.InputStreamReader;
+	using IOException = java.io.IOException;
+	using Reader = java.io.Reader;
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
 	using Modifiers = IKVM.Attributes.Modifiers;
 	using ModifiersAttribute = IKVM.Attributes.ModifiersAttribute;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection
 	internal sealed class ArchiveResource : ResourceBase
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/lang/Class<*>;")]
-		private pritatix.lang.Class m_theClass;
+		private java.lang.Class m_theClass;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string m_fileName;
 		private byte[] m_rawContent;

@@ -10,9 +10,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 
 	using dramevel.ip.bi.@base.application.service.connection.file;
 
-	using pritatix.io;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.io;
+	using java.lang;
+	using java.util;
 
 
 	/// <summary>
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string systemAlias;
-		private pritatix.io.File rootFolder;
+		private java.io.File rootFolder;
 		private string defaultResourceName;
 		private string rootFolderPath;
 		[MethodImpl(MethodImplOptions.NoInlining), SpecialName]
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 					systemAlias
 				}));
 			}
-			pritatix.io.File propertyFile = new pritatix.io.File(resourceBasePath);
+			java.io.File propertyFile = new java.io.File(resourceBasePath);
 
 			string defaultName = null;
 
@@ -57,23 +57,23 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 			if (propertyFile.isFile())
 			{
 				defaultName = propertyFile.getName();
-				pritatix.io.File parentFile = new pritatix.io.File(propertyFile.getAbsolutePath()).getParentFile();
+				java.io.File parentFile = new java.io.File(propertyFile.getAbsolutePath()).getParentFile();
 				resourceBasePath = parentFile.getAbsolutePath();
 			}
 
 			string path;
 
 			// The separator is appended so that "/data/res" and "/data/res/" give the same root.
-			if (!String.instancehelper_endsWith(resourceBasePath, pritatix.io.File.separator))
+			if (!String.instancehelper_endsWith(resourceBasePath, java.io.File.separator))
 			{
-				path = new StringBuilder(String.valueOf((object)resourceBasePath)).append(pritatix.io.File.separator).ToString();
+				path = new StringBuilder(String.valueOf((object)resourceBasePath)).append(java.io.File.separator).ToString();
 			}
 			else
 			{
 				path = resourceBasePath;
 			}
 
-			pritatix.io.File fileRoot = new pritatix.io.File(path);
+			java.io.File fileRoot = new java.io.File(path);
 
 			// A missing folder is created only when createOnDemand is set; the result of mkdirs is
 			// not checked.
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 		}
 
 		[LineNumberTable(new byte[] { 26, 135, 102, 103, 101, 171, 135, 112, 187, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
-		private void set(pritatix.io.File fileRoot, string defaultName)
+		private void set(java.io.File fileRoot, string defaultName)
 		{
 			rootFolder = fileRoot;
 			// Without a file in the base path, the default resource name is "default".
@@ -124,9 +124,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 			// getRootFolder().getAbsolutePath().
 			string pathName = fileRoot.getAbsolutePath();
 
-			if (!String.instancehelper_endsWith(pathName, pritatix.io.File.separator))
+			if (!String.instancehelper_endsWith(pathName, java.io.File.separator))
 			{
-				pathName = new StringBuilder(String.valueOf((object)pathName)).append(pritatix.io.File.separator).ToString();
+				pathName = new StringBuilder(String.valueOf((object)pathName)).append(java.io.File.separator).ToString();
 			}
 
 			rootFolderPath = pathName;
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 		[LineNumberTable(new byte[] { 50, 141, 107, 138 }), MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override IResource getLowLevelResource(string fileName, string logicalResourceName)
 		{
-			pritatix.io.File file = new pritatix.io.File(rootFolder, logicalResourceName);
+			java.io.File file = new java.io.File(rootFolder, logicalResourceName);
 
 			// Only an existing regular file counts; a directory or a missing file yields null.
 			if (file.isFile())
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 		}
 
 		[LineNumberTable(new byte[] { 60, 103, 172, 174, 98, 108, 205, 118, 136 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public string createResourceName(pritatix.io.File file)
+		public string createResourceName(java.io.File file)
 		{
 			string filePath = file.getAbsolutePath();
 			string idPath = rootFolder.getAbsolutePath();
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 				resource = String.instancehelper_substring(filePath, String.instancehelper_length(idPath));
 			}
 
-			if (resource != null && String.instancehelper_startsWith(resource, pritatix.io.File.separator))
+			if (resource != null && String.instancehelper_startsWith(resource, java.io.File.separator))
 			{
 				resource = String.instancehelper_substring(resource, 1);
 			}
@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 			return resource;
 		}
 
-		public pritatix.io.File getRootFolder()
+		public java.io.File getRootFolder()
 		{
 			return rootFolder;
 		}

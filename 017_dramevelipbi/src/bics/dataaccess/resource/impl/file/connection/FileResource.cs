@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.service.connection.@file;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection
 	internal sealed class FileResource : ResourceBase
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.io.File @file;
+		private java.io.File @file;
 
 		private byte[] rawContent;
 
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 159, 172, 105, 103 })]
-		public FileResource(string path, pritatix.io.File paramFile)
+		public FileResource(string path, java.io.File paramFile)
 			: base(path)
 		{
 			@file = paramFile;
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection
 				{
 					rawContent = FileUtils.readFile(@file);
 				}
-				catch (pritatix.io.IOException e)
+				catch (java.io.IOException e)
 				{
 					string fileName = getFileName();
 					ResourceConnectionException.epg();
@@ -61,16 +61,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.connection
 			10, 108, 127, 24, 97, 104
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.io.BufferedReader getContentReader()
+		public override java.io.BufferedReader getContentReader()
 		{
 			// Each call opens a new reader on the file, bypassing the cached bytes; the caller
 			// must close it.
 			try
 			{
-				pritatix.io.FileReader fr = new pritatix.io.FileReader(@file);
-				return new pritatix.io.BufferedReader(fr);
+				java.io.FileReader fr = new java.io.FileReader(@file);
+				return new java.io.BufferedReader(fr);
 			}
-			catch (pritatix.io.FileNotFoundException e)
+			catch (java.io.FileNotFoundException e)
 			{
 				string fileName = getFileName();
 				ResourceConnectionException.epg();

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 	/// Message keys for file-connection errors; each value equals its own name, so keys can be
 	/// compared as plain strings.
 	/// </summary>
-	public sealed class LocalizationKeys : pritatix.lang.Object
+	public sealed class LocalizationKeys : java.lang.Object
 	{
 		public const string INVALID_CONFIG = "INVALID_CONFIG";
 

@@ -1,12 +1,12 @@
 #pragma warning disable 1591
-using pritatix;
+using java;
 using dramevel.ip.bi.bics;
 
 using System;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection {
 
-internal abstract class ResourceBase : pritatix.lang.Object, dramevel.ip.bi.@base.application.service.connection.file.IResource {
+internal abstract class ResourceBase : java.lang.Object, dramevel.ip.bi.@base.application.service.connection.file.IResource {
 
     private string m_name;
     /// <exception cref="dramevel.ip.bi.base.application.service.connection.file.ResourceConnectionException"> </exception>
@@ -34,7 +34,7 @@ internal abstract class ResourceBase : pritatix.lang.Object, dramevel.ip.bi.@bas
         if (stringContent == null)
         {
             byte[] src = getContentAsRaw();
-            stringContent = pritatix.lang.String.newhelper(src, charset);
+            stringContent = java.lang.String.newhelper(src, charset);
         }
         return stringContent;
     }
@@ -76,7 +76,7 @@ internal abstract class ResourceBase : pritatix.lang.Object, dramevel.ip.bi.@bas
         }
         return type;
     }
-    public abstract pritatix.io.BufferedReader getContentReader();
+    public abstract java.io.BufferedReader getContentReader();
 }
 
 }

@@ -1,12 +1,12 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection{using BiStringBuilder=dramevel.ip.bi.util.builder.bi.BiStringBuilder;
 using BiStringBuilderFactory=dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory;
-using Map=pritatix.util.Map;
+using Map=java.util.Map;
 using IResource=dramevel.ip.bi.@base.application.service.connection.file.IResource;
 using IResourceConnection=dramevel.ip.bi.@base.application.service.connection.file.IResourceConnection;
 /// <summary>
 /// Resolves resource names through an optional mapping before handing them to the concrete lookup.
 /// </summary>
-internal abstract class ResourceConnection:pritatix.lang.Object,IResourceConnection{
+internal abstract class ResourceConnection:java.lang.Object,IResourceConnection{
 	// Runs the static initializer of this class.
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	[global::System.Runtime.CompilerServices.SpecialName]

@@ -6,11 +6,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.connection
 	using IResourceConnection = dramevel.ip.bi.@base.application.service.connection.file.IResourceConnection;
 	using ResourceConnectionException = dramevel.ip.bi.@base.application.service.connection.file.ResourceConnectionException;
 	using ConnectionParameter = dramevel.ip.bi.@base.service.connection.ConnectionParameter;
-	using HashMap = pritatix.util.HashMap;
-	using Iterator = pritatix.util.Iterator;
-	using Map = pritatix.util.Map;
-	using MapEntry = pritatix.util.MapEntry;
-	using Properties = pritatix.util.Properties;
+	using HashMap = java.util.HashMap;
+	using Iterator = java.util.Iterator;
+	using Map = java.util.Map;
+	using MapEntry = java.util.MapEntry;
+	using Properties = java.util.Properties;
 
 	/// <summary>
 	/// Builds a resource connection from settings. A FILE connection needs exactly one of PATH (a

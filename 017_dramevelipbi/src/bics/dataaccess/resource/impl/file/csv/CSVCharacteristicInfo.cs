@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities;
 using dramevel.ip.bi.util.builder.bi;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
     /// referenced characteristic, 5 the presentation.
     /// </summary>
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
-    internal sealed class CSVCharacteristicInfo : pritatix.lang.Object
+    internal sealed class CSVCharacteristicInfo : java.lang.Object
     {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/utilities/FileProviderCharacteristic;>;")]
@@ -160,8 +160,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
         {
             // Column positions in the description are one-based, the position map is zero-based: a
             // row with "3" maps to index 2. A non-numeric value makes parseInt throw.
-            int index = pritatix.lang.Integer.parseInt(objectInfo[3]) - 1;
-            object field = csvFieldInfo.getPositionFieldMap().get((object)pritatix.lang.Integer.valueOf(index));
+            int index = java.lang.Integer.parseInt(objectInfo[3]) - 1;
+            object field = csvFieldInfo.getPositionFieldMap().get((object)java.lang.Integer.valueOf(index));
             // Returns null when no field sits at that position.
             return (FileProviderField)field;
         }
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
         {
             127, 144, 103, 114, 109, 236, 61, 242, 70
         })]
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             // The builder comes from a shared pool and goes back through resolveAndRelease, so it

@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.relational;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities;
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
 	/**
 	 * Contains information about all Fields and their positions in a CSV File.
 	 */
-	internal sealed class CSVFieldInfo : pritatix.lang.Object {
+	internal sealed class CSVFieldInfo : java.lang.Object {
 		/**
 		 * Map contains the field position as value and the field as key.
 		 */

@@ -1,8 +1,8 @@
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions;
 using dramevel.ip.bi.util;
 using IKVM.Attributes;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
     /// Reads delimited text line by line over a reader it does not open; the caller or close
     /// releases it.
     /// </summary>
-    public class CSVFileImporter : pritatix.lang.Object
+    public class CSVFileImporter : java.lang.Object
     {
         private bool doTrimValue;
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
         {
             // Matches anywhere in the last line read, not only in whole fields; false before any
             // read and after end of input.
-            if (currentData != null && pritatix.lang.String.instancehelper_indexOf(currentData, searchedString) != -1)
+            if (currentData != null && java.lang.String.instancehelper_indexOf(currentData, searchedString) != -1)
             {
                 return true;
             }

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.relational;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess;

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         , global::dramevel.ip.bi.@base.service.session.ISessionBoundObject
         , dramevel.ip.bi.bics.dataaccess.provider.relational.optional.IPatternSelectionSupport
     {
-        public virtual global::pritatix.util.Map getFieldPositionMap()
+        public virtual global::java.util.Map getFieldPositionMap()
         {
             return fieldInfo.getFieldPositionMap();
         }
@@ -24,17 +24,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             return decimalSep;
         }
 
-        public virtual global::pritatix.text.SimpleDateFormat getSupportedDateTimeFormat()
+        public virtual global::java.text.SimpleDateFormat getSupportedDateTimeFormat()
         {
             return supportedDateTimeFormat;
         }
 
-        public virtual global::pritatix.text.SimpleDateFormat getSupportedDateFormat()
+        public virtual global::java.text.SimpleDateFormat getSupportedDateFormat()
         {
             return supportedDateFormat;
         }
 
-        public virtual global::pritatix.util.TimeZone getTimezone()
+        public virtual global::java.util.TimeZone getTimezone()
         {
             return timezone;
         }
@@ -47,11 +47,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         {
             try
             {
-                var compoundKeyfigures = new global::pritatix.util.ArrayList();
-                var characteristics = new global::pritatix.util.ArrayList();
-                var keyfigures = new global::pritatix.util.ArrayList();
-                var hierarchies = new global::pritatix.util.ArrayList();
-                var attributes = new global::pritatix.util.ArrayList();
+                var compoundKeyfigures = new global::java.util.ArrayList();
+                var characteristics = new global::java.util.ArrayList();
+                var keyfigures = new global::java.util.ArrayList();
+                var hierarchies = new global::java.util.ArrayList();
+                var attributes = new global::java.util.ArrayList();
                 // A separate metadata resource is present only when isApplicable found a resource
                 // named with the "_metadata" postfix; otherwise header and data share one
                 // resource.
@@ -79,9 +79,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                         dataTokenizer = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVFileImporter(contentReader,
                             separatorData, true);
                     }
-                    catch (global::pritatix.lang.Exception e)
+                    catch (global::java.lang.Exception e)
                     {
-                        throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(e));
+                        throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(e));
                     }
                 }
                 else
@@ -106,9 +106,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                 metadataResource = null;
                 dataResource = null;
             }
-            catch (global::pritatix.lang.Exception e)
+            catch (global::java.lang.Exception e)
             {
-                throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(e));
+                throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(e));
             }
         }
 
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         /// when the outermost section closes, which leaves the tokenizer on the first line after
         /// the header.
         /// </summary>
-        private void decodeHeader(global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVFileImporter tokenizer, global::pritatix.util.List compoundKeyfigures, global::pritatix.util.List keyfigures, global::pritatix.util.List characteristics, global::pritatix.util.List attributes, global::pritatix.util.List hierarchies)
+        private void decodeHeader(global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVFileImporter tokenizer, global::java.util.List compoundKeyfigures, global::java.util.List keyfigures, global::java.util.List characteristics, global::java.util.List attributes, global::java.util.List hierarchies)
         {
             var actualSection = global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType.NONE;
             while (true)
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                     }
                     else
                     {
-                        throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(
+                        throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(
                                 "MetadataSectionExpected"));
                     }
 
@@ -194,7 +194,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
 
                     if (secStart == null)
                     {
-                        throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.RuntimeException("End of metadata or new section expected"));
+                        throw global::java.lang.Throwable.__unmap(new global::java.lang.RuntimeException("End of metadata or new section expected"));
                     }
                     actualSection = secStart;
                     // A METADATA end maps to NONE, which ends the header; any other match is the
@@ -209,15 +209,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
 
                 if (actualSection == global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType.PROPERTIES)
                 {
-                    if (global::pritatix.lang.String.instancehelper_equals(line[0], "DESCRIPTION"))
+                    if (global::java.lang.String.instancehelper_equals(line[0], "DESCRIPTION"))
                     {
                         text = line[1];
                     }
-                    else if (global::pritatix.lang.String.instancehelper_equals(line[0], "VERSION"))
+                    else if (global::java.lang.String.instancehelper_equals(line[0], "VERSION"))
                     {
                         try
                         {
-                            var version = global::pritatix.lang.Integer.parseInt(line[1]);
+                            var version = global::java.lang.Integer.parseInt(line[1]);
                             // A newer file version than this reader supports is only warned about;
                             // parsing still goes on, as it does for a version that is not a
                             // number.
@@ -228,10 +228,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                                     global::ikvm.runtime.Util.getClassFromTypeHandle(
                                         typeof (global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException).TypeHandle),
                                     "InsufficientVersion",
-                                    new object[] { global::pritatix.lang.Integer.ToString(version), global::pritatix.lang.Integer.ToString(VERSION) });
+                                    new object[] { global::java.lang.Integer.ToString(version), global::java.lang.Integer.ToString(VERSION) });
                             }
                         }
-                        catch (global::pritatix.lang.NumberFormatException)
+                        catch (global::java.lang.NumberFormatException)
                         {
                             getMessageManagerBase()
                                 .addMessage(global::dramevel.ip.bi.@base.application.message.Level.WARNING,
@@ -244,24 +244,24 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                 }
                 else if (actualSection == global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType.FORMAT)
                 {
-                    if (global::pritatix.lang.String.instancehelper_equals(line[0], "GROUP SEPARATOR"))
+                    if (global::java.lang.String.instancehelper_equals(line[0], "GROUP SEPARATOR"))
                     {
                         // Only the first character of the value is used; an empty value makes
                         // charAt throw.
-                        groupSep = global::pritatix.lang.String.instancehelper_charAt(line[1], 0);
+                        groupSep = global::java.lang.String.instancehelper_charAt(line[1], 0);
                     }
-                    else if (global::pritatix.lang.String.instancehelper_equals(line[0], "DECIMAL SEPARATOR"))
+                    else if (global::java.lang.String.instancehelper_equals(line[0], "DECIMAL SEPARATOR"))
                     {
-                        decimalSep = global::pritatix.lang.String.instancehelper_charAt(line[1], 0);
+                        decimalSep = global::java.lang.String.instancehelper_charAt(line[1], 0);
                     }
-                    else if (global::pritatix.lang.String.instancehelper_equals(line[0], "DATE FORMAT"))
+                    else if (global::java.lang.String.instancehelper_equals(line[0], "DATE FORMAT"))
                     {
-                        var format = (global::pritatix.text.SimpleDateFormat) null;
+                        var format = (global::java.text.SimpleDateFormat) null;
                         try
                         {
-                            format = new global::pritatix.text.SimpleDateFormat(line[1]);
+                            format = new global::java.text.SimpleDateFormat(line[1]);
                         }
-                        catch (global::pritatix.lang.IllegalArgumentException e)
+                        catch (global::java.lang.IllegalArgumentException e)
                         {
                             getMessageManagerBase()
                                 .addMessage(global::dramevel.ip.bi.@base.application.message.Level.WARNING,
@@ -278,14 +278,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                             supportedDateFormat = format;
                         }
                     }
-                    else if (global::pritatix.lang.String.instancehelper_equals(line[0], "DATE TIME FORMAT"))
+                    else if (global::java.lang.String.instancehelper_equals(line[0], "DATE TIME FORMAT"))
                     {
-                        var format = (global::pritatix.text.SimpleDateFormat) null;
+                        var format = (global::java.text.SimpleDateFormat) null;
                         try
                         {
-                            format = new global::pritatix.text.SimpleDateFormat(line[1]);
+                            format = new global::java.text.SimpleDateFormat(line[1]);
                         }
-                        catch (global::pritatix.lang.IllegalArgumentException e)
+                        catch (global::java.lang.IllegalArgumentException e)
                         {
                             getMessageManagerBase()
                                 .addMessage(global::dramevel.ip.bi.@base.application.message.Level.WARNING,
@@ -300,15 +300,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                             supportedDateTimeFormat = format;
                         }
                     }
-                    else if (global::pritatix.lang.String.instancehelper_equals(line[0], "STANDARD TIMEZONE"))
+                    else if (global::java.lang.String.instancehelper_equals(line[0], "STANDARD TIMEZONE"))
                     {
                         // The time zone is applied to both date formats only when the
                         // DISABLE_TIMEZONES property does not turn it off.
                         if (parseTimezone())
                         {
-                            timezone = global::pritatix.util.TimeZone.getTimeZone(line[1]);
-                            supportedDateFormat = (global::pritatix.text.SimpleDateFormat) supportedDateFormat.clone();
-                            supportedDateTimeFormat = (global::pritatix.text.SimpleDateFormat) supportedDateTimeFormat.clone();
+                            timezone = global::java.util.TimeZone.getTimeZone(line[1]);
+                            supportedDateFormat = (global::java.text.SimpleDateFormat) supportedDateFormat.clone();
+                            supportedDateTimeFormat = (global::java.text.SimpleDateFormat) supportedDateTimeFormat.clone();
                             supportedDateFormat.setTimeZone(timezone);
                             supportedDateTimeFormat.setTimeZone(timezone);
                         }
@@ -319,24 +319,24 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                     // Any line inside the ROLE section, even an unrecognised one, switches the
                     // provider to role mode, which makes the data rows skip value-type detection.
                     dit = true;
-                    if (global::pritatix.lang.String.instancehelper_equals(line[0], "CHARACTERISTIC"))
+                    if (global::java.lang.String.instancehelper_equals(line[0], "CHARACTERISTIC"))
                     {
                         characteristics.add(line);
                     }
-                    else if (global::pritatix.lang.String.instancehelper_equals(line[0], "ATTRIBUTE"))
+                    else if (global::java.lang.String.instancehelper_equals(line[0], "ATTRIBUTE"))
                     {
                         attributes.add(line);
                     }
-                    else if (global::pritatix.lang.String.instancehelper_equals(line[0], "KEYFIGURE"))
+                    else if (global::java.lang.String.instancehelper_equals(line[0], "KEYFIGURE"))
                     {
                         // Key figure rows need at least six columns; column 5 must be CURRENCY,
                         // UNIT or VALUE, other rows are reported at INFO level and left out.
-                        if ((!global::pritatix.lang.String.instancehelper_equals(line[5], "CURRENCY")) &&
-                            (!global::pritatix.lang.String.instancehelper_equals(line[5], "UNIT")) &&
-                            (!global::pritatix.lang.String.instancehelper_equals(line[5], "VALUE")))
+                        if ((!global::java.lang.String.instancehelper_equals(line[5], "CURRENCY")) &&
+                            (!global::java.lang.String.instancehelper_equals(line[5], "UNIT")) &&
+                            (!global::java.lang.String.instancehelper_equals(line[5], "VALUE")))
                         {
                             message(
-                                new global::pritatix.lang.StringBuilder("Row Support: ").append(global::pritatix.util.Arrays.ToString(line))
+                                new global::java.lang.StringBuilder("Row Support: ").append(global::java.util.Arrays.ToString(line))
                                 .append("was ignored")
                                 .ToString(),
                                 global::dramevel.ip.bi.@base.application.message.Level.INFO);
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                             while (itKeyfigures.hasNext())
                             {
                                 var row = (string[]) itKeyfigures.next();
-                                if (global::pritatix.lang.String.instancehelper_equals(row[3], line[3]))
+                                if (global::java.lang.String.instancehelper_equals(row[3], line[3]))
                                 {
                                     compoundKeyfigures.add(line[3]);
                                 }
@@ -378,7 +378,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             // with that section's name.
             if (!actualSection.Equals(global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType.NONE))
             {
-                throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(
+                throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(
                         "SectionClosedWrongly", new object[] { actualSection.name() }));
             }
         }
@@ -390,15 +390,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         /// the field, characteristic, key figure and hierarchy information and the result set are
         /// built.
         /// </summary>
-        private void decodeData(global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVFileImporter tokenizer, global::pritatix.util.List compoundKeyfigures,
-            global::pritatix.util.List keyfigures, global::pritatix.util.List characteristics, global::pritatix.util.List attributes, global::pritatix.util.List hierarchies)
+        private void decodeData(global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVFileImporter tokenizer, global::java.util.List compoundKeyfigures,
+            global::java.util.List keyfigures, global::java.util.List characteristics, global::java.util.List attributes, global::java.util.List hierarchies)
         {
             var utils = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.FileReaderUtilities(decimalSep, groupSep, supportedDateFormat);
-            var header0 = new global::pritatix.util.ArrayList();
-            var header0Map = new global::pritatix.util.HashMap();
+            var header0 = new global::java.util.ArrayList();
+            var header0Map = new global::java.util.HashMap();
             var header = tokenizer.readLineSplitted(header0, header0Map);
             var type = (global::dramevel.ip.bi.@base.application.@base.ValueType[]) null;
-            var records = (global::pritatix.util.ArrayList) null;
+            var records = (global::java.util.ArrayList) null;
             var counter = 1;
             while (true)
             {
@@ -410,9 +410,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
 
                 if (record.Length != header.Length)
                 {
-                    throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(
+                    throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException(
                             "DifferentHeader",
-                            new object[] { global::pritatix.lang.Integer.valueOf(counter), global::pritatix.lang.Integer.valueOf(record.Length), global::pritatix.lang.Integer.valueOf(header.Length) }));
+                            new object[] { global::java.lang.Integer.valueOf(counter), global::java.lang.Integer.valueOf(record.Length), global::java.lang.Integer.valueOf(header.Length) }));
                 }
 
                 {
@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
 
                             // records stays null when no row is kept, and the result set is then
                             // built with no records.
-                            records = new global::pritatix.util.ArrayList();
+                            records = new global::java.util.ArrayList();
                         }
 
                         records.add(record);
@@ -490,14 +490,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             if (props.containsKey(DISABLE_TIMEZONES))
             {
                 var disableTimezones = props.get(DISABLE_TIMEZONES);
-                if (disableTimezones is global::pritatix.lang.Boolean b)
+                if (disableTimezones is global::java.lang.Boolean b)
                 {
                     return !b.booleanValue();
                 }
                 else if (disableTimezones is string)
                 {
                     var val = (string) props.get(DISABLE_TIMEZONES);
-                    return !global::pritatix.lang.String.instancehelper_equalsIgnoreCase(val, "X");
+                    return !global::java.lang.String.instancehelper_equalsIgnoreCase(val, "X");
                 }
             }
             return true;
@@ -559,7 +559,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                         var type = dataResource.getType();
                         if (type != null)
                         {
-                            if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(CSV, type))
+                            if (global::java.lang.String.instancehelper_equalsIgnoreCase(CSV, type))
                             {
                                 metadataResource = fileConnection.getResourceWithPostfix(infoProvider, "_metadata");
                                 return true;
@@ -588,9 +588,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                 if (parameters.containsKey("SEPARATOR"))
                 {
                     var value = parameters.getProperty("SEPARATOR");
-                    if (global::pritatix.lang.String.instancehelper_length(value) > 0)
+                    if (global::java.lang.String.instancehelper_length(value) > 0)
                     {
-                        separatorMetadata = global::pritatix.lang.String.instancehelper_charAt(value, 0);
+                        separatorMetadata = global::java.lang.String.instancehelper_charAt(value, 0);
                         // SEPARATOR sets both separators; SEPARATOR_DATA, read afterwards,
                         // overrides only the data separator. Empty values are ignored.
                         separatorData = separatorMetadata;
@@ -600,9 +600,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                 if (parameters.containsKey("SEPARATOR_DATA"))
                 {
                     var value = parameters.getProperty("SEPARATOR_DATA");
-                    if (global::pritatix.lang.String.instancehelper_length(value) > 0)
+                    if (global::java.lang.String.instancehelper_length(value) > 0)
                     {
-                        separatorData = global::pritatix.lang.String.instancehelper_charAt(value, 0);
+                        separatorData = global::java.lang.String.instancehelper_charAt(value, 0);
                     }
                 }
             }
@@ -627,7 +627,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             return fileConnection;
         }
 
-        public virtual global::pritatix.util.Collection getFields()
+        public virtual global::java.util.Collection getFields()
         {
             return fieldInfo.getListOfFields();
         }
@@ -642,13 +642,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             return dit;
         }
 
-        public virtual global::pritatix.util.List getCharacteristics()
+        public virtual global::java.util.List getCharacteristics()
         {
             return characteristicInfo.getListOfCharacteristics();
         }
 
         /// <summary>Returns all keyfigure fields with all metadata information.</summary>
-        public virtual global::pritatix.util.List getKeyfigures()
+        public virtual global::java.util.List getKeyfigures()
         {
             return keyfigureInfo.getKeyfigures();
         }
@@ -674,8 +674,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         /// </summary>
         public virtual string transformPatternFormat(string selectionPattern)
         {
-            return global::pritatix.lang.String.instancehelper_replaceAll(selectionPattern,
-                global::pritatix.util.regex.Pattern.quote("*"),
+            return global::java.lang.String.instancehelper_replaceAll(selectionPattern,
+                global::java.util.regex.Pattern.quote("*"),
                 ".*");
         }
 
@@ -713,11 +713,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
 
         private char separatorData;
 
-        private global::pritatix.util.TimeZone timezone;
+        private global::java.util.TimeZone timezone;
 
-        private global::pritatix.text.SimpleDateFormat supportedDateFormat;
+        private global::java.text.SimpleDateFormat supportedDateFormat;
 
-        private global::pritatix.text.SimpleDateFormat supportedDateTimeFormat;
+        private global::java.text.SimpleDateFormat supportedDateTimeFormat;
 
         private global::dramevel.ip.bi.@base.application.service.connection.file.IResourceConnection fileConnection;
 

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
     /// by looking its index up in that shared list.
     /// </summary>
     [ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.relational.IRecordsRefreshable" })]
-    public class CSVRelationalRecords : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.relational.IRecordsRefreshable, dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords
+    public class CSVRelationalRecords : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.relational.IRecordsRefreshable, dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords
     {
         [LineNumberTable(85)]
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
 		113, 113, 113, 113, 113, 113
 	}), Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/csv/CSVRelationalProvider;Ljava/util/List<[Ljava/lang/Integer;>;Ljava/util/List<Ljava/lang/String;>;)V")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal CSVRelationalRecords(CSVRelationalProvider csvRelationalProvider, pritatix.util.List records, pritatix.util.List lookupList)
+        internal CSVRelationalRecords(CSVRelationalProvider csvRelationalProvider, java.util.List records, java.util.List lookupList)
         {
             dateString = "";
             index = 0;
@@ -84,11 +84,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             }
             // The cursor moves forward before the null check, so a null row is skipped over even
             // though the exception is thrown.
-            this.content = (pritatix.lang.Integer[])records.get(index++);
+            this.content = (java.lang.Integer[])records.get(index++);
             if (content == null)
             {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.@file.exceptions.BicsResourceFileRuntimeException.evm();
-                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.@file.exceptions.BicsResourceFileRuntimeException("ContentNull"));
+                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.@file.exceptions.BicsResourceFileRuntimeException("ContentNull"));
             }
             return true;
         }
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool isNullValue(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
         {
-            int contentIndex = ((pritatix.lang.Integer)fieldPositionMap.get(field)).intValue();
+            int contentIndex = ((java.lang.Integer)fieldPositionMap.get(field)).intValue();
             try
             {
                 if (content[contentIndex] != null && !"".Equals(lookupList.get(content[contentIndex].intValue())))
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                 }
                 return true;
             }
-            catch (pritatix.lang.Exception)
+            catch (java.lang.Exception)
             {
                 return false;
             }
@@ -115,21 +115,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual double getDouble(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
         {
-            int contentIndex = ((pritatix.lang.Integer)fieldPositionMap.get(field)).intValue();
+            int contentIndex = ((java.lang.Integer)fieldPositionMap.get(field)).intValue();
             string value = (string)lookupList.get(content[contentIndex].intValue());
             value = removeSeparaters(value);
             // Text that still holds other characters after the separators are removed fails here
             // with a number format exception.
-            return pritatix.lang.Double.parseDouble(value);
+            return java.lang.Double.parseDouble(value);
         }
         [LineNumberTable(new byte[] { 104, 119, 126, 104 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int getInt(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
         {
-            int contentIndex = ((pritatix.lang.Integer)fieldPositionMap.get(field)).intValue();
+            int contentIndex = ((java.lang.Integer)fieldPositionMap.get(field)).intValue();
             string value = (string)lookupList.get(content[contentIndex].intValue());
             value = removeSeparaters(value);
-            return pritatix.lang.Integer.parseInt(value);
+            return java.lang.Integer.parseInt(value);
         }
         // Returns null when the text cannot be parsed. DATE_TIME fields may carry a time zone
         // suffix, while date-only fields are shifted by the configured zone's offset.
@@ -143,15 +143,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
 		114, 127, 46, 97
 	})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Date getDate(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
+        public virtual java.util.Date getDate(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
         {
-            int contentIndex = ((pritatix.lang.Integer)fieldPositionMap.get(field)).intValue();
+            int contentIndex = ((java.lang.Integer)fieldPositionMap.get(field)).intValue();
             if (field.getValueType() == dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME)
             {
                 try
                 {
                     dateString = (string)lookupList.get(content[contentIndex].intValue());
-                    dateString = pritatix.lang.String.instancehelper_trim(dateString);
+                    dateString = java.lang.String.instancehelper_trim(dateString);
                     // A length of 17 or 19 is taken to be the bare date-time with no zone, so it
                     // is parsed with the configured format as it is.
                     if (dateString.Length == 17 || dateString.Length == 19)
@@ -165,50 +165,50 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
                     {
                         // This compares references, so it only matches when getTimeZone returns
                         // the same object as the configured timezone.
-                        if ((object)pritatix.util.TimeZone.getTimeZone(pritatix.lang.String.instancehelper_substring(dateString, 20)) == (object)timezone)
+                        if ((object)java.util.TimeZone.getTimeZone(java.lang.String.instancehelper_substring(dateString, 20)) == (object)timezone)
                         {
                             return supportedDateTimeFormat.parse(dateString);
                         }
-                        if (pritatix.lang.String.instancehelper_substring(dateString, 20).Equals("GMT"))
+                        if (java.lang.String.instancehelper_substring(dateString, 20).Equals("GMT"))
                         {
                             // The shared format is cloned before its zone is changed, so the
                             // configured format keeps its own zone for later rows.
-                            this.localCopyOfDateTimeFormat = (pritatix.text.SimpleDateFormat)supportedDateTimeFormat.Clone();
-                            this.localCopyOfDateTimeFormat.setTimeZone(pritatix.util.TimeZone.getTimeZone(pritatix.lang.String.instancehelper_substring(dateString, 20)));
+                            this.localCopyOfDateTimeFormat = (java.text.SimpleDateFormat)supportedDateTimeFormat.Clone();
+                            this.localCopyOfDateTimeFormat.setTimeZone(java.util.TimeZone.getTimeZone(java.lang.String.instancehelper_substring(dateString, 20)));
                             return localCopyOfDateTimeFormat.parse(dateString);
                         }
                         // getTimeZone gives GMT for IDs it does not recognise, so an unknown
                         // suffix is parsed with the configured format rather than as GMT.
-                        if (pritatix.util.TimeZone.getTimeZone(pritatix.lang.String.instancehelper_substring(dateString, 20)).getID().Equals("GMT"))
+                        if (java.util.TimeZone.getTimeZone(java.lang.String.instancehelper_substring(dateString, 20)).getID().Equals("GMT"))
                         {
                             return supportedDateTimeFormat.parse(dateString);
                         }
-                        this.localCopyOfDateTimeFormat = (pritatix.text.SimpleDateFormat)supportedDateTimeFormat.Clone();
-                        this.localCopyOfDateTimeFormat.setTimeZone(pritatix.util.TimeZone.getTimeZone(pritatix.lang.String.instancehelper_substring(dateString, 20)));
+                        this.localCopyOfDateTimeFormat = (java.text.SimpleDateFormat)supportedDateTimeFormat.Clone();
+                        this.localCopyOfDateTimeFormat.setTimeZone(java.util.TimeZone.getTimeZone(java.lang.String.instancehelper_substring(dateString, 20)));
                         return localCopyOfDateTimeFormat.parse(dateString);
                     }
                     else
                     {
-                        if (pritatix.util.TimeZone.getTimeZone(pritatix.lang.String.instancehelper_substring(dateString, 18)).Equals(timezone))
+                        if (java.util.TimeZone.getTimeZone(java.lang.String.instancehelper_substring(dateString, 18)).Equals(timezone))
                         {
                             return supportedDateTimeFormat.parse(dateString);
                         }
-                        if (pritatix.lang.String.instancehelper_substring(dateString, 18).Equals("GMT"))
+                        if (java.lang.String.instancehelper_substring(dateString, 18).Equals("GMT"))
                         {
-                            this.localCopyOfDateTimeFormat = (pritatix.text.SimpleDateFormat)supportedDateTimeFormat.Clone();
-                            this.localCopyOfDateTimeFormat.setTimeZone(pritatix.util.TimeZone.getTimeZone(pritatix.lang.String.instancehelper_substring(dateString, 18)));
+                            this.localCopyOfDateTimeFormat = (java.text.SimpleDateFormat)supportedDateTimeFormat.Clone();
+                            this.localCopyOfDateTimeFormat.setTimeZone(java.util.TimeZone.getTimeZone(java.lang.String.instancehelper_substring(dateString, 18)));
                             return localCopyOfDateTimeFormat.parse(dateString);
                         }
-                        if (pritatix.util.TimeZone.getTimeZone(pritatix.lang.String.instancehelper_substring(dateString, 18)).getID().Equals("GMT"))
+                        if (java.util.TimeZone.getTimeZone(java.lang.String.instancehelper_substring(dateString, 18)).getID().Equals("GMT"))
                         {
                             return supportedDateTimeFormat.parse(dateString);
                         }
-                        this.localCopyOfDateTimeFormat = (pritatix.text.SimpleDateFormat)supportedDateTimeFormat.Clone();
-                        this.localCopyOfDateTimeFormat.setTimeZone(pritatix.util.TimeZone.getTimeZone(pritatix.lang.String.instancehelper_substring(dateString, 18)));
+                        this.localCopyOfDateTimeFormat = (java.text.SimpleDateFormat)supportedDateTimeFormat.Clone();
+                        this.localCopyOfDateTimeFormat.setTimeZone(java.util.TimeZone.getTimeZone(java.lang.String.instancehelper_substring(dateString, 18)));
                         return localCopyOfDateTimeFormat.parse(dateString);
                     }
                 }
-                catch (pritatix.lang.Exception)
+                catch (java.lang.Exception)
                 {
                 }
                 return null;
@@ -216,15 +216,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             try
             {
                 dateString = (string)lookupList.get(content[contentIndex].intValue());
-                pritatix.util.Date date = supportedDateFormat.parse(dateString);
+                java.util.Date date = supportedDateFormat.parse(dateString);
                 // The configured zone's offset at the parsed instant, daylight saving included, is
                 // added to the time. With a +1h zone, a date parsed as 23:00 UTC the day before
                 // moves to midnight UTC.
                 int dstOffset = timezone.getOffset(date.getTime());
-                pritatix.util.Date correctDate = new pritatix.util.Date(date.getTime() + (long)dstOffset);
+                java.util.Date correctDate = new java.util.Date(date.getTime() + (long)dstOffset);
                 return correctDate;
             }
-            catch (pritatix.lang.Exception)
+            catch (java.lang.Exception)
             {
             }
             return null;
@@ -236,13 +236,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         public virtual long getTimeSpan(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
         {
             long result = 0L;
-            int contentIndex = ((pritatix.lang.Integer)fieldPositionMap.get(field)).intValue();
-            string hours = pritatix.lang.String.instancehelper_substring((string)lookupList.get(content[contentIndex].intValue()), 0, 2);
-            result += (long)pritatix.lang.Integer.parseInt(hours) * 3600000L;
-            string minutes = pritatix.lang.String.instancehelper_substring((string)lookupList.get(content[contentIndex].intValue()), 3, 5);
-            result += (long)pritatix.lang.Integer.parseInt(minutes) * 60000L;
-            string seconds = pritatix.lang.String.instancehelper_substring((string)lookupList.get(content[contentIndex].intValue()), 6, 8);
-            result += (long)pritatix.lang.Integer.parseInt(seconds) * 1000L;
+            int contentIndex = ((java.lang.Integer)fieldPositionMap.get(field)).intValue();
+            string hours = java.lang.String.instancehelper_substring((string)lookupList.get(content[contentIndex].intValue()), 0, 2);
+            result += (long)java.lang.Integer.parseInt(hours) * 3600000L;
+            string minutes = java.lang.String.instancehelper_substring((string)lookupList.get(content[contentIndex].intValue()), 3, 5);
+            result += (long)java.lang.Integer.parseInt(minutes) * 60000L;
+            string seconds = java.lang.String.instancehelper_substring((string)lookupList.get(content[contentIndex].intValue()), 6, 8);
+            result += (long)java.lang.Integer.parseInt(seconds) * 1000L;
             return result;
         }
         // The field position is looked up before the content check, so an unknown field fails
@@ -251,10 +251,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual string getString(dramevel.ip.bi.bics.dataaccess.provider.relational.IField field)
         {
-            int contentIndex = ((pritatix.lang.Integer)fieldPositionMap.get(field)).intValue();
+            int contentIndex = ((java.lang.Integer)fieldPositionMap.get(field)).intValue();
             if (content == null)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException("no content exists"));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException("no content exists"));
             }
             return (string)lookupList.get(content[contentIndex].intValue());
         }
@@ -262,14 +262,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
 
         protected internal int index;
 
-        internal pritatix.util.List recordRows;
+        internal java.util.List recordRows;
 
-        internal pritatix.util.List lookupValues;
+        internal java.util.List lookupValues;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private CSVRelationalProvider csvProvider;
 
-        internal pritatix.util.Map fieldPositions;
+        internal java.util.Map fieldPositions;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private char groupSep;
@@ -278,21 +278,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
         private char deciSep;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.text.SimpleDateFormat supportedDateTimeFormat;
+        private java.text.SimpleDateFormat supportedDateTimeFormat;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.text.SimpleDateFormat supportedDateFormat;
+        private java.text.SimpleDateFormat supportedDateFormat;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.TimeZone timezone;
+        private java.util.TimeZone timezone;
 
-        private pritatix.lang.Integer[] content;
+        private java.lang.Integer[] content;
 
         // Holds the clone made for the last zone-suffixed value, so the shared
         // supportedDateTimeFormat is never given a different zone.
-        private pritatix.text.SimpleDateFormat localCopyOfDateTimeFormat;
+        private java.text.SimpleDateFormat localCopyOfDateTimeFormat;
 
-        protected internal pritatix.util.List records
+        protected internal java.util.List records
         {
             [Signature("Ljava/util/List<[Ljava/lang/Integer;>;"), HideFromJava]
             get
@@ -305,7 +305,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             }
         }
 
-        protected internal pritatix.util.List lookupList
+        protected internal java.util.List lookupList
         {
             [Signature("Ljava/util/List<Ljava/lang/String;>;"), HideFromJava]
             get
@@ -318,7 +318,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv
             }
         }
 
-        protected internal pritatix.util.Map fieldPositionMap
+        protected internal java.util.Map fieldPositionMap
         {
             [HideFromJava, Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/utilities/FileProviderField;Ljava/lang/Integer;>;")]
             get

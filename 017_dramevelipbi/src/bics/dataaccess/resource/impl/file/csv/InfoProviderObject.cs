@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
 	using System.Runtime.CompilerServices;
 	using dramevel.ip.bi.@base.application.@base;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 
 	/// <summary>
 	/// Exposes a CSV provider as an IObject, reading its name and text live from the provider.

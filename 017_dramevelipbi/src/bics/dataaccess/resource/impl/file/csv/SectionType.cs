@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
 {
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
     /// through NODE_TYPES, and a display name used in its begin and end markers.
     /// </summary>
     public sealed class SectionType
-    : pritatix.lang.Enum
+    : java.lang.Enum
     {
         internal static SectionType none;
 
@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv
         [LineNumberTable((ushort)1)]
         public static SectionType valueOf(string s)
         {
-            return (SectionType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SectionType).TypeHandle), s);
+            return (SectionType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(SectionType).TypeHandle), s);
         }
 
         [Serializable]

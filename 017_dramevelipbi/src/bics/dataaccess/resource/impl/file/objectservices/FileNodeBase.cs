@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			// name. With a parent path "/data" and the name "a.csv", the result is "/data" +
 			// separator + "a.csv".
 			FileNodeBase fileNodeBase = this;
-			return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(fileNodeBase.parentNode.getPath())).append(global::pritatix.io.File.separator).append(getName()).ToString();
+			return new global::java.lang.StringBuilder(global::java.lang.String.valueOf(fileNodeBase.parentNode.getPath())).append(global::java.io.File.separator).append(getName()).ToString();
 		}
 
 		[global::IKVM.Attributes.HideFromReflection]
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			// Children are read from disk on every call and are not cached, so the result reflects
 			// the current directory contents.
 			string path = getPath();
-			global::pritatix.io.File file = new global::pritatix.io.File(path);
+			global::java.io.File file = new global::java.io.File(path);
 			string[] array = file.list();
 			// File.list() returns null when the path is not a directory or cannot be read, and
 			// that null is passed on to the caller instead of an empty array.
@@ -82,17 +82,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 					global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.INFOPROVIDER
 				};
 			}
-			global::pritatix.util.List providerNodeFactoryList = providerGateway.getProviderNodeFactoryList(nodeTypes);
+			global::java.util.List providerNodeFactoryList = providerGateway.getProviderNodeFactoryList(nodeTypes);
 			
-			global::pritatix.util.LinkedList list = new global::pritatix.util.LinkedList();
-			global::pritatix.util.LinkedList list2 = new global::pritatix.util.LinkedList();
+			global::java.util.LinkedList list = new global::java.util.LinkedList();
+			global::java.util.LinkedList list2 = new global::java.util.LinkedList();
 			string[] array2 = array;
 			int count;
 			int index;
 			for (count = array2.Length, index = 0; index < count; index++)
 			{
 				string fileName = array2[index];
-				global::pritatix.io.File file2 = new global::pritatix.io.File(file, fileName);
+				global::java.io.File file2 = new global::java.io.File(file, fileName);
 				// Directories become folder nodes with no factory lookup and no type filtering.
 				if (file2.isDirectory())
 				{
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 					object serializable = null;
 					// Factories are tried in list order and the first non-null node wins, so the
 					// order of the list decides which factory claims a file.
-					global::pritatix.util.Iterator iterator = providerNodeFactoryList.iterator();
+					global::java.util.Iterator iterator = providerNodeFactoryList.iterator();
 					while (iterator.hasNext())
 					{
 						global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory osProviderNodeFactory = (global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory)iterator.next();
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 					global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode osProviderNode = node as global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode;
 					if (!(node is global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode) && node != null)
 					{
-						throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode");
+						throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode");
 					}
 					if (global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType.isInArray(array3, osProviderNode.getType()))
 					{
@@ -171,9 +171,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			103, 102, 110
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override global::pritatix.util.Properties getProperties()
+		public override global::java.util.Properties getProperties()
 		{
-			global::pritatix.util.Properties properties = new global::pritatix.util.Properties();
+			global::java.util.Properties properties = new global::java.util.Properties();
 			// The single entry maps this node's name to the node itself.
 			properties.put(this.getName(), this);
 			return properties;

@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			// example, folder "data" and file "a.csv" give "data/a.csv" on Unix.
 			if (_this.parentNode.getType() == dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.FOLDER)
 			{
-				return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(_this.parentNode.getTechnicalName())).append(pritatix.io.File.separator).append(base.getTechnicalName()).ToString();
+				return new java.lang.StringBuilder(java.lang.String.valueOf(_this.parentNode.getTechnicalName())).append(java.io.File.separator).append(base.getTechnicalName()).ToString();
 			}
 			// Files not under a folder keep the bare name from the base class.
 			return base.getTechnicalName();

@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			{
 				this.children = new IOsProviderNode[] { new FileNodeInfoArea(this.getProviderGateway(), this.rootFolder) };
 			}
-			return (IOsProviderNode[])global::pritatix.lang.Object.instancehelper_clone(this.children);
+			return (IOsProviderNode[])global::java.lang.Object.instancehelper_clone(this.children);
 		}
 
 		public override IOsProviderNode[] getProviderChildren(OsNodeType[] leafTypes, OsMasterDisplayMode displayMode)

@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			}
 			// A copy of the array is returned so callers cannot replace entries in the cached
 			// children.
-			return (IOsProviderNode[]) pritatix.lang.Object.instancehelper_clone(children);
+			return (IOsProviderNode[]) java.lang.Object.instancehelper_clone(children);
 		}
 
 		public FileRessourceNodeInfoArea(FileSystemObjectServices providerGateway, IResourceConnection connection):base(providerGateway, null, OsNodeTypeTopLevel.SYS_INFOAREA_TOPLEVEL, null, true)

@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			}
 			// Return a clone so that callers who write into the array cannot change the cached
 			// children.
-			return (global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[])global::pritatix.lang.Object.instancehelper_clone(this.children);
+			return (global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[])global::java.lang.Object.instancehelper_clone(this.children);
 		}
 
 		[global::IKVM.Attributes.HideFromReflectionAttribute()]
@@ -89,9 +89,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 			// Each NAME expression becomes an upper-case regular expression. Every info-provider
 			// name under the info area is then tested against each of these expressions.
 			global::dramevel.ip.bi.bics.objectservices.provider.OsProviderSearchResult result = new global::dramevel.ip.bi.bics.objectservices.provider.OsProviderSearchResult();
-			global::pritatix.util.List expressions = searchCriteria.getExpressionList();
-			global::pritatix.util.ArrayList patterns = new global::pritatix.util.ArrayList();
-			global::pritatix.util.Iterator expressionIterator = expressions.iterator();
+			global::java.util.List expressions = searchCriteria.getExpressionList();
+			global::java.util.ArrayList patterns = new global::java.util.ArrayList();
+			global::java.util.Iterator expressionIterator = expressions.iterator();
 			while (expressionIterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.objectservices.search.IOsSearchExpression expression = (global::dramevel.ip.bi.bics.objectservices.search.IOsSearchExpression)expressionIterator.next();
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 				// throws, even on an expression this method would otherwise skip.
 				if (searchOperator != global::dramevel.ip.bi.bics.objectservices.search.IOsSearchExpression.Operator.EQUAL)
 				{
-					throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException(new global::pritatix.lang.StringBuilder("Illegal search operator ").append(searchOperator).ToString()));
+					throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuilder("Illegal search operator ").append(searchOperator).ToString()));
 				}
 				global::dramevel.ip.bi.bics.objectservices.generic.OsAttributeType attribute = expression.getAttribute();
 				if (attribute != global::dramevel.ip.bi.bics.objectservices.generic.OsAttributeType.NAME)
@@ -115,42 +115,42 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 				{
 					break;
 				}
-				if (global::pritatix.lang.String.instancehelper_isEmpty(((global::pritatix.lang.Object)lowValue).ToString()))
+				if (global::java.lang.String.instancehelper_isEmpty(((global::java.lang.Object)lowValue).ToString()))
 				{
 					break;
 				}
-				string pattern = ((global::pritatix.lang.Object)lowValue).ToString();
-				global::pritatix.lang.CharSequence target = default(global::pritatix.lang.CharSequence);
+				string pattern = ((global::java.lang.Object)lowValue).ToString();
+				global::java.lang.CharSequence target = default(global::java.lang.CharSequence);
 				// Backslashes are doubled first, so a literal backslash stays literal in the
 				// regex. If this ran after the dot and star steps, it would also double the
 				// backslashes those steps insert.
 				target.__ref = "\\";
-				global::pritatix.lang.CharSequence replacement = default(global::pritatix.lang.CharSequence);
+				global::java.lang.CharSequence replacement = default(global::java.lang.CharSequence);
 				replacement.__ref = "\\\\";
-				pattern = global::pritatix.lang.String.instancehelper_replace(pattern, target, replacement);
-				global::pritatix.lang.CharSequence dot = default(global::pritatix.lang.CharSequence);
+				pattern = global::java.lang.String.instancehelper_replace(pattern, target, replacement);
+				global::java.lang.CharSequence dot = default(global::java.lang.CharSequence);
 				dot.__ref = ".";
-				if (global::pritatix.lang.String.instancehelper_contains(pattern, dot))
+				if (global::java.lang.String.instancehelper_contains(pattern, dot))
 				{
 					// A literal dot is escaped so it does not match any character. For example,
 					// "A.B" becomes "A\.B".
-					pattern = global::pritatix.lang.String.instancehelper_replaceAll(pattern, "\\.", "\\\\.");
+					pattern = global::java.lang.String.instancehelper_replaceAll(pattern, "\\.", "\\\\.");
 				}
-				global::pritatix.lang.CharSequence star = default(global::pritatix.lang.CharSequence);
+				global::java.lang.CharSequence star = default(global::java.lang.CharSequence);
 				star.__ref = "*";
-				if (global::pritatix.lang.String.instancehelper_contains(pattern, star))
+				if (global::java.lang.String.instancehelper_contains(pattern, star))
 				{
 					// A star becomes ".*", so it works as a wildcard. For example, "SALES*"
 					// becomes "SALES.*" and matches "SALES_2".
-					pattern = global::pritatix.lang.String.instancehelper_replaceAll(pattern, "\\*", ".\\*");
+					pattern = global::java.lang.String.instancehelper_replaceAll(pattern, "\\*", ".\\*");
 				}
 				// Both the pattern and the node names are upper-cased with the English locale.
 				// This makes the match ignore case and keeps it independent of the default locale.
-				pattern = global::pritatix.lang.String.instancehelper_toUpperCase(pattern, global::pritatix.util.Locale.ENGLISH);
-				((global::pritatix.util.List)patterns).add(pattern);
+				pattern = global::java.lang.String.instancehelper_toUpperCase(pattern, global::java.util.Locale.ENGLISH);
+				((global::java.util.List)patterns).add(pattern);
 			}
 
-			global::pritatix.util.ArrayList matches = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList matches = new global::java.util.ArrayList();
 			// Only info-provider children are asked for. The first one is taken as the info area,
 			// and its children are the providers to search.
 			global::dramevel.ip.bi.bics.objectservices.generic.IOsNode[] nodes = ((global::dramevel.ip.bi.bics.objectservices.provider.OsProviderNode)this).getChildren(new global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[] {
@@ -162,30 +162,30 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices
 				for (int index = 0; index < count; index++)
 				{
 					global::dramevel.ip.bi.bics.objectservices.generic.IOsNode node = providerNodes[index];
-					string name = global::pritatix.lang.String.instancehelper_toUpperCase(node.getName(), global::pritatix.util.Locale.ENGLISH);
-					global::pritatix.util.Iterator patternIterator = ((global::pritatix.util.List)patterns).iterator();
+					string name = global::java.lang.String.instancehelper_toUpperCase(node.getName(), global::java.util.Locale.ENGLISH);
+					global::java.util.Iterator patternIterator = ((global::java.util.List)patterns).iterator();
 					while (patternIterator.hasNext())
 					{
 						string namePattern = (string)patternIterator.next();
 						// The match must cover the whole name, because matches() anchors at both
 						// ends. Without a star, "SALES" matches only a name that is exactly
 						// "SALES", ignoring case.
-						if (global::pritatix.lang.String.instancehelper_matches(name, namePattern))
+						if (global::java.lang.String.instancehelper_matches(name, namePattern))
 						{
-							((global::pritatix.util.List)matches).add((global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode)node);
+							((global::java.util.List)matches).add((global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode)node);
 						}
 					}
 				}
 			}
 			// When no patterns were collected, or none matched, the result is an empty array
 			// rather than null.
-			if (((global::pritatix.util.List)matches).isEmpty())
+			if (((global::java.util.List)matches).isEmpty())
 			{
 				((global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderSearchResult)result).setResult(new global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[0]);
 			}
 			else
 			{
-				((global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderSearchResult)result).setResult((global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[])(object[])((global::pritatix.util.List)matches).toArray((object[])new global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[((global::pritatix.util.List)matches).size()]));
+				((global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderSearchResult)result).setResult((global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[])(object[])((global::java.util.List)matches).toArray((object[])new global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[((global::java.util.List)matches).size()]));
 			}
 			return (global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderSearchResult)result;
 		}

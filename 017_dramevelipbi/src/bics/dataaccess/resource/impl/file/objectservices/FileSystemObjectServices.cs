@@ -33,11 +33,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices
     72, 118, 108
 })]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getProviderNodeFactoryList(global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] nodeTypes)
+        public virtual global::java.util.List getProviderNodeFactoryList(global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] nodeTypes)
         {
             // The connection type is read from the parameters of the connection container's own
             // system description, not from this service's description directly.
-            global::pritatix.util.Properties parameters = this.getSystemDescription().getConnectionContainer().getSystemDescription().getParameters();
+            global::java.util.Properties parameters = this.getSystemDescription().getConnectionContainer().getSystemDescription().getParameters();
             string connectionType = global::dramevel.ip.bi.@base.service.connection.ConnectionParameter.CONNECTION_TYPE.getValue(parameters);
             return this.providerNodeFactoryService.getProviderNodeFactoryList(connectionType, nodeTypes);
         }
@@ -85,12 +85,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices
             if (connection is global::dramevel.ip.bi.@base.application.service.connection.file.IFileConnection)
             {
                 global::dramevel.ip.bi.@base.application.service.connection.file.IFileConnection fileConnection = (global::dramevel.ip.bi.@base.application.service.connection.file.IFileConnection)connection;
-                global::pritatix.io.File rootFolderFile = fileConnection.getRootFolder();
+                global::java.io.File rootFolderFile = fileConnection.getRootFolder();
                 this.rootfolder = rootFolderFile.getAbsolutePath();
             }
-            else if (connection is global::pritatix.util.Properties)
+            else if (connection is global::java.util.Properties)
             {
-                global::pritatix.util.Properties properties = (global::pritatix.util.Properties)connection;
+                global::java.util.Properties properties = (global::java.util.Properties)connection;
                 // A "Root" property wins over "PATH"; only when "Root" is absent is the parent
                 // folder of "PATH" used.
                 string root = properties.getProperty("Root");
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices
                     string path = properties.getProperty("PATH");
                     if (path != null)
                     {
-                        global::pritatix.io.File pathFile = new global::pritatix.io.File(path);
+                        global::java.io.File pathFile = new global::java.io.File(path);
                         // PATH names a file, so its parent folder becomes the root; getParent
                         // yields null for a path with no parent, and the service is then not
                         // applicable.
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] getSupportedTypes()
         {
-            global::pritatix.util.Properties parameters = this.getSystemDescription().getConnectionContainer().getSystemDescription().getParameters();
+            global::java.util.Properties parameters = this.getSystemDescription().getConnectionContainer().getSystemDescription().getParameters();
             string connectionType = global::dramevel.ip.bi.@base.service.connection.ConnectionParameter.CONNECTION_TYPE.getValue(parameters);
             return this.providerNodeFactoryService.getSupportedTypes(connectionType);
         }

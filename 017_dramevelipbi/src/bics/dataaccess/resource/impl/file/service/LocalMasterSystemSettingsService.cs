@@ -2,9 +2,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.service
 {
 	using System.Runtime.CompilerServices;
 	using global::IKVM.Attributes;
-	using global::pritatix.io;
-	using global::pritatix.lang;
-	using global::pritatix.util;
+	using global::java.io;
+	using global::java.lang;
+	using global::java.util;
 	using global::dramevel.ip.bi.@base.application;
 	using global::dramevel.ip.bi.@base.application.environment;
 	using global::dramevel.ip.bi.@base.application.service;
@@ -56,7 +56,7 @@ public class LocalMasterSystemSettingsService : LocalSystemService, IMasterSyste
 						nextNumber = number;
 					}
 				}
-				catch (global::pritatix.lang.Exception)
+				catch (global::java.lang.Exception)
 				{
 				}
 			}

@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.file.objectservices;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;
 using dramevel.ip.bi.util;
-using pritatix.io;
+using java.io;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
 {
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
 	/// Builds leaf nodes of type Csv, a subtype of FILE, for files reached through a FILE
 	/// connection.
 	/// </summary>
-	public class CsvFileNodeFactory : pritatix.lang.Object, IOsProviderNodeFactory
+	public class CsvFileNodeFactory : java.lang.Object, IOsProviderNodeFactory
 	{
 		internal static OsNodeTypeLeaf csvNodeType;
 		private static FilenameFilter FILTER;

@@ -1,8 +1,8 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.service.connection.@file;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.@file.objectservices;
 using dramevel.ip.bi.bics.objectservices.generic;

@@ -8,8 +8,8 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.io;
+using java;
+using java.io;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
 {
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
     /// reached through a file connection, yields a null node instead of an exception.
     /// </summary>
     [Implements(new String[]{"dramevel.ip.bi.bics.objectservices.provider.IOsProviderNodeFactory"})]
-    public class FolderNodeFactory : pritatix.lang.Object, IOsProviderNodeFactory
+    public class FolderNodeFactory : java.lang.Object, IOsProviderNodeFactory
     {
         internal static OsNodeTypeLeaf folderNodeType = OsNodeTypeLeaf.FOLDER;
 
@@ -49,9 +49,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
             // Both checks are needed: the gateway is cast to the file-system services type only
             // after the connection is confirmed to be a file connection, and the native object
             // must be a file for the cast below.
-            if (systemConnection is IFileConnection && nativeNodeObject is pritatix.io.File)
+            if (systemConnection is IFileConnection && nativeNodeObject is java.io.File)
             {
-                osProviderNode = this.createProviderNode((FileSystemObjectServices) providerGateway, (pritatix.io.File) nativeNodeObject, parentNode);
+                osProviderNode = this.createProviderNode((FileSystemObjectServices) providerGateway, (java.io.File) nativeNodeObject, parentNode);
             }
             // Null when either check fails, so callers must expect no node for unsupported inputs.
             return osProviderNode;
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[]{ 159, 183, 98, 112, 153 })]
-        private IOsProviderNode createProviderNode(FileSystemObjectServices osGateway, pritatix.io.File nativeFileObject, IOsProviderNode parentNode)
+        private IOsProviderNode createProviderNode(FileSystemObjectServices osGateway, java.io.File nativeFileObject, IOsProviderNode parentNode)
         {
             FileNodeFolder fileNodeFolder = (FileNodeFolder) null;
             // Only directories pass; a plain file returns null here even though the connection and
@@ -117,8 +117,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
 
         [SourceFile("FolderNodeFactory.java")]
         [InnerClass((string) null, Modifiers.Private | Modifiers.Static)]
-        [Implements(new String[]{"bali.io.FileFilter"})]
-        internal sealed class InternalFileFilter : pritatix.lang.Object, FileFilter
+        [Implements(new String[]{"java.io.FileFilter"})]
+        internal sealed class InternalFileFilter : java.lang.Object, FileFilter
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             [LineNumberTable(new byte[]{ 41, 134 })]
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.types
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             [LineNumberTable((ushort) 97)]
-            public bool accept(pritatix.io.File file)
+            public bool accept(java.io.File file)
             {
                 return file.isDirectory();
             }

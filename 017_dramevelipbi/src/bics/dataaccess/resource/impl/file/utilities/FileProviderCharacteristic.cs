@@ -2,11 +2,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities
 {
 	using System;
 	
-	using ArrayList = pritatix.util.ArrayList;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
-	using TreeMap = pritatix.util.TreeMap;
+	using ArrayList = java.util.ArrayList;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using Map = java.util.Map;
+	using TreeMap = java.util.TreeMap;
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
 	using IField = dramevel.ip.bi.bics.dataaccess.provider.relational.IField;
 	using IRelationalHierarchy = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities
 	/// and selectable hierarchies.
 	/// </summary>
 	[Implements(new System.String[]{"dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.ICharacteristic", "dramevel.ip.bi.base.application.base.IObject", "dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IHierarchySupport"})]
-	public class FileProviderCharacteristic:pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.ICharacteristic, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IAttribute, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IHierarchySupport
+	public class FileProviderCharacteristic:java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.ICharacteristic, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport.IAttribute, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IHierarchySupport
 	{
 		// TreeMap keyed by presentation name, so fields and derived presentations come out sorted
 		// by that name.
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities
 				this.name = name;
 				// An empty text falls back to the name, e.g. name "REGION" with text "" shows as
 				// "REGION".
-				if (pritatix.lang.String.instancehelper_isEmpty(text))
+				if (java.lang.String.instancehelper_isEmpty(text))
 				{
 					this.text = name;
 				}
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities
 				this.hierarchies = new ArrayList();
 				this.provider = provider;
 				this.name = name;
-				if (pritatix.lang.String.instancehelper_isEmpty(text))
+				if (java.lang.String.instancehelper_isEmpty(text))
 				{
 					this.text = name;
 				}
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities
 		}
 		
 		[LineNumberTable(new byte[]{160, 163, 144, 107, 108, 141, 140, 107, 108, 107, 172, 140, 73, 107, 101, 49, 107, 108, 63, 20, 237, 70})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override System.String ToString()
 		{
 			// The pooled builder must be released via resolveAndRelease at the end, or it stays

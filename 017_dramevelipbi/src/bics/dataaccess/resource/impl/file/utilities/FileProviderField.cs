@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities
 	/// name.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.relational.IField" })]
-	public sealed class FileProviderField : global::pritatix.lang.Object, IField, IObject
+	public sealed class FileProviderField : global::java.lang.Object, IField, IObject
 	{
 		public ValueType getValueType()
 		{
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]
 		{
 			30, 112, 109, 108, 114, 108, 109

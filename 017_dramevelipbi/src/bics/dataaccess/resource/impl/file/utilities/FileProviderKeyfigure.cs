@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using AggregationMode = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.relational;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport;
 using IKVM.Attributes;

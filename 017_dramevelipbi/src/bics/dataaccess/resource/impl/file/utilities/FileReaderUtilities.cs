@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities
 {
-    using pritatix.lang;
-    using pritatix.text;
-    using pritatix.util;
+    using java.lang;
+    using java.text;
+    using java.util;
     using StringUtils = dramevel.ip.bi.util.StringUtils;
     using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 

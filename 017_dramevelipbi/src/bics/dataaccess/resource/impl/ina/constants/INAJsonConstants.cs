@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 	/// nested DimensionType enum.
 	/// </summary>
 	abstract 
-	public class INAJsonConstants : pritatix.lang.Object
+	public class INAJsonConstants : java.lang.Object
 	{
 		[LineNumberTable(9)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 		[SourceFile("INAJsonConstants.java")]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 		[InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
-		public sealed class DimensionType : pritatix.lang.Enum
+		public sealed class DimensionType : java.lang.Enum
 		{
 			internal static DimensionType virtualValue;
 			
@@ -293,7 +293,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 			[LineNumberTable((ushort)1)]
 			public static DimensionType valueOf(string name)
 			{
-				return (DimensionType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(DimensionType).TypeHandle), name);
+				return (DimensionType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(DimensionType).TypeHandle), name);
 			}
 			
 			[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]

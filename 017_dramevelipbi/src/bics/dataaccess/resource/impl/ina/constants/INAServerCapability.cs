@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.constants;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants

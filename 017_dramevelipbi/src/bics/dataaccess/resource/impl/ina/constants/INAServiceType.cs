@@ -3,14 +3,14 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 {
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/constants/INAServiceType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class INAServiceType : pritatix.lang.Enum
+	public sealed class INAServiceType : java.lang.Enum
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 			INAServiceType[] source = INAServiceType.s_values;
 			int length = source.Length;
 			INAServiceType[] result = new INAServiceType[length];
-			pritatix.lang.System2.arraycopy(source, 0, result, 0, length);
+			java.lang.System2.arraycopy(source, 0, result, 0, length);
 			return result;
 		}
 
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 			for (int i = 0; i < count; i++)
 			{
 				INAServiceType iNAServiceType = array[i];
-				if (pritatix.lang.String.instancehelper_equals(iNAServiceType.getName(), name))
+				if (java.lang.String.instancehelper_equals(iNAServiceType.getName(), name))
 				{
 					return iNAServiceType;
 				}
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static INAServiceType valueOf(string s)
 		{
-			return (INAServiceType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAServiceType).TypeHandle), s);
+			return (INAServiceType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAServiceType).TypeHandle), s);
 		}
 
 		[HideFromJava]

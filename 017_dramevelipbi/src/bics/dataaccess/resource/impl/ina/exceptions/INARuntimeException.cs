@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions
 			14, 105
 		})]
 		[Signature("(Ljava/lang/Class<*>;Ljava/lang/String;[Ljava/lang/Object;)V")]
-		public INARuntimeException(pritatix.lang.Class resourceClass, string key, object[] arguments) : base(resourceClass, key, arguments)
+		public INARuntimeException(java.lang.Class resourceClass, string key, object[] arguments) : base(resourceClass, key, arguments)
 		{
 		}
 
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/lang/Class<*>;Ljava/lang/String;)V")]
-		public INARuntimeException(pritatix.lang.Class resourceClass, string key) : base(resourceClass, key)
+		public INARuntimeException(java.lang.Class resourceClass, string key) : base(resourceClass, key)
 		{
 		}
 
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions
 		{
 			2, 103
 		})]
-		public INARuntimeException(pritatix.lang.Exception rootCause) : base(rootCause)
+		public INARuntimeException(java.lang.Exception rootCause) : base(rootCause)
 		{
 		}
 
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions
 			6, 115
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public INARuntimeException(string key, object[] arguments, pritatix.lang.Exception rootCause) : base(Util.getClassFromTypeHandle(typeof(INARuntimeException).TypeHandle), key, arguments, rootCause)
+		public INARuntimeException(string key, object[] arguments, java.lang.Exception rootCause) : base(Util.getClassFromTypeHandle(typeof(INARuntimeException).TypeHandle), key, arguments, rootCause)
 		{
 		}
 	}

@@ -8,12 +8,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 	/// through getInstance.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
-	public class INAHierarchyMemberAccessSelectionCapabilities : pritatix.lang.Object, IProviderSelectionCapabilities, IProviderCapability
+	public class INAHierarchyMemberAccessSelectionCapabilities : java.lang.Object, IProviderSelectionCapabilities, IProviderCapability
 	{
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderSelectionCapabilitiesCapability;>;")]
-		private static pritatix.util.List capabilities;
+		private static java.util.List capabilities;
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		private static pritatix.util.List presentations;
+		private static java.util.List presentations;
 		private static dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAHierarchyMemberAccessSelectionCapabilities instance;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), System.Runtime.CompilerServices.SpecialName]
 		public static void iur()
@@ -59,9 +59,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 		// capabilities.
 		static INAHierarchyMemberAccessSelectionCapabilities()
 		{
-			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAHierarchyMemberAccessSelectionCapabilities.capabilities = new pritatix.util.ArrayList();
+			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAHierarchyMemberAccessSelectionCapabilities.capabilities = new java.util.ArrayList();
 			// Presentations are fixed to display key and text. Capacity 3 is only an initial size.
-			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAHierarchyMemberAccessSelectionCapabilities.presentations = new pritatix.util.ArrayList(3);
+			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAHierarchyMemberAccessSelectionCapabilities.presentations = new java.util.ArrayList(3);
 			presentations.add(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY);
 			presentations.add(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 		}
@@ -72,18 +72,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 			// rather than an empty object.
 			return null;
 		}
-		public virtual pritatix.util.List getAttributesForSelection()
+		public virtual java.util.List getAttributesForSelection()
 		{
 			// Null, not an empty list, so callers must check for null.
 			return null;
 		}
-		public virtual pritatix.util.List getSupportedLiteralPresentations()
+		public virtual java.util.List getSupportedLiteralPresentations()
 		{
 			// Returns the shared static list itself, so any change a caller makes affects every
 			// user.
 			return presentations;
 		}
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
 			return capabilities;
 		}

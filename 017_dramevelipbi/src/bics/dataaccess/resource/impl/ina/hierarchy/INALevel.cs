@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 {
 /// <summary>
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 /// </summary>
 [IKVM.Attributes.ImplementsAttribute(new string[] {"dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel"})]
 public class INALevel
-        : pritatix.lang.Object
+        : java.lang.Object
         , dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel
 {
     internal string name;
@@ -21,7 +21,7 @@ public class INALevel
         levelType;
     [IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/query" +
         "view/hierarchy/INAQvNode;>;")]
-    internal pritatix.util.List nodes;
+    internal java.util.List nodes;
 
     public virtual string getLevelUniqueName ()
     {
@@ -73,7 +73,7 @@ public class INALevel
         }
         {
             // Starts empty and is filled by addNode. getNodes returns the live list, not a copy.
-            this.nodes = new pritatix.util.ArrayList();
+            this.nodes = new java.util.ArrayList();
         }
     }
 
@@ -88,7 +88,7 @@ public class INALevel
         return levelCaption;
     }
 
-    public virtual pritatix.util.List getNodes()
+    public virtual java.util.List getNodes()
     {
         return nodes;
     }
@@ -122,7 +122,7 @@ public class INALevel
         {
 			int
 				index3 = 31 * result;
-			result = index3 + (nodes == null ? 0 : ((pritatix.lang.Object)nodes).GetHashCode
+			result = index3 + (nodes == null ? 0 : ((java.lang.Object)nodes).GetHashCode
 			());
         }
         return result;
@@ -146,7 +146,7 @@ public class INALevel
         }
         // Requires exactly the same runtime class, so subclasses never compare equal to this
         // class.
-        if (this.getClass() != pritatix.lang.Object.instancehelper_getClass(obj))
+        if (this.getClass() != java.lang.Object.instancehelper_getClass(obj))
         {
             return false;
         }
@@ -169,7 +169,7 @@ public class INALevel
         else
         {
             if (
-                !pritatix.lang.String.instancehelper_equals(levelUniqueName, other.levelUniqueName
+                !java.lang.String.instancehelper_equals(levelUniqueName, other.levelUniqueName
                 ))
             {
                 return false;
@@ -186,7 +186,7 @@ public class INALevel
         {
             // Node lists are compared by their own equality, so two levels are equal only if their
             // nodes are equal and in the same order.
-            if (!((pritatix.lang.Object)nodes).Equals(other.nodes
+            if (!((java.lang.Object)nodes).Equals(other.nodes
                 ))
             {
                 return false;

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 	
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/hierarchy/INALevelType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class INALevelType : pritatix.lang.Enum
+	public sealed class INALevelType : java.lang.Enum
 	{
 		internal static dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevelType _REGULAR;
 		internal static dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevelType _ALL;
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 			// A fresh copy is returned each call so callers cannot alter the shared constant
 			// array.
 			INALevelType[] result = new INALevelType[_VALUES.Length];
-			pritatix.lang.System2.arraycopy(_VALUES, 0, result, 0, result.Length);
+			java.lang.System2.arraycopy(_VALUES, 0, result, 0, result.Length);
 			return result;
 		}
 		[LineNumberTable((ushort) 1)]
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 		{
 			// Lookup is by exact constant name; an unmatched name is handled by the runtime's
 			// Enum.valueOf.
-			return (INALevelType) pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevelType).TypeHandle), s);
+			return (INALevelType) java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevelType).TypeHandle), s);
 		}
 		
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 		"dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy",
 		"dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchyMemberAccessSupport"
 	})]
-	public partial class INAMdHierarchy : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchyMemberAccessSupport
+	public partial class INAMdHierarchy : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchyMemberAccessSupport
 	{
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvHierarchyCharacteristic characteristic;
 
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 		private string text;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/ProviderMdHierarchyCapability;>;")]
-		private pritatix.util.List capabilities;
+		private java.util.List capabilities;
 
 		public virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvHierarchyCharacteristic getCharacteristic()
 		{
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 			this.text = this.json.getString("Description");
 			// The constant string is the receiver, so only the exact, case-sensitive
 			// "FullyBalanced" makes the hierarchy level-based.
-			this.levelBased = pritatix.lang.String.instancehelper_equals("FullyBalanced", (object)this.json.getString("Structure"));
+			this.levelBased = java.lang.String.instancehelper_equals("FullyBalanced", (object)this.json.getString("Structure"));
 		}
 
 		public virtual int getDefaultDrillLevel()
@@ -108,13 +108,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 		{
 			34, 107, 107, 113, 127, 0, 113, 177
 		})]
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
 			// The list is computed once and cached; later changes in server capabilities are not
 			// seen by this instance.
 			if (this.capabilities == null)
 			{
-				this.capabilities = (pritatix.util.List)new pritatix.util.ArrayList();
+				this.capabilities = (java.util.List)new java.util.ArrayList();
 				// Top alignment is always offered; bottom alignment and the level cache depend on
 				// the server.
 				this.capabilities.add((object)dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.ProviderMdHierarchyCapability.NODE_ALIGNMENT_TOP);
@@ -142,12 +142,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 			return null;
 		}
 
-		public virtual pritatix.util.Date getValidFrom()
+		public virtual java.util.Date getValidFrom()
 		{
 			return null;
 		}
 
-		public virtual pritatix.util.Date getValidTo()
+		public virtual java.util.Date getValidTo()
 		{
 			return null;
 		}

@@ -3,9 +3,9 @@ using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.service.model.impl.request;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 {
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 	/// Caches hierarchy levels per hierarchy unique name, each as a sorted map from level number to
 	/// INALevel. Misses are filled by a backend request through the query view.
 	/// </summary>
-	public class INAQvCachedHierarchyLevels : pritatix.lang.Object
+	public class INAQvCachedHierarchyLevels : java.lang.Object
 	{
 		[LineNumberTable(new byte[]
 	{
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 		public INAQvCachedHierarchyLevels(INAQueryView queryView)
 			: base()
 		{
-			this.hierarchyLevels = new pritatix.util.HashMap();
+			this.hierarchyLevels = new java.util.HashMap();
 			this.qv = queryView;
 		}
 
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 			// from the cache.
 			if (!this.hierarchyLevels.containsKey(hierarchyUniqueName))
 			{
-				this.requestAndCacheHierarchyLevels(pritatix.util.Arrays.asList(new string[]
+				this.requestAndCacheHierarchyLevels(java.util.Arrays.asList(new string[]
 				{
 					hierarchyUniqueName
 				}));
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 		{
 			// Only names not yet cached are requested, so a batch of mixed hits and misses sends
 			// one request for the misses only.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
 			Iterator iterator = hierarchyNames.iterator();
 			while (iterator.hasNext())
 			{
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 			IJsonArray tupleValuesAtIndex4 = this.getTupleValuesAtIndex(jSONArray, 3);
 			IJsonArray tupleValuesAtIndex5 = this.getTupleValuesAtIndex(jSONArray, 4);
 			IJsonArray tupleValuesAtIndex6 = this.getTupleValuesAtIndex(jSONArray, 5);
-			pritatix.util.HashMap hashMap = new pritatix.util.HashMap();
+			java.util.HashMap hashMap = new java.util.HashMap();
 			// TupleCount bounds the rows; each column array is expected to hold at least that many
 			// values.
 			for (int i = 0; i < @int; i++)
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 				// level number.
 				if (!((Map)hashMap).containsKey(@string))
 				{
-					((Map)hashMap).put(@string, new pritatix.util.TreeMap());
+					((Map)hashMap).put(@string, new java.util.TreeMap());
 				}
 				int int2 = tupleValuesAtIndex2.getInt(i);
 				string string2 = tupleValuesAtIndex3.getString(i);
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 				// The third column goes last in the INALevel arguments, after the fourth and
 				// fifth.
 				INALevel value = new INALevel(int2, string3, string4, string2, int3);
-				((Map)(SortedMap)((Map)hashMap).@get(@string)).put(pritatix.lang.Integer.valueOf(int2), value);
+				((Map)(SortedMap)((Map)hashMap).@get(@string)).put(java.lang.Integer.valueOf(int2), value);
 			}
 			return hashMap;
 		}
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy
 		}
 
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/Map<Ljava/lang/String;Ljava/util/SortedMap<Ljava/lang/Integer;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/hierarchy/INALevel;>;>;")]
-		private pritatix.util.Map hierarchyLevels;
+		private java.util.Map hierarchyLevels;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private INAQueryView qv;

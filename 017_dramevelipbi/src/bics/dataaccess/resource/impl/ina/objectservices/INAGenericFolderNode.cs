@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 			ObjectServiceRequest objectServiceRequest = new ObjectServiceRequest(this.httpConnection, this.application, ObjectServiceRequest.SEARCH_MODE.VIEWS, null, leafType, this.name);
 			IJsonObject responseJson = objectServiceRequest.getResponseJson();
 			List list = this.createProviderNodes(responseJson, this.name, leafType);
-			global::pritatix.util.Iterator iterator = list.iterator();
+			global::java.util.Iterator iterator = list.iterator();
 			while (iterator.hasNext())
 			{
 				INAInfoProviderNode providerNode = (INAInfoProviderNode)iterator.next();

@@ -1,7 +1,7 @@
 using System;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices {
 /// <summary>
 /// A leaf node in the info-provider tree. Its technical name and its name are both the path made
@@ -22,8 +22,8 @@ internal INAInfoProviderNode(dramevel.ip.bi.bics.service.generic.IHttpConnection
 }
 [IKVM.Attributes.LineNumberTable(new byte[] { 159, 172, 102, 113, 104, 140, 109, 108 })]
 void createUniqueDescription(string parentUniqueDescription){
-    var uniqueBuilder = new pritatix.lang.StringBuffer();
-    if (parentUniqueDescription != null && pritatix.lang.String.instancehelper_isEmpty(parentUniqueDescription) == false){
+    var uniqueBuilder = new java.lang.StringBuffer();
+    if (parentUniqueDescription != null && java.lang.String.instancehelper_isEmpty(parentUniqueDescription) == false){
         uniqueBuilder.append(parentUniqueDescription);
         uniqueBuilder.append("/");
     }
@@ -42,12 +42,12 @@ public override dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[] ge
 public override string getName() { return uniqueDescription; }
 [IKVM.Attributes.LineNumberTable(new byte[] { 11, 124, 135 })]
 public override string getText() {
-    if (this.description != null && pritatix.lang.String.instancehelper_length(this.description) > 0)
+    if (this.description != null && java.lang.String.instancehelper_length(this.description) > 0)
         return this.description;
     return this.name;
 }
 override public bool isFolder() { return false; }
-[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 [IKVM.Attributes.LineNumberTable((ushort)74)]
 public override string ToString() {
     return this.getTechnicalName();

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;
@@ -72,17 +72,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 			global::dramevel.ip.bi.bics.objectservices.search.IOsSearchExpression.Operator @operator = expression.getOperator();
 			if (@operator != IOsSearchExpression.Operator.EQUAL)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Illegal search operator ").append(@operator).ToString()));
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException(new java.lang.StringBuilder("Illegal search operator ").append(@operator).ToString()));
 			}
 			global::dramevel.ip.bi.bics.objectservices.generic.OsAttributeType @osAttributeType = expression.getAttribute();
 			ArrayList arrayList = new ArrayList();
 			object lowValue = expression.getLowValue();
 			// A null or empty low value yields no filter, and search then drops this expression.
-			if (lowValue == null || pritatix.lang.String.instancehelper_isEmpty(((pritatix.lang.Object)lowValue).ToString()))
+			if (lowValue == null || java.lang.String.instancehelper_isEmpty(((java.lang.Object)lowValue).ToString()))
 			{
 				return null;
 			}
-			string value = ((pritatix.lang.Object)lowValue).ToString();
+			string value = ((java.lang.Object)lowValue).ToString();
 			// A name value containing "/" is split at the first slash into package and object, and
 			// both must match ("And"). For example "a.b/view" gives PackageName "*a.b*" and
 			// ObjectName "*view*".
@@ -92,14 +92,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 				string operatorCode = "Or";
 				string searchValue = value;
 				object separator = "/";
-				pritatix.lang.CharSequence separatorSequence;
+				java.lang.CharSequence separatorSequence;
 				separatorSequence.__ref = separator;
 				string packageName;
-				if (pritatix.lang.String.instancehelper_contains(searchValue, separatorSequence))
+				if (java.lang.String.instancehelper_contains(searchValue, separatorSequence))
 				{
 					operatorCode = "And";
-					packageName = pritatix.lang.String.instancehelper_substring(value, 0, pritatix.lang.String.instancehelper_indexOf(value, 47));
-					objectName = pritatix.lang.String.instancehelper_substring(value, pritatix.lang.String.instancehelper_indexOf(value, 47) + 1);
+					packageName = java.lang.String.instancehelper_substring(value, 0, java.lang.String.instancehelper_indexOf(value, 47));
+					objectName = java.lang.String.instancehelper_substring(value, java.lang.String.instancehelper_indexOf(value, 47) + 1);
 				}
 				else
 				{
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 					string dottedValue = value;
 					separator = ".";
 					separatorSequence.__ref = separator;
-					if (pritatix.lang.String.instancehelper_contains(dottedValue, separatorSequence))
+					if (java.lang.String.instancehelper_contains(dottedValue, separatorSequence))
 					{
 						packageName = value;
 					}
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 				return createSetOperand("TextObjectName", getMatchExpression(value), "MATCH");
 			}
 			// Only NAME and TITLE attributes map to fields; anything else throws.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Argument type ").append(osAttributeType.getName()).append(" is not allowed.").ToString()));
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Argument type ").append(osAttributeType.getName()).append(" is not allowed.").ToString()));
 		}
 
 		[Signature("(Ljava/lang/String;Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/json/api/IJsonObject;>;)Lcom/sap/ip/bi/bics/json/api/IJsonObject;")]
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 			// gives an empty SubSelections array.
 			IJsonObject jsonObject = JsonService.newJsonObject();
 			IJsonArray jsonArray = JsonService.newJsonArray();
-			global::pritatix.util.Iterator iterator = subSelections.iterator();
+			global::java.util.Iterator iterator = subSelections.iterator();
 			while (iterator.hasNext())
 			{
 				IJsonObject value = (IJsonObject)iterator.next();
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 			// result.
 			if (rowAxis == null)
 			{
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
 			ArrayList arrayList = new ArrayList();
 			IJsonArray jSONArray = rowAxis.getJSONArray("Dimensions");
@@ -210,9 +210,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 				// an index into that dimension's Values array.
 				if (jSONObject3.has("MemberIndexes") && jSONObject3.getJSONObject("MemberIndexes").has("Values") && jSONObject4.has("MemberIndexes") && jSONObject4.getJSONObject("MemberIndexes").has("Values"))
 				{
-					global::pritatix.util.Iterator encodedValuesIterator = INAResultEncodingHelper.getEncodedValuesIterator(jSONObject3.getJSONObject("MemberIndexes"));
-					global::pritatix.util.Iterator encodedValuesIterator2 = INAResultEncodingHelper.getEncodedValuesIterator(jSONObject4.getJSONObject("MemberIndexes"));
-					global::pritatix.util.Iterator iterator = null;
+					global::java.util.Iterator encodedValuesIterator = INAResultEncodingHelper.getEncodedValuesIterator(jSONObject3.getJSONObject("MemberIndexes"));
+					global::java.util.Iterator encodedValuesIterator2 = INAResultEncodingHelper.getEncodedValuesIterator(jSONObject4.getJSONObject("MemberIndexes"));
+					global::java.util.Iterator iterator = null;
 					IJsonArray array = null;
 					// With no package given, as in search, a third dimension and tuple must exist
 					// to supply each row's package; they are read without a length check.
@@ -238,11 +238,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 						}
 						// A slash in the first value overrides the package: "pkg/obj" becomes
 						// package "pkg" and name "obj".
-						int slashIndex = pritatix.lang.String.instancehelper_indexOf(objectName, "/");
+						int slashIndex = java.lang.String.instancehelper_indexOf(objectName, "/");
 						if (slashIndex >= 0)
 						{
-							package = pritatix.lang.String.instancehelper_substring(objectName, 0, slashIndex);
-							objectName = pritatix.lang.String.instancehelper_substring(objectName, slashIndex + 1);
+							package = java.lang.String.instancehelper_substring(objectName, 0, slashIndex);
+							objectName = java.lang.String.instancehelper_substring(objectName, slashIndex + 1);
 						}
 						INAInfoProviderNode providerNode = new INAInfoProviderNode(this.httpConnection, this.application, package, objectName, name, leafType);
 						arrayList.add(providerNode);
@@ -260,19 +260,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 		private string getMatchExpression(string expression)
 		{
 			// An empty expression matches everything.
-			if (pritatix.lang.String.instancehelper_isEmpty(expression))
+			if (java.lang.String.instancehelper_isEmpty(expression))
 			{
 				return "*";
 			}
 			string searchValue = expression;
 			object wildcard = "*";
-			pritatix.lang.CharSequence wildcardSequence;
+			java.lang.CharSequence wildcardSequence;
 			wildcardSequence.__ref = wildcard;
 			// A value without "*" is wrapped to match anywhere, e.g. "sales" becomes "*sales*"; a
 			// value that already contains "*" is sent as given.
-			if (!pritatix.lang.String.instancehelper_contains(searchValue, wildcardSequence))
+			if (!java.lang.String.instancehelper_contains(searchValue, wildcardSequence))
 			{
-				return new pritatix.lang.StringBuilder("*").append(expression).append("*").ToString();
+				return new java.lang.StringBuilder("*").append(expression).append("*").ToString();
 			}
 			return expression;
 		}
@@ -303,7 +303,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 			// HashMap order and is not fixed.
 			IJsonObject jsonObject = JsonService.newJsonObject();
 			IJsonArray jsonArray = JsonService.newJsonArray();
-			global::pritatix.util.Iterator iterator = lowToComparison.keySet().iterator();
+			global::java.util.Iterator iterator = lowToComparison.keySet().iterator();
 			while (iterator.hasNext())
 			{
 				string low = (string)iterator.next();
@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 			}
 			List expressionList = searchCriteria.getExpressionList();
 			ArrayList arrayList = new ArrayList();
-			global::pritatix.util.Iterator iterator = expressionList.iterator();
+			global::java.util.Iterator iterator = expressionList.iterator();
 			while (iterator.hasNext())
 			{
 				IOsSearchExpression search = (IOsSearchExpression)iterator.next();

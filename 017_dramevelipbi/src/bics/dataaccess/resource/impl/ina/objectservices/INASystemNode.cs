@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices {
-    using pritatix;
+    using java;
     
     
     /// <summary>
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices {
         
         [IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/objectservices" +
             "/INANodeBase;>;")]
-        private pritatix.util.List infoAreas;
+        private java.util.List infoAreas;
         
         // Always returns null; view folders cannot be created under this node.
         public virtual dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode createViewFolder(string key, dramevel.ip.bi.bics.objectservices.generic.OsNodeType nodeType) {
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices {
         public override dramevel.ip.bi.bics.objectservices.provider.IOsProviderNode[] getProviderChildren(dramevel.ip.bi.bics.objectservices.generic.OsNodeType[] leafTypes, dramevel.ip.bi.bics.objectservices.generic.OsMasterDisplayMode displayMode) {
             if (object.ReferenceEquals(infoAreas, null)) {
                 // Capacity 1 matches the single info area added.
-                infoAreas = ((pritatix.util.List)(new pritatix.util.ArrayList(1)));
+                infoAreas = ((java.util.List)(new java.util.ArrayList(1)));
                 infoAreas.add(new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices.INAInfoAreaNode(httpConnection, application));
             }
             // A new array is returned on each call, but the nodes inside it are shared.

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 	/**
 	 * Enum of available object services providers supported by bics-core.
 	 */
-	public sealed class ObjectServicesProvider : pritatix.lang.Enum {
+	public sealed class ObjectServicesProvider : java.lang.Enum {
 		//---------------------------------------------------------------
 		//  Enum constants
 		//---------------------------------------------------------------
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.objectservices
 
 		public static ObjectServicesProvider valueOf(string name) {
 			// An unknown name makes the base valueOf fail rather than return null.
-			return (ObjectServicesProvider)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ObjectServicesProvider).TypeHandle), name);
+			return (ObjectServicesProvider)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ObjectServicesProvider).TypeHandle), name);
 		}
 	}
 }

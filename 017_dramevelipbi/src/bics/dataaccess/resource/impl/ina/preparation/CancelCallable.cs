@@ -4,10 +4,10 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation;
 using dramevel.ip.bi.bics.service.generic;
 using dramevel.ip.bi.bics.service.model.impl.request;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.util.concurrent;
+using java;
+using java.lang;
+using java.util;
+using java.util.concurrent;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 {
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 	/// Cancels every preparation request in a batch. It runs as a Callable and returns true on
 	/// success.
 	/// </summary>
-	[Implements(new string[] { "bali.util.concurrent.Callable" })]
+	[Implements(new string[] { "java.util.concurrent.Callable" })]
 	[Signature("Ljava/lang/Object;Ljava/util/concurrent/Callable<Ljava/lang/Boolean;>;")]
 	[EnclosingMethod("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation.PreparationRequestExecutor", "getCancelCallable", "(Ljava.util.List;Ldramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler;)Ljava.util.concurrent.Callable;")]
 	[SourceFile("PreparationRequestExecutor.java")]
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			this.cancellationHandler = cancellationHandler;
 		}
 
-		[Throws(new string[] { "bali.lang.Exception" })]
+		[Throws(new string[] { "java.lang.Exception" })]
 		[IKVM.Attributes.Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[LineNumberTable(1)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

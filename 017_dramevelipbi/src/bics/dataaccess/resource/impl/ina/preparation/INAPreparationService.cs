@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 {
     /// <summary>
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
       [LineNumberTable(new byte[] {159, 178, 108})]
       [MethodImpl(MethodImplOptions.NoInlining)]
       [Signature("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
-      public virtual void executePreparationSteps(global::pritatix.util.List steps)
+      public virtual void executePreparationSteps(global::java.util.List steps)
             {
             this.getExecutor().executePreparationSteps((steps));
         }

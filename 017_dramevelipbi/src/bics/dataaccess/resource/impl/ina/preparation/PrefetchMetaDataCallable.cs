@@ -4,15 +4,15 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using ikvm.@internal;
-using pritatix;
-using pritatix.math;
-using pritatix.text;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.util;
-using pritatix.util.regex;
-using pritatix.util.zip;
-using pritatix.util.concurrent;
+using java;
+using java.math;
+using java.text;
+using java.lang;
+using java.io;
+using java.util;
+using java.util.regex;
+using java.util.zip;
+using java.util.concurrent;
 using dramevel.ip.bi.bics.dataaccess.provider;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
@@ -29,10 +29,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 	[EnclosingMethod("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation.PreparationRequestExecutor", "prefetchMetaData", "(Ljava.util.List;)V")]
 	[Implements(new string[]
 	{
-		"bali.util.concurrent.Callable"
+		"java.util.concurrent.Callable"
 	})]
 	[Modifiers(Modifiers.Super)]
-	internal sealed class PrefetchMetaDataCallable : pritatix.lang.Object, Callable
+	internal sealed class PrefetchMetaDataCallable : java.lang.Object, Callable
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal PreparationRequestExecutor executor;
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			102,
 			139
 		})]
-		public pritatix.lang.Boolean call()
+		public java.lang.Boolean call()
 		{
 			// Applicability is checked with the cancellation handler first. Initialization runs
 			// only for applicable views, so inapplicable ones are skipped without cost.
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				this.queryView.initialization();
 			}
 			// The result tells the caller whether initialization actually ran.
-			return pritatix.lang.Boolean.valueOf(applicable);
+			return java.lang.Boolean.valueOf(applicable);
 		}
 
 		[LineNumberTable(239)]
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 
 		[Throws(new string[]
 		{
-			"bali.lang.Exception"
+			"java.lang.Exception"
 		})]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Public | Modifiers.Bridge)]
 		[LineNumberTable(1)]

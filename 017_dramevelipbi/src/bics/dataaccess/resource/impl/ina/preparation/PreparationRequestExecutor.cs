@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 	/// of one type are handed over together, and the shared executedState records the progress of
 	/// the last parallel prefetch.
 	/// </summary>
-	public class PreparationRequestExecutor : pritatix.lang.Object, dramevel.ip.bi.@base.application.preparation.IPreparationExecutor
+	public class PreparationRequestExecutor : java.lang.Object, dramevel.ip.bi.@base.application.preparation.IPreparationExecutor
 	{
 		static PreparationRequestExecutor()
 		{
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			if (step is PreparationStepRequest)
 			{
 				PreparationStepRequest preparationStepRequest = (PreparationStepRequest) step;
-				this.flushSteps(preparationStepRequest.getType(), pritatix.util.Collections.singletonList(preparationStepRequest));
+				this.flushSteps(preparationStepRequest.getType(), java.util.Collections.singletonList(preparationStepRequest));
 			}
 		}
 
@@ -37,9 +37,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		/// MetaData, MetaData, ResultSet, MetaData gives three flushes of sizes 2, 1 and 1. Steps
 		/// of other kinds are skipped, and an empty list flushes nothing.
 		/// </summary>
-		public virtual void executePreparationSteps(pritatix.util.List steps)
+		public virtual void executePreparationSteps(java.util.List steps)
 		{
-			global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
 			PreparationStepRequest.RequestType requestType = null;
 			for (int i = 0; i < steps.size(); i++)
 			{
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		/// Always clears requestSteps afterwards, even for a type with no mapping. The caller
 		/// relies on this to reuse its list.
 		/// </summary>
-		private void flushSteps(PreparationStepRequest.RequestType type, pritatix.util.List requestSteps)
+		private void flushSteps(PreparationStepRequest.RequestType type, java.util.List requestSteps)
 		{
 			// The map translates enum ordinals to case numbers 1 to 3. An unmapped type gives 0,
 			// so no case matches and nothing runs.
@@ -116,10 +116,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		/// connection. It then hands the entries of the "Batch" response array to the selectors in
 		/// step order.
 		/// </summary>
-		private void bundleMetaData(pritatix.util.List requestSteps)
+		private void bundleMetaData(java.util.List requestSteps)
 		{
 			BatchRequest batchRequest = null;
-			global::pritatix.util.Iterator iterator = requestSteps.iterator();
+			global::java.util.Iterator iterator = requestSteps.iterator();
 			while (iterator.hasNext())
 			{
 				PreparationStepRequest preparationStepRequest = (PreparationStepRequest) iterator.next();
@@ -139,9 +139,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			{
 				dramevel.ip.bi.bics.json.api.IJsonObject response = batchRequest.postRequest();
 				dramevel.ip.bi.bics.json.api.IJsonArray jsonArray = (dramevel.ip.bi.bics.json.api.IJsonArray) response.getJSONArray("Batch");
-				pritatix.util.Iterator iterator3 = jsonArray.iterator();
+				java.util.Iterator iterator3 = jsonArray.iterator();
 				dramevel.ip.bi.bics.json.api.IJsonObject iJsonObject = null;
-				pritatix.util.Iterator iterator4 = requestSteps.iterator();
+				java.util.Iterator iterator4 = requestSteps.iterator();
 				while (iterator4.hasNext())
 				{
 					PreparationStepRequest preparationStepRequest2 = (PreparationStepRequest) iterator4.next();
@@ -176,10 +176,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		/// Collects the instance ids of all steps into one close request on the first selector's
 		/// connection, and posts it once. An empty list posts nothing.
 		/// </summary>
-		internal virtual void bundleClose(pritatix.util.List requestSteps)
+		internal virtual void bundleClose(java.util.List requestSteps)
 		{
 			CloseRequest closeRequest = null;
-			global::pritatix.util.Iterator iterator = requestSteps.iterator();
+			global::java.util.Iterator iterator = requestSteps.iterator();
 			while (iterator.hasNext())
 			{
 				PreparationStepRequest preparationStepRequest = (PreparationStepRequest) iterator.next();
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			}
 		}
 
-		private void prefetchResultSet(pritatix.util.List requestSteps)
+		private void prefetchResultSet(java.util.List requestSteps)
 		{
 			// The state is reset to OPEN before each prefetch, so the CANCELLED check in
 			// executeSteps sees only this run.
@@ -220,8 +220,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				return;
 			}
 			dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler executionCancellationHandler = new dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler();
-			global::pritatix.util.HashSet hashSet = new global::pritatix.util.HashSet(requestSteps.size());
-			global::pritatix.util.Iterator iterator = requestSteps.iterator();
+			global::java.util.HashSet hashSet = new global::java.util.HashSet(requestSteps.size());
+			global::java.util.Iterator iterator = requestSteps.iterator();
 			while (iterator.hasNext())
 			{
 				PreparationStepRequest preparationStepRequest = (PreparationStepRequest) iterator.next();
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				PreparationRequestExecutor_1 task = new PreparationRequestExecutor_1(this, selector, executionCancellationHandler);
 				hashSet.add(task);
 			}
-			pritatix.util.concurrent.Callable cancelCallable = this.getCancelCallable(requestSteps, executionCancellationHandler);
+			java.util.concurrent.Callable cancelCallable = this.getCancelCallable(requestSteps, executionCancellationHandler);
 			// The same cancellation handler is shared by the tasks and the cancel callable, so one
 			// cancel reaches every task of this group.
 			try
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			this.application.getStatisticManagerBase().endEvent(statisticEvent);
 		}
 
-		private void prefetchMetaData(pritatix.util.List requestSteps)
+		private void prefetchMetaData(java.util.List requestSteps)
 		{
 			// Works the same as prefetchResultSet, except that selectors are not initialized first
 			// and the error template is PREPARE_MD_ERROR.
@@ -266,9 +266,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				this.application.getStatisticManagerBase().endEvent(statisticEvent);
 				return;
 			}
-			global::pritatix.util.HashSet hashSet = new global::pritatix.util.HashSet(requestSteps.size());
+			global::java.util.HashSet hashSet = new global::java.util.HashSet(requestSteps.size());
 			dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler executionCancellationHandler = new dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler();
-			global::pritatix.util.Iterator iterator = requestSteps.iterator();
+			global::java.util.Iterator iterator = requestSteps.iterator();
 			while (iterator.hasNext())
 			{
 				PreparationStepRequest preparationStepRequest = (PreparationStepRequest) iterator.next();
@@ -276,7 +276,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				PrefetchMetaDataCallable task = new PrefetchMetaDataCallable(this, selector, executionCancellationHandler);
 				hashSet.add(task);
 			}
-			pritatix.util.concurrent.Callable cancelCallable = this.getCancelCallable(requestSteps, executionCancellationHandler);
+			java.util.concurrent.Callable cancelCallable = this.getCancelCallable(requestSteps, executionCancellationHandler);
 			try
 			{
 				this.executeSteps(threadExecutorService, hashSet, cancelCallable, "PREPARE_MD_ERROR");
@@ -288,7 +288,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			this.application.getStatisticManagerBase().endEvent(statisticEvent);
 		}
 
-		private pritatix.util.concurrent.Callable getCancelCallable(pritatix.util.List requestSteps, dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler)
+		private java.util.concurrent.Callable getCancelCallable(java.util.List requestSteps, dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler)
 		{
 			CancelCallable result = new CancelCallable(this, requestSteps, cancellationHandler);
 			return result;
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		/// rethrown as an INARuntimeException. Any other exception is swallowed only when the state
 		/// was set to CANCELLED in the meantime.
 		/// </summary>
-		private void executeSteps(dramevel.ip.bi.bics.service.threading.IThreadExecutorService threadService, pritatix.util.Set tasks, pritatix.util.concurrent.Callable cancelCallable, string errorTemplate)
+		private void executeSteps(dramevel.ip.bi.bics.service.threading.IThreadExecutorService threadService, java.util.Set tasks, java.util.concurrent.Callable cancelCallable, string errorTemplate)
 		{
 			// The lock is taken on the current state object, and that object is replaced inside
 			// the lock. So threads may lock on different objects.
@@ -315,7 +315,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			{
 				throw new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException(errorTemplate, null, ex);
 			}
-			catch (pritatix.lang.Exception e)
+			catch (java.lang.Exception e)
 			{
 				bool allDone = true;
 				lock (this.executedState)

@@ -12,13 +12,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 	[InnerClass(null, 0)]
 	[Implements(new string[]
 	{
-		"bali.util.concurrent.Callable"
+		"java.util.concurrent.Callable"
 	})]
 	[Modifiers(Modifiers.Super)]
 	[Signature("Ljava/lang/Object;Ljava/util/concurrent/Callable<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/resultset/INAResultSet;>;")]
 	[EnclosingMethod("dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation.PreparationRequestExecutor", "prefetchResultSet", "(Ljava.util.List;)V")]
 	[SourceFile("PreparationRequestExecutor.java")]
-	internal sealed class PreparationRequestExecutor_1 : pritatix.lang.Object, pritatix.util.concurrent.Callable
+	internal sealed class PreparationRequestExecutor_1 : java.lang.Object, java.util.concurrent.Callable
 	{
 		[Modifiers(Modifiers.Synthetic | Modifiers.Final)]
 		internal PreparationRequestExecutor executor;
@@ -55,9 +55,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
 		[Throws(new string[]
 		{
-			"bali.lang.Exception"
+			"java.lang.Exception"
 		})]
-		object pritatix.util.concurrent.Callable.call()
+		object java.util.concurrent.Callable.call()
 		{
 			// Untyped bridge for the Callable interface; it only forwards to the typed call.
 			return this.call();

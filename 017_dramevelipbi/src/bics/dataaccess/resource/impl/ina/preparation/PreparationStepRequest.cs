@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.preparation;
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			return this.executedRequest;
 		}
 
-		public sealed class RequestType : pritatix.lang.Enum
+		public sealed class RequestType : java.lang.Enum
 		{
 			internal static PreparationStepRequest.RequestType resultSet;
 
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 				int length;
 				PreparationStepRequest.RequestType[] array3 = new PreparationStepRequest.RequestType[length = array2.Length];
 				PreparationStepRequest.RequestType[] array4 = array3;
-				pritatix.lang.System2.arraycopy(array, srcPos, array3, 0, length);
+				java.lang.System2.arraycopy(array, srcPos, array3, 0, length);
 				return array4;
 			}
 			/// <summary>
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public static PreparationStepRequest.RequestType valueOf(string s)
 			{
-				return (PreparationStepRequest.RequestType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PreparationStepRequest.RequestType).TypeHandle), s);
+				return (PreparationStepRequest.RequestType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PreparationStepRequest.RequestType).TypeHandle), s);
 			}
 		}
 	}

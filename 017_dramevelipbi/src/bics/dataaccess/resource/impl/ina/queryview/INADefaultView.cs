@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.io;
-using pritatix.util;
+using java;
+using java.io;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
@@ -8,7 +8,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.@base;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {
-    public class INADefaultView : pritatix.lang.Object
+    public class INADefaultView : java.lang.Object
     {
         /// <summary>
         /// Builds a BICS_VIEW XML document in memory and returns it as a fresh stream; the order

@@ -23,7 +23,7 @@ namespace dramevel
 
                                         using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
                                         using dramevel.ip.bi.@base.application.@base;
-                                        using Object = pritatix.lang.Object;
+                                        using Object = java.lang.Object;
                                         using ModifiableList = dramevel.ip.bi.@base.application.@base.impl.ModifiableList;
 
                                         /// <summary>
@@ -57,7 +57,7 @@ namespace dramevel
                                             // Display attributes as worked out by the meta object
                                             // from the "Attributes" array. They are null unless
                                             // the JSON constructor ran.
-                                            private pritatix.util.List displayAttributes;
+                                            private java.util.List displayAttributes;
 
                                             // The raw "Attributes" array of the dimension group,
                                             // kept as read from the JSON.
@@ -66,7 +66,7 @@ namespace dramevel
                                             /// <summary>
                                             /// Map to hold all available characteristic hierarchies
                                             /// </summary>
-                                            private pritatix.util.HashMap hierarchies;
+                                            private java.util.HashMap hierarchies;
 
                                             ///<inheritdoc/>
                                             public virtual IUnmodifiableList getMdCharacteristics()
@@ -114,7 +114,7 @@ namespace dramevel
                                             /// Gets list of display attributes of the dimension
                                             /// </summary>
                                             ///  <returns> list of display attributes as JSON objects </returns>
-                                            public virtual pritatix.util.List getDisplayAttributes()
+                                            public virtual java.util.List getDisplayAttributes()
                                             {
                                                 // Returns null for a dimension built with the
                                                 // name-and-description constructor.
@@ -204,7 +204,7 @@ namespace dramevel
                                             {
                                                 // Any earlier map is replaced, so this builds a
                                                 // fresh map each time it runs.
-                                                hierarchies = new pritatix.util.HashMap();
+                                                hierarchies = new java.util.HashMap();
                                                 for (System.Int32 i = 0; i < hierarchiesJSON.length(); i++)
                                                 {
                                                     dramevel.ip.bi.bics.json.api.IJsonObject hierarchy = hierarchiesJSON.getJSONObject(i);

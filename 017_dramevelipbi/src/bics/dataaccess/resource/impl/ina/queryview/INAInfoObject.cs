@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.@event;
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
     // reaches the format check as a bare date.
     string time = " 00:00:00";
     string regex = (new StringBuilder()).append(".*").append(time).ToString();
-    if (pritatix.lang.String.instancehelper_matches(name, regex))
+    if (java.lang.String.instancehelper_matches(name, regex))
     {
      name=name.Substring(0, name.Length - time.Length);
     }
@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
     // Exactly eight digits are read as year, month and day, so "20230501" becomes "2023-05-01";
     // seven or nine digits are left alone apart from the slash replacement.
     string dataStr = "\\d\\d\\d\\d\\d\\d\\d\\d";
-    if (pritatix.lang.String.instancehelper_matches(name, dataStr))
+    if (java.lang.String.instancehelper_matches(name, dataStr))
     {
      name=(new StringBuilder()).append(name.Substring(0, 4)).append("-").append(name.Substring(4, 2)).append("-").append(name.Substring(6, 2)).ToString();
     }
@@ -462,7 +462,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   [LineNumberTable(391)]
-  [NameSig("toString", "()Lbali.lang.String;")]
+  [NameSig("toString", "()Ljava.lang.String;")]
   public override string ToString()
   {
    return getName();

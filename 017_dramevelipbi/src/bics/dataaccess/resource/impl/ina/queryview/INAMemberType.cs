@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {
 	using System.Runtime.CompilerServices;
-	using global::pritatix.lang;
+	using global::java.lang;
 	using global::IKVM.Attributes;
 	using global::ikvm.runtime;
 
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public static INAMemberType TOTAL_REMAINING { [HideFromJava] [Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)] get { return totalRemaining; } }
 
-		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(22), NameSig("toString", "()Lbali.lang.String;")]
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(22), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// For example, TOTAL gives "INA_MEMBER_TYPE:TOTAL".

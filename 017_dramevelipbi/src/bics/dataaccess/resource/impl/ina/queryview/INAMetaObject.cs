@@ -7,15 +7,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 	/// Read-only view over the cube's JSON metadata; most getters read the JSON on each call, only
 	/// the two dates are cached.
 	/// </summary>
-	public class INAMetaObject : global::pritatix.lang.Object, IProviderMetaObject, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation
+	public class INAMetaObject : global::java.lang.Object, IProviderMetaObject, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.@base.ILifeCycleInformation
 	{
 		private readonly global::dramevel.ip.bi.bics.json.api.IJsonObject jsonCube;
 
 		private readonly string instanceId;
 
-		private global::pritatix.util.Date createdOn;
+		private global::java.util.Date createdOn;
 
-		private global::pritatix.util.Date updatedOn;
+		private global::java.util.Date updatedOn;
 
 		public INAMetaObject(global::dramevel.ip.bi.bics.json.api.IJsonObject jsonCube, string instanceId)
 		{
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 		}
 
-		public virtual global::pritatix.util.Date getCreatedOn()
+		public virtual global::java.util.Date getCreatedOn()
 		{
 			if (this.createdOn != null)
 			{
@@ -47,11 +47,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				this.createdOn = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(createdOnText, "yyyy-MM-dd HH:mm:ss");
 				return this.createdOn;
 			}
-			this.createdOn = new global::pritatix.util.Date();
+			this.createdOn = new global::java.util.Date();
 			return this.createdOn;
 		}
 
-		public virtual global::pritatix.util.Date getUpdatedOn()
+		public virtual global::java.util.Date getUpdatedOn()
 		{
 			if (this.updatedOn != null)
 			{
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				this.updatedOn = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(updatedOnText, "yyyy-MM-dd HH:mm:ss");
 				return this.updatedOn;
 			}
-			this.updatedOn = new global::pritatix.util.Date();
+			this.updatedOn = new global::java.util.Date();
 			return this.updatedOn;
 		}
 
@@ -116,10 +116,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// whose type maps to a BICS dimension. Each group is added once, in HashSet order, not in
 		/// the JSON order.
 		/// </summary>
-		public virtual global::pritatix.util.List getJsonDimensions()
+		public virtual global::java.util.List getJsonDimensions()
 		{
-			global::pritatix.util.List list = new global::pritatix.util.ArrayList();
-			global::pritatix.util.Set set = new global::pritatix.util.HashSet();
+			global::java.util.List list = new global::java.util.ArrayList();
+			global::java.util.Set set = new global::java.util.HashSet();
 			for (int i = 0; i < this.getDimensions().length(); i++)
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonObject dimension = (global::dramevel.ip.bi.bics.json.api.IJsonObject)this.getDimensions().get(i);
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					set.add(groupName);
 				}
 			}
-			global::pritatix.util.Iterator iterator = set.iterator();
+			global::java.util.Iterator iterator = set.iterator();
 			while (iterator.hasNext())
 			{
 				string groupName = (string)iterator.next();
@@ -163,13 +163,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// another attribute's description column; strict mode keeps only attributes flagged as
 		/// display attributes.
 		/// </summary>
-		public virtual global::pritatix.util.List getDimensionDisplayAttributes(global::dramevel.ip.bi.bics.json.api.IJsonArray dimAttributesJSON, bool isLenient)
+		public virtual global::java.util.List getDimensionDisplayAttributes(global::dramevel.ip.bi.bics.json.api.IJsonArray dimAttributesJSON, bool isLenient)
 		{
-			global::pritatix.util.List list = new global::pritatix.util.ArrayList();
+			global::java.util.List list = new global::java.util.ArrayList();
 			// The first pass collects every description column so the second pass can exclude
 			// those attributes regardless of order.
-			global::pritatix.util.Set set = new global::pritatix.util.HashSet();
-			global::pritatix.util.Iterator iterator = dimAttributesJSON.iterator();
+			global::java.util.Set set = new global::java.util.HashSet();
+			global::java.util.Iterator iterator = dimAttributesJSON.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonObject attribute = (global::dramevel.ip.bi.bics.json.api.IJsonObject)iterator.next();
@@ -282,15 +282,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public virtual global::dramevel.ip.bi.bics.json.api.IJsonObject getAttributeJSON(string attrName)
 		{
-			global::pritatix.util.Iterator iterator = this.getJsonDimensions().iterator();
+			global::java.util.Iterator iterator = this.getJsonDimensions().iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonObject dimension = (global::dramevel.ip.bi.bics.json.api.IJsonObject)iterator.next();
 				global::dramevel.ip.bi.bics.json.api.IJsonArray attributes = dimension.getJSONArray("Attributes");
 				// A non-null schema switches to lenient selection; the first display attribute
 				// with the given name across kept dimensions wins.
-				global::pritatix.util.List dimensionDisplayAttributes = this.getDimensionDisplayAttributes(attributes, this.getSchemaName() != null);
-				global::pritatix.util.Iterator attributeIterator = dimensionDisplayAttributes.iterator();
+				global::java.util.List dimensionDisplayAttributes = this.getDimensionDisplayAttributes(attributes, this.getSchemaName() != null);
+				global::java.util.Iterator attributeIterator = dimensionDisplayAttributes.iterator();
 				while (attributeIterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.json.api.IJsonObject attribute = (global::dramevel.ip.bi.bics.json.api.IJsonObject)attributeIterator.next();

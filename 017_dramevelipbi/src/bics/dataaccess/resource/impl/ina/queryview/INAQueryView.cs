@@ -12,14 +12,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure keyFigureStructure;
 
-		private static pritatix.util.List capabilities;
-		private pritatix.util.HashMap dataCellsMap;
+		private static java.util.List capabilities;
+		private java.util.HashMap dataCellsMap;
 		private INAQvAxis[] axes;
 		protected internal global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INAResultSet resultSet;
 		protected internal bool resultSetInSync;
 		private bool stateInitialized;
 		private bool inInitialization;
-		protected internal pritatix.util.Map characteristics;
+		protected internal java.util.Map characteristics;
 		private global::dramevel.ip.bi.@base.@event.IEventSourceHelperBase eventSourceHelper;
 		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAQvCachedHierarchyLevels hierarchyLevels;
 		protected internal bool applicable;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		private INAMetaObject infoProvider;
 		protected internal global::dramevel.ip.bi.@base.application.@base.IModifiableList dimensions;
 		private string alternativeName;
-		private pritatix.util.ArrayList characteristicList;
+		private java.util.ArrayList characteristicList;
 		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection selectionState;
 		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection originalSelectionSpace;
 		private bool inSelectionSpaceValidation;
@@ -35,10 +35,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables.INAVariableProcessor variableProcessor;
 		private bool structureOnColumns;
 		private int rsSizeLimit;
-		private pritatix.util.List excludeConsumerCapabilities;
+		private java.util.List excludeConsumerCapabilities;
 		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.preparation.PreparationStepRequest preparationStep;
 		private global::dramevel.ip.bi.@base.application.@base.IModifiableListBase conditions;
-		private pritatix.util.List drillPaths;
+		private java.util.List drillPaths;
 		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView blendingSource;
 		private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.QvMappingType mappingType;
 		private bool cancelled;
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			// Shared by all instances; getSupportedCapabilities returns this list itself, not a
 			// copy.
-			capabilities = new pritatix.util.ArrayList(2);
+			capabilities = new java.util.ArrayList(2);
 			lock (capabilities)
 			{
 				capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.queryview.ProviderQueryViewCapability.FLAT_LIST);
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public virtual string getCurrentDateTimeFormat()
 		{
-			pritatix.lang.StringBuilder stringBuilder = new pritatix.lang.StringBuilder();
+			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder();
 			stringBuilder.append(getApplication().getProperties().getStringValue(global::dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DATE_FORMAT_MASK));
 			stringBuilder.append(" ");
 			stringBuilder.append(getApplication().getProperties().getStringValue(global::dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_TIME_FORMAT_MASK));
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public virtual string getQualifiedName()
 		{
-			return new pritatix.lang.StringBuilder("[").append(getName()).append("]").ToString();
+			return new java.lang.StringBuilder("[").append(getName()).append("]").ToString();
 		}
 
 		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView getBlendingSource()
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		internal virtual dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition getCondition()
 		{
-			pritatix.util.List list = getConditions();
+			java.util.List list = getConditions();
 			if (list.isEmpty())
 				return null;
 			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition)list.get(0);
@@ -202,19 +202,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					else
 						applicable = false;
 				}
-				catch (pritatix.lang.RuntimeException ex)
+				catch (java.lang.RuntimeException ex)
 				{
 					applicable = false;
-					string message = ((ex.getCause() != null) ? pritatix.lang.Throwable.instancehelper_getMessage(ex.getCause()) : ex.getMessage());
+					string message = ((ex.getCause() != null) ? java.lang.Throwable.instancehelper_getMessage(ex.getCause()) : ex.getMessage());
 					((dramevel.ip.bi.@base.application.message.IMessageProducer)getMessageManagerBase()).addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "QUERY_VIEW_INITIALIZATION_ERROR", new string[2]
 					{
-						pritatix.lang.String.valueOf(getServiceDescription().getPropertiesExt().get("INFO_PROVIDER") ?? getServiceDescription().getPropertiesExt().get("SELECTION_OBJECT")),
+						java.lang.String.valueOf(getServiceDescription().getPropertiesExt().get("INFO_PROVIDER") ?? getServiceDescription().getPropertiesExt().get("SELECTION_OBJECT")),
 						message
 					});
 					// In debug mode the error is rethrown after being reported; otherwise the
 					// caller gets false.
 					if (getSessionAnchor().isDebugMode())
-						throw new pritatix.lang.IllegalStateException(ex.getMessage());
+						throw new java.lang.IllegalStateException(ex.getMessage());
 					return applicable;
 				}
 			}
@@ -280,17 +280,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			}
 		}
 
-		public virtual pritatix.util.List getDataCells()
+		public virtual java.util.List getDataCells()
 		{
 			initializeState();
 			if (characteristics == null)
 				createCharacteristics();
 			if (dataCellsMap == null)
-				dataCellsMap = new pritatix.util.LinkedHashMap();
+				dataCellsMap = new java.util.LinkedHashMap();
 			if (getKeyFigureStructure() != null)
 			{
-				pritatix.util.List members = getKeyFigureStructure().getMembers();
-				pritatix.util.Iterator iterator = members.iterator();
+				java.util.List members = getKeyFigureStructure().getMembers();
+				java.util.Iterator iterator = members.iterator();
 				while (iterator.hasNext())
 				{
 					INAQvStructureMember structureMember = (INAQvStructureMember)iterator.next();
@@ -304,10 +304,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					}
 				}
 			}
-			return new pritatix.util.ArrayList(dataCellsMap.values());
+			return new java.util.ArrayList(dataCellsMap.values());
 		}
 
-		public virtual pritatix.util.List getConditions()
+		public virtual java.util.List getConditions()
 		{
 			if (conditions == null)
 			{
@@ -453,8 +453,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			if (dimensions == null)
 			{
 				dimensions = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor());
-				pritatix.util.List jsonDimensions = getInfoProvider().getJsonDimensions();
-				pritatix.util.Iterator iterator = jsonDimensions.iterator();
+				java.util.List jsonDimensions = getInfoProvider().getJsonDimensions();
+				java.util.Iterator iterator = jsonDimensions.iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.json.api.IJsonObject jsonObject = (dramevel.ip.bi.bics.json.api.IJsonObject)iterator.next();
@@ -495,7 +495,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return variableProcessor;
 		}
 
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
 			return capabilities;
 		}
@@ -532,12 +532,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return getInfoProvider().getText();
 		}
 
-		public virtual pritatix.util.Date getDueDate()
+		public virtual java.util.Date getDueDate()
 		{
 			return null;
 		}
 
-		public virtual pritatix.util.Date getCreatedOn()
+		public virtual java.util.Date getCreatedOn()
 		{
 			return getInfoProvider().getCreatedOn();
 		}
@@ -547,7 +547,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return getInfoProvider().getCreatedBy();
 		}
 
-		public virtual pritatix.util.Date getUpdatedOn()
+		public virtual java.util.Date getUpdatedOn()
 		{
 			return getInfoProvider().getUpdatedOn();
 		}
@@ -567,7 +567,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				try
 				{
 					createDimensions();
-					characteristics = new pritatix.util.LinkedHashMap();
+					characteristics = new java.util.LinkedHashMap();
 					global::dramevel.ip.bi.bics.json.api.IJsonArray jsonDimensions = getInfoProvider().getDimensions();
 					createMeasures(jsonDimensions);
 					// Dimensions are read from getDimensions, while the dimension list comes from
@@ -579,7 +579,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 						if (isCharacteristic(jsonDimension))
 						{
 							global::dramevel.ip.bi.bics.json.api.IJsonArray dimensionGroups = jsonDimension.getJSONArray("DimensionGroups");
-							pritatix.util.ArrayList groupDimensions = new pritatix.util.ArrayList();
+							java.util.ArrayList groupDimensions = new java.util.ArrayList();
 							if (dimensionGroups.length() > 0)
 							{
 								for (int j = 0; j < dimensionGroups.length(); j++)
@@ -590,14 +590,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 										groupDimensions.add(groupDimension);
 								}
 							}
-							pritatix.util.List characteristicDimensions;
+							java.util.List characteristicDimensions;
 							if (groupDimensions.size() == 0)
-								characteristicDimensions = pritatix.util.Collections.singletonList(getOthersDimension());
+								characteristicDimensions = java.util.Collections.singletonList(getOthersDimension());
 							else
 								characteristicDimensions = groupDimensions;
 							string characteristicName = jsonDimension.getString("Name");
 							global::dramevel.ip.bi.bics.json.api.IJsonArray hierarchies = global::dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray();
-							pritatix.util.Iterator iterator = characteristicDimensions.iterator();
+							java.util.Iterator iterator = characteristicDimensions.iterator();
 							while (iterator.hasNext())
 							{
 								INADimension dimension = (INADimension)iterator.next();
@@ -633,23 +633,23 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					}
 					removeEmptyDimensions();
 				}
-				catch (pritatix.lang.Exception ex)
+				catch (java.lang.Exception ex)
 				{
 					((dramevel.ip.bi.@base.application.message.IMessageProducer)getMessageManagerBase()).addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "METADATA_DIMENSION_PARSING", new string[1] { ex.getMessage() });
 					// On a parse error, an empty immutable map is stored, so later calls do not
 					// retry and getCharacteristics returns nothing.
-					characteristics = pritatix.util.Collections.emptyMap();
+					characteristics = java.util.Collections.emptyMap();
 					if (getSessionAnchor().isDebugMode())
-						throw new pritatix.lang.IllegalStateException(ex.getMessage());
+						throw new java.lang.IllegalStateException(ex.getMessage());
 				}
 			}
 		}
 
-		public virtual pritatix.util.List getCharacteristics()
+		public virtual java.util.List getCharacteristics()
 		{
 			createCharacteristics();
 			if (characteristicList == null)
-				characteristicList = new pritatix.util.ArrayList(characteristics.values());
+				characteristicList = new java.util.ArrayList(characteristics.values());
 			return characteristicList;
 		}
 
@@ -664,7 +664,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		public virtual INAQvCharacteristic getCharacteristicByKeyAttribute(string keyAttribute)
 		{
 			createCharacteristics();
-			pritatix.util.Iterator iterator = getCharacteristics().iterator();
+			java.util.Iterator iterator = getCharacteristics().iterator();
 			while (iterator.hasNext())
 			{
 				INAInfoObject infoObject = (INAInfoObject)iterator.next();
@@ -722,7 +722,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		private bool filteredOutByServiceDescription(string name)
 		{
 			dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelectorServiceDescriptionGeneric serviceDescription = (dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelectorServiceDescriptionGeneric)getServiceDescription();
-			pritatix.util.List characteristicNames = serviceDescription.getCharacteristicNames();
+			java.util.List characteristicNames = serviceDescription.getCharacteristicNames();
 			// An empty name list means no restriction, so nothing is filtered out.
 			if (characteristicNames.isEmpty())
 				return false;
@@ -734,8 +734,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		private void removeEmptyDimensions()
 		{
 			global::dramevel.ip.bi.@base.application.@base.IModifiableList mdDimensions = getMdDimensions();
-			pritatix.util.ArrayList emptyDimensions = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = mdDimensions.iterator();
+			java.util.ArrayList emptyDimensions = new java.util.ArrayList();
+			java.util.Iterator iterator = mdDimensions.iterator();
 			while (iterator.hasNext())
 			{
 				INADimension dimension = (INADimension)iterator.next();
@@ -757,8 +757,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			axes[1] = new INAQvAxis(this, dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS);
 			axes[2] = new INAQvAxis(this, dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS);
 			structureOnColumns = false;
-			pritatix.util.List allCharacteristics = getCharacteristics();
-			pritatix.util.Iterator iterator = allCharacteristics.iterator();
+			java.util.List allCharacteristics = getCharacteristics();
+			java.util.Iterator iterator = allCharacteristics.iterator();
 			while (iterator.hasNext())
 			{
 				INAQvAbstractCharacteristic characteristic = (INAQvAbstractCharacteristic)iterator.next();
@@ -801,7 +801,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				{
 					resultSet.execute(cancellationHandler);
 				}
-				catch (pritatix.lang.Exception ex)
+				catch (java.lang.Exception ex)
 				{
 					((dramevel.ip.bi.@base.application.message.IMessageProducer)getMessageManagerBase()).addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "RESULTSET_PARSING", new string[1] { ex.getMessage() });
 					// On failure a fresh, unexecuted result set is returned, and the cached one
@@ -885,17 +885,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection getEffectiveSelection()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual dramevel.ip.bi.@base.application.variableprocessor.variants.VariantContextType getDefaultVariableVariantContextType()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual string getDefaultVariableVariantContextName()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual bool hasVariableInitialState()
@@ -938,23 +938,23 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// leaves a partially built selection space in use.
 			selectionSpace = newSelectionSpace;
 			bool literalSingleMembers = getApplication().getProperties().getBooleanValue("PROPERTY_LITERAL_SINGLE_MEMBER_SELECTIONS_VARIABLES_HANA", false);
-			pritatix.util.Iterator iterator = components.iterator();
+			java.util.Iterator iterator = components.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList componentList = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)iterator.next();
-				pritatix.util.Iterator iterator2 = componentList.iterator();
+				java.util.Iterator iterator2 = componentList.iterator();
 				while (iterator2.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent component = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent)iterator2.next();
 					if (component.getType() != dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER)
-						throw new pritatix.lang.UnsupportedOperationException();
+						throw new java.lang.UnsupportedOperationException();
 					dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember member = ((dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange)component).get();
 					if (member.getType() != dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.VARIABLE_MEMBER)
-						throw new pritatix.lang.UnsupportedOperationException();
+						throw new java.lang.UnsupportedOperationException();
 					string name = member.getName();
 					// Variables are looked up by "<query name>/<member name>"; for example, query
 					// "Q1" and member "V" give "Q1/V".
-					dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables.INACharacteristicMemberVariable variable = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables.INACharacteristicMemberVariable)getVariableProcessorInternal().getVariable(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)getName())).append("/").append(name).ToString());
+					dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables.INACharacteristicMemberVariable variable = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables.INACharacteristicMemberVariable)getVariableProcessorInternal().getVariable(new java.lang.StringBuilder(java.lang.String.valueOf((object)getName())).append("/").append(name).ToString());
 					dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList selection = variable.getSelection();
 					INAInfoObject infoObject = (INAInfoObject)componentList.getInfoObject();
 					// A variable with an empty selection adds no component list, so that
@@ -968,10 +968,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 						// Unless literal single members are requested, the members are loaded
 						// first. The returned list is discarded, so the call only matters for its
 						// side effects on the info object.
-						pritatix.util.List memberNames = selection.getMemberNames();
+						java.util.List memberNames = selection.getMemberNames();
 						infoObject.getMembers(memberNames);
 					}
-					pritatix.util.Iterator iterator3 = selection.iterator();
+					java.util.Iterator iterator3 = selection.iterator();
 					while (iterator3.hasNext())
 					{
 						dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent sourceComponent = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent)iterator3.next();
@@ -983,17 +983,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			}
 		}
 
-		private bool isContainedInSelection(pritatix.util.List components, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember structureMember)
+		private bool isContainedInSelection(java.util.List components, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember structureMember)
 		{
 			// The result stays true only while every range found is excluding; the first including
 			// range switches the answer to "must be listed explicitly". Members are compared by
 			// reference, not by equality.
 			bool result = true;
-			pritatix.util.Iterator iterator = components.iterator();
+			java.util.Iterator iterator = components.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList componentList = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)iterator.next();
-				pritatix.util.Iterator iterator2 = componentList.iterator();
+				java.util.Iterator iterator2 = componentList.iterator();
 				while (iterator2.hasNext())
 				{
 					object component = iterator2.next();
@@ -1022,10 +1022,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		private global::dramevel.ip.bi.bics.json.api.IJsonArray getExtendedSortJson()
 		{
 			dramevel.ip.bi.bics.json.api.IJsonArray sortArray = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray();
-			pritatix.util.ArrayList axisCharacteristics = new pritatix.util.ArrayList();
+			java.util.ArrayList axisCharacteristics = new java.util.ArrayList();
 			axisCharacteristics.addAll(getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS).getCharacteristics());
 			axisCharacteristics.addAll(getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS).getCharacteristics());
-			pritatix.util.Iterator iterator = axisCharacteristics.iterator();
+			java.util.Iterator iterator = axisCharacteristics.iterator();
 			while (iterator.hasNext())
 			{
 				INAQvAbstractCharacteristic characteristic = (INAQvAbstractCharacteristic)iterator.next();
@@ -1083,7 +1083,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList columnCharacteristics = getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS).getCharacteristics();
 			global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList freeCharacteristics = getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.FREE).getCharacteristics();
 			global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition condition = getCondition();
-			pritatix.util.List conditionDrillContextCharacteristics = getConditionDrillContextCharacteristics();
+			java.util.List conditionDrillContextCharacteristics = getConditionDrillContextCharacteristics();
 			// The measure structure is added to the free axis only when it stands on no axis.
 			INAQvStructure measures = getKeyFigureStructure();
 			if (measures != null && (rowCharacteristics.contains(measures) || columnCharacteristics.contains(measures) || freeCharacteristics.contains(measures)))
@@ -1102,7 +1102,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				if (freeCharacteristics.get(i) is INAQvStructure)
 				{
 					INAQvStructure structure = (INAQvStructure)freeCharacteristics.get(i);
-					pritatix.util.Collection membersInSelectionState = structure.getMembersInSelectionState();
+					java.util.Collection membersInSelectionState = structure.getMembersInSelectionState();
 					if (membersInSelectionState.size() == 1)
 					{
 						dramevel.ip.bi.bics.json.api.IJsonObject jsonObject = structure.createDimension(this, "Columns", rsContext, isDataRequest);
@@ -1116,7 +1116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// events still muted.
 			freeCharacteristics.remove(measures);
 			freeCharacteristics.setRaiseEvents(raiseEvents);
-			pritatix.util.Iterator iterator = rowCharacteristics.iterator();
+			java.util.Iterator iterator = rowCharacteristics.iterator();
 			INAQvAbstractCharacteristic characteristic;
 			while (iterator.hasNext())
 			{
@@ -1154,20 +1154,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		private global::dramevel.ip.bi.bics.json.api.IJsonObject getDynamicFilterJson(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INARsDetailAccess rsContext)
 		{
-			pritatix.util.ArrayList tupleSelection = new pritatix.util.ArrayList();
+			java.util.ArrayList tupleSelection = new java.util.ArrayList();
 			tupleSelection.addAll(getAxisTupleSelection(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS, rsContext));
 			tupleSelection.addAll(getAxisTupleSelection(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS, rsContext));
 			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection currentSelectionState = getSelectionState();
 			// Only characteristics with a non-empty tuple component list have their existing
 			// components removed; an empty tuple list leaves that characteristic's user filter in
 			// effect.
-			pritatix.util.List selectionForTemporalRemove = getSelectionForTemporalRemove(currentSelectionState, tupleSelection);
-			((pritatix.util.AbstractCollection)currentSelectionState.getCartesianProduct().getComponents()).removeAll(selectionForTemporalRemove);
+			java.util.List selectionForTemporalRemove = getSelectionForTemporalRemove(currentSelectionState, tupleSelection);
+			((java.util.AbstractCollection)currentSelectionState.getCartesianProduct().getComponents()).removeAll(selectionForTemporalRemove);
 			currentSelectionState.getCartesianProduct().getComponents().addAll(tupleSelection);
 			dramevel.ip.bi.bics.json.api.IJsonObject result = null;
 			if (!currentSelectionState.isEmpty())
 				result = currentSelectionState.getJSONObject(null, true);
-			((pritatix.util.AbstractCollection)currentSelectionState.getCartesianProduct().getComponents()).removeAll(tupleSelection);
+			((java.util.AbstractCollection)currentSelectionState.getCartesianProduct().getComponents()).removeAll(tupleSelection);
 			currentSelectionState.getCartesianProduct().getComponents().addAll(selectionForTemporalRemove);
 			return result;
 		}
@@ -1194,8 +1194,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			if (fixedFilter == null)
 				return preselectionSpace.getJSONObject(null, isSelectHierarchyNodeChildren);
 			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection fixedSelection = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection(getSessionAnchor(), this, true);
-			pritatix.util.List allCharacteristics = getCharacteristics();
-			pritatix.util.Iterator iterator = allCharacteristics.iterator();
+			java.util.List allCharacteristics = getCharacteristics();
+			java.util.Iterator iterator = allCharacteristics.iterator();
 			while (iterator.hasNext())
 			{
 				INAQvAbstractCharacteristic characteristic = (INAQvAbstractCharacteristic)iterator.next();
@@ -1210,15 +1210,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		private dramevel.ip.bi.bics.json.api.IJsonArray createHierarchyNavigations(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INARsDetailAccess rsContext)
 		{
 			dramevel.ip.bi.bics.json.api.IJsonArray navigations = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray();
-			pritatix.util.List contextCharacteristics = rsContext.getAllCharacteristicsInContext();
-			pritatix.util.Iterator iterator = contextCharacteristics.iterator();
+			java.util.List contextCharacteristics = rsContext.getAllCharacteristicsInContext();
+			java.util.Iterator iterator = contextCharacteristics.iterator();
 			while (iterator.hasNext())
 			{
 				INAQvAbstractCharacteristic characteristic = (INAQvAbstractCharacteristic)iterator.next();
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INARsDetailAccessCharacteristicContext characteristicContext = rsContext.getCharacteristicContext(characteristic);
 				if (characteristicContext != null)
 				{
-					pritatix.util.List focusMembers = characteristicContext.getFocusMembers();
+					java.util.List focusMembers = characteristicContext.getFocusMembers();
 					if (focusMembers.isEmpty())
 						continue;
 					dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember focusMember = (dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember)focusMembers.get(0);
@@ -1244,11 +1244,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return navigations;
 		}
 
-		private pritatix.util.List getConditionDrillContextCharacteristics()
+		private java.util.List getConditionDrillContextCharacteristics()
 		{
-			pritatix.util.List conditionList = getConditions();
-			pritatix.util.ArrayList drillContextCharacteristics = new pritatix.util.ArrayList(conditionList.size());
-			pritatix.util.Iterator iterator = conditionList.iterator();
+			java.util.List conditionList = getConditions();
+			java.util.ArrayList drillContextCharacteristics = new java.util.ArrayList(conditionList.size());
+			java.util.Iterator iterator = conditionList.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition condition = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition)iterator.next();
@@ -1258,20 +1258,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return drillContextCharacteristics;
 		}
 
-		private pritatix.util.List getAxisTupleSelection(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis, dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INARsDetailAccess rsContext)
+		private java.util.List getAxisTupleSelection(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis, dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INARsDetailAccess rsContext)
 		{
-			pritatix.util.ArrayList tupleSelection = new pritatix.util.ArrayList();
+			java.util.ArrayList tupleSelection = new java.util.ArrayList();
 			if (rsContext != null)
 			{
-				pritatix.util.List axisDetails = rsContext.getAxisDetails(axis);
-				pritatix.util.Iterator iterator = axisDetails.iterator();
+				java.util.List axisDetails = rsContext.getAxisDetails(axis);
+				java.util.Iterator iterator = axisDetails.iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext characteristicContext = (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext)iterator.next();
 					INAInfoObject infoObject = (INAInfoObject)characteristicContext.getCharacteristic();
 					dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList componentList = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList(getSessionAnchor(), infoObject);
-					pritatix.util.List focusMembers = characteristicContext.getFocusMembers();
-					pritatix.util.List membersSelection = infoObject.getMembersSelection(focusMembers);
+					java.util.List focusMembers = characteristicContext.getFocusMembers();
+					java.util.List membersSelection = infoObject.getMembersSelection(focusMembers);
 					componentList.addAll(membersSelection);
 					tupleSelection.add(componentList);
 				}
@@ -1279,10 +1279,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return tupleSelection;
 		}
 
-		private pritatix.util.List getSelectionForTemporalRemove(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection selection, pritatix.util.List componentLists)
+		private java.util.List getSelectionForTemporalRemove(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection selection, java.util.List componentLists)
 		{
-			pritatix.util.ArrayList result = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = componentLists.iterator();
+			java.util.ArrayList result = new java.util.ArrayList();
+			java.util.Iterator iterator = componentLists.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList componentList = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)iterator.next();
@@ -1370,7 +1370,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			axes = null;
 			if (characteristicList != null)
 			{
-				pritatix.util.Iterator iterator = characteristicList.iterator();
+				java.util.Iterator iterator = characteristicList.iterator();
 				while (iterator.hasNext())
 				{
 					INAInfoObject infoObject = (INAInfoObject)iterator.next();
@@ -1395,7 +1395,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				// so a submit still completes with an empty selection space.
 				replaceVariablesInSelectionSpace();
 			}
-			catch (pritatix.lang.Exception ex)
+			catch (java.lang.Exception ex)
 			{
 				((dramevel.ip.bi.@base.application.message.IMessageProducer)getMessageManagerBase()).addMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "VARIABLE_SUBMIT_ERROR", new string[1] { ex.getMessage() });
 			}
@@ -1404,7 +1404,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		public virtual bool isConsumerCapabilityExcluded(dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.ProviderQvConsumerCapabilities consumerCapability)
 		{
 			if (excludeConsumerCapabilities == null)
-				excludeConsumerCapabilities = new pritatix.util.ArrayList(2);
+				excludeConsumerCapabilities = new java.util.ArrayList(2);
 			return excludeConsumerCapabilities.contains(consumerCapability);
 		}
 
@@ -1455,7 +1455,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			// Only one condition is kept per query view. A different consumer's condition competes
 			// with the stored first one.
-			if (conditions != null && !((pritatix.util.List)conditions).isEmpty() && !((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.condition.INAQvCondition)((pritatix.util.List)conditions).get(0)).isSameConsumerCondition(condition))
+			if (conditions != null && !((java.util.List)conditions).isEmpty() && !((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.condition.INAQvCondition)((java.util.List)conditions).get(0)).isSameConsumerCondition(condition))
 			{
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionState.COMPETITION;
 			}
@@ -1475,7 +1475,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			if (dataCell == null)
 				return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionState.INACTIVE;
 			dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember structureMember = dataCellCondition.getDataCell().getStructureMember(getKeyFigureStructure());
-			pritatix.util.List componentsForInfoObject = getSelectionState().getCartesianProduct().getComponentsForInfoObject(getKeyFigureStructure());
+			java.util.List componentsForInfoObject = getSelectionState().getCartesianProduct().getComponentsForInfoObject(getKeyFigureStructure());
 			if (axes == null)
 				setupAxes();
 			// With no structure filter, the condition applies to all measures; that is a list
@@ -1493,7 +1493,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			}
 			// An active hierarchy on rows or columns blocks the condition, since a flat top-N
 			// cannot be applied to a hierarchy.
-			pritatix.util.Iterator iterator = axes[1].getCharacteristics().iterator();
+			java.util.Iterator iterator = axes[1].getCharacteristics().iterator();
 			INAQvAbstractCharacteristic characteristic;
 			while (iterator.hasNext())
 			{
@@ -1511,25 +1511,25 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return global::dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionState.ACTIVE;
 		}
 
-		public virtual pritatix.util.List getStructureMembers()
+		public virtual java.util.List getStructureMembers()
 		{
 			return getKeyFigureStructure().getMembers();
 		}
 
-		public virtual pritatix.util.List getDrillPaths()
+		public virtual java.util.List getDrillPaths()
 		{
 			if (drillPaths == null)
 			{
 				drillPaths = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor());
-				pritatix.util.List allCharacteristics = getCharacteristics();
-				pritatix.util.Iterator iterator = allCharacteristics.iterator();
+				java.util.List allCharacteristics = getCharacteristics();
+				java.util.Iterator iterator = allCharacteristics.iterator();
 				while (iterator.hasNext())
 				{
 					INAQvAbstractCharacteristic characteristic = (INAQvAbstractCharacteristic)iterator.next();
 					if (characteristic is INAQvHierarchyCharacteristic)
 					{
-						pritatix.util.List mdHierarchies = ((INAQvHierarchyCharacteristic)characteristic).getMdHierarchies();
-						pritatix.util.Iterator iterator2 = mdHierarchies.iterator();
+						java.util.List mdHierarchies = ((INAQvHierarchyCharacteristic)characteristic).getMdHierarchies();
+						java.util.Iterator iterator2 = mdHierarchies.iterator();
 						while (iterator2.hasNext())
 						{
 							dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAMdHierarchy mdHierarchy = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAMdHierarchy)iterator2.next();
@@ -1618,7 +1618,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			// The copy gets a new random instance ID, so it is a separate server instance that
 			// shares the cube metadata.
-			infoProvider = new INAMetaObject(fromQuery.getInfoProvider().getJSONCube(), pritatix.util.UUID.randomUUID().ToString());
+			infoProvider = new INAMetaObject(fromQuery.getInfoProvider().getJSONCube(), java.util.UUID.randomUUID().ToString());
 			dataSource = (global::dramevel.ip.bi.bics.service.model.impl.request.DataSource)fromQuery.dataSource.clone();
 		}
 
@@ -1642,9 +1642,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return false;
 		}
 
-		public virtual pritatix.io.InputStream getDefaultView()
+		public virtual java.io.InputStream getDefaultView()
 		{
-			pritatix.io.InputStream defaultView = INADefaultView.getDefaultView(this);
+			java.io.InputStream defaultView = INADefaultView.getDefaultView(this);
 			return defaultView;
 		}
 
@@ -1683,7 +1683,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return createSelection();
 		}
 
-		pritatix.util.Collection global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderDimensionSupport.getMdDimensions()
+		java.util.Collection global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderDimensionSupport.getMdDimensions()
 		{
 			return getMdDimensions();
 		}
@@ -1693,7 +1693,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return __n3a0d57537a5de4549b8f07a9();
 		}
 
-		public sealed class DataSourceRequestPurpose : pritatix.lang.Enum
+		public sealed class DataSourceRequestPurpose : java.lang.Enum
 		{
 			public static INAQueryView.DataSourceRequestPurpose META_DATA { get; }
 
@@ -1728,7 +1728,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 			public static INAQueryView.DataSourceRequestPurpose valueOf(string s)
 			{
-				return (INAQueryView.DataSourceRequestPurpose)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAQueryView.DataSourceRequestPurpose).TypeHandle), s);
+				return (INAQueryView.DataSourceRequestPurpose)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAQueryView.DataSourceRequestPurpose).TypeHandle), s);
 			}
 		}
 	}

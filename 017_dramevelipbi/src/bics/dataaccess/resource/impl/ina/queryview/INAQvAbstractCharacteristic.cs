@@ -57,13 +57,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		protected internal string name;
 		
 		[Signature(@"Ljava/util/HashMap<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQueryView;Ljava/lang/String;>;")]
-		protected internal pritatix.util.HashMap nameAliases;
+		protected internal java.util.HashMap nameAliases;
 		
 		[Signature(@"Ljava/util/HashMap<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQueryView;Ljava/lang/String;>;")]
-		protected internal pritatix.util.HashMap keyAttributeAliases;
+		protected internal java.util.HashMap keyAttributeAliases;
 		
 		[Signature(@"Ljava/util/HashMap<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQueryView;Ljava/lang/String;>;")]
-		protected internal pritatix.util.HashMap textAttributeAliases;
+		protected internal java.util.HashMap textAttributeAliases;
 		
 		[Signature(@"Lcom/sap/ip/bi/base/application/base/IModifiableListBase<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 		private IModifiableListBase resultSetPresentations;
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		public abstract IProviderQvSorting getResultSetSorting();
 
 		[HideFromReflection]
-		public abstract pritatix.util.List getResultSetAccessModes();
+		public abstract java.util.List getResultSetAccessModes();
 
 		[HideFromReflection]
 		public abstract IQvResultSetAccessMode getDefaultResultSetAccessMode();
@@ -282,7 +282,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				{
 					// Fallback pattern built from the key attribute. For example, key attribute
 					// "Region" gives "[Region].key".
-					hierarchyKey = new pritatix.lang.StringBuilder("[").append(getKeyAttribute()).append("].key").ToString();
+					hierarchyKey = new java.lang.StringBuilder("[").append(getKeyAttribute()).append("].key").ToString();
 				}
 				
 				IJsonObject hierarchyDisplayKeyAttribute = attributes.getJSONObjectWithEntry(@"PresentationType", @"HierarchyDisplayKey");
@@ -293,7 +293,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				}
 				else
 				{
-					hierarchyDisplayKey = new pritatix.lang.StringBuilder("[").append(getKeyAttribute()).append("].name").ToString();
+					hierarchyDisplayKey = new java.lang.StringBuilder("[").append(getKeyAttribute()).append("].name").ToString();
 				}
 				
 				IJsonObject hierarchyTextAttribute = attributes.getJSONObjectWithEntry(@"PresentationType", @"HierarchyText");
@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				}
 				else
 				{
-					hierarchyText = new pritatix.lang.StringBuilder("[").append(getKeyAttribute()).append("].description").ToString();
+					hierarchyText = new java.lang.StringBuilder("[").append(getKeyAttribute()).append("].description").ToString();
 				}
 			}
 		}
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				
 				// The map is created only on the first call; later calls just add or replace
 				// aliases.
-				nameAliases = new pritatix.util.HashMap();
+				nameAliases = new java.util.HashMap();
 				
 				// The first alias registered also records the plain name under this
 				// characteristic's own query view, then requalifies the name as "<qualified query
@@ -365,7 +365,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				// getNameInQuery(own view) still yields the plain name. For example, name
 				// "Country" in view "Q1" becomes "Q1.Country".
 				nameAliases.put(getQueryView(), name);
-				name = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(getQueryView().getQualifiedName())).append(".").append(name).ToString();
+				name = new java.lang.StringBuilder(java.lang.String.valueOf(getQueryView().getQualifiedName())).append(".").append(name).ToString();
 			}
 			
 			// A later alias for the same query replaces the earlier one, including the entry for
@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// getKeyAttribute for any query without an alias.
 			if (keyAttributeAliases == null)
 			{
-				keyAttributeAliases = new pritatix.util.HashMap();
+				keyAttributeAliases = new java.util.HashMap();
 			}
 			
 			keyAttributeAliases.put(query, @alias);
@@ -394,13 +394,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			if (textAttributeAliases == null)
 			{
 				
-				textAttributeAliases = new pritatix.util.HashMap();
+				textAttributeAliases = new java.util.HashMap();
 				
 				// As with names, the first text alias saves the plain text attribute under the own
 				// query view and then requalifies the field as "<qualified query
 				// name>.<textAttribute>".
 				textAttributeAliases.put(getQueryView(), textAttribute);
-				textAttribute = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(getQueryView().getQualifiedName())).append(".").append(textAttribute).ToString();
+				textAttribute = new java.lang.StringBuilder(java.lang.String.valueOf(getQueryView().getQualifiedName())).append(".").append(textAttribute).ToString();
 			}
 			
 			// Unlike names and key attributes, the first alias registered for a query is kept;
@@ -421,17 +421,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature(@"(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
 		[LineNumberTable(240)]
-		public override pritatix.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection)
+		public override java.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(246)]
 		[Signature(@"(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
-		public override pritatix.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection, int maxMembers)
+		public override java.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection, int maxMembers)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -442,7 +442,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// null until supports has been called once.
 			if (this.capabilities == null)
 			{
-				this.capabilities = new pritatix.util.ArrayList();
+				this.capabilities = new java.util.ArrayList();
 				this.capabilities.add(ProviderMemberAccessSupportCapability.MEMBER_ACCESS_SORTING);
 			}
 			
@@ -455,7 +455,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 		
 		[Signature(@"()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-		public override pritatix.util.List getSupportedCapabilities()
+		public override java.util.List getSupportedCapabilities()
 		{
 			return this.capabilities;
 		}
@@ -585,7 +585,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			if (this is IProviderQvAttributeContainer)
 			{
 				IProviderQvAttributeContainer attributeContainer = (IProviderQvAttributeContainer)this;
-				pritatix.util.List resultSetAttributes = attributeContainer.getResultSetAttributes();
+				java.util.List resultSetAttributes = attributeContainer.getResultSetAttributes();
 				
 				for (int i = 0; i < resultSetAttributes.size(); i++)
 				{
@@ -771,9 +771,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature(@"()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvBlendingSource;>;")]
 		[LineNumberTable(503)]
-		public virtual pritatix.util.List getSources()
+		public virtual java.util.List getSources()
 		{
-			return pritatix.util.Collections.singletonList(getQueryView());
+			return java.util.Collections.singletonList(getQueryView());
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -811,16 +811,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getResultSetPresentations", "()Lbali.util.List;")]
+		[NameSig("getResultSetPresentations", "()Ljava.util.List;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
 		[LineNumberTable(1)]
-		public virtual pritatix.util.List __nce2bcecfae180c39b663785d()
+		public virtual java.util.List __nce2bcecfae180c39b663785d()
 		{
 			return getResultSetPresentations();
 		}
 		[HideFromJava]
-		pritatix.util.List IProviderQvPresentationSupport.getResultSetPresentations() {
+		java.util.List IProviderQvPresentationSupport.getResultSetPresentations() {
 			return (this).__nce2bcecfae180c39b663785d();
 		}
 	}

@@ -4,8 +4,8 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {

@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// attributes.
 		/// </summary>
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INADimension;>;")]
-		protected internal pritatix.util.List dimensions;
+		protected internal java.util.List dimensions;
 
 		protected internal IJsonObject jsonObject;
 
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		protected internal INAQvCharacteristicSelectionCapabilities selectionStateCapabilities;
 
-		private pritatix.util.List attributes;
+		private java.util.List attributes;
 
 		private IModifiableList memberAccessAttributes;
 
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQueryView;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INADimension;>;Lcom/sap/ip/bi/bics/json/api/IJsonObject;)V")]
-		public INAQvCharacteristic(INAQueryView queryView, pritatix.util.List dimensions, IJsonObject json) : base(queryView, json)
+		public INAQvCharacteristic(INAQueryView queryView, java.util.List dimensions, IJsonObject json) : base(queryView, json)
 		{
 			this.dimensions = dimensions;
 			this.jsonObject = json;
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		protected internal INAQvCharacteristic(INAQueryView queryView, string name) : base(queryView)
 		{
 			this.name = name;
-			this.dimensions = new pritatix.util.ArrayList();
+			this.dimensions = new java.util.ArrayList();
 			initMemberAccessModes();
 		}
 
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			this.memberAccessMode = AccessMode.MODE_POSTED_VALUES;
 		}
 
-		public virtual pritatix.util.List getMemberAccessModes()
+		public virtual java.util.List getMemberAccessModes()
 		{
 			return this.memberAccessModes;
 		}
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// </summary>
 		public virtual INADimension getMdDimension(INAMdHierarchy hierarchy)
 		{
-			pritatix.util.Iterator iterator = this.dimensions.iterator();
+			java.util.Iterator iterator = this.dimensions.iterator();
 			while (iterator.hasNext())
 			{
 				INADimension dimension = (INADimension)iterator.next();
@@ -199,18 +199,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		// Attributes are read once from the display attributes of the dimensions. An attribute
 		// is itself a characteristic but has no attributes of its own.
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvAttribute;>;")]
-		public virtual pritatix.util.List getAttributes()
+		public virtual java.util.List getAttributes()
 		{
 			if (this.attributes == null)
 			{
-				this.attributes = new pritatix.util.ArrayList();
+				this.attributes = new java.util.ArrayList();
 				if (!(this is INAQvAttribute))
 				{
-					pritatix.util.Iterator iterator = this.dimensions.iterator();
+					java.util.Iterator iterator = this.dimensions.iterator();
 					while (iterator.hasNext())
 					{
 						INADimension dimension = (INADimension)iterator.next();
-						pritatix.util.Iterator attributeIterator = dimension.getDisplayAttributes().iterator();
+						java.util.Iterator attributeIterator = dimension.getDisplayAttributes().iterator();
 						while (attributeIterator.hasNext())
 						{
 							IJsonObject attributeJson = (IJsonObject)attributeIterator.next();
@@ -224,11 +224,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public virtual INAQvAttribute getAttribute(string name)
 		{
-			pritatix.util.Iterator iterator = getAttributes().iterator();
+			java.util.Iterator iterator = getAttributes().iterator();
 			while (iterator.hasNext())
 			{
 				INAQvAttribute attribute = (INAQvAttribute)iterator.next();
-				if (pritatix.lang.String.instancehelper_equals(attribute.getName(), name))
+				if (java.lang.String.instancehelper_equals(attribute.getName(), name))
 				{
 					return attribute;
 				}
@@ -241,12 +241,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return getAttribute(name);
 		}
 
-		public virtual pritatix.util.List getMdAttributes()
+		public virtual java.util.List getMdAttributes()
 		{
 			return getAttributes();
 		}
 
-		public virtual pritatix.util.List getMemberAccessAttributes()
+		public virtual java.util.List getMemberAccessAttributes()
 		{
 			if (this.memberAccessAttributes == null)
 			{
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return this.memberAccessAttributes;
 		}
 
-		public virtual pritatix.util.List getResultSetAttributes()
+		public virtual java.util.List getResultSetAttributes()
 		{
 			if (this.resultSetAttributes == null)
 			{
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return true;
 		}
 
-		public override pritatix.util.List getResultSetAccessModes()
+		public override java.util.List getResultSetAccessModes()
 		{
 			return getMemberAccessModes();
 		}
@@ -370,7 +370,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// </summary>
 		public virtual INAQvCharacteristicMemberResult getResultMember(string name, int memberType)
 		{
-			if (pritatix.lang.String.instancehelper_equals("OVERALL RESULT", name))
+			if (java.lang.String.instancehelper_equals("OVERALL RESULT", name))
 			{
 				if (this.overallResultMember == null)
 				{
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// values stand at the same index. Members already cached are reused.
 		/// </summary>
 		[Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonObject;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvAttribute;>;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQueryView;)Lcom/sap/ip/bi/base/application/base/IModifiableList;")]
-		public virtual IModifiableList createMembersFromDimensionJSON(IJsonObject dimensionEntry, pritatix.util.List attributes, INAQueryView queryView)
+		public virtual IModifiableList createMembersFromDimensionJSON(IJsonObject dimensionEntry, java.util.List attributes, INAQueryView queryView)
 		{
 			IModifiableListBase members = ModifiableList.createModifiableList(getSessionAnchor());
 			if (dimensionEntry == null || !dimensionEntry.has("Attributes"))
@@ -433,45 +433,45 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return members;
 		}
 
-		public override pritatix.util.List getMembers()
+		public override java.util.List getMembers()
 		{
 			return getMembers((IProviderComponent)null, -1);
 		}
 
-		public override pritatix.util.List getMembers(int maxMembers)
+		public override java.util.List getMembers(int maxMembers)
 		{
 			return getMembers((IProviderComponent)null, maxMembers);
 		}
 
-		public override pritatix.util.List getMembers(IProviderComponent selection)
+		public override java.util.List getMembers(IProviderComponent selection)
 		{
 			return getMembers(selection, -1);
 		}
 
-		public override pritatix.util.List getMembers(IProviderComponent selection, int maxMembers)
+		public override java.util.List getMembers(IProviderComponent selection, int maxMembers)
 		{
 			IJsonObject dimensionEntry = sendMembersRequest(selection, maxMembers, getMemberAccessMode(), true);
 			return createMembersFromDimensionJSON(dimensionEntry, getMemberAccessAttributes(), getQueryView());
 		}
 
-		public override pritatix.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection)
+		public override java.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection)
 		{
 			return getMembers(spaceRestriction, searchSelection, -1);
 		}
 
 		// The selection space restriction is already part of the query view the request is
 		// built from, so only the search selection is sent.
-		public override pritatix.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection, int maxMembers)
+		public override java.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection, int maxMembers)
 		{
 			return getMembers(searchSelection, maxMembers);
 		}
 
 		[Signature("(Ljava/util/List<Ljava/lang/String;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
-		public override pritatix.util.List getMembers(pritatix.util.List names)
+		public override java.util.List getMembers(java.util.List names)
 		{
-			pritatix.util.ArrayList found = new pritatix.util.ArrayList();
+			java.util.ArrayList found = new java.util.ArrayList();
 			INAComponentList selection = null;
-			pritatix.util.Iterator iterator = names.iterator();
+			java.util.Iterator iterator = names.iterator();
 			while (iterator.hasNext())
 			{
 				string name = (string)iterator.next();
@@ -511,7 +511,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			{
 				return member;
 			}
-			pritatix.util.List members = getMembers(pritatix.util.Collections.singletonList(name));
+			java.util.List members = getMembers(java.util.Collections.singletonList(name));
 			return members.isEmpty() ? null : (IProviderInfoObjectMember)members.get(0);
 		}
 	}

@@ -1,6 +1,6 @@
-using pritatix.lang;
-using pritatix.util;
-using pritatix.text;
+using java.lang;
+using java.util;
+using java.text;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
@@ -17,11 +17,11 @@ using dramevel.ip.bi.@base.application.@base;
 using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {
-    public partial class INAQvCharacteristicMember : global::pritatix.lang.Object, IProviderQvCharacteristicMember, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IProviderInfoObjectMemberBase, IProviderQvCharacteristicMemberBase, IProviderPresentationMemberSupport, IProviderAttributeContainerMember, IProviderMemberKeyTypeSupport
+    public partial class INAQvCharacteristicMember : global::java.lang.Object, IProviderQvCharacteristicMember, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IProviderInfoObjectMemberBase, IProviderQvCharacteristicMemberBase, IProviderPresentationMemberSupport, IProviderAttributeContainerMember, IProviderMemberKeyTypeSupport
     {
         internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic characteristic;
 
-        protected internal global::pritatix.util.Map attributeMembers;
+        protected internal global::java.util.Map attributeMembers;
         protected internal global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType type;
         private readonly string name;
         private string text;
@@ -43,14 +43,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 {
                     // The server may send fractional seconds with more than three digits; only
                     // names matching this pattern are cut to millisecond precision before parsing.
-                    matches = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d\\d\\d-\\d\\d-\\d\\d \\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
+                    matches = global::java.lang.String.instancehelper_matches(name, "\\d\\d\\d\\d-\\d\\d-\\d\\d \\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
                     if (matches)
                     {
                         int beginIndex = 0;
                         // The cut length is the pattern's own length, 23 characters, so
                         // "2020-01-02 03:04:05.123456" becomes "2020-01-02 03:04:05.123".
-                        int length = global::pritatix.lang.String.instancehelper_length("yyyy-MM-dd HH:mm:ss.SSS");
-                        s = global::pritatix.lang.String.instancehelper_substring(name, beginIndex, length);
+                        int length = global::java.lang.String.instancehelper_length("yyyy-MM-dd HH:mm:ss.SSS");
+                        s = global::java.lang.String.instancehelper_substring(name, beginIndex, length);
                         displayKeyValue = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.transformDate(s, "yyyy-MM-dd HH:mm:ss.SSS", infoObject.getCurrentDateTimeFormat(), infoObject.getQueryView().convertToLocalTimezone());
                     }
                     else
@@ -66,14 +66,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                         // If the name matches neither time pattern, the source format stays the
                         // empty string and is still passed to transformDate.
                         s = "";
-                        matches = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d");
+                        matches = global::java.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d");
                         if (matches)
                         {
                             s = "HH:mm:ss";
                         }
                         else
                         {
-                            matches = global::pritatix.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
+                            matches = global::java.lang.String.instancehelper_matches(name, "\\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+");
                             if (matches)
                             {
                                 s = "HH:mm:ss.SSS";
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                         }
                         // Appending to a fresh StringBuilder turns a null time format into the
                         // text "null" rather than passing null on.
-                        displayKeyValue = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.transformDate(name, s, new global::pritatix.lang.StringBuilder().append(infoObject.getCurrentTimeFormat()).ToString(), false);
+                        displayKeyValue = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.transformDate(name, s, new global::java.lang.StringBuilder().append(infoObject.getCurrentTimeFormat()).ToString(), false);
                     }
                 }
             }
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 condition = characteristic.haveMembersText();
                 if (condition)
                 {
-                    condition = (text == null || global::pritatix.lang.String.instancehelper_isEmpty(text));
+                    condition = (text == null || global::java.lang.String.instancehelper_isEmpty(text));
                     if (condition)
                     {
                         text = " ";
@@ -106,13 +106,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             // Names of the form "$$/...xx" have the three-character prefix and the last two
             // characters stripped, e.g. "$$/ABC$$" gives "ABC"; a name shorter than five
             // characters would make the substring bounds invalid.
-            condition = (displayKeyValue == null && global::pritatix.lang.String.instancehelper_startsWith(name, "$$/"));
+            condition = (displayKeyValue == null && global::java.lang.String.instancehelper_startsWith(name, "$$/"));
             if (condition)
             {
                 int beginIndex = 3;
-                int length = global::pritatix.lang.String.instancehelper_length(name);
+                int length = global::java.lang.String.instancehelper_length(name);
                 int endIndex = length - 2;
-                displayKeyValue = global::pritatix.lang.String.instancehelper_substring(name, beginIndex, endIndex);
+                displayKeyValue = global::java.lang.String.instancehelper_substring(name, beginIndex, endIndex);
                 // Without a TEXT presentation the stripped key also serves as the text.
                 if (!getInfoObject().getPresentations().contains(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT))
                 {
@@ -150,11 +150,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string getTrimmedValue()
         {
-            string @string = global::pritatix.lang.String.instancehelper_trim(getName());
-            int spaceIndex = global::pritatix.lang.String.instancehelper_indexOf(@string, 32);
+            string @string = global::java.lang.String.instancehelper_trim(getName());
+            int spaceIndex = global::java.lang.String.instancehelper_indexOf(@string, 32);
             if (spaceIndex != -1)
             {
-                @string = global::pritatix.lang.String.instancehelper_substring(@string, spaceIndex + 1);
+                @string = global::java.lang.String.instancehelper_substring(@string, spaceIndex + 1);
             }
             return @string;
         }
@@ -165,10 +165,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             // throws from parseInt.
             if (getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY)
             {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             string trimmedValue = getTrimmedValue();
-            return global::pritatix.lang.Integer.parseInt(trimmedValue);
+            return global::java.lang.Integer.parseInt(trimmedValue);
         }
         public virtual string getName()
         {
@@ -229,11 +229,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private global::pritatix.util.Map getAttributeMemberMap()
+        private global::java.util.Map getAttributeMemberMap()
         {
             if (attributeMembers == null)
             {
-                attributeMembers = new global::pritatix.util.HashMap();
+                attributeMembers = new global::java.util.HashMap();
             }
             return attributeMembers;
         }
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                             if (condition)
                             {
                                 BicsProgrammErrorException.fly();
-                                throw new BicsProgrammErrorException(new global::pritatix.lang.StringBuilder("Attribute ").append(attribute.getName()).append(" of dimension ").append(((INAQvAbstractCharacteristic)characteristic).getName()).append(" not found").ToString());
+                                throw new BicsProgrammErrorException(new global::java.lang.StringBuilder("Attribute ").append(attribute.getName()).append(" of dimension ").append(((INAQvAbstractCharacteristic)characteristic).getName()).append(" not found").ToString());
                             }
                             addAttributeMember(inaqvAttribute, key, memberText);
                         }
@@ -303,10 +303,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void addAttributeNullMember(INAQvAttribute attribute, string attributeText)
         {
-            global::pritatix.util.List attributes = characteristic.getAttributes();
+            global::java.util.List attributes = characteristic.getAttributes();
             if (!attributes.contains(attribute))
             {
-                throw new global::pritatix.lang.UnsupportedOperationException("Unknown attribute");
+                throw new global::java.lang.UnsupportedOperationException("Unknown attribute");
             }
             // The attribute's shared null member is stored, so setting its text here changes it
             // for every member that refers to it.
@@ -320,15 +320,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void addAttributeMember(INAQvAttribute attribute, string attributeValue, string attributeText)
         {
-            global::pritatix.util.List attributes = characteristic.getAttributes();
+            global::java.util.List attributes = characteristic.getAttributes();
             if (!attributes.contains(attribute))
             {
-                throw new global::pritatix.lang.UnsupportedOperationException("Unknown attribute");
+                throw new global::java.lang.UnsupportedOperationException("Unknown attribute");
             }
             INAQvAttributeMember inaqvAttributeMember;
             // Empty, non-null values map to the attribute's shared empty member, whose text is
             // overwritten as well; all other values get a new member.
-            if (attributeValue != null && global::pritatix.lang.String.instancehelper_isEmpty(attributeValue))
+            if (attributeValue != null && global::java.lang.String.instancehelper_isEmpty(attributeValue))
             {
                 inaqvAttributeMember = (INAQvAttributeMember)attribute.getEmptyMember();
                 inaqvAttributeMember.setText(attributeText);
@@ -364,10 +364,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         {
             if (getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY)
             {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             string trimmedValue = getTrimmedValue();
-            return global::pritatix.lang.Long.parseLong(trimmedValue);
+            return global::java.lang.Long.parseLong(trimmedValue);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual double getDouble()
@@ -385,16 +385,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
                 condition = ((getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE && getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.PERCENT) || getKeyType() != global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType.REGULAR_KEY);
                 if (condition)
                 {
-                    throw new global::pritatix.lang.UnsupportedOperationException();
+                    throw new global::java.lang.UnsupportedOperationException();
                 }
                 // Doubles are parsed from the trimmed key value, like the other numeric getters.
                 string trimmedValue = getTrimmedValue();
-                result = global::pritatix.lang.Double.parseDouble(trimmedValue);
+                result = global::java.lang.Double.parseDouble(trimmedValue);
             }
             return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.Date getDate()
+        public virtual global::java.util.Date getDate()
         {
             global::dramevel.ip.bi.@base.application.@base.ValueType memberValueType = getMemberValueType();
             string format;
@@ -402,7 +402,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             {
                 if (memberValueType != global::dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME)
                 {
-                    throw new global::pritatix.lang.UnsupportedOperationException();
+                    throw new global::java.lang.UnsupportedOperationException();
                 }
                 // The date-time pattern is chosen from the shape of the name itself.
                 format = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateTimeFormatString(name);
@@ -411,16 +411,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             {
                 format = "yyyy-MM-dd";
             }
-            global::pritatix.util.Date result;
+            global::java.util.Date result;
             try
             {
                 // English locale keeps parsing independent of the default locale; parse failures
                 // are rethrown as UnsupportedOperationException.
-                result = new global::pritatix.text.SimpleDateFormat(format, global::pritatix.util.Locale.ENGLISH).parse(name);
+                result = new global::java.text.SimpleDateFormat(format, global::java.util.Locale.ENGLISH).parse(name);
             }
-            catch (global::pritatix.text.ParseException ex)
+            catch (global::java.text.ParseException ex)
             {
-                throw new global::pritatix.lang.UnsupportedOperationException(ex.getMessage());
+                throw new global::java.lang.UnsupportedOperationException(ex.getMessage());
             }
             return result;
         }
@@ -429,7 +429,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         {
             if (getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN)
             {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             return global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getTimespanForString(getName());
         }
@@ -438,14 +438,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         {
             if (getMemberValueType() != global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN)
             {
-                throw new global::pritatix.lang.UnsupportedOperationException();
+                throw new global::java.lang.UnsupportedOperationException();
             }
             bool result = false;
             if (getMemberValueType() == global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN)
             {
                 // parseBoolean yields true only for "true" regardless of case; any other name
                 // yields false.
-                result = global::pritatix.lang.Boolean.parseBoolean(name);
+                result = global::java.lang.Boolean.parseBoolean(name);
             }
             return result;
         }
@@ -476,7 +476,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
             return (IProviderAttributeMember)getAttributeMemberMap().get(attribute);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void addAttributes(global::pritatix.util.List relevantAttributes, IJsonArray attributesJSON, int keyMemberIndex)
+        public virtual void addAttributes(global::java.util.List relevantAttributes, IJsonArray attributesJSON, int keyMemberIndex)
         {
             int index = 0;
             while (index < relevantAttributes.size())
@@ -520,7 +520,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)getName())).append("[").append(getText()).append("]").ToString();
+            return new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object)getName())).append("[").append(getText()).append("]").ToString();
         }
         IProviderInfoObject IProviderInfoObjectMemberBase.getInfoObject()
         {

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberResult"
 	})]
 	[Modifiers(Modifiers.Final)]
-	public sealed partial class INAQvCharacteristicMemberResult : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberResult
+	public sealed partial class INAQvCharacteristicMemberResult : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberResult
 	{
 		internal dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject;
 
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return 0f;
 		}
 
-		public global::pritatix.util.Date getDate()
+		public global::java.util.Date getDate()
 		{
 			return null;
 		}
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[SourceFile("INAQvCharacteristicMemberResult.java")]
 		[Modifiers(Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 		[InnerClass(null, Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
-		internal sealed class Type : global::pritatix.lang.Enum
+		internal sealed class Type : global::java.lang.Enum
 		{
 			[Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
 			public static global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type RESULT;
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			{
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type[] source = global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type.enumValues;
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type[] copy = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type[source.Length];
-				global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
+				global::java.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
 				return copy;
 			}
 
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			[LineNumberTable(1)]
 			public static global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type valueOf(string name)
             {
-                return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type).TypeHandle), name);
+                return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristicMemberResult.Type).TypeHandle), name);
             }
 		}
 	}

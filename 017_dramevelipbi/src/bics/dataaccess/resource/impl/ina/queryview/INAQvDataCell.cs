@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			bool result;
 			// Currency and unit awareness both depend only on whether the member has a non-empty
 			// semantic type. A null or empty semantic type counts as unaware.
-			if (semanticType != null && !pritatix.lang.String.instancehelper_isEmpty(semanticType))
+			if (semanticType != null && !java.lang.String.instancehelper_isEmpty(semanticType))
 			{
 				result = true;
 			}
@@ -480,7 +480,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]
 		[LineNumberTable(1)]
-		[NameSig("getExceptionAggregationCharacteristics", "()Lbali.util.List;")]
+		[NameSig("getExceptionAggregationCharacteristics", "()Ljava.util.List;")]
 		public virtual List getExceptionAggregationCharacteristicsList()
 		{
 			return this.getExceptionAggregationCharacteristics();

@@ -18,18 +18,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 	/// Capability report for list calculation. Only detail calculation and its direction are
 	/// supported; result-side setters throw.
 	/// </summary>
-	public class INAQvDataCellListCalculationSupport : pritatix.lang.Object, IProviderQvDataCellListCalculationSupport
+	public class INAQvDataCellListCalculationSupport : java.lang.Object, IProviderQvDataCellListCalculationSupport
 	{
 		
 
 		/** Valid configurations. */
-		private pritatix.util.List capabilities;
+		private java.util.List capabilities;
 
-		private pritatix.util.List supportedDetailCalculation;
+		private java.util.List supportedDetailCalculation;
 
-		private pritatix.util.List supportedResultCalculation;
+		private java.util.List supportedResultCalculation;
 
-		private pritatix.util.List supportedDirections;
+		private java.util.List supportedDirections;
 
 		/** The selected operator. */
 		private DataCell.DetailCalculation detailCalculation;
@@ -72,10 +72,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public INAQvDataCellListCalculationSupport()
 		{
-			capabilities = new pritatix.util.ArrayList();
-			supportedDetailCalculation = new pritatix.util.ArrayList();
-			supportedResultCalculation = new pritatix.util.ArrayList();
-			supportedDirections = new pritatix.util.ArrayList();
+			capabilities = new java.util.ArrayList();
+			supportedDetailCalculation = new java.util.ArrayList();
+			supportedResultCalculation = new java.util.ArrayList();
+			supportedDirections = new java.util.ArrayList();
 
 			detailCalculation = DataCell.DetailCalculation.NONE;
 			calculationDirection = DataCell.CalculationDirection.DEFAULT;
@@ -88,13 +88,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return this.capabilities.contains(capability);
 		}
 
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
 			setup();
 			return capabilities;
 		}
 
-		public virtual pritatix.util.List getSupportedDetailCalculationOperators()
+		public virtual java.util.List getSupportedDetailCalculationOperators()
 		{
 			setup();
 			return supportedDetailCalculation;
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// <summary>
 		/// Not filled by setup; this list always stays empty.
 		/// </summary>
-		public virtual pritatix.util.List getSupportedResultCalculationOperators()
+		public virtual java.util.List getSupportedResultCalculationOperators()
 		{
 			return supportedResultCalculation;
 		}
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// <summary>
 		/// This calls setup, so the list is filled on first use.
 		/// </summary>
-		public virtual pritatix.util.List getSupportedDetailCalculationDirections()
+		public virtual java.util.List getSupportedDetailCalculationDirections()
 		{
 			setup();
 			return supportedDirections;
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public virtual void setResultCalculation(DataCell.ResultCalculation resultCalculation)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public virtual void setDetailCalculationDirection(DataCell.CalculationDirection calculationDirection)
@@ -139,17 +139,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		public virtual void setResultCalculationBasedOnCalculatedValues(bool basedOnCalculatedValues)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public virtual void setApplyDetailCalculationToResults(bool applyToResults)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public virtual void setCumulation(bool cumulated)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public virtual DataCell.DetailCalculation getDetailCalculation()

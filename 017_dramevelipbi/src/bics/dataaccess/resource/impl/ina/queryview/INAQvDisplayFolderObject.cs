@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.@base.application.@base;

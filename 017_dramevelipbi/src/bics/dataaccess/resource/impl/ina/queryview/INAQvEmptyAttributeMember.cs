@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 {

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		internal bool fixHierarchy;
 
-		internal pritatix.util.List mdHierarchies;
+		internal java.util.List mdHierarchies;
 
 		public static void dla()
 		{
@@ -22,9 +22,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 4, 107, 107, 104, 112, 151 })]
 		[global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQueryView;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INADimension;>;Lcom/sap/ip/bi/bics/json/api/IJsonObject;Lcom/sap/ip/bi/bics/json/api/IJsonArray;)V")]
-		public INAQvHierarchyCharacteristic(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView selector, global::pritatix.util.List dimensions, global::dramevel.ip.bi.bics.json.api.IJsonObject characteristicJSON, global::dramevel.ip.bi.bics.json.api.IJsonArray hierarchiesJSON) : base(selector, dimensions, characteristicJSON)
+		public INAQvHierarchyCharacteristic(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView selector, global::java.util.List dimensions, global::dramevel.ip.bi.bics.json.api.IJsonObject characteristicJSON, global::dramevel.ip.bi.bics.json.api.IJsonArray hierarchiesJSON) : base(selector, dimensions, characteristicJSON)
 		{
-			mdHierarchies = new global::pritatix.util.ArrayList();
+			mdHierarchies = new global::java.util.ArrayList();
 			createHierarchies(hierarchiesJSON);
 			// Runs after createHierarchies so the default name can be resolved against the
 			// hierarchies just read. An unknown default name resolves to null, which leaves no
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// </summary>
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 35, 107, 108, 107, 141 })]
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/hierarchy/INAMdHierarchy;>;")]
-		public virtual global::pritatix.util.List getMdHierarchies()
+		public virtual global::java.util.List getMdHierarchies()
 		{
 			if (fixHierarchy)
 			{
@@ -61,8 +61,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getMdHierarchy(global::System.String name)
 		{
 			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAMdHierarchy result = null;
-			global::pritatix.util.List hierarchies = getMdHierarchies();
-			global::pritatix.util.Iterator iterator = hierarchies.iterator();
+			global::java.util.List hierarchies = getMdHierarchies();
+			global::java.util.Iterator iterator = hierarchies.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAMdHierarchy hierarchy = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAMdHierarchy)iterator.next();
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// skipped.
 			if (hierarchiesJSON != null)
 			{
-				global::pritatix.util.Iterator iterator = hierarchiesJSON.iterator();
+				global::java.util.Iterator iterator = hierarchiesJSON.iterator();
 				while (iterator.hasNext())
 				{
 					System.Object element = iterator.next();
@@ -150,14 +150,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					// First pass collects the names of every range bound that still needs a node,
 					// so the hierarchy is asked for all of them in a single getMembers call
 					// instead of one lookup per bound.
-					global::pritatix.util.ArrayList names = new global::pritatix.util.ArrayList();
-					global::pritatix.util.ArrayList componentLists = new global::pritatix.util.ArrayList();
-					componentLists.addAll((global::pritatix.util.Collection)((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)this).getQueryView().getSelectionState().getCartesianProduct().getComponentsForInfoObject(this));
-					global::pritatix.util.Iterator listIterator = componentLists.iterator();
+					global::java.util.ArrayList names = new global::java.util.ArrayList();
+					global::java.util.ArrayList componentLists = new global::java.util.ArrayList();
+					componentLists.addAll((global::java.util.Collection)((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)this).getQueryView().getSelectionState().getCartesianProduct().getComponentsForInfoObject(this));
+					global::java.util.Iterator listIterator = componentLists.iterator();
 					while (listIterator.hasNext())
 					{
 						global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList componentList = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)listIterator.next();
-						global::pritatix.util.Iterator componentIterator = componentList.getComponents().iterator();
+						global::java.util.Iterator componentIterator = componentList.getComponents().iterator();
 						while (componentIterator.hasNext())
 						{
 							global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent component = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent)componentIterator.next();
@@ -178,15 +178,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					}
 					// Duplicate names in the list collapse in the map below, since a later node
 					// with the same name overwrites the earlier one.
-					global::pritatix.util.List nodes = assignedHierarchy.getMembers(names);
-					global::pritatix.util.HashMap nodesByName = getNameMap(nodes);
+					global::java.util.List nodes = assignedHierarchy.getMembers(names);
+					global::java.util.HashMap nodesByName = getNameMap(nodes);
 					// Second pass replaces each bound with its node by name. A name the hierarchy
 					// did not return yields null from the map, so that bound is set to null.
 					listIterator = componentLists.iterator();
 					while (listIterator.hasNext())
 					{
 						global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList componentList = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)listIterator.next();
-						global::pritatix.util.Iterator componentIterator = componentList.getComponents().iterator();
+						global::java.util.Iterator componentIterator = componentList.getComponents().iterator();
 						while (componentIterator.hasNext())
 						{
 							global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent component = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent)componentIterator.next();
@@ -233,10 +233,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 97, 102, 120, 46, 168 })]
 		[global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;)Ljava/util/HashMap<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
-		private global::pritatix.util.HashMap getNameMap(global::pritatix.util.List nodes)
+		private global::java.util.HashMap getNameMap(global::java.util.List nodes)
 		{
-			global::pritatix.util.HashMap map = new global::pritatix.util.HashMap();
-			global::pritatix.util.Iterator iterator = nodes.iterator();
+			global::java.util.HashMap map = new global::java.util.HashMap();
+			global::java.util.Iterator iterator = nodes.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode node = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode)iterator.next();
@@ -307,7 +307,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			if (isHierarchyAssigned())
 			{
-				global::pritatix.util.Iterator iterator = getHierarchy().getNodeTypes().iterator();
+				global::java.util.Iterator iterator = getHierarchy().getNodeTypes().iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNodeType nodeType = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNodeType)iterator.next();
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// Version and due date are ignored; lookup is by name only.
 		/// </summary>
 		[global::IKVM.Attributes.LineNumberTableAttribute(80)]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getMdHierarchy(global::System.String name, global::System.String version, global::pritatix.util.Date dueDate)
+		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getMdHierarchy(global::System.String name, global::System.String version, global::java.util.Date dueDate)
 		{
 			return getMdHierarchy(name);
 		}
@@ -367,12 +367,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return memberAccessSorting;
 		}
 
-		public virtual global::pritatix.util.Date getHierarchyDueDate()
+		public virtual global::java.util.Date getHierarchyDueDate()
 		{
 			return null;
 		}
 
-		public virtual void setHierarchyDueDate(global::pritatix.util.Date dueDate)
+		public virtual void setHierarchyDueDate(global::java.util.Date dueDate)
 		{
 		}
 
@@ -388,7 +388,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 159, 107, 143 })]
 		[global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List;)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
-		public override global::pritatix.util.List getMembers(global::pritatix.util.List names)
+		public override global::java.util.List getMembers(global::java.util.List names)
 		{
 			if (isHierarchyAssigned())
 			{
@@ -402,7 +402,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		/// </summary>
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 167, 113, 144 })]
 		[global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, global::System.Int32 maxMembers)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, global::System.Int32 maxMembers)
 		{
 			if (isHierarchyAssigned() && selection != null)
 			{
@@ -518,7 +518,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 
 		[global::IKVM.Attributes.HideFromJavaAttribute]
-		global::pritatix.util.List global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport.getResultSetPresentations()
+		global::java.util.List global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport.getResultSetPresentations()
 		{
 			return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic)this).__nce2bcecfae180c39b663785d();
 		}

@@ -4,9 +4,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 	using global::IKVM.Attributes;
 	using global::IKVM.Runtime;
 	using global::ikvm.runtime;
-	using global::pritatix.lang;
-	using global::pritatix.text;
-	using global::pritatix.util;
+	using global::java.lang;
+	using global::java.text;
+	using global::java.util;
 	using global::dramevel.ip.bi.bics.dataaccess.@base.constants;
 	using global::dramevel.ip.bi.bics.dataaccess.provider.queryview;
 	using global::dramevel.ip.bi.bics.dataaccess.provider.selector;
@@ -384,7 +384,7 @@ public class INAQvLiteralMember : Object, IProviderLiteralMember, IProviderInfoO
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTable(180)]
-	[NameSig("toString", "()Lbali.lang.String;")]
+	[NameSig("toString", "()Ljava.lang.String;")]
 	public override string ToString()
 	{
 		return new StringBuilder("Literal member: ").append(value).ToString();

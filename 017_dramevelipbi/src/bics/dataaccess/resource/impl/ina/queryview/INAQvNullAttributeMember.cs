@@ -1,7 +1,7 @@
 using System.ComponentModel;
 
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 	public class INAQvNullAttributeMember : INAQvAttributeMember {

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

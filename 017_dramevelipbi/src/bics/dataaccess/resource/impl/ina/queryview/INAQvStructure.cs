@@ -16,25 +16,25 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 
 		internal string inaName;
 
-		internal pritatix.util.List mdHierarchies;
+		internal java.util.List mdHierarchies;
 
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAStructureSelectionCapabilities MEMBER_ACCESS_SELECTION_CAPABILITIES;
 
-		internal pritatix.util.List members;
+		internal java.util.List members;
 
 		internal dramevel.ip.bi.@base.application.@base.IModifiableListBase restrictions;
 
 		internal string RESULTSET_ACCESS_MODES_NOT_SUPPORTED;
 
-		internal pritatix.util.List rootDisplayFolders;
+		internal java.util.List rootDisplayFolders;
 
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAStructureSelectionCapabilities SELECTION_STATE_CAPABILITIES;
 
-		internal static pritatix.util.List formulaValueTypes;
+		internal static java.util.List formulaValueTypes;
 
-		internal static pritatix.util.regex.Pattern SPECIAL_REGEX_CHARS_PATTERN;
+		internal static java.util.regex.Pattern SPECIAL_REGEX_CHARS_PATTERN;
 
-		internal static pritatix.util.regex.Pattern SPECIAL_REGEX_CHARS;
+		internal static java.util.regex.Pattern SPECIAL_REGEX_CHARS;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::System.Runtime.CompilerServices.SpecialName]
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 		
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;>;")]
-		public override global::pritatix.util.List getMembers()
+		public override global::java.util.List getMembers()
 		{
 			return this.members;
 		}
@@ -56,10 +56,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// The flag is kept as an int and turned back into a bool for each member call.
 			int qualifiedNames = useQualifiedNames?1:0;
 			global::dramevel.ip.bi.bics.json.api.IJsonArray iJsonArray = global::dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray();
-			global::pritatix.util.List list = this.getMembers();
+			global::java.util.List list = this.getMembers();
 			// Only the first condition and its first data cell condition are looked at. Any
 			// further conditions do not affect SortOrder.
-			global::pritatix.util.List conditions = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)(object)this).getQueryView().getConditions();
+			global::java.util.List conditions = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)(object)this).getQueryView().getConditions();
 			global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember conditionMember = null;
 			// SortOrder is 2 by default and 1 for a BOTTOM_COUNT condition. For example, a top-n
 			// condition on a member writes SortOrder 2 for that member only.
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// never meet a null mdHierarchies.
 			if (json != null)
 			{
-				this.mdHierarchies = new global::pritatix.util.ArrayList(json.length());
+				this.mdHierarchies = new global::java.util.ArrayList(json.length());
 				for (int i = 0; i < json.length(); i++)
 				{
 					global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvStructureHierarchy item = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvStructureHierarchy(this, json.getJSONObject(i));
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			}
 			else
 			{
-				this.mdHierarchies = global::pritatix.util.Collections.emptyList();
+				this.mdHierarchies = global::java.util.Collections.emptyList();
 			}
 		}
 		
@@ -119,14 +119,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 162, 152, 103, 120, 113, 2, 232, 69 })]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvStructureHierarchy getMdHierarchy(string name)
 		{
-			global::pritatix.util.List list = this.getMdHierarchies();
-			global::pritatix.util.Iterator iterator = list.iterator();
+			global::java.util.List list = this.getMdHierarchies();
+			global::java.util.Iterator iterator = list.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvStructureHierarchy structureHierarchy = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvStructureHierarchy) (object) iterator.next();
 				// The hierarchy name is matched exactly. When nothing matches the result is null,
 				// which setHierarchy ignores.
-				if (global::pritatix.lang.String.instancehelper_equals(structureHierarchy.getName(), ((object) name)))
+				if (global::java.lang.String.instancehelper_equals(structureHierarchy.getName(), ((object) name)))
 				{
 					return structureHierarchy;
 				}
@@ -154,13 +154,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		private void initializeMembers(global::dramevel.ip.bi.bics.json.api.IJsonObject customDimensionJSON)
 		{
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelectorServiceDescriptionGeneric iProviderSelectorServiceDescriptionGeneric = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderSelectorServiceDescriptionGeneric) (object) ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)(object)this).getQueryView().getServiceDescription();
-			global::pritatix.util.List list = iProviderSelectorServiceDescriptionGeneric.getStructureMemberNames(0);
+			global::java.util.List list = iProviderSelectorServiceDescriptionGeneric.getStructureMemberNames(0);
 			int dimensionType = customDimensionJSON.getInt("DimensionType");
 			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants.INAJsonConstants.DimensionType.getById(dimensionType);
 			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureDisplayFolderBuilder iNAQvStructureDisplayFolderBuilder = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureDisplayFolderBuilder();
 			global::dramevel.ip.bi.bics.json.api.IJsonArray jsonArray = customDimensionJSON.getJSONArray("Members");
 			// members is replaced here, so any member added before this call is dropped.
-			this.members = new global::pritatix.util.ArrayList(jsonArray.length());
+			this.members = new global::java.util.ArrayList(jsonArray.length());
 			for (int i = 0; i < jsonArray.length(); i++)
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonObject jsonObject = jsonArray.getJSONObject(i);
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				{
 					global::dramevel.ip.bi.bics.json.api.IJsonObject memberDetails = jsonObject.getJSONObject("[Measures].[MemberDetails]");
 					if (memberDetails.has("Visibility"))
-						visible = global::pritatix.lang.String.instancehelper_equalsIgnoreCase(memberDetails.getString("Visibility"), "Visible") ? 1 : 0;
+						visible = global::java.lang.String.instancehelper_equalsIgnoreCase(memberDetails.getString("Visibility"), "Visible") ? 1 : 0;
 				}
 				if (visible != 0)
 				{
@@ -213,13 +213,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 249, 103, 107, 127, 20, 136, 103, 108, 115, 115, 107, 109, 105, 131, 130 })]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INARange;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;>;")]
-		private global::pritatix.util.List getSelectedMembers(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange range)
+		private global::java.util.List getSelectedMembers(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange range)
 		{
 			global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator @operator = range.getOperator();
 			if (@operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.UNDEFINED)
 			{
 				((global::dramevel.ip.bi.@base.application.message.IMessageProducer) ((global::dramevel.ip.bi.@base.application.service.@base.BaseService)((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)((object)this)).getQueryView()).getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.WARNING, global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure).TypeHandle), "getmembers_invalid_range_selection", new object[]{((object) this.getName())});
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember iProviderInfoObjectMember = range.getLow();
 			// One-parameter operators use only low; high is never read on this path.
@@ -228,14 +228,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				// Two-parameter operators are run as two one-sided filters in sequence. The first
 				// keeps members >= low, and the second keeps those that are also <= high. Both
 				// bounds are inclusive.
-				global::pritatix.util.List list = this.getSelectedMembers(this.getMembers(), global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_EQUAL, iProviderInfoObjectMember);
-				global::pritatix.util.List list2 = this.getSelectedMembers(list, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_EQUAL, range.getHigh());
+				global::java.util.List list = this.getSelectedMembers(this.getMembers(), global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_EQUAL, iProviderInfoObjectMember);
+				global::java.util.List list2 = this.getSelectedMembers(list, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_EQUAL, range.getHigh());
 				// NOT_BETWEEN is the complement of the inclusive range against all members, in
 				// member order. For example, members A..E with range B..D leave [A, E].
 				if (@operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_BETWEEN)
 				{
-					global::pritatix.util.ArrayList remaining = new global::pritatix.util.ArrayList((global::pritatix.util.Collection) this.getMembers());
-					((global::pritatix.util.List) remaining).removeAll((global::pritatix.util.Collection) list2);
+					global::java.util.ArrayList remaining = new global::java.util.ArrayList((global::java.util.Collection) this.getMembers());
+					((global::java.util.List) remaining).removeAll((global::java.util.Collection) list2);
 					return remaining;
 				}
 				return list2;
@@ -253,20 +253,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 102, 191, 7, 109, 127, 13, 127, 0, 123, 127, 1, 111, 119, 127, 11, 127, 11, 103, 234, 57, 
 236, 74, 163, 106, 127, 0, 123, 127, 1, 114, 114, 138, 101, 127, 6, 234, 56, 236, 76 })]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;>;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Selection$RangeOperator;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;>;")]
-		private global::pritatix.util.List getSelectedMembers(global::pritatix.util.List @in, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator @operator, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember low)
+		private global::java.util.List getSelectedMembers(global::java.util.List @in, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator @operator, global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember low)
 		{
 			// An EQUAL selection on a real member returns that member at once. It does not check
 			// that the member is in the input list, and it ignores the presentation.
 			if (@operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL && !low.getType().isArtificial())
 			{
-				return global::pritatix.util.Collections.singletonList(((object) (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember)(object)low));
+				return global::java.util.Collections.singletonList(((object) (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember)(object)low));
 			}
 			string searchValue = low.getName();
 			global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY;
 			// Only CONTAINS_PATTERN and NOT_CONTAINS_PATTERN treat the search value as a wildcard
 			// pattern.
 			int isPattern = (@operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.CONTAINS_PATTERN || @operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_CONTAINS_PATTERN)?1:0;
-			global::pritatix.lang.CharSequence sequence;
+			global::java.lang.CharSequence sequence;
 			// Only a literal member is turned into a wildcard regex. For other member types a
 			// pattern operator compiles the member name exactly as it stands.
 			if (low.getType() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER)
@@ -279,8 +279,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					// must not be escaped again. For example, "Rev*.1" becomes "^Rev.*\.1$".
 					sequence.__ref = searchValue;
 					searchValue = SPECIAL_REGEX_CHARS_PATTERN.matcher(sequence).replaceAll("\\\\$0");
-					searchValue = new global::pritatix.lang.StringBuilder("^").append(searchValue).append("$").ToString();
-					searchValue = global::pritatix.lang.String.instancehelper_replaceAll(searchValue, global::pritatix.util.regex.Pattern.quote("*"), ".*");
+					searchValue = new global::java.lang.StringBuilder("^").append(searchValue).append("$").ToString();
+					searchValue = global::java.lang.String.instancehelper_replaceAll(searchValue, global::java.util.regex.Pattern.quote("*"), ".*");
 				}
 			}
 			// Non-pattern operators escape every metacharacter, '*' included, so the later regex
@@ -290,11 +290,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				sequence.__ref = searchValue;
 				searchValue = SPECIAL_REGEX_CHARS.matcher(sequence).replaceAll("\\\\$0");
 			}
-			global::pritatix.util.ArrayList @out = new global::pritatix.util.ArrayList(@in.size());
+			global::java.util.ArrayList @out = new global::java.util.ArrayList(@in.size());
 			if (@operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_EQUAL || @operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_THAN || @operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_EQUAL || @operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_THAN)
 			{
 				int inclusive = (@operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.GREATER_EQUAL || @operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.LESS_EQUAL)?1:0;
-				global::pritatix.util.Iterator iterator = @in.iterator();
+				global::java.util.Iterator iterator = @in.iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember iNAQvStructureMember = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember) (object) iterator.next();
@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					// The key of low is compared even when presentation is TEXT and memberText is
 					// the member's text. The comparison is ordinal and case-sensitive, unlike the
 					// pattern branch below.
-					int comparison = global::pritatix.lang.String.instancehelper_compareTo(low.getName(), memberText);
+					int comparison = global::java.lang.String.instancehelper_compareTo(low.getName(), memberText);
 					// The comparison is low.compareTo(memberText), so its sign is the reverse of
 					// the member's position. A negative value means the member sorts after low and
 					// is picked for GREATER_EQUAL or GREATER_THAN. A positive value means the
@@ -322,12 +322,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			}
 			// Flag value 66 is Pattern.CASE_INSENSITIVE | Pattern.UNICODE_CASE. Regex matches here
 			// therefore ignore case. The EQUAL branch below uses exact equals and does not.
-			global::pritatix.util.regex.Pattern pattern = global::pritatix.util.regex.Pattern.compile(searchValue, 66);
+			global::java.util.regex.Pattern pattern = global::java.util.regex.Pattern.compile(searchValue, 66);
 			// matchExpected decides whether matches or non-matches are kept. EQUAL and
 			// CONTAINS_PATTERN keep matches. NOT_CONTAINS_PATTERN and any other operator reaching
 			// this point keep members that do not match the whole regex.
 			int matchExpected = (@operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL || @operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.CONTAINS_PATTERN)?1:0;
-			global::pritatix.util.Iterator iterator2 = @in.iterator();
+			global::java.util.Iterator iterator2 = @in.iterator();
 			while (iterator2.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember iNAQvStructureMember2 = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember) (object) iterator2.next();
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				// returned at the top.
 				if (@operator == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL && matchExpected != 0)
 				{
-					if (global::pritatix.lang.String.instancehelper_equals(memberText2, ((object) low.getName())))
+					if (global::java.lang.String.instancehelper_equals(memberText2, ((object) low.getName())))
 					{
 						@out.add(((object) iNAQvStructureMember2));
 					}
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 10, 233, 69, 99, 107, 109, 99, 124, 105, 106, 113, 109, 111, 132, 103, 100, 101, 255, 37, 53, 
 236, 78, 103, 135, 126, 107, 114, 108, 123, 105, 106, 113, 109, 111, 132, 255, 6, 56, 236, 74, 
 138 })]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
 		{
 			if ((object) selection == null)
 				return this.getMembers();
@@ -370,16 +370,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			if ((object) selection is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange)
 			{
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange range = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange) (object) selection;
-				global::pritatix.util.List list = this.getSelectedMembers(range);
+				global::java.util.List list = this.getSelectedMembers(range);
 				if (range.getSign() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING)
 				{
 					// Going through a HashSet drops the member order, so excluded results come
 					// back in no defined order. The ComponentList branch below keeps getMembers
 					// order.
-					global::pritatix.util.HashSet hashSet = new global::pritatix.util.HashSet();
-					hashSet.addAll((global::pritatix.util.Collection) this.getMembers());
-					hashSet.removeAll((global::pritatix.util.Collection) list);
-					return new global::pritatix.util.ArrayList((global::pritatix.util.Collection) hashSet);
+					global::java.util.HashSet hashSet = new global::java.util.HashSet();
+					hashSet.addAll((global::java.util.Collection) this.getMembers());
+					hashSet.removeAll((global::java.util.Collection) list);
+					return new global::java.util.ArrayList((global::java.util.Collection) hashSet);
 				}
 				return list;
 			}
@@ -387,39 +387,39 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			{
 				if ((object) selection is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)
 				{
-					global::pritatix.util.HashSet hashSet2 = new global::pritatix.util.HashSet();
-					global::pritatix.util.HashSet hashSet3 = new global::pritatix.util.HashSet();
+					global::java.util.HashSet hashSet2 = new global::java.util.HashSet();
+					global::java.util.HashSet hashSet3 = new global::java.util.HashSet();
 					int hasIncluding = 0;
-					global::pritatix.util.List components = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)(object)selection).getComponents();
-					global::pritatix.util.Iterator iterator = components.iterator();
+					global::java.util.List components = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)(object)selection).getComponents();
+					global::java.util.Iterator iterator = components.iterator();
 					while (iterator.hasNext())
 					{
 						global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent iNAComponent = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent) (object) iterator.next();
 						// Every component is cast to INARange, so a nested list, intersect or
 						// union inside these containers fails the cast instead of being evaluated.
 						global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange range2 = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange) (object) iNAComponent;
-						global::pritatix.util.List selectedMembers = this.getSelectedMembers(range2);
+						global::java.util.List selectedMembers = this.getSelectedMembers(range2);
 						if (range2.getSign() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.INCLUDING)
 						{
-							hashSet2.addAll((global::pritatix.util.Collection) selectedMembers);
+							hashSet2.addAll((global::java.util.Collection) selectedMembers);
 							hasIncluding = 1;
 						}
 						else
 						{
-							hashSet3.addAll((global::pritatix.util.Collection) selectedMembers);
+							hashSet3.addAll((global::java.util.Collection) selectedMembers);
 						}
 					}
 					// A list with only excluding ranges starts from all members. For example, a
 					// lone "exclude A" yields every member except A. As soon as one including
 					// range exists, only the included members are kept.
 					if (hasIncluding == 0)
-						hashSet2.addAll((global::pritatix.util.Collection) this.getMembers());
+						hashSet2.addAll((global::java.util.Collection) this.getMembers());
 					// Exclusions win over inclusions regardless of the order of the components.
-					hashSet2.removeAll((global::pritatix.util.Collection) hashSet3);
-					global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
+					hashSet2.removeAll((global::java.util.Collection) hashSet3);
+					global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
 					// The result is rebuilt by walking getMembers, so it follows structure order
 					// and never holds a member that is not in the structure.
-					global::pritatix.util.Iterator iterator2 = this.getMembers().iterator();
+					global::java.util.Iterator iterator2 = this.getMembers().iterator();
 					while (iterator2.hasNext())
 					{
 						global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember iNAQvStructureMember = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember) (object) iterator2.next();
@@ -430,9 +430,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				}
 				if ((object) selection is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAIntersect)
 				{
-					global::pritatix.util.List components2 = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAIntersect)(object)selection).getComponents();
+					global::java.util.List components2 = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAIntersect)(object)selection).getComponents();
 					object intersection = null;
-					global::pritatix.util.Iterator iterator3 = components2.iterator();
+					global::java.util.Iterator iterator3 = components2.iterator();
 					while (iterator3.hasNext())
 					{
 						global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent iNAComponent2 = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent) (object) iterator3.next();
@@ -442,8 +442,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 						// matches against all members.
 						if (range3.getSign() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING)
 						{
-							global::pritatix.util.ArrayList arrayList2 = new global::pritatix.util.ArrayList((global::pritatix.util.Collection) this.getMembers());
-							arrayList2.removeAll((global::pritatix.util.Collection)((global::pritatix.util.List)selectedMembers2));
+							global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList((global::java.util.Collection) this.getMembers());
+							arrayList2.removeAll((global::java.util.Collection)((global::java.util.List)selectedMembers2));
 							selectedMembers2 = arrayList2;
 						}
 						// The first component's list becomes the running result and later lists
@@ -451,47 +451,47 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 						// empty list.
 						if (intersection == null)
 						{
-							intersection = new global::pritatix.util.ArrayList((global::pritatix.util.Collection)((global::pritatix.util.List)selectedMembers2));
+							intersection = new global::java.util.ArrayList((global::java.util.Collection)((global::java.util.List)selectedMembers2));
 						}
 						else
 						{
-							((global::pritatix.util.List) intersection).retainAll((global::pritatix.util.Collection) selectedMembers2);
+							((global::java.util.List) intersection).retainAll((global::java.util.Collection) selectedMembers2);
 						}
 					}
 					if (intersection == null)
-						intersection = global::pritatix.util.Collections.emptyList();
-					return (global::pritatix.util.List) intersection;
+						intersection = global::java.util.Collections.emptyList();
+					return (global::java.util.List) intersection;
 				}
 				if ((object) selection is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAUnion)
 				{
 					// The LinkedHashSet drops duplicates while keeping the order in which members
 					// were first selected across the components.
-					global::pritatix.util.LinkedHashSet linkedHashSet = new global::pritatix.util.LinkedHashSet(this.getMembers().size());
-					global::pritatix.util.List components3 = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAUnion)(object)selection).getComponents();
-					global::pritatix.util.Iterator iterator4 = components3.iterator();
+					global::java.util.LinkedHashSet linkedHashSet = new global::java.util.LinkedHashSet(this.getMembers().size());
+					global::java.util.List components3 = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAUnion)(object)selection).getComponents();
+					global::java.util.Iterator iterator4 = components3.iterator();
 					while (iterator4.hasNext())
 					{
 						global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent iNAComponent3 = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent) (object) iterator4.next();
 						global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange range4 = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange) (object) iNAComponent3;
-						global::pritatix.util.List selectedMembers3 = this.getSelectedMembers(range4);
+						global::java.util.List selectedMembers3 = this.getSelectedMembers(range4);
 						// Inside a union, an excluding range adds its complement against all
 						// members. A union with any excluding range therefore usually selects most
 						// of the structure.
 						if (range4.getSign() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING)
 						{
-							global::pritatix.util.ArrayList arrayList3 = new global::pritatix.util.ArrayList((global::pritatix.util.Collection) this.getMembers());
-							arrayList3.removeAll((global::pritatix.util.Collection) selectedMembers3);
+							global::java.util.ArrayList arrayList3 = new global::java.util.ArrayList((global::java.util.Collection) this.getMembers());
+							arrayList3.removeAll((global::java.util.Collection) selectedMembers3);
 							selectedMembers3 = arrayList3;
 						}
-						linkedHashSet.addAll((global::pritatix.util.Collection) selectedMembers3);
+						linkedHashSet.addAll((global::java.util.Collection) selectedMembers3);
 					}
-					return new global::pritatix.util.ArrayList((global::pritatix.util.Collection) linkedHashSet);
+					return new global::java.util.ArrayList((global::java.util.Collection) linkedHashSet);
 				}
 				else
 				{
 					// Any selection type other than range, component list, intersect or union is
 					// rejected.
-					throw new global::pritatix.lang.UnsupportedOperationException("Unknown component type");
+					throw new global::java.lang.UnsupportedOperationException("Unknown component type");
 				}
 			}
 		}
@@ -522,13 +522,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember iProviderInfoObjectMember = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember) (object) this.getMembers().get(i);
 				// Only members of the given type are candidates for removal, so formula updates
 				// never remove restrictions and the reverse.
-				if (iProviderInfoObjectMember.getType() == memberType && !((global::pritatix.util.List) activeElements).contains(((object) iProviderInfoObjectMember)))
+				if (iProviderInfoObjectMember.getType() == memberType && !((global::java.util.List) activeElements).contains(((object) iProviderInfoObjectMember)))
 				{
 					this.removeMemberFromCache(iProviderInfoObjectMember);
 					((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)(object)this).getQueryView().notifyStructureMemberRemoval(iProviderInfoObjectMember);
 				}
 			}
-			global::pritatix.util.Iterator iterator = ((global::pritatix.util.List) activeElements).iterator();
+			global::java.util.Iterator iterator = ((global::java.util.List) activeElements).iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember iProviderQvCharacteristicMember = (global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember) (object) iterator.next();
@@ -597,11 +597,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 					// stops after the first one whose results are visible, or at a structure. For
 					// example, rows [A, B, C] with C hidden and B visible give ["C", "B"]. If all
 					// three are hidden and there is no structure, the result is ["C", "B", "A"].
-					for (int i = ((global::pritatix.util.List) characteristics).size() - 1; i >= 0; i += -1)
+					for (int i = ((global::java.util.List) characteristics).size() - 1; i >= 0; i += -1)
 					{
-						if (((global::pritatix.util.List) characteristics).get(i) is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic)
+						if (((global::java.util.List) characteristics).get(i) is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic)
 						{
-							global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic iNAQvCharacteristic = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic) (object) ((global::pritatix.util.List) characteristics).get(i);
+							global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic iNAQvCharacteristic = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic) (object) ((global::java.util.List) characteristics).get(i);
 							iJsonArray.put(((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)(object)iNAQvCharacteristic).getName());
 							if (iNAQvCharacteristic.getResultVisibility() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.HIDDEN)
 							{
@@ -610,7 +610,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 							break;
 						}
 						// A structure on the axis ends the walk without being added.
-						if (((global::pritatix.util.List) characteristics).get(i) is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure)
+						if (((global::java.util.List) characteristics).get(i) is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure)
 						{
 							break;
 						}
@@ -619,11 +619,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 				if (dataCell.getCalculationDirection() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.CalculationDirection.DEFAULT || dataCell.getCalculationDirection() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.CalculationDirection.COLUMNS_AXIS)
 				{
 					global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList characteristics2 = queryView.getAxis(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS).getCharacteristics();
-					for (int i = ((global::pritatix.util.List) characteristics2).size() - 1; i >= 0; i += -1)
+					for (int i = ((global::java.util.List) characteristics2).size() - 1; i >= 0; i += -1)
 					{
-						if (((global::pritatix.util.List) characteristics2).get(i) is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic)
+						if (((global::java.util.List) characteristics2).get(i) is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic)
 						{
-							global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic iNAQvCharacteristic = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic) (object) ((global::pritatix.util.List) characteristics2).get(i);
+							global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic iNAQvCharacteristic = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic) (object) ((global::java.util.List) characteristics2).get(i);
 							iJsonArray.put(((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)(object)iNAQvCharacteristic).getName());
 							if (iNAQvCharacteristic.getResultVisibility() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.HIDDEN)
 							{
@@ -631,7 +631,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 							}
 							break;
 						}
-						if (((global::pritatix.util.List) characteristics2).get(i) is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure)
+						if (((global::java.util.List) characteristics2).get(i) is global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure)
 						{
 							break;
 						}
@@ -659,14 +659,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvDataCell dataCell = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)(object)this).getQueryView().getDataCell(structureMember);
 			// Exception aggregation is written only when it is supported, has a mode and has at
 			// least one characteristic. Otherwise none of its keys appear.
-			if (dataCell.supportsExceptionAggregation() && dataCell.getExceptionAggregationMode() != null && ((global::pritatix.util.List) dataCell.getExceptionAggregationCharacteristics()).size() > 0)
+			if (dataCell.supportsExceptionAggregation() && dataCell.getExceptionAggregationMode() != null && ((global::java.util.List) dataCell.getExceptionAggregationCharacteristics()).size() > 0)
 			{
 				// DEVIATION is sent as "STANDARD_DEVIATION"; every other mode is sent under its
 				// own name.
 				string aggregationMode = (!dataCell.getExceptionAggregationMode().Equals(((object) global::dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode.DEVIATION)))?dataCell.getExceptionAggregationMode().getName():"STANDARD_DEVIATION";
 				json.put("ExceptionAggregation", aggregationMode);
 				global::dramevel.ip.bi.bics.json.api.IJsonArray iJsonArray = global::dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray();
-				global::pritatix.util.Iterator iterator = ((global::pritatix.util.List) dataCell.getExceptionAggregationCharacteristics()).iterator();
+				global::java.util.Iterator iterator = ((global::java.util.List) dataCell.getExceptionAggregationCharacteristics()).iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic iProviderQvCharacteristic = (global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic) (object) iterator.next();
@@ -677,7 +677,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 		
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvStructureHierarchy;>;")]
-		public virtual global::pritatix.util.List getMdHierarchies()
+		public virtual global::java.util.List getMdHierarchies()
 		{
 			return this.mdHierarchies;
 		}
@@ -724,12 +724,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic.ue();
 			// This character class holds the regex metacharacters, '*' included, so a name escaped
 			// with it matches only itself. For example "A.B" becomes "A\.B".
-			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure.SPECIAL_REGEX_CHARS = global::pritatix.util.regex.Pattern.compile("[{}()\\[\\].*+?^$\\\\|]");
+			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure.SPECIAL_REGEX_CHARS = global::java.util.regex.Pattern.compile("[{}()\\[\\].*+?^$\\\\|]");
 			// This is the same class without '*'. Pattern input keeps its '*' wildcards, which are
 			// later turned into ".*".
-			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure.SPECIAL_REGEX_CHARS_PATTERN = global::pritatix.util.regex.Pattern.compile("[{}()\\[\\].+?^$\\\\|]");
+			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure.SPECIAL_REGEX_CHARS_PATTERN = global::java.util.regex.Pattern.compile("[{}()\\[\\].+?^$\\\\|]");
 			// Formulas on this structure offer DOUBLE as their only value type.
-			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure.formulaValueTypes = global::pritatix.util.Collections.singletonList(((object) global::dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE));
+			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure.formulaValueTypes = global::java.util.Collections.singletonList(((object) global::dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE));
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -808,7 +808,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 161, 120, 137 })]
-		public override global::pritatix.util.List getMembers(int maxMembers)
+		public override global::java.util.List getMembers(int maxMembers)
 		{
 			// A limit of zero or less, or one at least as large as the list, returns the full
 			// list. Otherwise the result is a view over the first maxMembers members, backed by
@@ -823,9 +823,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 68, 104, 115, 139 })]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;>;")]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
 		{
-			global::pritatix.util.List members = this.getMembers(selection);
+			global::java.util.List members = this.getMembers(selection);
 			// The limit is applied after selection. For example, 10 selected members with
 			// maxMembers 3 return the first 3.
 			if (maxMembers > 0 && maxMembers < members.size())
@@ -838,18 +838,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(447)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
 		{
 			// Member lookup under a space restriction is not supported here and always throws.
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(452)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderInfoObjectMember;>;")]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -861,11 +861,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			// unqualified name, getName(false).
 			if (iProviderInfoObjectMember == null && this.isBlended())
 			{
-				global::pritatix.util.Iterator iterator = this.getMembers().iterator();
+				global::java.util.Iterator iterator = this.getMembers().iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember iNAQvStructureMember = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember) (object) iterator.next();
-					if (global::pritatix.lang.String.instancehelper_equals(iNAQvStructureMember.getName(false), ((object) name)))
+					if (global::java.lang.String.instancehelper_equals(iNAQvStructureMember.getName(false), ((object) name)))
 					{
 						return iNAQvStructureMember;
 					}
@@ -876,10 +876,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 102, 102, 120, 56, 168 })]
-		public override global::pritatix.util.List getMembers(global::pritatix.util.List names)
+		public override global::java.util.List getMembers(global::java.util.List names)
 		{
-			global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
-			global::pritatix.util.Iterator iterator = names.iterator();
+			global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
+			global::java.util.Iterator iterator = names.iterator();
 			while (iterator.hasNext())
 			{
 				string name = (string) (object) iterator.next();
@@ -893,7 +893,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Collection<+Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 113, 108, 108, 114 })]
-		public virtual global::pritatix.util.Collection getMembersInSelectionState()
+		public virtual global::java.util.Collection getMembersInSelectionState()
 		{
 			global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INASelection selectionState = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)(object)this).getQueryView().getSelectionState();
 			global::dramevel.ip.bi.@base.application.@base.impl.ModifiableList components = selectionState.getCartesianProduct().getComponents();
@@ -943,7 +943,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 		
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/base/ValueType;>;")]
-		public virtual global::pritatix.util.List getFormulaValueTypes()
+		public virtual global::java.util.List getFormulaValueTypes()
 		{
 			return global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure.formulaValueTypes;
 		}
@@ -951,16 +951,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvFormula$FormulaOperator;>;")]
 		[global::IKVM.Attributes.LineNumberTable(537)]
-		public virtual global::pritatix.util.List getFormulaOperators()
+		public virtual global::java.util.List getFormulaOperators()
 		{
 			return this.getFormulaCapabilities().getSupportedOperators();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(549)]
-		public virtual global::pritatix.util.List getFormulaVariables()
+		public virtual global::java.util.List getFormulaVariables()
 		{
-			return global::pritatix.util.Collections.emptyList();
+			return global::java.util.Collections.emptyList();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -973,7 +973,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/formula/INAQvFormula;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 189, 107, 113, 113, 140 })]
-		public virtual global::pritatix.util.List getFormulaMembers()
+		public virtual global::java.util.List getFormulaMembers()
 		{
 			// The list is created lazily, and its listeners are registered once at creation so
 			// that list and state changes reach onEvent.
@@ -1091,7 +1091,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(800)]
-		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getMdHierarchy(string name, string version, global::pritatix.util.Date dueDate)
+		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getMdHierarchy(string name, string version, global::java.util.Date dueDate)
 		{
 			// The version and due date are ignored; only the name selects the hierarchy.
 			return this.getMdHierarchy(name);
@@ -1102,12 +1102,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			return false;
 		}
 		
-		public virtual global::pritatix.util.Date getHierarchyDueDate()
+		public virtual global::java.util.Date getHierarchyDueDate()
 		{
 			return null;
 		}
 		
-		public virtual void setHierarchyDueDate(global::pritatix.util.Date dueDate)
+		public virtual void setHierarchyDueDate(global::java.util.Date dueDate)
 		{
 		}
 		
@@ -1131,7 +1131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 		
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;>;")]
-		public virtual global::pritatix.util.List getRootDisplayFolders()
+		public virtual global::java.util.List getRootDisplayFolders()
 		{
 			return this.rootDisplayFolders;
 		}
@@ -1144,31 +1144,31 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(867)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvResultSetAccessMode;>;")]
-		public override global::pritatix.util.List getResultSetAccessModes()
+		public override global::java.util.List getResultSetAccessModes()
 		{
 			// Result set access modes are unsupported for structures, and every accessor throws.
-			throw new global::pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for Structures");
+			throw new global::java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for Structures");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(872)]
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode getDefaultResultSetAccessMode()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for Structures");
+			throw new global::java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for Structures");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(877)]
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode getResultSetAccessMode()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for Structures");
+			throw new global::java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for Structures");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(882)]
 		public override void setResultSetAccessMode(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode mode)
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for Structures");
+			throw new global::java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for Structures");
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1234,7 +1234,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(1)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		[IKVM.Attributes.NameSig("getMdHierarchy", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy;")]
+		[IKVM.Attributes.NameSig("getMdHierarchy", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy;")]
 		[IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy __n2f557a37e22c3c678f962716(string s)
 		{
@@ -1248,7 +1248,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		}
 
 		[IKVM.Attributes.HideFromJava]
-		global::pritatix.util.List dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport.getResultSetPresentations()
+		global::java.util.List dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport.getResultSetPresentations()
 		{
 			return this.__nce2bcecfae180c39b663785d();
 		}

@@ -8,11 +8,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 	/// Builds the display folder tree of structure members. Each member can appear under several
 	/// folders, and folders with the same name at the same level are shared.
 	/// </summary>
-	public class INAQvStructureDisplayFolderBuilder : global::pritatix.lang.Object
+	public class INAQvStructureDisplayFolderBuilder : global::java.lang.Object
 	{
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private global::pritatix.util.List rootDfs;
+		private global::java.util.List rootDfs;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		})]
 		public INAQvStructureDisplayFolderBuilder()
 		{
-			this.rootDfs = new global::pritatix.util.ArrayList();
+			this.rootDfs = new global::java.util.ArrayList();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -45,24 +45,24 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 		{
 			// Multiple folder paths are separated by ";". Splitting an empty string gives one
 			// empty element, which means the member has no folder and is not added.
-			global::pritatix.util.List dfs = global::pritatix.util.Arrays.asList(global::pritatix.lang.String.instancehelper_split(member.getDisplayFolder(), ";"));
-			if (dfs.size() == 1 && global::pritatix.lang.String.instancehelper_isEmpty((string)dfs.get(0)))
+			global::java.util.List dfs = global::java.util.Arrays.asList(global::java.lang.String.instancehelper_split(member.getDisplayFolder(), ";"));
+			if (dfs.size() == 1 && global::java.lang.String.instancehelper_isEmpty((string)dfs.get(0)))
 			{
 				return;
 			}
-			global::pritatix.util.Iterator it = dfs.iterator();
+			global::java.util.Iterator it = dfs.iterator();
 			while (it.hasNext())
 			{
 				string dfString = (string)it.next();
 				// Each path is split on a single backslash (the regex "\\\\"). For example "A\B"
 				// gives the folders A and B, with B nested under A.
-				global::pritatix.util.List lineage = global::pritatix.util.Arrays.asList(global::pritatix.lang.String.instancehelper_split(dfString, "\\\\"));
+				global::java.util.List lineage = global::java.util.Arrays.asList(global::java.lang.String.instancehelper_split(dfString, "\\\\"));
 				this.build(this.rootDfs, null, lineage, member);
 			}
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;>;")]
-		public virtual global::pritatix.util.List getRootDisplayFolders()
+		public virtual global::java.util.List getRootDisplayFolders()
 		{
 			return this.rootDfs;
 		}
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			124
 		})]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;>;Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderDisplayFolderObject<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvStructureMember;>;Ljava/util/List<Ljava/lang/String;>;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;)V")]
-		private void build(global::pritatix.util.List parentDfs, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderDisplayFolderObject parentDf, global::pritatix.util.List dfNamePath, global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember member)
+		private void build(global::java.util.List parentDfs, global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderDisplayFolderObject parentDf, global::java.util.List dfNamePath, global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember member)
 		{
 			if (dfNamePath.isEmpty())
 			{
@@ -102,13 +102,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview
 			else
 			{
 				string subDfName = (string)dfNamePath.get(0);
-				global::pritatix.util.Iterator it = parentDfs.iterator();
+				global::java.util.Iterator it = parentDfs.iterator();
 				while (it.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderDisplayFolderObject df = (global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderDisplayFolderObject)it.next();
 					// Only nodes are matched, so a member leaf with the same name as a folder is
 					// never taken as that folder.
-					if (df.isNode() && global::pritatix.lang.String.instancehelper_equals(df.getName(), subDfName))
+					if (df.isNode() && global::java.lang.String.instancehelper_equals(df.getName(), subDfName))
 					{
 						this.build(df.getChildren(), df, dfNamePath.subList(1, dfNamePath.size()), member);
 						return;

@@ -4,11 +4,11 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending;
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 		public virtual string getName(bool isQualified) {
 			// A qualified name is the query view's qualified name, a dot, then the member name; it
 			// needs the structure to be an INAQvAbstractCharacteristic with a query view.
-			return isQualified != false ? new StringBuilder(pritatix.lang.String.valueOf((object)((INAQvAbstractCharacteristic)this.getInfoObject()).getQueryView().getQualifiedName())).append(".").append(this.name).ToString() : this.name;
+			return isQualified != false ? new StringBuilder(java.lang.String.valueOf((object)((INAQvAbstractCharacteristic)this.getInfoObject()).getQueryView().getQualifiedName())).append(".").append(this.name).ToString() : this.name;
 		}
 		
 		[LineNumberTable(new byte[] {160, 164, 107, 142})]
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 			this.semanticType = structureMember.getString("[Measures].[SemanticType]");
 			// Currency or unit info is built only for a non-empty semantic type, so
 			// currencyUnitInfo stays null otherwise.
-			if (this.semanticType != null && !pritatix.lang.String.instancehelper_isEmpty(this.semanticType))
+			if (this.semanticType != null && !java.lang.String.instancehelper_isEmpty(this.semanticType))
 				this.currencyUnitInfo = new INACurrencyUnitInfo(this, this.getSemanticType());
 			// A missing MemberType counts as non-base, so member details are still read when the
 			// key is absent.
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 		public virtual string getText() {
 			// The description is used as text only when it is non-empty; otherwise the text falls
 			// back to the name.
-			return this.description == null || pritatix.lang.String.instancehelper_length(this.description) <= 0 ? this.name : this.description;
+			return this.description == null || java.lang.String.instancehelper_length(this.description) <= 0 ? this.name : this.description;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -214,13 +214,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 		private int getMaxPrecision(ValueType valueType, string sqlType) {
 			// Upper-casing with an English locale makes the prefix check case-insensitive and
 			// independent of the current culture.
-			sqlType = pritatix.lang.String.instancehelper_toUpperCase(sqlType, Locale.ENGLISH);
-			if (pritatix.lang.String.instancehelper_startsWith(sqlType, "DECIMAL(")) {
-				int commaIndex = pritatix.lang.String.instancehelper_indexOf(sqlType, ",");
-				int closeIndex = pritatix.lang.String.instancehelper_indexOf(sqlType, ")");
+			sqlType = java.lang.String.instancehelper_toUpperCase(sqlType, Locale.ENGLISH);
+			if (java.lang.String.instancehelper_startsWith(sqlType, "DECIMAL(")) {
+				int commaIndex = java.lang.String.instancehelper_indexOf(sqlType, ",");
+				int closeIndex = java.lang.String.instancehelper_indexOf(sqlType, ")");
 				if (commaIndex > 0 && closeIndex > commaIndex) {
 					try {
-						int int32 = Integer.parseInt(pritatix.lang.String.instancehelper_substring(sqlType, commaIndex + 1, closeIndex));
+						int int32 = Integer.parseInt(java.lang.String.instancehelper_substring(sqlType, commaIndex + 1, closeIndex));
 						return int32;
 					}  catch (NumberFormatException) {
 					}
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 		}
 		
 		[LineNumberTable(350)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString() {
 			return this.getName();
 		}

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview {
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
@@ -10,7 +10,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 
 /// <summary>
 /// Axis of a query view that is itself its own characteristic list, so getCharacteristics returns

@@ -3,10 +3,10 @@ using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.lang;
+using java.text;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util {
     public abstract class INAConverter : Object {

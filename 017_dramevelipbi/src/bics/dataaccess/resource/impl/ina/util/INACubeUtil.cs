@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
 {

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
     /// </summary>
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/util/INAMeasureType;>;")]
-    public sealed class INAMeasureType : pritatix.lang.Enum
+    public sealed class INAMeasureType : java.lang.Enum
     {
         internal static INAMeasureType baseMeasure;
         internal static INAMeasureType formula;
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
             }
             // An unknown code throws, for example of(5) fails with "5 is an invalid MeasureType";
             // it never returns null.
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(inaValue)).append(" is an invalid MeasureType").ToString()));
+            throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder(java.lang.String.valueOf(inaValue)).append(" is an invalid MeasureType").ToString()));
         }
 
         public static INAMeasureType BASE_MEASURE
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
         {
             // Returns a fresh copy so that callers cannot reorder or replace the shared array.
             INAMeasureType[] copy = new INAMeasureType[allValues.Length];
-            pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
+            java.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
             return copy;
         }
 
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
         {
             // Looks up by constant name, not by code; valueOf("FORMULA") works, while a code needs
             // of().
-            return (INAMeasureType)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAMeasureType).TypeHandle), s);
+            return (INAMeasureType)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAMeasureType).TypeHandle), s);
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util

@@ -1,15 +1,15 @@
 using IKVM.Attributes;
-using pritatix.lang.reflect;
+using java.lang.reflect;
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
 {
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/util/InaAggregationMode;>;")]
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-    public sealed class InaAggregationMode : pritatix.lang.Enum
+    public sealed class InaAggregationMode : java.lang.Enum
     {
         internal static InaAggregationMode sumMode;
         internal static InaAggregationMode countMode;
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
             InaAggregationMode[] source = enumValues;
             int length = source.Length;
             InaAggregationMode[] copy = new InaAggregationMode[length];
-            pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+            java.lang.System2.arraycopy(source, 0, copy, 0, length);
             return copy;
         }
 
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
         {
             // Throws for a name that is not one of the eight constant names; unlike of(), there is
             // no UNKNOWN fallback.
-            return (InaAggregationMode)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaAggregationMode).TypeHandle), s);
+            return (InaAggregationMode)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaAggregationMode).TypeHandle), s);
         }
 
         [Serializable]

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util
 	/// <summary>
 	/// Utility for looking up required entries in INA JSON arrays.
 	/// </summary>
-	public class JSONUtil : global::pritatix.lang.Object
+	public class JSONUtil : global::java.lang.Object
 	{
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static global::dramevel.ip.bi.bics.json.api.IJsonObject getExistingJSONObjectWithEntry(global::dramevel.ip.bi.bics.json.api.IJsonArray jsonArray, string key, string value)

@@ -491,7 +491,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
                     this.lastSubmittedValue = this.selection.cloneForCharacteristic(characteristic);
                 }
             }
-            catch (pritatix.lang.CloneNotSupportedException)
+            catch (java.lang.CloneNotSupportedException)
             {
                 // If the selection cannot be cloned, the snapshot becomes an empty list. A later
                 // restore will then clear the selection.
@@ -520,7 +520,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
             // The components are replaced in place instead of swapping the list, which keeps the
             // processor listener that was registered on the cached selection.
             selection.getComponents().clear();
-            selection.getComponents().addAll((pritatix.util.Collection)this.lastSubmittedValue.getComponents());
+            selection.getComponents().addAll((java.util.Collection)this.lastSubmittedValue.getComponents());
             // The value change event is raised explicitly after the swap, once the list holds the
             // restored components.
             this.raiseEvent(IVariableProcessor.VARIABLE_VALUE_CHANGE);
@@ -554,8 +554,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
             // The source is cast without a check, so the caller must pass another characteristic
             // member variable; any other type throws.
             INAComponentList selection1 = ((INACharacteristicMemberVariable)source).getSelection();
-            pritatix.util.List components1 = selection1.getComponents();
-            pritatix.util.Iterator enumerator = components1.iterator();
+            java.util.List components1 = selection1.getComponents();
+            java.util.Iterator enumerator = components1.iterator();
             while (enumerator.hasNext())
             {
                 INAComponent inaComponent1 = (INAComponent)enumerator.next();
@@ -708,7 +708,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override pritatix.util.List getBaseRequestors()
+        public override java.util.List getBaseRequestors()
         {
             return base.getBaseRequestors();
         }
@@ -833,7 +833,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 
         [LineNumberTable(1)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         public override string ToString()

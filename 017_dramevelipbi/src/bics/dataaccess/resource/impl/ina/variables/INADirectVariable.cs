@@ -55,9 +55,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			{
 				try
 				{
-					pritatix.lang.Integer.parseInt(value);
+					java.lang.Integer.parseInt(value);
 				}
-				catch (pritatix.lang.NumberFormatException)
+				catch (java.lang.NumberFormatException)
 				{
 					addInvalidFormatMessage(value);
 					return false;
@@ -68,9 +68,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			{
 				try
 				{
-					pritatix.lang.Double.parseDouble(value);
+					java.lang.Double.parseDouble(value);
 				}
-				catch (pritatix.lang.NumberFormatException)
+				catch (java.lang.NumberFormatException)
 				{
 					addInvalidFormatMessage(value);
 					return false;
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 				}
 				// In single mode a date accepted in another layout is rewritten to its transformed
 				// form, and listeners are told because the stored value changed.
-				if (!multipleValues && !pritatix.lang.String.instancehelper_equals(transformed, value))
+				if (!multipleValues && !java.lang.String.instancehelper_equals(transformed, value))
 				{
 					this.text = transformed;
 					raiseEvent(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLE_VALUE_CHANGE);
@@ -109,11 +109,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			{
 				if (getValueType() == dramevel.ip.bi.@base.application.@base.ValueType.INTEGER)
 				{
-					jsonArray.put(pritatix.lang.Integer.parseInt(value));
+					jsonArray.put(java.lang.Integer.parseInt(value));
 				}
 				else
 				{
-					jsonArray.put(pritatix.lang.Double.parseDouble(value));
+					jsonArray.put(java.lang.Double.parseDouble(value));
 				}
 			}
 			else if (getValueType().isDateTime())
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		[LineNumberTable(new byte[] { 97, 124, 102, 103, 101, 139, 139 }), MethodImpl(MethodImplOptions.NoInlining)]
 		public void setValue(string value)
 		{
-			if (getValue() == null || !pritatix.lang.String.instancehelper_equals(getValue(), value))
+			if (getValue() == null || !java.lang.String.instancehelper_equals(getValue(), value))
 			{
 				if (value != null)
 				{
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			: base(view, definition)
 		{
 			text = "";
-			lastSubmittedValues = new global::pritatix.util.ArrayList();
+			lastSubmittedValues = new global::java.util.ArrayList();
 			multipleValues = definition.getBoolean("MultipleValues");
 			// The list exists only in multi-value mode and stays null otherwise. Callers must
 			// check supportsMultipleValues before using getValues.
@@ -182,23 +182,23 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			{
 				if (multipleValues)
 				{
-					if (getValues() == null || ((pritatix.util.List)getValues()).isEmpty())
+					if (getValues() == null || ((java.util.List)getValues()).isEmpty())
 					{
 						return false;
 					}
 				}
-				else if (getValue() == null || pritatix.lang.String.instancehelper_isEmpty(getValue()))
+				else if (getValue() == null || java.lang.String.instancehelper_isEmpty(getValue()))
 				{
 					return false;
 				}
 			}
-			if (!multipleValues && getValue() != null && !pritatix.lang.String.instancehelper_isEmpty(getValue()))
+			if (!multipleValues && getValue() != null && !java.lang.String.instancehelper_isEmpty(getValue()))
 			{
 				return checkSingleValue(getValue());
 			}
-			if (multipleValues && getValues() != null && !((pritatix.util.List)getValues()).isEmpty())
+			if (multipleValues && getValues() != null && !((java.util.List)getValues()).isEmpty())
 			{
-				global::pritatix.util.Iterator iterator = ((pritatix.util.List)getValues()).iterator();
+				global::java.util.Iterator iterator = ((java.util.List)getValues()).iterator();
 				while (iterator.hasNext())
 				{
 					string value = (string)iterator.next();
@@ -254,9 +254,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			dramevel.ip.bi.bics.json.api.IJsonArray jSONArray = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray();
 			if (multipleValues)
 			{
-				if (getValues() != null && !((pritatix.util.List)getValues()).isEmpty())
+				if (getValues() != null && !((java.util.List)getValues()).isEmpty())
 				{
-					global::pritatix.util.Iterator iterator = ((pritatix.util.List)getValues()).iterator();
+					global::java.util.Iterator iterator = ((java.util.List)getValues()).iterator();
 					while (iterator.hasNext())
 					{
 						string newValue = (string)iterator.next();
@@ -265,7 +265,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 					jSONObject.put(getValueType().isNumber() ? "SimpleNumericValues" : "SimpleStringValues", jSONArray);
 				}
 			}
-			else if (!pritatix.lang.String.instancehelper_isEmpty(text))
+			else if (!java.lang.String.instancehelper_isEmpty(text))
 			{
 				fillArray(jSONArray, text);
 				jSONObject.put(getValueType().isNumber() ? "SimpleNumericValues" : "SimpleStringValues", jSONArray);
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			if (multipleValues)
 			{
 				lastSubmittedValues.clear();
-				lastSubmittedValues.addAll((pritatix.util.Collection)values);
+				lastSubmittedValues.addAll((java.util.Collection)values);
 				return;
 			}
 			lastSubmittedValue = text;
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			if (multipleValues)
 			{
 				getValues().clear();
-				((pritatix.util.List)getValues()).addAll(lastSubmittedValues);
+				((java.util.List)getValues()).addAll(lastSubmittedValues);
 				return;
 			}
 			// Goes through setValue, so a restore that changes the text raises a change event.
@@ -315,13 +315,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		{
 			if (multipleValues)
 			{
-				if (((pritatix.util.List)values).size() != lastSubmittedValues.size())
+				if (((java.util.List)values).size() != lastSubmittedValues.size())
 				{
 					return true;
 				}
-				for (int i = 0; i < ((pritatix.util.List)values).size(); i++)
+				for (int i = 0; i < ((java.util.List)values).size(); i++)
 				{
-					if (!pritatix.lang.String.instancehelper_equals((string)((pritatix.util.List)values).get(i), lastSubmittedValues.get(i)))
+					if (!java.lang.String.instancehelper_equals((string)((java.util.List)values).get(i), lastSubmittedValues.get(i)))
 					{
 						return true;
 					}
@@ -330,7 +330,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			}
 			else
 			{
-				return !pritatix.lang.String.instancehelper_equals(text, lastSubmittedValue);
+				return !java.lang.String.instancehelper_equals(text, lastSubmittedValue);
 			}
 		}
 
@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			if (multipleValues)
 			{
 				getValues().clear();
-				((pritatix.util.List)getValues()).addAll((pritatix.util.Collection)((INADirectVariable)source).getValues());
+				((java.util.List)getValues()).addAll((java.util.Collection)((INADirectVariable)source).getValues());
 				return;
 			}
 			setValue(((INADirectVariable)source).getValue());
@@ -370,7 +370,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 
 		[Signature("Ljava/util/List<Ljava/lang/String;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private global::pritatix.util.List lastSubmittedValues;
+		private global::java.util.List lastSubmittedValues;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private bool multipleValues;

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
 	public class INAStaticListCharacteristicMemberVariable : INACharacteristicMemberVariable {
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
 				return !isMandatory();
 			}
 			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList a = getSelection();
-			pritatix.util.Iterator b = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)a).iterator();
+			java.util.Iterator b = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)a).iterator();
 			// Every entry is cast to INARange, so the selection must hold only ranges; any other
 			// component type throws a cast exception here rather than returning false.
 			while (b.hasNext()) {
@@ -50,13 +50,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
 				// range.
 				this.selection = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)((object)this.characteristic.createSelectionComponentList());
 				for (int b = 0; b < a.length(); b++) {
-					string c = ((pritatix.lang.Object)a.@get(b)).ToString();
+					string c = ((java.lang.Object)a.@get(b)).ToString();
 					dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember d = this.characteristic.getMember(c);
 					// A default member name the characteristic does not know aborts loading with
 					// INVALID_VARIABLE_DEFAULT_VALUE, carrying the member name and the variable's
 					// technical name, and leaves this.selection set but only partly filled.
 					if (d == null) {
-						throw pritatix.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "INVALID_VARIABLE_DEFAULT_VALUE", (object[])new string[]{c, this.getTechnicalName()}));
+						throw java.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INARuntimeException).TypeHandle), "INVALID_VARIABLE_DEFAULT_VALUE", (object[])new string[]{c, this.getTechnicalName()}));
 					}
 					((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.selection).@add((object)this.createINARange(d));
 				}
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
 			// or never-read selection sends just the name, so the server keeps its own defaults.
 			if (this.selection != null && !((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.selection).isEmpty()) {
 				dramevel.ip.bi.bics.json.api.IJsonArray b = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonArray();
-				pritatix.util.Iterator c = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.selection).iterator();
+				java.util.Iterator c = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.selection).iterator();
 				while (c.hasNext()) {
 					dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent d = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent)((object)c.next());
 					dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange e = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange)((object)d);
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
 			base.writeStateIntoDom(idw, l);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override pritatix.util.List getBaseRequestors() {
+		public override java.util.List getBaseRequestors() {
 			return base.getBaseRequestors();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

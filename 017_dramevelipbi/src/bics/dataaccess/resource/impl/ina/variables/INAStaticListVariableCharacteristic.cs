@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/selector/AccessMode;>;")]
-		private pritatix.util.List memberAccessMode;
+		private java.util.List memberAccessMode;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private INAStaticListCharacteristicMemberVariable staticListVariable;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/variables/INAStaticListMember;>;")]
-		private pritatix.util.Map staticListMembers;
+		private java.util.Map staticListMembers;
 
 		private dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities selectionStateCapabilities;
 
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		{
 			// Exactly one access mode is ever offered, so every getter below reads index 0 of this
 			// single-element list and the setter has nothing to switch to.
-			memberAccessMode = pritatix.util.Collections.singletonList(dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_MASTER_DATA);
+			memberAccessMode = java.util.Collections.singletonList(dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_MASTER_DATA);
 			this.staticListVariable = staticListVariable;
 			capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.ProviderMemberAccessSupportCapability.MEMBER_ACCESS_SORTING);
 			// Read once at construction; both capability objects built later take this flag, so a
@@ -51,9 +51,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			multipleValueSupport = jsonObject.getBoolean("MultipleValues");
 			// Insertion-ordered so that member lists come back in the order the options appear in
 			// the JSON; a plain hash map would shuffle them.
-			staticListMembers = new pritatix.util.LinkedHashMap();
+			staticListMembers = new java.util.LinkedHashMap();
 			dramevel.ip.bi.bics.json.api.IJsonArray jSONArray = jsonObject.getJSONArray("Options");
-			pritatix.util.Iterator iterator = jSONArray.iterator();
+			java.util.Iterator iterator = jSONArray.iterator();
 			while (iterator.hasNext())
 			{
 				object memberJson = iterator.next();
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			136, 102, 103, 121, 105, 124, 127, 4, 101, 232, 59, 232,
 			72
 		})]
-		public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
+		public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
 		{
 			if (selection == null)
 			{
@@ -84,10 +84,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 				// limit of 3 give the first three.
 				if (maxMembers == 0 || maxMembers >= staticListMembers.size())
 				{
-					pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(staticListMembers.values());
+					java.util.ArrayList arrayList = new java.util.ArrayList(staticListMembers.values());
 					return arrayList;
 				}
-				return new pritatix.util.ArrayList(staticListMembers.values()).subList(0, maxMembers);
+				return new java.util.ArrayList(staticListMembers.values()).subList(0, maxMembers);
 			}
 			if (selection is dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange)
 			{
@@ -96,15 +96,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 				// ignored, so a range matches at most one member.
 				if (staticListMembers.containsKey(insertRange.getLow().getName()))
 				{
-					return pritatix.util.Collections.singletonList((INAStaticListMember)staticListMembers.get(insertRange.getLow().getName()));
+					return java.util.Collections.singletonList((INAStaticListMember)staticListMembers.get(insertRange.getLow().getName()));
 				}
-				return pritatix.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
-			pritatix.util.ArrayList arrayList2 = new pritatix.util.ArrayList();
+			java.util.ArrayList arrayList2 = new java.util.ArrayList();
 			// Any selection that is not a single range is cast as a component list, and each item
 			// as a range. Other component types throw a cast exception here.
 			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList list = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)selection;
-			pritatix.util.Iterator iterator = list.iterator();
+			java.util.Iterator iterator = list.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent item = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent)iterator.next();
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 				}
 				// All-or-nothing: one unmatched name drops the members already collected for this
 				// call.
-				return pritatix.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
 			return arrayList2;
 		}
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(72)]
 		[Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/variables/INAStaticListMember;>;")]
-		public override pritatix.util.List getMembers(int maxMembers)
+		public override java.util.List getMembers(int maxMembers)
 		{
 			return getMembers(null, maxMembers);
 		}
@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(77)]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/variables/INAStaticListMember;>;")]
-		public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
+		public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
 		{
 			return getMembers(selection, 0);
 		}
@@ -227,9 +227,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(168)]
-		public override pritatix.util.List getSupportedCapabilities()
+		public override java.util.List getSupportedCapabilities()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -245,12 +245,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 			232,
 			70
 		})]
-		public override pritatix.util.List getMembers(pritatix.util.List names)
+		public override java.util.List getMembers(java.util.List names)
 		{
 			// Unknown names are skipped silently, so the result may be shorter than the input.
 			// Order follows the input names.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = names.iterator();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.Iterator iterator = names.iterator();
 			while (iterator.hasNext())
 			{
 				object name = iterator.next();
@@ -265,23 +265,23 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(185)]
-		public override pritatix.util.List getMembers()
+		public override java.util.List getMembers()
 		{
 			return getMembers(null, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(190)]
-		public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
+		public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(195)]
-		public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
+		public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		{
 			// Compatibility is decided by name alone, so any info object with the same name counts
 			// as compatible.
-			return pritatix.lang.String.instancehelper_equals(other.getName(), getName());
+			return java.lang.String.instancehelper_equals(other.getName(), getName());
 		}
 
 		public override bool supportsLiterals()
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 		}
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IMemberAccessMode;>;")]
-		public virtual pritatix.util.List getMemberAccessModes()
+		public virtual java.util.List getMemberAccessModes()
 		{
 			return memberAccessMode;
 		}

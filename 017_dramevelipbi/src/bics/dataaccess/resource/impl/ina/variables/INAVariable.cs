@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.application.@base;
@@ -239,7 +239,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
         }
 
         [LineNumberTable(213)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString() {
             return getName();

@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 	using IKVM.Attributes;
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 	using dramevel.ip.bi.@base.application.@base;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 	using dramevel.ip.bi.bics.dataaccess.provider.@base;

@@ -2,16 +2,16 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables
 {
     /// <summary>
     /// Orders variables by ascending screen order.
     /// </summary>
-    [Implements(new string[] {"bali.util.Comparator"})]
+    [Implements(new string[] {"java.util.Comparator"})]
     [Signature("Ljava/lang/Object;Ljava/util/Comparator<Lcom/sap/ip/bi/base/application/variableprocessor/IProcessorVariable;>;")]
     [Modifiers(Modifiers.Super)]
-    internal sealed class INAVariableComparator : pritatix.lang.Object, global::pritatix.util.Comparator
+    internal sealed class INAVariableComparator : java.lang.Object, global::java.util.Comparator
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(7)]

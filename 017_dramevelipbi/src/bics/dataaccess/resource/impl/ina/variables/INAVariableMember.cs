@@ -4,9 +4,9 @@ using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.@base;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
     /// <summary>
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
     /// nothing is cached here.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember" })]
-    public class INAVariableMember : pritatix.lang.Object, IProviderInfoObjectMember {
+    public class INAVariableMember : java.lang.Object, IProviderInfoObjectMember {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private INACharacteristicMemberVariable variable;
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
         // here, while getName of this class returns the technical name.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(86)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             return new StringBuilder("Variable Member: ").append(variable.getText()).append(" [").append(variable.getName()).append("]").ToString();
         }

@@ -9,11 +9,11 @@ using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.json.api;
-using pritatix.util;
-using pritatix.lang;
-using pritatix.io;
+using java.util;
+using java.lang;
+using java.io;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
     
     
@@ -332,14 +332,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.variables {
         private static bool isBOCCurrencyVariable(string t) {
             // Splitting on an escaped dot means "A.B.C" gives three parts and is rejected, and a
             // name with no dot gives one part.
-            string[] array = pritatix.lang.String.instancehelper_split(t, "\\.");
+            string[] array = java.lang.String.instancehelper_split(t, "\\.");
             if (array.Length != 2) {
                 return false;
             }
-            if (pritatix.lang.String.instancehelper_isEmpty(array[0])) {
+            if (java.lang.String.instancehelper_isEmpty(array[0])) {
                 return false;
             }
-            if (!pritatix.lang.String.instancehelper_matches(array[0], "SignedData(Other(\\d*)|MissingRate)?")) {
+            if (!java.lang.String.instancehelper_matches(array[0], "SignedData(Other(\\d*)|MissingRate)?")) {
                 return false;
             }
             if (!INAVariableProcessor.BOC_CURRENCY_VARIABLE_SUFFIXES.contains(array[1])) {

@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes {
         [LineNumberTable( 48 )]
         public override void addToHistory() {
             // History is not supported for this node: every call throws IllegalAccessError.
-            throw pritatix.lang.Throwable.__unmap( ( Exception ) new pritatix.lang.IllegalAccessError() );
+            throw java.lang.Throwable.__unmap( ( Exception ) new java.lang.IllegalAccessError() );
         }
 
         // Returning false means this node has no root node that needs an initial call.

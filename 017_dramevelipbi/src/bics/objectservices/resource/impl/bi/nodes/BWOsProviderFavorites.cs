@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 		{
 			// Adding this node to the history is rejected with an error instead of being ignored
 			// silently.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalAccessError());
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalAccessError());
 		}
 
 		protected internal override bool hasRootNodeWithInitialCall()

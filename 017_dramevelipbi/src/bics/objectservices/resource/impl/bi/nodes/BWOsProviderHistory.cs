@@ -30,7 +30,7 @@ public override OsMasterView getMasterView()
 			[LineNumberTable(54)]
 public override void addToHistory()
 		{
-			throw new pritatix.lang.IllegalAccessError();
+			throw new java.lang.IllegalAccessError();
 		}
 
 

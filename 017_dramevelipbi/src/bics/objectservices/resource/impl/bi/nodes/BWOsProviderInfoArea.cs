@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 		public override void addToHistory()
 		{
 			// Info-area roots are never recorded in history; calling this always throws.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalAccessError());
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalAccessError());
 		}
 
 		protected internal override bool hasRootNodeWithInitialCall()

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.objectservices.generic;
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 			IRfcTable table = rfcFunction.getTablesParameters().getTable("CUBES");
 			// One child per row of the CUBES table; an empty table yields an empty array, not
 			// null.
-			BWOsProviderMdxQuery[] children = new BWOsProviderMdxQuery[((pritatix.util.List)table).size()];
+			BWOsProviderMdxQuery[] children = new BWOsProviderMdxQuery[((java.util.List)table).size()];
 			table.firstRow();
 			int index = 0;
 			while (index < children.Length)

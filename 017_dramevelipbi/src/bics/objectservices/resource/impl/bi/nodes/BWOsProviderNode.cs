@@ -6,8 +6,8 @@ using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;
 using dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc;
 using dramevel.ip.bi.bics.objectservices.search;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 {

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.objectservices.generic;
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void addToHistory() {
             // This node cannot be added to the history, and any attempt throws.
-            throw new pritatix.lang.IllegalAccessError();
+            throw new java.lang.IllegalAccessError();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;
 using dramevel.ip.bi.@base.application;
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes {
 		public override void addToHistory() {
 			// Roles top node cannot be added to the history; callers always get
 			// IllegalAccessError.
-			throw new pritatix.lang.IllegalAccessError();
+			throw new java.lang.IllegalAccessError();
 		}
 
 		protected internal override bool hasRootNodeWithInitialCall() {

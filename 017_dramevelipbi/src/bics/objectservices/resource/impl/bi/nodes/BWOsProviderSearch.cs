@@ -6,7 +6,7 @@ using dramevel.ip.bi.bics.objectservices.generic;
 
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 {
     /// <summary>
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
         public override void addToHistory()
         {
             // there cannot be more than two levels in master view, history is only for 'full' start screen
-            throw new pritatix.lang.IllegalAccessError();
+            throw new java.lang.IllegalAccessError();
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 {

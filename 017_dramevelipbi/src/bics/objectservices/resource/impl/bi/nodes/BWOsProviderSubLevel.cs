@@ -4,7 +4,7 @@ using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;
 using dramevel.ip.bi.bics.objectservices.search;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 {

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 {
@@ -54,12 +54,12 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 			// Return a copy so a caller that edits the array can't change the cached list.
 			if (this.supportedTypes != null)
 			{
-				return (global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[])global::pritatix.lang.Object.instancehelper_clone(this.supportedTypes);
+				return (global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[])global::java.lang.Object.instancehelper_clone(this.supportedTypes);
 			}
 			// The server is asked through a short-lived search node. Its answer is cached, so this
 			// request happens once per instance.
 			global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderSearch bWOsProviderSearch = new global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderSearch(this.getApplicationBase(), this.rfcProxy);
-			global::pritatix.util.List list = ((global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderNode)bWOsProviderSearch).getSupportedTypes();
+			global::java.util.List list = ((global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderNode)bWOsProviderSearch).getSupportedTypes();
 			// A null or empty answer counts as "no information" and falls back to the fixed list
 			// below. It is never cached as an empty array.
 			if (list != null && list.size() > 0)
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 				global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf.HCPR
 			};
 			}
-			return (global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[])global::pritatix.lang.Object.instancehelper_clone(this.supportedTypes);
+			return (global::dramevel.ip.bi.bics.objectservices.generic.OsNodeTypeLeaf[])global::java.lang.Object.instancehelper_clone(this.supportedTypes);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 1, 233, 55, 231, 74, 103 })]
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/objectservices/generic/OsAttributeType;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 68, 178 })]
-		public override global::pritatix.util.Map getSearchAttributesIntersection()
+		public override global::java.util.Map getSearchAttributesIntersection()
 		{
 			// A new search node is made on each call. The attribute map comes straight from it
 			// with no caching.
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/objectservices/generic/OsAttributeType;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 76, 178 })]
-		public override global::pritatix.util.Map getSearchAttributesUnion()
+		public override global::java.util.Map getSearchAttributesUnion()
 		{
 			global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderSearch bWOsProviderSearch = new global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.BWOsProviderSearch(this.getApplicationBase(), this.rfcProxy);
 			return bWOsProviderSearch.getSearchAttributesUnion();
@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 			}
 			return supported != 0;
 		}
-		public override global::pritatix.util.Properties getProperties()
+		public override global::java.util.Properties getProperties()
 		{
 			// This system node carries no properties of its own. Callers must handle null.
 			return null;
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/objectservices/provider/IOsProviderNode;>;)Z")]
 		[global::IKVM.Attributes.LineNumberTable(193)]
-		public virtual bool readProperties(global::pritatix.util.List providerNodes)
+		public virtual bool readProperties(global::java.util.List providerNodes)
 		{
 			// Reads properties for several nodes in one remote call through the shared proxy.
 			return global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.BWOsProviderRfcFunctions.readProperties(this.rfcProxy, providerNodes);

@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes
 		[LineNumberTable((ushort)48)]
 		public override void addToHistory()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalAccessError());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalAccessError());
 		}
 
 		// Returning false means this node never makes an initial call to load a root node.

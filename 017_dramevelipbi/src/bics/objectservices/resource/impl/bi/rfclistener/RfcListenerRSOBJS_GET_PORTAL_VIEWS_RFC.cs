@@ -13,9 +13,9 @@ using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.objectfactory;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.shared;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.rfclistener
 {

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.rfclistener
     /// Returns one fixed folder node whatever the application, object type or node id passed in.
     /// </summary>
     [global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.objectservices.provider.IOsProviderRfc" })]
-    public class TestImplementationInternal : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderRfc
+    public class TestImplementationInternal : global::java.lang.Object, global::dramevel.ip.bi.bics.objectservices.provider.IOsProviderRfc
     {
         
         [global::IKVM.Attributes.LineNumberTable(20)]
@@ -19,12 +19,12 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.rfclistener
             159, 168, 102, 102, 107, 107, 107, 107, 107, 103, 
             104})]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getPortalFolderView(global::dramevel.ip.bi.@base.application.IApplication application, string objectType, string expandNodeId, string objKey)
+        public virtual global::java.util.List getPortalFolderView(global::dramevel.ip.bi.@base.application.IApplication application, string objectType, string expandNodeId, string objKey)
         {
             #line 24
             // A new list is built on each call, so callers may change it without affecting later
             // calls.
-            global::pritatix.util.ArrayList list = new global::pritatix.util.ArrayList();
+            global::java.util.ArrayList list = new global::java.util.ArrayList();
             #line 26
             // The node ids, key, technical name and text are constants, and the parent "001" is
             // never returned itself.

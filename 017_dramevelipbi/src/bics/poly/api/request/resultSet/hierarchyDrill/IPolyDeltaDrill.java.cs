@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill
 		dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill.IPolyDeltaDrillMember getMember();
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPolyDeltaDrillMember;>;")]
-		pritatix.util.List getContextMembers();
+		java.util.List getContextMembers();
 
 		/// <summary>
 		/// Depth of the drill relative to the member, as an integer level count.

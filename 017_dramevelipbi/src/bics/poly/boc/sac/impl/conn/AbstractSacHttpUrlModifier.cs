@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
     /// Decorates another IHttp: every fetched request has its URL prefixed by getUrlPrefix, and
     /// encoding is delegated unchanged.
     /// </summary>
-    public abstract class AbstractSacHttpUrlModifier : global::pritatix.lang.Object, IHttp
+    public abstract class AbstractSacHttpUrlModifier : global::java.lang.Object, IHttp
     {
         private IHttp http;
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
         /// <summary>
         /// Request wrapper whose URL is computed on each getUrl call.
         /// </summary>
-        internal sealed class HttpModifiedUrlRequest : global::pritatix.lang.Object, IHttpRequest
+        internal sealed class HttpModifiedUrlRequest : global::java.lang.Object, IHttpRequest
         {
             internal AbstractSacHttpUrlModifier outer;
             private string url;
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
             {
                 // The prefix is read at every call rather than stored, and a null prefix comes out
                 // as the text "null".
-                return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf((object)outer.getUrlPrefix())).append(url).ToString();
+                return new global::java.lang.StringBuilder(global::java.lang.String.valueOf((object)outer.getUrlPrefix())).append(url).ToString();
             }
             public HttpMethod getMethod()
             {

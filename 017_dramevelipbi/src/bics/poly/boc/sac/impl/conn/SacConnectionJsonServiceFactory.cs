@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.json.api;
 using ikvm.runtime;
 using IKVM.Attributes;
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
 {
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/boc/sac/impl/conn/SacConnectionJsonServiceFactory;>;")]
-	public sealed class SacConnectionJsonServiceFactory : pritatix.lang.Enum
+	public sealed class SacConnectionJsonServiceFactory : java.lang.Enum
 	{
 		internal static SacConnectionJsonServiceFactory instanceValue;
 
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
 			if (json == null)
 			{
 				// Fails fast with a clear message instead of a null dereference on the service.
-				throw pritatix.lang.Throwable.__unmap(new IllegalStateException("No implementation for IJsonService was loaded"));
+				throw java.lang.Throwable.__unmap(new IllegalStateException("No implementation for IJsonService was loaded"));
 			}
 		}
 
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
 			SacConnectionJsonServiceFactory[] array = SacConnectionJsonServiceFactory.valuesArray;
 			// Returns a copy so callers cannot alter the shared array of constants.
 			SacConnectionJsonServiceFactory[] copy = new SacConnectionJsonServiceFactory[array.Length];
-			pritatix.lang.System2.arraycopy(array, 0, copy, 0, array.Length);
+			java.lang.System2.arraycopy(array, 0, copy, 0, array.Length);
 			return copy;
 		}
 
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
 		[LineNumberTable(1)]
 		public static SacConnectionJsonServiceFactory valueOf(string s)
 		{
-			return (SacConnectionJsonServiceFactory)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(SacConnectionJsonServiceFactory).TypeHandle), s);
+			return (SacConnectionJsonServiceFactory)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(SacConnectionJsonServiceFactory).TypeHandle), s);
 		}
 
 		[Serializable]

@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.conn
         {
             // The tenant is encoded once; with prefix "?" the result is "?tenant=" followed by
             // the encoded value.
-            return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(prefix)).append("tenant=").append(encode(tenant)).ToString();
+            return new java.lang.StringBuilder(java.lang.String.valueOf(prefix)).append("tenant=").append(encode(tenant)).ToString();
         }
 
         public virtual string getTenant()

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model
 {
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model
 /// Key names used to read and write model metadata entries; they are compared as exact,
 /// case-sensitive strings.
 /// </summary>
-public class MetadataConstants : pritatix.lang.Object
+public class MetadataConstants : java.lang.Object
 {
     public const string NAME = "name";
 

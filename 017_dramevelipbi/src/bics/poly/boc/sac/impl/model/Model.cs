@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model
     /// </summary>
     [Implements(new string[] {
         "dramevel.ip.bi.bics.poly.boc.sac.api.ISacModel"})]
-    public class Model : global::pritatix.lang.Object, ISacModel
+    public class Model : global::java.lang.Object, ISacModel
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string model;
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [LineNumberTable(32)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/boc/sac/api/IVersion;>;")]
-        public virtual global::pritatix.util.List getVersions()
+        public virtual global::java.util.List getVersions()
         {
             // Each call issues a new version-list request, so two calls may return different lists
             // if versions change in between.

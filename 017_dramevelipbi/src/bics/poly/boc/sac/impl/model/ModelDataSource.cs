@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.types;

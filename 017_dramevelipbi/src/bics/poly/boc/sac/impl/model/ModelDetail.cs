@@ -12,20 +12,20 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
     public class ModelDetail : dramevel.ip.bi.bics.poly.boc.sac.impl.model.ModelMetadata, ISacModelDetail, ISacModelMetadata {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacCategory;>;")]
-        private pritatix.util.Set categories;
+        private java.util.Set categories;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<Ljava/lang/String;>;")]
-        private pritatix.util.List technicalQueryVariables;
+        private java.util.List technicalQueryVariables;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private SacType type;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.Date created;
+        private java.util.Date created;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.Date modified;
+        private java.util.Date modified;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string owner;
@@ -38,23 +38,23 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
         // is rethrown as IllegalArgumentException with the parse message.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 11, 107, 127, 25, 97 })]
-        private static pritatix.util.Date formatDate(string str) {
+        private static java.util.Date formatDate(string str) {
             // A new formatter is built on every call, so no formatter state is shared between
             // calls.
-            pritatix.text.SimpleDateFormat format;
+            java.text.SimpleDateFormat format;
             try {
-                format = new pritatix.text.SimpleDateFormat(DATE_FORMAT_STRING);
+                format = new java.text.SimpleDateFormat(DATE_FORMAT_STRING);
                 return format.parse(str);
-            } catch (pritatix.text.ParseException e) {
-                throw new pritatix.lang.IllegalArgumentException(e.getMessage());
+            } catch (java.text.ParseException e) {
+                throw new java.lang.IllegalArgumentException(e.getMessage());
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 19, 108, 103, 51, 173 })]
         [Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonArray;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacCategory;>;")]
-        private static pritatix.util.Set newCategories(dramevel.ip.bi.bics.json.api.IJsonArray jsonArr) {
-            pritatix.util.HashSet result = new pritatix.util.HashSet(jsonArr.length());
+        private static java.util.Set newCategories(dramevel.ip.bi.bics.json.api.IJsonArray jsonArr) {
+            java.util.HashSet result = new java.util.HashSet(jsonArr.length());
             for (int i = 0; i < jsonArr.length(); i++) {
                 // Duplicate category strings become one set entry.
                 result.add(ModelCategory.from(jsonArr.getString(i)));
@@ -65,9 +65,9 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 27, 108, 103, 46, 173 })]
         [Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonArray;)Ljava/util/List<Ljava/lang/String;>;")]
-        private static pritatix.util.List getStringArray(dramevel.ip.bi.bics.json.api.IJsonArray jsonArr) {
+        private static java.util.List getStringArray(dramevel.ip.bi.bics.json.api.IJsonArray jsonArr) {
             // Keeps order and duplicates, unlike the category and feature sets.
-            pritatix.util.ArrayList result = new pritatix.util.ArrayList(jsonArr.length());
+            java.util.ArrayList result = new java.util.ArrayList(jsonArr.length());
             for (int i = 0; i < jsonArr.length(); i++) {
                 result.add(jsonArr.getString(i));
             }
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 180, 111, 104, 104, 104, 104, 104, 104 })]
         [Signature("(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacType;Ljava/util/Date;Ljava/util/Date;Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/boc/sac/api/ISacModelDataSource;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacFeature;>;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacCategory;>;Ljava/util/List<Ljava/lang/String;>;)V")]
-        public ModelDetail(string name, string description, string id, SacType type, pritatix.util.Date created, pritatix.util.Date modified, string owner, ISacModelDataSource dataSource, pritatix.util.Set supportedFeatures, pritatix.util.Set categories, pritatix.util.List technicalQueryVariables) : base(name, description, id, dataSource, supportedFeatures) {
+        public ModelDetail(string name, string description, string id, SacType type, java.util.Date created, java.util.Date modified, string owner, ISacModelDataSource dataSource, java.util.Set supportedFeatures, java.util.Set categories, java.util.List technicalQueryVariables) : base(name, description, id, dataSource, supportedFeatures) {
             {
                 this.categories = categories;
                 this.technicalQueryVariables = technicalQueryVariables;
@@ -96,19 +96,19 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
             ModelMetadata metadata = ModelMetadata.newInstance(metadataJson);
             SacType type = ModelType.from(metadataJson.getString("type"));
             // Both timestamps must match DATE_FORMAT_STRING, or the whole read fails.
-            pritatix.util.Date created = formatDate(metadataJson.getString("createdTime"));
-            pritatix.util.Date modified = formatDate(metadataJson.getString("modifiedTime"));
+            java.util.Date created = formatDate(metadataJson.getString("createdTime"));
+            java.util.Date modified = formatDate(metadataJson.getString("modifiedTime"));
             string owner = metadataJson.getString("owner");
-            pritatix.util.Set categories;
+            java.util.Set categories;
             // Categories may be null in the JSON and then give an empty set, but
             // technicalQueryVariables has no such check.
             if (!metadataJson.isNull("categories")) {
                 categories = newCategories(metadataJson.getJSONArray("categories"));
             } else {
                 // This empty set is immutable, unlike the set built from the array.
-                categories = pritatix.util.Collections.emptySet();
+                categories = java.util.Collections.emptySet();
             }
-            pritatix.util.List technicalQueryVariables = getStringArray(metadataJson.getJSONArray("technicalQueryVariables"));
+            java.util.List technicalQueryVariables = getStringArray(metadataJson.getJSONArray("technicalQueryVariables"));
             return new ModelDetail(metadata.getName(), metadata.getDescription(), metadata.getId(), type, created, modified, owner, metadata.getDataSource(), metadata.getSupportedFeatures(), categories, technicalQueryVariables);
         }
 
@@ -116,11 +116,11 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
             return type;
         }
 
-        public virtual pritatix.util.Date getCreatedTime() {
+        public virtual java.util.Date getCreatedTime() {
             return created;
         }
 
-        public virtual pritatix.util.Date getModifiedTime() {
+        public virtual java.util.Date getModifiedTime() {
             return modified;
         }
 
@@ -129,12 +129,12 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
         }
 
         [Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacCategory;>;")]
-        public virtual pritatix.util.Set getCategories() {
+        public virtual java.util.Set getCategories() {
             return categories;
         }
 
         [Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-        public virtual pritatix.util.List getTechnicalQueryVariables() {
+        public virtual java.util.List getTechnicalQueryVariables() {
             return technicalQueryVariables;
         }
     }

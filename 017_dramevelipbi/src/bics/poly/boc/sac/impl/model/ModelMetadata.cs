@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
     /// Immutable summary of a model as read from its metadata JSON.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelMetadata" })]
-    public class ModelMetadata : pritatix.lang.Object, ISacModelMetadata {
+    public class ModelMetadata : java.lang.Object, ISacModelMetadata {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string name;
 
@@ -24,14 +24,14 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacFeature;>;")]
-        private pritatix.util.Set supportedFeatures;
+        private java.util.Set supportedFeatures;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 187, 108, 103, 51, 173 })]
         [Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonArray;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacFeature;>;")]
-        private static pritatix.util.Set newSupportedFeatures(dramevel.ip.bi.bics.json.api.IJsonArray jsonArr) {
+        private static java.util.Set newSupportedFeatures(dramevel.ip.bi.bics.json.api.IJsonArray jsonArr) {
             // Sized to the array length; duplicate feature strings collapse to one set entry.
-            pritatix.util.HashSet features = new pritatix.util.HashSet(jsonArr.length());
+            java.util.HashSet features = new java.util.HashSet(jsonArr.length());
             for (int i = 0; i < jsonArr.length(); i++) {
                 // Every entry must be a string that ModelFeature.from accepts; any other entry
                 // fails the whole read.
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/boc/sac/api/ISacModelDataSource;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacFeature;>;)V")]
         [LineNumberTable(new byte[] { 159, 167, 104, 103, 103, 103, 104, 104 })]
-        public ModelMetadata(string name, string description, string id, ISacModelDataSource dataSource, pritatix.util.Set supportedFeatures) : base() {
+        public ModelMetadata(string name, string description, string id, ISacModelDataSource dataSource, java.util.Set supportedFeatures) : base() {
             {
                 this.name = name;
                 this.description = description;
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
             string id = metadataJson.getString("id");
             ModelDataSource dataSource = ModelDataSource.newInstance(metadataJson.getJSONObject("dataSource"));
             // An empty array gives an empty set.
-            pritatix.util.Set supportedFeatures = newSupportedFeatures(metadataJson.getJSONArray("supportedFeatures"));
+            java.util.Set supportedFeatures = newSupportedFeatures(metadataJson.getJSONArray("supportedFeatures"));
             // Stores the parsed set itself; getSupportedFeatures returns that same set.
             return new ModelMetadata(name, description, id, dataSource, supportedFeatures);
         }
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.model {
         }
 
         [Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/boc/sac/api/SacFeature;>;")]
-        public virtual pritatix.util.Set getSupportedFeatures() {
+        public virtual java.util.Set getSupportedFeatures() {
             return supportedFeatures;
         }
     }

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 	using SacRequest = dramevel.ip.bi.bics.poly.boc.sac.impl.request.SacRequest;
 	using Version = dramevel.ip.bi.bics.poly.boc.sac.impl.version.Version;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 
 
 

@@ -5,8 +5,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.poly.boc.sac.api;
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
             return null;
         }
 
-        [LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), NameSig("execute", "()Lbali.lang.Object;"), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
+        [LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), NameSig("execute", "()Ljava.lang.Object;"), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         public override object __nd6a42f9bd5d97a2945157804()
         {
             return this.execute();

@@ -3,8 +3,8 @@ using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.conn;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.model;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
 	

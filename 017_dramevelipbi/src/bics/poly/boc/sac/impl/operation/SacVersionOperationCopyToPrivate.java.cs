@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.conn;

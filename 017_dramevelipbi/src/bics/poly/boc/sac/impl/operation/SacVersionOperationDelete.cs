@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 using dramevel.ip.bi.bics.poly.boc.sac.impl.conn;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 			}
 			catch (System.Exception ex)
 			{
-				if (Throwable.__map(ex, typeof(pritatix.lang.Exception), true) == null)
+				if (Throwable.__map(ex, typeof(java.lang.Exception), true) == null)
 				{
 					throw;
 				}

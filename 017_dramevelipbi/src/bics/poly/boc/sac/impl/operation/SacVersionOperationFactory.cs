@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
     /// Hands out one operation object per call for a single model and version pair; each method
     /// builds a fresh operation and runs it at once, so no state is kept between calls.
     /// </summary>
-    public class SacVersionOperationFactory : pritatix.lang.Object, IVersionOperationFactory {
+    public class SacVersionOperationFactory : java.lang.Object, IVersionOperationFactory {
         private readonly IHttpUrlModifier http;
 
         private readonly string versionId;

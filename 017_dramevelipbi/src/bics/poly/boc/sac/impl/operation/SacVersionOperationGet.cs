@@ -5,7 +5,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.poly.boc.sac.api;
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
             return PURPOSE;
         }
 	
-        [LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), NameSig("execute", "()Lbali.lang.Object;"), EditorBrowsable(EditorBrowsableState.Never)]
+        [LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), NameSig("execute", "()Ljava.lang.Object;"), EditorBrowsable(EditorBrowsableState.Never)]
         public override object __nd6a42f9bd5d97a2945157804()
         {
             return this.execute();

@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
     #region Imports
 
-    using pritatix.lang;
-    using pritatix.util;
+    using java.lang;
+    using java.util;
     using dramevel.ip.bi.bics.http.api;
     using dramevel.ip.bi.bics.json.api;
     using dramevel.ip.bi.bics.poly.boc.sac.api;

@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
                 this.fetch();
                 return new VersionOperationResult(null, true, null);
             }
-            catch (pritatix.lang.Exception) {
+            catch (java.lang.Exception) {
             }
             return new VersionOperationResult(null, false, null);
         }
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation {
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSigAttribute("execute", "()Lbali.lang.Object;")]
+        [IKVM.Attributes.NameSigAttribute("execute", "()Ljava.lang.Object;")]
         [IKVM.Attributes.LineNumberTableAttribute(1)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | 

@@ -25,7 +25,7 @@ public class SacVersionOperationPublishToNew : AbstractSacVersionOperationWithPa
     this.description = description;
     // ACTUALS is rejected here, so such an operation is never built with that category.
     if (category == global::dramevel.ip.bi.bics.poly.boc.sac.api.SacCategory.ACTUALS)
-      throw global::pritatix.lang.Throwable.__unmap((global::System.Exception) new global::pritatix.lang.IllegalArgumentException("Category Actuals is not valid for this operation; public Actuals version already exists"));
+      throw global::java.lang.Throwable.__unmap((global::System.Exception) new global::java.lang.IllegalArgumentException("Category Actuals is not valid for this operation; public Actuals version already exists"));
     this.category = category;
     this.filterOutReadOnlyFacts = filterOutReadOnlyFacts;
   }
@@ -49,7 +49,7 @@ public class SacVersionOperationPublishToNew : AbstractSacVersionOperationWithPa
       payload.put("category", global::dramevel.ip.bi.bics.poly.boc.sac.impl.types.ModelCategory.@from(this.category).ToString());
     if (this.filterOutReadOnlyFacts)
       payload.put("filterOutReadOnlyFacts", this.filterOutReadOnlyFacts);
-    return ((global::pritatix.lang.Object) payload).ToString();
+    return ((global::java.lang.Object) payload).ToString();
   }
 
   protected internal override string getPurpose()

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.boc.sac.api;

@@ -1,16 +1,16 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation
 {
 	[Implements(new string[]{"dramevel.ip.bi.bics.poly.boc.sac.api.IVersionOperationResult"})]
-	public class VersionOperationResult : pritatix.lang.Object, IVersionOperationResult
+	public class VersionOperationResult : java.lang.Object, IVersionOperationResult
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IVersion version;

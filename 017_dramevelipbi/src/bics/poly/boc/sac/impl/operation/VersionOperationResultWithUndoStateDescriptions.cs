@@ -1,7 +1,7 @@
 using IKVM.Attributes;
-using pritatix;
+using java;
 
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.operation

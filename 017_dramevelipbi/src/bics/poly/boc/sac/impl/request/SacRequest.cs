@@ -3,7 +3,7 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using global::pritatix.lang;
+using global::java.lang;
 using global::dramevel.ip.bi.bics.http.api;
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.request
 {
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.request
 	{
 		"dramevel.ip.bi.bics.http.api.IHttpRequest"
 	})]
-    public class SacRequest : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.http.api.IHttpRequest
+    public class SacRequest : global::java.lang.Object, global::dramevel.ip.bi.bics.http.api.IHttpRequest
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string url;

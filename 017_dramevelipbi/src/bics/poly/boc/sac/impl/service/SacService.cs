@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.service;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.service
 		"dramevel.ip.bi.bics.poly.boc.sac.api.ISacService",
 		"dramevel.ip.bi.bics.json.api.IJsonConsumer"
 	})]
-	public class SacService : pritatix.lang.Object, ISacService, IPolyService, IJsonConsumer
+	public class SacService : java.lang.Object, ISacService, IPolyService, IJsonConsumer
 	{
 		[LineNumberTable(13)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

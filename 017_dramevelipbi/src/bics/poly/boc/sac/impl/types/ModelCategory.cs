@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types
 
 	using SacCategory = dramevel.ip.bi.bics.poly.boc.sac.api.SacCategory;
 
-	using pritatix.lang;
+	using java.lang;
 	/// <summary>
 	/// Enum for the category of a dataset available on SAC
 	/// </summary>
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types
 			{
 				// The match is on the display id ignoring case, so "rolling forecast" works but
 				// "ROLLING_FORECAST" does not.
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(theModelCategory.id, modelCategory))
+				if (java.lang.String.instancehelper_equalsIgnoreCase(theModelCategory.id, modelCategory))
 				{
 					return theModelCategory.getSacCategory();
 				}

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types {
 	/// Enum-style class with fixed instances; each maps a model feature to a SacFeature and carries
 	/// a text id.
 	/// </summary>
-	public sealed class ModelFeature : pritatix.lang.Enum {
+	public sealed class ModelFeature : java.lang.Enum {
 		
 		internal static ModelFeature planning;
 		
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types {
 			for (; index < count; index++) {
 				ModelFeature candidate;
                 candidate = features[index];
-				if (pritatix.lang.String.instancehelper_equalsIgnoreCase(candidate.id, modelFeature)) {
+				if (java.lang.String.instancehelper_equalsIgnoreCase(candidate.id, modelFeature)) {
 					return candidate.getSacFeature();
 				}
 			}
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types {
 		// ===========================================================================
 		
 		public static ModelFeature valueOf(string s) {
-			return (ModelFeature) (object) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ModelFeature).TypeHandle), s);
+			return (ModelFeature) (object) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ModelFeature).TypeHandle), s);
 		}
 		
 		// ===========================================================================

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types
 			int length;
 			ModelType[] array3 = new ModelType[length = array2.Length];
 			ModelType[] result = array3;
-			global::pritatix.lang.System2.arraycopy(array, start, array3, 0, length);
+			global::java.lang.System2.arraycopy(array, start, array3, 0, length);
 			return result;
 		}
 
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.types
 			allValues = new ModelType[4] { analytic, view, query, planning };
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return id;

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.version
 	/// Key strings for capabilities; the values must match the keys used wherever capabilities are
 	/// exchanged, so renaming a value changes behavior, not just the name.
 	/// </summary>
-	internal sealed class CapabilitiesConstants : pritatix.lang.Object
+	internal sealed class CapabilitiesConstants : java.lang.Object
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(3)]

@@ -4,14 +4,14 @@ namespace dramevel.ip.bi.bics.poly.boc.sac.impl.version {
     using VersionCapabilities = dramevel.ip.bi.bics.poly.boc.sac.api.VersionCapabilities;
     using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
     using ModelCategory = dramevel.ip.bi.bics.poly.boc.sac.impl.types.ModelCategory;
-    using Set = pritatix.util.Set;
-    using HashSet = pritatix.util.HashSet;
+    using Set = java.util.Set;
+    using HashSet = java.util.HashSet;
     using System;
 
     /// <summary>
     /// An implementation of an SAC version.
     /// </summary>
-    public class Version : pritatix.lang.Object, IVersion {
+    public class Version : java.lang.Object, IVersion {
         /// <summary>
         /// Builds a version from its service JSON. Only owner and sourceVersionId are checked for
         /// null and become null when absent; every other field is read directly.

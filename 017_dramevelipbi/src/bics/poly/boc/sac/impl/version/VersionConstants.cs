@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.boc.sac.impl.version
 {

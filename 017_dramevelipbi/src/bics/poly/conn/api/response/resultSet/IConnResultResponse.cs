@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.response.resultSet;
 using dramevel.ip.bi.bics.poly.api.util;
 using dramevel.ip.bi.bics.poly.conn.api.factory;

@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 
 
 namespace dramevel.ip.bi.bics.poly.conn.api.response.resultSet {

@@ -1,6 +1,6 @@
 using System;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 
 namespace dramevel.ip.bi.bics.poly.conn.api.response.resultSet {

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.capabilities.connection;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
 {
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
 	/// operators by the InA response factory.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connection.IPolyCapabilitiesConnectionFormula" })]
-	public class BocJsCapabilitiesConnectionFormula : pritatix.lang.Object, IPolyCapabilitiesConnectionFormula
+	public class BocJsCapabilitiesConnectionFormula : java.lang.Object, IPolyCapabilitiesConnectionFormula
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private BocJsConnection bocConnection;

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using IKVM.Attributes;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
     /// <summary>
     /// Implements several connection interfaces at once; every data call goes through the shared
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
     /// session, HTTP client and capabilities.
     /// </summary>
     [Implements(new System.String[]{"dramevel.ip.bi.bics.poly.conn.boc.api.conn.IBocConnection", "dramevel.ip.bi.bics.poly.ina.base.impl.connection.IInaConnection", "dramevel.ip.bi.bics.poly.conn.api.conn.IConnectionLevelRequest"})]
-    public class BocJsConnection : pritatix.lang.Object
+    public class BocJsConnection : java.lang.Object
       , dramevel.ip.bi.bics.poly.conn.boc.api.conn.IBocConnection
       , dramevel.ip.bi.bics.poly.conn.api.conn.IConnection
       , dramevel.ip.bi.bics.poly.api.connection.resource.IPolyCloseable
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
         private dramevel.ip.bi.bics.http.api.IHttp http;
         [Modifiers(Modifiers.Final | Modifiers.Private)]
         [Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-        private pritatix.util.Set capabilities;
+        private java.util.Set capabilities;
         [Modifiers(Modifiers.Final | Modifiers.Private)]
         private dramevel.ip.bi.bics.poly.boc.sac.api.ISacSession sacSession;
         // Stays null until setClientInfo is called.
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {159, 190, 8, 167, 103, 103, 103})]
         [Signature("(Lcom/sap/ip/bi/bics/http/api/IHttp;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/boc/sac/api/ISacSession;)V")]
-        public BocJsConnection(dramevel.ip.bi.bics.http.api.IHttp http, pritatix.util.Set capabilities, dramevel.ip.bi.bics.poly.boc.sac.api.ISacSession sacSession) {
+        public BocJsConnection(dramevel.ip.bi.bics.http.api.IHttp http, java.util.Set capabilities, dramevel.ip.bi.bics.poly.boc.sac.api.ISacSession sacSession) {
             // The callback factory starts as null and stays null until setCallbackFactory is
             // called; callers must not assume one is present.
             this.factory = (dramevel.ip.bi.bics.poly.api.factory.IPolyConnectionCallback)null;
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
         }
 
         [Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-        public virtual pritatix.util.Set getCapabilities() {
+        public virtual java.util.Set getCapabilities() {
             return this.capabilities;
         }
 
@@ -121,21 +121,21 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
         [Signature("<MetaDataT::Lcom/sap/ip/bi/bics/poly/api/response/querySetup/IPolyQueryMetaData;>(Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyMetaDataFactory<TMetaDataT;>;)Ljava/util/List<TMetaDataT;>;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {57, 108, 108, 120, 51, 168})]
-        public virtual pritatix.util.List getAvailableMetaDataObjects(dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyMetaDataFactory metaDataFactory) {
+        public virtual java.util.List getAvailableMetaDataObjects(dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyMetaDataFactory metaDataFactory) {
             // The list is sized up front to the model count, so the result holds exactly one
             // metadata entry per available model, in the session's order; an empty model list
             // yields an empty result.
-            pritatix.util.List availableModels = this.sacSession.getAvailableModels();
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(availableModels.size());
-            pritatix.util.Iterator iterator = availableModels.iterator();
+            java.util.List availableModels = this.sacSession.getAvailableModels();
+            java.util.ArrayList arrayList = new java.util.ArrayList(availableModels.size());
+            java.util.Iterator iterator = availableModels.iterator();
             while(iterator.hasNext()) {
                 // Each model is wrapped without any InA details, so the metadata is built only
                 // from what the session reports for the model.
                 dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelMetadata sacModelMetadata = (dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelMetadata)(object)iterator.next();
-                ((pritatix.util.List)arrayList).add((object)new dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.metaData.BocJsMetaDataFactoryNoInaDetails(sacModelMetadata).newMetaData(metaDataFactory));
+                ((java.util.List)arrayList).add((object)new dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.metaData.BocJsMetaDataFactoryNoInaDetails(sacModelMetadata).newMetaData(metaDataFactory));
             }
 
-            return (pritatix.util.List)arrayList;
+            return (java.util.List)arrayList;
         }
 
         // Intentionally empty: this connection holds no resources of its own to release, and query

@@ -3,7 +3,7 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using global::pritatix.lang;
+using global::java.lang;
 using global::dramevel.ip.bi.bics.poly.conn.boc.json.connection;
 using global::dramevel.ip.bi.bics.poly.ina.@base.impl.connection;
 using global::dramevel.ip.bi.bics.json.api;

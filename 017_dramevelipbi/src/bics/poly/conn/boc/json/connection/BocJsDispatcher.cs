@@ -1,12 +1,12 @@
 namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection {
     using System;
-    using pritatix;
+    using java;
 
 
     /// <summary>
     /// Has no members beyond the default constructor.
     /// </summary>
-    public class BocJsDispatcher : pritatix.lang.Object {
+    public class BocJsDispatcher : java.lang.Object {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable((ushort)3)]
         

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using pritatix;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.util;
+using java;
+using java.lang;
+using java.net;
+using java.util;
 using ikvm.@internal;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.http.api;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
     /// Static holder for the pluggable IHttpService. A service must be set before any HTTP object
     /// can be made.
     /// </summary>
-    public class BocJsHttp : pritatix.lang.Object 
+    public class BocJsHttp : java.lang.Object 
     {
         private static IHttpService service;
 

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.ina.@base.impl.connection;
 
 namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection{

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
 [IKVM.Attributes.InnerClassAttribute(null, default(IKVM.Attributes.Modifiers))]
 [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability" })]
 #endif
-internal sealed class BocJsInaCapability : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability
+internal sealed class BocJsInaCapability : java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability
 {
 
 

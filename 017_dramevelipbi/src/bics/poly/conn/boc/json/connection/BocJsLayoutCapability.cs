@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection
 	[SourceFile("BocJsConnection.java")]
 	[InnerClass(null, (Modifiers)0)]
 	[EnclosingMethod("dramevel.ip.bi.bics.poly.conn.boc.json.connection.BocJsConnection$1", "getLayoutCapability", "()Ldramevel.ip.bi.bics.poly.ina.api.IInaLayoutCapability;")]
-	internal sealed class BocJsLayoutCapability : pritatix.lang.Object, IInaLayoutCapability
+	internal sealed class BocJsLayoutCapability : java.lang.Object, IInaLayoutCapability
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal BocJsConnection outerInstance;

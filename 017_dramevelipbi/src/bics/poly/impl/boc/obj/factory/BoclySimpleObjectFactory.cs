@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.query;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.obj.factory
     /// </summary>
     [Implements(new string[]{"dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory.IPipeSimpleObjectFactory"})]
 	[Signature("<MeasureT::Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;DimensionT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;MemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;AttributeT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;AttributeMemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;TupleT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;DataCellT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyDataCell;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/pipe/api/response/obj/factory/IPipeSimpleObjectFactory<TMeasureT;TDimensionT;TMemberT;TAttributeT;TAttributeMemberT;TTupleT;TDataCellT;>;")]
-	public class BoclySimpleObjectFactory : pritatix.lang.Object, IPipeSimpleObjectFactory, IConnDimensionFactory, IConnMeasureFactory
+	public class BoclySimpleObjectFactory : java.lang.Object, IPipeSimpleObjectFactory, IConnDimensionFactory, IConnMeasureFactory
 	{
 		[Signature("Lcom/sap/ip/bi/bics/poly/api/factory/IPolyMultiFactory<TMeasureT;TDimensionT;TMemberT;TAttributeT;TAttributeMemberT;TTupleT;TDataCellT;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

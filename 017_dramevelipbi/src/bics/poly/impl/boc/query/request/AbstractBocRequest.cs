@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bics.poly.impl.boc.query.request
 {
 
-	public abstract class AbstractBocRequest : pritatix.lang.Object, dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequestBase
+	public abstract class AbstractBocRequest : java.lang.Object, dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequestBase
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]public AbstractBocRequest()
 		{

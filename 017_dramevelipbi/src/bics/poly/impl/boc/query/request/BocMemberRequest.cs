@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.query.request
 	/// request and hands it back.
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new global::System.String[] { "dramevel.ip.bi.bics.poly.conn.boc.api.request.member.IBocMemberRequest" })]
-	public class BocMemberRequest : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.conn.boc.api.request.member.IBocMemberRequest, global::dramevel.ip.bi.bics.poly.conn.boc.api.request.IBocRequest, global::dramevel.ip.bi.bics.poly.conn.api.request.resultSet.IConnRequest
+	public class BocMemberRequest : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.conn.boc.api.request.member.IBocMemberRequest, global::dramevel.ip.bi.bics.poly.conn.boc.api.request.IBocRequest, global::dramevel.ip.bi.bics.poly.conn.api.request.resultSet.IConnRequest
 	{
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]

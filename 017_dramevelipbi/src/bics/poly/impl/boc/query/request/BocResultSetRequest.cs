@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.impl.boc.query.request
     /// holds the request and adds no logic.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequest" })]
-    public class BocResultSetRequest : pritatix.lang.Object, dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequest, dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequestBase, dramevel.ip.bi.bics.poly.conn.boc.api.request.IBocRequest, dramevel.ip.bi.bics.poly.conn.api.request.resultSet.IConnRequest
+    public class BocResultSetRequest : java.lang.Object, dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequest, dramevel.ip.bi.bics.poly.conn.boc.api.request.resultset.IBocResultSetRequestBase, dramevel.ip.bi.bics.poly.conn.boc.api.request.IBocRequest, dramevel.ip.bi.bics.poly.conn.api.request.resultSet.IConnRequest
     {
         internal IPolyResultSetRequest polyRequestField;
 

@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js {
 
     using IKVM.Attributes;
 
-    using pritatix.lang;
-    using pritatix.util;
+    using java.lang;
+    using java.util;
     using dramevel.ip.bi.bics.poly.api.capabilities.query;
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js {
 
     using IKVM.Attributes;
 
-    using pritatix.lang;
+    using java.lang;
     using dramevel.ip.bi.bics.json.api;
     using dramevel.ip.bi.bics.poly.ina.@base.impl.connection;
     using dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic;

@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.capabilities.connection;

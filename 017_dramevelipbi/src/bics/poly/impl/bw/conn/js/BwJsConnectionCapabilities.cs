@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js {
 	/**
 	 * Connection capabilities handed out by a BwJsConnection.
 	 */
-	internal sealed class BwJsConnectionCapabilities : pritatix.lang.Object, IPolyCapabilitiesConnection {
+	internal sealed class BwJsConnectionCapabilities : java.lang.Object, IPolyCapabilitiesConnection {
 
 		internal readonly BwJsConnection connection;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.api.logging;
 using dramevel.ip.bi.bics.poly.api.connection;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/impl/bw/conn/js/BwJsConnectionFactory;>;")]
-	public sealed class BwJsConnectionFactory : global::pritatix.lang.Enum
+	public sealed class BwJsConnectionFactory : global::java.lang.Enum
 	{
 		[Serializable]
 		[HideFromJava]
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 			int count = length = array2.Length;
 			BwJsConnectionFactory[] array3 = new BwJsConnectionFactory[length];
 			BwJsConnectionFactory[] result = array3;
-			global::pritatix.lang.System2.arraycopy(array, 0, array3, 0, count);
+			global::java.lang.System2.arraycopy(array, 0, array3, 0, count);
 			return result;
 		}
 
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 		{
 			// Throws for any name other than "INSTANCE", as the base Enum.valueOf does for unknown
 			// names.
-			return (BwJsConnectionFactory)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwJsConnectionFactory).TypeHandle), s);
+			return (BwJsConnectionFactory)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BwJsConnectionFactory).TypeHandle), s);
 		}
 	}
 }

@@ -3,7 +3,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js {
 /// <summary>
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js {
 /// response.
 /// </summary>
 [Implements( new string[] { "dramevel.ip.bi.bics.poly.conn.api.querySetup.IConnMeasureSetup" } )]
-public class BwJsConnectionMeasureSetup : pritatix.lang.Object, dramevel.ip.bi.bics.poly.conn.api.querySetup.IConnMeasureSetup {
+public class BwJsConnectionMeasureSetup : java.lang.Object, dramevel.ip.bi.bics.poly.conn.api.querySetup.IConnMeasureSetup {
 	[Modifiers(Modifiers.Private|Modifiers.Final)]
 	private BwJsConnection connection;
 	[Modifiers(Modifiers.Private|Modifiers.Final)]
@@ -33,11 +33,11 @@ public class BwJsConnectionMeasureSetup : pritatix.lang.Object, dramevel.ip.bi.b
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTable(new byte[] { 22, 113, 108, 120, 45, 168 })]
 	[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-	private pritatix.util.List newRequestPresentations() {
+	private java.util.List newRequestPresentations() {
 		// Only the ids of the hierarchy presentations are sent in the member details request.
-		pritatix.util.List a = measureStructureProperties.getPresentations().getHierarchyPresentations();
-		pritatix.util.ArrayList b = new pritatix.util.ArrayList(a.size());
-		pritatix.util.Iterator c = a.iterator();
+		java.util.List a = measureStructureProperties.getPresentations().getHierarchyPresentations();
+		java.util.ArrayList b = new java.util.ArrayList(a.size());
+		java.util.Iterator c = a.iterator();
 		while (c.hasNext()) {
 			dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation d = (dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation)c.next();
 			b.add(d.getId());

@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public override pritatix.util.List newMeasureMemberDetails(IInaConnection connection, IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, pritatix.util.List presentations)
+        public override java.util.List newMeasureMemberDetails(IInaConnection connection, IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, java.util.List presentations)
         {
             /* This is the actual request */
             dramevel.ip.bi.bics.poly.ina.req.api.IInaRequest memberRequest = this.getFactory().newMeasureMemberRequest(connection.getCapabilities(), queryId, measureStructureName, measureStructureHierarchy, connection.getInaCapability(), presentations, connection.getClientInfo());
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
             dramevel.ip.bi.bics.poly.impl.bw.request.BwJsRequestMeasureStructure structureRequest = new BwJsRequestMeasureStructure(connection.getCapabilities(), queryId, measureStructureName, measureStructureHierarchy, connection.getInaCapability(), memberRequest, connection.getClientInfo());
             // Unlike the base class, this never sends a separate properties request and always
             // returns exactly one response.
-            return pritatix.util.Collections.singletonList(dispatch(connection, structureRequest));
+            return java.util.Collections.singletonList(dispatch(connection, structureRequest));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -133,16 +133,16 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] {
                 40, 113, 125, 63, 6, 168})]
-        public virtual pritatix.util.List getHierarchies(IInaConnection connection, IPolyHierarchyBatchRequest hierarchyBatchRequest)
+        public virtual java.util.List getHierarchies(IInaConnection connection, IPolyHierarchyBatchRequest hierarchyBatchRequest)
         {
             // One hierarchy request per member request, in iteration order, all sharing the
             // batch's dimension name.
-            pritatix.util.ArrayList requests = new pritatix.util.ArrayList(hierarchyBatchRequest.getHierarchyRequests().size());
-            pritatix.util.Iterator iterator = hierarchyBatchRequest.getHierarchyRequests().iterator();
+            java.util.ArrayList requests = new java.util.ArrayList(hierarchyBatchRequest.getHierarchyRequests().size());
+            java.util.Iterator iterator = hierarchyBatchRequest.getHierarchyRequests().iterator();
             while (iterator.hasNext())
             {
                 IPolyMemberRequest memberRequest = ((IPolyMemberRequest)(iterator.next()));
-                ((pritatix.util.List)(requests)).add(new BwJsRequestHierarchy(memberRequest, connection.getCapabilities(), hierarchyBatchRequest.getDimensionName(), connection.getInaCapability(), connection.getClientInfo()));
+                ((java.util.List)(requests)).add(new BwJsRequestHierarchy(memberRequest, connection.getCapabilities(), hierarchyBatchRequest.getDimensionName(), connection.getInaCapability(), connection.getClientInfo()));
             }
             // An empty batch still calls fetchJs, with an empty list.
             return this.getInaBatch().fetchJs(connection.getHttp(), connection.getCallbackFactory(), requests, PolyRequestType.HIERARCHY_FETCH);

@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 {
 	using System.Runtime.CompilerServices;
-	using global::pritatix.lang;
-	using global::pritatix.util;
+	using global::java.lang;
+	using global::java.util;
 	using global::dramevel.ip.bi.bics.json.api;
 	using global::dramevel.ip.bi.bics.poly.api.capabilities.query;
 	using global::dramevel.ip.bi.bics.poly.api.factory;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.ina.api;
 using IKVM.Attributes;
 
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
     [SourceFile("BwJsConnection.java")]
     [InnerClass(null, 0)]
     [EnclosingMethod("dramevel.ip.bi.bics.poly.impl.bw.conn.js.BwJsConnection$2", "getSelectionCapability", "()Ldramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability;")]
-    internal sealed class BwJsSelectionCapability : pritatix.lang.Object, IInaSelectionCapability
+    internal sealed class BwJsSelectionCapability : java.lang.Object, IInaSelectionCapability
     {
         [Modifiers(Modifiers.Final | Modifiers.Synthetic)]
         internal BwJsConnection enclosing;

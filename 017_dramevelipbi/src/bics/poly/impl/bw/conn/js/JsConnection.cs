@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 	/// <summary>
 	/// Layout capability of this connection, which never forces measures onto no axis.
 	/// </summary>
-	internal sealed class JsConnection : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.api.IInaLayoutCapability
+	internal sealed class JsConnection : java.lang.Object, dramevel.ip.bi.bics.poly.ina.api.IInaLayoutCapability
 	{
 		internal BwJsConnection owner;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.resource;
 using dramevel.ip.bi.bics.json.api;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 	/// Query id built only from an id string and a connection id; the dispatcher is kept but not
 	/// used by these methods.
 	/// </summary>
-	internal sealed class QuerySetupQueryId : pritatix.lang.Object, IPolyQueryId
+	internal sealed class QuerySetupQueryId : java.lang.Object, IPolyQueryId
 	{
 		internal BwJsDispatcher dispatcher;
 

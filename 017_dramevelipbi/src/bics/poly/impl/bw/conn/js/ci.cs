@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.capabilities.connection;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 namespace dramevel.ip.bi.bics.poly.impl.bw.conn.js
 {
 	/// <summary>

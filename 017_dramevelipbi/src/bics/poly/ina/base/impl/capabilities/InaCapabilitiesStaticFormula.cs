@@ -5,7 +5,7 @@ using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.@base.impl.capabilities
 {
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.capabilities
 	/// of its root object.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticFormula" })]
-	public sealed class InaCapabilitiesStaticFormula : pritatix.lang.Object, IPolyCapabilitiesStaticFormula
+	public sealed class InaCapabilitiesStaticFormula : java.lang.Object, IPolyCapabilitiesStaticFormula
 	{
 		public static readonly InaCapabilitiesStaticFormula INSTANCE = new InaCapabilitiesStaticFormula();
 

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.CompilerServices;
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bics.http.api;
     using dramevel.ip.bi.bics.json.api;
     using dramevel.ip.bi.bics.poly.api.connection.callback;
@@ -14,9 +14,9 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
     using dramevel.ip.bi.bics.poly.ina.req.api;
     using dramevel.ip.bi.bics.poly.ina.req.impl.service;
     using dramevel.ip.bi.bics.poly.ina.res.impl.service;
-    using pritatix.util;
+    using java.util;
 
-    public abstract class AbstractInaHttpDispatcher : pritatix.lang.Object, IInaHttpDispatcher
+    public abstract class AbstractInaHttpDispatcher : java.lang.Object, IInaHttpDispatcher
     {
         public AbstractInaHttpDispatcher()
         {

@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.capabilities.query;
 using dramevel.ip.bi.bics.poly.api.query.member;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 {

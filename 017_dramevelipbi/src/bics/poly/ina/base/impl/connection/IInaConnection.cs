@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.factory;

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.factory;

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
     /// <para><b>Thread-safety</b>: This is a stateless object.</para>
     /// <para>For a discussion about how this differs from the InaRequestFactory, see: BwJsDispatcher.</para>
     /// </summary>
-    public abstract class InaConnectionDispatcher : pritatix.lang.Object
+    public abstract class InaConnectionDispatcher : java.lang.Object
     {
         /// <summary>
         /// Subclasses supply the HTTP endpoints; the shared methods below reach the server only
@@ -28,20 +28,20 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
         /// measureStructureName and measureStructureHierarchy are strings since they could be either dash strings or Datasource\\Hierarchy names.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List newMeasureMemberDetails(IInaConnection connection, IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, pritatix.util.List presentations)
+        public virtual java.util.List newMeasureMemberDetails(IInaConnection connection, IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, java.util.List presentations)
         {
             // Holds at most two requests: the member request, and a properties request when the
             // server supports it.
-            pritatix.util.ArrayList requests = new pritatix.util.ArrayList(2);
+            java.util.ArrayList requests = new java.util.ArrayList(2);
             IInaRequest memberRequest = this.getFactory().newMeasureMemberRequest(connection.getCapabilities(), queryId, measureStructureName, measureStructureHierarchy, connection.getInaCapability(), presentations, connection.getClientInfo());
-            ((pritatix.util.List)(requests)).add(memberRequest);
+            ((java.util.List)(requests)).add(memberRequest);
             // The properties request is added only when the connection reports
             // VIRTUAL_DATA_SOURCE_STRUCTURE_MEMBERS; otherwise the returned list holds a single
             // response.
             if (connection.getCapabilities().contains(InaCapabilityType.VIRTUAL_DATA_SOURCE_STRUCTURE_MEMBERS))
             {
                 IInaRequest propertiesRequest = this.getFactory().newMeasureMemberPropertiesRequest(connection.getCapabilities(), queryId, connection.getClientInfo());
-                ((pritatix.util.List)(requests)).add(propertiesRequest);
+                ((java.util.List)(requests)).add(propertiesRequest);
             }
             // Both requests go out together through fetchJs, and the responses come back as a list
             // in the same order.

@@ -3,13 +3,13 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection {
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 /// <summary>
 /// Field names for the metadata section of the analytics server protocol. These strings are matched
 /// as written, so renaming a value changes what is read or written.
 /// </summary>
-public class InaConventionsMetadata : pritatix.lang.Object {
+public class InaConventionsMetadata : java.lang.Object {
 
 
 [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ using HttpMethod    = dramevel.ip.bi.bics.http.api.HttpMethod;
 //*!
 //* !Program InaHttpRequest
 //*!*/
-internal sealed class InaHttpRequest : pritatix.lang.Object, IHttpRequest
+internal sealed class InaHttpRequest : java.lang.Object, IHttpRequest
 {
   /// <summary>
   /// Immutable holder; all four values are fixed at construction and returned as given, including

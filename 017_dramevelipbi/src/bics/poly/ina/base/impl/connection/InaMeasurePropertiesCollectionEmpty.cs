@@ -1,9 +1,9 @@
 using System;
 using dramevel.ip.bi.bics.poly.ina.res.api;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 {
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 	{
 		"dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasurePropertiesCollection"
 	}), Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/base/impl/connection/InaMeasurePropertiesCollectionEmpty;>;Lcom/sap/ip/bi/bics/poly/ina/res/api/IInaMeasurePropertiesCollection;")]
-	public sealed class InaMeasurePropertiesCollectionEmpty : pritatix.lang.Enum, IInaMeasurePropertiesCollection
+	public sealed class InaMeasurePropertiesCollectionEmpty : java.lang.Enum, IInaMeasurePropertiesCollection
 	{
 		public static InaMeasurePropertiesCollectionEmpty INSTANCE
 		{
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 		[LineNumberTable(1)]
 		public static InaMeasurePropertiesCollectionEmpty valueOf(string s)
 		{
-			return (InaMeasurePropertiesCollectionEmpty)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMeasurePropertiesCollectionEmpty).TypeHandle), s);
+			return (InaMeasurePropertiesCollectionEmpty)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMeasurePropertiesCollectionEmpty).TypeHandle), s);
 		}
 
 		[LineNumberTable(1)]

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
 	using ikvm.runtime;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Single-instance enum giving fixed default measure properties: double values, two decimals,
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 		"dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasureProperties"
 	})]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/base/impl/connection/InaMeasurePropertiesDefault;>;Lcom/sap/ip/bi/bics/poly/ina/res/api/IInaMeasureProperties;")]
-	public sealed class InaMeasurePropertiesDefault : pritatix.lang.Enum, dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasureProperties
+	public sealed class InaMeasurePropertiesDefault : java.lang.Enum, dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasureProperties
 	{
 		// Set only by the static constructor; INSTANCE returns this field.
 		internal static InaMeasurePropertiesDefault instance;
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
         [LineNumberTable((ushort)1)]
 		public static InaMeasurePropertiesDefault valueOf(string s)
 		{
-			return (InaMeasurePropertiesDefault) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMeasurePropertiesDefault).TypeHandle), s);
+			return (InaMeasurePropertiesDefault) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMeasurePropertiesDefault).TypeHandle), s);
 		}
 
 		[Serializable]

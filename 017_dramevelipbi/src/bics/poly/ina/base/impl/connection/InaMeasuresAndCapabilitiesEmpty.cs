@@ -2,7 +2,7 @@ using System;
 
 namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 {
-	public class InaMeasuresAndCapabilitiesEmpty : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.response.querySetup.IPolyMeasuresAndCapabilities
+	public class InaMeasuresAndCapabilitiesEmpty : java.lang.Object, dramevel.ip.bi.bics.poly.api.response.querySetup.IPolyMeasuresAndCapabilities
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public InaMeasuresAndCapabilitiesEmpty()
@@ -11,10 +11,10 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMeasures()
+		public virtual java.util.List getMeasures()
 		{
 			// Shared immutable empty list; callers must not add measures to it.
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		public virtual dramevel.ip.bi.bics.poly.api.capabilities.query.IPolyCapabilitiesFromQueryMeasures getMeasureCapabilities()

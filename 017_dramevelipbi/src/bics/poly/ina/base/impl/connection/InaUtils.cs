@@ -2,11 +2,11 @@ using System;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
 using dramevel.ip.bi.bics.poly.api.util;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.@base.impl.connection
 {
-	public class InaUtils : pritatix.lang.Object
+	public class InaUtils : java.lang.Object
 	{
 		/// <summary>
 		/// Scans every axis in PolyAxis.values() order and returns the first measure structure

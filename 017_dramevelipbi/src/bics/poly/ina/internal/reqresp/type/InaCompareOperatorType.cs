@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
 {
     /// <summary>
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/internal/reqresp/type/InaCompareOperatorType;>;")]
-    public sealed class InaCompareOperatorType : global::pritatix.lang.Enum
+    public sealed class InaCompareOperatorType : global::java.lang.Enum
     {
         internal static InaCompareOperatorType equal; 
         internal static InaCompareOperatorType notEqual; 
@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
               }
           }
           // Reached when op is null or matches no entry.
-          throw new global::pritatix.lang.IllegalArgumentException();
+          throw new global::java.lang.IllegalArgumentException();
         }
     
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
                   }
               }
           }
-          throw new global::pritatix.lang.IllegalArgumentException();
+          throw new global::java.lang.IllegalArgumentException();
         }
     
 
@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
       [MethodImpl(MethodImplOptions.NoInlining)]
       public static InaCompareOperatorType valueOf(string s)
             {
-            return (InaCompareOperatorType) global::pritatix.lang.Enum.valueOf (ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaCompareOperatorType).TypeHandle), s);
+            return (InaCompareOperatorType) global::java.lang.Enum.valueOf (ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaCompareOperatorType).TypeHandle), s);
         }
     
 

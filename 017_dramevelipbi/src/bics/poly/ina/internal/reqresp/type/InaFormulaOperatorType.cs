@@ -4,9 +4,9 @@ using IKVM.Attributes;
 
 using ikvm.@internal;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator;
 
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/internal/reqresp/type/InaFormulaOperatorType;>;")]
-	public sealed class InaFormulaOperatorType : pritatix.lang.Enum
+	public sealed class InaFormulaOperatorType : java.lang.Enum
 	{
 		public string getKey()
 		{
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
 		[LineNumberTable(1)]
 		public static InaFormulaOperatorType valueOf(string s)
 		{
-			return (InaFormulaOperatorType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaFormulaOperatorType).TypeHandle), s);
+			return (InaFormulaOperatorType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaFormulaOperatorType).TypeHandle), s);
 		}
 
 		internal static InaFormulaOperatorType s_summation;

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/internal/reqresp/type/InaMeasurePropertyType;>;")]
     public sealed class InaMeasurePropertyType : 
-        global::pritatix.lang.Enum
+        global::java.lang.Enum
     {
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static global::dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaMeasurePropertyType valueOf(global::System.String name)
         {
-            return (global::dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaMeasurePropertyType)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaMeasurePropertyType).TypeHandle), name);
+            return (global::dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaMeasurePropertyType)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaMeasurePropertyType).TypeHandle), name);
         }
     }
 }

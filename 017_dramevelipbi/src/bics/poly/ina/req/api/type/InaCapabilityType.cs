@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using ikvm.runtime;
 
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.api.type
 {
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-    public sealed class InaCapabilityType : pritatix.lang.Enum
+    public sealed class InaCapabilityType : java.lang.Enum
     {
         internal static InaCapabilityType capabilityValuesRounded;
 
@@ -1350,7 +1350,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.api.type
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static  InaCapabilityType valueOf(string s)
         {
-            return (InaCapabilityType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaCapabilityType).TypeHandle), s);
+            return (InaCapabilityType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaCapabilityType).TypeHandle), s);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.api.type
 	/// </summary>
 	[Modifiers(Modifiers.Final | Modifiers.Enum | Modifiers.Public)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaRequestType;>;")]
-	public sealed class InaRequestType : pritatix.lang.Enum
+	public sealed class InaRequestType : java.lang.Enum
 	{
 		
 		[Modifiers(Modifiers.Static | Modifiers.Final)]
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.api.type
 		[LineNumberTable(1)]
 		public static new dramevel.ip.bi.bics.poly.ina.req.api.type.InaRequestType valueOf(string name)
 		{
-			return (dramevel.ip.bi.bics.poly.ina.req.api.type.InaRequestType)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.req.api.type.InaRequestType).TypeHandle), name);
+			return (dramevel.ip.bi.bics.poly.ina.req.api.type.InaRequestType)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.req.api.type.InaRequestType).TypeHandle), name);
 		}
 
 		[LineNumberTable(new byte[]

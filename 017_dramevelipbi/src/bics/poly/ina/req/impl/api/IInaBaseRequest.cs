@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api
 		/// answers a membership test for one of them.
 		/// </summary>
 		[IKVM.Attributes.Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-		pritatix.util.Set getCapabilities();
+		java.util.Set getCapabilities();
 
 		 
 		bool supportsServerCapability(dramevel.ip.bi.bics.poly.ina.req.api.type.InaCapabilityType ict);

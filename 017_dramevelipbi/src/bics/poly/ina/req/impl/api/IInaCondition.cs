@@ -16,6 +16,6 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		pritatix.util.List getDrillContextIds();
+		java.util.List getDrillContextIds();
 	}
 }

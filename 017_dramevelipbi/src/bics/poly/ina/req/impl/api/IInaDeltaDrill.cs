@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrillMember;>;")]
-		pritatix.util.List getContextMembers();
+		java.util.List getContextMembers();
 
 		 
 		int getDrillLevel();

@@ -16,20 +16,20 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		pritatix.util.List getPresentations();
+		java.util.List getPresentations();
 
 		 
 		bool isMeasureStructure();
 
 		 
-		pritatix.lang.Integer getMaxMembers();
+		java.lang.Integer getMaxMembers();
 
 		 
 		string getIdentifiablePresentation();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		pritatix.util.List getAttributeNames();
+		java.util.List getAttributeNames();
 
 		 
 		dramevel.ip.bi.bics.poly.api.types.PolyReadMode getPolyReadMode();

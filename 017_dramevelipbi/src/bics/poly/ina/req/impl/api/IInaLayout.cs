@@ -8,50 +8,50 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api
 	public interface IInaLayout : dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaBaseRequest {
 		 
 		// Boxed Integer, so null means no data cell limit is set.
-		pritatix.lang.Integer getMaxDataCells();
+		java.lang.Integer getMaxDataCells();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		pritatix.util.List getFixedFilters();
+		java.util.List getFixedFilters();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/variable/IInaVariable;>;")]
-		pritatix.util.List getVariables();
+		java.util.List getVariables();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrill;>;")]
-		pritatix.util.List newDeltaDrills();
+		java.util.List newDeltaDrills();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingDataCell;>;")]
-		pritatix.util.List getDataCellSortings();
+		java.util.List getDataCellSortings();
 
 		 
 		// The wildcard element type means callers can read planned values but not add to this
 		// list.
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/planning/IPolyPlannedValue;>;")]
-		pritatix.util.List getPlannedValues();
+		java.util.List getPlannedValues();
 
 		 
 		bool showDataEntrySupportInformation();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		pritatix.util.List getDynamicFilters();
+		java.util.List getDynamicFilters();
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		pritatix.util.List getMeasureFilters();
+		java.util.List getMeasureFilters();
 
 		 
 		// Returns the dimensions on the given axis; the list is read-only in element type because
 		// of its wildcard.
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDimension;>;")]
-		pritatix.util.List getDimensions(dramevel.ip.bi.bics.poly.api.util.PolyAxis pa);
+		java.util.List getDimensions(dramevel.ip.bi.bics.poly.api.util.PolyAxis pa);
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;")]
-		pritatix.util.List getMemberSortings();
+		java.util.List getMemberSortings();
 
 		 
 		dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaCondition getCondition();

@@ -8,6 +8,6 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api
 	public interface IInaMeasureStructure : dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension {
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaMeasure;>;")]
-		pritatix.util.List newRuntimeMeasures();
+		java.util.List newRuntimeMeasures();
 	}
 }

@@ -7,6 +7,6 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api
 	public interface IInaRestriction : dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaMeasure {
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		pritatix.util.List getFilters();
+		java.util.List getFilters();
 	}
 }

@@ -7,11 +7,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
 	
 	using Modifiers = IKVM.Attributes.Modifiers;
 	
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 	
-	using RuntimeException = pritatix.lang.RuntimeException;
+	using RuntimeException = java.lang.RuntimeException;
 	
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using StringBuilder = java.lang.StringBuilder;
 	
 	using EnclosingMethodAttribute = IKVM.Attributes.EnclosingMethodAttribute;
 	
@@ -37,20 +37,20 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
 	[IKVM.Attributes.InnerClass(null, 0)]
 	[IKVM.Attributes.SourceFileAttribute("InaRequestFactory.java")]
 	[IKVM.Attributes.ModifiersAttribute(Modifiers.Super)]
-	sealed internal class BatchRequest : pritatix.lang.Object, IInaRequest {
+	sealed internal class BatchRequest : java.lang.Object, IInaRequest {
 		
 		[IKVM.Attributes.ModifiersAttribute(Modifiers.Final | Modifiers.Synthetic)]
 		internal InaRequestFactory factory;
 		
 		[IKVM.Attributes.ModifiersAttribute(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
-		private pritatix.util.List requests;
+		private java.util.List requests;
 		
 		[IKVM.Attributes.ModifiersAttribute(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
-		private pritatix.lang.StringBuilder purpose;
+		private java.lang.StringBuilder purpose;
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute(96)]
-		internal BatchRequest(InaRequestFactory factory, pritatix.util.List requests, pritatix.lang.StringBuilder purpose) {
+		internal BatchRequest(InaRequestFactory factory, java.util.List requests, java.lang.StringBuilder purpose) {
 			this.factory = factory;
 			this.requests = requests;
 			this.purpose = purpose;

@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
     /// InaRequestExtendedFactory.INSTANCE, except query setup and batch, which wrap their own
     /// payload objects.
     /// </summary>
-    public sealed class InaRequestFactory : pritatix.lang.Enum, IInaRequestFactory {
+    public sealed class InaRequestFactory : java.lang.Enum, IInaRequestFactory {
 
         internal static InaRequestFactory instance;
 
@@ -48,38 +48,38 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
         /// appears in enumValues.
         /// </summary>
         public static InaRequestFactory valueOf(string s) {
-            return (InaRequestFactory)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRequestFactory).TypeHandle), s);
+            return (InaRequestFactory)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRequestFactory).TypeHandle), s);
         }
 
         /// <summary>
         /// Explicit interface implementations forward to the public methods, which return the wider
         /// IInaRequestExtended type.
         /// </summary>
-        IInaRequest IInaRequestFactory.newResultSetRequest(pritatix.util.Set capabilities, IPolyResultSetRequest polyRequest, IInaCapability inaCapability, IPolyClientInfo clientInfo) {
+        IInaRequest IInaRequestFactory.newResultSetRequest(java.util.Set capabilities, IPolyResultSetRequest polyRequest, IInaCapability inaCapability, IPolyClientInfo clientInfo) {
             return this.newResultSetRequest(capabilities, polyRequest, inaCapability, clientInfo);
         }
 
-        IInaRequest IInaRequestFactory.newCloseRequest(pritatix.util.Set capabilities, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
+        IInaRequest IInaRequestFactory.newCloseRequest(java.util.Set capabilities, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
             return this.newCloseRequest(capabilities, queryId, clientInfo);
         }
 
-        IInaRequest IInaRequestFactory.newQuerySetupRequest(pritatix.util.Set capabilities, string queryName, string schemaName, IPolyClientInfo clientInfo) {
+        IInaRequest IInaRequestFactory.newQuerySetupRequest(java.util.Set capabilities, string queryName, string schemaName, IPolyClientInfo clientInfo) {
             return this.newQuerySetupRequest(capabilities, queryName, schemaName, clientInfo);
         }
 
-        IInaRequest IInaRequestFactory.newMembersRequest(pritatix.util.Set capabilities, IPolyMemberRequest polyRequest, IInaCapability inaCapability, bool includeAttributeNames, IPolyClientInfo clientInfo) {
+        IInaRequest IInaRequestFactory.newMembersRequest(java.util.Set capabilities, IPolyMemberRequest polyRequest, IInaCapability inaCapability, bool includeAttributeNames, IPolyClientInfo clientInfo) {
             return this.newMembersRequest(capabilities, polyRequest, inaCapability, includeAttributeNames, clientInfo);
         }
 
-        IInaRequest IInaRequestFactory.newMeasureMemberRequest(pritatix.util.Set capabilities, IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, IInaCapability inaCapability, pritatix.util.List presentations, IPolyClientInfo clientInfo) {
+        IInaRequest IInaRequestFactory.newMeasureMemberRequest(java.util.Set capabilities, IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, IInaCapability inaCapability, java.util.List presentations, IPolyClientInfo clientInfo) {
             return this.newMeasureMemberRequest(capabilities, queryId, measureStructureName, measureStructureHierarchy, inaCapability, presentations, clientInfo);
         }
 
-        IInaRequest IInaRequestFactory.newMeasureMemberPropertiesRequest(pritatix.util.Set capabilities, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
+        IInaRequest IInaRequestFactory.newMeasureMemberPropertiesRequest(java.util.Set capabilities, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
             return this.newMeasureMemberPropertiesRequest(capabilities, queryId, clientInfo);
         }
 
-        IInaRequest IInaRequestFactory.newFormulaFunctionsRequest(pritatix.util.Set capabilities, IPolyClientInfo clientInfo) {
+        IInaRequest IInaRequestFactory.newFormulaFunctionsRequest(java.util.Set capabilities, IPolyClientInfo clientInfo) {
             return this.newFormulaFunctionsRequest(capabilities, clientInfo);
         }
 
@@ -92,36 +92,36 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
         private InaRequestFactory(string name, int ordinal) : base(name, ordinal) {
         }
 
-        public IInaRequestExtended newResultSetRequest(pritatix.util.Set capabilities, IPolyResultSetRequest polyRequest, IInaCapability inaCapability, IPolyClientInfo clientInfo) {
+        public IInaRequestExtended newResultSetRequest(java.util.Set capabilities, IPolyResultSetRequest polyRequest, IInaCapability inaCapability, IPolyClientInfo clientInfo) {
             return InaRequestExtendedFactory.INSTANCE.newResultSetRequest(capabilities, polyRequest, inaCapability, clientInfo);
         }
 
-        public IInaRequestExtended newCloseRequest(pritatix.util.Set capabilities, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
+        public IInaRequestExtended newCloseRequest(java.util.Set capabilities, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
             // A close request carries only the query id; the request type alone tells the generic
             // builder what to send.
             return InaRequestExtendedFactory.INSTANCE.newGenericRequest(capabilities, queryId, InaJsRequestType.CLOSE, clientInfo);
         }
 
-        public IInaRequestExtended newQuerySetupRequest(pritatix.util.Set capabilities, string queryName, string schemaName, IPolyClientInfo clientInfo) {
+        public IInaRequestExtended newQuerySetupRequest(java.util.Set capabilities, string queryName, string schemaName, IPolyClientInfo clientInfo) {
             // Query name and schema name are wrapped in an aq payload that is passed where other
             // generic requests pass a query id.
             QuerySetupQueryId querySetup = new QuerySetupQueryId(this, queryName, schemaName);
             return InaRequestExtendedFactory.INSTANCE.newGenericRequest(capabilities, querySetup, InaJsRequestType.QUERY_SETUP, clientInfo);
         }
 
-        public IInaRequestExtended newMembersRequest(pritatix.util.Set capabilities, IPolyMemberRequest polyRequest, IInaCapability inaCapability, bool includeAttributeNames, IPolyClientInfo clientInfo) {
+        public IInaRequestExtended newMembersRequest(java.util.Set capabilities, IPolyMemberRequest polyRequest, IInaCapability inaCapability, bool includeAttributeNames, IPolyClientInfo clientInfo) {
             return InaRequestExtendedFactory.INSTANCE.newMemberRequest(capabilities, polyRequest, inaCapability, includeAttributeNames, clientInfo);
         }
 
-        public IInaRequestExtended newMeasureMemberRequest(pritatix.util.Set capabilities, IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, IInaCapability inaCapability, pritatix.util.List presentations, IPolyClientInfo clientInfo) {
+        public IInaRequestExtended newMeasureMemberRequest(java.util.Set capabilities, IPolyQueryId queryId, string measureStructureName, string measureStructureHierarchy, IInaCapability inaCapability, java.util.List presentations, IPolyClientInfo clientInfo) {
             return InaRequestExtendedFactory.INSTANCE.newMeasureMemberRequest(capabilities, queryId, measureStructureName, measureStructureHierarchy, inaCapability, presentations, clientInfo);
         }
 
-        public IInaRequestExtended newMeasureMemberPropertiesRequest(pritatix.util.Set capabilities, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
+        public IInaRequestExtended newMeasureMemberPropertiesRequest(java.util.Set capabilities, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
             return InaRequestExtendedFactory.INSTANCE.newGenericRequest(capabilities, queryId, InaJsRequestType.MEASURE_PROPERTIES, clientInfo);
         }
 
-        public IInaRequestExtended newFormulaFunctionsRequest(pritatix.util.Set capabilities, IPolyClientInfo clientInfo) {
+        public IInaRequestExtended newFormulaFunctionsRequest(java.util.Set capabilities, IPolyClientInfo clientInfo) {
             // Formula functions need no query, so null is passed as the payload.
             return InaRequestExtendedFactory.INSTANCE.newGenericRequest(capabilities, null, InaJsRequestType.FORMULA_FUNCTIONS, clientInfo);
         }
@@ -130,14 +130,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
         /// Each request is turned into JSON now, so later changes to a request do not reach the
         /// batch; the purpose text lists the parts in input order.
         /// </summary>
-        public IInaRequest newBatchRequest(pritatix.util.List requestList) {
-            pritatix.util.ArrayList list = new pritatix.util.ArrayList(requestList.size());
-            pritatix.lang.StringBuilder purposeBuilder = new pritatix.lang.StringBuilder();
+        public IInaRequest newBatchRequest(java.util.List requestList) {
+            java.util.ArrayList list = new java.util.ArrayList(requestList.size());
+            java.lang.StringBuilder purposeBuilder = new java.lang.StringBuilder();
             // For parts with purposes "A" and "B" the text becomes "BATCH: A + B"; an empty list
             // gives just "BATCH: " and an empty JSON list.
             purposeBuilder.append("BATCH: ");
             bool firstRequest = true;
-            pritatix.util.Iterator iterator = requestList.iterator();
+            java.util.Iterator iterator = requestList.iterator();
             while (iterator.hasNext()) {
                 IInaRequest request = (IInaRequest)iterator.next();
                 // The separator goes only between purposes, so no trailing " + " is left.
@@ -146,14 +146,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager {
                 }
                 purposeBuilder.append(request.getPurpose());
                 firstRequest = false;
-                ((pritatix.util.List)list).add((object)request.newJson());
+                ((java.util.List)list).add((object)request.newJson());
             }
             // The builder is passed on, not converted to a string, so its text is read later by
             // ex.
             return new BatchRequest(this, list, purposeBuilder);
         }
 
-        public IInaRequest newLevelsRequest(pritatix.util.Set capabilities, IPolyLevelRequest polyRequest, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
+        public IInaRequest newLevelsRequest(java.util.Set capabilities, IPolyLevelRequest polyRequest, IPolyQueryId queryId, IPolyClientInfo clientInfo) {
             return InaRequestExtendedFactory.INSTANCE.newLevelsRequest(capabilities, polyRequest, queryId, clientInfo);
         }
     }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.id;
 using dramevel.ip.bi.bics.poly.api.query;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.manager
 	{
 		"dramevel.ip.bi.bics.poly.api.query.IPolyQueryId"
 	})]
-	internal sealed class QuerySetupQueryId : pritatix.lang.Object, IPolyQueryId, IPolyIdentifiable
+	internal sealed class QuerySetupQueryId : java.lang.Object, IPolyQueryId, IPolyIdentifiable
 	{
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(28)]
 		internal QuerySetupQueryId(InaRequestFactory inaRequestFactory, string text, string text2)

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using IKVM.Attributes;
 
@@ -26,7 +26,7 @@ using dramevel.ip.bi.bics.poly.ina.req.impl.type;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
 
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaRequestExtended" })]
-    internal abstract class AbstractInaBaseRequest : pritatix.lang.Object, IInaRequestExtended
+    internal abstract class AbstractInaBaseRequest : java.lang.Object, IInaRequestExtended
     {
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
             {
                 // The assigned value is cast to a boxed double, so a simple-value variable holding
                 // anything else fails here with a cast error.
-                return new InaVariableSimpleNumeric(polyVariable.getId(), ((pritatix.lang.Double)((IPolyVariableSimpleValue)polyVariable).getAssignedValue()).doubleValue());
+                return new InaVariableSimpleNumeric(polyVariable.getId(), ((java.lang.Double)((IPolyVariableSimpleValue)polyVariable).getAssignedValue()).doubleValue());
             }
             else if (polyVariable is IPolyVariableInfoObjectMember)
             {
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
             }
             // Any non-empty variable that is neither a simple value nor a member variable is
             // rejected with an IllegalArgumentException.
-            throw pritatix.lang.Throwable.__unmap(new IllegalArgumentException());
+            throw java.lang.Throwable.__unmap(new IllegalArgumentException());
         }
 
         [LineNumberTable(new byte[]

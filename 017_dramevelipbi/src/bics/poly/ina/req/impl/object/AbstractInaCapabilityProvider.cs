@@ -6,14 +6,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
     /// Base for requests that answer capability checks against a fixed set given at construction.
     /// </summary>
     [global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaBaseRequest" })]
-    internal abstract class AbstractInaCapabilityProvider : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaBaseRequest
+    internal abstract class AbstractInaCapabilityProvider : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaBaseRequest
     {
         [global::IKVM.Attributes.Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-        private global::pritatix.util.Set capabilities;
+        private global::java.util.Set capabilities;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;)V")]
-        public AbstractInaCapabilityProvider(global::pritatix.util.Set capabilities)
+        public AbstractInaCapabilityProvider(global::java.util.Set capabilities)
         {
             // The set is stored as given, not copied, so later changes by the caller show through
             // here.
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
         }
 
         [global::IKVM.Attributes.Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-        public virtual global::pritatix.util.Set getCapabilities()
+        public virtual global::java.util.Set getCapabilities()
         {
             return this.capabilities;
         }

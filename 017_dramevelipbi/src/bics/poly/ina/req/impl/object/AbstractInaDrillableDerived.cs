@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 {
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	/// attribute names from the drillable properties into lists.
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension"})]
-	public abstract class AbstractInaDrillableDerived : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension
+	public abstract class AbstractInaDrillableDerived : java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string id;
@@ -20,22 +20,22 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		private dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties;
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.lang.Integer maxMembers;
+		private java.lang.Integer maxMembers;
 		
 		[Signature("Ljava/util/List<Ljava/lang/String;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.List presentations;
+		private java.util.List presentations;
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Ljava/lang/String;>;")]
-		private pritatix.util.List attributeNames;
+		private java.util.List attributeNames;
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string identifiablePresentation;
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyGlobalFlag;>;")]
-		private pritatix.util.Set globalFlags;
+		private java.util.Set globalFlags;
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private bool isInDeltaDrill;
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;Lcom/sap/ip/bi/bics/poly/api/request/base/IPolyDrillableProperties;Ljava/lang/Integer;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyGlobalFlag;>;ZZ)V")]
 		[LineNumberTable(new byte[] { 159, 132, 102, 104, 108, 103, 135, 118, 126, 51, 168, 126, 106, 103, 133, 127, 2, 51, 233, 59, 232, 73, 99, 127, 1, 113, 105, 133, 113, 233, 58, 233, 74, 118, 127, 1, 51, 201, 104, 104, 103, 136, 126, 103 })]
-		public AbstractInaDrillableDerived(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable drillable, dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties, pritatix.lang.Integer maxMembers, pritatix.util.Set globalFlags, bool isInDeltaDrill, bool isConditionalAggregationVisibility) : base()
+		public AbstractInaDrillableDerived(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDrillable drillable, dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties, java.lang.Integer maxMembers, java.util.Set globalFlags, bool isInDeltaDrill, bool isConditionalAggregationVisibility) : base()
 		{
 			this.id = drillable.getId();
 			this.properties = properties;
@@ -89,8 +89,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			
 			// Capacity covers only the own presentations; attribute presentations appended below
 			// grow the list.
-			this.presentations = new pritatix.util.ArrayList(properties.getPresentations().size());
-			for ( pritatix.util.Iterator it = properties.getPresentations().iterator(); it.hasNext(); )
+			this.presentations = new java.util.ArrayList(properties.getPresentations().size());
+			for ( java.util.Iterator it = properties.getPresentations().iterator(); it.hasNext(); )
 			{
 				dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation presentation = (dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation) it.next();
 				this.presentations.add(presentation.getId());
@@ -98,14 +98,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			
 			// Attribute presentation ids follow the drillable's own ids in the same list.
 			// Attributes without properties add nothing.
-			for ( pritatix.util.Iterator it = properties.getAttributes().iterator(); it.hasNext(); )
+			for ( java.util.Iterator it = properties.getAttributes().iterator(); it.hasNext(); )
 			{
 				dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute attribute = (dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute) it.next();
 				dramevel.ip.bi.bics.poly.api.request.@base.IPolyInfoObjectProperties attributeProperties = properties.getAttributeProperties(attribute);
 				
 				if (  attributeProperties != null  )
 				{
-					for ( pritatix.util.Iterator presentationIt = attributeProperties.getPresentations().iterator(); presentationIt.hasNext(); )
+					for ( java.util.Iterator presentationIt = attributeProperties.getPresentations().iterator(); presentationIt.hasNext(); )
 					{
 						dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation attributePresentation = (dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation) presentationIt.next();
 						this.presentations.add(attributePresentation.getId());
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			// immediately; otherwise the last KEY presentation found. Stays null if neither
 			// exists. Example: [KEY a, KEY b] gives b; [KEY a, INTERNAL_ID c] gives c.
 			string identifiable = null;
-			for ( pritatix.util.Iterator it = properties.getPresentations().iterator(); it.hasNext(); )
+			for ( java.util.Iterator it = properties.getPresentations().iterator(); it.hasNext(); )
 			{
 				dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation presentation = (dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation) it.next();
 				
@@ -133,8 +133,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				}
 			}
 			
-			this.attributeNames = new pritatix.util.ArrayList(properties.getAttributes().size());
-			for ( pritatix.util.Iterator it = properties.getAttributes().iterator(); it.hasNext(); )
+			this.attributeNames = new java.util.ArrayList(properties.getAttributes().size());
+			for ( java.util.Iterator it = properties.getAttributes().iterator(); it.hasNext(); )
 			{
 				dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute attribute = (dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute) it.next();
 				this.attributeNames.add(attribute.getId());
@@ -157,18 +157,18 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		}
 		
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		public virtual pritatix.util.List getPresentations()
+		public virtual java.util.List getPresentations()
 		{
 			return presentations;
 		}
 		
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		public virtual pritatix.util.List getAttributeNames()
+		public virtual java.util.List getAttributeNames()
 		{
 			return attributeNames;
 		}
 		
-		public virtual pritatix.lang.Integer getMaxMembers()
+		public virtual java.lang.Integer getMaxMembers()
 		{
 			return maxMembers;
 		}
@@ -196,10 +196,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;>;")]
-		private pritatix.util.List measures;
+		private java.util.List measures;
 
 		// A measure structure has no member limit.
-		public InaMeasureStructureDerived(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure measureStructure, pritatix.util.List measures, dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties, pritatix.util.List exceptionAggregations, pritatix.util.Set globalFlags, bool isInDeltaDrill, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, bool isConditionalAggregationVisibility) : base(measureStructure, properties, null, globalFlags, isInDeltaDrill, isConditionalAggregationVisibility)
+		public InaMeasureStructureDerived(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure measureStructure, java.util.List measures, dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties, java.util.List exceptionAggregations, java.util.Set globalFlags, bool isInDeltaDrill, dramevel.ip.bi.bics.poly.ina.req.api.IInaCapability inaCapability, bool isConditionalAggregationVisibility) : base(measureStructure, properties, null, globalFlags, isInDeltaDrill, isConditionalAggregationVisibility)
 		{
 			this.measures = measures;
 			this.exceptionAggregations = exceptionAggregations;
@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/lang/Object;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/IPolyMeasureRuntime;>;)V")]
 		[LineNumberTable(new byte[] { 35, 107, 114, 112, 127, 3, 40, 168, 112, 107, 108, 107, 109, 168, 112, 108, 107, 109, 136, 101, 171 })]
-		private void addHiddenElements(object _object, pritatix.util.Set measureRuntimes)
+		private void addHiddenElements(object _object, java.util.Set measureRuntimes)
 		{
 			if (  _object is dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.IPolyFormulaRuntime  )
 			{
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				{
 					dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator formulaOperator = (dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator) _object;
 					
-					for (  pritatix.util.Iterator it = formulaOperator.getOperands().iterator(); it.hasNext(); )
+					for (  java.util.Iterator it = formulaOperator.getOperands().iterator(); it.hasNext(); )
 					{
 						dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject polyFormulaObject = (dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject) it.next();
 						addHiddenElements(polyFormulaObject, measureRuntimes);
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 						else
 						{
 							
-							throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+							throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
 						}
 					}
 				}
@@ -306,12 +306,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaMeasure;>;")]
 		[LineNumberTable(new byte[] { 10, 102, 125, 107, 109, 232, 61, 232, 70 })]
-		public virtual pritatix.util.List newRuntimeMeasures()
+		public virtual java.util.List newRuntimeMeasures()
 		{
 			// A set removes duplicates when several measures share a dependency; the resulting
 			// list order follows hash order, not the order of the measures.
-			pritatix.util.HashSet set = new pritatix.util.HashSet();
-			for ( pritatix.util.Iterator it = this.measures.iterator(); it.hasNext(); )
+			java.util.HashSet set = new java.util.HashSet();
+			for ( java.util.Iterator it = this.measures.iterator(); it.hasNext(); )
 			{
 				dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure polyMeasure = (dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure) it.next();
 				
@@ -325,7 +325,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				
 			}
 			
-			return new InaRuntimeMeasureList(this, new pritatix.util.ArrayList(set));
+			return new InaRuntimeMeasureList(this, new java.util.ArrayList(set));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -334,11 +334,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		{
 			// Returns the first exception aggregation whose measure equals the given one, or null
 			// if none matches. Equality uses the aggregation measure's Equals method.
-			for ( pritatix.util.Iterator it = exceptionAggregations.iterator(); it.hasNext(); )
+			for ( java.util.Iterator it = exceptionAggregations.iterator(); it.hasNext(); )
 			{
 				dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyExceptionAggregation iPolyExceptionAggregation = (dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyExceptionAggregation) it.next();
 				
-				if (  ((pritatix.lang.Object) iPolyExceptionAggregation.getMeasure()).Equals(measure)  )
+				if (  ((java.lang.Object) iPolyExceptionAggregation.getMeasure()).Equals(measure)  )
 				{
 					return iPolyExceptionAggregation;
 				}
@@ -348,8 +348,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			return null;
 		}
 		
-		internal pritatix.util.List exceptionAggregationsField;
-		protected internal pritatix.util.List exceptionAggregations
+		internal java.util.List exceptionAggregationsField;
+		protected internal java.util.List exceptionAggregations
 		{
 			[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyExceptionAggregation;>;")]
 			[HideFromJava]

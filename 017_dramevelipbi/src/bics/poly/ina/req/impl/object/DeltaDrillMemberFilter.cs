@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
     /// Fixed filter that includes exactly the given drill member: operator EQUAL, not excluding,
     /// value selection.
     /// </summary>
-    internal sealed class DeltaDrillMemberFilter : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.compare.IPolyFilterCompare, global::dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.IPolyFilterFunction
+    internal sealed class DeltaDrillMemberFilter : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.compare.IPolyFilterCompare, global::dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.IPolyFilterFunction
     {
         internal InaLayout layout;
         

@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.compare;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
     /// Fixed filter that includes exactly one value: the operator is always EQUAL and the filter is
     /// never excluding.
     /// </summary>
-    internal sealed class EqualValueFilter : pritatix.lang.Object, IPolyFilterCompare, IPolyFilterFunction
+    internal sealed class EqualValueFilter : java.lang.Object, IPolyFilterCompare, IPolyFilterFunction
     {
         internal InaLayout layout;
 

@@ -11,9 +11,9 @@ using dramevel.ip.bi.bics.poly.api.query.variable;
 using IPolyDimensionFilterList = dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list.IPolyDimensionFilterList;
 using IPolyFilterList = dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list.IPolyFilterList;
 using InaFixedFiltersResultFactory = dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaFixedFiltersResultFactory;
-using Collections = pritatix.util.Collections;
-using ArrayList = pritatix.util.ArrayList;
-using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
+using Collections = java.util.Collections;
+using ArrayList = java.util.ArrayList;
+using IllegalArgumentException = java.lang.IllegalArgumentException;
 using InaDrillableFilterResultFactory = dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaDrillableFilterResultFactory;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
@@ -27,15 +27,15 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	{
 		internal IInaDimension dimension;
 
-		private pritatix.util.List dynamicPolyFilters;
+		private java.util.List dynamicPolyFilters;
 
-		internal pritatix.util.List fixedFilters;
-		private pritatix.util.List polyVariables;
+		internal java.util.List fixedFilters;
+		private java.util.List polyVariables;
 		private IInaCapability inaCapability;
-		internal pritatix.util.List memberSortings;
+		internal java.util.List memberSortings;
 		private string variableOfDimension;
 
-		public InaRequestMember(IInaDimension dimension, pritatix.util.Set supportedCapabilityTypes, IPolyQueryId id, pritatix.util.List dynamicPolyFilters, pritatix.util.List polyFilters, IInaSortingMember polySorting, pritatix.util.List polyVariables, IInaCapability inaCapability, string variableOfDimension, IPolyClientInfo clientInfo) : base(InaJsRequestType.MEMBER, supportedCapabilityTypes, id, clientInfo)
+		public InaRequestMember(IInaDimension dimension, java.util.Set supportedCapabilityTypes, IPolyQueryId id, java.util.List dynamicPolyFilters, java.util.List polyFilters, IInaSortingMember polySorting, java.util.List polyVariables, IInaCapability inaCapability, string variableOfDimension, IPolyClientInfo clientInfo) : base(InaJsRequestType.MEMBER, supportedCapabilityTypes, id, clientInfo)
 		{
 			this.dimension = dimension;
 			this.dynamicPolyFilters = dynamicPolyFilters;
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			this.fixedFilters = toFilterStore(polyFilters);
 		}
 
-		private pritatix.util.List toFilterStore(pritatix.util.List polyFilters)
+		private java.util.List toFilterStore(java.util.List polyFilters)
 		{
 			// No filters gives an empty list, so fixedFilters is never null.
 			if (polyFilters == null)
@@ -63,9 +63,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		/// Returns the variable named by variableOfDimension first, then those of its prerequisites
 		/// that are also in polyVariables; prerequisites not passed in are left out.
 		/// </summary>
-		private pritatix.util.List newVariableOfValueHelp()
+		private java.util.List newVariableOfValueHelp()
 		{
-			pritatix.util.Iterator variableIterator = polyVariables.iterator();
+			java.util.Iterator variableIterator = polyVariables.iterator();
 			while (variableIterator.hasNext())
 			{
 				IPolyVariable variable = (IPolyVariable)variableIterator.next();
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				{
 					ArrayList inaVariables = new ArrayList();
 					inaVariables.add(newVariable(variable, true));
-					pritatix.util.Iterator prerequisiteIterator = variable.getPrerequisiteVariables().iterator();
+					java.util.Iterator prerequisiteIterator = variable.getPrerequisiteVariables().iterator();
 					while (prerequisiteIterator.hasNext())
 					{
 						IPolyVariable prerequisite = (IPolyVariable)prerequisiteIterator.next();
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 
 		public override IInaLayout newLayout()
 		{
-			pritatix.util.List variables;
+			java.util.List variables;
 			// Without a value-help variable all variables are sent; with one, only it and its
 			// prerequisites.
 			if (variableOfDimension == null)
@@ -106,12 +106,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			// Dynamic filters are converted on each layout call, unlike fixed filters, which are
 			// converted once in the constructor.
 			InaDrillableFilterResultFactory factory = new InaDrillableFilterResultFactory(dynamicPolyFilters, inaCapability.getSelectionCapability());
-			pritatix.util.List dynamicFilters = factory.getFilters();
+			java.util.List dynamicFilters = factory.getFilters();
 
 			return new InaMemberLayout(this, dynamicFilters, variables);
 		}
 
-		protected internal override pritatix.util.List getPolyVariables()
+		protected internal override java.util.List getPolyVariables()
 		{
 			return polyVariables;
 		}

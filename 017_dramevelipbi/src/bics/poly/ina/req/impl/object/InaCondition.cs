@@ -1,10 +1,10 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 {
 	
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaCondition"})]
 	public class InaCondition
-		: pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaCondition
+		: java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaCondition
 	{
 		[Signature("Ljava/util/List<Ljava/lang/String;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 
@@ -11,19 +11,19 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	/// depth.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDeltaDrill" })]
-	public class InaDeltaDrill : pritatix.lang.Object, IInaDeltaDrill
+	public class InaDeltaDrill : java.lang.Object, IInaDeltaDrill
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IInaDeltaDrillMember member;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrillMember;>;")]
-		private pritatix.util.List contextMembers;
+		private java.util.List contextMembers;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private int drillLevel;
 
 		[MethodImpl(MethodImplOptions.NoInlining), Signature("(Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrillMember;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrillMember;>;I)V"), LineNumberTable(new byte[] { 159, 158, 104, 103, 103, 103 })]
-		public InaDeltaDrill(IInaDeltaDrillMember member, pritatix.util.List contextMembers, int drillLevel)
+		public InaDeltaDrill(IInaDeltaDrillMember member, java.util.List contextMembers, int drillLevel)
 		{
 			this.member = member;
 			// The list is stored as given, not copied, so later changes by the caller show through
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrillMember;>;")]
-		public virtual pritatix.util.List getContextMembers()
+		public virtual java.util.List getContextMembers()
 		{
 			return contextMembers;
 		}

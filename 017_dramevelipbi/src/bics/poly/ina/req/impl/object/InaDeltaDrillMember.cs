@@ -4,12 +4,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 {
     using dramevel.ip.bi.bics.poly.ina.req.impl.api;
     using ikvm.@internal;
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill;
     
     [IKVM.Attributes.Implements(new string[] {
         "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDeltaDrillMember"})]
-    public class InaDeltaDrillMember : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDeltaDrillMember
+    public class InaDeltaDrillMember : java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDeltaDrillMember
     {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private string fieldName;

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
     using IKVM.Runtime;
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/object/InaDerivedMeasureFactory;>;")]
-    public sealed class InaDerivedMeasureFactory : pritatix.lang.Enum {
+    public sealed class InaDerivedMeasureFactory : java.lang.Enum {
         [System.Serializable]
         [HideFromJava]
         public enum __Enum {
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
         [LineNumberTable(new byte[] {159, 165, 102, 139, 107, 143})]
         public static IInaMeasure newMeasure(IPolyMeasure polyMeasure, IPolyExceptionAggregation exceptionAggregation) {
             if (polyMeasure == null) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
             }
             if (polyMeasure is IPolyFormulaRuntime) {
                 return new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormula((IPolyFormulaRuntime)polyMeasure, exceptionAggregation);
@@ -76,13 +76,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
         public static InaDerivedMeasureFactory[] values() {
             // Returns a copy so that callers cannot change the shared array.
             var copy = new InaDerivedMeasureFactory[valuesArray.Length];
-            pritatix.lang.System2.arraycopy((object)valuesArray, 0, (object)copy, 0, copy.Length);
+            java.lang.System2.arraycopy((object)valuesArray, 0, (object)copy, 0, copy.Length);
             return copy;
         }
         
         [LineNumberTable((ushort) 1)]
         public static InaDerivedMeasureFactory valueOf(string s) {
-            return (InaDerivedMeasureFactory)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaDerivedMeasureFactory).TypeHandle), (string)s);
+            return (InaDerivedMeasureFactory)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaDerivedMeasureFactory).TypeHandle), (string)s);
         }
     }
 }

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 {
     public class InaDimensionDerived : AbstractInaDrillableDerived
     {
-        public InaDimensionDerived(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties, pritatix.lang.Integer maxMembers, pritatix.util.Set globalFlags, bool isInDeltaDrill, bool isConditionalAggregationVisibility) : base(dimension, properties, maxMembers, globalFlags, isInDeltaDrill, isConditionalAggregationVisibility)
+        public InaDimensionDerived(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension, dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties, java.lang.Integer maxMembers, java.util.Set globalFlags, bool isInDeltaDrill, bool isConditionalAggregationVisibility) : base(dimension, properties, maxMembers, globalFlags, isInDeltaDrill, isConditionalAggregationVisibility)
         {
         }
 

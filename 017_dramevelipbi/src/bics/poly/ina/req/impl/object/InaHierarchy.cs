@@ -3,9 +3,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	using IKVM.Attributes;
 	using dramevel.ip.bi.bics.poly.api.types;
 	using dramevel.ip.bi.bics.poly.ina.req.impl.api;
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 
 	using System;
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	/// Fixed hierarchy request settings: delta navigation is always off and nodes are always
 	/// aligned to the top.
 	/// </summary>
-	public class InaHierarchy : pritatix.lang.Object, IInaHierarchy
+	public class InaHierarchy : java.lang.Object, IInaHierarchy
 	{
 	  [Modifiers(Modifiers.Private | Modifiers.Final)]
 	  private string id;

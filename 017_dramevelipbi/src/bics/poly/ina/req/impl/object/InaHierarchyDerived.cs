@@ -1,5 +1,5 @@
 using System;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 using IPolyHierarchyProperties = dramevel.ip.bi.bics.poly.api.request.@base.IPolyHierarchyProperties;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object

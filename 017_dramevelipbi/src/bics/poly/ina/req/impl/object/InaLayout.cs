@@ -38,21 +38,21 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 
 		private IInaCondition condition;
 
-		private pritatix.util.Map allDrillables;
+		private java.util.Map allDrillables;
 
-		private pritatix.util.List measureFilters;
+		private java.util.List measureFilters;
 
-		private pritatix.util.List fixedFilters;
+		private java.util.List fixedFilters;
 
-		private pritatix.util.List dataCellSortings;
+		private java.util.List dataCellSortings;
 
-		private pritatix.util.List memberSortings;
+		private java.util.List memberSortings;
 
-		private pritatix.util.List variables;
+		private java.util.List variables;
 
-		private pritatix.util.List deltaDrillFilters;
+		private java.util.List deltaDrillFilters;
 
-		private pritatix.util.List dynamicFilters;
+		private java.util.List dynamicFilters;
 
 		[LineNumberTable(new byte[]
 		{
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			104, 108, 108, 104, 108, 121, 105, 110, 104
 		})]
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyResultSetRequest;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/variable/IInaVariable;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyMeasureStructure;Lcom/sap/ip/bi/bics/poly/ina/req/api/IInaCapability;)V")]
-		public InaLayout(pritatix.util.Set capabilityTypes, IPolyResultSetRequest resultRequest, pritatix.util.List dynamicFilters, pritatix.util.List fixedFilters, pritatix.util.List variables, IPolyMeasureStructure measureStructureOfMeasureMember, IInaCapability inaCapability)
+		public InaLayout(java.util.Set capabilityTypes, IPolyResultSetRequest resultRequest, java.util.List dynamicFilters, java.util.List fixedFilters, java.util.List variables, IPolyMeasureStructure measureStructureOfMeasureMember, IInaCapability inaCapability)
 			: base(capabilityTypes)
 		{
 			this.measureStructureOfMeasureMember = measureStructureOfMeasureMember;
@@ -69,13 +69,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			this.inaCapability = inaCapability;
 			// Built first because both the measure structure and every axis dimension are flagged
 			// by whether their drillable appears in this set.
-			pritatix.util.Set set = this.newDrillableSet(resultRequest.getDeltaDrills());
+			java.util.Set set = this.newDrillableSet(resultRequest.getDeltaDrills());
 			this.drillables = new PolyAxisMapList();
 			this.measureStructure = this.newMeasureStructure(set);
 			// The condition must exist before the axis loop below, because newDimensions reads
 			// this.condition to give context dimensions the ranking value.
 			this.condition = this.newCondition();
-			this.allDrillables = new pritatix.util.HashMap();
+			this.allDrillables = new java.util.HashMap();
 			// Fills drillables per axis and the id-keyed allDrillables map; the data cell sortings
 			// (through hasResult) and the delta drill filters read these, so they must be built
 			// after this loop. If two axes share a dimension id, the later axis wins in
@@ -86,9 +86,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			while (i < count)
 			{
 				PolyAxis polyAxis = array[i];
-				pritatix.util.List list = this.newDimensions(polyAxis, set);
+				java.util.List list = this.newDimensions(polyAxis, set);
 				this.drillables.put(polyAxis, list);
-				pritatix.util.Iterator iterator = list.iterator();
+				java.util.Iterator iterator = list.iterator();
 				while (iterator.hasNext())
 				{
 					IInaDimension inaDimension = (IInaDimension)iterator.next();
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			// A new list, so the caller's dynamicFilters list is never changed. The caller's
 			// filters come first and the delta drill filters follow; for example, 2 dynamic and 3
 			// delta filters give 5 entries in that order.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(dynamicFilters.size() + this.deltaDrillFilters.size());
+			java.util.ArrayList arrayList = new java.util.ArrayList(dynamicFilters.size() + this.deltaDrillFilters.size());
 			arrayList.addAll(dynamicFilters);
 			arrayList.addAll(this.deltaDrillFilters);
 			this.dynamicFilters = arrayList;
@@ -120,17 +120,17 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			160, 149, 113, 136, 108, 120, 50, 168
 		})]
 		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPolyDeltaDrill;>;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;>;")]
-		private pritatix.util.Set newDrillableSet(pritatix.util.List deltaDrills)
+		private java.util.Set newDrillableSet(java.util.List deltaDrills)
 		{
-			pritatix.util.Set result;
+			java.util.Set result;
 			if (deltaDrills == null || deltaDrills.isEmpty())
 			{
-				result = pritatix.util.Collections.emptySet();
+				result = java.util.Collections.emptySet();
 			}
 			else
 			{
-				pritatix.util.HashSet hashSet = new pritatix.util.HashSet(deltaDrills.size());
-				pritatix.util.Iterator iterator = deltaDrills.iterator();
+				java.util.HashSet hashSet = new java.util.HashSet(deltaDrills.size());
+				java.util.Iterator iterator = deltaDrills.iterator();
 				while (iterator.hasNext())
 				{
 					IPolyDeltaDrill polyDeltaDrill = (IPolyDeltaDrill)iterator.next();
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			61, 9, 235, 74, 113, 167, 102, 130, 110, 105
 		})]
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;>;)Lcom/sap/ip/bi/bics/poly/ina/req/impl/object/InaMeasureStructureDerived;")]
-		private InaMeasureStructureDerived newMeasureStructure(pritatix.util.Set deltaDrillables)
+		private InaMeasureStructureDerived newMeasureStructure(java.util.Set deltaDrillables)
 		{
 			IPolyLayoutSection layout = this.resultRequest.getLayout();
 			IPolyMeasureStructure polyMeasureStructure = null;
@@ -159,8 +159,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			while (i < count)
 			{
 				PolyAxis axis = array[i];
-				pritatix.util.List drillables = layout.getDrillables(axis);
-				pritatix.util.Iterator iterator = drillables.iterator();
+				java.util.List drillables = layout.getDrillables(axis);
+				java.util.Iterator iterator = drillables.iterator();
 				while (iterator.hasNext())
 				{
 					IPolyDrillable polyDrillable = (IPolyDrillable)iterator.next();
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		})]
 		private IInaCondition newCondition()
 		{
-			pritatix.util.List conditions = this.resultRequest.getConditions();
+			java.util.List conditions = this.resultRequest.getConditions();
 			IInaCondition result;
 			if (conditions.isEmpty())
 			{
@@ -215,8 +215,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			{
 				IPolyMeasureFilter polyMeasureFilter = (IPolyMeasureFilter)conditions.get(0);
 				IPolyFilterCompare polyFilterCompare = (IPolyFilterCompare)polyMeasureFilter.getFilter().getFilterFunction();
-				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(polyMeasureFilter.getDrillContextDimensions().size());
-				pritatix.util.Iterator iterator = polyMeasureFilter.getDrillContextDimensions().iterator();
+				java.util.ArrayList arrayList = new java.util.ArrayList(polyMeasureFilter.getDrillContextDimensions().size());
+				java.util.Iterator iterator = polyMeasureFilter.getDrillContextDimensions().iterator();
 				while (iterator.hasNext())
 				{
 					IPolyDimension polyDimension = (IPolyDimension)iterator.next();
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				}
 				IInaMeasure inaMeasure = InaDerivedMeasureFactory.newMeasure(polyMeasureFilter.getMeasure());
 				// The compare value is narrowed with intValue, so a value of 10.7 becomes 10.
-				result = new InaCondition(arrayList, inaMeasure, polyFilterCompare.getOperator(), ((pritatix.lang.Number)polyFilterCompare.getValue()).intValue());
+				result = new InaCondition(arrayList, inaMeasure, polyFilterCompare.getOperator(), ((java.lang.Number)polyFilterCompare.getValue()).intValue());
 			}
 			return result;
 		}
@@ -238,11 +238,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			47, 235, 83
 		})]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDimension;>;")]
-		private pritatix.util.List newDimensions(PolyAxis axis, pritatix.util.Set deltaDrillables)
+		private java.util.List newDimensions(PolyAxis axis, java.util.Set deltaDrillables)
 		{
 			IPolyLayoutSection layout = this.resultRequest.getLayout();
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = layout.getDrillables(axis).iterator();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.Iterator iterator = layout.getDrillables(axis).iterator();
 			while (iterator.hasNext())
 			{
 				IPolyDrillable polyDrillable = (IPolyDrillable)iterator.next();
@@ -258,14 +258,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 					bool isDimension = polyDrillable is IPolyDimension;
 					if (!isDimension)
 					{
-						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Drillable Type Unknown!"));
+						throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Drillable Type Unknown!"));
 					}
-					pritatix.lang.Integer integer = null;
+					java.lang.Integer integer = null;
 					// A dimension gets the condition value only when it is in the condition's
 					// drill context; an empty context counts every dimension as in it.
 					if (this.condition != null && this.isDimensionInContext(this.condition, polyDrillable.getId()))
 					{
-						integer = new pritatix.lang.Integer(this.condition.getValue());
+						integer = new java.lang.Integer(this.condition.getValue());
 					}
 					value = new InaDimensionDerived((IPolyDimension)polyDrillable, assignedProperties, integer, this.resultRequest.getGlobalFlags(), deltaDrillables.contains(polyDrillable), conditionalVisibility != 0);
 				}
@@ -283,16 +283,16 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			111, 137
 		})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		private pritatix.util.List createMeasureFilters()
+		private java.util.List createMeasureFilters()
 		{
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.List measures = this.resultRequest.getLayout().getMeasures();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.List measures = this.resultRequest.getLayout().getMeasures();
 			bool hasMeasureFilters = this.resultRequest.getLayout().hasMeasureFilters();
 			if (!measures.isEmpty() && hasMeasureFilters)
 			{
 				string identifiablePresentation = this.getMeasureStructure().getIdentifiablePresentation();
 				string id = (this.getMeasureStructure().getHierarchy() != null) ? this.getMeasureStructure().getHierarchy().getId() : null;
-				pritatix.util.List inaFilters = this.getInaFilters(measures, id);
+				java.util.List inaFilters = this.getInaFilters(measures, id);
 				InaPresentationFilterStore value = new InaPresentationFilterStore(identifiablePresentation, PolyValueType.STRING, inaFilters);
 				arrayList.add(value);
 			}
@@ -309,16 +309,16 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			201
 		})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingDataCell;>;")]
-		private pritatix.util.List newDataCellSortings()
+		private java.util.List newDataCellSortings()
 		{
-			pritatix.util.List result;
+			java.util.List result;
 			if (this.getMeasureStructure() == null)
 			{
 				result = null;
 			}
 			else
 			{
-				pritatix.util.List dataCellSortings = this.resultRequest.getDataCellSortings();
+				java.util.List dataCellSortings = this.resultRequest.getDataCellSortings();
 				if (this.condition == null)
 				{
 					if (dataCellSortings == null || dataCellSortings.isEmpty())
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				string hierarchyId = (this.getMeasureStructure().getHierarchy() == null) ? "" : this.getMeasureStructure().getHierarchy().getId();
 				if (this.condition != null)
 				{
-					result = pritatix.util.Collections.singletonList(new InaSortDataCell(InaDirection.of(this.condition.getOperator()), true, this.condition.getMeasure().getId(), identifiablePresentation, hierarchyId, null));
+					result = java.util.Collections.singletonList(new InaSortDataCell(InaDirection.of(this.condition.getOperator()), true, this.condition.getMeasure().getId(), identifiablePresentation, hierarchyId, null));
 				}
 				else
 				{
@@ -342,8 +342,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 					bool breaks = this.breakGrouping(dataCellSortings);
 					bool keepGrouping = !breaks;
 					int grouped = (keepGrouping ? 1 : 0);
-					pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(dataCellSortings.size());
-					pritatix.util.Iterator iterator = dataCellSortings.iterator();
+					java.util.ArrayList arrayList = new java.util.ArrayList(dataCellSortings.size());
+					java.util.Iterator iterator = dataCellSortings.iterator();
 					while (iterator.hasNext())
 					{
 						IPolySortingSectionDataCell polySortingSectionDataCell = (IPolySortingSectionDataCell)iterator.next();
@@ -365,18 +365,18 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			200
 		})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;")]
-		private pritatix.util.List newMemberSortings()
+		private java.util.List newMemberSortings()
 		{
-			pritatix.util.List memberSortings = this.resultRequest.getMemberSortings();
-			pritatix.util.List result;
+			java.util.List memberSortings = this.resultRequest.getMemberSortings();
+			java.util.List result;
 			if (memberSortings == null || memberSortings.isEmpty())
 			{
 				result = null;
 			}
 			else
 			{
-				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(memberSortings.size());
-				pritatix.util.Iterator iterator = memberSortings.iterator();
+				java.util.ArrayList arrayList = new java.util.ArrayList(memberSortings.size());
+				java.util.Iterator iterator = memberSortings.iterator();
 				while (iterator.hasNext())
 				{
 					IPolySortingSectionMember polySortingSectionMember = (IPolySortingSectionMember)iterator.next();
@@ -399,13 +399,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			127, 0, 233, 36, 236, 51, 235, 109
 		})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		private pritatix.util.List newDeltaDrillFilters()
+		private java.util.List newDeltaDrillFilters()
 		{
-			pritatix.util.List deltaDrills = this.resultRequest.getDeltaDrills();
-			pritatix.util.List result;
+			java.util.List deltaDrills = this.resultRequest.getDeltaDrills();
+			java.util.List result;
 			if (deltaDrills.isEmpty())
 			{
-				result = pritatix.util.Collections.emptyList();
+				result = java.util.Collections.emptyList();
 			}
 			else
 			{
@@ -414,17 +414,17 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 				{
 					selectionCapability = this.inaCapability.getSelectionCapability();
 				}
-				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-				pritatix.util.Iterator iterator = deltaDrills.iterator();
+				java.util.ArrayList arrayList = new java.util.ArrayList();
+				java.util.Iterator iterator = deltaDrills.iterator();
 				while (iterator.hasNext())
 				{
 					IPolyDeltaDrill polyDeltaDrill = (IPolyDeltaDrill)iterator.next();
-					pritatix.util.List contextMembers = polyDeltaDrill.getContextMembers();
+					java.util.List contextMembers = polyDeltaDrill.getContextMembers();
 					if (!contextMembers.isEmpty())
 					{
 						// Copied so that adding the drilled member does not alter the request's
 						// own context member list.
-						pritatix.util.ArrayList arrayList2 = new pritatix.util.ArrayList(contextMembers);
+						java.util.ArrayList arrayList2 = new java.util.ArrayList(contextMembers);
 						IPolyDrillable drillable = polyDeltaDrill.getMember().getDrillable();
 						// The drillable is looked up by id among the axis dimensions and cast to a
 						// dimension, so the drilled drillable must sit on an axis as a dimension.
@@ -432,7 +432,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 						if (!notDeltaMode)
 						{
 							arrayList2.add(polyDeltaDrill.getMember());
-							pritatix.util.Iterator iterator2 = arrayList2.iterator();
+							java.util.Iterator iterator2 = arrayList2.iterator();
 							while (iterator2.hasNext())
 							{
 								IPolyDeltaDrillMember polyDeltaDrillMember = (IPolyDeltaDrillMember)iterator2.next();
@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 									hierarchyId = assignedProperties.getHierarchyProperties().getHierarchy().getId();
 								}
 								InaFilterCompare inaFilterCompare = new InaFilterCompare(new DeltaDrillMemberFilter(this, polyDeltaDrillMember), hierarchyId, PolyHierarchicalFilteringOption.MATCHED_NODE_AND_ALL_DESCENDANTS, selectionCapability);
-								InaPresentationFilterStore value = new InaPresentationFilterStore(polyDeltaDrillMember.getPresentation().getId(), PolyValueType.STRING, pritatix.util.Collections.singletonList(inaFilterCompare));
+								InaPresentationFilterStore value = new InaPresentationFilterStore(polyDeltaDrillMember.getPresentation().getId(), PolyValueType.STRING, java.util.Collections.singletonList(inaFilterCompare));
 								arrayList.add(value);
 							}
 						}
@@ -471,11 +471,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			}
 			else
 			{
-				pritatix.util.Iterator iterator = condition.getDrillContextIds().iterator();
+				java.util.Iterator iterator = condition.getDrillContextIds().iterator();
 				while (iterator.hasNext())
 				{
 					string contextId = (string)iterator.next();
-					if (pritatix.lang.String.instancehelper_equals(contextId, id))
+					if (java.lang.String.instancehelper_equals(contextId, id))
 					{
 						result = true;
 						return result;
@@ -500,7 +500,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			127, 25, 226, 61, 237, 70
 		})]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSectionDataCell;>;)Z")]
-		private bool breakGrouping(pritatix.util.List dataCellSortings)
+		private bool breakGrouping(java.util.List dataCellSortings)
 		{
 			bool result;
 			if (dataCellSortings.size() == 1)
@@ -531,7 +531,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 							result = false;
 							return result;
 						}
-						if (!pritatix.lang.String.instancehelper_equals(measureId, polySortingSectionDataCell.getMeasure().getId()))
+						if (!java.lang.String.instancehelper_equals(measureId, polySortingSectionDataCell.getMeasure().getId()))
 						{
 							result = false;
 							return result;
@@ -563,18 +563,18 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			while (i < count)
 			{
 				PolyAxis polyAxis = array[i];
-				pritatix.util.Iterator iterator = ((pritatix.util.List)this.drillables.get(polyAxis)).iterator();
+				java.util.Iterator iterator = ((java.util.List)this.drillables.get(polyAxis)).iterator();
 				while (iterator.hasNext())
 				{
 					IInaDimension inaDimension = (IInaDimension)iterator.next();
-					if (pritatix.lang.String.instancehelper_equals(inaDimension.getId(), dataCellSorting.getDimension().getId()))
+					if (java.lang.String.instancehelper_equals(inaDimension.getId(), dataCellSorting.getDimension().getId()))
 					{
 						return inaDimension.hasResults();
 					}
 				}
 				i++;
 			}
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("The sorting is on an illegal dimension."));
+			throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("The sorting is on an illegal dimension."));
 		}
 
 		// Builds one compare filter per measure id, in the order of the measure list, each
@@ -586,15 +586,15 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			231, 43, 231, 86, 233, 40, 232, 90
 		})]
 		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;>;Ljava/lang/String;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilter;>;")]
-		private pritatix.util.List getInaFilters(pritatix.util.List measures, string hierarchyId)
+		private java.util.List getInaFilters(java.util.List measures, string hierarchyId)
 		{
 			IInaSelectionCapability selectionCapability = null;
 			if (this.inaCapability != null)
 			{
 				selectionCapability = this.inaCapability.getSelectionCapability();
 			}
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(measures.size());
-			pritatix.util.Iterator iterator = measures.iterator();
+			java.util.ArrayList arrayList = new java.util.ArrayList(measures.size());
+			java.util.Iterator iterator = measures.iterator();
 			while (iterator.hasNext())
 			{
 				IPolyMeasure polyMeasure = (IPolyMeasure)iterator.next();
@@ -607,9 +607,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 
 		[LineNumberTable((ushort)113)]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDimension;>;")]
-		public pritatix.util.List getDimensions(PolyAxis axis)
+		public java.util.List getDimensions(PolyAxis axis)
 		{
-			return (pritatix.util.List)this.drillables.get(axis);
+			return (java.util.List)this.drillables.get(axis);
 		}
 
 		public IInaCondition getCondition()
@@ -618,32 +618,32 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		public pritatix.util.List getDynamicFilters()
+		public java.util.List getDynamicFilters()
 		{
 			return this.dynamicFilters;
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		public pritatix.util.List getMeasureFilters()
+		public java.util.List getMeasureFilters()
 		{
 			return this.measureFilters;
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		public pritatix.util.List getFixedFilters()
+		public java.util.List getFixedFilters()
 		{
 			return this.fixedFilters;
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/variable/IInaVariable;>;")]
-		public pritatix.util.List getVariables()
+		public java.util.List getVariables()
 		{
 			return this.variables;
 		}
 
 		[LineNumberTable((ushort)148)]
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/planning/IPolyPlannedValue;>;")]
-		public pritatix.util.List getPlannedValues()
+		public java.util.List getPlannedValues()
 		{
 			return this.resultRequest.getPlannedValues();
 		}
@@ -655,13 +655,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		}
 
 		[LineNumberTable(158)]
-		public pritatix.lang.Integer getMaxDataCells()
+		public java.lang.Integer getMaxDataCells()
 		{
 			return this.resultRequest.getMaxDataCells();
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingDataCell;>;")]
-		public pritatix.util.List getDataCellSortings()
+		public java.util.List getDataCellSortings()
 		{
 			return this.dataCellSortings;
 		}
@@ -675,7 +675,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;")]
-		public pritatix.util.List getMemberSortings()
+		public java.util.List getMemberSortings()
 		{
 			return this.memberSortings;
 		}
@@ -688,18 +688,18 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			169, 246, 57, 235, 74
 		})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrill;>;")]
-		public pritatix.util.List newDeltaDrills()
+		public java.util.List newDeltaDrills()
 		{
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.List deltaDrills = this.resultRequest.getDeltaDrills();
-			pritatix.util.Iterator iterator = deltaDrills.iterator();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.List deltaDrills = this.resultRequest.getDeltaDrills();
+			java.util.Iterator iterator = deltaDrills.iterator();
 			while (iterator.hasNext())
 			{
 				IPolyDeltaDrill polyDeltaDrill = (IPolyDeltaDrill)iterator.next();
 				InaDeltaDrillMember inaDeltaDrillMember = InaDeltaDrillMember.newInstance(polyDeltaDrill.getMember());
-				pritatix.util.List contextMembers = polyDeltaDrill.getContextMembers();
-				pritatix.util.ArrayList arrayList2 = new pritatix.util.ArrayList(contextMembers.size());
-				pritatix.util.Iterator iterator2 = contextMembers.iterator();
+				java.util.List contextMembers = polyDeltaDrill.getContextMembers();
+				java.util.ArrayList arrayList2 = new java.util.ArrayList(contextMembers.size());
+				java.util.Iterator iterator2 = contextMembers.iterator();
 				while (iterator2.hasNext())
 				{
 					IPolyDeltaDrillMember polyDeltaDrillMember = (IPolyDeltaDrillMember)iterator2.next();

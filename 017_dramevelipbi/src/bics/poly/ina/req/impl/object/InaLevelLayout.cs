@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
         [LineNumberTable(new byte[] { 
         159, 180, 105, 107, 117, 54, 200, 108, 
         108, 108})]
-        public InaLevelLayout(global::pritatix.util.Set capabilities, global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyLevelRequest levelRequest, global::dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaQueryId queryId) : 
+        public InaLevelLayout(global::java.util.Set capabilities, global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyLevelRequest levelRequest, global::dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaQueryId queryId) : 
                 base(capabilities)
         {
             // Filled in the constructor for every value of PolyAxis, so getDimensions finds a list
@@ -76,10 +76,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
         [LineNumberTable(new byte[] { 
         0, 102, 127, 4, 104, 119, 233, 61, 
         232, 69})]
-        private global::pritatix.util.List newDimensions(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis axis, global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyLevelRequest levelRequest)
+        private global::java.util.List newDimensions(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis axis, global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyLevelRequest levelRequest)
         {
-            global::pritatix.util.ArrayList inaDimensions = new global::pritatix.util.ArrayList();
-            global::pritatix.util.Iterator usedDrillableIt = levelRequest.getLayout().getDrillables(axis).iterator();
+            global::java.util.ArrayList inaDimensions = new global::java.util.ArrayList();
+            global::java.util.Iterator usedDrillableIt = levelRequest.getLayout().getDrillables(axis).iterator();
             while (usedDrillableIt.hasNext())
             {
                 // Every drillable on the axis is cast to IPolyDimension; a drillable that is not a
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
                 // false flags and the null argument are the same for every dimension of this
                 // request.
                 global::dramevel.ip.bi.bics.poly.ina.req.impl.@object.InaDimensionDerived inaDimension = new global::dramevel.ip.bi.bics.poly.ina.req.impl.@object.InaDimensionDerived((global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension) drillable, props, null, levelRequest.getGlobalFlags(), false, false);
-                ((global::pritatix.util.List) inaDimensions).add(inaDimension);
+                ((global::java.util.List) inaDimensions).add(inaDimension);
             }
             return inaDimensions;
         }
@@ -99,11 +99,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
         [SignatureAttribute("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Ljava/util/List<+Lcom/sap/ip/bi/" +
 "bics/poly/ina/req/impl/api/IInaDimension;>;")]
         [LineNumberTable((ushort)61)]
-        public global::pritatix.util.List getDimensions(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis axis)
+        public global::java.util.List getDimensions(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis axis)
         {
             // Returns the list stored at construction, not a copy, so changes through it are seen
             // by later calls.
-            return (global::pritatix.util.List) this.drillables.get(axis);
+            return (global::java.util.List) this.drillables.get(axis);
         }
 
         public string getHierarchyId()
@@ -125,55 +125,55 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
         // empty list.
         [SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/planning" +
 "/IPolyPlannedValue;>;")]
-        public global::pritatix.util.List getPlannedValues()
+        public global::java.util.List getPlannedValues()
         {
             return null;
         }
 
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFil" +
 "terStore;>;")]
-        public global::pritatix.util.List getDynamicFilters()
+        public global::java.util.List getDynamicFilters()
         {
             return null;
         }
 
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFil" +
 "terStore;>;")]
-        public global::pritatix.util.List getFixedFilters()
+        public global::java.util.List getFixedFilters()
         {
             return null;
         }
 
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFil" +
 "terStore;>;")]
-        public global::pritatix.util.List getMeasureFilters()
+        public global::java.util.List getMeasureFilters()
         {
             return null;
         }
 
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrill;" +
 ">;")]
-        public global::pritatix.util.List newDeltaDrills()
+        public global::java.util.List newDeltaDrills()
         {
             return null;
         }
 
         // Null means no limit on data cells is sent with this request.
-        public global::pritatix.lang.Integer getMaxDataCells()
+        public global::java.lang.Integer getMaxDataCells()
         {
             return null;
         }
 
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSor" +
 "tingDataCell;>;")]
-        public global::pritatix.util.List getDataCellSortings()
+        public global::java.util.List getDataCellSortings()
         {
             return null;
         }
 
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSor" +
 "tingMember;>;")]
-        public global::pritatix.util.List getMemberSortings()
+        public global::java.util.List getMemberSortings()
         {
             return null;
         }
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/variable/IInaV" +
 "ariable;>;")]
-        public global::pritatix.util.List getVariables()
+        public global::java.util.List getVariables()
         {
             return null;
         }

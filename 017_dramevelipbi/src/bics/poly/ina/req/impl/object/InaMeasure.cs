@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	using IInaMeasure = dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaMeasure;
 
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaMeasure" }), Modifiers(Modifiers.Super)]
-	internal sealed class InaMeasure : pritatix.lang.Object, IInaMeasure
+	internal sealed class InaMeasure : java.lang.Object, IInaMeasure
 	{
 		private readonly string measureName;
 

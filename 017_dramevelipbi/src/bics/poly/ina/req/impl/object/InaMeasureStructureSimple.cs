@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	/// attributes, and has no member limit or alignment.
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension" })]
-	public class InaMeasureStructureSimple : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension
+	public class InaMeasureStructureSimple : java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private string id;
@@ -18,12 +18,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Ljava/lang/String;>;")]
-		private pritatix.util.List presentations;
+		private java.util.List presentations;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/String;Ljava/lang/String;Ljava/util/List<Ljava/lang/String;>;)V")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 161, 104, 103, 109, 103 })]
-		public InaMeasureStructureSimple(string id, string hierarchyId, pritatix.util.List presentations)
+		public InaMeasureStructureSimple(string id, string hierarchyId, java.util.List presentations)
 		{
 			this.id = id;
 			// Hierarchy built from the given id with -1 as its second argument.
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		}
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		public virtual pritatix.util.List getPresentations()
+		public virtual java.util.List getPresentations()
 		{
 			return presentations;
 		}
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			return null;
 		}
 
-		public virtual pritatix.lang.Integer getMaxMembers()
+		public virtual java.lang.Integer getMaxMembers()
 		{
 			return null;
 		}
@@ -79,9 +79,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(67)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		public virtual pritatix.util.List getAttributeNames()
+		public virtual java.util.List getAttributeNames()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		public virtual dramevel.ip.bi.bics.poly.ina.req.impl.type.InaResultMemberAlignment getResultMemberAlignment()

@@ -7,11 +7,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	[IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaLayout" })]
 	[IKVM.Attributes.SourceFileAttribute("InaRequestMember.java")]
 	[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Super)]
-	sealed class InaMemberLayout : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaLayout, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaBaseRequest
+	sealed class InaMemberLayout : java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaLayout, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaBaseRequest
 	{
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)90)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal InaMemberLayout(InaRequestMember request, pritatix.util.List dynamicFilters, pritatix.util.List variables)
+		internal InaMemberLayout(InaRequestMember request, java.util.List dynamicFilters, java.util.List variables)
 		{
 			this.request = request;
 			this.dynamicFilters = dynamicFilters;
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)98)]
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.Set getCapabilities()
+		public java.util.Set getCapabilities()
 		{
 			return request.getCapabilities();
 		}
@@ -37,21 +37,21 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/r" +
 			"eq/impl/api/IInaDimension;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.List getDimensions(dramevel.ip.bi.bics.poly.api.util.PolyAxis axis)
+		public java.util.List getDimensions(dramevel.ip.bi.bics.poly.api.util.PolyAxis axis)
 		{
 			// A reference comparison is enough because axis values are shared instances. Every
 			// other axis, columns included, gets an empty list, so the request carries exactly one
 			// dimension.
 			if ((object)axis == (object)dramevel.ip.bi.bics.poly.api.util.PolyAxis.ROWS) {
 				// Arrays.asList returns a fixed-size list, so callers cannot add dimensions to it.
-				return pritatix.util.Arrays.asList(new dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension[]{request.dimension});
+				return java.util.Arrays.asList(new dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaDimension[]{request.dimension});
 			}
 			
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		public pritatix.util.List getDynamicFilters()
+		public java.util.List getDynamicFilters()
 		{
 			// The list is returned as it was passed in, not copied, so the caller and the layout
 			// share it.
@@ -61,14 +61,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)116)]
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.List getMeasureFilters()
+		public java.util.List getMeasureFilters()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)121)]
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		public pritatix.util.List getFixedFilters()
+		public java.util.List getFixedFilters()
 		{
 			// This is read from the request on every call, so the layout follows any later change
 			// to the request's fixed filters.
@@ -79,9 +79,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/planning/IPolyPlannedVal" +
 			"ue;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.List getPlannedValues()
+		public java.util.List getPlannedValues()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		
 		public bool showDataEntrySupportInformation()
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			return false;
 		}
 		
-		public pritatix.lang.Integer getMaxDataCells()
+		public java.lang.Integer getMaxDataCells()
 		{
 			// Null means no data cell limit is set for this request.
 			return null;
@@ -98,9 +98,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)141)]
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrill;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.List newDeltaDrills()
+		public java.util.List newDeltaDrills()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		
 		public dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaCondition getCondition()
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		}
 		
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/variable/IInaVariable;>;")]
-		public pritatix.util.List getVariables()
+		public java.util.List getVariables()
 		{
 			// This is the same list instance that was given to the constructor.
 			return variables;
@@ -125,14 +125,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingDataCell;" +
 			">;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.List getDataCellSortings()
+		public java.util.List getDataCellSortings()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)166)]
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;")]
-		public pritatix.util.List getMemberSortings()
+		public java.util.List getMemberSortings()
 		{
 			// This is read from the request on every call rather than held as a copy.
 			return request.memberSortings;
@@ -147,9 +147,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		internal InaRequestMember request;
 		
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Synthetic)]
-		pritatix.util.List dynamicFilters;
+		java.util.List dynamicFilters;
 		
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Synthetic)]
-		pritatix.util.List variables;
+		java.util.List variables;
 	}
 }

@@ -4,9 +4,9 @@ using IKVM.Attributes;
 
 using ikvm.@internal;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.bics.poly.api.query;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaQueryId" })]
 	[Modifiers(Modifiers.Super)]
-	internal sealed class InaQueryId : pritatix.lang.Object, IInaQueryId
+	internal sealed class InaQueryId : java.lang.Object, IInaQueryId
 	{
 		[LineNumberTable(new byte[] { 159, 152, 104, 103 })]
 		public InaQueryId(IPolyQueryId queryId)

@@ -11,8 +11,8 @@ using dramevel.ip.bi.bics.poly.ina.req.impl.sort;
 using dramevel.ip.bi.bics.poly.ina.req.impl.type;
 
 
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
 
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
     /// Single-value enum used as a singleton factory for analysis-server requests; INSTANCE is its
     /// only value.
     /// </summary>
-    public sealed class InaRequestExtendedFactory : pritatix.lang.Enum {
+    public sealed class InaRequestExtendedFactory : java.lang.Enum {
 
         internal static InaRequestExtendedFactory instance;
         private static InaRequestExtendedFactory[] valuesArray;
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
             IPolyDimension dimension = polyRequest.getDimension();
             IPolyDrillableProperties properties = polyRequest.getAssignedProperties(dimension);
             // May be null; it is passed on unchanged to the derived dimension.
-            pritatix.lang.Integer maxMembers = polyRequest.getMaxMembers();
+            java.lang.Integer maxMembers = polyRequest.getMaxMembers();
             Set globalFlags = polyRequest.getGlobalFlags();
             IPolyQueryId queryId = polyRequest.getQueryComposition().getPrimaryQuery();
             List dynamicFilters = polyRequest.getDynamicFilters();
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object {
 
         public static InaRequestExtendedFactory valueOf(String str) {
             // Throws if str does not name a value; only "INSTANCE" is valid.
-            return (InaRequestExtendedFactory) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRequestExtendedFactory).TypeHandle), str);
+            return (InaRequestExtendedFactory) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRequestExtendedFactory).TypeHandle), str);
         }
 
         public static InaRequestExtendedFactory INSTANCE {

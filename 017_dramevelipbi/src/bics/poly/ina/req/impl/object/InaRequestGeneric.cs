@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 {
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			159, 160, 107
 		})]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/ina/req/impl/type/InaJsRequestType;Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryId;Lcom/sap/ip/bi/bics/poly/api/clientinfo/IPolyClientInfo;)V")]
-		public InaRequestGeneric(dramevel.ip.bi.bics.poly.ina.req.impl.type.InaJsRequestType a, global::pritatix.util.Set b, dramevel.ip.bi.bics.poly.api.query.IPolyQueryId c, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo d) : base(a, b, c, d)
+		public InaRequestGeneric(dramevel.ip.bi.bics.poly.ina.req.impl.type.InaJsRequestType a, global::java.util.Set b, dramevel.ip.bi.bics.poly.api.query.IPolyQueryId c, dramevel.ip.bi.bics.poly.api.clientinfo.IPolyClientInfo d) : base(a, b, c, d)
 		{
 		}
 
@@ -32,10 +32,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable((ushort)28)]
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>;")]
-		protected internal override global::pritatix.util.List getPolyVariables()
+		protected internal override global::java.util.List getPolyVariables()
 		{
 			// Always an empty list, so this request never carries variables.
-			return global::pritatix.util.Collections.emptyList();
+			return global::java.util.Collections.emptyList();
 		}
 	}
 }

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object;
 
 using System.Collections.Generic;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.clientinfo;
 using dramevel.ip.bi.bics.poly.api.query;
 using dramevel.ip.bi.bics.poly.api.query.variable;

@@ -4,7 +4,7 @@ using dramevel.ip.bi.bics.poly.api.query.member.measure;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.@object;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 {
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object
 			}
 			// Any runtime measure that is neither a formula nor a restriction is rejected at read
 			// time, not when the list is built.
-			throw new pritatix.lang.IllegalArgumentException();
+			throw new java.lang.IllegalArgumentException();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

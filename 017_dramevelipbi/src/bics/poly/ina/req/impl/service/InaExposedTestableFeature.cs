@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.service
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/service/InaExposedTestableFeature;>;")]
-    public sealed class InaExposedTestableFeature : pritatix.lang.Enum
+    public sealed class InaExposedTestableFeature : java.lang.Enum
     {
         #pragma warning disable 1591
 
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.service
         public static InaExposedTestableFeature valueOf(string name)
         {
             // This resolves the constant by exact name. Only "INSTANCE" succeeds.
-            return (InaExposedTestableFeature)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaExposedTestableFeature).TypeHandle), name);
+            return (InaExposedTestableFeature)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaExposedTestableFeature).TypeHandle), name);
         }
 
         [Serializable]

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.service
 	/// <summary>
 	/// Static entry point for JSON objects; every call needs a service set first by setService.
 	/// </summary>
-	public class InaReqJsonServiceFactory : global::pritatix.lang.Object
+	public class InaReqJsonServiceFactory : global::java.lang.Object
 	{
 		/// <summary>
 		/// Null until setService runs; each create method checks this and throws before use.
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.service
         {
             if (global::dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory.service == null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException("No implementation for IJsonService was loaded"));
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException("No implementation for IJsonService was loaded"));
             }
         }
 

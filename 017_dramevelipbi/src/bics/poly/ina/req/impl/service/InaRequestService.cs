@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.service
 	/// Single-constant enum used as a process-wide singleton that hands out the request factory.
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/service/InaRequestService;>;")]
-	public sealed class InaRequestService : pritatix.lang.Enum
+	public sealed class InaRequestService : java.lang.Enum
 	{
 		public static InaRequestService INSTANCE
 		{
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.service
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(1)]
 		public new static InaRequestService valueOf(string name)
 		{
-			return (InaRequestService)pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRequestService).TypeHandle), name);
+			return (InaRequestService)java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRequestService).TypeHandle), name);
 		}
 
 		internal static InaRequestService instance;

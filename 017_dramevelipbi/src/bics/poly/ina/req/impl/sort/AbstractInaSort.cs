@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.sort
 	/// Immutable sort settings: direction, whether grouping is preserved, and the dimension the
 	/// sort applies to.
 	/// </summary>
-	public class AbstractInaSort : pritatix.lang.Object, IInaSorting
+	public class AbstractInaSort : java.lang.Object, IInaSorting
 	{
 		private InaDirection direction;
 

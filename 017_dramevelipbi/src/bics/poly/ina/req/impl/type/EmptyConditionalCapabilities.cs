@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using ikvm.@internal;
 using ikvm.runtime;
 using IKVM.Attributes;

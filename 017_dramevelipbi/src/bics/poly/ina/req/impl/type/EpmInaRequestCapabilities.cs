@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.poly.ina.req.api.type;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.type

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 {
 	using dramevel.ip.bi.bics.poly.api.types;
 
-	public sealed class InaDirection : pritatix.lang.Enum
+	public sealed class InaDirection : java.lang.Enum
 	{
 		internal static InaDirection ascending;
 		internal static InaDirection descending;
@@ -53,49 +53,49 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 			{
 				map[PolyFilterCompareOperator.BOTTOM.ordinal()] = 2;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[PolyFilterCompareOperator.EQUAL.ordinal()] = 3;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[PolyFilterCompareOperator.GREATER_EQUAL.ordinal()] = 8;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[PolyFilterCompareOperator.GREATER_THAN.ordinal()] = 7;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[PolyFilterCompareOperator.LESS_EQUAL.ordinal()] = 6;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[PolyFilterCompareOperator.LESS_THAN.ordinal()] = 5;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				map[PolyFilterCompareOperator.NOT_EQUAL.ordinal()] = 4;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 				// ASCENDING, and every other operator is rejected.
 				map[PolyFilterCompareOperator.TOP.ordinal()] = 1;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			return switchMap = map;
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 			case 1:
 				return DESCENDING;
 			default:
-				throw new pritatix.lang.IllegalArgumentException();
+				throw new java.lang.IllegalArgumentException();
 			}
 		}
 
@@ -176,12 +176,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 					return direction;
 				}
 			}
-			throw new pritatix.lang.IllegalArgumentException();
+			throw new java.lang.IllegalArgumentException();
 		}
 
 		public static InaDirection valueOf(string s)
 		{
-			return (InaDirection)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaDirection).TypeHandle), s);
+			return (InaDirection)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaDirection).TypeHandle), s);
 		}
 
 		[Serializable]

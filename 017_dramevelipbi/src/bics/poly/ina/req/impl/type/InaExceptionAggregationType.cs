@@ -1,8 +1,8 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 
 #pragma warning disable 109
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/type/InaExceptionAggregationType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class InaExceptionAggregationType : pritatix.lang.Enum
+	public sealed class InaExceptionAggregationType : java.lang.Enum
 	{
 		[Serializable]
 		[HideFromJava]
@@ -252,7 +252,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		[LineNumberTable((ushort)1)]
 		public static InaExceptionAggregationType valueOf(string s)
 		{
-			return (InaExceptionAggregationType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaExceptionAggregationType).TypeHandle), s);
+			return (InaExceptionAggregationType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaExceptionAggregationType).TypeHandle), s);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using ikvm.runtime;
 using IKVM.Attributes;
 
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/type/InaFormulaConstantType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class InaFormulaConstantType : pritatix.lang.Enum
+	public sealed class InaFormulaConstantType : java.lang.Enum
 	{
 		internal static InaFormulaConstantType booleanConstant;
 		internal static InaFormulaConstantType doubleConstant;
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 			int b;
 			InaFormulaConstantType[] array3;
 			InaFormulaConstantType[] array4 = array3 = new InaFormulaConstantType[b = array2.Length];
-			pritatix.lang.System2.arraycopy(array, srcPos, array3, 0, b);
+			java.lang.System2.arraycopy(array, srcPos, array3, 0, b);
 			return array4;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		public static InaFormulaConstantType valueOf(string s)
 		{
 			// Matches the constant name such as "DOUBLE", not the key "Number".
-			return (InaFormulaConstantType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaFormulaConstantType).TypeHandle), s);
+			return (InaFormulaConstantType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaFormulaConstantType).TypeHandle), s);
 		}
 		/// <summary>
 		/// The order of __Enum must stay the same as the ordinals assigned in the static

@@ -9,7 +9,7 @@ using dramevel.ip.bi.bics.poly.ina.req.impl.factory.hierarchy;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.member;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.resultset;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 {
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/type/InaJsRequestType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class InaJsRequestType : pritatix.lang.Enum
+	public sealed class InaJsRequestType : java.lang.Enum
 	{
 		private const string METADATA = "Metadata";
 
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 
 		public static InaJsRequestType valueOf(string s)
 		{
-			return (InaJsRequestType)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaJsRequestType).TypeHandle), s);
+			return (InaJsRequestType)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaJsRequestType).TypeHandle), s);
 		}
 
 		public static InaJsRequestType RESULTSET { [HideFromJava] get { return resultset; } }

@@ -4,14 +4,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
 	using ikvm.runtime;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Maps each PolyReadMode to the read mode string sent in requests.
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/type/InaMemberAccessModeType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class InaMemberAccessModeType : pritatix.lang.Enum
+	public sealed class InaMemberAccessModeType : java.lang.Enum
 	{
 		internal static InaMemberAccessModeType masterData;
 
@@ -118,14 +118,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 				}
 			}
 			// Unmapped read modes are rejected rather than mapped to a default.
-			throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException(new global::pritatix.lang.StringBuilder().append(global::pritatix.lang.String.valueOf(accessMode.ToString())).append(" is not a valid PolyAccessMode").ToString()));
+			throw java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuilder().append(global::java.lang.String.valueOf(accessMode.ToString())).append(" is not a valid PolyAccessMode").ToString()));
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable((ushort)1)]
 		public static InaMemberAccessModeType valueOf(string s)
 		{
-			return (InaMemberAccessModeType) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMemberAccessModeType).TypeHandle), s);
+			return (InaMemberAccessModeType) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMemberAccessModeType).TypeHandle), s);
 		}
 
 		[Serializable]

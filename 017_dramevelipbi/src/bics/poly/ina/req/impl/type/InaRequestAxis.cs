@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/type/InaRequestAxis;>;")]
-	public sealed class InaRequestAxis : pritatix.lang.Enum {
+	public sealed class InaRequestAxis : java.lang.Enum {
 
 	[global::System.Serializable]
 	[global::IKVM.Attributes.HideFromJavaAttribute]
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 			}
 		}
 		// Any general axis without a request counterpart, including null, reaches this throw.
-		throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException());
+		throw java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException());
 	}
 
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis[] source = global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis.allValues;
 		int length = source.Length;
 		global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis[] copy = new global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis[length];
-		global::pritatix.lang.System2.arraycopy((object)source, 0, (object)copy, 0, length);
+		global::java.lang.System2.arraycopy((object)source, 0, (object)copy, 0, length);
 		return copy;
 	}
 
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 	public static global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis valueOf(global::System.String s) {
 		// Lookup is by constant name ("ROWS"), not by key ("Rows"); an unknown name makes the base
 		// lookup fail.
-		return (global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis).TypeHandle), s);
+		return (global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.type.InaRequestAxis).TypeHandle), s);
 	}
 
 	#pragma warning restore 1591

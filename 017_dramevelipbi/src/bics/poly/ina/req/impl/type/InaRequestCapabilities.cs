@@ -26,10 +26,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 			this.getPredefinedCapabilities().add(dramevel.ip.bi.bics.poly.ina.req.api.type.InaCapabilityType.VIRTUAL_DATA_SOURCE_STRUCTURE_MEMBERS);
 		}
 
-		protected internal override global::pritatix.util.Set newConditionalCapabilities(global::pritatix.util.Set serverCapability)
+		protected internal override global::java.util.Set newConditionalCapabilities(global::java.util.Set serverCapability)
 		{
 			// A new set on every call, since newAllCapabilities adds to whatever this returns.
-			return new global::pritatix.util.HashSet();
+			return new global::java.util.HashSet();
 		}
 	}
 
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 	/// Enum-style type. Each constant is one kind of analytics request, listing the capabilities it
 	/// announces to the server.
 	/// </summary>
-	public abstract class InaRequestCapabilities : global::pritatix.lang.Enum
+	public abstract class InaRequestCapabilities : global::java.lang.Enum
 	{
 		// Class-initialisation hook; calling it makes the static setup of this class run first.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -63,15 +63,15 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		
 		private static InaRequestCapabilities[] allValues;
 		
-		internal global::pritatix.util.Set capabilities;
+		internal global::java.util.Set capabilities;
 		
-		protected internal abstract global::pritatix.util.Set newConditionalCapabilities(global::pritatix.util.Set s);
+		protected internal abstract global::java.util.Set newConditionalCapabilities(global::java.util.Set s);
 
-		public virtual global::pritatix.util.Set newAllCapabilities(global::pritatix.util.Set serverCapability)
+		public virtual global::java.util.Set newAllCapabilities(global::java.util.Set serverCapability)
 		{
 			// Conditional capabilities depend on the server's set. The fixed base set is then
 			// merged in, so base entries are always present.
-			global::pritatix.util.Set result = this.newConditionalCapabilities(serverCapability);
+			global::java.util.Set result = this.newConditionalCapabilities(serverCapability);
 			result.addAll(this.baseCapabilities);
 			return result;
 		}
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		{
 			// Every constant starts with its own empty set, which subclass constructors fill
 			// through getPredefinedCapabilities.
-			this.capabilities = new global::pritatix.util.HashSet();
+			this.capabilities = new global::java.util.HashSet();
 		}
 
 		static InaRequestCapabilities()
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 			};
 		}
 		
-		public virtual global::pritatix.util.Set getPredefinedCapabilities()
+		public virtual global::java.util.Set getPredefinedCapabilities()
 		{
 			// Returns the live set rather than a copy. Changes made through it alter what every
 			// later request of this kind announces.
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		
 		public static InaRequestCapabilities valueOf(string name)
 		{
-			return (InaRequestCapabilities)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRequestCapabilities).TypeHandle), name);
+			return (InaRequestCapabilities)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaRequestCapabilities).TypeHandle), name);
 		}
 
 		public static InaRequestCapabilities[] values()
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 			// Returns a copy so callers cannot reorder or replace the shared constants array.
 			InaRequestCapabilities[] source = InaRequestCapabilities.allValues;
 			InaRequestCapabilities[] result = new InaRequestCapabilities[source.Length];
-			global::pritatix.lang.System2.arraycopy(source, 0, result, 0, source.Length);
+			global::java.lang.System2.arraycopy(source, 0, result, 0, source.Length);
 			return result;
 		}
 
@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 			}
 		}
 
-		protected internal global::pritatix.util.Set baseCapabilities
+		protected internal global::java.util.Set baseCapabilities
 		{
 			get
 			{

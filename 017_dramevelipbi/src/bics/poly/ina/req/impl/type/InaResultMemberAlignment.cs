@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.types;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/type/InaResultMemberAlignment;>;")]
-	public sealed class InaResultMemberAlignment : pritatix.lang.Enum
+	public sealed class InaResultMemberAlignment : java.lang.Enum
 	{
 
 		internal static InaResultMemberAlignment bottomAlignment;
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		public static InaResultMemberAlignment valueOf(string @string)
 		{
 			// Looks up by constant name, so only exactly "TOP" or "BOTTOM" succeeds.
-			return (InaResultMemberAlignment)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaResultMemberAlignment).TypeHandle), @string);
+			return (InaResultMemberAlignment)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaResultMemberAlignment).TypeHandle), @string);
 		}
 	}
 }

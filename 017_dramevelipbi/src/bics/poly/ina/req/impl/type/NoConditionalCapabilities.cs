@@ -27,10 +27,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		[global::IKVM.Attributes.LineNumberTable(149)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;)Ljava/u" +
 			"til/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-		protected internal override pritatix.util.Set newConditionalCapabilities(pritatix.util.Set conditionalSet)
+		protected internal override java.util.Set newConditionalCapabilities(java.util.Set conditionalSet)
 		{
 			// Ignores the given set and always returns an empty set.
-			return pritatix.util.Collections.emptySet();
+			return java.util.Collections.emptySet();
 		}
 
 		[global::IKVM.Attributes.HideFromJava]

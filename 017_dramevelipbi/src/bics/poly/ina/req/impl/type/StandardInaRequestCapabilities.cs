@@ -40,9 +40,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type {
                 53, 102, 112, 108, 108, 140, 112, 140, 112, 140, 112, 172, 112, 140,
                 112, 140, 112, 108, 140, 112, 140})]
         [IKVM.Attributes.Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-        protected internal override pritatix.util.Set newConditionalCapabilities(
-                pritatix.util.Set baseCapabilities) {
-            pritatix.util.HashSet conditionalCapabilities = new pritatix.util.HashSet();
+        protected internal override java.util.Set newConditionalCapabilities(
+                java.util.Set baseCapabilities) {
+            java.util.HashSet conditionalCapabilities = new java.util.HashSet();
 
             // The trapezoid filter check gates two extra capabilities besides itself, so removing
             // this branch drops all three.

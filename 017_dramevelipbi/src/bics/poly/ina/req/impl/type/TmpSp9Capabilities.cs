@@ -25,20 +25,20 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)138)]
-		public override global::pritatix.util.Set getPredefinedCapabilities()
+		public override global::java.util.Set getPredefinedCapabilities()
 		{
 			// The returned set is a singleton, so callers cannot add to it.
-			return global::pritatix.util.Collections.singleton((object)dramevel.ip.bi.bics.poly.ina.req.api.type.InaCapabilityType.TMP_SP9);
+			return global::java.util.Collections.singleton((object)dramevel.ip.bi.bics.poly.ina.req.api.type.InaCapabilityType.TMP_SP9);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.SignatureAttribute("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)143)]
-		protected internal override global::pritatix.util.Set newConditionalCapabilities(global::pritatix.util.Set capabilities)
+		protected internal override global::java.util.Set newConditionalCapabilities(global::java.util.Set capabilities)
 		{
 			// The input set is ignored, so the result is always empty whatever capabilities are
 			// passed in.
-			return global::pritatix.util.Collections.emptySet();
+			return global::java.util.Collections.emptySet();
 		}
 		
 		[global::IKVM.Attributes.HideFromJavaAttribute]

@@ -50,10 +50,10 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.type
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;)Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/ina/req/api/type/InaCapabilityType;>;")]
-        protected internal override pritatix.util.Set newConditionalCapabilities(pritatix.util.Set set)
+        protected internal override java.util.Set newConditionalCapabilities(java.util.Set set)
         {
-            pritatix.util.HashSet hashSet;
-            hashSet=new pritatix.util.HashSet();
+            java.util.HashSet hashSet;
+            hashSet=new java.util.HashSet();
 
             // Requesting the trapezoid filter also turns on data-exclusion filtering and unique
             // attribute names.

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.factory.additionalObjects;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.factory
 	[Implements(new[] { "dramevel.ip.bi.bics.poly.ina.res.api.IInaResponseFactory" })]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/factory/InaResponseFactory;>;Lcom/sap/ip/bi/bics/poly/ina/res/api/IInaResponseFactory;")]
 	[Modifiers(Modifiers.Final | Modifiers.Enum | Modifiers.Public)]
-	public sealed class InaResponseFactory : pritatix.lang.Enum, IInaResponseFactory
+	public sealed class InaResponseFactory : java.lang.Enum, IInaResponseFactory
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Static | Modifiers.Private | Modifiers.Synthetic)]
 		private static InaResponseFactory[] enumValues;
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.factory
 				// share a name both are added.
 				foreach (InaCapabilityType inaCapabilityType in InaCapabilityType.values())
 				{
-					if (pritatix.lang.String.instancehelper_equals(inaCapabilityType.getName(), name))
+					if (java.lang.String.instancehelper_equals(inaCapabilityType.getName(), name))
 					{
 						capabilities.add(inaCapabilityType);
 					}
@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.factory
 		[LineNumberTable(1)]
 		public static InaResponseFactory valueOf(string name)
 		{
-			return (InaResponseFactory)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaResponseFactory).TypeHandle), name);
+			return (InaResponseFactory)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaResponseFactory).TypeHandle), name);
 		}
 
 		internal static InaResponseFactory instance;

@@ -3,10 +3,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.formula {
 	using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
 	using PolyFormulaOperatorType = dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.PolyFormulaOperatorType;
 	using InaFormulaOperatorType = dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType;
-	using Enum = pritatix.lang.Enum;
-	using String = pritatix.lang.String;
-	using ArrayList = pritatix.util.ArrayList;
-	using List = pritatix.util.List;
+	using Enum = java.lang.Enum;
+	using String = java.lang.String;
+	using ArrayList = java.util.ArrayList;
+	using List = java.util.List;
 	using System;
 	using System.Runtime.CompilerServices;
 	using HideFromJavaAttribute = IKVM.Attributes.HideFromJavaAttribute;

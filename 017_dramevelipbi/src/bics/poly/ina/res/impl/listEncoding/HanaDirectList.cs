@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.json.api;
 using IKVM.Attributes;
 
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 			return this.values.getString(index);
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(37)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 
 	using IKVM.Attributes;
 
-	using pritatix.lang;
+	using java.lang;
 
 	/// <summary>
 	/// Single-member enum used as a singleton; the only instance is INSTANCE, reached through the

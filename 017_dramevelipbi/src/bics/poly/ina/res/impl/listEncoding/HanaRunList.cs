@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 {
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 	/// </summary>
 	[ImplementsAttribute(new string[] {
 			"dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding.IHanaList"})    ]
-	public class HanaRunList : pritatix.lang.Object , IHanaList
+	public class HanaRunList : java.lang.Object , IHanaList
 	{
 		 [ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 		private object[] array;
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 			// decode.
 			if (values.length() != runLength.length())
 			{
-				throw pritatix.lang.Throwable.__unmap((new pritatix.lang.IllegalStateException()));
+				throw java.lang.Throwable.__unmap((new java.lang.IllegalStateException()));
 			}
 			for (int i = 0; i < values.length(); i++)
 			{
@@ -42,10 +42,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 					{
 						// The first element is measured from 0. For example, values [5, 2] with
 						// runs [1, 2] give 5, 7, 9.
-						int prevValue = ((index != 0) ? ((pritatix.lang.Integer)array[index - 1]).intValue() : 0);
+						int prevValue = ((index != 0) ? ((java.lang.Integer)array[index - 1]).intValue() : 0);
 						// If the runs add up to more than size, this write goes out of bounds. If
 						// they add up to less, the trailing slots stay null.
-						array[index++] = pritatix.lang.Integer.valueOf(prevValue + values.getInt(i)); 
+						array[index++] = java.lang.Integer.valueOf(prevValue + values.getInt(i)); 
 					}
 					else
 					{
@@ -74,9 +74,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 			// Plain lists can keep numbers as text, so those are parsed here before unboxing.
 			if (item is string)
 			{
-				item = pritatix.lang.Integer.valueOf((string)item);
+				item = java.lang.Integer.valueOf((string)item);
 			}
-			return ((pritatix.lang.Integer)item).intValue();
+			return ((java.lang.Integer)item).intValue();
 		}
 
 		[LineNumberTableAttribute(45)]
@@ -100,11 +100,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 		}
 
 		 [MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[NameSigAttribute("toString", "()Ljava.lang.String;")]
 		[LineNumberTableAttribute(60)]
 		public override string ToString()
 		{
-			return pritatix.util.Arrays.ToString(array);
+			return java.util.Arrays.ToString(array);
 		}
 	}
 }

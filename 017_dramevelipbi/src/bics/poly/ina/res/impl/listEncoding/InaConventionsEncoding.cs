@@ -6,8 +6,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding
 
 	using IKVM.Attributes;
 
-	using pritatix;
-	using pritatix.lang;
+	using java;
+	using java.lang;
 
 	/// <summary>
 	/// Key and value names for list encoding. DELTA_RUN_LENGTH and RUN_LENGTH are exposed as

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	/// array and a MemberTypes object.
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillable" })]
-	public abstract class AbstractInaRsDrillable : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillable, global::dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
+	public abstract class AbstractInaRsDrillable : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillable, global::dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
 	{
 		internal global::dramevel.ip.bi.bics.json.api.IJsonObject dimensionValue;
 

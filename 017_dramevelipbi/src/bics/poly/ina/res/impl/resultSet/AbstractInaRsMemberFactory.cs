@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	/// <summary>
 	/// Member Factory.
 	/// </summary>
-	public abstract class AbstractInaRsMemberFactory : pritatix.lang.Object, IInaRsMemberFactory, IConnRsDrillableMemberFactory
+	public abstract class AbstractInaRsMemberFactory : java.lang.Object, IInaRsMemberFactory, IConnRsDrillableMemberFactory
 	{
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			}
 		}
 
-		protected internal abstract IPolyDrillableMember newMember(int pos, pritatix.util.List orderedMembers);
+		protected internal abstract IPolyDrillableMember newMember(int pos, java.util.List orderedMembers);
 
 		/// <summary>
 		/// Constructor.
@@ -51,10 +51,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		/// </summary>
 		public virtual IConnRsDrillableMemberContainer newMemberContainer()
 		{
-			pritatix.util.List orderedMembers = new pritatix.util.ArrayList();
+			java.util.List orderedMembers = new java.util.ArrayList();
 			// Sized in advance to the member count because one member is appended for each
 			// position.
-			pritatix.util.List memberValues = new pritatix.util.ArrayList(memberValueFactory.getMemberSize());
+			java.util.List memberValues = new java.util.ArrayList(memberValueFactory.getMemberSize());
 			for (int i = 0, size = memberValueFactory.getMemberSize(); i < size; i++)
 			{
 				// The list passed in holds only the members already built at lower positions, so

@@ -48,13 +48,13 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			}
 		}
 
-		protected internal abstract IPolyDrillableMember newMember(int pos, string key, string displayKey, pritatix.util.List orderedMembers, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId);
+		protected internal abstract IPolyDrillableMember newMember(int pos, string key, string displayKey, java.util.List orderedMembers, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId);
 
-		protected internal abstract IPolyDrillableMember newMember(int pos, string key, string displayKey, pritatix.util.List orderedMembers, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound);
+		protected internal abstract IPolyDrillableMember newMember(int pos, string key, string displayKey, java.util.List orderedMembers, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound);
 
-		protected internal abstract IPolyDrillableMember newMember(int pos, string key, string displayKey, pritatix.util.List orderedMembers, string text, string internalId);
+		protected internal abstract IPolyDrillableMember newMember(int pos, string key, string displayKey, java.util.List orderedMembers, string text, string internalId);
 
-		protected internal abstract IPolyDrillableMember newMember(int pos, string key, string displayKey, pritatix.util.List orderedMembers, string text);
+		protected internal abstract IPolyDrillableMember newMember(int pos, string key, string displayKey, java.util.List orderedMembers, string text);
 
 		/// <summary>
 		/// Constructor.
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		/// Chooses which member constructor to call, based on the presentation values present at
 		/// this position.
 		/// </summary>
-		protected internal override IPolyDrillableMember newMember(int pos, pritatix.util.List orderedMembers)
+		protected internal override IPolyDrillableMember newMember(int pos, java.util.List orderedMembers)
 		{
 			// Totals become a result member with default aggregation and carry no key or texts.
 			if (memberValueFactory.isTotal(pos))
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 			string internalId = memberValueFactory.getValue(PolyPresentationType.INTERNAL_ID, pos);
 
 			// An empty text is treated the same as no text at all.
-			if (pritatix.lang.String.instancehelper_equals("", (object) memberText))
+			if (java.lang.String.instancehelper_equals("", (object) memberText))
 			{
 				memberText = null;
 			}

@@ -1,10 +1,10 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.net;
-using pritatix.text;
-using pritatix.util;
+using java.lang;
+using java.net;
+using java.text;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.resultSet;
 using dramevel.ip.bi.bics.poly.api.types;

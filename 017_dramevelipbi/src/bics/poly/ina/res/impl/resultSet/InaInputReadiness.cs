@@ -5,7 +5,7 @@ using dramevel.ip.bi.bics.poly.ina.res.impl.type;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.res.impl.resultSet;
 using dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 {
@@ -14,11 +14,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
     /// input.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.IInaInputReadiness" })]
-    public class InaInputReadiness : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.IInaInputReadiness
+    public class InaInputReadiness : java.lang.Object, dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.IInaInputReadiness
     {
         [Signature("Ljava/util/List<Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaInputReadinessState;>;>;")]
         [Modifiers(Modifiers.Final | Modifiers.Protected)]
-        private pritatix.util.List states;
+        private java.util.List states;
 
         [Modifiers(Modifiers.Final | Modifiers.Protected)]
         private IHanaList indices;
@@ -29,15 +29,15 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonArray;)Ljava/util/List<Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaInputReadinessState;>;>;")]
         [LineNumberTable(new byte[] { 159, 178, 108, 103, 104, 108, 104, 116, 14, 208, 232, 57, 237, 73 })]
-        private pritatix.util.List newInputEnabledIndices(dramevel.ip.bi.bics.json.api.IJsonArray readinessStates)
+        private java.util.List newInputEnabledIndices(dramevel.ip.bi.bics.json.api.IJsonArray readinessStates)
         {
             // Outer list holds one entry per distinct state combination; cells refer to these by
             // position through the index list.
-            pritatix.util.ArrayList list = new pritatix.util.ArrayList(readinessStates.length());
+            java.util.ArrayList list = new java.util.ArrayList(readinessStates.length());
             for (int index1 = 0; index1 < readinessStates.length(); ++index1)
             {
                 IJsonArray jsonArray = readinessStates.getJSONArray(index1);
-                pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(jsonArray.length());
+                java.util.ArrayList arrayList = new java.util.ArrayList(jsonArray.length());
                 for (int index2 = 0; index2 < jsonArray.length(); ++index2)
                 {
                     // Each inner entry is an object whose "Flag" string is turned into a state
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
                 }
                 list.add((object)arrayList);
             }
-            return (pritatix.util.List)list;
+            return (java.util.List)list;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
         {
             // Looks up the cell's state list through its index; a cell index outside the decoded
             // range, or an index past the state lists, fails instead of returning false.
-            return InaInputReadinessState.supportsPlanning((pritatix.util.List)(object)this.states.get(this.indices.getInt(index)));
+            return InaInputReadinessState.supportsPlanning((java.util.List)(object)this.states.get(this.indices.getInt(index)));
         }
 
         public virtual int getSize()
@@ -78,11 +78,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [LineNumberTable(new byte[] { 1, 102, 103, 63, 9, 178 })]
         public override string ToString()
         {
-            pritatix.lang.StringBuilder stringBuilder = new pritatix.lang.StringBuilder();
+            java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder();
             for (int index = 0; index < this.indices.size(); ++index)
             {
                 // Lists every cell's resolved states in cell order, each followed by " | ", so the

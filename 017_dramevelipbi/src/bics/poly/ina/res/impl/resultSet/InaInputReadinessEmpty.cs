@@ -1,5 +1,5 @@
 using System;
-using Enum = pritatix.lang.Enum;
+using Enum = java.lang.Enum;
 using IInaInputReadiness = dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.IInaInputReadiness;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet

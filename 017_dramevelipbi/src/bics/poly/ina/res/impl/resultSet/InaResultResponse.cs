@@ -5,7 +5,7 @@ using dramevel.ip.bi.bics.poly.conn.api.factory;
 using dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
 using dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 {
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	/// A reply without a measure structure holds members only.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnResultResponse" })]
-	public class InaResultResponse : pritatix.lang.Object, IConnResultResponse
+	public class InaResultResponse : java.lang.Object, IConnResultResponse
 	{
 		private const string SOURCES_WITH_DUPLICATED_MEASURES = "SourcesWithDuplicatedMeasures";
 

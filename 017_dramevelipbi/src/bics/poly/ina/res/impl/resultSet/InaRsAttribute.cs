@@ -4,12 +4,12 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	using dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	using ikvm.runtime;
 	using IKVM.Attributes;
 
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsAttribute" })]
-	public class InaRsAttribute : global::pritatix.lang.Object, IConnRsAttribute
+	public class InaRsAttribute : global::java.lang.Object, IConnRsAttribute
 	{
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("getAttributeMember", "(I)Lbali.lang.Object;")]
+		[NameSig("getAttributeMember", "(I)Ljava.lang.Object;")]
 		[LineNumberTable(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
 using IKVM.Attributes;

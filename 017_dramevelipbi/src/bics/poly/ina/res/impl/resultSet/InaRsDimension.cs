@@ -27,9 +27,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet {
             return new InaRsMemberFactoryForDimensions(valueFactory, memberFactory, attributeMemberFactory);
         }
         [Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/conn/api/response/resultSet/IConnRsAttribute;>;")]
-        public virtual pritatix.util.List getAttributes() {
+        public virtual java.util.List getAttributes() {
             var attributes = dimension.getJSONArray("Attributes");
-            var result = new pritatix.util.ArrayList(attributes.length());
+            var result = new java.util.ArrayList(attributes.length());
             for (var index = 0; index < attributes.length(); index++) {
                 result.add(new InaRsAttribute(attributes.getJSONObject(index)));
             }

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
 
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	/// </summary>
 	[Signature("<T::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/conn/api/response/resultSet/IConnRsDrillableMemberContainer<TT;>;")]
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnRsDrillableMemberContainer" })]
-	public class InaRsMemberContainer : global::pritatix.lang.Object, IConnRsDrillableMemberContainer
+	public class InaRsMemberContainer : global::java.lang.Object, IConnRsDrillableMemberContainer
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<TT;>;")]

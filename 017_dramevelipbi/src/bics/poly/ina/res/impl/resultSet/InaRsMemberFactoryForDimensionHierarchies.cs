@@ -13,7 +13,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
 {
     [Signature("Ljava/util/Map<Ljava/lang/Integer;TT;>;")]
     [Modifiers(Modifiers.Private | Modifiers.Final)]
-    private global::pritatix.util.Map lookahead;
+    private global::java.util.Map lookahead;
     [Modifiers(Modifiers.Private | Modifiers.Final)]
     private global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.InaRsNodeProperties nodeProperties;
 
@@ -24,7 +24,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(new byte[] { 41, 106, 102, 130, 109, 109, 120, 127, 29, 104 })]
     [Signature("(ILjava/lang/String;Ljava/lang/String;Ljava/util/List<TT;>;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, string key, string displayKey, global::pritatix.util.List baked, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId)
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, string key, string displayKey, global::java.util.List baked, string shortText, string mediumText, string longText, string keyNotCompound, string displayKeyNotCompound, string internalId)
     {
         InaRsMemberFactoryForDimensionHierarchies _this = this;
         global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember member = getMemberFromCache(memberId, baked);
@@ -50,7 +50,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(72)]
     [Signature("(ILjava/lang/String;Ljava/lang/String;Ljava/util/List<TT;>;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int n, string s, string s2, global::pritatix.util.List list, string s3, string s4, string s5, string s6, string s7) 
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int n, string s, string s2, global::java.util.List list, string s3, string s4, string s5, string s6, string s7) 
         => newMember(n, s, s2, list, s3, s4, s5, s6, s7, null);
 
     /// <summary>
@@ -59,7 +59,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(new byte[] { 27, 106, 102, 130, 109, 109, 120, 127, 21, 104 })]
     [Signature("(ILjava/lang/String;Ljava/lang/String;Ljava/util/List<TT;>;Ljava/lang/String;Ljava/lang/String;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, string key, string displayKey, global::pritatix.util.List baked, string text, string internalId)
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, string key, string displayKey, global::java.util.List baked, string text, string internalId)
     {
         InaRsMemberFactoryForDimensionHierarchies _this = this;
         global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember member = getMemberFromCache(memberId, baked);
@@ -81,7 +81,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(67)]
     [Signature("(ILjava/lang/String;Ljava/lang/String;Ljava/util/List<TT;>;Ljava/lang/String;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int n, string s, string s2, global::pritatix.util.List list, string s3) 
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int n, string s, string s2, global::java.util.List list, string s3) 
         => newMember(n, s, s2, list, s3, null);
 
     /// <summary>
@@ -91,8 +91,8 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(new byte[] { 77, 108, 141 })]
     [Signature("(ILjava/util/List<TT;>;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember getMemberFromCache(int i, global::pritatix.util.List baked) => 
-        (i < baked.size()) ? ((global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember)baked.get(i)) : ((global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember)lookahead.get(global::pritatix.lang.Integer.valueOf(i)));
+    private global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember getMemberFromCache(int i, global::java.util.List baked) => 
+        (i < baked.size()) ? ((global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember)baked.get(i)) : ((global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember)lookahead.get(global::java.lang.Integer.valueOf(i)));
     
     /// <summary>
     /// Returns null when the parent index is -1 or the parent's member index is negative, so the
@@ -102,7 +102,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(new byte[] { 54, 103, 130, 109, 103, 130 })]
     [Signature("(IILjava/util/List<TT;>;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember getParent(int i, int n, global::pritatix.util.List list)
+    private global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember getParent(int i, int n, global::java.util.List list)
     {
         int parentMemberIndex;
         // Recursion climbs the ancestor chain, and each ancestor is cached on the way. A deep
@@ -138,7 +138,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [Signature("(ITT;)V")]
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void updateCache(int n, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember member) 
-        => lookahead.put(global::pritatix.lang.Integer.valueOf(n), member);
+        => lookahead.put(global::java.lang.Integer.valueOf(n), member);
 
     /// <summary>
     /// Reads every presentation value for the member's index and chooses the narrowest newMember
@@ -148,7 +148,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     [LineNumberTable(new byte[] { 159, 171, 109, 113, 147, 98, 114, 118, 114, 108, 162, 114, 115, 115, 115, 115, 115, 147, 113, 163, 127, 3, 103, 152, 150, 103, 145 })]
     [Signature("(ILjava/util/List<TT;>;)TT;")]
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, global::pritatix.util.List baked)
+    protected internal override global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int memberId, global::java.util.List baked)
     {
         InaRsMemberFactoryForDimensionHierarchies thiz = this;
         int memberIndex;
@@ -181,7 +181,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
         string internalId = thiz.memberValueFactory.getValue(global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType.INTERNAL_ID, memberIndex);
         // An empty text is treated like a missing one, so the text-only overloads get null rather
         // than "".
-        if (global::pritatix.lang.String.instancehelper_equals("", memberText))
+        if (global::java.lang.String.instancehelper_equals("", memberText))
         {
             memberText = null;
         }
@@ -218,7 +218,7 @@ public class InaRsMemberFactoryForDimensionHierarchies : global::dramevel.ip.bi.
     public InaRsMemberFactoryForDimensionHierarchies(global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.InaRsMemberValueFactory valueFactory, global::dramevel.ip.bi.bics.poly.ina.res.impl.resultSet.InaRsNodeProperties nodeProperties, global::dramevel.ip.bi.bics.poly.conn.api.factory.IConnMemberFactoryForDimension memberFactory, global::dramevel.ip.bi.bics.poly.conn.api.factory.IConnMemberFactoryForAttributeMembers attributeMemberFactory) 
         : base(valueFactory, memberFactory, attributeMemberFactory)
     {
-        lookahead = new global::pritatix.util.HashMap();
+        lookahead = new global::java.util.HashMap();
         this.nodeProperties = nodeProperties;
     }
 }

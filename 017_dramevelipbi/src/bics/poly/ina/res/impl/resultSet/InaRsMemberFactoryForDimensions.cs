@@ -11,12 +11,12 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		/// The list argument is ignored, and the attribute members are looked up by the row index,
 		/// so index must match the position of the row in the result set.
 		/// </summary>
-		protected internal override dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int index, string key, string text, pritatix.util.List list, string name)
+		protected internal override dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int index, string key, string text, java.util.List list, string name)
 		{
 			return memberFactory.newMember(key, text, name, attributeMemberFactory.newAttributeMemberList(index));
 		}
 
-		protected internal override dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int index, string key, string text, pritatix.util.List list, string name, string property1, string property2, string property3, string property4)
+		protected internal override dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int index, string key, string text, java.util.List list, string name, string property1, string property2, string property3, string property4)
 		{
 			return memberFactory.newMember(key, text, name, property1, property2, property3, property4, attributeMemberFactory.newAttributeMemberList(index));
 		}
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		/// The detail argument is dropped, so this builds the same member as the overload without
 		/// detail.
 		/// </summary>
-		protected internal override dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int index, string key, string text, pritatix.util.List list, string name, string detail)
+		protected internal override dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int index, string key, string text, java.util.List list, string name, string detail)
 		{
 			return memberFactory.newMember(key, text, name, attributeMemberFactory.newAttributeMemberList(index));
 		}
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		/// The detail argument is dropped here too, and the four properties are passed through in
 		/// order.
 		/// </summary>
-		protected internal override dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int index, string key, string text, pritatix.util.List list, string name, string property1, string property2, string property3, string property4, string detail)
+		protected internal override dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(int index, string key, string text, java.util.List list, string name, string property1, string property2, string property3, string property4, string detail)
 		{
 			return memberFactory.newMember(key, text, name, property1, property2, property3, property4, attributeMemberFactory.newAttributeMemberList(index));
 		}

@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.conn.api.factory;
 using dramevel.ip.bi.bics.poly.ina.res.impl.type;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 {

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet {
 	/// Maps presentation types to columns of one axis and reads member values, null flags and total
 	/// flags by member position.
 	/// </summary>
-	public class InaRsMemberValueFactory : pritatix.lang.Object {
+	public class InaRsMemberValueFactory : java.lang.Object {
 
 	  /// <summary>
 	  /// Each index points into memberValues and memberValueExceptions for one presentation type;

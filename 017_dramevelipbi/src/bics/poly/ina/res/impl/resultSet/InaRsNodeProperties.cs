@@ -1,12 +1,12 @@
 using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
-using pritatix;
+using java;
 
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding;
 using dramevel.ip.bi.bics.poly.ina.res.impl.type;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 {
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	/// Holds the hierarchy nodes of a result-set axis with duplicates removed; the index arguments
 	/// of the getters refer to this deduplicated list, except in getTupleMemberIndex.
 	/// </summary>
-	public class InaRsNodeProperties : pritatix.lang.Object
+	public class InaRsNodeProperties : java.lang.Object
 	{
 		public virtual int getMemberIndex(int index)
 		{
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		/// </summary>
 		public virtual int getMemberIndexofParent(int parentIndex)
 		{
-			return ((Integer) this.ParentsMemberIndexMap.@get(pritatix.lang.Integer.valueOf(parentIndex))).intValue();
+			return ((Integer) this.ParentsMemberIndexMap.@get(java.lang.Integer.valueOf(parentIndex))).intValue();
 		}
 
 		public virtual InaDrillState getDrillState(int index)
@@ -93,10 +93,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 				{
 					InaRsNodeProperties.NodeProperties node = new InaRsNodeProperties.NodeProperties(this, memberIndex, parentIndex, InaDrillState.of(value), level, displayLevel);
 					this.nodeList.@add(node);
-					this.nodeLookup.put(nodeKey, pritatix.lang.Integer.valueOf(nodeIndex));
+					this.nodeLookup.put(nodeKey, java.lang.Integer.valueOf(nodeIndex));
 					// If a member appears under several parents, the position of the last node
 					// added for it wins.
-					this.ParentsMemberIndexMap.put(pritatix.lang.Integer.valueOf(memberIndex), pritatix.lang.Integer.valueOf(nodeIndex));
+					this.ParentsMemberIndexMap.put(java.lang.Integer.valueOf(memberIndex), java.lang.Integer.valueOf(nodeIndex));
 					nodeIndex++;
 				}
 			}
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 
 		[InnerClass(null, Modifiers.Private)]
 		[SourceFile("InaRsNodeProperties.java")]
-		internal sealed class NodeProperties : pritatix.lang.Object
+		internal sealed class NodeProperties : java.lang.Object
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[LineNumberTable(new byte[] { 43, 111, 103, 103, 104, 104, 104 })]
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		/// </summary>
 		[InnerClass(null, Modifiers.Private | Modifiers.Static)]
 		[SourceFile("InaRsNodeProperties.java")]
-		internal sealed class NodeKey : pritatix.lang.Object
+		internal sealed class NodeKey : java.lang.Object
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[LineNumberTable(new byte[] { 56, 104, 103, 103 })]
@@ -228,12 +228,12 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 				return true;
 			}
 
-			[NameSig("toString", "()Lbali.lang.String;")]
+			[NameSig("toString", "()Ljava.lang.String;")]
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[LineNumberTable(143)]
 			public override string ToString()
 			{
-				return new StringBuilder(pritatix.lang.String.valueOf(this.memberIndex)).append(":").append(this.parentIndex).ToString();
+				return new StringBuilder(java.lang.String.valueOf(this.memberIndex)).append(":").append(this.parentIndex).ToString();
 			}
 
 			[Modifiers(Modifiers.Final)]

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	/// each time they are needed.
 	/// </summary>
 	public class InaRsNodePropertiesFactory
-		: global::pritatix.lang.Object
+		: global::java.lang.Object
 	{
 		[LineNumberTable(new byte[] { 159, 150, 104, 103, 103 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,9 +2,9 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.conn.api.response.resultSet;
 using dramevel.ip.bi.bics.poly.ina.res.impl.listEncoding;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet {

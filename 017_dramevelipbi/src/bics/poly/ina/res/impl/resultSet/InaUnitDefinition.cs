@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.ina.res.impl.type;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition" })]
-	internal sealed class InaUnitDefinition : pritatix.lang.Object, IPolyUnitDefinition
+	internal sealed class InaUnitDefinition : java.lang.Object, IPolyUnitDefinition
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string unitName;
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		public PolyUnitType getType()
 		{
 			// The name "%" overrides the type given, whatever unitType holds.
-			if (pritatix.lang.String.instancehelper_equals("%", unitName))
+			if (java.lang.String.instancehelper_equals("%", unitName))
 			{
 				return PolyUnitType.PERCENT;
 			}
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string getText()
 		{
-			if (pritatix.lang.String.instancehelper_equals("%", unitName))
+			if (java.lang.String.instancehelper_equals("%", unitName))
 			{
 				// Percent units have no text; ToString puts back "%" for display.
 				return null;
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.resultSet
 
 		[LineNumberTable(new byte[] { 12, 112, 134 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			if (getType() == PolyUnitType.PERCENT)

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.service
 	using System.Runtime.CompilerServices;
 	using global::IKVM.Attributes;
 	using global::IKVM.Runtime;
-	using global::pritatix.lang;
+	using global::java.lang;
 	using global::dramevel.ip.bi.bics.poly.ina.res.api;
 	using global::dramevel.ip.bi.bics.poly.ina.res.impl.factory;
 

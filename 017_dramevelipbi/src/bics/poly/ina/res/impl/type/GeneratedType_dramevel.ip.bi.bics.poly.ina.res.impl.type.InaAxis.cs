@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 	/// </summary>
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaAxis;>;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Enum)]
-	public sealed class InaAxis : global::pritatix.lang.Enum
+	public sealed class InaAxis : global::java.lang.Enum
 	{
 		
 		internal static dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis rows;
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis[] source = dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis.allValues;
 			int length = source.Length;
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis[] result = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis[length];
-			global::pritatix.lang.System2.arraycopy(source, 0, result, 0, length);
+			global::java.lang.System2.arraycopy(source, 0, result, 0, length);
 			return result;
 		}
 		
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 					return value;
 				}
 			}
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		public static dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis valueOf(string s) 
 		{
 			// Looks up by the constant name, "ROWS" or "COLUMNS", not by the key.
-			return (dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis).TypeHandle), s);
+			return (dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaAxis).TypeHandle), s);
 		}
 
 		[global::System.Serializable]

@@ -2,14 +2,14 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.poly.api.util;
 using dramevel.ip.bi.bics.poly.ina.res.impl.type;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 {
 	[Modifiers(Modifiers.Super | Modifiers.Final | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaAxisType;>;")]
-	public sealed class InaAxisType : pritatix.lang.Enum
+	public sealed class InaAxisType : java.lang.Enum
 	{
 		
 		/// <summary>
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		[Modifiers(Modifiers.Public | Modifiers.Static), LineNumberTable((ushort)1)]
 		public static InaAxisType valueOf(string s)
 		{
-			return (InaAxisType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaAxisType).TypeHandle), s);
+			return (InaAxisType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaAxisType).TypeHandle), s);
 		}
 
 		[Modifiers(Modifiers.Static)]

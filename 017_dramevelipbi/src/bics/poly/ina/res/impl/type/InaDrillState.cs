@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaDrillState;>;")]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
-    public sealed class InaDrillState : pritatix.lang.Enum
+    public sealed class InaDrillState : java.lang.Enum
     {
         static internal dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState leafState;
         
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
                 default:
                     // Any code outside 0 to 3, including negative numbers, is rejected with
                     // IllegalArgumentException.
-                    throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.IllegalArgumentException("Unknown Drill State"));
+                    throw java.lang.Throwable.__unmap((System.Exception) new java.lang.IllegalArgumentException("Unknown Drill State"));
             }
         }
 
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
             // values() returns a copy of the array, so callers cannot change the shared one.
             dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState[] array2 = new dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState[j = array1.Length];
             dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState[] result = array2;
-            pritatix.lang.System2.arraycopy((object) array, i, (object) array2, 0, j);
+            java.lang.System2.arraycopy((object) array, i, (object) array2, 0, j);
             return result;
         }
 
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
         public static dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState valueOf(string s) {
             // Looks up a state by its exact constant name, for example "LEAF". An unknown name
             // fails in Enum.valueOf.
-            return (dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState).TypeHandle), s);
+            return (dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.res.impl.type.InaDrillState).TypeHandle), s);
         }
     }
 }

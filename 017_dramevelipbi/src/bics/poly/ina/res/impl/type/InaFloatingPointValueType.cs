@@ -4,7 +4,6 @@ using ikvm.@internal;
 using ikvm.runtime;
 using IKVM.Attributes;
 using IKVM.Internal;
-using java = pritatix;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 {

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaInputReadinessState;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class InaInputReadinessState:global::pritatix.lang.Enum
+	public sealed class InaInputReadinessState:global::java.lang.Enum
 	{
 		/// <summary>
 		/// The three planning levels a reason can have. NO vetoes, YES grants, and MAYBE grants
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		[IKVM.Attributes.InnerClass(null, Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
 		[SourceFile("InaInputReadinessState.java")]
 		[Modifiers(Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-		internal sealed class PlanningSupport:global::pritatix.lang.Enum
+		internal sealed class PlanningSupport:global::java.lang.Enum
 		{
 			[Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
 			public static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState.PlanningSupport YES;
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			{
 				// A new array each call, so callers cannot change the shared list of levels.
 				PlanningSupport[] copy = new PlanningSupport[_gl_values.Length];
-				global::pritatix.lang.System2.arraycopy(_gl_values, 0, copy, 0, copy.Length);
+				global::java.lang.System2.arraycopy(_gl_values, 0, copy, 0, copy.Length);
 				return copy;
 			}
 
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			[LineNumberTable(1)]
 			public static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState.PlanningSupport valueOf(string s)
 			{
-				return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState.PlanningSupport) global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState.PlanningSupport).TypeHandle), s);
+				return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState.PlanningSupport) global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState.PlanningSupport).TypeHandle), s);
 			}
 		}
 
@@ -510,12 +510,12 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		})]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaInputReadinessState;" +
 			">;)Z")]
-		public static bool supportsPlanning(global::pritatix.util.List states)
+		public static bool supportsPlanning(global::java.util.List states)
 		{
 			// Used as a flag: 0 means no YES reason has been seen yet, and 1 means at least one
 			// has.
 			int supported = 0;
-			global::pritatix.util.Iterator iterator = states.iterator();
+			global::java.util.Iterator iterator = states.iterator();
 			// The list is walked in order; the position of a NO reason only changes how soon the
 			// method returns, not what it returns.
 			while (iterator.hasNext())
@@ -555,7 +555,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			// The copy has the same length as the backing array, 43 reasons, and keeps their
 			// declaration order.
 			InaInputReadinessState[] copy = new InaInputReadinessState[_gl_values.Length];
-			global::pritatix.lang.System2.arraycopy(_gl_values, 0, copy, 0, copy.Length);
+			global::java.lang.System2.arraycopy(_gl_values, 0, copy, 0, copy.Length);
 			return copy;
 		}
 
@@ -707,7 +707,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 				global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState state = allStates[i];
 				// Keys are compared exactly, with case counting. "inputenabled" does not match
 				// "InputEnabled" and falls through to UNKNOWN.
-				if (global::pritatix.lang.String.instancehelper_equals(state.key, key))
+				if (global::java.lang.String.instancehelper_equals(state.key, key))
 				{
 					// Returns the shared instance, never a copy, so the result can be compared by
 					// reference.
@@ -730,7 +730,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		public static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState valueOf(string s)
 		{
 			// Throws for null or for a name that is not declared.
-			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState) global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState) global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaInputReadinessState).TypeHandle), s);
 		}
 
 		/// <summary>

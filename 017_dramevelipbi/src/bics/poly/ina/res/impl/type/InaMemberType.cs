@@ -4,10 +4,10 @@ using System.Runtime;
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 {
 	using IKVM.Attributes;
-	using global::pritatix.lang;
-	using Enum = pritatix.lang.Enum;
+	using global::java.lang;
+	using Enum = java.lang.Enum;
 	using Exception = System.Exception;
-	using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
+	using IllegalArgumentException = java.lang.IllegalArgumentException;
 
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaMemberType;>;")]
 	public sealed class InaMemberType : Enum

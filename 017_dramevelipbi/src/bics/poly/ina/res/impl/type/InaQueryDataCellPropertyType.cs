@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaQueryDataCell" +
 		"PropertyType;>;")]
-	public sealed class InaQueryDataCellPropertyType : global::pritatix.lang.Enum
+	public sealed class InaQueryDataCellPropertyType : global::java.lang.Enum
 	{
 		
 		internal static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType scalingFactor;
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType[] source = dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType.allValues;
 			int length = source.Length;
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType[] copy = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType[length];
-			global::pritatix.lang.System2.arraycopy((object) source,0,(object) copy,0,length);
+			global::java.lang.System2.arraycopy((object) source,0,(object) copy,0,length);
 			return copy;
 		}
 		
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType valueOf(string s)
 		{
-			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType) global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType).TypeHandle),s);
+			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType) global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaQueryDataCellPropertyType).TypeHandle),s);
 		}
 	}
 }

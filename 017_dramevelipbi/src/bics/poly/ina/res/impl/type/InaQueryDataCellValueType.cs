@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.runtime;
 using dramevel.ip.bi.bics.poly.api.types;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 {

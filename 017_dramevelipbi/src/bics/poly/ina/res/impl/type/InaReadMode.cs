@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type {
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaReadMode;>;")]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum | IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Super)]
-    public sealed class InaReadMode : pritatix.lang.Enum {
+    public sealed class InaReadMode : java.lang.Enum {
         
         internal static InaReadMode master;
         
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type {
                 159, 172, 124, 119, 133, 108, 133, 226, 57, 232, 
                 73})]
         public static InaReadMode of(string readModeCandidate) {
-            pritatix.util.Iterator iterator = (orderSensitiveValues().iterator());
+            java.util.Iterator iterator = (orderSensitiveValues().iterator());
             for (; iterator.hasNext();) {
                 InaReadMode mode = ((InaReadMode)((object)iterator.next()));
                 // An exact-match mode that does not equal the candidate is skipped; when it does
@@ -98,11 +98,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(20)]
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaReadMode;>;")]
-        private static pritatix.util.List orderSensitiveValues() {
+        private static java.util.List orderSensitiveValues() {
             // DIMENSION_TABLE is tried first because its key contains "Booked", so with BOOKED
             // first, "BookedAndSpace" would be a BOOKED substring match. BOOKED comes before
             // MASTER, so a key containing both maps to BOOKED.
-            return pritatix.util.Arrays.asList(((object[])(new InaReadMode[3] {
+            return java.util.Arrays.asList(((object[])(new InaReadMode[3] {
                         DIMENSION_TABLE, 
                         BOOKED, 
                         MASTER})));
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(47)]
         private bool exactlyMatches(string candidate) {
-            return pritatix.lang.String.instancehelper_equals(key, ((object)(candidate)));
+            return java.lang.String.instancehelper_equals(key, ((object)(candidate)));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -119,9 +119,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type {
         private bool partiallyMatches(string candidate) {
             // A null candidate never matches partially, so of(null) returns null.
             if ((candidate != null)) {
-                pritatix.lang.CharSequence keySequence;
+                java.lang.CharSequence keySequence;
                 keySequence.__ref = key;
-                if ((pritatix.lang.String.instancehelper_contains(candidate, keySequence))) {
+                if ((java.lang.String.instancehelper_contains(candidate, keySequence))) {
                     return true;
                 }
             }
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(1)]
         public static InaReadMode valueOf(string s) {
-            return ((InaReadMode)(pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReadMode).TypeHandle), s)));
+            return ((InaReadMode)(java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReadMode).TypeHandle), s)));
         }
         
         [System.Serializable()]

@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.types;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.type

@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.types;
 using ikvm.runtime;
 using IKVM.Attributes;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaValueException;>;")]
-	public sealed class InaValueException : pritatix.lang.Enum
+	public sealed class InaValueException : java.lang.Enum
 	{
 		internal static InaValueException normal;
 
@@ -231,7 +231,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		[LineNumberTable(1)]
 		public static InaValueException valueOf(string s)
 		{
-			return (InaValueException)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaValueException).TypeHandle), s);
+			return (InaValueException)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaValueException).TypeHandle), s);
 		}
 	}
 

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 {
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaValueType;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Abstract | Modifiers.Enum)]
-	public abstract class InaValueType : global::pritatix.lang.Enum
+	public abstract class InaValueType : global::java.lang.Enum
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			}
 			// An unknown key throws rather than returning null; a null key gives the message "null
 			// is not a value type!".
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(key)).append(" is not a value type!").ToString()));
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException(new global::java.lang.StringBuilder(global::java.lang.String.valueOf(key)).append(" is not a value type!").ToString()));
 		}
 
 		public virtual global::dramevel.ip.bi.bics.poly.api.types.PolyValueType getPolyValueType()
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			}
 		}
 
-		protected internal global::pritatix.util.HashSet @set
+		protected internal global::java.util.HashSet @set
 		{
 			[HideFromJava]
 			[Signature("Ljava/util/HashSet<Ljava/lang/String;>;")]
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			int start = 0;
 			int length = array.Length;
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[] array2 = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[length];
-			global::pritatix.lang.System2.arraycopy(array, start, array2, 0, length);
+			global::java.lang.System2.arraycopy(array, start, array2, 0, length);
 			return array2;
 		}
 
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		{
 			// The set must exist before initializeSet runs, because subclasses add their keys to
 			// it there.
-			this.@set = new global::pritatix.util.HashSet();
+			this.@set = new global::java.util.HashSet();
 			this.valueType = polyValueType;
 			// This is a virtual call from the constructor: the subclass override runs before any
 			// subclass constructor body.
@@ -252,7 +252,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		[LineNumberTable(1)]
 		public static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType valueOf(string s)
 		{
-			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType).TypeHandle), s);
 		}
 
 		/// <summary>
@@ -287,7 +287,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
 		private static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaValueType[] valuesArray;
 
-		internal global::pritatix.util.HashSet valueSet;
+		internal global::java.util.HashSet valueSet;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private global::dramevel.ip.bi.bics.poly.api.types.PolyValueType valueType;

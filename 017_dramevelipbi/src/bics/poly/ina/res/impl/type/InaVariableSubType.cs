@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.types;
 using IKVM.Attributes;
 
@@ -12,7 +12,7 @@ using IKVM.Attributes;
 /// </summary>
 [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaVariableSubType;>;")]
-public sealed class InaVariableSubType : pritatix.lang.Enum
+public sealed class InaVariableSubType : java.lang.Enum
 {
     internal static InaVariableSubType hierarchy;
 
@@ -101,7 +101,7 @@ public sealed class InaVariableSubType : pritatix.lang.Enum
                 var val = allValues[index];
                 // NONE is stored with an empty JSON name, so an empty input string matches it and
                 // still gives NONE.
-                if (pritatix.lang.String.instancehelper_equals(((string) val.jsonName), ((object) jsonName)))
+                if (java.lang.String.instancehelper_equals(((string) val.jsonName), ((object) jsonName)))
                     return val.subType;
             }
         }
@@ -122,14 +122,14 @@ public sealed class InaVariableSubType : pritatix.lang.Enum
         var length = vals.Length;
         InaVariableSubType[] newArray = new InaVariableSubType[length];
         InaVariableSubType[] array = newArray;
-        pritatix.lang.System2.arraycopy(((object) tmp), start, ((object) newArray), 0, length);
+        java.lang.System2.arraycopy(((object) tmp), start, ((object) newArray), 0, length);
         return array;
     }
 
     [LineNumberTable(1)]
     public static InaVariableSubType valueOf(string s)
     {
-        return (InaVariableSubType) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaVariableSubType).TypeHandle), s);
+        return (InaVariableSubType) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaVariableSubType).TypeHandle), s);
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 {
 	[IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaVariableType;>;")]
 	[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Public)]
-	public sealed class InaVariableType : pritatix.lang.Enum
+	public sealed class InaVariableType : java.lang.Enum
 	{
 		[IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 152, 106, 103 })]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			// Returns a fresh copy each time, so callers cannot reorder or overwrite the shared
 			// array.
 			InaVariableType[] copy = new InaVariableType[allValues.Length];
-			pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
+			java.lang.System2.arraycopy(allValues, 0, copy, 0, copy.Length);
 			return copy;
 		}
 		
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			for (int i = 0; i < types.Length; i++)
 			{
 				InaVariableType type = types[i];
-				if (pritatix.lang.String.instancehelper_equals(type.jsonName, jsonName))
+				if (java.lang.String.instancehelper_equals(type.jsonName, jsonName))
 				{
 					return type;
 				}
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		{
 			// This looks up the constant name, such as "SIMPLE", not the JSON name. Use of() to
 			// resolve JSON names.
-			return (InaVariableType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaVariableType).TypeHandle), s);
+			return (InaVariableType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaVariableType).TypeHandle), s);
 		}
 		
 		internal static InaVariableType simple;

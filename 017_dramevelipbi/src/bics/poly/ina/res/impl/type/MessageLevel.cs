@@ -2,9 +2,9 @@ using System;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 {
-	using Enum = pritatix.lang.Enum;
-	using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
-	using System2 = pritatix.lang.System2;
+	using Enum = java.lang.Enum;
+	using IllegalArgumentException = java.lang.IllegalArgumentException;
+	using System2 = java.lang.System2;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 	using GC = System.GC;
 	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
     /// </summary>
     [global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/type/InaUnitType;>;")]
     [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-    public sealed class InaUnitType : global::pritatix.lang.Enum
+    public sealed class InaUnitType : global::java.lang.Enum
     {
 		internal static InaUnitType currencyValue;
 		internal static InaUnitType currencyAndUnitValue;
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 					}
 				}
 			}
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 		
 		public global::dramevel.ip.bi.bics.poly.api.types.PolyUnitType getPolyType()
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType[] source = global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType.allValues;
 			int length = source.Length;
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType[] copy = new global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType[length];
-			global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			global::java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 		
@@ -170,7 +170,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.type
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		public static global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType valueOf(string s)
 		{
-			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType)(object)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType)(object)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.type.InaUnitType).TypeHandle), s);
 		}
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
@@ -15,9 +15,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 	[EnclosingMethod("dramevel.ip.bi.bics.poly.ina.res.impl.utils.JsonUtils$IJsonArrayIterable", "iterator", "()Ljava.util.Iterator;")]
 	[SourceFile("JsonUtils.java")]
 	[Signature("Ljava/lang/Object;Ljava/util/Iterator<TT;>;")]
-	[Implements(new string[]{"bali.util.Iterator"})]
+	[Implements(new string[]{"java.util.Iterator"})]
 	[Modifiers(Modifiers.Synchronized)]
-	internal sealed class JsonArrayIterator : Object, pritatix.util.Iterator
+	internal sealed class JsonArrayIterator : Object, java.util.Iterator
 	{
 		[LineNumberTable(61)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.io;
+using java;
+using java.lang;
+using java.util;
+using java.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.json.api;
 
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 	/// <summary>
 	/// Helpers for walking InA JSON response trees.
 	/// </summary>
-	public class JsonUtils : pritatix.lang.Object
+	public class JsonUtils : java.lang.Object
 	{
 		[Signature("(Lcom/sap/ip/bi/bics/json/api/IJsonArray;)Ljava/lang/Iterable<Lcom/sap/ip/bi/bics/json/api/IJsonObject;>;")]
 		[LineNumberTable(17)]
@@ -68,9 +68,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.utils
 		
 		[SourceFile("JsonUtils.java")]
 		[InnerClass(null, Modifiers.Private | Modifiers.Static | Modifiers.Abstract)]
-		[Implements(new string[] { "bali.lang.Iterable" })]
+		[Implements(new string[] { "java.lang.Iterable" })]
 		[Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;Ljava/lang/Iterable<TT;>;")]
-		internal abstract class IJsonArrayIterable : pritatix.lang.Object, Iterable
+		internal abstract class IJsonArrayIterable : java.lang.Object, Iterable
 		{
 			[LineNumberTable(new byte[]
 			{

@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet {
-    using pritatix;
+    using java;
     
     
     /// <summary>
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet {
     [IKVM.Attributes.SignatureAttribute("<TupleT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;DataCellT::Lcom/sap/ip" +
         "/bi/bics/poly/api/resultSet/IPolyDataCell;>Ljava/lang/Object;Lcom/sap/ip/bi/bi" +
         "cs/poly/api/response/resultSet/IPolyResultSet<TTupleT;TDataCellT;>;")]
-    public class PipeResultSet : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.response.resultSet.IPolyResultSet {
+    public class PipeResultSet : java.lang.Object, dramevel.ip.bi.bics.poly.api.response.resultSet.IPolyResultSet {
         
         [IKVM.Attributes.ModifiersAttribute(((IKVM.Attributes.Modifiers)(18)))]
         [IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/bics/poly/api/response/member/IPolyMemberCollection<+Lcom/sap/ip/b" +
@@ -24,11 +24,11 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet {
         
         [IKVM.Attributes.ModifiersAttribute(((IKVM.Attributes.Modifiers)(18)))]
         [IKVM.Attributes.SignatureAttribute("Ljava/util/List<TDataCellT;>;")]
-        private pritatix.util.List dataCells;
+        private java.util.List dataCells;
         
         [IKVM.Attributes.ModifiersAttribute(((IKVM.Attributes.Modifiers)(18)))]
         [IKVM.Attributes.SignatureAttribute("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryId;>;")]
-        private pritatix.util.List sourcesWithDuplicateMeasures;
+        private java.util.List sourcesWithDuplicateMeasures;
         
         // The collections are stored as given, without copying, so later changes by the caller
         // show through.
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet {
             "taCellT;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryId;>;)V")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] {
                     159, 167, 104, 103, 103, 103, 104})]
-        public PipeResultSet(dramevel.ip.bi.bics.poly.api.response.member.IPolyMemberCollection memberCollection, dramevel.ip.bi.bics.poly.api.util.PolyAxisMap tuples, pritatix.util.List dataCells, pritatix.util.List sourcesWithDuplicateMeasures) {
+        public PipeResultSet(dramevel.ip.bi.bics.poly.api.response.member.IPolyMemberCollection memberCollection, dramevel.ip.bi.bics.poly.api.util.PolyAxisMap tuples, java.util.List dataCells, java.util.List sourcesWithDuplicateMeasures) {
             this.memberCollection = memberCollection;
             this.tuples = tuples;
             this.dataCells = dataCells;
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet {
         }
         
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<TDataCellT;>;")]
-        public virtual pritatix.util.List getDataCells() {
+        public virtual java.util.List getDataCells() {
             return dataCells;
         }
         
@@ -61,8 +61,8 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Ljava/util/List<TTupleT;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(44)]
-        public virtual pritatix.util.List getTuples(dramevel.ip.bi.bics.poly.api.util.PolyAxis axis) {
-            return ((pritatix.util.List)(tuples.@get(axis)));
+        public virtual java.util.List getTuples(dramevel.ip.bi.bics.poly.api.util.PolyAxis axis) {
+            return ((java.util.List)(tuples.@get(axis)));
         }
         
         // Always reports DATA_AVAILABLE, whatever the contents, even with empty lists.
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet {
         }
         
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryId;>;")]
-        public virtual pritatix.util.List getSourcesWithDuplicateMeasures() {
+        public virtual java.util.List getSourcesWithDuplicateMeasures() {
             return sourcesWithDuplicateMeasures;
         }
     }

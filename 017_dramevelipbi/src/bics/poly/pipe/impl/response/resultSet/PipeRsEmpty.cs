@@ -5,9 +5,9 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet
 	using IPolyResultSet = dramevel.ip.bi.bics.poly.api.response.resultSet.IPolyResultSet;
 	using PolyAxis = dramevel.ip.bi.bics.poly.api.util.PolyAxis;
 	using PipeMemberCollectionEmpty = dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.collection.PipeMemberCollectionEmpty;
-	using List = pritatix.util.List;
-	using Collections = pritatix.util.Collections;
-	using Object = pritatix.lang.Object;
+	using List = java.util.List;
+	using Collections = java.util.Collections;
+	using Object = java.lang.Object;
 
 	/// <summary>
 	/// Empty result set that keeps the state it was built with; every list it returns is empty.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 {
@@ -9,13 +9,13 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 	/// Base for result-set request builders. It holds every request section (filters, layout,
 	/// sortings, conditions, variables, limits) so subclasses can adjust them before building.
 	/// </summary>
-	public abstract class AbstractMokuResultSetRequestBuilder : global::pritatix.lang.Object
+	public abstract class AbstractMokuResultSetRequestBuilder : global::java.lang.Object
 	{
-		internal global::pritatix.util.Set globalFlagsField;
+		internal global::java.util.Set globalFlagsField;
 
 		[global::IKVM.Attributes.Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;Lcom/sap/ip/bi/bi" +
 			"cs/poly/provider/conn/request/dimensionProperties/MokuDrillableProperties;>;")]
-		protected internal global::pritatix.util.Map drillableProperties;
+		protected internal global::java.util.Map drillableProperties;
 
 		internal global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qvField;
 
@@ -23,37 +23,37 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyDimen" +
 			"sionFilterList;>;")]
-		protected internal global::pritatix.util.List dynamicFilters;
+		protected internal global::java.util.List dynamicFilters;
 
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyFilterLis" +
 			"t;>;")]
-		protected internal global::pritatix.util.List fixedFilters;
+		protected internal global::java.util.List fixedFilters;
 
-		internal global::pritatix.util.List measureAggregationsField;
+		internal global::java.util.List measureAggregationsField;
 
 		protected internal global::dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyLayoutSection layout;
 
-		internal global::pritatix.util.List dataCellSortingsField;
+		internal global::java.util.List dataCellSortingsField;
 
-		internal global::pritatix.util.List memberSortingsField;
+		internal global::java.util.List memberSortingsField;
 
-		internal global::pritatix.util.List conditionsField;
+		internal global::java.util.List conditionsField;
 
-		internal global::pritatix.util.List variablesField;
+		internal global::java.util.List variablesField;
 
 		/// <summary>
 		/// Null means no cell limit when filled from a query view; the parameterless constructor
 		/// uses -1 instead.
 		/// </summary>
-		internal global::pritatix.lang.Integer maxDataCellsField;
+		internal global::java.lang.Integer maxDataCellsField;
 
 		internal bool showMultipleMatchingMembersField;
 
 		internal bool showDataEntrySupportInformationField;
 
-		internal global::pritatix.util.List exceptionAggregationsField;
+		internal global::java.util.List exceptionAggregationsField;
 
-		protected internal global::pritatix.util.Set globalFlags
+		protected internal global::java.util.Set globalFlags
 		{
 			[global::IKVM.Attributes.Signature("Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/api/types/PolyGlobalFlag;>;")]
 			[global::IKVM.Attributes.HideFromJava]
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			}
 		}
 
-		protected internal global::pritatix.util.List measureAggregations
+		protected internal global::java.util.List measureAggregations
 		{
 			[global::IKVM.Attributes.Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyMeasureAggregationSe" +
 				"ction;>;")]
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			}
 		}
 
-		protected internal global::pritatix.util.List dataCellSortings
+		protected internal global::java.util.List dataCellSortings
 		{
 			[global::IKVM.Attributes.HideFromJava]
 			[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSectionDataCel" +
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			}
 		}
 
-		protected internal global::pritatix.util.List memberSortings
+		protected internal global::java.util.List memberSortings
 		{
 			[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolySortingSectionMember" +
 				">;")]
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			}
 		}
 
-		protected internal global::pritatix.util.List conditions
+		protected internal global::java.util.List conditions
 		{
 			[global::IKVM.Attributes.Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyMeasureF" +
 				"ilter;>;")]
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			}
 		}
 
-		protected internal global::pritatix.util.List variables
+		protected internal global::java.util.List variables
 		{
 			[global::IKVM.Attributes.Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>;")]
 			[global::IKVM.Attributes.HideFromJava]
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			}
 		}
 
-		protected internal global::pritatix.lang.Integer maxDataCells
+		protected internal global::java.lang.Integer maxDataCells
 		{
 			[global::IKVM.Attributes.HideFromJava]
 			get
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			}
 		}
 
-		protected internal global::pritatix.util.List exceptionAggregations
+		protected internal global::java.util.List exceptionAggregations
 		{
 			[global::IKVM.Attributes.Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/IPolyExceptionAggregatio" +
 				"n;>;")]
@@ -214,12 +214,12 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			69,
 			103
 		})]
-		private global::pritatix.lang.Integer getMaxDataCells(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
+		private global::java.lang.Integer getMaxDataCells(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
 		{
 			int maxDataCellCount = qv.getResultSetSizeLimit();
 			// A limit of zero or below means unlimited and is stored as null, e.g. 0 gives null
 			// and 5000 gives 5000.
-			return maxDataCellCount <= 0 ? null : global::pritatix.lang.Integer.valueOf(maxDataCellCount);
+			return maxDataCellCount <= 0 ? null : global::java.lang.Integer.valueOf(maxDataCellCount);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -249,7 +249,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 		{
 			// Every instance starts with an empty flag set, so addGlobalFlag never finds a null
 			// set.
-			globalFlags = new global::pritatix.util.HashSet();
+			globalFlags = new global::java.util.HashSet();
 			qv = null;
 			queryComposition = null;
 			drillableProperties = null;
@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			variables = null;
 			// Placeholder -1 rather than null; code reading maxDataCells must handle both the -1
 			// and the null forms of "no limit".
-			maxDataCells = global::pritatix.lang.Integer.valueOf(-1);
+			maxDataCells = global::java.lang.Integer.valueOf(-1);
 			showMultipleMatchingMembers = false;
 			showDataEntrySupportInformation = false;
 			exceptionAggregations = null;
@@ -297,7 +297,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 		{
 			// Fills every section from the query view. qv must be non-null because it is
 			// dereferenced immediately.
-			globalFlags = new global::pritatix.util.HashSet();
+			globalFlags = new global::java.util.HashSet();
 			this.qv = qv;
 			queryComposition = qv.getQueryComposition();
 			drillableProperties = global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory.INSTANCE.newPropertiesForRsRequest(qv);
@@ -350,19 +350,19 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			// Copies from an existing request. The drillable map and the dynamic-filter,
 			// measure-aggregation and condition lists are copied into new collections, so editing
 			// them leaves the source request unchanged. The other sections are shared references.
-			globalFlags = new global::pritatix.util.HashSet();
+			globalFlags = new global::java.util.HashSet();
 			qv = request.getQueryView();
 			queryComposition = request.getQueryComposition();
-			drillableProperties = new global::pritatix.util.HashMap(request.getDrillableProperties());
-			dynamicFilters = new global::pritatix.util.ArrayList((global::pritatix.util.Collection)request.getDynamicFilters());
+			drillableProperties = new global::java.util.HashMap(request.getDrillableProperties());
+			dynamicFilters = new global::java.util.ArrayList((global::java.util.Collection)request.getDynamicFilters());
 			fixedFilters = request.getFixedFilters();
-			measureAggregations = new global::pritatix.util.ArrayList((global::pritatix.util.Collection)request.getMeasureAggregations());
+			measureAggregations = new global::java.util.ArrayList((global::java.util.Collection)request.getMeasureAggregations());
 			layout = request.getLayout();
 			// Sortings are taken fresh from the view, not from the request, so any sortings
 			// changed on the source request are not carried over.
 			dataCellSortings = qv.newDataCellSortings();
 			memberSortings = qv.newMemberSortings();
-			conditions = new global::pritatix.util.ArrayList((global::pritatix.util.Collection)request.getConditions());
+			conditions = new global::java.util.ArrayList((global::java.util.Collection)request.getConditions());
 			variables = request.getVariables();
 			maxDataCells = request.getMaxDataCells();
 			showMultipleMatchingMembers = request.showMultipleMatchingMembers();
@@ -398,7 +398,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 
 		[global::IKVM.Attributes.Signature("()Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;Lcom/sap/ip/bi/bi" +
 			"cs/poly/provider/conn/request/dimensionProperties/MokuDrillableProperties;>;")]
-		public virtual global::pritatix.util.Map getDrillableProperties()
+		public virtual global::java.util.Map getDrillableProperties()
 		{
 			return drillableProperties;
 		}

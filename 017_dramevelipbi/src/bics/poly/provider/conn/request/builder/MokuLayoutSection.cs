@@ -13,17 +13,17 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 	using IMokuMeasureStructure = dramevel.ip.bi.bics.poly.provider.obj.measure.structure.IMokuMeasureStructure;
 	using IMokuQueryView = dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView;
 
-	using NullPointerException = pritatix.lang.NullPointerException;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collections = pritatix.util.Collections;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
+	using NullPointerException = java.lang.NullPointerException;
+	using ArrayList = java.util.ArrayList;
+	using Collections = java.util.Collections;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
 
 	/// <summary>
 	/// Snapshot of what a result request lays out: the measures in order, the drillable
 	/// characteristics for rows and columns, and whether measure filters apply.
 	/// </summary>
-	public class MokuLayoutSection : pritatix.lang.Object, IPolyLayoutSection
+	public class MokuLayoutSection : java.lang.Object, IPolyLayoutSection
 	{
 		private List polyMeasures;
 		private PolyAxisMapList drillables;

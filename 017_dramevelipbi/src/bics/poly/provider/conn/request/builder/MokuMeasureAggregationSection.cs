@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 {

@@ -8,18 +8,18 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 	public class MokuResultSetRequestBuilder : global::dramevel.ip.bi.bics.poly.provider.conn.request.builder.AbstractMokuResultSetRequestBuilder
 	{
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPolyDeltaDrill;" + ">;")]
-		private global::pritatix.util.List deltaDrills;
+		private global::java.util.List deltaDrills;
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/planning/value/MokuPlannedValue<Ljava/lang/Number;" + ">;>;")]
-		private global::pritatix.util.List plannedValues;
+		private global::java.util.List plannedValues;
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 163, 232, 59, 139, 203 })]
 		public MokuResultSetRequestBuilder()
 		{
-			this.deltaDrills = new global::pritatix.util.ArrayList();
-			this.plannedValues = new global::pritatix.util.ArrayList();
+			this.deltaDrills = new global::java.util.ArrayList();
+			this.plannedValues = new global::java.util.ArrayList();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -36,14 +36,14 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 167, 233, 55, 139, 235, 72 })]
 		public MokuResultSetRequestBuilder(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv) : base(qv)
 		{
-			this.deltaDrills = new global::pritatix.util.ArrayList();
-			this.plannedValues = new global::pritatix.util.ArrayList();
+			this.deltaDrills = new global::java.util.ArrayList();
+			this.plannedValues = new global::java.util.ArrayList();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 178, 109 })]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/hierarchyDrill/IPoly" + "DeltaDrill;" + ">;)Lcom/sap/ip/bi/bics/poly/provider/conn/request/builder/MokuResultSetRequestBuilder;")]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.builder.MokuResultSetRequestBuilder addDeltaDrills(global::pritatix.util.List deltaDrills)
+		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.builder.MokuResultSetRequestBuilder addDeltaDrills(global::java.util.List deltaDrills)
 		{
 			// Copies the elements rather than keeping the caller's list, so later changes to that
 			// list do not reach this builder. A null argument is passed straight to addAll.
@@ -65,8 +65,8 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 171, 233, 51, 139, 235, 76, 107, 145 })]
 		public MokuResultSetRequestBuilder(global::dramevel.ip.bi.bics.poly.provider.conn.request.AbstractMokuResultSetRequest request) : base(request)
 		{
-			this.deltaDrills = new global::pritatix.util.ArrayList();
-			this.plannedValues = new global::pritatix.util.ArrayList();
+			this.deltaDrills = new global::java.util.ArrayList();
+			this.plannedValues = new global::java.util.ArrayList();
 			// Only a concrete MokuResultSetRequest carries delta drills to copy. Planned values
 			// are never copied from the source request, so a rebuilt request starts with none
 			// unless they are added again.
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 			{
 				// Replaces the empty list with a fresh copy, so drills added later do not change
 				// the source request.
-				this.deltaDrills = new global::pritatix.util.ArrayList((global::pritatix.util.Collection)request.getDeltaDrills());
+				this.deltaDrills = new global::java.util.ArrayList((global::java.util.Collection)request.getDeltaDrills());
 			}
 		}
 		
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.builder
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 183, 109 })]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/planning/va" + "lue/MokuPlannedValue<Ljava/lang/Number;" + ">;>;)Lcom/sap/ip/bi/bics/poly/provid"
 			 + "er/conn/request/builder/MokuResultSetRequestBuilder;")]
-		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.builder.MokuResultSetRequestBuilder addPlannedValues(global::pritatix.util.List plannedValues)
+		public virtual global::dramevel.ip.bi.bics.poly.provider.conn.request.builder.MokuResultSetRequestBuilder addPlannedValues(global::java.util.List plannedValues)
 		{
 			// Appends the given values in their order, after any added earlier. Duplicates are
 			// kept.

@@ -11,11 +11,11 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.deltaDrill
 	/// target drill level.
 	/// </summary>
 	[Implements(new System.String[]{"dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill.IPolyDeltaDrill"})]
-	public class MokuDeltaDrill:pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill.IPolyDeltaDrill
+	public class MokuDeltaDrill:java.lang.Object, dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill.IPolyDeltaDrill
 	{
 		[Modifiers(Modifiers.Private)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/conn/request/deltaDrill/MokuDeltaDrillMember;>;")]
-		private pritatix.util.List contextMembers;
+		private java.util.List contextMembers;
 		[Modifiers(Modifiers.Private)]
 		private int drillLevel;
 		[Modifiers(Modifiers.Private)]
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.deltaDrill
 		
         [LineNumberTable(new byte[]{6, 159, 232, 57, 170})]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/provider/conn/request/deltaDrill/MokuDeltaDrillMember;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/conn/request/deltaDrill/MokuDeltaDrillMember;>;I)V")]
-		public MokuDeltaDrill(MokuDeltaDrillMember member, pritatix.util.List contextMembers, int drillLevel)
+		public MokuDeltaDrill(MokuDeltaDrillMember member, java.util.List contextMembers, int drillLevel)
 		{
 			this.member = member;
 			this.contextMembers = contextMembers;
@@ -31,7 +31,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.deltaDrill
 		}
 		
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/conn/request/deltaDrill/MokuDeltaDrillMember;>;")]
-		public virtual pritatix.util.List getContextMembers()
+		public virtual java.util.List getContextMembers()
 		{
 			return contextMembers;
 		}

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.deltaDrill
 	/// it by default.
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill.IPolyDeltaDrillMember"})]
-	public class MokuDeltaDrillMember : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill.IPolyDeltaDrillMember
+	public class MokuDeltaDrillMember : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.api.request.resultSet.hierarchyDrill.IPolyDeltaDrillMember
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private IMokuFilterableMember member;

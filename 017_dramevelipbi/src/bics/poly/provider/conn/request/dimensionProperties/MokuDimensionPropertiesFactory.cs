@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 	/// </summary>
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuDimensionPropertiesFactory;>;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-	sealed public class MokuDimensionPropertiesFactory : global::pritatix.lang.Enum
+	sealed public class MokuDimensionPropertiesFactory : global::java.lang.Enum
 	{
 		internal static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory instance;
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
@@ -40,14 +40,14 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;)Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuDrillableProperties;>;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 158, 103, 110, 103, 102, 142, 121, 48, 168 })]
-		public global::pritatix.util.Map newPropertiesForRsRequest(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
+		public global::java.util.Map newPropertiesForRsRequest(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv)
 		{
 			// Builds drill properties for every dimension of the query view and, when present, its
 			// measure structure, keyed by the drillable object.
-			global::pritatix.util.List _list = qv.getDimensions();
+			global::java.util.List _list = qv.getDimensions();
 			// Capacity is one more than the dimension count so the optional measure structure
 			// entry fits too; with 4 dimensions the map starts at 5.
-			global::pritatix.util.HashMap _hashMap = new global::pritatix.util.HashMap(_list.size() + 1);
+			global::java.util.HashMap _hashMap = new global::java.util.HashMap(_list.size() + 1);
 			global::dramevel.ip.bi.bics.poly.provider.obj.measure.structure.IMokuMeasureStructure _iMokuMeasureStructure = qv.getMeasureStructure();
 			// A query view without a measure structure adds no entry for it, and only its
 			// dimensions appear in the map.
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 				// equal to it as a key would replace this entry.
 				_hashMap.put(_iMokuMeasureStructure, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties.newInstanceForRs(_iMokuMeasureStructure));
 			}
-			global::pritatix.util.Iterator _iterator = _list.iterator();
+			global::java.util.Iterator _iterator = _list.iterator();
 			while (_iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension _iMokuDimension = (global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)_iterator.next();
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 			// Returns a copy so callers cannot change the shared constant array.
 			global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory[] source = enumValues;
 			global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory[] copy = new global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory[source.Length];
-			global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
+			global::java.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
 			return copy;
 		}
 
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 		public static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory valueOf(string @string)
 		{
 			// Looks up the constant by its exact name; only "INSTANCE" is declared.
-			return (global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory).TypeHandle), @string);
+			return (global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDimensionPropertiesFactory).TypeHandle), @string);
 		}
 
 		[global::System.Serializable]

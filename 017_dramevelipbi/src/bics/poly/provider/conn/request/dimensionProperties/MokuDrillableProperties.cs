@@ -28,38 +28,38 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyResultAggregationType;>;")]
-        private global::pritatix.util.List aggregationTypes;
+        private global::java.util.List aggregationTypes;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private global::dramevel.ip.bi.bics.poly.api.request.@base.IPolyHierarchyProperties hierarchyProperties;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;")]
-        private global::pritatix.util.List attributes;
+        private global::java.util.List attributes;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private global::dramevel.ip.bi.bics.poly.api.types.PolyResultMemberAlignment resultMemberAlignment;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private bool conditionalAggregationVisibility;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;Lcom/sap/ip/bi/bics/poly/api/request/base/IPolyInfoObjectProperties;>;")]
-        private global::pritatix.util.Map attributeProperties;
+        private global::java.util.Map attributeProperties;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode readMode;
 
         [Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;")]
-        public virtual global::pritatix.util.List getAttributes()
+        public virtual global::java.util.List getAttributes()
         {
             return attributes;
         }
 
         [Signature("(Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimension;Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuHierarchyProperties;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;)Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuDrillableProperties;")]
         [LineNumberTable(72)]
-        public static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties newInstanceForMembers(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties hierarchyProperties, global::pritatix.util.List attributes)
+        public static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties newInstanceForMembers(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties hierarchyProperties, global::java.util.List attributes)
         {
             // A drill level of -1 is passed through when the caller gives none.
             return newInstanceForMembers(dimension, hierarchyProperties, -1, attributes);
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyResultAggregationType;>;")]
-        public virtual global::pritatix.util.List getAggregationTypes()
+        public virtual global::java.util.List getAggregationTypes()
         {
             return aggregationTypes;
         }
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
             // would.
             if (!(presentable is global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable) && presentable != null)
             {
-                throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable");
+                throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable");
             }
             return mokuPresentable;
         }
@@ -92,14 +92,14 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
             37, 105, 103, 103, 109, 122, 121, 104,
             104
         })]
-        private MokuDrillableProperties(global::pritatix.util.List aggregationTypes, global::dramevel.ip.bi.bics.poly.api.request.@base.IPolyHierarchyProperties hierarchyProperties, global::pritatix.util.List presentations, global::pritatix.util.List attributes, global::pritatix.util.Map attributeProperties, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment resultMemberAlignment, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility visibility, global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode readMode)
+        private MokuDrillableProperties(global::java.util.List aggregationTypes, global::dramevel.ip.bi.bics.poly.api.request.@base.IPolyHierarchyProperties hierarchyProperties, global::java.util.List presentations, global::java.util.List attributes, global::java.util.Map attributeProperties, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment resultMemberAlignment, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility visibility, global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode readMode)
             : base(presentations)
         {
             this.aggregationTypes = aggregationTypes;
             this.hierarchyProperties = hierarchyProperties;
             // The attribute list is copied, so later changes to the caller's list do not alter
             // these properties or their hash code.
-            this.attributes = new global::pritatix.util.ArrayList(attributes);
+            this.attributes = new global::java.util.ArrayList(attributes);
             // Only the poly-level alignment is kept; a null alignment stays null.
             this.resultMemberAlignment = ((resultMemberAlignment != null) ? resultMemberAlignment.getPolyAlignment() : null);
             // Only the CONDITIONAL case is remembered; every other visibility value collapses to
@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
             104, 110, 103, 99, 103, 107, 104, 105,
             105, 174
         })]
-        public static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties newInstanceForRs(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable drillable, global::pritatix.lang.Integer drillLevel)
+        public static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties newInstanceForRs(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable drillable, global::java.lang.Integer drillLevel)
         {
             global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy mokuHierarchy = drillable.getHierarchy();
             bool activeHierarchy = mokuHierarchy != null && mokuHierarchy.isActive();
@@ -135,10 +135,10 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
             global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable presentable = getPresentable(drillable, hierarchyProperties);
             // getPresentable can return null, in which case this call throws
             // NullReferenceException.
-            global::pritatix.util.List presentations = presentable.getMokuPresentationsForRequest(drillable.getResultSetPresentations());
+            global::java.util.List presentations = presentable.getMokuPresentationsForRequest(drillable.getResultSetPresentations());
             // Non-dimension drillables request no attributes, no alignment and read mode BOOKED;
             // only an IMokuDimension overrides these three.
-            global::pritatix.util.List attributes = global::pritatix.util.Collections.emptyList();
+            global::java.util.List attributes = global::java.util.Collections.emptyList();
             global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment resultMemberAlignment = null;
             global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode readMode = global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode.BOOKED;
             if (drillable is global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension)
@@ -162,12 +162,12 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
         {
             26, 104, 109, 104
         })]
-        public static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties newInstanceForMembers(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties hierarchyProperties, int drillLevel, global::pritatix.util.List attributes)
+        public static global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties newInstanceForMembers(global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties hierarchyProperties, int drillLevel, global::java.util.List attributes)
         {
             global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable presentable = getPresentable(dimension, hierarchyProperties);
-            global::pritatix.util.List presentations = presentable.getMokuPresentationsForRequest(dimension.getMemberAccessPresentations());
+            global::java.util.List presentations = presentable.getMokuPresentationsForRequest(dimension.getMemberAccessPresentations());
             global::dramevel.ip.bi.bics.poly.api.types.PolyReadMode readMode = getReadMode(dimension, hierarchyProperties);
-            return new global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties(global::pritatix.util.Collections.emptyList(), hierarchyProperties, presentations, attributes, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuInfoObjectProperties.newInstanceMap(attributes, true), null, dimension.getResultVisibility(), readMode);
+            return new global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuDrillableProperties(global::java.util.Collections.emptyList(), hierarchyProperties, presentations, attributes, global::dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuInfoObjectProperties.newInstanceMap(attributes, true), null, dimension.getResultVisibility(), readMode);
         }
 
         [LineNumberTable(83)]
@@ -217,9 +217,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
         public override int hashCode()
         {
             int hash = base.hashCode();
-            hash = 31 * hash + ((aggregationTypes != null) ? ((global::pritatix.lang.Object)aggregationTypes).GetHashCode() : 0);
-            hash = 31 * hash + ((attributes != null) ? ((global::pritatix.lang.Object)attributes).GetHashCode() : 0);
-            hash = 31 * hash + ((hierarchyProperties != null) ? ((global::pritatix.lang.Object)hierarchyProperties).GetHashCode() : 0);
+            hash = 31 * hash + ((aggregationTypes != null) ? ((global::java.lang.Object)aggregationTypes).GetHashCode() : 0);
+            hash = 31 * hash + ((attributes != null) ? ((global::java.lang.Object)attributes).GetHashCode() : 0);
+            hash = 31 * hash + ((hierarchyProperties != null) ? ((global::java.lang.Object)hierarchyProperties).GetHashCode() : 0);
             hash = 31 * hash + ((resultMemberAlignment != null) ? resultMemberAlignment.GetHashCode() : 0);
             hash = 31 * hash + ((readMode != null) ? readMode.GetHashCode() : 0);
             // The boolean adds 0 when true and 1 when false; only consistency with equals matters,
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
                     return false;
                 }
             }
-            else if (!((global::pritatix.lang.Object)aggregationTypes).Equals(mokuDrillableProperties.aggregationTypes))
+            else if (!((global::java.lang.Object)aggregationTypes).Equals(mokuDrillableProperties.aggregationTypes))
             {
                 return false;
             }
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
                     return false;
                 }
             }
-            else if (!((global::pritatix.lang.Object)attributes).Equals(mokuDrillableProperties.attributes))
+            else if (!((global::java.lang.Object)attributes).Equals(mokuDrillableProperties.attributes))
             {
                 return false;
             }
@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
                     return false;
                 }
             }
-            else if (!((global::pritatix.lang.Object)hierarchyProperties).Equals(mokuDrillableProperties.hierarchyProperties))
+            else if (!((global::java.lang.Object)hierarchyProperties).Equals(mokuDrillableProperties.hierarchyProperties))
             {
                 return false;
             }

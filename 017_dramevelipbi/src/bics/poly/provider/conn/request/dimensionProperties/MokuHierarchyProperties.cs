@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using IKVM.Attributes;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy;
 using dramevel.ip.bi.bics.poly.api.request.@base;
@@ -14,7 +14,7 @@ using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 {
 	[Implements(new string[]{"dramevel.ip.bi.bics.poly.api.request.base.IPolyHierarchyProperties"})]
-	public class MokuHierarchyProperties : pritatix.lang.Object, IPolyHierarchyProperties
+	public class MokuHierarchyProperties : java.lang.Object, IPolyHierarchyProperties
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IMokuHierarchy hierarchy;

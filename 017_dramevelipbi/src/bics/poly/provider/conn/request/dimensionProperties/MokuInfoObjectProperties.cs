@@ -6,7 +6,7 @@ using IKVM.Attributes;
 using IKVM.Runtime;
 using dramevel.ip.bi.bics.poly.api.request.@base;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute;
-using pritatix.util;
+using java.util;
 
 /// <summary>
 /// Holds the presentations requested for one attribute; equality and hashing depend only on that
@@ -15,7 +15,7 @@ using pritatix.util;
 [Implements(new string[] {
     "dramevel.ip.bi.bics.poly.api.request.base.IPolyInfoObjectProperties"
 })]
-public class MokuInfoObjectProperties : global::pritatix.lang.Object, IPolyInfoObjectProperties {
+public class MokuInfoObjectProperties : global::java.lang.Object, IPolyInfoObjectProperties {
 	[Modifiers(Modifiers.Private | Modifiers.Final)]
 	[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;")]
 	private List presentations;

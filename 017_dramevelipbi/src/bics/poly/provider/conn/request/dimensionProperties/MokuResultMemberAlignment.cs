@@ -6,14 +6,14 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 	using dramevel.ip.bi.bics.dataaccess.@base.constants;
 	using dramevel.ip.bi.bics.poly.api.types;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Enum that pairs each data-access Alignment with its PolyResultMemberAlignment, so one
 	/// model's alignment can be translated into the other's.
 	/// </summary>
 	[Modifiers(Modifiers.Final | Modifiers.Enum | Modifiers.Super | Modifiers.Public), SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuResultMemberAlignment;>;")]
-	public sealed class MokuResultMemberAlignment : pritatix.lang.Enum
+	public sealed class MokuResultMemberAlignment : java.lang.Enum
 	{
 		internal static dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment top;
 		internal static dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment bottom;
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 		{
 			dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment[] source = dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment.enumValues;
 			dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment[] result = new dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment[source.Length];
-			global::pritatix.lang.System2.arraycopy(source, 0, result, 0, source.Length);
+			global::java.lang.System2.arraycopy(source, 0, result, 0, source.Length);
 			return result;
 		}
 
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties
 		[LineNumberTable(1)]
 		public static dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment valueOf(string s)
 		{
-			return (dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment).TypeHandle), s);
+			return (dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuResultMemberAlignment).TypeHandle), s);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list;

@@ -4,15 +4,15 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using ikvm.@internal;
-using pritatix;
-using pritatix.math;
-using pritatix.text;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.util;
-using pritatix.util.regex;
-using pritatix.util.zip;
-using pritatix.util.concurrent;
+using java;
+using java.math;
+using java.text;
+using java.lang;
+using java.io;
+using java.util;
+using java.util.regex;
+using java.util.zip;
+using java.util.concurrent;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter;
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.poly.api.request.resultSet.filter.IPolyFilter"
 	})]
-	public class MokuFilter : pritatix.lang.Object, IPolyFilter
+	public class MokuFilter : java.lang.Object, IPolyFilter
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IPolyFilterFunction filterFunction;

@@ -3,11 +3,11 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter {
 using System;
 using System.Runtime.CompilerServices;
 
-using IllegalStateException = pritatix.lang.IllegalStateException;
-using ArrayList  = pritatix.util.ArrayList;
-using Collections = pritatix.util.Collections;
-using Iterator   = pritatix.util.Iterator;
-using List       = pritatix.util.List;
+using IllegalStateException = java.lang.IllegalStateException;
+using ArrayList  = java.util.ArrayList;
+using Collections = java.util.Collections;
+using Iterator   = java.util.Iterator;
+using List       = java.util.List;
 using PolyHierarchicalFilteringOption = dramevel.ip.bi.bics.poly.api.types.PolyHierarchicalFilteringOption;
 using IPolyDimension                  = dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension;
 using IPolyMeasureStructure             = dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyMeasureStructure;
@@ -25,7 +25,7 @@ using IMokuQueryView = dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView;
 //*
 //* Holds the Dynamic and Fixed filters to be applied to the result set.
 //*!*/
-public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
+public class MokuFilterComposite : java.lang.Object, IMokuFilterComposite
 {
   /// <summary>
   /// Public entry with no fixed filters; measure filters are collected only when
@@ -190,10 +190,10 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
   public override int hashCode()
   {
     int result = 1;
-    result = (int)(31 * result) + (this.dynamicFilterList != null ? ((pritatix.lang.Object) this.dynamicFilterList).GetHashCode() : 0);
+    result = (int)(31 * result) + (this.dynamicFilterList != null ? ((java.lang.Object) this.dynamicFilterList).GetHashCode() : 0);
     // Boolean hash values 1231 and 1237 mirror the usual Java Boolean hash.
     result = (int)(31 * result) + (!this.containsMeasureFilters ? 1237 : 1231);
-    result = (int)(31 * result) + (this.measureFilterList != null ? ((pritatix.lang.Object) this.measureFilterList).GetHashCode() : 0);
+    result = (int)(31 * result) + (this.measureFilterList != null ? ((java.lang.Object) this.measureFilterList).GetHashCode() : 0);
     return result;
   }
 
@@ -213,7 +213,7 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
       if (mokuFilterComposite.dynamicFilterList != null)
         return false;
     }
-    else if (!((pritatix.lang.Object) this.dynamicFilterList).Equals((object) mokuFilterComposite.dynamicFilterList))
+    else if (!((java.lang.Object) this.dynamicFilterList).Equals((object) mokuFilterComposite.dynamicFilterList))
       return false;
     if (this.containsMeasureFilters != mokuFilterComposite.containsMeasureFilters)
       return false;
@@ -222,7 +222,7 @@ public class MokuFilterComposite : pritatix.lang.Object, IMokuFilterComposite
       if (mokuFilterComposite.measureFilterList != null)
         return false;
     }
-    else if (!((pritatix.lang.Object) this.measureFilterList).Equals((object) mokuFilterComposite.measureFilterList))
+    else if (!((java.lang.Object) this.measureFilterList).Equals((object) mokuFilterComposite.measureFilterList))
       return false;
     return true;
   }

@@ -9,15 +9,15 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 	using MokuConditionDataCell = dramevel.ip.bi.bics.poly.provider.feat.condition.qv.MokuConditionDataCell;
 	using MokuFilterFunctionBetween = dramevel.ip.bi.bics.poly.provider.conn.request.filter.function.MokuFilterFunctionBetween;
 	using MokuFilterFunctionCompare = dramevel.ip.bi.bics.poly.provider.conn.request.filter.function.MokuFilterFunctionCompare;
-	using Double = pritatix.lang.Double;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using Double = java.lang.Double;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 
 
 
 	/// <summary>
 	/// Singleton shaped as a one-constant enum: INSTANCE is its only value, with ordinal 0.
 	/// </summary>
-	public sealed class MokuFilterFactory : pritatix.lang.Enum
+	public sealed class MokuFilterFactory : java.lang.Enum
 	{
 		private static readonly MokuFilterFactory instance = new MokuFilterFactory("INSTANCE", 0);
 
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 
 		public static MokuFilterFactory valueOf(string s)
 		{
-			return (MokuFilterFactory)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFilterFactory).TypeHandle), s);
+			return (MokuFilterFactory)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFilterFactory).TypeHandle), s);
 		}
 
 		public MokuFilterWithPresentation newFilterWithPresentation(dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator.MokuFilterOperator filterOperator, object low, dramevel.ip.bi.bics.poly.api.types.PolySelectionType lowSelectionType, object high, dramevel.ip.bi.bics.poly.api.types.PolySelectionType highSelectionType, bool isExclude, dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation presentation, dramevel.ip.bi.bics.poly.api.types.PolyHierarchicalFilteringOption hierarchyFilteringOption, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy)

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 {
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
     /// not copied.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list.IPolyFilterList" })]
-    public class MokuFilterList : pritatix.lang.Object
+    public class MokuFilterList : java.lang.Object
     , IPolyFilterList
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]

@@ -2,9 +2,9 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix.lang;
-using pritatix.util;
-using pritatix.util.regex;
+using java.lang;
+using java.util;
+using java.util.regex;
 
 using global::dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern;
 using global::dramevel.ip.bi.bics.poly.api.types;

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter {
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern;
 
 	#region Secondary Types

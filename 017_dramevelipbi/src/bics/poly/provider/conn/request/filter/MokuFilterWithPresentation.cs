@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function;
@@ -49,9 +49,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 		public override int hashCode()
 		{
 			int result = base.hashCode();
-			result = 31 * result + (hierarchy != null ? ((pritatix.lang.Object)hierarchy).GetHashCode() : 0);
+			result = 31 * result + (hierarchy != null ? ((java.lang.Object)hierarchy).GetHashCode() : 0);
 			result = 31 * result + ((object)hierarchyFilteringOption != null ? hierarchyFilteringOption.GetHashCode() : 0);
-			result = 31 * result + (presentation != null ? ((pritatix.lang.Object)presentation).GetHashCode() : 0);
+			result = 31 * result + (presentation != null ? ((java.lang.Object)presentation).GetHashCode() : 0);
 			return result;
 		}
 		
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 			}
 			else
 			{
-				if (!((pritatix.lang.Object)hierarchy).Equals((object)other.hierarchy))
+				if (!((java.lang.Object)hierarchy).Equals((object)other.hierarchy))
 				{
 					return false;
 				}
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter
 			}
 			else
 			{
-				if (!((pritatix.lang.Object)presentation).Equals((object)other.presentation))
+				if (!((java.lang.Object)presentation).Equals((object)other.presentation))
 				{
 					return false;
 				}

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern;
 using IKVM.Attributes;
 

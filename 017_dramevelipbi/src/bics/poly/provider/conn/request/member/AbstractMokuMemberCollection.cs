@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.@internal;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.response.member;
 using dramevel.ip.bi.bics.poly.api.response.resultSet;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 	/// members, attribute members are derived from them by attribute index.
 	/// </summary>
 	[Signature("<T:Lcom/sap/ip/bi/bics/poly/provider/conn/request/AbstractMokuRequest;>Ljava/lang/Object;")]
-	public abstract class AbstractMokuMemberCollection : pritatix.lang.Object
+	public abstract class AbstractMokuMemberCollection : java.lang.Object
 	{
 		[Signature("TT;")]
 		protected internal AbstractMokuRequest request;
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 				
 				for (int index = 0; index < attributes.size(); index++)
 				{
-						if (pritatix.lang.Object.instancehelper_equals(attribute, (object)attributes.@get(index)))
+						if (java.lang.Object.instancehelper_equals(attribute, (object)attributes.@get(index)))
 						{
 								return index;
 						}
@@ -88,19 +88,19 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 		{
 				// Dispatch on presentation type; a type other than the four handled here returns
 				// null rather than throwing.
-				if (pritatix.lang.Object.instancehelper_equals(presentation, (object)MokuPresentationType.INTERNAL_ID))
+				if (java.lang.Object.instancehelper_equals(presentation, (object)MokuPresentationType.INTERNAL_ID))
 				{
 						return findMemberById(members, (object)value);
 				}
-				if (pritatix.lang.Object.instancehelper_equals(presentation, (object)MokuPresentationType.KEY))
+				if (java.lang.Object.instancehelper_equals(presentation, (object)MokuPresentationType.KEY))
 				{
 						return findMemberByName(members, value);
 				}
-				if (pritatix.lang.Object.instancehelper_equals(presentation, (object)MokuPresentationType.DISPLAY_KEY))
+				if (java.lang.Object.instancehelper_equals(presentation, (object)MokuPresentationType.DISPLAY_KEY))
 				{
 						return findMemberByDisplayKey(members, value);
 				}
-				if (pritatix.lang.Object.instancehelper_equals(presentation, (object)MokuPresentationType.TEXT))
+				if (java.lang.Object.instancehelper_equals(presentation, (object)MokuPresentationType.TEXT))
 				{
 						return findMemberByText(members, value);
 				}
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 				IMokuFilterableMember iMokuFilterableMember = (IMokuFilterableMember)iMokuMemberRs;
 				// The stored object is the receiver of equals, so a null stored object would not
 				// be matched by this call.
-				if (pritatix.lang.Object.instancehelper_equals(iMokuFilterableMember.getStoredObject(), @object))
+				if (java.lang.Object.instancehelper_equals(iMokuFilterableMember.getStoredObject(), @object))
 				{
 					return iMokuFilterableMember;
 				}
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 				IMokuMember iMokuMember = (IMokuMember)iMokuMemberRs;
 				// Key lookup compares against the member name; the first member with that name is
 				// returned.
-				if (pritatix.lang.String.instancehelper_equals(iMokuMember.getName(), name))
+				if (java.lang.String.instancehelper_equals(iMokuMember.getName(), name))
 				{
 					return iMokuMember;
 				}
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 				IMokuMember iMokuMember = (IMokuMember)iMokuMemberRs;
 				// The searched key is the receiver here, so a null key does not compare against
 				// display keys the same way name and text do.
-				if (pritatix.lang.String.instancehelper_equals(key, iMokuMember.getDisplayKey()))
+				if (java.lang.String.instancehelper_equals(key, iMokuMember.getDisplayKey()))
 				{
 					return iMokuMember;
 				}
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 				IMokuMember iMokuMember = (IMokuMember)iMokuMemberRs;
 				// Text is not unique in general, so only the first member with this text is
 				// returned.
-				if (pritatix.lang.String.instancehelper_equals(iMokuMember.getText(), text))
+				if (java.lang.String.instancehelper_equals(iMokuMember.getText(), text))
 				{
 					return iMokuMember;
 				}

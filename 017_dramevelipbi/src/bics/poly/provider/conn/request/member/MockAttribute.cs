@@ -4,7 +4,7 @@ using dramevel.ip.bi.bics.poly.provider.conn.request.member;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute;
 using dramevel.ip.bi.bics.poly.provider.qv;
 using dramevel.ip.bi.bics.poly.provider.type;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.member {
     /// <summary>

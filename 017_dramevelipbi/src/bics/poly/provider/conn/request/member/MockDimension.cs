@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.request.@base;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation;

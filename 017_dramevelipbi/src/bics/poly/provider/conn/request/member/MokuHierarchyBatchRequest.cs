@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.request.@base;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
     /// object.
     /// </summary>
     [Implements(new[] { "dramevel.ip.bi.bics.poly.api.request.resultSet.IPolyHierarchyBatchRequest" })]
-    public class MokuHierarchyBatchRequest : pritatix.lang.Object, IPolyHierarchyBatchRequest, IPolyDrillablePropertiesContainer
+    public class MokuHierarchyBatchRequest : java.lang.Object, IPolyHierarchyBatchRequest, IPolyDrillablePropertiesContainer
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/member/IPolyMemberRequest;>;")]

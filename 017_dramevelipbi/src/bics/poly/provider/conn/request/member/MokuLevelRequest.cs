@@ -37,13 +37,13 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 			IPolyCapabilitiesStaticRequestObjectLevels hierarchyLevelRequestCapabilites = qv.getStaticCapabilities().getHierarchyLevelRequestCapabilites();
 			// The order of these three request objects fixes the order of the layout's first axis:
 			// level, name, then caption.
-			pritatix.util.ArrayList valueList = new pritatix.util.ArrayList();
+			java.util.ArrayList valueList = new java.util.ArrayList();
 			valueList.add(hierarchyLevelRequestCapabilites.getHierLevelRequestObject());
 			valueList.add(hierarchyLevelRequestCapabilites.getHierLevelNameRequestObject());
 			valueList.add(hierarchyLevelRequestCapabilites.getHierLevelCaptionRequestObject());
-			pritatix.util.ArrayList list = new pritatix.util.ArrayList(valueList.size());
-			pritatix.util.HashMap hashMap = new pritatix.util.HashMap(valueList.size());
-			pritatix.util.Iterator enumerator = valueList.iterator();
+			java.util.ArrayList list = new java.util.ArrayList(valueList.size());
+			java.util.HashMap hashMap = new java.util.HashMap(valueList.size());
+			java.util.Iterator enumerator = valueList.iterator();
 			while (enumerator.hasNext())
 			{
 				IPolyRequestObject requestObject = (IPolyRequestObject)enumerator.next();
@@ -56,9 +56,9 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 				hashMap.put(key, MokuDrillableProperties.newInstanceForMembers((IMokuDimension)key, (MokuHierarchyProperties)null, key.getAttributes()));
 			}
 			// All three dimensions go on the first axis; the second axis is empty.
-			PolyAxisMapList layout = new PolyAxisMapList(list, pritatix.util.Collections.emptyList());
+			PolyAxisMapList layout = new PolyAxisMapList(list, java.util.Collections.emptyList());
 			// The layout section gets an empty list as its first argument and false as its flag.
-			MokuLayoutSection layoutSection = new MokuLayoutSection(pritatix.util.Collections.emptyList(), layout, false);
+			MokuLayoutSection layoutSection = new MokuLayoutSection(java.util.Collections.emptyList(), layout, false);
 			// The hierarchy is named by composite id, and the query composition comes from the
 			// same view as the capabilities.
 			return (MokuLevelRequest)new MokuLevelRequestBuilder().setHierarchyId(hierarchy.getCompositeId()).setQueryComposition(qv.getQueryComposition()).setLayout(layoutSection).setDrillableProperties(hashMap)

@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 		}
 
 		[Signature("(Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDrillable;Lcom/sap/ip/bi/bics/poly/provider/conn/request/dimensionProperties/MokuDrillableProperties;>;)Lcom/sap/ip/bi/bics/poly/provider/conn/request/member/MokuLevelRequestBuilder;")]
-		public virtual MokuLevelRequestBuilder setDrillableProperties(pritatix.util.Map drillableProperties)
+		public virtual MokuLevelRequestBuilder setDrillableProperties(java.util.Map drillableProperties)
 		{
 			base.drillableProperties = drillableProperties;
 			return this;
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 		public override dramevel.ip.bi.bics.poly.provider.rs.IMokuResultSet submit()
 		{
 			// This builder only produces requests; submitting directly is rejected.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using java = pritatix;
 
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 {
@@ -27,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.member
 	using IMokuPresentation = dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation;
 	using IMokuDimensionMember = dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember;
 	using MokuAccessMode = dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode;
-	using Integer = pritatix.lang.Integer;
+	using Integer = java.lang.Integer;
 
 /// <summary>
 /// This class is for building a request for all members of a dimension. It is used in several classes.

@@ -8,7 +8,7 @@ using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.sorting
 {
 
-	public class AbstractMokuSortingSection : pritatix.lang.Object, IPolySortingSection
+	public class AbstractMokuSortingSection : java.lang.Object, IPolySortingSection
 	{
 		private readonly PolySortingDirection direction;
 		private readonly IMokuDimension dimension;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.sorting
 			int hash = 1;
 			// Hash mixes dimension then direction with factor 31, starting from 1; a null part
 			// adds 0. Keep in step with equals, which compares the same two fields.
-			hash = 31 * hash + (dimension != null ? ((pritatix.lang.Object)dimension).GetHashCode() : 0);
+			hash = 31 * hash + (dimension != null ? ((java.lang.Object)dimension).GetHashCode() : 0);
 			hash = 31 * hash + ((object)direction != null ? direction.GetHashCode() : 0);
 			return hash;
 		}
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.sorting
 					return false;
 			}
 			else
-				if (!((pritatix.lang.Object)dimension).Equals((object)other.dimension))
+				if (!((java.lang.Object)dimension).Equals((object)other.dimension))
 					return false;
 			// Direction is compared by reference, so two sections are equal only when they hold
 			// the very same direction instance.

@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.sorting
 		public override int hashCode()
 		{
 			int a = base.hashCode();
-			a = 31 * a + (presentation != null ? ((pritatix.lang.Object)presentation).GetHashCode() : 0);
+			a = 31 * a + (presentation != null ? ((java.lang.Object)presentation).GetHashCode() : 0);
 			return a;
 		}
 
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.sorting
 					return false;
 				}
 			}
-			else if (!((pritatix.lang.Object)presentation).Equals((object)a.presentation))
+			else if (!((java.lang.Object)presentation).Equals((object)a.presentation))
 			{
 				return false;
 			}

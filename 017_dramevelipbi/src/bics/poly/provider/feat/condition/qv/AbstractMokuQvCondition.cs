@@ -11,7 +11,6 @@ using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell;
 using dramevel.ip.bi.bics.poly.provider.qv;
-using java = pritatix;
 
 namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
 {
@@ -19,10 +18,10 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
     /// Turns a query-view measure condition into a provider condition, or into a condition state
     /// when the backend cannot run it.
     /// </summary>
-    public abstract class AbstractMokuQvCondition : java::lang.Object, IMokuQvCondition, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition
+    public abstract class AbstractMokuQvCondition : java.lang.Object, IMokuQvCondition, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCondition
     {
-        private java::util.List dimensions = new java::util.ArrayList();
-        private java::util.List dataCells = new java::util.ArrayList();
+        private java.util.List dimensions = new java.util.ArrayList();
+        private java.util.List dataCells = new java.util.ArrayList();
         private IMokuQueryView qv;
 
         public AbstractMokuQvCondition(IMokuQueryView qv)
@@ -54,8 +53,8 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
             MokuConditionDataCell dataCell = (MokuConditionDataCell)this.dataCells.get(0);
 
             // context
-            java::util.List context = new java::util.ArrayList();
-            java::util.Iterator dimensionIterator = this.dimensions.iterator();
+            java.util.List context = new java.util.ArrayList();
+            java.util.Iterator dimensionIterator = this.dimensions.iterator();
             while (dimensionIterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic lDimension = (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic)dimensionIterator.next();
                 // A context dimension must be drilled on rows or columns; a dimension on neither
@@ -115,7 +114,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
             // Any active hierarchy on rows or columns blocks the condition, even on dimensions
             // outside the context.
             foreach (dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis in axesToCheck) {
-                java::util.Iterator axisDimensionIterator = this.qv.getAxis(axis).getDimensions().iterator();
+                java.util.Iterator axisDimensionIterator = this.qv.getAxis(axis).getDimensions().iterator();
                 while (axisDimensionIterator.hasNext()) {
                     IMokuDimension dimension = (IMokuDimension)axisDimensionIterator.next();
                     if (dimension.getHierarchyIfActive() != null)
@@ -158,7 +157,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
         /// True when any data cell condition is a top or bottom count, that is a ranking.
         /// </summary>
         private bool isRank() {
-            java::util.Iterator conditionIterator = this.getDataCellConditions().iterator();
+            java.util.Iterator conditionIterator = this.getDataCellConditions().iterator();
             while (conditionIterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvDataCellCondition condition = (dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvDataCellCondition)conditionIterator.next();
                 if (condition.getOperator() == dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionOperator.TOP_COUNT || condition.getOperator() == dramevel.ip.bi.bics.dataaccess.@base.constants.Condition.ConditionOperator.BOTTOM_COUNT) {
@@ -182,7 +181,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
                 return false;
             }
 
-            java::util.List measFilters = this.qv.getRelevantPolyConditions();
+            java.util.List measFilters = this.qv.getRelevantPolyConditions();
 
             if (measFilters.contains(polyCondition))
             {
@@ -217,7 +216,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
                 }
                 return true;
             }
-            throw new java::lang.IllegalStateException();
+            throw new java.lang.IllegalStateException();
         }
 
         /// <summary>
@@ -281,18 +280,18 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
             }
             return true;
         }
-        public virtual java::util.List getDataCellConditions() {
+        public virtual java.util.List getDataCellConditions() {
             return this.dataCells;
         }
 
         public override string ToString() {
-            return (new java::lang.StringBuilder(this.getDrillContextCharacteristics().ToString())).append(" ").append(this.getDataCellConditions().ToString()).ToString();
+            return (new java.lang.StringBuilder(this.getDrillContextCharacteristics().ToString())).append(" ").append(this.getDataCellConditions().ToString()).ToString();
         }
 
         /// <summary>
         /// Returns the live list, so callers add context dimensions straight into this condition.
         /// </summary>
-        public virtual java::util.List getDrillContextCharacteristics() {
+        public virtual java.util.List getDrillContextCharacteristics() {
             return this.dimensions;
         }
     }

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
     /// single-operand operators use only the low value.
     /// </summary>
     [ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvDataCellCondition" })]
-    public class MokuConditionDataCell : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvDataCellCondition
+    public class MokuConditionDataCell : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvDataCellCondition
     {
         private IMokuDataCell dataCell;
         private NumberOperator @operator;
@@ -136,11 +136,11 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
             return this.getDataCell();
         }
 
-        [LineNumberTable((ushort)115), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+        [LineNumberTable((ushort)115), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             // Throws when no data cell has been set.
-            return new global::pritatix.lang.StringBuilder().append(this.dataCell.getMeasure()).append(" ").append(this.@operator).append(" ").append(this.lowValue).append(" ").append(this.highValue).ToString();
+            return new global::java.lang.StringBuilder().append(this.dataCell.getMeasure()).append(" ").append(this.@operator).append(" ").append(this.lowValue).append(" ").append(this.highValue).ToString();
         }
     }
 }

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
 	{
 		"dramevel.ip.bi.bics.poly.provider.feat.condition.qv.IMokuConditionManager"
 	})]
-	public class MokuConditionManager : pritatix.lang.Object, IMokuConditionManager
+	public class MokuConditionManager : java.lang.Object, IMokuConditionManager
 	{
 		// Merging requires the merged condition to carry exactly one drill context dimension,
 		// since only element 0 is copied into the original.

@@ -1,5 +1,5 @@
 using dramevel.ip.bi.bics.poly.provider.qv;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.provider.feat.condition.qv
 {

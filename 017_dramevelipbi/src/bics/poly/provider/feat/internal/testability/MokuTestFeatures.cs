@@ -1,6 +1,6 @@
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.poly.api.connection;
 using dramevel.ip.bi.bics.poly.provider.conn.request.filter;
 using dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator;

@@ -1,9 +1,9 @@
 using IKVM.Attributes;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
@@ -434,7 +434,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		}
 
 		[LineNumberTable(1)]
-		[NameSig("getCachedMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
+		[NameSig("getCachedMember", "(Ljava.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
 		public override IProviderInfoObjectMember __n6354441e874d2fee7a56a6f7(string s, Presentation p)
@@ -461,7 +461,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		}
 
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
-		[NameSig("getSpecialKeyMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
+		[NameSig("getSpecialKeyMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		[LineNumberTable(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual IProviderInfoObjectMember __n62bf89d24f2ef8dda3746405(string s)
@@ -470,7 +470,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute
 		}
 
 		[LineNumberTable(1)]
-		[NameSig("getDirectMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
+		[NameSig("getDirectMember", "(Ljava.lang.String;Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public override IMokuMember __n598282c6fe49b8ef9926f803(string s, IMokuHierarchy imh)

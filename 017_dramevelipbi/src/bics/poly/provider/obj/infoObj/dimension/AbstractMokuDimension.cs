@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Text;
-using pritatix;
+using java;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		private global::dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberCollection cachedCollection;
 		private global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.MokuDimensionSupportedCapabilities capabilities;
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;")]
-		private global::pritatix.util.List attributes;
+		private global::java.util.List attributes;
 		[Signature("Lcom/sap/ip/bi/bics/dataaccess/base/IRestrictedModifiableList<Lcom/sap/ip/bi/bics/dataaccess/base/constants/QvCharacteristicResultAggregationType;>;")]
 		private global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList aggregationTypes;
 		private global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.MokuResultSetSortingOfDimension resultSetSorting;
@@ -67,12 +67,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		public abstract dramevel.ip.bi.bics.poly.api.query.IPolyQueryId getQueryId();
 		
 		[HideFromReflection]
-		public abstract global::pritatix.util.List getSecondaryQueryIds();
+		public abstract global::java.util.List getSecondaryQueryIds();
 		
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyResultAggregationType;>;ZLcom/sap/ip/bi/bics/poly/provider/type/MokuSemanticType;)Lcom/sap/ip/bi/bics/dataaccess/base/constants/Visibility;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{158, 249, 67, 113, 134, 102, 134})]
-		private static global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility calculateResultVisibility(global::pritatix.util.List aggregationTypes, bool useExtendedAggregation, global::dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType)
+		private static global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility calculateResultVisibility(global::java.util.List aggregationTypes, bool useExtendedAggregation, global::dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType)
 		{
 			int supportsExtendedAggregation = useExtendedAggregation?1:0;
 			// A semantic type that forbids aggregation hides results whatever the other arguments
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("(TT;Ljava/lang/String;Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/provider/type/MokuValueType;Lcom/sap/ip/bi/bics/poly/provider/type/MokuSemanticType;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuPresentationType;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/dimension/IMokuDimensionResultAggregationDefaultSupport;Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyVariableSelectionCapability;>;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Visibility;Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessModeManager;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{59, 241, 24, 236, 78, 140, 236, 72, 231, 81, 127, 2, 139, 104, 124, 103, 104, 103, 104, 110, 104, 104, 104, 108})]
-		private AbstractMokuDimension(global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView queryView, string id, string text, global::dramevel.ip.bi.bics.poly.provider.type.MokuValueType memberValueType, global::dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, global::pritatix.util.List attributes, global::pritatix.util.List presentations, global::pritatix.util.List defaultPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType textPresentationType, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionResultAggregationDefaultSupport resultAggregationDefaultSupport, global::dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, global::pritatix.util.List variableSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility resultSetVisibility, global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
+		private AbstractMokuDimension(global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView queryView, string id, string text, global::dramevel.ip.bi.bics.poly.provider.type.MokuValueType memberValueType, global::dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, global::java.util.List attributes, global::java.util.List presentations, global::java.util.List defaultPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType textPresentationType, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionResultAggregationDefaultSupport resultAggregationDefaultSupport, global::dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, global::java.util.List variableSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility resultSetVisibility, global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
 			: base(queryView, presentations, defaultPresentations, textPresentationType, variableSelectionCapabilities)
 			
 		{
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			// with that, or they will fail later.
 			if (queryView == null || text == null || memberValueType == null || attributes == null || presentations == null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.NullPointerException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.NullPointerException());
 			}
 			this.semanticType = semanticType;
 			// Capabilities are fixed once at construction from the semantic type and the query
@@ -278,11 +278,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 				// member, and "##" and "\##" both resolve to the null-key member. Any other value,
 				// or any non-key presentation, yields null so the caller builds an ordinary
 				// literal member instead.
-				if (global::pritatix.lang.String.instancehelper_equals("#", value) || global::pritatix.lang.String.instancehelper_equals("\\#", value))
+				if (global::java.lang.String.instancehelper_equals("#", value) || global::java.lang.String.instancehelper_equals("\\#", value))
 				{
 					return this.getEscapedOrRealSpecialMember(value, new global::dramevel.ip.bi.bics.poly.provider.obj.member.value.special.MokuMemberValueEmptyKey(), new global::dramevel.ip.bi.bics.poly.provider.obj.member.value.special.MokuMemberValueEmptyEscapedKey());
 				}
-				if (global::pritatix.lang.String.instancehelper_equals("##", value) || global::pritatix.lang.String.instancehelper_equals("\\##", value))
+				if (global::java.lang.String.instancehelper_equals("##", value) || global::java.lang.String.instancehelper_equals("\\##", value))
 				{
 					return this.getEscapedOrRealSpecialMember(value, new global::dramevel.ip.bi.bics.poly.provider.obj.member.value.special.MokuMemberValueNullKey(), new global::dramevel.ip.bi.bics.poly.provider.obj.member.value.special.MokuMemberValueNullEscapedKey());
 				}
@@ -360,7 +360,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		}
 		
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;")]
-		public virtual global::pritatix.util.List getAttributes()
+		public virtual global::java.util.List getAttributes()
 		{
 			return this.attributes;
 		}
@@ -403,11 +403,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			// Only the exact unescaped markers are recognised here: "##" is the null member and
 			// "#" is the empty member. The escaped forms and any other name return null. The
 			// equality check is ordinal and case-sensitive.
-			if (global::pritatix.lang.String.instancehelper_equals(name, "##"))
+			if (global::java.lang.String.instancehelper_equals(name, "##"))
 			{
 				return this.getNullMember();
 			}
-			if (global::pritatix.lang.String.instancehelper_equals(name, "#"))
+			if (global::java.lang.String.instancehelper_equals(name, "#"))
 			{
 				return this.getEmptyMember();
 			}
@@ -420,11 +420,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		{
 			// A linear search that returns the first attribute with an exactly equal name. It
 			// returns null when none matches or the name is null and no attribute name is null.
-			global::pritatix.util.Iterator it = this.getAttributes().iterator();
+			global::java.util.Iterator it = this.getAttributes().iterator();
 			while (it.hasNext())
 			{
 				global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute.IMokuAttribute attribute = (global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.attribute.IMokuAttribute)it.next();
-				if (global::pritatix.lang.String.instancehelper_equals(attribute.getName(), name))
+				if (global::java.lang.String.instancehelper_equals(attribute.getName(), name))
 				{
 					return attribute;
 				}
@@ -450,13 +450,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[LineNumberTable(new byte[]{55, 127, 43})]
 		// The result aggregations come from the shared default support, and the result-set
 		// visibility is worked out from the visible aggregations and the semantic type.
-		protected internal AbstractMokuDimension(global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView queryView, string id, string text, global::dramevel.ip.bi.bics.poly.provider.type.MokuValueType memberValueType, global::dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, global::pritatix.util.List attributes, global::pritatix.util.List presentations, global::pritatix.util.List defaultPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType textPresentationType, global::dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, global::pritatix.util.List variableSelectionCapabilities, global::pritatix.util.List visibleAggregations, bool isConditionalAggregationVisibility, global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
+		protected internal AbstractMokuDimension(global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView queryView, string id, string text, global::dramevel.ip.bi.bics.poly.provider.type.MokuValueType memberValueType, global::dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, global::java.util.List attributes, global::java.util.List presentations, global::java.util.List defaultPresentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType textPresentationType, global::dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, global::java.util.List variableSelectionCapabilities, global::java.util.List visibleAggregations, bool isConditionalAggregationVisibility, global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
 			: this(queryView, id, text, memberValueType, semanticType, attributes, presentations, defaultPresentations, textPresentationType, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.MokuDimensionSupportedFunctionalities.INSTANCE, defaultAxis, variableSelectionCapabilities, calculateResultVisibility(visibleAggregations, isConditionalAggregationVisibility, semanticType), accessModeManager)
 		{
 		}
 
-		public AbstractMokuDimension(global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView qv, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.AbstractMokuDimension dimension, global::pritatix.util.List attributes, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionResultAggregationDefaultSupport aggregationSupport, global::pritatix.lang.Boolean supportSelectionSorting)
-			: this(qv, dimension.id, dimension.text, dimension.memberValueType, dimension.semanticType, attributes, dimension.getMokuPresentations(), global::pritatix.util.Collections.emptyList(), dimension.getDefaultTextPresentationType(), aggregationSupport, dimension.defaultAxis, global::pritatix.util.Collections.emptyList(), dimension.resultSetVisibility, dimension.accessModeManager)
+		public AbstractMokuDimension(global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView qv, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.AbstractMokuDimension dimension, global::java.util.List attributes, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionResultAggregationDefaultSupport aggregationSupport, global::java.lang.Boolean supportSelectionSorting)
+			: this(qv, dimension.id, dimension.text, dimension.memberValueType, dimension.semanticType, attributes, dimension.getMokuPresentations(), global::java.util.Collections.emptyList(), dimension.getDefaultTextPresentationType(), aggregationSupport, dimension.defaultAxis, global::java.util.Collections.emptyList(), dimension.resultSetVisibility, dimension.accessModeManager)
 		{
 		}
 		
@@ -475,20 +475,20 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyResultAggregationType;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{97, 127, 1, 136, 113, 125, 50, 168})]
-		public override global::pritatix.util.List newPolyAggregationTypes()
+		public override global::java.util.List newPolyAggregationTypes()
 		{
 			// A hidden result or an empty mode list both give an empty list, so callers see no
 			// aggregation types for a hidden dimension even if modes are configured.
-			if (this.getResultVisibility() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.HIDDEN || ((global::pritatix.util.List)this.getAggregationModes()).isEmpty())
+			if (this.getResultVisibility() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility.HIDDEN || ((global::java.util.List)this.getAggregationModes()).isEmpty())
 			{
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
-			global::pritatix.util.ArrayList list = new global::pritatix.util.ArrayList(((global::pritatix.util.List)this.getAggregationModes()).size());
-			global::pritatix.util.Iterator it = ((global::pritatix.util.List)this.getAggregationModes()).iterator();
+			global::java.util.ArrayList list = new global::java.util.ArrayList(((global::java.util.List)this.getAggregationModes()).size());
+			global::java.util.Iterator it = ((global::java.util.List)this.getAggregationModes()).iterator();
 			while (it.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType aggregationType = (global::dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType)it.next();
-				((global::pritatix.util.List)list).add(global::dramevel.ip.bi.bics.poly.provider.type.MokuAggregationTypeResults.of(aggregationType).getPolyAggregationType());
+				((global::java.util.List)list).add(global::dramevel.ip.bi.bics.poly.provider.type.MokuAggregationTypeResults.of(aggregationType).getPolyAggregationType());
 			}
 			return list;
 		}
@@ -564,7 +564,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			for (int index = 0; index < axis.Length; index++)
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a = axis[index];
-				global::pritatix.util.List axisComponents = ((global::dramevel.ip.bi.bics.poly.provider.qv.axis.IMokuAxis)((global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView)this.getQueryView()).getAxis(a)).getCharacteristics();
+				global::java.util.List axisComponents = ((global::dramevel.ip.bi.bics.poly.provider.qv.axis.IMokuAxis)((global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView)this.getQueryView()).getAxis(a)).getCharacteristics();
 				int size = axisComponents.size();
 				// The dimension counts as the overall-result dimension when it is the first
 				// characteristic on rows or columns. It also counts when it is second and a
@@ -579,13 +579,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		}
 		
 		[LineNumberTable(243)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			// Example output: text "Country" with name "CTRY" gives "Country [CTRY]". A null text
 			// prints as "null".
-			return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(this.getText())).append(" [").append(this.getName()).append("]").ToString();
+			return new global::java.lang.StringBuilder(global::java.lang.String.valueOf(this.getText())).append(" [").append(this.getName()).append("]").ToString();
 		}
 		
 		[LineNumberTable(new byte[]{160, 139, 107, 130, 108, 103, 118, 139, 130})]
@@ -616,19 +616,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]{160, 212, 107, 136, 102, 127, 18, 113, 8, 232, 69})]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/provider/type/MokuAccessMode;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyDimensionFilterList;>;")]
-		public virtual global::pritatix.util.List getBackgroundFilters(global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode mode)
+		public virtual global::java.util.List getBackgroundFilters(global::dramevel.ip.bi.bics.poly.provider.type.MokuAccessMode mode)
 		{
 			// Access modes that do not include background filters get an empty list, and the
 			// selection state is not read at all.
 			if (!mode.includesBackgroundFilters())
 			{
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
-			global::pritatix.util.List componentListToProjectOnto = new global::pritatix.util.ArrayList();
+			global::java.util.List componentListToProjectOnto = new global::java.util.ArrayList();
 			// Background filters come from the current selection's cartesian product with this
 			// dimension's own component list left out. A member lookup is thereby restricted by
 			// every other dimension's selection but not by its own.
-			global::pritatix.util.Iterator componentLists = ((global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView)this.getQueryView()).getSelectionState().getCartesianProduct().getComponents().iterator();
+			global::java.util.Iterator componentLists = ((global::dramevel.ip.bi.bics.poly.provider.qv.AbstractMokuQueryView)this.getQueryView()).getSelectionState().getCartesianProduct().getComponents().iterator();
 			while (componentLists.hasNext())
 			{
 				global::dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentList selectionComponentList = (global::dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentList)componentLists.next();
@@ -684,7 +684,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IAccessMode;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(415)]
-		public virtual global::pritatix.util.List getMemberAccessModes()
+		public virtual global::java.util.List getMemberAccessModes()
 		{
 			// Access mode state lives in the manager, which may be shared with dimensions copied
 			// from this one, so changes made through the setters below are seen by those too.
@@ -694,7 +694,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/selector/IAccessMode;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(420)]
-		public virtual global::pritatix.util.List getResultSetAccessModes()
+		public virtual global::java.util.List getResultSetAccessModes()
 		{
 			return this.accessModeManager.getResultSetAccessModes();
 		}
@@ -749,13 +749,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(455)]
-		public override global::pritatix.util.List getSupportedCapabilities()
+		public override global::java.util.List getSupportedCapabilities()
 		{
 			return this.capabilities.getSupportedCapabilities();
 		}
 		
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;")]
-		public virtual global::pritatix.util.List getMemberAccessAttributes()
+		public virtual global::java.util.List getMemberAccessAttributes()
 		{
 			// Live list registered for change events. Changes raise STATE_CHANGED on this
 			// dimension.
@@ -763,7 +763,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		}
 		
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;")]
-		public virtual global::pritatix.util.List getResultSetAttributes()
+		public virtual global::java.util.List getResultSetAttributes()
 		{
 			return this.resultSetAttributes;
 		}
@@ -771,7 +771,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/attribute/IMokuAttribute;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(491)]
-		public virtual global::pritatix.util.List getMdAttributes()
+		public virtual global::java.util.List getMdAttributes()
 		{
 			// Metadata attributes are the full constructor list, not the member-access or
 			// result-set selections.
@@ -835,7 +835,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			}
 			else
 			{
-				if (!global::pritatix.lang.String.instancehelper_equals(this.id, other.id))
+				if (!global::java.lang.String.instancehelper_equals(this.id, other.id))
 				{
 					return false;
 				}
@@ -846,7 +846,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("(Ljava/util/List;)Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(552)]
-		public override global::pritatix.util.List getMembers(global::pritatix.util.List names)
+		public override global::java.util.List getMembers(global::java.util.List names)
 		{
 			// Each overload builds a fresh request, so no member list is reused between calls.
 			return this.newMemberAccessFactory().getMembers(names);
@@ -855,7 +855,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(557)]
-		public override global::pritatix.util.List getMembers()
+		public override global::java.util.List getMembers()
 		{
 			return this.newMemberAccessFactory().getMembers();
 		}
@@ -863,7 +863,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(562)]
-		public override global::pritatix.util.List getMembers(int maxMembers)
+		public override global::java.util.List getMembers(int maxMembers)
 		{
 			return this.newMemberAccessFactory().getMembers(maxMembers);
 		}
@@ -871,7 +871,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(567)]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
 		{
 			return this.newMemberAccessFactory().getMembers(selection);
 		}
@@ -879,7 +879,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(572)]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
 		{
 			return this.newMemberAccessFactory().getMembers(selection, maxMembers);
 		}
@@ -887,19 +887,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(577)]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
 		{
 			// Member lookups restricted by a selection space always throw; only the overloads
 			// above are served.
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException("spaceRestrictions are not supported by this provider"));
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException("spaceRestrictions are not supported by this provider"));
 		}
 		
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/IMokuDimensionMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(582)]
-		public override global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
+		public override global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException("spaceRestrictions are not supported by this provider"));
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException("spaceRestrictions are not supported by this provider"));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -918,7 +918,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[LineNumberTable(1)]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
+		[NameSig("getMember", "(Ljava.lang.String;Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
 		public virtual global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __n839df2e714f61d88f0e438f7(string s, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy imh)
 		{
 			return this.getMember(s, imh);
@@ -936,7 +936,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getCachedMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
+		[NameSig("getCachedMember", "(Ljava.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[LineNumberTable(1)]
 		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember __n6354441e874d2fee7a56a6f7(string s, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation p)
@@ -967,14 +967,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[LineNumberTable(1)]
-		[NameSig("getSpecialKeyMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
+		[NameSig("getSpecialKeyMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember __n62bf89d24f2ef8dda3746405(string s)
 		{
 			return this.getSpecialKeyMember(s);
 		}
 		
-		[NameSig("getAttribute", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute;")]
+		[NameSig("getAttribute", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute;")]
 		[LineNumberTable(1)]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -987,7 +987,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public)]
 		[LineNumberTable(1)]
-		[NameSig("getDirectMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
+		[NameSig("getDirectMember", "(Ljava.lang.String;Ldramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy;)Ldramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public override global::dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember __n598282c6fe49b8ef9926f803(string s, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy imh)
 		{

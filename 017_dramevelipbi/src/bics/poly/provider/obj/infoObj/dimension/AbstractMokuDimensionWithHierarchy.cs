@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 
 		// Connections that read hierarchies lazily get a manager that requests them on first use;
 		// the others keep the hierarchies given here.
-		protected internal AbstractMokuDimensionWithHierarchy(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, string text, dramevel.ip.bi.bics.poly.provider.type.MokuValueType valueType, dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentation, pritatix.util.List attributes, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, pritatix.util.List hierarchies, pritatix.util.List hierarchiesPresentations, bool isHierarchyMandatory, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, pritatix.util.List capabilities, pritatix.util.List visibleAggregations, bool isConditionalAggregationVisibility, dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
+		protected internal AbstractMokuDimensionWithHierarchy(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, string text, dramevel.ip.bi.bics.poly.provider.type.MokuValueType valueType, dramevel.ip.bi.bics.poly.provider.type.MokuSemanticType semanticType, java.util.List presentations, java.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentation, java.util.List attributes, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy, java.util.List hierarchies, java.util.List hierarchiesPresentations, bool isHierarchyMandatory, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis, java.util.List capabilities, java.util.List visibleAggregations, bool isConditionalAggregationVisibility, dramevel.ip.bi.bics.poly.provider.type.MokuAccessModeManager accessModeManager)
 			: base(qv, id, text, valueType, semanticType, attributes, presentations, resultSetPresentations, defaultTextPresentation, defaultAxis, capabilities, visibleAggregations, isConditionalAggregationVisibility, accessModeManager)
 		{
 			if (qv.getStaticCapabilities().supportsLazyHierarchyRetrieval())
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)85)]
-		public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getMdHierarchy(string name, string version, pritatix.util.Date dueDate)
+		public virtual dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getMdHierarchy(string name, string version, java.util.Date dueDate)
 		{
 			// The name, version and due date are passed as given to the manager, which resolves
 			// the metadata hierarchy from all three.
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)70)]
-		public virtual pritatix.util.Date getHierarchyDueDate()
+		public virtual java.util.Date getHierarchyDueDate()
 		{
 			return hierarchyManager.getHierarchyDueDate();
 		}
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 								{
 									25, 108
 								})]
-		public virtual void setHierarchyDueDate(pritatix.util.Date dueDate)
+		public virtual void setHierarchyDueDate(java.util.Date dueDate)
 		{
 			// The due date is held by the manager, so a value set here is what getHierarchyDueDate
 			// returns.
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderMdHi" +
 		                                    "erarchy;>;")]
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)90)]
-		public virtual pritatix.util.List getMdHierarchies()
+		public virtual java.util.List getMdHierarchies()
 		{
 			return hierarchyManager.getMdHierarchies();
 		}
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 								{
 									50, 107, 143
 								})]
-		public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
+		public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
 		{
 			// Member reads go through the assigned hierarchy when there is one, so the result
 			// follows that hierarchy rather than the flat member list of the base dimension. The
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 								{
 									58, 107, 144
 								})]
-		public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
+		public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
 		{
 			// Same routing as the single-argument overload; maxMembers is passed through unchanged
 			// to whichever source answers, so both overloads must keep the same branch condition.
@@ -197,11 +197,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		// getMdHierarchy, so both signatures give the same result.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
-		[IKVM.Attributes.NameSigAttribute("getMdHierarchy", "(Lbali.lang.String;Lbali.lang.String;Lbali.util.Date;)Ldramevel.ip.bi.bics." +
+		[IKVM.Attributes.NameSigAttribute("getMdHierarchy", "(Ljava.lang.String;Ljava.lang.String;Ljava.util.Date;)Ldramevel.ip.bi.bics." +
 		                          "dataaccess.provider.metadata.optional.IProviderMdHierarchy;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-		public virtual dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getProviderMdHierarchy(string s1, string s2, pritatix.util.Date d)
+		public virtual dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy getProviderMdHierarchy(string s1, string s2, java.util.Date d)
 		{
 			return getMdHierarchy(s1, s2, d);
 		}
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		// getMdHierarchy.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
-		[IKVM.Attributes.NameSigAttribute("getMdHierarchy", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.metadata.optio" +
+		[IKVM.Attributes.NameSigAttribute("getMdHierarchy", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.metadata.optio" +
 		                          "nal.IProviderMdHierarchy;")]
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		}
 		
 		[IKVM.Attributes.HideFromJavaAttribute()]
-		dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport.getMdHierarchy(string name, string version, pritatix.util.Date dueDate)
+		dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchySupport.getMdHierarchy(string name, string version, java.util.Date dueDate)
 		{
 			return this.getProviderMdHierarchy(name, version, dueDate);
 		}

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
-using Object = pritatix.lang.Object;
+using java;
+using java.util;
+using Object = java.lang.Object;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 	{
 		"dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSorting"
 	})]
-	public abstract class AbstractMokuSortingBase : pritatix.lang.Object, IProviderSorting, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
+	public abstract class AbstractMokuSortingBase : java.lang.Object, IProviderSorting, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
 	{
 		[HideFromReflection]
 		public abstract List getTypes();
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		public virtual List getAttributes()
 		{
 			// This base offers no sortable attributes; the shared empty list is returned.
-			return global::pritatix.util.Collections.emptyList();
+			return global::java.util.Collections.emptyList();
 		}
 
 		[LineNumberTable(new byte[]
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 			}
 			else
 			{
-				result = global::pritatix.util.Collections.emptyList();
+				result = global::java.util.Collections.emptyList();
 			}
 			return result;
 		}
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 				bool isDescending = this.direction == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Sorting.Direction.DESCENDING;
 				if (!isDescending)
 				{
-					throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException("Direction is not set"));
+					throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException("Direction is not set"));
 				}
 				result = global::dramevel.ip.bi.bics.poly.api.types.PolySortingDirection.DESCENDING;
 			}

@@ -1,21 +1,21 @@
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension {
-    using pritatix;
-    using pritatix.util;
+    using java;
+    using java.util;
 
     using dramevel.ip.bi.bics.dataaccess.provider.@base;
     using dramevel.ip.bi.bics.dataaccess.provider.queryview;
     using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 
-    using Boolean = pritatix.lang.Boolean;
+    using Boolean = java.lang.Boolean;
 
     /// <summary>
     /// Fixed set of capabilities a dimension supports, chosen once at construction and read-only
     /// afterwards.
     /// </summary>
-    public class MokuDimensionSupportedCapabilities : pritatix.lang.Object {
+    public class MokuDimensionSupportedCapabilities : java.lang.Object {
         [IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-        private pritatix.util.List capabilities;
+        private java.util.List capabilities;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 138, 70, 104, 103, 108, 102, 140, 108, 102, 140, 108 })]
         public MokuDimensionSupportedCapabilities(bool includeAggregation, bool supportSelectionSorting) {
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension {
             }
             // The list is wrapped as unmodifiable, so callers of getSupportedCapabilities cannot
             // change it.
-            capabilities = pritatix.util.Collections.unmodifiableList(arrayList);
+            capabilities = java.util.Collections.unmodifiableList(arrayList);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(30)]
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension {
             return capabilities.contains(capability);
         }
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-        public virtual pritatix.util.List getSupportedCapabilities() {
+        public virtual java.util.List getSupportedCapabilities() {
             return capabilities;
         }
     }

@@ -18,15 +18,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 
 	using ModifiableList = dramevel.ip.bi.@base.application.@base.impl.ModifiableList;
 
-	using ArrayList = pritatix.util.ArrayList;
-	using Collections = pritatix.util.Collections;
-	using List = pritatix.util.List;
+	using ArrayList = java.util.ArrayList;
+	using Collections = java.util.Collections;
+	using List = java.util.List;
 
 	/// <summary>
 	/// Single-constant enum giving the default sorting, presentation and totals-aggregation support
 	/// for dimensions. Use INSTANCE rather than creating new objects.
 	/// </summary>
-	public sealed class MokuDimensionSupportedFunctionalities : pritatix.lang.Enum, IMokuDimensionResultAggregationDefaultSupport
+	public sealed class MokuDimensionSupportedFunctionalities : java.lang.Enum, IMokuDimensionResultAggregationDefaultSupport
 	{
 		internal static MokuDimensionSupportedFunctionalities instance;
 		private static MokuDimensionSupportedFunctionalities[] enumArray;
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension
 		}
 		public static MokuDimensionSupportedFunctionalities valueOf(string s)
 		{
-			return (MokuDimensionSupportedFunctionalities) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuDimensionSupportedFunctionalities).TypeHandle), s);
+			return (MokuDimensionSupportedFunctionalities) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuDimensionSupportedFunctionalities).TypeHandle), s);
 		}
 	}
 

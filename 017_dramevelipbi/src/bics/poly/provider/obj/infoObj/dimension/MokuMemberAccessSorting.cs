@@ -5,9 +5,9 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.poly.provider.conn.request.sorting;
 using dramevel.ip.bi.bics.poly.provider.type;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.util;
-using pritatix.lang;
+using java;
+using java.util;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension

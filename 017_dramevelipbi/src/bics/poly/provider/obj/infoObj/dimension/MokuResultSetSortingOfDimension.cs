@@ -1,8 +1,8 @@
 using System;
 using IKVM.Attributes;
 using System.Collections.Generic;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.logging;
 using dramevel.ip.bi.@base.service.session;

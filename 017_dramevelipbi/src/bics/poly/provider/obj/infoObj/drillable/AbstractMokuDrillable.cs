@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable {
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
     using System.ComponentModel;
-    using pritatix;
+    using java;
 
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable" })]
     [Signature("<T::Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuMember;S::Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;>Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/AbstractMokuInfoObject<TT;TS;>;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/drillable/IMokuDrillable;")]
@@ -21,12 +21,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable {
         public abstract bool setResultVisibility(dramevel.ip.bi.bics.dataaccess.@base.constants.Visibility p0);
 
         [HideFromReflection]
-        public abstract pritatix.util.List newPolyAggregationTypes();
+        public abstract java.util.List newPolyAggregationTypes();
 
         [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyVariableSelectionCapability;>;)Z")]
         [LineNumberTable((ushort)135)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected internal static bool isDrillableOfVariable(pritatix.util.List capabilities) {
+        protected internal static bool isDrillableOfVariable(java.util.List capabilities) {
             // A drillable needs at least one variable selection capability, so an empty list
             // yields false and a list of any length above zero yields true.
             int drillable = ((!capabilities.isEmpty()) ? 1 : 0);
@@ -58,14 +58,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable {
         [LineNumberTable(new byte[] { 159, 176, 116, 107, 139, 103, 108, 142 })]
         [Signature("(TS;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuPresentationType;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/types/PolyVariableSelectionCapability;>;)V")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public AbstractMokuDrillable(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, pritatix.util.List capabilities) : 
+        public AbstractMokuDrillable(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, java.util.List presentations, java.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, java.util.List capabilities) : 
                 base(qv, presentations, resultSetPresentations, defaultTextPresentationType, isDrillableOfVariable(capabilities))
         {
             // At least one presentation is required; an empty list aborts construction with an
             // IllegalStateException.
             if (presentations.isEmpty())
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
             }
 
             this.selectionCapability = null;
@@ -87,8 +87,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable {
         {
             // The cartesian product of the query view's selection state holds one component list
             // per info object, and this loop finds the one that belongs to this drillable.
-            pritatix.util.List components = this.getQueryView().getSelectionState().getCartesianProduct().getComponents();
-            pritatix.util.Iterator iter = components.iterator();
+            java.util.List components = this.getQueryView().getSelectionState().getCartesianProduct().getComponents();
+            java.util.Iterator iter = components.iterator();
             while (iter.hasNext()) {
                 dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentList componentList = (dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentList)iter.next();
                 // Matching uses Equals against this object, so the first list whose info object

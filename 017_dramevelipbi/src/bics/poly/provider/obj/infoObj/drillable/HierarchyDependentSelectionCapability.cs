@@ -1,6 +1,6 @@
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
 using dramevel.ip.bi.bics.poly.provider.feat.selection;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable
 {

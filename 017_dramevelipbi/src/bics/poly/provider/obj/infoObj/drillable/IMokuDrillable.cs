@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable
 		dramevel.ip.bi.bics.poly.provider.feat.selection.IMokuComponentList getSelectionState();
 
 		/// <returns> <code>java.utilList&lt;PolyResultAggregationType&gt;</code>  </returns>
-		pritatix.util.List newPolyAggregationTypes();
+		java.util.List newPolyAggregationTypes();
 
 		/// <summary>
 		/// Gives a new component list, separate from the list getSelectionState returns; per-file

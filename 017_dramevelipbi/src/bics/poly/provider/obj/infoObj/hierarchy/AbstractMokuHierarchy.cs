@@ -1,6 +1,6 @@
 using System;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy;

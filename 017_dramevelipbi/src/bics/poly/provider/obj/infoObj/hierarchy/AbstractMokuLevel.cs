@@ -4,11 +4,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 	
 	using IKVM.Attributes;
 	
-	using pritatix;
+	using java;
 	
 	
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel" })]
-	public abstract class AbstractMokuLevel : pritatix.lang.Object, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable {
+	public abstract class AbstractMokuLevel : java.lang.Object, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable {
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string id;
@@ -32,9 +32,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 
 		[LineNumberTable(23)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getNodes() {
+		public virtual java.util.List getNodes() {
 			// Default is an empty list and never null.
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		public virtual string getId() {

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	{
 		"dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel"
 	})]
-	public abstract class AbstractMokuLevelBase : pritatix.lang.Object, IMokuLevel, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
+	public abstract class AbstractMokuLevelBase : java.lang.Object, IMokuLevel, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel, dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IMokuHierarchy hierarchy;
@@ -35,10 +35,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		[LineNumberTable(16)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getNodes()
+		public virtual java.util.List getNodes()
 		{
 			// The base level has no nodes; subclasses may override this.
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		[LineNumberTable(21)]

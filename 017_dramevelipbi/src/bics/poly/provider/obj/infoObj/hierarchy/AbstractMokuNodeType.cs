@@ -1,11 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		{
 			"dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType"
 		})]
-	public abstract class AbstractMokuNodeType : pritatix.lang.Object, IMokuNodeType, IProviderQvNodeType, IProviderQvInfoObject, IProviderInfoObject, IProviderMdInfoObject, IObject, IProviderNodeType, IProviderMemberAccessSupport, IProviderMdMemberAccessSupport, IProviderCapability
+	public abstract class AbstractMokuNodeType : java.lang.Object, IMokuNodeType, IProviderQvNodeType, IProviderQvInfoObject, IProviderInfoObject, IProviderMdInfoObject, IObject, IProviderNodeType, IProviderMemberAccessSupport, IProviderMdMemberAccessSupport, IProviderCapability
 	{
 		[HideFromReflection]
 		public abstract string getName();

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
     public abstract class AbstractMokuHierarchyForDimension : AbstractMokuHierarchy
     {
         [Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;>;")]
-        private global::pritatix.util.Map nodesMap;
+        private global::java.util.Map nodesMap;
 
         /// <summary>
         /// {@inheritDoc}
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [LineNumberTable(new byte[] {159, 171, 111})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;Ljava/lang/String;Ljava/lang/String;ILjava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuPresentationType;)V")]
-        public AbstractMokuHierarchyForDimension(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, string id, string text, int initialDrillLevel, global::pritatix.util.List presentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
+        public AbstractMokuHierarchyForDimension(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, string id, string text, int initialDrillLevel, global::java.util.List presentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
         : base(qv, id, text, initialDrillLevel, presentations, defaultTextPresentationType)
         {
         }
@@ -47,14 +47,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [LineNumberTable(new byte[] {159, 181, 103, 107, 136, 103, 110})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;>;")]
-        public override global::pritatix.util.List getRootNodes()
+        public override global::java.util.List getRootNodes()
         {
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillableWithHierarchy drillable = getDrillable();
             // A drillable that is not a dimension has no member request to build, so an empty list
             // is returned without contacting the provider.
             if (!((object)drillable is dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension))
             {
-                return global::pritatix.util.Collections.emptyList();
+                return global::java.util.Collections.emptyList();
             }
 
             dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberRequestBuilder request = newRequest();
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             }
             else
             {
-                nodesMap = new global::pritatix.util.HashMap();
+                nodesMap = new global::java.util.HashMap();
             }
 
             dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberRequestBuilder request = newRequest();
@@ -102,14 +102,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             // which passes the caller's level.
             request.setHierarchyProperties(new dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties.MokuHierarchyProperties((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)this, -1));
 
-            string storedValue = ((global::pritatix.lang.Object)node.getStoredObject()).ToString();
+            string storedValue = ((global::java.lang.Object)node.getStoredObject()).ToString();
             dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType presentationType = node.getDefaultSelectionPresentation().getType();
             // Filtering with all parents of the matched node and all its descendants makes the
             // response carry the node's ancestor chain, which is what fills the cache below.
             request.setFilter((object)storedValue, presentationType, dramevel.ip.bi.bics.poly.api.types.PolyHierarchicalFilteringOption.ALL_PARENTS_MATCHED_NODE_AND_ALL_DESCENDANTS, (dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)this);
             dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberCollection collection = request.submit();
-            global::pritatix.util.List members = collection.getMembers();
-            global::pritatix.util.Iterator iterator = members.iterator();
+            global::java.util.List members = collection.getMembers();
+            global::java.util.Iterator iterator = members.iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember member = (dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMember)iterator.next();
@@ -141,12 +141,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [LineNumberTable(new byte[] {32, 103, 159, 11, 103, 110})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderNode;>;")]
-        public override global::pritatix.util.List getNodes(int drillLevel)
+        public override global::java.util.List getNodes(int drillLevel)
         {
             // Negative drill levels are rejected before any request is built; 0 is allowed.
             if (drillLevel < 0)
             {
-                throw global::ikvm.runtime.Util.mapException((global::System.Exception)new global::pritatix.lang.IllegalArgumentException(new global::pritatix.lang.StringBuilder().append("Drill level must not be less than 0 (").append(drillLevel).append(")").ToString()));
+                throw global::ikvm.runtime.Util.mapException((global::System.Exception)new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuilder().append("Drill level must not be less than 0 (").append(drillLevel).append(")").ToString()));
             }
 
             dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberRequestBuilder request = newRequest();
@@ -160,12 +160,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [LineNumberTable(new byte[] {43, 103, 159, 11, 103, 110, 115, 103, 112, 139})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Ljava/lang/String;I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;>;")]
-        public override global::pritatix.util.List getChildren(string nodeId, int drillLevel)
+        public override global::java.util.List getChildren(string nodeId, int drillLevel)
         {
             // Negative drill levels are rejected before any request is built; 0 is allowed.
             if (drillLevel < 0)
             {
-                throw global::ikvm.runtime.Util.mapException((global::System.Exception)new global::pritatix.lang.IllegalArgumentException(new global::pritatix.lang.StringBuilder().append("Drill level must not be less than 0 (").append(drillLevel).append(")").ToString()));
+                throw global::ikvm.runtime.Util.mapException((global::System.Exception)new global::java.lang.IllegalArgumentException(new global::java.lang.StringBuilder().append("Drill level must not be less than 0 (").append(drillLevel).append(")").ToString()));
             }
 
             dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberRequestBuilder request = newRequest();
@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
         {
             // The change event is raised only when the text actually differs, or when no value is
             // stored yet, so setting the same text twice raises it once.
-            if ((getValue() == null) || (!global::pritatix.lang.String.instancehelper_equals(getValue(), (object)text)))
+            if ((getValue() == null) || (!global::java.lang.String.instancehelper_equals(getValue(), (object)text)))
             {
                 state.set("VALUE_TEXT", text);
                 raiseEvent(dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor.VARIABLE_VALUE_CHANGE);
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
             {
                 // A mandatory variable fails the check for a null or empty value; a non-mandatory
                 // one always passes, and noMessages has no effect here.
-                if ((getValue() == null) || (global::pritatix.lang.String.instancehelper_length(getValue()) <= 0))
+                if ((getValue() == null) || (global::java.lang.String.instancehelper_length(getValue()) <= 0))
                 {
                     return false;
                 }
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
             {
                 // Equal input is accepted without calling setValue, so no change event is raised;
                 // null input is refused and returns false.
-                if (!global::pritatix.lang.String.instancehelper_equals(@string, (object)getValue()))
+                if (!global::java.lang.String.instancehelper_equals(@string, (object)getValue()))
                 {
                     setValue(@string);
                 }
@@ -399,7 +399,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
         {
             // A text variable holds a single value, matching supportsMultipleValues returning
             // false, so the list accessor is not supported.
-            throw global::ikvm.runtime.Util.mapException(new global::pritatix.lang.UnsupportedOperationException());
+            throw global::ikvm.runtime.Util.mapException(new global::java.lang.UnsupportedOperationException());
         }
     }
 }
@@ -412,7 +412,7 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
     [Implements(new string[]{"dramevel.ip.bi.base.service.impl.ServiceSingleton$Factory"})]
     [SourceFile("DefaultVersionService.java")]
     [Signature("Ljava/lang/Object;Lcom/sap/ip/bi/base/service/impl/ServiceSingleton$Factory<Lcom/sap/ip/bi/base/application/service/version/IVersion;>;")]
-    sealed internal class DefaultVersionFactory : global::pritatix.lang.Object, dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
+    sealed internal class DefaultVersionFactory : global::java.lang.Object, dramevel.ip.bi.@base.service.impl.ServiceSingleton.Factory
     {
         [LineNumberTable((ushort)15)]
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -441,7 +441,7 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 
 namespace dramevel.ip.bi.bics.dataaccess.@base.constants
 {
-    public class Variable : global::pritatix.lang.Object
+    public class Variable : global::java.lang.Object
     {
         [LineNumberTable((ushort)9)]
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -492,7 +492,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
 {
     [Modifiers((Modifiers)16433)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/types/PolyValueType;>;")]
-    public sealed class PolyValueType : global::pritatix.lang.Enum
+    public sealed class PolyValueType : global::java.lang.Enum
     {
         internal static PolyValueType doubleType;
 
@@ -545,7 +545,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
             global::dramevel.ip.bi.bics.poly.api.types.PolyValueType[] source = global::dramevel.ip.bi.bics.poly.api.types.PolyValueType.allValues;
             int length = source.Length;
             global::dramevel.ip.bi.bics.poly.api.types.PolyValueType[] copy = new global::dramevel.ip.bi.bics.poly.api.types.PolyValueType[length];
-            global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+            global::java.lang.System2.arraycopy(source, 0, copy, 0, length);
             return copy;
         }
 
@@ -555,7 +555,7 @@ namespace dramevel.ip.bi.bics.poly.api.types
         {
             // Lookup is by exact constant name, for example "DATE_AND_TIME"; an unknown name fails
             // in the underlying Enum.valueOf.
-            return (global::dramevel.ip.bi.bics.poly.api.types.PolyValueType)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyValueType).TypeHandle), s);
+            return (global::dramevel.ip.bi.bics.poly.api.types.PolyValueType)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.api.types.PolyValueType).TypeHandle), s);
         }
 
         public static PolyValueType DOUBLE

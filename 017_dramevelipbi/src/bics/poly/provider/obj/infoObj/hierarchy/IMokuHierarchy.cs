@@ -28,9 +28,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		void setDrillable(dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillableWithHierarchy imdwh);
 		dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView getQueryView();
 		/// <summary>
-		/// Returns nodes, typed loosely as a raw bali list; callers cast each element to IMokuNode.
+		/// Returns nodes, typed loosely as a raw java list; callers cast each element to IMokuNode.
 		/// </summary>
-		pritatix.util.List /*<? extends IMokuNode>*/ getChildren(string s, int i);
+		java.util.List /*<? extends IMokuNode>*/ getChildren(string s, int i);
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel getLevel(int i);
 	}
 }

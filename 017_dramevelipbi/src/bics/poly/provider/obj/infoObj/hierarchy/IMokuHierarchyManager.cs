@@ -16,15 +16,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		void setHierarchy(dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy ipmh);
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getHierarchy();
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getHierarchy(string s);
-		pritatix.util.Date getHierarchyDueDate();
-		void setHierarchyDueDate(pritatix.util.Date d);
+		java.util.Date getHierarchyDueDate();
+		void setHierarchyDueDate(java.util.Date d);
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getMdHierarchy(string s);
 		/// <summary>
 		/// Looks up a metadata hierarchy by two string keys and a due date; the one-key overload
 		/// takes no date.
 		/// </summary>
-		dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getMdHierarchy(string s1, string s2, pritatix.util.Date d);
-		pritatix.util.List /*<? extends dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy>*/ getMdHierarchies();
+		dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy getMdHierarchy(string s1, string s2, java.util.Date d);
+		java.util.List /*<? extends dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdHierarchy>*/ getMdHierarchies();
 		bool isTechnicalNodeType();
 		bool isHierarchyActive();
 	}

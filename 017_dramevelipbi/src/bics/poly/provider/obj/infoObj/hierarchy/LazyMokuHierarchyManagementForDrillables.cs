@@ -8,15 +8,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
     {
         private global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
 
-        private global::pritatix.util.List presentations;
+        private global::java.util.List presentations;
 
         private global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType;
 
         // Loaded on first use; a restriction to one hierarchy replaces it.
 
-        private global::pritatix.util.List hierarchies;
+        private global::java.util.List hierarchies;
 
-        private global::pritatix.util.List cachedHierarchies;
+        private global::java.util.List cachedHierarchies;
 
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             159, 172, 108, 103, 108, 98, 120, 109, 115, 236, 
             61, 232, 70, 103, 125, 127, 6, 133, 123, 114, 5, 
             233, 69, 237, 55, 235, 75})]
-        public LazyMokuHierarchyManagementForDrillables(global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionWithHierarchy drillable, global::pritatix.util.List hierarchiesPresentations, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy) : 
+        public LazyMokuHierarchyManagementForDrillables(global::dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimensionWithHierarchy drillable, global::java.util.List hierarchiesPresentations, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy defaultHierarchy) : 
                 base(((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillableWithHierarchy)(drillable)), defaultHierarchy, false)
         {
             // Hierarchies are not fetched here; they are requested on first call to
@@ -36,9 +36,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             this.qv = qv;
             // Copies the given list so appending the drillable's own presentations does not change
             // the caller's list.
-            presentations = new global::pritatix.util.ArrayList(((global::pritatix.util.Collection)(hierarchiesPresentations)));
+            presentations = new global::java.util.ArrayList(((global::java.util.Collection)(hierarchiesPresentations)));
             global::dramevel.ip.bi.bics.poly.api.types.PolyPresentationType textPresentation = null;
-            global::pritatix.util.Iterator maybePresentation = hierarchiesPresentations.iterator();
+            global::java.util.Iterator maybePresentation = hierarchiesPresentations.iterator();
             while (maybePresentation.hasNext())
             {
                 global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation aPresentation = ((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation)(maybePresentation.next()));
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
                 }
             }
             defaultTextPresentationType = textPresentation;
-            global::pritatix.util.Iterator iter = drillable.getMokuPresentations().iterator();
+            global::java.util.Iterator iter = drillable.getMokuPresentations().iterator();
             while (iter.hasNext())
             {
                 global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation = ((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation)(iter.next()));
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
                 // Adds a drillable presentation only if no hierarchy presentation has the same
                 // type, so each type appears once.
                 bool alreadyContained = false;
-                global::pritatix.util.Iterator hierarchyPresentationIter = hierarchiesPresentations.iterator();
+                global::java.util.Iterator hierarchyPresentationIter = hierarchiesPresentations.iterator();
                 while (hierarchyPresentationIter.hasNext())
                 {
                     global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation p = ((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation)(hierarchyPresentationIter.next()));
@@ -87,15 +87,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 
             39, 113, 136, 108, 120, 103, 104, 127, 27, 109, 
             233, 59, 232, 71})]
-        private global::pritatix.util.List newHierarchies(global::pritatix.util.List objects)
+        private global::java.util.List newHierarchies(global::java.util.List objects)
         {
             // Null or empty input gives the shared empty list, which cannot be added to.
             if (objects == null || objects.isEmpty())
             {
-                return global::pritatix.util.Collections.emptyList();
+                return global::java.util.Collections.emptyList();
             }
-            global::pritatix.util.ArrayList result = new global::pritatix.util.ArrayList(objects.size());
-            global::pritatix.util.Iterator iterator = objects.iterator();
+            global::java.util.ArrayList result = new global::java.util.ArrayList(objects.size());
+            global::java.util.Iterator iterator = objects.iterator();
             while (iterator.hasNext())
             {
                 global::dramevel.ip.bi.@base.application.@base.IObject hierarchyProvider = ((global::dramevel.ip.bi.@base.application.@base.IObject)(iterator.next()));
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
                 global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy = ((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)(this.qv.getConnection().getFactory().getInfoObjectAncillaryFactory().newHierarchy(name, hierarchyText, -1, this.newHardcodedLevels(), presentations, defaultTextPresentationType, false, false, true)));
                 // The drillable must be attached to each new hierarchy.
                 hierarchy.setDrillable(this.drillable);
-                ((global::pritatix.util.List)(result)).add(((object)hierarchy));
+                ((global::java.util.List)(result)).add(((object)hierarchy));
             }
             return result;
         }
@@ -116,13 +116,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             "erarchyLevel;>;")]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 
             55, 104, 103, 63, 55, 169})]
-        private global::pritatix.util.List newHardcodedLevels()
+        private global::java.util.List newHardcodedLevels()
         {
             // Always exactly nine levels, Level_01 to Level_09, whatever the real depth is.
-            global::pritatix.util.ArrayList levels = new global::pritatix.util.ArrayList(9);
+            global::java.util.ArrayList levels = new global::java.util.ArrayList(9);
             for (int toAdd = 1; toAdd <= 9; toAdd++)
             {
-                ((global::pritatix.util.List)(levels)).add(((object)this.qv.getConnection().getFactory().getInfoObjectAncillaryFactory().newHierarchyLevel(("Level_0" + global::pritatix.lang.String.valueOf(toAdd)), ("Level 0" + global::pritatix.lang.String.valueOf(toAdd)), false)));
+                ((global::java.util.List)(levels)).add(((object)this.qv.getConnection().getFactory().getInfoObjectAncillaryFactory().newHierarchyLevel(("Level_0" + global::java.lang.String.valueOf(toAdd)), ("Level 0" + global::java.lang.String.valueOf(toAdd)), false)));
             }
             return levels;
         }
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             "ierarchy;>;")]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 
             6, 107, 135, 119, 140, 114, 113})]
-        protected internal override global::pritatix.util.List getMokuHierarchies()
+        protected internal override global::java.util.List getMokuHierarchies()
         {
             // Cached after the first load; a later restrictToHierarchy replaces this value, so the
             // restricted list is what is returned then.
@@ -146,7 +146,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             hierarchies = this.newHierarchies(responseManager.newHierarchyObjects());
             // Keeps a read-only view of the full list so a restriction can still find hierarchies
             // no longer in hierarchies.
-            cachedHierarchies = global::pritatix.util.Collections.unmodifiableList(hierarchies);
+            cachedHierarchies = global::java.util.Collections.unmodifiableList(hierarchies);
             return hierarchies;
         }
         
@@ -162,11 +162,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
             {
                 // Falls back to the full list loaded earlier, so a restriction can be switched to
                 // another hierarchy.
-                global::pritatix.util.Iterator iterator = cachedHierarchies.iterator();
+                global::java.util.Iterator iterator = cachedHierarchies.iterator();
                 while (iterator.hasNext())
                 {
                     global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy h = ((global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy)(iterator.next()));
-                    if (global::pritatix.lang.String.instancehelper_equals(h.getName(), ((object)(hierarchyName))))
+                    if (global::java.lang.String.instancehelper_equals(h.getName(), ((object)(hierarchyName))))
                     {
                         hierarchy = h;
                         break;
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
                 }
             }
             // Narrows the visible set to just this one hierarchy.
-            hierarchies = global::pritatix.util.Collections.singletonList(((object)hierarchy));
+            hierarchies = global::java.util.Collections.singletonList(((object)hierarchy));
             // The active hierarchy is switched only when one is already assigned; otherwise only
             // the set is narrowed.
             if (this.isHierarchyAssigned())

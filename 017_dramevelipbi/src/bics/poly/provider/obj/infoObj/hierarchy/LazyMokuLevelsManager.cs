@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 {
 	using System.Runtime.CompilerServices;
-	using global::pritatix.lang;
-	using global::pritatix.util;
+	using global::java.lang;
+	using global::java.util;
 	using global::dramevel.ip.bi.bics.poly.api.factory;
 	using global::dramevel.ip.bi.bics.poly.provider.qv;
 	using global::IKVM.Attributes;

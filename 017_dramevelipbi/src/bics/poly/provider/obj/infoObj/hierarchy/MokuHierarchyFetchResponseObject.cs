@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
     /// Holds the two member collections from a hierarchy fetch: one for member ids and one for
     /// member texts.
     /// </summary>
-    public class MokuHierarchyFetchResponseObject : pritatix.lang.Object {
+    public class MokuHierarchyFetchResponseObject : java.lang.Object {
         
         [IKVM.Attributes.SignatureAttribute("Lcom/sap/ip/bi/bics/poly/api/response/member/IPolyMemberCollection<Lcom/sap/ip/bi" +
                 "/bics/poly/provider/obj/member/IMokuDrillableMember;>;")]
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
         [IKVM.Attributes.LineNumberTableAttribute(19)]
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember" +
                 ";>;")]
-        public virtual pritatix.util.List getIdMembers() {
+        public virtual java.util.List getIdMembers() {
             // Reads the row axis at position 0; the id collection must be non-null.
             return this.idMemberCollection.getMemberList(dramevel.ip.bi.bics.poly.api.util.PolyAxis.ROWS, 0);
         }
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
         [IKVM.Attributes.LineNumberTableAttribute(23)]
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/IMokuDrillableMember" +
                 ";>;")]
-        public virtual pritatix.util.List getTextMembers() {
+        public virtual java.util.List getTextMembers() {
             // Reads the same row axis position as getIdMembers, so both lists come from matching
             // layouts.
             return this.textMemberCollection.getMemberList(dramevel.ip.bi.bics.poly.api.util.PolyAxis.ROWS, 0);

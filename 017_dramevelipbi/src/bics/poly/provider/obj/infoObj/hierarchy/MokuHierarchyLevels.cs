@@ -4,8 +4,8 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.qv;
 using dramevel.ip.bi.bics.poly.provider.type;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 			while (iterator.hasNext())
 			{
 				IMokuNodeType mokuNodeType = (IMokuNodeType)iterator.next();
-				if (pritatix.lang.String.instancehelper_equals(mokuNodeType.getId(), name))
+				if (java.lang.String.instancehelper_equals(mokuNodeType.getId(), name))
 				{
 					return mokuNodeType;
 				}

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	/// Shared parent-child hierarchy logic: one node type per hierarchy, with levels loaded lazily
 	/// or taken from a given list.
 	/// </summary>
-	public class MokuHierarchyParentChildCommon:pritatix.lang.Object
+	public class MokuHierarchyParentChildCommon:java.lang.Object
 	{		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
         private IMokuHierarchy hierarchy;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		}
 		
         [LineNumberTable(new byte[]{34, 159, 232, 55, 169, 107, 110})]
-        public MokuHierarchyParentChildCommon(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, IMokuHierarchy hierarchy, pritatix.util.List hierarchyLevels)
+        public MokuHierarchyParentChildCommon(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, IMokuHierarchy hierarchy, java.util.List hierarchyLevels)
 		{
 			this.hierarchy = hierarchy;
             // Levels are fetched lazily only when the view supports it and no levels were
@@ -50,20 +50,20 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 			IMokuNodeType node = getNodeType();
 			// Exact, case-sensitive match on the single node type's name; any other name yields
 			// null.
-			if (pritatix.lang.String.instancehelper_equals(node.getName(), name))
+			if (java.lang.String.instancehelper_equals(node.getName(), name))
 				return node;
 			return null;
 		}
 
         [LineNumberTable(new byte[]{48, 133, 110, 99, 149})]
-		public virtual pritatix.util.List getNodeTypes()
+		public virtual java.util.List getNodeTypes()
 		{
-			return pritatix.util.Collections.singletonList(getNodeType());
+			return java.util.Collections.singletonList(getNodeType());
 		}
 		
         [LineNumberTable(new byte[]{53, 71, 149})]
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuLevel;>;")]
-		protected internal virtual pritatix.util.List getMokuLevels()
+		protected internal virtual java.util.List getMokuLevels()
 		{
 			return levelManager.getLevels();
 		}

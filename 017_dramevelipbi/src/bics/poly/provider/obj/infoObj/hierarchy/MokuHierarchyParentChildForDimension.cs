@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		[LineNumberTable(new byte[] { 159, 157, 113, 111 }), MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;Ljava/lang/String;Ljava/lang/String;ILjava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/MokuLevelCandidate;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuPresentationType;)V")]
-		public MokuHierarchyParentChildForDimension(IMokuQueryView qv, string id, string text, int initialDrillLevel, global::pritatix.util.List hierarchyLevels, global::pritatix.util.List presentations, MokuPresentationType defaultTextPresentationType)
+		public MokuHierarchyParentChildForDimension(IMokuQueryView qv, string id, string text, int initialDrillLevel, global::java.util.List hierarchyLevels, global::java.util.List presentations, MokuPresentationType defaultTextPresentationType)
 			: base(qv, id, text, initialDrillLevel, presentations, defaultTextPresentationType)
 		{
 			// The common helper receives this instance before the constructor finishes. It runs
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderNodeType;>;")]
 		[LineNumberTable(30), MethodImpl(MethodImplOptions.NoInlining)]
-		public override global::pritatix.util.List getNodeTypes()
+		public override global::java.util.List getNodeTypes()
 		{
 			return this.common.getNodeTypes();
 		}
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		[LineNumberTable(45), MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuLevel;>;")]
-		protected internal override global::pritatix.util.List getMokuLevels()
+		protected internal override global::java.util.List getMokuLevels()
 		{
 			return this.common.getMokuLevels();
 		}

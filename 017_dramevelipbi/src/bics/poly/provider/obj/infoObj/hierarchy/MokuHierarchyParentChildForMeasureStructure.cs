@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [Signature("(Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;Ljava/lang/String;Ljava/lang/String;ILjava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/MokuLevelCandidate;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuPresentationType;)V")]
         [LineNumberTable(new byte[] {
                     159, 166, 113, 111})]
-        public MokuHierarchyParentChildForMeasureStructure(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, string id, string text, int initialDrillLevel, pritatix.util.List hierarchyLevels, pritatix.util.List presentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
+        public MokuHierarchyParentChildForMeasureStructure(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, string id, string text, int initialDrillLevel, java.util.List hierarchyLevels, java.util.List presentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
             :
             base(qv, id, text, initialDrillLevel, presentations, defaultTextPresentationType)
         {
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
         [LineNumberTable(86)]
-        public override pritatix.util.List getMembers()
+        public override java.util.List getMembers()
         {
             // Members are always read live from the query view's current measure structure, so a
             // later change to that structure is seen without rebuilding this hierarchy.
@@ -55,22 +55,22 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [LineNumberTable(new byte[] {
                     159, 177, 102, 125, 127, 1, 13, 232, 69})]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasureNode;>;")]
-        public override pritatix.util.List getRootNodes()
+        public override java.util.List getRootNodes()
         {
             // Only level-0 measure nodes count as roots. Plain measures that are not
             // IMokuMeasureNode are left out. If no member has level 0, the result is an empty
             // list, not null.
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-            pritatix.util.Iterator iterator = this.getMembers().iterator();
+            java.util.ArrayList arrayList = new java.util.ArrayList();
+            java.util.Iterator iterator = this.getMembers().iterator();
             while (iterator.hasNext())
             {
                 global::dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure = (global::dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure)iterator.next();
                 // The type test must come first, because getLevel exists only on IMokuMeasureNode.
                 if (measure is dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode
                     && 0 == ((dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode)measure).getLevel().getLevelNumber())
-                    ((pritatix.util.List)arrayList).add((dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode)measure);
+                    ((java.util.List)arrayList).add((dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasureNode)measure);
             }
-            return (pritatix.util.List)arrayList;
+            return (java.util.List)arrayList;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasureNode;>;")]
         [LineNumberTable(46)]
-        public override pritatix.util.List getNodes(int drillLevel)
+        public override java.util.List getNodes(int drillLevel)
         {
             // The hierarchy is flat, so every drill level yields the same root nodes.
             return this.getRootNodes();
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Ljava/lang/String;I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasureNode;>;")]
         [LineNumberTable(51)]
-        public override pritatix.util.List getChildren(string nodeId, int drillLevel)
+        public override java.util.List getChildren(string nodeId, int drillLevel)
         {
             // Neither nodeId nor drillLevel is used. Any node's "children" are the root list, so
             // walking down from a root returns the same nodes again and never reaches a leaf.
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         public override dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberRequestBuilder newRequest()
         {
             // This hierarchy cannot build member requests. Callers must not ask it for one.
-            throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((System.Exception)new java.lang.UnsupportedOperationException());
         }
 
         protected internal override global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuDimensionMemberNode fetchNodeParent(global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuDimensionMemberNode node)
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Ljava/util/List;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
         [LineNumberTable(81)]
-        public override pritatix.util.List getMembers(pritatix.util.List names)
+        public override java.util.List getMembers(java.util.List names)
         {
             return ((dramevel.ip.bi.bics.poly.provider.obj.infoObj.AbstractMokuInfoObject)this.getDrillable()).getMembers(names);
         }
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
         [LineNumberTable(91)]
-        public override pritatix.util.List getMembers(int maxMembers)
+        public override java.util.List getMembers(int maxMembers)
         {
             return ((dramevel.ip.bi.bics.poly.provider.obj.measure.structure.AbstractMokuMeasureStructure)this.getDrillable()).getMembers(maxMembers);
         }
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
         [LineNumberTable(96)]
-        public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
+        public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
         {
             return ((dramevel.ip.bi.bics.poly.provider.obj.measure.structure.AbstractMokuMeasureStructure)this.getDrillable()).getMembers(selection);
         }
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
         [LineNumberTable(101)]
-        public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
+        public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
         {
             return ((dramevel.ip.bi.bics.poly.provider.obj.measure.structure.AbstractMokuMeasureStructure)this.getDrillable()).getMembers(selection, maxMembers);
         }
@@ -168,7 +168,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
         [LineNumberTable(106)]
-        public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
+        public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
         {
             return this.getDrillable().getMembers(spaceRestriction, searchSelection);
         }
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(111)]
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
-        public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
+        public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
         {
             return ((dramevel.ip.bi.bics.poly.provider.obj.infoObj.AbstractMokuInfoObject)this.getDrillable()).getMembers(spaceRestriction, searchSelection, maxMembers);
         }
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(127)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderNodeType;>;")]
-        public override pritatix.util.List getNodeTypes()
+        public override java.util.List getNodeTypes()
         {
             return this.common.getNodeTypes();
         }
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(132)]
         [Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuLevel;>;")]
-        protected internal override pritatix.util.List getMokuLevels()
+        protected internal override java.util.List getMokuLevels()
         {
             return this.common.getMokuLevels();
         }

@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 {
@@ -11,13 +11,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 	using IPolyRequestObject = dramevel.ip.bi.bics.poly.api.request.@base.IPolyRequestObject;
 
-	using Arrays = pritatix.util.Arrays;
+	using Arrays = java.util.Arrays;
 
 	using MokuHierarchyBatchRequest = dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuHierarchyBatchRequest;
 
 	using IPolyMemberCollection = dramevel.ip.bi.bics.poly.api.response.member.IPolyMemberCollection;
 
-	public partial class MokuHierarchyRequestManager : pritatix.lang.Object
+	public partial class MokuHierarchyRequestManager : java.lang.Object
 	{
 		private dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
 
@@ -51,8 +51,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		{
 			// The order ID then text matters: the response list is read back by position in the
 			// same order.
-			MokuHierarchyBatchRequest request = MokuHierarchyBatchRequest.newInstance(this.qv, this.dimension, pritatix.util.Arrays.asList(new IPolyRequestObject[]{idRequestObject, textRequestObject}));
-			pritatix.util.List list = this.qv.getConnection().newHierarchies(request);
+			MokuHierarchyBatchRequest request = MokuHierarchyBatchRequest.newInstance(this.qv, this.dimension, java.util.Arrays.asList(new IPolyRequestObject[]{idRequestObject, textRequestObject}));
+			java.util.List list = this.qv.getConnection().newHierarchies(request);
 			// Index 0 is the ID collection and index 1 the text collection, matching the request
 			// list order.
 			return new MokuHierarchyFetchResponseObject((IPolyMemberCollection) list.get(0), (IPolyMemberCollection) list.get(1));

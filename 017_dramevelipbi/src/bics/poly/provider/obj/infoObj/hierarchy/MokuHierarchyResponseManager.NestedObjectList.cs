@@ -4,9 +4,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 {
 	using dramevel.ip.bi.@base.application.@base;
 
-    using AbstractList = pritatix.util.AbstractList;
-    using Collections = pritatix.util.Collections;
-    using List = pritatix.util.List;
+    using AbstractList = java.util.AbstractList;
+    using Collections = java.util.Collections;
+    using List = java.util.List;
 	
 	/// <summary> This class is used to manage the filling of the responses. It receives
 	/// informations and stores them internally.

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.poly.provider.obj.member;
 
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	/// <summary>
 	/// Holds the id and text member lists from one fetch response for building hierarchy objects.
 	/// </summary>
-	public class MokuHierarchyResponseManager : pritatix.lang.Object
+	public class MokuHierarchyResponseManager : java.lang.Object
 	{
 		internal List textMembers;
 

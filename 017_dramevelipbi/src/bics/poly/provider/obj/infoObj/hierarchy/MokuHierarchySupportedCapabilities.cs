@@ -4,14 +4,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/MokuHierarchySupportedCapabilities;>;")]
-    public sealed class MokuHierarchySupportedCapabilities : pritatix.lang.Enum
+    public sealed class MokuHierarchySupportedCapabilities : java.lang.Enum
     {
         internal static MokuHierarchySupportedCapabilities instance;
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
         private static MokuHierarchySupportedCapabilities[] allValues;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-        private pritatix.util.List capabilities;
+        private java.util.List capabilities;
 
         public static MokuHierarchySupportedCapabilities INSTANCE
         {
@@ -31,11 +31,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
         [LineNumberTable(27)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-        public pritatix.util.List getSupportedCapabilities()
+        public java.util.List getSupportedCapabilities()
         {
             // Returns a fresh unmodifiable copy, so callers can neither alter the stored list nor
             // see it change later.
-            return pritatix.util.Collections.unmodifiableList(new pritatix.util.ArrayList(this.capabilities));
+            return java.util.Collections.unmodifiableList(new java.util.ArrayList(this.capabilities));
         }
 
         /// <summary>
@@ -46,12 +46,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         private MokuHierarchySupportedCapabilities(string name, int ordinal)
             : base(name, ordinal)
         {
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(2);
+            java.util.ArrayList arrayList = new java.util.ArrayList(2);
             arrayList.add(dataaccess.provider.metadata.optional.ProviderMdHierarchyCapability.NODE_ALIGNMENT_TOP);
             arrayList.add(dataaccess.provider.metadata.optional.ProviderMdHierarchyCapability.NODE_ALIGNMENT_BOTTOM);
             // Wrapped as unmodifiable so callers of contains see a fixed set that cannot be
             // changed through the field.
-            this.capabilities = pritatix.util.Collections.unmodifiableList(arrayList);
+            this.capabilities = java.util.Collections.unmodifiableList(arrayList);
             System.GC.KeepAlive(this);
         }
 
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         public static MokuHierarchySupportedCapabilities[] values()
         {
             MokuHierarchySupportedCapabilities[] result = new MokuHierarchySupportedCapabilities[allValues.Length];
-            pritatix.lang.System2.arraycopy(allValues, 0, result, 0, allValues.Length);
+            java.lang.System2.arraycopy(allValues, 0, result, 0, allValues.Length);
             return result;
         }
 
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         [LineNumberTable(1)]
         public static MokuHierarchySupportedCapabilities valueOf(string name)
         {
-            return (MokuHierarchySupportedCapabilities)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuHierarchySupportedCapabilities).TypeHandle), name);
+            return (MokuHierarchySupportedCapabilities)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuHierarchySupportedCapabilities).TypeHandle), name);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	/// <summary>
 	/// Holds a level's id and text until the hierarchy type is known.
 	/// </summary>
-	public class MokuLevelCandidate : global::pritatix.lang.Object, IPolyHierarchyLevel, IPolyIdentifiable
+	public class MokuLevelCandidate : global::java.lang.Object, IPolyHierarchyLevel, IPolyIdentifiable
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public MokuLevelCandidate(string id, string text, bool isTextNode) : base()

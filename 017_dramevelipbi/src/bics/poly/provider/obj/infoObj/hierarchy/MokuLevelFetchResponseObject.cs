@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 {
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
     /// Answers a hierarchy-level request from a result set in which each row tuple is one level,
     /// and each tuple carries both a caption member and a name member.
     /// </summary>
-    public class MokuLevelFetchResponseObject : pritatix.lang.Object
+    public class MokuLevelFetchResponseObject : java.lang.Object
     {
         private dramevel.ip.bi.bics.poly.api.response.resultSet.IPolyResultSet rs;
 
@@ -41,20 +41,20 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
         /// </summary>
         private dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember getLevelElement(int levelIndex, string dimensionId)
         {
-            pritatix.util.List elements;
-            pritatix.util.Iterator it;
+            java.util.List elements;
+            java.util.Iterator it;
 
             elements = this.getLevelTuple(levelIndex).getElements();
             for (it = elements.iterator(); it.hasNext();)
             {
                 dramevel.ip.bi.bics.poly.provider.rs.MokuRsAxisTupleElement axisTupleElement;
                 axisTupleElement = (dramevel.ip.bi.bics.poly.provider.rs.MokuRsAxisTupleElement)it.next();
-                if (pritatix.lang.String.instancehelper_equals(axisTupleElement.getCharacteristicMember().getPolyInfoObject().getId(), (object)dimensionId))
+                if (java.lang.String.instancehelper_equals(axisTupleElement.getCharacteristicMember().getPolyInfoObject().getId(), (object)dimensionId))
                 {
                     return (dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember)(object)axisTupleElement.getCharacteristicMember();
                 }
             }
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException(new pritatix.lang.StringBuilder("Element ").append(dimensionId).append(" not found in the level response").ToString()));
+            throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException(new java.lang.StringBuilder("Element ").append(dimensionId).append(" not found in the level response").ToString()));
         }
 
         /// <summary>

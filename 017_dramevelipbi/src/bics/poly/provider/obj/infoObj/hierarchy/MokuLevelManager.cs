@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	/// types.
 	/// </summary>
 	[Implements(new[]{"dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevelManager"})]
-	public class MokuLevelManager : pritatix.lang.Object, IMokuLevelManager
+	public class MokuLevelManager : java.lang.Object, IMokuLevelManager
 	{
 		[LineNumberTable(new byte[] {
     159, 153, 104, 104, 118, 134
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/MokuL" +
             "evelCandidate;>;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHi" +
             "erarchy;)V")]
-		public MokuLevelManager(pritatix.util.List hierarchyLevels, IMokuHierarchy hierarchy) : base()
+		public MokuLevelManager(java.util.List hierarchyLevels, IMokuHierarchy hierarchy) : base()
 		{
 			this.initializeLevels(hierarchyLevels, hierarchy);
 			// Node types are made only when the hierarchy is neither parent-child nor modelled;
@@ -32,11 +32,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/MokuL" +
             "evelCandidate;>;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHi" +
             "erarchy;)V")]
-		private void initializeLevels(pritatix.util.List levelCandidates, IMokuHierarchy hierarchy)
+		private void initializeLevels(java.util.List levelCandidates, IMokuHierarchy hierarchy)
 		{
 			// Keeps the candidate order: level i comes from candidate i.
-			this.hierarchyLevels = new pritatix.util.ArrayList(levelCandidates.size());
-			pritatix.util.Iterator iterator = levelCandidates.iterator();
+			this.hierarchyLevels = new java.util.ArrayList(levelCandidates.size());
+			java.util.Iterator iterator = levelCandidates.iterator();
 			while (iterator.hasNext())
 			{
 				MokuLevelCandidate candidate = (MokuLevelCandidate)iterator.next();
@@ -49,10 +49,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 })]
 		private void initializeNodeTypes()
 		{
-			pritatix.util.List levels = this.getLevels();
+			java.util.List levels = this.getLevels();
 			// The last level gets no node type, so 4 levels give 3 node types. An empty level list
 			// would ask for capacity -1, which ArrayList rejects.
-			this.nodeTypes = new pritatix.util.ArrayList(levels.size() - 1);
+			this.nodeTypes = new java.util.ArrayList(levels.size() - 1);
 			for (int i = 0; i < levels.size() - 1; i++)
 			{
                 // Assumes every level object also implements IMokuNodeType; a level that does not
@@ -63,24 +63,24 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuL" +
             "evel;>;")]
-		public virtual pritatix.util.List getLevels()
+		public virtual java.util.List getLevels()
 		{
 			return this.hierarchyLevels;
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuN" +
             "odeType;>;")]
-		public virtual pritatix.util.List getNodeTypes()
+		public virtual java.util.List getNodeTypes()
 		{
 			return this.nodeTypes;
 		}
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuLev" +
             "el;>;")]
-		private pritatix.util.List hierarchyLevels;
+		private java.util.List hierarchyLevels;
 		
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuNod" +
             "eType;>;")]
-		private pritatix.util.List nodeTypes;
+		private java.util.List nodeTypes;
     }
 }

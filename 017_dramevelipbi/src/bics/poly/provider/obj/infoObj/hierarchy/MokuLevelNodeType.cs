@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 	
 	using IKVM.Attributes;
 	
-	using pritatix;
+	using java;
 	
 	
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType", "dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchyLevel" })]
@@ -87,8 +87,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 
 		[LineNumberTable(82)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.List getNodes() {
-			return pritatix.util.Collections.emptyList();
+		public override java.util.List getNodes() {
+			return java.util.Collections.emptyList();
 		}
 
 		public override dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType getNodeType() {
@@ -123,7 +123,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 
 		[LineNumberTable(114)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getSupportedCapabilities() {
+		public virtual java.util.List getSupportedCapabilities() {
 			return base.getHierarchy().getSupportedCapabilities();
 		}
 
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 
 		[LineNumberTable(129)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(pritatix.util.List names) {
+		public virtual java.util.List getMembers(java.util.List names) {
 			// Every getMembers overload assumes the hierarchy also implements
 			// IProviderMemberAccessSupport; the cast throws if it does not.
 			return ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport)base.getHierarchy()).getMembers(names);
@@ -145,19 +145,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 
 		[LineNumberTable(134)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers() {
+		public virtual java.util.List getMembers() {
 			return ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport)base.getHierarchy()).getMembers();
 		}
 
 		[LineNumberTable(139)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(int maxMembers) {
+		public virtual java.util.List getMembers(int maxMembers) {
 			return ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport)base.getHierarchy()).getMembers(maxMembers);
 		}
 
 		[LineNumberTable(new byte[] { 104, 103 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection) {
+		public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection) {
 			// Upscaling has to come before the call so that the hierarchy gets real members in
 			// place of literals. The caller's selection object is changed as a result.
 			upscaleLiteralMemberSelection(selection);
@@ -166,14 +166,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 
 		[LineNumberTable(new byte[] { 110, 103 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers) {
+		public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers) {
 			upscaleLiteralMemberSelection(selection);
 			return ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport)base.getHierarchy()).getMembers(selection, maxMembers);
 		}
 
 		[LineNumberTable(166)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection) {
+		public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection) {
 			// Unlike the single-selection overloads, this does not upscale literal members in
 			// searchSelection.
 			return ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport)base.getHierarchy()).getMembers(spaceRestriction, searchSelection);
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 
 		[LineNumberTable(171)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers) {
+		public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers) {
 			return ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport)base.getHierarchy()).getMembers(spaceRestriction, searchSelection, maxMembers);
 		}
 

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 	
 	using IKVM.Attributes;
 	
-	using pritatix;
+	using java;
 	
 	
 	public class MokuLevelNodeTypeText : dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuLevelNodeType {
@@ -30,8 +30,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy {
 
 		[LineNumberTable(32)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.List getNodes() {
-			return pritatix.util.Collections.emptyList();
+		public override java.util.List getNodes() {
+			return java.util.Collections.emptyList();
 		}
 	}
 }

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 {
 	using global::dramevel.ip.bi.@base.application.@base;
-	using Object = global::pritatix.lang.Object;
+	using Object = global::java.lang.Object;
 
 	/// <summary>
 	/// Names a hierarchy level by index; text and name are looked up through the owner on every

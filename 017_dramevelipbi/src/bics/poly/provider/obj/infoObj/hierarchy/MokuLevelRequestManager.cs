@@ -3,11 +3,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	using IKVM.Attributes;
 	using System;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	using dramevel.ip.bi.bics.poly.api.response.resultSet;
 	using dramevel.ip.bi.bics.poly.provider.conn.request.member;
 	using dramevel.ip.bi.bics.poly.provider.qv;
-	public partial class MokuLevelRequestManager : global::pritatix.lang.Object
+	public partial class MokuLevelRequestManager : global::java.lang.Object
 	{
 		private dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv;
 

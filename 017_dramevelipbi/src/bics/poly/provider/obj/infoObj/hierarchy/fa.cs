@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	[InnerClass(null, 0)]
 	[EnclosingMethod("dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.MokuLevelResponseManager", "newLevelObjects", "()Ljava.util.List;")]
 	[Signature("Ljava/util/AbstractList<Lcom/sap/ip/bi/base/application/base/IObject;>;")]
-	internal sealed class fa : pritatix.util.AbstractList
+	internal sealed class fa : java.util.AbstractList
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal MokuLevelResponseManager this_0;

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	{
 		"dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchyManager"
 	})]
-	public abstract class AbstractMokuHierarchyManager : global::pritatix.lang.Object, IMokuHierarchyManager
+	public abstract class AbstractMokuHierarchyManager : global::java.lang.Object, IMokuHierarchyManager
 	{
 		private IMokuHierarchy assignedHierarchy;
 
@@ -51,15 +51,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		public virtual IMokuHierarchy getHierarchy(string name)
 		{
 			IMokuHierarchy mokuHierarchy = this.assignedHierarchy;
-			if (mokuHierarchy != null && global::pritatix.lang.String.instancehelper_equals(mokuHierarchy.getName(), name))
+			if (mokuHierarchy != null && global::java.lang.String.instancehelper_equals(mokuHierarchy.getName(), name))
 			{
 				return this.assignedHierarchy;
 			}
-			global::pritatix.util.Iterator iterator = this.getMokuHierarchies().iterator();
+			global::java.util.Iterator iterator = this.getMokuHierarchies().iterator();
 			while (iterator.hasNext())
 			{
 				IMokuHierarchy mokuHierarchy2 = (IMokuHierarchy)iterator.next();
-				if (global::pritatix.lang.String.instancehelper_equals(mokuHierarchy2.getName(), name))
+				if (global::java.lang.String.instancehelper_equals(mokuHierarchy2.getName(), name))
 				{
 					return mokuHierarchy2;
 				}
@@ -122,12 +122,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		// Due dates are not supported here: the getter always returns null and the setter discards
 		// its value.
-		public virtual global::pritatix.util.Date getHierarchyDueDate()
+		public virtual global::java.util.Date getHierarchyDueDate()
 		{
 			return null;
 		}
 
-		public virtual void setHierarchyDueDate(global::pritatix.util.Date dueDate)
+		public virtual void setHierarchyDueDate(global::java.util.Date dueDate)
 		{
 		}
 
@@ -139,14 +139,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 
 		// Version and due date are ignored; lookup is by name only.
 		[LineNumberTable(91)]
-		public virtual IMokuHierarchy getMdHierarchy(string name, string version, global::pritatix.util.Date dueDate)
+		public virtual IMokuHierarchy getMdHierarchy(string name, string version, global::java.util.Date dueDate)
 		{
 			return getHierarchy(name);
 		}
 
 		[LineNumberTable(96)]
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/IProviderMdHierarchy;>;")]
-		public virtual global::pritatix.util.List getMdHierarchies()
+		public virtual global::java.util.List getMdHierarchies()
 		{
 			return getMokuHierarchies();
 		}
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 		}
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHierarchy;>;")]
-		protected internal abstract global::pritatix.util.List getMokuHierarchies();
+		protected internal abstract global::java.util.List getMokuHierarchies();
 
 		[HideFromReflection]
 		public abstract void restrictToHierarchy(string hierarchyName);
@@ -169,15 +169,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHierarchy;>;")]
-		private global::pritatix.util.List hierarchies;
+		private global::java.util.List hierarchies;
 
-		public MokuHierarchyManagementForDrillables(IMokuDrillableWithHierarchy drillable, global::pritatix.util.List hierarchies, IPolyHierarchy defaultHierarchy, bool isMandatoryHierarchy) : base(drillable, defaultHierarchy, isMandatoryHierarchy)
+		public MokuHierarchyManagementForDrillables(IMokuDrillableWithHierarchy drillable, global::java.util.List hierarchies, IPolyHierarchy defaultHierarchy, bool isMandatoryHierarchy) : base(drillable, defaultHierarchy, isMandatoryHierarchy)
 		{
 			this.hierarchies = hierarchies;
 		}
 
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHierarchy;>;")]
-		protected internal override global::pritatix.util.List getMokuHierarchies()
+		protected internal override global::java.util.List getMokuHierarchies()
 		{
 			return hierarchies;
 		}

@@ -6,12 +6,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 	public interface IMokuPresentable
 	{
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation getMokuPresentation(dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType mpt);
-		pritatix.util.List /*<? extends dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation>*/ getMokuPresentations();
+		java.util.List /*<? extends dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation>*/ getMokuPresentations();
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation getDefaultSelectionPresentation();
 		/// <summary>
 		/// Narrows the presentations to those asked for in the given request list.
 		/// </summary>
-		pritatix.util.List /*<? extends dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation>*/ getMokuPresentationsForRequest(pritatix.util.List l);
+		java.util.List /*<? extends dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation>*/ getMokuPresentationsForRequest(java.util.List l);
 		dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation getDefaultMemberSortingPresentation();
 		/// <summary>
 		/// Returns a type, not a presentation; resolve it through getMokuPresentation.

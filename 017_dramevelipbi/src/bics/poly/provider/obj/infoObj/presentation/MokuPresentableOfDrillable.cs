@@ -6,19 +6,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 	/// the form type's mandatory flag. Mandatory forms are always searched first, so when two forms
 	/// share a type, the mandatory one wins.
 	/// </summary>
-	public class MokuPresentableOfDrillable : global::pritatix.lang.Object, IMokuPresentable
+	public class MokuPresentableOfDrillable : global::java.lang.Object, IMokuPresentable
 	{
-		private global::pritatix.util.List optionalPresentations;
-		private global::pritatix.util.List mandatoryPresentations;
+		private global::java.util.List optionalPresentations;
+		private global::java.util.List mandatoryPresentations;
 		private global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType;
 		private bool textPresentationPresent;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public MokuPresentableOfDrillable(global::pritatix.util.List presentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
+		public MokuPresentableOfDrillable(global::java.util.List presentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
 		{
-			this.optionalPresentations = new global::pritatix.util.LinkedList();
-			this.mandatoryPresentations = new global::pritatix.util.LinkedList();
+			this.optionalPresentations = new global::java.util.LinkedList();
+			this.mandatoryPresentations = new global::java.util.LinkedList();
 			int hasTextPresentationInSpecifiedOrder = 0;
-			global::pritatix.util.Iterator iterator = presentations.iterator();
+			global::java.util.Iterator iterator = presentations.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation = (global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation)iterator.next();
@@ -48,14 +48,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 			// Priority order beats list order. If the forms are KEY then INTERNAL_ID, asking for
 			// INTERNAL_ID, KEY gives the INTERNAL_ID form. Within one type, a mandatory form comes
 			// first. Returns null when no listed type is present.
-			global::pritatix.util.List presentations = this.getMokuPresentations();
+			global::java.util.List presentations = this.getMokuPresentations();
 			dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType[] types = prioritizedTypes;
 			int count = types.Length;
 			int index = 0;
 			while (index < count)
 			{
 				dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType prioritizedType = types[index];
-				global::pritatix.util.Iterator iterator = presentations.iterator();
+				global::java.util.Iterator iterator = presentations.iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation = (global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation)iterator.next();
@@ -69,13 +69,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 			return null;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual global::pritatix.util.List getMokuPresentations()
+		public virtual global::java.util.List getMokuPresentations()
 		{
 			// Builds a new list on every call, mandatory forms first, so callers can change the
 			// result without touching the stored lists.
-			global::pritatix.util.ArrayList presentations = new global::pritatix.util.ArrayList(this.optionalPresentations.size() + this.mandatoryPresentations.size());
-			presentations.addAll((global::pritatix.util.Collection)this.mandatoryPresentations);
-			presentations.addAll((global::pritatix.util.Collection)this.optionalPresentations);
+			global::java.util.ArrayList presentations = new global::java.util.ArrayList(this.optionalPresentations.size() + this.mandatoryPresentations.size());
+			presentations.addAll((global::java.util.Collection)this.mandatoryPresentations);
+			presentations.addAll((global::java.util.Collection)this.optionalPresentations);
 			return presentations;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 			}
 			// Mandatory forms are checked before optional ones, so a duplicate type resolves to
 			// the mandatory form.
-			global::pritatix.util.Iterator iterator = this.mandatoryPresentations.iterator();
+			global::java.util.Iterator iterator = this.mandatoryPresentations.iterator();
 			global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation presentation;
 			while (iterator.hasNext())
 			{
@@ -147,11 +147,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 			return this.defaultTextPresentationType;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual global::pritatix.util.List getMokuPresentationsForRequest(global::pritatix.util.List bicsPresentations)
+		public virtual global::java.util.List getMokuPresentationsForRequest(global::java.util.List bicsPresentations)
 		{
 			// The size given here is only an initial capacity; the list grows as needed.
-			global::pritatix.util.ArrayList mokuPresentations = new global::pritatix.util.ArrayList(this.optionalPresentations.size());
-			global::pritatix.util.Iterator iterator = bicsPresentations.iterator();
+			global::java.util.ArrayList mokuPresentations = new global::java.util.ArrayList(this.optionalPresentations.size());
+			global::java.util.Iterator iterator = bicsPresentations.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation bicsPresentation = (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)iterator.next();
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 				}
 				else
 				{
-					global::pritatix.util.Iterator innerIterator = this.getMokuPresentations().iterator();
+					global::java.util.Iterator innerIterator = this.getMokuPresentations().iterator();
 					while (innerIterator.hasNext())
 					{
 						global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation mokuPresentation = (global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation)innerIterator.next();

@@ -5,7 +5,7 @@ using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.provider.type;
-using pritatix.lang;
+using java.lang;
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 {
 	/// <summary>
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation
 			return true;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// May return null when id is null.

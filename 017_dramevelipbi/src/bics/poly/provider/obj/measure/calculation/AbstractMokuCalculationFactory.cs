@@ -8,10 +8,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation {
     /// subclasses decide whether new ids are allowed and which ids are reserved.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.measure.calculation.IMokuCalculationFactory" })]
-    public abstract class AbstractMokuCalculationFactory : pritatix.lang.Object, IMokuCalculationFactory {
+    public abstract class AbstractMokuCalculationFactory : java.lang.Object, IMokuCalculationFactory {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/formula/IMokuFormula;>;")]
-        private pritatix.util.List formulaCandidates;
+        private java.util.List formulaCandidates;
 
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation {
         public abstract bool hasReservedIds();
 
         [HideFromReflection]
-        public abstract pritatix.util.List getReservedIds();
+        public abstract java.util.List getReservedIds();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 165, 232, 60, 235, 69, 103, 118 })]
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation {
             {
                 // Formula candidates use a plain list, while restriction candidates use a
                 // modifiable list bound to the query view's session anchor.
-                formulaCandidates = new pritatix.util.ArrayList();
+                formulaCandidates = new java.util.ArrayList();
                 this.qv = qv;
                 // Uses the just-assigned field, so qv must already be set and must not be null, or
                 // construction fails here.
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation {
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/formula/IMokuFormula;>;")]
-        public virtual pritatix.util.List getFormulaCandidates() {
+        public virtual java.util.List getFormulaCandidates() {
             // Returns the live list, so callers that add to it change this factory's candidates.
             return formulaCandidates;
         }
@@ -71,15 +71,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 191, 108, 107, 141 })]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/id/IPolyIdentifiable;>;")]
-        protected internal virtual pritatix.util.List getAllCalculations() {
+        protected internal virtual java.util.List getAllCalculations() {
             // Formulas come first in the result, then restrictions; the copy leaves both candidate
             // lists untouched.
-            pritatix.util.ArrayList result = new pritatix.util.ArrayList(formulaCandidates);
+            java.util.ArrayList result = new java.util.ArrayList(formulaCandidates);
             // The constructor always sets this field; the check only matters if a subclass path
             // leaves it null.
             if (restrictionCandidates != null) {
                 {
-                    result.addAll((pritatix.util.Collection)restrictionCandidates);
+                    result.addAll((java.util.Collection)restrictionCandidates);
                 }
             }
             return result;

@@ -11,11 +11,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation
 		/// Reserved IDs are kept back and must not be given to new measures.
 		/// </summary>
 		bool hasReservedIds();
-		pritatix.util.List /*<java.lang.String>*/ getReservedIds();
+		java.util.List /*<java.lang.String>*/ getReservedIds();
 		dramevel.ip.bi.bics.poly.provider.obj.measure.formula.IMokuFormula newFormula();
 		dramevel.ip.bi.bics.poly.provider.obj.measure.restriction.IMokuRestriction newRestriction();
 		bool hasNew();
-		pritatix.util.List /*<dramevel.ip.bi.bics.poly.provider.obj.measure.formula.IMokuFormula>*/ getFormulaCandidates();
+		java.util.List /*<dramevel.ip.bi.bics.poly.provider.obj.measure.formula.IMokuFormula>*/ getFormulaCandidates();
 		/// <summary>
 		/// Restriction candidates come as a modifiable list, while formula candidates come as a
 		/// plain list.

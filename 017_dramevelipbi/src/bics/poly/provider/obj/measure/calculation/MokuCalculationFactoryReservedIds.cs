@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 #pragma warning disable 1591
 
@@ -15,12 +15,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Private)]
 		[Signature("Ljava/util/List<Ljava/lang/String;>;")]
-		private pritatix.util.List reservedIds;
+		private java.util.List reservedIds;
 
 		[LineNumberTable(new byte[] { 159, 154, 105, 103 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/provider/qv/IMokuQueryView;Ljava/util/List<Ljava/lang/String;>;)V")]
-		internal MokuCalculationFactoryReservedIds(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView anchor, pritatix.util.List reservedIds) : base(anchor)
+		internal MokuCalculationFactoryReservedIds(dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView anchor, java.util.List reservedIds) : base(anchor)
 		{
 			this.reservedIds = reservedIds;
 		}
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation
 		/// Returns the stored list itself, so callers can change it.
 		/// </summary>
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		public override pritatix.util.List getReservedIds()
+		public override java.util.List getReservedIds()
 		{
 			return reservedIds;
 		}

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation
 	/// </summary>
 	[IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/calculation/MokuFactoryOfCalculationFactories;>;")]
 	[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
-	public sealed class MokuFactoryOfCalculationFactories : pritatix.lang.Enum
+	public sealed class MokuFactoryOfCalculationFactories : java.lang.Enum
 	{
 		
 		internal static MokuFactoryOfCalculationFactories s_instance;
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.calculation
 		public static MokuFactoryOfCalculationFactories valueOf(string s)
 		{
 			// Looks up the constant by its exact name. The only valid name is INSTANCE.
-			return (MokuFactoryOfCalculationFactories) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFactoryOfCalculationFactories).TypeHandle), s);
+			return (MokuFactoryOfCalculationFactories) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFactoryOfCalculationFactories).TypeHandle), s);
 		}
 		
 		[System.Serializable]

@@ -4,7 +4,7 @@ using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element;
 using dramevel.ip.bi.bics.poly.provider.qv;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula
 	/// both come from that container, so it must be non-null when created.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.measure.formula.IMokuFormulaModule" })]
-	public abstract class AbstractMokuFormulaModule : pritatix.lang.Object, IMokuFormulaModule, IMokuFormulaBase, dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.IPolyMeasureRuntime, dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember, dramevel.ip.bi.bics.poly.api.query.member.IPolyMember, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable, dramevel.ip.bi.bics.poly.api.query.IPolyValueContainer
+	public abstract class AbstractMokuFormulaModule : java.lang.Object, IMokuFormulaModule, IMokuFormulaBase, dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.IPolyMeasureRuntime, dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember, dramevel.ip.bi.bics.poly.api.query.member.IPolyMember, dramevel.ip.bi.bics.poly.api.id.IPolyIdentifiable, dramevel.ip.bi.bics.poly.api.query.IPolyValueContainer
 	{
 		protected internal AbstractMokuFormulaModule(MokuFormula formulaContainer)
 		{

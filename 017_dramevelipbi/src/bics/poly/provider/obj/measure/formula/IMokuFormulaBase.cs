@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula
 		/// Measures that existed before the formula and that it refers to, returned as a set, so
 		/// each appears once.
 		/// </summary>
-		pritatix.util.Set /*<dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure>*/ getReferencedPreExistingMeasures();
-		pritatix.util.Set /*<dramevel.ip.bi.bics.poly.provider.obj.measure.formula.IMokuFormula>*/ getReferencedFormulas();
+		java.util.Set /*<dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure>*/ getReferencedPreExistingMeasures();
+		java.util.Set /*<dramevel.ip.bi.bics.poly.provider.obj.measure.formula.IMokuFormula>*/ getReferencedFormulas();
 	}
 }

@@ -24,9 +24,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(27)]
         [Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-        public override pritatix.util.List getReservedIds() {
+        public override java.util.List getReservedIds() {
             // Returns an empty list, matching hasReservedIds returning false.
-            return pritatix.util.Collections.emptyList();
+            return java.util.Collections.emptyList();
         }
     }
 }

@@ -13,8 +13,8 @@ using dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.unit;
 using dramevel.ip.bi.bics.poly.provider.qv;
 using dramevel.ip.bi.bics.poly.provider.type;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable;
 

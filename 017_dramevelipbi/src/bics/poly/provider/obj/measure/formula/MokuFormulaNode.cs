@@ -14,10 +14,10 @@ using IMokuMeasureNode = dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeas
 using IMokuNode = dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode;
 using MokuNodeCommonForMeasure = dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.MokuNodeCommonForMeasure;
 using IMokuQueryView = dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView;
-using List = pritatix.util.List;
+using List = java.util.List;
 using IKVM.Attributes;
 using System.ComponentModel;
-using pritatix;
+using java;
 
 	/// <summary>
 	/// A formula measure that also acts as a hierarchy node; every node query is delegated to one

@@ -3,11 +3,11 @@ using System;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.nio;
-using pritatix.util;
+using java;
+using java.lang;
+using java.io;
+using java.nio;
+using java.util;
 
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula
 	/// </summary>
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/formula/MokuFormulaSupport;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Enum | Modifiers.Final)]
-    public sealed class MokuFormulaSupport : pritatix.lang.Enum
+    public sealed class MokuFormulaSupport : java.lang.Enum
     {
 		/// <summary>
 		/// The list is computed once from the first capabilities passed in; later calls return it
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static MokuFormulaSupport valueOf(string s)
         {
-            return (MokuFormulaSupport) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFormulaSupport).TypeHandle), s);
+            return (MokuFormulaSupport) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuFormulaSupport).TypeHandle), s);
         }
 
         public static MokuFormulaSupport INSTANCE

@@ -27,7 +27,7 @@ namespace dramevel{
                                         using dramevel.ip.bi.bics.poly.provider.obj.measure.formula;
                                         using dramevel.ip.bi.bics.poly.provider.qv;
                                         using dramevel.ip.bi.bics.poly.provider.type;
-                                        using Object = pritatix.lang.Object;
+                                        using Object = java.lang.Object;
 
 
                                         /// <summary>
@@ -183,14 +183,14 @@ namespace dramevel{
 
                                             /// <inheritdoc>
                                             [LineNumberTable(new byte[] { 45, 108, 159, 15 })]
-                                            public virtual pritatix.lang.Number adjustForNegativeScaling(pritatix.lang.Number dataCellValue)
+                                            public virtual java.lang.Number adjustForNegativeScaling(java.lang.Number dataCellValue)
                                             {
                                                 if (getPolyScalingFactor() < 0)
                                                 {
                                                     // A negative factor is applied to the value itself.
                                                     // For example, with factor -2 the value 5 becomes 5
                                                     // * 10^2 = 500.0. The result is always a Double.
-                                                    return pritatix.lang.Double.valueOf(dataCellValue.doubleValue() * pritatix.lang.Math.pow(10.0, getPolyScalingFactor() * -1.0));
+                                                    return java.lang.Double.valueOf(dataCellValue.doubleValue() * java.lang.Math.pow(10.0, getPolyScalingFactor() * -1.0));
                                                 }
                                                 else
                                                 {

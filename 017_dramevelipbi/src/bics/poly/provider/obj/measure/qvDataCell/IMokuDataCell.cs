@@ -13,6 +13,6 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 		/// <summary>
 		/// Adjusts a number according to the cell's negative scaling setting.
 		/// </summary>
-		pritatix.lang.Number adjustForNegativeScaling(pritatix.lang.Number n);
+		java.lang.Number adjustForNegativeScaling(java.lang.Number n);
 	}
 }

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using ikvm.@internal;
 using ikvm.runtime;
 using IKVM.Attributes;
-using java = pritatix;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 {
@@ -49,7 +48,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 			java.util.Iterator iterator = supportedExceptionAggregationTypes.iterator();
 			while (iterator.hasNext())
 			{
-				dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType exceptionAggregationType = (dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType)((pritatix.lang.Object)iterator.next());
+				dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType exceptionAggregationType = (dramevel.ip.bi.bics.poly.api.types.PolyExceptionAggregationType)((java.lang.Object)iterator.next());
 				// Each capability type is translated to its aggregation-mode counterpart, so the
 				// list holds modes rather than capability types.
 				this.supportedExceptionAggregationModes.add(dramevel.ip.bi.bics.poly.provider.type.MokuExceptionAggregationType.of(exceptionAggregationType).getBicsType());
@@ -118,14 +117,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
 		{
 			if (!this.supportsExceptionAggregation())
 			{
-				throw new pritatix.lang.UnsupportedOperationException("check for support using supportsExceptionAggregation()!");
+				throw new java.lang.UnsupportedOperationException("check for support using supportsExceptionAggregation()!");
 			}
 			// A null mode passes the check below, so null clears the aggregation and the formula
 			// is switched back to plain formula form.
 			dramevel.ip.bi.bics.poly.provider.type.MokuExceptionAggregationType mokuExceptionAggregationType = dramevel.ip.bi.bics.poly.provider.type.MokuExceptionAggregationType.of(exceptionAggregation);
 			if (exceptionAggregation != null && mokuExceptionAggregationType == null)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("check for support using getSupportedExceptionAggregationModes()!");
+				throw new java.lang.UnsupportedOperationException("check for support using getSupportedExceptionAggregationModes()!");
 			}
 			// Setting the current mode again is a no-op, so the formula is not switched a second
 			// time.

@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query.member.measure;
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
 using dramevel.ip.bi.bics.poly.api.types;

@@ -15,6 +15,6 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.qvDataCell
         // The element type is kept only in the signature attribute. Callers receive a raw list and
         // must cast each element to IPolyDimension.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;>;")]
-        pritatix.util.List getExceptionAggregationDimensions();
+        java.util.List getExceptionAggregationDimensions();
     }
 }

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
@@ -252,7 +252,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.restriction
 			return MemberKeyType.REGULAR_KEY;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(167)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;

@@ -1,6 +1,6 @@
 using System;
-using pritatix.util;
-using pritatix.util.regex;
+using java.util;
+using java.util.regex;
 
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
                     return restriction;
                 }
             }
-            throw new pritatix.lang.IllegalArgumentException("Could not find " + id);
+            throw new java.lang.IllegalArgumentException("Could not find " + id);
         }
 
         public virtual bool containsKeyfigures()
@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             }
             else
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
         }
 
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             }
             else
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
         }
 
@@ -385,16 +385,16 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
                     string pattern = low.getName();
                     // Escapes regex metacharacters so that user text matches literally. '*' is not
                     // in the escape set, so it survives this step and becomes the wildcard below.
-                    pattern = SPECIAL_REGEX_CHARS_PATTERN.matcher(pritatix.lang.CharSequence.Cast(pattern)).replaceAll("\\\\$0");
+                    pattern = SPECIAL_REGEX_CHARS_PATTERN.matcher(java.lang.CharSequence.Cast(pattern)).replaceAll("\\\\$0");
                     pattern = "^" + pattern + "$";
                     // Example: the input Rev*(EU) becomes Rev*\(EU\), then ^Rev*\(EU\)$, and
                     // finally ^Rev.*\(EU\)$, which matches "Revenue (EU)" case-insensitively.
-                    pattern = Pattern.compile(Pattern.quote("*")).matcher(pritatix.lang.CharSequence.Cast(pattern)).replaceAll(".*");
+                    pattern = Pattern.compile(Pattern.quote("*")).matcher(java.lang.CharSequence.Cast(pattern)).replaceAll(".*");
                     Pattern pat = Pattern.compile(pattern, Pattern.CASE_INSENSITIVE | Pattern.UNICODE_CASE);
                     foreach (IMokuMeasure member in getValidMembers())
                     {
                         string memberValue = presentation != Presentation.KEY ? member.getText() : member.getName();
-                        if (pat.matcher(pritatix.lang.CharSequence.Cast(memberValue)).matches())
+                        if (pat.matcher(java.lang.CharSequence.Cast(memberValue)).matches())
                         {
                             if (range.isExclude())
                             {
@@ -417,7 +417,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
                 {
                     if (!component.isSingleMemberSelection())
                     {
-                        throw new pritatix.lang.UnsupportedOperationException("only single member include and single member exclude ranges are allowed for key figures");
+                        throw new java.lang.UnsupportedOperationException("only single member include and single member exclude ranges are allowed for key figures");
                     }
                 }
 
@@ -628,7 +628,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             }
             // Reached only if previousMembers and validRestrictions disagree; both are built from
             // the same list in getMembers.
-            throw new pritatix.lang.IllegalStateException("This should only be called if teh restriction is present e.g. indicated by previous member set!");
+            throw new java.lang.IllegalStateException("This should only be called if teh restriction is present e.g. indicated by previous member set!");
         }
 
         private void addMemberIfNoDup(IMokuMeasure mo, List resultList, List restrictions, Set previousMembers)
@@ -698,7 +698,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
             // selectable, since restricted measures are explored as members.
             if (!(infoObject is IMokuDrillable))
             {
-                throw new pritatix.lang.IllegalArgumentException();
+                throw new java.lang.IllegalArgumentException();
             }
             IMokuDrillable drillable = (IMokuDrillable)infoObject;
             // for measure structure itself we don't allow selecting measures (i.e. restricted measures) as this can be inferred from the members themselves and the restricted measures can be explored with the measures / restricted measures cap

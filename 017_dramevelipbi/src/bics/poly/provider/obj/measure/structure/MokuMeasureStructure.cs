@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
   // per the generic signature.
   [IKVM.Attributes.LineNumberTable(new byte[] {159, 157, 115})]
   [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/provider/qv/MokuQueryView;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;Lcom/sap/ip/bi/bics/poly/provider/obj/measure/calculation/IMokuCalculationFactory;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/presentation/IMokuPresentation;>;Lcom/sap/ip/bi/bics/poly/provider/type/MokuPresentationType;Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)V")]
-  public MokuMeasureStructure(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, pritatix.util.List members, dramevel.ip.bi.bics.poly.provider.obj.measure.calculation.IMokuCalculationFactory calculationFactory, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis)
+  public MokuMeasureStructure(dramevel.ip.bi.bics.poly.provider.qv.MokuQueryView qv, string id, java.util.List members, dramevel.ip.bi.bics.poly.provider.obj.measure.calculation.IMokuCalculationFactory calculationFactory, java.util.List presentations, java.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType, dramevel.ip.bi.bics.poly.api.util.PolyAxis defaultAxis)
     : base(qv, id, members, calculationFactory, presentations, resultSetPresentations, defaultTextPresentationType, defaultAxis)
   {
   }

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
 /// Single-constant enum describing a measure structure: it supports drill-down only and presents
 /// values as text by default.
 /// </summary>
-public sealed class MokuMeasureStructureSupportedFunctionalities: pritatix.lang.Enum
+public sealed class MokuMeasureStructureSupportedFunctionalities: java.lang.Enum
 {
     public static readonly MokuMeasureStructureSupportedFunctionalities INSTANCE = new MokuMeasureStructureSupportedFunctionalities("INSTANCE", 0);
     private static readonly MokuMeasureStructureSupportedFunctionalities[] VALUES = new MokuMeasureStructureSupportedFunctionalities[] { INSTANCE };
@@ -51,7 +51,7 @@ public sealed class MokuMeasureStructureSupportedFunctionalities: pritatix.lang.
     }
 
     public static MokuMeasureStructureSupportedFunctionalities valueOf(string name) {
-        return (MokuMeasureStructureSupportedFunctionalities)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMeasureStructureSupportedFunctionalities).TypeHandle), name);
+        return (MokuMeasureStructureSupportedFunctionalities)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuMeasureStructureSupportedFunctionalities).TypeHandle), name);
     }
 }
 }

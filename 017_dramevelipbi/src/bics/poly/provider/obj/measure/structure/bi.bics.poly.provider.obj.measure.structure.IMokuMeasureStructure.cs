@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         // The signature says List<? extends IMokuMeasure>. Only a raw list is visible to .NET, so
         // elements must be cast and nothing may be added through it.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
-        pritatix.util.List getRuntimeMembers();
+        java.util.List getRuntimeMembers();
 
         // Factory for the calculations that belong to this measure structure.
         calculation.IMokuCalculationFactory getCalculationFactory();
@@ -22,17 +22,17 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
         // This is one of several filtered member views that share the same element type. They
         // differ by the name of the subset: selection state, result set, without formulas, valid.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
-        pritatix.util.List getMembersInSelectionState();
+        java.util.List getMembersInSelectionState();
 
         // All members of the structure. Each of the other list getters names a narrower subset of
         // it.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
-        pritatix.util.List getMembers();
+        java.util.List getMembers();
 
         // The signature uses a wildcard element type, so this list is effectively read-only to
         // callers.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
-        pritatix.util.List getMembersInResultSet();
+        java.util.List getMembersInResultSet();
 
         // Returned as the poly API measure type, not IMokuMeasure, so a cast is needed to reach
         // the provider-side methods.
@@ -40,10 +40,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.structure
 
         // Same erased element type as the other member lists. Cast each element to IMokuMeasure.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
-        pritatix.util.List getMembersWithoutFormulas();
+        java.util.List getMembersWithoutFormulas();
 
         // The signature is identical to the other member lists. Only the name tells them apart.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
-        pritatix.util.List getValidMembers();
+        java.util.List getValidMembers();
     }
 }

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 using dramevel.ip.bi.bics.poly.api.types;
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.unit
 	/// flag.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.measure.unit.IMokuUnitDefinition" })]
-	public abstract class AbstractMokuUnitDefinition : pritatix.lang.Object, IMokuUnitDefinition, dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition
+	public abstract class AbstractMokuUnitDefinition : java.lang.Object, IMokuUnitDefinition, dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private PolyUnitType type;
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.unit
 					return false;
 				}
 			}
-			else if (!pritatix.lang.String.instancehelper_equals(text, (object)abstractMokuUnitDefinition.text))
+			else if (!java.lang.String.instancehelper_equals(text, (object)abstractMokuUnitDefinition.text))
 			{
 				return false;
 			}
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.unit
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(45)]
 		public override string ToString()
 		{

@@ -36,7 +36,7 @@ public partial class MokuUnitDefinitionDerived : dramevel.ip.bi.bics.poly.provid
           return true;
         if (!base.equals(obj))
           return false;
-        if ((object) this.getClass() != (object) pritatix.lang.Object.instancehelper_getClass(obj))
+        if ((object) this.getClass() != (object) java.lang.Object.instancehelper_getClass(obj))
           return false;
         dramevel.ip.bi.bics.poly.provider.obj.measure.unit.MokuUnitDefinitionDerived derived = (dramevel.ip.bi.bics.poly.provider.obj.measure.unit.MokuUnitDefinitionDerived) obj;
         if (this.decimalPlaces != derived.decimalPlaces)

@@ -29,9 +29,9 @@ public class MokuAttributeMember : AbstractMokuMember, IMokuAttributeMember, glo
 
   // Always returns an empty list, whatever the presentation.
   [Signature("(Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;)Ljava/util/List<Ljava/lang/String;>;"), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable((ushort) 31)]
-  public virtual global::pritatix.util.List getValues(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+  public virtual global::java.util.List getValues(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
   {
-    return global::pritatix.util.Collections.emptyList();
+    return global::java.util.Collections.emptyList();
   }
 
   // The key type comes from the member value, not from the attribute.

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension {
     public abstract partial class AbstractMokuDimensionMember : dramevel.ip.bi.bics.poly.provider.obj.member.AbstractMokuMember, IMokuDimensionMember, IMokuDimensionMemberRs, IMokuDrillableMember, IMokuMemberRs, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, dramevel.ip.bi.bics.poly.api.query.member.IPolyMember, dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember, dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject, IMokuMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderMemberKeyTypeSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport, IMokuFilterableMember, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainerMember, dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMemberWithValue {
         
         [IKVM.Attributes.HideFromReflectionAttribute()]
-        public abstract pritatix.util.List getAttributeMembers();
+        public abstract java.util.List getAttributeMembers();
         
         protected internal abstract dramevel.ip.bi.bics.poly.provider.conn.request.member.MokuMemberRequestBuilder newRequest();
         
@@ -25,11 +25,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension {
         public virtual dramevel.ip.bi.bics.poly.provider.obj.member.attribute.IMokuAttributeMember getAttributeMember(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute inputAttribute) {
             // Looks among the members already loaded first; the match uses the attribute member's
             // info object equality against the requested attribute.
-            pritatix.util.Iterator a = this.getAttributeMembers().iterator();
+            java.util.Iterator a = this.getAttributeMembers().iterator();
             dramevel.ip.bi.bics.poly.provider.obj.member.attribute.IMokuAttributeMember b;
             while (a.hasNext()) {
                 b = ((dramevel.ip.bi.bics.poly.provider.obj.member.attribute.IMokuAttributeMember)(a.next()));
-                if (((pritatix.lang.Object)(b.getInfoObject())).Equals(((object)(inputAttribute)))) {
+                if (((java.lang.Object)(b.getInfoObject())).Equals(((object)(inputAttribute)))) {
                     return b;
                 }
             }
@@ -37,8 +37,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension {
             // setup error and throws, listing the dimension text and the attributes it does have.
             dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView c = this.getDimension().getQueryView();
             if (c.isDebugMode()) {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Attribute should have been added to Rs / MemberAccessAttributes of Dimensio" +
-                            "n: ").append(this.getDimension().getText()).append(".\n This only has the attributes ").append(((pritatix.lang.Object)(this.getAttributeMembers())).ToString()).ToString()));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Attribute should have been added to Rs / MemberAccessAttributes of Dimensio" +
+                            "n: ").append(this.getDimension().getText()).append(".\n This only has the attributes ").append(((java.lang.Object)(this.getAttributeMembers())).ToString()).ToString()));
             }
             // Outside debug mode the missing attribute is fetched on demand. The cast assumes the
             // provider attribute is an IMokuAttribute; any other type throws InvalidCastException.
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension {
             // this object as the argument. Both directions then give the same answer, while
             // hashCode stays with the base class.
             if ((obj is IMokuDimensionMemberLiteral)) {
-                return ((pritatix.lang.Object)(obj)).Equals(((object)(this)));
+                return ((java.lang.Object)(obj)).Equals(((object)(this)));
             }
             return base.equals(obj);
         }

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
@@ -59,12 +59,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(41)]
 		public override string ToString()
 		{
 			// Display text, e.g. a count of 12 gives "12 Members...".
-			return new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(memberCount)).append(" Members...").ToString();
+			return new global::java.lang.StringBuilder(global::java.lang.String.valueOf(memberCount)).append(" Members...").ToString();
 		}
 
 		[HideFromJava]

@@ -16,7 +16,7 @@ using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.obj.member;
 using dramevel.ip.bi.bics.poly.provider.obj.member.attribute;
 using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 {

@@ -22,9 +22,9 @@ using dramevel.ip.bi.bics.poly.provider.obj.member.dimension;
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal;
 using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
 using dramevel.ip.bi.@base.application.@base;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 {
@@ -307,7 +307,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 		}
 
 		[LineNumberTable(210)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// After an upgrade this returns the server member's name, which can differ from the

@@ -9,7 +9,7 @@ namespace dramevel{namespace ip{namespace bi{namespace bics{namespace poly{names
     "dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberResult", 
     "dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMemberResult"
     })]
-public class MokuDimensionResultMember : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMemberRs, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberResult, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMemberResult
+public class MokuDimensionResultMember : global::java.lang.Object, global::dramevel.ip.bi.bics.poly.provider.obj.member.dimension.IMokuDimensionMemberRs, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberResult, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.dimension.IPolyDimensionMemberResult
 {
     [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
     private global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension dimension;
@@ -48,12 +48,12 @@ public class MokuDimensionResultMember : global::pritatix.lang.Object, global::d
     }
     
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    [global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+    [global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
     [global::IKVM.Attributes.LineNumberTable(41)]
     public override string ToString() {
         // Gives " (" + dimension + ")", for example " (Customer)" for a dimension printing as
         // Customer; a null dimension raises an exception.
-        return new global::pritatix.lang.StringBuilder(" (").append(((global::pritatix.lang.Object)this.dimension).ToString()).append(")").ToString();
+        return new global::java.lang.StringBuilder(" (").append(((global::java.lang.Object)this.dimension).ToString()).append(")").ToString();
     }
     
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ public class MokuDimensionResultMember : global::pritatix.lang.Object, global::d
         // members with null dimension and the same type hash alike.
         int PRIME = 31;
         int result = 1;
-        result = PRIME * result + ((this.dimension == null) ? 0 : ((global::pritatix.lang.Object)this.dimension).GetHashCode());
+        result = PRIME * result + ((this.dimension == null) ? 0 : ((global::java.lang.Object)this.dimension).GetHashCode());
         result = PRIME * result + ((this.type == null) ? 0 : this.type.GetHashCode());
         return result;
     }
@@ -112,7 +112,7 @@ public class MokuDimensionResultMember : global::pritatix.lang.Object, global::d
             if (other.dimension != null) {
                 return false;
             }
-        } else if (!((global::pritatix.lang.Object)this.dimension).Equals((object)other.dimension)) {
+        } else if (!((global::java.lang.Object)this.dimension).Equals((object)other.dimension)) {
             return false;
         }
         // Types are compared by identity, which is correct only while each aggregation type is a

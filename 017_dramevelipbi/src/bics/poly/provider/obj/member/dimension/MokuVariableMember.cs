@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 {
 	using IKVM.Attributes;
-	using pritatix;
-	using pritatix.lang;
+	using java;
+	using java.lang;
 	using dramevel.ip.bi.bics.poly.provider.obj.member;
 	using dramevel.ip.bi.bics.poly.provider.obj.member.value;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview;
@@ -141,13 +141,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 		}
 
 		[LineNumberTable(94)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			// Reads text and name from the wrapped member, for example "Variable Member: Europe
 			// [REGION_EU]".
-			return new pritatix.lang.StringBuilder("Variable Member: ").append(member.getText()).append(" [").append(member.getName()).append("]").ToString();
+			return new java.lang.StringBuilder("Variable Member: ").append(member.getText()).append(" [").append(member.getName()).append("]").ToString();
 		}
 
 		[LineNumberTable(1)]

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension
 
         // The element type is only in the signature. Cast each element to IMokuAttributeMember.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;>;")]
-        pritatix.util.List getAttributeMembers();
+        java.util.List getAttributeMembers();
 
         // Narrows the getPolyInfoObject return type inherited from IMokuFilterableMember to
         // IMokuDimension.

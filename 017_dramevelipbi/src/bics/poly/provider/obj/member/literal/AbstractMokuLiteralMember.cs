@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 			// IllegalStateException, so every instance keeps a non-null info object that matches
 			// its hierarchy.
 			if ((infoObject == null) || ((hierarchy != null) && !infoObject.Equals(hierarchy.getDrillable()))) {
-				throw ((global::System.Exception)new global::pritatix.lang.IllegalStateException());
+				throw ((global::System.Exception)new global::java.lang.IllegalStateException());
 			}
 			this.infoObject = infoObject;
 			this.hierarchy = hierarchy;
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 			// IMokuPresentable; a non-null source that does not throws
 			// IncompatibleClassChangeError instead of returning null.
 			if ((!(source is global::dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable) && (source != null))) {
-				throw new global::pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable");
+				throw new global::java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentable");
 			}
 			return presentable;
 		}
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 		public virtual string getName() {
 			// The escaped form "\##" is reported as the literal name "##"; every other text,
 			// including null, is returned as stored.
-			if (global::pritatix.lang.String.instancehelper_equals("\\##", this.value)) {
+			if (global::java.lang.String.instancehelper_equals("\\##", this.value)) {
 				return "##";
 			}
 			return this.value;
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 			try {
 				// The text is trimmed before parsing, so " 42 " and "42" give the same value; a
 				// ParseException is swallowed and turns into null.
-				return this.infoObject.getQueryView().getApplication().getFormatter(type).parseObject(global::pritatix.lang.String.instancehelper_trim(this.value));
+				return this.infoObject.getQueryView().getApplication().getFormatter(type).parseObject(global::java.lang.String.instancehelper_trim(this.value));
 			}
 			catch (global::dramevel.ip.bi.@base.service.formatter.ParseException) {
 			}
@@ -144,8 +144,8 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)222)]
-		private global::pritatix.util.Date toDate(global::dramevel.ip.bi.bics.poly.api.types.PolyValueType polyType) {
-			return global::dramevel.ip.bi.bics.poly.provider.type.MokuDateFormat.INSTANCE.fromString(polyType, global::pritatix.lang.String.instancehelper_trim(this.value), this.infoObject.getQueryView());
+		private global::java.util.Date toDate(global::dramevel.ip.bi.bics.poly.api.types.PolyValueType polyType) {
+			return global::dramevel.ip.bi.bics.poly.provider.type.MokuDateFormat.INSTANCE.fromString(polyType, global::java.lang.String.instancehelper_trim(this.value), this.infoObject.getQueryView());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -231,7 +231,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 			return null;
 		}
 
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string ToString() {
 			return this.value;
 		}
@@ -273,7 +273,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
             160, 89, 113})]
 		public override long getTimeSpan() {
 			// An unreadable timespan gives 0 rather than null.
-			global::pritatix.util.Date value = (global::pritatix.util.Date)this.toStandardFormat(global::dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN);
+			global::java.util.Date value = (global::java.util.Date)this.toStandardFormat(global::dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN);
 			return ((value != null) ? value.getTime() : 0L);
 		}
 
@@ -282,13 +282,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 		public override double getDouble() {
 			// There is no null check here: an unreadable number makes this cast and unboxing throw
 			// instead of returning a default. getBoolean and getLong below behave the same way.
-			return ((global::pritatix.lang.Double)this.toStandardFormat(global::dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE)).doubleValue();
+			return ((global::java.lang.Double)this.toStandardFormat(global::dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE)).doubleValue();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
             160, 100, 118, 108, 138})]
-		public override global::pritatix.util.Date getDate() {
+		public override global::java.util.Date getDate() {
 			// A date is returned only when the member type is date based; any other type gives
 			// null without parsing.
 			global::dramevel.ip.bi.bics.poly.api.types.PolyValueType polyType = global::dramevel.ip.bi.bics.poly.provider.type.MokuValueType.of(this.infoObject.getMemberValueType()).getPolyValueType();
@@ -301,13 +301,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)234)]
 		public override bool getBoolean() {
-			return ((global::pritatix.lang.Boolean)this.toStandardFormat(global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN)).booleanValue();
+			return ((global::java.lang.Boolean)this.toStandardFormat(global::dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN)).booleanValue();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)239)]
 		public override long getLong() {
-			return ((global::pritatix.lang.Long)this.toStandardFormat(global::dramevel.ip.bi.@base.application.@base.ValueType.LONG)).longValue();
+			return ((global::java.lang.Long)this.toStandardFormat(global::dramevel.ip.bi.@base.application.@base.ValueType.LONG)).longValue();
 		}
 		
 		public override string getString() {
@@ -378,7 +378,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 					return false;
 				}
 			}
-			else if (!global::pritatix.lang.String.instancehelper_equals(this.value, memValue)) {
+			else if (!global::java.lang.String.instancehelper_equals(this.value, memValue)) {
 				return false;
 			}
 			return true;

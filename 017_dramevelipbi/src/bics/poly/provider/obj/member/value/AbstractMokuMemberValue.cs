@@ -3,8 +3,8 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.poly.api.query.member;
 using dramevel.ip.bi.bics.poly.provider.obj.member.value;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using ikvm.runtime;
 
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.value
 	{
 		"dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue"
 	})]
-	public abstract class AbstractMokuMemberValue : pritatix.lang.Object, IMokuMemberValue, IPolyMemberValue
+	public abstract class AbstractMokuMemberValue : java.lang.Object, IMokuMemberValue, IPolyMemberValue
 	{
 		
 		// Subclasses define the key through getValue(KEY); this base class's getValue returns null
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.value
 		{
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;"), LineNumberTable((ushort)19)]
+		[NameSig("toString", "()Ljava.lang.String;"), LineNumberTable((ushort)19)]
 		[HideFromReflection]
 		public override string ToString()
 		{

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.value
 {

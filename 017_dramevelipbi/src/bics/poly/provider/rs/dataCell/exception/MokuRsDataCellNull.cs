@@ -4,7 +4,7 @@
 
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
 

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit
 {
-    using pritatix;
-    using pritatix.lang;
+    using java;
+    using java.lang;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 	using dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting;
 	using dramevel.ip.bi.bics.poly.api.types;

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit
 	/// </summary>
 	[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
 	[IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/unit/MokuDataCellWithUnitFactory;>;")]
-	public sealed class MokuDataCellWithUnitFactory : pritatix.lang.Enum
+	public sealed class MokuDataCellWithUnitFactory : java.lang.Enum
 	{
 		
 		internal static MokuDataCellWithUnitFactory s_instance;
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit
 		[IKVM.Attributes.LineNumberTable(1)]
 		public static MokuDataCellWithUnitFactory valueOf(string s)
 		{
-			return (MokuDataCellWithUnitFactory) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuDataCellWithUnitFactory).TypeHandle), s);
+			return (MokuDataCellWithUnitFactory) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuDataCellWithUnitFactory).TypeHandle), s);
 		}
 		
 		[System.Serializable]

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit
 	{
 	    "dramevel.ip.bi.bics.poly.provider.rs.dataCell.IMokuRsDataCellDetailSupport"
 	})]
-	public class MokuRsDataCellWithUnit : pritatix.lang.Object, IMokuRsDataCellDetailSupport, IMokuRsDataCell, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport, dramevel.ip.bi.bics.poly.api.resultSet.IPolyDataCell, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellDetailsSupport
+	public class MokuRsDataCellWithUnit : java.lang.Object, IMokuRsDataCellDetailSupport, IMokuRsDataCell, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport, dramevel.ip.bi.bics.poly.api.resultSet.IPolyDataCell, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellDetailsSupport
 	{
 		protected internal IMokuRsDataCell baseCell
 		{
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit
 		
 		[LineNumberTable(60)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.Date getDate()
+		public virtual java.util.Date getDate()
 		{
 			global::dramevel.ip.bi.bics.poly.provider.rs.dataCell.unit.MokuRsDataCellWithUnit mokuRsDataCellWithUnit = this;
 

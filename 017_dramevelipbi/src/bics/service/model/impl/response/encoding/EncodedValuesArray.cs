@@ -3,13 +3,13 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding {
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.bics.json.api;
     using IKVM.Attributes;
-    using pritatix;
+    using java;
 
     /// <summary>
     /// One encoded array read from a JSON result object, holding its encoding, values and, for
     /// run-length encodings, run lengths.
     /// </summary>
-    public class EncodedValuesArray : pritatix.lang.Object {
+    public class EncodedValuesArray : java.lang.Object {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private ResultEncoding encoding;
         [Modifiers(Modifiers.Private | Modifiers.Final)]

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
 {
@@ -12,9 +12,9 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
     /// Iterator that keeps returning the first value of a delta run array, as if that value repeats
     /// forever.
     /// </summary>
-    [Implements(new string[] { "bali.util.Iterator" })]
+    [Implements(new string[] { "java.util.Iterator" })]
     [Signature("Ljava/lang/Object;Ljava/util/Iterator<Ljava/lang/Integer;>;")]
-    public class INADeltaRunSingleValueIterator : Object, pritatix.util.Iterator
+    public class INADeltaRunSingleValueIterator : Object, java.util.Iterator
     {
         private Integer singleValue;
 
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        [NameSig("next", "()Lbali.lang.Object;")]
+        [NameSig("next", "()Ljava.lang.Object;")]
         [Modifiers(Modifiers.Public | Modifiers.Volatile | Modifiers.Bridge | Modifiers.Synthetic)]
         public virtual object __nd605ac004b3d4aa9663ba898()
         {
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
         }
 
         [HideFromJava]
-        object pritatix.util.Iterator.next()
+        object java.util.Iterator.next()
         {
             return __nd605ac004b3d4aa9663ba898();
         }

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.json.api;
 using ikvm.runtime;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
@@ -14,11 +14,11 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
     /// </summary>
     [Implements(new string[]
 	{
-		"bali.util.Iterator"
+		"java.util.Iterator"
 	})]
 	[Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;Ljava/util/Iterator<TT;>;")]
 	[Modifiers(IKVM.Attributes.Modifiers.Super)]
-	internal sealed class INANoEncodingIterator : pritatix.lang.Object, Iterator
+	internal sealed class INANoEncodingIterator : java.lang.Object, Iterator
     {
         internal int currentIndex;
         internal IJsonArray values;

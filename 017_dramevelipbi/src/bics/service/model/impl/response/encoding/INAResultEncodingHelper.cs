@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using IKVM.Attributes;
-using Object = pritatix.lang.Object;
+using Object = java.lang.Object;
 
 namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
 {

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
+using java;
+using java.io;
+using java.lang;
 using String = System.String;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using IKVM.Attributes;
 using ikvm.@internal;
@@ -18,9 +18,9 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
     /// Expands two parallel JSON arrays into a flat sequence. values[i] is repeated runLengths[i]
     /// times. Example: values [a,b] and runLengths [2,1] give a, a, b.
     /// </summary>
-    [Implements(new String[] { "bali.util.Iterator" })]
+    [Implements(new String[] { "java.util.Iterator" })]
     [Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;Ljava/util/Iterator<TT;>;")]
-    public class INARunLengthIterator : pritatix.lang.Object, Iterator
+    public class INARunLengthIterator : java.lang.Object, Iterator
     {
         private int position = 0;
 

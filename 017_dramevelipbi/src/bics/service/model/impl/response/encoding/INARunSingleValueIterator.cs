@@ -1,8 +1,8 @@
 using dramevel.ip.bi.bics.json.api;
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
@@ -11,9 +11,9 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
     /// Endless iterator over one repeated value: hasNext is always true, so callers must stop by
     /// their own count.
     /// </summary>
-    [Implements(new string[] { "bali.util.Iterator" })]
+    [Implements(new string[] { "java.util.Iterator" })]
     [Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;Ljava/util/Iterator<TT;>;")]
-    public class INARunSingleValueIterator : pritatix.lang.Object, pritatix.util.Iterator
+    public class INARunSingleValueIterator : java.lang.Object, java.util.Iterator
     {
         internal object singleValue;
 
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
         public virtual void remove()
         {
             // Removal is not supported because no underlying element is consumed.
-            throw pritatix.lang.Throwable.__unmap(new UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new UnsupportedOperationException());
         }
     }
 }

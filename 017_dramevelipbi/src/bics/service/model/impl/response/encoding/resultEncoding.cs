@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
 {
     using global::System;
-    using global::pritatix;
+    using global::java;
 
     /// <summary>
     /// Enum for how result data is encoded. Ordinals are None 0, RunLength 1 and DeltaRunLength 2,
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
     [IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/service/model/impl/response/encoding/ResultEnco" +
         "ding;>;")]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
-    public sealed class ResultEncoding : global::pritatix.lang.Enum
+    public sealed class ResultEncoding : global::java.lang.Enum
     {
         internal static ResultEncoding runLength;
         internal static ResultEncoding deltaRunLength;
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
         public static global::dramevel.ip.bi.bics.service.model.impl.response.encoding.ResultEncoding[] values()
         {
             global::dramevel.ip.bi.bics.service.model.impl.response.encoding.ResultEncoding[] copy = new global::dramevel.ip.bi.bics.service.model.impl.response.encoding.ResultEncoding[allValues.Length];
-            global::pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
+            global::java.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
             return copy;
         }
 
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.encoding
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static global::dramevel.ip.bi.bics.service.model.impl.response.encoding.ResultEncoding valueOf(string s)
         {
-            return (global::dramevel.ip.bi.bics.service.model.impl.response.encoding.ResultEncoding)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(ResultEncoding).TypeHandle), s);
+            return (global::dramevel.ip.bi.bics.service.model.impl.response.encoding.ResultEncoding)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(ResultEncoding).TypeHandle), s);
         }
         [IKVM.Attributes.LineNumberTable(3)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

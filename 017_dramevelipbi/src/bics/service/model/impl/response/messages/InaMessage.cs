@@ -4,13 +4,13 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.messages
 	using System;
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
-	using pritatix;
+	using java;
 	using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util;
 	using dramevel.ip.bi.bics.json.api;
 	/// <summary>
 	/// A message built from a server JSON object with the fields Number, Type and Text.
 	/// </summary>
-	public class InaMessage : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.application.message.IMessage
+	public class InaMessage : global::java.lang.Object, global::dramevel.ip.bi.@base.application.message.IMessage
 	{
 		private string id;
 		private global::dramevel.ip.bi.@base.application.message.Level level;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.messages
 		{
 			// The numeric message number becomes the string id, and the long text shares the short
 			// text instance, so both return the same object.
-			this.id = global::pritatix.lang.Integer.ToString(json.getInt("Number"));
+			this.id = global::java.lang.Integer.ToString(json.getInt("Number"));
 			this.level = INAConverter.convertToMessageLevel(json.getInt("Type"));
 			this.text = new InaText(json.getString("Text"));
 			this.longText = this.text;
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.messages
 		})]
 		public virtual string toShortString()
 		{
-			global::pritatix.lang.StringBuffer stringBuffer = new global::pritatix.lang.StringBuffer();
+			global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer();
 			stringBuffer.append(this.level.ToString());
 			stringBuffer.append(" ");
 			stringBuffer.append(this.text.ToString());
@@ -107,14 +107,14 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.messages
 		}
 
 		[Signature("()Ljava/util/Collection<*>;")]
-		public virtual global::pritatix.util.Collection getContextObjects()
+		public virtual global::java.util.Collection getContextObjects()
 		{
 			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(108)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.toShortString();

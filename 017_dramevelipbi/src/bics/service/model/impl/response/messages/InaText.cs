@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.message;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.service.model.impl.response.messages
 {
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.response.messages
 			return this.text;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.text;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using IKVM.Attributes;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 {
     /// <summary>
@@ -14,33 +14,33 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.ITdOperationCollectionBase" })]
     [Signature("<T::Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITableDesignOperation;>Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/base/ITdOperationCollectionBase<TT;>;")]
-    public class TdOperationCollectionInternal : pritatix.lang.Object, ITdOperationCollectionBase, pritatix.util.Collection, pritatix.lang.Iterable
+    public class TdOperationCollectionInternal : java.lang.Object, ITdOperationCollectionBase, java.util.Collection, java.lang.Iterable
     {
         // Only groups that hold at least one operation are kept as keys: add creates a group's
         // list on first use and remove drops a list once it empties.
         [Signature("Ljava/util/TreeMap<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdOperationGroupType;Ljava/util/List<TT;>;>;")]
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.TreeMap operations;
+        private java.util.TreeMap operations;
 
         // Mirrors the operations in the map for fast lookups. An operation added twice is one
         // entry here but two entries in its group list.
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/HashSet<TT;>;")]
-        private pritatix.util.HashSet containSet;
+        private java.util.HashSet containSet;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 159, 165, 104, 107, 107 })]
         internal TdOperationCollectionInternal()
             : base()
         {
-            this.operations = new pritatix.util.TreeMap();
-            containSet = new pritatix.util.HashSet();
+            this.operations = new java.util.TreeMap();
+            containSet = new java.util.HashSet();
         }
 
         // Static accessor so that the iterator class can read the map of this collection.
         [Modifiers(Modifiers.Static | Modifiers.Synthetic)]
         [LineNumberTable(28)]
-        internal static pritatix.util.TreeMap accessOperations(TdOperationCollectionInternal collection)
+        internal static java.util.TreeMap accessOperations(TdOperationCollectionInternal collection)
         {
             return collection.operations;
         }
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Ljava/util/TreeMap<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdOperationGroupType;Ljava/util/List<TT;>;>;Ljava/util/HashSet<TT;>;)V")]
         [LineNumberTable(new byte[] { 159, 160, 104, 103, 103 })]
-        private TdOperationCollectionInternal(pritatix.util.TreeMap treeMap, pritatix.util.HashSet hashSet)
+        private TdOperationCollectionInternal(java.util.TreeMap treeMap, java.util.HashSet hashSet)
             : base()
         {
             this.operations = treeMap;
@@ -62,14 +62,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<TT;>;")]
         [LineNumberTable(new byte[] { 81, 102, 108, 120, 40, 168 })]
-        private pritatix.util.List getCombinedList()
+        private java.util.List getCombinedList()
         {
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-            pritatix.util.Collection collection = this.operations.values();
-            pritatix.util.Iterator iterator = collection.iterator();
+            java.util.ArrayList arrayList = new java.util.ArrayList();
+            java.util.Collection collection = this.operations.values();
+            java.util.Iterator iterator = collection.iterator();
             while (iterator.hasNext())
             {
-                pritatix.util.List list = (pritatix.util.List)iterator.next();
+                java.util.List list = (java.util.List)iterator.next();
                 arrayList.addAll(list);
             }
             return arrayList;
@@ -87,10 +87,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
             // list.
             if (!this.operations.containsKey(group))
             {
-                this.operations.put(group, new pritatix.util.ArrayList());
+                this.operations.put(group, new java.util.ArrayList());
             }
             containSet.add(tdOp);
-            return ((pritatix.util.List)this.operations.get(group)).add(tdOp);
+            return ((java.util.List)this.operations.get(group)).add(tdOp);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,14 +98,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [LineNumberTable(35)]
         public virtual TdOperationCollectionInternal copyInstance()
         {
-            pritatix.util.TreeMap treeMap = (pritatix.util.TreeMap)this.operations.Clone();
-            pritatix.util.Iterator iterator = this.operations.keySet().iterator();
+            java.util.TreeMap treeMap = (java.util.TreeMap)this.operations.Clone();
+            java.util.Iterator iterator = this.operations.keySet().iterator();
             while (iterator.hasNext())
             {
                 object key = iterator.next();
-                treeMap.put(key, new pritatix.util.ArrayList((pritatix.util.Collection)this.operations.get(key)));
+                treeMap.put(key, new java.util.ArrayList((java.util.Collection)this.operations.get(key)));
             }
-            return new TdOperationCollectionInternal(treeMap, (pritatix.util.HashSet)containSet.Clone());
+            return new TdOperationCollectionInternal(treeMap, (java.util.HashSet)containSet.Clone());
         }
 
         // True only when the ADD_LINE group holds at least one operation. A missing group counts
@@ -114,13 +114,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [LineNumberTable(new byte[] { 159, 182, 118, 102, 130 })]
         public virtual bool hasNewlineOperations()
         {
-            pritatix.util.List list = (pritatix.util.List)this.operations.get(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdOperationGroupType.ADD_LINE);
+            java.util.List list = (java.util.List)this.operations.get(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdOperationGroupType.ADD_LINE);
             if (list == null)
             {
                 return false;
             }
             int i;
-            if (((pritatix.util.Collection)list).isEmpty())
+            if (((java.util.Collection)list).isEmpty())
             {
                 i = 0;
             }
@@ -136,16 +136,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [LineNumberTable(new byte[] { 159, 191, 114, 107, 134 })]
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationSubList getSubList(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdOperationGroupType groupType)
         {
-            object list = (pritatix.util.List)this.operations.get((object)groupType);
-            if ((object)(pritatix.util.List)list == null)
+            object list = (java.util.List)this.operations.get((object)groupType);
+            if ((object)(java.util.List)list == null)
             {
-                list = new pritatix.util.ArrayList();
+                list = new java.util.ArrayList();
             }
             object listObject = list;
-            pritatix.util.List subList = listObject as pritatix.util.List;
-            if (!(listObject is pritatix.util.List) && listObject != null)
+            java.util.List subList = listObject as java.util.List;
+            if (!(listObject is java.util.List) && listObject != null)
             {
-                throw new pritatix.lang.IncompatibleClassChangeError("bali.util.List");
+                throw new java.lang.IncompatibleClassChangeError("java.util.List");
             }
             return new dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.sublist.TableDesignOperationSubList(subList);
         }
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [Signature("()TT;")]
         public virtual dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation getLastElement()
         {
-            pritatix.util.List list = (pritatix.util.List)this.operations.get(this.operations.lastKey());
+            java.util.List list = (java.util.List)this.operations.get(this.operations.lastKey());
             return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)list.get(list.size() - 1);
         }
 
@@ -168,12 +168,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [LineNumberTable(new byte[] { 17, 108, 98, 120, 41, 168 })]
         public virtual int size()
         {
-            pritatix.util.Collection values = this.operations.values();
+            java.util.Collection values = this.operations.values();
             int total = 0;
-            pritatix.util.Iterator iterator = values.iterator();
+            java.util.Iterator iterator = values.iterator();
             while (iterator.hasNext())
             {
-                pritatix.util.List list = (pritatix.util.List)iterator.next();
+                java.util.List list = (java.util.List)iterator.next();
                 total += list.size();
             }
             return total;
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(87)]
         [Signature("()Ljava/util/Iterator<TT;>;")]
-        public virtual pritatix.util.Iterator iterator()
+        public virtual java.util.Iterator iterator()
         {
             return new TdOperationCollectionInternal_Iterator(this);
         }
@@ -225,13 +225,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [LineNumberTable(new byte[] { 107, 127, 3, 124, 123, 109, 141, 226, 58, 232, 73 })]
         public virtual bool remove(object o)
         {
-            pritatix.util.Iterator iterator = this.operations.keySet().iterator();
+            java.util.Iterator iterator = this.operations.keySet().iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdOperationGroupType tdOperationGroupType = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdOperationGroupType)iterator.next();
-                if (((pritatix.util.List)this.operations.get(tdOperationGroupType)).remove(o))
+                if (((java.util.List)this.operations.get(tdOperationGroupType)).remove(o))
                 {
-                    if (((pritatix.util.List)this.operations.get(tdOperationGroupType)).isEmpty())
+                    if (((java.util.List)this.operations.get(tdOperationGroupType)).isEmpty())
                     {
                         this.operations.remove(tdOperationGroupType);
                     }
@@ -248,13 +248,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 121, 102, 139, 107, 130, 103, 115, 113, 2, 232, 69 })]
         [Signature("(Ljava/util/Collection<*>;)Z")]
-        public virtual bool containsAll(pritatix.util.Collection opCollection)
+        public virtual bool containsAll(java.util.Collection opCollection)
         {
             // A null argument is rejected before anything else, and an empty argument is always
             // contained.
             if (opCollection == null)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+                throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
             }
             if (opCollection.isEmpty())
             {
@@ -262,8 +262,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
             }
             // Iterates over a snapshot, so the argument collection itself is not traversed during
             // the checks.
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(opCollection);
-            pritatix.util.Iterator iterator = arrayList.iterator();
+            java.util.ArrayList arrayList = new java.util.ArrayList(opCollection);
+            java.util.Iterator iterator = arrayList.iterator();
             while (iterator.hasNext())
             {
                 object current = iterator.next();
@@ -280,15 +280,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 160, 74, 120, 108, 11, 232, 69, 107, 130 })]
         [Signature("(Ljava/util/Collection<+TT;>;)Z")]
-        public virtual bool addAll(pritatix.util.Collection opCollection)
+        public virtual bool addAll(java.util.Collection opCollection)
         {
-            pritatix.util.Iterator iterator = opCollection.iterator();
+            java.util.Iterator iterator = opCollection.iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation tableDesignOperation = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)iterator.next();
                 if (!this.add(tableDesignOperation))
                 {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
                 }
             }
             // Reports a change whenever the argument was non-empty, since every successful add
@@ -348,7 +348,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
                 return false;
             }
             // Exact class match is required, so no subclass instance is ever equal to this one.
-            if (base.getClass() != pritatix.lang.Object.instancehelper_getClass(obj))
+            if (base.getClass() != java.lang.Object.instancehelper_getClass(obj))
             {
                 return false;
             }
@@ -375,22 +375,22 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Ljava/util/Collection<*>;)Z")]
         [LineNumberTable(237)]
-        public virtual bool removeAll(pritatix.util.Collection c)
+        public virtual bool removeAll(java.util.Collection c)
         {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Ljava/util/Collection<*>;)Z")]
         [LineNumberTable(242)]
-        public virtual bool retainAll(pritatix.util.Collection c)
+        public virtual bool retainAll(java.util.Collection c)
         {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(247)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return this.operations.ToString();
@@ -425,13 +425,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         }
 
         [HideFromJava]
-        bool pritatix.util.Collection.Equals(object a)
+        bool java.util.Collection.Equals(object a)
         {
             return Equals(a);
         }
 
         [HideFromJava]
-        int pritatix.util.Collection.GetHashCode()
+        int java.util.Collection.GetHashCode()
         {
             return GetHashCode();
         }

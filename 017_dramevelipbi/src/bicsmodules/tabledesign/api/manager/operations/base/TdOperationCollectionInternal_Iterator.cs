@@ -2,17 +2,17 @@ using System;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 {
-	sealed class TdOperationCollectionInternal_Iterator : pritatix.lang.Object, global::pritatix.util.Iterator/*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>*/
+	sealed class TdOperationCollectionInternal_Iterator : java.lang.Object, global::java.util.Iterator/*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>*/
 	{
 		/// <summary>
 		/// Walks the lists held as map values of the outer collection, one list at a time.
 		/// </summary>
-		private readonly pritatix.util.Iterator/*<bali.util.List<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>>*/ masterIterator;
+		private readonly java.util.Iterator/*<java.util.List<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>>*/ masterIterator;
 
 		/// <summary>
 		/// Iterator over the current list; null until hasNext first advances to a list.
 		/// </summary>
-		internal pritatix.util.Iterator/*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>*/ smallIterator;
+		internal java.util.Iterator/*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>*/ smallIterator;
 
 		public bool hasNext()
 		{
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 			{
 				if (masterIterator.hasNext())
 				{
-					smallIterator = ((pritatix.util.List/*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>*/)masterIterator.next()).iterator();
+					smallIterator = ((java.util.List/*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>*/)masterIterator.next()).iterator();
 					continue;
 				}
 				return false;
@@ -42,13 +42,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 				return next();
 			}
 			// Thrown when no lists remain.
-			throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.util.NoSuchElementException());
+			throw java.lang.Throwable.__unmap((Exception)new java.util.NoSuchElementException());
 		}
 
 		internal TdOperationCollectionInternal_Iterator(TdOperationCollectionInternal outer_)
 			: base()
 		{
-			pritatix.util.Map/*<java.lang.String, bali.util.List<? extends dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>>*/ _list = TdOperationCollectionInternal.accessOperations(outer_);
+			java.util.Map/*<java.lang.String, java.util.List<? extends dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation>>*/ _list = TdOperationCollectionInternal.accessOperations(outer_);
 			this.masterIterator = _list.values().iterator();
 		}
 
@@ -57,10 +57,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 		/// </summary>
 		public void @remove()
 		{
-			throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
 		}
 
-		object global::pritatix.util.Iterator.next()
+		object global::java.util.Iterator.next()
 		{
 			return this.next();
 		}

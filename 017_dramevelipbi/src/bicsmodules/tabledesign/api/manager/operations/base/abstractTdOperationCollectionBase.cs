@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
 {
-    using pritatix;
+    using java;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using global::System;
     using global::System.Runtime.CompilerServices;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         "rations/base/ITdOperationCollectionBase<TT;>;")]
     [IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.base.ITdOperationCollec" +
         "tionBase" })]
-    public abstract class AbstractTdOperationCollectionBase : global::pritatix.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.ITdOperationCollectionBase, global::pritatix.util.Collection, global::pritatix.lang.Iterable
+    public abstract class AbstractTdOperationCollectionBase : global::java.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.ITdOperationCollectionBase, global::java.util.Collection, global::java.lang.Iterable
     {
         // The inner target of every forwarded call. The constructors never leave it null, although
         // hashCode and equals still allow for null.
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual bool add(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation e)
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).add((object)e);
+            return ((global::java.util.Collection)_this.operationCollection).add((object)e);
         }
 
         // Starts with a new, empty internal collection.
@@ -63,15 +63,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         [IKVM.Attributes.LineNumberTable(new byte[] {
                 159, 160, 104, 102, 139, 107, 109})]
         [IKVM.Attributes.Signature("(Ljava/util/Collection<TT;>;)V")]
-        protected internal AbstractTdOperationCollectionBase(global::pritatix.util.Collection operationCollection)
+        protected internal AbstractTdOperationCollectionBase(global::java.util.Collection operationCollection)
         {
             if (null == (object)operationCollection)
             {
-                throw new global::pritatix.lang.NullPointerException();
+                throw new global::java.lang.NullPointerException();
             }
 
             this.operationCollection = new dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.TdOperationCollectionInternal();
-            ((global::pritatix.util.Collection)this.operationCollection).addAll(operationCollection);
+            ((global::java.util.Collection)this.operationCollection).addAll(operationCollection);
         }
 
         // Wraps the given collection without copying it, so changes through either reference are
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         {
             if (null == operationCollection)
             {
-                throw new global::pritatix.lang.NullPointerException();
+                throw new global::java.lang.NullPointerException();
             }
 
             this.operationCollection = operationCollection;
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual int size()
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).size();
+            return ((global::java.util.Collection)_this.operationCollection).size();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual bool isEmpty()
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).isEmpty();
+            return ((global::java.util.Collection)_this.operationCollection).isEmpty();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -148,16 +148,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual bool contains(object o)
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).contains(o);
+            return ((global::java.util.Collection)_this.operationCollection).contains(o);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(65)]
         [IKVM.Attributes.Signature("()Ljava/util/Iterator<TT;>;")]
-        public virtual pritatix.util.Iterator iterator()
+        public virtual java.util.Iterator iterator()
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).iterator();
+            return ((global::java.util.Collection)_this.operationCollection).iterator();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual object[] toArray()
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).toArray();
+            return ((global::java.util.Collection)_this.operationCollection).toArray();
         }
 
         // Array rules, such as whether the given array is reused, are whatever the inner
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual object[] toArray(object[] a)
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).toArray(a);
+            return ((global::java.util.Collection)_this.operationCollection).toArray(a);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -184,43 +184,43 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual bool remove(object o)
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).remove(o);
+            return ((global::java.util.Collection)_this.operationCollection).remove(o);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(90)]
         [IKVM.Attributes.Signature("(Ljava/util/Collection<*>;)Z")]
-        public virtual bool containsAll(global::pritatix.util.Collection c)
+        public virtual bool containsAll(global::java.util.Collection c)
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).containsAll(c);
+            return ((global::java.util.Collection)_this.operationCollection).containsAll(c);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(95)]
         [IKVM.Attributes.Signature("(Ljava/util/Collection<+TT;>;)Z")]
-        public virtual bool addAll(global::pritatix.util.Collection c)
+        public virtual bool addAll(global::java.util.Collection c)
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).addAll(c);
+            return ((global::java.util.Collection)_this.operationCollection).addAll(c);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(100)]
         [IKVM.Attributes.Signature("(Ljava/util/Collection<*>;)Z")]
-        public virtual bool removeAll(global::pritatix.util.Collection c)
+        public virtual bool removeAll(global::java.util.Collection c)
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).removeAll(c);
+            return ((global::java.util.Collection)_this.operationCollection).removeAll(c);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(105)]
         [IKVM.Attributes.Signature("(Ljava/util/Collection<*>;)Z")]
-        public virtual bool retainAll(global::pritatix.util.Collection c)
+        public virtual bool retainAll(global::java.util.Collection c)
         {
             AbstractTdOperationCollectionBase _this = this;
-            return ((global::pritatix.util.Collection)_this.operationCollection).retainAll(c);
+            return ((global::java.util.Collection)_this.operationCollection).retainAll(c);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -229,13 +229,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base
         public virtual void clear()
         {
             AbstractTdOperationCollectionBase _this = this;
-            ((global::pritatix.util.Collection)_this.operationCollection).clear();
+            ((global::java.util.Collection)_this.operationCollection).clear();
         }
 
         // Text is the inner collection's text, with nothing about the wrapper itself added.
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(115)]
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             AbstractTdOperationCollectionBase _this = this;

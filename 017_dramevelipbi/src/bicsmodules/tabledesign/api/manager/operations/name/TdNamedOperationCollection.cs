@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 {
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection", "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdNamedOperationCollection" })]
 	[global::IKVM.Attributes.Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/ITdOperationCollection<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdNamedOperationCollection<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;")]
-	public class TdNamedOperationCollection : global::pritatix.lang.Object, global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection, global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.ITdOperationCollectionBase, global::pritatix.util.Collection, global::pritatix.lang.Iterable, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdNamedOperationCollection
+	public class TdNamedOperationCollection : global::java.lang.Object, global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection, global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.@base.ITdOperationCollectionBase, global::java.util.Collection, global::java.lang.Iterable, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdNamedOperationCollection
 	{
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[]
@@ -47,27 +47,27 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 				if (value == (object)global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.AFTER || value == (object)global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.BEFORE)
 				{
 					global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic itdCharacteristic = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic)e.getAddress().getAddress();
-					global::pritatix.util.Map map = (global::pritatix.util.Map)this.newLinesMap.get(value);
-					object lines = (global::pritatix.util.List)map.get(itdCharacteristic);
+					global::java.util.Map map = (global::java.util.Map)this.newLinesMap.get(value);
+					object lines = (global::java.util.List)map.get(itdCharacteristic);
 					// The list for a characteristic is created on first use, so each
 					// characteristic and position pair keeps one list in the order operations were
 					// added.
 					if (lines == null)
 					{
-						lines = new global::pritatix.util.ArrayList();
+						lines = new global::java.util.ArrayList();
 						map.put(itdCharacteristic, lines);
 					}
 					object linesRef = lines;
 					object operation = e;
 					object castSource = linesRef;
-					global::pritatix.util.List list = castSource as global::pritatix.util.List;
-					bool mismatch = !(castSource is global::pritatix.util.List);
+					global::java.util.List list = castSource as global::java.util.List;
+					bool mismatch = !(castSource is global::java.util.List);
 					if (mismatch)
 					{
 						mismatch = !(castSource == null);
 						if (mismatch)
 						{
-							throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.List");
+							throw new global::java.lang.IncompatibleClassChangeError("java.util.List");
 						}
 					}
 					list.add(operation);
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;")]
 		[global::IKVM.Attributes.LineNumberTable(240)]
-		public virtual global::pritatix.util.Iterator iterator()
+		public virtual global::java.util.Iterator iterator()
 		{
 			return this.operationCollection.iterator();
 		}
@@ -124,14 +124,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		{
 			if (op == null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalArgumentException("Parameter op must not be null"));
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalArgumentException("Parameter op must not be null"));
 			}
 			// The duplicate check runs before the null check. Reassigning an operation's current
 			// name to the same operation therefore also throws.
 			if (this.stringToOpMap.containsKey(name))
 			{
 				global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.triggerStaticInitialization();
-				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("The operation name already exists"));
+				throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("The operation name already exists"));
 			}
 			if (name == null)
 			{
@@ -149,11 +149,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 					string key = (string)this.opToStringMap.get(op);
 					this.stringToOpMap.remove(key);
 				}
-				global::pritatix.util.Map map = this.stringToOpMap;
+				global::java.util.Map map = this.stringToOpMap;
 				// Both maps are written together to keep the rule that each name maps to one
 				// operation and each operation to one name.
 				map.put(name, op);
-				global::pritatix.util.Map map2 = this.opToStringMap;
+				global::java.util.Map map2 = this.opToStringMap;
 				map2.put(op, name);
 			}
 		}
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 				// The removed name is used as the key for the reverse map so that both directions
 				// stay in step.
 				object operationName = this.opToStringMap.remove(op);
-				global::pritatix.util.Map map = this.stringToOpMap;
+				global::java.util.Map map = this.stringToOpMap;
 				map.remove(operationName);
 			}
 		}
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;")]
 		[global::IKVM.Attributes.LineNumberTable(210)]
-		public virtual global::pritatix.util.Collection getApplicableList()
+		public virtual global::java.util.Collection getApplicableList()
 		{
 			return this.operationCollection.getApplicableList();
 		}
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTable(265)]
 		public override string ToString()
 		{
@@ -234,9 +234,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		{
 			// Both position buckets are always present after this call, so lookups for AFTER and
 			// BEFORE can read the inner map without a null check.
-			this.newLinesMap = new global::pritatix.util.HashMap();
-			this.newLinesMap.put(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.AFTER, new global::pritatix.util.HashMap());
-			this.newLinesMap.put(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.BEFORE, new global::pritatix.util.HashMap());
+			this.newLinesMap = new global::java.util.HashMap();
+			this.newLinesMap.put(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.AFTER, new global::java.util.HashMap());
+			this.newLinesMap.put(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition.BEFORE, new global::java.util.HashMap());
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -263,13 +263,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 				// the key as it stands, so operations never filed simply find no list.
 				if (value is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition)
 				{
-					global::pritatix.util.Map map = (global::pritatix.util.Map)this.newLinesMap.get(tableDesignOperation.getValue());
-					global::pritatix.util.List list = (global::pritatix.util.List)map.get(tableDesignOperation.getAddress().getAddress());
+					global::java.util.Map map = (global::java.util.Map)this.newLinesMap.get(tableDesignOperation.getValue());
+					global::java.util.List list = (global::java.util.List)map.get(tableDesignOperation.getAddress().getAddress());
 					// A missing list means the operation was never filed under that characteristic
 					// and position, and nothing needs to be removed.
 					if (list != null)
 					{
-						global::pritatix.util.Collection col = list;
+						global::java.util.Collection col = list;
 						col.remove(tableDesignOperation);
 					}
 				}
@@ -294,19 +294,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			232,
 			70
 		})]
-		public virtual global::pritatix.util.List getAssociatedOperations(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural characteristic, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition value)
+		public virtual global::java.util.List getAssociatedOperations(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural characteristic, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition value)
 		{
 			// The position is expected to be AFTER or BEFORE, the only buckets created by
 			// initNewLinesMap.
-			global::pritatix.util.Map map = (global::pritatix.util.Map)this.newLinesMap.get(value);
-			global::pritatix.util.List list3 = (global::pritatix.util.List)map.get(characteristic);
+			global::java.util.Map map = (global::java.util.Map)this.newLinesMap.get(value);
+			global::java.util.List list3 = (global::java.util.List)map.get(characteristic);
 			if (list3 == null)
 			{
 				// An unknown characteristic gives an empty list rather than null.
-				return global::pritatix.util.Arrays.asList(new global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation[0]);
+				return global::java.util.Arrays.asList(new global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation[0]);
 			}
-			global::pritatix.util.Iterator iterator = list3.iterator();
-			global::pritatix.util.List list4 = new global::pritatix.util.ArrayList();
+			global::java.util.Iterator iterator = list3.iterator();
+			global::java.util.List list4 = new global::java.util.ArrayList();
 			// Inactive operations stay filed but are left out of the result. The result is a new
 			// list, so callers may change it without touching the stored lists.
 			while (iterator.hasNext())
@@ -355,8 +355,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			// The name maps and new-lines map start empty while the given collection is used as it
 			// stands, so operations already in it have no names and are not filed as new-line
 			// operations.
-			this.opToStringMap = new global::pritatix.util.HashMap();
-			this.stringToOpMap = new global::pritatix.util.HashMap();
+			this.opToStringMap = new global::java.util.HashMap();
+			this.stringToOpMap = new global::java.util.HashMap();
 			this.initNewLinesMap();
 			this.operationCollection = operationCollection;
 		}
@@ -378,11 +378,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		})]
 		public TdNamedOperationCollection(global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name.TdNamedOperationCollection operations, global::dramevel.ip.bi.@base.@event.IEventSourceBase eventSource)
 		{
-			this.opToStringMap = new global::pritatix.util.HashMap();
-			this.stringToOpMap = new global::pritatix.util.HashMap();
+			this.opToStringMap = new global::java.util.HashMap();
+			this.stringToOpMap = new global::java.util.HashMap();
 			// The new inner collection is built from the source's operations and the given event
 			// source, so this instance holds its own list of operations.
-			this.operationCollection = new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollection((global::pritatix.util.Collection)operations, eventSource);
+			this.operationCollection = new global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollection((global::java.util.Collection)operations, eventSource);
 			// The name maps and the new-lines map are taken from the source by reference, not
 			// copied, so naming, renaming or removing in either instance also shows in the other.
 			this.opToStringMap = operations.opToStringMap;
@@ -400,10 +400,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			57,
 			168
 		})]
-		public virtual bool addAll(global::pritatix.util.Collection c)
+		public virtual bool addAll(global::java.util.Collection c)
 		{
 			int added = 0;
-			global::pritatix.util.Iterator iterator = c.iterator();
+			global::java.util.Iterator iterator = c.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation tableDesignOperation = (global::dramevel.ip.bi.bicsmodules.tabledesign.api.operation.TableDesignOperation)iterator.next();
@@ -454,14 +454,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			232,
 			69
 		})]
-		public virtual bool removeAll(global::pritatix.util.Collection c)
+		public virtual bool removeAll(global::java.util.Collection c)
 		{
 			// When at least one element was removed, names and new-line entries are dropped for
 			// every element of the argument, including ones that were not present.
 			int removed = (this.operationCollection.removeAll(c) ? 1 : 0);
 			if (removed != 0)
 			{
-				global::pritatix.util.Iterator iterator = c.iterator();
+				global::java.util.Iterator iterator = c.iterator();
 				while (iterator.hasNext())
 				{
 					object o = iterator.next();
@@ -494,7 +494,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdPosition;)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;")]
 		[global::IKVM.Attributes.LineNumberTable(188)]
-		public virtual global::pritatix.util.List getAssociatedOperations(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition value)
+		public virtual global::java.util.List getAssociatedOperations(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition value)
 		{
 			// The query-view characteristic is converted to its natural form so it can be matched
 			// against the keys used when operations were filed.
@@ -504,11 +504,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdLineAddressType;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdPosition;)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;")]
 		[global::IKVM.Attributes.LineNumberTable(193)]
-		public virtual global::pritatix.util.List getAssociatedOperations(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType specialCharacteristicLineAddressType, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition value)
+		public virtual global::java.util.List getAssociatedOperations(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdLineAddressType specialCharacteristicLineAddressType, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition value)
 		{
 			// Special line types are converted to their characteristic form and then looked up
 			// like any other characteristic.
-			global::pritatix.util.List associatedOperations = this.getAssociatedOperations((global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicSpecial.fromLineAddressType(specialCharacteristicLineAddressType), value);
+			global::java.util.List associatedOperations = this.getAssociatedOperations((global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.TdCharacteristicSpecial.fromLineAddressType(specialCharacteristicLineAddressType), value);
 			return associatedOperations;
 		}
 
@@ -559,7 +559,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/Collection<*>;)Z")]
 		[global::IKVM.Attributes.LineNumberTable(255)]
-		public virtual bool containsAll(global::pritatix.util.Collection c)
+		public virtual bool containsAll(global::java.util.Collection c)
 		{
 			return this.operationCollection.containsAll(c);
 		}
@@ -567,10 +567,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/Collection<*>;)Z")]
 		[global::IKVM.Attributes.LineNumberTable(260)]
-		public virtual bool retainAll(global::pritatix.util.Collection c)
+		public virtual bool retainAll(global::java.util.Collection c)
 		{
 			// Always throws; this collection does not support retaining a subset.
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException("Please contact BICS if you want to have this implemented"));
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException("Please contact BICS if you want to have this implemented"));
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -591,9 +591,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			int hash = 1;
 			// The hash uses the name maps and the inner collection but not the new-lines map,
 			// matching what equals compares.
-			hash = 31 * hash + (int)((this.opToStringMap != null) ? ((global::pritatix.lang.Object)this.opToStringMap).GetHashCode() : 0);
-			hash = 31 * hash + (int)((this.operationCollection != null) ? ((global::pritatix.lang.Object)this.operationCollection).GetHashCode() : 0);
-			return 31 * hash + (int)((this.stringToOpMap != null) ? ((global::pritatix.lang.Object)this.stringToOpMap).GetHashCode() : 0);
+			hash = 31 * hash + (int)((this.opToStringMap != null) ? ((global::java.lang.Object)this.opToStringMap).GetHashCode() : 0);
+			hash = 31 * hash + (int)((this.operationCollection != null) ? ((global::java.lang.Object)this.operationCollection).GetHashCode() : 0);
+			return 31 * hash + (int)((this.stringToOpMap != null) ? ((global::java.lang.Object)this.stringToOpMap).GetHashCode() : 0);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -657,12 +657,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 						}
 						else
 						{
-							if (!((global::pritatix.lang.Object)this.opToStringMap).Equals(tdNamedOperationCollection.opToStringMap))
+							if (!((global::java.lang.Object)this.opToStringMap).Equals(tdNamedOperationCollection.opToStringMap))
 							{
 								return false;
 							}
 						}
-						global::pritatix.util.Collection collection = this.operationCollection;
+						global::java.util.Collection collection = this.operationCollection;
 						if (collection == null)
 						{
 							if (tdNamedOperationCollection.operationCollection != null)
@@ -672,7 +672,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 						}
 						else
 						{
-							if (!((global::pritatix.lang.Object)collection).Equals(tdNamedOperationCollection.operationCollection))
+							if (!((global::java.lang.Object)collection).Equals(tdNamedOperationCollection.operationCollection))
 							{
 								return false;
 							}
@@ -686,7 +686,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 						}
 						else
 						{
-							if (!((global::pritatix.lang.Object)this.stringToOpMap).Equals(tdNamedOperationCollection.stringToOpMap))
+							if (!((global::java.lang.Object)this.stringToOpMap).Equals(tdNamedOperationCollection.stringToOpMap))
 							{
 								return false;
 							}
@@ -717,12 +717,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 			51,
 			200
 		})]
-		public virtual global::pritatix.util.Iterator reverseIterator()
+		public virtual global::java.util.Iterator reverseIterator()
 		{
 			// The operations are copied first, so the returned iterator walks a snapshot and is
 			// not affected by later changes to the collection.
-			global::pritatix.util.List list = new global::pritatix.util.ArrayList(this.operationCollection);
-			global::pritatix.util.List list2 = new global::pritatix.util.ArrayList();
+			global::java.util.List list = new global::java.util.ArrayList(this.operationCollection);
+			global::java.util.List list2 = new global::java.util.ArrayList();
 			// With three operations the indices run 2, 1, 0, so the last added comes first.
 			for (int i = list.size() - 1; i >= 0; i += -1)
 			{
@@ -732,7 +732,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSig("getOperationByName", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation;")]
+		[global::IKVM.Attributes.NameSig("getOperationByName", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation;")]
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[global::IKVM.Attributes.LineNumberTable(1)]
@@ -769,13 +769,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		bool global::pritatix.util.Collection.Equals(object a)
+		bool global::java.util.Collection.Equals(object a)
 		{
 			return Equals(a);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		int global::pritatix.util.Collection.GetHashCode()
+		int global::java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
@@ -787,16 +787,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.name
 		}
 
 		[global::IKVM.Attributes.Signature("Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;Ljava/lang/String;>;")]
-		private global::pritatix.util.Map opToStringMap;
+		private global::java.util.Map opToStringMap;
 
 		[global::IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;")]
-		private global::pritatix.util.Map stringToOpMap;
+		private global::java.util.Map stringToOpMap;
 
 		[global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/bicsmodules/tabledesign/api/manager/operations/ITdOperationCollection<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;")]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.ITdOperationCollection operationCollection;
 
 		[global::IKVM.Attributes.Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdPosition;Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristic;Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/operation/TableDesignOperation<**>;>;>;>;")]
-		private global::pritatix.util.Map newLinesMap;
+		private global::java.util.Map newLinesMap;
 	}
 }

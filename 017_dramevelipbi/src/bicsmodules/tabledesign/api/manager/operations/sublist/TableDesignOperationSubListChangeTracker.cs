@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.sublist
 {

@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.sublist 
     /// to listen on grid events! See TableDesignOperationSubList
     /// </summary>
     /// <seealso cref="dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationSubList" />
-    public class TableDesignOperationSubListEvents : pritatix.lang.Object, ITableDesignOperationSubList, Iterable {
+    public class TableDesignOperationSubListEvents : java.lang.Object, ITableDesignOperationSubList, Iterable {
 
         public TableDesignOperationSubListEvents(ITableDesignOperationSubList sublist, IEventSourceBase changeTracker)
             : base() {

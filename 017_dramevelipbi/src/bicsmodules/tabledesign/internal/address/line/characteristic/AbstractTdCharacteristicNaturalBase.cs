@@ -53,9 +53,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine<*>;>;")]
 		[LineNumberTable(42)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.List getParentOperations()
+		public override java.util.List getParentOperations()
 		{
-			pritatix.util.List parentOperations = this.baseFunctionality.getParentOperations();
+			java.util.List parentOperations = this.baseFunctionality.getParentOperations();
 			return parentOperations;
 		}
 

@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
@@ -18,7 +18,7 @@ using dramevel.ip.bi.@base.service.xml;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic
 {
 	[Implements(new string[]{"dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLineAddress", "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.ITdLinePoint"})]
-	public class TdCharacteristicCombinationConsecutive : pritatix.lang.Object, ITdLineAddress, ITdAddress, ITdAxisSupport, ITdLineLocatable, ITdLinePoint
+	public class TdCharacteristicCombinationConsecutive : java.lang.Object, ITdLineAddress, ITdAddress, ITdAxisSupport, ITdLineLocatable, ITdLinePoint
 	{
 		[Signature("Ljava/util/Set<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
 		protected internal Set characteristicSet;
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]{108, 98, 102, 108, 125, 100, 109, 113, 236, 60, 232, 71, 108})]
 		public override string ToString()
 		{
@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 			{
 				ITdCharacteristicNatural itdCharacteristicNatural = (ITdCharacteristicNatural)iterator.next();
 				count = checked(count + 1);
-				stringBuilder.append(((pritatix.lang.Object)itdCharacteristicNatural).ToString());
+				stringBuilder.append(((java.lang.Object)itdCharacteristicNatural).ToString());
 				// Adds a separator except after the last item, giving a result like "[a, b]".
 				if (this.characteristicSet.size() > count)
 				{

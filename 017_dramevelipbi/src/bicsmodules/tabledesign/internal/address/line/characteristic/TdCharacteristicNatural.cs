@@ -1,5 +1,5 @@
 using System;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 		if (context == null) {
 		  TdContextElement element = new TdContextElement(key, getQvCharacteristic(tableDesignManager.getQueryView()), null, null, TdContextType.CHARACTERISTIC);
 
-		  pritatix.util.List elements = new pritatix.util.ArrayList();
+		  java.util.List elements = new java.util.ArrayList();
 		  elements.add(element);
 
 		  context = new TdContext(elements);
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 		return baseFunctionality.getLineLocation(engine);
 	  }
 
-	  public override pritatix.util.List getParentOperations() {
+	  public override java.util.List getParentOperations() {
 		return baseFunctionality.getParentOperations();
 	  }
 

@@ -2,8 +2,8 @@ using IKVM.Attributes;
 
 using System.Runtime.CompilerServices;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element;

@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 /// Enum-style class with exactly four instances created in the static constructor. Each instance
 /// delegates line, axis and operation lookups to its TdCharacteristicNaturalBase.
 /// </summary>
-public abstract class TdCharacteristicSpecial : pritatix.lang.Enum, ITdCharacteristicNatural, ITdLinePoint, ITdCharacteristic, ITdCharacteristicRelated, ITdLineAddress, ITdAddress, ITdAxisSupport, ITdLineLocatable, ITdVirtualisableCharacteristic, ITdElementNatural
+public abstract class TdCharacteristicSpecial : java.lang.Enum, ITdCharacteristicNatural, ITdLinePoint, ITdCharacteristic, ITdCharacteristicRelated, ITdLineAddress, ITdAddress, ITdAxisSupport, ITdLineLocatable, ITdVirtualisableCharacteristic, ITdElementNatural
 {
 	// Has no body; calling it runs this class's static initialization first.
 	internal static void asu()
@@ -101,7 +101,7 @@ public abstract class TdCharacteristicSpecial : pritatix.lang.Enum, ITdCharacter
 
     public virtual TdContext getContext(TableDesignManager tableDesignManager)
     {
-        pritatix.util.ArrayList contextAsList = new pritatix.util.ArrayList();
+        java.util.ArrayList contextAsList = new java.util.ArrayList();
         // The context holds a single element, named by the constant's enum name and typed by its
         // line address type's context type.
         contextAsList.add(new TdContextElement(base.name(), null, null, null, getLineAddressType().getContextType()));
@@ -190,7 +190,7 @@ public abstract class TdCharacteristicSpecial : pritatix.lang.Enum, ITdCharacter
             case 6:
                 return SCALING_FACTOR;
             default:
-                throw new pritatix.lang.IllegalArgumentException();
+                throw new java.lang.IllegalArgumentException();
         }
     }
 
@@ -243,7 +243,7 @@ public abstract class TdCharacteristicSpecial : pritatix.lang.Enum, ITdCharacter
         return baseFunctionality.getLineLocation(engine);
     }
 
-    public virtual pritatix.util.List getParentOperations()
+    public virtual java.util.List getParentOperations()
     {
         return baseFunctionality.getParentOperations();
     }
@@ -278,7 +278,7 @@ public abstract class TdCharacteristicSpecial : pritatix.lang.Enum, ITdCharacter
     {
         // Looks the name up through the runtime enum registry; the name must match one of the four
         // constant names exactly.
-        return (TdCharacteristicSpecial)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicSpecial).TypeHandle), s);
+        return (TdCharacteristicSpecial)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCharacteristicSpecial).TypeHandle), s);
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 	})]
 	[Modifiers(Modifiers.Super)]
 	[InnerClass(null, 0)]
-	internal sealed class FixedAxisSupport : pritatix.lang.Object, ITdAxisSupport
+	internal sealed class FixedAxisSupport : java.lang.Object, ITdAxisSupport
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
 		private readonly TdAxis val_axis;

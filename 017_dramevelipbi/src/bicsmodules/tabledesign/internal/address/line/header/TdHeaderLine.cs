@@ -77,11 +77,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(132)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			pritatix.lang.StringBuilder stringBuilder = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object) this.getLineAddressType().ToString())).append(" (");
-			pritatix.lang.Object element = (pritatix.lang.Object) this.lineElement;
+			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder(java.lang.String.valueOf((object) this.getLineAddressType().ToString())).append(" (");
+			java.lang.Object element = (java.lang.Object) this.lineElement;
 			
 			return stringBuilder.append(element.ToString()).append(")").ToString();
 		}
@@ -109,8 +109,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 				// address)" and has no characteristic, member or add-line operation.
 				TdContextElement tdContextElement = new TdContextElement(this.ToString(), (IQvCharacteristic) null, (IQvCharacteristicMember) null, (ITableDesignOperationAddLine) null, this.
 					getLineAddressType().getContextType());
-				pritatix.util.ArrayList list = new pritatix.util.ArrayList();
-				((pritatix.util.List) list).add(tdContextElement);
+				java.util.ArrayList list = new java.util.ArrayList();
+				((java.util.List) list).add(tdContextElement);
 				this.context = new TdContext(list);
 			}
 			return this.context;
@@ -174,11 +174,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.header
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine<*>;>;")]
 		[LineNumberTable(92)]
-		public override pritatix.util.List getParentOperations()
+		public override java.util.List getParentOperations()
 		{
 			// A header line has no parent add-line operations, so an empty list is returned rather
 			// than null.
-			return pritatix.util.Arrays.asList((object[]) new ITdOperationAddLine[0]);
+			return java.util.Arrays.asList((object[]) new ITdOperationAddLine[0]);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range
 			if (context == null)
 			{
 				TdContextElement tdContextElement = new TdContextElement(abstractLineRangeAddress.area.ToString(), null, null, null, getLineAddressType().getContextType());
-				pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+				java.util.ArrayList arrayList = new java.util.ArrayList();
 				arrayList.add(tdContextElement);
 				context = new TdContext(arrayList);
 			}
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range
 			// dereference the area without a null check.
 			if (area == null)
 			{
-				throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.NullPointerException());
+				throw java.lang.Throwable.__unmap((Exception)new java.lang.NullPointerException());
 			}
 			areaValue = area;
 		}
@@ -120,16 +120,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range
 						return new TdLineRangeContainer(startIndex2, matrixEnd2, tdAxis);
 					}
 				default:
-					throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.IllegalStateException());
+					throw java.lang.Throwable.__unmap((Exception)new java.lang.IllegalStateException());
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine<*>;>;")]
-		public override pritatix.util.List getParentOperations()
+		public override java.util.List getParentOperations()
 		{
 			// Returns an empty list: a range address has no parent add-line operations.
-			return pritatix.util.Arrays.asList(new dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdOperationAddLine[0]);
+			return java.util.Arrays.asList(new dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdOperationAddLine[0]);
 		}
 
 		public override bool isPresent(TdMxGridMatrixEngine engine)
@@ -159,21 +159,21 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range
 			{
 				array[TdSeperatedArea.BOTH_AREAS.ordinal()] = 3;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				array[TdSeperatedArea.FIRST_AREA.ordinal()] = 1;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				array[TdSeperatedArea.LAST_AREA.ordinal()] = 2;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			// Two threads may each build an array on first use; both arrays hold the same mapping,

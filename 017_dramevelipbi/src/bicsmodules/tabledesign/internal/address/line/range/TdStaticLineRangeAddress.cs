@@ -2,7 +2,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.@base.service.xml;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.range {
 	

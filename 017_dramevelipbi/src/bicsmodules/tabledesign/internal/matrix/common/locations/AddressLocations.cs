@@ -14,8 +14,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 	using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 	using System;
 	using System.Runtime.CompilerServices;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 	using IKVM.Attributes;
 	
 	/// <summary>
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 	/// address list built from them.
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.common.locations.IAddressLocations"})]
-	public class AddressLocations : pritatix.lang.Object, IAddressLocations, IAddressList, IBaseAddressList, ICharacteristicCollection, ITupleCollection
+	public class AddressLocations : java.lang.Object, IAddressLocations, IAddressList, IBaseAddressList, ICharacteristicCollection, ITupleCollection
 	{
 		private IMatrixInformation matrixInformation;
 
@@ -112,7 +112,7 @@ public virtual ITdCharacteristicNatural getLastNaturalCharacteristic(TdAxis axis
 public virtual ITdCharacteristicNatural[] getCharacteristics(TdAxis axisParameter)
 		{
 			// Returns a clone so that callers cannot change the address list's own array.
-			return (ITdCharacteristicNatural[])(ITdCharacteristicNatural[])pritatix.lang.Object.instancehelper_clone((object)(ITdCharacteristicNatural[])(object)this.addressList.getCharacteristics(axisParameter));
+			return (ITdCharacteristicNatural[])(ITdCharacteristicNatural[])java.lang.Object.instancehelper_clone((object)(ITdCharacteristicNatural[])(object)this.addressList.getCharacteristics(axisParameter));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

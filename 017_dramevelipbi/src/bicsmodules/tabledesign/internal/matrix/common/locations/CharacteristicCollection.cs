@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation;
@@ -12,7 +12,7 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations
 {
 	[ImplementsAttribute(new string[] {"dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.common.locations.ICharacteristicCollectionInternal"})]
-	public class CharacteristicCollection : pritatix.lang.Object, ICharacteristicCollectionInternal, ICharacteristicCollection
+	public class CharacteristicCollection : java.lang.Object, ICharacteristicCollectionInternal, ICharacteristicCollection
 	{
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 		private Map characteristicView;
@@ -444,7 +444,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 					}
 				}
 			}
-			throw new pritatix.lang.IllegalStateException("Only ask for the index if present");
+			throw new java.lang.IllegalStateException("Only ask for the index if present");
 		}
 		
 		

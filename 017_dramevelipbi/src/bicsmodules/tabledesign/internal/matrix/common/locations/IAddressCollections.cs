@@ -10,6 +10,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 	{
 		// Returns the characteristics on the given axis in query view order.
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
-		global::pritatix.util.List getCharacteristicsOnQueryView(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
+		global::java.util.List getCharacteristicsOnQueryView(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis ta);
 	}
 }

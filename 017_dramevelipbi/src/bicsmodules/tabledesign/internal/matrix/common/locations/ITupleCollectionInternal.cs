@@ -13,6 +13,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		[Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/common/locations/ICharacteristicCollectionInternal;)Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/common/locations/addresslist/AddressList<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
 		global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.addresslist.AddressList createAddressList(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.ICharacteristicCollectionInternal icci);
 		// Returns the result characteristics spanned by the given result tuple element.
-		global::pritatix.util.HashSet getResultCharacteristics(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.TdTupleElementResult resultElement);
+		global::java.util.HashSet getResultCharacteristics(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural.TdTupleElementResult resultElement);
 	}
 }

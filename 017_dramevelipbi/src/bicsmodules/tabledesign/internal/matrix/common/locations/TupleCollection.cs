@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -18,7 +18,7 @@ using dramevel.ip.bi.web.metadata.v070;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations
 {
-	internal sealed class TupleCollection : pritatix.lang.Object, ITupleCollectionInternal, ITupleCollection
+	internal sealed class TupleCollection : java.lang.Object, ITupleCollectionInternal, ITupleCollection
 	{
 		private AxisMap tupleLineRanges;
 		
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// </summary>
 		private void initTuples()
 		{
-			pritatix.util.Iterator iterator = pritatix.util.Arrays.asList(new TdAxis[]
+			java.util.Iterator iterator = java.util.Arrays.asList(new TdAxis[]
 			{
 				TdAxis.ROWS,
 				TdAxis.COLUMNS
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 				// One slot per result tuple plus one per new-entry line. Tuples of size zero leave
 				// their slot null.
 				this.tupleList.put(tdAxis, new ITdRsAxisTuple[tupleCount + planningLineCount]);
-				pritatix.util.List characteristicsOnQueryView = this.matrixInformation.getCharacteristicsOnQueryView(tdAxis.opposite());
+				java.util.List characteristicsOnQueryView = this.matrixInformation.getCharacteristicsOnQueryView(tdAxis.opposite());
 				// Group ranges are stored under the opposite axis, indexed by the characteristic's
 				// position in this axis's characteristic list.
 				this.groupLineRanges.put(tdAxis.opposite(), new TdLineRangeContainer[characteristicsOnQueryView.size()]);
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// different one. With 3 characteristics, where element 2 starts here and element 1 started
 		/// earlier, it returns 2. A result of 0 means every element starts at this tuple.
 		/// </summary>
-		private int commonNumberOfElements(IRsAxisTuple rsAxisTuple, pritatix.util.List characteristics)
+		private int commonNumberOfElements(IRsAxisTuple rsAxisTuple, java.util.List characteristics)
 		{
 			int count = characteristics.size();
 			for (int i = count - 1; i >= 0; i += -1)
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// copied from lastTupleView, so only the elements that change are rebuilt. Passing null
 		/// and 0 builds every element.
 		/// </summary>
-		public AbstractTableDesignRsAxisTuple createTupleView(IRsAxisTuple rsAxisTuple, TdAxis axis, pritatix.util.List characteristics, AbstractTableDesignRsAxisTuple lastTupleView, int firstDifferentCharacteristicIndex)
+		public AbstractTableDesignRsAxisTuple createTupleView(IRsAxisTuple rsAxisTuple, TdAxis axis, java.util.List characteristics, AbstractTableDesignRsAxisTuple lastTupleView, int firstDifferentCharacteristicIndex)
 		{
 			int count = characteristics.size();
 			ITdTupleElementNatural[] array;
@@ -196,7 +196,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// Records the lines each new element covers, starting at the first element that differs
 		/// from the previous tuple.
 		/// </summary>
-		private void addLineRanges(IRsAxisTuple rsAxisTuple, ITdRsAxisTuple tdRsAxisTuple, TdAxis axis, pritatix.util.List characteristics, int firstDifferentCharacteristicIndex)
+		private void addLineRanges(IRsAxisTuple rsAxisTuple, ITdRsAxisTuple tdRsAxisTuple, TdAxis axis, java.util.List characteristics, int firstDifferentCharacteristicIndex)
 		{
 			int count = characteristics.size();
 			// The flag is true right after a result element. Further non-structure result elements
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 			}
 		}
 		
-		private void addPlanningTuples(pritatix.util.List characteristics, TdAxis axis, int startingIndex, int planningLineCount)
+		private void addPlanningTuples(java.util.List characteristics, TdAxis axis, int startingIndex, int planningLineCount)
 		{
 			IRsAxis axis2 = this.resultSet.getAxis(axis.toAxis());
 			for (int i = 0; i < planningLineCount; i++)
@@ -277,13 +277,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// </summary>
 		private void adjustGroupLineRangeOfFirstCharacteristic(TdAxis axis)
 		{
-			pritatix.util.List characteristicsOnQueryView = this.matrixInformation.getCharacteristicsOnQueryView(axis);
+			java.util.List characteristicsOnQueryView = this.matrixInformation.getCharacteristicsOnQueryView(axis);
 			if (characteristicsOnQueryView.size() > 0)
 			{
 				int tupleCount = this.matrixInformation.getTupleCount(axis.opposite());
 				if (tupleCount > 0)
 				{
-					int startLine = ((pritatix.lang.Integer)this.fixedCount.@get(axis.opposite())).intValue();
+					int startLine = ((java.lang.Integer)this.fixedCount.@get(axis.opposite())).intValue();
 					int endLine = startLine + tupleCount - 1;
 					ITdLineRange v = new TdLineRange(startLine, endLine, axis.opposite());
 					((TdLineRangeContainer[])this.groupLineRanges.@get(axis))[0] = new TdLineRangeContainer(v);
@@ -305,7 +305,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 			TdCharacteristicSpecial aCharacteristic = TdCharacteristicSpecial.EMPTY;
 			TdTupleElementResult tdTupleElementResult = new TdTupleElementResult(aCharacteristic, QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION);
 			TdTupleElementResult tdTupleElementResult2 = new TdTupleElementResult(TdCharacteristicSpecial.EMPTY_ALTERNATIVE_AXIS, QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION);
-			pritatix.util.Iterator iterator = pritatix.util.Arrays.asList(new TdAxis[]
+			java.util.Iterator iterator = java.util.Arrays.asList(new TdAxis[]
 			{
 				TdAxis.COLUMNS,
 				TdAxis.ROWS
@@ -319,10 +319,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 				}
 				IRsAxisTuple tuple = this.resultSet.getAxis(tdAxis.toAxis()).getTuple(0);
 				TdAxis tdAxis2 = tdAxis.opposite();
-				TdLineRangeContainer v = new TdLineRangeContainer(((pritatix.lang.Integer)this.fixedCount.@get(tdAxis)).intValue(), ((pritatix.lang.Integer)this.fixedCount.@get(tdAxis)).intValue(), tdAxis);
+				TdLineRangeContainer v = new TdLineRangeContainer(((java.lang.Integer)this.fixedCount.@get(tdAxis)).intValue(), ((java.lang.Integer)this.fixedCount.@get(tdAxis)).intValue(), tdAxis);
 				if (this.matrixInformation.isEmptyAxis(tdAxis2))
 				{
-					this.resultSpans.put(tdTupleElementResult, new HashSet(pritatix.util.Arrays.asList(new TdCharacteristicSpecial[]
+					this.resultSpans.put(tdTupleElementResult, new HashSet(java.util.Arrays.asList(new TdCharacteristicSpecial[]
 					{
 						aCharacteristic
 					})));
@@ -348,10 +348,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// A new-entry view has one planning element per characteristic and does not depend on any
 		/// other tuple.
 		/// </summary>
-		private ITdRsAxisTuple createPlanningView(pritatix.util.List characteristics, IRsAxisTuple aRsAxisTuple)
+		private ITdRsAxisTuple createPlanningView(java.util.List characteristics, IRsAxisTuple aRsAxisTuple)
 		{
-			pritatix.util.List list = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = characteristics.iterator();
+			java.util.List list = new java.util.ArrayList();
+			java.util.Iterator iterator = characteristics.iterator();
 			while (iterator.hasNext())
 			{
 				ITdCharacteristicNatural aCharacteristic = (ITdCharacteristicNatural)iterator.next();
@@ -367,7 +367,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// </summary>
 		private void addPlanningLineRanges(TdAxis axis, ITdRsAxisTuple tupleView)
 		{
-			pritatix.util.List characteristics = ((ITdTupleView)tupleView).getCharacteristics();
+			java.util.List characteristics = ((ITdTupleView)tupleView).getCharacteristics();
 			for (int i = 0; i < characteristics.size(); i++)
 			{
 				ITdTupleElementNatural iTdTupleElementNatural = ((ITdTupleView)tupleView).getNaturalTupleElement(i);
@@ -380,12 +380,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 					// 5. With TOP, they start right after the fixed lines.
 					if (this.matrixInformation.getNewLinesPosition() == SharedMetadataParameter.NEW_LINES_POSITION_Value.BOTTOM)
 					{
-						startLine = ((pritatix.lang.Integer)this.fixedCount.@get(axis)).intValue() + this.matrixInformation.getTupleCount(axis);
+						startLine = ((java.lang.Integer)this.fixedCount.@get(axis)).intValue() + this.matrixInformation.getTupleCount(axis);
 						endLine = startLine + this.matrixInformation.getPlanningLineCount(axis);
 					}
 					else
 					{
-						startLine = ((pritatix.lang.Integer)this.fixedCount.@get(axis)).intValue();
+						startLine = ((java.lang.Integer)this.fixedCount.@get(axis)).intValue();
 						endLine = startLine + this.matrixInformation.getPlanningLineCount(axis);
 					}
 					TdLineRangeContainer tdLineRangeContainer = null;
@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		/// </summary>
 		private ITdLineRange createLineRange(TdAxis axis, IRsAxisTupleElement element)
 		{
-			short startLine = (short)((pritatix.lang.Integer)this.fixedCount.@get(axis)).intValue();
+			short startLine = (short)((java.lang.Integer)this.fixedCount.@get(axis)).intValue();
 			if (this.matrixInformation.getNewLinesPosition() == SharedMetadataParameter.NEW_LINES_POSITION_Value.TOP)
 			{
 				startLine = (short)((int)startLine + this.matrixInformation.getPlanningLineCount(axis));
@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 		{
 			if (((IRsDataEntry)aRsAxisTuple).isDataEntryEnabled())
 			{
-				pritatix.util.List characteristicsOnQueryView = this.matrixInformation.getCharacteristicsOnQueryView(axis.opposite());
+				java.util.List characteristicsOnQueryView = this.matrixInformation.getCharacteristicsOnQueryView(axis.opposite());
 				return this.createPlanningView(characteristicsOnQueryView, aRsAxisTuple);
 			}
 			return this.createTupleView(aRsAxisTuple, axis, this.matrixInformation.getCharacteristicsOnQueryView(axis.opposite()), null, 0);
@@ -530,7 +530,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 			this.groupLineRanges = new AxisMap();
 			this.tupleList = new AxisMap();
 			this.fixedCount = new AxisMap();
-			pritatix.util.Iterator iterator = pritatix.util.Arrays.asList(new TdAxis[]
+			java.util.Iterator iterator = java.util.Arrays.asList(new TdAxis[]
 			{
 				TdAxis.ROWS,
 				TdAxis.COLUMNS
@@ -542,14 +542,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 			}
 			this.matrixInformation = matrixInformation;
 			this.resultSet = this.matrixInformation.getResultSet();
-			this.fixedCount.put(TdAxis.ROWS, pritatix.lang.Integer.valueOf(fixedCountRows));
-			this.fixedCount.put(TdAxis.COLUMNS, pritatix.lang.Integer.valueOf(fixedCountColumns));
+			this.fixedCount.put(TdAxis.ROWS, java.lang.Integer.valueOf(fixedCountRows));
+			this.fixedCount.put(TdAxis.COLUMNS, java.lang.Integer.valueOf(fixedCountColumns));
 			this.initTuples();
 		}
 		
 		private void trimAllLists()
 		{
-			pritatix.util.Iterator iterator = pritatix.util.Arrays.asList(new TdAxis[]
+			java.util.Iterator iterator = java.util.Arrays.asList(new TdAxis[]
 			{
 				TdAxis.ROWS,
 				TdAxis.COLUMNS
@@ -557,7 +557,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 			while (iterator.hasNext())
 			{
 				TdAxis key = (TdAxis)iterator.next();
-				pritatix.util.Iterator iterator2 = ((HashMap)this.tupleLineRanges.@get(key)).values().iterator();
+				java.util.Iterator iterator2 = ((HashMap)this.tupleLineRanges.@get(key)).values().iterator();
 				while (iterator2.hasNext())
 				{
 					TdLineRangeContainer lineRangeContainer = (TdLineRangeContainer)iterator2.next();

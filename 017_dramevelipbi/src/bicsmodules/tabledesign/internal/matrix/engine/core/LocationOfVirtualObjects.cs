@@ -4,8 +4,8 @@ using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
     /// <summary>
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
     /// setVirtualLinesArray.
     /// </summary>
     [Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;")]
-    public class LocationOfVirtualObjects : pritatix.lang.Object {
+    public class LocationOfVirtualObjects : java.lang.Object {
         [Signature("Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine<+Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/ITdElementNatural;>;"), Modifiers(Modifiers.Private | Modifiers.Final)]
         private ITdOperationAddLine addLineOperation;
         private int[] virtualLineArray;
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
         [MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] {
             26, 102, 102, 120, 104, 105, 230, 61,
             235, 69
-        }), NameSig("toString", "()Lbali.lang.String;")]
+        }), NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             StringBuilder stringBuilder = new StringBuilder();
             string separator = "";

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 {
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 	/// 
 	/// Note: Multi-structures are not handled in this class.
 	/// </summary>
-	public abstract class TdEngineNaturalBase : pritatix.lang.Object
+	public abstract class TdEngineNaturalBase : java.lang.Object
 	{
 
 		/// <summary>

@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 
     public class TdEngineVirtualBase : TdEngineNaturalBase
     {
-        internal pritatix.util.List pendingVirtualCharacteristic;
-        internal pritatix.util.List pendingVirtualTuples;
+        internal java.util.List pendingVirtualCharacteristic;
+        internal java.util.List pendingVirtualTuples;
         [Modifiers(Modifiers.Final | Modifiers.Private)]
         private dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation;
         [Modifiers(Modifiers.Final | Modifiers.Private)]
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
             if (!pendingVirtualCharacteristic.isEmpty() || !pendingVirtualTuples.isEmpty())
             {
                 VirtualObjectLocationMerger virtualObjectLocationMerger = new VirtualObjectLocationMerger(locatorVirtualModule);
-                pritatix.util.Iterator iterator = pendingVirtualCharacteristic.iterator();
+                java.util.Iterator iterator = pendingVirtualCharacteristic.iterator();
                 while (iterator.hasNext())
                 {
                     dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationAddLineCharacteristic operation = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationAddLineCharacteristic)iterator.next();
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
         }
 
         [LineNumberTable(70), MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getAssociatedOperations(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdElementNatural naturalElement, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position)
+        public virtual java.util.List getAssociatedOperations(dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.ITdElementNatural naturalElement, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition position)
         {
             return locatorVirtualModule.getAssociatedOperation(naturalElement, position);
         }
@@ -150,7 +150,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
             {
                 dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleCombinationNatural address = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line.ITdTupleCombinationNatural)operation.getAddress();
                 dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer unadjustedLines = null;
-                pritatix.util.Iterator iterator = address.getElements().iterator();
+                java.util.Iterator iterator = address.getElements().iterator();
                 while (iterator.hasNext())
                 {
                     dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural element = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural)iterator.next();
@@ -244,7 +244,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
                 return null;
             }
             dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer linesInDataArea = null;
-            pritatix.util.Iterator iterator = linesOfOneCharacteristic.getLineRangeSet().iterator();
+            java.util.Iterator iterator = linesOfOneCharacteristic.getLineRangeSet().iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.ITdLineRange lineRange = (dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.ITdLineRange)iterator.next();
@@ -287,12 +287,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
             int size = lines.size();
             dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.ITdRsAxisTuple[] virtualTuple = new dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.ITdRsAxisTuple[size];
             dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis axis = tupleLines.getAxis();
-            pritatix.util.Iterator iterator = lines.iterator();
+            java.util.Iterator iterator = lines.iterator();
             // One virtual tuple is built for each reference line, walking the line set in its
             // iteration order so that the array matches the order of the lines.
             for (int i = 0; i < virtualTuple.Length; i++)
             {
-                int unadjustedLine = ((pritatix.lang.Integer)iterator.next()).intValue();
+                int unadjustedLine = ((java.lang.Integer)iterator.next()).intValue();
                 // The existing tuple is read with the unadjusted line number, because reference
                 // lines are taken from the grid before any virtual lines are inserted.
                 dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.ITdRsAxisTuple unadjustedTupleView = matrixModifiable.getUnadjustedTupleView(axis, unadjustedLine);
@@ -375,8 +375,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
         protected internal TdEngineVirtualBase(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation)
             : base(matrixInformation.getAddressLocations())
         {
-            pendingVirtualCharacteristic = new pritatix.util.ArrayList();
-            pendingVirtualTuples = new pritatix.util.ArrayList();
+            pendingVirtualCharacteristic = new java.util.ArrayList();
+            pendingVirtualTuples = new java.util.ArrayList();
             this.matrixInformation = matrixInformation;
             locatorVirtualModule = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdVirtualLineSet();
             matrixModifiable = new dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable.TdMxGridMatrixModifiable(this.matrixInformation);

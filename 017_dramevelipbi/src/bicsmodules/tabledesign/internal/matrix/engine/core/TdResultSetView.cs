@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 	/// Converts between indices of the designed matrix and those of the result set. Matrix indices
 	/// include leading fixed lines and, when new lines sit on top, the planning lines as well.
 	/// </summary>
-	public class TdResultSetView : global::pritatix.lang.Object
+	public class TdResultSetView : global::java.lang.Object
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable.TdMxGridMatrixModifiable matrixModifiable;

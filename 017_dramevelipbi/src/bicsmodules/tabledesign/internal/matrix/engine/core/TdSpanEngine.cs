@@ -1,6 +1,6 @@
-using IList = pritatix.util.List;
-using ArrayList = pritatix.util.ArrayList;
-using IllegalStateException = pritatix.lang.IllegalStateException;
+using IList = java.util.List;
+using ArrayList = java.util.ArrayList;
+using IllegalStateException = java.lang.IllegalStateException;
 
 using IMatrixInformation = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation;
 
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 					}
 				}
 				IList associatedOps = engine.getAssociatedOperations(resultCharacteristic, TdPosition.AFTER);
-				for (pritatix.util.Iterator iter = associatedOps.iterator(); iter.hasNext(); ) {
+				for (java.util.Iterator iter = associatedOps.iterator(); iter.hasNext(); ) {
 					ITdOperationAddLine addedOp = (ITdOperationAddLine) iter.next();
 					TdLineRangeContainer opLocation = addedOp.getLineLocation(engine);
 					if (opLocation != null) {

@@ -11,16 +11,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 	using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 	using IKVM.Attributes;
 	using ikvm.runtime;
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 
 
 	/// <summary>
 	/// Collects, per axis, the containers of tuples and of line characteristics, each ordered by
 	/// line. It merges them into one line-ordered container per axis and type.
 	/// </summary>
-	public class VirtualObjectLocationMerger : pritatix.lang.Object
+	public class VirtualObjectLocationMerger : java.lang.Object
 	{
 		[Signature("Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/AxisMap<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/core/LocationOfVirtualObjects<Lcom/sap/ip/bi/bicsmodules/tabledesign/api/resultset/ITdRsAxisTuple;>;>;>;")]
 		internal AxisMap tupleList;
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core
 			int[] lines = new int[size];
 			// The array is typed by clazz, so the merged container holds elements of that runtime
 			// type.
-			object[] array = (object[]) pritatix.lang.reflect.Array.newInstance(clazz, size);
+			object[] array = (object[]) java.lang.reflect.Array.newInstance(clazz, size);
 			int indexLeft = 0;
 			int indexRight = 0;
 			int currentLineLeft = left.getLine(indexLeft);

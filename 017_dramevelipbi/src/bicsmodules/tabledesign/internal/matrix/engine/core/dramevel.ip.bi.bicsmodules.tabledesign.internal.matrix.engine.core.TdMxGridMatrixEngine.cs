@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
 			// The axis must exist for a no-display characteristic; with assertions on, a missing
 			// axis fails here instead of reaching the hierarchy check as null.
 			if (axis == null && !assertionsDisabled) {
-				throw new pritatix.lang.AssertionError();
+				throw new java.lang.AssertionError();
 			}
 			// Even a no-display characteristic is still shown when its axis is a universal
 			// hierarchy.
@@ -67,10 +67,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 21, 104, 107, 130 })]
 		[global::IKVM.Attributes.SignatureAttribute("<T::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdCellObject<TT;>;>(Ljava/lang/Class<TT;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationCellObject<TT;>;)Z")]
-		public virtual bool setCellObject(pritatix.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject operation) {
+		public virtual bool setCellObject(java.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationCellObject operation) {
 			// The operation works out its own area of effect against this engine. An empty list
 			// means it hits no cells, so the matrix is left unchanged and false is returned.
-			pritatix.util.List areaofeffect = operation.getAreaOfEffect(this);
+			java.util.List areaofeffect = operation.getAreaOfEffect(this);
 			if (areaofeffect.isEmpty()) {
 				return false;
 			}
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(88)]
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/util/TdPoint;>;")]
-		public virtual pritatix.util.List getResultPoints() {
+		public virtual java.util.List getResultPoints() {
 			return this.spanEngine.getResultPoints();
 		}
 		
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core {
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 29, 104, 102, 130 })]
 		[global::IKVM.Attributes.SignatureAttribute("<T::Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdLineObject<TT;>;>(Ljava/lang/Class<TT;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/TdOperationLineObject<TT;>;)Z")]
-		public virtual bool setLineObject(pritatix.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationLineObject operation) {
+		public virtual bool setLineObject(java.lang.Class classType, dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.TdOperationLineObject operation) {
 			// For line operations the area of effect is a range container, and null, not an empty
 			// container, is what means no lines are affected.
 			dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer.TdLineRangeContainer areaofeffect = operation.getAreaOfEffect(this);

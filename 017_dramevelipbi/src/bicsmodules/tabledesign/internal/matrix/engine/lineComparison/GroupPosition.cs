@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 	/// Positions used when comparing table lines: START sorts before END by ordinal.
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), InnerClass("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.engine.lineComparison.ITdLineComparableTuple$GroupPosition", Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum), SourceFile("ITdLineComparableTuple.java"), NonNestedOuterClass("dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.engine.lineComparison.ITdLineComparableTuple"), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/ITdLineComparableTuple$GroupPosition;>;")]
-	public sealed class GroupPosition : pritatix.lang.Enum
+	public sealed class GroupPosition : java.lang.Enum
 
 	{
 		internal static GroupPosition startValue;
@@ -60,14 +60,14 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			// A fresh copy is handed out each time, so callers cannot reorder or overwrite the
 			// shared array.
 			GroupPosition[] copy = new GroupPosition[allValues.Length];
-			pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
+			java.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
 			return copy;
 		}
 
 		[LineNumberTable((ushort)1), MethodImpl(MethodImplOptions.NoInlining)]
 		public static GroupPosition valueOf(string s)
 		{
-			return (GroupPosition)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(GroupPosition).TypeHandle), s);
+			return (GroupPosition)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(GroupPosition).TypeHandle), s);
 		}
 
 		[Serializable]

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 	/// other virtual lines.
 	/// </summary>
 	[Signature("Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/ITdLineComparable;Ljava/lang/Comparable<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/ITdLineComparableVirtual;>;")]
-	[Implements(new[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.engine.lineComparison.ITdLineComparable", "bali.lang.Comparable" })]
+	[Implements(new[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.engine.lineComparison.ITdLineComparable", "java.lang.Comparable" })]
 	public interface ITdLineComparableVirtual : ITdLineComparable, Comparable
 	{
 		TdPosition getPosition();

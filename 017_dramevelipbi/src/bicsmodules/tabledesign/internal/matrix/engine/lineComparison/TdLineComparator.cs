@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Object;Ljava/util/Comparator<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/ITdLineComparable;>;")]
     [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super)]
-    [IKVM.Attributes.Implements(new string[] { "bali.util.Comparator" })]
+    [IKVM.Attributes.Implements(new string[] { "java.util.Comparator" })]
     internal sealed class TdLineComparator : Object, Comparator
     {
         [IKVM.Attributes.LineNumberTable(9)]

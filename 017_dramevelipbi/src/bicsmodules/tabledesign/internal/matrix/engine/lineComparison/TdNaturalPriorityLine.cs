@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 	/// Table line described by its number and type, used when comparing table layouts.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.engine.lineComparison.ITdLineComparable" })]
-	class TdNaturalPriorityLine : global::pritatix.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.ITdLineComparable
+	class TdNaturalPriorityLine : global::java.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.ITdLineComparable
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private int lineNumber;

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 	/// </summary>
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/TdTupleLineType;>;Ljava/lang/Comparable<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/TdTupleLineType;>;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-	public sealed class TdTupleLineType : global::pritatix.lang.Enum, global::pritatix.lang.Comparable, global::System.IComparable
+	public sealed class TdTupleLineType : global::java.lang.Enum, global::java.lang.Comparable, global::System.IComparable
 	{
 		[Serializable]
 		[global::IKVM.Attributes.HideFromJava]
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		{
 			// Matches the exact constant name, such as "GROUP_LINE". Any other name makes the base
 			// lookup fail rather than return null.
-			return (dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdTupleLineType)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdTupleLineType).TypeHandle), s);
+			return (dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdTupleLineType)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.TdTupleLineType).TypeHandle), s);
 		}
 
 		[global::IKVM.Attributes.HideFromJava]

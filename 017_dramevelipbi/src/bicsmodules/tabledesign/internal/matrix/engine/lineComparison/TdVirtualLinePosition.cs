@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison
 {
-    using pritatix;
+    using java;
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
     /// Describes a block of virtual lines inserted before or after existing lines on one axis; each
     /// existing line gets one comparable entry.
     /// </summary>
-    internal class TdVirtualLinePosition : pritatix.lang.Object
+    internal class TdVirtualLinePosition : java.lang.Object
     {
         
         [Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
                 base()
         {
             // The array is sized from the line set up front and filled by initiliazeLineNumber.
-            lineNumbers = new ITdLineComparableVirtual[((pritatix.util.Set)(lines.getLines())).size()];
+            lineNumbers = new ITdLineComparableVirtual[((java.util.Set)(lines.getLines())).size()];
             axis = lines.getAxis();
             this.position = position;
             priority = priorityCounter++;
@@ -73,13 +73,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
             int cur = 0;
             // The set must iterate in strictly ascending order; for example 3, 5, 5 or 5, 3 are
             // rejected.
-            pritatix.util.Iterator iter = ((pritatix.util.Set)(linecontainer.getLines())).iterator();
+            java.util.Iterator iter = ((java.util.Set)(linecontainer.getLines())).iterator();
             while (iter.hasNext())
             {
-                int lineContainerLine = ((pritatix.lang.Integer)(iter.next())).intValue();
+                int lineContainerLine = ((java.lang.Integer)(iter.next())).intValue();
                 if (cur > 0 && ((ITdLineComparable)(lineNumbers[cur - 1])).getLineNumber() >= lineContainerLine)
                 {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException("expected sorted lines"));
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException("expected sorted lines"));
                 }
                 ITdLineComparableVirtual[] target = lineNumbers;
                 int index = cur;
@@ -103,7 +103,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
         {
             // Returns a shallow copy so callers cannot reorder or replace entries in the internal
             // array; the entries themselves are shared.
-            return ((ITdLineComparableVirtual[])(((ITdLineComparableVirtual[])(((ITdLineComparableVirtual[])(pritatix.lang.Object.instancehelper_clone(((ITdLineComparableVirtual[])(this.lineNumbers)))))))));
+            return ((ITdLineComparableVirtual[])(((ITdLineComparableVirtual[])(((ITdLineComparableVirtual[])(java.lang.Object.instancehelper_clone(((ITdLineComparableVirtual[])(this.lineNumbers)))))))));
         }
         
         internal TdAxis getAxis()
@@ -130,7 +130,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
                     "dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.engine.lineComparison.ITdLineComparableVirtual"})]
         [SourceFile("TdVirtualLinePosition.java")]
         [InnerClass(null, default(Modifiers))]
-        internal class VirtualPriorityLine : pritatix.lang.Object, ITdLineComparableVirtual, ITdLineComparable, pritatix.lang.Comparable, System.IComparable
+        internal class VirtualPriorityLine : java.lang.Object, ITdLineComparableVirtual, ITdLineComparable, java.lang.Comparable, System.IComparable
         {
             
             [Modifiers(Modifiers.Final | Modifiers.Synthetic)]
@@ -217,10 +217,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
             
             [LineNumberTable(153)]
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [NameSig("toString", "()Lbali.lang.String;")]
+            [NameSig("toString", "()Ljava.lang.String;")]
             public override string ToString()
             {
-                return new pritatix.lang.StringBuilder("VirtualPriorityLine [lineNumber=").append(this.lineNumber).append(", getPriority()=").append(this.getPriority()).append(", getType()=").append((object)this.getType()).append(", getPosition()=").append((object)this.getPosition()).append("]").ToString();
+                return new java.lang.StringBuilder("VirtualPriorityLine [lineNumber=").append(this.lineNumber).append(", getPriority()=").append(this.getPriority()).append(", getType()=").append((object)this.getType()).append(", getPosition()=").append((object)this.getPosition()).append("]").ToString();
             }
             
             [Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge)]

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison
 {
-    using pritatix;
+    using java;
     using System.Runtime.CompilerServices;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
     using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
                     "dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.engine.lineComparison.ITdLineComparableVirtual"})]
         [SourceFile("TdVirtualLinePositionTuple.java")]
         [InnerClass(null, default(Modifiers))]
-        internal sealed class VirtualPriorityLineTuple : TdVirtualLinePosition.VirtualPriorityLine, ITdLineComparableVirtual, ITdLineComparable, pritatix.lang.Comparable, System.IComparable
+        internal sealed class VirtualPriorityLineTuple : TdVirtualLinePosition.VirtualPriorityLine, ITdLineComparableVirtual, ITdLineComparable, java.lang.Comparable, System.IComparable
         {
             
             [Modifiers(Modifiers.Final | Modifiers.Synthetic)]
@@ -122,10 +122,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
             
             [LineNumberTable(89)]
             [MethodImpl(MethodImplOptions.NoInlining)]
-            [NameSig("toString", "()Lbali.lang.String;")]
+            [NameSig("toString", "()Ljava.lang.String;")]
             public override string ToString()
             {
-                return new pritatix.lang.StringBuilder("VirtualPriorityLineTuple [getParentLineNumber()=").append(this.getParentLineNumber()).append(", getTupleLineType()=").append((object)this.getTupleLineType()).append(", getPosition()=").append((object)this.getPosition()).append(", getLineNumber()=").append(this.getLineNumber()).append("]").ToString();
+                return new java.lang.StringBuilder("VirtualPriorityLineTuple [getParentLineNumber()=").append(this.getParentLineNumber()).append(", getTupleLineType()=").append((object)this.getTupleLineType()).append(", getPosition()=").append((object)this.getPosition()).append(", getLineNumber()=").append(this.getLineNumber()).append("]").ToString();
             }
             
             [HideFromJava]

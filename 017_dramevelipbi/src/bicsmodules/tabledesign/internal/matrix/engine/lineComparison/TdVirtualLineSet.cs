@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison
 {
-	using pritatix.util;
+	using java.util;
 	using TdAxis = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis;
 	using TdPosition = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdPosition;
 	using SubSetSumBinaryTree = dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineComparison.binaryTree.SubSetSumBinaryTree;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 	/// Collection of virtual lines, i.e. lines that only exist in the table design engine but can't be part of
 	/// the BICS query result.
 	/// </summary>
-	public class TdVirtualLineSet : pritatix.lang.Object
+	public class TdVirtualLineSet : java.lang.Object
 	{
 
 		/// <summary>

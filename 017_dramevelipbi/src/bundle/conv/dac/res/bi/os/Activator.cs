@@ -2,8 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.bundle;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 
 #pragma warning disable 1591
 

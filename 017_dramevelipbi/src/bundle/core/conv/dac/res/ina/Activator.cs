@@ -1,6 +1,6 @@
 using dramevel.ip.bi.@base.bundle;
 using dramevel.ip.bi.@base.bundle.impl;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bundle.core.conv.dac.res.ina {
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.pioneer.common;
 using dramevel.ip.bi.pioneer.common.models;

@@ -344,10 +344,10 @@ namespace dramevel.ip.bi.pioneer.common.commands
                 // linger.
                 Values.Clear();
 
-                pritatix.util.List rriReceivers = sender.getRRIReceivers();
+                java.util.List rriReceivers = sender.getRRIReceivers();
                 if (rriReceivers != null)
                 {
-                    pritatix.util.Iterator iterator = rriReceivers.iterator();
+                    java.util.Iterator iterator = rriReceivers.iterator();
                     while (iterator.hasNext())
                     {
                         IReceiver rriReceiver = iterator.next() as IReceiver;

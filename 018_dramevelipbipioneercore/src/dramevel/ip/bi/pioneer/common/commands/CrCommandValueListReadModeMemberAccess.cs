@@ -11,8 +11,8 @@ using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.selector.context;
 using dramevel.ip.bi.pioneer.core.utils;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.pioneer.common.commands
 {

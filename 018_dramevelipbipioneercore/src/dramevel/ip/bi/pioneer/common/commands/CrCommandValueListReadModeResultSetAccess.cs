@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.application.@base;
 

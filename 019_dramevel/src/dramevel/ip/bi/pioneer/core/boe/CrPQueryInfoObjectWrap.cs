@@ -351,7 +351,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
                     StringBuilder xmlBuilder = new StringBuilder();
                     var writer = XmlWriter.Create(xmlBuilder);
                     writer.WriteStartElement("exceptionGroup");
-                    pritatix.util.Iterator it = null;
+                    java.util.Iterator it = null;
                     IQvException qvexception = null;
                     it = exceptionsList.iterator();
                     if (it != null)

@@ -429,7 +429,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             // hierarchy nodes also need a key in their formulas.
             if (((ICharacteristic)iDim).isHierarchyAssigned())
             {
-                pritatix.util.List l  = (pritatix.util.List)iDim.getHierarchy().getNodeTypesExt();
+                java.util.List l  = (java.util.List)iDim.getHierarchy().getNodeTypesExt();
                 int lSize2 = l.size();
                 for (int l2 = 0; l2 < lSize2; l2++)
                 {
@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             bool IsDisplayKey = false;
             bool IsMix = false;
             List<Presentation> lMissingPresentations = new List<Presentation>();
-            pritatix.util.List lPresentationL = iDim.getPresentationsForType(PresentationType.RESULT_SET);
+            java.util.List lPresentationL = iDim.getPresentationsForType(PresentationType.RESULT_SET);
             int lLen = lPresentationL.size();
             for (int lCnt = 0; lCnt < lLen; lCnt++)
             {

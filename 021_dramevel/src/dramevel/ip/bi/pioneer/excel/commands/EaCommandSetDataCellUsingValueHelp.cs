@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
             {
                 return false;
             }
-            pritatix.util.Iterator iterator = memberAccessModes.iterator();
+            java.util.Iterator iterator = memberAccessModes.iterator();
             while (iterator.hasNext())
             {
                 IMemberAccessMode memberAccessMode = iterator.next() as IMemberAccessMode;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;

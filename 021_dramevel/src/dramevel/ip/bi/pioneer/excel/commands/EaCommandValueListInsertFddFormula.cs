@@ -492,7 +492,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 // provider the list is empty.
                 if (dataProvider.CrQueryView?.QueryView != null && dataProvider.IsQueryViewReady())
                 {
-                    pritatix.util.Iterator it = ((pritatix.util.List)dataProvider.CrQueryView.QueryView.getCharacteristicsForDrillDown()).iterator();
+                    java.util.Iterator it = ((java.util.List)dataProvider.CrQueryView.QueryView.getCharacteristicsForDrillDown()).iterator();
                     while (it.hasNext())
                     {
                         if (it.next() is IQvCharacteristic characteristic)

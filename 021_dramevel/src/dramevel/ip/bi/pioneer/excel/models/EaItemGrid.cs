@@ -528,7 +528,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     ISelection tupleSelection = EaCommandSetHeaderCellUsingValueHelp.GetTupleSelection(cell);
                     IComponentList componentList = CreateComponentListForSearch(CellCharacteristic, cellText, resultSetPresentation);
 
-                    pritatix.util.List searchResult = (pritatix.util.List)CellCharacteristic.getMembers(tupleSelection, componentList,
+                    java.util.List searchResult = (java.util.List)CellCharacteristic.getMembers(tupleSelection, componentList,
                         new PlanningConfiguration().AutoCompleteFetchMemberLimit.Value);
 
                     // Case is ignored only for the exact-match compare, not for the search itself.
@@ -539,7 +539,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
 
                     IInfoObjectMember perfectMatch = null;
                     List<IQvCharacteristicMember> matches = new List<IQvCharacteristicMember>();
-                    pritatix.util.Iterator it = searchResult.iterator();
+                    java.util.Iterator it = searchResult.iterator();
                     while (it.hasNext())
                     {
                         IQvCharacteristicMember member = (IQvCharacteristicMember)it.next();
@@ -1271,10 +1271,10 @@ namespace dramevel.ip.bi.pioneer.excel.models
                     literalMember.setValue(presentation.Presentation, memberText);
                     selMember.set(literalMember);
 
-                    pritatix.util.List list = null;
+                    java.util.List list = null;
                     list = characteristic.getMembers(selMember);
 
-                    pritatix.util.Iterator it = list.iterator();
+                    java.util.Iterator it = list.iterator();
                     while (it.hasNext())
                     {
                         IQvCharacteristicMember member = (IQvCharacteristicMember)it.next();
@@ -2347,7 +2347,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             }
 
             bool presentationValid = false;
-            pritatix.util.List resultSetPresentations = GetCellCharacteristic(cell)?.getResultSetPresentations();
+            java.util.List resultSetPresentations = GetCellCharacteristic(cell)?.getResultSetPresentations();
             if (resultSetPresentations != null && resultSetPresentations.contains(presentation))
             {
                 presentationValid = true;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using pritatix.util;
+using java.util;
 using DrameVel.Cof.Interfaces.Excel.Protection;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;

@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 
                 bool exists = false;
                 
-                pritatix.util.List characteristics = qv.QueryView.getRowsAxis().getCharacteristics();
+                java.util.List characteristics = qv.QueryView.getRowsAxis().getCharacteristics();
                 for (int i = 0; i < characteristics.size(); i++)
                 {
                     var c = characteristics.get(i) as bics.dataaccess.consumer.selector.ICharacteristic;

@@ -937,7 +937,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 return;
             }
 
-            pritatix.util.List lList = new pritatix.util.ArrayList();
+            java.util.List lList = new java.util.ArrayList();
             foreach (ICrDataProvider lDataProvider in lDataProviders.Distinct())
             {
                 if (lDataProvider.IsQueryViewReady())

@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
                 return;
             }
 
-            var memberResult = ((IComponent)(ISingleMember)((pritatix.util.List)memberSelection.Members).get(0)).getSingleMember() as IQvCharacteristicMember;
+            var memberResult = ((IComponent)(ISingleMember)((java.util.List)memberSelection.Members).get(0)).getSingleMember() as IQvCharacteristicMember;
             if (memberResult == null)
             {
                 return;

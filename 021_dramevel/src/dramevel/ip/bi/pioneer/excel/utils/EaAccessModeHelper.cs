@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                 bool bFoundMasterDataMa = false;
                 // Check whether the setting from plugin configuration is in the 
                 // member access modes of the current characteristic.
-                pritatix.util.Iterator iterator = ((pritatix.lang.Iterable)lModes).iterator();
+                java.util.Iterator iterator = ((java.lang.Iterable)lModes).iterator();
                 while (iterator.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode ma = iterator.next() as dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode;
@@ -148,7 +148,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
             {
                 return false;
             }
-            pritatix.util.Iterator iterator = ((pritatix.lang.Iterable)modes).iterator();
+            java.util.Iterator iterator = ((java.lang.Iterable)modes).iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode mode = iterator.next() as dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode;

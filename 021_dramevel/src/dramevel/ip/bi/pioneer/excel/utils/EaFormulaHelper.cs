@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                         Presentation lPresentation1 = null;
                         IRsAxisTupleElement lRsAxisTupleElement = lCrAttributeCell.Tuple.getElement(0);
                         IUnmodifiableList lDimPresentations = ((IMdInfoObject)lRsAxisTupleElement.getCharacteristic()).getPresentations();
-                        pritatix.util.List lResultSetPresentations = ((ICharacteristic)lRsAxisTupleElement.getCharacteristic()).getPresentationsForType(PresentationType.RESULT_SET);
+                        java.util.List lResultSetPresentations = ((ICharacteristic)lRsAxisTupleElement.getCharacteristic()).getPresentationsForType(PresentationType.RESULT_SET);
                         if (lResultSetPresentations != null && lResultSetPresentations.size() > 0)
                         {
                             lPresentation1 = lResultSetPresentations.get(0) as Presentation;
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.pioneer.excel.utils
                     Presentation lPresentation1 = null;
                     IRsAxisTupleElement lRsAxisTupleElement = lCrTupleElementCell.Tuple.getElement(0);
                     IUnmodifiableList lDimPresentations = ((IMdInfoObject)lRsAxisTupleElement.getCharacteristic()).getPresentations();
-                    pritatix.util.List lResultSetPresentations = ((ICharacteristic)lRsAxisTupleElement.getCharacteristic()).getPresentationsForType(PresentationType.RESULT_SET);
+                    java.util.List lResultSetPresentations = ((ICharacteristic)lRsAxisTupleElement.getCharacteristic()).getPresentationsForType(PresentationType.RESULT_SET);
                     if (lResultSetPresentations != null && lResultSetPresentations.size() > 0)
                     {
                         lPresentation1 = lResultSetPresentations.get(0) as Presentation;

@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.pioneer.controls.CurrencyTranslation
 
             // With a currency, only the modes valid for it are listed; without one, all modes are
             // listed.
-            var lCurrencyTranslations = iCurrency != null ? lQV.getTranslationModes(iCurrency) : (pritatix.util.List)lQV.getTranslationModes();
+            var lCurrencyTranslations = iCurrency != null ? lQV.getTranslationModes(iCurrency) : (java.util.List)lQV.getTranslationModes();
             var lIterator = lCurrencyTranslations.iterator();
 
             if (lIterator != null)

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 using Syncfusion.Windows.Forms.Tools;
 

@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 
   protected void DisplayAttributes(TreeNodeAdv iCharNode, IQvCharacteristic iCharacteristic)
   {
-    pritatix.util.Iterator lIterator = null;
+    java.util.Iterator lIterator = null;
     IQvAttribute lAttribute = null;
     dramevel.ip.bi.@base.application.@base.IModifiableList lAttributes;
     CrQvCharacteristicAttributes lAttributeNode = null;
@@ -232,7 +232,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
     private void DisplayLevelMembers(TreeNodeAdv iParentNode, IQvCharacteristic iCharacteristic)
     {
       TreeNodeAdv lNewNode = null;
-      pritatix.util.Iterator lIterator = null;
+      java.util.Iterator lIterator = null;
       IInfoObjectMember lMember = null;
       IHierarchy lHierarchy = null;
 
@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.pioneer.controls.NavigationPane
     {
       TreeNodeAdv lNewNode = null;
       dramevel.ip.bi.@base.application.@base.IUnmodifiableList lChildren = null;
-      pritatix.util.Iterator lIterator = null;
+      java.util.Iterator lIterator = null;
       IInfoObjectMember lMember = null;
 
       if (iCharacteristic != null && iCharacteristic.supportsSelectionState())

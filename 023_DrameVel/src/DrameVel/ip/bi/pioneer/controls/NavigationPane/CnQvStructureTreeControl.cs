@@ -8,7 +8,7 @@ using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.models.shared;
 using dramevel.ip.bi.pioneer.core.utils;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.pioneer.controls.NavigationPane
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.parameter;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
     /// Runs one or more functions in parallel on a bounded scheduler. If they outlast the
     /// configured delay, a modal cancel dialog is shown.
     /// </summary>
-    class CnCancelableAction : pritatix.globals.ICancelableAction
+    class CnCancelableAction : java.globals.ICancelableAction
     {
         private delegate bool WaitForTasksFunction();
 
@@ -52,13 +52,13 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
             this._taskFactory = new TaskFactory(taskScheduler);
         }
 
-        public void Run(string action, pritatix.globals.ExecuteFunction function, pritatix.globals.ExecuteFunction cancelFunction)
+        public void Run(string action, java.globals.ExecuteFunction function, java.globals.ExecuteFunction cancelFunction)
         {
-            List<pritatix.globals.ExecuteFunction> functions = new List<pritatix.globals.ExecuteFunction>(1) { function };
+            List<java.globals.ExecuteFunction> functions = new List<java.globals.ExecuteFunction>(1) { function };
             Run(action, functions, cancelFunction);
         }
 
-        public void Run(string action, List<pritatix.globals.ExecuteFunction> functions, pritatix.globals.ExecuteFunction cancelFunction)
+        public void Run(string action, List<java.globals.ExecuteFunction> functions, java.globals.ExecuteFunction cancelFunction)
         {
             CoLogger.Write("Run cancelable action " + action, CoLogger.Severity.Warning);
             // An empty list returns at once without waiting and without calling the cancel
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.pioneer.controls.canceldialog
                     var taskExceptions = new Exception[functions.Count];
                     for (int i = 0; i < functions.Count; i++)
                     {
-                        pritatix.globals.ExecuteFunction executeFunction = functions[i];
+                        java.globals.ExecuteFunction executeFunction = functions[i];
 
                         var cancellationTokenSource = new CancellationTokenSource();
                         cancellationTokenSources.Add(cancellationTokenSource);

@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             {
                 // The supported operators come from a newly created data cell condition, not from
                 // iCondition itself.
-                pritatix.util.List vSupportedOperators = iCondition.QueryView.QueryView.createCondition().createDataCellCondition().getSupportedOperators();
+                java.util.List vSupportedOperators = iCondition.QueryView.QueryView.createCondition().createDataCellCondition().getSupportedOperators();
                 foreach (CnToolStripMenuItem vMenuItem in mOperatorMenuStrip.Items)
                 {
                     // Sets the appropriate visibility depending on the supported operators.

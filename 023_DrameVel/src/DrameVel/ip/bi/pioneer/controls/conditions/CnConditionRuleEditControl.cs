@@ -486,8 +486,8 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
             IQvStructure lStructure = null;
             List<IQvStructureMember> lList = null;
             IQvStructureMember lMember = null;
-            pritatix.util.List lMembers = null;
-            pritatix.util.Iterator lIterator = null;
+            java.util.List lMembers = null;
+            java.util.Iterator lIterator = null;
 
             lStructure = GetStructure(iQueryView, iKyf);
 

@@ -14,7 +14,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.pioneer.controls.conditions
 
             if (structure != null)
             {
-                pritatix.util.List bacmembers = structure.getMembers();
+                java.util.List bacmembers = structure.getMembers();
 
                 if (bacmembers != null)
                 {

@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.pioneer.controls.currency
                         aAvailableCurrencyList = aCurrencyTranslationSetting.getCurrencies();
                         if (aAvailableCurrencyList != null)
                         {
-                            pritatix.util.Iterator aIterator = aAvailableCurrencyList.unmodifiableListIterator();
+                            java.util.Iterator aIterator = aAvailableCurrencyList.unmodifiableListIterator();
                             if (aIterator != null)
                             {
                                 // Index 0 always holds the null wrapper, shown as "Display
@@ -343,7 +343,7 @@ namespace dramevel.ip.bi.pioneer.controls.currency
                     IQvCurrencyTranslationSetting aCurrencyTranslationSetting = mQueryView.QueryView.getCurrencyTranslationSetting();
                     if (aCurrencyTranslationSetting != null)
                     {
-                        pritatix.util.List aAvailableCurrencyTranslationModeList = null;
+                        java.util.List aAvailableCurrencyTranslationModeList = null;
                         // With a currency, only the modes valid for that currency are offered.
                         // With null, all modes of the setting are offered.
                         if (iCurrency != null)
@@ -354,10 +354,10 @@ namespace dramevel.ip.bi.pioneer.controls.currency
                         {
                             // The result is cast through object to the list type the iterator code
                             // below uses.
-                            aAvailableCurrencyTranslationModeList = (pritatix.util.List)(object)aCurrencyTranslationSetting.getTranslationModes();
+                            aAvailableCurrencyTranslationModeList = (java.util.List)(object)aCurrencyTranslationSetting.getTranslationModes();
                         }
 
-                        pritatix.util.Iterator aIterator = aAvailableCurrencyTranslationModeList.iterator();
+                        java.util.Iterator aIterator = aAvailableCurrencyTranslationModeList.iterator();
                         if (aIterator != null)
                         {
                             // Index 0 always holds the null wrapper, shown as "No Conversion",

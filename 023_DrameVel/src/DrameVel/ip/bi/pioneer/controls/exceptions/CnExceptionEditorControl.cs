@@ -830,11 +830,11 @@ namespace dramevel.ip.bi.pioneer.controls.exceptions
             lStructure = GetKeyFigureStructure(iQueryView);
             if (lStructure != null)
             {
-                pritatix.util.List lSortedAndFiltered =
+                java.util.List lSortedAndFiltered =
                     CrQvCharacteristic.GetMembersFilteredSorted(lStructure);
                 if (lSortedAndFiltered != null)
                 {
-                    pritatix.util.Iterator lIterator = lSortedAndFiltered.iterator();
+                    java.util.Iterator lIterator = lSortedAndFiltered.iterator();
                     if (lIterator != null)
                     {
                         lList = new List<IQvStructureMember>();

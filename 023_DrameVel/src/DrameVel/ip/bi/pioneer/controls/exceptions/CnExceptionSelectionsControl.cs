@@ -14,7 +14,7 @@ using dramevel.ip.bi.pioneer.common.cursor;
 using dramevel.ip.bi.pioneer.common.models;
 using dramevel.ip.bi.pioneer.common.views;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.pioneer.controls.main;
 
 /// <summary>

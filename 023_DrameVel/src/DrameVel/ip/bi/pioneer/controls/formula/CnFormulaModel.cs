@@ -4,7 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Drawing;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.service;

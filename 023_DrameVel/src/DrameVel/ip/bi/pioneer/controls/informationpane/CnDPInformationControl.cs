@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                             mInfoItemLogonUser.Visible = !String.IsNullOrEmpty(mInfoItemLogonUser.Value);
                         }
 
-                        pritatix.util.Date dataUpToDateness = null;
+                        java.util.Date dataUpToDateness = null;
                         dramevel.ip.bi.pioneer.core.models.CrModelApplication crModelApplicationModel = dramevel.ip.bi.pioneer.core.utils.CrTypes.Instance.TryGetCrModelApplication(iDataProvider);
                         if (crModelApplicationModel != null)
                         {
@@ -379,7 +379,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
                                         // then hidden below.
                                         if (!IsInitial(currentDate))
                                         {
-                                            pritatix.util.Date maxDate = crQueryView.GetResultSet().getMaximumDataUpToDateness();
+                                            java.util.Date maxDate = crQueryView.GetResultSet().getMaximumDataUpToDateness();
                                             // If the oldest and newest update times are equal, a
                                             // single timestamp is shown. Otherwise the range
                                             // "oldest – newest" is shown, but only if the newest
@@ -490,7 +490,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
 
         private void DisplayFilterInformation(CrQueryView iQueryView)
         {
-            pritatix.util.Iterator it = null;
+            java.util.Iterator it = null;
             IQvCharacteristic characteristic = null;
             dramevel.ip.bi.@base.application.@base.IUnmodifiableList characteristics = null ;
             SortedList<string, IQvCharacteristic> characteristicsSortedlist = new SortedList<string, IQvCharacteristic>();
@@ -998,7 +998,7 @@ namespace dramevel.ip.bi.pioneer.controls.informationpane
             dramevel.ip.bi.@base.application.@base.IModifiableList conditions = iQueryView.QueryView.getConditions();
             if (conditions != null)
             {
-                pritatix.util.Iterator it = conditions.iterator();
+                java.util.Iterator it = conditions.iterator();
                 if (it != null)
                 {
                     while (it.hasNext())

@@ -1,4 +1,4 @@
-using pritatix.globals;
+using java.globals;
 using BiControls.UiServices;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.cursor;
@@ -686,7 +686,7 @@ namespace dramevel.ip.bi.pioneer.controls.main
 			CancelableAction = new CnCancelableAction();
 			// The global registration lets other components reach the same cancel action that the
 			// session holds.
-			BaliGlobals.Instance.RegisterCancelableAction(CancelableAction);
+			JavaGlobals.Instance.RegisterCancelableAction(CancelableAction);
 		}
 
 		/// <summary>

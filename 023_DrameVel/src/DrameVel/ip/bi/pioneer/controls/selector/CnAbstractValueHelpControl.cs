@@ -21,7 +21,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 

@@ -327,15 +327,15 @@ namespace dramevel.ip.bi.pioneer.controls.selector
                 }
                 else if (lowerMemberValueType.Equals(ValueType.CALENDAR_DAY))
                 {
-                    pritatix.util.Date searchKeyMin = iLowerMember.Member.CharacteristicMember.getDate();
-                    pritatix.util.Date searchKeyMax = iUpperMember.Member.CharacteristicMember.getDate();
+                    java.util.Date searchKeyMin = iLowerMember.Member.CharacteristicMember.getDate();
+                    java.util.Date searchKeyMax = iUpperMember.Member.CharacteristicMember.getDate();
                     // "Not before" allows equal dates, so a one-day range passes.
                     isOrderCorrect = !searchKeyMax.before(searchKeyMin);
                 }
                 else if (lowerMemberValueType.Equals(ValueType.DATE_TIME))
                 {
-                    pritatix.util.Date searchKeyMin = iLowerMember.Member.CharacteristicMember.getDate();
-                    pritatix.util.Date searchKeyMax = iUpperMember.Member.CharacteristicMember.getDate();
+                    java.util.Date searchKeyMin = iLowerMember.Member.CharacteristicMember.getDate();
+                    java.util.Date searchKeyMax = iUpperMember.Member.CharacteristicMember.getDate();
                     isOrderCorrect = !searchKeyMax.before(searchKeyMin);
                 }
                 else if (lowerMemberValueType.Equals(ValueType.TIMESPAN))

@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.pioneer.controls.selector
 
             // The existing selection is replaced, not merged. Every component is assumed to be a
             // single member; any other component type makes the cast throw.
-            var iterator = ((pritatix.util.List)iComponents.getComponents()).iterator();
+            var iterator = ((java.util.List)iComponents.getComponents()).iterator();
             while (iterator.hasNext())
             {
                 var member = (DacSelMem.ISingleMember)iterator.next();

@@ -11,7 +11,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base;

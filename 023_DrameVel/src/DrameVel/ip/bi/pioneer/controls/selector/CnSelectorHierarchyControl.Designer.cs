@@ -14,7 +14,7 @@ using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core;
 using dramevel.ip.bi.pioneer.controls.main;
 using dramevel.ip.bi.pioneer.core.Configuration;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.pioneer.common.Logging;
 using dramevel.ip.bi.pioneer.controls.CommonControls;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

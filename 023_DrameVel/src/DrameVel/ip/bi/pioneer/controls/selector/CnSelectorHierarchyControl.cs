@@ -9,7 +9,7 @@ using SuperToolTip = Syncfusion.Windows.Forms.Tools.SuperToolTip;
 using ToolTipInfo = Syncfusion.Windows.Forms.Tools.ToolTipInfo;
 using Syncfusion.Windows.Forms.Tools.MultiColumnTreeView;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.commands;

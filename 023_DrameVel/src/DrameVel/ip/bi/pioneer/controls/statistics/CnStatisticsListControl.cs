@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.statistic;
 using dramevel.ip.bi.@base.constants;

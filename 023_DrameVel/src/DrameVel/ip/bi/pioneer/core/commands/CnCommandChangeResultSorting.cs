@@ -18,7 +18,7 @@ using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
-using pritatix.util;
+using java.util;
 using base_constants = dramevel.ip.bi.bics.dataaccess.@base.constants;
 using DrameVel.Cof.Interfaces.Profiling;
 

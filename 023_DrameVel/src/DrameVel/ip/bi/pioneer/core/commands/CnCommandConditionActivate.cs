@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         Values.Clear();
 
         IModifiableList iqvExceptions = null;
-        pritatix.util.Iterator iqvExceptionsIterator = null;
+        java.util.Iterator iqvExceptionsIterator = null;
         IQvCondition iqvCondition = null;
 
         CoCommandValue value = null;

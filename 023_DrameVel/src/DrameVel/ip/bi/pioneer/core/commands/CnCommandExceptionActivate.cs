@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 List<bool?> lToggleStates = GetToggleStates(Values);
                 Values.Clear();
                 dramevel.ip.bi.@base.application.@base.IModifiableList lExceptions = null;
-                pritatix.util.Iterator lIterator = null;
+                java.util.Iterator lIterator = null;
                 IQvException lQvException = null;
                 lExceptions = iQueryView.getExceptions();
 

@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         Values.Clear();
 
         IModifiableList iqvExceptions = null;
-        pritatix.util.Iterator iqvExceptionsIterator = null;
+        java.util.Iterator iqvExceptionsIterator = null;
         IQvException iqvException = null;
 
         CoCommandValue value = null;

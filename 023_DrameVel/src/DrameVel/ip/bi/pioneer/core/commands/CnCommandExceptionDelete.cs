@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 
 								if (vQueryView.QueryView != null)
 								{
-									pritatix.util.List vIBaseList = vQueryView.QueryView.getExceptions();
+									java.util.List vIBaseList = vQueryView.QueryView.getExceptions();
 									if (vIBaseList != null)
 									{
 										// Removal happens only if the query view still holds this
@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
 				if (vIExceptions != null)
 				{
 					// test if we have a exception
-					pritatix.util.Iterator vIterator = ((pritatix.util.List)vIExceptions).iterator();
+					java.util.Iterator vIterator = ((java.util.List)vIExceptions).iterator();
 					if (vIterator != null)
 					{
 						while (vIterator.hasNext())

@@ -11,7 +11,7 @@ using dramevel.ip.bi.pioneer.core.statistic;
 using dramevel.ip.bi.pioneer.core.utils;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi;
 using DrameVel.Cof.FrameworkExt.UI.Utilities.Dpi.ThreadContextBlocks;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception;
 using DrameVel.Cof.Interfaces.Profiling;

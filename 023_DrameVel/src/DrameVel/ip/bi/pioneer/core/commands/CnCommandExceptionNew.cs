@@ -436,7 +436,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                         }
                         else if (lCell is ICrTupleElementCell)
                         {
-                            pritatix.util.Iterator lIterator = ((ICrTupleElementCell)lCell).Tuple?.characteristicMemberIterator();
+                            java.util.Iterator lIterator = ((ICrTupleElementCell)lCell).Tuple?.characteristicMemberIterator();
 
                             if (lIterator != null)
                             {

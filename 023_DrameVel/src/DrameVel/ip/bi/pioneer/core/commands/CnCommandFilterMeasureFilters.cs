@@ -344,7 +344,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
         private IQvStructureMember GetMeasure(ICrTupleElementCell iTupleElementCell)
         {
             IQvStructureMember lMeasure = null;
-            pritatix.util.Iterator lIterator = iTupleElementCell?.Tuple?.characteristicMemberIterator();
+            java.util.Iterator lIterator = iTupleElementCell?.Tuple?.characteristicMemberIterator();
 
             if (lIterator != null)
             {

@@ -1,5 +1,5 @@
 using dramevel.conn.jco;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 {
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 	/// The destination data provider of the process: hands the connector the logon data of each
 	/// system that a factory has prepared, by its alias.
 	/// </summary>
-	public class JcoDataProviderSingleton : pritatix.lang.Object, DestinationDataProvider
+	public class JcoDataProviderSingleton : java.lang.Object, DestinationDataProvider
 	{
 		private readonly Map systems = new HashMap();
 

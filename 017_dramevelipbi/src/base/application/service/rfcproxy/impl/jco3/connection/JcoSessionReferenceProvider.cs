@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 	/// The provider of the connector's session references that a host registers with
 	/// StandaloneConnectionFactoryJCO.registerSessionReferenceProvider.
 	/// </summary>
-	public class JcoSessionReferenceProvider : pritatix.lang.Object
+	public class JcoSessionReferenceProvider : java.lang.Object
 	{
 	}
 }

@@ -1,4 +1,4 @@
-#if !BALI_NO_REFLECTION
+#if !JAVA_NO_REFLECTION
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.service.connection;
@@ -7,16 +7,16 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection {
 	
-	public class JcoSystem : pritatix.lang.Object
+	public class JcoSystem : java.lang.Object
     {
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string systemAlias;
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.Properties jcoProperties;
+		private java.util.Properties jcoProperties;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.Properties sourceProperties;
+		private java.util.Properties sourceProperties;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private bool validationCheckEnabled;
@@ -25,47 +25,47 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 		                             227, 60, 229, 72, 103, 170, 147, 139, 206, 131, 104, 108, 109, 100, 133, 100, 167, 138, 115, 115,
 		                             147, 103, 243, 70})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static pritatix.util.Properties convertExternalRouterString(pritatix.util.Properties parameters) {
-			pritatix.util.Properties copiedParameters = new pritatix.util.Properties();
+		private static java.util.Properties convertExternalRouterString(java.util.Properties parameters) {
+			java.util.Properties copiedParameters = new java.util.Properties();
 			copiedParameters.putAll(parameters);
 			string routerString = ConnectionParameter.SAP_ROUTER_EXTERNAL.getValue(parameters);
-			if (routerString != null && pritatix.lang.String.instancehelper_length(routerString) > 0) {
-				if (pritatix.lang.String.instancehelper_indexOf(routerString, "/H/") == -1) {
-					int slashIndex = pritatix.lang.String.instancehelper_indexOf(routerString, "/");
+			if (routerString != null && java.lang.String.instancehelper_length(routerString) > 0) {
+				if (java.lang.String.instancehelper_indexOf(routerString, "/H/") == -1) {
+					int slashIndex = java.lang.String.instancehelper_indexOf(routerString, "/");
 					if (slashIndex >= 0) {
-						string name = pritatix.lang.String.instancehelper_substring(routerString, 0, slashIndex);
-						string value = pritatix.lang.String.instancehelper_substring(routerString, slashIndex + 1);
+						string name = java.lang.String.instancehelper_substring(routerString, 0, slashIndex);
+						string value = java.lang.String.instancehelper_substring(routerString, slashIndex + 1);
 						copiedParameters.put(ConnectionParameter.APPLICATION_SERVER.getName(), name);
 						copiedParameters.put(ConnectionParameter.SYSTEM_NUMBER.getName(), value);
 					} else {
-						throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("External router string is not supported (no '/' splitpoint): " + routerString));
+						throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("External router string is not supported (no '/' splitpoint): " + routerString));
 					}
 				} else {
 					int lastHopIndex = 0;
 					int position = 0;
 					while (position >= 0) {
-						position = pritatix.lang.String.instancehelper_indexOf(routerString, "/H/", position + 1);
+						position = java.lang.String.instancehelper_indexOf(routerString, "/H/", position + 1);
 						if (position >= 0) {
 							lastHopIndex = position;
 						}
 					}
 					if (lastHopIndex > 0) {
-						string value = pritatix.lang.String.instancehelper_substring(routerString, 0, lastHopIndex);
+						string value = java.lang.String.instancehelper_substring(routerString, 0, lastHopIndex);
 						copiedParameters.put(ConnectionParameter.SAP_ROUTER.getName(), value);
-						string serverPart = pritatix.lang.String.instancehelper_substring(routerString, lastHopIndex + 3);
-						position = pritatix.lang.String.instancehelper_indexOf(serverPart, "/S/33");
+						string serverPart = java.lang.String.instancehelper_substring(routerString, lastHopIndex + 3);
+						position = java.lang.String.instancehelper_indexOf(serverPart, "/S/33");
 						string gatewayHost = null;
 						string name;
 						string gatewayPort;
 						if (position != -1) {
-							name = pritatix.lang.String.instancehelper_substring(serverPart, 0, position);
-							gatewayPort = pritatix.lang.String.instancehelper_substring(serverPart, position + 3);
+							name = java.lang.String.instancehelper_substring(serverPart, 0, position);
+							gatewayPort = java.lang.String.instancehelper_substring(serverPart, position + 3);
 							gatewayHost = name;
 						} else {
 							name = serverPart;
 							gatewayPort = "3300";
 						}
-						string value2 = pritatix.lang.String.instancehelper_substring(gatewayPort, 2);
+						string value2 = java.lang.String.instancehelper_substring(gatewayPort, 2);
 						copiedParameters.put(ConnectionParameter.APPLICATION_SERVER.getName(), name);
 						copiedParameters.put(ConnectionParameter.SYSTEM_NUMBER.getName(), value2);
 						copiedParameters.put(ConnectionParameter.GATEWAY_PORT.getName(), gatewayPort);
@@ -126,10 +126,10 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 			208, 176, 144, 112, 144, 112, 176, 112, 112, 112, 112, 144, 112, 112, 112, 144, 112, 112, 112, 
 			144, 112, 112, 112, 176, 108, 112, 112})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public JcoSystem(string alias, pritatix.util.Properties parameters) : base() {
-			pritatix.util.Properties propertiesWithConvertedExternalRouterString = convertExternalRouterString(parameters);
+		public JcoSystem(string alias, java.util.Properties parameters) : base() {
+			java.util.Properties propertiesWithConvertedExternalRouterString = convertExternalRouterString(parameters);
 			systemAlias = alias;
-			jcoProperties = new pritatix.util.Properties();
+			jcoProperties = new java.util.Properties();
 			sourceProperties = propertiesWithConvertedExternalRouterString;
 			validationCheckEnabled = ConnectionParameter.DO_VALIDATE_AFTER_CREATION.getBooleanValue(sourceProperties, 
 				false);
@@ -147,9 +147,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 			setOptionalParameter(ConnectionParameter.X509CERT, "jco.client.x509cert");
 			if (existsParameter(ConnectionParameter.AUTH_TYPE)) {
 				string value = ConnectionParameter.AUTH_TYPE.getValue(parameters);
-				if (pritatix.lang.String.instancehelper_equals("CONFIGURED_USER", value)) {
+				if (java.lang.String.instancehelper_equals("CONFIGURED_USER", value)) {
 					setParameter("jco.destination.auth_type", "CONFIGURED_USER");
-				} else if (pritatix.lang.String.instancehelper_equals("CURRENT_USER", value)) {
+				} else if (java.lang.String.instancehelper_equals("CURRENT_USER", value)) {
 					setParameter("jco.destination.auth_type", "CURRENT_USER");
 				}
 			}
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.connection
 			setOptionalParameter(ConnectionParameter.JCO_SERVER_CONNECTION_COUNT, "jco.server.connection_count");
 		}
 
-		public virtual pritatix.util.Properties getDestinationProperties()
+		public virtual java.util.Properties getDestinationProperties()
 		{
 			return this.jcoProperties;
 		}

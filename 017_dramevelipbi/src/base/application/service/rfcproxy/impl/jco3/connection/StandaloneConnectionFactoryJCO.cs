@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using dramevel.conn.jco;
 using dramevel.conn.jco.server;
-using pritatix.lang;
-using pritatix.lang.reflect;
-using pritatix.util;
+using java.lang;
+using java.lang.reflect;
+using java.util;
 using dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.destination;
 using dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.server;
 using dramevel.ip.bi.@base.service.connection;

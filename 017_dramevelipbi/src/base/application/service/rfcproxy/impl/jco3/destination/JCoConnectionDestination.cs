@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.destinatio
 	/// <summary>
 	/// Process-wide holder for a single destination provider.
 	/// </summary>
-	public class JCoConnectionDestination : pritatix.lang.Object {
+	public class JCoConnectionDestination : java.lang.Object {
 		private static IJCoDestinationProvider destinationProvider;
 
 		public static IJCoDestinationProvider getDestinationDataProvider() {

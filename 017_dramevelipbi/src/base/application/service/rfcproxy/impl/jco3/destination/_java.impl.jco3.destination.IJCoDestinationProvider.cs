@@ -5,6 +5,6 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.destinatio
     /// </summary>
     public interface IJCoDestinationProvider
     {
-        pritatix.util.Properties getDestination(string s1, string s2, dramevel.ip.bi.@base.service.connection.impl.ConnectionException ce);
+        java.util.Properties getDestination(string s1, string s2, dramevel.ip.bi.@base.service.connection.impl.ConnectionException ce);
     }
 }

@@ -8,8 +8,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.server
     using dramevel.ip.bi.@base.service.impl;
     using IKVM.Attributes;
 
-	using pritatix;
-	using pritatix.lang;
+	using java;
+	using java.lang;
 
 	/// <summary>
 	/// Default factory. init registers FACTORY via grantInstance in the shared singleton.

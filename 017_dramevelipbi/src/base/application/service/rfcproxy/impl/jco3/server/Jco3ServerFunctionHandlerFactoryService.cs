@@ -9,8 +9,8 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.server
 	using IKVM.Attributes;
 	using ikvm.runtime;
 
-	using pritatix;
-	using pritatix.lang;
+	using java;
+	using java.lang;
 
 	/// <summary>
 	/// Base for the handler factory service, with one process-wide instance held in a

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.server
 {
-    using global::pritatix.lang;
+    using global::java.lang;
     using global::dramevel.ip.bi.@base.service.impl;
 
     /// <summary>

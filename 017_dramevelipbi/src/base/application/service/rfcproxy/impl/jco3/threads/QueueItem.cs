@@ -4,7 +4,7 @@ using IKVM.Runtime;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads
 {
-	public class QueueItem : pritatix.lang.Object
+	public class QueueItem : java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[NameSig("jcoClient", "Ldramevel.conn.jco.JCoDestination;")]
@@ -37,12 +37,12 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads
 				// that lock until continueThread calls notifyAll on the same item.
 				base.wait();
 			}
-			catch (pritatix.lang.InterruptedException ex)
+			catch (java.lang.InterruptedException ex)
 			{
 				// An interrupt is only printed and the method returns, so a caller cannot tell an
 				// interrupt from a wake-up.
-				pritatix.lang.Throwable.__map(ex, true);
-				((pritatix.lang.Throwable)ex).printStackTrace();
+				java.lang.Throwable.__map(ex, true);
+				((java.lang.Throwable)ex).printStackTrace();
 			}
 		}
 

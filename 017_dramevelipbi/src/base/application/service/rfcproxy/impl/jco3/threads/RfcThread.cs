@@ -8,10 +8,10 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads {
     /// Runs queued items one at a time on a single background thread; callers obtain it through
     /// getInstance and add work with enqueue.
     /// </summary>
-    public class RfcThread : pritatix.lang.Thread {
+    public class RfcThread : java.lang.Thread {
         private RfcThread() {
             IsRfcThreadActive = false;
-            list = new pritatix.util.LinkedList();
+            list = new java.util.LinkedList();
             sessionId = dramevel.ip.bi.@base.service.session.SessionThreadLink.lookupSessionId();
             IsRfcThreadActive = true;
         }
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads {
                         {
                             currentMonitor.getJcoFunction();
                             currentMonitor.getJcoClient();
-                            throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
+                            throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoFunction");
                         }
                     }
                     catch (System.Exception e) {
@@ -63,9 +63,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads {
                             // A JCoException is turned into a NoClassDefFoundError for that class;
                             // any other exception is rethrown unchanged, and either one ends the
                             // loop.
-                            var mapped = pritatix.lang.Throwable.__map(e, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(RfcThread).TypeHandle, "dramevel.conn.jco.JCoException"), true);
+                            var mapped = java.lang.Throwable.__map(e, ByteCodeHelper.DynamicGetTypeAsExceptionType(typeof(RfcThread).TypeHandle, "dramevel.conn.jco.JCoException"), true);
                             if (mapped != null) {
-                                throw new pritatix.lang.NoClassDefFoundError("dramevel.conn.jco.JCoException");
+                                throw new java.lang.NoClassDefFoundError("dramevel.conn.jco.JCoException");
                             }
                             throw;
                         }
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads {
         }
         [LineNumberTable((ushort)30)]
         static RfcThread() {
-            monitorLock = new pritatix.lang.Object();
+            monitorLock = new java.lang.Object();
         }
         public static object MONITOR_LOCK {
             [HideFromJava]
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.jco3.threads {
         private bool IsRfcThreadActive;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/base/application/service/rfcproxy/impl/jco3/threads/QueueItem;>;")]
-        private pritatix.util.List list;
+        private java.util.List list;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string sessionId;
         private QueueItem currentMonitor;

@@ -1,5 +1,4 @@
 using System.Collections;
-using java = pritatix;
 using System;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

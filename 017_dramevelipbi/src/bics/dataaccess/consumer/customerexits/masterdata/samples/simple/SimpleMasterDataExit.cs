@@ -11,12 +11,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.sampl
     using IKVM.Attributes;
     using IKVM.Runtime;
     [Implements(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.IMasterDataExit"})]
-    public class SimpleMasterDataExit : pritatix.lang.Object, IMasterDataExit {
+    public class SimpleMasterDataExit : java.lang.Object, IMasterDataExit {
         [LineNumberTable((ushort)22)]
         public SimpleMasterDataExit() {
         }
         [Signature("(Lcom/sap/ip/bi/base/application/customerexits/IExitEnvironmentServices;Ljava/util/Map<Ljava/lang/Object;Ljava/lang/Object;>;)V")]
-        public virtual void initialization(IExitEnvironmentServices services, pritatix.util.Map properties) {
+        public virtual void initialization(IExitEnvironmentServices services, java.util.Map properties) {
         }
         // Reports that one instance may be shared.
         public virtual bool isShareable() {
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.sampl
         // later call until destroy; lookup depends on the info object's equals and hashCode.
         public virtual IInfoObjectExtension getInfoObjectExtensions(IInfoObject infoObject) {
             if (infoObjectExtensions == null) {
-                infoObjectExtensions = new pritatix.util.HashMap();
+                infoObjectExtensions = new java.util.HashMap();
             }
             var extension = (IInfoObjectExtension)infoObjectExtensions.get(infoObject);
             if (extension == null) {
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.sampl
             }
             infoObjectExtensions = null;
         }
-        public virtual void prepareForExtensionAccess(pritatix.util.Collection infoObjects) {
+        public virtual void prepareForExtensionAccess(java.util.Collection infoObjects) {
         }
         // The sample supplies no application, session, messages, properties or service data;
         // callers receive null from each of these.
@@ -64,6 +64,6 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.customerexits.masterdata.sampl
         public virtual ServiceType getServiceType() {
             return null;
         }
-        private pritatix.util.Map infoObjectExtensions;
+        private java.util.Map infoObjectExtensions;
     }
 }

@@ -44,13 +44,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 	using IModifiableListBase = dramevel.ip.bi.@base.application.@base.IModifiableListBase;
 	using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
 
-	using ArrayList = pritatix.util.ArrayList;
+	using ArrayList = java.util.ArrayList;
 	using ModifiableList = dramevel.ip.bi.@base.application.@base.impl.ModifiableList;
 	using ISessionBoundObject = dramevel.ip.bi.@base.service.session.ISessionBoundObject;
-	using Collections = pritatix.util.Collections;
-	using Date = pritatix.util.Date;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
+	using Collections = java.util.Collections;
+	using Date = java.util.Date;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
 
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy.IDtHierarchy" })]
 	[Signature("Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/designtime/model/hierarchy/DtHierarchyBase<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/hierarchy/IProviderDtHierarchy;>;" + "Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/hierarchy/IDtHierarchy;")]
@@ -582,13 +582,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 
 		// IKVM.NET Hidden methods
 
-		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), NameSig("getMember", "(Lbali.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;")]
+		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), NameSig("getMember", "(Ljava.lang.String;Ldramevel.ip.bi.bics.dataaccess.base.constants.Presentation;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;")]
 		public virtual IDtInfoObjectMember __n839df2e714f61d88f0e438f7(string s, Presentation p)
 		{
 			return getMember(s, p);
 		}
 
-		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;")]
+		[EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), NameSig("getMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObjectMember;")]
 		public virtual IDtInfoObjectMember __n839df2e714f61d88f0e438f7(string s)
 		{
 			return getMember(s);

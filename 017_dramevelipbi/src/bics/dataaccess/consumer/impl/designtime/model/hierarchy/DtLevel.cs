@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy;
 using IKVM.Attributes;

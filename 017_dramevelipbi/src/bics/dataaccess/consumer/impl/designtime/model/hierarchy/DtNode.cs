@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
         // see null.
         public virtual IUnmodifiableList/*<DtCharacteristicMember>*/ getChildren(int drillLevel)
         {
-            pritatix.util.List providerChildren = ((IProviderDtNode)providerObject).getChildren(drillLevel);
+            java.util.List providerChildren = ((IProviderDtNode)providerObject).getChildren(drillLevel);
             if (providerChildren == null || providerChildren.size() == 0)
                 return ModifiableList.createEmptyUnmodifiableList();
             return hierarchy.getNodesFromProviderNodes(providerChildren);
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
             IProviderDtNode providerParent = ((IProviderDtNode)providerObject).getParent();
             if (providerParent == null)
                 return null;
-            return (DtNode)hierarchy.getNodesFromProviderNodes(pritatix.util.Collections.singletonList(providerParent)).get(0);
+            return (DtNode)hierarchy.getNodesFromProviderNodes(java.util.Collections.singletonList(providerParent)).get(0);
         }
 
 
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
         public virtual DtLevel getLevel()
         {
             IProviderDtLevel providerLevel = ((IProviderDtNode)providerObject).getLevel();
-            pritatix.util.Iterator iter = hierarchy.getLevels().iterator();
+            java.util.Iterator iter = hierarchy.getLevels().iterator();
             while (iter.hasNext())
             {
                 DtLevel level = (DtLevel)iter.next();
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
         protected internal override void getAttributeDisplayString(BiStringBuilder stringBuilder)
         {
             DtRequestedAttributes memberAttributes = getNodeType().getMemberAccessAttributes();
-            pritatix.util.Iterator iter = memberAttributes.iterator();
+            java.util.Iterator iter = memberAttributes.iterator();
             while (iter.hasNext())
             {
                 IDtAttribute attribute = (IDtAttribute)iter.next();

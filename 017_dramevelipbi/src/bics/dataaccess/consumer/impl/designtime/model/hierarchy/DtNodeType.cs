@@ -214,7 +214,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
-		override public pritatix.util.List getPresentations()
+		override public java.util.List getPresentations()
 		{
 			return base.getPresentations();
 		}
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-		override public global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(pritatix.util.List selector)
+		override public global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getMembers(java.util.List selector)
 		{
 			return base.getMembers(selector);
 		}
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		override public string ToString()
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-		override public pritatix.util.List getRuntimePresentations()
+		override public java.util.List getRuntimePresentations()
 		{
 			return base.getRuntimePresentations();
 		}
@@ -429,7 +429,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
-		override public pritatix.util.List getCapabilities()
+		override public java.util.List getCapabilities()
 		{
 			return base.getCapabilities();
 		}

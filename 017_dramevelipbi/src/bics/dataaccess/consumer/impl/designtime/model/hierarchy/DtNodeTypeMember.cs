@@ -1,9 +1,9 @@
 using IKVM.Attributes;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model;
@@ -89,7 +89,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.hierarch
 		private DtNodeType nodeType;
 
 		// The attribute members of this member, by attribute; filled on first use.
-		private pritatix.util.Hashtable attributeMembers;
+		private java.util.Hashtable attributeMembers;
 
 		public DtNodeTypeMember(DtNodeType nodeType, IProviderDtCharacteristicMember providerMember) : base(providerMember)
 		{

@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 	[Signature("<T::Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/selection/IProviderDtComponent" +
 		";>Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model" +
 		"/selection/IDtComponent;")]
-	public abstract class DtComponent : global::pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent, dramevel.ip.bi.@base.application.@base.impl.IDestructible
+	public abstract class DtComponent : global::java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent, dramevel.ip.bi.@base.application.@base.impl.IDestructible
 	{
 		[LineNumberTable(new byte[]
 		{
@@ -70,8 +70,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 			// without one throws.
 			if (!this.hasInputString())
 			{
-				object exception = new global::pritatix.lang.UnsupportedOperationException();
-				throw global::pritatix.lang.Throwable.__unmap((Exception)exception);
+				object exception = new global::java.lang.UnsupportedOperationException();
+				throw global::java.lang.Throwable.__unmap((Exception)exception);
 			}
 			ISelOptLine inputSelOptLine = this.getInputSelOptLine();
 			// Hash signs are escaped only when the provider understands special keys.
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 			}
 			// Reapplying the current text is a no-op that returns false, which avoids needless
 			// resets.
-			if (this.hasInputString() && global::pritatix.lang.String.instancehelper_equals(@string, this.getInputString()))
+			if (this.hasInputString() && global::java.lang.String.instancehelper_equals(@string, this.getInputString()))
 			{
 				return false;
 			}
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 				selOptParser.setup(this.infoObject.getApplication().getSessionAnchor(), @string);
 				ISelOptTable input = selOptParser.getInput();
 				ISelOptLine selOptLine = null;
-				global::pritatix.util.Iterator iterator = input.iterator();
+				global::java.util.Iterator iterator = input.iterator();
 				// Exactly one line is accepted. A second line returns false and nothing is
 				// applied.
 				while (iterator.hasNext())
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 				dramevel.ip.bi.@base.application.@base.IUnmodifiableList hierarchies = dtCharacteristic.getHierarchies();
 				if (hierarchies.size() > 0)
 				{
-					for (global::pritatix.util.Iterator iterator = hierarchies.iterator(); iterator.hasNext(); )
+					for (global::java.util.Iterator iterator = hierarchies.iterator(); iterator.hasNext(); )
 					{
 						IDtHierarchy dtHierarchy = (IDtHierarchy)iterator.next();
 						if (selOptLine.getOperator() == SelOptOperator.ND)
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 		public abstract IDtInfoObjectMember getSingleMember();
 
 		[HideFromReflection]
-		public abstract global::pritatix.util.List getSingleMembers();
+		public abstract global::java.util.List getSingleMembers();
 
 		[Signature("()TT;")]
 		public virtual IProviderDtComponent getProviderObject()

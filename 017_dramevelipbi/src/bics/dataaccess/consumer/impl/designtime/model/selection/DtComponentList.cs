@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 [global::IKVM.Attributes.SignatureAttribute("Ljava/util/AbstractList<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/selecti" +
 	"on/IDtComponent;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/select" +
 	"ion/IDtComponentList;Lcom/sap/ip/bi/base/application/base/IObject;")]
-	public class DtComponentList : global::pritatix.util.AbstractList, global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponentList, global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::pritatix.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IObject {
+	public class DtComponentList : global::java.util.AbstractList, global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponentList, global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::java.lang.Iterable, global::dramevel.ip.bi.@base.application.@base.IObject {
         
 global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.IDtInfoObjectInternal infoObject;
 
@@ -15,7 +15,7 @@ global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDt
         
 [global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/select" +
 	"ion/IDtComponent;>;")]
-global::pritatix.util.List list;
+global::java.util.List list;
 
 private global::System.Boolean locked;
 
@@ -33,7 +33,7 @@ public DtComponentList(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.desi
 	
 	this.providerList = providerList;
 	
-	this.list = new global::pritatix.util.ArrayList(0);
+	this.list = new global::java.util.ArrayList(0);
 	this.locked = false;
 	this.setup();
 }
@@ -65,7 +65,7 @@ public virtual void destroy() {
 private void setup() {
 	// The consumer list mirrors the provider list at construction, one created component per
 	// provider component, in the same order.
-	global::pritatix.util.Iterator iterator = this.providerList.iterator();
+	global::java.util.Iterator iterator = this.providerList.iterator();
 	while (iterator.hasNext()) {
 		global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent providerComp = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent)((global::System.Object)iterator.next());
 		
@@ -92,11 +92,11 @@ public virtual global::System.Boolean setInputString(global::System.String @stri
 	// a locked list throws even for null.
 	if (@string == ((global::System.Object)null)) {
 		return false;
-	} else if (this.hasInputString() && global::pritatix.lang.String.instancehelper_equals(@string, ((global::System.Object)this.getInputString()))) {
+	} else if (this.hasInputString() && global::java.lang.String.instancehelper_equals(@string, ((global::System.Object)this.getInputString()))) {
 		return true;
 	} else {
 		// no characters means no selection
-		if (global::pritatix.lang.String.instancehelper_length(global::pritatix.lang.String.instancehelper_trim(@string)) == 0) {
+		if (global::java.lang.String.instancehelper_length(global::java.lang.String.instancehelper_trim(@string)) == 0) {
 			if (this.size() > 0) {
 				this.clear();
 			}
@@ -119,7 +119,7 @@ public virtual global::System.Boolean setInputString(global::System.String @stri
 				// with a limit of 20, a 21-line table is refused with a warning and the list stays
 				// unchanged.
 				if (param_limit > 10) {
-					global::pritatix.util.Iterator lineIterator = optTable.iterator();
+					global::java.util.Iterator lineIterator = optTable.iterator();
 					global::System.Int32 lineCount = 0;
 					while (lineIterator.hasNext()) {
 						lineIterator.next();
@@ -130,8 +130,8 @@ public virtual global::System.Boolean setInputString(global::System.String @stri
 					if (lineCount > param_limit) {
 						((global::dramevel.ip.bi.@base.application.message.IMessageProducer)this.infoObject.getApplication().getMessageManagerBase()).addMessage(global::dramevel.ip.bi.@base.application.message.Level.WARNING, ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.selection.ComponentList).TypeHandle), "BICS_DA_INPUT_SEL_LIMIT_MAX", new global::System.Object[] {
 							((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject)this.infoObject).getText(),
-							((global::System.Object)global::pritatix.lang.String.valueOf(lineCount)),
-							((global::System.Object)global::pritatix.lang.String.valueOf(param_limit))
+							((global::System.Object)global::java.lang.String.valueOf(lineCount)),
+							((global::System.Object)global::java.lang.String.valueOf(param_limit))
 						});
 						return false;
 					}
@@ -141,13 +141,13 @@ public virtual global::System.Boolean setInputString(global::System.String @stri
 				// rejected operator (NE, NB or NP) therefore leaves the list empty and returns
 				// false; it does not restore the old selection.
 				this.clear();
-				global::pritatix.util.ArrayList exceptions = null;
-				global::pritatix.util.Iterator iterator = optTable.iterator();
-				global::pritatix.util.ArrayList componentsToBeAdded = null;
+				global::java.util.ArrayList exceptions = null;
+				global::java.util.Iterator iterator = optTable.iterator();
+				global::java.util.ArrayList componentsToBeAdded = null;
 				global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponentList componentListRA = null;
 				while (iterator.hasNext()) {
 					if (componentsToBeAdded == ((global::System.Object)null)) {
-						componentsToBeAdded = new global::pritatix.util.ArrayList();
+						componentsToBeAdded = new global::java.util.ArrayList();
 						// componentListRA is created lazily on the first line, together with
 						// componentsToBeAdded. For an empty table both stay null, so the
 						// read-ahead and the second pass are skipped.
@@ -224,7 +224,7 @@ public virtual global::System.Boolean setInputString(global::System.String @stri
 						// list stays cleared if no line is kept.
 						if (comp.setInput(selOptLine)) {
 							if (exceptions == ((global::System.Object)null)) {
-								exceptions = new global::pritatix.util.ArrayList();
+								exceptions = new global::java.util.ArrayList();
 							}
 							exceptions.add((global::System.Object)comp);
 						}
@@ -233,7 +233,7 @@ public virtual global::System.Boolean setInputString(global::System.String @stri
 					// Components are added only after every line has been applied. When none are
 					// accepted, the list is left empty yet the method still returns true.
 					if (exceptions != ((global::System.Object)null)) {
-						this.addAll(((global::pritatix.util.Collection)exceptions));
+						this.addAll(((global::java.util.Collection)exceptions));
 					}
 				}
 				return true;
@@ -256,7 +256,7 @@ private void checkModifiable() {
 	// Every mutating method calls this first. A locked list throws UnsupportedOperationException
 	// and no state changes.
 	if (this.locked) {
-		throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException());
+		throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException());
 	}
 }
 
@@ -267,7 +267,7 @@ public virtual global::System.Boolean hasInputString() {
 	// An empty list counts as having an input string, so this returns true when there are no
 	// components.
 	global::System.Int32 result = 1;
-	global::pritatix.util.Iterator furtherCompositions = this.iterator();
+	global::java.util.Iterator furtherCompositions = this.iterator();
 	while (result != 0 && furtherCompositions.hasNext()) {
 		global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent component = (global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)((global::System.Object)furtherCompositions.next());
 		
@@ -282,7 +282,7 @@ public virtual global::System.Boolean hasInputString() {
 public virtual global::System.String getInputString() {
 	global::dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptTable result = (global::dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptTable)global::dramevel.ip.bi.bics.dataaccess.consumer.selector.parser.ISelOptTable.FACTORY.instantiateObject(((global::dramevel.ip.bi.@base.service.session.ISessionBoundObject)this.infoObject.getApplication()).getSessionAnchor());
 	
-	global::pritatix.util.Iterator member = this.iterator();
+	global::java.util.Iterator member = this.iterator();
 	while (member.hasNext()) {
 		global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtComponent selComp = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtComponent)member.next();
 		
@@ -291,7 +291,7 @@ public virtual global::System.String getInputString() {
 		// Every component must be able to give a sel-opt line. If one cannot, the whole list has
 		// no input string and the call throws.
 		if (selOptLine == ((global::System.Object)null)) {
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException());
 		}
 		// When the provider is not special-key aware, hashes are ignored while escaping, which
 		// matches the SK-to-EQ rewrite in setInputString.
@@ -333,7 +333,7 @@ public static void readAheadMembers(global::dramevel.ip.bi.bics.dataaccess.consu
 	// A null selection or an empty one reads nothing. A single component uses 0 as the count
 	// argument. Otherwise 50 per component is used, for example 4 components give 200.
 	if (readAheadSelection != ((global::System.Object)null)) {
-		global::pritatix.util.List components = readAheadSelection.getComponents();
+		global::java.util.List components = readAheadSelection.getComponents();
 		
 		global::System.Int32 size = components.size();
 		
@@ -404,7 +404,7 @@ public virtual void addAll(global::dramevel.ip.bi.bics.dataaccess.consumer.desig
 	
 	// The other list is cast to DtComponentList and its items go straight into the local list.
 	// Unlike add, this does not update providerList and does not check the info object.
-	this.list.addAll((global::pritatix.util.Collection)((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtComponentList)componentList));
+	this.list.addAll((global::java.util.Collection)((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtComponentList)componentList));
 }
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -423,7 +423,7 @@ public virtual global::System.Boolean add(global::dramevel.ip.bi.bics.dataaccess
 			// either list is changed.
 			if (this.infoObject != component.getInfoObject()) {
 				global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelection", new global::System.Object[] {
+				throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelection", new global::System.Object[] {
 					((global::System.Object)"Inhomogeneous component list")
 				}));
 			}
@@ -473,12 +473,12 @@ public virtual global::System.String getDisplayString(global::System.Boolean omi
 	for (global::System.Int32 i = 0, c = this.size(); i < c; i++) {
 		// Components with a null or empty display string are skipped, and the rest are joined with
 		// "; ". For example, "A", "" and "B" give "A; B". An empty list gives "".
-		if (displayString == ((global::System.Object)null) || global::pritatix.lang.String.instancehelper_length(displayString) == 0) {
+		if (displayString == ((global::System.Object)null) || global::java.lang.String.instancehelper_length(displayString) == 0) {
 			displayString = ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(i)).getDisplayString(omitAttributes);
 		} else {
 			global::System.String curCompDisplayString = ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(i)).getDisplayString(omitAttributes);
 			
-			if (curCompDisplayString != ((global::System.Object)null) && global::pritatix.lang.String.instancehelper_length(curCompDisplayString) > 0) {
+			if (curCompDisplayString != ((global::System.Object)null) && global::java.lang.String.instancehelper_length(curCompDisplayString) > 0) {
 				displayString = "" + ((global::System.Object)displayString) + "; " + ((global::System.Object)curCompDisplayString);
 			}
 		}
@@ -499,11 +499,11 @@ public virtual void add(global::System.Int32 index, global::dramevel.ip.bi.bics.
 		if (component.getType() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.CHARACTERISTIC_SELECTION) {
 			// This inserts the nested list's items at index through the base list. The provider
 			// list is not changed in this branch.
-			this.addAll(index, ((global::pritatix.util.Collection)((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtComponentList)component)));
+			this.addAll(index, ((global::java.util.Collection)((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selection.DtComponentList)component)));
 		} else {
 			if (this.infoObject != component.getInfoObject()) {
 				global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-				throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelection", new global::System.Object[] {
+				throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelection", new global::System.Object[] {
 					((global::System.Object)"Inhomogeneous component list")
 				}));
 			}
@@ -545,9 +545,9 @@ public virtual global::System.String getText() {
 [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/select" +
 	"ion/IDtComponent;>;")]
 [global::IKVM.Attributes.LineNumberTableAttribute(102)]
-public virtual global::pritatix.util.List getComponents() {
+public virtual global::java.util.List getComponents() {
 	// This is a read-only view over this list. It changes when the list changes.
-	return global::pritatix.util.Collections.unmodifiableList(((global::pritatix.util.List)this));
+	return global::java.util.Collections.unmodifiableList(((global::java.util.List)this));
 }
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -564,7 +564,7 @@ public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.
 	if (this.size() == 1) {
 		return ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(0)).getSingleMember();
 	} else {
-		throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException());
+		throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException());
 	}
 }
 
@@ -573,12 +573,12 @@ public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.
 	"oObjectMember;>;")]
 [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 160, 178, 140, 103, 135, 103, 136, 107, 109, 101, 237, 58, 232, 73, 162})]
-public virtual global::pritatix.util.List getSingleMembers() {
+public virtual global::java.util.List getSingleMembers() {
 	// Nodes are allowed here. Components that are not single members add their own member lists
 	// instead.
 	if (this.isOnlySingleMembersSelection(true)) {
 		global::System.Int32 size = this.size();
-		global::pritatix.util.ArrayList members = new global::pritatix.util.ArrayList(size);
+		global::java.util.ArrayList members = new global::java.util.ArrayList(size);
 		for (global::System.Int32 i = 0; i < size; i++) {
 			global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent dtComponent = ((global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection.IDtComponent)this.get(i));
 			
@@ -587,12 +587,12 @@ public virtual global::pritatix.util.List getSingleMembers() {
 			if (dtComponent.isSingleMemberSelection()) {
 				members.add((global::System.Object)dtComponent.getSingleMember());
 			} else {
-				members.addAll((global::pritatix.util.Collection)dtComponent.getSingleMembers());
+				members.addAll((global::java.util.Collection)dtComponent.getSingleMembers());
 			}
 		}
 		return members;
 	} else {
-		throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException());
+		throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException());
 	}
 }
 
@@ -650,10 +650,10 @@ public virtual global::System.String getDisplayString() {
 }
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 [global::IKVM.Attributes.LineNumberTableAttribute(527)]
 public override global::System.String ToString() {
-	return ((global::pritatix.lang.Object)this.providerList).ToString();
+	return ((global::java.lang.Object)this.providerList).ToString();
 }
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -673,7 +673,7 @@ public override global::System.Boolean add(global::System.Object o) {
 }
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-[global::IKVM.Attributes.NameSigAttribute("get", "(I)Lbali.lang.Object;")]
+[global::IKVM.Attributes.NameSigAttribute("get", "(I)Ljava.lang.Object;")]
 [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 [global::IKVM.Attributes.LineNumberTableAttribute(1)]
@@ -682,7 +682,7 @@ public virtual global::System.Object __ncd2833f1648ea169d246a9ca(global::System.
 }
 
 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-[global::IKVM.Attributes.NameSigAttribute("remove", "(I)Lbali.lang.Object;")]
+[global::IKVM.Attributes.NameSigAttribute("remove", "(I)Ljava.lang.Object;")]
 [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 [global::IKVM.Attributes.LineNumberTableAttribute(1)]
@@ -710,7 +710,7 @@ global::dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.IDtInfoObject g
 }
 
 [global::IKVM.Attributes.HideFromJavaAttribute]
-global::pritatix.util.Iterator global::pritatix.lang.Iterable.iterator() {
+global::java.util.Iterator global::java.lang.Iterable.iterator() {
 	return this.iterator();
 }
 }

@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model.selection;
 using dramevel.ip.bi.bics.dataaccess.consumer.designtime.model;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
             }
             // The separator is appended before the high bound is checked; if high is missing, the
             // whole text is dropped and the result is empty.
-            displayString = new StringBuilder(pritatix.lang.String.valueOf(displayString)).append(" - ").ToString();
+            displayString = new StringBuilder(java.lang.String.valueOf(displayString)).append(" - ").ToString();
             low = getHigh();
             if (low == null)
             {
@@ -136,11 +136,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
             }
             if (infoObject.isCompound() && (low.getType() == MemberType.MEMBER || low.getType() == MemberType.SERVER_BASED_FORMULA))
             {
-                displayString = new StringBuilder(pritatix.lang.String.valueOf(displayString)).append(low.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND)).ToString();
+                displayString = new StringBuilder(java.lang.String.valueOf(displayString)).append(low.getValue(Presentation.DISPLAY_KEY_NOT_COMPOUND)).ToString();
             }
             else
             {
-                displayString = new StringBuilder(pritatix.lang.String.valueOf(displayString)).append(low.getDisplayString(omitAttributes)).ToString();
+                displayString = new StringBuilder(java.lang.String.valueOf(displayString)).append(low.getDisplayString(omitAttributes)).ToString();
             }
             return displayString;
         }

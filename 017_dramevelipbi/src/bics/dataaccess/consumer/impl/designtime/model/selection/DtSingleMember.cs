@@ -14,9 +14,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector.parser;
 	using dramevel.ip.bi.bics.dataaccess.provider.designtime;
 	using dramevel.ip.bi.bics.dataaccess.provider.designtime.selection;
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 
 
 
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.selectio
 		// empty list.
 		if (isOnlySingleMembersSelection(true))
 		{
-		  return pritatix.util.Arrays.asList((object[])new IDtInfoObjectMember[1]
+		  return java.util.Arrays.asList((object[])new IDtInfoObjectMember[1]
 		  {
 			getSingleMember()
 		  });

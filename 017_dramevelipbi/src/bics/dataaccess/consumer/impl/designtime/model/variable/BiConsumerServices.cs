@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.variable;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
             this.cube = cube;
             // The list starts empty and is filled through addDependingOnVariable. A variable with
             // no dependencies returns an empty list, not null.
-            dependingOnVariableList = new pritatix.util.ArrayList();
+            dependingOnVariableList = new java.util.ArrayList();
         }
         
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
         // Returns the live list, not a copy, so a caller that changes it changes this variable's
         // dependencies.
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/variable/IDtVariable;>;")]
-        public virtual pritatix.util.List getDependingOnObjects()
+        public virtual java.util.List getDependingOnObjects()
         {
             return this.dependingOnVariableList;
         }
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
         
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/designtime/model/variable/IDtVariable;>;")]
-        private pritatix.util.List dependingOnVariableList;
+        private java.util.List dependingOnVariableList;
     }
     
     /// <summary>
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.lineextent {
          , "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue"
      })]
     [SignatureAttribute(@"Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/ITdLineObject<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/object/lineextent/TdLineExtent;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/ITdValue<Ljava/lang/Integer;>;")]
-    public class TdLineExtent : pritatix.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdLineObject, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
+    public class TdLineExtent : java.lang.Object, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdLineObject, dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.ITdObject, dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITdValue
     {        
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         private static TdObjectType TYPE;
@@ -285,9 +285,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.lineextent {
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(25)]
-        public virtual pritatix.lang.Integer getValue()
+        public virtual java.lang.Integer getValue()
         {
-            return pritatix.lang.Integer.valueOf(this.extent);
+            return java.lang.Integer.valueOf(this.extent);
         }
 
         // Every instance reports the same object type, LINE_EXTENT.
@@ -342,30 +342,30 @@ namespace dramevel.ip.bi.scriptengine.interpreter.impl {
     [ImplementsAttribute(new string[] {
          "dramevel.ip.bi.scriptengine.interpreter.IEcsStepState"
      })]
-    public class EcsStepState : pritatix.lang.Object, dramevel.ip.bi.scriptengine.interpreter.IEcsStepState
+    public class EcsStepState : java.lang.Object, dramevel.ip.bi.scriptengine.interpreter.IEcsStepState
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private pritatix.util.Stack stack;
+        private java.util.Stack stack;
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {159, 154, 136, 11})]
         public EcsStepState()
         {
-            this.stack = new pritatix.util.Stack();
+            this.stack = new java.util.Stack();
         }        
         
         // The cast assumes only HashMap instances were pushed, which push enforces. Popping an
         // empty stack throws, so callers should check empty first.
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(18)]
-        public virtual pritatix.util.HashMap pop()
+        public virtual java.util.HashMap pop()
         {
-            return (pritatix.util.HashMap) this.stack.pop();
+            return (java.util.HashMap) this.stack.pop();
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [LineNumberTableAttribute(new byte[] {159, 165, 109})]
-        public virtual void push(pritatix.util.HashMap map)
+        public virtual void push(java.util.HashMap map)
         {
             this.stack.push(map);
         }
@@ -424,7 +424,7 @@ namespace dramevel.ip.bi.@base.application.display.matrix.impl {
     [ImplementsAttribute(new string[] {
          "dramevel.ip.bi.base.application.display.matrix.IMxMatrixErrorMsg"
      })]
-    public class MxMatrixErrorMsg : pritatix.lang.Object, dramevel.ip.bi.@base.application.display.matrix.IMxMatrixErrorMsg
+    public class MxMatrixErrorMsg : java.lang.Object, dramevel.ip.bi.@base.application.display.matrix.IMxMatrixErrorMsg
     {        
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private System.Boolean m_displayError;
@@ -476,7 +476,7 @@ namespace dramevel.ip.bi.bics.poly.provider.qv.capability
     [ImplementsAttribute(new string[] {
          "dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCapabilities"
      })]
-    public class MokuCapabilities : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCapabilities
+    public class MokuCapabilities : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCapabilities
     {        
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private dramevel.ip.bi.bics.poly.provider.qv.capability.MokuCapabilitiesConditions conditionCapabilities;

@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.variable
             // Without a default value the input string is empty; getDefaultValue is only formatted
             // when hasDefaultValue is true.
             return
-                new global::pritatix.lang.Boolean(!hasDefaultValue()
+                new global::java.lang.Boolean(!hasDefaultValue()
                                              ? false
                                              : true).booleanValue()
                        ? ((dramevel.ip.bi.@base.service.formatter.INumberFormatter) numberFormatter).format(getDefaultValue())

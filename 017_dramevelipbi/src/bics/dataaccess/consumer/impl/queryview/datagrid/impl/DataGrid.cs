@@ -3,22 +3,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 	using System;
 	using System.Runtime.CompilerServices;
 
-	public class DataGrid : pritatix.lang.Object, IDataGrid
+	public class DataGrid : java.lang.Object, IDataGrid
 	{
 		protected internal dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView;
 		
-		protected internal pritatix.util.ArrayList headers;
+		protected internal java.util.ArrayList headers;
 		
-		protected internal pritatix.util.ArrayList lines;
+		protected internal java.util.ArrayList lines;
 		
-		protected internal pritatix.util.ArrayList messages;
+		protected internal java.util.ArrayList messages;
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  invalidate()
 		{
 			if (lines != null)
 			{
-				pritatix.util.Iterator it = ((pritatix.util.AbstractList) lines).iterator();
+				java.util.Iterator it = ((java.util.AbstractList) lines).iterator();
 				
 				while (it.hasNext())
 				{
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				
 				if (lines != null)
 				{
-					pritatix.util.Iterator it = ((pritatix.util.AbstractList) lines).iterator();
+					java.util.Iterator it = ((java.util.AbstractList) lines).iterator();
 					
 					while (it.hasNext())
 					{
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  flushGrid()
 		{
-			lines = new pritatix.util.ArrayList();
+			lines = new java.util.ArrayList();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			bool gridResolved = true;
 			bool gridWasInitial = true;
 			
-			pritatix.util.Iterator it = ((pritatix.util.AbstractList) lines).iterator();
+			java.util.Iterator it = ((java.util.AbstractList) lines).iterator();
 			
 			while (it.hasNext())
 			{
@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		{
 			if (lines != null)
 			{
-				pritatix.util.Iterator it = ((pritatix.util.AbstractList) lines).iterator();
+				java.util.Iterator it = ((java.util.AbstractList) lines).iterator();
 				
 				while (it.hasNext())
 				{
@@ -162,16 +162,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool createHeaders(pritatix.util.ArrayList headers)
+		public virtual bool createHeaders(java.util.ArrayList headers)
 		{
 			if (headers != null && headers.size() > 0)
 			{
 				// The incoming list is copied, so later changes to the caller's list do not affect
 				// the grid. Lines are invalidated because their cells may no longer match the
 				// columns.
-				this.headers = new pritatix.util.ArrayList();
+				this.headers = new java.util.ArrayList();
 				
-				pritatix.util.Iterator it = ((pritatix.util.AbstractList) headers).iterator();
+				java.util.Iterator it = ((java.util.AbstractList) headers).iterator();
 				
 				while (it.hasNext())
 				{
@@ -208,7 +208,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			
 			if (headers == null)
 			{
-				headers = new pritatix.util.ArrayList();
+				headers = new java.util.ArrayList();
 			}
 			
 			if (headers.contains(header))
@@ -223,7 +223,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				
 				if (lines != null)
 				{
-					pritatix.util.Iterator it = ((pritatix.util.AbstractList) lines).iterator();
+					java.util.Iterator it = ((java.util.AbstractList) lines).iterator();
 					
 					while (it.hasNext())
 					{
@@ -257,7 +257,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				
 				if (lines != null)
 				{
-					pritatix.util.Iterator it = ((pritatix.util.AbstractList) lines).iterator();
+					java.util.Iterator it = ((java.util.AbstractList) lines).iterator();
 					
 					while (it.hasNext())
 					{
@@ -299,7 +299,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			if (characteristic == null || headers == null || headers.size() == 0)
 				return null;
 			
-			pritatix.util.Iterator it = ((pritatix.util.AbstractList) headers).iterator();
+			java.util.Iterator it = ((java.util.AbstractList) headers).iterator();
 			
 			while (it.hasNext())
 			{
@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			if (tuple == null || headers == null || headers.size() == 0)
 				return null;
 			
-			pritatix.util.Iterator it = ((pritatix.util.AbstractList) headers).iterator();
+			java.util.Iterator it = ((java.util.AbstractList) headers).iterator();
 			
 			while (it.hasNext())
 			{
@@ -329,7 +329,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			return null;
 		}
 		
-		public virtual pritatix.util.ArrayList getHeaders()
+		public virtual java.util.ArrayList getHeaders()
 		{
 			return headers;
 		}
@@ -338,7 +338,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		public virtual bool addHeader(IDataGridHeader header)
 		{
 			if (headers == null)
-				headers = new pritatix.util.ArrayList();
+				headers = new java.util.ArrayList();
 			
 			if (header != null)
 			{
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				return null;
 		}
 
-		public virtual pritatix.util.ArrayList getLines()
+		public virtual java.util.ArrayList getLines()
 		{
 			return lines;
 		}
@@ -369,7 +369,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				return false;
 			
 			if (lines == null)
-				lines = new pritatix.util.ArrayList();
+				lines = new java.util.ArrayList();
 			
 			if (lines.contains(line))
 				return false;
@@ -394,7 +394,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				return false;
 			
 			if (lines == null)
-				lines = new pritatix.util.ArrayList();
+				lines = new java.util.ArrayList();
 			
 			if (lines.contains(line))
 				return false;
@@ -462,17 +462,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool fillGrid(pritatix.util.List dataCells)
+		public virtual bool fillGrid(java.util.List dataCells)
 		{
 			if (dataCells != null)
 			{
 				flushGrid();
 				
-				pritatix.util.Iterator it = dataCells.iterator();
+				java.util.Iterator it = dataCells.iterator();
 				
 				while (it.hasNext())
 				{
-					pritatix.util.List cells = (pritatix.util.List) it.next();
+					java.util.List cells = (java.util.List) it.next();
 					
 					if (cells != null)
 						lines.add(new DataGridLine(this, cells));
@@ -494,7 +494,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			bool result = false;
 			
 			if (lines == null)
-				lines = new pritatix.util.ArrayList();
+				lines = new java.util.ArrayList();
 			
 			if (dataCells != null)
 			{
@@ -543,12 +543,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool updateGrid(pritatix.util.List dataCells)
+		public virtual bool updateGrid(java.util.List dataCells)
 		{
 			bool result = false;
 			
 			if (lines == null)
-				lines = new pritatix.util.ArrayList();
+				lines = new java.util.ArrayList();
 			
 			if (dataCells != null)
 			{
@@ -572,17 +572,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 						
 						if (line != null)
 						{
-							result |= line.updateCells((pritatix.util.List) dataCells.get(i));
+							result |= line.updateCells((java.util.List) dataCells.get(i));
 						}
 						else
 						{
-							lines.set(i, new DataGridLine(this, (pritatix.util.List) dataCells.get(i)));
+							lines.set(i, new DataGridLine(this, (java.util.List) dataCells.get(i)));
 							result = true;
 						}
 					}
 					else
 					{
-						lines.add(new DataGridLine(this, (pritatix.util.List) dataCells.get(i)));
+						lines.add(new DataGridLine(this, (java.util.List) dataCells.get(i)));
 						result = true;
 					}
 				}
@@ -626,10 +626,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.ArrayList getMessages()
+		public virtual java.util.ArrayList getMessages()
 		{
 			if (messages == null)
-				messages = new pritatix.util.ArrayList();
+				messages = new java.util.ArrayList();
 			return messages;
 		}
 		
@@ -637,7 +637,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		public virtual void  addMessage(IDataGridMessage message)
 		{
 			if (messages == null)
-				messages = new pritatix.util.ArrayList();
+				messages = new java.util.ArrayList();
 			
 			messages.add(message);
 		}
@@ -652,11 +652,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void  flushMessages(IDataGridMessage.MessageOrigin origin)
 		{
-			pritatix.util.ArrayList newMessages = new pritatix.util.ArrayList();
+			java.util.ArrayList newMessages = new java.util.ArrayList();
 			
 			if (messages != null)
 			{
-				pritatix.util.Iterator it = ((pritatix.util.AbstractList) messages).iterator();
+				java.util.Iterator it = ((java.util.AbstractList) messages).iterator();
 				
 				while (it.hasNext())
 				{
@@ -690,10 +690,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				// The first column is four characters wide for the row number. Each header then
 				// takes 20 characters plus a bar; for example, "Revenue" becomes "Revenue"
 				// followed by 13 spaces and then "|".
-				str1 = pritatix.lang.String.valueOf(str1) + "    |";
-				str2 = pritatix.lang.String.valueOf(str2) + "----+";
+				str1 = java.lang.String.valueOf(str1) + "    |";
+				str2 = java.lang.String.valueOf(str2) + "----+";
 				
-				pritatix.util.Iterator it = ((pritatix.util.AbstractList) headers).iterator();
+				java.util.Iterator it = ((java.util.AbstractList) headers).iterator();
 				
 				while (it.hasNext())
 				{
@@ -703,38 +703,38 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					{
 						string headerContent = header.ToString();
 						
-						if (pritatix.lang.String.instancehelper_length(headerContent) > 20)
+						if (java.lang.String.instancehelper_length(headerContent) > 20)
 						{
-							headerContent = pritatix.lang.String.instancehelper_substring(headerContent, 0, 20);
+							headerContent = java.lang.String.instancehelper_substring(headerContent, 0, 20);
 						}
-						else if (pritatix.lang.String.instancehelper_length(headerContent) < 20)
+						else if (java.lang.String.instancehelper_length(headerContent) < 20)
 						{
-							headerContent = pritatix.lang.String.format("%-20.20s", new object[]{headerContent});
+							headerContent = java.lang.String.format("%-20.20s", new object[]{headerContent});
 						}
 						
-						headerContent = pritatix.lang.String.valueOf(headerContent) + "|";
+						headerContent = java.lang.String.valueOf(headerContent) + "|";
 						
-						str1 = pritatix.lang.String.valueOf(str1) + headerContent;
+						str1 = java.lang.String.valueOf(str1) + headerContent;
 					}
 					else
 					{
-						str1 = pritatix.lang.String.valueOf(str1) + pritatix.lang.String.format("%-20.20s", new object[]{""}) + "|";
+						str1 = java.lang.String.valueOf(str1) + java.lang.String.format("%-20.20s", new object[]{""}) + "|";
 					}
 					
 					// The separator line uses one 20-dash segment per header, including null
 					// headers, so it stays the same width as the header line.
-					str2 = pritatix.lang.String.valueOf(str2) + pritatix.lang.String.instancehelper_replace(pritatix.lang.String.format("%-20.20s", new object[]{""}), " ", "-") + "+";
+					str2 = java.lang.String.valueOf(str2) + java.lang.String.instancehelper_replace(java.lang.String.format("%-20.20s", new object[]{""}), " ", "-") + "+";
 				}
 				
-				str = pritatix.lang.String.valueOf(str) + str1 + pritatix.lang.System2.getProperty("line.separator");
-				str = pritatix.lang.String.valueOf(str) + str2 + pritatix.lang.System2.getProperty("line.separator");
+				str = java.lang.String.valueOf(str) + str1 + java.lang.System2.getProperty("line.separator");
+				str = java.lang.String.valueOf(str) + str2 + java.lang.System2.getProperty("line.separator");
 			}
 			
 			if (lines != null)
 			{
 				int count = 1;
 				
-				pritatix.util.Iterator it = ((pritatix.util.AbstractList) lines).iterator();
+				java.util.Iterator it = ((java.util.AbstractList) lines).iterator();
 				
 				while (it.hasNext())
 				{
@@ -742,16 +742,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					
 					// Row numbers start at 1 and are cut to four characters, so row 12345 prints
 					// as 1234.
-					string lineString = pritatix.lang.String.format("%-4.4s", new object[]{pritatix.lang.String.valueOf(count)}) + "|";
+					string lineString = java.lang.String.format("%-4.4s", new object[]{java.lang.String.valueOf(count)}) + "|";
 					
 					if (line != null)
 					{
-						lineString = pritatix.lang.String.valueOf(lineString) + line.ToString();
+						lineString = java.lang.String.valueOf(lineString) + line.ToString();
 					}
 					
 					count++;
 					
-					str = pritatix.lang.String.valueOf(str) + lineString + pritatix.lang.System2.getProperty("line.separator");
+					str = java.lang.String.valueOf(str) + lineString + java.lang.System2.getProperty("line.separator");
 				}
 			}
 			
@@ -759,7 +759,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool updateHeaders(pritatix.util.ArrayList newHeaders)
+		public virtual bool updateHeaders(java.util.ArrayList newHeaders)
 		{
 			if (headers == null || headers.size() == 0)
 				return createHeaders(newHeaders);
@@ -767,9 +767,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			if (newHeaders != null)
 			{
 				// remove all headers from the old list which do not appear in the new list
-				pritatix.util.ArrayList authorizationsForRemoval = new pritatix.util.ArrayList();
+				java.util.ArrayList authorizationsForRemoval = new java.util.ArrayList();
 				
-				pritatix.util.Iterator it = ((pritatix.util.AbstractList) headers).iterator();
+				java.util.Iterator it = ((java.util.AbstractList) headers).iterator();
 				
 				while (it.hasNext())
 				{
@@ -781,13 +781,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					
 					bool existsInNewList = false;
 					
-					pritatix.util.Iterator it2 = ((pritatix.util.AbstractList) newHeaders).iterator();
+					java.util.Iterator it2 = ((java.util.AbstractList) newHeaders).iterator();
 					
 					while (it2.hasNext())
 					{
 						IDataGridHeader header2 = (IDataGridHeader) it2.next();
 						
-						if (pritatix.lang.String.instancehelper_equals(identifier, header2.getIdentifier()))
+						if (java.lang.String.instancehelper_equals(identifier, header2.getIdentifier()))
 						{
 							existsInNewList = true;
 							break;
@@ -800,7 +800,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				
 				// Removal runs over a separate list, because removeHeader changes headers and so
 				// cannot be called while headers is being iterated.
-				it = ((pritatix.util.AbstractList) authorizationsForRemoval).iterator();
+				it = ((java.util.AbstractList) authorizationsForRemoval).iterator();
 				
 				while (it.hasNext())
 				{
@@ -810,9 +810,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				}
 				
 				// insert any headers from the new list which do not exist in the old
-				pritatix.util.ArrayList authorizationsForInsertion = new pritatix.util.ArrayList();
+				java.util.ArrayList authorizationsForInsertion = new java.util.ArrayList();
 				
-				it = ((pritatix.util.AbstractList) newHeaders).iterator();
+				it = ((java.util.AbstractList) newHeaders).iterator();
 				
 				while (it.hasNext())
 				{
@@ -822,13 +822,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					
 					bool existsInOldList = false;
 					
-					pritatix.util.Iterator it2 = ((pritatix.util.AbstractList) headers).iterator();
+					java.util.Iterator it2 = ((java.util.AbstractList) headers).iterator();
 					
 					while (it2.hasNext())
 					{
 						IDataGridHeader header2 = (IDataGridHeader) it2.next();
 						
-						if (pritatix.lang.String.instancehelper_equals(identifier, header2.getIdentifier()))
+						if (java.lang.String.instancehelper_equals(identifier, header2.getIdentifier()))
 						{
 							existsInOldList = true;
 							break;
@@ -839,7 +839,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 						authorizationsForInsertion.add(header);
 				}
 				
-				it = ((pritatix.util.AbstractList) authorizationsForInsertion).iterator();
+				it = ((java.util.AbstractList) authorizationsForInsertion).iterator();
 				
 				while (it.hasNext())
 				{
@@ -869,13 +869,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 						IDataGridHeader newHeader = (IDataGridHeader) newHeaders.get(i);
 						IDataGridHeader oldHeader = (IDataGridHeader) headers.get(i);
 						
-						if (!pritatix.lang.String.instancehelper_equals(newHeader.getIdentifier(), oldHeader.getIdentifier()))
+						if (!java.lang.String.instancehelper_equals(newHeader.getIdentifier(), oldHeader.getIdentifier()))
 						{
 							for (int k = i + 1; k < headers.size(); k++)
 							{
 								oldHeader = (IDataGridHeader) headers.get(k);
 								
-								if (pritatix.lang.String.instancehelper_equals(newHeader.getIdentifier(), oldHeader.getIdentifier()))
+								if (java.lang.String.instancehelper_equals(newHeader.getIdentifier(), oldHeader.getIdentifier()))
 								{
 									IDataGridHeader tempOldHeader = (IDataGridHeader) headers.get(i);
 									swapHeader(tempOldHeader, oldHeader);
@@ -888,7 +888,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				
 				if (headers.size() > 0)
 				{
-					pritatix.util.Iterator it2 = ((pritatix.util.AbstractList) headers).iterator();
+					java.util.Iterator it2 = ((java.util.AbstractList) headers).iterator();
 					
 					while (it2.hasNext())
 					{

@@ -1,10 +1,10 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 {
-	using Object = pritatix.lang.Object;
-	using StringBuilder = pritatix.lang.StringBuilder;
-	using ArrayList = pritatix.util.ArrayList;
-	using HashMap = pritatix.util.HashMap;
-	using Iterator = pritatix.util.Iterator;
+	using Object = java.lang.Object;
+	using StringBuilder = java.lang.StringBuilder;
+	using ArrayList = java.util.ArrayList;
+	using HashMap = java.util.HashMap;
+	using Iterator = java.util.Iterator;
 
 	using ICartesianProduct = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ICartesianProduct;
 	using ISelection = dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.ISelection;

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 {
     [IKVM.Attributes.ImplementsAttribute(new string[] {"dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.IDataGridHeader"})]
-    public class DataGridHeader : pritatix.lang.Object, IDataGridHeader
+    public class DataGridHeader : java.lang.Object, IDataGridHeader
     {
         internal dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic;
         internal dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation;
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
             {
                 // A data cell header is identified by the tuple's string form.
                 // syncHeaderDataCellTuple later matches tuples by this same string.
-                id = ((pritatix.lang.Object) tuple).ToString();
+                id = ((java.lang.Object) tuple).ToString();
             }
             else
             {
@@ -339,9 +339,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                                                   }
         )]
         [IKVM.Attributes.Signature("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridHeader;>;")]
-        public virtual pritatix.util.ArrayList getSiblings()
+        public virtual java.util.ArrayList getSiblings()
         {
-            var retval = new pritatix.util.ArrayList();
+            var retval = new java.util.ArrayList();
             if (grid != null && grid.getHeaders() != null && characteristic != null)
             {
                 var iter = grid.getHeaders().iterator();
@@ -379,12 +379,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                                                   {162, 5, 103, 102, 123, 127, 3, 46, 200}
         )]
         [IKVM.Attributes.Signature("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridCell;>;")]
-        public virtual pritatix.util.ArrayList getCells()
+        public virtual java.util.ArrayList getCells()
         {
             // With -1 from getHeaderIndex, each line is asked for cell -1. What that returns
             // depends on the line implementation.
             var columnIndex = getHeaderIndex();
-            var retval = new pritatix.util.ArrayList();
+            var retval = new java.util.ArrayList();
             if (grid != null && grid.getLines() != null)
             {
                 var iter = grid.getLines().iterator();
@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(626)]
         [IKVM.Attributes.Signature("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridHeader;>;")]
-        public virtual pritatix.util.ArrayList getBrothersAndSisters()
+        public virtual java.util.ArrayList getBrothersAndSisters()
         {
             return getSiblings();
         }
@@ -454,10 +454,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                                                   }
         )]
         [IKVM.Attributes.Signature("()Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/datagrid/IDataGridMessage;>;")]
-        public virtual pritatix.util.ArrayList getMessages()
+        public virtual java.util.ArrayList getMessages()
         {
             var grid = getGrid();
-            var retval = new pritatix.util.ArrayList();
+            var retval = new java.util.ArrayList();
             if (grid != null && grid.getMessages() != null && grid.getMessages().size() > 0)
             {
                 var headerIndex = getHeaderIndex();
@@ -868,7 +868,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                         // After the result set is rebuilt, the tuple object differs but its string
                         // form matches the stored id, so the header is rebound to the new tuple.
                         // The id stays as it was.
-                        if (pritatix.lang.String.instancehelper_equals(id, newTuple.ToString()))
+                        if (java.lang.String.instancehelper_equals(id, newTuple.ToString()))
                         {
                             tuple = newTuple;
                             return true;
@@ -1305,7 +1305,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
             // presentation.
             if (tag != null)
             {
-                retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(tag))
+                retval = new java.lang.StringBuilder(java.lang.String.valueOf(tag))
                     .append(" - ")
                     .append(id)
                     .ToString();
@@ -1316,7 +1316,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
             }
             if (presentation != null)
             {
-                retval = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(retval))
+                retval = new java.lang.StringBuilder(java.lang.String.valueOf(retval))
                     .append(" - ")
                     .append(presentation.ToString())
                     .ToString();
@@ -1325,7 +1325,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         [IKVM.Attributes.LineNumberTable(new byte[]
                                          {163, 179, 107, 139, 107, 147})]
         public override string ToString()
@@ -1338,7 +1338,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
             // "*A".
             if (isInputEnabled())
             {
-                return pritatix.lang.String.instancehelper_concat("*", id);
+                return java.lang.String.instancehelper_concat("*", id);
             }
             return id;
         }

@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;

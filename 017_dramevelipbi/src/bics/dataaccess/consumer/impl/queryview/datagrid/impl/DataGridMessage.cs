@@ -1,9 +1,9 @@
 using System;
 using MessageType = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.IDataGridMessage.MessageType;
-using Class = pritatix.lang.Class;
-using Object = pritatix.lang.Object;
-using String = pritatix.lang.String;
-using StringBuilder = pritatix.lang.StringBuilder;
+using Class = java.lang.Class;
+using Object = java.lang.Object;
+using String = java.lang.String;
+using StringBuilder = java.lang.StringBuilder;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 {

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 	/// and its constructor is private, so the instances built in the static constructor are the
 	/// only ones. A status can therefore be identified by reference.
 	/// </summary>
-	public sealed class DataGridProcessingStatus : pritatix.lang.Object
+	public sealed class DataGridProcessingStatus : java.lang.Object
 	{
 		/// <summary>
 		/// The NLG_ properties read these fields on every access. Each property returns whatever

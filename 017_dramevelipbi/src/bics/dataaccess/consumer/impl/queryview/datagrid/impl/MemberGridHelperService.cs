@@ -2,8 +2,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 {
     using System;
     using System.Runtime.CompilerServices;
-    using pritatix;
-    using pritatix.util;
+    using java;
+    using java.util;
     using dramevel.ip.bi.@base.application;
     using dramevel.ip.bi.@base.application.message;
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
     /// into the cells and failures into the grid's processing status; the grid passed to the
     /// constructor is used as is.
     /// </summary>
-    public class MemberGridHelperService : pritatix.lang.Object
+    public class MemberGridHelperService : java.lang.Object
     {
         internal IMemberGrid grid;
 
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                     string inputValue = dataGridCell.getInputValue();
                     if (inputValue != null && header.isMemberTrim())
                     {
-                        inputValue = pritatix.lang.String.instancehelper_trim(inputValue);
+                        inputValue = java.lang.String.instancehelper_trim(inputValue);
                     }
                     // The empty-value rules are checked in order: ignore and derive always skip;
                     // initial-as-default is resolved only when the client does it and client
@@ -857,7 +857,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
                             {
                                 if (memberTrim)
                                 {
-                                    value = pritatix.lang.String.instancehelper_trim(value);
+                                    value = java.lang.String.instancehelper_trim(value);
                                 }
                                 if (value.Length == 0)
                                 {
@@ -996,7 +996,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
             string inputValue = cell.getInputValue();
             if (inputValue != null && header.isMemberTrim())
             {
-                inputValue = pritatix.lang.String.instancehelper_trim(inputValue);
+                inputValue = java.lang.String.instancehelper_trim(inputValue);
             }
             if (inputValue == null || inputValue.Length == 0)
             {
@@ -1043,7 +1043,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
             {
                 return text;
             }
-            pritatix.lang.StringBuffer stringBuffer = new pritatix.lang.StringBuffer(text);
+            java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer(text);
             while (stringBuffer.length() > 1 && stringBuffer.charAt(0) == leadingChar)
             {
                 stringBuffer.deleteCharAt(0);

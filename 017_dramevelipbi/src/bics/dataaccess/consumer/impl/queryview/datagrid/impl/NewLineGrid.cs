@@ -18,14 +18,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                 properties = queryView.getApplication().getProperties();
                 value = properties.getStringValue(dramevel.ip.bi.bundle.bics.classic.Registrator.PROPERTY_BICS_NEW_LINE_CHECK_ENABLED);
                 // A missing property keeps the check service off.
-                if (value != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(value, "X")) {
+                if (value != null && java.lang.String.instancehelper_equalsIgnoreCase(value, "X")) {
                     useNewLineCheckService = true;
                 }
             }
             if (queryView != null) {
                 properties = queryView.getApplication().getProperties();
                 value = properties.getStringValue(dramevel.ip.bi.bundle.bics.classic.Registrator.PROPERTY_BICS_NEW_LINE_FILL_INITIAL);
-                if (value != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(value, "X")) {
+                if (value != null && java.lang.String.instancehelper_equalsIgnoreCase(value, "X")) {
                     enableInitialAsDefault = true;
                 }
             }
@@ -43,15 +43,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
             useNewLineCheckService = false;
             return false;
         }
-        protected internal virtual pritatix.util.ArrayList calculateHeaders(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet resultSet) {
-            pritatix.util.ArrayList headerList = null;
+        protected internal virtual java.util.ArrayList calculateHeaders(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet resultSet) {
+            java.util.ArrayList headerList = null;
             // Returns null when the rows axis shows a hierarchy. Otherwise the characteristic
             // headers of the rows axis come first, followed by one header per column tuple, in
             // axis order.
             if (resultSet != null && !resultSet.getRowsAxis().getAxis().isHierarchyActive()) {
-                headerList = new pritatix.util.ArrayList();
+                headerList = new java.util.ArrayList();
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis rowsAxis = resultSet.getRowsAxis();
-                pritatix.util.ArrayList rowHeaders = calculateHeaders(rowsAxis.getAxis().getCharacteristics(), false, true, true);
+                java.util.ArrayList rowHeaders = calculateHeaders(rowsAxis.getAxis().getCharacteristics(), false, true, true);
                 if (rowHeaders != null) {
                     headerList.addAll(rowHeaders);
                 }
@@ -65,14 +65,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
             }
             return headerList;
         }
-        protected internal virtual pritatix.util.ArrayList calculateHeaders(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix matrix) {
-            pritatix.util.ArrayList headerList = null;
+        protected internal virtual java.util.ArrayList calculateHeaders(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix matrix) {
+            java.util.ArrayList headerList = null;
             // Returns null when there is no matrix row, no query view, no result set, or an active
             // hierarchy on the rows axis. Callers treat null as "leave headers unchanged".
             if (matrix != null && matrix.getRowCount() > 0 && queryView != null && ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple)queryView).getResultSet() != null) {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet resultSet = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple)queryView).getResultSet();
                 if (resultSet != null && !resultSet.getRowsAxis().getAxis().isHierarchyActive()) {
-                    headerList = new pritatix.util.ArrayList();
+                    headerList = new java.util.ArrayList();
                     int columnNumber = 0;
                     int rowCount = matrix.getRowCount();
                     int fixedRowsCount = matrix.getFixedRowsCount();
@@ -85,25 +85,25 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                     }
                     int columnCount = matrix.getColumnCount();
                     int fixedColumnsCount = matrix.getFixedColumnsCount();
-                    pritatix.util.HashMap usedPresentations = new pritatix.util.HashMap();
+                    java.util.HashMap usedPresentations = new java.util.HashMap();
                     for (int column = 0; column < columnCount; column++) {
                         // Fixed columns are described through the table-design context of the
                         // column line. Data columns are described through the cell in the header
                         // row.
                         if (column < fixedColumnsCount) {
-                            pritatix.util.List contextElements = matrix.getLine(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis.COLUMNS, column).getContext().getContextElements();
+                            java.util.List contextElements = matrix.getLine(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.TdAxis.COLUMNS, column).getContext().getContextElements();
                             // Columns with no usable context get a sequential number as their
                             // title. The counter increases only for these numbered fallbacks, so
                             // titles run 1, 2, 3 across such columns, not across all columns.
                             if (contextElements == null || contextElements.size() < 1) {
                                 columnNumber++;
-                                headerList.@add(new DataGridHeader(this, pritatix.lang.String.valueOf(columnNumber)));
+                                headerList.@add(new DataGridHeader(this, java.lang.String.valueOf(columnNumber)));
                                 continue;
                             }
                             dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement contextElement = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContextElement)contextElements.@get(0);
                             if (contextElement == null) {
                                 columnNumber++;
-                                headerList.@add(new DataGridHeader(this, pritatix.lang.String.valueOf(columnNumber)));
+                                headerList.@add(new DataGridHeader(this, java.lang.String.valueOf(columnNumber)));
                                 continue;
                             }
                             dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic = contextElement.getCharacteristic();
@@ -124,30 +124,30 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                             if (characteristic != null) {
                                 int presentationIndex = 0;
                                 if (usedPresentations.containsKey(characteristic)) {
-                                    presentationIndex = ((pritatix.lang.Integer)usedPresentations.@get(characteristic)).intValue();
+                                    presentationIndex = ((java.lang.Integer)usedPresentations.@get(characteristic)).intValue();
                                 } else {
-                                    usedPresentations.put(characteristic, pritatix.lang.Integer.valueOf(presentationIndex));
+                                    usedPresentations.put(characteristic, java.lang.Integer.valueOf(presentationIndex));
                                 }
                                 // Slots below the count of the characteristic's own result-set
                                 // presentations map directly to those presentations. For example,
                                 // with 2 own presentations, slots 0 and 1 use them, and slot 2
                                 // moves on to the attributes.
-                                if (presentationIndex < ((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic).getPresentationsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET)).size()) {
-                                    headerList.@add(new DataGridHeader(this, characteristic, (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic).getPresentationsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET)).@get(presentationIndex)));
+                                if (presentationIndex < ((java.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic).getPresentationsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET)).size()) {
+                                    headerList.@add(new DataGridHeader(this, characteristic, (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((java.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic).getPresentationsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET)).@get(presentationIndex)));
                                     presentationIndex++;
-                                    replaceHashMapValue(usedPresentations, characteristic, pritatix.lang.Integer.valueOf(presentationIndex));
+                                    replaceHashMapValue(usedPresentations, characteristic, java.lang.Integer.valueOf(presentationIndex));
                                     continue;
                                 }
                                 dramevel.ip.bi.@base.application.@base.IModifiableList attributes = characteristic.getAttributesForPresentationType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET);
-                                if (attributes != null && ((pritatix.util.List)attributes).size() > 0) {
+                                if (attributes != null && ((java.util.List)attributes).size() > 0) {
                                     // This is the slot's offset into the flattened attribute
                                     // presentations. For example, with 2 own presentations, slot 3
                                     // gives offset 1: the second presentation, counted across all
                                     // attributes in list order.
-                                    int attributePresentationIndex = presentationIndex - ((pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic).getPresentationsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET)).size();
+                                    int attributePresentationIndex = presentationIndex - ((java.util.List)((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObject)characteristic).getPresentationsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET)).size();
                                     int index = 0;
                                     bool found = false;
-                                    pritatix.util.Iterator attributeIterator = ((pritatix.util.List)attributes).iterator();
+                                    java.util.Iterator attributeIterator = ((java.util.List)attributes).iterator();
                                     while (!found && attributeIterator.hasNext()) {
                                         dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute attribute = (dramevel.ip.bi.bics.dataaccess.consumer.selector.IAttribute)attributeIterator.next();
                                         // Attributes that are not query-view attributes are
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                                         if (attribute is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute) {
                                             dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList presentations = attribute.getPresentationsForType(dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET);
                                             if (presentations != null) {
-                                                pritatix.util.Iterator presentationIterator = ((pritatix.util.List)presentations).iterator();
+                                                java.util.Iterator presentationIterator = ((java.util.List)presentations).iterator();
                                                 while (presentationIterator.hasNext()) {
                                                     dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)presentationIterator.next();
                                                     // A null presentation still advances the index, so
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                                                     if (presentation != null && index == attributePresentationIndex) {
                                                         headerList.@add(new DataGridHeader(this, (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute)attribute, presentation));
                                                         presentationIndex++;
-                                                        replaceHashMapValue(usedPresentations, characteristic, pritatix.lang.Integer.valueOf(presentationIndex));
+                                                        replaceHashMapValue(usedPresentations, characteristic, java.lang.Integer.valueOf(presentationIndex));
                                                         found = true;
                                                         break;
                                                     }
@@ -187,7 +187,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                             dramevel.ip.bi.@base.application.display.matrix.IMxGridCell cell = matrix.getCell(column, headerRow);
                             if (cell == null) {
                                 columnNumber++;
-                                headerList.@add(new DataGridHeader(this, pritatix.lang.String.valueOf(columnNumber)));
+                                headerList.@add(new DataGridHeader(this, java.lang.String.valueOf(columnNumber)));
                                 continue;
                             }
                             dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple tuple;
@@ -210,7 +210,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                                 dramevel.ip.bi.@base.application.display.dragdrop.IDragDropDef dragDropDefinition = cell.getDragDropDefinition();
                                 if (dragDropDefinition == null) {
                                     columnNumber++;
-                                    headerList.@add(new DataGridHeader(this, pritatix.lang.String.valueOf(columnNumber)));
+                                    headerList.@add(new DataGridHeader(this, java.lang.String.valueOf(columnNumber)));
                                     continue;
                                 }
                                 if (dragDropDefinition.getElement() is dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset.ITableDesignRsAxisTupleElement) {
@@ -246,7 +246,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
         /// The old entry is removed before the new value is put, so the stored value always
         /// reflects the latest slot count.
         /// </summary>
-        private void replaceHashMapValue(pritatix.util.HashMap map, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic, pritatix.lang.Integer value) {
+        private void replaceHashMapValue(java.util.HashMap map, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic, java.lang.Integer value) {
             if (map.containsKey(characteristic)) {
                 map.@remove(characteristic);
             }
@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                 resultSet.removeDataEntryNewDataCells();
                 resultSet.resetChangedDataCells();
                 if (lines != null) {
-                    pritatix.util.Iterator lineIterator = lines.iterator();
+                    java.util.Iterator lineIterator = lines.iterator();
                     while (lineIterator.hasNext()) {
                         IDataGridLine line = (IDataGridLine)lineIterator.next();
                         // Each line's tuple is cleared because the tuples it pointed to were just
@@ -365,7 +365,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
             applyDefaultProperties();
         }
         public virtual bool createHeaders(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet resultSet) {
-            pritatix.util.ArrayList headerList = calculateHeaders(resultSet);
+            java.util.ArrayList headerList = calculateHeaders(resultSet);
             if (headerList != null) {
                 // The grid is flushed only when headers were actually calculated. A null result
                 // keeps the current grid and headers.
@@ -378,11 +378,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
         public virtual bool updateHeaders(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet resultSet) {
             // A null header list is passed on unchanged. The shared updateHeaders overload decides
             // what null means.
-            pritatix.util.ArrayList headerList = calculateHeaders(resultSet);
+            java.util.ArrayList headerList = calculateHeaders(resultSet);
             return updateHeaders(headerList);
         }
         public virtual bool createHeaders(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix matrix) {
-            pritatix.util.ArrayList headerList = calculateHeaders(matrix);
+            java.util.ArrayList headerList = calculateHeaders(matrix);
             if (headerList != null) {
                 flushGrid();
                 headers = headerList;
@@ -391,15 +391,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
             return false;
         }
         public virtual bool updateHeaders(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix matrix) {
-            pritatix.util.ArrayList headerList = calculateHeaders(matrix);
+            java.util.ArrayList headerList = calculateHeaders(matrix);
             return updateHeaders(headerList);
         }
-        protected internal virtual pritatix.util.ArrayList calculateHeaders_Old(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix matrix) {
-            pritatix.util.ArrayList headerList = null;
+        protected internal virtual java.util.ArrayList calculateHeaders_Old(dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignMatrix matrix) {
+            java.util.ArrayList headerList = null;
             if (matrix != null && matrix.getRowCount() > 0 && queryView != null && ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple)queryView).getResultSet() != null) {
                 dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet resultSet = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManagerSimple)queryView).getResultSet();
                 if (resultSet != null && !resultSet.getColumnsAxis().getAxis().isHierarchyActive() && !resultSet.getRowsAxis().getAxis().isHierarchyActive()) {
-                    headerList = new pritatix.util.ArrayList();
+                    headerList = new java.util.ArrayList();
                     int columnNumber = 0;
                     int rowCount = matrix.getRowCount();
                     int fixedRowsCount = matrix.getFixedRowsCount();
@@ -413,7 +413,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                         dramevel.ip.bi.@base.application.display.matrix.IMxGridCell cell = matrix.getCell(column, headerRow);
                         if (cell == null) {
                             columnNumber++;
-                            headerList.@add(new DataGridHeader(this, pritatix.lang.String.valueOf(columnNumber)));
+                            headerList.@add(new DataGridHeader(this, java.lang.String.valueOf(columnNumber)));
                             continue;
                         }
                         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple tuple;
@@ -444,7 +444,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
                             dramevel.ip.bi.@base.application.display.dragdrop.IDragDropDef dragDropDefinition = cell.getDragDropDefinition();
                             if (dragDropDefinition == null) {
                                 columnNumber++;
-                                headerList.@add(new DataGridHeader(this, pritatix.lang.String.valueOf(columnNumber)));
+                                headerList.@add(new DataGridHeader(this, java.lang.String.valueOf(columnNumber)));
                                 continue;
                             }
                             if (dragDropDefinition.getElement() is dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic && column < fixedColumnsCount) {
@@ -518,7 +518,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl {
         /// </summary>
         public virtual bool syncHeaderDataCellTuples() {
             bool result = true;
-            pritatix.util.Iterator headerIterator = headers.iterator();
+            java.util.Iterator headerIterator = headers.iterator();
             while (headerIterator.hasNext()) {
                 IDataGridHeader header = (IDataGridHeader)headerIterator.next();
                 result &= header.syncHeaderDataCellTuple();

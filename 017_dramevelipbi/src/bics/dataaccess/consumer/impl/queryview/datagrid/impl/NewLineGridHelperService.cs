@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 	/// create
 	/// corresponding data entry tuples and write them into the bics result set for check and set.
 	/// </summary>
-	public class NewLineGridHelperService : pritatix.lang.Object
+	public class NewLineGridHelperService : java.lang.Object
 	{
 
 		/*
@@ -61,15 +61,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		 * pointers into the grid model tree
 		 * each grid line is related to a data cell tuple of the row axis in bics
 		 */
-		internal pritatix.util.ArrayList lines;
+		internal java.util.ArrayList lines;
 		/*
 		 * each grid header is related to a tuple element of the data entry tuple in bics
 		 */
-		internal pritatix.util.ArrayList headersToTupleElementMap;
+		internal java.util.ArrayList headersToTupleElementMap;
 		/*
 		 * each grid header is related to a data cell tuple of the column axis in bics
 		 */
-		internal pritatix.util.ArrayList headersToDataCellMap;
+		internal java.util.ArrayList headersToDataCellMap;
 
 
 
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			{
 				// One data entry tuple is created per grid line and stored on the line; later
 				// steps rely on line index = data entry tuple index.
-				pritatix.util.Iterator iLines = lines.iterator();
+				java.util.Iterator iLines = lines.iterator();
 				while (iLines.hasNext())
 				{
 					IDataGridLine line = (IDataGridLine) iLines.next();
@@ -237,7 +237,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			IRsAxisTuple dtTuple = rsAxisRow.getDataEntryTuple(0);
 			int dtTupleSize = dtTuple.size();
 
-			this.headersToTupleElementMap = new pritatix.util.ArrayList(dtTupleSize);
+			this.headersToTupleElementMap = new java.util.ArrayList(dtTupleSize);
 			for (int tplix = 0; tplix < dtTupleSize; tplix++)
 			{
 				IQvCharacteristic characteristic = dtTuple.getElement(tplix).getCharacteristic();
@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				{
 					// When a header is missing, a null entry is added, so an element index of the
 					// tuple stays equal to the position in headersToTupleElementMap.
-					if (!force && (characteristic == null || characteristic.getResultSetPresentations() == null || ((pritatix.util.List) characteristic.getResultSetPresentations()).size() > 0))
+					if (!force && (characteristic == null || characteristic.getResultSetPresentations() == null || ((java.util.List) characteristic.getResultSetPresentations()).size() > 0))
 					{
 						throw new DataGridException("result set characteristic not part of grid headers");
 					}
@@ -275,7 +275,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 
 				if (!force)
 				{
-					pritatix.util.ArrayList list = header.getCells();
+					java.util.ArrayList list = header.getCells();
 
 					/*
 					 * loop over all rows...
@@ -325,7 +325,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			IRsAxis rsAxisCol = rs.getColumnsAxis();
 			int colCount = rsAxisCol.getTuplesCount();
 
-			this.headersToDataCellMap = new pritatix.util.ArrayList(colCount);
+			this.headersToDataCellMap = new java.util.ArrayList(colCount);
 			for (int ix = 0; ix < colCount; ix++)
 			{
 				IRsAxisTuple tuple = rsAxisCol.getTuple(ix);
@@ -353,7 +353,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					{
 						continue;
 					}
-					pritatix.util.ArrayList list = header.getCells();
+					java.util.ArrayList list = header.getCells();
 					for (int ix2 = 0; ix2 < lines.size(); ix2++)
 					{
 						IDataGridCell cell = (IDataGridCell) list.get(ix2);
@@ -409,11 +409,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 
 			if (grid.isNewLineCheckUsed())
 			{
-				pritatix.util.ArrayList headers = grid.getHeaders();
+				java.util.ArrayList headers = grid.getHeaders();
 
-				pritatix.util.HashMap chars = new pritatix.util.HashMap();
+				java.util.HashMap chars = new java.util.HashMap();
 
-				pritatix.util.Iterator iHeaders = headers.iterator();
+				java.util.Iterator iHeaders = headers.iterator();
 				while (iHeaders.hasNext())
 				{
 					IDataGridHeader header = (IDataGridHeader) iHeaders.next();
@@ -434,7 +434,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					}
 				}
 
-				pritatix.util.Set changedDataCells;
+				java.util.Set changedDataCells;
 				if (grid.isIncludeChangedDataCells())
 				{
 					changedDataCells = rs.getChangedDataCells();
@@ -468,7 +468,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 				}
 				finally
 				{
-					pritatix.util.Iterator iChars = chars.values().iterator();
+					java.util.Iterator iChars = chars.values().iterator();
 					while (iChars.hasNext())
 					{
 						IQvCharacteristic characteristic = (IQvCharacteristic) iChars.next();
@@ -481,7 +481,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 			}
 			else
 			{
-				pritatix.util.Set changedDataCells;
+				java.util.Set changedDataCells;
 				if (grid.isIncludeChangedDataCells())
 				{
 					changedDataCells = rs.getChangedDataCells();
@@ -523,11 +523,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		/// </summary>
 		/// <param name="newTuples"> </param>
 		/// <returns> </returns>
-		private bool hasNewLineValues(pritatix.util.Set newTuples)
+		private bool hasNewLineValues(java.util.Set newTuples)
 		{
 			if (newTuples != null)
 			{
-				pritatix.util.Iterator iCells = newTuples.iterator();
+				java.util.Iterator iCells = newTuples.iterator();
 				while (iCells.hasNext())
 				{
 					IRsDataCell dc = (IRsDataCell) iCells.next();
@@ -553,11 +553,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 		/// </summary>
 		/// <param name="newTuples"> </param>
 		/// <returns> </returns>
-		private bool hasExistingChangedValues(pritatix.util.Set newTuples)
+		private bool hasExistingChangedValues(java.util.Set newTuples)
 		{
 			if (newTuples != null)
 			{
-				pritatix.util.Iterator iCells = newTuples.iterator();
+				java.util.Iterator iCells = newTuples.iterator();
 				while (iCells.hasNext())
 				{
 					IRsDataCell dc = (IRsDataCell) iCells.next();
@@ -644,7 +644,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 						// The header index is the slot of the cell on the line, used when a
 						// missing cell has to be created.
 						int hdrTplIndex = header.getHeaderIndex(); //correspond to cell index regarding to the initial creation in prepareDataEntryTuples()
-						pritatix.util.ArrayList list = header.getCells();
+						java.util.ArrayList list = header.getCells();
 						for (int ix = 0; ix < lines.size(); ix++)
 						{
 							IDataGridCell cell = (IDataGridCell) list.get(ix);
@@ -684,7 +684,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 					{
 						continue;
 					}
-					pritatix.util.ArrayList list = header.getCells();
+					java.util.ArrayList list = header.getCells();
 					for (int ix = 0; ix < lines.size(); ix++)
 					{
 						IDataGridCell cell = (IDataGridCell) list.get(ix);
@@ -705,10 +705,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 									/*
 									 * write the messages into the grid back (for cells that are editable only)
 									 */
-									pritatix.util.List messages = rsDc.getInvalidValueMessages();
+									java.util.List messages = rsDc.getInvalidValueMessages();
 									if (messages != null && messages.size() > 0)
 									{
-										pritatix.util.Iterator iMessages = messages.iterator();
+										java.util.Iterator iMessages = messages.iterator();
 										while (iMessages.hasNext())
 										{
 											IMessage msg = (IMessage) iMessages.next();
@@ -813,7 +813,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 							/*
 							 * look up the characteristics name in the grid header list
 							 */
-							pritatix.util.Iterator iHeaders = grid.getHeaders().iterator();
+							java.util.Iterator iHeaders = grid.getHeaders().iterator();
 							while (iHeaders.hasNext())
 							{
 								IDataGridHeader header = (IDataGridHeader) iHeaders.next();
@@ -842,7 +842,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.datagrid.impl
 						 */
 						if (charTxt != null && charTxt.Length > 0)
 						{
-							pritatix.util.Iterator iHeaders = grid.getHeaders().iterator();
+							java.util.Iterator iHeaders = grid.getHeaders().iterator();
 							while (iHeaders.hasNext())
 							{
 								IDataGridHeader header = (IDataGridHeader) iHeaders.next();

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 
 /// <summary>
 /// Leaf node that carries the raw text of a characteristic member as written in the formula.

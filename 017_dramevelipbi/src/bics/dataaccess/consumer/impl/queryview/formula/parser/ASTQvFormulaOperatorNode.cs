@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser;
 using IKVM.Attributes;
 
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Synthetic)]
-		[NameSig("getOperator", "()Lbali.lang.Object;")]
+		[NameSig("getOperator", "()Ljava.lang.Object;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[LineNumberTable(1)]
 		public virtual object __nc5f5a278774ebb48d6a83b20()

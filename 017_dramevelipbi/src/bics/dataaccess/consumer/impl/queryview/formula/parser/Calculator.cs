@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.exceptions;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 	/// start() is the entry point and returns the root node once the whole input up to token kind
 	/// 72 has been consumed.
 	/// </summary>
-	public class Calculator : pritatix.lang.Object, CalculatorTreeConstants, CalculatorConstants, ICalculator
+	public class Calculator : java.lang.Object, CalculatorTreeConstants, CalculatorConstants, ICalculator
 	{
 
 		protected internal JJTCalculatorState jjtree;

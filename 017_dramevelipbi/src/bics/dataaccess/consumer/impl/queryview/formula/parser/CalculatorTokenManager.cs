@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
     /// The token kinds in this file are numbered as in CalculatorConstants.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser.CalculatorConstants" })]
-    public class CalculatorTokenManager : pritatix.lang.Object, CalculatorConstants
+    public class CalculatorTokenManager : java.lang.Object, CalculatorConstants
     {
         internal static long[] jjbitVec0;
         internal static long[] jjbitVec2;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CalculatorTokenManager(IFormulaParserCharStream stream)
         {
-            this.debugStream = pritatix.@lang.System2.@out;
+            this.debugStream = java.@lang.System2.@out;
             this.curLexState = 0;
             this.defaultLexState = 0;
             // jjrounds holds one stamp per NFA state (248 states). jjstateSet is twice that size
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CalculatorTokenManager(IFormulaParserCharStream stream, int lexState)
         {
-            this.debugStream = pritatix.@lang.System2.@out;
+            this.debugStream = java.@lang.System2.@out;
             this.curLexState = 0;
             this.defaultLexState = 0;
             this.jjrounds = new int[248];
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
             get { return gzf; }
         }
 
-        public virtual void setDebugStream(pritatix.io.PrintStream ds)
+        public virtual void setDebugStream(java.io.PrintStream ds)
         {
             debugStream = ds;
         }
@@ -1478,7 +1478,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
                 try {
                     curChar = input_stream.readChar();
                 }
-                catch (pritatix.io.IOException) {
+                catch (java.io.IOException) {
                     return curPos;
                 }
             }
@@ -1575,7 +1575,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
             try {
                 curChar = input_stream.readChar();
             }
-            catch (pritatix.io.IOException) {
+            catch (java.io.IOException) {
                 // End of input after one character. The return value is 1 while jjmatchedPos stays
                 // 0, so getNextToken pushes nothing back and keeps any kind already recorded, for
                 // example "<" alone.
@@ -1638,7 +1638,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
             try {
                 curChar = input_stream.readChar();
             }
-            catch (pritatix.io.IOException) {
+            catch (java.io.IOException) {
                 return pos + 1;
             }
             return this.jjMoveNfa_0(state, pos + 1);
@@ -1663,7 +1663,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
             try {
                 curChar = input_stream.readChar();
             }
-            catch (pritatix.io.IOException) {
+            catch (java.io.IOException) {
                 this.jjStopStringLiteralDfa_0(1, active0, active1);
                 return 2;
             }
@@ -1698,7 +1698,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
             try {
                 curChar = input_stream.readChar();
             }
-            catch (pritatix.io.IOException) {
+            catch (java.io.IOException) {
                 this.jjStopStringLiteralDfa_0(2, active0, active1);
                 return 3;
             }
@@ -1749,7 +1749,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
             try {
                 curChar = input_stream.readChar();
             }
-            catch (pritatix.io.IOException) {
+            catch (java.io.IOException) {
                 this.jjStopStringLiteralDfa_0(3, active0, active1);
                 return 4;
             }
@@ -1878,7 +1878,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
         public virtual void SwitchTo(int lexState)
         {
             if (lexState >= 1 || lexState < 0)
-                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.exceptions.TokenMgrError("Error: Ignoring invalid lexical state : " + lexState + ". State unchanged.", 2));
+                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.exceptions.TokenMgrError("Error: Ignoring invalid lexical state : " + lexState + ". State unchanged.", 2));
             else
                 curLexState = lexState;
         }
@@ -1900,7 +1900,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
                 try {
                     curChar = input_stream.BeginToken();
                 }
-                catch (pritatix.io.IOException) {
+                catch (java.io.IOException) {
                     // End of input at the start of a token gives kind 0. Its text comes from
                     // jjstrLiteralImages[0], so the stream image is never read.
                     this.jjmatchedKind = 0;
@@ -1913,7 +1913,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
                     while (curChar <= 32 && (4294977024L & (1L << curChar)) != 0L)
                         curChar = input_stream.BeginToken();
                 }
-                catch (pritatix.io.IOException) {
+                catch (java.io.IOException) {
                     // End of input reached while skipping whitespace. The loop starts again, so
                     // BeginToken fails at once and an end-of-input token (kind 0) is returned.
                     continue;
@@ -1954,7 +1954,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
                 input_stream.readChar();
                 input_stream.backup(1);
             }
-            catch (pritatix.io.IOException) {
+            catch (java.io.IOException) {
                 EOFSeen = true;
                 // At end of input, error_after is the text read so far. It is left empty when no
                 // more than one character was scanned.
@@ -1974,12 +1974,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
                 input_stream.backup(1);
                 error_after = curPos <= 1 ? "" : input_stream.GetImage();
             }
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.exceptions.TokenMgrError(EOFSeen, this.curLexState,
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.exceptions.TokenMgrError(EOFSeen, this.curLexState,
                                                       error_line, error_column, error_after, curChar,
                                                       0));
         }
 
-        public pritatix.io.PrintStream debugStream;
+        public java.io.PrintStream debugStream;
         internal int jjmatchedKind;
         internal int jjmatchedPos;
         protected internal char curChar;

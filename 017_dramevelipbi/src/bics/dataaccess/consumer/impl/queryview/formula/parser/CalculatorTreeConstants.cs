@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser {

@@ -1,7 +1,7 @@
 using IKVM.Attributes;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
+using java;
+using java.io;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated;
 
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		})]
 		[Throws(new string[]
 		{
-			"bali.io.IOException"
+			"java.io.IOException"
 		})]
 		public virtual char BeginToken()
 		{
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		[LineNumberTable(new byte[] { 7, 142 })]
 		[Throws(new string[]
 		{
-			"bali.io.IOException"
+			"java.io.IOException"
 		})]
 		public virtual char readChar()
 		{

@@ -7,14 +7,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 	/// Node stack for building formula parse trees. sp counts nodes on the stack, mk is the stack
 	/// height when the current node scope opened, and marks keeps the mk of each enclosing scope.
 	/// </summary>
-	public class JJTCalculatorState : pritatix.lang.Object
+	public class JJTCalculatorState : java.lang.Object
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void openNodeScope(IFormulaParserNode n)
 		{
 			// Saves the outer scope's mark so closing this scope can restore it; every open must
 			// be matched by exactly one close or clear.
-			this.marks.add(pritatix.lang.Integer.valueOf(this.mk));
+			this.marks.add(java.lang.Integer.valueOf(this.mk));
 			this.mk = this.sp;
 			n.jjtOpen();
 		}
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 			if (condition)
 			{
 				int arity = this.nodeArity();
-				this.mk = ((pritatix.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
+				this.mk = ((java.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
 				// Children are popped last-first, so the decrementing index puts them back in
 				// source order. Example: arity 3 pops into slots 2, 1, then 0.
 				while (arity-- > 0)
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 			{
 				// Scope discarded without building a node: children stay on the stack and belong
 				// to the enclosing scope.
-				this.mk = ((pritatix.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
+				this.mk = ((java.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
 				this.node_created = false;
 			}
 		}
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 			{
 				this.popNode();
 			}
-			this.mk = ((pritatix.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
+			this.mk = ((java.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 			// mark is restored.
 			if (top < this.mk)
 			{
-				this.mk = ((pritatix.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
+				this.mk = ((java.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
 			}
 			return (IFormulaParserNode)this.nodes.remove(this.nodes.size() - 1);
 		}
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public virtual void closeNodeScope(IFormulaParserNode n, int num)
 		{
-			this.mk = ((pritatix.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
+			this.mk = ((java.lang.Integer)this.marks.remove(this.marks.size() - 1)).intValue();
 			while (num-- > 0)
 			{
 				IFormulaParserNode formulaParserNode = this.popNode();
@@ -95,8 +95,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public JJTCalculatorState()
 		{
-			this.nodes = new pritatix.util.ArrayList();
-			this.marks = new pritatix.util.ArrayList();
+			this.nodes = new java.util.ArrayList();
+			this.marks = new java.util.ArrayList();
 			this.sp = 0;
 			this.mk = 0;
 		}
@@ -136,10 +136,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		}
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.List nodes;
+		private java.util.List nodes;
 
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.List marks;
+		private java.util.List marks;
 
 		private int sp;
 

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 
 /// <summary>
 /// Base parse-tree node. Children sit in an array indexed by position, and that array may hold null
@@ -25,7 +25,7 @@ public SimpleNode(int i)
 	{
 		id = i;
 	}
-	[NameSig("toString", "()Lbali.lang.String;")]
+	[NameSig("toString", "()Ljava.lang.String;")]
 [MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTable((ushort)89)]
 public override string ToString()
@@ -50,7 +50,7 @@ public override string ToString()
 				{
 					// Each level adds one space to the prefix, so a grandchild gets prefix + two
 					// spaces.
-					n.dump(new pritatix.lang.StringBuilder(String.valueOf(prefix)).append(" ").ToString());
+					n.dump(new java.lang.StringBuilder(String.valueOf(prefix)).append(" ").ToString());
 				}
 			}
 		}
@@ -131,7 +131,7 @@ public virtual object childrenAccept(ICalculatorVisitor visitor, object data)
 	[LineNumberTable((ushort)93)]
 	public virtual string toString(string prefix)
 	{
-		return new pritatix.lang.StringBuilder(String.valueOf(prefix)).append(ToString()).ToString();
+		return new java.lang.StringBuilder(String.valueOf(prefix)).append(ToString()).ToString();
 	}
 }
 

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 	/// kind are public and set directly by whoever builds the token.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.IFormularParserToken" })]
-	public class Token : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.IFormularParserToken, pritatix.io.Serializable
+	public class Token : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.IFormularParserToken, java.io.Serializable
 	{
 		public int beginLine;
 
@@ -70,7 +70,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.parser
 		}
 
 		// Returns the raw image, which is null for tokens built without one.
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return image;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -17,7 +17,7 @@ using dramevel.ip.bi.@base.application.message;
 using FormulaDefinition = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaDefinition;
 using FormulaElementType = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaElementType;
 using FormulaOperator = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaOperator;
-using String = pritatix.lang.String;
+using String = java.lang.String;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.formula.visitor
 {

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module;
-using pritatix;
+using java;
 
 
 
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.module.manager
 	/// virtual members, and ignores serialization and notifications. Subclasses override only what
 	/// they need.
 	/// </summary>
-	public class ModuleManagerBase : pritatix.lang.Object, IModuleManagerBase
+	public class ModuleManagerBase : java.lang.Object, IModuleManagerBase
 	{
 		[LineNumberTable(10)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

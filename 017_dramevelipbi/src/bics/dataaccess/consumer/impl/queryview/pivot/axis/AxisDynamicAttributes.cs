@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.axis
 		    // and only when scaling factors exist and are not switched off.
 		    if (this.getSettings().hasScalingFactors() && formatAxis != null && (object) formatAxis == (object) this.getQueryViewAxis() && !this.settings.hasNoScalingFactor())
 		    {
-			    pritatix.util.Iterator tuplesIterator = this.getResultsetAxis().getTuplesIterator();
+			    java.util.Iterator tuplesIterator = this.getResultsetAxis().getTuplesIterator();
 			    // Forced display wins without looking at any tuple.
 			    if (this.getSettings().isForceScalingFactorDisplayAlways())
 			    {
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.axis
 					    string formattedUniformCurrencyUnitScaling = dataCellDetails.getFormattedUniformCurrencyUnitScaling();
 					    // Null and empty strings both count as no unit; the first tuple with a
 					    // non-empty unit is enough.
-					    if (formattedUniformCurrencyUnitScaling != null && !pritatix.lang.String.instancehelper_equals("", formattedUniformCurrencyUnitScaling))
+					    if (formattedUniformCurrencyUnitScaling != null && !java.lang.String.instancehelper_equals("", formattedUniformCurrencyUnitScaling))
 					    {
 						    this.datasetDisplayScalingUnitInHeader = true;
 						    break;
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.axis
 	    // Lists the axis name and the scaling-unit flag only; the title flag is not included.
 	    [
 	    	LineNumberTable(new byte[] { 125, 144, 114, 108, 141 }),
-		    NameSig("toString", "()Lbali.lang.String;"),
+		    NameSig("toString", "()Ljava.lang.String;"),
 	    	MethodImpl(MethodImplOptions.NoInlining)
 	    ]
 	    public override string ToString()

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.constants;
 using dramevel.ip.bi.bics.dataaccess;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.axis
 	/// it.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.axis.IAxisInfo" })]
-	public abstract class AxisInfo : pritatix.lang.Object, IAxisInfo
+	public abstract class AxisInfo : java.lang.Object, IAxisInfo
 	{
 		protected internal Axis axisName;
 		protected internal IPivotTableSettings settings;
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.axis
 			144,
 			146
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// The builder comes from a shared pool and must be released, which resolveAndRelease

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.@base.application.display.matrix.impl;
@@ -390,10 +390,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.cell {
                     str = leftCell.getText();
                 }
                 if ((rightCell != null) && (rightCell.getText() != null)) {
-                    if (!pritatix.lang.String.instancehelper_equals(str, "")) {
-                        str = new StringBuilder(pritatix.lang.String.valueOf(str)).append(" | ").append(rightCell.getText()).ToString();
+                    if (!java.lang.String.instancehelper_equals(str, "")) {
+                        str = new StringBuilder(java.lang.String.valueOf(str)).append(" | ").append(rightCell.getText()).ToString();
                     } else {
-                        str = new StringBuilder(pritatix.lang.String.valueOf(str)).append(rightCell.getText()).ToString();
+                        str = new StringBuilder(java.lang.String.valueOf(str)).append(rightCell.getText()).ToString();
                     }
                 }
 
@@ -1049,7 +1049,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.cell {
                 return true;
             }
             if (((object)titleState.getType() == (object)ITitleState.Type.CHARACTERISTIC_ATTRIBUTE_PRESENTATION) && (titleState.getAttribute() == null)
-                && pritatix.lang.String.instancehelper_isEmpty(titleState.getAttributeName())) {
+                && java.lang.String.instancehelper_isEmpty(titleState.getAttributeName())) {
                 return true;
             }
 

@@ -9,7 +9,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.data;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.cell
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.cell
 	{
 		"dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCellFactory"
 	})]
-	public class PivotCellFactory : pritatix.lang.Object, IPivotCellFactory
+	public class PivotCellFactory : java.lang.Object, IPivotCellFactory
 	{
 		[LineNumberTable(17), MethodImpl(MethodImplOptions.NoInlining)]
 		public PivotCellFactory()

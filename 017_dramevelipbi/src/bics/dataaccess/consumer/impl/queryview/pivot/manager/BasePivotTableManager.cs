@@ -23,14 +23,14 @@ using dramevel.ip.bi.@base.application.statistic;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.util;
 using dramevel.ip.bi.@base.application.display.matrix;
-using pritatix;
+using java;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 {
 	/// <summary> This class encapsulate the BasePivotTableManager functionality.
 	/// </summary>
-	public abstract class BasePivotTableManager : pritatix.lang.Object, IPivotTableManager, ISessionBoundObject
+	public abstract class BasePivotTableManager : java.lang.Object, IPivotTableManager, ISessionBoundObject
 	{
 		protected internal bool validDataset;
 		protected internal bool validRendering;
@@ -284,7 +284,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 								// in that case.
 								if (noOfColumns > 0)
 								{
-									rowBlockSize = (int)pritatix.lang.Math.ceil((double)totalBlockCellSize / (double)noOfColumns);
+									rowBlockSize = (int)java.lang.Math.ceil((double)totalBlockCellSize / (double)noOfColumns);
 									headerSettingsRows.setBlockSize(rowBlockSize);
 								}
 							}
@@ -297,7 +297,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 								}
 								if (noOfRows > 0)
 								{
-									colBlockSize = (int)pritatix.lang.Math.ceil((double)totalBlockCellSize / (double)noOfRows);
+									colBlockSize = (int)java.lang.Math.ceil((double)totalBlockCellSize / (double)noOfRows);
 									headerSettingsColumns.setBlockSize(colBlockSize);
 								}
 							}
@@ -506,7 +506,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 							else
 							{
 								// Non-header cells are measured by character count alone.
-								length += pritatix.lang.String.instancehelper_length(pivotCell.getText());
+								length += java.lang.String.instancehelper_length(pivotCell.getText());
 							}
 						}
 						GenericSortDirection sortDirection = pivotCell.getSortDirection();
@@ -548,7 +548,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.manager
 						{
 							continue;
 						}
-						colWidths[col + extraColWidth] = pritatix.lang.Math.round(length);
+						colWidths[col + extraColWidth] = java.lang.Math.round(length);
 					}
 				}
 				if (maxWidthComment != 0)

@@ -4,7 +4,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using Array = System.Array;
 using Console = System.Console;
 using Math = System.Math;

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix {
     /// Passes resource identifiers through unchanged, without any address rewriting.
     /// </summary>
     [IKVM.Attributes.Implements(new string[] {"dramevel.ip.bi.base.application.display.mime.IGenericMimeProcessor"})]
-    public class GenericMimeProcessor : global::pritatix.lang.Object, global::dramevel.ip.bi.@base.application.display.mime.IGenericMimeProcessor {
+    public class GenericMimeProcessor : global::java.lang.Object, global::dramevel.ip.bi.@base.application.display.mime.IGenericMimeProcessor {
         [LineNumberTable(8)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GenericMimeProcessor() {

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 {
@@ -13,14 +13,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 /// into one fixed display order: hierarchy items, locked symbol, doc symbol, mime before text, data
 /// inputs, tuple element inputs, text, micro content, mime after text, sort icon.
 /// </summary>
-public class InnerContentContainer : pritatix.lang.Object
+public class InnerContentContainer : java.lang.Object
 {
     /// <summary>
     /// Reused by every call to getElementList, so the list handed out is the same instance each
     /// time and is cleared on the next call or on reset.
     /// </summary>
     [Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/List<Lcom/sap/ip/bi/base/application/display/layout/ILayoutInnerContent;>;")]
-    private pritatix.util.List m_elementList;
+    private java.util.List m_elementList;
 
     private dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCell m_cell;
 
@@ -58,7 +58,7 @@ public class InnerContentContainer : pritatix.lang.Object
     [LineNumberTable(new byte[] { 159, 157, 232, 99, 235, 29 })]
     public InnerContentContainer()
     {
-        m_elementList = new pritatix.util.ArrayList();
+        m_elementList = new java.util.ArrayList();
     }
 
     /// <summary>
@@ -308,7 +308,7 @@ public class InnerContentContainer : pritatix.lang.Object
     [MethodImpl(MethodImplOptions.NoInlining)]
     [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/display/layout/ILayoutInnerContent;>;")]
     [LineNumberTable(new byte[] { 160, 192, 139, 107, 135, 113, 103, 14, 232, 71, 107, 178, 107, 178, 107, 178, 107, 135, 113, 103, 14, 232, 71, 107, 135, 113, 103, 14, 232, 71, 107, 178, 107, 178, 107, 242, 69, 139, 178 })]
-    public virtual pritatix.util.List getElementList()
+    public virtual java.util.List getElementList()
     {
         // Rebuilt from the slots on each call, so pieces set after the last call are picked up and
         // stale ones dropped.

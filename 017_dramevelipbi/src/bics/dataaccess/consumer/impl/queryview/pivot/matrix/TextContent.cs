@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 {
 	[global::IKVM.Attributes.Implements(new string[] {
 		"dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix.ITextContent"})]
-	public class TextContent : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix.ITextContent
+	public class TextContent : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix.ITextContent
 	{
 		private dramevel.ip.bi.@base.application.display.element.IDisplayElement textContent;
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 161, 134 })]

@@ -12,8 +12,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 	using ILineElementBase = dramevel.ip.bi.@base.application.display.list.ILineElementBase;
 	using ICommandSequence = dramevel.ip.bi.@base.command.ICommandSequence;
 	using IDisplayElement = dramevel.ip.bi.@base.application.display.element.IDisplayElement;
-	using Throwable = pritatix.lang.Throwable;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using Throwable = java.lang.Throwable;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 	/// <summary>
 	/// A grid line that holds only a line type, a type-bound id and index, and a selectable flag.
 	/// The display members inherited from MxGridLine are not supported.

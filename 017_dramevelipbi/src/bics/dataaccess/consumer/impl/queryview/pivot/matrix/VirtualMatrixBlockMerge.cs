@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 {
     using System.Runtime.CompilerServices;
-    using pritatix;
-    using pritatix.lang;
+    using java;
+    using java.lang;
     using ikvm.runtime;
     using IKVM.Attributes;
     using IPivotCell = dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCell;

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.@base.application.display.mime;

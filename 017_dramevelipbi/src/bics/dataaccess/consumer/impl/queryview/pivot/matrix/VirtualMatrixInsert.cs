@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
         // true) or a row of its own cells.
         [IKVM.Attributes.InnerClassAttribute(null, IKVM.Attributes.Modifiers.Public)]
         [IKVM.Attributes.SourceFileAttribute("VirtualMatrixInsert.java")]
-        public   class Line : pritatix.lang.Object {
+        public   class Line : java.lang.Object {
             
             public bool m_isOrigin;
             

@@ -5,8 +5,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix;
 using dramevel.ip.bi.@base.application.display.matrix;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 {
@@ -20,10 +20,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 		private int m_width;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/matrix/IVirtualLine;>;")]
-		private global::pritatix.util.List m_columnLines;
+		private global::java.util.List m_columnLines;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/pivot/matrix/VirtualMatrixInsert$Line;>;")]
-		private global::pritatix.util.List m_rowPointer;
+		private global::java.util.List m_rowPointer;
 
 		[LineNumberTable(new byte[] { 19, 107, 142 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]

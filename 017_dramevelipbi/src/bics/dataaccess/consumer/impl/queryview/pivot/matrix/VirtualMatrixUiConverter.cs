@@ -34,11 +34,11 @@ using dramevel.ip.bi.web.metadata.v070;
 using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
 using ZeroPresentation = dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.ZeroPresentation;
-using Date = pritatix.util.Date;
-using Locale = pritatix.util.Locale;
-using IllegalStateException = pritatix.lang.IllegalStateException;
-using NullPointerException = pritatix.lang.NullPointerException;
-using RuntimeException = pritatix.lang.RuntimeException;
+using Date = java.util.Date;
+using Locale = java.util.Locale;
+using IllegalStateException = java.lang.IllegalStateException;
+using NullPointerException = java.lang.NullPointerException;
+using RuntimeException = java.lang.RuntimeException;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
 {
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix
             return table;
         }
 
-        private static pritatix.lang.Class classOf(System.Type type) 
+        private static java.lang.Class classOf(System.Type type) 
         {
             return ikvm.runtime.Util.getClassFromTypeHandle(type.TypeHandle);
         }

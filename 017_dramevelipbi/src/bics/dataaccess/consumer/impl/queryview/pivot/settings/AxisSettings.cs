@@ -11,7 +11,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.settings {
-    public class AxisSettings : pritatix.lang.Object, IAxisSettings, IAttributePagingType {
+    public class AxisSettings : java.lang.Object, IAxisSettings, IAttributePagingType {
         private IAxisSettings.SelectMode m_selectMode;
         private int m_dataFrom;
         private int m_dataMaxCount;
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.settings 
             // The only setter that checks its input; every other field takes any value, including
             // negatives.
             if (visibleStart < 0) {
-                throw new pritatix.lang.IllegalArgumentException("Assertion: visibleStart < 0");
+                throw new java.lang.IllegalArgumentException("Assertion: visibleStart < 0");
             }
 
             this.m_visibleStart = visibleStart;

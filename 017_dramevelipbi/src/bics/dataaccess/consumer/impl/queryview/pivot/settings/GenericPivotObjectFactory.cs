@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.@base.application.display.matrix.impl;
 using dramevel.ip.bi.bics.dataaccess.consumer.km;
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.settings
     /// and hooks that need a UI return null or pass their input through unchanged.
     /// </summary>
     [Implements(new String[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings.IPivotObjectFactory" })]
-    public class GenericPivotObjectFactory : pritatix.lang.Object, IPivotObjectFactory
+    public class GenericPivotObjectFactory : java.lang.Object, IPivotObjectFactory
     {
         [LineNumberTable(new byte[] { 159, 171, 102 })]
         [MethodImpl(MethodImplOptions.NoInlining)]

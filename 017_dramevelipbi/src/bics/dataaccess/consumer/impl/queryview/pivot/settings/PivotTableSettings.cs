@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.settings
 	[ImplementsAttribute(new string[] {
         "dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings.IPivotTableSettings"
     })]
-	public class PivotTableSettings : pritatix.lang.Object, IPivotTableSettings, IAttributeWidth, IAttributeHeight
+	public class PivotTableSettings : java.lang.Object, IPivotTableSettings, IAttributeWidth, IAttributeHeight
 	{
 		private IPivotTableSettings.WorkMode m_workMode;
 		private bool m_isPagingAreaTopVisible;
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.settings
 		// getScript. For example, "  x() " is stored as "x()".
 		public void setScript(string script)
 		{
-			m_script = pritatix.lang.String.instancehelper_trim(script);
+			m_script = java.lang.String.instancehelper_trim(script);
 		}
 		
 		public void setTargetDataProviderRefList(IParameter targetDataProviders)

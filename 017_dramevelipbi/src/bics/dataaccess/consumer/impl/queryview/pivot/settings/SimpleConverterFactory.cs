@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.matrix;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.manager;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.matrix;
@@ -12,7 +12,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.settings {
     [Implements(new String[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.manager.IConverterMatrixFactory" })]
-    public class SimpleConverterFactory : pritatix.lang.Object, IConverterMatrixFactory {
+    public class SimpleConverterFactory : java.lang.Object, IConverterMatrixFactory {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private IPivotTableSettings m_settings;
 

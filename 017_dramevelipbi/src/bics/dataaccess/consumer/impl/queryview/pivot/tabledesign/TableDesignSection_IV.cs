@@ -1,6 +1,6 @@
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.data;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;

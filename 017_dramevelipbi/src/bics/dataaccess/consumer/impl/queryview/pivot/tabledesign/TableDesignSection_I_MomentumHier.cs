@@ -10,11 +10,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 	using IRestrictedModifiableList = dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList;
 	using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
 	using IModifiableList = dramevel.ip.bi.@base.application.@base.IModifiableList;
-	using ArrayList = pritatix.util.ArrayList;
-	using HashMap = pritatix.util.HashMap;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
+	using ArrayList = java.util.ArrayList;
+	using HashMap = java.util.HashMap;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using Map = java.util.Map;
 	
 	/// <summary>
 	/// Builds header title states for an axis shown as one combined hierarchy column: primary level

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 			: base(dataset) {
 		}
 		
-		private int insertTableDesignLines(dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState superHeaderState, bool createDescription, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic qvChar, int qvAxisIndex, int cutIndex, pritatix.util.ArrayList markStatesCore, pritatix.util.ArrayList markStatesNewLines) {
+		private int insertTableDesignLines(dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState superHeaderState, bool createDescription, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic qvChar, int qvAxisIndex, int cutIndex, java.util.ArrayList markStatesCore, java.util.ArrayList markStatesNewLines) {
 			int use_description;
 			use_description = createDescription ? 1 : 0;
 			int nrOfDataOperations;
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 			return firstDispPresentation;
 		}
 		
-		private void insertTableDesignNewLines(int noOfLines, pritatix.util.ArrayList markStatesCore, pritatix.util.ArrayList markStatesNewLines) {
+		private void insertTableDesignNewLines(int noOfLines, java.util.ArrayList markStatesCore, java.util.ArrayList markStatesNewLines) {
 			for (int linePos = 0; linePos < noOfLines; linePos++) {
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState emptyMarker;
 				emptyMarker = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.momentum.TitleState.createNewLineTitle(this.m_dataset.getAxisName());
@@ -87,10 +87,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 		/// presentation.
 		/// </summary>
 		public sealed override void init() {
-			pritatix.util.ArrayList m_titleStatesCore;
-			m_titleStatesCore = new pritatix.util.ArrayList();
-			pritatix.util.ArrayList m_titleStatesNewLines;
-			m_titleStatesNewLines = new pritatix.util.ArrayList();
+			java.util.ArrayList m_titleStatesCore;
+			m_titleStatesCore = new java.util.ArrayList();
+			java.util.ArrayList m_titleStatesNewLines;
+			m_titleStatesNewLines = new java.util.ArrayList();
 			int noOfCharacteristics;
 			noOfCharacteristics = this.m_dataset.getQueryViewAxis().countCharacteristics();
 			int n_lines_first;
@@ -109,20 +109,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 				dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList key_presentations;
 				key_presentations = qvChar.getResultSetPresentations();
 				int no_of_presentations;
-				no_of_presentations = ((pritatix.util.List)key_presentations).size();
+				no_of_presentations = ((java.util.List)key_presentations).size();
 				int is_hierarchy;
 				// Hierarchy nodes may carry more presentations than the characteristic, so the
 				// widest node type sets the column count; this is only checked when the
 				// characteristic has presentations.
 				is_hierarchy = qvChar.isHierarchyAssigned() && qvChar.getHierarchy().isActive() ? 1 : 0;
 				if (is_hierarchy != 0 && no_of_presentations > 0) {
-					pritatix.util.Iterator _iter;
+					java.util.Iterator _iter;
 					_iter = qvChar.getHierarchy().getNodeTypesExt().unmodifiableIterator();
 					while (_iter.hasNext()) {
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType nt;
 						nt = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType)_iter.next();
-						if (((pritatix.util.List)nt.getResultSetPresentations()).size() > no_of_presentations) {
-							no_of_presentations = ((pritatix.util.List)nt.getResultSetPresentations()).size();
+						if (((java.util.List)nt.getResultSetPresentations()).size() > no_of_presentations) {
+							no_of_presentations = ((java.util.List)nt.getResultSetPresentations()).size();
 						}
 					}
 				}
@@ -132,12 +132,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 				count_presentations_for_char = no_of_presentations;
 				dramevel.ip.bi.@base.application.@base.IModifiableList attributes;
 				attributes = qvChar.getResultSetAttributes();
-				pritatix.util.Iterator attrIter;
-				attrIter = ((pritatix.util.List)attributes).iterator();
+				java.util.Iterator attrIter;
+				attrIter = ((java.util.List)attributes).iterator();
 				while (attrIter.hasNext()) {
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute attr;
 					attr = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute)attrIter.next();
-					count_presentations_for_char += ((pritatix.util.List)attr.getResultSetPresentations()).size();
+					count_presentations_for_char += ((java.util.List)attr.getResultSetPresentations()).size();
 				}
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState superHeaderState;
 				superHeaderState = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.momentum.TitleState.createCharacteristicAnchor(this.m_dataset.getAxisName(), qvChar, char_pos);
@@ -190,19 +190,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 					charPresentations = qvChar.getResultSetPresentations();
 					// Positions beyond the characteristic's own list come from a wider hierarchy
 					// node type and have no presentation of their own to test.
-					if (presentationPos < ((pritatix.util.List)charPresentations).size()) {
+					if (presentationPos < ((java.util.List)charPresentations).size()) {
 						dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation charPresentation;
-						charPresentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((pritatix.util.List)qvChar.getResultSetPresentations()).get(presentationPos);
+						charPresentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((java.util.List)qvChar.getResultSetPresentations()).get(presentationPos);
 						if (charPresentation.isKeyPresentation()) {
 							key_in_presentations = 1;
 						}
 					}
 				}
 				int noOfAttr;
-				noOfAttr = ((pritatix.util.List)attributes).size();
+				noOfAttr = ((java.util.List)attributes).size();
 				for (int attr_pos = 0; attr_pos < noOfAttr; attr_pos++) {
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute attribute;
-					attribute = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute)((pritatix.util.List)attributes).get(attr_pos);
+					attribute = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute)((java.util.List)attributes).get(attr_pos);
 					string attributeText;
 					attributeText = attribute.getText();
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState attributeStateAnchor;
@@ -212,7 +212,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 					dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList attr_presentations;
 					attr_presentations = attribute.getResultSetPresentations();
 					int no_of_attr_presentations;
-					no_of_attr_presentations = ((pritatix.util.List)attr_presentations).size();
+					no_of_attr_presentations = ((java.util.List)attr_presentations).size();
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState attrPresentationStateAnchor;
 					attrPresentationStateAnchor = null;
 					for (int att_presPos = 0; att_presPos < no_of_attr_presentations; att_presPos++) {
@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.tabledesi
 							nlstart = m_titleStatesNewLines.size();
 						}
 						dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation attPresentation;
-						attPresentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((pritatix.util.List)attr_presentations).get(att_presPos);
+						attPresentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((java.util.List)attr_presentations).get(att_presPos);
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState attributeState;
 						attributeState = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.momentum.TitleState.createCharacteristicAttributePresentation(attributeStateAnchor, attrPresentationStateAnchor, attPresentation, attributeText, is_hierarchy != 0);
 						if (attrPresentationStateAnchor == null) {

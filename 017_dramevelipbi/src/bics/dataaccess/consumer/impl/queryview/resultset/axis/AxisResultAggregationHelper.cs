@@ -4,7 +4,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 {
-    using Map = pritatix.util.Map;
+    using Map = java.util.Map;
     using IQvCharacteristic = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic;
     using IQvCharacteristicMember = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember;
     using RsAxisTupleBase = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase;
@@ -15,14 +15,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
     /// one aggregated tuple can be inserted per member combination, and keeps hierarchy display
     /// levels for those members.
     /// </summary>
-    public class AxisResultAggregationHelper : pritatix.lang.Object
+    public class AxisResultAggregationHelper : java.lang.Object
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)] private RsAxisGeneric axis;
         [Modifiers(Modifiers.Private | Modifiers.Final)] private QvCharacteristic characteristic;
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
-        [Modifiers(Modifiers.Private | Modifiers.Final)] private pritatix.util.List structure1Members;
+        [Modifiers(Modifiers.Private | Modifiers.Final)] private java.util.List structure1Members;
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
-        [Modifiers(Modifiers.Private | Modifiers.Final)] private pritatix.util.List structure2Members;
+        [Modifiers(Modifiers.Private | Modifiers.Final)] private java.util.List structure2Members;
         [Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;Ljava/lang/Integer;>;")]
         private Map hierarchicalInformation;
         private bool structure1inFront;
@@ -38,12 +38,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
             this.axis = axis;
             this.characteristic = characteristic;
             IQueryViewInternal queryView = axis.getQueryView();
-            structure1Members = new pritatix.util.ArrayList();
-            structure2Members = new pritatix.util.ArrayList();
+            structure1Members = new java.util.ArrayList();
+            structure2Members = new java.util.ArrayList();
             hierarchicalInformation = null;
             structure1inFront = false;
             IQvStructureInternal structure;
-            pritatix.util.Iterator iterator;
+            java.util.Iterator iterator;
             dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember member;
             // The second structure is handled first, but only when there are exactly two
             // structures; it fills structure2Members.
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
         /// placed second; any other index gives null.
         /// </summary>
         [Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
-        internal virtual pritatix.util.List getStructureMembers(int index)
+        internal virtual java.util.List getStructureMembers(int index)
         {
             if (index == 0)
                 return !structure1inFront ? structure2Members : structure1Members;
@@ -135,18 +135,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
                 !((IQvCharacteristic) structure).getHierarchy().isActive())
                 return;
             if (hierarchicalInformation == null)
-                hierarchicalInformation = new pritatix.util.HashMap();
+                hierarchicalInformation = new java.util.HashMap();
             // Reads tuples until memberCount new members have been recorded or the tuples run out;
             // a member already present is overwritten and does not raise the size, so reading
             // continues.
             int targetSize = hierarchicalInformation.size() + memberCount;
-            pritatix.util.Iterator iterator = rsAxis.getTuplesIterator();
+            java.util.Iterator iterator = rsAxis.getTuplesIterator();
             while (iterator.hasNext() && targetSize > hierarchicalInformation.size())
             {
                 RsAxisTupleBase tuple = (RsAxisTupleBase) iterator.next();
                 RsAxisTupleElementBase element = tuple.getElement(structure.getIndex());
                 IQvCharacteristicMember member = element.getCharacteristicMember();
-                hierarchicalInformation.put(member, pritatix.lang.Integer.valueOf(element.getDisplayLevel()));
+                hierarchicalInformation.put(member, java.lang.Integer.valueOf(element.getDisplayLevel()));
             }
         }
 
@@ -175,7 +175,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
             if (hierarchicalInformation == null || !hierarchicalInformation.containsKey(member))
                 return 0;
             // The stored Integer is narrowed to a byte, so levels above 127 wrap.
-            return (byte) ((pritatix.lang.Integer) hierarchicalInformation.get(member)).byteValue();
+            return (byte) ((java.lang.Integer) hierarchicalInformation.get(member)).byteValue();
         }
     }
 }

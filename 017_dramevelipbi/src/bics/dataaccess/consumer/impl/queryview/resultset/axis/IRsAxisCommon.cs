@@ -46,15 +46,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		/// </summary>
 		void  removeTuples(int first, int count);
 		
-		pritatix.util.List getChildElementList(IRsAxisTupleElement element, int listID, int dimCount, int offset);
+		java.util.List getChildElementList(IRsAxisTupleElement element, int listID, int dimCount, int offset);
 		
 		ListCalculationBand debugToolCreateBand(QvDataCell dataCell);
 		
-		pritatix.util.Iterator getTuplesIterator();
+		java.util.Iterator getTuplesIterator();
 		
 		int[] writeStateIntoDomIndices(IDomWriter domWriter, long flags, IRsAxisTupleElement rootElement);
 		
-		pritatix.util.List getTuplesFromProviderTuples(IProviderRsAxis providerAxis);
+		java.util.List getTuplesFromProviderTuples(IProviderRsAxis providerAxis);
 		
 		/// <returns> The query view axis this axis needs for reading data, etc.
 		/// </returns>
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		/// <returns> the axis fingerprint
 		/// </returns>
 		long createFingerprint();
-		pritatix.util.List addDrillTuples(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement drillElement, pritatix.util.List providerTuples);
+		java.util.List addDrillTuples(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement drillElement, java.util.List providerTuples);
 		void addToParentChildDetectors(int elementPosition, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElement element);
 	}
 }

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 {
-	public partial class RsAxisCharacteristicsDetails : pritatix.lang.Object
+	public partial class RsAxisCharacteristicsDetails : java.lang.Object
 	{
 		/// <summary>
 		/// Result set whose provider result set supplies the drill-operation support that creates
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		/// is not provider-backed leaves this list empty.
 		/// </summary>
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsDetailAccessCharacteristicContext;>;")]
-		public pritatix.util.List details;
+		public java.util.List details;
 
 		/// <summary>
 		/// Null only for details built by the start-list constructor, which is what
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 
 			dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport iProviderRsDrillOperationSupport = (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport)(object)this.resultSet.getProviderResultSet();
 
-			details = new pritatix.util.ArrayList(this.axis.countCharacteristics());
+			details = new java.util.ArrayList(this.axis.countCharacteristics());
 
 			dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableListBase characteristics = this.axis.getCharacteristics();
 
@@ -60,17 +60,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			{
 				characteristicCount = axis.getHierarchyDrillLevel();
 
-				if (characteristicCount > ((pritatix.util.List)characteristics).size())
-					characteristicCount = ((pritatix.util.List)characteristics).size();
+				if (characteristicCount > ((java.util.List)characteristics).size())
+					characteristicCount = ((java.util.List)characteristics).size();
 			}
 			else
 			{
-				characteristicCount = ((pritatix.util.List)characteristics).size();
+				characteristicCount = ((java.util.List)characteristics).size();
 			}
 
 			for (int i = 0; i < characteristicCount; i++)
 			{
-				IQvCharacteristicInternal qvCharacteristic = (IQvCharacteristicInternal)(object)((pritatix.util.List)characteristics).get(i);
+				IQvCharacteristicInternal qvCharacteristic = (IQvCharacteristicInternal)(object)((java.util.List)characteristics).get(i);
 
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext characteristicContext = iProviderRsDrillOperationSupport.createCharacteristicContext(qvCharacteristic.getProviderCharacteristic());
 
@@ -120,7 +120,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			if ((object)newDrillState != (object)dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED && (object)newDrillState != (object)dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.DRILL_DOWN)
 			{
 				dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException());
 			}
 
 			resultSet = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBaseInt) element.getResultSet();
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 
 			dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport iProviderRsDrillOperationSupport = (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport)(object)resultSet.getProviderResultSet();
 
-			details = new pritatix.util.ArrayList(axis.countCharacteristics());
+			details = new java.util.ArrayList(axis.countCharacteristics());
 
 			int invalidFocusMember = 0;
 
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 
 							if (characteristic.getProviderCharacteristic().Equals(additionalContext.getCharacteristic()))
 							{
-								characteristicContext.getFocusMembers().addAll((pritatix.util.Collection)additionalContext.getFocusMembers());
+								characteristicContext.getFocusMembers().addAll((java.util.Collection)additionalContext.getFocusMembers());
 
 								// A drill level of 0 or below on the other operation falls back to
 								// 1.
@@ -264,7 +264,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			{
 				if ((object)newDrillState == (object)dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.DRILL_DOWN)
 				{
-					currentCharacteristic = (IQvCharacteristicInternal)(object)((pritatix.util.List)characteristics).get((sbyte)element.m_position + 1);
+					currentCharacteristic = (IQvCharacteristicInternal)(object)((java.util.List)characteristics).get((sbyte)element.m_position + 1);
 
 					currentContext = iProviderRsDrillOperationSupport.createCharacteristicContext(currentCharacteristic.getProviderCharacteristic());
 
@@ -281,9 +281,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			{
 				// Without an axis hierarchy, every later characteristic is added with conditions
 				// applied and its own initial hierarchy level.
-				for (int j = (sbyte)element.m_position + 1; j < ((pritatix.util.List)characteristics).size(); j++)
+				for (int j = (sbyte)element.m_position + 1; j < ((java.util.List)characteristics).size(); j++)
 				{
-					currentCharacteristic = (IQvCharacteristicInternal)(object)((pritatix.util.List)characteristics).get(j);
+					currentCharacteristic = (IQvCharacteristicInternal)(object)((java.util.List)characteristics).get(j);
 
 					currentContext = iProviderRsDrillOperationSupport.createCharacteristicContext(currentCharacteristic.getProviderCharacteristic());
 
@@ -345,7 +345,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 
 						if (characteristicContext.getFocusMembers().isEmpty() && !otherContext.getFocusMembers().isEmpty() && characteristicContext.getCharacteristic().Equals(otherContext.getCharacteristic()))
 						{
-							characteristicContext.getFocusMembers().addAll((pritatix.util.Collection)otherContext.getFocusMembers());
+							characteristicContext.getFocusMembers().addAll((java.util.Collection)otherContext.getFocusMembers());
 
 							characteristicContext.setApplyConditions(otherContext.applyConditions());
 
@@ -371,7 +371,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			}
 			// A drill detail stays valid while its first tuple is valid and its operation is still
 			// registered on the query view. Start-list details are always valid.
-			if (element.getFirstTuple().isValid() && ((pritatix.util.List)element.getQueryView().getDrillOperations()).contains(operation))
+			if (element.getFirstTuple().isValid() && ((java.util.List)element.getQueryView().getDrillOperations()).contains(operation))
 			{
 				return true;
 			}

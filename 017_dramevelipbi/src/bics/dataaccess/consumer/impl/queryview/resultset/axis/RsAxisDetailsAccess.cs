@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 {
 	using System.Runtime.CompilerServices;
-	using global::pritatix.lang;
-	using global::pritatix.util;
+	using global::java.lang;
+	using global::java.util;
 	using global::IKVM.Attributes;
 
 	public class RsAxisDetailsAccess : Object

@@ -2,7 +2,7 @@ using IKVM.Attributes;
 
 using System.Runtime.CompilerServices;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples;
@@ -13,7 +13,7 @@ using dramevel.ip.bi.bundle.bics.classic;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 {
-	public abstract partial class RsAxisGeneric : pritatix.lang.Object, IRsAxisCommon, IRsAxisBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject
+	public abstract partial class RsAxisGeneric : java.lang.Object, IRsAxisCommon, IRsAxisBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject
 	{
 		/// <summary>
 		/// Walks a tuple-element tree depth-first and removes result (subtotal) elements that the
@@ -32,10 +32,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			// its subtree has already been reduced.
 			if (a.hasChildren() && a.getIndex() < b)
 			{
-				pritatix.util.List e;
+				java.util.List e;
 				e = a.getChildrenList();
 				int y;
-				pritatix.util.Iterator f;
+				java.util.Iterator f;
 				// d collects, as a bit flag, whether any child call removed something.
 				for (f = e.iterator(); f.hasNext(); d |= y)
 				{
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 					
 					if (m == 0)
 					{
-						m = (((pritatix.util.List) a.getCharacteristic().getResultAggregationModes()).isEmpty() ? 1 : 0);
+						m = (((java.util.List) a.getCharacteristic().getResultAggregationModes()).isEmpty() ? 1 : 0);
 					}
 				}
 				else if (c == RsAxisGeneric.ResultVisibilityMode.REMOVE_NOT_INTENDED_TYPES)
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 					int x;
 					x = m;
 					int y;
-					y = (((pritatix.util.List) a.getCharacteristic().getResultAggregationModes()).contains(dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION)?0:1);
+					y = (((java.util.List) a.getCharacteristic().getResultAggregationModes()).contains(dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType.DEFAULT_AGGREGATION)?0:1);
 					m = x & y;
 				}
 				
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 						}
 						else
 						{
-							pritatix.util.Iterator p;
+							java.util.Iterator p;
 							p = a.getChildrenExt();
 							while (p.hasNext())
 							{
@@ -153,10 +153,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			}
 			else if (a.getIndex() < b && a.hasNextObject())
 			{
-				pritatix.util.List s;
+				java.util.List s;
 				s = a.getNextObjectRootsList();
 				int z;
-				pritatix.util.Iterator t;
+				java.util.Iterator t;
 				for (t = s.iterator(); t.hasNext(); d |= z)
 				{
 					IRsAxisTupleElement u;
@@ -280,7 +280,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void  applyHierarchyOnTupleElement(RsAxisTupleElement element)
 		{
-			pritatix.util.Iterator a;
+			java.util.Iterator a;
 			RsAxisTupleElement b;
 			
 			if (element.getDrillState() == dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED || element.getCharacteristicMember().getType().isResult())
@@ -352,14 +352,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			tupleManipulationAction = RsAxisGenericTupleManipulationAction.levelhiding;
 			int d = 0;
 			
-			pritatix.util.List e = null;
+			java.util.List e = null;
 			
 			int l = 0;
 			
 			if (a.getIndex() < c && a.hasNextObject())
 			{
 				e = a.getNextObjectRootsList();
-				pritatix.util.Iterator f;
+				java.util.Iterator f;
 				for (f = e.iterator(); f.hasNext(); )
 				{
 					IRsAxisTupleElement i;
@@ -505,7 +505,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.hierarchy.IQvDrillOperationsInternal y;
 					y = getQueryView().getDrillOperations();
-					pritatix.util.Iterator al;
+					java.util.Iterator al;
 					for (al = y.iterator(); al.hasNext(); )
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvDrillOperation @as;
@@ -555,9 +555,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			b = resultSet.getAxisDetailsAccess(getAxis());
 			if (b != null)
 			{
-				pritatix.util.List c;
+				java.util.List c;
 				c = b.getDetails();
-				pritatix.util.Iterator d;
+				java.util.Iterator d;
 				d = c.iterator();
 				while (d.hasNext())
 				{

@@ -3,23 +3,23 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis{
 #region RsAxisGeneric.java
-public abstract partial class RsAxisGeneric : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisCommon, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject{
+public abstract partial class RsAxisGeneric : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.IRsAxisCommon, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.@base.service.session.ISessionBoundObject{
 [SourceFileAttribute("RsAxisGeneric.java")]
 [InnerClassAttribute(null, Modifiers.Public)]
-public class GroupLevel : pritatix.lang.Object{
+public class GroupLevel : java.lang.Object{
 	[ModifiersAttribute(Modifiers.Final | Modifiers.Synthetic)]
 	internal RsAxisGeneric axis;
 	[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 	[SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/RsAxisTuple;>;")]
-	private pritatix.util.List groupLevelTuples;
+	private java.util.List groupLevelTuples;
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(new byte[] {171, 0, 111, 43})]
 	public GroupLevel(RsAxisGeneric rag) {
 		this.axis = rag;
-		this.groupLevelTuples = new pritatix.util.ArrayList();
+		this.groupLevelTuples = new java.util.ArrayList();
 	}
 	[SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/RsAxisTuple;>;")]
-	public virtual pritatix.util.List getGroupLevelTuples() {
+	public virtual java.util.List getGroupLevelTuples() {
 		return this.groupLevelTuples;
 	}
 }
@@ -71,12 +71,12 @@ public abstract class AbstractMokuRsDataCell : dramevel.ip.bi.bics.poly.provider
 	public virtual long getInt() {
 		// Cells that do not carry an integer or double value throw here; subclasses that hold
 		// numbers override these.
-		throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+		throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(31)]
 	public virtual double getValue() {
-		throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+		throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[NameSigAttribute("getCurrencyUnit", "()Ldramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit;")]
@@ -159,10 +159,10 @@ public abstract class AbstractMokuRsDataCellNumeric : dramevel.ip.bi.bics.poly.p
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(58)]
-	[NameSigAttribute("toString", "()Lbali.lang.String;")]
+	[NameSigAttribute("toString", "()Ljava.lang.String;")]
 	public override string ToString() {
 		// The text form is the raw stored value, without scaling or decimal places applied.
-		return pritatix.lang.String.valueOf(this.value);
+		return java.lang.String.valueOf(this.value);
 	}
 	[HideFromJava]
 	dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport.getCurrencyUnit() {
@@ -220,7 +220,7 @@ public abstract class AbstractMokuRsDataCellNumericPlanning : dramevel.ip.bi.bic
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(50)]
-	public override pritatix.util.Date getDate() {
+	public override java.util.Date getDate() {
 		return function().getDate();
 	}
 	public virtual void setValue(double newValue) {
@@ -241,7 +241,7 @@ public abstract class AbstractMokuRsDataCellNumericPlanning : dramevel.ip.bi.bic
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(new byte[] {15, 108})]
-	public virtual void setValue(pritatix.util.Date newValue) {
+	public virtual void setValue(java.util.Date newValue) {
 		function().setValue(newValue);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -265,7 +265,7 @@ public abstract class AbstractMokuRsDataCellNumericPlanning : dramevel.ip.bi.bic
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(90)]
-	public virtual pritatix.util.Date getOriginalDate() {
+	public virtual java.util.Date getOriginalDate() {
 		return function().getOriginalDate();
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -296,7 +296,7 @@ public abstract class AbstractMokuRsDataCellNumericPlanning : dramevel.ip.bi.bic
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(120)]
 	[SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;")]
-	public virtual pritatix.util.List getInvalidValueMessages() {
+	public virtual java.util.List getInvalidValueMessages() {
 		return function().getInvalidValueMessages();
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -333,7 +333,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy{
 [ModifiersAttribute(Modifiers.Super)]
 [InnerClassAttribute(null, default(Modifiers))]
 [ImplementsAttribute(new string[] {"dramevel.ip.bi.base.application.base.IObject"})]
-internal sealed class HierarchyMemberObject : pritatix.lang.Object, dramevel.ip.bi.@base.application.@base.IObject{
+internal sealed class HierarchyMemberObject : java.lang.Object, dramevel.ip.bi.@base.application.@base.IObject{
 	[ModifiersAttribute(Modifiers.Final | Modifiers.Synthetic)]
 	internal HierarchyObjectList owner;
 	[ModifiersAttribute(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
@@ -361,7 +361,7 @@ internal sealed class HierarchyMemberObject : pritatix.lang.Object, dramevel.ip.
 		// An empty or null text falls back to the member name, so callers always get a display
 		// string when the name exists. For example, a member with name "A1" and text "" shows
 		// "A1".
-		return text != null && !pritatix.lang.String.instancehelper_isEmpty(text) ? text : getName();
+		return text != null && !java.lang.String.instancehelper_isEmpty(text) ? text : getName();
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	[LineNumberTableAttribute(49)]

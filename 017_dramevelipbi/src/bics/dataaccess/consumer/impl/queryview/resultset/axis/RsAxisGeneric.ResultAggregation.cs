@@ -1,11 +1,11 @@
-using ArrayList = pritatix.util.ArrayList;
-using Iterator = pritatix.util.Iterator;
-using List = pritatix.util.List;
-using Object = pritatix.lang.Object;
-using StringBuilder = pritatix.lang.StringBuilder;
-using System2 = pritatix.lang.System2;
-using Throwable = pritatix.lang.Throwable;
-using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+using ArrayList = java.util.ArrayList;
+using Iterator = java.util.Iterator;
+using List = java.util.List;
+using Object = java.lang.Object;
+using StringBuilder = java.lang.StringBuilder;
+using System2 = java.lang.System2;
+using Throwable = java.lang.Throwable;
+using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 using Constant = dramevel.ip.bi.@base.constants.Constant;
 using IDestructible = dramevel.ip.bi.@base.application.@base.impl.IDestructible;
 using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
@@ -220,14 +220,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		{
 			internal RsAxisGeneric axis;
 			
-			/// <seealso cref="">bali.util.Iterator#hasNext()
+			/// <seealso cref="">java.util.Iterator#hasNext()
 			/// </seealso>
 			public bool hasNext()
 			{
 				return providerTupleElements.hasNext();
 			}
 			
-			/// <seealso cref="">bali.util.Iterator#next()
+			/// <seealso cref="">java.util.Iterator#next()
 			/// </seealso>
 			public IQvCharacteristicMember next()
 			{
@@ -245,7 +245,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 				return qvChar.getBaseMember(providerMem);
 			}
 			
-			/// <seealso cref="">bali.util.Iterator#remove()
+			/// <seealso cref="">java.util.Iterator#remove()
 			/// </seealso>
 			public void  remove()
 			{
@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			return resultValuesHaveBeenDetermined != 0;
 		}
 		
-		internal sealed class ResultVisibilityMode : pritatix.lang.Enum
+		internal sealed class ResultVisibilityMode : java.lang.Enum
 		{
 			public static ResultVisibilityMode ALL;
 			
@@ -478,7 +478,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			
 			public static ResultVisibilityMode valueOf(string name)
 			{
-				return (ResultVisibilityMode) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ResultVisibilityMode).TypeHandle), name);
+				return (ResultVisibilityMode) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ResultVisibilityMode).TypeHandle), name);
 			}
 			
 			/// <summary>

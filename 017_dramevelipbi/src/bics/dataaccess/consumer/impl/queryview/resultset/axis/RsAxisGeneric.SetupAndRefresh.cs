@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using System;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
@@ -28,7 +28,7 @@ using dramevel.ip.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 {
-	public abstract partial class RsAxisGeneric : global::pritatix.lang.Object, IRsAxisCommon, IRsAxisBase
+	public abstract partial class RsAxisGeneric : global::java.lang.Object, IRsAxisCommon, IRsAxisBase
 		, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis
 		, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext
 		, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext
@@ -136,15 +136,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			// while the nested loops fill them.
 			insertSlots(position, tuplesToInsert);
 			int offset = 0;
-			global::pritatix.util.List firstStructureMembers = helper.getStructureMembers(0);
-			global::pritatix.util.List secondStructureMembers = helper.getStructureMembers(1);
-			global::pritatix.util.Iterator firstIterator = firstStructureMembers.iterator();
+			global::java.util.List firstStructureMembers = helper.getStructureMembers(0);
+			global::java.util.List secondStructureMembers = helper.getStructureMembers(1);
+			global::java.util.Iterator firstIterator = firstStructureMembers.iterator();
 			while (firstIterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember
 					 firstMember = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember
 					)firstIterator.next();
-				global::pritatix.util.Iterator secondIterator = secondStructureMembers.iterator();
+				global::java.util.Iterator secondIterator = secondStructureMembers.iterator();
 				// One aggregation tuple is created for each pair of first and second structure
 				// members, in first-major order. The loops fill exactly helper.getTuplesToInsert()
 				// slots only if that count equals the product of the two list sizes. If either
@@ -330,14 +330,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		public virtual global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getTuples
 			()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple[]
 			 getTuplesCopy()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -380,10 +380,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement
-			 searchTupleElement(global::pritatix.util.Iterator memberIterator, bool useGlobalIdentfier
+			 searchTupleElement(global::java.util.Iterator memberIterator, bool useGlobalIdentfier
 			)
 		{
-			global::pritatix.util.ArrayList members = new global::pritatix.util.ArrayList(getAxis().countCharacteristics
+			global::java.util.ArrayList members = new global::java.util.ArrayList(getAxis().countCharacteristics
 				());
 			while (memberIterator.hasNext())
 			{
@@ -399,9 +399,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			// Data entry must be enabled before calling this.
 			if (!isDataEntryEnabled())
 			{
-				throw new global::pritatix.lang.UnsupportedOperationException();
+				throw new global::java.lang.UnsupportedOperationException();
 			}
-			global::pritatix.util.Iterator tuplesIterator = getDataEntryTuplesIterator();
+			global::java.util.Iterator tuplesIterator = getDataEntryTuplesIterator();
 			while (tuplesIterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple
@@ -418,10 +418,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public global::pritatix.util.Iterator getMembersIterator(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic
+		public global::java.util.Iterator getMembersIterator(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic
 			 characteristic)
 		{
-			global::pritatix.util.Iterator membersIterator = getMembers(characteristic).iterator();
+			global::java.util.Iterator membersIterator = getMembers(characteristic).iterator();
 			return membersIterator;
 		}
 
@@ -441,10 +441,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public global::pritatix.util.List getTuplesFromProviderTuples(global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis
+		public global::java.util.List getTuplesFromProviderTuples(global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis
 			 providerAxis)
 		{
-			global::pritatix.util.Iterator providerTuplesIterator = null;
+			global::java.util.Iterator providerTuplesIterator = null;
 			int tuplesCount = 0;
 			if (providerAxis is global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsIteratorForTuplesSupport
 				)
@@ -461,7 +461,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			}
 			else
 			{
-				global::pritatix.util.List providerTuples = providerAxis.getTuples();
+				global::java.util.List providerTuples = providerAxis.getTuples();
 				if (providerTuples != null)
 				{
 					tuplesCount = providerTuples.size();
@@ -471,7 +471,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			// The result has one slot per provider tuple, in provider order. A slot is null when
 			// the element count differs from the axis characteristic count or no matching element
 			// is found.
-			global::pritatix.util.ArrayList tuples = new global::pritatix.util.ArrayList(tuplesCount);
+			global::java.util.ArrayList tuples = new global::java.util.ArrayList(tuplesCount);
 			int characteristicsCount = qvAxis.countCharacteristics();
 			if (providerTuplesIterator == null)
 			{
@@ -486,7 +486,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 					 providerTuple = (global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple
 					)providerTuplesIterator.next();
 				RsAxisTuple tuple = null;
-				global::pritatix.util.List providerElements = providerTuple.getElements();
+				global::java.util.List providerElements = providerTuple.getElements();
 				if (providerElements.size() == characteristicsCount)
 				{
 					RsAxisGeneric.ProviderMemberIterator memberIterator = new RsAxisGeneric.ProviderMemberIterator
@@ -515,7 +515,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public global::pritatix.util.Iterator getRootsIterator()
+		public global::java.util.Iterator getRootsIterator()
 		{
 			return getRoots();
 		}
@@ -523,7 +523,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void applyBreakHierarchy()
 		{
-			global::pritatix.util.Iterator characteristicsIterator = qvAxis.getCharacteristics().iterator();
+			global::java.util.Iterator characteristicsIterator = qvAxis.getCharacteristics().iterator();
 			while (characteristicsIterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic = 
@@ -536,7 +536,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 					() && !(((IObjectProviderAccess)characteristic.getHierarchy()).getProviderObject() is global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvBreakHierarchySupport
 					))
 				{
-					global::pritatix.util.Iterator tuplesIterator = getTuplesIterator();
+					global::java.util.Iterator tuplesIterator = getTuplesIterator();
 					while (tuplesIterator.hasNext())
 					{
 						global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple

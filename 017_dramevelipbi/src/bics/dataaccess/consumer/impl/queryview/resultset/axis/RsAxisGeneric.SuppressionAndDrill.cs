@@ -17,11 +17,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 	using IProviderRsAxisTuple = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple;
 	using IProviderRsAxisTupleElement = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement;
 	using IRsAxisTupleElementParentChildDetection = dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.IRsAxisTupleElementParentChildDetection;
-	using ArrayList = pritatix.util.ArrayList;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using Integer = pritatix.lang.Integer;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+	using ArrayList = java.util.ArrayList;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using Integer = java.lang.Integer;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 	using ApplicationProgramErrorException = dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException;
 	using IModifiableList = dramevel.ip.bi.@base.application.@base.IModifiableList;
 

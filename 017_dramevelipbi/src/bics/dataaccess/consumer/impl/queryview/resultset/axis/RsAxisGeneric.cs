@@ -27,12 +27,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
     using IProviderRsAxis = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis;
     using IProviderRsAxisDataEntrySupport = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisDataEntrySupport;
     using PresentationType = dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType;
-    using Iterator = pritatix.util.Iterator;
-    using List = pritatix.util.List;
-    using Collection = pritatix.util.Collection;
+    using Iterator = java.util.Iterator;
+    using List = java.util.List;
+    using Collection = java.util.Collection;
 	
     
-	public abstract partial class RsAxisGeneric : pritatix.lang.Object, IRsAxisCommon, IDestructible, ISessionBoundObject
+	public abstract partial class RsAxisGeneric : java.lang.Object, IRsAxisCommon, IDestructible, ISessionBoundObject
 	{
 		///**** minimum group level of this axis
 		/// <summary> *
@@ -342,7 +342,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
                     // does not move forward means the axis data is inconsistent.
                     if (nextIndex <= index)
                     {
-                        throw new pritatix.lang.IllegalStateException();
+                        throw new java.lang.IllegalStateException();
                     }
                     index = nextIndex;
                     continue; // continue do loop
@@ -372,7 +372,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
                     int nextIndex = ((IRsAxisTupleElement)element).getLastTuple().getAxisIndex() + 1;
                     if (nextIndex <= index)
                     {
-                        throw new pritatix.lang.IllegalStateException();
+                        throw new java.lang.IllegalStateException();
                     }
                     index = nextIndex;
                 }
@@ -425,7 +425,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 			// isDataEntryEnabled first.
 			if (!isDataEntryEnabled())
             {
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			// Planning rows are loaded only once, on first use, and listeners are told the
 			// planning line count changed. destroyData clears them, so the next call loads them

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using ikvm.runtime;
 using IKVM.Attributes;
 using System;
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 {
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/axis/RsAxisGenericTupleManipulationAction;>;")]
-	public sealed class RsAxisGenericTupleManipulationAction : pritatix.lang.Enum
+	public sealed class RsAxisGenericTupleManipulationAction : java.lang.Enum
 	{
 		internal static RsAxisGenericTupleManipulationAction levelhidingValue;
 
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis
 		{
 			// Looks the constant up by its exact name, "zeroSuppression" or "levelhiding"; any
 			// other string is rejected by the base enum lookup rather than mapped to a default.
-			return (RsAxisGenericTupleManipulationAction)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(RsAxisGenericTupleManipulationAction).TypeHandle), s);
+			return (RsAxisGenericTupleManipulationAction)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(RsAxisGenericTupleManipulationAction).TypeHandle), s);
 		}
 
 		[Serializable]

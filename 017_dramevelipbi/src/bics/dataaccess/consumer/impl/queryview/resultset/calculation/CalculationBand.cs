@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using pritatix;
+using java;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation
 {
 /// <summary>
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 /// built lazily, once, and then cached in fields.
 /// </summary>
 public abstract class CalculationBand
-        : pritatix.lang.Object
+        : java.lang.Object
 {
     /// <summary>
     /// Shared zero-length array, set once in the static constructor. Because it has no slots,
@@ -29,7 +29,7 @@ public abstract class CalculationBand
     protected internal int[] detailIndices = null;
     public dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement focusElement = null;
     [IKVM.Attributes.SignatureAttribute("Ljava/util/List<Ljava/lang/Object;>;")]
-    protected internal pritatix.util.List subObjects = null;
+    protected internal java.util.List subObjects = null;
     /// <summary>
     /// Cache for getIndices. Once set, it is returned for every later data cell, whatever that
     /// cell's properties are.
@@ -119,7 +119,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
         if (nextCharacteristic.isStructure())
         {
             //there could be more members...
-            pritatix.util.Iterator memberIter = element.getNextObjectRootsExt();
+            java.util.Iterator memberIter = element.getNextObjectRootsExt();
             while (memberIter.hasNext())
             {
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement
@@ -173,7 +173,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
         else if (structureElement != null && structureElement.hasChildren())
         {
             //there could be more members
-            pritatix.util.Iterator memberIter = structureElement.getChildrenExt();
+            java.util.Iterator memberIter = structureElement.getChildrenExt();
             while (memberIter.hasNext())
             {
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement
@@ -213,7 +213,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
             {
                 return new int[] {this.focusElement.getFirstTuple().getAxisIndex()};
             }
-            return (int[]) pritatix.lang.Object.instancehelper_clone(
+            return (int[]) java.lang.Object.instancehelper_clone(
                 EMPTY_DETAIL_INDICES);
         }
         int count = 0;
@@ -291,7 +291,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
         // With no contributors, an empty clone is returned instead of a new zero-length array.
         if (count == 0)
         {
-            return (int[]) pritatix.lang.Object.instancehelper_clone(
+            return (int[]) java.lang.Object.instancehelper_clone(
                 EMPTY_DETAIL_INDICES);
         }
 
@@ -323,7 +323,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
                     // unchanged.
                     if (indi.Length > 0)
                     {
-                        pritatix.lang.System2.arraycopy(indi, 0, ret, j, indi.Length);
+                        java.lang.System2.arraycopy(indi, 0, ret, j, indi.Length);
                         j += indi.Length;
                     }
                 }
@@ -414,7 +414,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
                             {
 								dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand[]
 									subSubBands = subBand.getSubBands();
-                                pritatix.lang.System2.arraycopy(subSubBands, 0, this.subBands, j, subSubBands.Length);
+                                java.lang.System2.arraycopy(subSubBands, 0, this.subBands, j, subSubBands.Length);
                                 j += subSubBands.Length;
                             }
                         }
@@ -638,7 +638,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
                             if (!alternativeGrouping)
                             {
 								int[] subIndices = subBand.getIndices(dataCell);
-                                pritatix.lang.System2.arraycopy(subIndices, 0, this.indices, j, subIndices.Length);
+                                java.lang.System2.arraycopy(subIndices, 0, this.indices, j, subIndices.Length);
                                 j += subIndices.Length;
                             }
                         }
@@ -684,7 +684,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
         (byte) 109, (byte) 168, (byte) 139, (byte) 110, (byte) 109, (byte) 173, (byte) 103, (byte) 100, 
         (byte) 118, (byte) 41, (byte) 204
         })]
-    public virtual void getSubBandsPerLevel (int bandLevel, pritatix.util.List
+    public virtual void getSubBandsPerLevel (int bandLevel, java.util.List
         levelList)
     {
         // levelList must already hold a list at index bandLevel. Only one new level is appended
@@ -692,11 +692,11 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
         if (levelList.size() < bandLevel)
         {
             dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("No container for current level avai" +
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("No container for current level avai" +
                 "lable!"));
         }
 
-        pritatix.util.List levelBands = (pritatix.util.List)levelList.get(bandLevel);
+        java.util.List levelBands = (java.util.List)levelList.get(bandLevel);
         // Bands are appended in depth-first order, so each level list keeps left-to-right order.
         levelBands.add(this);
 
@@ -710,7 +710,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
                 // * 2 = 60.
                 int capacity = this.getSubBands().Length * 10 * bandLevel;
                 //create level band container for next level, if not yet available:
-                levelList.add(new pritatix.util.ArrayList(capacity));
+                levelList.add(new java.util.ArrayList(capacity));
             }
             foreach (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.CalculationBand band in this.getSubBands())
             {
@@ -757,7 +757,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
     [IKVM.Attributes.LineNumberTableAttribute(new byte[] {(byte) 6, (byte) 101, (byte) 108, (byte) 7, 
         (byte) 200
         })]
-    protected internal virtual void addElements (pritatix.util.Iterator
+    protected internal virtual void addElements (java.util.Iterator
         elements)
     {
         while (elements.hasNext())
@@ -804,7 +804,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
             }
             else
             {
-                pritatix.util.Iterator iter = (pritatix.util.Iterator)next;
+                java.util.Iterator iter = (java.util.Iterator)next;
                 while (iter.hasNext())
                 {
                     this.addElement((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)iter.next());
@@ -915,7 +915,7 @@ protected internal static int[] EMPTY_DETAIL_INDICES {
         if (element.getFirstTuple() != element.getLastTuple())
         {
             dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-            throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid list calc leaf: First and" +
+            throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid list calc leaf: First and" +
                 " last tuple are different!"));
         }
     }

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 	/// are open on each axis so isCompatible can filter tuples against the cell's structure
 	/// members.
 	/// </summary>
-	public abstract class ResultSetCalculator : pritatix.lang.Object
+	public abstract class ResultSetCalculator : java.lang.Object
 	{
 		protected internal IResultSetBaseInt resultSet
 		{

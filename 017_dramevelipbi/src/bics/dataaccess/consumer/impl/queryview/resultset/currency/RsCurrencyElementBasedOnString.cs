@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using IKVM.Attributes;
 using ikvm.runtime;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 	/// Currency element built from one string that serves as both name and text.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyElement" })]
-	public class RsCurrencyElementBasedOnString : pritatix.lang.Object, IRsCurrencyElement, IRsUnitElement
+	public class RsCurrencyElementBasedOnString : java.lang.Object, IRsCurrencyElement, IRsUnitElement
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string value;

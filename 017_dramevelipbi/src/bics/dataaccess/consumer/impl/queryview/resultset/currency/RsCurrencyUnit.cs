@@ -4,11 +4,11 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.currency
 {
-    #if !BALI_AJ
+    #if !JAVA_AJ
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit", "dramevel.ip.bi.base.application.base.impl.IDestructible" })]
     #endif
     public class RsCurrencyUnit : RsCurrencyUnitBase, IRsCurrencyUnit, IDestructible
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
                     }
                 }
             }
-            return (IRsUnitElement[])pritatix.lang.Object.instancehelper_clone(this.unitElements);
+            return (IRsUnitElement[])java.lang.Object.instancehelper_clone(this.unitElements);
         }
 
         [LineNumberTable(new byte[] { (byte)78, (byte)107, (byte)112, (byte)108, (byte)101, (byte)108, (byte)99, (byte)140, (byte)103, (byte)48, (byte)232, (byte)70 })]
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
                     }
                 }
             }
-            return (IRsCurrencyElement[])pritatix.lang.Object.instancehelper_clone(this.currencyElements);
+            return (IRsCurrencyElement[])java.lang.Object.instancehelper_clone(this.currencyElements);
         }
 
         [LineNumberTable((ushort)150)]

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.currency
 {
-    using pritatix.lang;
+    using java.lang;
     using IRsCurrencyElement = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyElement;
     using IRsCurrencyUnit = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit;
     using IRsUnitElement = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsUnitElement;

@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 					{
 						currencyOwner = second;
 					}
-					else if (!firstMixed && !pritatix.util.Arrays.Equals(first.getCurrencies(), second.getCurrencies()))
+					else if (!firstMixed && !java.util.Arrays.Equals(first.getCurrencies(), second.getCurrencies()))
 					{
 						return new RsCurrencyUnitMerger(first, second);
 					}
@@ -158,7 +158,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 					{
 						unitOwner = second;
 					}
-					else if (!firstMixed && !pritatix.util.Arrays.Equals(first.getUnits(), second.getUnits()))
+					else if (!firstMixed && !java.util.Arrays.Equals(first.getUnits(), second.getUnits()))
 					{
 						return new RsCurrencyUnitMerger(first, second);
 					}
@@ -266,7 +266,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 				{
 					IRsUnitElement[] units = this.first.getUnits();
 					IRsUnitElement[] units2 = this.second.getUnits();
-					this.isMixedUnitValue = !pritatix.util.Arrays.Equals(units, units2);
+					this.isMixedUnitValue = !java.util.Arrays.Equals(units, units2);
 				}
 				else
 				{
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 				{
 					IRsCurrencyElement[] currencies = this.first.getCurrencies();
 					IRsCurrencyElement[] currencies2 = this.second.getCurrencies();
-					this.isMixedCurrencyValue = !pritatix.util.Arrays.Equals(currencies, currencies2);
+					this.isMixedCurrencyValue = !java.util.Arrays.Equals(currencies, currencies2);
 				}
 				else
 				{
@@ -434,7 +434,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 		[SourceFile("RsCurrencyUnitMerger.java")]
 		[InnerClass(null, default(Modifiers))]
 		[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsUnitElement" })]
-		internal sealed class MixedUnit : pritatix.lang.Object, IRsUnitElement
+		internal sealed class MixedUnit : java.lang.Object, IRsUnitElement
 		{
 			[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 			internal RsCurrencyUnitMerger owner;
@@ -471,7 +471,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 		[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyElement" })]
 		[InnerClass(null, default(Modifiers))]
 		[SourceFile("RsCurrencyUnitMerger.java")]
-		internal sealed class MixedCurrency : pritatix.lang.Object, IRsCurrencyElement, IRsUnitElement
+		internal sealed class MixedCurrency : java.lang.Object, IRsCurrencyElement, IRsUnitElement
 		{
 			[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 			internal RsCurrencyUnitMerger owner;

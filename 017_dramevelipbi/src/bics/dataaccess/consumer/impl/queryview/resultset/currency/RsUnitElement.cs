@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 	/// Consumer view of a provider unit element; every accessor forwards to the wrapped provider
 	/// element.
 	/// </summary>
-	public class RsUnitElement : pritatix.lang.Object, IRsUnitElement
+	public class RsUnitElement : java.lang.Object, IRsUnitElement
 	{
 		public IProviderRsUnitElement providerElement;
 

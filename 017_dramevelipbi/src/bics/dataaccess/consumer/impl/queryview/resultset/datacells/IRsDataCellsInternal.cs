@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		// Removes a range of columns, given by two indexes.
 		void removeColumnsRange(int i1, int i2);
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;")]
-		new pritatix.util.List getDataCells();
+		new java.util.List getDataCells();
 		// Refreshes the cells from a provider result set.
 		void refreshData(dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet iprs);
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell getQvDataCell(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple irat1, 
@@ -27,20 +27,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell iprdc);
 		IRsDataCellInternal getDataCell(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase ratb1, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase ratb2);
 		[Signature("(IIII)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;")]
-		pritatix.util.List getDataCells(int i1, int i2, int i3, int i4);
+		java.util.List getDataCells(int i1, int i2, int i3, int i4);
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleDataCellDetails getDataCellDetails();
 		[Signature("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;")]
-		pritatix.util.Set getChangedDataCells();
+		java.util.Set getChangedDataCells();
 		[Signature("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;")]
-		pritatix.util.Set getDataEntryNewDataCells();
+		java.util.Set getDataEntryNewDataCells();
 		// Removes the new cells added by data entry.
 		void removeDataEntryNewDataCells();
 		[Signature("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;")]
-		pritatix.util.Set getChangedAndNotInitialDataCells();
+		java.util.Set getChangedAndNotInitialDataCells();
 		[Obsolete]
-		pritatix.util.Set getInvalidChangedDataCells();
+		java.util.Set getInvalidChangedDataCells();
 		[Signature("()Ljava/util/Set<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsDataCell;>;")]
-		pritatix.util.Set getInvalidChangedDataCellsExt();
+		java.util.Set getInvalidChangedDataCellsExt();
 		// Clears the changed-cell tracking.
 		void resetChangedDataCells();
 		bool hasInvalidChangedDataCells();
@@ -52,11 +52,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		void applySortingShifts(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a, int[] iarr);
 		bool cellHasDocuments(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell irdc);
 		[Signature("()Ljava/util/Map<Ljava/lang/Object;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsCurrencyUnit;>;")]
-		pritatix.util.Map getCurrencyUnitContainer();
+		java.util.Map getCurrencyUnitContainer();
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet getResultSet();
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell getDataCell(int i1, int i2);
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;)Z")]
-		bool isValidDelta(pritatix.util.List l);
+		bool isValidDelta(java.util.List l);
 		// Reserves room for more entries on the given axis.
 		void ensureAdditionalCapacity(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis a, int i);
 	}

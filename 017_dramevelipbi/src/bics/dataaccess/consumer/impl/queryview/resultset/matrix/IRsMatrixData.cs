@@ -19,9 +19,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 		/// </summary>
 		datacells.IRsDataCellInternal getDataCellInternal(int i);
 		[Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;")]
-		pritatix.util.Iterator getDataCellsIterator();
+		java.util.Iterator getDataCellsIterator();
 		[Signature("(IIII)Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/datacells/IRsDataCellInternal;>;")]
-		pritatix.util.Iterator getDataCellsIterator(int i1, int i2, int i3, int i4);
+		java.util.Iterator getDataCellsIterator(int i1, int i2, int i3, int i4);
 		/// <summary>
 		/// Maps a pair of indexes to a flat index.
 		/// </summary>

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.misc
 	/// <summary>
 	/// Background thread that loads a result set's data ahead of use.
 	/// </summary>
-	public class AsynchronousResultSetAccess : pritatix.lang.Thread
+	public class AsynchronousResultSetAccess : java.lang.Thread
 	{
 		
 
@@ -36,13 +36,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.misc
 			{
 				this.resultSet.getData();
 			}
-			catch (pritatix.lang.VirtualMachineError e)
+			catch (java.lang.VirtualMachineError e)
 			{
-				throw pritatix.lang.Throwable.__unmap(e);
+				throw java.lang.Throwable.__unmap(e);
 			}
-			catch (pritatix.lang.ThreadDeath v)
+			catch (java.lang.ThreadDeath v)
 			{
-				throw pritatix.lang.Throwable.__unmap(v);
+				throw java.lang.Throwable.__unmap(v);
 			}
 			catch (System.Exception)
 			{}

@@ -2,9 +2,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
     using System.Runtime.CompilerServices;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
 
     using IKVM.Attributes;
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
     [Modifiers(Modifiers.Super)]
     [Signature("Ljava/lang/Object;Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
     [SourceFile("RsAxisTupleBase.java")]
-    [Implements(new string[] { "bali.util.Iterator" })]
+    [Implements(new string[] { "java.util.Iterator" })]
     [EnclosingMethod("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase", "characteristicMemberIterator", "()Ljava.util.Iterator;")]
     [InnerClass(null, 0)]
     internal sealed class CharacteristicMemberIterator : Object, Iterator {

@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				// Events are off while filling so listeners do not see a half built tuple; they
 				// are switched back on after the loop.
 				m_elements.setRaiseEvents(false);
-				pritatix.util.List providerElements = getProviderObject().getElements();
+				java.util.List providerElements = getProviderObject().getElements();
 
 				int i = 0;
 				setIsOverallResult(true);
@@ -558,7 +558,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			base.destroy();
 		}
 
-		public override pritatix.util.Iterator getElementsIterator()
+		public override java.util.Iterator getElementsIterator()
 		{
 			return m_elements.iterator(); // >>threadsafe - unmodifiable list<<
 		}
@@ -627,7 +627,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
 			if (getAxis().getOtherRsAxis().isDataEntryEnabled())
 			{
-				pritatix.util.Iterator otherIt = getAxis().getOtherRsAxis().getDataEntryTuplesIterator();
+				java.util.Iterator otherIt = getAxis().getOtherRsAxis().getDataEntryTuplesIterator();
 				while (otherIt.hasNext())
 				{
 					IRsAxisTuple otherTuple = (IRsAxisTuple)otherIt.next();
@@ -861,7 +861,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			return (sbyte) m_axisHierarchyDisplayLevel;
 		}
 
-		public virtual pritatix.util.Collection getSupportedDrillStates()
+		public virtual java.util.Collection getSupportedDrillStates()
 		{
 			if (m_axisHierarchyFocusElement == null || isOverallResult() && m_axisHierarchyFocusElement.getCharacteristicMember().getType().isResult())
 			{
@@ -883,7 +883,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			{
 				// A structure member whose children are all outside the selection cannot be
 				// expanded, only drilled down or collapsed.
-				if (currentMember is IQvStructureMember && !((pritatix.util.List)currentMember.getCharacteristic().getSelectionState().getComponents()).isEmpty())
+				if (currentMember is IQvStructureMember && !((java.util.List)currentMember.getCharacteristic().getSelectionState().getComponents()).isEmpty())
 				{
 					int found = 0;
 					IUnmodifiableList childrenOfCurrentMember = ((INode)currentMember.getNode()).getChildren();
@@ -1030,7 +1030,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			{
 				return false;
 			}
-			pritatix.util.Iterator elIterator = m_elements.iterator();
+			java.util.Iterator elIterator = m_elements.iterator();
 			while (elIterator.hasNext())
 			{
 				RsAxisTupleElement current = (RsAxisTupleElement)elIterator.next();
@@ -1054,7 +1054,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			throw new NotSupportedException();
 		}
 
-		public override pritatix.util.List getInvalidValueMessages()
+		public override java.util.List getInvalidValueMessages()
 		{
 			throw new NotSupportedException();
 		}

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         "dramevel.ip.bi.base.application.base.impl.IDestructible",
         "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess",
         "dramevel.ip.bi.base.service.session.ISessionBoundObject"})]
-    public abstract class RsAxisTupleBase : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::pritatix.lang.Comparable, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, global::dramevel.ip.bi.@base.application.rri.ISender, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject {
+    public abstract class RsAxisTupleBase : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::java.lang.Comparable, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, global::dramevel.ip.bi.@base.application.rri.ISender, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IObjectProviderAccess, global::dramevel.ip.bi.@base.service.session.ISessionBoundObject {
         
         // Holds either the axis itself or, once alert data is needed, an RsAxisTupleRareContent
         // that wraps the axis. Code that reads the axis must check which of the two is stored;
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         public abstract bool hasOnlyBaseMembers();
         
         [HideFromReflection()]
-        public abstract global::pritatix.util.List getInvalidValueMessages();
+        public abstract global::java.util.List getInvalidValueMessages();
         
         [HideFromReflection()]
         public abstract bool hasNewValue();
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         public abstract bool hasElements();
         
         [HideFromReflection()]
-        public abstract global::pritatix.util.Iterator getElementsIterator();
+        public abstract global::java.util.Iterator getElementsIterator();
         
         [HideFromReflection()]
         public abstract int getDrillLevel();
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         [LineNumberTable(446)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.RsAxisTupleElementBase getElement(int index) {
-            throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+            throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
         }
         
         [HideFromReflection()]
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         [LineNumberTable(434)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void setIndexOnAxis(int index) {
-            throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+            throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
         }
         
         // Stores the plain axis and so drops any rare content held before, which means alert
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         [LineNumberTable(425)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase getSimilarTuple(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember[] differences) {
-            throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+            throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
         }
         
         [LineNumberTable(new byte[] {
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         [Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
         [LineNumberTable(229)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.Iterator characteristicMemberIterator() {
+        public virtual global::java.util.Iterator characteristicMemberIterator() {
             return new CharacteristicMemberIterator(this);
         }
         
@@ -377,11 +377,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         [LineNumberTable(new byte[] {
             160, 196, 135, 102, 134})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getAlertThresholds() {
+        public virtual global::java.util.List getAlertThresholds() {
             global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleRareContent rareContent = this.getRareContent();
             if ((rareContent == null)) {
                 // Callers get a shared empty list here, not a list they can add to.
-                return global::pritatix.util.Collections.EMPTY_LIST;
+                return global::java.util.Collections.EMPTY_LIST;
             }
             return rareContent.getAlertThresholds();
         }
@@ -446,17 +446,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         [LineNumberTable(new byte[] {
             161, 8, 135, 102, 168, 135, 113, 168})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual global::pritatix.util.List getRRIReceivers() {
+        public virtual global::java.util.List getRRIReceivers() {
             global::dramevel.ip.bi.@base.application.rri.ISender senderProvider = this.getProviderSender();
             if ((senderProvider == null)) {
-                return global::pritatix.util.Collections.emptyList();
+                return global::java.util.Collections.emptyList();
             }
-            global::pritatix.util.List receiverList = senderProvider.getRRIReceivers();
+            global::java.util.List receiverList = senderProvider.getRRIReceivers();
             // A missing receiver list and an empty one are both given back as the same empty list.
             // Only a list that has entries is wrapped in a ReceiverList.
             if (((receiverList == null) 
                         || (receiverList.size() == 0))) {
-                return global::pritatix.util.Collections.emptyList();
+                return global::java.util.Collections.emptyList();
             }
             return new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.rri.ReceiverList(receiverList);
         }
@@ -476,7 +476,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         [LineNumberTable(459)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual int getInternalHashCode() {
-            throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+            throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
         }
         
         [LineNumberTable(464)]
@@ -489,7 +489,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
             161, 106, 149, 103, 102, 172, 243, 59, 
             237, 72})]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             // The builder is taken from a factory and has to be released. resolveAndRelease
             // produces the string and hands the builder back, so it must stay the last use of
@@ -534,7 +534,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         }
 
         [HideFromJava()]
-        int global::pritatix.lang.Comparable.compareTo(object o) {
+        int global::java.lang.Comparable.compareTo(object o) {
             return this.CompareTo(o);
         }
 

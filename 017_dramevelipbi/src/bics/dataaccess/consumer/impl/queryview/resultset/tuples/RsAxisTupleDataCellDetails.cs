@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matrix;

@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis;
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
     /// <sharpen.type>Iterator&lt;? extends IRsAxisTuple&gt;</sharpen.type>
     /// <param name="tuplesIter">
     /// </param>
-        private void processTuplesToDataCells(RsAxisTupleDataCellDetails dataCellDetailsInternal, pritatix.util.Iterator tuplesIter)
+        private void processTuplesToDataCells(RsAxisTupleDataCellDetails dataCellDetailsInternal, java.util.Iterator tuplesIter)
         {
             IResultSetBaseInt rs = this.getResultSet();
 
@@ -241,9 +241,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
     ///         
     /// </summary>
     /// <sharpen.type>Iterator&lt;? extends IRsAxisTupleElement&gt;</sharpen.type>
-        public override pritatix.util.Iterator getElementsIterator()
+        public override java.util.Iterator getElementsIterator()
         {
-            return ((pritatix.util.List)elements).iterator();
+            return ((java.util.List)elements).iterator();
         }
 
         public override bool hasElements()
@@ -258,19 +258,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
         public override int getAxisIndex()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
 
         public override IRsAxisTuple previousTuple()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
 
         public override IRsAxisTuple nextTuple()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
         public override IRsAxisHierarchyTupleInfo getAxisHierarchyInfo()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
 
@@ -384,7 +384,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
     ///         
     /// </summary>
     /// <sharpen.type>List&lt;IMessage&gt;</sharpen.type>
-        public override pritatix.util.List getInvalidValueMessages()
+        public override java.util.List getInvalidValueMessages()
         {
             return providerDataEntrySupport.getInvalidValueMessages();
         }
@@ -405,7 +405,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
         public override IQvDataCell getSortingDataCell()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public override bool hasOnlyBaseMembers()

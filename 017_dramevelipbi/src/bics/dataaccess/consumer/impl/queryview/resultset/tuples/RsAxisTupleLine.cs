@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 	/// Keeps the tuples of one result axis in insertion order; the index passed to getTuple is the
 	/// position in which add placed the tuple.
 	/// </summary>
-	public class RsAxisTupleLine : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matrix.IRsMatrixAxis
+	public class RsAxisTupleLine : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matrix.IRsMatrixAxis
 	{
 		private readonly dramevel.ip.bi.@base.application.@base.IModifiableListBase axisTuples;
 
@@ -15,12 +15,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
 		public virtual RsAxisTuple getTuple(int index)
 		{
-			return (RsAxisTuple)((pritatix.util.List)axisTuples).get(index);
+			return (RsAxisTuple)((java.util.List)axisTuples).get(index);
 		}
 
 		public virtual int size()
 		{
-			return ((pritatix.util.List)axisTuples).size();
+			return ((java.util.List)axisTuples).size();
 		}
 
 		public virtual void add(RsAxisTuple tuple)

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 	/// Alert data for an axis tuple, stored separately and created only when needed, since few
 	/// tuples carry alerts.
 	/// </summary>
-	public class RsAxisTupleRareContent : pritatix.lang.Object, IDestructible
+	public class RsAxisTupleRareContent : java.lang.Object, IDestructible
 	{
 		private IRsAxisCommon axis;
 

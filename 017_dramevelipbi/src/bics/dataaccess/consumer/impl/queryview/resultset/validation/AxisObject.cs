@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
     /// Validation axis entry holding either a scaling-factor flag or an info object with its
     /// presentation position; constructors leave the other fields at their defaults.
     /// </summary>
-    public class AxisObject : pritatix.lang.Object, IRsValidationAxisObject
+    public class AxisObject : java.lang.Object, IRsValidationAxisObject
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
 		internal AxisObject(bool scalingFactor)

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 	{
 		"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation.IRsValidationAxisObjectMember"
 	})]
-	public class AxisObjectMember : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation.IRsValidationAxisObjectMember
+	public class AxisObjectMember : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation.IRsValidationAxisObjectMember
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet m_resultSet;
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			127, 3, 109, 118, 237, 72, 113, 115, 101, 174, 
 			131, 119, 185, 103, 118, 232, 73, 102, 166
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 							{
 								// Assumes presentationPosition is within the attribute's
 								// presentation list; no bound check is made here.
-								result = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)attributeMember).getValue((dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((pritatix.util.List)this.m_axisObject.infoObject.getResultSetPresentations()).get(this.m_axisObject.presentationPosition), dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET);
+								result = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember)attributeMember).getValue((dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((java.util.List)this.m_axisObject.infoObject.getResultSetPresentations()).get(this.m_axisObject.presentationPosition), dramevel.ip.bi.bics.dataaccess.@base.constants.PresentationType.RESULT_SET);
 							}
 						}
 					}
@@ -206,9 +206,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 									dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = null;
 									// Positions beyond the list leave presentation null, so
 									// nothing is appended and the text stays empty.
-									if (((pritatix.util.List)presentationList).size() > this.m_axisObject.presentationPosition)
+									if (((java.util.List)presentationList).size() > this.m_axisObject.presentationPosition)
 									{
-										presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((pritatix.util.List)presentationList).get(this.m_axisObject.presentationPosition);
+										presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)((java.util.List)presentationList).get(this.m_axisObject.presentationPosition);
 									}
 									if (presentation != null)
 									{

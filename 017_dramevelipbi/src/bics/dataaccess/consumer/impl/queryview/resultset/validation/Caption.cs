@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 	
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.base.ICaption"})]
 	public class Caption
-		: pritatix.lang.Object
+		: java.lang.Object
 		, dramevel.ip.bi.bics.dataaccess.@base.ICaption
 	{
 		
@@ -25,12 +25,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 					string columnrInfoObjectText = temp_this.columns.infoObject.getText();
 					// When either text is empty the two are joined without the " \ " separator, so
 					// a single heading never shows a dangling backslash.
-					if (pritatix.lang.String.instancehelper_equals(rowInfoObjectText, "") || pritatix.lang.String.instancehelper_equals(columnrInfoObjectText, "")) {
-						return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(rowInfoObjectText)).append(columnrInfoObjectText).ToString();
+					if (java.lang.String.instancehelper_equals(rowInfoObjectText, "") || java.lang.String.instancehelper_equals(columnrInfoObjectText, "")) {
+						return new java.lang.StringBuilder(java.lang.String.valueOf(rowInfoObjectText)).append(columnrInfoObjectText).ToString();
 					}else {
 						// Both headings present: row text first, then " \ ", then column text,
 						// e.g. "Region" and "Year" give "Region \ Year".
-						return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(rowInfoObjectText)).append(" \\ ").append(columnrInfoObjectText).ToString();
+						return new java.lang.StringBuilder(java.lang.String.valueOf(rowInfoObjectText)).append(" \\ ").append(columnrInfoObjectText).ToString();
 					}
 				}else if ((temp_this.rows.presentationPosition == 0) && (temp_this.rows.infoObject != null)) {
 					return temp_this.rows.infoObject.getText();

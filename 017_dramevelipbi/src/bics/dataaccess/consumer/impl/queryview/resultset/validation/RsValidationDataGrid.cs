@@ -3,8 +3,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 	using IKVM.Attributes;
 	using System;
 	using System.Runtime.CompilerServices;
-	using pritatix;
-	using pritatix.io;
+	using java;
+	using java.io;
 	using dramevel.ip.bi.@base.application.service;
 	using dramevel.ip.bi.bics.dataaccess.@base.constants;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 	/// numbered table of cells. setup must be called before fillGrid, since model is otherwise
 	/// null.
 	/// </summary>
-	public class RsValidationDataGrid : global::pritatix.lang.Object, IRsValidationDataGrid, IRsValidationGrid
+	public class RsValidationDataGrid : global::java.lang.Object, IRsValidationDataGrid, IRsValidationGrid
 	{
 		private IRsValidationGridModel model;
 		[LineNumberTable(new byte[]
@@ -71,13 +71,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 								}
 								if (drillState == Hierarchy.DrillState.EXPANDED || drillState == Hierarchy.DrillState.DRILL_DOWN)
 								{
-									writer.addNodeElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, true, this.getType(o), absolutePriority);
+									writer.addNodeElement(global::java.lang.String.instancehelper_trim(itemValue), displayLevel, true, this.getType(o), absolutePriority);
 								}
 								else
 								{
 									if (drillState == Hierarchy.DrillState.COLLAPSED)
 									{
-										writer.addNodeElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, false, this.getType(o), absolutePriority);
+										writer.addNodeElement(global::java.lang.String.instancehelper_trim(itemValue), displayLevel, false, this.getType(o), absolutePriority);
 									}
 									else
 									{
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 										// value untrimmed; deeper leaves are trimmed and indented.
 										if (displayLevel > 0)
 										{
-											writer.addLeafElement(global::pritatix.lang.String.instancehelper_trim(itemValue), displayLevel, this.getType(o), absolutePriority);
+											writer.addLeafElement(global::java.lang.String.instancehelper_trim(itemValue), displayLevel, this.getType(o), absolutePriority);
 										}
 										else
 										{
@@ -234,22 +234,22 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 		[LineNumberTable(47)]
 		[ThrowsAttribute(new string[]
 		{
-			"bali.io.IOException"
+			"java.io.IOException"
 		})]
 		public virtual string getGrid()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(52)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[ThrowsAttribute(new string[]
 		{
-			"bali.io.IOException"
+			"java.io.IOException"
 		})]
 		public virtual void getGrid(Writer writer)
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -285,10 +285,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			writer.addElement(resultSet.getState().getName());
 			writer.startNewRow();
 			writer.addElement("Data columns");
-			writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(resultSet.getColumnsAxis().size())).ToString());
+			writer.addElement(new global::java.lang.StringBuilder(global::java.lang.String.valueOf(resultSet.getColumnsAxis().size())).ToString());
 			writer.startNewRow();
 			writer.addElement("Data rows");
-			writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(resultSet.getRowsAxis().size())).ToString());
+			writer.addElement(new global::java.lang.StringBuilder(global::java.lang.String.valueOf(resultSet.getRowsAxis().size())).ToString());
 			writer.startNewRow();
 			writer.startNewRow();
 			IQvAxis formatAxis = resultSet.getQueryView().getFormatAxis();
@@ -320,14 +320,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 			int num = 0;
 			while (num < columnCount)
 			{
-				writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(num + 1)).ToString());
+				writer.addElement(new global::java.lang.StringBuilder(global::java.lang.String.valueOf(num + 1)).ToString());
 				num++;
 			}
 			num = 0;
 			while (num < rowCount)
 			{
 				writer.startNewRow();
-				writer.addElement(new global::pritatix.lang.StringBuilder(global::pritatix.lang.String.valueOf(num + 1)).ToString());
+				writer.addElement(new global::java.lang.StringBuilder(global::java.lang.String.valueOf(num + 1)).ToString());
 				int column = 0;
 				while (column < columnCount)
 				{

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.validation {
 	[IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation.IRsValidationGridModel"})]
-	public class RsValidationGridModel : pritatix.lang.Object, IRsValidationGridModel {
+	public class RsValidationGridModel : java.lang.Object, IRsValidationGridModel {
 		private dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet m_resultSet;
 		private dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView m_queryView;
 		private bool m_addScalingFactors;
@@ -28,14 +28,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 				}
 				return new AxisObject[]{new AxisObject()};
 			}
-			 pritatix.util.ArrayList axisObjects = new pritatix.util.ArrayList(20);
+			 java.util.ArrayList axisObjects = new java.util.ArrayList(20);
 			if (m_addScalingFactors) {
 				axisObjects.@add((object)new AxisObject(true));
 			}
-			 pritatix.util.Iterator characteristics = ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)axis.getCharacteristics()).unmodifiableIterator();
+			 java.util.Iterator characteristics = ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)axis.getCharacteristics()).unmodifiableIterator();
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic;
 			int presentationCount;
-			 pritatix.util.Iterator iterator;
+			 java.util.Iterator iterator;
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType nodeType;
 			int index;
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute attribute;
@@ -45,13 +45,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 				// The slot count per characteristic is the larger of its own presentation count
 				// and that of any node type of an active hierarchy, so every node type's
 				// presentations fit.
-				presentationCount = ((pritatix.util.List)characteristic.getResultSetPresentations()).size();
+				presentationCount = ((java.util.List)characteristic.getResultSetPresentations()).size();
 				if (characteristic.isHierarchyAssigned() && characteristic.getHierarchy().isActive()) {
 					iterator = characteristic.getHierarchy().getNodeTypesExt().unmodifiableIterator();
 					while (iterator.hasNext()) {
 						nodeType = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType)(object)iterator.next();
-						if (((pritatix.util.List)nodeType.getResultSetPresentations()).size() > presentationCount) {
-							presentationCount = ((pritatix.util.List)nodeType.getResultSetPresentations()).size();
+						if (((java.util.List)nodeType.getResultSetPresentations()).size() > presentationCount) {
+							presentationCount = ((java.util.List)nodeType.getResultSetPresentations()).size();
 						}
 					}
 				}
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 				iterator = ((dramevel.ip.bi.@base.application.@base.IUnmodifiableList)characteristic.getResultSetAttributes()).unmodifiableIterator();
 				while (iterator.hasNext()) {
 					attribute = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute)(object)iterator.next();
-					presentationCount = ((pritatix.util.List)attribute.getResultSetPresentations()).size();
+					presentationCount = ((java.util.List)attribute.getResultSetPresentations()).size();
 					for (attributeIndex = 0; attributeIndex < presentationCount; attributeIndex++) {
 						axisObjects.@add((object)new AxisObject((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObject)attribute, attributeIndex));
 					}
@@ -276,13 +276,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 		public virtual AxisObject[] getRowsAxisObjects() {
 			initialize();
 			// Returns a copy so callers cannot reorder or replace the model's slots.
-			return (AxisObject[])(object)pritatix.lang.Object.instancehelper_clone((object)m_rowsObjects);
+			return (AxisObject[])(object)java.lang.Object.instancehelper_clone((object)m_rowsObjects);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 160, 152, 102 })]
 		public virtual AxisObject[] getColumnsAxisObjects() {
 			initialize();
-			return (AxisObject[])(object)pritatix.lang.Object.instancehelper_clone((object)m_columnsObjects);
+			return (AxisObject[])(object)java.lang.Object.instancehelper_clone((object)m_columnsObjects);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[] { 3, 102 })]
@@ -344,15 +344,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.valid
 				// Alert levels other than NORMAL are appended, e.g. "12.5" becomes "12.5 (BAD)"
 				// for a BAD level.
 				if ((object)alertLevel != null && (object)alertLevel != (object)dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel.NORMAL) {
-					cellText = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)cellText)).append(" (").append(alertLevel.ToString()).append(")").ToString();
+					cellText = new java.lang.StringBuilder(java.lang.String.valueOf((object)cellText)).append(" (").append(alertLevel.ToString()).append(")").ToString();
 				}
 				// The "L:" prefix goes in front of any alert suffix, e.g. "L:12.5 (BAD)".
 				if (dataCell.hasListCalculationValue()) {
-					cellText = new pritatix.lang.StringBuilder("L:").append(cellText).ToString();
+					cellText = new java.lang.StringBuilder("L:").append(cellText).ToString();
 				}
 				return cellText;
 			}
-			return ((pritatix.lang.Object)value).ToString();
+			return ((java.lang.Object)value).ToString();
 		}
 		[HideFromJava]
 		IRsValidationAxisObject[] IRsValidationGridModel.getRowsAxisObjects() {

@@ -3,11 +3,11 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix;
-using pritatix.io;
-using pritatix.util;
-using pritatix.lang;
-using pritatix.text;
+using java;
+using java.io;
+using java.util;
+using java.lang;
+using java.text;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell;
@@ -21,7 +21,7 @@ using String = System.String;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.validation {
 [Implements(new System.String[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation.IRsValidationHtmlGrid"})]
-public class RsValidationHtmlGrid : pritatix.lang.Object, 
+public class RsValidationHtmlGrid : java.lang.Object, 
 	IRsValidationHtmlGrid, IRsValidationGrid {
 	public RsValidationHtmlGrid(){
 	}
@@ -173,7 +173,7 @@ public class RsValidationHtmlGrid : pritatix.lang.Object,
 	}
 
 	[Throws(new System.String[]{
-		"bali.io.IOException"})]
+		"java.io.IOException"})]
 	public virtual void getGrid(Writer writer){
 		unchecked {
 			int colCount;
@@ -322,7 +322,7 @@ public class RsValidationHtmlGrid : pritatix.lang.Object,
 	[LineNumberTable(new byte[]{122, 102, 103, 
 		102, 167, 127, 13, 198})]
 	[Throws(new System.String[]{
-		"bali.io.IOException"})]
+		"java.io.IOException"})]
 	public virtual String getGrid(){
 		StringWriter writer;
 		writer = new StringWriter();

@@ -6,17 +6,17 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.validation;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.constants;
 using dramevel.ip.bi.util.builder.bi;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
+using java;
+using java.io;
+using java.lang;
 using ikvm.@internal;
 using ikvm.runtime;
-using Exception = pritatix.lang.Exception;
-using String = pritatix.lang.String;
+using Exception = java.lang.Exception;
+using String = java.lang.String;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.validation
 {
 	
-	public class RsValidationTextGrid : pritatix.lang.Object, IRsValidationTextGrid, IRsValidationGrid
+	public class RsValidationTextGrid : java.lang.Object, IRsValidationTextGrid, IRsValidationGrid
 	{
 		private int cellWidth;
 

@@ -3,7 +3,7 @@ using System;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 {
-	using IOException = pritatix.io.IOException;
+	using IOException = java.io.IOException;
 	
 	/// <summary>
 	/// Character source for the generated parser. Positions are reported separately for the start
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 	/// </summary>
 	public interface CharStream
 	{
-		[Throws("bali.io.IOException")]
+		[Throws("java.io.IOException")]
 		char readChar();
 		/// <summary>
 		/// Obsolete; use the begin or end position getters instead.
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 		int getBeginColumn();
 		int getBeginLine();
 		void backup(int i);
-		[Throws("bali.io.IOException")]
+		[Throws("java.io.IOException")]
 		char BeginToken();
 		string GetImage();
 		char[] GetSuffix(int i);

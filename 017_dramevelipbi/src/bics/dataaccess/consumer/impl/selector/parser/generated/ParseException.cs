@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 /// This exception is thrown when <tt>parse</tt> encounters a token that does not
 /// match the current grammar spec.
 /// </remarks>
-public class ParseException : pritatix.lang.Exception {
+public class ParseException : java.lang.Exception {
 
   /// <summary>The version identifier for this Serializable class.
   /// Increment only if the <i>serialized</i> form of the
@@ -25,7 +25,7 @@ public class ParseException : pritatix.lang.Exception {
                 )
   : base(initialise(currentTokenVal, expectedTokenSequencesVal, tokenImageVal))
   {
-    eol = pritatix.lang.System2.getProperty("line.separator", "\n");
+    eol = java.lang.System2.getProperty("line.separator", "\n");
     currentToken = currentTokenVal;
     expectedTokenSequences = expectedTokenSequencesVal;
     tokenImage = tokenImageVal;
@@ -33,7 +33,7 @@ public class ParseException : pritatix.lang.Exception {
 
   /// <summary> Constructor with message.</summary>
   public ParseException(String message) : base(message) {
-    eol = pritatix.lang.System2.getProperty("line.separator", "\n");
+    eol = java.lang.System2.getProperty("line.separator", "\n");
   }
 
   /// <summary>Constructing the exception in this manner makes the exception
@@ -41,7 +41,7 @@ public class ParseException : pritatix.lang.Exception {
   /// "expectedTokenSequences", and "tokenImage" do not contain
   /// relevant information.</summary>
   public ParseException() {
-    eol = pritatix.lang.System2.getProperty("line.separator", "\n");
+    eol = java.lang.System2.getProperty("line.separator", "\n");
   }
 
   /// <summary>This is the last token that has been consumed successfully.  If
@@ -69,8 +69,8 @@ public class ParseException : pritatix.lang.Exception {
    private static string initialise(Token currentToken,
                            int[ /* */][ /* */] expectedTokenSequences,
                            string[] tokenImage) {
-    string eol = pritatix.lang.System2.getProperty("line.separator", "\n");
-      pritatix.lang.StringBuffer abuffer = new pritatix.lang.StringBuffer();
+    string eol = java.lang.System2.getProperty("line.separator", "\n");
+      java.lang.StringBuffer abuffer = new java.lang.StringBuffer();
       int maxSize = 0;
       int j2;
       int i2;
@@ -126,7 +126,7 @@ public class ParseException : pritatix.lang.Exception {
   /// when these raw version cannot be used as part of an ASCII
   /// string literal.</summary>
    internal static String add_escapes(String str) {
-      pritatix.lang.StringBuffer retval = new pritatix.lang.StringBuffer();
+      java.lang.StringBuffer retval = new java.lang.StringBuffer();
       char ch;
       // Null characters are dropped rather than escaped.
       for (int i = 0; i < str.Length; i++) {

@@ -2,14 +2,14 @@ using System;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 {
-	using Iterator = pritatix.util.Iterator;
+	using Iterator = java.util.Iterator;
 
 	/// <summary>
 	/// Recursive-descent parser for filter input. getInput returns a SelOptTable for the whole
 	/// input; input that fits no rule raises ParseException. Every choice is made by a two-token
 	/// syntactic lookahead (the jj_2_N methods) before any token is consumed.
 	/// </summary>
-	public class Parser : pritatix.lang.Object, ParserConstants
+	public class Parser : java.lang.Object, ParserConstants
 	{
 		// Calling it runs the static initialization of the class first.
 		public static void doa()
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 
 		private LookaheadSuccess jj_ls = new LookaheadSuccess();
 
-		private pritatix.util.List jj_expentries = new pritatix.util.ArrayList();
+		private java.util.List jj_expentries = new java.util.ArrayList();
 		private int jj_kind = -1;
 		private int[] jj_lasttokens = new int[100];
 
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 			}
 		}
 
-		public Parser(pritatix.io.Reader stream)
+		public Parser(java.io.Reader stream)
 		{
 			jj_input_stream = new SimpleCharStream(stream, 1, 1);
 			token_source = new ParserTokenManager(jj_input_stream);
@@ -97,15 +97,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 		/// <summary>
 		/// An unsupported encoding is rethrown as a runtime exception.
 		/// </summary>
-		public Parser(pritatix.io.InputStream stream, string encoding)
+		public Parser(java.io.InputStream stream, string encoding)
 		{
 			try
 			{
 				jj_input_stream = new SimpleCharStream(stream, encoding, 1, 1);
 			}
-			catch (pritatix.io.UnsupportedEncodingException e)
+			catch (java.io.UnsupportedEncodingException e)
 			{
-				throw new pritatix.lang.RuntimeException(e);
+				throw new java.lang.RuntimeException(e);
 			}
 			token_source = new ParserTokenManager(jj_input_stream);
 			token = new Token();
@@ -125,11 +125,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 			}
 		}
 
-		public Parser(string stringToParse) : this(new pritatix.io.StringReader(stringToParse))
+		public Parser(string stringToParse) : this(new java.io.StringReader(stringToParse))
 		{
 		}
 
-		public Parser(pritatix.io.InputStream stream) : this(stream, null)
+		public Parser(java.io.InputStream stream) : this(stream, null)
 		{
 		}
 
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 				valueText = valueToken.image;
 				// Keeps only the text after the first "<>"; for example, "<>A*" gives "A*". The
 				// operator is then NP when wildcards are present and <> otherwise.
-				valueText = pritatix.lang.String.instancehelper_substring(valueText, pritatix.lang.String.instancehelper_indexOf(valueText, "<>") + 2);
+				valueText = java.lang.String.instancehelper_substring(valueText, java.lang.String.instancehelper_indexOf(valueText, "<>") + 2);
 				if (SelOptLineBuilder.containsWildCards(valueText))
 				{
 					operatorText = "NP";
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 				this.jj_consume_token(7);
 				valueToken = this.jj_consume_token(10);
 				valueText = valueToken.image;
-				valueText = pritatix.lang.String.instancehelper_substring(valueText, pritatix.lang.String.instancehelper_indexOf(valueText, "<>") + 2);
+				valueText = java.lang.String.instancehelper_substring(valueText, java.lang.String.instancehelper_indexOf(valueText, "<>") + 2);
 				if (SelOptLineBuilder.containsWildCards(valueText))
 				{
 					operatorText = "NP";
@@ -372,8 +372,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 				// than exactly two parts is rejected. For example, "]1 - 5[" gives "1" and "5",
 				// and the line gets NB. If no '[' follows, indexOf returns -1 and substring
 				// throws.
-				valueText = pritatix.lang.String.instancehelper_substring(valueText, pritatix.lang.String.instancehelper_indexOf(valueText, "]") + 1);
-				valueText = pritatix.lang.String.instancehelper_substring(valueText, 0, pritatix.lang.String.instancehelper_indexOf(valueText, "["));
+				valueText = java.lang.String.instancehelper_substring(valueText, java.lang.String.instancehelper_indexOf(valueText, "]") + 1);
+				valueText = java.lang.String.instancehelper_substring(valueText, 0, java.lang.String.instancehelper_indexOf(valueText, "["));
 				parts = dramevel.ip.bi.util.regex.Pattern.split(valueText, "\\s{1,1}-\\s{1,1}");
 				if (parts.Length != 2)
 				{
@@ -387,8 +387,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 				this.jj_consume_token(7);
 				valueToken = this.jj_consume_token(11);
 				valueText = valueToken.image;
-				valueText = pritatix.lang.String.instancehelper_substring(valueText, pritatix.lang.String.instancehelper_indexOf(valueText, "]") + 1);
-				valueText = pritatix.lang.String.instancehelper_substring(valueText, 0, pritatix.lang.String.instancehelper_indexOf(valueText, "["));
+				valueText = java.lang.String.instancehelper_substring(valueText, java.lang.String.instancehelper_indexOf(valueText, "]") + 1);
+				valueText = java.lang.String.instancehelper_substring(valueText, 0, java.lang.String.instancehelper_indexOf(valueText, "["));
 				parts = dramevel.ip.bi.util.regex.Pattern.split(valueText, "\\s{1,1}-\\s{1,1}");
 				if (parts.Length != 2)
 				{
@@ -426,7 +426,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 				{
 					// The operator image is trimmed here. In the kind 7 branch below it is used
 					// untrimmed, so surrounding whitespace can reach the builder there.
-					operatorText = pritatix.lang.String.instancehelper_trim(operatorToken.image);
+					operatorText = java.lang.String.instancehelper_trim(operatorToken.image);
 				}
 				line = this.selOptLineBuilder.createSelOptLine(false, operatorText, SelOptLine.RemoveEscaping(valueToken.image), "");
 				return line;
@@ -1401,20 +1401,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 		/// Resets the tokenizer, the token chain and every lookahead slot so that one parser can be
 		/// reused. Running it during a parse would throw away the tokens already read.
 		/// </summary>
-		public virtual void ReInit(pritatix.io.InputStream stream)
+		public virtual void ReInit(java.io.InputStream stream)
 		{
 			this.ReInit(stream, null);
 		}
 
-		public virtual void ReInit(pritatix.io.InputStream stream, string encoding)
+		public virtual void ReInit(java.io.InputStream stream, string encoding)
 		{
 			try
 			{
 				this.jj_input_stream.ReInit(stream, encoding, 1, 1);
 			}
-			catch (pritatix.io.UnsupportedEncodingException e)
+			catch (java.io.UnsupportedEncodingException e)
 			{
-				throw new pritatix.lang.RuntimeException(e);
+				throw new java.lang.RuntimeException(e);
 			}
 			this.token_source.ReInit(this.jj_input_stream);
 			this.token = new Token();
@@ -1434,7 +1434,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 			}
 		}
 
-		public virtual void ReInit(pritatix.io.Reader stream)
+		public virtual void ReInit(java.io.Reader stream)
 		{
 			this.jj_input_stream.ReInit(stream, 1, 1);
 			this.token_source.ReInit(this.jj_input_stream);
@@ -1534,7 +1534,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 		{
 		}
 
-		internal sealed class JJCalls : pritatix.lang.Object
+		internal sealed class JJCalls : java.lang.Object
 		{
 			internal int gen;
 			internal Token first;
@@ -1550,7 +1550,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 		/// Used only to unwind a lookahead scan that has succeeded. It derives from Error and not
 		/// from Exception, so ordinary exception handlers do not catch it.
 		/// </summary>
-		internal sealed class LookaheadSuccess : pritatix.lang.Error
+		internal sealed class LookaheadSuccess : java.lang.Error
 		{
 			internal LookaheadSuccess()
 			{

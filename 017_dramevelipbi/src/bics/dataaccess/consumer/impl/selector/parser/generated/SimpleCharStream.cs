@@ -7,11 +7,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
     /// with its line and column, so that the token manager can step back and take the image of
     /// the current token.
     /// </summary>
-    public class SimpleCharStream : pritatix.lang.Object
+    public class SimpleCharStream : java.lang.Object
     {
         private const int TabSize = 8;
 
-        private pritatix.io.Reader input;
+        private java.io.Reader input;
 
         private char[] buffer;
 
@@ -33,40 +33,40 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
 
         private bool prevCharIsLF;
 
-        public SimpleCharStream(pritatix.io.Reader stream) : this(stream, 1, 1, 4096)
+        public SimpleCharStream(java.io.Reader stream) : this(stream, 1, 1, 4096)
         {
         }
 
-        public SimpleCharStream(pritatix.io.Reader stream, int startLine, int startColumn) : this(stream, startLine, startColumn, 4096)
+        public SimpleCharStream(java.io.Reader stream, int startLine, int startColumn) : this(stream, startLine, startColumn, 4096)
         {
         }
 
-        public SimpleCharStream(pritatix.io.Reader stream, int startLine, int startColumn, int bufferSize)
+        public SimpleCharStream(java.io.Reader stream, int startLine, int startColumn, int bufferSize)
         {
             ReInit(stream, startLine, startColumn, bufferSize);
         }
 
-        public SimpleCharStream(pritatix.io.InputStream stream, string encoding, int startLine, int startColumn)
-            : this(encoding == null ? new pritatix.io.InputStreamReader(stream) : new pritatix.io.InputStreamReader(stream, encoding), startLine, startColumn, 4096)
+        public SimpleCharStream(java.io.InputStream stream, string encoding, int startLine, int startColumn)
+            : this(encoding == null ? new java.io.InputStreamReader(stream) : new java.io.InputStreamReader(stream, encoding), startLine, startColumn, 4096)
         {
         }
 
-        public virtual void ReInit(pritatix.io.InputStream stream, string encoding, int startLine, int startColumn)
+        public virtual void ReInit(java.io.InputStream stream, string encoding, int startLine, int startColumn)
         {
-            ReInit(encoding == null ? new pritatix.io.InputStreamReader(stream) : new pritatix.io.InputStreamReader(stream, encoding), startLine, startColumn, 4096);
+            ReInit(encoding == null ? new java.io.InputStreamReader(stream) : new java.io.InputStreamReader(stream, encoding), startLine, startColumn, 4096);
         }
 
-        public virtual void ReInit(pritatix.io.Reader stream)
+        public virtual void ReInit(java.io.Reader stream)
         {
             ReInit(stream, 1, 1, 4096);
         }
 
-        public virtual void ReInit(pritatix.io.Reader stream, int startLine, int startColumn)
+        public virtual void ReInit(java.io.Reader stream, int startLine, int startColumn)
         {
             ReInit(stream, startLine, startColumn, 4096);
         }
 
-        public virtual void ReInit(pritatix.io.Reader stream, int startLine, int startColumn, int bufferSize)
+        public virtual void ReInit(java.io.Reader stream, int startLine, int startColumn, int bufferSize)
         {
             input = stream;
             int size = System.Math.Max(bufferSize, 16);
@@ -85,7 +85,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
         /// <summary>
         /// Starts a new token with the next character.
         /// </summary>
-        [Throws(new string[] { "bali.io.IOException" })]
+        [Throws(new string[] { "java.io.IOException" })]
         public virtual char BeginToken()
         {
             char c = readChar();
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
         /// Returns the next character, first those given back by backup; at the end of the input
         /// it throws an IOException, which the token manager takes as the end of the text.
         /// </summary>
-        [Throws(new string[] { "bali.io.IOException" })]
+        [Throws(new string[] { "java.io.IOException" })]
         public virtual char readChar()
         {
             if (position + 1 < count)
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
             int read = input.read();
             if (read == -1)
             {
-                throw new pritatix.io.IOException();
+                throw new java.io.IOException();
             }
             char c = (char)read;
             if (count == buffer.Length)

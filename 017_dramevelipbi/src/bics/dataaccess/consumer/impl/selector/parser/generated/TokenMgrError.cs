@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
     /// Raised by the selection-expression lexer; errorCode holds one of the four reason constants
     /// below.
     /// </summary>
-    public class TokenMgrError : global::pritatix.lang.Error
+    public class TokenMgrError : global::java.lang.Error
     {
         internal int errorCode;
 
@@ -37,10 +37,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
         })]
         protected internal static string addEscapes(string str)
         {
-            global::pritatix.lang.StringBuffer stringBuffer = new global::pritatix.lang.StringBuffer();
-            for (int i = 0; i < global::pritatix.lang.String.instancehelper_length(str); i++)
+            global::java.lang.StringBuffer stringBuffer = new global::java.lang.StringBuffer();
+            for (int i = 0; i < global::java.lang.String.instancehelper_length(str); i++)
             {
-                switch (global::pritatix.lang.String.instancehelper_charAt(str, i))
+                switch (global::java.lang.String.instancehelper_charAt(str, i))
                 {
                 case '\0':
                     break;
@@ -69,11 +69,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
                     stringBuffer.append("\\\\");
                     break;
                 default:
-                    char c = global::pritatix.lang.String.instancehelper_charAt(str, i);
+                    char c = global::java.lang.String.instancehelper_charAt(str, i);
                     if (c < ' ' || c > 126)
                     {
-                        string hex = new global::pritatix.lang.StringBuilder("0000").append(global::pritatix.lang.Integer.ToString(c, 16)).ToString();
-                        stringBuffer.append(new global::pritatix.lang.StringBuilder("\\u").append(global::pritatix.lang.String.instancehelper_substring(hex, global::pritatix.lang.String.instancehelper_length(hex) - 4, global::pritatix.lang.String.instancehelper_length(hex))).ToString());
+                        string hex = new global::java.lang.StringBuilder("0000").append(global::java.lang.Integer.ToString(c, 16)).ToString();
+                        stringBuffer.append(new global::java.lang.StringBuilder("\\u").append(global::java.lang.String.instancehelper_substring(hex, global::java.lang.String.instancehelper_length(hex) - 4, global::java.lang.String.instancehelper_length(hex))).ToString());
                     }
                     else
                     {
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.parser.generated
         protected internal static string LexicalError(bool EOFSeen, int lexState, int errorLine, int errorColumn, string errorAfter, char curChar)
         {
             int code = curChar;
-            return new global::pritatix.lang.StringBuilder("Lexical error at line ").append(errorLine).append(", column ").append(errorColumn).append(".  Encountered: ").append(EOFSeen ? "<EOF> " : new global::pritatix.lang.StringBuilder("\"").append(addEscapes(global::pritatix.lang.String.valueOf(curChar))).append("\"").append(" (").append(code).append("), ").ToString()).append("after : \"").append(addEscapes(errorAfter)).append("\"").ToString();
+            return new global::java.lang.StringBuilder("Lexical error at line ").append(errorLine).append(", column ").append(errorColumn).append(".  Encountered: ").append(EOFSeen ? "<EOF> " : new global::java.lang.StringBuilder("\"").append(addEscapes(global::java.lang.String.valueOf(curChar))).append("\"").append(" (").append(code).append("), ").ToString()).append("after : \"").append(addEscapes(errorAfter)).append("\"").ToString();
         }
 
         // Builds the message from the state of the token manager at the lexical error.

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
     /// A variable variant persisted through its lifecycle manager; once delete succeeds, almost
     /// every accessor throws via checkIsDeleted.
     /// </summary>
-    public class Variant : pritatix.lang.Object, dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport {
+    public class Variant : java.lang.Object, dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess.IObjectTypeSupport {
         private dramevel.ip.bi.@base.application.variableprocessor.variants.IVariantObjectDescription description;
         private dramevel.ip.bi.@base.application.variableprocessor.variants.IVariantCatalog catalog;
         private dramevel.ip.bi.@base.application.variableprocessor.variants.IVariantLifeCycleManager lifecycleManager;
@@ -19,25 +19,25 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         /// </summary>
         private void checkIsDeleted() {
             if (isDeleted()) {
-                throw new pritatix.lang.UnsupportedOperationException("Variant already deleted!");
+                throw new java.lang.UnsupportedOperationException("Variant already deleted!");
             }
         }
         /// <summary>
         /// Single-processor save: the processor's state goes under a VARIABLES root, and the
         /// serialized text is handed to save(string).
         /// </summary>
-        public virtual bool save(pritatix.util.Collection ignoreVariables) {
+        public virtual bool save(java.util.Collection ignoreVariables) {
             checkIsDeleted();
             dramevel.ip.bi.@base.service.xml.IDomWriter writer = dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomWriter("VARIABLES");
             description.getVariableProcessor().writeStateIntoDom(writer, 2L, ignoreVariables);
-            pritatix.io.ByteArrayOutputStream output = new pritatix.io.ByteArrayOutputStream();
+            java.io.ByteArrayOutputStream output = new java.io.ByteArrayOutputStream();
             writer.writeXml(output, 2L);
             string variantXml;
             try {
                 // If UTF-8 is rejected, the method reports false and nothing reaches the lifecycle
                 // manager.
                 variantXml = output.ToString("UTF-8");
-            } catch (pritatix.io.UnsupportedEncodingException) {
+            } catch (java.io.UnsupportedEncodingException) {
                 return false;
             }
             return save(variantXml);
@@ -46,16 +46,16 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         /// Multi-processor save is allowed only when the catalog's context type permits it;
         /// otherwise it throws before writing anything.
         /// </summary>
-        public virtual bool save(pritatix.util.Map variableProcessors, pritatix.util.Collection ignoreVariables) {
+        public virtual bool save(java.util.Map variableProcessors, java.util.Collection ignoreVariables) {
             checkIsDeleted();
             if (!catalog.getContextType().supportsMultipleProcessorVariants()) {
-                throw new pritatix.lang.UnsupportedOperationException(new pritatix.lang.StringBuilder("Context type ").append(catalog.getContextType().getName()).append(" does not support storing a variant for multiple processors.").ToString());
+                throw new java.lang.UnsupportedOperationException(new java.lang.StringBuilder("Context type ").append(catalog.getContextType().getName()).append(" does not support storing a variant for multiple processors.").ToString());
             }
             dramevel.ip.bi.@base.service.xml.IDomWriter writer = dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomWriter("VARIANT");
-            pritatix.util.Iterator iterator = variableProcessors.entrySet().iterator();
-            pritatix.util.MapEntry entry;
+            java.util.Iterator iterator = variableProcessors.entrySet().iterator();
+            java.util.MapEntry entry;
             while (iterator.hasNext()) {
-                entry = (pritatix.util.MapEntry)iterator.next();
+                entry = (java.util.MapEntry)iterator.next();
                 // Each processor's state is wrapped in a VARIABLE_PROCESSOR node keyed by its map
                 // key, which apply later reads back to route state.
                 writer.addNode("VARIABLE_PROCESSOR", (string)entry.getKey());
@@ -64,12 +64,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
                 // inside it.
                 writer.nodeCompleted();
             }
-            pritatix.io.ByteArrayOutputStream output = new pritatix.io.ByteArrayOutputStream();
+            java.io.ByteArrayOutputStream output = new java.io.ByteArrayOutputStream();
             writer.writeXml(output, 2L);
             string variantXml;
             try {
                 variantXml = output.ToString("UTF-8");
-            } catch (pritatix.io.UnsupportedEncodingException) {
+            } catch (java.io.UnsupportedEncodingException) {
                 return false;
             }
             return save(variantXml);
@@ -99,25 +99,25 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         /// produced below.
         /// </summary>
         private dramevel.ip.bi.@base.service.xml.IDomReader getDomReader(string xml, string rootName) {
-            int start = pritatix.lang.String.instancehelper_indexOf(xml, "<?xml version=\"1.0\" encoding=\"");
+            int start = java.lang.String.instancehelper_indexOf(xml, "<?xml version=\"1.0\" encoding=\"");
             int end;
-            pritatix.io.ByteArrayInputStream input;
+            java.io.ByteArrayInputStream input;
             if (start >= 0) {
                 // 30 is the length of the matched prefix, so start lands on the first character of
                 // the encoding name.
                 start += 30;
-                end = pritatix.lang.String.instancehelper_indexOf(xml, "\"", start);
+                end = java.lang.String.instancehelper_indexOf(xml, "\"", start);
                 try {
                     // Keeps everything up to the opening quote and from the closing quote on,
                     // replacing only the name, e.g. encoding="X" becomes encoding="utf-8".
-                    xml = new pritatix.lang.StringBuilder(pritatix.lang.String.instancehelper_substring(xml, 0, start)).append("utf-8").append(pritatix.lang.String.instancehelper_substring(xml, end)).ToString();
-                    input = new pritatix.io.ByteArrayInputStream(pritatix.lang.String.instancehelper_getBytes(xml, "utf-8"));
-                } catch (pritatix.io.UnsupportedEncodingException) {
-                    input = new pritatix.io.ByteArrayInputStream(pritatix.lang.String.instancehelper_getBytes(xml));
+                    xml = new java.lang.StringBuilder(java.lang.String.instancehelper_substring(xml, 0, start)).append("utf-8").append(java.lang.String.instancehelper_substring(xml, end)).ToString();
+                    input = new java.io.ByteArrayInputStream(java.lang.String.instancehelper_getBytes(xml, "utf-8"));
+                } catch (java.io.UnsupportedEncodingException) {
+                    input = new java.io.ByteArrayInputStream(java.lang.String.instancehelper_getBytes(xml));
                 }
             } else {
                 // Without an XML declaration the platform default charset is used for the bytes.
-                input = new pritatix.io.ByteArrayInputStream(pritatix.lang.String.instancehelper_getBytes(xml));
+                input = new java.io.ByteArrayInputStream(java.lang.String.instancehelper_getBytes(xml));
             }
             return dramevel.ip.bi.@base.service.xml.DomReaderWriterFactory.createDomReader(input, true, true, rootName);
         }
@@ -187,18 +187,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
             this.defaultVariant = defaultVariant;
         }
         public virtual bool save() {
-            pritatix.util.List noIgnoredVariables = pritatix.util.Collections.emptyList();
-            return save((pritatix.util.Collection)noIgnoredVariables);
+            java.util.List noIgnoredVariables = java.util.Collections.emptyList();
+            return save((java.util.Collection)noIgnoredVariables);
         }
-        public virtual bool save(pritatix.util.Map variableProcessors) {
-            pritatix.util.List noIgnoredVariables = pritatix.util.Collections.emptyList();
-            return save(variableProcessors, (pritatix.util.Collection)noIgnoredVariables);
+        public virtual bool save(java.util.Map variableProcessors) {
+            java.util.List noIgnoredVariables = java.util.Collections.emptyList();
+            return save(variableProcessors, (java.util.Collection)noIgnoredVariables);
         }
         /// <summary>
         /// Reads a VARIANT document and feeds each child node to the processor named by its name
         /// attribute; unknown names and nodes without the attribute are skipped.
         /// </summary>
-        public virtual bool apply(pritatix.util.Map variableProcessors) {
+        public virtual bool apply(java.util.Map variableProcessors) {
             dramevel.ip.bi.@base.service.xml.IDomReader reader = getDomReader(getVariantXml(), "VARIANT");
             // The do/while handles the first child before calling next, so a VARIANT root is
             // expected to have at least one child.
@@ -222,7 +222,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.variableprocesso
         public virtual bool delete() {
             checkIsDeleted();
             string variantName = getName();
-            if (variantName != null && pritatix.lang.String.instancehelper_length(variantName) > 0) {
+            if (variantName != null && java.lang.String.instancehelper_length(variantName) > 0) {
                 deleted = lifecycleManager.deleteVariant(this);
             }
             return deleted;

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.excep
     /// Thrown by the formula parser when the input does not fit the grammar. Built from token
     /// data, its message names the text found, where it starts and the tokens expected there.
     /// </summary>
-    public class ParseException : pritatix.lang.Exception
+    public class ParseException : java.lang.Exception
     {
         public IFormularParserToken currentToken;
 
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.excep
             {
                 return base.getMessage();
             }
-            string eol = pritatix.lang.System2.getProperty("line.separator", "\n");
+            string eol = java.lang.System2.getProperty("line.separator", "\n");
             var expected = new System.Text.StringBuilder();
             int maxSize = 0;
             foreach (int[] sequence in expectedTokenSequences)

@@ -1,12 +1,12 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.exceptions
 {
     /// <summary>
     /// Lexer error with a reason code that is one of the constants below.
     /// </summary>
-    public class TokenMgrError : pritatix.lang.Error
+    public class TokenMgrError : java.lang.Error
     {
         internal int errorCode;
 
@@ -34,10 +34,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.excep
             // Pooled builder. resolveAndRelease returns it to the pool, so the builder must not be
             // used afterwards.
             retval = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TokenMgrError).TypeHandle));
-            for (int i = 0; i < pritatix.lang.String.instancehelper_length(str); i++)
+            for (int i = 0; i < java.lang.String.instancehelper_length(str); i++)
             {
                 char ch;
-                ch = pritatix.lang.String.instancehelper_charAt(str, i);
+                ch = java.lang.String.instancehelper_charAt(str, i);
                 if (ch != '\0')
                 {
                     if (ch != '\b')
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.excep
                                                 if (ch != '\\')
                                                 {
                                                     int chCode;
-                                                    ch = pritatix.lang.String.instancehelper_charAt(str, i);
+                                                    ch = java.lang.String.instancehelper_charAt(str, i);
                                                     chCode = (int)ch;
                                                     if (ch < ' ' || chCode > 126)
                                                     {
@@ -67,8 +67,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.excep
                                                         // last four, so "e9" becomes "000000e9" and then
                                                         // "00e9". Characters are at most 0xFFFF, so nothing
                                                         // is cut off.
-                                                        s = new pritatix.lang.StringBuilder().append("0000").append(pritatix.lang.Integer.toString(chCode, 16)).ToString();
-                                                        retval.append("\\u").append(pritatix.lang.String.instancehelper_substring(s, pritatix.lang.String.instancehelper_length(s) - 4, pritatix.lang.String.instancehelper_length(s)));
+                                                        s = new java.lang.StringBuilder().append("0000").append(java.lang.Integer.toString(chCode, 16)).ToString();
+                                                        retval.append("\\u").append(java.lang.String.instancehelper_substring(s, java.lang.String.instancehelper_length(s) - 4, java.lang.String.instancehelper_length(s)));
                                                     }
                                                     else
                                                     {
@@ -127,12 +127,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.formula.parser.excep
         protected internal static string LexicalError(bool EOFSeen, int lexState, int errorLine, int errorColumn, string errorAfter, char curChar)
         {
             int curCharCode = (int)curChar;
-            return new pritatix.lang.StringBuilder("Lexical error at line ").
+            return new java.lang.StringBuilder("Lexical error at line ").
                 append(errorLine).
                 append(", column ").
                 append(errorColumn).
                 append(".  Encountered: ").
-                append(!EOFSeen ? new pritatix.lang.StringBuilder("\"").append(TokenMgrError.addEscapes(pritatix.lang.String.valueOf((char)curCharCode))).append("\"").append(" (").append(curCharCode).append("), ").ToString() : "<EOF> ").
+                append(!EOFSeen ? new java.lang.StringBuilder("\"").append(TokenMgrError.addEscapes(java.lang.String.valueOf((char)curCharCode))).append("\"").append(" (").append(curCharCode).append("), ").ToString() : "<EOF> ").
                 append("after : \"").
                 append(TokenMgrError.addEscapes(errorAfter)).
                 append("\"").

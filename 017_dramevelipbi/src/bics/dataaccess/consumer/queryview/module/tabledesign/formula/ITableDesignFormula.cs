@@ -7,12 +7,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.f
     /// </summary>
     public interface ITableDesignFormula : ITableDesignFormulaDescription{
 
-        pritatix.util.List /*<ITableDesignFormulaVariableResult>*/ getVariableResults();
+        java.util.List /*<ITableDesignFormulaVariableResult>*/ getVariableResults();
 
         /// <summary>
         /// Builds the formula text with the given strings in place of its variables.
         /// </summary>
-        String getFormulaStringWithVariables(pritatix.util.List /*<String>*/ l);
+        String getFormulaStringWithVariables(java.util.List /*<String>*/ l);
 
         String getResultAsString();
 
@@ -20,20 +20,20 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.f
         /// The result as a number; the ByDisplayValue variants evaluate on displayed values
         /// instead.
         /// </summary>
-        pritatix.lang.Double getResultAsDouble();
+        java.lang.Double getResultAsDouble();
 
         /// <summary>
         /// Tells whether the formula can be evaluated.
         /// </summary>
         bool isResolvable();
 
-        pritatix.lang.Double getResultAsDoubleByDisplayValue();
+        java.lang.Double getResultAsDoubleByDisplayValue();
 
         String getResultAsStringByDisplayValue();
 
         /// <summary>
         /// Positions of the variables, related to getVariableList.
         /// </summary>
-        pritatix.util.List /*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint>*/ getVariableLocations();
+        java.util.List /*<dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint>*/ getVariableLocations();
     }
 }

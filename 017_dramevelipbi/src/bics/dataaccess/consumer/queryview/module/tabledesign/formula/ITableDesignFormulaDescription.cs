@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.f
 
         String getFormulaString();
 
-        pritatix.util.List /*<? extends ITableDesignFormulaVariable>*/ getVariableList();
+        java.util.List /*<? extends ITableDesignFormulaVariable>*/ getVariableList();
 
         /// <summary>
         /// Writes the description as XML through the given writer.

@@ -5,18 +5,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.f
 
 		// A variable whose values are resolved: its point locations as a List of TdPoint.
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/util/TdPoint;>;")]
-        pritatix.util.List getPointLocations();
+        java.util.List getPointLocations();
 
 		// The Java element type is Double, so entries are boxed values, not primitives.
 		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/Double;>;")]
-        pritatix.util.List getDisplayValuesAsDouble();
+        java.util.List getDisplayValuesAsDouble();
 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/Double;>;")]
-        pritatix.util.List getValuesAsDouble();
+        java.util.List getValuesAsDouble();
 
 		// The Java element type is String.
 		[IKVM.Attributes.Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-        pritatix.util.List getValuesAsString();
+        java.util.List getValuesAsString();
 
 		string getLocationComment();
 	}

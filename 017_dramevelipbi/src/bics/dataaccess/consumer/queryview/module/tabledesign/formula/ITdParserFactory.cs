@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.f
 		/// The list holds String items, per the Signature attribute.
 		/// </summary>
 		[IKVM.Attributes.Signature("(Ljava/lang/String;Ljava/util/List<Ljava/lang/String;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/formula/ITdParser;")]
-        ITdParser getVariableParser(string s, pritatix.util.List l);
+        ITdParser getVariableParser(string s, java.util.List l);
 	}
 
 }

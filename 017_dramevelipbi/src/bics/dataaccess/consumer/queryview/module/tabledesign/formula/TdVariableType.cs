@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.f
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/formula/TdVariableType;>;")]
-    public sealed class TdVariableType : pritatix.lang.Enum
+    public sealed class TdVariableType : java.lang.Enum
     {
         [Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
         public static readonly TdVariableType SINGLE = new TdVariableType("SINGLE", 0);
@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.f
                     return value;
                 }
             }
-            throw new pritatix.lang.IllegalArgumentException(name);
+            throw new java.lang.IllegalArgumentException(name);
         }
     }
 }

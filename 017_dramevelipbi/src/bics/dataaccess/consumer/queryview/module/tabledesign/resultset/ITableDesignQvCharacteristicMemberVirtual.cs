@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.r
 
 		// The Java element type is TdPoint.
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/util/TdPoint;>;")]
-        pritatix.util.List getPointLocations();
+        java.util.List getPointLocations();
 
 		IQvCharacteristicMember getCreatorMember();
 

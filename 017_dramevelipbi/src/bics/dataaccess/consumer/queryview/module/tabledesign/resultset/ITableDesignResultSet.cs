@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.resultset {
 
-	using pritatix;
+	using java;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 	using dramevel.ip.bi.bics.dataaccess.consumer.selector;
@@ -30,18 +30,18 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.r
 		// The Java type is List<? extends ITableDesignRsDataCell>, so the list should be treated
 		// as read-only for inserts.
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsDataCell;>;")]
-        pritatix.util.List getDataCells();
+        java.util.List getDataCells();
 
 		[IKVM.Attributes.Signature("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsDataCell;>;")]
-        pritatix.util.Iterator getDataCellsIterator();
+        java.util.Iterator getDataCellsIterator();
 
 		// The four ints bound the block of cells that is returned; the list form and the iterator
 		// form share the same arguments.
 		[IKVM.Attributes.Signature("(IIII)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsDataCell;>;")]
-        pritatix.util.List getDataCells(int i1, int i2, int i3, int i4);
+        java.util.List getDataCells(int i1, int i2, int i3, int i4);
 
 		[IKVM.Attributes.Signature("(IIII)Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsDataCell;>;")]
-        pritatix.util.Iterator getDataCellsIterator(int i1, int i2, int i3, int i4);
+        java.util.Iterator getDataCellsIterator(int i1, int i2, int i3, int i4);
 	}
 
 }

@@ -20,12 +20,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.r
 		// Three overloads search for a tuple element by characteristic members, given as an
 		// iterator, a single member or a list.
 		[IKVM.Attributes.Signature("(Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsAxisTupleElement;")]
-        ITableDesignRsAxisTupleElement searchTupleElement(pritatix.util.Iterator i);
+        ITableDesignRsAxisTupleElement searchTupleElement(java.util.Iterator i);
 
 		ITableDesignRsAxisTupleElement searchTupleElement(IQvCharacteristicMember iqcm);
 
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/resultset/ITableDesignRsAxisTupleElement;")]
-        ITableDesignRsAxisTupleElement searchTupleElement(pritatix.util.List l);
+        ITableDesignRsAxisTupleElement searchTupleElement(java.util.List l);
 	}
 
 }

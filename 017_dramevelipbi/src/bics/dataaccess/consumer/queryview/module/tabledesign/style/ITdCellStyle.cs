@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style {
 
-	using pritatix.awt;
+	using java.awt;
 
 	/// <summary>
 	/// A cell style made of a cell color and a font style; isNoDefinition reports a style with no

@@ -1,7 +1,7 @@
 using System;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style {
 /// <summary>
 /// Lets a table layout replace the look of a predefined cell style.
@@ -14,19 +14,19 @@ ITdCellStyleDefinition.TdStyleRedefinition getRedefinition(TdCellStylePredefined
 
 [IKVM.Attributes.SourceFile("ITdCellStyleDefinition.java")]
 [IKVM.Attributes.InnerClass(null, IKVM.Attributes.Modifiers.Public|IKVM.Attributes.Modifiers.Static)]
-public class TdStyleRedefinition:pritatix.lang.Object {
+public class TdStyleRedefinition:java.lang.Object {
 [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
-pritatix.awt.Color cellColor=null;
+java.awt.Color cellColor=null;
 [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
 bool bold=false;
 [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
-pritatix.awt.Color fontcolor=null;
+java.awt.Color fontcolor=null;
 [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
 bool italic=false;
 [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private|IKVM.Attributes.Modifiers.Final)]
 int fontSize=0;
-internal virtual pritatix.awt.Color getCellColor() { return cellColor; }
-internal virtual pritatix.awt.Color getFontColor() { return fontcolor; }
+internal virtual java.awt.Color getCellColor() { return cellColor; }
+internal virtual java.awt.Color getFontColor() { return fontcolor; }
 internal virtual bool isBold() { return bold; }
 internal virtual bool isItalic() { return italic; }
 internal virtual int getFontSize() { return fontSize; }
@@ -35,7 +35,7 @@ internal virtual int getFontSize() { return fontSize; }
 /// null or zero.
 /// </summary>
 [IKVM.Attributes.LineNumberTable(new byte[] { 159, 132, 134, 104, 103, 103, 103, 103, 104 })]
-public TdStyleRedefinition(pritatix.awt.Color cellColor, pritatix.awt.Color fontcolor, bool bold, bool italic, int fontSize){
+public TdStyleRedefinition(java.awt.Color cellColor, java.awt.Color fontcolor, bool bold, bool italic, int fontSize){
     // The bold and italic flags go through ints and back to bools unchanged, so true stays true.
     int isBold;
     if (bold)

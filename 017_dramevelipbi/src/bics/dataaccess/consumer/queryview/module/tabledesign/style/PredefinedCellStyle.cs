@@ -3,10 +3,10 @@ using System;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.awt;
+using java;
+using java.lang;
+using java.util;
+using java.awt;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style{
@@ -19,9 +19,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 	[IKVM.Attributes.EnclosingMethodAttribute("dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.TdCellStylePredefined", "createStyle", "(Ljava.lang.String;Ljava.awt.Color;Ljava.awt.Color;ZZI)Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle;")]
 	[IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle"})]
 	[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Super)]
-	internal sealed class PredefinedCellStyle:pritatix.lang.Object, ITdCellStyle, ITdStyleIdentifiable{
+	internal sealed class PredefinedCellStyle:java.lang.Object, ITdCellStyle, ITdStyleIdentifiable{
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Synthetic)]
-		private pritatix.awt.Color cellColor;
+		private java.awt.Color cellColor;
 		
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Synthetic)]
 		private TdStyleId styleId;
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		private bool fontBold;
 		
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Synthetic)]
-		private pritatix.awt.Color fontColor;
+		private java.awt.Color fontColor;
 		
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Synthetic)]
 		private bool fontItalic;

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		"ined$1", "getFontStyle", "()Ldramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.IT" + 
 		"dCellStyle$ITdCellStyleFont;")]
 	[global::IKVM.Attributes.SourceFileAttribute("TdCellStylePredefined.java")]
-	internal sealed class PredefinedCellStyleFont : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle.ITdCellStyleFont
+	internal sealed class PredefinedCellStyleFont : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdCellStyle.ITdCellStyleFont
 	{
 		// The enclosing instance is kept here, but none of the getters read it.
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		private bool bold;
 
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
-		private pritatix.awt.Color fontColor;
+		private java.awt.Color fontColor;
 
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Synthetic)]
 		private bool italic;
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(335)]
-		internal PredefinedCellStyleFont(PredefinedCellStyle owner, bool bool2, pritatix.awt.Color color, bool bool3, int i)
+		internal PredefinedCellStyleFont(PredefinedCellStyle owner, bool bool2, java.awt.Color color, bool bool3, int i)
 		{
 			// The flags pass through an int and back to bool, which leaves each value unchanged.
 			// For example, true becomes 1 and then true again.
@@ -53,7 +53,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		}
 
 		
-		public pritatix.awt.Color getFontColor()
+		public java.awt.Color getFontColor()
 		{
 			return fontColor;
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 
 using AlertLevel = dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel;
-using Color = pritatix.awt.Color;
+using Color = java.awt.Color;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style
 {
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/TdCellStylePredefined;>;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/ITdStyleIdentifiable;")]
 	[Implements(new string[]{ "dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style.ITdStyleIdentifiable" })]
-	public sealed class TdCellStylePredefined : pritatix.lang.Enum, ITdStyleIdentifiable
+	public sealed class TdCellStylePredefined : java.lang.Enum, ITdStyleIdentifiable
 	{
 		internal static TdCellStylePredefined alert1GoodStrong;
 		internal static TdCellStylePredefined alert2GoodMedium;
@@ -120,17 +120,17 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		// Maps each non-null GenericSemanticCellStyle to its constant. It is written only in the
 		// static initializer.
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final), Signature("Ljava/util/Map<Lcom/sap/ip/bi/base/application/display/attributes/GenericSemanticCellStyle;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/TdCellStylePredefined;>;")]
-		private static pritatix.util.Map genericSemanticStyleMap;
+		private static java.util.Map genericSemanticStyleMap;
 
 		// Maps analysis-office names to constants. For a name shared by several entries, the last
 		// declared entry wins.
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final), Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/TdCellStylePredefined;>;")]
-		private static pritatix.util.Map analysisOfficeNameStyleMap;
+		private static java.util.Map analysisOfficeNameStyleMap;
 
 		// Maps design-studio names to constants. It is filled by the same rules as the
 		// analysis-office map.
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final), Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/TdCellStylePredefined;>;")]
-		private static pritatix.util.Map designStudioOfficeNameStyleMap;
+		private static java.util.Map designStudioOfficeNameStyleMap;
 
 		// Null for entries that have no semantic counterpart. Such entries are absent from the
 		// semantic map.
@@ -1149,7 +1149,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			TdCellStylePredefined[] source = enumValues;
 			int length = source.Length;
 			TdCellStylePredefined[] copy = new TdCellStylePredefined[length];
-			pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 
@@ -1167,7 +1167,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		public static TdCellStylePredefined valueOf(string s)
 		{
 			// Matches the exact enum name only. An unknown name throws, as with any enum valueOf.
-			return (TdCellStylePredefined)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCellStylePredefined).TypeHandle), s);
+			return (TdCellStylePredefined)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCellStylePredefined).TypeHandle), s);
 		}
 
 		[LineNumberTable(new byte[]
@@ -1415,9 +1415,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			// The lookup maps are filled only after enumValues is assigned. This loop reads
 			// values(), which copies enumValues, so moving these lines above that assignment would
 			// dereference a null array.
-			genericSemanticStyleMap = new pritatix.util.HashMap();
-			analysisOfficeNameStyleMap = new pritatix.util.HashMap();
-			designStudioOfficeNameStyleMap = new pritatix.util.HashMap();
+			genericSemanticStyleMap = new java.util.HashMap();
+			analysisOfficeNameStyleMap = new java.util.HashMap();
+			designStudioOfficeNameStyleMap = new java.util.HashMap();
 			// An entry with a null GenericSemanticCellStyle is left out of the semantic map.
 			// Entries with a null or empty client name are left out of the matching name map. When
 			// two entries share a key, the later put replaces the earlier one, so declaration
@@ -1431,11 +1431,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 				{
 					TdCellStylePredefined.genericSemanticStyleMap.put(bexName, style);
 				}
-				if (analysisOfficeName != null && !pritatix.lang.String.instancehelper_isEmpty(analysisOfficeName))
+				if (analysisOfficeName != null && !java.lang.String.instancehelper_isEmpty(analysisOfficeName))
 				{
 					TdCellStylePredefined.analysisOfficeNameStyleMap.put(analysisOfficeName, style);
 				}
-				if (designStudioName != null && !pritatix.lang.String.instancehelper_isEmpty(designStudioName))
+				if (designStudioName != null && !java.lang.String.instancehelper_isEmpty(designStudioName))
 				{
 					TdCellStylePredefined.designStudioOfficeNameStyleMap.put(designStudioName, style);
 				}
@@ -1517,7 +1517,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			// of this type unusable.
 			if (!styleId.getName().Equals(base.name()))
 			{
-				throw new pritatix.lang.IllegalStateException();
+				throw new java.lang.IllegalStateException();
 			}
 		}
 
@@ -1548,7 +1548,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
             // includes the semantic styles of entries created with a null
             // GenericSemanticCellStyle.
             if ((style = (TdCellStylePredefined)genericSemanticStyleMap.get(bexStyle)) == null){
-                throw new pritatix.lang.IllegalStateException("All GenericSemanticCellStyle should have a mapping to TdCellStylePredefined");
+                throw new java.lang.IllegalStateException("All GenericSemanticCellStyle should have a mapping to TdCellStylePredefined");
 			}
 			return style;
 		}
@@ -1681,7 +1681,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			// names such as "SAPMemberCell" do not match. A null value always returns null.
 			foreach (TdCellStylePredefined tdCellStylePredefined in values())
 			{
-				if (value != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(value, ((object)tdCellStylePredefined).ToString()))
+				if (value != null && java.lang.String.instancehelper_equalsIgnoreCase(value, ((object)tdCellStylePredefined).ToString()))
 				{
 					return tdCellStylePredefined;
 				}
@@ -1692,7 +1692,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		// Tells the alert, hierarchy and other semantic entries apart from the spreadsheet-style
 		// entries. The constant name EXCEL_SYLE is used as spelled throughout.
 		[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), SourceFile("TdCellStylePredefined.java"), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/TdCellStylePredefined$PredefinedStyleType;>;"), InnerClass(null, Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
-		public sealed class PredefinedStyleType : pritatix.lang.Enum
+		public sealed class PredefinedStyleType : java.lang.Enum
 		{
 			internal static PredefinedStyleType bexStyle;
 			internal static PredefinedStyleType excelStyle;
@@ -1740,14 +1740,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 				PredefinedStyleType[] source = enumValues;
 				int length = source.Length;
 				PredefinedStyleType[] copy = new PredefinedStyleType[length];
-				pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+				java.lang.System2.arraycopy(source, 0, copy, 0, length);
 				return copy;
 			}
 
 			[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 			public static PredefinedStyleType valueOf(string s)
 			{
-				return (PredefinedStyleType)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PredefinedStyleType).TypeHandle), s);
+				return (PredefinedStyleType)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(PredefinedStyleType).TypeHandle), s);
 			}
 
 			[LineNumberTable(227), MethodImpl(MethodImplOptions.NoInlining)]

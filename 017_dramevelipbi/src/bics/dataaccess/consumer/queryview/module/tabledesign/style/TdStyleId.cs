@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.style
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 	/// Identifies a cell style by name and type; equals and hashCode use both, so it works as a map
 	/// key.
 	/// </summary>
-	public class TdStyleId : global::pritatix.lang.Object
+	public class TdStyleId : global::java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private string name;
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			}
 			// Exact class match, so a subclass never equals a TdStyleId even with the same name
 			// and type.
-			if (this.getClass() != global::pritatix.lang.Object.instancehelper_getClass(obj))
+			if (this.getClass() != global::java.lang.Object.instancehelper_getClass(obj))
 			{
 				return false;
 			}
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 					return false;
 				}
 			}
-			else if (!global::pritatix.lang.String.instancehelper_equals(name, tdStyleId.name))
+			else if (!global::java.lang.String.instancehelper_equals(name, tdStyleId.name))
 			{
 				return false;
 			}

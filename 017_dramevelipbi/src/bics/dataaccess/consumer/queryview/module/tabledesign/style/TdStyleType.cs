@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using IKVM.Attributes;
 using ikvm.runtime;
 
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 {
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/style/TdStyleType;>;")]
-	public sealed class TdStyleType : pritatix.lang.Enum
+	public sealed class TdStyleType : java.lang.Enum
 	{
 		[LineNumberTable(new byte[]
 		{
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			for (int i = 0; i < array.Length; i++)
 			{
 				TdStyleType p1 = array[i];
-				if (value != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(value, p1.ToString()))
+				if (value != null && java.lang.String.instancehelper_equalsIgnoreCase(value, p1.ToString()))
 				{
 					return p1;
 				}
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 			// Returns a fresh copy each call, so callers may change the array without touching
 			// enumValues.
 			TdStyleType[] array2 = new TdStyleType[(array = TdStyleType.enumValues).Length];
-			pritatix.lang.System2.arraycopy(array, 0, array2, 0, array.Length);
+			java.lang.System2.arraycopy(array, 0, array2, 0, array.Length);
 			return array2;
 		}
 
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.s
 		public static TdStyleType valueOf(string value)
 		{
 			// Unlike getEnum, this lookup goes through the runtime enum support by exact name.
-			return (TdStyleType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(TdStyleType).TypeHandle), value);
+			return (TdStyleType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(TdStyleType).TypeHandle), value);
 		}
 
 		internal static TdStyleType predefined;

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.@base.application.display.matrix;
 using IKVM.Attributes;
 
@@ -11,11 +11,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.u
     /// Grid coordinate that cannot be negative and orders points by column first (x), then row (y).
     /// Equality and hash use both coordinates, so points can serve as keys.
     /// </summary>
-    [Implements(new string[] {"bali.lang.Comparable"})]
+    [Implements(new string[] {"java.lang.Comparable"})]
     [Signature("Ljava/lang/Object;Ljava/lang/Comparable<Lcom/sap/ip/" +
                "bi/bics/dataaccess/consumer/queryview/module/tabledesig" +
                "n/util/TdPoint;>;")]
-    public class TdPoint : pritatix.lang.Object, Comparable, IComparable {
+    public class TdPoint : java.lang.Object, Comparable, IComparable {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private int x;
 
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.u
                 return false;
             // Exact runtime class match, so a subclass instance never equals a plain TdPoint even
             // with the same coordinates.
-            if (getClass() != pritatix.lang.Object.instancehelper_getClass(obj))
+            if (getClass() != java.lang.Object.instancehelper_getClass(obj))
                 return false;
             TdPoint tdPoint = (TdPoint)obj;
             if (x != tdPoint.x)
@@ -127,7 +127,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.u
         }
 
         [LineNumberTable(153)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString() {
             return new StringBuilder("[").append(x).append(", ").append(y).append("]")

@@ -3,7 +3,7 @@ using IKVM.Runtime;
 using ikvm.runtime;
 using System.Runtime.CompilerServices;
 
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header
             [Modifiers(Modifiers.Private | Modifiers.Final)]
             private string totalConstant;
 
-            [NameSig("toString", "()Lbali.lang.String;")]
+            [NameSig("toString", "()Ljava.lang.String;")]
             public override string ToString()
             {
                 return this.totalConstant;

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.moment
 	{
 		[InnerClass(null, Modifiers.Public | Modifiers.Static)]
 		[SourceFile("ITitleState.java")]
-		public class Type : global::pritatix.lang.Object
+		public class Type : global::java.lang.Object
 		{
 			internal static ITitleState.Type newLine;
 
@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.moment
 				return this.isTypeOf(ITitleState.Type.UNIVERSAL_HIERARCHY);
 			}
 
-			[NameSig("toString", "()Lbali.lang.String;")]
+			[NameSig("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
 				// The constant string is returned as is, for example "CHAR_ATTR_PRESENT" for

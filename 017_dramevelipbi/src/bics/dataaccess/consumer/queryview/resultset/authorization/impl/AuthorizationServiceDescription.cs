@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.authorization.impl {
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix;
+	using java;
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.authorization;
 	using dramevel.ip.bi.@base.application.service.@base;
 

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
     /// from the presentation storage and follow the cursor; the other member queries return null,
     /// false or a fixed key type, and numeric getters throw UnsupportedOperationException.
     /// </summary>
-    public sealed class QvAttributeMemberMx : pritatix.lang.Object, IQvAttributeMemberMx, IQvAttributeMember, IAttributeMember, IContext, dramevel.ip.bi.@base.application.@base.IObject, IInfoObjectMember, IDocumentsEnabled, dramevel.ip.bi.@base.application.rri.ISender, IQvContext, IQvInfoObjectMember, IRsAxisCursorMx, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx
+    public sealed class QvAttributeMemberMx : java.lang.Object, IQvAttributeMemberMx, IQvAttributeMember, IAttributeMember, IContext, dramevel.ip.bi.@base.application.@base.IObject, IInfoObjectMember, IDocumentsEnabled, dramevel.ip.bi.@base.application.rri.ISender, IQvContext, IQvInfoObjectMember, IRsAxisCursorMx, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx
     {
         private IQvAttribute m_attribute;
         private readonly IProviderQvAttributeMemberMx m_provider;
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return null;
         }
 
-        public pritatix.util.List getValues(Presentation presentation)
+        public java.util.List getValues(Presentation presentation)
         {
             return null;
         }
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return null;
         }
 
-        public pritatix.util.Date getDate()
+        public java.util.Date getDate()
         {
             return m_presentationStorage.getDate();
         }
@@ -180,27 +180,27 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         {
             // Only string and date values are kept for this member, so every numeric and boolean
             // getter throws UnsupportedOperationException instead of returning a default.
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public int getInt()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public long getLong()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public long getTimeSpan()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public bool getBoolean()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public IAttribute getAttribute()
@@ -257,7 +257,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return false;
         }
 
-        public pritatix.util.List getRRIReceivers()
+        public java.util.List getRRIReceivers()
         {
             return null;
         }
@@ -306,12 +306,12 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         {
             // Both the query and the getter throw UnsupportedOperationException, so
             // hasInputStringForSelection cannot be used to guard getInputStringForSelection.
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public bool hasInputStringForSelection()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         public MemberKeyType getKeyType()

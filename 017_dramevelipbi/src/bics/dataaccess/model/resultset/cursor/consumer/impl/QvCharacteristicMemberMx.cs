@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.rri;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -21,7 +21,7 @@ using dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider;
 namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 {
 	[Implements(new string[]{ "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IQvCharacteristicMemberMx" , "dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNode" , "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx" })]
-	public sealed class QvCharacteristicMemberMx : global::pritatix.lang.Object, IQvCharacteristicMemberMx, 
+	public sealed class QvCharacteristicMemberMx : global::java.lang.Object, IQvCharacteristicMemberMx, 
 		dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember, 
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember, 
 		dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember, 
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.INode, IRsAxisCursorMx, 
 		dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx
 	{
-		private readonly global::pritatix.util.Map m_attributeMembersMap;
+		private readonly global::java.util.Map m_attributeMembersMap;
 		private int m_levelNumber;
 		private readonly IRsAxisTupleElementMx m_tupleElement;
 		private readonly global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderQvCharacteristicMemberMx m_provider;
@@ -45,14 +45,14 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		private int m_nodeTypeId;
 		private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.hierarchy.IQvNodeType m_nodeType;
 		private global::dramevel.ip.bi.bics.dataaccess.consumer.selector.hierarchy.ILevel m_level;
-		private global::pritatix.util.Collection m_attributeMembersCollection;
+		private global::java.util.Collection m_attributeMembersCollection;
 		// Destroys every attribute proxy and then empties the map. The collection is set to null,
 		// so the cursor methods need refreshData to run again before they are used.
 		private void deleteAttributeMembers()
 		{
 			if (m_attributeMembersCollection != null)
 			{
-				global::pritatix.util.Iterator i = m_attributeMembersCollection.iterator();
+				global::java.util.Iterator i = m_attributeMembersCollection.iterator();
 				while (i.hasNext())
 				{
 					QvAttributeMemberMx proxy = (QvAttributeMemberMx)i.next();
@@ -235,7 +235,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			// -1 means no level. Only values of 0 or more are resolved to a level in
 			// notifyAxisCursorChange.
 			m_levelNumber = -1;
-			global::pritatix.util.Iterator i = m_attributeMembersCollection.iterator();
+			global::java.util.Iterator i = m_attributeMembersCollection.iterator();
 			while (i.hasNext())
 			{
 				QvAttributeMemberMx member = (QvAttributeMemberMx)i.next();
@@ -256,7 +256,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 				if (!m_characteristic.isStructure())
 				{
 					IUnmodifiableList nodeTypes = m_hierarchy.getNodeTypesExt();
-					global::pritatix.util.Iterator j = nodeTypes.iterator();
+					global::java.util.Iterator j = nodeTypes.iterator();
 					// A linear search that takes the first node type whose id equals m_nodeTypeId.
 					// If none matches, m_nodeType stays null, and getMemberIdentifier will then
 					// fail for a node.
@@ -278,7 +278,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 					m_level = m_hierarchy.getLevel(m_levelNumber);
 				}
 			}
-			global::pritatix.util.Iterator i = m_attributeMembersCollection.iterator();
+			global::java.util.Iterator i = m_attributeMembersCollection.iterator();
 			while (i.hasNext())
 			{
 				QvAttributeMemberMx member = (QvAttributeMemberMx)i.next();
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		public void postprocessCursorChange()
 		{
 			m_provider.postprocessCursorChange();
-			global::pritatix.util.Iterator i = m_attributeMembersCollection.iterator();
+			global::java.util.Iterator i = m_attributeMembersCollection.iterator();
 			while (i.hasNext())
 			{
 				QvAttributeMemberMx member = (QvAttributeMemberMx)i.next();

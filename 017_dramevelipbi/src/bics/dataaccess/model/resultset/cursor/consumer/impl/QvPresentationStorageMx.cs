@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[]{ "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisC" + "ursorMx"})]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Synchronized)]
-	internal sealed class QvPresentationStorageMx : pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx
+	internal sealed class QvPresentationStorageMx : java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx
 	{
 		
 		// Fallback order for the text: text variants from longest-named general text down, then
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		private global::System.String[] m_presentations;
 		
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::pritatix.util.Date m_dateValue;
+		private global::java.util.Date m_dateValue;
 		private QvCharacteristicMemberMx m_characteristicMember;
 		private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember m_infoObjectMember;
 		private global::dramevel.ip.bi.@base.application.@base.ValueType m_memberNameValueType;
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			m_presentationsResultSet = new global::System.String[11];
 			m_presentationsSelection = new global::System.String[11];
 			m_presentations = new global::System.String[11];
-			m_dateValue = new global::pritatix.util.Date();
+			m_dateValue = new global::java.util.Date();
 			m_infoObjectMember = infoObjectMember;
 		}
 
@@ -289,17 +289,17 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 170, 107, 176, 112, 171 })]
-		internal global::pritatix.util.Date getDate()
+		internal global::java.util.Date getDate()
 		{
 			// Order matters: the uninitialized check must run first, because isDateBased would
 			// dereference the null value type.
 			if(m_memberNameValueType == null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException("Internal error: Member name value type is not initialized"));
+				throw java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException("Internal error: Member name value type is not initialized"));
 			}
 			if(!m_memberNameValueType.isDateBased())
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			// The shared mutable date is returned, not a copy; a later setDate or cursor change
 			// alters it for the caller.
@@ -321,7 +321,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			m_presentationsResultSet = new global::System.String[11];
 			m_presentationsSelection = new global::System.String[11];
 			m_presentations = new global::System.String[11];
-			m_dateValue = new global::pritatix.util.Date();
+			m_dateValue = new global::java.util.Date();
 			m_characteristicMember = characteristicMember;
 			// Both fields point at the same object, so refreshData can read structure status as
 			// well as the value type.
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			}
 			if(m_memberNameValueType != dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE && m_memberNameValueType != dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			return m_doubleValue;
 		}
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		{
 			if(m_memberNameValueType != dramevel.ip.bi.@base.application.@base.ValueType.INTEGER)
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			return m_intValue;
 		}
@@ -372,7 +372,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		{
 			if(m_memberNameValueType != dramevel.ip.bi.@base.application.@base.ValueType.LONG)
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			return m_longValue;
 		}
@@ -393,7 +393,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		{
 			if(m_memberNameValueType != dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN)
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			return m_timeSpanValue;
 		}
@@ -411,7 +411,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			// is still null and matches nothing.
 			if(m_memberNameValueType != dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN)
 			{
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			return m_booleanValue;
 		}

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
     /// reload. Editing, state serialization, documents, variables and alerts answer with empty
     /// defaults.
     /// </summary>
-    public sealed class ResultSetMx : pritatix.lang.Object, IResultSetMx, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet, dramevel.ip.bi.@base.service.xml.IStateSerializer, dramevel.ip.bi.@base.service.xml.IStateDomReader, dramevel.ip.bi.@base.service.xml.IStateDomWriter, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor, dramevel.ip.bi.@base.@event.IEventListener
+    public sealed class ResultSetMx : java.lang.Object, IResultSetMx, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IResultSetBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IResultSet, dramevel.ip.bi.@base.service.xml.IStateSerializer, dramevel.ip.bi.@base.service.xml.IStateDomReader, dramevel.ip.bi.@base.service.xml.IStateDomWriter, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.@base.@event.IEventSource, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor, dramevel.ip.bi.@base.@event.IEventListener
     {
         /// <summary>
         /// The cursor indexes start at -1, so the first getData call for any cell always builds it.
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         /// </summary>
         private int bsq = -1;
 
-        private readonly pritatix.util.Map currencyUnitContainer = new pritatix.util.HashMap();
+        private readonly java.util.Map currencyUnitContainer = new java.util.HashMap();
 
         private readonly dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsResultSetManager manager;
 
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             if (this.queryView.getExceptions() != null && ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.queryView.getExceptions()).size() > 0)
             {
                 this.exceptionsValidityList = new RsExceptionList(this.queryView);
-                pritatix.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.queryView.getExceptions()).iterator();
+                java.util.Iterator iterator = ((dramevel.ip.bi.@base.application.@base.impl.ModifiableList)this.queryView.getExceptions()).iterator();
                 while (iterator.hasNext())
                 {
                     dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException exception = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException)(object)iterator.next();
@@ -398,27 +398,27 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         {
         }
 
-        public pritatix.util.List getDataCells()
+        public java.util.List getDataCells()
         {
-            throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
         }
 
-        public pritatix.util.List getDataCells(int columnFrom, int rowFrom, int columnTo, int rowTo)
+        public java.util.List getDataCells(int columnFrom, int rowFrom, int columnTo, int rowTo)
         {
-            throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
         }
 
-        public pritatix.util.Iterator getDataCellsIterator()
+        public java.util.Iterator getDataCellsIterator()
         {
             // The iterator starts at flat index 0 over the whole result set.
-            return (pritatix.util.Iterator)new RsDataCellIteratorMx(this, 0);
+            return (java.util.Iterator)new RsDataCellIteratorMx(this, 0);
         }
 
-        public pritatix.util.Iterator getDataCellsIterator(int columnFrom, int rowFrom, int columnTo, int rowTo)
+        public java.util.Iterator getDataCellsIterator(int columnFrom, int rowFrom, int columnTo, int rowTo)
         {
             // The inclusive "to" bounds become counts. Columns 2 to 4 give a width of 4 - 2 + 1 =
             // 3.
-            return (pritatix.util.Iterator)new RsDataCellIteratorWindowMx(this, columnFrom, rowFrom, columnTo - columnFrom + 1, rowTo - rowFrom + 1);
+            return (java.util.Iterator)new RsDataCellIteratorWindowMx(this, columnFrom, rowFrom, columnTo - columnFrom + 1, rowTo - rowFrom + 1);
         }
 
         public dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell getDataCell(int index)
@@ -469,19 +469,19 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return true;
         }
 
-        public pritatix.util.Set getInvalidChangedDataCells()
+        public java.util.Set getInvalidChangedDataCells()
         {
-            throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
         }
 
-        public pritatix.util.Set getInvalidChangedDataCellsExt()
+        public java.util.Set getInvalidChangedDataCellsExt()
         {
-            return (pritatix.util.Set)null;
+            return (java.util.Set)null;
         }
 
-        public pritatix.util.Set getChangedDataCells()
+        public java.util.Set getChangedDataCells()
         {
-            return (pritatix.util.Set)null;
+            return (java.util.Set)null;
         }
 
         public void resetChangedDataCells()
@@ -513,23 +513,23 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return (string)null;
         }
 
-        public void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+        public void getStateXml(java.io.OutputStream outputStream, long mode)
         {
         }
 
         public void setStateByXml(string xml)
         {
-            throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
         }
 
-        public void setStateByXml(pritatix.io.InputStream inputStream)
+        public void setStateByXml(java.io.InputStream inputStream)
         {
-            throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
         }
 
         public void setStateByXml(dramevel.ip.bi.@base.service.xml.IDomReader reader)
         {
-            throw pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
         }
 
         public bool supportsSetState()
@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return (string)null;
         }
 
-        public void getStateXml(pritatix.io.OutputStream outputStream, long mode, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement columnsRestriction, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement rowsRestriction)
+        public void getStateXml(java.io.OutputStream outputStream, long mode, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement columnsRestriction, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement rowsRestriction)
         {
         }
 
@@ -580,13 +580,13 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return false;
         }
 
-        public pritatix.util.List getValidExceptions()
+        public java.util.List getValidExceptions()
         {
             if (this.exceptionsValidityList != null)
             {
                 return this.exceptionsValidityList.getValidExceptions();
             }
-            return (pritatix.util.List)null;
+            return (java.util.List)null;
         }
 
         public void checkExceptions(IRsAxisTupleMx tuple)
@@ -603,9 +603,9 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return 0;
         }
 
-        public pritatix.util.List getAlertThresholds()
+        public java.util.List getAlertThresholds()
         {
-            return (pritatix.util.List)null;
+            return (java.util.List)null;
         }
 
         public dramevel.ip.bi.bics.dataaccess.@base.constants.QvException.AlertLevel getMaxAlertLevel()
@@ -641,16 +641,16 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return false;
         }
 
-        public void getAuthorizationDescription(pritatix.io.OutputStream outputStream)
+        public void getAuthorizationDescription(java.io.OutputStream outputStream)
         {
         }
 
-        public pritatix.util.Date getDataAccessDate()
+        public java.util.Date getDataAccessDate()
         {
-            return (pritatix.util.Date)null;
+            return (java.util.Date)null;
         }
 
-        public pritatix.util.Date getDataUpToDateness()
+        public java.util.Date getDataUpToDateness()
         {
             // The up-to-dateness values come only from providers that implement the optional
             // details interface. Any other provider yields null.
@@ -659,16 +659,16 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
                 dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails provider = (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails)this.provider;
                 return provider.getDataUpToDateness();
             }
-            return (pritatix.util.Date)null;
+            return (java.util.Date)null;
         }
 
-        public pritatix.util.Date getMaximumDataUpToDateness()
+        public java.util.Date getMaximumDataUpToDateness()
         {
             if (this.provider is dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails)
             {
                 return ((dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails)this.provider).getMaximumDataUpToDateness();
             }
-            return (pritatix.util.Date)null;
+            return (java.util.Date)null;
         }
 
         public bool hasInvalidChangedDataCells()
@@ -734,7 +734,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return this.dataCellFormatter;
         }
 
-        public pritatix.util.Map getCurrencyUnitContainer()
+        public java.util.Map getCurrencyUnitContainer()
         {
             return this.currencyUnitContainer;
         }
@@ -813,9 +813,9 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             return false;
         }
 
-        public pritatix.util.Set getDataEntryNewDataCells()
+        public java.util.Set getDataEntryNewDataCells()
         {
-            return (pritatix.util.Set)null;
+            return (java.util.Set)null;
         }
 
         public void removeDataEntryNewDataCells()

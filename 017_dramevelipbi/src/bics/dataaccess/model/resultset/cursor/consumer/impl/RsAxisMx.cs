@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
     using System;
     using System.ComponentModel;
     using IKVM.Attributes;
-    using pritatix;
+    using java;
 
 #pragma warning disable 109, 1591
 
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
     [Implements(new string[] {
                 "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx",
                 "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx"})]
-    public sealed class RsAxisMx : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisBase, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx {
+    public sealed class RsAxisMx : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisMx, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisBase, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx, global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx {
         private int tuplesCount = -1;
 
         private int dataCount = -1;
@@ -130,13 +130,13 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 
         /// <param name="members">the searched characteristic members</param>
         [Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;)Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;")]
-        public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchTupleElement(global::pritatix.util.List members) {
+        public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchTupleElement(global::java.util.List members) {
             return searchTupleElementRecursive(members, null);
         }
 
         /// <param name="searchedMembers">the searched characteristic members</param>
         /// <param name="previous">previous matching element</param>
-        private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchTupleElementRecursive(global::pritatix.util.List searchedMembers, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement previous) {
+        private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchTupleElementRecursive(global::java.util.List searchedMembers, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement previous) {
             global::dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember nextValue = null;
             int from;
             int to;
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
             }
             // Searching past the last characteristic of the axis cannot find an element, so this
             // returns null.
-            if (dim >= ((global::pritatix.util.List)(qvAxis.getCharacteristics())).size()) {
+            if (dim >= ((global::java.util.List)(qvAxis.getCharacteristics())).size()) {
                 return null;
             }
             // The tuple count is -1 until setTuplesCount is called, and 0 on an empty axis. Either
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
                         // ends before the current index, this loop would never finish, so the
                         // condition is raised as an exception instead.
                         if (nextIndex <= index) {
-                            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+                            throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
                         }
                         index = nextIndex;
                     }
@@ -233,7 +233,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
                     int nextIndex;
                     nextIndex = element.getLastTuple().getAxisIndex() + 1;
                     if (nextIndex <= index) {
-                        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+                        throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
                     }
                     index = nextIndex;
                 }
@@ -276,12 +276,12 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 
         /// <summary>UNSUPPORTED OPERATION Returns an iterator of all tuples on this axis.</summary>
         public global::dramevel.ip.bi.@base.application.@base.IUnmodifiableList getTuples() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         /// <summary>UNSUPPORTED OPERATION Returns a copy of the tuples present on this axis.</summary>
         public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple[] getTuplesCopy() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         public void setTuplesCount(int count) {
@@ -291,7 +291,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         }
 
         /// <summary>Returns an iterator for traversal through all the tuples on this axis.</summary>
-        public global::pritatix.util.Iterator getTuplesIterator() {
+        public global::java.util.Iterator getTuplesIterator() {
             // The iterator starts at tuple 0. It moves the shared cursor as it goes, like
             // getTuple.
             return new global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsAxisTupleIteratorMx(this, 0);
@@ -299,24 +299,24 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 
         /// <summary>Returns an iterator for traversal through all the tuples on this axis.</summary>
         /// <param name="startPosition">Index of the tuple at which iterator should start traversing.</param>
-        public global::pritatix.util.Iterator getTuplesIterator(int startPosition) {
+        public global::java.util.Iterator getTuplesIterator(int startPosition) {
             // startPosition is passed to the iterator unchecked.
             return new global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsAxisTupleIteratorMx(this, startPosition);
         }
 
         /// <summary>Search the most left tuple on this axis that has matching characteristic members.</summary>
         /// <param name="memberIterator">Iterator over <tt>ICharacteristicMember</tt></param>
-        public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchTupleElement(global::pritatix.util.Iterator memberIterator) {
-            global::pritatix.util.ArrayList matchingMembers;
+        public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement searchTupleElement(global::java.util.Iterator memberIterator) {
+            global::java.util.ArrayList matchingMembers;
             // The list is sized to the axis characteristic count. It still grows if the iterator
             // yields more members than that.
-            matchingMembers = new global::pritatix.util.ArrayList(((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis)(((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis)(this)).getAxis())).countCharacteristics());
+            matchingMembers = new global::java.util.ArrayList(((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAxis)(((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis)(this)).getAxis())).countCharacteristics());
             while (memberIterator.hasNext()) {
-                ((global::pritatix.util.List)(matchingMembers)).add(((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)(object)(memberIterator.next())));
+                ((global::java.util.List)(matchingMembers)).add(((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)(object)(memberIterator.next())));
             }
             // The members keep the iterator's order, which gives the dimension order the search
             // expects.
-            return searchTupleElement(((global::pritatix.util.List)(matchingMembers)));
+            return searchTupleElement(((global::java.util.List)(matchingMembers)));
         }
 
         /// <summary>Search the most left tuple on this axis that has matching characteristic members.</summary>
@@ -345,7 +345,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
                 if (!permaMember.isPermaObject()) {
                     permaMember = permaMember.getPermaObject();
                 }
-                if (((pritatix.lang.Object)permaMember).Equals(member)) {
+                if (((java.lang.Object)permaMember).Equals(member)) {
                     return curElement;
                 }
                 // Moving to the index after the element's parent tuple continues the scan from the
@@ -381,7 +381,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         /// <summary>UNSUPPORTED OPERATION Adds a new tuple to the data entry list of this axis.</summary>
         /// <param name="tuple">The tuple that should be added.</param>
         public void addDataEntryTuple(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple tuple) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         /// <summary>UNSUPPORTED OPERATION Returns the number of tuples that are present in the data entry of this axis.</summary>
@@ -393,37 +393,37 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         /// <summary>UNSUPPORTED OPERATION Returns the tuple at the specified position from the data entry list of this axis.</summary>
         /// <param name="index">Index of the tuple to be returned.</param>
         public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple getDataEntryTuple(int index) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         /// <summary>UNSUPPORTED OPERATION Creates a new tuple for the data entry.</summary>
         public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple createDataEntryTuple() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         /// <summary>UNSUPPORTED OPERATION Returns the list of new tuples for the data entry.</summary>
         public global::dramevel.ip.bi.@base.application.@base.IModifiableList getDataEntryTuples() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         /// <summary>UNSUPPORTED OPERATION Returns an iterator for traversal through all the tuples in the data entry of this axis.</summary>
-        public global::pritatix.util.Iterator getDataEntryTuplesIterator() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        public global::java.util.Iterator getDataEntryTuplesIterator() {
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         /// <summary>UNSUPPORTED OPERATION Removes the tuple at the specified position from the data entry list of this axis.</summary>
         /// <param name="index">Index of the tuple to be removed.</param>
         public global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple removeDataEntryTuple(int index) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         /// <summary>UNSUPPORTED OPERATION Removes all tuples from the data entry of this axis.</summary>
         public void removeAllDataEntryTuples() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;")]
-        public global::pritatix.util.List getInvalidValueMessages() {
+        public global::java.util.List getInvalidValueMessages() {
             // These value-check queries report no messages, no invalid values and no new values.
             return null;
         }
@@ -437,33 +437,33 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         }
 
         public void resetValueCheck() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;)Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
-        public global::pritatix.util.Collection getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic) {
+        public global::java.util.Collection getMembers(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic) {
             // Member and root lookups return null on this axis rather than empty collections, so
             // callers must check for null.
             return null;
         }
 
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristic;)Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
-        public global::pritatix.util.Iterator getMembersIterator(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic) {
+        public global::java.util.Iterator getMembersIterator(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic) {
             return null;
         }
 
         [Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
-        public global::pritatix.util.Iterator getRoots() {
+        public global::java.util.Iterator getRoots() {
             return null;
         }
 
         [Signature("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
-        public global::pritatix.util.Iterator getRootsIterator() {
+        public global::java.util.Iterator getRootsIterator() {
             return null;
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
-        public global::pritatix.util.List getRootsList() {
+        public global::java.util.List getRootsList() {
             return null;
         }
 

@@ -25,26 +25,26 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
     using IReceiver = dramevel.ip.bi.@base.application.rri.IReceiver;
     using IResult = dramevel.ip.bi.@base.application.rri.IResult;
     using IInfoObjectMemberAccessor = dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor;
-    using ArrayList = pritatix.util.ArrayList;
-    using Collection = pritatix.util.Collection;
-    using Collections = pritatix.util.Collections;
-    using Iterator = pritatix.util.Iterator;
-    using List = pritatix.util.List;
+    using ArrayList = java.util.ArrayList;
+    using Collection = java.util.Collection;
+    using Collections = java.util.Collections;
+    using Iterator = java.util.Iterator;
+    using List = java.util.List;
     using IKVM.Attributes;
     using SignatureAttribute = global::IKVM.Attributes.SignatureAttribute;
     using System;
-    using IllegalStateException = pritatix.lang.IllegalStateException;
+    using IllegalStateException = java.lang.IllegalStateException;
     using IQueryView = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView;
     using ISelector = dramevel.ip.bi.bics.dataaccess.consumer.selector.ISelector;
     using IQvCharacteristic = dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic;
     using IRsAxis = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxis;
     using IRsAxisTupleElement = dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement;
-    using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+    using UnsupportedOperationException = java.lang.UnsupportedOperationException;
     using IRsAxisTupleElementMx = dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleElementMx;
-    using StringBuilder = pritatix.lang.StringBuilder;
+    using StringBuilder = java.lang.StringBuilder;
 
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleElementMx", "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx" })]
-    public sealed class RsAxisTupleElementMx : pritatix.lang.Object, IRsAxisTupleElementMx, IRsAxisTupleElement, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, IRsAxisCursorMx, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx
+    public sealed class RsAxisTupleElementMx : java.lang.Object, IRsAxisTupleElementMx, IRsAxisTupleElement, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, IRsAxisCursorMx, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx
     {
         // Runs the static initializer of this class.
         [global::System.Runtime.CompilerServices.SpecialName]
@@ -595,10 +595,10 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         }
 
         [LineNumberTable(661)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
-            return new StringBuilder(pritatix.lang.String.valueOf((object)getCharacteristicMember().getName())).append("(").append(getCharacteristicMember().getText()).append(")").ToString();
+            return new StringBuilder(java.lang.String.valueOf((object)getCharacteristicMember().getName())).append("(").append(getCharacteristicMember().getText()).append(")").ToString();
         }
 
         [LineNumberTable(666)]

@@ -4,13 +4,13 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 {
-	using Iterator = pritatix.util.Iterator;
-	using NoSuchElementException = pritatix.util.NoSuchElementException;
+	using Iterator = java.util.Iterator;
+	using NoSuchElementException = java.util.NoSuchElementException;
 
-	/// <seealso> bali.util.Iterator </seealso>
-    [Implements(new string[] { "bali.util.Iterator"})]
+	/// <seealso> java.util.Iterator </seealso>
+    [Implements(new string[] { "java.util.Iterator"})]
     [Signature("Ljava/lang/Object;Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/model/resultset/cursor/consumer/IRsAxisTupleElementMx;>;")]
-	public sealed class RsAxisTupleElementsIteratorMx : pritatix.lang.Object, Iterator
+	public sealed class RsAxisTupleElementsIteratorMx : java.lang.Object, Iterator
 	{
 		// --- DATA MEMBERS ---
 
@@ -42,22 +42,22 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		  this.m_index = index;
 		}
 
-		/// <seealso cref= bali.util.Iterator#hasNext() </seealso>
+		/// <seealso cref= java.util.Iterator#hasNext() </seealso>
 		public bool hasNext()
 		{
 		  return this.m_index < this.m_size;
 		}
 
-		/// <seealso cref= bali.util.Iterator#remove() </seealso>
+		/// <seealso cref= java.util.Iterator#remove() </seealso>
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(40)]
 		public void remove()
 		{
 		  // The iterator is read-only.
-		  throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+		  throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
-    [HideFromJava] object pritatix.util.Iterator.next()
+    [HideFromJava] object java.util.Iterator.next()
     {
       return this.next();
     }
@@ -68,7 +68,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
       // Past the end this throws rather than returning null, as the iterator contract requires.
       if (this.m_index >= this.m_size)
       {
-        throw pritatix.lang.Throwable.__unmap(new NoSuchElementException());
+        throw java.lang.Throwable.__unmap(new NoSuchElementException());
       }
       // The index is advanced after the read, so each call returns the next element once.
       return this.m_tuple.getElement(this.m_index++);

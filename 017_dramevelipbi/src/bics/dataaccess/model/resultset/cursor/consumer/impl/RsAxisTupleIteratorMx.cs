@@ -1,14 +1,14 @@
 using System;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 {
     /// <summary>
     /// Forward-only iterator over the tuples of one axis, starting at a given index.
     /// </summary>
     [IKVM.Attributes.Signature("Ljava/lang/Object;Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/model/resultset/cursor/consumer/IRsAxisTupleMx;>;")]
-    [IKVM.Attributes.Implements(new string[] { "bali.util.Iterator" })]
-    public class RsAxisTupleIteratorMx : pritatix.lang.Object, pritatix.util.Iterator
+    [IKVM.Attributes.Implements(new string[] { "java.util.Iterator" })]
+    public class RsAxisTupleIteratorMx : java.lang.Object, java.util.Iterator
     {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private int m_size;
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             // Fails once the end is reached instead of asking the axis for an index out of range.
             if (this.m_index >= this.m_size)
             {
-                throw pritatix.lang.Throwable.__unmap(new NoSuchElementException());
+                throw java.lang.Throwable.__unmap(new NoSuchElementException());
             }
             int tupleIndex = this.m_index;
             this.m_index = tupleIndex + 1;
@@ -59,14 +59,14 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         public virtual void remove()
         {
             // Tuples cannot be removed through this iterator.
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(1)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge)]
-        [IKVM.Attributes.NameSig("next", "()Lbali.lang.Object;")]
+        [IKVM.Attributes.NameSig("next", "()Ljava.lang.Object;")]
         public virtual object __nd605ac004b3d4aa9663ba898()
         {
             // Bridges the object-typed Iterator.next to the typed next.
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         }
 
         [IKVM.Attributes.HideFromJava]
-        object pritatix.util.Iterator.next()
+        object java.util.Iterator.next()
         {
             return this.__nd605ac004b3d4aa9663ba898();
         }

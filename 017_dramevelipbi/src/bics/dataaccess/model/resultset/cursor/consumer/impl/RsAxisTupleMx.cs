@@ -8,13 +8,13 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 	using System.Runtime.CompilerServices;
 
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleMx", "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.IRsAxisCursorMx" })]
-	public sealed class RsAxisTupleMx : pritatix.lang.Object, IRsAxisTupleMx, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.rri.ISender, IRsAxisCursorMx, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx, global::System.IComparable
+	public sealed class RsAxisTupleMx : java.lang.Object, IRsAxisTupleMx, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsAxisTupleBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, java.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.rri.ISender, IRsAxisCursorMx, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx, global::System.IComparable
 	{
 
 		private int m_index;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/model/resultset/cursor/consumer/impl/RsAxisTupleElementMx;>;")]
-		private pritatix.util.List m_tupleElements;
+		private java.util.List m_tupleElements;
 
 		private RsAxisMx m_axis;
 
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		internal RsAxisTupleMx(RsAxisMx axis, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderRsAxisTupleMx provider) : base()
 		{
 			this.m_index = -1;
-			this.m_tupleElements = new pritatix.util.ArrayList();
+			this.m_tupleElements = new java.util.ArrayList();
 			this.m_axis = axis;
 			this.m_provider = provider;
 			this.m_qvAxis = axis.getAxis();
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		public void prepareCursorChange()
 		{
 			this.m_provider.prepareCursorChange();
-			pritatix.util.Iterator iterator = this.m_tupleElements.iterator();
+			java.util.Iterator iterator = this.m_tupleElements.iterator();
 			while (iterator.hasNext())
 			{
 				RsAxisTupleElementMx rsAxisTupleElementMx = (RsAxisTupleElementMx)iterator.next();
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 			// and nextTuple() already use the new position if they are called during notification.
 			this.setAxisIndex(newIndex);
 			this.m_provider.notifyAxisCursorChange(newIndex, delta);
-			pritatix.util.Iterator iterator = this.m_tupleElements.iterator();
+			java.util.Iterator iterator = this.m_tupleElements.iterator();
 			while (iterator.hasNext())
 			{
 				RsAxisTupleElementMx rsAxisTupleElementMx = (RsAxisTupleElementMx)iterator.next();
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		public void postprocessCursorChange()
 		{
 			this.m_provider.postprocessCursorChange();
-			pritatix.util.Iterator iterator = this.m_tupleElements.iterator();
+			java.util.Iterator iterator = this.m_tupleElements.iterator();
 			while (iterator.hasNext())
 			{
 				RsAxisTupleElementMx rsAxisTupleElementMx = (RsAxisTupleElementMx)iterator.next();
@@ -271,7 +271,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		}
 
 		[Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;>;")]
-		public pritatix.util.Iterator characteristicMemberIterator()
+		public java.util.Iterator characteristicMemberIterator()
 		{
 			return null;
 		}
@@ -331,7 +331,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;")]
-		public pritatix.util.List getInvalidValueMessages()
+		public java.util.List getInvalidValueMessages()
 		{
 			return null;
 		}
@@ -371,13 +371,13 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public dramevel.ip.bi.@base.application.@base.IUnmodifiableList getElements()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable((ushort)390)]
 		[Signature("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public pritatix.util.Iterator getElementsIterator()
+		public java.util.Iterator getElementsIterator()
 		{
 			return new RsAxisTupleElementsIteratorMx(this, 0);
 		}
@@ -408,7 +408,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
-		public pritatix.util.List getAlertThresholds()
+		public java.util.List getAlertThresholds()
 		{
 			return null;
 		}
@@ -437,7 +437,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/rri/IReceiver;>;")]
-		public pritatix.util.List getRRIReceivers()
+		public java.util.List getRRIReceivers()
 		{
 			return null;
 		}

@@ -1,6 +1,6 @@
 using System;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 	/// It is bound to the underlying ResultSetMx and must be constructed
 	/// using a ResultSetMx instance.
 	/// </summary>
-	public sealed class RsDataCellIteratorMx : pritatix.lang.Object, Iterator
+	public sealed class RsDataCellIteratorMx : java.lang.Object, Iterator
 	{
 		#region Fields
 		//~ Instance fields ******************************************************

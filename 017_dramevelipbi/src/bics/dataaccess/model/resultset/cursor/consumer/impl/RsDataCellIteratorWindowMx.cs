@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.exceptions;
 
@@ -36,12 +36,12 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
                 // triggerStaticInitialization is called before the exception is constructed, in every throw
                 // path of this class.
                 BicsBaseRuntimeException.triggerStaticInitialization();
-                throw new BicsBaseRuntimeException("InvalidDataCellWindow", new object[] { pritatix.lang.Integer.valueOf(columns), pritatix.lang.Integer.valueOf(this.startX + this.sizeX) });
+                throw new BicsBaseRuntimeException("InvalidDataCellWindow", new object[] { java.lang.Integer.valueOf(columns), java.lang.Integer.valueOf(this.startX + this.sizeX) });
             }
             if (rows < this.startY + this.sizeY)
             {
                 BicsBaseRuntimeException.triggerStaticInitialization();
-                throw new BicsBaseRuntimeException("InvalidDataCellWindowHeight", new object[] { pritatix.lang.Integer.valueOf(rows), pritatix.lang.Integer.valueOf(this.startY + this.sizeY) });
+                throw new BicsBaseRuntimeException("InvalidDataCellWindowHeight", new object[] { java.lang.Integer.valueOf(rows), java.lang.Integer.valueOf(this.startY + this.sizeY) });
             }
         }
 
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
 
         public virtual void remove()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
     }
 }

@@ -4,12 +4,12 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsDataCellMx", "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.base.IRsCursorMx" })]
-    public sealed partial class RsDataCellMx : pritatix.lang.Object, IRsDataCellMx, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx, global::System.IComparable {
+    public sealed partial class RsDataCellMx : java.lang.Object, IRsDataCellMx, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.IRsDataCellBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, java.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx, global::System.IComparable {
         // One shared, read-only empty list, returned by getAlertThresholds for every cell that has
         // no threshold, so no list is created for cells without alerts.
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
-        static pritatix.util.List emptyUnmodifiableList;
+        static java.util.List emptyUnmodifiableList;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[SpecialName]
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		
 		[LineNumberTable(133)]
         static RsDataCellMx() {
-        		RsDataCellMx.emptyUnmodifiableList = pritatix.util.Collections.unmodifiableList((pritatix.util.List)new pritatix.util.ArrayList(0));
+        		RsDataCellMx.emptyUnmodifiableList = java.util.Collections.unmodifiableList((java.util.List)new java.util.ArrayList(0));
         }
 		
         IResultSetMx m_resultSet;
@@ -39,14 +39,14 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         dramevel.ip.bi.@base.application.@base.ValueType m_valueType;
         long m_timeSpan;
         string m_valueString;
-        pritatix.util.Date m_dateValue;
+        java.util.Date m_dateValue;
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit m_currencyUnit;
         dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException m_valueException;
         dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvThreshold maxAlertThreshold;
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
-        pritatix.util.List alertThresholds;
+        java.util.List alertThresholds;
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
-        pritatix.util.List unmodifiableAlertThreshold;
+        java.util.List unmodifiableAlertThreshold;
         double m_providerValueDouble;
 
         double m_value;
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
             // already supplied one. Units are cached in the result set's container, so all cells
             // with the same unit share one instance.
             if (this.m_currencyUnit == null) {
-                pritatix.util.Map currencyUnitContainer = this.getResultSet().getCurrencyUnitContainer();
+                java.util.Map currencyUnitContainer = this.getResultSet().getCurrencyUnitContainer();
                 dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit providerCurrencyUnit = this.getProviderCurrencyUnit();
                 // A provider unit object takes priority and is used as the map key. A bare unit
                 // string is used only when no unit object was supplied.
@@ -203,7 +203,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
             var validExceptions = this.m_resultSet.getValidExceptions();
             // Exception checking is skipped when the result set returns no list or an empty one.
             if (validExceptions != null && validExceptions.size() > 0) {
-                pritatix.util.Iterator iterator = validExceptions.iterator();
+                java.util.Iterator iterator = validExceptions.iterator();
                 while (iterator.hasNext()) {
                     var exception = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException)iterator.next();
                     // Inactive exceptions are skipped, so they never set thresholds on this cell.
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         }
 		
 		
-        public pritatix.util.Date getDate() {
+        public java.util.Date getDate() {
             return this.m_dateValue;
         }
 		
@@ -386,7 +386,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
                 case 9:
                     return 1000000000;
                 default:
-                    return pritatix.lang.Math.pow(10, exponent);
+                    return java.lang.Math.pow(10, exponent);
             }
         }
 		
@@ -400,7 +400,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
             string valueString = this.m_valueString;
             if (valueString == null) {
                 if (this.getValueType() == dramevel.ip.bi.@base.application.@base.ValueType.STRING) {
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
                 }
                 string invalidValue = this.getInvalidValue();
                 if (invalidValue != null) {
@@ -519,26 +519,26 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(398)]
-        public pritatix.util.Date getBaseDateValue() {
+        public java.util.Date getBaseDateValue() {
             return this.getDate();
         }
 		
 		
-        public void setDateValue(pritatix.util.Date value) {
+        public void setDateValue(java.util.Date value) {
             this.m_dateValue = value;
         }
 		
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(414)]
-        public void setValue(pritatix.util.Date newValue) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        public void setValue(java.util.Date newValue) {
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(419)]
-        public pritatix.util.Date getOriginalDate() {
+        public java.util.Date getOriginalDate() {
             return this.getDate();
         }
 		
@@ -615,7 +615,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(598)]
         public void setValue(long newValue) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
 
@@ -629,7 +629,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 
 
         public void setValue(double newValue) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
 
@@ -756,7 +756,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(843)]
         public void setValueLock(bool @lock) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
@@ -768,7 +768,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(855)]
         public void resetValue() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
@@ -780,7 +780,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(872)]
         public string getInputString() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
@@ -792,26 +792,26 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(882)]
         public bool setInputString(string @string) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(887)]
         public bool setInputString(string @string, bool isStrictEarlyCorrection) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(892)]
         public bool validateInputString(string @string) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;")]
-        public pritatix.util.List getInvalidValueMessages() {
+        public java.util.List getInvalidValueMessages() {
             return null;
         }
 		
@@ -836,7 +836,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/rri/IReceiver;>;")]
-        public pritatix.util.List getRRIReceivers() {
+        public java.util.List getRRIReceivers() {
             return null;
         }
 		
@@ -865,21 +865,21 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] { 163, 79, 107, 107, 134, 108, 178, 107, 145 })]
-        public pritatix.util.List getAlertThresholds() {
+        public java.util.List getAlertThresholds() {
             // The one-element list is built lazily when only a maximum exists. Later
             // setAlertThreshold calls then append to this same list instead of seeding a new one.
             if (this.alertThresholds == null) {
                 if (this.maxAlertThreshold == null) {
                     return RsDataCellMx.emptyUnmodifiableList;
                 }
-                this.alertThresholds = (pritatix.util.List)new pritatix.util.ArrayList(1);
+                this.alertThresholds = (java.util.List)new java.util.ArrayList(1);
                 this.alertThresholds.add(this.maxAlertThreshold);
             }
             // The read-only view is cached and wraps the live list, so thresholds added afterwards
             // are visible through a view that was already returned. prepareCursorChange drops
             // both, so a view is never reused for another cell.
             if (this.unmodifiableAlertThreshold == null) {
-                this.unmodifiableAlertThreshold = pritatix.util.Collections.unmodifiableList(this.alertThresholds);
+                this.unmodifiableAlertThreshold = java.util.Collections.unmodifiableList(this.alertThresholds);
             }
             return this.unmodifiableAlertThreshold;
         }
@@ -914,7 +914,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
             }
             else {
                 if (this.alertThresholds == null) {
-                    this.alertThresholds = (pritatix.util.List)new pritatix.util.ArrayList(4);
+                    this.alertThresholds = (java.util.List)new java.util.ArrayList(4);
                     this.alertThresholds.add(this.maxAlertThreshold);
                 }
                 this.alertThresholds.add(threshold);
@@ -943,35 +943,35 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1071)]
         public dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.IListCalculationValue getListCalculationValue() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1076)]
         public bool isListCalculationResult() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1081)]
         public void resetListCalculationValue() {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1086)]
         public void setListCalculationResult(bool isResult) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1091)]
         public void setListCalculationValue(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.ListCalculationValue listCalculationValue) {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 		
 		

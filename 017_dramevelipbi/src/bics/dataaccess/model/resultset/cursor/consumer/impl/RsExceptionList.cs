@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
     [global::IKVM.Attributes.Signature("Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/model/resultset/cursor/consumer/imp" +
         "l/RsExceptionList$ExceptionEntry;>;")]
     [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
-    internal sealed class RsExceptionList : global::pritatix.util.ArrayList
+    internal sealed class RsExceptionList : global::java.util.ArrayList
     {
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         private global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQueryViewInternal queryView;
@@ -43,10 +43,10 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         })]
         [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/exception/Q" +
             "vException;>;")]
-        internal global::pritatix.util.List getValidExceptions()
+        internal global::java.util.List getValidExceptions()
         {
-            global::pritatix.util.ArrayList exceptions = new global::pritatix.util.ArrayList(this.size());
-            global::pritatix.util.Iterator i = this.iterator();
+            global::java.util.ArrayList exceptions = new global::java.util.ArrayList(this.size());
+            global::java.util.Iterator i = this.iterator();
             while (i.hasNext())
             {
                 global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsExceptionList.ExceptionEntry item = (global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsExceptionList.ExceptionEntry)((global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsExceptionList.ExceptionEntry)i.next());
@@ -57,7 +57,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
                     exceptions.add((object)item.getException());
                 }
             }
-            return (global::pritatix.util.List)exceptions;
+            return (global::java.util.List)exceptions;
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             // own bit, or leaves it alone when the check does not apply.
             if (this.size() > 0)
             {
-                global::pritatix.util.Iterator i = this.iterator();
+                global::java.util.Iterator i = this.iterator();
                 while (i.hasNext())
                 {
                     global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsExceptionList.ExceptionEntry item = (global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsExceptionList.ExceptionEntry)((global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl.RsExceptionList.ExceptionEntry)i.next());
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
                     }
                     // Exceptions with no characteristic context keep both of their characteristic
                     // bits unchanged. Those bits start out set.
-                    if (!((global::pritatix.util.List)exception.getCharacteristicContext()).isEmpty())
+                    if (!((global::java.util.List)exception.getCharacteristicContext()).isEmpty())
                     {
                         // Axis names are compared by reference to the ROWS constant. Every other
                         // axis is treated as columns.
@@ -132,9 +132,9 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
                     if (context != null && !context.isAllMembers())
                     {
                         noStructuresReadInExceptions = 1;
-                        if (((global::pritatix.lang.Object)characteristic).Equals((object)structure))
+                        if (((global::java.lang.Object)characteristic).Equals((object)structure))
                         {
-                            valid = ((global::pritatix.lang.Object)tupleCharacteristicMember).Equals((object)context.getMember()) ? 1 : 0;
+                            valid = ((global::java.lang.Object)tupleCharacteristicMember).Equals((object)context.getMember()) ? 1 : 0;
                         }
                     }
                 }
@@ -167,12 +167,12 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
             {
                 global::dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.IRsAxisTupleElementMx tupleElement = tuple.getElement(i);
                 global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.IQvCharacteristicInternal tupleCharacteristic = tupleElement.getCharacteristic();
-                global::pritatix.util.Iterator j = ((global::pritatix.util.List)entry.getException().getCharacteristicContext()).iterator();
+                global::java.util.Iterator j = ((global::java.util.List)entry.getException().getCharacteristicContext()).iterator();
                 while (j.hasNext())
                 {
                     object contextObject = j.next();
                     global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvCharacteristicContext characteristicContext = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvCharacteristicContext)contextObject;
-                    if (((global::pritatix.lang.Object)tupleCharacteristic).Equals((object)characteristicContext.getCharacteristic()))
+                    if (((global::java.lang.Object)tupleCharacteristic).Equals((object)characteristicContext.getCharacteristic()))
                     {
                         valid &= characteristicContext.checkMember(tupleElement) ? 1 : 0;
                         hasExceptionContext = 1;
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer.impl
         /// </summary>
         [global::IKVM.Attributes.InnerClass(null, global::IKVM.Attributes.Modifiers.Static)]
         [global::IKVM.Attributes.SourceFile("RsExceptionList.java")]
-        internal sealed class ExceptionEntry : global::pritatix.lang.Object
+        internal sealed class ExceptionEntry : global::java.lang.Object
         {
             [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
             private global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.exception.QvException exception;

@@ -4,11 +4,11 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl {
 	
 	using IKVM.Attributes;
 	
-	using pritatix;
+	using java;
 	
 	
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.base.IRsCursorMx" })]
-	public class ProviderCursor : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx {
+	public class ProviderCursor : java.lang.Object, dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.@base.IRsCursorMx {
 
 		[LineNumberTable(8)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl {
 	
 	using IKVM.Attributes;
 	
-	using pritatix;
+	using java;
 	
 	
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.IProviderQvAttributeMemberMx" })]

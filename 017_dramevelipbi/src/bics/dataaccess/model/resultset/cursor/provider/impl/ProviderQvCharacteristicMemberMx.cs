@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl
         public virtual IProviderQvAttributeMemberMx createAttributeMemberProvider()
             {
             // Attribute members are not provided by this cursor; any call throws.
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
 

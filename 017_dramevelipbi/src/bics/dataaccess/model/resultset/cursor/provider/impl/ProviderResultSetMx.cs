@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.consumer;
 using dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider;
 using IKVM.Attributes;
@@ -39,14 +39,14 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl
         {
             // Always throws here; a subclass must override this before an axis provider can be
             // obtained.
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [LineNumberTable(32)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual IProviderRsDataCellMx createDataCellProvider()
         {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
 
         // Intentionally does nothing at this level, so window activation has no effect unless

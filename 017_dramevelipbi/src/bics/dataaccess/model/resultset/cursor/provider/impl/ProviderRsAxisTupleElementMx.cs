@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl {
         [IKVM.Attributes.LineNumberTableAttribute(33)]
         public virtual IProviderQvCharacteristicMemberMx createCharacteristicMemberProvider() {
             // Subclasses that expose characteristic members must override this.
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
         }
     }
 }

@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl
 		[LineNumberTable(26)]
 		public virtual IProviderRsAxisTupleElementMx createTupleElementProvider()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		// No-op here; subclasses that track position override it.
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl
 		[LineNumberTable(36)]
 		public virtual IRsAxisTupleDataCellDetailsMx getDataCellDetailsInternal()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 	}
 }

@@ -5,11 +5,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.im
 	/// Blending description holding a primary query and the mappings that join other queries to it.
 	/// </summary>
 	[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Super), IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvBlendSpecification" })]
-	internal sealed class ProviderQvBlendSpecification : pritatix.lang.Object, IProviderQvBlendSpecification
+	internal sealed class ProviderQvBlendSpecification : java.lang.Object, IProviderQvBlendSpecification
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvMapping;>;")]
-		private pritatix.util.List mappings;
+		private java.util.List mappings;
 		private dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView primaryQuery;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(33)]
 		public ProviderQvMapping createMapping(IProviderQueryView query, QvMappingType type)
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.im
 		{
 			// The mappings list is created empty and is never replaced. The service argument is
 			// not kept.
-			mappings = new pritatix.util.ArrayList();
+			mappings = new java.util.ArrayList();
 		}
 		public void setPrimaryBlendingSource(IProviderQueryView primarySource)
 		{
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.im
 			return primaryQuery;
 		}
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvMapping;>;")]
-		public pritatix.util.List getMappings()
+		public java.util.List getMappings()
 		{
 			// Hands out the live list, so additions by callers change this specification directly.
 			return mappings;

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.impl
 {
 	using global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending;
-	using Object = global::pritatix.lang.Object;
+	using Object = global::java.lang.Object;
 
 	/// <summary>
 	/// Pairs a characteristic of the primary view with its counterpart in the secondary view;

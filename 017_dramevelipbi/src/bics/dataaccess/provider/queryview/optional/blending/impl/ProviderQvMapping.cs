@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.im
 [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Super)]
 [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvMapping" })]
 #endif
-internal sealed class ProviderQvMapping : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvMapping
+internal sealed class ProviderQvMapping : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending.IProviderQvMapping
 {
 #if (!COMPACT_FRAMEWORK)
 [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
@@ -21,7 +21,7 @@ private dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.QvMappingType
 [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 [IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvCharacteristicMapping;>;")]
 #endif
-private pritatix.util.List mappings;
+private java.util.List mappings;
 
 
 #if (!COMPACT_FRAMEWORK)
@@ -32,7 +32,7 @@ internal ProviderQvMapping(dramevel.ip.bi.bics.dataaccess.provider.queryview.IPr
   {
     this.targetQueryView = targetQueryView;
     this.type = type;
-    this.mappings = (pritatix.util.List) new pritatix.util.ArrayList();
+    this.mappings = (java.util.List) new java.util.ArrayList();
   }
 
   public  dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQueryView getSecondaryQueryView()
@@ -56,7 +56,7 @@ public  void addCharacteristicMapping(dramevel.ip.bi.bics.dataaccess.provider.qu
   }
 
   [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/blending/IProviderQvCharacteristicMapping;>;")]
-  public  pritatix.util.List getCharacteristicMappings()
+  public  java.util.List getCharacteristicMappings()
   {
     return this.mappings;
   }

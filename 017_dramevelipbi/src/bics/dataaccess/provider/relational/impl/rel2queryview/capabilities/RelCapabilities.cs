@@ -8,10 +8,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition;
 	
-	using pritatix;
+	using java;
 	using ikvm.runtime;
 	
-	using ENUM = pritatix.lang.Enum;
+	using ENUM = java.lang.Enum;
 
 	/// <summary> This enum represents the provider query view capabilities for
 	/// relational providers that are derived from OLAP2Rel queries.

@@ -1,13 +1,13 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.capabilities {
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition;
 using IKVM.Attributes;
 using ikvm.runtime;
-using Enum = pritatix.lang.Enum;
+using Enum = java.lang.Enum;
 
 /// <summary>
 /// Single-valued enum describing a relational source that supports no conditions at all: every flag
@@ -99,7 +99,7 @@ public sealed class RelCapabilitiesConditions : Enum, IProviderQvCapabilitiesCon
 		// Returns a copy, so callers cannot change the shared array of constants.
 		RelCapabilitiesConditions[] original = valuesArray;
 		RelCapabilitiesConditions[] result = new RelCapabilitiesConditions[original.Length];
-		pritatix.lang.System2.arraycopy(original, 0, result, 0, original.Length);
+		java.lang.System2.arraycopy(original, 0, result, 0, original.Length);
 		return result;
 	}
 

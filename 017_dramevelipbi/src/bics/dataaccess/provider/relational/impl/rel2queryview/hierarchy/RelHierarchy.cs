@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
@@ -198,7 +198,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			while (iterator.hasNext())
 			{
 				RelNodeType relNodeType = (RelNodeType)iterator.next();
-				if (pritatix.lang.String.instancehelper_equals(relNodeType.getName(), name))
+				if (java.lang.String.instancehelper_equals(relNodeType.getName(), name))
 				{
 					return relNodeType;
 				}

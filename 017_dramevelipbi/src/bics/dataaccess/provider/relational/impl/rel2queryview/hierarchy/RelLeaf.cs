@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			// left TEXT null or empty, so a non-empty text from the record always wins.
 			base.setRecordDetails(record);
 			string memberText = this.presentations[global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT.getIndex()];
-			if (memberText == null || global::pritatix.lang.String.instancehelper_isEmpty(memberText))
+			if (memberText == null || global::java.lang.String.instancehelper_isEmpty(memberText))
 			{
 				this.presentations[global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT.getIndex()] = this.providerLeaf.getValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 			}

@@ -2,7 +2,7 @@ using System;
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy
 {
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel" })]
-	public class RelLevel : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel
+	public class RelLevel : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private RelHierarchy hierarchy;
@@ -50,14 +50,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			168
 		})]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/RelInfoObjectMember;>;")]
-		public virtual pritatix.util.List getNodes()
+		public virtual java.util.List getNodes()
 		{
-			pritatix.util.List nodes = providerLevel.getNodes();
+			java.util.List nodes = providerLevel.getNodes();
 			// The result is sized to the provider list and filled in the same order, so the node
 			// at index i here corresponds to the provider node at index i. An empty provider list
 			// gives an empty, writable list, not null.
-			pritatix.util.List result = new pritatix.util.ArrayList(nodes.size());
-			pritatix.util.Iterator it = nodes.iterator();
+			java.util.List result = new java.util.ArrayList(nodes.size());
+			java.util.Iterator it = nodes.iterator();
 			while (it.hasNext())
 			{
 				// Each provider node is wrapped by the owning hierarchy rather than by this level,
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 {
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember" })]
-	public abstract class AbstractQvCharacteristicConsumerMember : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.@base.application.rri.ISender, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember
+	public abstract class AbstractQvCharacteristicConsumerMember : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.consumer.selector.ICharacteristicMember, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMember, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.@base.application.rri.ISender, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvInfoObjectMember
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic characteristic;
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			// Members of this base class carry no time span; a subclass that represents time must
 			// override this, otherwise callers get an exception rather than a default value.
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(94)]
@@ -263,7 +263,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			return this.getValue(presentation);
 		}
-		public virtual pritatix.util.Date getDate()
+		public virtual java.util.Date getDate()
 		{
 			return null;
 		}
@@ -291,25 +291,25 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			// Numeric and boolean access is not supported by default and always throws; only
 			// subclasses that override these can be read as numbers.
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(215)]
 		public virtual int getInt()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(223)]
 		public virtual long getLong()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(231)]
 		public virtual bool getBoolean()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(239)]
@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			// getDocuments throws while hasDocuments answers false, so callers are expected to
 			// check hasDocuments first.
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 		public virtual bool hasDocuments()
 		{
@@ -326,11 +326,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(255)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/rri/IReceiver;>;")]
-		public virtual pritatix.util.List getRRIReceivers()
+		public virtual java.util.List getRRIReceivers()
 		{
 			// An empty list is returned rather than null, so callers can iterate without a check;
 			// the shared empty list is not meant to be modified.
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		public virtual bool isGenericRRISender()
 		{

@@ -2,7 +2,7 @@ using IProviderMdHierarchy = dramevel.ip.bi.bics.dataaccess.provider.metadata.op
 using ProviderMdHierarchyCapability = dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.ProviderMdHierarchyCapability;
 using CapabilityBase = dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase;
 using IRelationalHierarchy = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy;
-using Collections = pritatix.util.Collections;
+using Collections = java.util.Collections;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy
 {
@@ -48,12 +48,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
             return null;
         }
 
-        public virtual pritatix.util.Date getValidFrom()
+        public virtual java.util.Date getValidFrom()
         {
             return null;
         }
 
-        public virtual pritatix.util.Date getValidTo()
+        public virtual java.util.Date getValidTo()
         {
             return null;
         }
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
         /// Empty although supports accepts NODE_ALIGNMENT_TOP, so callers that list capabilities
         /// see none.
         /// </summary>
-        public virtual pritatix.util.List getSupportedCapabilities()
+        public virtual java.util.List getSupportedCapabilities()
         {
             return Collections.emptyList();
         }

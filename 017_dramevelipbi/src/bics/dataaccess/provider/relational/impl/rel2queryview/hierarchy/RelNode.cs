@@ -11,9 +11,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using IRelationalNode = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNode;
 	using IRelationalNodeType = dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNodeType;
 	using MemberType = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType;
-	using ArrayList = pritatix.util.ArrayList;
-  using Iterator = pritatix.util.Iterator;
-  using List = pritatix.util.List;
+	using ArrayList = java.util.ArrayList;
+  using Iterator = java.util.Iterator;
+  using List = java.util.List;
   using HideFromJavaAttribute = IKVM.Attributes.HideFromJavaAttribute;
   using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 

@@ -19,11 +19,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using RelAttributeContainer = dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelAttributeContainer;
 	using RelSelectionComponent = dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent;
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
-	using Map = pritatix.util.Map;
-	using ArrayList = pritatix.util.ArrayList;
-	using HashMap = pritatix.util.HashMap;
-	using List = pritatix.util.List;
-	using Iterator = pritatix.util.Iterator;
+	using Map = java.util.Map;
+	using ArrayList = java.util.ArrayList;
+	using HashMap = java.util.HashMap;
+	using List = java.util.List;
+	using Iterator = java.util.Iterator;
 
 	/// <summary>
 	/// A node kind of a relational hierarchy, exposing the underlying node type's name and texts
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			}
 			else
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			// Trims overshoot from the list case, e.g. limit 5 with results 3 + 4 gives 7, cut to
 			// the first 5.
@@ -162,7 +162,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			// throws.
 			if (spaceRestriction != null && !spaceRestriction.isAll())
 			{
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			return searchMembers((IProviderComponent) searchSelection, maxMembers);
 		}
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 			if (this.memberAccessSupport == null)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("No member access support!");
+				throw new java.lang.UnsupportedOperationException("No member access support!");
 			}
 			IRelationalMember member = this.memberAccessSupport.getMember(name);
 			if (member != null && member.getType().isNode())

@@ -6,18 +6,18 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 {
 	using System.Runtime.CompilerServices;
 
-	using ArrayList = pritatix.util.ArrayList;
-	using Arrays = pritatix.util.Arrays;
-	using Collections = pritatix.util.Collections;
-	using HashMap = pritatix.util.HashMap;
-	using HashSet = pritatix.util.HashSet;
-	using Iterator = pritatix.util.Iterator;
-	using LinkedHashSet = pritatix.util.LinkedHashSet;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
-	using MapEntry = pritatix.util.MapEntry;
-	using Set = pritatix.util.Set;
-	using Integer = pritatix.lang.Integer;
+	using ArrayList = java.util.ArrayList;
+	using Arrays = java.util.Arrays;
+	using Collections = java.util.Collections;
+	using HashMap = java.util.HashMap;
+	using HashSet = java.util.HashSet;
+	using Iterator = java.util.Iterator;
+	using LinkedHashSet = java.util.LinkedHashSet;
+	using List = java.util.List;
+	using Map = java.util.Map;
+	using MapEntry = java.util.MapEntry;
+	using Set = java.util.Set;
+	using Integer = java.lang.Integer;
 
 	using IProviderRsDetailAccess = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccess;
 	using IProviderRsDetailAccessCharacteristicContext = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext;
@@ -1428,7 +1428,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		/// <summary>
 		/// This class holds and handles the final data cells.
 		/// </summary>
-		internal sealed partial class DataCellStorage : pritatix.lang.Object
+		internal sealed partial class DataCellStorage : java.lang.Object
 		{
 			/// <summary>
 			/// Contains the simple a.k.a. final data cells.
@@ -1567,7 +1567,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			/// This is the key class of this storage class. It will act as a key to identify the position (coordinate) of each
 			/// cell in the result set.
 			/// </summary>
-			internal sealed partial class Key : pritatix.lang.Object
+			internal sealed partial class Key : java.lang.Object
 			{
 				internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement columnElement;
 

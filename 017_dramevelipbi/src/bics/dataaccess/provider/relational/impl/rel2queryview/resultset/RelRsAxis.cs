@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	/// One result axis built from records: each characteristic position owns a level of a
 	/// member-entry tree, and tuples are produced by walking that tree depth first.
 	/// </summary>
-	internal sealed class RelRsAxis : global::pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis
+	internal sealed class RelRsAxis : global::java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis
 	{
 		private RelAxis qvAxis;
 
@@ -27,19 +27,19 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		private IProviderInfoObject lastObjectOnAxis;
 
-		private global::pritatix.util.ArrayList tuples;
+		private global::java.util.ArrayList tuples;
 
-		private global::pritatix.util.List adjustedHierarchyTuples;
+		private global::java.util.List adjustedHierarchyTuples;
 
 		private bool tuplesSet;
 
 		private int size;
 
-		private global::pritatix.util.List rootElements;
+		private global::java.util.List rootElements;
 
 		private int tupleElementIdCounter;
 
-		private global::pritatix.util.List resultTuples;
+		private global::java.util.List resultTuples;
 
 		internal RelRsAxis(RelAxis qvAxis)
 		{
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		internal void reset()
 		{
-			global::pritatix.util.List charcs = qvAxis.getCharacteristics();
+			global::java.util.List charcs = qvAxis.getCharacteristics();
 			numberOfCharacteristics = charcs.size();
 
 			structure = null;
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			}
 			else
 			{
-				rootElements = new global::pritatix.util.ArrayList();
+				rootElements = new global::java.util.ArrayList();
 			}
 			tupleElementIdCounter = 1;
 		}
@@ -112,8 +112,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			if (charPos == structurePosition)
 			{
 				charPos++;
-				global::pritatix.util.List structMembers = structure.getSelectedMembers();
-				global::pritatix.util.Iterator structMembersIt = structMembers.iterator();
+				global::java.util.List structMembers = structure.getSelectedMembers();
+				global::java.util.Iterator structMembersIt = structMembers.iterator();
 
 				while (structMembersIt.hasNext())
 				{
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		private RelRsAxisTupleElementBase addMember(RelRsAxisTupleElementBase parentElement, IRelCharacteristicMemberBase member)
 		{
-			global::pritatix.util.List childElements;
+			global::java.util.List childElements;
 			if (parentElement == null)
 			{
 				childElements = rootElements;
@@ -194,9 +194,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			return memberTupleElement;
 		}
 
-		private RelRsAxisTupleElementBase getTupleElementForMember(IProviderInfoObjectMember member, global::pritatix.util.List list)
+		private RelRsAxisTupleElementBase getTupleElementForMember(IProviderInfoObjectMember member, global::java.util.List list)
 		{
-			global::pritatix.util.Iterator elements = list.iterator();
+			global::java.util.Iterator elements = list.iterator();
 			while (elements.hasNext())
 			{
 				RelRsAxisTupleElementBase element = (RelRsAxisTupleElementBase) elements.next();
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			return memberTupleElement;
 		}
 
-		private global::pritatix.util.List getElementList(RelRsAxisTupleElementBase parentElement)
+		private global::java.util.List getElementList(RelRsAxisTupleElementBase parentElement)
 		{
 			if (parentElement == null)
 			{
@@ -268,7 +268,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			return parentElement.getNextObjectElements();
 		}
 
-		private int getInsertPosition(global::pritatix.util.List list, int startIndex, int newElementLevel, int indexOnLevel)
+		private int getInsertPosition(global::java.util.List list, int startIndex, int newElementLevel, int indexOnLevel)
 		{
 			int index = startIndex;
 
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			}
 		}
 
-		private void addNextObjectElement(global::pritatix.util.List list, RelRsAxisTupleElementBase newElement)
+		private void addNextObjectElement(global::java.util.List list, RelRsAxisTupleElementBase newElement)
 		{
 			dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.IRelHierarchyMember parent = ((dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.IRelHierarchyMember)newElement.getCharacteristicMember()).getParent();
 			for (int i = 0; i < list.size(); i++)
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			list.add(newElement);
 		}
 
-		public global::pritatix.util.List getTuples()
+		public global::java.util.List getTuples()
 		{
 			if (adjustedHierarchyTuples != null)
 			{
@@ -385,13 +385,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			return getOriginalTuples();
 		}
 
-		public global::pritatix.util.List getOriginalTuples()
+		public global::java.util.List getOriginalTuples()
 		{
 			if (!tuplesSet)
 			{
 				if (tuples == null)
 				{
-					tuples = new global::pritatix.util.ArrayList(size);
+					tuples = new global::java.util.ArrayList(size);
 				}
 				else
 				{
@@ -401,7 +401,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 				if (resultTuples == null)
 				{
-					resultTuples = new global::pritatix.util.ArrayList();
+					resultTuples = new global::java.util.ArrayList();
 				}
 				else
 				{
@@ -444,7 +444,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 					}
 				}
 
-				global::pritatix.util.List currentCharList;
+				global::java.util.List currentCharList;
 				if (charPos == 0)
 				{
 					currentCharList = rootElements;
@@ -484,18 +484,18 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				{
 					// The path array is cloned because tupleBase is overwritten on each branch.
 					// Without the clone, every tuple would share the last path.
-					RelRsAxisResultTuple tuple = new RelRsAxisResultTuple(size++, global::pritatix.util.Arrays.asList((RelRsAxisTupleElementBase[])global::pritatix.lang.Object.instancehelper_clone(tupleBase)), structurePosition, lastNode.getChildElements());
+					RelRsAxisResultTuple tuple = new RelRsAxisResultTuple(size++, global::java.util.Arrays.asList((RelRsAxisTupleElementBase[])global::java.lang.Object.instancehelper_clone(tupleBase)), structurePosition, lastNode.getChildElements());
 					tuples.add(tuple);
 					resultTuples.add(tuple);
 				}
 				else
 				{
-					tuples.add(new RelRsAxisTuple(size++, global::pritatix.util.Arrays.asList((RelRsAxisTupleElementBase[]) global::pritatix.lang.Object.instancehelper_clone(tupleBase)), structurePosition));
+					tuples.add(new RelRsAxisTuple(size++, global::java.util.Arrays.asList((RelRsAxisTupleElementBase[]) global::java.lang.Object.instancehelper_clone(tupleBase)), structurePosition));
 				}
 			}
 		}
 
-		private void createResultTuples(global::pritatix.util.List childElements, RelRsAxisTupleElementBase[] tupleBase, int charPos)
+		private void createResultTuples(global::java.util.List childElements, RelRsAxisTupleElementBase[] tupleBase, int charPos)
 		{
 			// Every non-structure position from charPos to the end is filled with the result
 			// member of the characteristic at that position.
@@ -518,8 +518,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			// each selected structure member.
 			if (structurePosition >= 0 && structurePosition > charPos)
 			{
-				global::pritatix.util.List structMembers = structure.getSelectedMembers();
-				global::pritatix.util.Iterator structMembersIt = structMembers.iterator();
+				global::java.util.List structMembers = structure.getSelectedMembers();
+				global::java.util.Iterator structMembersIt = structMembers.iterator();
 				while (structMembersIt.hasNext())
 				{
 					RelStructureMemberDataCell structMember = (RelStructureMemberDataCell) structMembersIt.next();
@@ -527,14 +527,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 					// the branch needs structurePosition > charPos >= 0.
 					tupleBase[structurePosition] = new RelRsAxisTupleElement(tupleBase[structurePosition - 1], structMember, tupleElementIdCounter++);
 					
-					RelRsAxisResultTuple tuple = new RelRsAxisResultTuple(size++, global::pritatix.util.Arrays.asList((RelRsAxisTupleElementBase[]) global::pritatix.lang.Object.instancehelper_clone(tupleBase)), structurePosition, childElements);
+					RelRsAxisResultTuple tuple = new RelRsAxisResultTuple(size++, global::java.util.Arrays.asList((RelRsAxisTupleElementBase[]) global::java.lang.Object.instancehelper_clone(tupleBase)), structurePosition, childElements);
 					tuples.add(tuple);
 					resultTuples.add(tuple);
 				}
 			}
 			else
 			{
-				RelRsAxisResultTuple tuple = new RelRsAxisResultTuple(size++, global::pritatix.util.Arrays.asList((RelRsAxisTupleElementBase[])global::pritatix.lang.Object.instancehelper_clone(tupleBase)), structurePosition, childElements);
+				RelRsAxisResultTuple tuple = new RelRsAxisResultTuple(size++, global::java.util.Arrays.asList((RelRsAxisTupleElementBase[])global::java.lang.Object.instancehelper_clone(tupleBase)), structurePosition, childElements);
 				tuples.add(tuple);
 				resultTuples.add(tuple);
 			}
@@ -565,7 +565,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			return null;
 		}
 
-		internal global::pritatix.util.Iterator resultTupleIterator()
+		internal global::java.util.Iterator resultTupleIterator()
 		{
 			return resultTuples.iterator();
 		}
@@ -587,11 +587,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		/// collapsed. It returns the indices of the removed tuples in order, or null when no
 		/// hierarchy needs trimming, in which case getTuples keeps returning the full list.
 		/// </summary>
-		internal global::pritatix.util.Set collapse(bool leafResultFlag)
+		internal global::java.util.Set collapse(bool leafResultFlag)
 		{
 			int collapsableLeaf = leafResultFlag ? 1 : 0;
-			global::pritatix.util.HashMap hierarchyMap = null;
-			global::pritatix.util.LinkedHashSet removedIndices = null;
+			global::java.util.HashMap hierarchyMap = null;
+			global::java.util.LinkedHashSet removedIndices = null;
 
 			for (int i = 0; i < characteristics.Length; i++)
 			{
@@ -604,10 +604,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 					{
 						if (hierarchyMap == null)
 						{
-							hierarchyMap = new global::pritatix.util.HashMap();
-							removedIndices = new global::pritatix.util.LinkedHashSet();
+							hierarchyMap = new global::java.util.HashMap();
+							removedIndices = new global::java.util.LinkedHashSet();
 						}
-						hierarchyMap.put(global::pritatix.lang.Integer.valueOf(i), global::pritatix.lang.Integer.valueOf(hierarchy.getInitialDrillLevel()));
+						hierarchyMap.put(global::java.lang.Integer.valueOf(i), global::java.lang.Integer.valueOf(hierarchy.getInitialDrillLevel()));
 					}
 				}
 			}
@@ -617,7 +617,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				return null;
 			}
 
-			adjustedHierarchyTuples = new global::pritatix.util.ArrayList(tuples.size());
+			adjustedHierarchyTuples = new global::java.util.ArrayList(tuples.size());
 
 			int tupleIndex = 0;
 			// Each tuple is tested against every trimmed hierarchy. Failing one of them ends the
@@ -625,11 +625,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			foreach (IProviderRsAxisTuple tuple in tuples)
 			{
 				bool isIncluded = false;
-				global::pritatix.util.Iterator hierarchyIterator = hierarchyMap.entrySet().iterator();
+				global::java.util.Iterator hierarchyIterator = hierarchyMap.entrySet().iterator();
 				while (hierarchyIterator.hasNext())
 				{
-					global::pritatix.util.MapEntry hierarchy = (global::pritatix.util.MapEntry)hierarchyIterator.next();
-					RelRsAxisTupleElementBase element = (RelRsAxisTupleElementBase) tuple.getElements().get(((global::pritatix.lang.Integer) hierarchy.getKey()).intValue());
+					global::java.util.MapEntry hierarchy = (global::java.util.MapEntry)hierarchyIterator.next();
+					RelRsAxisTupleElementBase element = (RelRsAxisTupleElementBase) tuple.getElements().get(((global::java.lang.Integer) hierarchy.getKey()).intValue());
 
 					if (element is RelRsAxisTupleElement)
 					{
@@ -651,9 +651,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 						int levelNumber = ((dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy.IRelHierarchyMember) element.getCharacteristicMember()).getLevelNumber();
 						// For example, with an initial drill level of 2, nodes at level 2 are kept
 						// and collapsed, levels 0 and 1 are kept, and level 3 is removed.
-						if (levelNumber <= ((global::pritatix.lang.Integer) hierarchy.getValue()).intValue())
+						if (levelNumber <= ((global::java.lang.Integer) hierarchy.getValue()).intValue())
 						{
-							if (levelNumber == ((global::pritatix.lang.Integer) hierarchy.getValue()).intValue() || isNotAssignedNode(element.getCharacteristicMember()))
+							if (levelNumber == ((global::java.lang.Integer) hierarchy.getValue()).intValue() || isNotAssignedNode(element.getCharacteristicMember()))
 							{
 								tupleElement.setDrillState(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.COLLAPSED);
 							}
@@ -687,7 +687,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				}
 				else
 				{
-					removedIndices.add(global::pritatix.lang.Integer.valueOf(tupleIndex));
+					removedIndices.add(global::java.lang.Integer.valueOf(tupleIndex));
 				}
 				tupleIndex++;
 			}

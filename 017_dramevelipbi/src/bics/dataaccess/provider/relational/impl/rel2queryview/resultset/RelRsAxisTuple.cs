@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
@@ -19,11 +19,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	{
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple"
 	})]
-	public class RelRsAxisTuple : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple 
+	public class RelRsAxisTuple : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple 
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsAxisTupleElementBase;>;")] 
-		private pritatix.util.List elements;
+		private java.util.List elements;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)] 
 		private int index;
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(ILjava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsAxisTupleElementBase;>;I)V")]
 		[LineNumberTable(new byte[] { 159, 171, 104, 103, 103, 135, 126, 103 })]
-		internal RelRsAxisTuple(int index, pritatix.util.List elements, int structurePosition)
+		internal RelRsAxisTuple(int index, java.util.List elements, int structurePosition)
 		{
 		    this.elements = elements;
 		    this.index = index;
@@ -56,13 +56,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsAxisTupleElementBase;>;")]
-		public virtual pritatix.util.List getElements()
+		public virtual java.util.List getElements()
 		{
 			return elements;
 		}
 
 		[LineNumberTable((ushort)69)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
@@ -118,7 +118,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		})]
 		public virtual RelRsAxisTupleElementBase getElement(IProviderQvCharacteristic infoObject)
 		{
-			pritatix.util.Iterator elementIter = this.elements.iterator();
+			java.util.Iterator elementIter = this.elements.iterator();
 			while (elementIter.hasNext())
 			{
 				RelRsAxisTupleElementBase tupleElement = (RelRsAxisTupleElementBase)elementIter.next();

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement", "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisTupleElementHierarchySupport"})]
 	abstract 
-	public class RelRsAxisTupleElementBase : pritatix.lang.Object, IProviderRsAxisTupleElement, IProviderRsAxisTupleElementHierarchySupport
+	public class RelRsAxisTupleElementBase : java.lang.Object, IProviderRsAxisTupleElement, IProviderRsAxisTupleElementHierarchySupport
 	{
 		// The previous element and the id are fixed at construction. The tuple, the next element
 		// and the children are attached later through setters.
@@ -64,11 +64,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[LineNumberTable(new byte[]{6, 107, 139})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsAxisTupleElementBase;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal virtual pritatix.util.List getNextObjectElements()
+		internal virtual java.util.List getNextObjectElements()
 		{
 			if (nextObjectElements == null)
 			{
-				nextObjectElements = new pritatix.util.ArrayList();
+				nextObjectElements = new java.util.ArrayList();
 			}
 			return nextObjectElements;
 		}
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		{
 			if (childElements == null)
 			{
-				childElements = new pritatix.util.ArrayList();
+				childElements = new java.util.ArrayList();
 			}
 			childElements.add(childResultElementBase);
 		}
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		// Returns null until addChildElement has been called at least once, unlike
 		// getNextObjectElements.
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsAxisTupleElementBase;>;")]
-		internal virtual pritatix.util.List getChildElements()
+		internal virtual java.util.List getChildElements()
 		{
 			return childElements;
 		}
@@ -124,12 +124,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		
 		// Delegates to the characteristic member, so this throws if getCharacteristicMember
 		// returns null.
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable((ushort)97)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return ((pritatix.lang.Object)getCharacteristicMember()).ToString();
+			return ((java.lang.Object)getCharacteristicMember()).ToString();
 		}
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -143,9 +143,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		private RelRsAxisTupleElementBase nextObjectResultElement;
 		
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsAxisTupleElementBase;>;")]
-		private pritatix.util.List nextObjectElements;
+		private java.util.List nextObjectElements;
 		
 		[Signature("Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsAxisTupleElementBase;>;")]
-		private pritatix.util.ArrayList childElements;
+		private java.util.ArrayList childElements;
 	}
 }

@@ -3,14 +3,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
     /// Cache of currency and unit descriptors, keyed by code together with the currency or unit
     /// flag, so one code can have both a currency entry and a unit entry.
     /// </summary>
-    public class RelRsCurrencyUnitContainer : pritatix.util.HashMap {
+    public class RelRsCurrencyUnitContainer : java.util.HashMap {
         private dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsCurrencyUnitContainer.CurrencyUnitMapKey lookup;
         private const long serialVersionUID = -4480815811812951925L;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)134, (byte)99, (byte)113, (byte)162, (byte)98, (byte)108, (byte)107, (byte)109, (byte)101, (byte)141, (byte)146, (byte)107, (byte)109, (byte)148 })]
         public virtual dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit @get(string currencyUnitString, bool isCurrency) {
             // A null or empty code has no descriptor and is never cached.
-            if (currencyUnitString == null || pritatix.lang.String.instancehelper_length(currencyUnitString) == 0) {
+            if (currencyUnitString == null || java.lang.String.instancehelper_length(currencyUnitString) == 0) {
                 return null;
             }
             object currencyUnit = null;
@@ -42,8 +42,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
         }
         [IKVM.Attributes.SourceFileAttribute("RelRsCurrencyUnitContainer.java")]
         [IKVM.Attributes.InnerClassAttribute((string)null, IKVM.Attributes.Modifiers.Static)]
-        [IKVM.Attributes.ImplementsAttribute(new string[] { "bali.io.Serializable" })]
-        internal sealed class CurrencyUnitMapKey : pritatix.lang.Object, pritatix.io.Serializable {
+        [IKVM.Attributes.ImplementsAttribute(new string[] { "java.io.Serializable" })]
+        internal sealed class CurrencyUnitMapKey : java.lang.Object, java.io.Serializable {
             internal string currencyUnit;
             internal bool isCurrency;
             private const long serialVersionUID = 4005319959617218946L;
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
                         }
                         return false;
                     }
-                    if (isCurrency == key.isCurrency && pritatix.lang.String.instancehelper_equals(currencyUnit, (object)key.currencyUnit)) {
+                    if (isCurrency == key.isCurrency && java.lang.String.instancehelper_equals(currencyUnit, (object)key.currencyUnit)) {
                         return true;
                     }
                     return false;

@@ -5,7 +5,7 @@ using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset
 {
 	[ModifiersAttribute(Modifiers.Super), Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit" })]
-	internal sealed class RelRsCurrencyUnitMixed : pritatix.lang.Object, 
+	internal sealed class RelRsCurrencyUnitMixed : java.lang.Object, 
         dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit
 	{
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
@@ -91,13 +91,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(70)]
 		public dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsUnitElement[] getUnits()
 		{
-			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsUnitElement[])pritatix.lang.Object.instancehelper_clone(RelRsCurrencyUnitMixed.UNIT_ELEMENTS);
+			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsUnitElement[])java.lang.Object.instancehelper_clone(RelRsCurrencyUnitMixed.UNIT_ELEMENTS);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(78)]
 		public dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement[] getCurrencies()
 		{
-			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement[])pritatix.lang.Object.instancehelper_clone(RelRsCurrencyUnitMixed.CURRENCY_ELEMENTS);
+			return (dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement[])java.lang.Object.instancehelper_clone(RelRsCurrencyUnitMixed.CURRENCY_ELEMENTS);
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport",
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellDetailsSupport"
 	})]
-	public abstract class RelRsDataCell : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellDetailsSupport
+	public abstract class RelRsDataCell : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellDetailsSupport
 	{
 		private bool calculatedValue;
 		protected internal global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelStructureMemberDataCell dataCell;
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 				return new global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsDataCellPercent();
 			}
 			global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException.cvh();
-			throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::pritatix.lang.StringBuilder("Invalid type: ").append(vt.getName()).ToString()));
+			throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::java.lang.StringBuilder("Invalid type: ").append(vt.getName()).ToString()));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			107
 		})]
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;)V")]
-		protected internal virtual void sum(global::pritatix.util.Set detailDataCells)
+		protected internal virtual void sum(global::java.util.Set detailDataCells)
 		{
 			this.valueException = global::dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED;
 		}
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			15,
 			107
 		})]
-		protected internal virtual void count(global::pritatix.util.Set detailDataCells)
+		protected internal virtual void count(global::java.util.Set detailDataCells)
 		{
 			this.valueException = global::dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED;
 		}
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			107
 		})]
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;)V")]
-		protected internal virtual void maximum(global::pritatix.util.Set detailDataCells)
+		protected internal virtual void maximum(global::java.util.Set detailDataCells)
 		{
 			this.valueException = global::dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED;
 		}
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			25,
 			107
 		})]
-		protected internal virtual void minimum(global::pritatix.util.Set detailDataCells)
+		protected internal virtual void minimum(global::java.util.Set detailDataCells)
 		{
 			this.valueException = global::dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED;
 		}
@@ -273,7 +273,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			107
 		})]
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;)V")]
-		protected internal virtual void average(global::pritatix.util.Set detailDataCells)
+		protected internal virtual void average(global::java.util.Set detailDataCells)
 		{
 			this.valueException = global::dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.UNDEFINED;
 		}
@@ -359,56 +359,56 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[LineNumberTable(153)]
 		public virtual int getNumericalPrecision()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(161)]
 		public virtual int getDefaultDecimalPlaces()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(169)]
 		public virtual double getValue()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(177)]
 		public virtual long getInt()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(186)]
 		public virtual long getLong()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(194)]
-		public virtual global::pritatix.util.Date getDate()
+		public virtual global::java.util.Date getDate()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(202)]
 		public virtual long getTimeSpan()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(210)]
 		public virtual string getString()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		public global::dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getValueException()
@@ -442,7 +442,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			if (this.getValueType() != dataCell2.getValueType())
 			{
 				global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException.cvh();
-				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::pritatix.lang.StringBuilder("Incompatible value types: ").append(this.getValueType()).append(" / ").append(dataCell2.getValueType()).ToString()));
+				throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::java.lang.StringBuilder("Incompatible value types: ").append(this.getValueType()).append(" / ").append(dataCell2.getValueType()).ToString()));
 			}
 			if (!this.valueException.isValidValue())
 			{
@@ -489,7 +489,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			if (this.getValueType() != dataCell2.getValueType())
 			{
 				global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException.cvh();
-				throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::pritatix.lang.StringBuilder("Incompatible value types: ").append(this.getValueType()).append(" / ").append(dataCell2.getValueType()).ToString()));
+				throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::java.lang.StringBuilder("Incompatible value types: ").append(this.getValueType()).append(" / ").append(dataCell2.getValueType()).ToString()));
 			}
 			if (!this.valueException.isValidValue())
 			{
@@ -555,7 +555,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			103,
 			139
 		})]
-		internal static global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsDataCell calculateResult(global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelStructureMemberDataCell cell, global::pritatix.util.Set dataCells)
+		internal static global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsDataCell calculateResult(global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.RelStructureMemberDataCell cell, global::java.util.Set dataCells)
 		{
 			global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsDataCell result = global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsDataCell.createForAggregationMode(cell);
 			result.dataCell = cell;
@@ -625,7 +625,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		})]
 		internal virtual void addDataCell(global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsDataCell dataCell2)
 		{
-			global::pritatix.util.LinkedHashSet temp = new global::pritatix.util.LinkedHashSet(2);
+			global::java.util.LinkedHashSet temp = new global::java.util.LinkedHashSet(2);
 			temp.add(this);
 			temp.add(dataCell2);
 			this.sum(temp);
@@ -635,7 +635,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[LineNumberTable(444)]
 		public virtual int getDefaultScalingFactor()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 
 		// The base form never has cell details; subclasses may override this.
@@ -648,7 +648,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[LineNumberTable(460)]
 		public virtual bool getBoolean()
 		{
-			throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 		}
 	}
 }

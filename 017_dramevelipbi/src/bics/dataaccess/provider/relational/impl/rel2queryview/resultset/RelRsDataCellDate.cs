@@ -4,10 +4,10 @@ using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.service.session;
 using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
 
-using pritatix.io;
-using pritatix.lang;
-using pritatix.text;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.text;
+using java.util;
 
 
 

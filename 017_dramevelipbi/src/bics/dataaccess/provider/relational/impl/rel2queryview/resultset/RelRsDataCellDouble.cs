@@ -1,6 +1,6 @@
 using IKVM.Attributes;
 using System;
-using pritatix;
+using java;
 using com;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset;
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 						valueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.ZERO;
 					}
 				}
-				catch (pritatix.lang.NumberFormatException)
+				catch (java.lang.NumberFormatException)
 				{
 					// An unparsable field leaves value at whatever it held before and marks the
 					// cell ERROR.
@@ -212,12 +212,12 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			139
 		})]
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;)V")]
-		protected internal override void minimum(pritatix.util.Set detailDataCells)
+		protected internal override void minimum(java.util.Set detailDataCells)
 		{
 			// cnt marks whether any eligible detail cell was seen; the first eligible cell is
 			// always copied, whatever its value.
 			int cnt = 0;
-			pritatix.util.Iterator iterator = detailDataCells.iterator();
+			java.util.Iterator iterator = detailDataCells.iterator();
 			while (iterator.hasNext())
 			{
 				RelRsDataCell dataCell = (RelRsDataCell)(object)iterator.next();
@@ -258,10 +258,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			139
 		})]
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/resultset/RelRsDataCell;>;)V")]
-		protected internal override void maximum(pritatix.util.Set detailDataCells)
+		protected internal override void maximum(java.util.Set detailDataCells)
 		{
 			int cnt = 0;
-			pritatix.util.Iterator iterator = detailDataCells.iterator();
+			java.util.Iterator iterator = detailDataCells.iterator();
 			while (iterator.hasNext())
 			{
 				RelRsDataCell dataCell = (RelRsDataCell)(object)iterator.next();
@@ -299,10 +299,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		}
 
 		[LineNumberTable((ushort)231)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			return pritatix.lang.String.valueOf(value);
+			return java.lang.String.valueOf(value);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using System.Runtime.CompilerServices;
 using IKVM.Runtime;
 using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 						this.valueException = ValueException.ZERO;
 					}
 				}
-				catch (pritatix.lang.NumberFormatException)
+				catch (java.lang.NumberFormatException)
 				{
 					// Unparseable values mark the cell ERROR and keep the previous value.
 					this.valueException = ValueException.ERROR;
@@ -175,7 +175,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		public override string ToString()
 		{
-			return pritatix.lang.String.valueOf(this.value);
+			return java.lang.String.valueOf(this.value);
 		}
 	}
 }

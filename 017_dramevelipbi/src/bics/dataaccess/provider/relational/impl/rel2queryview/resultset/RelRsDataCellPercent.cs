@@ -4,8 +4,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.rolesupport;
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix;
-	using pritatix.lang;
+	using java;
+	using java.lang;
 
 	public class RelRsDataCellPercent : RelRsDataCell
 	{
@@ -133,7 +133,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		[LineNumberTable(133)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return String.valueOf(this.value);

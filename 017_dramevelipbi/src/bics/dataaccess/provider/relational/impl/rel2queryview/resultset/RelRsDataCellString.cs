@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset
 {
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		/// <summary>
 		/// Returns the stored text itself, which is null when the record held no value.
 		/// </summary>
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return value;

@@ -1,11 +1,11 @@
 using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset
 {
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			}
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(114)]
 		public override string ToString()

@@ -4,15 +4,15 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
 	using IProviderRsDetailAccess = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccess;
 	using IProviderRsDetailAccessCharacteristicContext = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext;
-	using List = pritatix.util.List;
-	using ArrayList = pritatix.util.ArrayList;
+	using List = java.util.List;
+	using ArrayList = java.util.ArrayList;
 
 	/// <summary>
 	/// Provide access to the details which were used to evaluate the result set.
 	/// 
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccess"})]
-	public sealed class RelRsDetailAccess : pritatix.lang.Object, IProviderRsDetailAccess
+	public sealed class RelRsDetailAccess : java.lang.Object, IProviderRsDetailAccess
 	{
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsDetailAccessCharacteristicContext;>;")]
 		private readonly List rowsDetails;

@@ -5,14 +5,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 	using IProviderRsDetailAccessCharacteristicContext = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext;
-	using ArrayList = pritatix.util.ArrayList;
+	using ArrayList = java.util.ArrayList;
 	using IProviderQvCharacteristic = dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic;
 	using IProviderInfoObjectMember = dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;
 	using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	using Modifiers = IKVM.Attributes.Modifiers;
 
 	[ModifiersAttribute(Modifiers.Super)]

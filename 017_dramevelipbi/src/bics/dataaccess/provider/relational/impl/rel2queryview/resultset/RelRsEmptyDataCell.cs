@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 using dramevel.ip.bi.@base.application.@base;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 {
 	[Modifiers(Modifiers.Super)]
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell" })]
-	internal sealed class RelRsEmptyDataCell : pritatix.lang.Object, IProviderRsDataCell
+	internal sealed class RelRsEmptyDataCell : java.lang.Object, IProviderRsDataCell
 	{
 		[LineNumberTable(13)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			return 0L;
 		}
 
-		public pritatix.util.Date getDate()
+		public java.util.Date getDate()
 		{
 			return null;
 		}
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			return ValueType.DOUBLE;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return "NULL";
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		{
 			// Boolean access is not supported on an empty cell and always throws, unlike the other
 			// getters, which return 0 or null.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public long getLong()

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Security;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset

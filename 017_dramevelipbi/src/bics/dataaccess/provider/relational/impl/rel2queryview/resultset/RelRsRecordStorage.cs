@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	/// Buffers every result row as an object array indexed by each extractor's record storage
 	/// content id, so a row's values can be read after focusing it with setFocusRow.
 	/// </summary>
-	public class RelRsRecordStorage : pritatix.lang.Object
+	public class RelRsRecordStorage : java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IRecordExtractor[] extractors;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		private int lastRowAccessed;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Ljava/util/List<[Ljava/lang/Object;>;")]
-		private pritatix.util.List storage;
+		private java.util.List storage;
 
 		private object[] lastElementsAccessed;
 
@@ -33,13 +33,13 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			// every fillStorage.
 			if (this.lastRowAccessed < 0)
 			{
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("setFocusRow is missing"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("setFocusRow is missing"));
 			}
 			return (RelCharacteristicMember)this.lastElementsAccessed[characteristic.getRecordStorageContentId()];
 		}
 
 		[Signature("()Ljava/util/List<[Ljava/lang/Object;>;")]
-		public virtual pritatix.util.List getStorage()
+		public virtual java.util.List getStorage()
 		{
 			return this.storage;
 		}
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			int characteristicCount = qv.getCharacteristics().size() - ((dataCellCount <= 0) ? 0 : 1);
 			int extractorCount = characteristicCount + dataCellCount;
 			this.extractors = new IRecordExtractor[extractorCount];
-			pritatix.util.Iterator iterator = qv.getCharacteristics().iterator();
+			java.util.Iterator iterator = qv.getCharacteristics().iterator();
 			// The first pass walks the characteristics and the second the data cells; the iterator
 			// is swapped at the end of each pass.
 			for (int pass = 0; pass < 2; pass++)
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			}
 			this.numberOfExtractors = this.extractors.Length;
 			this.lastRowAccessed = -1;
-			this.storage = new pritatix.util.ArrayList(512);
+			this.storage = new java.util.ArrayList(512);
 		}
 
 		[LineNumberTable(new byte[]
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			237, 50, 255, 22, 80, 103, 103, 168
 		}), MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IField;>;Lcom/sap/ip/bi/bics/dataaccess/provider/relational/IRecords;)V")]
-		internal virtual void fillStorage(pritatix.util.Set fields, IRecords records)
+		internal virtual void fillStorage(java.util.Set fields, IRecords records)
 		{
 			// Clearing the rows and focus first means a failed fill leaves no rows from an earlier
 			// fill behind.
@@ -174,14 +174,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 					this.storage.add(array);
 				}
 			}
-			catch (pritatix.lang.RuntimeException ex)
+			catch (java.lang.RuntimeException ex)
 			{
-				pritatix.lang.Throwable.__map(ex, true);
-				pritatix.lang.RuntimeException runtimeException = ex;
+				java.lang.Throwable.__map(ex, true);
+				java.lang.RuntimeException runtimeException = ex;
 				runtimeException.printStackTrace();
 				// The exception is logged and then rethrown unchanged, so callers still see the
 				// failure.
-				throw pritatix.lang.Throwable.__unmap(runtimeException);
+				throw java.lang.Throwable.__unmap(runtimeException);
 			}
 		}
 
@@ -199,7 +199,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		{
 			if (this.lastRowAccessed < 0)
 			{
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("setFocusRow is missing"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("setFocusRow is missing"));
 			}
 			return (RelRsDataCell)this.lastElementsAccessed[cell.getRecordStorageContentId()];
 		}

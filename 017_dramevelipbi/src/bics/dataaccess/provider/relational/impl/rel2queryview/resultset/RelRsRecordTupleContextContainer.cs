@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset {
     [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)32)]
-    internal sealed partial class RelRsRecordTupleContextContainer : pritatix.lang.Object {
+    internal sealed partial class RelRsRecordTupleContextContainer : java.lang.Object {
         internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement axisTupleElementContext;
 
         internal dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset.RelRsAxisTupleElement[] axisTupleElementContextForStructureMembers;

@@ -2,7 +2,7 @@ using IKVM.Attributes;
 
 using System.Runtime.CompilerServices;
 
-using pritatix.util;
+using java.util;
 
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;

@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 
 		// Adds a from-to filter to selections and returns the field it filters on, or null when no
 		// single field fits.
-		internal override IField addSelectionsForProvider(pritatix.util.List selections)
+		internal override IField addSelectionsForProvider(java.util.List selections)
 		{
 			if (infoObject is RelStructure)
 			{

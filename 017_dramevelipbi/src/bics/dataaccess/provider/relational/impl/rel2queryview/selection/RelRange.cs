@@ -16,10 +16,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 	using IProviderPresentationMemberSupport = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport;
 	using IProviderRange = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderRange;
 
-	using CharSequence = pritatix.lang.CharSequence;
-	using Pattern = pritatix.util.regex.Pattern;
-	using List = pritatix.util.List;
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using CharSequence = java.lang.CharSequence;
+	using Pattern = java.util.regex.Pattern;
+	using List = java.util.List;
+	using StringBuilder = java.lang.StringBuilder;
 
 	public class RelRange : RelInterval, IProviderRange
 	{

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		private bool providerSelectionInSync;
 		
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final), global::IKVM.Attributes.SignatureAttribute ("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-		private global::pritatix.util.List capabilities;
+		private global::java.util.List capabilities;
 		private bool hsb;
 		private global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelCartesianProduct cartesianProduct;
 		
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			// Capabilities match by name, ignoring case, not by instance.
 			for (int index = 0; index < this.getSupportedCapabilities().size(); index++)
 			{
-				if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase(((global::dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase) this.getSupportedCapabilities().@get(index)).getName(), capability.getName()))
+				if (global::java.lang.String.instancehelper_equalsIgnoreCase(((global::dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase) this.getSupportedCapabilities().@get(index)).getName(), capability.getName()))
 				{
 					return true;
 				}
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		}
 		
 		[global::IKVM.Attributes.SignatureAttribute ("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-		public virtual global::pritatix.util.List getSupportedCapabilities()
+		public virtual global::java.util.List getSupportedCapabilities()
 		{
 			return this.capabilities;
 		}
@@ -145,7 +145,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			}
 			else
 			{
-				throw global::pritatix.lang.Throwable.__unmap((global::System.Exception) new global::pritatix.lang.UnsupportedOperationException());
+				throw global::java.lang.Throwable.__unmap((global::System.Exception) new global::java.lang.UnsupportedOperationException());
 			}
 		}
 		
@@ -165,7 +165,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute(168)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent createComponent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType componentType)
 		{
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception) new global::pritatix.lang.UnsupportedOperationException());
+			throw global::java.lang.Throwable.__unmap((global::System.Exception) new global::java.lang.UnsupportedOperationException());
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining), global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 
@@ -196,8 +196,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			{
 				// Every selectable field is cleared first, so a field whose component no longer
 				// restricts it ends up unfiltered rather than keeping a stale selection.
-				global::pritatix.util.List selectableFields = this.providerSelectionSupport.getSelectableFields();
-				global::pritatix.util.Iterator iterator = selectableFields.iterator();
+				global::java.util.List selectableFields = this.providerSelectionSupport.getSelectableFields();
+				global::java.util.Iterator iterator = selectableFields.iterator();
 				global::dramevel.ip.bi.bics.dataaccess.provider.relational.IField field;
 				while (iterator.hasNext())
 				{
@@ -205,14 +205,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 					this.providerSelectionSupport.removeSelection(field);
 				}
 				iterator = this.cartesianProduct.getComponents().iterator();
-				global::pritatix.util.ArrayList selections = new global::pritatix.util.ArrayList(10);
+				global::java.util.ArrayList selections = new global::java.util.ArrayList(10);
 				// Recomputed from scratch on each push, so a component that produced an empty
 				// selection earlier does not keep the flag set.
 				this.hsb = false;
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent component = (global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent) iterator.next();
-					((global::pritatix.util.List) selections).clear();
+					((global::java.util.List) selections).clear();
 					field = component.addSelectionsForProvider(selections);
 					// Components whose field is null or not selectable on the provider are
 					// skipped, and their restriction is never sent.
@@ -220,17 +220,17 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 					{
 						// A selectable field with zero selection entries marks the whole selection
 						// as empty instead of being pushed; isEmpty reports this flag.
-						if (((global::pritatix.util.List) selections).size() == 0)
+						if (((global::java.util.List) selections).size() == 0)
 						{
 							this.hsb = true;
 						}
-						else if (((global::pritatix.util.List) selections).size() == 1)
+						else if (((global::java.util.List) selections).size() == 1)
 						{
-							this.providerSelectionSupport.setSelection(field, (global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.ISelectionComponent) ((global::pritatix.util.List) selections).@get(0));
+							this.providerSelectionSupport.setSelection(field, (global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.ISelectionComponent) ((global::java.util.List) selections).@get(0));
 						}
 						else if (this.providerSelectionSupport.supportsMultiComponentSelection(field))
 						{
-							this.providerSelectionSupport.setSelection(field, (global::pritatix.util.List) selections);
+							this.providerSelectionSupport.setSelection(field, (global::java.util.List) selections);
 						}
 					}
 				}
@@ -253,18 +253,18 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			160, 153, 104, 145, 101, 108, 107, 237, 61, 
 			232, 70
 		})]
-		public virtual global::pritatix.util.Collection getSelectedCharacteristics()
+		public virtual global::java.util.Collection getSelectedCharacteristics()
 		{
 			// Collects the info object of each component that restricts its characteristic;
 			// components selecting all values are left out.
-			global::pritatix.util.ArrayList characteristics = new global::pritatix.util.ArrayList(10);
-			global::pritatix.util.Iterator iterator = this.cartesianProduct.getComponents().iterator();
+			global::java.util.ArrayList characteristics = new global::java.util.ArrayList(10);
+			global::java.util.Iterator iterator = this.cartesianProduct.getComponents().iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent component = (global::dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent) iterator.next();
 				if (!component.isAll())
 				{
-					((global::pritatix.util.Collection) characteristics).@add(component.getInfoObject());
+					((global::java.util.Collection) characteristics).@add(component.getInfoObject());
 				}
 			}
 			return characteristics;

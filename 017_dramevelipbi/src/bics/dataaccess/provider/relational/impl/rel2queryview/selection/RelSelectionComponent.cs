@@ -3,8 +3,8 @@ using __IKVM_System_ComponentModel_EditorBrowsableState = global::System.Compone
 using __IKVM_System_Runtime_CompilerServices_ExtensionAttribute = global::System.Runtime.CompilerServices.ExtensionAttribute;
 using __IKVM_System_Runtime_CompilerServices_MethodImplAttribute = global::System.Runtime.CompilerServices.MethodImplAttribute;
 using __IKVM_System_Runtime_CompilerServices_MethodImplOptions = global::System.Runtime.CompilerServices.MethodImplOptions;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -34,11 +34,11 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			dramevel.ip.bi.@base.application.@base.ValueType valueType = member1.getInfoObject().getMemberValueType();
 			if (valueType != null && valueType.isNumber())
 			{
-				result = pritatix.lang.Double.compare(member1.getDouble(), member2.getDouble());
+				result = java.lang.Double.compare(member1.getDouble(), member2.getDouble());
 			}
 			else
 			{
-				result = pritatix.lang.String.instancehelper_compareTo(member1.getName(), member2.getName());
+				result = java.lang.String.instancehelper_compareTo(member1.getName(), member2.getName());
 			}
 			if (result > 0)
 			{
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[Modifiers(Modifiers.Abstract)]
 		internal virtual IField addSelectionsForProvider(List components)
 		{
-			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent.addSelectionsForProvider(Lbali.util.List;)Ldramevel.ip.bi.bics.dataaccess.provider.relational.IField;");
+			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent.addSelectionsForProvider(Ljava.util.List;)Ldramevel.ip.bi.bics.dataaccess.provider.relational.IField;");
 		}
 		
 		// By default a part does not select every member. Parts that can mean "all" override this.

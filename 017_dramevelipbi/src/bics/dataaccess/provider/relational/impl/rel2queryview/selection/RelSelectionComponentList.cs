@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			235, 107
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.List filterMembers(pritatix.util.Collection members, int maxMembers)
+		public override java.util.List filterMembers(java.util.Collection members, int maxMembers)
 		{
 			// Stays empty when there are no components, which makes every member pass up to the
 			// limit.
@@ -62,8 +62,8 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			{
 				limit = maxMembers;
 			}
-			pritatix.util.Iterator iterator = members.iterator();
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(limit);
+			java.util.Iterator iterator = members.iterator();
+			java.util.ArrayList arrayList = new java.util.ArrayList(limit);
 			int count = 0;
 			while (iterator.hasNext())
 			{
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		}
 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/relational/impl/rel2queryview/selection/RelSelectionComponent;>;")]
-		public virtual pritatix.util.List getComponents()
+		public virtual java.util.List getComponents()
 		{
 			return components;
 		}
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			if ((object)providerSelection.getType() == (object)Selection.ComponentType.CHARACTERISTIC_SELECTION)
 			{
 				IRelationalSelectionList relationalSelectionList = (IRelationalSelectionList)providerSelection;
-				pritatix.util.Iterator iterator = relationalSelectionList.getSelections().iterator();
+				java.util.Iterator iterator = relationalSelectionList.getSelections().iterator();
 				while (iterator.hasNext())
 				{
 					IRelationalSelection relationalSelection = (IRelationalSelection)iterator.next();
@@ -229,7 +229,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal override bool containsMember(IProviderInfoObjectMember member)
 		{
-			pritatix.util.List memberList = pritatix.util.Arrays.asList(new IProviderInfoObjectMember[]
+			java.util.List memberList = java.util.Arrays.asList(new IProviderInfoObjectMember[]
 			{
 				member
 			});
@@ -247,14 +247,14 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 			74
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal override IField addSelectionsForProvider(pritatix.util.List selections)
+		internal override IField addSelectionsForProvider(java.util.List selections)
 		{
 			// Structures contribute no selections and report no field.
 			if (infoObject is RelStructure)
 			{
 				return null;
 			}
-			pritatix.util.Iterator iterator = getComponents().iterator();
+			java.util.Iterator iterator = getComponents().iterator();
 			IField result = null;
 			bool fieldsDiffer = false;
 			while (iterator.hasNext())

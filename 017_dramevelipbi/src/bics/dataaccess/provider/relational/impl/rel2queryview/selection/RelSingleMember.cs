@@ -3,8 +3,8 @@ using __IKVM_System_ComponentModel_EditorBrowsableState = global::System.Compone
 using __IKVM_System_Runtime_CompilerServices_ExtensionAttribute = global::System.Runtime.CompilerServices.ExtensionAttribute;
 using __IKVM_System_Runtime_CompilerServices_MethodImplAttribute = global::System.Runtime.CompilerServices.MethodImplAttribute;
 using __IKVM_System_Runtime_CompilerServices_MethodImplOptions = global::System.Runtime.CompilerServices.MethodImplOptions;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.hierarchy;
 using IKVM.Attributes;
 using System;
@@ -285,7 +285,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
 		
 		[LineNumberTable(189)]
 		[MethodImpl(__IKVM_System_Runtime_CompilerServices_MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// This throws when no member is set.

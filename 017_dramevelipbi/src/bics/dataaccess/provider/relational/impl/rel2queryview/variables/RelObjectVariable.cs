@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.variables;
 namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.variables
 {

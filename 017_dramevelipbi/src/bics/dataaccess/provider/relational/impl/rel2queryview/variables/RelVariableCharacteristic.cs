@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix.util;
+    using java.util;
 
     /// <summary>
     /// Presents a relational variable as a characteristic. Members that are not artificial are
@@ -163,9 +163,9 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
             113, 112, 159, 39}), MethodImpl(MethodImplOptions.NoInlining)]
         private String formatDate(String value)
         {
-            if (pritatix.lang.String.instancehelper_matches(value, this.acceptedRegularExpressionForDate))
+            if (java.lang.String.instancehelper_matches(value, this.acceptedRegularExpressionForDate))
             {
-                value = new pritatix.lang.StringBuilder().append(value.Substring(0, 4)).append('-').append(value.Substring(4, 2)).append('-').append(value.Substring(6)).ToString();
+                value = new java.lang.StringBuilder().append(value.Substring(0, 4)).append('-').append(value.Substring(4, 2)).append('-').append(value.Substring(6)).ToString();
             }
             return value;
         }
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
                     dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent comp = (dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.selection.RelSelectionComponent)it.next();
                     if (comp.getType() != dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER)
                     {
-                        throw new pritatix.lang.UnsupportedOperationException();
+                        throw new java.lang.UnsupportedOperationException();
                     }
                     // mapMember can return null for a member that is not a literal, and that null
                     // is added to the list as is.
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
             // Only an unrestricted space is accepted, meaning null or "all". Any real restriction
             // throws.
             if (spaceRestriction != null && !spaceRestriction.isAll()) {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
             return this.searchMembers((dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent)searchSelection, maxMembers);
         }
@@ -279,10 +279,10 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.
             return base.getSelectionStateCapabilities();
         }
 
-        [LineNumberTable(198), NameSig("toString", "()Lbali.lang.String;"), MethodImpl(MethodImplOptions.NoInlining)]
+        [LineNumberTable(198), NameSig("toString", "()Ljava.lang.String;"), MethodImpl(MethodImplOptions.NoInlining)]
         public override String ToString()
         {
-            return new pritatix.lang.StringBuilder().append(this.getName()).append(" (").append(this.getText()).append(")").ToString();
+            return new java.lang.StringBuilder().append(this.getName()).append(" (").append(this.getText()).append(")").ToString();
         }
     }
 }

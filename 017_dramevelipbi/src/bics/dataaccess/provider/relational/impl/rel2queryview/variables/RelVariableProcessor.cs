@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java.io;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.command;

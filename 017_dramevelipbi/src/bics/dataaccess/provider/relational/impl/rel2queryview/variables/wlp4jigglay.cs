@@ -162,7 +162,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
     /// </summary>
     public virtual bool applySampleValue(bool allowError) {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -180,7 +180,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual string getDisplayString() {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -206,7 +206,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual void applyPersonalization() {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -216,7 +216,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual void savePersonalization() {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -226,7 +226,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual void removePersonalization() {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -256,9 +256,9 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
     /// <summary>
     /// Always holds exactly the one requestor passed to the constructor, which may be null.
     /// </summary>
-    public virtual pritatix.util.List getBaseRequestors() {
+    public virtual java.util.List getBaseRequestors() {
 
-      return pritatix.util.Collections.singletonList((object)requestor);    
+      return java.util.Collections.singletonList((object)requestor);    
 
     }
 
@@ -290,7 +290,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual bool supportsStringInput() {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -300,7 +300,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual bool hasInputString() {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -310,7 +310,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual string getInputString() {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -320,7 +320,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual bool setInputString(string @inputString) {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -330,7 +330,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual bool setInputString(string @inputString, bool allowError) {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -340,7 +340,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual bool validateInputString(string @inputString) {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -384,7 +384,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual void setValue(dramevel.ip.bi.@base.application.variables.IVariable @variable) {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -394,7 +394,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual bool processSetValueCommand(dramevel.ip.bi.@base.parameter.IParameterList @command) {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -404,7 +404,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual bool readStateFromDom(dramevel.ip.bi.@base.service.xml.IDomReader @cmdRoot, bool @allowError) {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -414,7 +414,7 @@ internal abstract class RelVariable : dramevel.ip.bi.@base.@event.EventSource, d
 
     public virtual void writeStateIntoDom(dramevel.ip.bi.@base.service.xml.IDomWriter @cmdRoot, long @serializeMode) {
 
-      throw new pritatix.lang.UnsupportedOperationException();
+      throw new java.lang.UnsupportedOperationException();
 
       
 
@@ -548,7 +548,7 @@ internal sealed class RelCharacteristicMemberVariable : RelVariable , dramevel.i
 
         // provider is single selection
 
-        pritatix.util.Iterator components = selection.getComponents().iterator();
+        java.util.Iterator components = selection.getComponents().iterator();
 
         while (components.hasNext())
 
@@ -582,7 +582,7 @@ internal sealed class RelCharacteristicMemberVariable : RelVariable , dramevel.i
 
         // iterate through all components
 
-        pritatix.util.Iterator components = selection.getComponents().iterator();
+        java.util.Iterator components = selection.getComponents().iterator();
 
         while (components.hasNext())
 
@@ -634,7 +634,7 @@ internal sealed class RelCharacteristicMemberVariable : RelVariable , dramevel.i
 
               {
 
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
 
               }
 
@@ -760,7 +760,7 @@ using dramevel.ip.bi.bics.poly.api.types;
 /// A single-value enum stating that this connection type reads MASTER and BOOKED data and supports
 /// result set access modes.
 /// </summary>
-public sealed class BoclyCapabilitiesStaticReadMode : pritatix.lang.Enum , dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticReadMode {
+public sealed class BoclyCapabilitiesStaticReadMode : java.lang.Enum , dramevel.ip.bi.bics.poly.api.capabilities.connectionType.IPolyCapabilitiesStaticReadMode {
 
     internal static BoclyCapabilitiesStaticReadMode instanceValue;
 
@@ -799,11 +799,11 @@ public sealed class BoclyCapabilitiesStaticReadMode : pritatix.lang.Enum , drame
 
 
 
-    public pritatix.util.List getSupportedReadModes() {
+    public java.util.List getSupportedReadModes() {
 
       // A new list is built on each call, so changes a caller makes to it do not affect other
       // callers.
-      return pritatix.util.Arrays.asList((object[])new PolyReadMode[]{PolyReadMode.MASTER, PolyReadMode.BOOKED});
+      return java.util.Arrays.asList((object[])new PolyReadMode[]{PolyReadMode.MASTER, PolyReadMode.BOOKED});
 
     }
 
@@ -837,7 +837,7 @@ public sealed class BoclyCapabilitiesStaticReadMode : pritatix.lang.Enum , drame
     /// </summary>
     public static BoclyCapabilitiesStaticReadMode valueOf(string @name) {
 
-      return (BoclyCapabilitiesStaticReadMode)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticReadMode).TypeHandle), @name);
+      return (BoclyCapabilitiesStaticReadMode)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(BoclyCapabilitiesStaticReadMode).TypeHandle), @name);
 
     }
 

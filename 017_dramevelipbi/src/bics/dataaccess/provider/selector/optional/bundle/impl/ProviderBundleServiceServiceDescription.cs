@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.provider.selector.optional.bundle.impl
 {
-    using pritatix;
+    using java;
     using dramevel.ip.bi.@base.application.service;
     using dramevel.ip.bi.@base.application.service.@base;
     using dramevel.ip.bi.@base.application.variableprocessor;

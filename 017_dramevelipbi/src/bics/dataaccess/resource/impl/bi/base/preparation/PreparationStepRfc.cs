@@ -5,7 +5,7 @@ using IKVM.Attributes;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation
 {
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation
 			}
 		}
 
-		[NameSig("getStepResult", "()Lbali.lang.Object;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining)]
+		[NameSig("getStepResult", "()Ljava.lang.Object;"), Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic), LineNumberTable(1), EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual object getStepResultObject()
 		{
 			return this.getStepResult();

@@ -1,7 +1,7 @@
 using System;
 
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus
     /// </summary>
     /// <seealso cref= dramevel.ip.bi.dataaccess.consumer.dataarea.workstatus.IWorkStatus </seealso>
     /// <seealso cref= dramevel.ip.bi.dataaccess.consumer.dataarea.workstatus.IWorkStatusMember </seealso>
-    public sealed class WorkStatus : pritatix.lang.Object, IWorkStatus, Comparable, IComparable
+    public sealed class WorkStatus : java.lang.Object, IWorkStatus, Comparable, IComparable
     {
 
         /// <summary>

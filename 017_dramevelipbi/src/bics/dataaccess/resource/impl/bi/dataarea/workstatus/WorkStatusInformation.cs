@@ -4,8 +4,8 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.dataarea.workstatus;
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.application.@base.impl;
 using IKVM.Attributes;
 
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus
 	/// the current status is resolved against them.
 	/// </summary>
 	[Modifiers(Modifiers.Super)]
-	public sealed class WorkStatusInformation : pritatix.lang.Object, IWorkStatusInformation
+	public sealed class WorkStatusInformation : java.lang.Object, IWorkStatusInformation
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IWorkStatusContext context;
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus
 			// Rewinds the cursor so that the nextRow loop starts at the first row.
 			table.beforeFirstRow();
 			// The list capacity is taken from the table's row count.
-			this.availableStatusses = ModifiableList.createModifiableList(dataArea.getSessionAnchor(), ((pritatix.util.List) table).size());
+			this.availableStatusses = ModifiableList.createModifiableList(dataArea.getSessionAnchor(), ((java.util.List) table).size());
 			while (table.nextRow())
 			{
 				IRfcTableRow tableRow = table.getTableRow();
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus
 			}
 			// The list is sorted using WorkStatus ordering and then locked, so callers only ever
 			// see the sorted list.
-			Collections.sort((pritatix.util.List) this.availableStatusses);
+			Collections.sort((java.util.List) this.availableStatusses);
 			this.availableStatusses.setLocked(true);
 			IRfcStructure structure = rfc.getStructure("CURRENT_STATUS");
 			// Looks up the current status by its ID among the possible statuses, so the same

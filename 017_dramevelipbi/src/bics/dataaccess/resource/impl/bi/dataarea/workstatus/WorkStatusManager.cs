@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.service;
@@ -443,7 +443,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.dataarea.workstatus {
             bool @lock) {
             initializeSelector();
             
-            dramevel.ip.bi.@base.application.@base.IModifiableListBase information = getWorkStatusInformation(pritatix.util.Collections.singletonList(context), @lock);
+            dramevel.ip.bi.@base.application.@base.IModifiableListBase information = getWorkStatusInformation(java.util.Collections.singletonList(context), @lock);
             // Anything other than exactly one result, including an error return of null, yields
             // null.
             if (information != null && information.size() == 1) {

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube
 {
 	using global::dramevel.ip.bi.bics.dataaccess.provider.designtime.cube;
 	using global::dramevel.ip.bi.@base.application.@base;
-	using Object = global::pritatix.lang.Object;
+	using Object = global::java.lang.Object;
 
 	/// <summary>
 	/// A cube described only by name and text; it never carries an alternative name.

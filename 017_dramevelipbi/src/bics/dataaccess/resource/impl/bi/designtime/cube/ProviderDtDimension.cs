@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube
 		private string name;
 
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtCharacteristic;>;")]
-		private pritatix.util.List characteristics;
+		private java.util.List characteristics;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public ProviderDtDimension(ProviderDtCube cube, IRfcTableRow metaData) : base(metaData)
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube
 
 		[return: IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtCharacteristic;>;")]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getCharacteristics()
+		public virtual java.util.List getCharacteristics()
 		{
 			// Loaded once from the metadata and cached; later calls return the same list.
 			if (characteristics == null)
@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube
 					return null;
 				}
 				IRfcTable table = metaData.getTable("INFO_OBJECTS");
-				characteristics = new pritatix.util.ArrayList(((pritatix.util.List)table).size());
+				characteristics = new java.util.ArrayList(((java.util.List)table).size());
 				// Resets the row cursor so every row of INFO_OBJECTS is read, even if the table
 				// was iterated before.
 				table.beforeFirstRow();

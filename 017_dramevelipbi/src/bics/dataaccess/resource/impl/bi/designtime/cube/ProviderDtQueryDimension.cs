@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube
 	using System;
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Design-time dimension of a query: name and text come from the wrapped cube dimension, while
@@ -12,24 +12,24 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtDimension"
 	})]
-	public class ProviderDtQueryDimension : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtDimension
+	public class ProviderDtQueryDimension : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.cube.IProviderDtDimension
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private ProviderDtDimension cubeDimension;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtCharacteristic;>;")]
-		private pritatix.util.List characteristics;
+		private java.util.List characteristics;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/cube/ProviderDtDimension;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtCharacteristic;>;)V")]
         [LineNumberTable(new byte[] { 159, 172, 104, 113, 139, 103, 103 })]
-		public ProviderDtQueryDimension(ProviderDtDimension cubeDimension, pritatix.util.List dimensionCharacteristics) : base()
+		public ProviderDtQueryDimension(ProviderDtDimension cubeDimension, java.util.List dimensionCharacteristics) : base()
 		{
 			// A query dimension without characteristics is rejected, so getCharacteristics never
 			// returns null or an empty list. The cube dimension itself is not checked.
 			if (null == dimensionCharacteristics || dimensionCharacteristics.isEmpty()) {
-				throw pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			this.cubeDimension = cubeDimension;
 			// The caller's list is kept as given, not copied, so later changes to it show through
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube
 		}
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtCharacteristic;>;")]
-		public virtual pritatix.util.List getCharacteristics()
+		public virtual java.util.List getCharacteristics()
 		{
 			return characteristics;
 		}

@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             // The capability list is filled only here in the constructor. supports() and
             // getSupportedCapabilities() read this same list, so a capability added anywhere else
             // would be reported by both.
-            capabilities = new pritatix.util.ArrayList(5);
+            capabilities = new java.util.ArrayList(5);
             this.nodeTypesTable = nodeTypesTable;
             if (this.metaData.getBoolean("SUPPORTS_NONE_UNIQUE_LEAVES"))
             {
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
                     // A hierarchy with a validity span is named by three parts: name, version and
                     // the integer form of its valid-to date. Without a span, an empty or null
                     // version leaves a single-part name.
-                    name = ComponentSerializer.serialize(new string[] { getHierarchyName(), getVersion(), pritatix.lang.Integer.ToString(RsbolConverter.dateToInt(getValidTo())) });
+                    name = ComponentSerializer.serialize(new string[] { getHierarchyName(), getVersion(), java.lang.Integer.ToString(RsbolConverter.dateToInt(getValidTo())) });
                 }
                 else if (getVersion() != null && getVersion().Length > 0)
                 {
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
         internal virtual ProviderDtNodeType getNodeType(int nodeTypeId)
         {
             getNodeTypes();
-            pritatix.util.Iterator iterator = nodeTypes.iterator();
+            java.util.Iterator iterator = nodeTypes.iterator();
             while (iterator.hasNext())
             {
                 ProviderDtNodeType nodeType = (ProviderDtNodeType)iterator.next();
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
         public virtual ProviderDtNodeType getNodeType(string nodeTypeName)
         {
             getNodeTypes();
-            pritatix.util.Iterator iterator = nodeTypes.iterator();
+            java.util.Iterator iterator = nodeTypes.iterator();
             while (iterator.hasNext())
             {
                 ProviderDtNodeType nodeType = (ProviderDtNodeType)iterator.next();
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
         internal virtual ProviderDtLevel getLevel(int levelNumber)
         {
             getLevels();
-            pritatix.util.Iterator iterator = levels.iterator();
+            java.util.Iterator iterator = levels.iterator();
             while (iterator.hasNext())
             {
                 ProviderDtLevel level = (ProviderDtLevel)iterator.next();
@@ -154,11 +154,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             return function.getExportingParameters().getInt("E_COUNT");
         }
 
-        internal virtual pritatix.util.List getChildren(ProviderDtNode node, int level)
+        internal virtual java.util.List getChildren(ProviderDtNode node, int level)
         {
             if (node == null)
             {
-                return pritatix.util.Collections.emptyList();
+                return java.util.Collections.emptyList();
             }
             IRfcFunction function = createGetNodesFunction();
             IRfcStructure importing = function.getImportingParameters();
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             function.execute();
             IRfcStructure tables = function.getTablesParameters();
             IRfcTable memberTable = tables.getTable("E_T_MEMBERS");
-            pritatix.util.List members = characteristic.addMembers(this, memberTable, function.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
+            java.util.List members = characteristic.addMembers(this, memberTable, function.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
             // When only direct children were requested, they all hang under this node, so they are
             // attached as they are. Deeper reads return a flat table that has to be rebuilt into a
             // tree using parent ids.
@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
                 function.execute();
                 IRfcStructure tables = function.getTablesParameters();
                 IRfcTable memberTable = tables.getTable("E_T_MEMBERS");
-                pritatix.util.List members = characteristic.addMembers(this, memberTable, function.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
+                java.util.List members = characteristic.addMembers(this, memberTable, function.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
                 if (members.size() > 0)
                 {
                     return (ProviderDtNode)members.get(0);
@@ -214,7 +214,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             return capabilities.contains(capability);
         }
 
-        public virtual pritatix.util.Date getValidFrom()
+        public virtual java.util.Date getValidFrom()
         {
             if (capabilities.contains(ProviderMdHierarchyCapability.HAS_VALIDITY_TIME_SPAN))
             {
@@ -225,19 +225,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
                 {
                     dateFrom = "1000-01-01";
                 }
-                pritatix.util.Date validFrom = RsbolConverter.stringToDateBegin(dateFrom);
+                java.util.Date validFrom = RsbolConverter.stringToDateBegin(dateFrom);
                 return validFrom;
             }
             return null;
         }
 
-        public virtual pritatix.util.Date getValidTo()
+        public virtual java.util.Date getValidTo()
         {
             if (capabilities.contains(ProviderMdHierarchyCapability.HAS_VALIDITY_TIME_SPAN))
             {
                 // The raw DATE_TO is converted to the end of its day. Both getters return null
                 // unless the hierarchy has a validity span.
-                pritatix.util.Date validTo = RsbolConverter.stringToDateEnd(metaData.getString("DATE_TO"));
+                java.util.Date validTo = RsbolConverter.stringToDateEnd(metaData.getString("DATE_TO"));
                 return validTo;
             }
             return null;
@@ -248,12 +248,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
         /// The getLevel and getNodeType lookups use these cached lists and return null when nothing
         /// matches.
         /// </summary>
-        public virtual pritatix.util.List getLevels()
+        public virtual java.util.List getLevels()
         {
             if (levels == null)
             {
                 IRfcTable levelTable = metaData.getTable("LEVELS");
-                levels = new pritatix.util.ArrayList(((pritatix.util.List)levelTable).size());
+                levels = new java.util.ArrayList(((java.util.List)levelTable).size());
                 levelTable.beforeFirstRow();
                 while (levelTable.nextRow())
                 {
@@ -269,12 +269,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             return drillLevel;
         }
 
-        public virtual pritatix.util.List getRootNodes()
+        public virtual java.util.List getRootNodes()
         {
             return getNodes(getInitialDrillLevel());
         }
 
-        public virtual pritatix.util.List getNodes(int drillLevel)
+        public virtual java.util.List getNodes(int drillLevel)
         {
             // Every remote call here is created without graceful failure, so backend errors are
             // not handled inside this class.
@@ -295,12 +295,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             IRfcTable memberTable = tables.getTable("E_T_MEMBERS");
             // An empty result returns before roots is assigned, so roots keeps whatever it held
             // from an earlier call.
-            if (((pritatix.util.List)memberTable).size() == 0)
+            if (((java.util.List)memberTable).size() == 0)
             {
-                return pritatix.util.Collections.emptyList();
+                return java.util.Collections.emptyList();
             }
             IRfcTable presentationTable = function.getExportTableParameter("E_T_MEMBER_PRESENTATION");
-            pritatix.util.List members = characteristic.addMembers(this, memberTable, presentationTable);
+            java.util.List members = characteristic.addMembers(this, memberTable, presentationTable);
             roots = setupNodesHierarchyStructure(memberTable, members, null);
             return roots;
         }
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
         /// recursing into each child that is a node. Rows must line up one-to-one with members by
         /// index. Root entries carry parent id 0. The cost is quadratic in the row count.
         /// </summary>
-        private pritatix.util.List setupNodesHierarchyStructure(IRfcTable memberTable, pritatix.util.List members, ProviderDtNode parent)
+        private java.util.List setupNodesHierarchyStructure(IRfcTable memberTable, java.util.List members, ProviderDtNode parent)
         {
             int parentId = 0;
             if (parent != null)
@@ -336,7 +336,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             if (parentId < 0 || parent == null)
             {
                 MemberAccessor accessor = new MemberAccessor(memberTable);
-                pritatix.util.ArrayList children = null;
+                java.util.ArrayList children = null;
                 int count = members.size();
                 for (int row = 0; row < count; row++)
                 {
@@ -354,7 +354,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
                         }
                         if (children == null)
                         {
-                            children = new pritatix.util.ArrayList();
+                            children = new java.util.ArrayList();
                         }
                         children.add(member);
                     }
@@ -377,7 +377,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
                     return children;
                 }
             }
-            return pritatix.util.Collections.emptyList();
+            return java.util.Collections.emptyList();
         }
 
         /// <summary>
@@ -386,7 +386,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
         /// </summary>
         private void addNodeTypePresentattions(IRfcTable presentationTable)
         {
-            pritatix.util.Iterator nodeTypeIterator = getNodeTypes().iterator();
+            java.util.Iterator nodeTypeIterator = getNodeTypes().iterator();
             while (nodeTypeIterator.hasNext())
             {
                 ProviderDtNodeType nodeType = (ProviderDtNodeType)nodeTypeIterator.next();
@@ -394,7 +394,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
                 ((IRfcStructure)presentationTable).set("ID", nodeType.getId());
                 ((IRfcStructure)presentationTable).set("PRESENTATIONS", nodeType.getMemberAccessPresentationsAsBitList(false));
                 IRfcTable attributeTable = ((IRfcStructure)presentationTable).getTable("ATTRIBUTES");
-                pritatix.util.Iterator attributeIterator = nodeType.getMemberAccessAttributes().iterator();
+                java.util.Iterator attributeIterator = nodeType.getMemberAccessAttributes().iterator();
                 while (attributeIterator.hasNext())
                 {
                     IProviderDtAttribute attribute = (IProviderDtAttribute)attributeIterator.next();
@@ -405,12 +405,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             }
         }
 
-        public virtual pritatix.util.List getNodeTypes()
+        public virtual java.util.List getNodeTypes()
         {
             if (nodeTypes == null)
             {
                 IRfcTable nodeTypeTable = metaData.getTable("NODE_TYPES");
-                nodeTypes = new pritatix.util.ArrayList(((pritatix.util.List)nodeTypeTable).size());
+                nodeTypes = new java.util.ArrayList(((java.util.List)nodeTypeTable).size());
                 nodeTypeTable.beforeFirstRow();
                 while (nodeTypeTable.nextRow())
                 {
@@ -444,12 +444,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             return characteristic.getDefaultMemberAccessMode();
         }
 
-        public virtual pritatix.util.List getMemberAccessModes()
+        public virtual java.util.List getMemberAccessModes()
         {
             return characteristic.getMemberAccessModes();
         }
 
-        public virtual pritatix.util.List getMembers(IProviderDtComponent selection, int maxMembers)
+        public virtual java.util.List getMembers(IProviderDtComponent selection, int maxMembers)
         {
             // maxMembers is not passed to the search. The overload without a limit passes 0.
             IRfcFunction function = metaData.getRfcProxy().createFunctionWithoutGracefulFailure("BICS_DT_SEARCH_HRY_NODES");
@@ -465,7 +465,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             importing.set("I_READ_MODE", getMemberAccessMode().getName());
             // Search presentations come from the characteristic's presentation list. Node reads
             // instead use the characteristic's member-access presentations.
-            importing.set("I_PRESENTATIONS", RsbolConverter.PresentationBicsToRsbolBitList((pritatix.util.Collection)characteristic.getPresentations(), (ProviderInfoObject)null));
+            importing.set("I_PRESENTATIONS", RsbolConverter.PresentationBicsToRsbolBitList((java.util.Collection)characteristic.getPresentations(), (ProviderInfoObject)null));
             if (selection != null)
             {
                 // A component list supplies its whole selection table. A single component is
@@ -500,7 +500,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             // then resolved through that cache, and ids that do not resolve are dropped.
             characteristic.addMembers(this, tables.getTable("E_T_MEMBERS"), function.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
             IRfcTable resultIds = tables.getTable("E_T_SEARCH_RESULT_IDS");
-            pritatix.util.ArrayList result = new pritatix.util.ArrayList(((pritatix.util.List)resultIds).size());
+            java.util.ArrayList result = new java.util.ArrayList(((java.util.List)resultIds).size());
             resultIds.beforeFirstRow();
             while (resultIds.nextRow())
             {
@@ -514,22 +514,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             return result;
         }
 
-        public virtual pritatix.util.List getMembers(IProviderDtComponent selection)
+        public virtual java.util.List getMembers(IProviderDtComponent selection)
         {
             return getMembers(selection, 0);
         }
 
-        public virtual pritatix.util.List getMembers(pritatix.util.List names)
+        public virtual java.util.List getMembers(java.util.List names)
         {
             return characteristic.getMembers(names);
         }
 
-        public virtual pritatix.util.List getMembers(int maxMembers)
+        public virtual java.util.List getMembers(int maxMembers)
         {
             // The hierarchy's sorting applies only during this one read and is reset to null
             // afterwards. If the read throws, that reset does not happen.
             characteristic.setMemberAccessSorting(getSorting());
-            pritatix.util.List members = characteristic.getMembers(maxMembers);
+            java.util.List members = characteristic.getMembers(maxMembers);
             characteristic.setMemberAccessSorting(null);
             return members;
         }
@@ -564,7 +564,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             return false;
         }
 
-        public virtual pritatix.util.List getSupportedCapabilities()
+        public virtual java.util.List getSupportedCapabilities()
         {
             return capabilities;
         }

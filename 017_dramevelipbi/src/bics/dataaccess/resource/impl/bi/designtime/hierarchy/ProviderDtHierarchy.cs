@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 {
@@ -17,19 +17,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 	})]
 	public partial class ProviderDtHierarchy : global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchyBase, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchy, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtHierarchyBase, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor, global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessModeSupport
 	{
-		internal pritatix.util.List capabilities;
+		internal java.util.List capabilities;
 
-		internal pritatix.util.List levels;
+		internal java.util.List levels;
 
 		internal dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode memberAccessMode;
 
 		internal string name;
 
-		internal pritatix.util.List nodeTypes;
+		internal java.util.List nodeTypes;
 
 		internal dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable nodeTypesTable;
 
-		internal pritatix.util.List roots;
+		internal java.util.List roots;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 10, 234, 54, 236, 75, 135, 
@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		public ProviderDtHierarchy(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristic characteristic, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow metaData, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable nodeTypesTable)
 			: base(characteristic, metaData)
 		{
-			this.capabilities = new global::pritatix.util.ArrayList(5);
+			this.capabilities = new global::java.util.ArrayList(5);
 			this.nodeTypesTable = nodeTypesTable;
 			if (this.metaData.getBoolean("SUPPORTS_NONE_UNIQUE_LEAVES")) {
 				this.capabilities.add(global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.ProviderMdHierarchyCapability.NONE_UNIQUE_LEAVES);
@@ -48,25 +48,25 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			string str2 = this.metaData.getString("DATE_TO");
 			// A DATE_TO of 9999-12-30 marks the hierarchy as time dependent, and the constructor
 			// returns here, so such a hierarchy never also gets HAS_VALIDITY_TIME_SPAN.
-			if (global::pritatix.lang.String.instancehelper_equals("9999-12-30", (object)str2)) {
+			if (global::java.lang.String.instancehelper_equals("9999-12-30", (object)str2)) {
 				this.capabilities.add(global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.ProviderMdHierarchyCapability.IS_TIME_DEPENDENT);
 				return;
 			}
 			// An empty or all-zero DATE_FROM counts as "no lower bound" and is blanked before the
 			// span test below.
-			if (str == null || global::pritatix.lang.String.instancehelper_equals("0000-00-00", (object)str)) {
+			if (str == null || global::java.lang.String.instancehelper_equals("0000-00-00", (object)str)) {
 				str = "";
 			}
 
 			// A DATE_TO of 9999-12-31 or all zeros counts as "no upper bound"; only a real date on
 			// either side yields a validity span.
-			if (str2 == null || global::pritatix.lang.String.instancehelper_equals("9999-12-31", (object)str2) || global::pritatix.lang.String.instancehelper_equals("0000-00-00", (object)str2)) {
+			if (str2 == null || global::java.lang.String.instancehelper_equals("9999-12-31", (object)str2) || global::java.lang.String.instancehelper_equals("0000-00-00", (object)str2)) {
 				str2 = "";
 			}
 
 			// A span is recorded when at least one bound survived, e.g. DATE_FROM "0000-00-00"
 			// with DATE_TO "2000-12-31" still counts.
-			if (global::pritatix.lang.String.instancehelper_length(str) > 0 || global::pritatix.lang.String.instancehelper_length(str2) > 0) {
+			if (global::java.lang.String.instancehelper_length(str) > 0 || global::java.lang.String.instancehelper_length(str2) > 0) {
 				this.capabilities.add(global::dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.ProviderMdHierarchyCapability.HAS_VALIDITY_TIME_SPAN);
 				return;
 			}
@@ -84,11 +84,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 					// A hierarchy with a validity span has its valid-to date serialized as an
 					// integer third component, which keeps hierarchies that differ only in
 					// validity apart.
-					this.name = global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.ComponentSerializer.serialize(new string[] { this.getHierarchyName(), this.getVersion(), global::pritatix.lang.Integer.ToString(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.RsbolConverter.dateToInt(this.getValidTo())) });
+					this.name = global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.ComponentSerializer.serialize(new string[] { this.getHierarchyName(), this.getVersion(), global::java.lang.Integer.ToString(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.RsbolConverter.dateToInt(this.getValidTo())) });
 				} else {
 					// The version component is left out when it is null or empty, so a versionless
 					// hierarchy serializes to its bare name.
-					if (this.getVersion() != null && global::pritatix.lang.String.instancehelper_length(this.getVersion()) > 0) {
+					if (this.getVersion() != null && global::java.lang.String.instancehelper_length(this.getVersion()) > 0) {
 						this.name = global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.ComponentSerializer.serialize(new string[] { this.getHierarchyName(), this.getVersion() });
 					} else {
 						this.name = global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.ComponentSerializer.serialize(new string[] { this.getHierarchyName() });
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			// Loads the node types lazily, since nodeTypes stays null until the first getNodeTypes
 			// call.
 			this.getNodeTypes();
-			global::pritatix.util.Iterator iterator = this.nodeTypes.iterator();
+			global::java.util.Iterator iterator = this.nodeTypes.iterator();
 			while (iterator.hasNext()) {
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType providerDtNodeType = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType)iterator.next();
 				if (providerDtNodeType.getId() == nodeTypeId) {
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		{
 			// Loads the levels lazily before the search.
 			this.getLevels();
-			global::pritatix.util.Iterator iterator = this.levels.iterator();
+			global::java.util.Iterator iterator = this.levels.iterator();
 			while (iterator.hasNext()) {
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtLevel providerDtLevel = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtLevel)iterator.next();
 				if (providerDtLevel.getLevelNumber() == levelNo) {
@@ -170,12 +170,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/hierarchy/ProviderDtNode" +
 			";I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProvid" +
 			"erDtCharacteristicMember;>;")]
-		internal virtual global::pritatix.util.List getChildren(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode node, int level)
+		internal virtual global::java.util.List getChildren(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode node, int level)
 		{
 			ProviderDtHierarchy _0024this = this;
 			// A null node returns an empty list and leaves the backend untouched.
 			if (node == null) {
-				return global::pritatix.util.Collections.emptyList();
+				return global::java.util.Collections.emptyList();
 			}
 
 			global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction rfcFunction = this.createGetNodesFunction();
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			rfcFunction.execute();
 			global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure tablesParameters = rfcFunction.getTablesParameters();
 			global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = tablesParameters.getTable("E_T_MEMBERS");
-			global::pritatix.util.List list = _0024this.characteristic.addMembers(this, table, rfcFunction.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
+			global::java.util.List list = _0024this.characteristic.addMembers(this, table, rfcFunction.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
 			// At level 1 every returned member is a direct child, so the list is attached as is;
 			// deeper fetches must be regrouped into a tree by parent id.
 			if (level == 1) {
@@ -193,7 +193,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 				return list;
 			}
 
-			return this.setupNodesHierarchyStructure((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable)table, (global::pritatix.util.List)list, node);
+			return this.setupNodesHierarchyStructure((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable)table, (global::java.util.List)list, node);
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -205,7 +205,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			// Hierarchy node sids are negative; zero or a positive sid is rejected as a caller
 			// error.
 			if (sid >= 0) {
-				throw new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::pritatix.lang.StringBuilder("Node sids are negativ: ").append(sid).ToString());
+				throw new global::dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new global::java.lang.StringBuilder("Node sids are negativ: ").append(sid).ToString());
 			}
 
 			// Members already known to the characteristic come from its cache, and only a miss
@@ -219,7 +219,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 				rfcFunction.execute();
 				global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure tablesParameters = rfcFunction.getTablesParameters();
 				global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = tablesParameters.getTable("E_T_MEMBERS");
-				global::pritatix.util.List list = _0024this.characteristic.addMembers(this, table, rfcFunction.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
+				global::java.util.List list = _0024this.characteristic.addMembers(this, table, rfcFunction.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
 				// The first returned member is taken as the requested node; if the call returns
 				// nothing, the null cache result is returned.
 				if (list.size() > 0) {
@@ -235,14 +235,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		232, 69 })]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/hier" +
 			"archy/ProviderDtNodeType;>;")]
-		public virtual global::pritatix.util.List getNodeTypes()
+		public virtual global::java.util.List getNodeTypes()
 		{
 			ProviderDtHierarchy _0024this = this;
 			if (this.nodeTypes == null) {
 				global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcTable = this.metaData.getTable("NODE_TYPES");
 				// Sized to the number of NODE_TYPES rows; each row is resolved to its full record
 				// in nodeTypesTable by ID.
-				this.nodeTypes = new global::pritatix.util.ArrayList(((global::pritatix.util.List)rfcTable).size());
+				this.nodeTypes = new global::java.util.ArrayList(((global::java.util.List)rfcTable).size());
 				rfcTable.beforeFirstRow();
 				while (rfcTable.nextRow()) {
 					global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType providerDtNodeType = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType(_0024this.characteristic.getCube(), this, this.nodeTypesTable.getTableRowByFieldValue("ID", ((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)rfcTable).getInt("ID")));
@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 97, 149, 118, 130 })]
-		public virtual global::pritatix.util.Date getValidTo()
+		public virtual global::java.util.Date getValidTo()
 		{
 			// A valid-to date is only returned when a validity span was detected; time-dependent
 			// hierarchies return null here.
@@ -278,13 +278,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 113, 107, 113, 113, 102, 101, 55, 200 })]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/hier" +
 			"archy/ProviderDtLevel;>;")]
-		public virtual global::pritatix.util.List getLevels()
+		public virtual global::java.util.List getLevels()
 		{
 			// The levels are built once from the LEVELS table and kept for the rest of the
 			// object's life.
 			if (this.levels == null) {
 				global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable rfcTable = this.metaData.getTable("LEVELS");
-				this.levels = new global::pritatix.util.ArrayList(((global::pritatix.util.List)rfcTable).size());
+				this.levels = new global::java.util.ArrayList(((global::java.util.List)rfcTable).size());
 				rfcTable.beforeFirstRow();
 				while (rfcTable.nextRow()) {
 					this.levels.add((object)new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtLevel(rfcTable.getTableRow()));
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		103, 150, 145, 135, 108, 107, 136, 109, 113, 112 })]
 		[global::IKVM.Attributes.Signature("(I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtC" +
 			"haracteristicMember;>;")]
-		public virtual global::pritatix.util.List getNodes(int drillLevel)
+		public virtual global::java.util.List getNodes(int drillLevel)
 		{
 			ProviderDtHierarchy _0024this = this;
 			global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction rfcFunction = this.metaData.getRfcProxy().createFunctionWithoutGracefulFailure("BICS_DT_GET_ROOT_NODES");
@@ -325,15 +325,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			rfcFunction.execute();
 			global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = tablesParameters.getTable("E_T_MEMBERS");
 			// An empty result returns an empty list and leaves roots unchanged.
-			if (((global::pritatix.util.List)table).size() == 0) {
-				return global::pritatix.util.Collections.emptyList();
+			if (((global::java.util.List)table).size() == 0) {
+				return global::java.util.Collections.emptyList();
 			}
 
 			global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable exportTableParameter = rfcFunction.getExportTableParameter("E_T_MEMBER_PRESENTATION");
-			global::pritatix.util.List list = _0024this.characteristic.addMembers(this, table, exportTableParameter);
+			global::java.util.List list = _0024this.characteristic.addMembers(this, table, exportTableParameter);
 			// Passing a null parent groups the members under parent id 0, i.e. the top of the
 			// returned tree, and caches the result in roots.
-			this.roots = this.setupNodesHierarchyStructure((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable)table, (global::pritatix.util.List)list, null);
+			this.roots = this.setupNodesHierarchyStructure((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable)table, (global::java.util.List)list, null);
 			return this.roots;
 		}
 		
@@ -365,7 +365,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			";Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/hierarchy/ProviderDtN" +
 			"ode;)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProvi" +
 			"derDtCharacteristicMember;>;")]
-		private global::pritatix.util.List setupNodesHierarchyStructure(global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table, global::pritatix.util.List nodes, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode parentNode)
+		private global::java.util.List setupNodesHierarchyStructure(global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table, global::java.util.List nodes, global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode parentNode)
 		{
 			// Parent id 0 stands for the root; members whose parent id is 0 become top-level
 			// entries.
@@ -378,7 +378,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			// returns an empty list.
 			if (parentId < 0 || parentNode == null) {
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberAccessor memberAccessor = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor.MemberAccessor(table);
-				global::pritatix.util.ArrayList arrayList = null;
+				global::java.util.ArrayList arrayList = null;
 				int size = nodes.size();
 				for (int i = 0; i < size; i++) {
 					// The table row i and list entry i are assumed to describe the same member, so
@@ -390,11 +390,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 						if (providerDtCharacteristicMember.getType().isNode()) {
 							// Recursion fills each child node's own children before the child is
 							// added, which rescans the whole table once per node.
-							this.setupNodesHierarchyStructure((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable)table, (global::pritatix.util.List)nodes, (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode)providerDtCharacteristicMember);
+							this.setupNodesHierarchyStructure((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable)table, (global::java.util.List)nodes, (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode)providerDtCharacteristicMember);
 						}
 
 						if (arrayList == null) {
-							arrayList = new global::pritatix.util.ArrayList();
+							arrayList = new global::java.util.ArrayList();
 						}
 
 						arrayList.add((object)providerDtCharacteristicMember);
@@ -403,7 +403,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 
 				if (parentNode != null) {
 					if (arrayList != null) {
-						parentNode.setChildren((global::pritatix.util.List)arrayList);
+						parentNode.setChildren((global::java.util.List)arrayList);
 					} else {
 						// A node with no matching rows gets null children, not an empty list.
 						parentNode.setChildren(null);
@@ -411,11 +411,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 				}
 
 				if (arrayList != null) {
-					return (global::pritatix.util.List)arrayList;
+					return (global::java.util.List)arrayList;
 				}
 			}
 
-			return global::pritatix.util.Collections.emptyList();
+			return global::java.util.Collections.emptyList();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -445,7 +445,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/selection/IProviderDtComponent;I" +
 			")Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProvider" +
 			"DtCharacteristicMember;>;")]
-		public virtual global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent selection, int maxMembers)
+		public virtual global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent selection, int maxMembers)
 		{
 			ProviderDtHierarchy _0024this = this;
 			global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction rfcFunction = this.metaData.getRfcProxy().createFunctionWithoutGracefulFailure("BICS_DT_SEARCH_HRY_NODES");
@@ -458,7 +458,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			importingParameters.set("I_LEVEL", this.getInitialDrillLevel() + 1);
 			importingParameters.set("I_INFOPROVIDER", _0024this.characteristic.getCube().getName());
 			importingParameters.set("I_READ_MODE", this.getMemberAccessMode().getName());
-			importingParameters.set("I_PRESENTATIONS", dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.RsbolConverter.PresentationBicsToRsbolBitList((global::pritatix.util.Collection)_0024this.characteristic.getPresentations(), (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderInfoObject)null));
+			importingParameters.set("I_PRESENTATIONS", dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.RsbolConverter.PresentationBicsToRsbolBitList((global::java.util.Collection)_0024this.characteristic.getPresentations(), (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderInfoObject)null));
 			if (selection != null) {
 				// A component list sends its whole prepared selection table; I_NODE_TYPE is set
 				// only when its info object is a node type.
@@ -493,7 +493,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			// through the characteristic cache.
 			_0024this.characteristic.addMembers(this, tablesParameters.getTable("E_T_MEMBERS"), rfcFunction.getExportTableParameter("E_T_MEMBER_PRESENTATION"));
 			global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table = tablesParameters.getTable("E_T_SEARCH_RESULT_IDS");
-			global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList(((global::pritatix.util.List)table).size());
+			global::java.util.ArrayList arrayList = new global::java.util.ArrayList(((global::java.util.List)table).size());
 			table.beforeFirstRow();
 			while (table.nextRow()) {
 				int @int = ((global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)table).getInt("ID");
@@ -501,11 +501,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 				// Result ids that cannot be resolved to a member are skipped, so the result can be
 				// shorter than E_T_SEARCH_RESULT_IDS.
 				if (providerDtCharacteristicMember != null) {
-					((global::pritatix.util.List)arrayList).add((object)providerDtCharacteristicMember);
+					((global::java.util.List)arrayList).add((object)providerDtCharacteristicMember);
 				}
 			}
 
-			return (global::pritatix.util.List)arrayList;
+			return (global::java.util.List)arrayList;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -548,21 +548,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/Provide" +
 			"rMdHierarchyCapability;>;")]
-		public virtual global::pritatix.util.List getSupportedCapabilities()
+		public virtual global::java.util.List getSupportedCapabilities()
 		{
 			return this.capabilities;
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 81, 213, 113, 118, 134, 103, 130 })]
-		public virtual global::pritatix.util.Date getValidFrom()
+		public virtual global::java.util.Date getValidFrom()
 		{
 			// Returns null unless a validity span was detected.
 			if (this.capabilities.contains((object)dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.ProviderMdHierarchyCapability.HAS_VALIDITY_TIME_SPAN)) {
 				string @string = this.metaData.getString("DATE_FROM");
 				// A missing lower bound is replaced by 1000-01-01 so that a span with only an
 				// upper bound still has a start date.
-				if (@string == null || global::pritatix.lang.String.instancehelper_equals("0000-00-00", (object)@string)) {
+				if (@string == null || global::java.lang.String.instancehelper_equals("0000-00-00", (object)@string)) {
 					@string = "1000-01-01";
 				}
 
@@ -581,7 +581,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtC" +
 			"haracteristicMember;>;")]
 		[global::IKVM.Attributes.LineNumberTable((ushort)201)]
-		public virtual global::pritatix.util.List getRootNodes()
+		public virtual global::java.util.List getRootNodes()
 		{
 			// The root nodes are loaded starting from the metadata's initial drill level.
 			return this.getNodes(this.getInitialDrillLevel());
@@ -592,12 +592,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		public virtual global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType getNodeType(string nodeTypeName)
 		{
 			this.getNodeTypes();
-			global::pritatix.util.Iterator iterator = this.nodeTypes.iterator();
+			global::java.util.Iterator iterator = this.nodeTypes.iterator();
 			while (iterator.hasNext()) {
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType providerDtNodeType = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNodeType)iterator.next();
 				// The name comparison is exact and case sensitive; null is returned when nothing
 				// matches.
-				if (global::pritatix.lang.String.instancehelper_equals(providerDtNodeType.getName(), (object)nodeTypeName)) {
+				if (global::java.lang.String.instancehelper_equals(providerDtNodeType.getName(), (object)nodeTypeName)) {
 					return providerDtNodeType;
 				}
 			}
@@ -609,7 +609,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::IKVM.Attributes.LineNumberTable((ushort)385)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Ljava/lang/String;>;)Ljava/util/List<+Lcom/sap/ip/bi/bics/data" +
 			"access/provider/designtime/IProviderDtCharacteristicMember;>;")]
-		public virtual global::pritatix.util.List getMembers(global::pritatix.util.List names)
+		public virtual global::java.util.List getMembers(global::java.util.List names)
 		{
 			ProviderDtHierarchy _0024this = this;
 			return _0024this.characteristic.getMembers(names);
@@ -619,13 +619,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 20, 113, 109, 108 })]
 		[global::IKVM.Attributes.Signature("(I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDt" +
 			"CharacteristicMember;>;")]
-		public virtual global::pritatix.util.List getMembers(int maxMembers)
+		public virtual global::java.util.List getMembers(int maxMembers)
 		{
 			ProviderDtHierarchy _0024this = this;
 			// The hierarchy's sorting applies only to this read and is cleared afterwards; an
 			// exception from getMembers would leave it set.
 			_0024this.characteristic.setMemberAccessSorting(this.getSorting());
-			global::pritatix.util.List members = _0024this.characteristic.getMembers(maxMembers);
+			global::java.util.List members = _0024this.characteristic.getMembers(maxMembers);
 			_0024this.characteristic.setMemberAccessSorting(null);
 			return members;
 		}
@@ -635,7 +635,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/selection/IProviderDtComponent;" +
 			")Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProvider" +
 			"DtCharacteristicMember;>;")]
-		public virtual global::pritatix.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent selection)
+		public virtual global::java.util.List getMembers(global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent selection)
 		{
 			// A maxMembers of 0 is passed on, but the search does not use it.
 			return this.getMembers(selection, 0);
@@ -645,7 +645,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::IKVM.Attributes.LineNumberTable((ushort)459)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/selector/Provider" +
 			"MemberAccessMode;>;")]
-		public virtual global::pritatix.util.List getMemberAccessModes()
+		public virtual global::java.util.List getMemberAccessModes()
 		{
 			ProviderDtHierarchy _0024this = this;
 			return _0024this.characteristic.getMemberAccessModes();
@@ -660,7 +660,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[global::IKVM.Attributes.LineNumberTable((ushort)1)]
-		[global::IKVM.Attributes.NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProvide" +
+		[global::IKVM.Attributes.NameSig("getMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProvide" +
 			"rDtInfoObjectMember;")]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember __n839df2e714f61d88f0e438f7(string s)
 		{

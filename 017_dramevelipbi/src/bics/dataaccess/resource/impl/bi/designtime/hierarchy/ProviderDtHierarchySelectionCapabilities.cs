@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
     /// </summary>
     [global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSelectionCapabilities" })]
     [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Super)]
-    public sealed class ProviderDtHierarchySelectionCapabilities : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
+    public sealed class ProviderDtHierarchySelectionCapabilities : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
     {
         
         [global::IKVM.Attributes.LineNumberTable(new byte[] {
@@ -42,9 +42,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             #line 19
             // The capacities 1 and 3 are only starting sizes and do not limit how many entries the
             // lists can hold.
-            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.capabilities = new global::pritatix.util.ArrayList(1);
+            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.capabilities = new global::java.util.ArrayList(1);
             #line 20
-            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.presentations = new global::pritatix.util.ArrayList(3);
+            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.presentations = new global::java.util.ArrayList(3);
             #line 21
             global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.capabilities.@add(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.PATTERN);
             #line 22
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
             #line 24
             // Presentations are wrapped read-only, while capabilities stay a plain list returned
             // by reference, so a caller that changes it changes supports for everyone.
-            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.presentations = global::pritatix.util.Collections.unmodifiableList(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.presentations);
+            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.presentations = global::java.util.Collections.unmodifiableList(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.presentations);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -69,14 +69,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
         
         [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/Prov" +
             "iderSelectionCapabilitiesCapability;>;")]
-        public global::pritatix.util.List getSupportedCapabilities()
+        public global::java.util.List getSupportedCapabilities()
         {
             #line 38
             return dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.capabilities;
         }
         
         [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public global::pritatix.util.List getSupportedLiteralPresentations()
+        public global::java.util.List getSupportedLiteralPresentations()
         {
             #line 43
             return dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities.presentations;
@@ -84,10 +84,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
         
         [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/Prov" +
             "iderSelectionCapabilitiesCapability;>;")]
-        private static global::pritatix.util.List capabilities;
+        private static global::java.util.List capabilities;
         
         [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        private static global::pritatix.util.List presentations;
+        private static global::java.util.List presentations;
         
         private static global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchySelectionCapabilities instance;
     }

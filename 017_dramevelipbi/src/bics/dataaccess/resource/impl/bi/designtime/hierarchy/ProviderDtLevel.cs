@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 /// <summary>
 ///     * Class to treat a level of a hierarchy.
 /// </summary>
-    public sealed class ProviderDtLevel : pritatix.lang.Object, IProviderDtLevel
+    public sealed class ProviderDtLevel : java.lang.Object, IProviderDtLevel
     {
         /// <summary>
         ///     * metadata table row

@@ -12,7 +12,7 @@ using global::System.ComponentModel;
 /// </summary>
 [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode" })]
 public class ProviderDtNode : ProviderDtCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtNode, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember, global::dramevel.ip.bi.@base.application.@base.IObject {
-	internal pritatix.util.List children;
+	internal java.util.List children;
 
 	internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy hierarchy;
 
@@ -40,7 +40,7 @@ public class ProviderDtNode : ProviderDtCharacteristicMember, global::dramevel.i
     if (this.nodeType == null)
     {
       global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-      throw global::pritatix.lang.Throwable.__unmap((global::System.Exception) new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(new global::pritatix.lang.StringBuilder("Invalid node type id: ").append(nodeTypeId).ToString()));
+      throw global::java.lang.Throwable.__unmap((global::System.Exception) new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(new global::java.lang.StringBuilder("Invalid node type id: ").append(nodeTypeId).ToString()));
     }
     // -1 marks the child count as not yet known.
     this.numberOfChildren = -1;
@@ -95,7 +95,7 @@ public class ProviderDtNode : ProviderDtCharacteristicMember, global::dramevel.i
 
   // Setting children resets the cached count so it is recomputed from the new list.
   [Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtCharacteristicMember;>;)V")]
-  internal virtual void setChildren(global::pritatix.util.List children)
+  internal virtual void setChildren(global::java.util.List children)
   {
     this.children = children;
     this.numberOfChildren = -1;
@@ -103,16 +103,16 @@ public class ProviderDtNode : ProviderDtCharacteristicMember, global::dramevel.i
 
   // Nodes with an id of zero or more never have children here and get an empty list.
   [Signature("(I)Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtCharacteristicMember;>;"), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(new byte[] { 31, 108, 136, 107, 142, 107, 200, 108, 145 })]
-  public virtual global::pritatix.util.List getChildren(int drillLevel)
+  public virtual global::java.util.List getChildren(int drillLevel)
   {
     if (((ProviderDtCharacteristicMember) this).getId() >= 0)
-      return global::pritatix.util.Collections.emptyList();
+      return global::java.util.Collections.emptyList();
     // The hierarchy is expected to load the children into this node through setChildren.
     if (this.children == null)
       this.hierarchy.getChildren(this, drillLevel);
     // If the hierarchy loaded nothing, an empty list is returned and the next call asks again.
     if (this.children == null)
-      return global::pritatix.util.Collections.emptyList();
+      return global::java.util.Collections.emptyList();
     if (this.numberOfChildren == -1)
       this.numberOfChildren = this.children.size();
     return this.children;
@@ -149,7 +149,7 @@ public class ProviderDtNode : ProviderDtCharacteristicMember, global::dramevel.i
     return base.getText();
   }
 
-  [EditorBrowsable(EditorBrowsableState.Never), NameSig("toString", "()Lbali.lang.String;"), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable((ushort) 1)]
+  [EditorBrowsable(EditorBrowsableState.Never), NameSig("toString", "()Ljava.lang.String;"), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable((ushort) 1)]
   public override string ToString()
   {
     return base.ToString();
@@ -168,7 +168,7 @@ public class ProviderDtNode : ProviderDtCharacteristicMember, global::dramevel.i
   }
 
   [EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable((ushort) 1)]
-  public override global::pritatix.util.Date getDate()
+  public override global::java.util.Date getDate()
   {
     return base.getDate();
   }

@@ -10,9 +10,9 @@ using dramevel.ip.bi.bics.dataaccess.provider.designtime.selection;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.cube;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 {
@@ -171,13 +171,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		{
 			// Base info object names must match. When they are non-empty the match is enough; when
 			// both are empty the node type's own name must equal the characteristic's name.
-			if (pritatix.lang.String.instancehelper_equals(getBaseInfoObjectName(), characteristic.getBaseInfoObjectName()))
+			if (java.lang.String.instancehelper_equals(getBaseInfoObjectName(), characteristic.getBaseInfoObjectName()))
 			{
-				if (pritatix.lang.String.instancehelper_length(getBaseInfoObjectName()) > 0)
+				if (java.lang.String.instancehelper_length(getBaseInfoObjectName()) > 0)
 				{
 					return true;
 				}
-				return pritatix.lang.String.instancehelper_equals(((ProviderDtInfoObject)characteristic).getName(), getName());
+				return java.lang.String.instancehelper_equals(((ProviderDtInfoObject)characteristic).getName(), getName());
 			}
 			return false;
 		}
@@ -261,7 +261,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		public override bool hasAlternativeName()
 		{
 			// The 0HIER_NODE node type always reports an alternative name, "Text Node".
-			if (pritatix.lang.String.instancehelper_equals(("0HIER_NODE"), getName()))
+			if (java.lang.String.instancehelper_equals(("0HIER_NODE"), getName()))
 			{
 				return true;
 			}
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[LineNumberTable(new byte[] { 18, 117, 134 })]
 		public override string getAlternativeName()
 		{
-			if (pritatix.lang.String.instancehelper_equals(("0HIER_NODE"), getName()))
+			if (java.lang.String.instancehelper_equals(("0HIER_NODE"), getName()))
 			{
 				return "Text Node";
 			}
@@ -286,7 +286,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		{
 			// 0HIER_NODE and the technical node type use the characteristic's runtime
 			// presentations instead of their own.
-			if (!pritatix.lang.String.instancehelper_equals(("0HIER_NODE"), getName()) && !isTechnicalNodeType())
+			if (!java.lang.String.instancehelper_equals(("0HIER_NODE"), getName()) && !isTechnicalNodeType())
 			{
 				return base.getRuntimePresentations();
 			}
@@ -451,7 +451,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[LineNumberTable((ushort)1)]
-		[NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
+		[NameSig("getMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
 		public new virtual IProviderDtInfoObjectMember __n839df2e714f61d88f0e438f7(string name)
 		{
 			return getMember(name);

@@ -9,8 +9,8 @@ using dramevel.ip.bi.bics.dataaccess.provider.designtime.selection;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy {
     [Implements(new string[] {
@@ -18,9 +18,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy {
         "dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMemberAccessor"
     }), Signature("Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtObject;Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/hierarchy/IProviderDtHierarchy;Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMemberAccessor<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtCharacteristicMember;>;")]
     public partial class ProviderDtStructureHierarchy : ProviderDtObject, IProviderDtHierarchy, IProviderDtInfoObjectMemberAccessor {
-        internal pritatix.util.List levels;
+        internal java.util.List levels;
 
-        internal pritatix.util.List roots;
+        internal java.util.List roots;
 
         internal dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtStructure structure;
 
@@ -167,7 +167,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy {
 
         // Bridges, with the explicit implementations below, map the interface return types onto
         // the narrower types returned here.
-        [LineNumberTable((ushort)1), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public), MethodImpl(MethodImplOptions.NoInlining), NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
+        [LineNumberTable((ushort)1), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Synthetic | Modifiers.Bridge | Modifiers.Public), MethodImpl(MethodImplOptions.NoInlining), NameSig("getMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember;")]
         public virtual IProviderDtInfoObjectMember __n839df2e714f61d88f0e438f7(string s) {
             return this.getMember(s);
         }

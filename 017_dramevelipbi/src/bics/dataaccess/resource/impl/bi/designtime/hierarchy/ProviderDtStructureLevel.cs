@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtLevel"
 	})]
-	public class ProviderDtStructureLevel : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtLevel
+	public class ProviderDtStructureLevel : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.hierarchy.IProviderDtLevel
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private int levelNumber;
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		public virtual string getLevelText()
 		{
 			// Level 3 yields the text "3"; no separate caption is kept.
-			return pritatix.lang.Integer.ToString(levelNumber);
+			return java.lang.Integer.ToString(levelNumber);
 		}
 	}
 }

@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			// UnsupportedOperationException.
 			if (!this.isVersionVariable())
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			// When the version is variable, the VERSION field holds the variable's name and is
 			// looked up on the owning query.
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			// A variable name has no fixed value at design time, so reading HIENM is refused.
 			if (this.isNameVariable())
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			return this.metaData.getString("HIENM");
 		}
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 			// isVersionVariable first.
 			if (this.isVersionVariable())
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.UnsupportedOperationException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.UnsupportedOperationException());
 			}
 			return base.getVersion();
 		}
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 31, 107, 134 })]
 		public override string ToString()
 		{

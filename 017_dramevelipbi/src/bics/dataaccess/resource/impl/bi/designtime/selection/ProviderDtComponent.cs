@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
     using dramevel.ip.bi.bics.dataaccess.provider.designtime;
     using dramevel.ip.bi.bics.dataaccess.provider.designtime.selection;
     using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime;
-    using pritatix.lang;
+    using java.lang;
     using IKVM.Attributes;
 
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent" })]

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
     [global::IKVM.Attributes.Implements(new string[] {
         "dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponentList"
     })]
-    public class ProviderDtComponentList : global::pritatix.util.AbstractList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponentList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent, global::dramevel.ip.bi.@base.application.@base.IObject, global::pritatix.lang.Iterable
+    public class ProviderDtComponentList : global::java.util.AbstractList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponentList, global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent, global::dramevel.ip.bi.@base.application.@base.IObject, global::java.lang.Iterable
     {
         // This is set once setup has loaded the table rows into the list. From then on, positional
         // edits are written through to the table as well.
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         private global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable state;
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
         [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/selection/ProviderDtRange;>;")]
-        private global::pritatix.util.List list;
+        private global::java.util.List list;
         // This flag is true only while setup re-adds rows that already exist in the table. It
         // stops add from appending the same row to the table a second time.
         private bool inSetup;
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
             // This creates a fresh, empty selection table. The other constructor replaces it with
             // the table it is given.
             this.state = rfcProxy.createTable("RSBOLAP_SO_T_CHAR_SELECTION");
-            this.list = new global::pritatix.util.ArrayList(0);
+            this.list = new global::java.util.ArrayList(0);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -95,13 +95,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
                 {
                     global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttributeContainer infoObjectContainer = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttributeContainer)((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttributeContainer)this.infoObject);
                     shouldThrowException = 1;
-                    global::pritatix.util.Iterator attributesIterator = infoObjectContainer.getAttributes().iterator();
+                    global::java.util.Iterator attributesIterator = infoObjectContainer.getAttributes().iterator();
                     while (attributesIterator.hasNext())
                     {
                         global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttribute attribute = (global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttribute)((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtAttribute)attributesIterator.next());
                         // Attributes are matched by Equals, not by reference, unlike the first
                         // check above.
-                        if (((global::pritatix.lang.Object)attribute).Equals((object)component.getInfoObject()))
+                        if (((global::java.lang.Object)attribute).Equals((object)component.getInfoObject()))
                         {
                             shouldThrowException = 0;
                             break;
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
                 if (shouldThrowException != 0)
                 {
                     global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-                    throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelection", new object[]{"Inhomogeneous component list"}));
+                    throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelection", new object[]{"Inhomogeneous component list"}));
                 }
             }
             // Unlike the other mutators, add(component) writes to the table whenever setup is not
@@ -120,9 +120,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
             if (!this.inSetup)
             {
                 this.setup();
-                ((global::pritatix.util.List)this.state).add((object)component.getState());
+                ((global::java.util.List)this.state).add((object)component.getState());
             }
-            return ((global::pritatix.util.List)this.list).add((object)component);
+            return ((global::java.util.List)this.list).add((object)component);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -139,13 +139,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
             this.inSetup = true;
             // This must run before the table cursor is reset. Its result is handed to every range
             // built from the table's rows.
-            global::pritatix.util.List selectionMemberRows = this.infoObject.prepareForSelectionMemberAccess(this.state);
+            global::java.util.List selectionMemberRows = this.infoObject.prepareForSelectionMemberAccess(this.state);
             // The loop reads rows through the table's cursor. It starts from the first row and
             // then moves forward one row per iteration, so the list order matches the table order.
             this.state.firstRow();
             // The size is captured once, before the loop. This is sound because the add calls
             // inside the loop do not touch the table while inSetup is true.
-            for (int i = 0, j = ((global::pritatix.util.List)this.state).size(); i < j; i++)
+            for (int i = 0, j = ((global::java.util.List)this.state).size(); i < j; i++)
             {
                 global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange component = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange(this.infoObject, this.state.getTableRow(), selectionMemberRows);
                 this.add((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent)((global::dramevel.ip.bi.bics.dataaccess.provider.designtime.selection.IProviderDtComponent)component));
@@ -169,13 +169,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
             if (((object)this.infoObject) != ((object)element.getInfoObject()))
             {
                 global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException.hst();
-                throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidSelection", new object[]{"Inhomogeneous component list"}));
+                throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidSelection", new object[]{"Inhomogeneous component list"}));
             }
             // The table is updated only after setup has run. Before that, the same index in the
             // table may hold a different row, or may not exist at all.
             if (this.membersSetup)
             {
-                ((global::pritatix.util.List)this.state).set(index, (object)range.getState());
+                ((global::java.util.List)this.state).set(index, (object)range.getState());
             }
             return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange)((global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange)this.list.set(index, (object)range));
         }
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         {
             if (this.membersSetup)
             {
-                ((global::pritatix.util.List)this.state).remove(index);
+                ((global::java.util.List)this.state).remove(index);
             }
             return (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange)((global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection.ProviderDtRange)this.list.remove(index));
         }
@@ -221,11 +221,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
             if (((object)this.infoObject) != ((object)range.getInfoObject()))
             {
                 global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException.hst();
-                throw global::pritatix.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidSelection", new object[]{"Inhomogeneous component list"}));
+                throw global::java.lang.Throwable.__unmap(new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidSelection", new object[]{"Inhomogeneous component list"}));
             }
             if (this.membersSetup)
             {
-                ((global::pritatix.util.List)this.state).add(index, (object)range.getState());
+                ((global::java.util.List)this.state).add(index, (object)range.getState());
             }
             this.list.add(index, (object)range);
         }
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         })]
         [global::IKVM.Attributes.Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/selection" +
             "/IProviderDtComponent;>;")]
-        public override global::pritatix.util.Iterator iterator()
+        public override global::java.util.Iterator iterator()
         {
             // The list is filled from the table before iteration, so callers of the iterator see
             // every stored range.
@@ -282,7 +282,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         
         [global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/selec" +
             "tion/ProviderDtRange;>;")]
-        public virtual global::pritatix.util.List getComponents()
+        public virtual global::java.util.List getComponents()
         {
             // This returns the live inner list without calling setup. Changes made through it
             // bypass the table.
@@ -304,10 +304,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
                 int componentIndex = this.indexOf((object)component);
                 if (componentIndex >= 0)
                 {
-                    ((global::pritatix.util.List)this.state).remove(componentIndex);
+                    ((global::java.util.List)this.state).remove(componentIndex);
                 }
             }
-            return ((global::pritatix.util.List)this.list).remove((object)component);
+            return ((global::java.util.List)this.list).remove((object)component);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -318,7 +318,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         {
             if (this.membersSetup)
             {
-                ((global::pritatix.util.List)this.state).clear();
+                ((global::java.util.List)this.state).clear();
             }
             this.list.clear();
         }
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
             160, 147, 102, 125, 127, 33, 115, 108, 
             140, 243, 60, 232, 70
         })]
-        [global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             this.setup();
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-        [global::IKVM.Attributes.NameSig("get", "(I)Lbali.lang.Object;")]
+        [global::IKVM.Attributes.NameSig("get", "(I)Ljava.lang.Object;")]
         [global::IKVM.Attributes.LineNumberTable(1)]
         public virtual object getElement(int i)
         {
@@ -401,7 +401,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
-        [global::IKVM.Attributes.NameSig("remove", "(I)Lbali.lang.Object;")]
+        [global::IKVM.Attributes.NameSig("remove", "(I)Ljava.lang.Object;")]
         [global::IKVM.Attributes.LineNumberTable(1)]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         public virtual object removeElement(int i)

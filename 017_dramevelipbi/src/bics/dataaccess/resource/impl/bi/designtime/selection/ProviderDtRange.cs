@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 		private bool highIsInitial;
 
         [Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMember;>;")]
-		private global::pritatix.util.List readAheadMembers;
+		private global::java.util.List readAheadMembers;
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtInfoObject<*>;Lcom/sap/ip/bi/base/application/service/rfcproxy/IRfcProxy;)V")]
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 			memberHigh = null;
 			// A new range is an including EQ selection with no bounds.
 			state.set("SIGN", "I");
-			state.set("OPERATOR", global::pritatix.lang.String.valueOf("EQ"));
+			state.set("OPERATOR", global::java.lang.String.valueOf("EQ"));
 			@operator = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL;
 			lowIsInitial = true;
 			highIsInitial = true;
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         [MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtInfoObject<*>;Lcom/sap/ip/bi/base/application/service/rfcproxy/IRfcTableRow;Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtInfoObjectMember;>;)V")]
 		[LineNumberTable(new byte[] { 16, 240, 41, 135, 231, 86, 103 })]
-		internal ProviderDtRange(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject infoObject, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow tableRow, global::pritatix.util.List list)
+		internal ProviderDtRange(global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtInfoObject infoObject, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow tableRow, global::java.util.List list)
 			: base(infoObject, tableRow.getRfcProxy(), tableRow)
 		{
 			memberLow = null;
@@ -144,7 +144,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 		public virtual global::dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign getSign()
 		{
 			// Any SIGN other than "E", including a missing one, counts as including.
-			if (global::pritatix.lang.String.instancehelper_equals("E", state.getString("SIGN")))
+			if (global::java.lang.String.instancehelper_equals("E", state.getString("SIGN")))
 			{
 				return dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.EXCLUDING;
 			}
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 			// The lookup order is the assigned fixed hierarchy, then the hierarchies of a variable
 			// hierarchy with a fixed name, then the stored HIERARCHY_NAME, and last every
 			// hierarchy of the characteristic.
-			if (getOperator() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL && highValue != null && global::pritatix.lang.String.instancehelper_length(highValue) > 0 && infoObject is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristic)
+			if (getOperator() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL && highValue != null && global::java.lang.String.instancehelper_length(highValue) > 0 && infoObject is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristic)
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristic providerDtCharacteristic = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtCharacteristic)infoObject;
 				dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.RsbolConverter.PresentationRsbolToBics(state.getInt("PRESENTATION"));
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 						return memberLow;
 					}
 				}
-				global::pritatix.util.Iterator iterator = providerDtCharacteristic.getHierarchies().iterator();
+				global::java.util.Iterator iterator = providerDtCharacteristic.getHierarchies().iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy providerDtHierarchy = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy)iterator.next();
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 				while (index < count && memberLow == null)
 				{
 					dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember providerDtInfoObjectMember = (dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)readAheadMembers.get(index);
-					if (global::pritatix.lang.String.instancehelper_equals(lowValue, providerDtInfoObjectMember.getValue(valuePresentation)))
+					if (global::java.lang.String.instancehelper_equals(lowValue, providerDtInfoObjectMember.getValue(valuePresentation)))
 					{
 						memberLow = providerDtInfoObjectMember;
 					}
@@ -316,7 +316,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 				// Equal members are skipped unless val forces a rewrite; setSign passes true so
 				// the stored low value is written again under the new sign, because the
 				// presentation and node handling below depend on the sign.
-				if (!((global::pritatix.lang.Object)member).Equals(getLow()) || val)
+				if (!((global::java.lang.Object)member).Equals(getLow()) || val)
 				{
 					if (memberLow != null && memberLow is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtLiteralMember)
 					{
@@ -331,7 +331,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 					{
 						// A node selection stores presentation 0 rather than the presentation of
 						// the member.
-						state.set("PRESENTATION", global::pritatix.lang.String.valueOf(0));
+						state.set("PRESENTATION", global::java.lang.String.valueOf(0));
 						dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode providerDtNode = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtNode)member;
 						state.set("LOW", providerDtNode.getValue(infoObject.getMemberPresentationForSelection(getType())));
 						state.set("HIGH", providerDtNode.getNodeType().getName());
@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 							if (member.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER)
 							{
 								presentation = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtLiteralMember)member).getPresentation();
-								state.set("PRESENTATION", global::pritatix.lang.String.valueOf(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsbol.Presentation.convert(presentation)));
+								state.set("PRESENTATION", global::java.lang.String.valueOf(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsbol.Presentation.convert(presentation)));
 								// A literal low member marks LOW_IS_EXIT_VARIABLE with "L" instead
 								// of a boolean, and HIGH is rewritten in the literal's
 								// presentation so both bounds share the one PRESENTATION field.
@@ -394,7 +394,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 									presentation = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtLiteralMember)memberHigh).getPresentation();
 								}
 								state.set("LOW", member.getValue(presentation));
-								state.set("PRESENTATION", global::pritatix.lang.String.valueOf(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsbol.Presentation.convert(presentation)));
+								state.set("PRESENTATION", global::java.lang.String.valueOf(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsbol.Presentation.convert(presentation)));
 								state.set("LOW_IS_EXIT_VARIABLE", false);
 								if (memberHigh != null)
 								{
@@ -447,9 +447,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
         [MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/hierarchy/ProviderDtHierarchy;>;Ljava/lang/String;Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;)Lcom/sap/ip/bi/bics/dataaccess/provider/designtime/IProviderDtCharacteristicMember;")]
 		[LineNumberTable(new byte[] { 160, 108, 120, 104, 102, 106, 102, 226, 59, 232, 73 })]
-		private global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember searchNodeInHierarchies(global::pritatix.util.List list, string nodeValue, string memberName, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
+		private global::dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtCharacteristicMember searchNodeInHierarchies(global::java.util.List list, string nodeValue, string memberName, global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation)
 		{
-			global::pritatix.util.Iterator iterator = list.iterator();
+			global::java.util.Iterator iterator = list.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy providerDtHierarchy = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.hierarchy.ProviderDtHierarchy)iterator.next();
@@ -529,7 +529,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 				while (index < count && memberHigh == null)
 				{
 					dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember providerDtInfoObjectMember = (dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember)readAheadMembers.get(index);
-					if (global::pritatix.lang.String.instancehelper_equals(highValue, providerDtInfoObjectMember.getValue(presentation)))
+					if (global::java.lang.String.instancehelper_equals(highValue, providerDtInfoObjectMember.getValue(presentation)))
 					{
 						memberHigh = providerDtInfoObjectMember;
 					}
@@ -621,7 +621,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 					dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException.hst();
 					throw new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidSelectionMember", "AttributeMember");
 				}
-				if (!((global::pritatix.lang.Object)member).Equals(getHigh()))
+				if (!((global::java.lang.Object)member).Equals(getHigh()))
 				{
 					if (member.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.HIERARCHY_NODE)
 					{
@@ -633,7 +633,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 					if (member.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.LITERAL_MEMBER)
 					{
 						presentation = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtLiteralMember)member).getPresentation();
-						state.set("PRESENTATION", global::pritatix.lang.String.valueOf(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsbol.Presentation.convert(presentation)));
+						state.set("PRESENTATION", global::java.lang.String.valueOf(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsbol.Presentation.convert(presentation)));
 						state.set("HIGH_IS_EXIT_VARIABLE", "L");
 						state.set("HIGH", member.getName());
 						// The low value is written again in the literal's presentation so LOW and
@@ -653,7 +653,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 							presentation = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.ProviderDtLiteralMember)memberLow).getPresentation();
 						}
 						state.set("HIGH", member.getValue(presentation));
-						state.set("PRESENTATION", global::pritatix.lang.String.valueOf(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsbol.Presentation.convert(presentation)));
+						state.set("PRESENTATION", global::java.lang.String.valueOf(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.Rsbol.Presentation.convert(presentation)));
 						state.set("HIGH_IS_EXIT_VARIABLE", false);
 						if (memberLow != null)
 						{
@@ -688,7 +688,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[] { 161, 131, 112, 127, 14, 112, 159, 35 })]
 		public override string ToString()
 		{
@@ -696,17 +696,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 			// this check rules that out.
 			if (getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER)
 			{
-				return new global::pritatix.lang.StringBuilder().append(getType()).append(": ").append(@get())
+				return new global::java.lang.StringBuilder().append(getType()).append(": ").append(@get())
 				.ToString();
 			}
 			if (getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.INTERVAL)
 			{
-				return new global::pritatix.lang.StringBuilder().append(getType()).append(": ").append(getLow())
+				return new global::java.lang.StringBuilder().append(getType()).append(": ").append(getLow())
 				.append(", ")
 				.append(getHigh())
 				.ToString();
 			}
-			return new global::pritatix.lang.StringBuilder().append(getType()).append(": ").append(getOperator())
+			return new global::java.lang.StringBuilder().append(getType()).append(": ").append(getOperator())
 			.append(" ")
 			.append(getSign())
 			.append(" ")

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.variable;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.application.variables;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 		internal ProviderDtNumberVariable(IRfcTableRow row) : base(row)
 		{
 			// With no default rows, hasDefaultValue stays false.
-			if (!((pritatix.util.List)((IRfcStructure)row).getTable("DEFAULT_VALUES")).isEmpty())
+			if (!((java.util.List)((IRfcStructure)row).getTable("DEFAULT_VALUES")).isEmpty())
 			{
 				((IRfcStructure)row).getTable("DEFAULT_VALUES").firstRow();
 				string low;
@@ -32,10 +32,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 				// A null, empty or "#" LOW value counts as having no default. Any other value must
 				// parse as a double; for example "2.5" gives 2.5, and text that does not parse
 				// throws during construction.
-				if (low != null && pritatix.lang.String.instancehelper_length(low) > 0 && !pritatix.lang.String.instancehelper_equals(low, (object)"#"))
+				if (low != null && java.lang.String.instancehelper_length(low) > 0 && !java.lang.String.instancehelper_equals(low, (object)"#"))
 				{
 					defaultValueSet = true;
-					defaultValue = (double)pritatix.lang.Double.parseDouble(low);
+					defaultValue = (double)java.lang.Double.parseDouble(low);
 				}
 			}
 		}
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 			// read.
 			if (!defaultValueSet)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Variable has null value"));
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Variable has null value"));
 			}
 			return defaultValue;
 		}

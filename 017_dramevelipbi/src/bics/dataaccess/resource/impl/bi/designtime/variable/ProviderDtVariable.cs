@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable {
         /// Returns null, not an empty list, when no dependency was built, even if isDependingOn is
         /// true through an external dependency.
         /// </summary>
-        public virtual pritatix.util.List getDependingOnList() {
+        public virtual java.util.List getDependingOnList() {
             if (providerDtVariableDependency != null) {
                 return providerDtVariableDependency.getDependingOnList();
             }

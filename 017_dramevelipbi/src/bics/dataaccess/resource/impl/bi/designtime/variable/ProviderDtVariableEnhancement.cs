@@ -4,8 +4,8 @@ using IKVM.Runtime;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.dataaccess.provider.designtime.variable;
 

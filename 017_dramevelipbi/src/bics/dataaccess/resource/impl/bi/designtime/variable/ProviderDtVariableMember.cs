@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 	/// value getters return null or throw.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariableMember" })]
-	public class ProviderDtVariableMember : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariableMember, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject
+	public class ProviderDtVariableMember : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.designtime.variable.IProviderDtVariableMember, dramevel.ip.bi.bics.dataaccess.provider.designtime.IProviderDtInfoObjectMember, dramevel.ip.bi.@base.application.@base.IObject
 
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final), Signature("Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/designtime/ProviderDtInfoObject<*>;")]
@@ -76,28 +76,28 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.variable
 		}
 
 		[LineNumberTable(75), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.Date getDate()
+		public virtual java.util.Date getDate()
 		{
 			// The typed value getters have no meaning for a variable placeholder and always throw.
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(80), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual long getTimeSpan()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(85), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual double getDouble()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(90), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int getInt()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.capability
 	/// Single-constant enum used as a singleton; INSTANCE is the only value, with ordinal 0.
 	/// </summary>
 	[Modifiers(Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class ProviderQvCapabilities:pritatix.lang.Enum, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCapabilities
+	public sealed class ProviderQvCapabilities:java.lang.Enum, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCapabilities
 	{
 		/// <summary>
 		/// Condition capabilities are delegated to the shared conditions singleton rather than held
@@ -76,7 +76,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.capability
         [LineNumberTable(new byte[]{1, 171})]
 		public static ProviderQvCapabilities valueOf(System.String s)
 		{
-			return (ProviderQvCapabilities) pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(ProviderQvCapabilities).TypeHandle), s);
+			return (ProviderQvCapabilities) java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(ProviderQvCapabilities).TypeHandle), s);
 		}
 		
 		[Serializable, HideFromJava]

@@ -14,9 +14,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.condition
 	using dramevel.ip.bi.@base.@event;
 	using dramevel.ip.bi.@base.service.session;
 	using IKVM.Attributes;
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 
 	/// <summary>
 	/// Condition whose state lives in a remote-call structure of type BICS_PROV_STATE_CONDITION,

@@ -1,4 +1,3 @@
-using java = pritatix;
 using System;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;

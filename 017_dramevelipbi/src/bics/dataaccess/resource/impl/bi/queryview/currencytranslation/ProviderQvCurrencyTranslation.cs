@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.currencytran
 			using IProviderQvTargetCurrency = dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.currencytranslation.IProviderQvTargetCurrency;
 			using EventSource = dramevel.ip.bi.@base.@event.EventSource;
 			using ISessionAnchor = dramevel.ip.bi.@base.service.session.ISessionAnchor;
-			using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
+			using UnsupportedOperationException = java.lang.UnsupportedOperationException;
 			/// <summary>
 			/// Currency translation for a mode. It raises STATE_CHANGED whenever the target
 			/// currency really changes.

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.currencytran
 			/// Currency translation mode with a name, a text and an optional fixed target currency.
 			/// It has no alternative name.
 			/// </summary>
-			public class ProviderQvCurrencyTranslationMode : pritatix.lang.Object, IProviderQvCurrencyTranslationMode, IObject {
+			public class ProviderQvCurrencyTranslationMode : java.lang.Object, IProviderQvCurrencyTranslationMode, IObject {
 
 				private string name;
 				private string text;

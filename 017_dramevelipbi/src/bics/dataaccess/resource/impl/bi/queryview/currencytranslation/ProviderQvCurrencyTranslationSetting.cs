@@ -11,7 +11,7 @@ using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
-using pritatix.util;
+using java.util;
 
 /// <summary>
 /// Keeps the CTART, CTTNM and TCUR fields of the shared query-properties structure in step with the
@@ -141,7 +141,7 @@ public class ProviderQvCurrencyTranslationSetting : EventSource, IProviderQvCurr
 	public virtual void setApplyDefaultTranslation(
 		bool active) {
 		if (!this.hasDefaultTranslation) {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 		else if (this.applyDefaultTranslation != active) {
 			this.applyDefaultTranslation = active;

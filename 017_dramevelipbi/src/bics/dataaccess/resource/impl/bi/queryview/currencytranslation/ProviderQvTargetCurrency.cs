@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.currencytranslation
 {
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.currencytran
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new global::System.String[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.currencytranslation.IProviderQvTa" +
 		"rgetCurrency" })]
-	public class ProviderQvTargetCurrency : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.currencytranslation.IProviderQvTargetCurrency, global::dramevel.ip.bi.@base.application.@base.IObject
+	public class ProviderQvTargetCurrency : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.currencytranslation.IProviderQvTargetCurrency, global::dramevel.ip.bi.@base.application.@base.IObject
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::System.String name;

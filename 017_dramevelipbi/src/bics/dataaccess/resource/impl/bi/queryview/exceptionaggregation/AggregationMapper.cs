@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview;
@@ -14,10 +14,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
     /// Maps three-letter aggregation codes to aggregation modes in both directions. The table is
     /// filled lazily on first use, and the lazy fill has no locking.
     /// </summary>
-    public class AggregationMapper : global::pritatix.lang.Object
+    public class AggregationMapper : global::java.lang.Object
     {
         [global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/base/constants/DataCell$Aggregat" + "ionMode;>;")]
-        private static global::pritatix.util.Map mapping;
+        private static global::java.util.Map mapping;
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string modeToRsbolapModeName(string modeName)
         {
@@ -26,11 +26,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
                 global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.init();
             }
 
-            global::pritatix.util.Iterator iter = global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping.keySet().iterator();
+            global::java.util.Iterator iter = global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping.keySet().iterator();
             while (iter.hasNext())
             {
                 string key = (string)iter.next();
-                if (pritatix.lang.String.instancehelper_equalsIgnoreCase(modeName, ((global::dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode)global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping.get((object)key)).getName()))
+                if (java.lang.String.instancehelper_equalsIgnoreCase(modeName, ((global::dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode)global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping.get((object)key)).getName()))
                 {
                     return key;
                 }
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void init()
         {
-            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping = new global::pritatix.util.HashMap();
+            global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping = new global::java.util.HashMap();
             global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping.put((object)"AVG", (object)dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode.AVERAGE);
             global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping.put((object)"FIR", (object)dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode.FIRST);
             global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.AggregationMapper.mapping.put((object)"LAS", (object)dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.AggregationMode.LAST);

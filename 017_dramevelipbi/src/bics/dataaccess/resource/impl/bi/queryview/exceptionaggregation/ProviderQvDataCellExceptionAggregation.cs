@@ -4,15 +4,15 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using ikvm.@internal;
-using pritatix;
-using pritatix.math;
-using pritatix.text;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.util;
-using pritatix.util.regex;
-using pritatix.util.zip;
-using pritatix.util.concurrent;
+using java;
+using java.math;
+using java.text;
+using java.lang;
+using java.io;
+using java.util;
+using java.util.regex;
+using java.util.zip;
+using java.util.concurrent;
 using dramevel.ip.bi.bics;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
 			while (iterator.hasNext())
 			{
 				ProviderQvDataCellExceptionAggregationGroup providerQvDataCellExceptionAggregationGroup = (ProviderQvDataCellExceptionAggregationGroup) aggreModeGroups.get((string) iterator.next());
-				if (exceptionAggregationGroup == null || pritatix.lang.String.instancehelper_contentEquals(exceptionAggregationGroup, pritatix.lang.CharSequence.Cast(providerQvDataCellExceptionAggregationGroup.getGroupName())))
+				if (exceptionAggregationGroup == null || java.lang.String.instancehelper_contentEquals(exceptionAggregationGroup, java.lang.CharSequence.Cast(providerQvDataCellExceptionAggregationGroup.getGroupName())))
 				{
 					Iterator iterator2 = providerQvDataCellExceptionAggregationGroup.getAggreModes().iterator();
 					while (iterator2.hasNext())

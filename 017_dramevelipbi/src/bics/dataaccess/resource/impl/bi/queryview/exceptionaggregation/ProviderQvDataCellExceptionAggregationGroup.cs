@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Lcom/sap/ip/bi/base/service/session/ISessionAnchor;Lcom/sap/ip/bi/base/application/service/rfcproxy/IRfcTable;Ljava/lang/String;ILjava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCharacteristic;>;)V")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 188, 104, 103, 103, 103, 104, 104, 102 })]
-		public ProviderQvDataCellExceptionAggregationGroup(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable aggregationModes, string groupName, int maxRefCharacteristics, global::pritatix.util.List supportedCharacteristics)
+		public ProviderQvDataCellExceptionAggregationGroup(global::dramevel.ip.bi.@base.service.session.ISessionAnchor sessionAnchor, global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable aggregationModes, string groupName, int maxRefCharacteristics, global::java.util.List supportedCharacteristics)
 		{
 			// All fields must be set before setup runs, because setup reads the session anchor,
 			// group name and characteristics.
@@ -99,8 +99,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionagg
 		{
 			// Builds a new list on each call that holds one aggregation mode per stored mode, in
 			// the same order.
-			global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
-			global::pritatix.util.Iterator iterator = aggreModes.iterator();
+			global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
+			global::java.util.Iterator iterator = aggreModes.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.ProviderQvDataCellExceptionAggregationMode _mode = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.exceptionaggregation.ProviderQvDataCellExceptionAggregationMode)iterator.next();

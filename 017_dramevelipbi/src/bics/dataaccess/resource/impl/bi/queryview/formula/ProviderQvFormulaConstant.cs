@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.formula
 	using dramevel.ip.bi.bics.dataaccess.@base.constants;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 
-	using pritatix.lang;
+	using java.lang;
 
 
 	/// <summary>

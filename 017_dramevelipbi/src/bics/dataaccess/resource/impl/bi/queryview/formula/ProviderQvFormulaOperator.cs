@@ -10,8 +10,8 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 using static dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using ikvm.runtime;
 using IKVM.Attributes;
 

@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy;
 using dramevel.ip.bi.@base.application;

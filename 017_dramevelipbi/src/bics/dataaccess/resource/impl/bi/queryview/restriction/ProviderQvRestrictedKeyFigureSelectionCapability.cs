@@ -4,7 +4,7 @@ using IProviderSelectionCapabilities = dramevel.ip.bi.bics.dataaccess.provider.s
 using IProviderAttribute = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute;
 using ModifiableList = dramevel.ip.bi.@base.application.@base.impl.ModifiableList;
 using ProviderSelectionCapabilitiesCapability = dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability;
-using Collections = pritatix.util.Collections;
+using Collections = java.util.Collections;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction
 {
@@ -54,17 +54,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction
 			return capabilities.contains(capability);
 		}
 
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
 			return capabilities;
 		}
 
-		public virtual pritatix.util.List getSupportedLiteralPresentations()
+		public virtual java.util.List getSupportedLiteralPresentations()
 		{
 			return Collections.emptyList();
 		}
 
-		public virtual pritatix.util.List getAttributesForSelection()
+		public virtual java.util.List getAttributesForSelection()
 		{
 			return Collections.emptyList();
 		}

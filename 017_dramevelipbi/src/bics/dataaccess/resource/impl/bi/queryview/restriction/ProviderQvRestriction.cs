@@ -3,7 +3,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction {
     [IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.IBIProviderObject", "dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember", "dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructureMember", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderStructureMemberDetails", "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction.IProviderQvRestrictionConstraints", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport" })]
-    public class ProviderQvRestriction : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, dramevel.ip.bi.@base.application.@base.IObjectExt, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderStructureMemberDetails, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction.IProviderQvRestrictionConstraints, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction.IProviderQvRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport {
+    public class ProviderQvRestriction : java.lang.Object, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, dramevel.ip.bi.@base.application.@base.IObjectExt, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderStructureMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMemberBase, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMemberBase, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderStructureMemberDetails, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction.IProviderQvRestrictionConstraints, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.restriction.IProviderQvRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationMemberSupport {
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderStructure providerStructure;
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
@@ -164,13 +164,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             // after a previous add could appear twice in the member list.
             providerStructure.getMembers().add(this);
             dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView providerQueryView = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView)selector;
-            pritatix.util.List dataCells = providerQueryView.getDataCells();
+            java.util.List dataCells = providerQueryView.getDataCells();
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable exportTableParameter = function.getExportTableParameter("E_T_DATA_CELLS");
             // The table cursor is positioned on the first row; each iteration reads the current
             // row and then advances, so the loop count comes from the size taken before the loop.
             exportTableParameter.firstRow();
             int j = 0;
-            int count = ((pritatix.util.List)exportTableParameter).size();
+            int count = ((java.util.List)exportTableParameter).size();
             while (j < count) {
                 // An existing cell with the same ID is updated in place; only unknown IDs create a
                 // new data cell, which keeps one cell per ID.
@@ -210,9 +210,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             // Called for its side effect of creating the selection before its components are used
             // below.
             getSelection();
-            pritatix.util.List components = selection.getCartesianProduct().getComponents();
-            pritatix.util.List characteristics = selector.getCharacteristics();
-            pritatix.util.Iterator iterator = characteristics.iterator();
+            java.util.List components = selection.getCartesianProduct().getComponents();
+            java.util.List characteristics = selector.getCharacteristics();
+            java.util.Iterator iterator = characteristics.iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderInfoObject providerInfoObject = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.ProviderInfoObject)iterator.next();
                 // Every characteristic except this structure itself contributes an empty component
@@ -236,14 +236,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         [LineNumberTable(new byte[] {
             160, 122, 108, 107, 136
         })]
-        private pritatix.util.List getAllowedCharacterstics() {
+        private java.util.List getAllowedCharacterstics() {
             // A null member yields an empty list; otherwise the mapping value is returned as is
             // and may be null when the member has no entry.
-            pritatix.util.Map providerRestrictionMapping = selector.getProviderRestrictionMapping();
+            java.util.Map providerRestrictionMapping = selector.getProviderRestrictionMapping();
             if (member == null) {
-                return new pritatix.util.ArrayList();
+                return new java.util.ArrayList();
             }
-            return (pritatix.util.List)providerRestrictionMapping.get(member);
+            return (java.util.List)providerRestrictionMapping.get(member);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(new byte[] {
@@ -274,7 +274,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         })]
         private void updateProviderDataCell() {
             dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView providerQueryView = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQueryView)selector;
-            pritatix.util.List dataCells = providerQueryView.getDataCells();
+            java.util.List dataCells = providerQueryView.getDataCells();
             // Only the single data cell in E_T_DATA_CELLS is read here, whereas addRestriction
             // walks every row of that table.
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure structure = rfcStructure.getStructure("E_T_DATA_CELLS");
@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         public virtual double getDouble() {
             return 0.0;
         }
-        public virtual pritatix.util.Date getDate() {
+        public virtual java.util.Date getDate() {
             return null;
         }
         public virtual long getTimeSpan() {
@@ -354,7 +354,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
         })]
         public virtual dramevel.ip.bi.@base.application.@base.IUnmodifiableList getSupportedMembers() {
             dramevel.ip.bi.@base.application.@base.impl.ModifiableList modifiableList = new dramevel.ip.bi.@base.application.@base.impl.ModifiableList();
-            pritatix.util.Iterator iterator = selector.getProviderRestrictionMapping().keySet().iterator();
+            java.util.Iterator iterator = selector.getProviderRestrictionMapping().keySet().iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember iProviderQvStructureMember = (dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember)iterator.next();
                 if (providerStructure.getMembers().contains(iProviderQvStructureMember)) {
@@ -434,7 +434,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
             if (name == null || name.Length <= 25) {
                 return name;
             }
-            return pritatix.lang.String.instancehelper_substring(name, 0, 25);
+            return java.lang.String.instancehelper_substring(name, 0, 25);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(468)]
@@ -467,7 +467,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction 
                 return true;
             }
             if (obj is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction.ProviderQvRestriction) {
-                return pritatix.lang.String.instancehelper_equalsIgnoreCase(getName(), ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction.ProviderQvRestriction)obj).getName());
+                return java.lang.String.instancehelper_equalsIgnoreCase(getName(), ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.restriction.ProviderQvRestriction)obj).getName());
             }
             return false;
         }

@@ -4,11 +4,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 
     using System;
 
-    using pritatix;
-    using pritatix.io;
-    using pritatix.lang;
-    using pritatix.text;
-    using pritatix.util;
+    using java;
+    using java.io;
+    using java.lang;
+    using java.text;
+    using java.util;
 
     using dramevel.ip.bi.@base.application.@base.impl;
     using dramevel.ip.bi.@base.application.service.rfcproxy;
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
     /// type, value exception and currency unit. Instances compare by these values, not by id.
     /// </summary>
     [Implements(new string[] {"dramevel.ip.bi.base.application.base.impl.IDestructible"})]
-    public class ProviderRsDataCellSettings : pritatix.lang.Object, IDestructible 
+    public class ProviderRsDataCellSettings : java.lang.Object, IDestructible 
     {
         
         [LineNumberTable(new byte[] {159, 181, 102})]
@@ -178,11 +178,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
 
     using System;
 
-    using pritatix;
-    using pritatix.io;
-    using pritatix.lang;
-    using pritatix.text;
-    using pritatix.util;
+    using java;
+    using java.io;
+    using java.lang;
+    using java.text;
+    using java.util;
 
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
 
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign {
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;>;")]
-    public sealed class TdAxis : pritatix.lang.Enum
+    public sealed class TdAxis : java.lang.Enum
     {
         
         [LineNumberTable((ushort)10)]
@@ -336,11 +336,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention {
 
     using System;
 
-    using pritatix;
-    using pritatix.io;
-    using pritatix.lang;
-    using pritatix.text;
-    using pritatix.util;
+    using java;
+    using java.io;
+    using java.lang;
+    using java.text;
+    using java.util;
 
     /// <summary>
     /// The two request kinds. Each carries a key in mixed case, for example "Analytics", which
@@ -348,7 +348,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention {
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/jsonParser/convention/InaRequestType;>;")]
-    public sealed class InaRequestType : pritatix.lang.Enum
+    public sealed class InaRequestType : java.lang.Enum
     {
         
         [LineNumberTable(new byte[] {159, 151, 106, 103})]
@@ -439,17 +439,17 @@ namespace dramevel.ip.bi.metadata {
 
     using System;
 
-    using pritatix;
-    using pritatix.io;
-    using pritatix.lang;
-    using pritatix.text;
-    using pritatix.util;
+    using java;
+    using java.io;
+    using java.lang;
+    using java.text;
+    using java.util;
 
     /// <summary>
     /// Interned categories keyed by short code. create() returns the existing instance for a known
     /// code, so instances may be compared by reference.
     /// </summary>
-    public sealed class MdParameterCategory : pritatix.lang.Object
+    public sealed class MdParameterCategory : java.lang.Object
     {
 
         [LineNumberTable((ushort)77)]
@@ -497,7 +497,7 @@ namespace dramevel.ip.bi.metadata {
             return mdParameterCategory;
         }
         
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return this.category;
@@ -603,11 +603,11 @@ namespace dramevel.ip.bi.bundle.service.generic {
 
     using System;
 
-    using pritatix;
-    using pritatix.io;
-    using pritatix.lang;
-    using pritatix.text;
-    using pritatix.util;
+    using java;
+    using java.io;
+    using java.lang;
+    using java.text;
+    using java.util;
 
     using dramevel.ip.bi.@base.bundle;
     using dramevel.ip.bi.@base.bundle.impl;

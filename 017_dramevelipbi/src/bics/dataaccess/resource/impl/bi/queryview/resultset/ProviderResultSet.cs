@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                     "Support", 
                 "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetA" +
                     "utoRetry"})]
-    public class ProviderResultSet : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDataEntrySupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsRefreshSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDeltaUpdateSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetAutoRetry {
+    public class ProviderResultSet : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet, dramevel.ip.bi.@base.application.@base.impl.IDestructible, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDataEntrySupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsRefreshSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDeltaUpdateSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetAutoRetry {
         
         protected internal bool autoRetry;
         
@@ -29,18 +29,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [IKVM.Attributes.Signature("Ljava/util/ArrayList<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/res" +
             "ultset/ProviderResultSetDetails;>;")]
-        private pritatix.util.ArrayList detailsList;
+        private java.util.ArrayList detailsList;
         
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [IKVM.Attributes.Signature("Ljava/util/HashMap<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/res" +
             "ultset/ProviderRsDataCellSettings;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryv" +
             "iew/resultset/ProviderRsDataCellSettings;>;")]
-        private pritatix.util.HashMap cellSettings;
+        private java.util.HashMap cellSettings;
         
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/res" +
             "ultset/ProviderRsDataCellSettings;>;")]
-        private pritatix.util.List cellSettingsList;
+        private java.util.List cellSettingsList;
         
         protected internal ProviderQueryView queryView;
         
@@ -58,9 +58,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         
         private dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.State state;
 
-        private pritatix.util.Date dataUpToDateNess;
+        private java.util.Date dataUpToDateNess;
         
-        private pritatix.util.Date maxDataUpToDateNess;
+        private java.util.Date maxDataUpToDateNess;
         
         private dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fieldaccessors.DataCellAccessor dataCellAccessor;
         
@@ -109,9 +109,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             this.resetAutoRetry = false;
             this.autoRetryCounter = 0;
             this.currentResultSetIsDeltaUpdate = false;
-            this.detailsList = new pritatix.util.ArrayList();
-            this.cellSettings = new pritatix.util.HashMap();
-            this.cellSettingsList = new pritatix.util.ArrayList();
+            this.detailsList = new java.util.ArrayList();
+            this.cellSettings = new java.util.HashMap();
+            this.cellSettingsList = new java.util.ArrayList();
             // The mixed display value is read from the application properties once and given to
             // the currency and unit container of this result set.
             string mixedDisplayValue = queryView.getApplication().getProperties().getStringValue(dramevel.ip.bi.@base.application.ApplicationProperties.PROPERTY_DISPLAY_VALUE_MIXED_VALUE);
@@ -311,7 +311,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             // the complete result.
             this.dataCells.setup(numberOfColumns, numberOfRows, tablesParams.getTable("E_T_DATA_CELLS"), dictionaryTable, dictionaryTablePresentation, this.currentResultSetIsDeltaUpdate);
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable activeConditionsTable = tablesParams.getTable("E_T_ACTIVE_CONDITIONS");
-            pritatix.util.List conditions = this.queryView.getConditions();
+            java.util.List conditions = this.queryView.getConditions();
             // Every condition of the query view is checked against the active-conditions table
             // after each execution that returns data.
             for (int i = 0, conditionsSize = conditions.size(); (i < conditionsSize); i = (i + 1)) {
@@ -375,9 +375,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             // as not checked against master data are allowed them. A value other than "X" in
             // MD_SID_CHK counts as new, and that includes an empty value.
             if (((unboundMD != null) 
-                        && !((unboundMD as pritatix.util.List).isEmpty()))) {
+                        && !((unboundMD as java.util.List).isEmpty()))) {
                 { 
-                    pritatix.util.Iterator dataCellIterator = this.queryView.getDataCells().iterator();
+                    java.util.Iterator dataCellIterator = this.queryView.getDataCells().iterator();
                     for (; dataCellIterator.hasNext(); ) {
                         System.Object cell = dataCellIterator.next();
                         if ((cell is dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvDataCellMemberAccess)) {
@@ -395,7 +395,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                     if (((infoObject != null) 
                                 && isNewMember)) {
                         { 
-                            pritatix.util.Iterator matchingCellIterator = this.queryView.getDataCells().iterator();
+                            java.util.Iterator matchingCellIterator = this.queryView.getDataCells().iterator();
                             for (; matchingCellIterator.hasNext(); ) {
                                 System.Object cell = matchingCellIterator.next();
                                 // Key-figure rows are matched by the prefix "1KYF_" plus the base
@@ -413,9 +413,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             // The same reset-then-allow pass is done for characteristics. Rows whose name starts
             // with "1KYF_" belong to the key-figure pass and are skipped here.
             if (((boundMD != null) 
-                        && !((boundMD as pritatix.util.List).isEmpty()))) {
+                        && !((boundMD as java.util.List).isEmpty()))) {
                 { 
-                    pritatix.util.Iterator characteristicIterator = this.queryView.getCharacteristics().iterator();
+                    java.util.Iterator characteristicIterator = this.queryView.getCharacteristics().iterator();
                     for (; characteristicIterator.hasNext(); ) {
                         System.Object characteristic = characteristicIterator.next();
                         if ((characteristic is dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderQvCharacteristicMemberPlanning)) {
@@ -431,7 +431,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                     if (((charName != null) 
                                 && (!charName.StartsWith("1KYF_", System.StringComparison.Ordinal) && newPart))) {
                         { 
-                            pritatix.util.Iterator matchingCharacteristicIterator = this.queryView.getCharacteristics().iterator();
+                            java.util.Iterator matchingCharacteristicIterator = this.queryView.getCharacteristics().iterator();
                             for (; matchingCharacteristicIterator.hasNext(); ) {
                                 System.Object characteristic = matchingCharacteristicIterator.next();
                                 if ((((characteristic is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject) 
@@ -492,7 +492,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                     115, 142, 105, 152, 122, 140, 110, 140, 110, 115, 
                     248, 33, 236, 53, 236, 125, 110, 135, 101, 110, 
                     121, 146, 110, 133, 242, 56, 233, 77})]
-        private bool setNewValues(pritatix.util.Set changedDataCells, bool writeToBuffer, bool isValid, bool fillDefault) {
+        private bool setNewValues(java.util.Set changedDataCells, bool writeToBuffer, bool isValid, bool fillDefault) {
             int writeToBufferIfValidInt = (writeToBuffer ? 1 : 0);
             int isValidInt = (isValid ? 1 : 0);
             int fillDefaultInt = (fillDefault ? 1 : 0);
@@ -512,24 +512,24 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             }
             dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCellLockMap map = this.queryView.getDataCellLockMap();
             int isMapModified = 0;
-            pritatix.util.Set tmpDataCellLocks;
+            java.util.Set tmpDataCellLocks;
             // The working set is a copy whenever locks are merged in, so the caller's set is not
             // changed by the merge. Without locks the caller's set is used directly, and the
             // removals below then change it in place.
             if (((map != null) 
                         && (map.size() > 0))) {
                 if ((changedDataCells != null)) {
-                    tmpDataCellLocks = new pritatix.util.HashSet((map.size() + changedDataCells.size()));
+                    tmpDataCellLocks = new java.util.HashSet((map.size() + changedDataCells.size()));
                 }
                 else {
-                    tmpDataCellLocks = new pritatix.util.HashSet(map.size());
+                    tmpDataCellLocks = new java.util.HashSet(map.size());
                 }
                 if ((changedDataCells != null)) {
                     tmpDataCellLocks.addAll(changedDataCells);
                 }
-                pritatix.util.Iterator lockIterator = map.entrySet().iterator();
+                java.util.Iterator lockIterator = map.entrySet().iterator();
                 for (; lockIterator.hasNext(); ) {
-                    pritatix.util.MapEntry cellLockEntry = ((pritatix.util.MapEntry)(object)lockIterator.next());
+                    java.util.MapEntry cellLockEntry = ((java.util.MapEntry)(object)lockIterator.next());
                     dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCellLock dataCellLock = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvDataCellLock)(object)cellLockEntry.getKey());
                     // With backend locking active, every cell in the lock map is sent. Without it,
                     // only cells whose value is locked are sent.
@@ -548,7 +548,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             }
             // Cells that are not enabled for data entry are dropped. So are cells on a data-entry
             // tuple that the axis no longer lists as a data-entry tuple.
-            pritatix.util.Iterator it = tmpDataCellLocks.iterator();
+            java.util.Iterator it = tmpDataCellLocks.iterator();
             for (; it.hasNext(); ) {
                 int remove = 0;
                 dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellBase dataCell = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellBase)(object)it.next());
@@ -575,7 +575,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                     it.remove();
                 }
             }
-            pritatix.util.Set items = tmpDataCellLocks;
+            java.util.Set items = tmpDataCellLocks;
             // Nothing left after filtering is treated as success, and no RFC is made.
             if ((items.size() == 0)) {
                 return true;
@@ -597,10 +597,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                 importParams.set("I_WRITE_IF_VALID", (isValidInt != 0));
                 importParams.set("I_INITIAL_AS_DEFAULT", (fillDefaultInt != 0));
             }
-            pritatix.util.List rows = this.queryView.getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS).getCharacteristics();
-            pritatix.util.List columns = this.queryView.getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS).getCharacteristics();
+            java.util.List rows = this.queryView.getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS).getCharacteristics();
+            java.util.List columns = this.queryView.getAxis(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS).getCharacteristics();
             int count = 0;
-            pritatix.util.Iterator characteristicsIterator = rows.iterator();
+            java.util.Iterator characteristicsIterator = rows.iterator();
             int axIdx = 0;
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable indexDictionary = tablesParams.getTable("I_T_INDEX_CATALOG");
             // The index catalog numbers the non-structure characteristics from 1 upward: rows
@@ -623,7 +623,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                 characteristicsIterator = columns.iterator();
             }
             it = items.iterator();
-            int numCells = ((pritatix.util.Set)items).size();
+            int numCells = ((java.util.Set)items).size();
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable valueBuffer = importParams.getTable("I_TX_NEW_VALUES");
             dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellBase[] dataCellArray = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsDataCellBase[numCells];
             // CONTEXT_ID starts at 1, so slot n-1 of dataCellArray holds the cell sent with id n.
@@ -774,7 +774,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                 for (int tupleAxisIndex = 0; (tupleAxisIndex < 2); tupleAxisIndex = (tupleAxisIndex + 1)) {
                     if ((dataCellTuple != null)) {
                         { 
-                            pritatix.util.Iterator elementIterator = dataCellTuple.getElements().iterator();
+                            java.util.Iterator elementIterator = dataCellTuple.getElements().iterator();
                             for (; elementIterator.hasNext(); ) {
                                 System.Object elementObject = elementIterator.next();
                                 dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElementBase element = ((dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElementBase)elementObject);
@@ -873,7 +873,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                     // same position of the cell's rows tuple, and only when the characteristic id
                     // matches.
                     for (; chContext.nextRow(); ) {
-                        if ((chContext.getRow() < ((pritatix.util.List)origChContext).size())) {
+                        if ((chContext.getRow() < ((java.util.List)origChContext).size())) {
                             origChContext.setRow(chContext.getRow());
                             int origIobjnm = origChContext.getInt("");
                             int iobjnm = chContext.getInt("");
@@ -887,7 +887,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                                 }
                                 if ((dataCell != null)) {
                                     dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable dataCellChangedTextContext = verifiedValues.getTable("CHARACTERISTIC_CONTEXT_TEXT");
-                                    if ((chContext.getRow() < ((pritatix.util.List)dataCellChangedTextContext).size())) {
+                                    if ((chContext.getRow() < ((java.util.List)dataCellChangedTextContext).size())) {
                                         dataCellChangedTextContext.setRow(chContext.getRow());
                                         dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleBase dataCellTupleToSet = dataCell.getRowsTuple();
                                         if ((chContext.getRow() < dataCellTupleToSet.getElements().size())) {
@@ -966,9 +966,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             this.resetAutoRetry = false;
             this.autoRetryCounter = 0;
             this.currentResultSetIsDeltaUpdate = false;
-            this.detailsList = new pritatix.util.ArrayList();
-            this.cellSettings = new pritatix.util.HashMap();
-            this.cellSettingsList = new pritatix.util.ArrayList();
+            this.detailsList = new java.util.ArrayList();
+            this.cellSettings = new java.util.HashMap();
+            this.cellSettingsList = new java.util.ArrayList();
             this.setup(queryView, currencyUnit);
         }
         
@@ -1036,7 +1036,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(558)]
-        public virtual pritatix.util.List getDataCells() {
+        public virtual java.util.List getDataCells() {
             return this.dataCells.getDataCells();
         }
         
@@ -1051,7 +1051,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(579)]
-        public virtual pritatix.util.Set getChangedDataCells() {
+        public virtual java.util.Set getChangedDataCells() {
             return this.dataCells.getChangedDataCells();
         }
         
@@ -1059,7 +1059,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         [IKVM.Attributes.LineNumberTable(584)]
         [IKVM.Attributes.Signature("(Ljava/util/Set<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IP" +
             "roviderRsDataCell;>;ZZ)Z")]
-        public virtual bool verifyNewValues(pritatix.util.Set changedDataCells, bool writeToBufferIfValid, bool fillDefault) {
+        public virtual bool verifyNewValues(java.util.Set changedDataCells, bool writeToBufferIfValid, bool fillDefault) {
             int writeToBufferIfValidInt = (writeToBufferIfValid ? 1 : 0);
             int fillDefaultInt = (fillDefault ? 1 : 0);
             return this.setNewValues(changedDataCells, true, (writeToBufferIfValidInt != 0), (fillDefaultInt != 0));
@@ -1067,7 +1067,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(593)]
-        public virtual pritatix.util.Map getDataEntryNewDataCells() {
+        public virtual java.util.Map getDataEntryNewDataCells() {
             return this.dataCells.getDataEntryNewDataCells();
         }
         
@@ -1080,7 +1080,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(607)]
-        public virtual bool setNewValues(pritatix.util.Set changedDataCells) {
+        public virtual bool setNewValues(java.util.Set changedDataCells) {
             return this.setNewValues(changedDataCells, false, false, false);
         }
         
@@ -1120,7 +1120,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
         [IKVM.Attributes.LineNumberTable(new byte[] {
                     163, 185, 118, 103, 103, 102, 159, 15, 103, 109, 
                     135, 127, 19, 103, 191, 21})]
-        public virtual void getAuthorizationDescription(pritatix.io.OutputStream outputStream) {
+        public virtual void getAuthorizationDescription(java.io.OutputStream outputStream) {
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction rfc = this.queryView.getRfcProxy().createFunctionWithoutGracefulFailure("BICS_PROV_GET_AUTHORIZATION");
             // Errors from the function call are reported as messages. The XML is written only when
             // the backend returned bytes, and a write error is reported as a message rather than
@@ -1136,7 +1136,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
                 try {
                     outputStream.write(buffer);
                 }
-                catch (pritatix.io.IOException e) {
+                catch (java.io.IOException e) {
                     this.queryView.getMessageManagerBase().addExceptionMessage(dramevel.ip.bi.@base.application.message.Level.ERROR, ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException).TypeHandle), "GetAuthorizationError", new object[] {
                                 ""}, e);
                 }
@@ -1155,11 +1155,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
             return null;
         }
         
-        public virtual pritatix.util.Date getDataUpToDateness() {
+        public virtual java.util.Date getDataUpToDateness() {
             return this.dataUpToDateNess;
         }
         
-        public virtual pritatix.util.Date getMaximumDataUpToDateness() {
+        public virtual java.util.Date getMaximumDataUpToDateness() {
             return this.maxDataUpToDateNess;
         }
         

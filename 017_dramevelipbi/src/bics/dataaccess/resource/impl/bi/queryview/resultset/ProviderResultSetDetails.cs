@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 	using dramevel.ip.bi.@base.application.service.rfcproxy;
 	using dramevel.ip.bi.bics.dataaccess.@base.constants;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;

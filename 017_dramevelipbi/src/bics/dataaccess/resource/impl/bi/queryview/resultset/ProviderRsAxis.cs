@@ -4,8 +4,8 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
-  using Collection = pritatix.util.Collection;
-  using Collections = pritatix.util.Collections;
+  using Collection = java.util.Collection;
+  using Collections = java.util.Collections;
   using IProviderRsAxis = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis;
   using IProviderRsAxisDataEntrySupport = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisDataEntrySupport;
   using IProviderRsAxisTuple = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple;
@@ -17,9 +17,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
   using IDestructible = dramevel.ip.bi.@base.application.@base.impl.IDestructible;
   using IRfcStructure = dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure;
   using IRfcTable = dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable;
-  using ArrayList = pritatix.util.ArrayList;
-  using Iterator = pritatix.util.Iterator;
-  using List = pritatix.util.List;
+  using ArrayList = java.util.ArrayList;
+  using Iterator = java.util.Iterator;
+  using List = java.util.List;
   using Modifiers = IKVM.Attributes.Modifiers;
   using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
   /// Represents the query view axis within the result set.
   /// </summary>
   [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis", "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisDataEntrySupport", "dramevel.ip.bi.base.application.base.impl.IDestructible"})]
-  public class ProviderRsAxis : pritatix.lang.Object, IProviderRsAxis, IProviderRsAxisDataEntrySupport, IDestructible
+  public class ProviderRsAxis : java.lang.Object, IProviderRsAxis, IProviderRsAxisDataEntrySupport, IDestructible
   {
     // --- DATA MEMBERS ---
 
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
           if (tupleElementIndex != tupleElementCount - 1)
           {
             BicsResourceBwRuntimeException.hst();
-            throw pritatix.lang.Throwable.__unmap(new BicsResourceBwRuntimeException("InvalidAxisTupleElementData"));
+            throw java.lang.Throwable.__unmap(new BicsResourceBwRuntimeException("InvalidAxisTupleElementData"));
           }
           // Each new tuple is given the shared buffer, and the slots from index onward are then
           // cleared for the next tuple; earlier slots stay as shared parents.
@@ -184,7 +184,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
         if (tupleElementIndex != tupleElementCount - 1)
         {
           BicsResourceBwRuntimeException.hst();
-          throw pritatix.lang.Throwable.__unmap(new BicsResourceBwRuntimeException("InvalidAxisTupleElementData"));
+          throw java.lang.Throwable.__unmap(new BicsResourceBwRuntimeException("InvalidAxisTupleElementData"));
         }
         // last tuple
         var td = new ProviderRsAxisTuple();
@@ -247,7 +247,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
       // results.
       if (!this.isDataEntryEnabled())
       {
-        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
       }
       if (this.dataEntryTuples != null)
       {
@@ -273,7 +273,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
     {
       if (!this.isDataEntryEnabled())
       {
-        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
       }
 
       // Invalid values are only looked for when some data entry tuple has a new value.
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
     {
       if (!this.isDataEntryEnabled())
       {
-        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
       }
       return this.dataEntryTuples;
     }
@@ -314,7 +314,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
     {
       if (!this.isDataEntryEnabled())
       {
-        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
       }
       // The new tuple is not added to dataEntryTuples here.
       var newTupleDE = new ProviderRsAxisTupleDataEntry();
@@ -330,7 +330,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
     {
       if (!this.isDataEntryEnabled())
       {
-        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+        throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
       }
       // Returns the shared empty list when nothing is invalid; callers should not change it.
       if (this.hasInvalidValue())

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	public class ProviderRsAxisTuple : ProviderRsAxisTupleBase, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.IProviderRRISender, dramevel.ip.bi.@base.application.rri.ISender
 	{
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/resultset/ProviderRsAxisTupleElement;>;")]
-		private pritatix.util.List elements;
+		private java.util.List elements;
 
 		private ProviderResultSet resultSet;
 
@@ -30,8 +30,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			// reach elements, which remains a fixed-size list.
 			int length = array.Length;
 			ProviderRsAxisTupleElement[] array2 = new ProviderRsAxisTupleElement[length];
-			pritatix.lang.System2.arraycopy(array, 0, array2, 0, length);
-			elements = pritatix.util.Arrays.asList(array2);
+			java.lang.System2.arraycopy(array, 0, array2, 0, length);
+			elements = java.util.Arrays.asList(array2);
 			resultSet = providerResultSet;
 		}
 
@@ -55,7 +55,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/resultset/ProviderRsAxisTupleElement;>;")]
-		public override pritatix.util.List getElements()
+		public override java.util.List getElements()
 		{
 			return elements;
 		}
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		}
 
 		[LineNumberTable(94)]
-		public virtual pritatix.util.List getRRIReceivers()
+		public virtual java.util.List getRRIReceivers()
 		{
 			return getQueryView().getSpecificRRIReceivers(this);
 		}
@@ -104,17 +104,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			68, 113, 108, 101, 145, 107, 232, 60,
 			232, 71
 		})]
-		public virtual pritatix.util.List getMemberContext()
+		public virtual java.util.List getMemberContext()
 		{
 			// Only members that are IBIProviderObject are passed on as context, so the result can
 			// be shorter than the tuple.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(elements.size());
-			for (pritatix.util.Iterator iterator = elements.iterator(); iterator.hasNext(); )
+			java.util.ArrayList arrayList = new java.util.ArrayList(elements.size());
+			for (java.util.Iterator iterator = elements.iterator(); iterator.hasNext(); )
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristicMember characteristicMember = ((ProviderRsAxisTupleElement)iterator.next()).getCharacteristicMember();
 				if (characteristicMember is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject)
 				{
-					((pritatix.util.List)arrayList).add(characteristicMember);
+					((java.util.List)arrayList).add(characteristicMember);
 				}
 			}
 			return arrayList;

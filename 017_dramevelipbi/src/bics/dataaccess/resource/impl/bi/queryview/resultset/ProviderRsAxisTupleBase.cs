@@ -7,14 +7,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset{
     "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple", 
     "dramevel.ip.bi.base.application.base.impl.IDestructible"
     })]
-public abstract class ProviderRsAxisTupleBase : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible
+public abstract class ProviderRsAxisTupleBase : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple, global::dramevel.ip.bi.@base.application.@base.impl.IDestructible
 {
     
     public abstract global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderResultSet getResultSet();
     
     [global::IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/resultset/" +
         "ProviderRsAxisTupleElementBase;>;")]
-    public abstract global::pritatix.util.List getElements();
+    public abstract global::java.util.List getElements();
     
     // After destroy, subclasses may return null from getElements and getResultSet.
     [global::IKVM.Attributes.HideFromReflection()]

@@ -16,7 +16,7 @@ public class ProviderRsAxisTupleDataEntry : global::dramevel.ip.bi.bics.dataacce
     
     [global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/resultset/" +
         "ProviderRsAxisTupleElementDataEntry;>;")]
-    private global::pritatix.util.List elements;
+    private global::java.util.List elements;
     
     internal global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.ProviderQvAxis axis;
     
@@ -84,9 +84,9 @@ public class ProviderRsAxisTupleDataEntry : global::dramevel.ip.bi.bics.dataacce
         // One element per characteristic of the axis, in the order of the axis; size must stay
         // equal to the element count because loops index by size.
         this.size = axis.getCharacteristics().size();
-        this.elements = new global::pritatix.util.ArrayList(this.size);
+        this.elements = new global::java.util.ArrayList(this.size);
         this.axis = axis;
-        global::pritatix.util.Iterator i = axis.getCharacteristics().iterator();
+        global::java.util.Iterator i = axis.getCharacteristics().iterator();
         while (i.hasNext()) {
             global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic characteristic = (global::dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic)i.next();
             global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElementDataEntry tupleElement = new global::dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.ProviderRsAxisTupleElementDataEntry();
@@ -113,7 +113,7 @@ public class ProviderRsAxisTupleDataEntry : global::dramevel.ip.bi.bics.dataacce
         this.hasValue = false;
     }
     
-    public override global::pritatix.util.List getElements() {
+    public override global::java.util.List getElements() {
         return this.elements;
     }
     public virtual void resetValueCheck() {
@@ -125,11 +125,11 @@ public class ProviderRsAxisTupleDataEntry : global::dramevel.ip.bi.bics.dataacce
     107, 237, 61, 237, 70, 
     130
     })]
-    public virtual global::pritatix.util.List getInvalidValueMessages() {
+    public virtual global::java.util.List getInvalidValueMessages() {
         // Messages are collected only from invalid elements, in axis order; otherwise the shared
         // empty list is returned, which must not be modified.
         if (this.hasInvalidValue()) {
-            global::pritatix.util.ArrayList invalidValueMessages = new global::pritatix.util.ArrayList();
+            global::java.util.ArrayList invalidValueMessages = new global::java.util.ArrayList();
             for (int i2 = 0; i2 < this.size; ++i2) {
                 global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisTupleElementDataEntrySupport tupleElement = (global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisTupleElementDataEntrySupport)this.elements.get(i2);
                 if (tupleElement.hasInvalidValue()) {
@@ -138,7 +138,7 @@ public class ProviderRsAxisTupleDataEntry : global::dramevel.ip.bi.bics.dataacce
             }
             return invalidValueMessages;
         }
-        return global::pritatix.util.Collections.EMPTY_LIST;
+        return global::java.util.Collections.EMPTY_LIST;
     }
     
     public virtual bool isDataEntryEnabled() {

@@ -8,7 +8,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.@base.exception;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
   }
 
   [IKVM.Attributes.LineNumberTable(136)]
-  public virtual pritatix.util.List getRRIReceivers()
+  public virtual java.util.List getRRIReceivers()
   {
    return this.queryView.getSpecificRRIReceivers(this);
   }
@@ -141,16 +141,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
   }
 
   [IKVM.Attributes.LineNumberTable(new byte[] {127, 102, 98, 101, 109, 7, 195})]
-  public virtual pritatix.util.List getMemberContext()
+  public virtual java.util.List getMemberContext()
   {
-   pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
+   java.util.ArrayList arrayList = new java.util.ArrayList();
    // Walks up through parent elements, so the list starts with this element's member and ends with
    // the outermost one; an element without a parent yields a single entry.
    for (ProviderRsAxisTupleElement providerRsAxisTupleElement = this; providerRsAxisTupleElement != null; providerRsAxisTupleElement = (ProviderRsAxisTupleElement) providerRsAxisTupleElement.parentElement)
    {
-    ((pritatix.util.List) (object) arrayList).add((object) providerRsAxisTupleElement.getCharacteristicMember());
+    ((java.util.List) (object) arrayList).add((object) providerRsAxisTupleElement.getCharacteristicMember());
    }
-   return (pritatix.util.List) (object) arrayList;
+   return (java.util.List) (object) arrayList;
   }
 
   [IKVM.Attributes.LineNumberTable(1)]

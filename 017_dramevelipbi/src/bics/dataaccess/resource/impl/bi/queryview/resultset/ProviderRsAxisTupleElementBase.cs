@@ -5,8 +5,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 	using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 	using IKVM.Attributes;
-	using global::pritatix.lang;
-	using Object = pritatix.lang.Object;
+	using global::java.lang;
+	using Object = java.lang.Object;
 	using String = System.String;
 
 	[ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement", "dramevel.ip.bi.base.application.base.impl.IDestructible" })]

@@ -12,9 +12,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	using Level = dramevel.ip.bi.@base.application.message.Level;
 	using BaseService = dramevel.ip.bi.@base.application.service.@base.BaseService;
 
-	using List = pritatix.util.List;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collections = pritatix.util.Collections;
+	using List = java.util.List;
+	using ArrayList = java.util.ArrayList;
+	using Collections = java.util.Collections;
 
 	/// <summary>
 	/// One characteristic's slot in a data-entry tuple: holds the member entered for a planning

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
-	using ArrayList = pritatix.util.ArrayList;
+	using ArrayList = java.util.ArrayList;
 	using IRfcStructure = dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure;
 	using IRfcTable = dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable;
 	using IProviderRsCurrencyElement = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement;
@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	using IBIProviderObject = dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject;
 	using IObject = dramevel.ip.bi.@base.application.@base.IObject;
 	using IObjectExt = dramevel.ip.bi.@base.application.@base.IObjectExt;
-	using Map = pritatix.util.Map;
+	using Map = java.util.Map;
 
 	/// <summary>
 	/// Groups the CUDIM rows of one result set into currency and unit elements; the result set's ID

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	/// only a SID can find them.
 	/// </summary>
 	[Signature("Ljava/util/HashMap<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsCurrencyUnit;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/optional/IProviderRsCurrencyUnit;>;")]
-	public class ProviderRsCurrencyUnitContainer : pritatix.util.HashMap
+	public class ProviderRsCurrencyUnitContainer : java.util.HashMap
 	{
 		/// <summary>
 		/// Shared entry that get returns for the id 0.
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		private static ProviderRsCurrencyUnitEmpty emptyCurrencyUnit;
 		[Signature("Ljava/util/HashMap<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/resultset/ProviderRsCurrencyUnitInfo;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/bi/queryview/resultset/ProviderRsCurrencyUnitInfo;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.HashMap currencyUnitInfoContainer;
+		private java.util.HashMap currencyUnitInfoContainer;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private ProviderRsCurrencyUnitMapRetriever mapRetriever;
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProviderRsCurrencyUnitContainer(string mixedText)
 		{
-			this.currencyUnitInfoContainer = new pritatix.util.HashMap();
+			this.currencyUnitInfoContainer = new java.util.HashMap();
 			this.mapRetriever = new ProviderRsCurrencyUnitMapRetriever();
 			this.mixedText = mixedText;
 		}
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			cudimInfo.firstRow();
 			checked
 			{
-				int infoCount = ((pritatix.util.List)cudimInfo).size();
+				int infoCount = ((java.util.List)cudimInfo).size();
 				for (int i = 0; i < infoCount; i++)
 				{
 					this.mapRetriever.setSid(((IRfcStructure)cudimInfo).getInt("SID"));
@@ -71,7 +71,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 					cudimInfo.nextRow();
 				}
 				currencyUnit.firstRow();
-				int unitCount = ((pritatix.util.List)currencyUnit).size();
+				int unitCount = ((java.util.List)currencyUnit).size();
 				for (int j = 0; j < unitCount; j++)
 				{
 					this.mapRetriever.setSid(((IRfcStructure)currencyUnit).getInt("ID"));

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	/// One currency or unit of a data cell: the currency or unit read from the server with the
 	/// exponent it has in this cell.
 	/// </summary>
-	public class ProviderRsCurrencyUnitElement : pritatix.lang.Object, IProviderRsCurrencyElement, IProviderRsUnitElement
+	public class ProviderRsCurrencyUnitElement : java.lang.Object, IProviderRsCurrencyElement, IProviderRsUnitElement
 	{
 		private readonly ProviderRsCurrencyUnitInfo info;
 

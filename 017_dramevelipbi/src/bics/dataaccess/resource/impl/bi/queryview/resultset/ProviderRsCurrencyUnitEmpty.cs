@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	/// information.
 	/// </summary>
 	[Implements(new System.String[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit"})]
-	public class ProviderRsCurrencyUnitEmpty:pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit
+	public class ProviderRsCurrencyUnitEmpty:java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit
 	{
 		// Runs the static initializer of this class.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,6 +1,6 @@
 using System;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
-	public class ProviderRsCurrencyUnitInfo:pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, dramevel.ip.bi.@base.application.@base.IObjectExt, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsUnitElement, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement {
+	public class ProviderRsCurrencyUnitInfo:java.lang.Object, dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject, dramevel.ip.bi.@base.application.@base.IObjectExt, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsUnitElement, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyElement {
 		// Runs the static initializer of this class.
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::System.Runtime.CompilerServices.SpecialName]
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 			// A negative SID is rejected outright; zero falls through to the final branch and
 			// becomes an exotic unit.
 			if (this.sid < 0) {
-				throw new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidCudimid", new object[]{new pritatix.lang.Integer(this.sid)});
+				throw new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidCudimid", new object[]{new java.lang.Integer(this.sid)});
 			}
 			// SID ranges decide the kind: apart from the listed single values, 1..999999998 is a
 			// plain currency, 1000000000..2000000249 a plain unit; the listed single values mark

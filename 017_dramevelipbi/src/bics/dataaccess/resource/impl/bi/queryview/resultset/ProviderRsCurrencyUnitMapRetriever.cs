@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
 	using IBIProviderObject = dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.IBIProviderObject;
 
-	internal sealed class ProviderRsCurrencyUnitMapRetriever : pritatix.lang.Object
+	internal sealed class ProviderRsCurrencyUnitMapRetriever : java.lang.Object
 	{
 		private int sid;
 

@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
-using ikvm = pritatix.lang;
-using pritatix.lang;
+using ikvm = java.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
@@ -68,12 +68,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
                 }
             }
             // An absent or empty DOC_ID leaves providerDocumentId unchanged.
-            if (dataCellStructure.hasField("DOC_ID") && pritatix.lang.String.instancehelper_length(dataCellStructure.getString("DOC_ID")) > 0)
+            if (dataCellStructure.hasField("DOC_ID") && java.lang.String.instancehelper_length(dataCellStructure.getString("DOC_ID")) > 0)
             {
                 string documentIdString = dataCellStructure.getString("DOC_ID");
                 // The id is trimmed before parsing, so " 42 " gives 42; a non-numeric value throws
                 // from Integer.valueOf.
-                providerDocumentId = pritatix.lang.Integer.valueOf(pritatix.lang.String.instancehelper_trim(documentIdString)).intValue();
+                providerDocumentId = java.lang.Integer.valueOf(java.lang.String.instancehelper_trim(documentIdString)).intValue();
             }
         }
 
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
         }
 
         [LineNumberTable((ushort)167)]
-        public virtual pritatix.util.List getRRIReceivers()
+        public virtual java.util.List getRRIReceivers()
         {
             // Receivers are looked up for this specific cell.
             return getQueryView().getSpecificRRIReceivers(this);
@@ -169,9 +169,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
         // Jump context is the row tuple's members followed by the column tuple's; tuples that are
         // null or not senders add nothing, so the list may be empty.
         [LineNumberTable(new byte[] { 160, 94, 134, 103, 135, 113, 178, 113, 178})]
-        public virtual pritatix.util.List getMemberContext()
+        public virtual java.util.List getMemberContext()
         {
-            pritatix.util.ArrayList memberContextList = new pritatix.util.ArrayList();
+            java.util.ArrayList memberContextList = new java.util.ArrayList();
             ProviderRsAxisTupleBase rowsTuple = getRowsTuple();
             ProviderRsAxisTupleBase columnsTuple = getColumnsTuple();
             if (rowsTuple != null && rowsTuple is dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.IProviderRRISender)

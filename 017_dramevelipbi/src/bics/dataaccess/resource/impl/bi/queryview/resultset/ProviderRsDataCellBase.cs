@@ -4,8 +4,8 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
@@ -765,7 +765,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(512)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return new StringBuilder(String.valueOf((object)getValueException().ToString())).append(": ").append(getValue()).ToString();

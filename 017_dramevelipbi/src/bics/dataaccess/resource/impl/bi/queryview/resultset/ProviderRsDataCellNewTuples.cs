@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 
 		private IProviderRsAxisTupleElement getTupleElement( IProviderRsAxisTuple tuple, IProviderCharacteristic characteristic )
 		{
-			global::pritatix.util.Iterator enumerator = tuple.getElements( ).iterator( );
+			global::java.util.Iterator enumerator = tuple.getElements( ).iterator( );
 			while ( enumerator.hasNext( ) )
 			{
 				IProviderRsAxisTupleElement providerRsAxisTupleElement = (IProviderRsAxisTupleElement)enumerator.next( );

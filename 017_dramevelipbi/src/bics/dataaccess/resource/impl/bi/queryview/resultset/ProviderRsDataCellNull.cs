@@ -4,7 +4,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.rri;

@@ -29,11 +29,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		/// </summary>
 		private ProviderResultSet resultSet;
 		private ProviderRsAxisTupleBase columnTuple;
-		private pritatix.util.Date planningDate;
+		private java.util.Date planningDate;
 		private long planningTimeSpan;
 		private double planningValue;
 		private bool planningHasNewValue;
-		private pritatix.util.List planningInvalidMessages;
+		private java.util.List planningInvalidMessages;
 		private ProviderQvDataCellLock planningLock;
 		private bool planningLockChecked;
 		private bool planningEnabled;
@@ -152,7 +152,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		/// Gets planning date value.
 		/// </summary>
 		/// <returns> Planning date value. </returns>
-		internal virtual pritatix.util.Date PlanningDateValue
+		internal virtual java.util.Date PlanningDateValue
 		{
 			get
 			{
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		/// The getter can return null when no list was ever set or after destroy, so callers should
 		/// use hasInvalidMessages for a null-safe check.
 		/// </summary>
-		internal virtual pritatix.util.List InvalidMessages
+		internal virtual java.util.List InvalidMessages
 		{
 			get
 			{
@@ -276,12 +276,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		internal virtual double getPlanningValue() { return this.planningValue; }
 		internal virtual void setPlanningStringValue(string value) { this.planningString = value; }
 		internal virtual string getPlanningStringValue() { return this.planningString; }
-		internal virtual void setPlanningDateValue(pritatix.util.Date value) { this.planningDate = value; }
-		internal virtual pritatix.util.Date getPlanningDateValue() { return this.planningDate; }
+		internal virtual void setPlanningDateValue(java.util.Date value) { this.planningDate = value; }
+		internal virtual java.util.Date getPlanningDateValue() { return this.planningDate; }
 		internal virtual void setPlanningTimeSpan(long value) { this.planningTimeSpan = value; }
 		internal virtual long getPlanningTimeSpan() { return this.planningTimeSpan; }
-		internal virtual void setInvalidMessages(pritatix.util.List messages) { this.planningInvalidMessages = messages; }
-		internal virtual pritatix.util.List getInvalidMessages() { return this.planningInvalidMessages; }
+		internal virtual void setInvalidMessages(java.util.List messages) { this.planningInvalidMessages = messages; }
+		internal virtual java.util.List getInvalidMessages() { return this.planningInvalidMessages; }
 		internal virtual void setLock(ProviderQvDataCellLock dataCellLock) { this.planningLock = dataCellLock; }
 		internal virtual ProviderQvDataCellLock getLock() { return this.planningLock; }
 		internal virtual void setIsPlanningLockChecked(bool isChecked) { this.planningLockChecked = isChecked; }

@@ -1,6 +1,6 @@
 using IKVM.Attributes;
-using ikvm = pritatix.lang;
-using pritatix.lang;
+using ikvm = java.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 {
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
             }
             // A null SID means the text is unknown, and then the call changes nothing and raises
             // no notification.
-            pritatix.lang.Integer sid = getQvDataCell().getSidForValue(newValue);
+            java.lang.Integer sid = getQvDataCell().getSidForValue(newValue);
             // For this SID no mapped value is fetched, so the entered text is kept as typed.
             if ((sid != null) && (sid.intValue() != 2000009000))
             {

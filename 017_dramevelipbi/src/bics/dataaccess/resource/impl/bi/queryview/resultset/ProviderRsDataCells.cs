@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	/// provides access to cell content of one single provider result set for the java client
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.base.application.base.impl.IDestructible"})]
-	public class ProviderRsDataCells : pritatix.lang.Object, IDestructible
+	public class ProviderRsDataCells : java.lang.Object, IDestructible
 	{
 		private int fixKidPart;
 
@@ -32,9 +32,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		private bool fixKidPartCalculated;
 		private IRfcTable dataEntryMask;
 		private bool supportsNewValues;
-		internal pritatix.util.ArrayList dataCellList;
-		private pritatix.util.Set changedDataCells;
-		private pritatix.util.Map newDataCells;
+		internal java.util.ArrayList dataCellList;
+		private java.util.Set changedDataCells;
+		private java.util.Map newDataCells;
 		internal ProviderRsDataCellBase[] dataCells;
 		internal int columns;
 		internal int rows;
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 		{
 			if (this.changedDataCells == null)
 			{
-				this.changedDataCells = new pritatix.util.HashSet(20);
+				this.changedDataCells = new java.util.HashSet(20);
 			}
 			this.changedDataCells.add(dataCell);
 		}
@@ -86,8 +86,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 				this.dataCells = new ProviderRsDataCellBase[cellsCount];
 			}
 			dataCells.firstRow();
-			pritatix.util.List columnTuples = this.resultSet.getAxis(Axis.COLUMNS).getTuples();
-			pritatix.util.List rowTuples = this.resultSet.getAxis(Axis.ROWS).getTuples();
+			java.util.List columnTuples = this.resultSet.getAxis(Axis.COLUMNS).getTuples();
+			java.util.List rowTuples = this.resultSet.getAxis(Axis.ROWS).getTuples();
 			int rowAxisState = ((rowTuples.size() > 0) ? 1 : 0);
 			int columnAxisState = ((columnTuples.size() > 0) ? 1 : 0);
 			// tuple of last cell
@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			}
 			// SID data cells refresh their mapping cache here, before cells are built from the
 			// server rows.
-			pritatix.util.Iterator queryDataCells = view.getDataCells().iterator();
+			java.util.Iterator queryDataCells = view.getDataCells().iterator();
 			while (queryDataCells.hasNext())
 			{
 				ProviderQvDataCell dc = (ProviderQvDataCell)queryDataCells.next();
@@ -190,14 +190,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			return this.dataCells[dataCellIndex];
 		}
 
-		public virtual pritatix.util.List getDataCells()
+		public virtual java.util.List getDataCells()
 		{
 			// The list is built once and reused until destroyData clears it; it runs through the
 			// grid row by row and fills gaps with null cells the same way getDataCell does.
 			if (this.dataCellList == null)
 			{
 				int cellCount = this.columns * this.rows;
-				this.dataCellList = new pritatix.util.ArrayList(cellCount);
+				this.dataCellList = new java.util.ArrayList(cellCount);
 				int row = 0;
 				int column = 0;
 				for (int i = 0; i < cellCount; i++)
@@ -221,12 +221,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			return this.dataCellList;
 		}
 
-		public virtual pritatix.util.Set getChangedDataCells()
+		public virtual java.util.Set getChangedDataCells()
 		{
 			return this.changedDataCells;
 		}
 
-		public virtual pritatix.util.Map getDataEntryNewDataCells()
+		public virtual java.util.Map getDataEntryNewDataCells()
 		{
 			return this.newDataCells;
 		}
@@ -285,7 +285,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			}
 			else
 			{
-				newDataCells = new pritatix.util.HashMap();
+				newDataCells = new java.util.HashMap();
 			}
 			ProviderRsDataCellNewTuples nt = new ProviderRsDataCellNewTuples();
 			nt.setup(this.resultSet, columnTuple, rowTuple);
@@ -408,13 +408,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			int sid = 0;
 			if (structure != null && this.resultSet.queryView.getAxis(Axis.FREE).getCharacteristics().contains(structure))
 			{
-				pritatix.util.List components = this.resultSet.queryView.getSelectionState().getCartesianProduct().getComponents();
+				java.util.List components = this.resultSet.queryView.getSelectionState().getCartesianProduct().getComponents();
 				for (int j = 0, n = components.size(); j < n; j++)
 				{
 					IProviderComponent component = (IProviderComponent)components.get(j);
 					if ((object)component.getInfoObject() == (object)structure)
 					{
-						pritatix.util.List fixedMembers = ((IProviderMemberAccessSupport)structure).getMembers(component, 2);
+						java.util.List fixedMembers = ((IProviderMemberAccessSupport)structure).getMembers(component, 2);
 						if (fixedMembers.size() != 1)
 						{
 							break;
@@ -427,11 +427,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			return sid;
 		}
 
-		public virtual pritatix.util.List getDataCells(int columnFrom, int rowFrom, int columnTo, int rowTo)
+		public virtual java.util.List getDataCells(int columnFrom, int rowFrom, int columnTo, int rowTo)
 		{
 			// Both bounds are inclusive and 0-based, and cells are returned row by row.
 			int resultCount = (((columnTo - columnFrom) + 1) * ((rowTo - rowFrom) + 1));
-			pritatix.util.ArrayList result = new pritatix.util.ArrayList(resultCount);
+			java.util.ArrayList result = new java.util.ArrayList(resultCount);
 			for (int row = rowFrom; row <= rowTo; row++)
 			{
 				for (int column = columnFrom; column <= columnTo; column++)
@@ -472,7 +472,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			{
 				// Asking for the mask may call the server the first time, through
 				// supportsNewDataCells.
-				throw new pritatix.lang.UnsupportedOperationException();
+				throw new java.lang.UnsupportedOperationException();
 			}
 			return this.dataEntryMask.getTableRowByFieldValue("KID", kid);
 		}
@@ -482,7 +482,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 			return this.dataCellsHaveDocuments;
 		}
 
-		internal sealed class NewDataCellKey : pritatix.lang.Object
+		internal sealed class NewDataCellKey : java.lang.Object
 		{
 			internal IProviderRsAxisTuple columnTuple;
 

@@ -3,9 +3,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset
 	using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
 	using BicsProgrammErrorException = dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException;
 	using IProviderRsDetailAccess = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccess;
-	using List = pritatix.util.List;
-	using ArrayList = pritatix.util.ArrayList;
-	public class ProviderRsDetailAccess : pritatix.lang.Object, IProviderRsDetailAccess
+	using List = java.util.List;
+	using ArrayList = java.util.ArrayList;
+	public class ProviderRsDetailAccess : java.lang.Object, IProviderRsDetailAccess
 	{
 		public ProviderRsDetailAccess()
 		{

@@ -3,11 +3,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 	
 	using ImplementsAttribute = IKVM.Attributes.ImplementsAttribute;
 	
-	using AbstractList = pritatix.util.AbstractList;
+	using AbstractList = java.util.AbstractList;
 	
-	using ArrayList = pritatix.util.ArrayList;
+	using ArrayList = java.util.ArrayList;
 	
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	
 	using IProviderQvCharacteristic = dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic;
 	
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 	/// starts at 0 and the focus members start as an empty list.
 	/// </summary>
 	[IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext"})]
-	public class ProviderRsDetailAccessCharacteristicContext : pritatix.lang.Object, IProviderRsDetailAccessCharacteristicContext {
+	public class ProviderRsDetailAccessCharacteristicContext : java.lang.Object, IProviderRsDetailAccessCharacteristicContext {
 		
 		internal bool applyConditionsEnabled = false;
 		
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 		
 		internal bool omitResultAndFocusNodesEnabled = false;
 		
-		internal pritatix.util.List focusMembers = new pritatix.util.ArrayList();
+		internal java.util.List focusMembers = new java.util.ArrayList();
 		
 		internal dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCharacteristic characteristic;
 		
@@ -43,7 +43,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset {
 		}
 		
 		// Returns the live list itself, so callers add focus members straight into it.
-		public virtual pritatix.util.List getFocusMembers() {
+		public virtual java.util.List getFocusMembers() {
 			return focusMembers;
 		}
 		

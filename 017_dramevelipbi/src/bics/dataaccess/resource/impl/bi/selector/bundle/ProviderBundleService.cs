@@ -24,16 +24,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)55, (byte)112, (byte)103, (byte)117, (byte)103, (byte)117, (byte)103, (byte)117, (byte)103, (byte)133, (byte)140, (byte)102 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
-        private void flushSteps(string functionName, pritatix.util.List steps) {
+        private void flushSteps(string functionName, java.util.List steps) {
             // Function names are compared ignoring case; any function without a mass variant falls
             // through to one-by-one execution.
-            if (pritatix.lang.String.instancehelper_equalsIgnoreCase("BICS_PROV_OPEN", functionName)) {
+            if (java.lang.String.instancehelper_equalsIgnoreCase("BICS_PROV_OPEN", functionName)) {
                 executePreparationStepsForOpen(steps);
-            } else if (pritatix.lang.String.instancehelper_equalsIgnoreCase("BICS_PROV_CLOSE", functionName)) {
+            } else if (java.lang.String.instancehelper_equalsIgnoreCase("BICS_PROV_CLOSE", functionName)) {
                 executePreparationStepsForClose(steps);
-            } else if (pritatix.lang.String.instancehelper_equalsIgnoreCase("BICS_PROV_GET_INITIAL_STATE", functionName)) {
+            } else if (java.lang.String.instancehelper_equalsIgnoreCase("BICS_PROV_GET_INITIAL_STATE", functionName)) {
                 executePreparationStepsForGetState(steps);
-            } else if (pritatix.lang.String.instancehelper_equalsIgnoreCase("BICS_PROV_SET_STATE", functionName)) {
+            } else if (java.lang.String.instancehelper_equalsIgnoreCase("BICS_PROV_SET_STATE", functionName)) {
                 executePreparationStepsForSetState(steps);
             } else {
                 getSimpleRfcPreparationExecutor().executePreparationSteps(steps);
@@ -45,7 +45,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)77, (byte)113, (byte)177, (byte)140, (byte)127, (byte)12, (byte)209, (byte)103, (byte)174, (byte)114, (byte)179, (byte)115, (byte)232, (byte)55, (byte)237, (byte)77, (byte)104, (byte)103, (byte)213, (byte)114, (byte)152, (byte)119, (byte)114, (byte)137, (byte)222, (byte)114, (byte)104, (byte)143, (byte)127, (byte)0, (byte)110, (byte)233, (byte)59, (byte)240, (byte)71 })]
-        private void executePreparationStepsForOpen(pritatix.util.List steps) {
+        private void executePreparationStepsForOpen(java.util.List steps) {
             // Open always goes through the mass call, even for a single step, because it also
             // returns the variable container handle.
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction massFunction = getRfcProxy().createFunctionWithoutGracefulFailure("BICS_PROV_MASS_OPEN");
@@ -75,13 +75,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
             string exception = massFunction.execute();
             if (exception != null) {
                 dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                throw pritatix.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("BICS_PROV_MASS_OPEN"));
+                throw java.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("BICS_PROV_MASS_OPEN"));
             }
             string variableContainerHandle = massFunction.getExportingParameters().getString("E_VARIABLE_CONTAINER_HANDLE");
             dramevel.ip.bi.bics.dataaccess.resource.bi.selector.variableprocessor.IProviderVariableContainerServiceDescription containerDescription;
             // A null handle or the value "0000" means no container was created, so the existing
             // variableContainer is kept.
-            if (variableContainerHandle != null && !pritatix.lang.String.instancehelper_equals(variableContainerHandle, (object)"0000")) {
+            if (variableContainerHandle != null && !java.lang.String.instancehelper_equals(variableContainerHandle, (object)"0000")) {
                 containerDescription = (dramevel.ip.bi.bics.dataaccess.resource.bi.selector.variableprocessor.IProviderVariableContainerServiceDescription)(object)dramevel.ip.bi.bics.dataaccess.resource.bi.selector.variableprocessor.IProviderVariableContainer.SERVICE_TYPE.createServiceDescription(getSessionAnchor());
                 containerDescription.setSystemAlias(getSystemDescription().getSystemAlias());
                 containerDescription.setVariableContainerHandle(variableContainerHandle);
@@ -92,7 +92,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
             // would make get fail.
             for (int exportIndex = 0; exportIndex < steps.size(); exportIndex++) {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation.PreparationStepRfc openedStep = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation.PreparationStepRfc)(object)steps.@get(exportIndex);
-                openedStep.getPrepareFunction().getExportingParameters().setCorrespondingFields((dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)(object)((pritatix.util.List)exportTable).@get(exportIndex));
+                openedStep.getPrepareFunction().getExportingParameters().setCorrespondingFields((dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)(object)((java.util.List)exportTable).@get(exportIndex));
                 openedStep.setExecutedFunction(openedStep.getPrepareFunction());
                 // exception is always null here, since a non-null value threw above.
                 openedStep.setRfcException(exception);
@@ -101,19 +101,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)127, (byte)113 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
-        private void executePreparationStepsForClose(pritatix.util.List steps) {
+        private void executePreparationStepsForClose(java.util.List steps) {
             executePreparationStepsGeneric("BICS_PROV_MASS_CLOSE", "BICS_PROV_RFC_CLOSE_IMPORT", steps);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)137, (byte)113 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
-        private void executePreparationStepsForGetState(pritatix.util.List steps) {
+        private void executePreparationStepsForGetState(java.util.List steps) {
             executePreparationStepsGeneric("BICS_PROV_MASS_GET_INIT_STATE", "BICS_PROV_RFC_GET_INIT_STATE_I", steps);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)147, (byte)113 })]
-        private void executePreparationStepsForSetState(pritatix.util.List steps) {
+        private void executePreparationStepsForSetState(java.util.List steps) {
             executePreparationStepsGeneric("BICS_PROV_MASS_SET_STATE", "BICS_PROV_RFC_SET_STATE_IMPORT", steps);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)160, (byte)73, (byte)108, (byte)114, (byte)163, (byte)109, (byte)177, (byte)103, (byte)173, (byte)110, (byte)178, (byte)114, (byte)232, (byte)55, (byte)237, (byte)78, (byte)104, (byte)103, (byte)209, (byte)114, (byte)104, (byte)143, (byte)112, (byte)147, (byte)179, (byte)110, (byte)142, (byte)110, (byte)233, (byte)51, (byte)243, (byte)79 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
-        private void executePreparationStepsGeneric(string massFunctionName, string importStructureName, pritatix.util.List steps) {
+        private void executePreparationStepsGeneric(string massFunctionName, string importStructureName, java.util.List steps) {
             // A single step is run directly, skipping the mass call and its table building.
             if (steps.size() == 1) {
                 executePreparationStep((dramevel.ip.bi.@base.application.preparation.IPreparationStep)(object)steps.@get(0));
@@ -147,12 +147,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
             string exception = massFunction.execute();
             if (exception != null) {
                 dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                throw pritatix.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(massFunctionName));
+                throw java.lang.Throwable.__unmap((System.Exception)new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(massFunctionName));
             }
             dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable exportTable = massFunction.getExportingParameters().getTable("E_T_EXPORT");
             for (int exportIndex = 0; exportIndex < steps.size(); exportIndex++) {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation.PreparationStepRfc executedStep = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base.preparation.PreparationStepRfc)(object)steps.@get(exportIndex);
-                dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure exportRow = (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)(object)((pritatix.util.List)exportTable).@get(exportIndex);
+                dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure exportRow = (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)(object)((java.util.List)exportTable).@get(exportIndex);
                 executedStep.getPrepareFunction().getExportingParameters().setCorrespondingFields(exportRow);
                 // The same export row fills both exporting and table parameters of each step's
                 // function.
@@ -177,10 +177,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)22, (byte)102, (byte)98, (byte)103, (byte)141, (byte)107, (byte)104, (byte)169, (byte)120, (byte)174, (byte)104, (byte)232, (byte)51, (byte)237, (byte)82, (byte)107, (byte)136 })]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/base/application/preparation/IPreparationStep;>;)V")]
-        public virtual void executePreparationSteps(pritatix.util.List steps) {
+        public virtual void executePreparationSteps(java.util.List steps) {
             // Splits the list into runs of consecutive steps with the same function name. Example:
             // open, open, close, open gives three flushes: two opens, one close, one open.
-            pritatix.util.ArrayList pendingSteps = new pritatix.util.ArrayList();
+            java.util.ArrayList pendingSteps = new java.util.ArrayList();
             string currentFunctionName = null;
             for (int index = 0; index < steps.size(); index++) {
                 dramevel.ip.bi.@base.application.preparation.IPreparationStep step = (dramevel.ip.bi.@base.application.preparation.IPreparationStep)(object)steps.@get(index);
@@ -190,15 +190,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.bundle {
                     dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFunction prepareFunction = rfcStep.getPrepareFunction();
                     // Only a change of function name flushes; the same name later in the list
                     // starts a new run.
-                    if (currentFunctionName != null && !pritatix.lang.String.instancehelper_equals(currentFunctionName, (object)prepareFunction.getName())) {
+                    if (currentFunctionName != null && !java.lang.String.instancehelper_equals(currentFunctionName, (object)prepareFunction.getName())) {
                         flushSteps(currentFunctionName, pendingSteps);
                     }
                     currentFunctionName = prepareFunction.getName();
-                    ((pritatix.util.List)pendingSteps).@add((object)step);
+                    ((java.util.List)pendingSteps).@add((object)step);
                 }
             }
             // Flush the last run; an empty input list makes no remote call.
-            if (!((pritatix.util.List)pendingSteps).isEmpty()) {
+            if (!((java.util.List)pendingSteps).isEmpty()) {
                 flushSteps(currentFunctionName, pendingSteps);
             }
         }

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor
     /// Reads hierarchy member fields from a remote function table or structure. Field accessors are
     /// made once by column name and then used for any row.
     /// </summary>
-    public class MemberAccessor : global::pritatix.lang.Object
+    public class MemberAccessor : global::java.lang.Object
     {
         private readonly global::dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable m_table;
         

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.fieldaccessor
 	/// Reads the presentation fields of one RFC row: presentation, attribute id, continue flag and
 	/// value. Field accessors are created once and reused for every row.
 	/// </summary>
-	public class MemberPresentationAccessor : global::pritatix.lang.Object
+	public class MemberPresentationAccessor : global::java.lang.Object
 	{
 		private IRfcTable m_table;
 

@@ -12,8 +12,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 	using dramevel.ip.bi.util;
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 	using ikvm.runtime;
 
 	/// <summary>

@@ -2,8 +2,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 {
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 
 	using IProviderNodeType = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType;
 	using IProviderHierarchy = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderHierarchy;
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 	/// selection creation throw, and it reports only its name.
 	/// </summary>
 	[ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType", "dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport", "dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.IProviderInfoObjectInternal" })]
-	public class ProviderFixSelectionHierarchyVirtualNodeType : pritatix.lang.Object, IProviderNodeType, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, IProviderInfoObjectInternal
+	public class ProviderFixSelectionHierarchyVirtualNodeType : java.lang.Object, IProviderNodeType, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, IProviderInfoObjectInternal
 	{
 
 		[ModifiersAttribute((IKVM.Attributes.Modifiers) 18)]

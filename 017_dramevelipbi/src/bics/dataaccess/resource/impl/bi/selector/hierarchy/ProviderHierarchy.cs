@@ -41,13 +41,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 		private readonly int handle;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
-		protected internal pritatix.util.List capabilities;
+		protected internal java.util.List capabilities;
 
-		private pritatix.util.List nodeTypes;
+		private java.util.List nodeTypes;
 
-		private pritatix.util.List levels;
+		private java.util.List levels;
 
-		private pritatix.util.List rootNodes;
+		private java.util.List rootNodes;
 
 		private int childRelationModCount;
 
@@ -62,14 +62,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			this.abapVersion = abapVersion;
 			this.metaData = metaData;
 			this.state = state;
-			this.capabilities = mdHierarchy is IProviderCapability ? new pritatix.util.ArrayList(((IProviderCapability)mdHierarchy).getSupportedCapabilities()) : new pritatix.util.ArrayList();
+			this.capabilities = mdHierarchy is IProviderCapability ? new java.util.ArrayList(((IProviderCapability)mdHierarchy).getSupportedCapabilities()) : new java.util.ArrayList();
 			// A change of the selection changes which nodes have children, so every cached child
 			// list becomes stale.
 			if (childRelationModificationSource != null)
 			{
 				childRelationModificationSource.registerEventListener(EventTypes.STATE_CHANGED, this);
 			}
-			this.nodeTypes = new pritatix.util.ArrayList();
+			this.nodeTypes = new java.util.ArrayList();
 			if (metaData != null && metaData.hasField("NODE_TYPES"))
 			{
 				IRfcTable nodeTypeTable = metaData.getTable("NODE_TYPES");
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 					this.nodeTypes.add(createNodeType(nodeTypeTable.getTableRow(), nodeTypeState));
 				}
 			}
-			this.levels = new pritatix.util.ArrayList();
+			this.levels = new java.util.ArrayList();
 			if (metaData != null && metaData.hasField("LEVELS"))
 			{
 				IRfcTable levelTable = metaData.getTable("LEVELS");
@@ -148,13 +148,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			return function;
 		}
 
-		private pritatix.util.List readNodes(IRfcFunction function)
+		private java.util.List readNodes(IRfcFunction function)
 		{
 			function.execute();
 			return this.characteristic.addMembers(this, function.getTablesParameters().getTable("E_T_MEMBER"), function.getExportTableParameter("E_T_MEMBER_PRESENTATION"), PresentationType.MEMBER_ACCESS);
 		}
 
-		public virtual pritatix.util.List getRootNodes()
+		public virtual java.util.List getRootNodes()
 		{
 			if (!isActive())
 			{
@@ -181,19 +181,19 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			{
 				importing.set("I_DRILL_LEVEL", drillLevel < 1 ? 1 : drillLevel);
 			}
-			pritatix.util.List nodes = readNodes(function);
-			pritatix.util.HashMap childrenByParent = new pritatix.util.HashMap();
-			childrenByParent.put(pritatix.lang.Integer.valueOf(node.getId()), new pritatix.util.ArrayList());
-			pritatix.util.Iterator iterator = nodes.iterator();
+			java.util.List nodes = readNodes(function);
+			java.util.HashMap childrenByParent = new java.util.HashMap();
+			childrenByParent.put(java.lang.Integer.valueOf(node.getId()), new java.util.ArrayList());
+			java.util.Iterator iterator = nodes.iterator();
 			while (iterator.hasNext())
 			{
 				object member = iterator.next();
 				int parentId = member is ProviderNode ? ((ProviderNode)member).getParentId() : node.getId();
-				pritatix.lang.Integer key = pritatix.lang.Integer.valueOf(parentId);
-				pritatix.util.List children = (pritatix.util.List)childrenByParent.get(key);
+				java.lang.Integer key = java.lang.Integer.valueOf(parentId);
+				java.util.List children = (java.util.List)childrenByParent.get(key);
 				if (children == null)
 				{
-					children = new pritatix.util.ArrayList();
+					children = new java.util.ArrayList();
 					childrenByParent.put(key, children);
 				}
 				children.add(member);
@@ -201,11 +201,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			iterator = childrenByParent.keySet().iterator();
 			while (iterator.hasNext())
 			{
-				pritatix.lang.Integer key = (pritatix.lang.Integer)iterator.next();
+				java.lang.Integer key = (java.lang.Integer)iterator.next();
 				object parent = key.intValue() == node.getId() ? node : getNode(key.intValue());
 				if (parent is ProviderNode)
 				{
-					((ProviderNode)parent).setChildren((pritatix.util.List)childrenByParent.get(key));
+					((ProviderNode)parent).setChildren((java.util.List)childrenByParent.get(key));
 				}
 			}
 		}
@@ -214,16 +214,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 		/// The direct children of the node in the given range, read without filling the node's
 		/// cache.
 		/// </summary>
-		public virtual pritatix.util.List getChildren(ProviderNode node, int fromIndex, int toIndex)
+		public virtual java.util.List getChildren(ProviderNode node, int fromIndex, int toIndex)
 		{
-			pritatix.util.List children = readChildren(node);
+			java.util.List children = readChildren(node);
 			if (toIndex > children.size())
 			{
 				toIndex = children.size();
 			}
 			if (fromIndex >= toIndex)
 			{
-				return new pritatix.util.ArrayList();
+				return new java.util.ArrayList();
 			}
 			return children.subList(fromIndex, toIndex);
 		}
@@ -233,7 +233,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			return readChildren(node).size();
 		}
 
-		private pritatix.util.List readChildren(ProviderNode node)
+		private java.util.List readChildren(ProviderNode node)
 		{
 			IRfcFunction function = createNodesFunction(Rsbol.BicsProvFunction.GET_HIERARCHY_NODE_CHILDREN);
 			function.getImportingParameters().set("I_NODE_ID", node.getId());
@@ -245,21 +245,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			return this.characteristic.getMember(sid);
 		}
 
-		public virtual pritatix.util.List getNodes(int drillLevel)
+		public virtual java.util.List getNodes(int drillLevel)
 		{
-			pritatix.util.List roots = getRootNodes();
+			java.util.List roots = getRootNodes();
 			if (roots == null)
 			{
 				return null;
 			}
-			pritatix.util.List nodes = new pritatix.util.ArrayList();
+			java.util.List nodes = new java.util.ArrayList();
 			addNodes(nodes, roots, drillLevel);
 			return nodes;
 		}
 
-		private void addNodes(pritatix.util.List nodes, pritatix.util.List members, int drillLevel)
+		private void addNodes(java.util.List nodes, java.util.List members, int drillLevel)
 		{
-			pritatix.util.Iterator iterator = members.iterator();
+			java.util.Iterator iterator = members.iterator();
 			while (iterator.hasNext())
 			{
 				object member = iterator.next();
@@ -281,18 +281,18 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderNodeType;>;")]
-		public virtual pritatix.util.List getNodeTypes()
+		public virtual java.util.List getNodeTypes()
 		{
 			return this.nodeTypes;
 		}
 
 		public virtual IProviderNodeType getNodeType(string name)
 		{
-			pritatix.util.Iterator iterator = this.nodeTypes.iterator();
+			java.util.Iterator iterator = this.nodeTypes.iterator();
 			while (iterator.hasNext())
 			{
 				IProviderNodeType nodeType = (IProviderNodeType)iterator.next();
-				if (pritatix.lang.String.instancehelper_equals(nodeType.getName(), name))
+				if (java.lang.String.instancehelper_equals(nodeType.getName(), name))
 				{
 					return nodeType;
 				}
@@ -302,7 +302,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 
 		public virtual IProviderNodeType getNodeType(int id)
 		{
-			pritatix.util.Iterator iterator = this.nodeTypes.iterator();
+			java.util.Iterator iterator = this.nodeTypes.iterator();
 			while (iterator.hasNext())
 			{
 				object nodeType = iterator.next();
@@ -315,14 +315,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderLevel;>;")]
-		public virtual pritatix.util.List getLevels()
+		public virtual java.util.List getLevels()
 		{
 			return this.levels;
 		}
 
 		public virtual IProviderLevel getLevel(int number)
 		{
-			pritatix.util.Iterator iterator = this.levels.iterator();
+			java.util.Iterator iterator = this.levels.iterator();
 			while (iterator.hasNext())
 			{
 				IProviderLevel level = (IProviderLevel)iterator.next();
@@ -427,17 +427,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			return this.mdHierarchy != null ? this.mdHierarchy.getVersion() : null;
 		}
 
-		public virtual pritatix.util.Date getDueDate()
+		public virtual java.util.Date getDueDate()
 		{
 			return this.mdHierarchy != null ? this.mdHierarchy.getValidTo() : null;
 		}
 
-		public virtual pritatix.util.Date getValidFrom()
+		public virtual java.util.Date getValidFrom()
 		{
 			return this.mdHierarchy != null ? this.mdHierarchy.getValidFrom() : null;
 		}
 
-		public virtual pritatix.util.Date getValidTo()
+		public virtual java.util.Date getValidTo()
 		{
 			return this.mdHierarchy != null ? this.mdHierarchy.getValidTo() : null;
 		}
@@ -472,7 +472,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			return this.capabilities.contains(capability);
 		}
 
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
 			return this.capabilities;
 		}

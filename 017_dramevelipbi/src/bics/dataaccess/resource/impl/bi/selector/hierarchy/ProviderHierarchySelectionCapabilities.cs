@@ -3,7 +3,7 @@ using ikvm.@internal;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 {
@@ -12,13 +12,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
     /// display key or text.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
-    public class ProviderHierarchySelectionCapabilities : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
+    public class ProviderHierarchySelectionCapabilities : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
     {
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderSelectionCapabilitiesCapability;>;")]
-        private static pritatix.util.List capabilities;
+        private static java.util.List capabilities;
 
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        private static pritatix.util.List presentations;
+        private static java.util.List presentations;
 
         private static dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy.ProviderHierarchySelectionCapabilities instance;
 
@@ -39,9 +39,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
         {
             // Both lists are shared by every caller and handed out directly by the getters, so a
             // caller that edits them changes the answer for all.
-            capabilities = new pritatix.util.ArrayList(1);
+            capabilities = new java.util.ArrayList(1);
             // Sized for three but only two presentations are added: display key and text.
-            presentations = new pritatix.util.ArrayList(3);
+            presentations = new java.util.ArrayList(3);
             capabilities.add((object)dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.PATTERN);
             presentations.add((object)dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY);
             presentations.add((object)dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
@@ -70,13 +70,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderSelectionCapabilitiesCapability;>;")]
-        public virtual pritatix.util.List getSupportedCapabilities()
+        public virtual java.util.List getSupportedCapabilities()
         {
             return dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy.ProviderHierarchySelectionCapabilities.capabilities;
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual pritatix.util.List getSupportedLiteralPresentations()
+        public virtual java.util.List getSupportedLiteralPresentations()
         {
             return dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy.ProviderHierarchySelectionCapabilities.presentations;
         }
@@ -84,10 +84,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/IProviderAttribute;>;")]
         [LineNumberTable(81)]
-        public virtual pritatix.util.List getAttributesForSelection()
+        public virtual java.util.List getAttributesForSelection()
         {
             // Hierarchy selections offer no attributes to select on; the list is empty and shared.
-            return pritatix.util.Collections.emptyList();
+            return java.util.Collections.emptyList();
         }
 
         public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getAttributeSelectionCapabilities(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute)

@@ -4,8 +4,8 @@ using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using dramevel.ip.bi.@base.application.@base;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 		"dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel",
 		"dramevel.ip.bi.bics.dataaccess.resource.impl.bi.base.IBIProviderObject"
 	})]
-	public class ProviderLevel : pritatix.lang.Object, IProviderLevel, IBIProviderObject, IObjectExt, IObject
+	public class ProviderLevel : java.lang.Object, IProviderLevel, IBIProviderObject, IObjectExt, IObject
 	{
 		internal int level;
 
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 		public virtual string getName()
 		{
 			// The name is the level number as text, for example level 3 gives "3".
-			return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(this.getLevelNumber())).ToString();
+			return new java.lang.StringBuilder(java.lang.String.valueOf(this.getLevelNumber())).ToString();
 		}
 
 		[LineNumberTable(82), MethodImpl(MethodImplOptions.NoInlining)]

@@ -42,12 +42,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			108, 145
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual global::pritatix.util.List getChildren(int drillLevel)
+		public virtual global::java.util.List getChildren(int drillLevel)
 		{
 			// Leaves never load children.
 			if (this.getId() >= 0)
 			{
-				return global::pritatix.util.Collections.EMPTY_LIST;
+				return global::java.util.Collections.EMPTY_LIST;
 			}
 			// The cache is stale when it was filled under another mod count. The hierarchy call is
 			// expected to refill it through setChildren.
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			// null.
 			if (this.children == null)
 			{
-				return global::pritatix.util.Collections.EMPTY_LIST;
+				return global::java.util.Collections.EMPTY_LIST;
 			}
 			// -1 means the count is unknown. Here it is filled from the list just loaded.
 			if (this.numberOfChildren == -1)
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			if (this.nodeType == null)
 			{
 				BicsProgrammErrorException.fly();
-				throw new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(new global::pritatix.lang.StringBuilder("Invalid node type id: ").append(nodeTypeId).ToString());
+				throw new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(new global::java.lang.StringBuilder("Invalid node type id: ").append(nodeTypeId).ToString());
 			}
 			this.numberOfChildren = -1;
 		}
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			44, 113, 103, 103
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal virtual void setChildren(global::pritatix.util.List children)
+		internal virtual void setChildren(global::java.util.List children)
 		{
 			// Records the mod count at assignment time so later reads can tell whether the list is
 			// stale. The count is reset to unknown.
@@ -132,7 +132,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 
 		[global::IKVM.Attributes.LineNumberTable(104)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual global::pritatix.util.List getChildren()
+		public virtual global::java.util.List getChildren()
 		{
 			return this.getChildren(1);
 		}
@@ -170,13 +170,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 		public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeMember getAttributeMember(global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute)
 		{
 			// 1HIER_REST nodes never expose attribute members.
-			if (global::pritatix.lang.String.instancehelper_equalsIgnoreCase("1HIER_REST", this.nodeType.getName()))
+			if (global::java.lang.String.instancehelper_equalsIgnoreCase("1HIER_REST", this.nodeType.getName()))
 			{
 				return null;
 			}
 			// Other attributes are returned only if the node type defines them, if the attribute
 			// is 0TCTVINTV, or if a text node type already has members loaded.
-			if (this.nodeType.getAttribute(attribute.getName()) == null && !global::pritatix.lang.String.instancehelper_equalsIgnoreCase(attribute.getName(), "0TCTVINTV") && (!this.nodeType.isTextNodeType() || this.attributeMembers == null))
+			if (this.nodeType.getAttribute(attribute.getName()) == null && !global::java.lang.String.instancehelper_equalsIgnoreCase(attribute.getName(), "0TCTVINTV") && (!this.nodeType.isTextNodeType() || this.attributeMembers == null))
 			{
 				return null;
 			}
@@ -227,7 +227,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 			144
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual global::pritatix.util.List getChildren(int fromIndex, int toIndex)
+		public virtual global::java.util.List getChildren(int fromIndex, int toIndex)
 		{
 			if (this.children != null && this.hierarchy.getChildRelationModCount() == this.childrenModCount)
 			{
@@ -259,7 +259,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 
 		private int childrenModCount;
 
-		private global::pritatix.util.List children;
+		private global::java.util.List children;
 
 		protected internal global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel level;
 

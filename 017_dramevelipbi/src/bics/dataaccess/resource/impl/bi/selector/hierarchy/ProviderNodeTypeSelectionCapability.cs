@@ -1,7 +1,7 @@
 using System;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
     /// <summary>
     /// Provider selection capability of the POLY provider
     /// </summary>
-    public class ProviderNodeTypeSelectionCapability : pritatix.lang.Object, IProviderSelectionCapabilities, IProviderCapability
+    public class ProviderNodeTypeSelectionCapability : java.lang.Object, IProviderSelectionCapabilities, IProviderCapability
     {
         private List capabilities;
 

@@ -25,8 +25,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 	using IProviderSorting = dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSorting;
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 	using IObject = dramevel.ip.bi.@base.application.@base.IObject;
-	using List = pritatix.util.List;
-	using Collection = pritatix.util.Collection;
+	using List = java.util.List;
+	using Collection = java.util.Collection;
 
 	/// <summary>
 	/// <para>Wrapper for <code>IProviderNodeType</code>.</para>
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 	/// <remarks>
 	/// <para>Wrapper for <code>IProviderNodeType</code>.</para>
 	/// </remarks>
-	public class ProviderNodeTypeWrapper : pritatix.lang.Object, IProviderNodeType, IProviderPresentationSupport, IProviderMemberAccessSupport, IProviderMdBusinessObjectContextSupport
+	public class ProviderNodeTypeWrapper : java.lang.Object, IProviderNodeType, IProviderPresentationSupport, IProviderMemberAccessSupport, IProviderMdBusinessObjectContextSupport
 	{
 		/// <summary>
 		/// Holds the characteristic itself. Core metadata calls such as the name, text and value

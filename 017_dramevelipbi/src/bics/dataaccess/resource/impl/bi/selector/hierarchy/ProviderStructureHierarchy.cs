@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy;
-using pritatix;
+using java;
 using ikvm;
 using ikvm.runtime;
 

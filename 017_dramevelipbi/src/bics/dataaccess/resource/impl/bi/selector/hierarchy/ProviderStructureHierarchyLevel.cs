@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 	/// A level of the hierarchy of a structure: its nodes are the structure members on that
 	/// level; members that are no hierarchy nodes stand on level 0.
 	/// </summary>
-	public class ProviderStructureHierarchyLevel : pritatix.lang.Object, IProviderLevel
+	public class ProviderStructureHierarchyLevel : java.lang.Object, IProviderLevel
 	{
 		private readonly ProviderStructure structure;
 
@@ -25,13 +25,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.hierarchy
 
 		public virtual string getLevelText()
 		{
-			return pritatix.lang.Integer.toString(this.levelNumber);
+			return java.lang.Integer.toString(this.levelNumber);
 		}
 
-		public virtual pritatix.util.List getNodes()
+		public virtual java.util.List getNodes()
 		{
-			pritatix.util.List nodes = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = this.structure.getMembers().iterator();
+			java.util.List nodes = new java.util.ArrayList();
+			java.util.Iterator iterator = this.structure.getMembers().iterator();
 			while (iterator.hasNext())
 			{
 				object member = iterator.next();

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.rri;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.application.exceptions;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
 {
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
     /// and turns its return code into a result.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.base.application.rri.IReceiver" })]
-    public class ProviderRRIReceiver : pritatix.lang.Object, dramevel.ip.bi.@base.application.rri.IReceiver, dramevel.ip.bi.@base.application.@base.IObject
+    public class ProviderRRIReceiver : java.lang.Object, dramevel.ip.bi.@base.application.rri.IReceiver, dramevel.ip.bi.@base.application.@base.IObject
     {
         [Modifiers(Modifiers.Final | Modifiers.Protected)]
         private string name;
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
             {
                 ApplicationProgramErrorException.cvh();
                 ApplicationProgramErrorException errorException = new ApplicationProgramErrorException("Not an applicable sender!");
-                throw pritatix.lang.Throwable.__unmap((Exception)errorException);
+                throw java.lang.Throwable.__unmap((Exception)errorException);
             }
             // Server state is synchronized first so that the backend call sees the current
             // selection.
@@ -64,10 +64,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
             // send just the receiver name.
             if (sender is IProviderRRISender)
             {
-                pritatix.util.List list = ((IProviderRRISender)(object)sender).getMemberContext();
+                java.util.List list = ((IProviderRRISender)(object)sender).getMemberContext();
                 if (list != null)
                 {
-                    pritatix.util.Iterator iterator = list.iterator();
+                    java.util.Iterator iterator = list.iterator();
                     while (iterator.hasNext())
                     {
                         IProviderCharacteristicMember providerCharacteristicMember = (IProviderCharacteristicMember)(object)iterator.next();
@@ -98,14 +98,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
                     return (IResult)new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderRRIResultUrl(exportingParameters.getString("E_URL"));
                 case 2:
                     dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderRRIResultProperties resultProperties = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri.ProviderRRIResultProperties();
-                    pritatix.util.Properties properties = resultProperties.getProperties();
+                    java.util.Properties properties = resultProperties.getProperties();
                     // Properties are read from the same tables structure the request used; a
                     // repeated NAME keeps the last VALUE.
                     IRfcTable table2 = tablesParameters.getTable("E_T_PROPERTIES");
                     table2.beforeFirstRow();
                     while (table2.nextRow())
                     {
-                        ((pritatix.util.Hashtable)properties).put((object)((IRfcStructure)table2).getString("NAME"), (object)((IRfcStructure)table2).getString("VALUE"));
+                        ((java.util.Hashtable)properties).put((object)((IRfcStructure)table2).getString("NAME"), (object)((IRfcStructure)table2).getString("VALUE"));
                     }
                     return (IResult)resultProperties;
                 default:

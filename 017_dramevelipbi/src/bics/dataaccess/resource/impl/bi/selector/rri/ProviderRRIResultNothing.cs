@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.@base.application.rri;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
 {

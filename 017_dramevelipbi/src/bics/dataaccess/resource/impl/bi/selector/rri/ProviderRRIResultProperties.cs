@@ -8,10 +8,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] {
 		"dramevel.ip.bi.base.application.rri.IResultProperties"})]
-	public class ProviderRRIResultProperties : global::pritatix.lang.Object, dramevel.ip.bi.@base.application.rri.IResultProperties, dramevel.ip.bi.@base.application.rri.IResult
+	public class ProviderRRIResultProperties : global::java.lang.Object, dramevel.ip.bi.@base.application.rri.IResultProperties, dramevel.ip.bi.@base.application.rri.IResult
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
-		private global::pritatix.util.Properties properties;
+		private global::java.util.Properties properties;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
@@ -21,14 +21,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
 		{
 			// Each instance owns one properties table, created empty, and the field is never
 			// reassigned.
-			this.properties = (global::pritatix.util.Properties)new global::pritatix.util.Properties();
+			this.properties = (global::java.util.Properties)new global::java.util.Properties();
 		}
 
-		public virtual global::pritatix.util.Properties getProperties()
+		public virtual global::java.util.Properties getProperties()
 		{
 			// Returns the live table, not a copy, so callers fill the result by changing what this
 			// returns.
-			return (global::pritatix.util.Properties)properties;
+			return (global::java.util.Properties)properties;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -41,11 +41,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			159, 179, 140})]
-		[global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override global::System.String ToString()
 		{
 			// The text is the table's own string form, so it changes as entries are added.
-			return (global::System.String)((global::pritatix.util.Hashtable)properties).ToString();
+			return (global::System.String)((global::java.util.Hashtable)properties).ToString();
 		}
 	}
 }

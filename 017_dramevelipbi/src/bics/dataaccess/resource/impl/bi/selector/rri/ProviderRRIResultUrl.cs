@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.rri {
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.@base.application.rri;
 
 	#region Attributes

@@ -16,16 +16,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 	using Modifiers = IKVM.Attributes.Modifiers;
 	using ModifiersAttribute = IKVM.Attributes.ModifiersAttribute;
 	using NameSigAttribute = IKVM.Attributes.NameSigAttribute;
-	using pritatix;
-	using AbstractMethodError = pritatix.lang.AbstractMethodError;
-	using String = pritatix.lang.String;
-	using StringBuilder = pritatix.lang.StringBuilder;
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-	using AbstractCollection = pritatix.util.AbstractCollection;
-	using Collection = pritatix.util.Collection;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using ListIterator = pritatix.util.ListIterator;
+	using java;
+	using AbstractMethodError = java.lang.AbstractMethodError;
+	using String = java.lang.String;
+	using StringBuilder = java.lang.StringBuilder;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+	using AbstractCollection = java.util.AbstractCollection;
+	using Collection = java.util.Collection;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using ListIterator = java.util.ListIterator;
 
 	/// <summary>
 	/// A list of selection components which are seperated combined with an
@@ -472,7 +472,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			base.clear();
 		}
 
-		[LineNumberTableAttribute(new byte[] {161, 5, 102}), NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[LineNumberTableAttribute(new byte[] {161, 5, 102}), NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			setup();

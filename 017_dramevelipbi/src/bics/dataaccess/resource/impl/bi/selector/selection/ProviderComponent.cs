@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
     using System;
-    using pritatix;
+    using java;
 
 
     /// <summary>
@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
             // For compound info objects in non-unique selection mode 1, an EQ selection with
             // presentation 4 or 1 is rewritten as a BT range with HIGH equal to LOW. For example,
             // EQ on "A" becomes BT from "A" to "A".
-            if (infoObject.isCompound() && infoObject.getNonUniqueSelectionMode() == 1 && pritatix.lang.String.instancehelper_equals("EQ", (object)state.getString("OPERATOR"))) {
+            if (infoObject.isCompound() && infoObject.getNonUniqueSelectionMode() == 1 && java.lang.String.instancehelper_equals("EQ", (object)state.getString("OPERATOR"))) {
                 int presentation = state.getInt("PRESENTATION");
                 if (presentation == 4 || presentation == 1) {
                     state.set("OPERATOR", "BT");

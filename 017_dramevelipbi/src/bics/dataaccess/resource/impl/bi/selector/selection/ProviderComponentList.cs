@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		"dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentListExt",
 		"dramevel.ip.bi.base.application.base.IObject"
 	})]
-	public class ProviderComponentList : ModifiableList, IProviderComponentListExt, IProviderComponentList, IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, IObject, IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
+	public class ProviderComponentList : ModifiableList, IProviderComponentListExt, IProviderComponentList, IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, IObject, IUnmodifiableList, java.util.Collection, java.util.List
 	{
 		private bool membersSetup;
 
@@ -61,7 +61,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		}
 
 		[LineNumberTable(new byte[] { 160, 81, 102 }), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getComponents()
+		public virtual java.util.List getComponents()
 		{
 			setup();
 			return this;
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 				}
 				if (state != null)
 				{
-					pritatix.util.List list = infoObject.prepareForSelectionMemberAccess(state);
+					java.util.List list = infoObject.prepareForSelectionMemberAccess(state);
 					state.firstRow();
 					object component = null;
 					// The table cursor is moved row by row; each row becomes one range, and the
@@ -202,7 +202,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 					{
 						component = null;
 						string operatorName = state.getString("OPERATOR");
-						if (pritatix.lang.String.instancehelper_equals("EQ", operatorName))
+						if (java.lang.String.instancehelper_equals("EQ", operatorName))
 						{
 							// EQ rows whose low value is an exit variable are skipped.
 							if (!state.getBoolean("LOW_IS_EXIT_VARIABLE"))
@@ -334,11 +334,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			return base.set(index, element);
 		}
 
-		[LineNumberTable(new byte[] { 160, 245, 102 }), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+		[LineNumberTable(new byte[] { 160, 245, 102 }), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			setup();
-			return new pritatix.lang.StringBuilder("Characteristic selection list:").append(infoObject.getName()).append(" ").append(infoObject.getText())
+			return new java.lang.StringBuilder("Characteristic selection list:").append(infoObject.getName()).append(" ").append(infoObject.getText())
 				.append("\n")
 				.append(base.ToString())
 				.ToString();
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 			{
 				return false;
 			}
-			pritatix.util.Iterator iterator = unmodifiableIterator();
+			java.util.Iterator iterator = unmodifiableIterator();
 			while (iterator.hasNext())
 			{
 				object component = iterator.next();
@@ -412,105 +412,105 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.addAll(int index, pritatix.util.Collection collection)
+		bool java.util.List.addAll(int index, java.util.Collection collection)
 		{
 			return addAll(index, collection);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.containsAll(pritatix.util.Collection collection)
+		bool java.util.List.containsAll(java.util.Collection collection)
 		{
-			return ((pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.Equals(object obj)
+		bool java.util.List.Equals(object obj)
 		{
 			return Equals(obj);
 		}
 
 		[HideFromJava]
-		int pritatix.util.List.GetHashCode()
+		int java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		pritatix.util.ListIterator pritatix.util.List.listIterator(int index)
+		java.util.ListIterator java.util.List.listIterator(int index)
 		{
 			return listIterator(index);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.removeAll(pritatix.util.Collection collection)
+		bool java.util.List.removeAll(java.util.Collection collection)
 		{
-			return ((pritatix.util.AbstractCollection)this).removeAll(collection);
+			return ((java.util.AbstractCollection)this).removeAll(collection);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.retainAll(pritatix.util.Collection collection)
+		bool java.util.List.retainAll(java.util.Collection collection)
 		{
-			return ((pritatix.util.AbstractCollection)this).retainAll(collection);
+			return ((java.util.AbstractCollection)this).retainAll(collection);
 		}
 
 		[HideFromJava]
-		pritatix.util.List pritatix.util.List.subList(int fromIndex, int toIndex)
+		java.util.List java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return subList(fromIndex, toIndex);
 		}
 
 		[HideFromJava]
-		object[] pritatix.util.List.toArray(object[] array)
+		object[] java.util.List.toArray(object[] array)
 		{
-			return ((pritatix.util.AbstractCollection)this).toArray(array);
+			return ((java.util.AbstractCollection)this).toArray(array);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.containsAll(pritatix.util.Collection collection)
+		bool java.util.Collection.containsAll(java.util.Collection collection)
 		{
-			return ((pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.Equals(object obj)
+		bool java.util.Collection.Equals(object obj)
 		{
 			return Equals(obj);
 		}
 
 		[HideFromJava]
-		int pritatix.util.Collection.GetHashCode()
+		int java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.removeAll(pritatix.util.Collection collection)
+		bool java.util.Collection.removeAll(java.util.Collection collection)
 		{
-			return ((pritatix.util.AbstractCollection)this).removeAll(collection);
+			return ((java.util.AbstractCollection)this).removeAll(collection);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.retainAll(pritatix.util.Collection collection)
+		bool java.util.Collection.retainAll(java.util.Collection collection)
 		{
-			return ((pritatix.util.AbstractCollection)this).retainAll(collection);
+			return ((java.util.AbstractCollection)this).retainAll(collection);
 		}
 
 		[HideFromJava]
-		object[] pritatix.util.Collection.toArray(object[] array)
+		object[] java.util.Collection.toArray(object[] array)
 		{
-			return ((pritatix.util.AbstractCollection)this).toArray(array);
+			return ((java.util.AbstractCollection)this).toArray(array);
 		}
 
 		[HideFromJava]
-		bool IUnmodifiableList.containsAll(pritatix.util.Collection collection)
+		bool IUnmodifiableList.containsAll(java.util.Collection collection)
 		{
-			return ((pritatix.util.AbstractCollection)this).containsAll(collection);
+			return ((java.util.AbstractCollection)this).containsAll(collection);
 		}
 
 		[HideFromJava]
 		object[] IUnmodifiableList.toArray(object[] array)
 		{
-			return ((pritatix.util.AbstractCollection)this).toArray(array);
+			return ((java.util.AbstractCollection)this).toArray(array);
 		}
 	}
 }

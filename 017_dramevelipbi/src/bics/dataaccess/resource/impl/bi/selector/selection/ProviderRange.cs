@@ -13,8 +13,7 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.@event;
-using pritatix;
-using java = pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection
 {

@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
     /// <summary>
@@ -8,14 +8,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
     /// only to characteristics.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
-    public class ProviderSelectionCapability : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
+    public class ProviderSelectionCapability : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderSelectionCapabilitiesCapability;>;")]
-        private pritatix.util.List capabilities;
+        private java.util.List capabilities;
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject infoObject;
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        private pritatix.util.List literalPresentations;
+        private java.util.List literalPresentations;
 
         [LineNumberTable(new byte[] { 159, 134, 163, 232, 52, 235, 77, 113, 113, 113, 113, 
         113, 113, 107, 145, 113, 145, 103 })]
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
             int _withNodes;
 
             _withNodes = (withNodes) ? 1 : 0;
-            this.capabilities = new pritatix.util.ArrayList();
+            this.capabilities = new java.util.ArrayList();
             this.capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER);
             this.capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.INTERVAL);
             this.capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS);
@@ -42,14 +42,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
         }
 
         [LineNumberTable(new byte[] { 43, 112, 108, 137 })]
-        public virtual pritatix.util.List getAttributesForSelection() {
+        public virtual java.util.List getAttributesForSelection() {
             // Only info objects that carry attributes contribute any. All others get the shared
             // empty list, so callers must not add to the result.
             if (this.infoObject is dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer) {
                 dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer providerAttributeContainer = (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttributeContainer)this.infoObject;
                 return providerAttributeContainer.getAttributes();
             }
-            return pritatix.util.Collections.EMPTY_LIST;
+            return java.util.Collections.EMPTY_LIST;
         }
 
         [LineNumberTable(56)]
@@ -58,7 +58,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderSelectionCapabilitiesCapability;>;")]
-        public virtual pritatix.util.List getSupportedCapabilities() {
+        public virtual java.util.List getSupportedCapabilities() {
             // Returns the live internal list rather than a copy, so changes made by a caller alter
             // what supports reports.
             return this.capabilities;
@@ -67,12 +67,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
         [LineNumberTable(new byte[] { 22, 107, 150, 109, 101, 108, 118, 109, 112, 237, 
         59, 232, 73 })]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-        public virtual pritatix.util.List getSupportedLiteralPresentations() {
+        public virtual java.util.List getSupportedLiteralPresentations() {
             // Built on first call and cached afterwards. The cast assumes infoObject supports
             // presentations; any other info object makes this call throw.
             if (this.literalPresentations == null) {
-                pritatix.util.Iterator iterator = ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)this.infoObject).getPresentations().iterator();
-                this.literalPresentations = new pritatix.util.ArrayList(10);
+                java.util.Iterator iterator = ((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)this.infoObject).getPresentations().iterator();
+                this.literalPresentations = new java.util.ArrayList(10);
                 while (iterator.hasNext()) {
                     dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)iterator.next();
                     // Key presentations are kept except the mixed compound one, and text
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection {
             if (getAttributesForSelection().contains(attribute)) {
                 return new ProviderSelectionCapability(attribute, false);
             }
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
     }
 }

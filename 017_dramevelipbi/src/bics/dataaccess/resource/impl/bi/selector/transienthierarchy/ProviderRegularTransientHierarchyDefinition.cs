@@ -7,7 +7,7 @@ using dramevel.ip.bi.@base.application.service.rfcproxy;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthierarchy
 {
 	[Implements(new[] { "dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderRegularTransientHierarchyDefinition" })]
-	public class ProviderRegularTransientHierarchyDefinition : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderRegularTransientHierarchyDefinition, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyDefinition, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchySelectionElement
+	public class ProviderRegularTransientHierarchyDefinition : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderRegularTransientHierarchyDefinition, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyDefinition, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchySelectionElement
 	{
 		private bool noRestNodes = false;
 
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		private ProviderCharacteristic characteristic;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/transienthierarchies/IProviderRegularTransientHierarchyNode;>;")]
-		private pritatix.util.List nodes;
+		private java.util.List nodes;
 
 		private string name;
 
@@ -33,11 +33,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		private ProviderRegularTransientHierarchyDefinition(ProviderCharacteristic characteristic)
 		{
 			this.characteristic = characteristic;
-			nodes = new pritatix.util.ArrayList();
+			nodes = new java.util.ArrayList();
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/transienthierarchies/IProviderRegularTransientHierarchyNode;>;")]
-		public virtual pritatix.util.List getNodes()
+		public virtual java.util.List getNodes()
 		{
 			return nodes;
 		}
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		}
 
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/metadata/optional/transienthierarchies/IProviderRegularTransientHierarchyNode;>;)V")]
-		public virtual void setNodes(pritatix.util.List nodes)
+		public virtual void setNodes(java.util.List nodes)
 		{
 			this.nodes = nodes;
 		}
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			this.text = text;
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return "<ProviderRegularTransientHierarchyDefinition [noRestNodes=" + noRestNodes + ", hierarchyType=" + hierarchyType + ", characteristic=" + characteristic + ", nodes=" + nodes + ", name=" + name + ", text=" + text + ", sid=" + GetHashCode() + "]>";
@@ -133,15 +133,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			hierarchyType = definition.getHierarchyType();
 			if (nodes == null)
 			{
-				nodes = new pritatix.util.ArrayList();
+				nodes = new java.util.ArrayList();
 			}
 			else
 			{
 				nodes.clear();
 			}
-			pritatix.util.HashMap hashMap = new pritatix.util.HashMap();
+			java.util.HashMap hashMap = new java.util.HashMap();
 			int nodeId = 1;
-			pritatix.util.Iterator iterator = definition.getNodes().iterator();
+			java.util.Iterator iterator = definition.getNodes().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode regularTransientHierarchyNode = (dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyNode)iterator.next();
@@ -170,21 +170,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 				{
 					if (hashMap.containsKey(parentNode))
 					{
-						parentId = ((pritatix.lang.Integer)hashMap.get(parentNode)).ToString();
+						parentId = ((java.lang.Integer)hashMap.get(parentNode)).ToString();
 					}
 					else
 					{
-						throw new pritatix.lang.IllegalArgumentException("Grouping: parent mapping missing in consumer definition processing)");
+						throw new java.lang.IllegalArgumentException("Grouping: parent mapping missing in consumer definition processing)");
 					}
 				}
 				else if (regularTransientHierarchyNode.getParentId() >= 0)
 				{
-					parentId = pritatix.lang.Integer.ToString(regularTransientHierarchyNode.getParentId());
+					parentId = java.lang.Integer.ToString(regularTransientHierarchyNode.getParentId());
 				}
 				int level = regularTransientHierarchyNode.getLevel();
 				ProviderRegularTransientHierarchyNode item = new ProviderRegularTransientHierarchyNode(nodeId, parentId, chavl, nodeTypeId, level);
 				nodes.add(item);
-				hashMap.put(regularTransientHierarchyNode, pritatix.lang.Integer.valueOf(nodeId));
+				hashMap.put(regularTransientHierarchyNode, java.lang.Integer.valueOf(nodeId));
 				nodeId++;
 			}
 		}
@@ -195,12 +195,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			120, 103, 103, 140, 139, 162, 98, 130, 109, 167,
 			100, 109, 109, 109, 115, 119, 137
 		})]
-		public virtual void regenerateDefinition(string name, string text, pritatix.lang.Boolean noRestNodes, IRfcTable rfcNodes)
+		public virtual void regenerateDefinition(string name, string text, java.lang.Boolean noRestNodes, IRfcTable rfcNodes)
 		{
 			this.text = text;
 			this.name = name;
 			this.noRestNodes = noRestNodes.booleanValue();
-			nodes = new pritatix.util.ArrayList();
+			nodes = new java.util.ArrayList();
 			int nodeId = 0;
 			if (rfcNodes.size() > 0)
 			{
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 					string chavl = rfcNodes.getString("CHAVL");
 					int level = rfcNodes.getInt("LEVEL");
 					int nodeType = rfcNodes.getInt("NODE_TYPE");
-					string parent_id = pritatix.lang.Integer.ToString(rfcNodes.getInt("PARENT_ID"));
+					string parent_id = java.lang.Integer.ToString(rfcNodes.getInt("PARENT_ID"));
 					nodes.add(new ProviderRegularTransientHierarchyNode(nodeId, parent_id, chavl, nodeType, level));
 				}
 				while (rfcNodes.nextRow());
@@ -226,8 +226,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		})]
 		public virtual dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies.IRegularTransientHierarchyDefinition toConsumerDefinition()
 		{
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = getNodes().iterator();
+			java.util.ArrayList arrayList = new java.util.ArrayList();
+			java.util.Iterator iterator = getNodes().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderRegularTransientHierarchyNode providerRegularTransientHierarchyNode = (dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderRegularTransientHierarchyNode)iterator.next();
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 					nodeTypeName = "7777777";
 				}
 				dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode.fxn();
-				dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode item = new dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode(providerRegularTransientHierarchyNode.getLevel(), providerRegularTransientHierarchyNode.getChavl(), (providerRegularTransientHierarchyNode.getParent_id() != null) ? pritatix.lang.Integer.valueOf(providerRegularTransientHierarchyNode.getParent_id()).intValue() : -1, nodeTypeName);
+				dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode item = new dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyNode(providerRegularTransientHierarchyNode.getLevel(), providerRegularTransientHierarchyNode.getChavl(), (providerRegularTransientHierarchyNode.getParent_id() != null) ? java.lang.Integer.valueOf(providerRegularTransientHierarchyNode.getParent_id()).intValue() : -1, nodeTypeName);
 				arrayList.add(item);
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.impl.metadata.transienthierarchies.RegularTransientHierarchyDefinition.oe();

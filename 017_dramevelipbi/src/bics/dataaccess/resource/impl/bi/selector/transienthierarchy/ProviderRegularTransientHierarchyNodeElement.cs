@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies;
 

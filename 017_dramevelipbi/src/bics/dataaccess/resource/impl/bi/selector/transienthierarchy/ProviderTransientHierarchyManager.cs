@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.provider.metadata.optional;
@@ -19,10 +19,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 	/// function calls. Only regular definitions are supported.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.transienthierarchies.IProviderTransientHierarchyManager" })]
-	public class ProviderTransientHierarchyManager : pritatix.lang.Object, IProviderTransientHierarchyManager
+	public class ProviderTransientHierarchyManager : java.lang.Object, IProviderTransientHierarchyManager
 	{
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/TransientHierarchyDefinitionType;>;"), Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final)]
-		private static pritatix.util.List SUPPORTED_DEFINITION_TYPES;
+		private static java.util.List SUPPORTED_DEFINITION_TYPES;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IServiceBase service;
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			// Each node becomes one row carrying its id, parent id, value, type and level. The
 			// backend rebuilds the tree from the parent ids.
 			IRfcTable table = importingParameters.getTable("I_T_NODES");
-			pritatix.util.Iterator iterator = providerRegularTransientHierarchyDefinition.getNodes().iterator();
+			java.util.Iterator iterator = providerRegularTransientHierarchyDefinition.getNodes().iterator();
 			while (iterator.hasNext())
 			{
 				IProviderRegularTransientHierarchyNode providerRegularTransientHierarchyNode = (IProviderRegularTransientHierarchyNode)(object)iterator.next();
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		[LineNumberTable(new byte[] { 159, 185, 107, 112 })]
 		static ProviderTransientHierarchyManager()
 		{
-			SUPPORTED_DEFINITION_TYPES = new pritatix.util.ArrayList(1);
+			SUPPORTED_DEFINITION_TYPES = new java.util.ArrayList(1);
 			SUPPORTED_DEFINITION_TYPES.add(TransientHierarchyDefinitionType.REGULAR);
 		}
 
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/metadata/transienthierarchies/TransientHierarchyDefinitionType;>;")]
-		public virtual pritatix.util.List getSupportedTransientHierarchyDefinitions()
+		public virtual java.util.List getSupportedTransientHierarchyDefinitions()
 		{
 			return SUPPORTED_DEFINITION_TYPES;
 		}
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 				importingParameters.set("I_USE_SAME_NAME", true);
 			}
 			IRfcTable table = importingParameters.getTable("I_T_NODES");
-			pritatix.util.Iterator iterator = providerRegularTransientHierarchyDefinition.getNodes().iterator();
+			java.util.Iterator iterator = providerRegularTransientHierarchyDefinition.getNodes().iterator();
 			while (iterator.hasNext())
 			{
 				IProviderRegularTransientHierarchyNode providerRegularTransientHierarchyNode = (IProviderRegularTransientHierarchyNode)(object)iterator.next();
@@ -311,7 +311,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			IRfcFunction rfcFunction = rfcProxy.createFunctionWithGracefulFailure("BICS_PROV_GET_HIER_DEF");
 			if (rfcFunction == null)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException("Function module BICS_PROV_GET_HIER_DEF is missing. Please implement note \"2471298 - BICS: AdHoc hierarchy may get applied unintentionally (ABAP)\"!"));
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException("Function module BICS_PROV_GET_HIER_DEF is missing. Please implement note \"2471298 - BICS: AdHoc hierarchy may get applied unintentionally (ABAP)\"!"));
 			}
 			IRfcStructure importingParameters = rfcFunction.getImportingParameters();
 			importingParameters.set("I_NAME", hierarchyName);
@@ -322,7 +322,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.transienthier
 			IRfcStructure exportingParameters = rfcFunction.getExportingParameters();
 			string @string = exportingParameters.getString("E_DESCRIPTION");
 			// The rest-nodes flag is boxed because regenerateDefinition takes an object.
-			pritatix.lang.Boolean boolean = pritatix.lang.Boolean.valueOf(exportingParameters.getBoolean("E_NO_RESTNODES"));
+			java.lang.Boolean boolean = java.lang.Boolean.valueOf(exportingParameters.getBoolean("E_NO_RESTNODES"));
 			IRfcTable table = exportingParameters.getTable("E_T_NODES");
 			ProviderRegularTransientHierarchyDefinition providerRegularTransientHierarchyDefinition = ProviderRegularTransientHierarchyDefinition.getInstance(characteristic);
 			providerRegularTransientHierarchyDefinition.regenerateDefinition(hierarchyName, @string, boolean, table);

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.variableprocessor;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.selection;
@@ -157,7 +157,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
             // Only compatibility is checked; no value is copied from the reference variable.
             if ( !isCompatible( referenceVariable ) ) {
                 dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                throw pritatix.lang.Throwable.__unmap( ( System.Exception ) new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException( "Invalid variable types" ) );
+                throw java.lang.Throwable.__unmap( ( System.Exception ) new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException( "Invalid variable types" ) );
             }
         }
 
@@ -215,7 +215,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
-        [NameSig( "toString", "()Lbali.lang.String;" )]
+        [NameSig( "toString", "()Ljava.lang.String;" )]
         [LineNumberTable( 225 )]
         public override string ToString() {
             return new StringBuilder( String.valueOf( ( object ) metaData.ToString() ) ).append( "\n\n" ).append( selection.ToString() ).ToString();

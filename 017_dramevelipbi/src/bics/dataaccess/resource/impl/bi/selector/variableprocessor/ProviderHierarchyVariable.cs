@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			if (metaData.hasField("REFERENCE_CHAR"))
 			{
 				string @string = metaData.getString("REFERENCE_CHAR");
-				if (@string != null && pritatix.lang.String.instancehelper_length(@string) > 0)
+				if (@string != null && java.lang.String.instancehelper_length(@string) > 0)
 				{
 					return @string;
 				}

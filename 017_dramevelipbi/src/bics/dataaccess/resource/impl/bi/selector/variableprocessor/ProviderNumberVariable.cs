@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		{
 			if (hasNullValue())
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Variable has Null value");
+				throw new java.lang.UnsupportedOperationException("Variable has Null value");
 			}
 			return state.getDouble("VALUE_NUMBER");
 		}

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 	using dramevel.ip.bi.@base.application.variableprocessor;
 	using dramevel.ip.bi.@base.application.@base;
 	using dramevel.ip.bi.@base.application.@base.impl;
-	using pritatix;
+	using java;
 	using IKVM.Attributes;
 	
 	/// <summary>
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				
 				// The change event fires only when the stored name differs, so setting the same
 				// object again does nothing. Null is stored as the empty string.
-				if (!pritatix.lang.String.instancehelper_equals(state.getString("VALUE_NAME"), (object) (newValue != null ? newValue.getName() : "")) && (!object.ReferenceEquals(newValue, getObject()) || newValue == null))
+				if (!java.lang.String.instancehelper_equals(state.getString("VALUE_NAME"), (object) (newValue != null ? newValue.getName() : "")) && (!object.ReferenceEquals(newValue, getObject()) || newValue == null))
 				{
 					if (newValue == null)
 					{
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			}
 			else
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 		}
 		
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			{
 				return "";
 			}
-			if (value_Renamed.getText() == null || pritatix.lang.String.instancehelper_length(value_Renamed.getText()) == 0)
+			if (value_Renamed.getText() == null || java.lang.String.instancehelper_length(value_Renamed.getText()) == 0)
 			{
 				return value_Renamed.getName();
 			}
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			{
 				// Example: text "Sales" with name "S1" gives "Sales (S1)". Without text, only the
 				// name is shown.
-				return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object) value_Renamed.getText())).append(" (").append(value_Renamed.getName()).append(")").ToString();
+				return new java.lang.StringBuilder(java.lang.String.valueOf((object) value_Renamed.getText())).append(" (").append(value_Renamed.getName()).append(")").ToString();
 			}
 		}
 		
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			}
 			else
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 		}
 		
@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			}
 			// An unknown non-empty name returns false, but the value is still cleared first,
 			// because setObject already ran with null. Null or empty input counts as valid.
-			if (io == null && inputString != null && pritatix.lang.String.instancehelper_length(inputString) != 0)
+			if (io == null && inputString != null && java.lang.String.instancehelper_length(inputString) != 0)
 			{
 				return false;
 			}
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		public override bool validateInputString(string inputString)
 		{
 			IObject io = getObject(inputString);
-			if (io == null && inputString != null && pritatix.lang.String.instancehelper_length(inputString) != 0)
+			if (io == null && inputString != null && java.lang.String.instancehelper_length(inputString) != 0)
 			{
 				return false;
 			}

@@ -2,8 +2,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 {
    using System.Runtime.CompilerServices;
    using IKVM.Attributes;
-   using pritatix;
-   using pritatix.lang;
+   using java;
+   using java.lang;
    using dramevel.ip.bi.@base.application.@base;
 
    /// <summary>

@@ -5,9 +5,9 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.@base.@event;
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
         /// </summary>
         [Signature("Ljava/util/List<Ljava/lang/String;>;")]
         [Modifiers(Modifiers.Private | Modifiers.Final)]
-        private global::pritatix.util.List requestorHandles = new global::pritatix.util.ArrayList();
+        private global::java.util.List requestorHandles = new global::java.util.ArrayList();
 	
         protected internal IServiceBase service;
         protected internal ProviderVariableContainer container;
@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			136, 119, 232, 59, 232, 73
 		}), MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IVariableRequestor;>;")]
-        public virtual global::pritatix.util.List getBaseRequestors()
+        public virtual global::java.util.List getBaseRequestors()
         {
             // With no recorded handles the processor's requestor list is not scanned at all.
             if (this.requestorHandles.isEmpty())
@@ -355,8 +355,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
                 return Collections.emptyList();
             }
             ArrayList result = new ArrayList();
-            global::pritatix.util.List requestors = this.getProcessor().getVariableRequestors();
-            global::pritatix.util.Iterator localIterator = requestors.iterator();
+            global::java.util.List requestors = this.getProcessor().getVariableRequestors();
+            global::java.util.Iterator localIterator = requestors.iterator();
             while (localIterator.hasNext())
             {
                 IVariableRequestor requestor = (IVariableRequestor)localIterator.next();

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using ikvm.runtime;
 using IKVM.Attributes;
 
@@ -79,7 +79,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			// property means off.
 			string flatModeSetting = (string) getServiceBase().getProperties().getProperty("VARIABLE_HNV_FLAT_MODE");
 			int flatMode = 0;
-			if (flatModeSetting != null && pritatix.lang.String.instancehelper_equalsIgnoreCase(flatModeSetting, pritatix.lang.Boolean.TRUE.ToString())) {
+			if (flatModeSetting != null && java.lang.String.instancehelper_equalsIgnoreCase(flatModeSetting, java.lang.Boolean.TRUE.ToString())) {
 				flatMode = 1;
 			}
 			// Capabilities are built once, so a later change to the flat-mode property has no
@@ -144,10 +144,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				if (error != null) {
 					if (hierarchy != null) {
 						dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException.hst();
-						throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidHierarchySetting", new object[]{getName(), hierarchy.getName(), error}));
+						throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidHierarchySetting", new object[]{getName(), hierarchy.getName(), error}));
 					} else {
 						dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException.hst();
-						throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidHierarchySetting", new object[]{getName(), error}));
+						throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException("InvalidHierarchySetting", new object[]{getName(), error}));
 					}
 				}
 				// The listener is detached from the old hierarchy before replacing it, so stale

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor
 {
-	using pritatix;
+	using java;
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
 
@@ -12,14 +12,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		bool merge;
 
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Final), SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IVariableRequestor;>;")]
-		pritatix.util.List requestorList;
+		java.util.List requestorList;
 		dramevel.ip.bi.@base.@event.IEventSourceHelperBase eventSourceHelper;
 		string handle;
 		int abapVersion;
 		bool badValueCombination;
 		dramevel.ip.bi.@base.application.@base.IModifiableListBase variables;
-		pritatix.util.List inputVariables;
-		pritatix.util.List stateVariables;
+		java.util.List inputVariables;
+		java.util.List stateVariables;
 		bool hasHierarchyVariables;
 		bool serverInSync;
 		bool dkt;
@@ -95,8 +95,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTable table3 = importingParameters.getTable("I_TSX_SELECTION");
 			// Only input-enabled variables contribute their entered state to the tables sent to
 			// the server.
-			pritatix.util.List list = getInputVariables();
-			pritatix.util.Iterator iterator = list.iterator();
+			java.util.List list = getInputVariables();
+			java.util.Iterator iterator = list.iterator();
 			while (iterator.hasNext())
 			{
 				object element = iterator.next();
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			{
 				// Capacity is sized from the number of meta rows, because every row yields one
 				// variable.
-				inputVariables = new pritatix.util.ArrayList(((pritatix.util.List)metaVariables).size());
+				inputVariables = new java.util.ArrayList(((java.util.List)metaVariables).size());
 			}
 			if (stateVariables != null)
 			{
@@ -182,7 +182,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			}
 			else
 			{
-				stateVariables = new pritatix.util.ArrayList(((pritatix.util.List)metaVariables).size());
+				stateVariables = new java.util.ArrayList(((java.util.List)metaVariables).size());
 			}
 			if (variables != null)
 			{
@@ -190,11 +190,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			}
 			else
 			{
-				variables = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor(), ((pritatix.util.List)metaVariables).size());
+				variables = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor(), ((java.util.List)metaVariables).size());
 			}
 			// Holds the supported read modes in server order. The catalog's INDEX column refers to
 			// them 1-based.
-			pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(3);
+			java.util.ArrayList arrayList = new java.util.ArrayList(3);
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFieldAccessor fieldAccessor = null;
 			dramevel.ip.bi.@base.application.service.rfcproxy.IRfcFieldAccessor fieldAccessor2 = null;
 			// The two field accessors are only created when read modes were delivered. setup and
@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				dramevel.ip.bi.@base.application.@base.IModifiableListBase modifiableListBase = null;
 				// Only member variables (types "1" and "2") get a locked list of their allowed
 				// read modes. Other types get null.
-				if (readModeIndexCatalog != null && (pritatix.lang.String.instancehelper_equals("1", @string) || pritatix.lang.String.instancehelper_equals("2", @string)))
+				if (readModeIndexCatalog != null && (java.lang.String.instancehelper_equals("1", @string) || java.lang.String.instancehelper_equals("2", @string)))
 				{
 					modifiableListBase = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor(), 3);
 					readModeIndexCatalog.beforeFirstRow();
@@ -239,9 +239,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				// VARTYP selects the variable class: "1" member (or member set when VPARSEL is
 				// "T"), "2" hierarchy node, "3" text, "4" number, "5" hierarchy. Any other value
 				// aborts the whole setup with an exception.
-				if (pritatix.lang.String.instancehelper_equals("1", @string))
+				if (java.lang.String.instancehelper_equals("1", @string))
 				{
-					if (pritatix.lang.String.instancehelper_equals("T", string2))
+					if (java.lang.String.instancehelper_equals("T", string2))
 					{
 						providerVariableBase = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderMemberSetVariable(this, this, metaVariables.getTableRow(), stateVariableTable.getTableRowByFieldValue("ID", @int));
 					}
@@ -252,26 +252,26 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 						providerVariableBase = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderCharacteristicMemberVariable((dramevel.ip.bi.@base.application.service.ISystemService)this, this, (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)metaVariables.getTableRow(), (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)tableRowByFieldValue, (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)tableRowByFieldValue2, selectionAccess, abapVersion, modifiableListBase);
 					}
 				}
-				else if (pritatix.lang.String.instancehelper_equals("2", @string))
+				else if (java.lang.String.instancehelper_equals("2", @string))
 				{
 					dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow tableRowByFieldValue = metaCharacteristics.getTableRowByFieldValue("ID", @int);
 					dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow tableRowByFieldValue2 = stateCharacteristics.getTableRowByFieldValue("ID", @int);
 					providerVariableBase = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderCharacteristicMemberVariable((dramevel.ip.bi.@base.application.service.ISystemService)this, this, (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)metaVariables.getTableRow(), (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)tableRowByFieldValue, (dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure)tableRowByFieldValue2, selectionAccess, abapVersion, modifiableListBase, dramevel.ip.bi.@base.application.variables.VariableSubType.HIERARCHY_NODE);
 				}
-				else if (pritatix.lang.String.instancehelper_equals("3", @string))
+				else if (java.lang.String.instancehelper_equals("3", @string))
 				{
 					providerVariableBase = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderTextVariable(this, this, metaVariables.getTableRow(), stateVariableTable.getTableRowByFieldValue("ID", @int));
 				}
-				else if (pritatix.lang.String.instancehelper_equals("4", @string))
+				else if (java.lang.String.instancehelper_equals("4", @string))
 				{
 					providerVariableBase = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderNumberVariable(this, this, metaVariables.getTableRow(), stateVariableTable.getTableRowByFieldValue("ID", @int));
 				}
 				else
 				{
-					if (!pritatix.lang.String.instancehelper_equals("5", @string))
+					if (!java.lang.String.instancehelper_equals("5", @string))
 					{
 						dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException.cvh();
-						throw new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new pritatix.lang.StringBuilder("Unknown variable type: ").append(@string).ToString());
+						throw new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException(new java.lang.StringBuilder("Unknown variable type: ").append(@string).ToString());
 					}
 					providerVariableBase = new dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderHierarchyVariable(this, this, metaVariables.getTableRow(), stateVariableTable.getTableRowByFieldValue("ID", @int));
 					hasHierarchyVariables = true;
@@ -397,7 +397,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 
 		[LineNumberTableAttribute(new byte[] { 161, 70, 102 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getVariables()
+		public virtual java.util.List getVariables()
 		{
 			setup();
 			return variables;
@@ -425,7 +425,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 
 		[LineNumberTableAttribute(new byte[] { 161, 83, 102 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getInputVariables()
+		public virtual java.util.List getInputVariables()
 		{
 			setup();
 			return inputVariables;
@@ -473,7 +473,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			int size = getVariables().size();
 			while (index < size)
 			{
-				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase providerVariableBase = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase)((pritatix.util.List)variables).get(index);
+				dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase providerVariableBase = (dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableprocessor.ProviderVariableBase)((java.util.List)variables).get(index);
 				// Rows are matched by variable ID. A variable with no row in a table receives
 				// whatever the lookup returns for a missing ID.
 				dramevel.ip.bi.@base.application.service.rfcproxy.IRfcTableRow tableRowByFieldValue = table.getTableRowByFieldValue("ID", providerVariableBase.getId());
@@ -555,7 +555,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			setupDone = false;
 			merge = false;
 			// The requestor list lives for the whole container; it is not cleared by resets.
-			requestorList = new pritatix.util.ArrayList(5);
+			requestorList = new java.util.ArrayList(5);
 		}
 
 
@@ -601,7 +601,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		public virtual bool contains(object @object)
 		{
 			setup();
-			return ((pritatix.util.List)variables).contains(@object);
+			return ((java.util.List)variables).contains(@object);
 		}
 
 		public virtual dramevel.ip.bi.@base.application.variableprocessor.IVariableProcessor getRootVariableProcessor()
@@ -681,7 +681,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				if (hasHierarchyVariables)
 				{
 					dkt = false;
-					pritatix.util.Iterator iterator = ((pritatix.util.List)variables).iterator();
+					java.util.Iterator iterator = ((java.util.List)variables).iterator();
 					while (iterator.hasNext())
 					{
 						object listener = iterator.next();
@@ -799,7 +799,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			if (getApplication().isInPreparationMode())
 			{
 				dramevel.ip.bi.@base.application.preparation.impl.PreparationContext preparationContext = new dramevel.ip.bi.@base.application.preparation.impl.PreparationContext(getSessionAnchor());
-				pritatix.util.Iterator iterator = requestorList.iterator();
+				java.util.Iterator iterator = requestorList.iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor variableRequestor = (dramevel.ip.bi.@base.application.variableprocessor.IVariableRequestor)iterator.next();
@@ -849,10 +849,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 
 		[LineNumberTableAttribute(677)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSigAttribute("toString", "()Lbali.lang.String;")]
+		[NameSigAttribute("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			return ((pritatix.lang.Object)getVariables()).ToString();
+			return ((java.lang.Object)getVariables()).ToString();
 		}
 
 
@@ -860,42 +860,42 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual string getStateXml(long mode)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(692)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+		public virtual void getStateXml(java.io.OutputStream outputStream, long mode)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(697)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual dramevel.ip.bi.@base.service.xml.IDomReader getStateDomReader(long mode)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(702)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setStateByXml(string xml)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(707)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual void setStateByXml(pritatix.io.InputStream inputStream)
+		public virtual void setStateByXml(java.io.InputStream inputStream)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(715)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setStateByXml(dramevel.ip.bi.@base.service.xml.IDomReader reader)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual bool supportsSetState()
@@ -907,28 +907,28 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool readStateFromDom(dramevel.ip.bi.@base.service.xml.IDomReader domReader, bool defaultState)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(739)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual void writeStateIntoDom(dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, pritatix.util.Collection ignoreVariables)
+		public virtual void writeStateIntoDom(dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode, java.util.Collection ignoreVariables)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(747)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void writeStateIntoDom(dramevel.ip.bi.@base.service.xml.IDomWriter domWriter, long mode)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(755)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual dramevel.ip.bi.@base.command.ICommandResult processCommand(dramevel.ip.bi.@base.command.ICommandParameterList command)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public virtual bool supportsVariants()
@@ -955,28 +955,28 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual dramevel.ip.bi.@base.application.variableprocessor.variants.IVariantCatalog getVariantCatalog()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(791)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool applyVariant(dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant variant)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(799)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual dramevel.ip.bi.@base.application.variableprocessor.variants.IVariant getCurrentVariant()
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(808)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool applySampleValues(bool noMessages)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		[LineNumberTableAttribute(816)]
@@ -991,7 +991,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			return false;
 		}
 
-		public virtual pritatix.util.List getStateVariables()
+		public virtual java.util.List getStateVariables()
 		{
 			return stateVariables;
 		}
@@ -1021,11 +1021,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		public virtual string getDisplayString()
 		{
 			dramevel.ip.bi.util.builder.bi.BiStringBuilder nextAvailable = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(ProviderVariableContainer).TypeHandle));
-			pritatix.util.List variables = getVariables();
+			java.util.List variables = getVariables();
 			// The flag suppresses the separator before the first entry. Two variables give "A (X):
 			// a\nB (Y): b".
 			int count = 1;
-			pritatix.util.Iterator iterator = variables.iterator();
+			java.util.Iterator iterator = variables.iterator();
 			while (iterator.hasNext())
 			{
 				object element = iterator.next();
@@ -1051,34 +1051,34 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		[SignatureAttribute("(Ljava/lang/String;)Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IProcessorVariable;>;")]
 		[LineNumberTableAttribute(new byte[] { 162, 247, 113, 136, 102, 130, 120, 103, 113, 102, 135, 232, 58, 232, 73, 102, 136 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getVariablesByTechnicalName(string name)
+		public virtual java.util.List getVariablesByTechnicalName(string name)
 		{
 			// A null or empty name matches nothing and does not trigger loading.
-			if (name == null || pritatix.lang.String.instancehelper_length(name) == 0)
+			if (name == null || java.lang.String.instancehelper_length(name) == 0)
 			{
-				return pritatix.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
 			setup();
 			// The result list is allocated only on the first match. Several variables may share
 			// one technical name, so more than one can be returned.
-			pritatix.util.ArrayList arrayList = null;
-			pritatix.util.Iterator iterator = ((pritatix.util.List)variables).iterator();
+			java.util.ArrayList arrayList = null;
+			java.util.Iterator iterator = ((java.util.List)variables).iterator();
 			while (iterator.hasNext())
 			{
 				object element = iterator.next();
 				dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable processorVariable = (dramevel.ip.bi.@base.application.variableprocessor.IProcessorVariable)element;
-				if (pritatix.lang.String.instancehelper_equals(name, processorVariable.getTechnicalName()))
+				if (java.lang.String.instancehelper_equals(name, processorVariable.getTechnicalName()))
 				{
 					if (arrayList == null)
 					{
-						arrayList = new pritatix.util.ArrayList(3);
+						arrayList = new java.util.ArrayList(3);
 					}
 					arrayList.add(processorVariable);
 				}
 			}
 			if (arrayList == null)
 			{
-				return pritatix.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
 			return arrayList;
 		}
@@ -1091,7 +1091,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 		}
 
 		[SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/base/application/variableprocessor/IVariableRequestor;>;")]
-		public virtual pritatix.util.List getVariableRequestors()
+		public virtual java.util.List getVariableRequestors()
 		{
 			return requestorList;
 		}
@@ -1172,7 +1172,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 				return;
 			}
 			// Callers must check supportsVariableCancel first; otherwise this throws.
-			throw new pritatix.lang.UnsupportedOperationException("Variable Cancel is not supported but called.");
+			throw new java.lang.UnsupportedOperationException("Variable Cancel is not supported but called.");
 		}
 
 		[HideFromJavaAttribute]

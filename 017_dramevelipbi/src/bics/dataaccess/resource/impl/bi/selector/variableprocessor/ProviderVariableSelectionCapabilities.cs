@@ -6,17 +6,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 	/// Derives the selection kinds a report variable allows from its metadata; the lists are filled
 	/// once in the constructor and returned as is, so callers share them.
 	/// </summary>
-	public class ProviderVariableSelectionCapabilities : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities
+	public class ProviderVariableSelectionCapabilities : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities
 	{
 		
-		private pritatix.util.List capabilities; // List<ProviderSelectionCapabilitiesCapability>
+		private java.util.List capabilities; // List<ProviderSelectionCapabilitiesCapability>
 		
-		private pritatix.util.List literalPresentations; // List<Presentation>
+		private java.util.List literalPresentations; // List<Presentation>
 		
 		public ProviderVariableSelectionCapabilities(dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure metaData, dramevel.ip.bi.@base.application.service.rfcproxy.IRfcStructure characteristicMetaData)
 		{
-			capabilities = new pritatix.util.ArrayList();
-			literalPresentations = new pritatix.util.ArrayList();
+			capabilities = new java.util.ArrayList();
+			literalPresentations = new java.util.ArrayList();
 			string vartyp = metaData.getString("VARTYP");
 			string parsel = metaData.getString("VPARSEL");
 			// Only VARTYP "1" (characteristic values) and "2" (hierarchy nodes) are accepted; any
@@ -87,12 +87,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			}
 		}
 		
-		public virtual pritatix.util.List /* List<Presentation> */  getSupportedLiteralPresentations()
+		public virtual java.util.List /* List<Presentation> */  getSupportedLiteralPresentations()
 		{
 			return literalPresentations;
 		}
 		
-		public virtual pritatix.util.List getAttributesForSelection()
+		public virtual java.util.List getAttributesForSelection()
 		{
 			return null;
 		}
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
 			return capabilities.contains(capability);
 		}
 		
-		public virtual pritatix.util.List /* List<ProviderSelectionCapabilitiesCapability> */  getSupportedCapabilities()
+		public virtual java.util.List /* List<ProviderSelectionCapabilitiesCapability> */  getSupportedCapabilities()
 		{
 			return capabilities;
 		}

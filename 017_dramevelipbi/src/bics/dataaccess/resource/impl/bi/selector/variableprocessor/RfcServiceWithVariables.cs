@@ -2,8 +2,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector.variableproce
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using global::pritatix;
-    using global::pritatix.lang;
+    using global::java;
+    using global::java.lang;
     using global::dramevel.ip.bi.@base.application;
     using global::dramevel.ip.bi.@base.application.service;
     using global::dramevel.ip.bi.@base.application.service.rfcproxy;

@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 			// types declared in the file.
 			getNodeTypes().add(new FileProviderNodeType(this, characteristic));
 			this.resource = resource;
-			pritatix.io.BufferedReader contentReader = this.resource.getContentReader();
+			java.io.BufferedReader contentReader = this.resource.getContentReader();
 			// The importer stays open after construction because buildStructure continues reading
 			// from the same position.
 			importer = new dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVFileImporter(contentReader, ';', false);
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 						sectionType = dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType.METADATA;
 						continue;
 					}
-					throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException("MetadataSectionExpected"));
+					throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException("MetadataSectionExpected"));
 				}
 				if (sectionType.isSectionEnd(importer))
 				{
@@ -97,20 +97,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 						}
 						continue;
 					}
-					throw pritatix.lang.Throwable.__unmap(new pritatix.lang.RuntimeException("End of metadata or new section expected"));
+					throw java.lang.Throwable.__unmap(new java.lang.RuntimeException("End of metadata or new section expected"));
 				}
 				if (sectionType == dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType.LEVELS)
 				{
 					// Rows whose first column is not an integer, such as header rows, are skipped.
 					try
 					{
-						pritatix.lang.Integer.parseInt(array[0]);
+						java.lang.Integer.parseInt(array[0]);
 					}
-					catch (pritatix.lang.NumberFormatException)
+					catch (java.lang.NumberFormatException)
 					{
 						continue;
 					}
-					FileProviderLevel fileProviderLevel = new FileProviderLevel(pritatix.lang.Integer.parseInt(array[0]), array[1]);
+					FileProviderLevel fileProviderLevel = new FileProviderLevel(java.lang.Integer.parseInt(array[0]), array[1]);
 					getLevels().add(fileProviderLevel);
 				}
 				else
@@ -121,16 +121,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 					}
 					try
 					{
-						pritatix.lang.Integer.parseInt(array[2]);
+						java.lang.Integer.parseInt(array[2]);
 					}
-					catch (pritatix.lang.NumberFormatException)
+					catch (java.lang.NumberFormatException)
 					{
 						continue;
 					}
 					// Consecutive node-type rows with the same name in the first column add fields
 					// to one characteristic; a new name starts a new characteristic with a string
 					// key field.
-					if (fileProviderCharacteristic == null || !pritatix.lang.String.instancehelper_equals(fileProviderCharacteristic.getName(), array[0]))
+					if (fileProviderCharacteristic == null || !java.lang.String.instancehelper_equals(fileProviderCharacteristic.getName(), array[0]))
 					{
 						fileProviderCharacteristic = new FileProviderCharacteristic((string)null, array[0], array[1]);
 						getNodeTypes().add(new FileProviderNodeType(this, fileProviderCharacteristic));
@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 			getNodeTypes().add(FileProviderNodeType.createNotAssignedNodeType(this, characteristic));
 			if (sectionType != dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.SectionType.NONE)
 			{
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException("SectionClosedWrongly", sectionType.name()));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.dataaccess.resource.impl.file.exceptions.BicsResourceFileRuntimeException("SectionClosedWrongly", sectionType.name()));
 			}
 		}
 
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 		{
 			if (!initialized)
 			{
-				leavesMap = new pritatix.util.HashMap();
+				leavesMap = new java.util.HashMap();
 				FileProviderNode fileProviderNode = null;
 				int lastLevel = -1;
 				while (true)
@@ -171,7 +171,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 					}
 					try
 					{
-						int level = pritatix.lang.Integer.parseInt(array[0]);
+						int level = java.lang.Integer.parseInt(array[0]);
 						FileProviderLevel fileProviderLevel = (FileProviderLevel)getLevels().get(level);
 						// A row's level is the first column; the current text node is left one
 						// parent per step until it lies above that level. For example, a row at
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 						// An empty node type marks a leaf of the hierarchy characteristic, indexed
 						// by name; any other row is a text node that becomes the parent for the
 						// deeper rows after it.
-						if (nodeTypeName == null || pritatix.lang.String.instancehelper_isEmpty(nodeTypeName))
+						if (nodeTypeName == null || java.lang.String.instancehelper_isEmpty(nodeTypeName))
 						{
 							FileProviderNodeType nodeType = getNodeType(this.characteristic.getName());
 							FileProviderHierarchyMember fileProviderHierarchyMember = fileProviderLevel.getMember(fileProviderNode, name, true, nodeType, null);
@@ -201,7 +201,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 							fileProviderHierarchyMember2.setText(array[3]);
 						}
 					}
-					catch (pritatix.lang.NumberFormatException)
+					catch (java.lang.NumberFormatException)
 					{
 						continue;
 					}
@@ -253,6 +253,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 		private dramevel.ip.bi.bics.dataaccess.resource.impl.file.csv.CSVFileImporter importer;
 
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/utilities/hierarchy/FileProviderHierarchyMember;>;")]
-		private pritatix.util.Map leavesMap;
+		private java.util.Map leavesMap;
 	}
 }

@@ -1,7 +1,7 @@
 using ikvm.@internal;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 {
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
     /// records in buildStructure.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy" })]
-    public abstract class FileProviderHierarchy : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy, dramevel.ip.bi.@base.application.@base.IObject
+    public abstract class FileProviderHierarchy : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalHierarchy, dramevel.ip.bi.@base.application.@base.IObject
     {
         internal dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.FileProviderCharacteristic characteristicValue;
 
@@ -19,11 +19,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 
         [Modifiers(Modifiers.Final | Modifiers.Protected)]
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/utilities/hierarchy/FileProviderLevel;>;")]
-        private pritatix.util.List levels;
+        private java.util.List levels;
 
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/utilities/hierarchy/FileProviderNodeType;>;")]
         [Modifiers(Modifiers.Final | Modifiers.Protected)]
-        private pritatix.util.List nodeTypes;
+        private java.util.List nodeTypes;
 
         // Expected to populate levels and nodeTypes; getRootNodes depends on at least one level
         // existing afterwards.
@@ -50,8 +50,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
             // are live and shared with callers of the getters.
             this.characteristicValue = characteristic;
             this.name = name;
-            this.levels = (pritatix.util.List)new pritatix.util.ArrayList();
-            this.nodeTypes = (pritatix.util.List)new pritatix.util.ArrayList();
+            this.levels = (java.util.List)new java.util.ArrayList();
+            this.nodeTypes = (java.util.List)new java.util.ArrayList();
         }
 
         public virtual string getName()
@@ -77,21 +77,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(63)]
         [Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/relational/optional/memberaccess/IRelationalMember;>;")]
-        public virtual pritatix.util.List getRootNodes()
+        public virtual java.util.List getRootNodes()
         {
             // Roots are the nodes of the first level. Before buildStructure has added a level this
             // throws an index-out-of-range error instead of returning an empty list.
-            return (pritatix.util.List)((dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderLevel)(object)this.levels.get(0)).getNodes();
+            return (java.util.List)((dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderLevel)(object)this.levels.get(0)).getNodes();
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/utilities/hierarchy/FileProviderLevel;>;")]
-        public virtual pritatix.util.List getLevels()
+        public virtual java.util.List getLevels()
         {
             return this.levels;
         }
 
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/utilities/hierarchy/FileProviderNodeType;>;")]
-        public virtual pritatix.util.List getNodeTypes()
+        public virtual java.util.List getNodeTypes()
         {
             return this.nodeTypes;
         }
@@ -102,11 +102,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
         {
             // Linear search by exact, case-sensitive name; the first match wins if names repeat,
             // and null means no such node type.
-            pritatix.util.Iterator iterator = this.nodeTypes.iterator();
+            java.util.Iterator iterator = this.nodeTypes.iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderNodeType fileProviderNodeType = (dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderNodeType)(object)iterator.next();
-                if (pritatix.lang.String.instancehelper_equals(fileProviderNodeType.getName(), (object)name))
+                if (java.lang.String.instancehelper_equals(fileProviderNodeType.getName(), (object)name))
                     return fileProviderNodeType;
             }
             return (dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderNodeType)null;
@@ -118,12 +118,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
         [LineNumberTable(new byte[] { 39, 125, 38, 168, 125, 38, 168 })]
         public virtual void clearMemberCache()
         {
-            pritatix.util.Iterator iterator1 = this.nodeTypes.iterator();
+            java.util.Iterator iterator1 = this.nodeTypes.iterator();
             while (iterator1.hasNext())
             {
                 ((dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderNodeType)(object)iterator1.next()).clearMemberCache();
             }
-            pritatix.util.Iterator iterator2 = this.levels.iterator();
+            java.util.Iterator iterator2 = this.levels.iterator();
             while (iterator2.hasNext())
             {
                 ((dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy.FileProviderLevel)(object)iterator2.next()).clearMemberCache();

@@ -13,16 +13,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 	{
 		"dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember"
 	})]
-	internal abstract class FileProviderHierarchyMember : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember
+	internal abstract class FileProviderHierarchyMember : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMember
 	{
 		[LineNumberTable(new byte[] { 159, 185, 103, 120, 108, 120, 109, 12, 200, 109, 108 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual string getName()
 		{
-			global::pritatix.util.List path = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).getPath();
-			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = global::dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember).TypeHandle), ((global::pritatix.util.Collection)path).size() + 1);
+			global::java.util.List path = ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).getPath();
+			dramevel.ip.bi.util.builder.bi.BiStringBuilder biStringBuilder = global::dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember).TypeHandle), ((global::java.util.Collection)path).size() + 1);
 			biStringBuilder.append("[");
-			global::pritatix.util.Iterator iterator = ((global::pritatix.util.Collection)path).iterator();
+			global::java.util.Iterator iterator = ((global::java.util.Collection)path).iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember fileProviderHierarchyMember = (dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)iterator.next());
@@ -37,14 +37,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 		[LineNumberTable(new byte[] { 6, 107, 136, 108, 109 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/file/utilities/hierarchy/FileProviderHierarchyMember;>;")]
-		public virtual global::pritatix.util.List getPath()
+		public virtual global::java.util.List getPath()
 		{
 			if (((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).parent == null)
 			{
-				return new global::pritatix.util.ArrayList();
+				return new global::java.util.ArrayList();
 			}
 
-			global::pritatix.util.List list = ((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).parent.getPath();
+			global::java.util.List list = ((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).parent.getPath();
 			list.add((object)((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).parent);
 			return list;
 		}
@@ -108,7 +108,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void setRecordDetails(global::dramevel.ip.bi.bics.dataaccess.provider.relational.IRecords records)
 		{
-			global::pritatix.util.Iterator iterator = ((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).nodeType.getPresentations().iterator();
+			global::java.util.Iterator iterator = ((dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).nodeType.getPresentations().iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)iterator.next();
@@ -143,7 +143,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy
 
 		[LineNumberTable(122)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return ((global::dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy.FileProviderHierarchyMember)this).getName();

@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv;
 using dramevel.ip.bi.util.builder.bi;

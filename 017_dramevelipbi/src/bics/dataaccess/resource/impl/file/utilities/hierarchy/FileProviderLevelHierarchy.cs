@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.@file.csv;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.@file.utilities.hierarchy {

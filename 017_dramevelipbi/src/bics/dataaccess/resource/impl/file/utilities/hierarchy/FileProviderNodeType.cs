@@ -10,12 +10,12 @@ using dramevel.ip.bi.bics.dataaccess.provider.relational.optional.selections;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using IKVM.Attributes;
-using HashMap = pritatix.util.HashMap;
-using List = pritatix.util.List;
-using Map = pritatix.util.Map;
+using HashMap = java.util.HashMap;
+using List = java.util.List;
+using Map = java.util.Map;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 {
@@ -25,7 +25,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 	/// </summary>
 	[Implements(new String[] {"dramevel.ip.bi.bics.dataaccess.provider.relational.optional.hierarchy.IRelationalNodeType", "dramevel.ip.bi.bics.dataaccess.provider.relational.optional.memberaccess.IRelationalMemberAccessSupport"})]
 	[Modifiers(Modifiers.Super)]
-	internal sealed class FileProviderNodeType : pritatix.lang.Object, IRelationalNodeType, IAttribute, IField, IObject, IRelationalMemberAccessSupport
+	internal sealed class FileProviderNodeType : java.lang.Object, IRelationalNodeType, IAttribute, IField, IObject, IRelationalMemberAccessSupport
 	{
 		// The hierarchy argument is accepted but not stored.
 		[LineNumberTable(new byte[] {159, 176, 104, 103, 107})]
@@ -183,12 +183,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.file.utilities.hierarchy
 			return null;
 		}
 		
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(146)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
-			return new pritatix.lang.StringBuilder("Node Type ").append(this.characteristic.getName()).ToString();
+			return new java.lang.StringBuilder("Node Type ").append(this.characteristic.getName()).ToString();
 		}
 		
 		[Modifiers(Modifiers.Private | Modifiers.Final)]

@@ -13,21 +13,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 
 	using JsonService = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService;
 
-	using UnsupportedOperationException = pritatix.lang.UnsupportedOperationException;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collection = pritatix.util.Collection;
-	using Iterator = pritatix.util.Iterator;
-	using LinkedHashMap = pritatix.util.LinkedHashMap;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
-	using MapEntry = pritatix.util.MapEntry;
-	using Set = pritatix.util.Set;
+	using UnsupportedOperationException = java.lang.UnsupportedOperationException;
+	using ArrayList = java.util.ArrayList;
+	using Collection = java.util.Collection;
+	using Iterator = java.util.Iterator;
+	using LinkedHashMap = java.util.LinkedHashMap;
+	using List = java.util.List;
+	using Map = java.util.Map;
+	using MapEntry = java.util.MapEntry;
+	using Set = java.util.Set;
 
 	/// <summary>
 	/// One link from the primary source to one secondary view: the link type and the pairs of
 	/// characteristics that join them.
 	/// </summary>
-	internal sealed class INAQvBlendMapping : pritatix.lang.Object
+	internal sealed class INAQvBlendMapping : java.lang.Object
 	{
 		private dramevel.ip.bi.bics.dataaccess.consumer.queryview.blending.QvMappingType type;
 		private INAQueryView target;

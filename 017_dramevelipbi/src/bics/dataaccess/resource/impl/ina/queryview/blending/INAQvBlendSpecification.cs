@@ -1,7 +1,7 @@
 using System;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.service.connection.ina.impl;
 using dramevel.ip.bi.@base.application.message;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
     /// in left-to-right order, and one mapping per linked source. With more than two sources the
     /// primary is replaced by a chain of nested two-way blends built in initializeNested.
     /// </summary>
-    public class INAQvBlendSpecification : pritatix.lang.Object
+    public class INAQvBlendSpecification : java.lang.Object
     {
         /// <summary>
         /// In the architectural scenario of blending of three or more queries, 

@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 
 		internal string RESULTSET_ACCESS_MODES_NOT_SUPPORTED;
 
-		internal pritatix.util.LinkedHashMap sourceCharacteristics;
+		internal java.util.LinkedHashMap sourceCharacteristics;
 
 		
 		public static void ClassInit() {
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 				// characteristic's own query view, so the cast matches what was put in.
 				return qvChar.getNameInQuery((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView)source);
 			}
-			global::pritatix.util.Iterator iterator = this.sourceCharacteristics.values().iterator();
+			global::java.util.Iterator iterator = this.sourceCharacteristics.values().iterator();
 			while (iterator.hasNext()) {
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic ch = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)iterator.next();
 				// Only blended children are searched further; a plain characteristic that did not
@@ -56,15 +56,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 		
 		// Flattens nested blends: a blended child contributes its own sources rather than its
 		// query view, so the list holds only leaf query views, in insertion order of the map.
-		public override global::pritatix.util.List getSources() {
-			global::pritatix.util.ArrayList sources = new global::pritatix.util.ArrayList();
-			global::pritatix.util.Iterator iterator = this.sourceCharacteristics.values().iterator();
+		public override global::java.util.List getSources() {
+			global::java.util.ArrayList sources = new global::java.util.ArrayList();
+			global::java.util.Iterator iterator = this.sourceCharacteristics.values().iterator();
 			while (iterator.hasNext()) {
 				global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic ch = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)iterator.next();
 				if (ch.isBlended()) {
-					((global::pritatix.util.List)sources).addAll((global::pritatix.util.Collection)((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INAQvBlendedCharacteristic)ch).getSources());
+					((global::java.util.List)sources).addAll((global::java.util.Collection)((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INAQvBlendedCharacteristic)ch).getSources());
 				} else {
-					((global::pritatix.util.List)sources).add((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView)ch.getQueryView());
+					((global::java.util.List)sources).add((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView)ch.getQueryView());
 				}
 			}
 			return sources;
@@ -78,15 +78,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 		// through addSourceCharacteristic.
 		internal INAQvBlendedCharacteristic(global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView queryView, global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INADimension dimension, global::dramevel.ip.bi.bics.json.api.IJsonObject description) : base(
 		                                                                                                                                                                                                                                                                                         (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView)queryView, 
-		                                                                                                                                                                                                                                                                                         global::pritatix.util.Collections.singletonList((object)dimension), 
+		                                                                                                                                                                                                                                                                                         global::java.util.Collections.singletonList((object)dimension), 
 		                                                                                                                                                                                                                                                                                         description) {
 			this.RESULTSET_ACCESS_MODES_NOT_SUPPORTED = "ResultSetAccessModes not supported for BlendedCharacteristics";
 			// A LinkedHashMap keeps the order sources were added, which getSources and the member
 			// request rely on for a stable order.
-			this.sourceCharacteristics = new global::pritatix.util.LinkedHashMap();
+			this.sourceCharacteristics = new global::java.util.LinkedHashMap();
 		}
 		
-		internal virtual global::pritatix.util.Collection getSourceCharacteristics() {
+		internal virtual global::java.util.Collection getSourceCharacteristics() {
 			return this.sourceCharacteristics.values();
 		}
 		
@@ -106,26 +106,26 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 		protected internal override global::dramevel.ip.bi.bics.json.api.IJsonObject sendMembersRequest(global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers, global::dramevel.ip.bi.bics.dataaccess.consumer.selector.IMemberAccessMode accessMode, bool useVariableRestrictions) {
 			int variableRestrictions = useVariableRestrictions ? 1 : 0;
 			dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INAQvBlendSpecification blendspec = ((dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView)this.getQueryView()).getBlendSpecification();
-			global::pritatix.util.List sources = blendspec.getSources();
+			global::java.util.List sources = blendspec.getSources();
 			((dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView)this.getQueryView()).clearQueryState();
 			{
-				global::pritatix.util.Iterator sourceIterator = sources.iterator();
+				global::java.util.Iterator sourceIterator = sources.iterator();
 				while (sourceIterator.hasNext()) {
 					global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView inaqv = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView)sourceIterator.next();
 					// Every mapped characteristic of each source goes to rows, not just this one,
 					// so the blend keys stay aligned across sources.
-					global::pritatix.util.Collection ids = ((dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView)this.getQueryView()).getBlendSpecification().getMappedCharacteristics(inaqv, false);
+					global::java.util.Collection ids = ((dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView)this.getQueryView()).getBlendSpecification().getMappedCharacteristics(inaqv, false);
 					((dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView)this.getQueryView()).addCharacteristicsToSourceQueries(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS, ids, true);
 				}
 			}
 			{
 				// Puts each source's key figure structure on columns; the final false argument
 				// differs from the rows call above.
-				global::pritatix.util.Iterator characteristicIterator = this.sourceCharacteristics.values().iterator();
+				global::java.util.Iterator characteristicIterator = this.sourceCharacteristics.values().iterator();
 				while (characteristicIterator.hasNext()) {
 					global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic characteristic = (global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)characteristicIterator.next();
-					global::pritatix.util.ArrayList chars = new global::pritatix.util.ArrayList();
-					((global::pritatix.util.List)chars).add((object)characteristic.getQueryView().getKeyFigureStructure());
+					global::java.util.ArrayList chars = new global::java.util.ArrayList();
+					((global::java.util.List)chars).add((object)characteristic.getQueryView().getKeyFigureStructure());
 					((dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending.INABlendedQueryView)this.getQueryView()).addCharacteristicsToSourceQueries(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS, chars, false);
 				}
 			}
@@ -167,20 +167,20 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 			return false;
 		}
 		
-		public override global::pritatix.util.List getResultSetAccessModes() {
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for BlendedCharacteristics"));
+		public override global::java.util.List getResultSetAccessModes() {
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for BlendedCharacteristics"));
 		}
 		
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode getDefaultResultSetAccessMode() {
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for BlendedCharacteristics"));
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for BlendedCharacteristics"));
 		}
 		
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode getResultSetAccessMode() {
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for BlendedCharacteristics"));
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for BlendedCharacteristics"));
 		}
 		
 		public override void setResultSetAccessMode(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode mode) {
-			throw global::pritatix.lang.Throwable.__unmap((global::System.Exception)new global::pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for BlendedCharacteristics"));
+			throw global::java.lang.Throwable.__unmap((global::System.Exception)new global::java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for BlendedCharacteristics"));
 		}
 		
 		// Bridge for the base-typed getQueryView signature; routes to the covariant override

@@ -1,8 +1,8 @@
 using IKVM.Attributes;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.util.builder.bi;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.blending;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.blending
 		{
 			// Counts the parts of the key split on "/", e.g. "A/B/C" gives 3. A key without "/"
 			// gives 1, and a null key fails here.
-			this.memberCount = pritatix.lang.String.instancehelper_split(key, "/").Length;
+			this.memberCount = java.lang.String.instancehelper_split(key, "/").Length;
 		}
 
 		public virtual int getMemberCount()

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition;
 using IKVM.Attributes;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.capabilitie
 	{
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvCapabilities"
 	}), Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/capabilities/INAQvCapabilities;>;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/IProviderQvCapabilities;")]
-	public sealed class INAQvCapabilities : pritatix.lang.Enum, IProviderQvCapabilities
+	public sealed class INAQvCapabilities : java.lang.Enum, IProviderQvCapabilities
 	{
 		[MethodImpl(MethodImplOptions.NoInlining), SpecialName]
 		public static void staticInit()
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.capabilitie
 		[LineNumberTable(1)]
 		public static INAQvCapabilities valueOf(string name)
 		{
-			return (INAQvCapabilities)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAQvCapabilities).TypeHandle), name);
+			return (INAQvCapabilities)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAQvCapabilities).TypeHandle), name);
 		}
 	}
 }

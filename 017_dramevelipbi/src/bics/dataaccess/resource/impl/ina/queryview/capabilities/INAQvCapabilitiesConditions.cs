@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition;
 
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.capabilitie
 	[Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.condition.IProviderQvCapabilitiesConditions" })]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/capabilities/INAQvCapabilitiesConditions;>;Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/optional/condition/IProviderQvCapabilitiesConditions;")]
-	public sealed class INAQvCapabilitiesConditions : pritatix.lang.Enum, IProviderQvCapabilitiesConditions
+	public sealed class INAQvCapabilitiesConditions : java.lang.Enum, IProviderQvCapabilitiesConditions
 	{
 		// Each instance builds its own read-only sets. Because INSTANCE is the only value, the
 		// sets are created once.
@@ -100,7 +100,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.capabilitie
 		[LineNumberTable(1), MethodImpl(MethodImplOptions.NoInlining)]
 		public static INAQvCapabilitiesConditions valueOf(string s)
 		{
-			return (INAQvCapabilitiesConditions)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAQvCapabilitiesConditions).TypeHandle), s);
+			return (INAQvCapabilitiesConditions)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAQvCapabilitiesConditions).TypeHandle), s);
 		}
 
 		internal static INAQvCapabilitiesConditions instance;

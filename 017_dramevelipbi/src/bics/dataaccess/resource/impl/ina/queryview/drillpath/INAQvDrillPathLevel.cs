@@ -3,8 +3,8 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.drillpath;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.drillpath {
   using System.Runtime.CompilerServices;
-  using pritatix;
-  using pritatix.lang;
+  using java;
+  using java.lang;
   using IKVM.Attributes;
   
   

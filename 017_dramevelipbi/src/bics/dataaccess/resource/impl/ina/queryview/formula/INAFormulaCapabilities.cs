@@ -6,11 +6,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 	using System;
 	using System.Collections.Generic;
 	using System.Runtime.CompilerServices;
-	using pritatix.util;
+	using java.util;
 	using IKVM.Attributes;
 	using FormulaOperator = dramevel.ip.bi.bics.dataaccess.@base.constants.QvFormula.FormulaOperator;
 
-	public partial class INAFormulaCapabilities : pritatix.lang.Object
+	public partial class INAFormulaCapabilities : java.lang.Object
 	{
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure structure;
 
@@ -76,95 +76,95 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private FormulaOperator getFormulaOperatorForINAFunction(string inaFunction)
 		{
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "+"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "+"))
 			{
 				return FormulaOperator.SUMMATION;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "-"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "-"))
 			{
 				return FormulaOperator.SUBTRACTION;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "*"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "*"))
 			{
 				return FormulaOperator.MULTIPLICATION;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "/"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "/"))
 			{
 				return FormulaOperator.DIVISION;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "%"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "%"))
 			{
 				return FormulaOperator.MOD;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "**"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "**"))
 			{
 				return FormulaOperator.POWER;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "FLOOR"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "FLOOR"))
 			{
 				return FormulaOperator.FLOOR;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "CEIL"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "CEIL"))
 			{
 				return FormulaOperator.CEIL;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "EXP"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "EXP"))
 			{
 				return FormulaOperator.EXP;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "ABS"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "ABS"))
 			{
 				return FormulaOperator.ABS;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "SQRT"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "SQRT"))
 			{
 				return FormulaOperator.SQRT;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "LOG"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "LOG"))
 			{
 				return FormulaOperator.LOG;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "LOG10"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "LOG10"))
 			{
 				return FormulaOperator.LOG10;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "=="))
+			if (java.lang.String.instancehelper_equals(inaFunction, "=="))
 			{
 				return FormulaOperator.EQ;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, ">"))
+			if (java.lang.String.instancehelper_equals(inaFunction, ">"))
 			{
 				return FormulaOperator.GT;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, ">="))
+			if (java.lang.String.instancehelper_equals(inaFunction, ">="))
 			{
 				return FormulaOperator.GTEQ;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "<"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "<"))
 			{
 				return FormulaOperator.LT;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "<="))
+			if (java.lang.String.instancehelper_equals(inaFunction, "<="))
 			{
 				return FormulaOperator.LTEQ;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "AND"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "AND"))
 			{
 				return FormulaOperator.AND;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "OR"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "OR"))
 			{
 				return FormulaOperator.OR;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "XOR"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "XOR"))
 			{
 				return FormulaOperator.XOR;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "NOT"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "NOT"))
 			{
 				return FormulaOperator.NOT;
 			}
-			if (pritatix.lang.String.instancehelper_equals(inaFunction, "IF"))
+			if (java.lang.String.instancehelper_equals(inaFunction, "IF"))
 			{
 				return FormulaOperator.IF_THEN_ELSE;
 			}

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.message;
@@ -225,7 +225,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 				{
 					// An open cardinality of -1 is reported as ">2", followed by the actual
 					// operand count.
-					createMessage("UNSUPPORTED_OPERAND_COUNT", @operator.getOperator().getShortCut(), expectedCardinality != -1 ? pritatix.lang.Integer.ToString(expectedCardinality) : ">2", pritatix.lang.Integer.ToString(((List)operands).size()));
+					createMessage("UNSUPPORTED_OPERAND_COUNT", @operator.getOperator().getShortCut(), expectedCardinality != -1 ? java.lang.Integer.ToString(expectedCardinality) : ">2", java.lang.Integer.ToString(((List)operands).size()));
 					return false;
 				}
 				Iterator iterator = ((List)operands).iterator();
@@ -376,7 +376,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 			}
 			else
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Invalid formula element type: " + type.getName());
+				throw new java.lang.UnsupportedOperationException("Invalid formula element type: " + type.getName());
 			}
 		}
 		
@@ -424,7 +424,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 			// DOUBLE changes nothing.
 			if (valueType != ValueType.DOUBLE)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Invalid value type: " + valueType.getName());
+				throw new java.lang.UnsupportedOperationException("Invalid value type: " + valueType.getName());
 			}
 		}
 		
@@ -469,7 +469,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 				INAQvFormulaOperator @operator = new INAQvFormulaOperator(getSessionAnchor());
 				@operator.setOperator(FormulaOperator.SUMMATION);
 				INAQvFormulaConstant constant = new INAQvFormulaConstant(getSessionAnchor());
-				constant.setValue(new pritatix.lang.Double(0d));
+				constant.setValue(new java.lang.Double(0d));
 				@operator.getOperands().add(rootElement);
 				@operator.getOperands().add(constant);
 				

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.io;
+using java;
+using java.lang;
+using java.util;
+using java.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.@base.service.session.ISessionAnchor m_application;
-		private pritatix.lang.Double value;
+		private java.lang.Double value;
 		
 		[LineNumberTable(new byte[]
 		{
@@ -43,9 +43,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 		{
 			// Only Double and Integer values are stored; any other type leaves the current value
 			// unchanged.
-			if (value is pritatix.lang.Double)
+			if (value is java.lang.Double)
 			{
-				this.value = (pritatix.lang.Double)value;
+				this.value = (java.lang.Double)value;
 				// Both the Double and the Integer branch raise STATE_CHANGED after updating the
 				// value.
 				this.raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula
 			{
 				// Integers are widened to Double, so 3 is stored as 3.0 and later serialized as a
 				// number.
-				this.value = pritatix.lang.Double.valueOf(((Integer)value).doubleValue());
+				this.value = java.lang.Double.valueOf(((Integer)value).doubleValue());
 				this.raiseEvent(dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
 			}
 		}

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
 using IKVM.Attributes;
 

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.formula {
-    using pritatix;
-    using pritatix.lang;
+    using java;
+    using java.lang;
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
     using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
     using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;

@@ -4,9 +4,9 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
     {
         internal bool ancestorNodesRead;
 
-        internal pritatix.util.List children;
+        internal java.util.List children;
 
         internal int childrenLevelRead;
 
@@ -357,7 +357,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             INAQvNode iNAQvNode = this;
             // In a level-based hierarchy, every node whose type is not the leaf type reports
             // itself as a hierarchy node, no matter what setLeaf stored.
-            if (iNAQvNode.hierarchy.isLevelBased() && getNodeType() != null && !((pritatix.lang.Object)getNodeType()).Equals((object)iNAQvNode.hierarchy.getLeafNodeType()))
+            if (iNAQvNode.hierarchy.isLevelBased() && getNodeType() != null && !((java.lang.Object)getNodeType()).Equals((object)iNAQvNode.hierarchy.getLeafNodeType()))
             {
 				return MemberType.HIERARCHY_NODE;
             }

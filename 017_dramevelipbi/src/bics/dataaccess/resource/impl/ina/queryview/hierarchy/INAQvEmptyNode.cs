@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 
 using MemberKeyType = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberKeyType;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 	/// <summary>
 	/// Placeholder node in a query view hierarchy for a member with no real key.

@@ -6,15 +6,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNodeType leafNodeType;
 
         [IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderCharacteristicMember;>;")]
-        protected internal pritatix.util.Map roots;
+        protected internal java.util.Map roots;
         private int drillLevelRead;
         [IKVM.Attributes.Signature("Ljava/util/HashMap<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNodeType;>;")]
-        protected internal pritatix.util.HashMap nodeTypes;
+        protected internal java.util.HashMap nodeTypes;
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAMdHierarchy mdHierarchy;
         private int initialDrillLevel;
         private dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment alignment;
-        internal pritatix.util.Map nodeCacheMap;
+        internal java.util.Map nodeCacheMap;
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         private string hierarchyUniqueName;
         private bool active;
@@ -35,13 +35,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(264)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel getLevel(int number) {
-            return (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel)((pritatix.util.Map)getLevelsMap()).get(pritatix.lang.Integer.valueOf(number));
+            return (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel)((java.util.Map)getLevelsMap()).get(java.lang.Integer.valueOf(number));
         }
 
         [IKVM.Attributes.LineNumberTable(259)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel getMaximumLevel() {
-            return (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel)((pritatix.util.Map)getLevelsMap()).get(getLevelsMap().lastKey());
+            return (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel)((java.util.Map)getLevelsMap()).get(getLevelsMap().lastKey());
         }
 
         [IKVM.Attributes.LineNumberTable(136)]
@@ -86,7 +86,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 162, 28, 113, 103, 123, 109 })]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getChildren(INAQvNode startNode, int drillLevel) {
+        public virtual java.util.List getChildren(INAQvNode startNode, int drillLevel) {
             dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange startRange = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange((INAInfoObject)characteristic, dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER);
             startRange.set(startNode);
             dramevel.ip.bi.bics.service.model.impl.request.HierarchyMembersRequest.dfk();
@@ -99,10 +99,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         // that same name. The result is null when the server returned no node for it.
         [IKVM.Attributes.LineNumberTable(new byte[] { 163, 149, 109, 104 })]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getAncestorsPathNodes(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember member) {
-            pritatix.util.Map singleMemberMap = pritatix.util.Collections.singletonMap(member.getName(), member);
-            pritatix.util.Map pathsByName = getAncestorsPathNodes(singleMemberMap);
-            return (pritatix.util.List)pathsByName.get(member.getName());
+        public virtual java.util.List getAncestorsPathNodes(dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember member) {
+            java.util.Map singleMemberMap = java.util.Collections.singletonMap(member.getName(), member);
+            java.util.Map pathsByName = getAncestorsPathNodes(singleMemberMap);
+            return (java.util.List)pathsByName.get(member.getName());
         }
 
         // A later put with the same key replaces the earlier node. Nodes that still point at the
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void addNodeInformation(INAQvNode node, string parentUniqueKey, int displayLevel, int hierarchyLevel, int drillState) {
             node.setHierarchyLevel(hierarchyLevel);
-            if (parentUniqueKey != null && !pritatix.lang.String.instancehelper_isEmpty(parentUniqueKey)) {
+            if (parentUniqueKey != null && !java.lang.String.instancehelper_isEmpty(parentUniqueKey)) {
                 node.setParent(parentUniqueKey);
             } else if (hierarchyLevel == 0) {
                 roots.put(node.getUniqueKeyInHierarchy(), node);
@@ -163,15 +163,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                 INAQueryView queryView = ((INAQvAbstractCharacteristic)characteristic).getQueryView();
                 dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList componentList = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)queryView.getSelectionSpace().getCartesianProduct().get(((INAQvAbstractCharacteristic)characteristic).getName());
                 if (componentList != null) {
-                    pritatix.util.List components = componentList.getComponents();
-                    pritatix.util.Iterator iterator = components.iterator();
+                    java.util.List components = componentList.getComponents();
+                    java.util.Iterator iterator = components.iterator();
                     while (iterator.hasNext()) {
                         dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent component = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent)iterator.next();
                         if (component.getType() != dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER) {
                             continue;
                         }
                         dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange range = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange)component;
-                        if (range.getSign() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.INCLUDING && range.getOperator() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL && pritatix.lang.String.instancehelper_equals(range.getLow().getName(), node.getName())) {
+                        if (range.getSign() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeSign.INCLUDING && range.getOperator() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL && java.lang.String.instancehelper_equals(range.getLow().getName(), node.getName())) {
                             roots.put(node.getUniqueKeyInHierarchy(), node);
                         }
                     }
@@ -189,7 +189,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 162, 64, 108, 103, 103, 103, 102, 109, 121, 121, 111, 99, 103, 142, 104, 139, 115, 165, 107, 100, 103, 139, 98, 114, 116, 108, 122, 169, 101, 111, 138, 140, 233, 38, 244, 93 })]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvHierarchyCharacteristic;Lcom/sap/ip/bi/bics/json/api/IJsonObject;Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvAttribute;>;)Lcom/sap/ip/bi/base/application/base/IModifiableList<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual dramevel.ip.bi.@base.application.@base.IModifiableList createNodesFromDimensionJSON(INAQvHierarchyCharacteristic characteristic, dramevel.ip.bi.bics.json.api.IJsonObject dimensionEntry, pritatix.util.List resultSetAttributes) {
+        public virtual dramevel.ip.bi.@base.application.@base.IModifiableList createNodesFromDimensionJSON(INAQvHierarchyCharacteristic characteristic, dramevel.ip.bi.bics.json.api.IJsonObject dimensionEntry, java.util.List resultSetAttributes) {
             dramevel.ip.bi.@base.application.@base.IModifiableListBase nodes = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(getSessionAnchor());
             string keyAttributeName = characteristic.getHierarchyKey();
             string displayKeyAttributeName = characteristic.getHierarchyDisplayKey();
@@ -206,7 +206,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                 string uniqueKey = keyValues.getString(index);
                 // An empty or null unique key gives no node. The key, display key and text arrays
                 // are still indexed by the same position, so later entries stay aligned.
-                if (uniqueKey == null || pritatix.lang.String.instancehelper_isEmpty(uniqueKey)) {
+                if (uniqueKey == null || java.lang.String.instancehelper_isEmpty(uniqueKey)) {
                     continue;
                 }
                 string displayKey = displayKeyValues.getString(index);
@@ -217,7 +217,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                 // text differs from the old one or is null.
                 if (nodeCache.containsKey(uniqueKey)) {
                     node = (INAQvNode)nodeCache.get(uniqueKey);
-                    if (node is INAQvLiteralNode && (nodeText == null || !pritatix.lang.String.instancehelper_equals(nodeText, node.getText()))) {
+                    if (node is INAQvLiteralNode && (nodeText == null || !java.lang.String.instancehelper_equals(nodeText, node.getText()))) {
                         node.setText(nodeText);
                     }
                 } else {
@@ -283,8 +283,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(269)]
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/hierarchy/INALevel;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getLevels() {
-            return new pritatix.util.ArrayList(((pritatix.util.Map)getLevelsMap()).values());
+        public virtual java.util.List getLevels() {
+            return new java.util.ArrayList(((java.util.Map)getLevelsMap()).values());
         }
 
         // The unique name has the form "[root].[hierarchy]". For example, dimension "D" with
@@ -294,7 +294,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 72, 232, 41, 235, 73, 231, 69, 231, 74, 103, 103, 108, 107, 107, 127, 37 })]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public INAQvHierarchy(INAQvHierarchyCharacteristic characteristic, dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INAMdHierarchy mdHierarchy) {
-            roots = new pritatix.util.LinkedHashMap();
+            roots = new java.util.LinkedHashMap();
             // -1 means no drill level has been read yet, so the first getNodes call always
             // fetches.
             drillLevelRead = -1;
@@ -303,8 +303,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             this.mdHierarchy = mdHierarchy;
             initialDrillLevel = mdHierarchy.getDefaultDrillLevel();
             alignment = dramevel.ip.bi.bics.dataaccess.@base.constants.Alignment.TOP;
-            nodeCacheMap = new pritatix.util.HashMap();
-            hierarchyUniqueName = new pritatix.lang.StringBuilder("[").append(getUniqueNameRoot()).append("].[").append(this.mdHierarchy.getName()).append("]").ToString();
+            nodeCacheMap = new java.util.HashMap();
+            hierarchyUniqueName = new java.lang.StringBuilder("[").append(getUniqueNameRoot()).append("].[").append(this.mdHierarchy.getName()).append("]").ToString();
         }
 
         // The event is raised only on an actual change. Setting the same value again stays silent.
@@ -324,11 +324,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 161, 172, 102, 102, 98, 121, 106, 103, 105, 101, 98, 233, 58, 232, 73, 102, 130, 105, 105 })]
         [IKVM.Attributes.Signature("(Ljava/util/List;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMembers(pritatix.util.List names) {
-            pritatix.util.ArrayList foundNodes = new pritatix.util.ArrayList();
-            pritatix.util.ArrayList missingNames = new pritatix.util.ArrayList();
+        public virtual java.util.List getMembers(java.util.List names) {
+            java.util.ArrayList foundNodes = new java.util.ArrayList();
+            java.util.ArrayList missingNames = new java.util.ArrayList();
             bool allCached = true;
-            pritatix.util.Iterator iterator = names.iterator();
+            java.util.Iterator iterator = names.iterator();
             while (iterator.hasNext()) {
                 string name = (string)iterator.next();
                 INAQvNode node = getCachedMemberByName(name);
@@ -342,7 +342,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             if (allCached) {
                 return foundNodes;
             }
-            pritatix.util.List backEndNodes = getMembersFromBackEnd(missingNames);
+            java.util.List backEndNodes = getMembersFromBackEnd(missingNames);
             foundNodes.addAll(backEndNodes);
             return foundNodes;
         }
@@ -358,11 +358,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                 return cachedNode;
             }
             AnonymousClassArrayListT392String names = new AnonymousClassArrayListT392String(this, name);
-            pritatix.util.List nodes = getMembers((pritatix.util.List)names);
+            java.util.List nodes = getMembers((java.util.List)names);
             if (nodes.size() > 0) {
                 return (INAQvNode)nodes.get(0);
             }
-            if (pritatix.lang.String.instancehelper_equals("##", name)) {
+            if (java.lang.String.instancehelper_equals("##", name)) {
                 return getMember("");
             }
             return null;
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 162, 16, 127, 11, 109 })]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers) {
+        public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers) {
             dramevel.ip.bi.bics.service.model.impl.request.HierarchyMembersRequest.dfk();
             dramevel.ip.bi.bics.service.model.impl.request.HierarchyMembersRequest request = new dramevel.ip.bi.bics.service.model.impl.request.HierarchyMembersRequest(this, maxMembers, selection, characteristic.getDefaultMemberAccessMode(), -1, ((INAQvAbstractCharacteristic)characteristic).getQueryView().isInSelectionSpaceValidation());
             dramevel.ip.bi.@base.application.@base.IModifiableList nodes = createNodesFromJSON(request.getResponseJson());
@@ -386,16 +386,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 160, 173, 107, 107, 107, 135, 120, 150, 114, 197, 112, 119, 101, 127, 8, 102, 109, 165, 115, 238, 46, 235, 86, 101, 178 })]
         [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNodeType;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getNodeTypes() {
+        public virtual java.util.List getNodeTypes() {
             if (nodeTypes != null) {
-                return new pritatix.util.ArrayList(nodeTypes.values());
+                return new java.util.ArrayList(nodeTypes.values());
             }
-            nodeTypes = new pritatix.util.HashMap();
+            nodeTypes = new java.util.HashMap();
             if (!isLevelBased()) {
                 addNodeType(createNodeType(characteristic));
-                return new pritatix.util.ArrayList(nodeTypes.values());
+                return new java.util.ArrayList(nodeTypes.values());
             }
-            pritatix.util.Iterator iterator = getLevels().iterator();
+            java.util.Iterator iterator = getLevels().iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevel level = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevel)iterator.next();
                 // The deepest level becomes leafNodeType and is kept out of nodeTypes. This is why
@@ -417,13 +417,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                     }
                 }
             }
-            return new pritatix.util.ArrayList(nodeTypes.values());
+            return new java.util.ArrayList(nodeTypes.values());
         }
 
         [IKVM.Attributes.LineNumberTable(new byte[] { 161, 201, 104 })]
         [IKVM.Attributes.Signature("(Ljava/util/List<Ljava/lang/String;>;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMembersFromBackEnd(pritatix.util.List missingNames) {
+        public virtual java.util.List getMembersFromBackEnd(java.util.List missingNames) {
             dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList selection = createHierarchySelectionForMembers(missingNames);
             return getMembers(selection, -1);
         }
@@ -438,7 +438,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             }
         }
 
-        protected internal pritatix.util.Map nodeCache {
+        protected internal java.util.Map nodeCache {
             [IKVM.Attributes.Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
             [IKVM.Attributes.HideFromJava]
             get {
@@ -452,7 +452,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(151)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string getUniqueNameRoot() {
-            return !pritatix.lang.String.instancehelper_equals("_OTHERS", getDimensionName()) ? getDimensionName() : mdHierarchy.getName();
+            return !java.lang.String.instancehelper_equals("_OTHERS", getDimensionName()) ? getDimensionName() : mdHierarchy.getName();
         }
 
         [IKVM.Attributes.LineNumberTable(147)]
@@ -466,11 +466,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         // when the maximum level number is 3 loads level 3.
         [IKVM.Attributes.LineNumberTable(new byte[] { 163, 17, 103, 159, 11, 147, 108, 123, 107, 109, 127, 5, 103, 127, 3, 49, 232, 69 })]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getNodes(int drillLevel) {
+        public virtual java.util.List getNodes(int drillLevel) {
             if (drillLevel < 0) {
-                throw new pritatix.lang.IllegalArgumentException("Drill level must not be less than 0 (" + drillLevel + ")");
+                throw new java.lang.IllegalArgumentException("Drill level must not be less than 0 (" + drillLevel + ")");
             }
-            drillLevel = pritatix.lang.Math.min(drillLevel, getMaximumLevel().getLevelNumber());
+            drillLevel = java.lang.Math.min(drillLevel, getMaximumLevel().getLevelNumber());
             // The server is only asked again when a deeper level is needed than the one already
             // read. drillLevelRead is -1 after construction and after resetCache, so the first
             // call always fetches.
@@ -484,16 +484,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                 // The read depth is only recorded in master data access mode. In every other mode
                 // drillLevelRead stays where it was, so each later call with a higher level
                 // fetches again.
-                if (pritatix.lang.String.instancehelper_equals(characteristic.getMemberAccessMode().getName(), dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_MASTER_DATA.ToString())) {
+                if (java.lang.String.instancehelper_equals(characteristic.getMemberAccessMode().getName(), dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_MASTER_DATA.ToString())) {
                     drillLevelRead = drillLevel;
-                    pritatix.util.Iterator rootIterator = roots.values().iterator();
+                    java.util.Iterator rootIterator = roots.values().iterator();
                     while (rootIterator.hasNext()) {
                         INAQvNode root = (INAQvNode)rootIterator.next();
                         root.setChildrenLevelRead(drillLevelRead);
                     }
                 }
             }
-            return new pritatix.util.ArrayList(roots.values());
+            return new java.util.ArrayList(roots.values());
         }
 
         [IKVM.Attributes.LineNumberTable(155)]
@@ -507,7 +507,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(273)]
         [IKVM.Attributes.Signature("()Ljava/util/SortedMap<Ljava/lang/Integer;Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/hierarchy/INALevel;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private pritatix.util.SortedMap getLevelsMap() {
+        private java.util.SortedMap getLevelsMap() {
             return ((INAQvAbstractCharacteristic)getCharacteristic()).getQueryView().getHierarchyLevels().get(hierarchyUniqueName);
         }
 
@@ -534,8 +534,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 161, 79, 125, 123, 137, 109, 102, 231, 58, 232, 73, 107, 127, 1, 142, 114, 102, 167 })]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual INAQvNode getCachedMemberByName(string name) {
-            bool isEmptyName = pritatix.lang.String.instancehelper_equals("", name);
-            pritatix.util.Iterator iterator = getNodeTypes().iterator();
+            bool isEmptyName = java.lang.String.instancehelper_equals("", name);
+            java.util.Iterator iterator = getNodeTypes().iterator();
             while (iterator.hasNext()) {
                 INAQvNodeType nodeType = (INAQvNodeType)iterator.next();
                 if (isEmptyName && nodeType.getEmptyMember() != null) {
@@ -564,13 +564,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 161, 206, 113, 120, 113, 127, 26, 104, 232, 60, 232, 70 })]
         [IKVM.Attributes.Signature("(Ljava/util/List<Ljava/lang/String;>;)Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAComponentList;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList createHierarchySelectionForMembers(pritatix.util.List names) {
+        private dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList createHierarchySelectionForMembers(java.util.List names) {
             dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList selection = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)createSelectionComponent(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.CHARACTERISTIC_SELECTION);
-            pritatix.util.Iterator iterator = names.iterator();
+            java.util.Iterator iterator = names.iterator();
             while (iterator.hasNext()) {
                 string name = (string)iterator.next();
                 dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange range = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INARange((INAInfoObject)characteristic, dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER);
-                string nodeText = pritatix.lang.String.instancehelper_equals(name, "#") ? "NOT_ASSIGNED" : name;
+                string nodeText = java.lang.String.instancehelper_equals(name, "#") ? "NOT_ASSIGNED" : name;
                 range.set(new INAQvNode(characteristic, this, name, name, nodeText));
                 selection.add(range);
             }
@@ -588,7 +588,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 161, 108, 125, 109, 102, 231, 61, 232, 70, 107, 114, 102, 167 })]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual INAQvNode getCachedMemberByText(string name) {
-            pritatix.util.Iterator iterator = getNodeTypes().iterator();
+            java.util.Iterator iterator = getNodeTypes().iterator();
             while (iterator.hasNext()) {
                 INAQvNodeType nodeType = (INAQvNodeType)iterator.next();
                 dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember member = nodeType.getCachedMember(name, dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
@@ -607,13 +607,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
 
         [IKVM.Attributes.LineNumberTable(618)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMembers(int maxMembers) {
+        public virtual java.util.List getMembers(int maxMembers) {
             return getMembers(null, maxMembers);
         }
 
         [IKVM.Attributes.LineNumberTable(624)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection) {
+        public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection) {
             return getMembers(selection, -1);
         }
 
@@ -635,7 +635,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             if (dimensionEntry != null) {
                 dramevel.ip.bi.bics.json.api.IJsonArray attributes = dimensionEntry.getJSONArray("Attributes");
                 dramevel.ip.bi.bics.json.api.IJsonObject keyAttribute = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.JSONUtil.getExistingJSONObjectWithEntry(attributes, "Name", characteristic.getHierarchyKey());
-                pritatix.util.List resultSetAttributes = characteristic.getResultSetAttributes();
+                java.util.List resultSetAttributes = characteristic.getResultSetAttributes();
                 nodes = createNodesFromDimensionJSON(characteristic, dimensionEntry, resultSetAttributes);
                 // Only the first tuple object is read. tupleCount, not that object's size, sets
                 // how many encoded values are consumed.
@@ -657,7 +657,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 161, 36, 112, 105, 104, 130 })]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual INAQvNode createNode(INAQvCharacteristic inaCharacteristic, string memberUniqueKey, string memberName, string memberText) {
-            if (pritatix.lang.String.instancehelper_equals("", memberName)) {
+            if (java.lang.String.instancehelper_equals("", memberName)) {
                 INAQvEmptyNode emptyNode = new INAQvEmptyNode(inaCharacteristic, this, memberUniqueKey);
                 emptyNode.setText(memberText);
                 return emptyNode;
@@ -674,16 +674,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             if (tuple == null) {
                 return;
             }
-            pritatix.util.Iterator parentIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("ParentIndexes"));
-            pritatix.util.Iterator displayLevelIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("DisplayLevel"));
-            pritatix.util.Iterator levelIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("Level"));
-            pritatix.util.Iterator drillStateIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("DrillState"));
-            pritatix.util.Iterator memberIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("MemberIndexes"));
+            java.util.Iterator parentIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("ParentIndexes"));
+            java.util.Iterator displayLevelIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("DisplayLevel"));
+            java.util.Iterator levelIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("Level"));
+            java.util.Iterator drillStateIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("DrillState"));
+            java.util.Iterator memberIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(tuple.getJSONObject("MemberIndexes"));
             // The member index points into the key attribute's value list, the same list
             // createNodesFromDimensionJSON used to cache nodes. That is why the cache lookup below
             // is expected to succeed.
             for (int index = 0; index < tupleCount; index++) {
-                string uniqueKey = keyValues.getString(((pritatix.lang.Integer)memberIterator.next()).intValue());
+                string uniqueKey = keyValues.getString(((java.lang.Integer)memberIterator.next()).intValue());
                 INAQvNode node = getCachedMemberByUniqueKey(uniqueKey);
                 // A key with no cached node means the tuples and the dimension attributes do not
                 // match. This is raised as an error, not skipped, so no node is left without its
@@ -692,13 +692,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                     dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
                     throw new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("Unknown hierarchy node: <" + uniqueKey + ">");
                 }
-                int parentIndex = ((pritatix.lang.Integer)parentIterator.next()).intValue();
+                int parentIndex = ((java.lang.Integer)parentIterator.next()).intValue();
                 // A parent index of -1 or below means no parent. addNodeInformation then decides
                 // whether the node is a root.
                 string parentUniqueKey = parentIndex > -1 ? keyValues.getString(parentIndex) : null;
-                int displayLevel = ((pritatix.lang.Integer)displayLevelIterator.next()).intValue();
-                int hierarchyLevel = ((pritatix.lang.Integer)levelIterator.next()).intValue();
-                int drillState = ((pritatix.lang.Integer)drillStateIterator.next()).intValue();
+                int displayLevel = ((java.lang.Integer)displayLevelIterator.next()).intValue();
+                int hierarchyLevel = ((java.lang.Integer)levelIterator.next()).intValue();
+                int drillState = ((java.lang.Integer)drillStateIterator.next()).intValue();
                 addNodeInformation(node, parentUniqueKey, displayLevel, hierarchyLevel, drillState);
             }
         }
@@ -718,15 +718,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 163, 81, 98, 107, 112, 136, 102, 101, 108, 102, 133, 104, 118, 226, 57, 232, 75 })]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private pritatix.util.List getAncestorsPathNodesFromCache(INAQvNode node) {
+        private java.util.List getAncestorsPathNodesFromCache(INAQvNode node) {
             if (node.getLevel() == null) {
                 return null;
             }
             if (node.getLevel().getLevelNumber() == 0) {
-                return pritatix.util.Collections.emptyList();
+                return java.util.Collections.emptyList();
             }
             INAQvNode current = node;
-            pritatix.util.ArrayList path = new pritatix.util.ArrayList();
+            java.util.ArrayList path = new java.util.ArrayList();
             while (!current.isCheckForParentNeeded()) {
                 current = (INAQvNode)current.getParent();
                 if (current == null) {
@@ -743,7 +743,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 163, 75, 127, 3 })]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private pritatix.util.List getAncestorsNodes(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection) {
+        private java.util.List getAncestorsNodes(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection) {
             dramevel.ip.bi.bics.service.model.impl.request.HierarchyAncestoreNodesRequest.dox();
             dramevel.ip.bi.bics.service.model.impl.request.HierarchyAncestoreNodesRequest request = new dramevel.ip.bi.bics.service.model.impl.request.HierarchyAncestoreNodesRequest(this, dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_MASTER_DATA, selection, ((INAQvAbstractCharacteristic)characteristic).getQueryView().isInSelectionSpaceValidation());
             return createNodesFromJSON(request.getResponseJson());
@@ -756,15 +756,15 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 163, 103, 102, 118, 125, 109, 108, 111, 103, 116, 165, 119, 104, 105, 238, 52, 235, 78, 107, 105, 103, 124, 49, 201, 127, 1, 110, 117, 103, 133, 103, 105, 101, 106, 124, 133, 233, 59, 228, 71, 245, 49, 236, 82 })]
         [IKVM.Attributes.Signature("(Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/IProviderCharacteristicMember;>;)Ljava/util/Map<Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/provider/selector/optional/hierarchy/IProviderNode;>;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.Map getAncestorsPathNodes(pritatix.util.Map inputMembersMap) {
-            pritatix.util.HashMap pathsByKey = new pritatix.util.HashMap();
+        public virtual java.util.Map getAncestorsPathNodes(java.util.Map inputMembersMap) {
+            java.util.HashMap pathsByKey = new java.util.HashMap();
             dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList selection = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList)characteristic.createSelectionComponent(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.CHARACTERISTIC_SELECTION);
-            pritatix.util.Iterator entryIterator = inputMembersMap.entrySet().iterator();
+            java.util.Iterator entryIterator = inputMembersMap.entrySet().iterator();
             while (entryIterator.hasNext()) {
-                pritatix.util.MapEntry entry = (pritatix.util.MapEntry)entryIterator.next();
+                java.util.MapEntry entry = (java.util.MapEntry)entryIterator.next();
                 dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember member = (dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember)entry.getValue();
                 if (member is INAQvNode) {
-                    pritatix.util.List cachedPath = getAncestorsPathNodesFromCache((INAQvNode)member);
+                    java.util.List cachedPath = getAncestorsPathNodesFromCache((INAQvNode)member);
                     if (cachedPath != null) {
                         pathsByKey.put((string)entry.getKey(), cachedPath);
                         continue;
@@ -779,8 +779,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             if (selection.isEmpty()) {
                 return pathsByKey;
             }
-            pritatix.util.HashMap nodesByName = new pritatix.util.HashMap();
-            pritatix.util.Iterator nodeIterator = getAncestorsNodes(selection).iterator();
+            java.util.HashMap nodesByName = new java.util.HashMap();
+            java.util.Iterator nodeIterator = getAncestorsNodes(selection).iterator();
             while (nodeIterator.hasNext()) {
                 INAQvNode node = (INAQvNode)nodeIterator.next();
                 // Reply nodes are matched to input members by name. When several nodes share a
@@ -789,7 +789,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             }
             entryIterator = inputMembersMap.entrySet().iterator();
             while (entryIterator.hasNext()) {
-                pritatix.util.MapEntry entry = (pritatix.util.MapEntry)entryIterator.next();
+                java.util.MapEntry entry = (java.util.MapEntry)entryIterator.next();
                 dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember member = (dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderCharacteristicMember)entry.getValue();
                 dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode node = (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode)nodesByName.get(member.getName());
                 // A member for which the server returned nothing gets no entry in the result map
@@ -797,7 +797,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
                 if (node == null) {
                     continue;
                 }
-                pritatix.util.ArrayList path = new pritatix.util.ArrayList();
+                java.util.ArrayList path = new java.util.ArrayList();
                 for (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNode parent = node.getParent(); parent != null; parent = parent.getParent()) {
                     path.add(parent);
                     if (roots.containsKey(((INAQvNode)parent).getUniqueKeyInHierarchy())) {
@@ -821,11 +821,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             return null;
         }
 
-        public virtual pritatix.util.Date getValidFrom() {
+        public virtual java.util.Date getValidFrom() {
             return null;
         }
 
-        public virtual pritatix.util.Date getValidTo() {
+        public virtual java.util.Date getValidTo() {
             return null;
         }
 
@@ -860,17 +860,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
 
         [IKVM.Attributes.LineNumberTable(219)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getSupportedCapabilities() {
+        public virtual java.util.List getSupportedCapabilities() {
             return mdHierarchy.getSupportedCapabilities();
         }
 
-        public virtual pritatix.util.Date getDueDate() {
+        public virtual java.util.Date getDueDate() {
             return null;
         }
 
         [IKVM.Attributes.LineNumberTable(244)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getRootNodes() {
+        public virtual java.util.List getRootNodes() {
             return getNodes(0);
         }
 
@@ -883,7 +883,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(254)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel getMinimumLevel() {
-            return (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel)((pritatix.util.Map)getLevelsMap()).get(getLevelsMap().firstKey());
+            return (dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel)((java.util.Map)getLevelsMap()).get(getLevelsMap().firstKey());
         }
 
         public virtual int getInitialDrillLevel() {
@@ -927,7 +927,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
             }
         }
 
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         [IKVM.Attributes.LineNumberTable(391)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ToString() {
@@ -956,26 +956,26 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(593)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderSorting getMemberAccessSorting() {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         [IKVM.Attributes.LineNumberTable(612)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMembers() {
+        public virtual java.util.List getMembers() {
             return getMembers(-1);
         }
 
         // spaceRestriction is ignored. Only the search selection reaches the request.
         [IKVM.Attributes.LineNumberTable(631)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection) {
+        public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection) {
             return getMembers(searchSelection);
         }
 
         [IKVM.Attributes.LineNumberTable(637)]
         [IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/IProviderSelection;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponent;I)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/hierarchy/INAQvNode;>;")]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public virtual pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers) {
+        public virtual java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers) {
             return getMembers(searchSelection, maxMembers);
         }
 
@@ -995,10 +995,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         [IKVM.Attributes.LineNumberTable(new byte[] { 162, 241, 103, 120, 113, 2, 232, 69 })]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal virtual dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevel getLevel(string name) {
-            pritatix.util.Iterator iterator = getLevels().iterator();
+            java.util.Iterator iterator = getLevels().iterator();
             while (iterator.hasNext()) {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevel level = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.hierarchy.INALevel)iterator.next();
-                if (pritatix.lang.String.instancehelper_equals(name, level.getName())) {
+                if (java.lang.String.instancehelper_equals(name, level.getName())) {
                     return level;
                 }
             }
@@ -1049,7 +1049,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         }
 
         [IKVM.Attributes.LineNumberTable(1)]
-        [IKVM.Attributes.NameSig("getMember", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
+        [IKVM.Attributes.NameSig("getMember", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
@@ -1058,7 +1058,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         }
 
         [IKVM.Attributes.LineNumberTable(1)]
-        [IKVM.Attributes.NameSig("getNodeType", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType;")]
+        [IKVM.Attributes.NameSig("getNodeType", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType;")]
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Synthetic)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
@@ -1079,7 +1079,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy {
         /// <summary>
         /// A list that starts holding exactly one element, the string given to the constructor.
         /// </summary>
-        internal sealed class AnonymousClassArrayListT392String : pritatix.util.ArrayList
+        internal sealed class AnonymousClassArrayListT392String : java.util.ArrayList
         {
             internal AnonymousClassArrayListT392String(INAQvHierarchy enclosingInstance, string element)
             {

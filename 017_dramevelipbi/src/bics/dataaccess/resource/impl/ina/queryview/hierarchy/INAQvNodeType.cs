@@ -112,7 +112,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
                         // The back-end fetch has no return value used here. The empty member is
                         // expected to arrive through setEmptyMember while it runs; otherwise null
                         // is returned.
-                        this.hierarchy.getMembersFromBackEnd(pritatix.util.Collections.singletonList(""));
+                        this.hierarchy.getMembersFromBackEnd(java.util.Collections.singletonList(""));
                     }
                 }
             }
@@ -139,9 +139,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             108, 102, 112, 103, 108,
             104, 104, 101, 159, 11
         })]
-        public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
+        public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection, int maxMembers)
         {
-            pritatix.util.List memberList = new pritatix.util.ArrayList();
+            java.util.List memberList = new java.util.ArrayList();
             if (selection.getType() == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType.SINGLE_MEMBER)
             {
                 // SINGLE_MEMBER components are assumed to be INARange instances; any other
@@ -155,7 +155,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             {
                 // Any other component type, such as a range or interval, is rejected with its type
                 // name in the message.
-                throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder().append("Illegal ComponentType ").append(selection.getType().getName()).ToString()));
+                throw java.lang.Throwable.@__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder().append("Illegal ComponentType ").append(selection.getType().getName()).ToString()));
             }
             return memberList;
         }
@@ -176,7 +176,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             {
                 return member;
             }
-            if (pritatix.lang.String.instancehelper_equals("##", name))
+            if (java.lang.String.instancehelper_equals("##", name))
             {
                 return this.getEmptyMember();
             }
@@ -186,14 +186,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             {
                 return new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvLiteralNode(this, this.hierarchy, name);
             }
-            pritatix.util.List members = this.hierarchy.getMembers(pritatix.util.Collections.singletonList(name));
-            pritatix.util.Iterator iterator = members.iterator();
+            java.util.List members = this.hierarchy.getMembers(java.util.Collections.singletonList(name));
+            java.util.Iterator iterator = members.iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode node = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNode)iterator.next();
                 // The back end can return several nodes for one name, for example a leaf with the
                 // same key; only a non-leaf node of this exact type counts.
-                if (((pritatix.lang.Object)node.getNodeType()).Equals(this) && !node.isLeaf())
+                if (((java.lang.Object)node.getNodeType()).Equals(this) && !node.isLeaf())
                 {
                     return node;
                 }
@@ -262,7 +262,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         {
             dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNodeType self = this;
             presentations = null;
-            this.capabilities = new pritatix.util.ArrayList();
+            this.capabilities = new java.util.ArrayList();
             RESULTSET_ACCESS_MODES_NOT_SUPPORTED = "ResultSetAccessModes not supported for NodeTypes";
             this.hierarchy = hierarchy;
             {
@@ -311,30 +311,30 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(138)]
-        public override pritatix.util.List getMembers(pritatix.util.List names)
+        public override java.util.List getMembers(java.util.List names)
         {
             // Node types cannot list members in bulk; only single-member selections through
             // getMembers(selection, maxMembers) work.
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(143)]
-        public override pritatix.util.List getMembers()
+        public override java.util.List getMembers()
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(148)]
-        public override pritatix.util.List getMembers(int maxMembers)
+        public override java.util.List getMembers(int maxMembers)
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(153)]
-        public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
+        public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent selection)
         {
             // 0 is a placeholder because the two-argument overload ignores maxMembers.
             return getMembers(selection, 0);
@@ -342,16 +342,16 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(172)]
-        public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
+        public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection)
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(177)]
-        public override pritatix.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
+        public override java.util.List getMembers(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelection spaceRestriction, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent searchSelection, int maxMembers)
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -361,7 +361,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
             return this.capabilities.contains(capability);
         }
 
-        public override pritatix.util.List getSupportedCapabilities()
+        public override java.util.List getSupportedCapabilities()
         {
             return this.capabilities;
         }
@@ -370,7 +370,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         [global::IKVM.Attributes.LineNumberTableAttribute(226)]
         public override bool isStructure()
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException());
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -397,30 +397,30 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvResultSetAccess" + "Mode;>;")]
         [global::IKVM.Attributes.LineNumberTableAttribute(260)]
-        public override pritatix.util.List getResultSetAccessModes()
+        public override java.util.List getResultSetAccessModes()
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for NodeTypes"));
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for NodeTypes"));
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(265)]
         public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode getDefaultResultSetAccessMode()
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for NodeTypes"));
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for NodeTypes"));
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(270)]
         public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode getResultSetAccessMode()
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for NodeTypes"));
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for NodeTypes"));
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(275)]
         public override void setResultSetAccessMode(dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvResultSetAccessMode mode)
         {
-            throw pritatix.lang.Throwable.@__unmap(new pritatix.lang.UnsupportedOperationException("ResultSetAccessModes not supported for NodeTypes"));
+            throw java.lang.Throwable.@__unmap(new java.lang.UnsupportedOperationException("ResultSetAccessModes not supported for NodeTypes"));
         }
 
         // Follows the usual 31-multiplier combination over the same fields equals compares.
@@ -435,7 +435,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         {
             dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy.INAQvNodeType self = this;
             int result = 1;
-            result = 31 * result + ((pritatix.lang.Object)this.capabilities).GetHashCode();
+            result = 31 * result + ((java.lang.Object)this.capabilities).GetHashCode();
             result = 31 * result + ((this.hierarchy == null) ? 0 : this.hierarchy.GetHashCode());
             result = 31 * result + ((self.infoObject == null) ? 0 : self.infoObject.GetHashCode());
             result = 31 * result + ((presentations != null) ? presentations.GetHashCode() : 0);
@@ -528,10 +528,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         // forwards.
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-        [global::IKVM.Attributes.NameSigAttribute("getResultSetPresentations", "()Lbali.util.List;")]
+        [global::IKVM.Attributes.NameSigAttribute("getResultSetPresentations", "()Ljava.util.List;")]
         [global::IKVM.Attributes.LineNumberTableAttribute(1)]
         [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Synthetic | global::IKVM.Attributes.Modifiers.Bridge)]
-        public override pritatix.util.List __nce2bcecfae180c39b663785d()
+        public override java.util.List __nce2bcecfae180c39b663785d()
         {
             return getResultSetPresentations();
         }
@@ -579,7 +579,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
         }
 
         [global::IKVM.Attributes.HideFromJavaAttribute()]
-        pritatix.util.List dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport.getResultSetPresentations()
+        java.util.List dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport.getResultSetPresentations()
         {
             return __nce2bcecfae180c39b663785d();
         }

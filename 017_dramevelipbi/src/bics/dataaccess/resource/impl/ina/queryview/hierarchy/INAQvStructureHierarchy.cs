@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.application.@base;

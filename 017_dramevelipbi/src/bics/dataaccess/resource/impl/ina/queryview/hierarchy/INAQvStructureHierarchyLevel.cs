@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using Object = pritatix.lang.Object;
+using java;
+using Object = java.lang.Object;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using IKVM.Attributes;
 
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 	{
 		"dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderLevel"
 	})]
-	public partial class INAQvStructureHierarchyLevel : pritatix.lang.Object, IProviderLevel
+	public partial class INAQvStructureHierarchyLevel : java.lang.Object, IProviderLevel
 	{
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructure structure;
 
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 		public virtual string getLevelText()
 		{
 			// The level text is just the decimal level number, for example level 2 gives "2".
-			return global::pritatix.lang.Integer.ToString(this.getLevelNumber());
+			return global::java.lang.Integer.ToString(this.getLevelNumber());
 		}
 
 		[LineNumberTable(new byte[]
@@ -60,17 +60,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 			70
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual global::pritatix.util.List getNodes()
+		public virtual global::java.util.List getNodes()
 		{
 			// Filled lazily on first call and cached; members added to the structure afterwards
 			// are not picked up.
 			if (this.nodes == null)
 			{
-				global::pritatix.util.List members = this.structure.getMembers();
+				global::java.util.List members = this.structure.getMembers();
 				// Sized to the full member count as an upper bound, since at most every member can
 				// sit on this level.
-				this.nodes = new global::pritatix.util.ArrayList(members.size());
-				global::pritatix.util.Iterator iterator = members.iterator();
+				this.nodes = new global::java.util.ArrayList(members.size());
+				global::java.util.Iterator iterator = members.iterator();
 				while (iterator.hasNext())
 				{
 					INAQvStructureMember inaqvStructureMember = (INAQvStructureMember)iterator.next();
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 
 		[LineNumberTable(49)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.getLevelText();
@@ -97,6 +97,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy
 		private int levelNumber;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvStructureMember;>;")]
-		private global::pritatix.util.List nodes;
+		private global::java.util.List nodes;
 	}
 }

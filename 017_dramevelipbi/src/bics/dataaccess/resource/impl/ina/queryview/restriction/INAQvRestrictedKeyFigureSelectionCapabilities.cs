@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.restriction

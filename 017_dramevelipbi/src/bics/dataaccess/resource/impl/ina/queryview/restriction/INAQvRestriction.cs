@@ -2,14 +2,14 @@ using System;
 using System.ComponentModel;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.restriction
 {
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
 	using EventTypes = dramevel.ip.bi.@base.application.@base.EventTypes;
 	using IModifiableList = dramevel.ip.bi.@base.application.@base.IModifiableList;
 	using IModifiableListBase = dramevel.ip.bi.@base.application.@base.IModifiableListBase;
 	using IUnmodifiableList = dramevel.ip.bi.@base.application.@base.IUnmodifiableList;
 	using ModifiableList = dramevel.ip.bi.@base.application.@base.impl.ModifiableList;
-	using CloneNotSupportedException = pritatix.lang.CloneNotSupportedException;
+	using CloneNotSupportedException = java.lang.CloneNotSupportedException;
 	using MemberType = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType;
 	using IProviderQvStructureMember = dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvStructureMember;
 	using IProviderInfoObjectMember = dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObjectMember;

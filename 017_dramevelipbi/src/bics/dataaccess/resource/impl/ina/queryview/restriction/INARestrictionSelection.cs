@@ -19,11 +19,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.restriction
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 164, 108, 120, 103, 123, 109, 2, 9, 232, 72 })]
 		internal bool containsOnlyMembersFromQuery(dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQueryView query) {
 			dramevel.ip.bi.@base.application.@base.impl.ModifiableList tuples = this.getCartesianProduct().getComponents();
-			global::pritatix.util.Iterator tupleIterator = ((global::pritatix.util.List) tuples).iterator();
+			global::java.util.Iterator tupleIterator = ((global::java.util.List) tuples).iterator();
 			while (tupleIterator.hasNext()) {
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList coordinateTuple = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponentList) (object) tupleIterator.next();
-				global::pritatix.util.List components = coordinateTuple.getComponents();
-				global::pritatix.util.Iterator componentIterator = components.iterator();
+				global::java.util.List components = coordinateTuple.getComponents();
+				global::java.util.Iterator componentIterator = components.iterator();
 				while (componentIterator.hasNext()) {
 				  dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent sel = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent) (object) componentIterator.next();
 				  if (!sel.checkAllMembersBelongToQuery(query)) {

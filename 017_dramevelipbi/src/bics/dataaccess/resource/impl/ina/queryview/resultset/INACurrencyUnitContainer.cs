@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset {
     /// Caches currency and unit objects so that equal requests share one instance; keyed first by
     /// info and then by name, with a separate table for mixed entries.
     /// </summary>
-    public class INACurrencyUnitContainer : pritatix.lang.Object {
+    public class INACurrencyUnitContainer : java.lang.Object {
         
         protected internal static INARsCurrencyUnitEmpty emptyCurrencyUnit;
         
@@ -13,13 +13,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset {
             "com/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/resultset/INARsCurre" +
             "ncyUnit;>;>;")]
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)18)]
-        private pritatix.util.HashMap containerMap;
+        private java.util.HashMap containerMap;
         
         [IKVM.Attributes.SignatureAttribute("Ljava/util/HashMap<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/" +
             "queryview/resultset/INACurrencyUnitInfo;Lcom/sap/ip/bi/bics/dataaccess/resou" +
             "rce/impl/ina/queryview/resultset/INARsCurrencyUnit;>;")]
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)18)]
-        private pritatix.util.HashMap mixMap;
+        private java.util.HashMap mixMap;
         
         [IKVM.Attributes.ModifiersAttribute((IKVM.Attributes.Modifiers)18)]
         private string mixedText;
@@ -41,8 +41,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset {
                 159, 156, 232, 56, 139, 235, 71, 103}
         )]
         public INACurrencyUnitContainer(string mixedText) {
-            this.containerMap = new pritatix.util.HashMap();
-            this.mixMap = new pritatix.util.HashMap();
+            this.containerMap = new java.util.HashMap();
+            this.mixMap = new java.util.HashMap();
             this.mixedText = mixedText;
         }
         
@@ -66,9 +66,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset {
             }
             // The info object is the outer key, so a null info is also a valid key and gets its
             // own inner map.
-            pritatix.util.HashMap b = ((pritatix.util.HashMap)(this.containerMap.get(((object)(info)))));
+            java.util.HashMap b = ((java.util.HashMap)(this.containerMap.get(((object)(info)))));
             if ((b == null)) {
-                b = new pritatix.util.HashMap();
+                b = new java.util.HashMap();
                 // The semantic type is set only when the inner map for this info is first created,
                 // so a later call with a different type for the same info leaves it unchanged.
                 if ((info != null)) {
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset {
                 // empty string, so an empty name never hits the cache and creates a new object
                 // each time. A null name is kept as null.
                 if (((currencyUnitName != null) 
-                            && pritatix.lang.String.instancehelper_isEmpty(currencyUnitName))) {
+                            && java.lang.String.instancehelper_isEmpty(currencyUnitName))) {
                     currencyUnitName = "#";
                 }
                 INARsCurrencyUnit.are();

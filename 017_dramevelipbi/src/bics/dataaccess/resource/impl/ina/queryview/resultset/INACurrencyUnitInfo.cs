@@ -1,12 +1,12 @@
 using System;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 {
 	/// <summary>
 	/// Currency-or-unit details for a structure member, based on a semantic type string.
 	/// </summary>
-	public class INACurrencyUnitInfo : global::pritatix.lang.Object
+	public class INACurrencyUnitInfo : global::java.lang.Object
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvStructureMember inaStructureMember;
@@ -32,14 +32,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		{
 			// Comparison is exact and case-sensitive; a null semantic type makes both isCurrency
 			// and isUnit false.
-			return global::pritatix.lang.String.instancehelper_equals((object)semanticType, (object)"AmountValue");
+			return global::java.lang.String.instancehelper_equals((object)semanticType, (object)"AmountValue");
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable((ushort)28)]
 		public virtual bool isUnit()
 		{
-			return global::pritatix.lang.String.instancehelper_equals((object)semanticType, (object)"QuantityValue");
+			return global::java.lang.String.instancehelper_equals((object)semanticType, (object)"QuantityValue");
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

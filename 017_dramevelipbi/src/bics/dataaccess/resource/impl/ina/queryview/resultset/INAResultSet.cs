@@ -10,7 +10,7 @@ using dramevel.ip.bi.bics.service.model.impl.request;
 using dramevel.ip.bi.bics.service.model.impl.response.encoding;
 using dramevel.ip.bi.@base.application.statistic;
 using Array = System.Array;
-using ArrayList = pritatix.util.ArrayList;
+using ArrayList = java.util.ArrayList;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset;
 using dramevel.ip.bi.@base.application;
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 	/// stage.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet","dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport","dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails","dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsRefreshSupport"})]
-	public class INAResultSet : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsRefreshSupport
+	public class INAResultSet : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderResultSet, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDrillOperationSupport, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderResultSetDetails, global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsRefreshSupport
 	{
 		// Always two entries: index 0 is the row axis and index 1 is the column axis. getAxis and
 		// getDataCell depend on this order.
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		
 		[global::IKVM.Attributes.SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IPr" +
 "oviderRsDataCell;>;")]
-		protected internal global::pritatix.util.List dataCells;
+		protected internal global::java.util.List dataCells;
 		
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private INAQueryView queryView;
@@ -197,7 +197,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 2, 234, 45, 243, 85, 105, 54, 191, 16})]
 		[global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/json/api/IJsonObject;)Ljava/util/List<Lcom/sap/ip/bi/bics/" +
 "dataaccess/provider/queryview/resultset/IProviderRsDataCell;>;")]
-		private global::pritatix.util.List /* <dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell> */ createDataCells(dramevel.ip.bi.bics.json.api.IJsonObject jsonDataCells)
+		private global::java.util.List /* <dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell> */ createDataCells(dramevel.ip.bi.bics.json.api.IJsonObject jsonDataCells)
 		{
 			dramevel.ip.bi.@base.application.statistic.IStatisticManagerBase statMgr = this.queryView.getApplication().getStatisticManager();
 			dramevel.ip.bi.@base.application.statistic.IStatisticEvent statisticEvent1;
@@ -207,17 +207,17 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 			}
 			// The initial capacity equals the expected cell count, so the list does not need to
 			// grow.
-			global::pritatix.util.ArrayList result = new pritatix.util.ArrayList(this.size);
+			global::java.util.ArrayList result = new java.util.ArrayList(this.size);
 			dramevel.ip.bi.bics.json.api.IJsonObject encodedExceptions = jsonDataCells.getJSONObject("Exceptions");
 			dramevel.ip.bi.bics.json.api.IJsonObject encodedUnits = jsonDataCells.getJSONObject("Units");
 			dramevel.ip.bi.bics.json.api.IJsonObject encodedUnitTypes = jsonDataCells.getJSONObject("UnitTypes");
 			dramevel.ip.bi.bics.json.api.IJsonObject encodedValues = jsonDataCells.getJSONObject("Values");
 			dramevel.ip.bi.bics.json.api.IJsonObject encodedMeasures = jsonDataCells.getJSONObject("CellMeasure");
-			global::pritatix.util.Iterator exceptionsIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedExceptions);
-			global::pritatix.util.Iterator unitsIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedUnits);
-			global::pritatix.util.Iterator unitTypesIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedUnitTypes);
-			global::pritatix.util.Iterator valuesIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedValues);
-			global::pritatix.util.Iterator measuresIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedMeasures);
+			global::java.util.Iterator exceptionsIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedExceptions);
+			global::java.util.Iterator unitsIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedUnits);
+			global::java.util.Iterator unitTypesIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedUnitTypes);
+			global::java.util.Iterator valuesIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedValues);
+			global::java.util.Iterator measuresIterator = dramevel.ip.bi.bics.service.model.impl.response.encoding.INAResultEncodingHelper.getEncodedValuesIterator(encodedMeasures);
 			for (int index = 0; index < this.size; index++)
 			{
 				string measureUniqueName = (string) measuresIterator.next();
@@ -235,9 +235,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 				}
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvDataCell queryViewDataCell = this.queryView.getDataCell(measure);
 				object value = valuesIterator.next();
-				int exception = ((global::pritatix.lang.Integer) exceptionsIterator.next()).intValue();
+				int exception = ((global::java.lang.Integer) exceptionsIterator.next()).intValue();
 				string unit = (string) unitsIterator.next();
-				int unitType = ((global::pritatix.lang.Integer) unitTypesIterator.next()).intValue();
+				int unitType = ((global::java.lang.Integer) unitTypesIterator.next()).intValue();
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INARsDataCell dataCell = new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INARsDataCell(value, queryViewDataCell, exception, unit, unitType, this.currencyUnitContainer);
 				result.add(dataCell);
 			}
@@ -272,7 +272,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(296)]
-		public virtual global::pritatix.util.Date getDataUpToDateness()
+		public virtual global::java.util.Date getDataUpToDateness()
 		{
 			return this.queryView.getUpdatedOn();
 		}
@@ -332,7 +332,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IPr" +
 "oviderRsDataCell;>;")]
-		public virtual global::pritatix.util.List getDataCells()
+		public virtual global::java.util.List getDataCells()
 		{
 			return this.dataCells;
 		}
@@ -376,13 +376,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 			return new dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset.INARsDetailAccessCharacteristicContext(characteristic);
 		}
 		
-		public virtual void  getAuthorizationDescription(global::pritatix.io.OutputStream outputStream)
+		public virtual void  getAuthorizationDescription(global::java.io.OutputStream outputStream)
 		{
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(301)]
-		public virtual global::pritatix.util.Date getMaximumDataUpToDateness()
+		public virtual global::java.util.Date getMaximumDataUpToDateness()
 		{
 			return this.getDataUpToDateness();
 		}

@@ -11,8 +11,8 @@ using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util;
 using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.service.model.impl.response.encoding;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using ikvm.runtime;
 
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 	{
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxis"
 	})]
-	public class INARsAxis : pritatix.lang.Object, IProviderRsAxis
+	public class INARsAxis : java.lang.Object, IProviderRsAxis
 	{
 		
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/queryview/resultset/IProviderRsAxisTuple;>;")]

@@ -6,9 +6,9 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 {
 
 	[Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTuple"})]
-	internal sealed class INARsAxisTuple : pritatix.lang.Object, IProviderRsAxisTuple
+	internal sealed class INARsAxisTuple : java.lang.Object, IProviderRsAxisTuple
 	{
 		[LineNumberTable(new byte[]{159, 160, 104, 108})]
 		public INARsAxisTuple(int tuples) : base()

@@ -9,15 +9,15 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.hierarchy;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset;
 using dramevel.ip.bi.bics.exceptions;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 {
 [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement", "dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsAxisTupleElementHierarchySupport" }), Modifiers(Modifiers.Super)]
-sealed class INARsAxisTupleElement : pritatix.lang.Object, IProviderRsAxisTupleElement, IProviderRsAxisTupleElementHierarchySupport
+sealed class INARsAxisTupleElement : java.lang.Object, IProviderRsAxisTupleElement, IProviderRsAxisTupleElementHierarchySupport
 {
 
 	[Modifiers(Modifiers.Private | Modifiers.Final)]

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 	/// Currency or unit of a data cell of an INA result set. The info says whether it is a currency
 	/// or a unit; a null name marks a mixed currency or unit. The object is its own single element.
 	/// </summary>
-	public class INARsCurrencyUnit : pritatix.lang.Object, IProviderRsCurrencyUnit, IProviderRsCurrencyElement, IProviderRsUnitElement
+	public class INARsCurrencyUnit : java.lang.Object, IProviderRsCurrencyUnit, IProviderRsCurrencyElement, IProviderRsUnitElement
 	{
 		private static readonly IProviderRsCurrencyElement[] EMPTY_CURRENCIES = new IProviderRsCurrencyElement[0];
 		private static readonly IProviderRsUnitElement[] EMPTY_UNITS = new IProviderRsUnitElement[0];

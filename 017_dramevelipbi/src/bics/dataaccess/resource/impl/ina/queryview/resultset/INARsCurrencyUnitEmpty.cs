@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 	/// Null object for results with neither currency nor unit: every query answers false apart from
 	/// isEmpty.
 	/// </summary>
-	public class INARsCurrencyUnitEmpty : pritatix.lang.Object, IProviderRsCurrencyUnit
+	public class INARsCurrencyUnitEmpty : java.lang.Object, IProviderRsCurrencyUnit
 	{
 		/// <summary>
 		/// Shared zero-length arrays are returned instead of null, so callers can iterate without a

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport",
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellDetailsSupport"
 	})]
-	internal sealed class INARsDataCell : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellDetailsSupport
+	internal sealed class INARsDataCell : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsDataCell, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport, dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellDetailsSupport
 	{
 		private double value;
 
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 			{
 				if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE || valueType == dramevel.ip.bi.@base.application.@base.ValueType.INTEGER || valueType == dramevel.ip.bi.@base.application.@base.ValueType.LONG || valueType == dramevel.ip.bi.@base.application.@base.ValueType.BOOLEAN || valueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
 				{
-					value = ((pritatix.lang.Number)obj).doubleValue();
+					value = ((java.lang.Number)obj).doubleValue();
 					if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
 					{
 						value = value * 100;
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 				else if (valueType.isDateTime() || valueType.isDateBased())
 				{
 					string valueText = obj.ToString();
-					pritatix.util.Date date = null;
+					java.util.Date date = null;
 					if (valueType == dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME)
 					{
 						date = dramevel.ip.bi.bics.dataaccess.resource.impl.ina.util.INAConverter.getDateForString(valueText, "yyyy-MM-dd HH:mm:ss");
@@ -119,27 +119,27 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		})]
 		private dramevel.ip.bi.@base.application.@base.ValueType getValueTypeFromValue(object input)
 		{
-			if (input is pritatix.lang.Double)
+			if (input is java.lang.Double)
 			{
 				return dramevel.ip.bi.@base.application.@base.ValueType.DOUBLE;
 			}
-			if (input is pritatix.lang.Integer)
+			if (input is java.lang.Integer)
 			{
 				return dramevel.ip.bi.@base.application.@base.ValueType.INTEGER;
 			}
-			if (input is pritatix.lang.Long)
+			if (input is java.lang.Long)
 			{
 				return dramevel.ip.bi.@base.application.@base.ValueType.LONG;
 			}
-			if (input is string && pritatix.lang.String.instancehelper_matches(input.ToString(), "\\d\\d\\d\\d-\\d\\d-\\d\\d \\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+"))
+			if (input is string && java.lang.String.instancehelper_matches(input.ToString(), "\\d\\d\\d\\d-\\d\\d-\\d\\d \\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+"))
 			{
 				return dramevel.ip.bi.@base.application.@base.ValueType.DATE_TIME;
 			}
-			if (input is string && pritatix.lang.String.instancehelper_matches(input.ToString(), "\\d\\d\\d\\d-\\d\\d-\\d\\d"))
+			if (input is string && java.lang.String.instancehelper_matches(input.ToString(), "\\d\\d\\d\\d-\\d\\d-\\d\\d"))
 			{
 				return dramevel.ip.bi.@base.application.@base.ValueType.CALENDAR_DAY;
 			}
-			if (input is string && (pritatix.lang.String.instancehelper_matches(input.ToString(), "\\d\\d:\\d\\d:\\d\\d") || pritatix.lang.String.instancehelper_matches(input.ToString(), "\\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+")))
+			if (input is string && (java.lang.String.instancehelper_matches(input.ToString(), "\\d\\d:\\d\\d:\\d\\d") || java.lang.String.instancehelper_matches(input.ToString(), "\\d\\d:\\d\\d:\\d\\d.\\d\\d\\d+")))
 			{
 				return dramevel.ip.bi.@base.application.@base.ValueType.TIMESPAN;
 			}
@@ -178,7 +178,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 			case 8:
 				return dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NO_AUTHORITY;
 			default:
-				throw new pritatix.lang.IllegalStateException();
+				throw new java.lang.IllegalStateException();
 			}
 		}
 
@@ -201,21 +201,21 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 		[LineNumberTable(164)]
 		public long getInt()
 		{
-			return pritatix.lang.Double.valueOf(value).longValue();
+			return java.lang.Double.valueOf(value).longValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(169)]
 		public long getLong()
 		{
-			return pritatix.lang.Double.valueOf(value).longValue();
+			return java.lang.Double.valueOf(value).longValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(174)]
-		public pritatix.util.Date getDate()
+		public java.util.Date getDate()
 		{
-			return new pritatix.util.Date(IKVM.Runtime.ByteCodeHelper.d2l(value));
+			return new java.util.Date(IKVM.Runtime.ByteCodeHelper.d2l(value));
 		}
 
 		public long getTimeSpan()

@@ -1,8 +1,8 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccess"
 	})]
-	public class INARsDetailAccess : pritatix.lang.Object, IProviderRsDetailAccess
+	public class INARsDetailAccess : java.lang.Object, IProviderRsDetailAccess
 	{
 		// Rows are searched before columns, so a characteristic present on both returns the row
 		// context. Matching is by reference.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.resultset
     /// drill level 0, result and focus nodes kept, and an empty focus member list.
     /// </summary>
     [Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDetailAccessCharacteristicContext"})]
-	public class INARsDetailAccessCharacteristicContext : pritatix.lang.Object, IProviderRsDetailAccessCharacteristicContext
+	public class INARsDetailAccessCharacteristicContext : java.lang.Object, IProviderRsDetailAccessCharacteristicContext
 	{
 		internal bool conditionsApplied;
 

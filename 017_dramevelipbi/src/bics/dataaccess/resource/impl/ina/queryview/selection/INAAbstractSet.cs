@@ -8,9 +8,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
 	/// </summary>
 	public abstract class INAAbstractSet : INAComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderUnion, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderIntersect {
 		
-		private pritatix.util.List components;
+		private java.util.List components;
 		
-		public virtual pritatix.util.List getComponents() {
+		public virtual java.util.List getComponents() {
 			return components;
 		}
 		
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
 		internal INAAbstractSet(INAInfoObject infoObject, dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType type):base(infoObject,type) {
 			// The child list is bound to the info object's session anchor, so every set of one
 			// info object shares that session.
-			components = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(infoObject.getSessionAnchor(), (pritatix.util.List) (new pritatix.util.ArrayList()));
+			components = dramevel.ip.bi.@base.application.@base.impl.ModifiableList.createModifiableList(infoObject.getSessionAnchor(), (java.util.List) (new java.util.ArrayList()));
 		}
 		
 		// ===========================================================================
@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
 					operatorJson.put("Code", "And");
 				}
 			}
-			pritatix.util.Iterator iterator;
+			java.util.Iterator iterator;
             iterator = getComponents().iterator();
 			for (; iterator.hasNext(); ) {
 				INAComponent component;
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
 					else {
 						// A range on an attribute must match one of the characteristic's
 						// attributes; if none matches, the field names stay null.
-						pritatix.util.List attributes;
+						java.util.List attributes;
 						attributes = ((INAQvCharacteristic)infoObject).getAttributes();
 						for (int index = 0; index < attributes.size(); index++) {
 							INAQvAttribute attribute;
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
 						// field when descriptions are on, the key field otherwise.
 						if ((desc == 0 && keyField == null) || (desc != 0 && textField == null)) {
 							dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException.dky();
-							throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelection", new object[] {
+							throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsBaseRuntimeException("InvalidSelection", new object[] {
 							    "Inhomogeneous components"
 							}));
 						}
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
             literalMembers = (useLiteralMembers) ? 1 : 0;
 			INAAbstractSet originalSet;
             originalSet = (INAAbstractSet) originalComponent;
-            for (pritatix.util.Iterator iterator = originalSet.getComponents().iterator(); iterator.hasNext(); ) {
+            for (java.util.Iterator iterator = originalSet.getComponents().iterator(); iterator.hasNext(); ) {
 				INAComponent originalChild;
                 originalChild = (INAComponent) iterator.next();
 				INAComponent copiedChild;
@@ -166,10 +166,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
 		
 		// ===========================================================================
 		
-		public override pritatix.util.List getMemberNames() {
-			pritatix.util.ArrayList memberNames;
-            memberNames = new pritatix.util.ArrayList();
-			for (pritatix.util.Iterator iterator = getComponents().iterator(); iterator.hasNext(); ) {
+		public override java.util.List getMemberNames() {
+			java.util.ArrayList memberNames;
+            memberNames = new java.util.ArrayList();
+			for (java.util.Iterator iterator = getComponents().iterator(); iterator.hasNext(); ) {
 				INAComponent component;
                 component = (INAComponent) iterator.next();
 				memberNames.addAll(component.getMemberNames());
@@ -180,7 +180,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
 		// ===========================================================================
 		
 		public override bool checkAllMembersBelongToQuery(INAQueryView queryView) {
-			for (pritatix.util.Iterator iterator = getComponents().iterator(); iterator.hasNext(); ) {
+			for (java.util.Iterator iterator = getComponents().iterator(); iterator.hasNext(); ) {
 				INAComponent component;
                 component = (INAComponent) iterator.next();
 				if (!component.checkAllMembersBelongToQuery(queryView)) {
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection {
 		public override bool validate(bool raiseMessages) {
             int raise;
             raise = (raiseMessages) ? 1 : 0;
-			for (pritatix.util.Iterator iterator = components.iterator(); iterator.hasNext(); ) {
+			for (java.util.Iterator iterator = components.iterator(); iterator.hasNext(); ) {
 				INAComponent component;
                 component = (INAComponent) iterator.next();
 				if (!component.validate(raise != 0)) {

@@ -21,15 +21,15 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 	/// <summary>
 	/// Only INAComponentList entries are matched; other component kinds are never returned.
 	/// </summary>
-	public virtual global::pritatix.util.List getComponentsForInfoObject(INAInfoObject infoObject) {
-		global::pritatix.util.List list = getComponents();
-		global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
-		global::pritatix.util.Iterator iterator = list.iterator();
+	public virtual global::java.util.List getComponentsForInfoObject(INAInfoObject infoObject) {
+		global::java.util.List list = getComponents();
+		global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
+		global::java.util.Iterator iterator = list.iterator();
 		while (iterator.hasNext()) {
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent iProviderComponent = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent)(object)iterator.next();
 			if ((object)iProviderComponent is INAComponentList) {
 				INAComponentList iNAComponentList = (INAComponentList)(object)iProviderComponent;
-				if (((global::pritatix.lang.Object)iNAComponentList.getInfoObject()).Equals((object)infoObject)) {
+				if (((global::java.lang.Object)iNAComponentList.getInfoObject()).Equals((object)infoObject)) {
 					arrayList.@add((object)iNAComponentList);
 				}
 			}
@@ -52,9 +52,9 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
     /// <summary>
     /// A null list of allowed info objects means every characteristic counts.
     /// </summary>
-    internal virtual bool isEmptySelection(global::pritatix.util.List allowedInfoObjects) {
-		global::pritatix.util.List list = getComponents();
-		global::pritatix.util.Iterator iterator = list.iterator();
+    internal virtual bool isEmptySelection(global::java.util.List allowedInfoObjects) {
+		global::java.util.List list = getComponents();
+		global::java.util.Iterator iterator = list.iterator();
 		while (iterator.hasNext()) {
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent iProviderComponent = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent)(object)iterator.next();
 			// Any component that is not a characteristic selection makes the selection non-empty,
@@ -70,13 +70,13 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 		return true;
 	}
 
-    internal virtual IJsonObject getJSONObject(global::pritatix.util.List allowedInfoObjects, bool addTexts) {
+    internal virtual IJsonObject getJSONObject(global::java.util.List allowedInfoObjects, bool addTexts) {
 		IJsonObject ijsonObject = JsonService.newJsonObject();
 		ijsonObject.put("Code", "And");
 		IJsonArray ijsonArray = JsonService.newJsonArray();
-		global::pritatix.util.List cleanedComponents = getCleanedComponents(allowedInfoObjects);
+		global::java.util.List cleanedComponents = getCleanedComponents(allowedInfoObjects);
 		int index = 0;
-		global::pritatix.util.Iterator iterator = cleanedComponents.iterator();
+		global::java.util.Iterator iterator = cleanedComponents.iterator();
 		while (iterator.hasNext()) {
 			global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent iProviderComponent = (global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent)(object)iterator.next();
 			// Components are cast to INAComponentList before the type checks below, so a component
@@ -119,7 +119,7 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 	internal virtual bool parseJson(IJsonObject json) {
 		// Only an "And" object can describe a cartesian product; any other code is a programming
 		// error.
-		if (!global::pritatix.lang.String.instancehelper_equals(json.getString("Code"), (object)"And")) {
+		if (!global::java.lang.String.instancehelper_equals(json.getString("Code"), (object)"And")) {
 			BicsProgrammErrorException.fly();
 			throw new BicsProgrammErrorException("Wrong json object: a cartesian product must have an AND code");
 		}
@@ -139,7 +139,7 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 					// characters from index 1 up to five before the end, dropping the leading
 					// character and the last five; for example a 12-character name keeps indices 1
 					// through 6.
-					fieldName = global::pritatix.lang.String.instancehelper_substring(fieldName, 1, fieldName.Length - 5);
+					fieldName = global::java.lang.String.instancehelper_substring(fieldName, 1, fieldName.Length - 5);
 				}
 				// Lookup by key attribute runs first; the name lookup is only a fallback when that
 				// returns null.
@@ -150,7 +150,7 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 				if (iNAQvCharacteristic != null) {
 					// An existing list for this characteristic is reused so repeated
 					// sub-selections for it merge into one entry instead of adding duplicates.
-					global::pritatix.util.List componentsForInfoObject = getComponentsForInfoObject(iNAQvCharacteristic);
+					global::java.util.List componentsForInfoObject = getComponentsForInfoObject(iNAQvCharacteristic);
 					INAComponentList iNAComponentList;
 					if (componentsForInfoObject != null && !componentsForInfoObject.isEmpty()) {
 						iNAComponentList = (INAComponentList)componentsForInfoObject.@get(0);
@@ -173,7 +173,7 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 		return true;
 	}
 
-	private global::pritatix.util.List getCleanedComponents(global::pritatix.util.List allowedInfoObjects) {
+	private global::java.util.List getCleanedComponents(global::java.util.List allowedInfoObjects) {
 		return this;
 	}
 
@@ -181,7 +181,7 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 	/// Lists with no members never count; otherwise matching is by info object name, with null
 	/// allowing all.
 	/// </summary>
-	private bool isReleventForCharacteristics(global::pritatix.util.List allowedInfoObjects, INAComponentList comp) {
+	private bool isReleventForCharacteristics(global::java.util.List allowedInfoObjects, INAComponentList comp) {
 		if (comp.getComponents().size() == 0) {
 			return false;
 		}
@@ -189,10 +189,10 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 			return true;
 		}
 		string name = comp.getInfoObject().getName();
-		global::pritatix.util.Iterator iterator = allowedInfoObjects.iterator();
+		global::java.util.Iterator iterator = allowedInfoObjects.iterator();
 		while (iterator.hasNext()) {
 			INAInfoObject iNAInfoObject = (INAInfoObject)(object)iterator.next();
-			if (global::pritatix.lang.String.instancehelper_equals(iNAInfoObject.getName(), (object)name)) {
+			if (global::java.lang.String.instancehelper_equals(iNAInfoObject.getName(), (object)name)) {
 				return true;
 			}
 		}
@@ -203,7 +203,7 @@ public class INACartesianProduct : ModifiableList, IProviderCartesianProduct, IP
 		return Selection.ComponentType.CARTESIAN_PRODUCT;
 	}
 
-	global::pritatix.util.List IProviderCartesianProduct.getComponents() {
+	global::java.util.List IProviderCartesianProduct.getComponents() {
 		return getComponents();
 	}
 

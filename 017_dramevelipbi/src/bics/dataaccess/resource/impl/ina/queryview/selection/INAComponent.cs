@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
@@ -12,11 +12,11 @@ using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 {
-    [Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent", "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentValidation", "bali.lang.Cloneable"})]
-    public abstract class INAComponent : pritatix.lang.Object, IProviderComponent, IProviderSelectionComponent, IProviderComponentValidation, pritatix.lang.Cloneable.__Interface
+    [Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent", "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentValidation", "java.lang.Cloneable"})]
+    public abstract class INAComponent : java.lang.Object, IProviderComponent, IProviderSelectionComponent, IProviderComponentValidation, java.lang.Cloneable.__Interface
     {
         [Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-        public abstract pritatix.util.List getMemberNames();
+        public abstract java.util.List getMemberNames();
 
         // Copies the content of another part into this one; the meaning of the flag is left to
         // each subtype.
@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 
         [LineNumberTable(37)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [ThrowsAttribute(new string[]{"bali.lang.CloneNotSupportedException"})]
+        [ThrowsAttribute(new string[]{"java.lang.CloneNotSupportedException"})]
         public override object clone()
         {
             // Object cloning is field-by-field, so subtypes holding lists must copy them if the
@@ -61,8 +61,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
-        [ThrowsAttribute(new string[]{"bali.lang.CloneNotSupportedException"})]
-        [NameSig("clone", "()Lbali.lang.Object;")]
+        [ThrowsAttribute(new string[]{"java.lang.CloneNotSupportedException"})]
+        [NameSig("clone", "()Ljava.lang.Object;")]
         [LineNumberTable(1)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         public virtual object __n5a29863c39811c002e3c2751()
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
             this.type = type;
         }
 
-        [ThrowsAttribute(new string[]{"bali.lang.CloneNotSupportedException"})]
+        [ThrowsAttribute(new string[]{"java.lang.CloneNotSupportedException"})]
         [LineNumberTable(new byte[] {159, 183, 103, 103})]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual INAComponent cloneForCharacteristic(INAInfoObject newCharacteristic)
@@ -114,9 +114,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 
         // Wraps this instance in the Cloneable value type so it can be passed where that interface
         // is expected; the wrapper only holds the reference.
-        public static implicit operator pritatix.lang.Cloneable(INAComponent component)
+        public static implicit operator java.lang.Cloneable(INAComponent component)
         {
-            pritatix.lang.Cloneable cloneable = default(pritatix.lang.Cloneable);
+            java.lang.Cloneable cloneable = default(java.lang.Cloneable);
             cloneable.__ref = component;
             return cloneable;
         }

@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentListExt", "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentValidation", "dramevel.ip.bi.base.application.base.IObject" })]
 	[Signature("Lcom/sap/ip/bi/base/application/base/impl/ModifiableList<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAComponent;>;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponentListExt;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderComponentValidation;Lcom/sap/ip/bi/base/application/base/IObject;")]
-	public class INAComponentList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentListExt, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentValidation, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, pritatix.util.Collection, pritatix.util.List
+	public class INAComponentList : dramevel.ip.bi.@base.application.@base.impl.ModifiableList, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentListExt, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentList, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.IProviderSelectionComponent, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderComponentValidation, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.@base.application.@base.IUnmodifiableList, java.util.Collection, java.util.List
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.util.TriStateBool singleMemberSelection;
@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		}
 
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAComponent;>;")]
-		public virtual pritatix.util.List getComponents()
+		public virtual java.util.List getComponents()
 		{
 			// Returns this live list, not a copy. Adding to the result changes this selection;
 			// cloneForCharacteristic relies on that.
@@ -84,11 +84,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		})]
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getMemberNames()
+		public virtual java.util.List getMemberNames()
 		{
 			// Member names of all components are joined in list order. Duplicates are kept.
-			pritatix.util.List list = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = this.getComponents().iterator();
+			java.util.List list = new java.util.ArrayList();
+			java.util.Iterator iterator = this.getComponents().iterator();
 			while (iterator.hasNext())
 			{
 				INAComponent iNAComponent = (INAComponent)iterator.next();
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		{
 			// Collects the member names of every element and fetches them in one getMembers call.
 			// The ranges built here are only for collecting and are never added to the list.
-			pritatix.util.List list = new pritatix.util.ArrayList();
+			java.util.List list = new java.util.ArrayList();
 			dramevel.ip.bi.bics.json.api.IJsonArray jSONArray = json.getJSONArray("Elements");
 			for (int i = 0; i < jSONArray.length(); i++)
 			{
@@ -135,14 +135,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			// a clear message first.
 			if (this.infoObject == null)
 			{
-				throw new pritatix.lang.UnsupportedOperationException("Info Object must be set first");
+				throw new java.lang.UnsupportedOperationException("Info Object must be set first");
 			}
 			string fieldName = setoperandJSON.getString("FieldName");
 			// This is a substring test, not equality. A FieldName that contains the name, such as
 			// a text or hierarchy field built on it, is accepted.
 			if (!fieldName.Contains(this.infoObject.getName()))
 			{
-				throw new pritatix.lang.UnsupportedOperationException("JSON data contains information from a wrong info object");
+				throw new java.lang.UnsupportedOperationException("JSON data contains information from a wrong info object");
 			}
 			string selectedHierarchy = null;
 			IJsonObject hierarchyJson;
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			{
 				return acceptEmpty != 0;
 			}
-			pritatix.util.Iterator iterator = this.unmodifiableIterator();
+			java.util.Iterator iterator = this.unmodifiableIterator();
 			while (iterator.hasNext())
 			{
 				INAComponent iNAComponent = (INAComponent)iterator.next();
@@ -221,12 +221,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			// filter is the whole result.
 			if (this.infoObject is INAQvCharacteristic)
 			{
-				pritatix.util.List attributes = ((INAQvCharacteristic)this.infoObject).getAttributes();
+				java.util.List attributes = ((INAQvCharacteristic)this.infoObject).getAttributes();
 				dramevel.ip.bi.bics.json.api.IJsonArray jsonArray = JsonService.newJsonArray();
 				for (int i = 0; i < attributes.size(); i++)
 				{
 					INAQvAttribute iNAQvAttribute = (INAQvAttribute)attributes.get(i);
-					pritatix.util.List attributeComponents = this.getAttributeComponents(iNAQvAttribute);
+					java.util.List attributeComponents = this.getAttributeComponents(iNAQvAttribute);
 					// Attributes without ranges add nothing. Each attribute that has ranges gets
 					// its own sublist, built through the attribute, so field names come from that
 					// attribute.
@@ -263,7 +263,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			86, 103, 103, 103, 121, 103, 133, 239,
 			60, 232, 70
 		})]
-		[Throws(new string[] { "bali.lang.CloneNotSupportedException" })]
+		[Throws(new string[] { "java.lang.CloneNotSupportedException" })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual INAComponentList cloneForCharacteristic(INAInfoObject newCharacteristic)
 		{
@@ -271,9 +271,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			// object and defaults. The hierarchy choice made here with useSpecificHierarchy is not
 			// copied.
 			INAComponentList iNAComponentList = newCharacteristic.createSelectionComponentList();
-			pritatix.util.List components = iNAComponentList.getComponents();
-			pritatix.util.List ownComponents = this.getComponents();
-			pritatix.util.Iterator iterator = ownComponents.iterator();
+			java.util.List components = iNAComponentList.getComponents();
+			java.util.List ownComponents = this.getComponents();
+			java.util.Iterator iterator = ownComponents.iterator();
 			while (iterator.hasNext())
 			{
 				INAComponent iNAComponent = (INAComponent)iterator.next();
@@ -293,13 +293,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAComponent;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private pritatix.util.List getKeyComponents()
+		private java.util.List getKeyComponents()
 		{
 			// Key ranges are ranges of this exact info object (reference equality) that have no
 			// text members. Components that are not INARange fall into none of the three groups
 			// and never reach the JSON.
-			pritatix.util.List list = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = this.iterator();
+			java.util.List list = new java.util.ArrayList();
+			java.util.Iterator iterator = this.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent iNAComponent = (dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection.INAComponent)iterator.next();
@@ -323,7 +323,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		})]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAComponent;>;ZZ)Lcom/sap/ip/bi/bics/json/api/IJsonObject;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private IJsonObject getJSONObject(pritatix.util.List keyComponentList, bool textComponents, bool selectHierarchyNodeChildren)
+		private IJsonObject getJSONObject(java.util.List keyComponentList, bool textComponents, bool selectHierarchyNodeChildren)
 		{
 			int selectChildren = selectHierarchyNodeChildren ? 1 : 0;
 			int forTexts = textComponents ? 1 : 0;
@@ -332,14 +332,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			{
 				return null;
 			}
-			pritatix.util.ArrayList components = new pritatix.util.ArrayList(keyComponentList);
+			java.util.ArrayList components = new java.util.ArrayList(keyComponentList);
 			// True only after useSpecificHierarchy(null). All hierarchy field names and the
 			// Hierarchy block are then suppressed.
 			int hierarchyDisabled = (this.useLocalHierarchy && this.hierarchyName == null) ? 1 : 0;
 			IJsonObject result = JsonService.newJsonObject();
 			IJsonObject setOperand = JsonService.newJsonObject();
 			dramevel.ip.bi.bics.json.api.IJsonArray jsonArray = JsonService.newJsonArray();
-			pritatix.util.Iterator iterator = ((pritatix.util.List)components).iterator();
+			java.util.Iterator iterator = ((java.util.List)components).iterator();
 			while (iterator.hasNext())
 			{
 				INAComponent iNAComponent = (INAComponent)iterator.next();
@@ -363,7 +363,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			}
 			setOperand.put("Elements", jsonArray);
 			// Only the first component decides flat conversion for the whole operand.
-			if (((INAComponent)((pritatix.util.List)components).get(0)).useConvertToFlatSelection())
+			if (((INAComponent)((java.util.List)components).get(0)).useConvertToFlatSelection())
 			{
 				setOperand.put("ConvertToFlatSelection", true);
 			}
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 					setOperand.put("FieldName", this.infoObject.getTextAttribute());
 				}
 			}
-			else if (!((INAQvAbstractCharacteristic)this.infoObject).isVariableCharacteristic() && ((pritatix.util.List)components).size() == 1 && ((pritatix.util.List)components).get(0) != null && ((INARange)((pritatix.util.List)components).get(0)).getLow().getInfoObject() is INAVariableCharacteristic && this.useHierarchicalFilter(components))
+			else if (!((INAQvAbstractCharacteristic)this.infoObject).isVariableCharacteristic() && ((java.util.List)components).size() == 1 && ((java.util.List)components).get(0) != null && ((INARange)((java.util.List)components).get(0)).getLow().getInfoObject() is INAVariableCharacteristic && this.useHierarchicalFilter(components))
 			{
 				setOperand.put("FieldName", ((INAQvAbstractCharacteristic)this.infoObject).getHierarchyKey());
 			}
@@ -416,10 +416,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		})]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAComponent;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private pritatix.util.List getTextComponents()
+		private java.util.List getTextComponents()
 		{
-			pritatix.util.List list = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = this.iterator();
+			java.util.List list = new java.util.ArrayList();
+			java.util.Iterator iterator = this.iterator();
 			while (iterator.hasNext())
 			{
 				INAComponent iNAComponent = (INAComponent)iterator.next();
@@ -470,10 +470,10 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		})]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvAttribute;)Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAComponent;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private pritatix.util.List getAttributeComponents(INAQvAttribute attribute)
+		private java.util.List getAttributeComponents(INAQvAttribute attribute)
 		{
-			pritatix.util.List list = new pritatix.util.ArrayList();
-			pritatix.util.Iterator iterator = this.iterator();
+			java.util.List list = new java.util.ArrayList();
+			java.util.Iterator iterator = this.iterator();
 			while (iterator.hasNext())
 			{
 				INAComponent iNAComponent = (INAComponent)iterator.next();
@@ -494,13 +494,13 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		})]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAComponent;>;)Z")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool useHierarchicalFilter(pritatix.util.List keyComponents)
+		private bool useHierarchicalFilter(java.util.List keyComponents)
 		{
 			// Without a hierarchy this is always false. With one, an empty list counts as
 			// hierarchical, since no component objects.
 			if (INAQvHierarchy.hasHierarchy(this.infoObject))
 			{
-				pritatix.util.Iterator iterator = keyComponents.iterator();
+				java.util.Iterator iterator = keyComponents.iterator();
 				while (iterator.hasNext())
 				{
 					INAComponent iNAComponent = (INAComponent)iterator.next();
@@ -589,105 +589,105 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 
 		[LineNumberTable(388)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Header line with the dimension name and text, followed by the base list's own text.
-			return new pritatix.lang.StringBuilder("Characteristic selection list:").append(this.infoObject.getName()).append(" ").append(this.infoObject.getText()).append("\n").append(base.ToString()).ToString();
+			return new java.lang.StringBuilder("Characteristic selection list:").append(this.infoObject.getName()).append(" ").append(this.infoObject.getText()).append("\n").append(base.ToString()).ToString();
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.addAll(int index, pritatix.util.Collection c)
+		bool java.util.List.addAll(int index, java.util.Collection c)
 		{
 			return this.addAll(index, c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.containsAll(pritatix.util.Collection c)
+		bool java.util.List.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.Equals(object o)
+		bool java.util.List.Equals(object o)
 		{
 			return Equals(o);
 		}
 
 		[HideFromJava]
-		int pritatix.util.List.GetHashCode()
+		int java.util.List.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		pritatix.util.ListIterator pritatix.util.List.listIterator(int index)
+		java.util.ListIterator java.util.List.listIterator(int index)
 		{
 			return this.listIterator(index);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.removeAll(pritatix.util.Collection c)
+		bool java.util.List.removeAll(java.util.Collection c)
 		{
 			return base.removeAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.List.retainAll(pritatix.util.Collection c)
+		bool java.util.List.retainAll(java.util.Collection c)
 		{
 			return base.retainAll(c);
 		}
 
 		[HideFromJava]
-		pritatix.util.List pritatix.util.List.subList(int fromIndex, int toIndex)
+		java.util.List java.util.List.subList(int fromIndex, int toIndex)
 		{
 			return this.subList(fromIndex, toIndex);
 		}
 
 		[HideFromJava]
-		object[] pritatix.util.List.toArray(object[] objectA)
+		object[] java.util.List.toArray(object[] objectA)
 		{
 			return base.toArray(objectA);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.containsAll(pritatix.util.Collection c)
+		bool java.util.Collection.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.Equals(object o)
+		bool java.util.Collection.Equals(object o)
 		{
 			return Equals(o);
 		}
 
 		[HideFromJava]
-		int pritatix.util.Collection.GetHashCode()
+		int java.util.Collection.GetHashCode()
 		{
 			return GetHashCode();
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.removeAll(pritatix.util.Collection c)
+		bool java.util.Collection.removeAll(java.util.Collection c)
 		{
 			return base.removeAll(c);
 		}
 
 		[HideFromJava]
-		bool pritatix.util.Collection.retainAll(pritatix.util.Collection c)
+		bool java.util.Collection.retainAll(java.util.Collection c)
 		{
 			return base.retainAll(c);
 		}
 
 		[HideFromJava]
-		object[] pritatix.util.Collection.toArray(object[] objectA)
+		object[] java.util.Collection.toArray(object[] objectA)
 		{
 			return base.toArray(objectA);
 		}
 
 		[HideFromJava]
-		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(pritatix.util.Collection c)
+		bool dramevel.ip.bi.@base.application.@base.IUnmodifiableList.containsAll(java.util.Collection c)
 		{
 			return base.containsAll(c);
 		}

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.io;
+using java;
+using java.lang;
+using java.util;
+using java.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.provider.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 	/// </summary>
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/selection/INAEmptySelectionCapabilities;>;Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/IProviderSelectionCapabilities;")]
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
-	public sealed class INAEmptySelectionCapabilities : pritatix.lang.Enum, IProviderSelectionCapabilities
+	public sealed class INAEmptySelectionCapabilities : java.lang.Enum, IProviderSelectionCapabilities
 	{
 		internal static INAEmptySelectionCapabilities instance;
 		[Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static INAEmptySelectionCapabilities valueOf(string name)
 		{
-			return (INAEmptySelectionCapabilities)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAEmptySelectionCapabilities).TypeHandle), name);
+			return (INAEmptySelectionCapabilities)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(INAEmptySelectionCapabilities).TypeHandle), name);
 		}
 		
 		[LineNumberTable(13)]

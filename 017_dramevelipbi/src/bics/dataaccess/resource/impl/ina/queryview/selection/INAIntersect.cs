@@ -2,8 +2,8 @@ using System.Runtime.CompilerServices;
 
 using dramevel.ip.bi.bics.dataaccess.resource.impl;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members;

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 {
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
-	public partial class INAQvAttributeSelectionCapabilities : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
+	public partial class INAQvAttributeSelectionCapabilities : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, global::dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
 	{
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAttribute attribute;
 
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderS" +
 			"electionCapabilitiesCapability;>;")]
-		private static global::pritatix.util.List DEFAULT_CAPABILITIES;
+		private static global::java.util.List DEFAULT_CAPABILITIES;
 
 		// The per-instance list that supports() and getSupportedCapabilities() answer from. The
 		// default options come first, and the literal option is added only when the application
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		[global::IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderS" +
 			"electionCapabilitiesCapability;>;")]
-		private global::pritatix.util.List capabilities;
+		private global::java.util.List capabilities;
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 173, 104, 103, 112, 159, 0, 145 })]
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 			this.attribute = attribute;
 			// Copied so that the conditional add below affects only this attribute and not the
 			// shared default list.
-			capabilities = new global::pritatix.util.ArrayList((global::pritatix.util.Collection)DEFAULT_CAPABILITIES);
+			capabilities = new global::java.util.ArrayList((global::java.util.Collection)DEFAULT_CAPABILITIES);
 			// The application property is read once here. Changing it later does not update
 			// capability objects already built.
 			if (((global::dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic)attribute).getQueryView().getApplication().getProperties().getBooleanValue("PROPERTY_LITERAL_SINGLE_MEMBER_SELECTIONS_VARIABLES_HANA"))
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		static INAQvAttributeSelectionCapabilities()
 		{
 			// Capacity 6 matches the six defaults added below.
-			DEFAULT_CAPABILITIES = new global::pritatix.util.ArrayList(6);
+			DEFAULT_CAPABILITIES = new global::java.util.ArrayList(6);
 			DEFAULT_CAPABILITIES.add((object)dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS);
 			DEFAULT_CAPABILITIES.add((object)dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.EXCLUDING);
 			DEFAULT_CAPABILITIES.add((object)dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER);
@@ -59,22 +59,22 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[global::IKVM.Attributes.LineNumberTable(42)]
 		public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getAttributeSelectionCapabilities(global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute)
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(47)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvAttribute;" +
 			">;")]
-		public virtual global::pritatix.util.List getAttributesForSelection()
+		public virtual global::java.util.List getAttributesForSelection()
 		{
-			throw new global::pritatix.lang.UnsupportedOperationException();
+			throw new global::java.lang.UnsupportedOperationException();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(52)]
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		public virtual global::pritatix.util.List getSupportedLiteralPresentations()
+		public virtual global::java.util.List getSupportedLiteralPresentations()
 		{
 			return attribute.getPresentations();
 		}
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		// change what supports() reports.
 		[global::IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderS" +
 			"electionCapabilitiesCapability;>;")]
-		public virtual global::pritatix.util.List getSupportedCapabilities()
+		public virtual global::java.util.List getSupportedCapabilities()
 		{
 			return capabilities;
 		}

@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 {
-	using BaliObject = pritatix.lang.Object;
+	using JavaObject = java.lang.Object;
 	using IJsonArray = dramevel.ip.bi.bics.json.api.IJsonArray;
 	using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
 	using INAQvAbstractCharacteristic = dataaccess.resource.impl.ina.queryview.INAQvAbstractCharacteristic;
@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 	/// 
 	/// </para>
 	/// </summary>
-	public partial class INAQvCharacteristicSelectionCapabilities : BaliObject, IProviderSelectionCapabilities
+	public partial class INAQvCharacteristicSelectionCapabilities : JavaObject, IProviderSelectionCapabilities
 	{
 		internal dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.INAQvCharacteristic infoObject;
 

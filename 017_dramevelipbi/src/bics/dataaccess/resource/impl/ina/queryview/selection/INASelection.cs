@@ -41,7 +41,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAInfoObject;" +
 			">;Z)Lcom/sap/ip/bi/bics/json/api/IJsonObject;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual dramevel.ip.bi.bics.json.api.IJsonObject getJSONObject(pritatix.util.List characteristics, bool selectHierachyNodeChildren)
+		public virtual dramevel.ip.bi.bics.json.api.IJsonObject getJSONObject(java.util.List characteristics, bool selectHierachyNodeChildren)
 		{
 			dramevel.ip.bi.bics.json.api.IJsonObject result = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
 			dramevel.ip.bi.bics.json.api.IJsonObject selection = dramevel.ip.bi.bics.service.connection.ina.impl.JsonService.newJsonObject();
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[IKVM.Attributes.SignatureAttribute("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAInfoObject;" +
 			">;)Z")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual bool isEmpty(pritatix.util.List characteristics)
+		public virtual bool isEmpty(java.util.List characteristics)
 		{
 			// A missing root counts as an empty selection.
 			return (object)root == null || root.isEmptySelection(characteristics);
@@ -110,7 +110,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
             }
             else
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException(new pritatix.lang.StringBuilder("Illegal ComponentType ").append(componentType.getName()).ToString()));
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException(new java.lang.StringBuilder("Illegal ComponentType ").append(componentType.getName()).ToString()));
             }
 		}
 		
@@ -148,9 +148,9 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[IKVM.Attributes.LineNumberTableAttribute((ushort)109)]
 		[IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/base/CapabilityBase;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		
 		public virtual bool supports(dramevel.ip.bi.bics.dataaccess.provider.@base.CapabilityBase capability)

@@ -6,12 +6,12 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 	/// object is built and depends on the capability mode.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities" })]
-	public class INAStructureSelectionCapabilities : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
+	public class INAStructureSelectionCapabilities : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability
 	{
 		
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderSelectionCapabilitiesCapability;>;")]
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.List capabilities;
+		private java.util.List capabilities;
 		
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		public INAStructureSelectionCapabilities(CapabilityMode mode)
 		{
 			// Multiple components, excluding and single member are supported in every mode.
-			this.capabilities = new pritatix.util.ArrayList();
+			this.capabilities = new java.util.ArrayList();
 			this.capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.MULTIPLE_COMPONENTS);
 			this.capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.EXCLUDING);
 			this.capabilities.add(dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.ProviderSelectionCapabilitiesCapability.SINGLE_MEMBER);
@@ -42,28 +42,28 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.ina.queryview.selection
 		[IKVM.Attributes.LineNumberTable(43)]
 		public virtual dramevel.ip.bi.bics.dataaccess.provider.selector.selection.members.IProviderSelectionCapabilities getAttributeSelectionCapabilities(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute)
 		{
-			throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException());
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(48)]
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/resource/impl/ina/queryview/INAQvAttribute;>;")]
-		public virtual pritatix.util.List getAttributesForSelection()
+		public virtual java.util.List getAttributesForSelection()
 		{
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(53)]
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
-		public virtual pritatix.util.List getSupportedLiteralPresentations()
+		public virtual java.util.List getSupportedLiteralPresentations()
 		{
 			// The key/text presentation list is shared from INAInfoObject rather than copied.
 			return INAInfoObject.PRESENTATIONS_KEY_TEXT;
 		}
 		
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/provider/selector/selection/members/ProviderSelectionCapabilitiesCapability;>;")]
-		public virtual pritatix.util.List getSupportedCapabilities()
+		public virtual java.util.List getSupportedCapabilities()
 		{
 			// The internal list itself is returned, so a caller that changes it also changes what
 			// supports reports.

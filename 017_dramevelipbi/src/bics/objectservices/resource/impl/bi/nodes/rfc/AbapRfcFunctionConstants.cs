@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
     /// Names of the remote functions called to browse repository nodes; each value must match the
     /// function name on the server exactly.
     /// </summary>
-    public class AbapRfcFunctionConstants : global::pritatix.lang.Object
+    public class AbapRfcFunctionConstants : global::java.lang.Object
     {
         public const string GET_PROPS_FOR_NODES = "RSOBJS_GET_PROPS_FOR_NODES";
         public const string GET_SUPPORTED_TYPES = "RSOBJS_GET_SUPPORTED_TYPES";

@@ -1,12 +1,12 @@
 using System;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.bics.objectservices.provider;
 using dramevel.ip.bi.bics.objectservices.search;
-using Object = pritatix.lang.Object;
-using RuntimeException = pritatix.lang.RuntimeException;
+using Object = java.lang.Object;
+using RuntimeException = java.lang.RuntimeException;
 using IRfcProxy = dramevel.ip.bi.@base.application.service.rfcproxy.IRfcProxy;
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc {
 /// <summary>

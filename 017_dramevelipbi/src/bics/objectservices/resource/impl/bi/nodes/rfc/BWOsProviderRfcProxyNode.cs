@@ -2,9 +2,9 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc {
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
-    using pritatix.lang;
-    using pritatix.util;
+    using java;
+    using java.lang;
+    using java.util;
     using dramevel.ip.bi.bics.objectservices.generic;
     using dramevel.ip.bi.bics.objectservices.provider;
     using dramevel.ip.bi.bics.objectservices.search;
@@ -139,7 +139,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc {
             IMasterSystemSettingsService systemSettings = getApplicationBase().getMasterSystemService();
             if (systemSettings != null) {
                 object checkB4hClient = systemSettings.getProperty("CHECK_B4HANA_BACKEND");
-                if ((checkB4hClient is Integer) && (pritatix.lang.Integer.valueOf(((Integer) (systemSettings.getProperty(
+                if ((checkB4hClient is Integer) && (java.lang.Integer.valueOf(((Integer) (systemSettings.getProperty(
                         "CHECK_B4HANA_BACKEND"))).intValue())).intValue() == 1) {
                     b4hClient = 1;
                 }
@@ -186,7 +186,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc {
             // Only results of RSOBJS_GET_NODES that export E_TX_NODES_ADD are processed, and only
             // when the proxy description is an IRfcProxyObjectDescription, which supplies the
             // system alias used as the key. Function names are compared case-insensitively.
-            if (pritatix.lang.String.instancehelper_equalsIgnoreCase(function.getName(), 
+            if (java.lang.String.instancehelper_equalsIgnoreCase(function.getName(), 
                     "RSOBJS_GET_NODES") && function.getExportingParameters().hasField("E_TX_NODES_ADD") && 
                     (rfcProxy.getObjectDescription() is IRfcProxyObjectDescription)) {
                 string systemAlias;

@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.objectservices.generic;
-using Map = pritatix.util.Map;
-using HashMap = pritatix.util.HashMap;
-using Object = pritatix.lang.Object;
+using Map = java.util.Map;
+using HashMap = java.util.HashMap;
+using Object = java.lang.Object;
 
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 {

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
     /// Type-safe constants for master-data actions. There are only the two instances below, so
     /// instances can be compared by reference.
     /// </summary>
-    public class OsMasterAction : pritatix.lang.Object
+    public class OsMasterAction : java.lang.Object
     {
         static internal OsMasterAction createAction;
         
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
             deleteAction = new OsMasterAction("D");
         }
 
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             return m_constant;
         }

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 	/// given, and the booleans default to false.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterAlterNodeRefParams"})]
-	public class OsMasterAlterNodeRefParams : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterAlterNodeRefParams
+	public class OsMasterAlterNodeRefParams : global::java.lang.Object, global::dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterAlterNodeRefParams
 	{
 		private global::dramevel.ip.bi.bics.objectservices.generic.OsNodeType objType;
 		private string action;

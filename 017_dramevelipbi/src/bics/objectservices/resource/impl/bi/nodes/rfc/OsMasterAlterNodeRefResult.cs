@@ -4,21 +4,21 @@ using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
 using ikvm.@internal;
-using pritatix;
-using pritatix.math;
-using pritatix.text;
-using pritatix.lang;
-using pritatix.io;
-using pritatix.util;
-using pritatix.util.regex;
-using pritatix.util.zip;
-using pritatix.util.concurrent;
+using java;
+using java.math;
+using java.text;
+using java.lang;
+using java.io;
+using java.util;
+using java.util.regex;
+using java.util.zip;
+using java.util.concurrent;
 namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 {
 	[Implements(new string[] {
 		"dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterAlterNodeRefResult"
 	})]
-	public class OsMasterAlterNodeRefResult : pritatix.lang.Object, IOsMasterAlterNodeRefResult
+	public class OsMasterAlterNodeRefResult : java.lang.Object, IOsMasterAlterNodeRefResult
 	{
 		internal IOsMasterNodeStructure newNode;
 

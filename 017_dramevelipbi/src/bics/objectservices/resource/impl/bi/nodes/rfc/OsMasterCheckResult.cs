@@ -3,10 +3,10 @@ using System;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.awt;
+using java;
+using java.lang;
+using java.util;
+using java.awt;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 
 
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc{
     /// Holds the result of an object check, read once from an RFC structure.
     /// </summary>
     [IKVM.Attributes.ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterCheckResult"})]
-    public class OsMasterCheckResult : pritatix.lang.Object, IOsMasterCheckResult {
+    public class OsMasterCheckResult : java.lang.Object, IOsMasterCheckResult {
         internal bool authorized;
         
         internal bool locked;

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 	/// <summary>
 	/// Holds three delete flags that start false and can only be written here.
 	/// </summary>
-	public class OsMasterDeleteOptions : pritatix.lang.Object, IOsMasterDeleteOptions
+	public class OsMasterDeleteOptions : java.lang.Object, IOsMasterDeleteOptions
 	{
 		private bool checkOnly;
 

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 	/// and value text.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterInitParamsStructureBase" })]
-	public class OsMasterInitParamsStructure : pritatix.lang.Object, IOsMasterInitParamsStructureBase, IOsMasterInitParamsStructure
+	public class OsMasterInitParamsStructure : java.lang.Object, IOsMasterInitParamsStructureBase, IOsMasterInitParamsStructure
 	{
 		private string displayMode;
 
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(new byte[]
 		{
 			82,

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 	/// Plain mutable name/value record; both fields stay null until set, and setters accept null.
 	/// </summary>
 	[Implements(new String[] {"dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterNameValueTable"})]
-	public class OsMasterNameValueTable : pritatix.lang.Object, IOsMasterNameValueTable
+	public class OsMasterNameValueTable : java.lang.Object, IOsMasterNameValueTable
 	{
 		[LineNumberTable(8)]
 		[MethodImpl(MethodImplOptions.NoInlining)]

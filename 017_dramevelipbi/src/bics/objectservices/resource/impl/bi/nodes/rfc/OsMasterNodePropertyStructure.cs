@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.util.builder.bi;
 using IKVM.Attributes;
@@ -84,7 +84,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
 
 		[LineNumberTable(new byte[] { 58, 112, 108, 109, 108, 108, 109, 108, 108, 109, 108, 108, 109 })]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// The builder comes from a pool. resolveAndRelease returns it to the pool, so

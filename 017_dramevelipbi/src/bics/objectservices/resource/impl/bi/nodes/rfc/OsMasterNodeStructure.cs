@@ -16,7 +16,7 @@ using dramevel.ip.bi.util.builder.bi;
 [Implements(new string[] {
     "dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterNodeStructureBase"
 })]
-public class OsMasterNodeStructure : global::pritatix.lang.Object, IOsMasterNodeStructureBase, IOsMasterNodeStructure {
+public class OsMasterNodeStructure : global::java.lang.Object, IOsMasterNodeStructureBase, IOsMasterNodeStructure {
 	private string nodeId;
 	private string parentId;
 	private string objectKey;
@@ -87,11 +87,11 @@ public class OsMasterNodeStructure : global::pritatix.lang.Object, IOsMasterNode
 		node.setFolder(((IRfcStructure) rfcTable).getBoolean("ISFOLDER"));
 		// A folder row with an empty object key takes its key from ROLE_KEY, but only when its
 		// object type starts with AAO or AZAP; every other row keeps the empty or null key.
-		if (node.getObjectKey() == null || pritatix.lang.String.instancehelper_isEmpty(node.getObjectKey())) {
+		if (node.getObjectKey() == null || java.lang.String.instancehelper_isEmpty(node.getObjectKey())) {
 			if (node.isFolder()) {
 				string objectType;
 				if ((objectType = node.getObjectType()) != null) {
-					if (pritatix.lang.String.instancehelper_startsWith(objectType, "AAO") || pritatix.lang.String.instancehelper_startsWith(objectType, "AZAP")) {
+					if (java.lang.String.instancehelper_startsWith(objectType, "AAO") || java.lang.String.instancehelper_startsWith(objectType, "AZAP")) {
 						node.setObjectKey(((IRfcStructure) rfcTable).getString("ROLE_KEY"));
 					}
 				}
@@ -103,14 +103,14 @@ public class OsMasterNodeStructure : global::pritatix.lang.Object, IOsMasterNode
 		if (node.getObjectTechname() == null) {
 			technameMissing = true;
 		} else {
-			if (pritatix.lang.String.instancehelper_equals("", node.getObjectTechname())) {
+			if (java.lang.String.instancehelper_equals("", node.getObjectTechname())) {
 				technameMissing = true;
 			}
 		}
 		// This must run after the ROLE_KEY substitution above, so a role-keyed folder takes that
 		// key as its technical name rather than its node id.
 		if (technameMissing) {
-			if (node.getObjectKey() != null && !pritatix.lang.String.instancehelper_equals("", node.getObjectKey())) {
+			if (node.getObjectKey() != null && !java.lang.String.instancehelper_equals("", node.getObjectKey())) {
 				node.setObjectTechname(node.getObjectKey());
 			}
 			else {
@@ -227,7 +227,7 @@ public class OsMasterNodeStructure : global::pritatix.lang.Object, IOsMasterNode
 	[LineNumberTable(new byte[] {
 		160, 220, 112, 108, 109, 108, 108, 109
 	})]
-	[NameSig("toString", "()Lbali.lang.String;")]
+	[NameSig("toString", "()Ljava.lang.String;")]
 	public override string ToString() {
 		BiStringBuilder builder = BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(OsMasterNodeStructure).TypeHandle));
 		builder.append("Id:       ");

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.objectservices.generic;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using IKVM.Attributes;
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc
     /// One where-used record read from a single row of an RFC result table.
     /// </summary>
     [Implements(new string[] { "dramevel.ip.bi.bics.objectservices.resource.impl.bi.nodes.rfc.IOsMasterWhereUsedElement" })]
-    public class OsMasterWhereUsedElement : pritatix.lang.Object, IOsMasterWhereUsedElement
+    public class OsMasterWhereUsedElement : java.lang.Object, IOsMasterWhereUsedElement
     {
         // Stored as the type mapped by NodeTypeMapper, not as the raw OBJ_TYPE string.
         private OsNodeType objType;

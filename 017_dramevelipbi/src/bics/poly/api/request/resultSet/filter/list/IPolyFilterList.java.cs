@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list
 		/// adding other types breaks the declared contract.
 		/// </summary>
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/IPolyFilterWithPresentation;>;")]
-		pritatix.util.List getFilters();
+		java.util.List getFilters();
 	}
 
 }

@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.api.request.resultSet.filter.list
 		/// Dimensions whose drill state forms the context in which the measure filter is evaluated.
 		/// </summary>
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;>;")]
-		pritatix.util.List getDrillContextDimensions();
+		java.util.List getDrillContextDimensions();
 
 		dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure getMeasure();
 	}

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection.querySetup
 {
-    using pritatix.lang;
+    using java.lang;
 
     using dramevel.ip.bi.bics.poly.api.query;
 
@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection.querySetup
 
     using dramevel.ip.bi.bics.json.api;
 
-    using pritatix.util;
+    using java.util;
 
     public class BocJsConnectionMeasureSetup : Object, IConnMeasureSetup 
     {
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection.querySetup
             dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy hierarchy = 
                 measureStructureProperties.getHierarchies().getDefaultHierarchy();
             // Member details are fetched only for the default hierarchy, with an empty extra list.
-            pritatix.util.List list = BocJsConnectionDispatcher.getInstance().newMeasureMemberDetails(connection, queryId, measureStructureProperties.getId(), hierarchy.getId(), 
+            java.util.List list = BocJsConnectionDispatcher.getInstance().newMeasureMemberDetails(connection, queryId, measureStructureProperties.getId(), hierarchy.getId(), 
                 Collections.emptyList());
             IInaResponseFactory inaResponseFactory = 
                 dramevel.ip.bi.bics.poly.ina.res.impl.service.InaResponseFactoryService.INSTANCE.getFactory();

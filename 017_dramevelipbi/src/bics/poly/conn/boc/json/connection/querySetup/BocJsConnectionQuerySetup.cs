@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection.querySetup
 	/// Builds query setup objects from a single JSON query setup response and the model detail
 	/// passed in at construction.
 	/// </summary>
-	public class BocJsConnectionQuerySetup : pritatix.lang.Object, IConnQuerySetup
+	public class BocJsConnectionQuerySetup : java.lang.Object, IConnQuerySetup
 	{
 		private readonly BocJsConnection connection;
 		private readonly dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelDetail modelDetail;
@@ -51,14 +51,14 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection.querySetup
 			return (new BocJsMetaDataFactory(querySetupResponse, modelDetail)).newMetaData(metaDataFactory);
 		}
 
-		public virtual pritatix.util.List newHierarchies(IPolyQueryId queryId, IPolyDrillPathFactory drillPathFactory, pritatix.util.List dimensions)
+		public virtual java.util.List newHierarchies(IPolyQueryId queryId, IPolyDrillPathFactory drillPathFactory, java.util.List dimensions)
 		{
 			// Hierarchies are not read from the response, so this always returns an empty list
 			// whatever the dimensions are.
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
-		public virtual pritatix.util.List newDimensions(IPolyQueryId queryId, IConnDimensionFactory dimensionFactory)
+		public virtual java.util.List newDimensions(IPolyQueryId queryId, IConnDimensionFactory dimensionFactory)
 		{
 			return getFactory().newDimensions(querySetupResponse, dimensionFactory);
 		}
@@ -77,27 +77,27 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.connection.querySetup
 			return BocJsCapabilitiesFromQuery.newInstance(modelDetail);
 		}
 
-		public virtual pritatix.util.List newVariables(IPolyQueryId queryId, IPolyVariableFactory variableFactory, IConnDimensionFactory dimensionFactory)
+		public virtual java.util.List newVariables(IPolyQueryId queryId, IPolyVariableFactory variableFactory, IConnDimensionFactory dimensionFactory)
 		{
 			// This overload is the only one that reads variables from the response, while the
 			// overload that also takes dimensions returns an empty list.
 			return getFactory().newVariables(querySetupResponse, variableFactory, dimensionFactory);
 		}
 
-		public virtual pritatix.util.List newVariables(IPolyQueryId queryId, IPolyVariableFactory variableFactory, IConnDimensionFactory dimensionFactory, pritatix.util.List dimensions)
+		public virtual java.util.List newVariables(IPolyQueryId queryId, IPolyVariableFactory variableFactory, IConnDimensionFactory dimensionFactory, java.util.List dimensions)
 		{
 			// the dimensions are not used because this class is only used for an obsolete channel
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
-		public virtual pritatix.util.List newSelectionComponents(IPolyQueryId queryId, IPolySelectionComponentFactory selectionComponentFactory)
+		public virtual java.util.List newSelectionComponents(IPolyQueryId queryId, IPolySelectionComponentFactory selectionComponentFactory)
 		{
 			// Query selection components are always empty, and only fixed-filter selection-space
 			// components are read from the response.
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
-		public virtual pritatix.util.List newSelectionSpaceComponents(IPolySelectionComponentFactory selectionComponentFactory)
+		public virtual java.util.List newSelectionSpaceComponents(IPolySelectionComponentFactory selectionComponentFactory)
 		{
 			return getFactory().newSelectionComponentsFromFixedFilters(querySetupResponse, selectionComponentFactory);
 		}

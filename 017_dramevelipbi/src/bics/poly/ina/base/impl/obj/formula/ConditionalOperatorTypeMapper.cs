@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/object/IPolyFormulaObject;>;)Lcom/sap/ip/bi/bics/poly/ina/base/impl/obj/formula/InaFormulaValueType;")]
 		[IKVM.Attributes.LineNumberTable(new byte[] { 159, 189, 108, 130, 114, 114, 114, 107, 130, 108, 130, 103, 130 })]
-		protected internal override InaFormulaValueType getInaValueType(pritatix.util.List arguments)
+		protected internal override InaFormulaValueType getInaValueType(java.util.List arguments)
 		{
 			// A wrong argument count gives null, meaning no type, before any argument is read.
 			if (!isValidLength(arguments))

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/base/impl/obj/formula/InaFormulaOperatorTypeMapper;" +
 		">;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-	public class InaFormulaOperatorTypeMapper : global::pritatix.lang.Enum
+	public class InaFormulaOperatorTypeMapper : global::java.lang.Enum
 	{
 		// Class-initialisation hook; calling it makes the static setup of this class run first.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 		[global::IKVM.Attributes.Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/operator/PolyFormulaOperatorType;" +
 			"Lcom/sap/ip/bi/bics/poly/ina/base/impl/obj/formula/InaFormulaOperatorTypeMapper;>;")]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-		private static global::pritatix.util.Map valueTypeRef;
+		private static global::java.util.Map valueTypeRef;
 
 		/// <summary>
 		/// The operator is the key used in valueTypeRef; two mappers must never hold the same one.
@@ -283,7 +283,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/object/IPolyFormulaObject;>;)Z")]
-		protected internal virtual bool isValidArgumentList(global::pritatix.util.List valueList)
+		protected internal virtual bool isValidArgumentList(global::java.util.List valueList)
 		{
 			if (!isValidLength(valueList))
 			{
@@ -306,7 +306,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 				// Operands may be operators themselves, so this recursion walks the whole formula
 				// tree. A null result anywhere below can make an outer operator's list fail its
 				// check, and that outer operator then yields null too.
-				global::pritatix.util.List operands = formulaOperator.getOperands();
+				global::java.util.List operands = formulaOperator.getOperands();
 				// An operator type with no entry in valueTypeRef gives a null mapper, and the
 				// method returns null instead of throwing.
 				global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper mapper = of(formulaOperator.getFormulaOperatorType());
@@ -325,7 +325,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/object/IPolyFormulaObject;>;)Z")]
-		protected internal virtual bool isValidLength(global::pritatix.util.List valueList)
+		protected internal virtual bool isValidLength(global::java.util.List valueList)
 		{
 			if (valueList.size() != argumentTypes.Length)
 			{
@@ -333,7 +333,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 			}
 			// Any null entry fails the length check, so isValidTypes later never receives a null
 			// element from a list that passed here.
-			global::pritatix.util.Iterator iterator = valueList.iterator();
+			global::java.util.Iterator iterator = valueList.iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject value = (global::dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject)iterator.next();
@@ -352,7 +352,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 		/// </summary>
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/object/IPolyFormulaObject;>;)Z")]
-		protected internal virtual bool isValidTypes(global::pritatix.util.List valueList)
+		protected internal virtual bool isValidTypes(global::java.util.List valueList)
 		{
 			for (int index = 0; index < valueList.size(); index++)
 			{
@@ -391,7 +391,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/object/IPolyFormulaObject;>;)" +
 			"Lcom/sap/ip/bi/bics/poly/ina/base/impl/obj/formula/InaFormulaValueType;")]
-		protected internal virtual global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType getInaValueType(global::pritatix.util.List valueList)
+		protected internal virtual global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType getInaValueType(global::java.util.List valueList)
 		{
 			if (isValidArgumentList(valueList))
 			{
@@ -426,7 +426,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 			}
 			// Booleans are tested after numbers. A value matches at most one of the two tests, so
 			// their order does not change the result.
-			if (operand.getPolyValue() is global::pritatix.lang.Boolean)
+			if (operand.getPolyValue() is global::java.lang.Boolean)
 			{
 				return global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType.BOOLEAN;
 			}
@@ -439,7 +439,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 		/// </summary>
 		private static bool isValidNumber(object value)
 		{
-			if (!(value is global::pritatix.lang.Integer) && !(value is global::pritatix.lang.Long) && !(value is global::pritatix.lang.Double))
+			if (!(value is global::java.lang.Integer) && !(value is global::java.lang.Long) && !(value is global::java.lang.Double))
 			{
 				return false;
 			}
@@ -490,7 +490,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 			// Keyed by the operator type, so each PolyFormulaOperatorType has at most one mapper;
 			// if two entries ever shared an operator, put would keep whichever comes later in
 			// ___Values.
-			global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper.valueTypeRef = new global::pritatix.util.HashMap();
+			global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper.valueTypeRef = new global::java.util.HashMap();
 			{
 				// values() hands back a copy of ___Values, so the loop walks a snapshot in ordinal
 				// order, from SUMMATION at 0 to IF_THEN_ELSE at 24.
@@ -513,7 +513,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper valueOf(string name)
 		{
-			return (global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper).TypeHandle), name);
+			return (global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaOperatorTypeMapper).TypeHandle), name);
 		}
 
 		/// <summary>

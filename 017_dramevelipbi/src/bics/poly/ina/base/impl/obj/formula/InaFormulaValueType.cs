@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.types;
 using IKVM.Attributes;
 using ikvm.runtime;
@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 	/// </summary>
 	[Modifiers(Modifiers.Enum | Modifiers.Public | Modifiers.Final | Modifiers.Super)]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/base/impl/obj/formula/InaFormulaValueType;>;")]
-	public sealed class InaFormulaValueType : global::pritatix.lang.Enum
+	public sealed class InaFormulaValueType : global::java.lang.Enum
 	{
 		internal static global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType booleanValue;
 
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 
 		[Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/types/PolyValueType;Lcom/sap/ip/bi/bics/poly/ina/base/impl/obj/formula/InaFormulaValueType;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Static)]
-		private static global::pritatix.util.Map valueTypeRef;
+		private static global::java.util.Map valueTypeRef;
 
 		[Modifiers(Modifiers.Final | Modifiers.Static)]
 		internal static global::dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula.InaFormulaValueType[][] TWO_NUMERIC_ARGUMENTS;
@@ -183,7 +183,7 @@ namespace dramevel.ip.bi.bics.poly.ina.@base.impl.obj.formula
 		public static InaFormulaValueType valueOf(string s)
 		{
 			// Throws for a name that is not exactly BOOLEAN or NUMBER.
-			return (InaFormulaValueType)global::pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaFormulaValueType).TypeHandle), s);
+			return (InaFormulaValueType)global::java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaFormulaValueType).TypeHandle), s);
 		}
 	}
 }

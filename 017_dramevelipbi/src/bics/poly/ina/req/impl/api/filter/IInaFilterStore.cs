@@ -12,6 +12,6 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api.filter
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilter;>;")]
-		pritatix.util.List getFilters();
+		java.util.List getFilters();
 	}
 }

@@ -11,6 +11,6 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api.formula
 
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/formula/IInaFormulaObject;>;")]
-		pritatix.util.List getArguments();
+		java.util.List getArguments();
 	}
 }

@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.api.variable
 	[IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bics.poly.ina.req.impl.api.variable.IInaVariableWithValue"})]
 	public interface IInaVariableSimpleNumeric : dramevel.ip.bi.bics.poly.ina.req.impl.api.variable.IInaVariableWithValue {
 		 
-		new pritatix.lang.Double getValue();
+		new java.lang.Double getValue();
 	}
 }

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch
     [global::IKVM.Attributes.ImplementsAttribute(new global::System.String[] {
         "dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateObject"
     })]
-    public sealed class InaBatchRequest : global::pritatix.lang.Enum, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateObject, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplate, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateBase
+    public sealed class InaBatchRequest : global::java.lang.Enum, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateObject, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplate, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateBase
     {
         internal static global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest instanceValue;
         
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch
         })]
         [global::IKVM.Attributes.Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/json/api/IJsonObject;>;)Lcom/sap/ip/bi/bics/json" +
             "/api/IJsonObject;")]
-        public global::dramevel.ip.bi.bics.json.api.IJsonObject newJson(global::pritatix.util.List requests)
+        public global::dramevel.ip.bi.bics.json.api.IJsonObject newJson(global::java.util.List requests)
         {
             // The result looks like {"Batch":[r1, r2, ...], "ClientInfo":{...}}. Requests keep
             // their input order inside the array.
@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch
             global::dramevel.ip.bi.bics.json.api.IJsonArray jsonArray = global::dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory.newJsonArray();
             jsonObject.put("Batch", (object)jsonArray);
             global::dramevel.ip.bi.bics.json.api.IJsonObject jsonObject2 = (global::dramevel.ip.bi.bics.json.api.IJsonObject)null;
-            global::pritatix.util.Iterator iterator = requests.iterator();
+            global::java.util.Iterator iterator = requests.iterator();
             while (iterator.hasNext())
             {
                 global::dramevel.ip.bi.bics.json.api.IJsonObject jsonObject3 = (global::dramevel.ip.bi.bics.json.api.IJsonObject)(object)iterator.next();
@@ -99,7 +99,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch
             // Hands back a copy, so callers cannot change the shared values array.
             global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest[] source = enumValues;
             global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest[] requestArray = new global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest[source.Length];
-            global::pritatix.lang.System2.arraycopy((object)source, 0, (object)requestArray, 0, source.Length);
+            global::java.lang.System2.arraycopy((object)source, 0, (object)requestArray, 0, source.Length);
             return requestArray;
         }
         
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch
         [global::IKVM.Attributes.LineNumberTable(1)]
         public static global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest valueOf(global::System.String s)
         {
-            return (global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest).TypeHandle), s);
+            return (global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch.InaBatchRequest).TypeHandle), s);
         }
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.batch
         [global::IKVM.Attributes.LineNumberTable(1)]
         public object newJson(object o)
         {
-            return (object)newJson((global::pritatix.util.List)o);
+            return (object)newJson((global::java.util.List)o);
         }
         
         [global::System.Serializable]

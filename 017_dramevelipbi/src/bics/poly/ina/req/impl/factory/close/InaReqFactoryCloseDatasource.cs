@@ -1,6 +1,6 @@
 using System;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.service;
@@ -11,7 +11,7 @@ using dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.close
 {
-public sealed class InaReqFactoryCloseDatasource: pritatix.lang.Enum, IInaReqRootFactory
+public sealed class InaReqFactoryCloseDatasource: java.lang.Enum, IInaReqRootFactory
 {
     public static readonly InaReqFactoryCloseDatasource INSTANCE = new InaReqFactoryCloseDatasource("INSTANCE", 0);
     private static readonly InaReqFactoryCloseDatasource[] VALUES = new InaReqFactoryCloseDatasource[] { INSTANCE };
@@ -65,7 +65,7 @@ public sealed class InaReqFactoryCloseDatasource: pritatix.lang.Enum, IInaReqRoo
 
     public static InaReqFactoryCloseDatasource valueOf(string name)
 	{
-        return (InaReqFactoryCloseDatasource)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryCloseDatasource).TypeHandle), name);
+        return (InaReqFactoryCloseDatasource)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryCloseDatasource).TypeHandle), name);
     }
 }
 }

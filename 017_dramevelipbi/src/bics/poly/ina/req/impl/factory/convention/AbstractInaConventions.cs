@@ -1,11 +1,11 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using System;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 {
     [ImplementsAttribute(new string[]{"dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.IInaConvention"})]
-    public abstract class AbstractInaConventions: pritatix.lang.Object, IInaConvention
+    public abstract class AbstractInaConventions: java.lang.Object, IInaConvention
     {
         [Modifiers(Modifiers.Private | Modifiers.Final)]
         private string name;

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using ikvm.@internal;
 using IKVM.Attributes;
 

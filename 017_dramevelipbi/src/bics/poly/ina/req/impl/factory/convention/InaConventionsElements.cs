@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
     using System;
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
+    using java;
 
 #if Smart_Client
     public

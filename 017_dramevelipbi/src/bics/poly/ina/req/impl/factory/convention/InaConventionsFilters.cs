@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 {
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 	/// Key names and the BETWEEN operator value used when writing filter requests; the values must
 	/// match the server's expected spelling exactly.
 	/// </summary>
-	public class InaConventionsFilters : global::pritatix.lang.Object
+	public class InaConventionsFilters : global::java.lang.Object
 	{
 		public const string AND = "And";
 

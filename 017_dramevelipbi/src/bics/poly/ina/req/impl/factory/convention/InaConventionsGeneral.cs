@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 {
 	using System.Runtime.CompilerServices;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 
 	/// <summary>
 	/// Field names used when building requests; the values are literal keys and must match the

@@ -1,6 +1,6 @@
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 {

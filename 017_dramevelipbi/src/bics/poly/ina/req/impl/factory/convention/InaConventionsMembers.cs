@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using IKVM.Attributes;
 using System.Runtime.CompilerServices;
 

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention {
 
     using IKVM.Attributes;
 
-    using pritatix;
+    using java;
 
     /// <summary>
     /// Naming conventions for result-set feature requests, shared through one private instance.

@@ -3,9 +3,9 @@ using System;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 {
 	using IKVM.Attributes;
-	using global::pritatix.lang;
+	using global::java.lang;
 	using Exception = System.Exception;
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	/// <summary>
 	/// Naming keys for result-structure requests, exposed through a single instance named

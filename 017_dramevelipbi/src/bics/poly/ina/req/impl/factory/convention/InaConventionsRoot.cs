@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention
 {
-	public abstract class InaConventionsRoot : pritatix.lang.Object
+	public abstract class InaConventionsRoot : java.lang.Object
 	{
 		internal static dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsType analytics;
 		public const string LANGUAGE = "Language";

@@ -1,6 +1,6 @@
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention {
 /// <summary>
 /// Holds the request naming for set operands. The single instance is built in the static

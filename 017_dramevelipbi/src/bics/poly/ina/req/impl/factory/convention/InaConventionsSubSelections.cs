@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics;
 using dramevel.ip.bi.bics.poly.api.query.member.attribute;

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Enum = pritatix.lang.Enum;
+using Enum = java.lang.Enum;
 using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
 using IInaRequestExtended = dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaRequestExtended;
 using InaConventionsDataSource = dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention.InaConventionsDataSource;

@@ -12,8 +12,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.formula
 	using InaReqJsonServiceFactory = dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory;
 	using IJsonArray = dramevel.ip.bi.bics.json.api.IJsonArray;
 	using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
-	using Enum = pritatix.lang.Enum;
-	using System2 = pritatix.lang.System2;
+	using Enum = java.lang.Enum;
+	using System2 = java.lang.System2;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 	using GC = System.GC;
 	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 #pragma warning disable 1591
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 	/// converted to its InA form at that time rather than on each read.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.filter.IInaFilter" })]
-	public abstract class AbstractInaFilter : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.filter.IInaFilter
+	public abstract class AbstractInaFilter : java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.filter.IInaFilter
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Private)]
 		private object low;

@@ -6,6 +6,6 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 	public interface IInaFilterResult {
 		 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/filter/IInaFilterStore;>;")]
-		pritatix.util.List getFilters();
+		java.util.List getFilters();
 	}
 }

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic {
 
     using IKVM.Attributes;
 
-    using pritatix.lang;
+    using java.lang;
 
     /// <summary>
     /// JSON key names for variable descriptions in requests.

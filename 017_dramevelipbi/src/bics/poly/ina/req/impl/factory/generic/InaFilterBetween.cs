@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 #pragma warning disable 1591
 

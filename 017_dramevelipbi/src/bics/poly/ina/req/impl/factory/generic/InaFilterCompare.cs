@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic {
-    using pritatix;
+    using java;
 
 
     /// <summary>

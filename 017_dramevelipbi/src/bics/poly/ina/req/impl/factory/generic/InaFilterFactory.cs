@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 {
     using System;
     using System.Runtime.CompilerServices;
-    using pritatix.lang;
+    using java.lang;
     using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function;
     using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.compare;
     using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
     /// Single-constant enum used as a stateless singleton factory for filter objects.
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/generic/InaFilterFactory;>;")]
-    public sealed class InaFilterFactory : pritatix.lang.Enum
+    public sealed class InaFilterFactory : java.lang.Enum
     {
         internal static InaFilterFactory instance;
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
@@ -82,7 +82,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         /// </summary>
         public static InaFilterFactory valueOf(string name)
         {
-            return (InaFilterFactory)pritatix.lang.Enum.valueOf(ikvm.runtime.ClassLiteral<InaFilterFactory>.Value, name);
+            return (InaFilterFactory)java.lang.Enum.valueOf(ikvm.runtime.ClassLiteral<InaFilterFactory>.Value, name);
         }
     }
 }

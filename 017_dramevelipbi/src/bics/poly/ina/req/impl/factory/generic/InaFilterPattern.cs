@@ -1,9 +1,9 @@
 using System;
 using ikvm.@internal;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.text;
-using pritatix.util.regex;
+using java;
+using java.text;
+using java.util.regex;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 {
@@ -22,12 +22,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			73
 		})]
 		[Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/function/pattern/IPolyFilterStringPattern$Snippet;>;)Ljava/lang/String;")]
-		private static string getPatternSequenceString(pritatix.util.List patternSequence)
+		private static string getPatternSequenceString(java.util.List patternSequence)
 		{
 			// "*" stands for any run of characters and "?" for exactly one. Literal text has those
 			// characters escaped, for example snippets [text "a*b", any-run] give "a\*b*".
-			pritatix.lang.StringBuilder stringBuilder = new pritatix.lang.StringBuilder();
-			pritatix.util.Iterator iterator = patternSequence.iterator();
+			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder();
+			java.util.Iterator iterator = patternSequence.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern.IPolyFilterStringPattern.Snippet snippet = (dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern.IPolyFilterStringPattern.Snippet)iterator.next();
@@ -57,9 +57,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		{
 			// The first argument is a regex, so the star must be escaped to match itself.
 			// quoteReplacement keeps the backslash literal in the output, so "*" becomes "\*".
-			value = pritatix.lang.String.instancehelper_replaceAll(value, "\\*", Matcher.quoteReplacement("\\*"));
+			value = java.lang.String.instancehelper_replaceAll(value, "\\*", Matcher.quoteReplacement("\\*"));
 			// Same treatment for the question mark.
-			value = pritatix.lang.String.instancehelper_replaceAll(value, "\\?", Matcher.quoteReplacement("\\?"));
+			value = java.lang.String.instancehelper_replaceAll(value, "\\?", Matcher.quoteReplacement("\\?"));
 			return value;
 		}
 

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/list/IPolyFilterList;>;Lcom/sap/ip/bi/bics/poly/ina/api/IInaSelectionCapability;)V")]
         [IKVM.Attributes.LineNumberTableAttribute(new byte[] { (byte)159, (byte)154, (byte)104 })]
-        public InaFixedFiltersResultFactory(pritatix.util.List polyFilters, dramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability inaSelectionCapability) : base(polyFilters, inaSelectionCapability) {
+        public InaFixedFiltersResultFactory(java.util.List polyFilters, dramevel.ip.bi.bics.poly.ina.api.IInaSelectionCapability inaSelectionCapability) : base(polyFilters, inaSelectionCapability) {
         }
         /// <summary>
         /// Always null, so fixed filters are never tied to a hierarchy.

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api.filter;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 {
 	[ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.filter.IInaFilterStore" })]
-	public class InaPresentationFilterStore : pritatix.lang.Object, IInaFilterStore
+	public class InaPresentationFilterStore : java.lang.Object, IInaFilterStore
 	{
 		[ModifiersAttribute(Modifiers.Final | Modifiers.Private)]
 		private string presentationId;

@@ -9,9 +9,9 @@ using dramevel.ip.bi.bics.poly.ina.req.impl.api.formula;
 using dramevel.ip.bi.bics.poly.ina.req.impl.service;
 using dramevel.ip.bi.bics.poly.ina.req.impl.type;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
     [Implements(new[] { "dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateArray" })]
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/generic/InaReqFactoryCalculation;>;Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/IInaReqTemplateArray<Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaMeasure;>;>;")]
-    public sealed class InaReqFactoryCalculation : pritatix.lang.Enum, IInaReqTemplateArray
+    public sealed class InaReqFactoryCalculation : java.lang.Enum, IInaReqTemplateArray
     {
         [Serializable]
         [HideFromJava]
@@ -178,9 +178,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void putWithCorrectType(IJsonObject jsonConstant, object constant)
         {
-            if (constant is pritatix.lang.Boolean)
+            if (constant is java.lang.Boolean)
             {
-                jsonConstant.put("Value", ((pritatix.lang.Boolean)constant).booleanValue());
+                jsonConstant.put("Value", ((java.lang.Boolean)constant).booleanValue());
             }
             if (constant is Number)
             {
@@ -241,7 +241,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static InaReqFactoryCalculation valueOf(string s)
         {
-            return (InaReqFactoryCalculation)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaReqFactoryCalculation).TypeHandle), s);
+            return (InaReqFactoryCalculation)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaReqFactoryCalculation).TypeHandle), s);
         }
 
         internal static InaReqFactoryCalculation instance;

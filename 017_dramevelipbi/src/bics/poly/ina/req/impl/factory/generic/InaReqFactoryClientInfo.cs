@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 	[global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/generic/InaReqFactoryClientInfo;>;Lco" +
 	                                            "m/sap/ip/bi/bics/poly/ina/req/impl/factory/IInaReqTemplateObject<Lcom/sap/ip/bi/bic" +
 	                                            "s/poly/api/clientinfo/IPolyClientInfo;>;")]
-	public sealed class InaReqFactoryClientInfo : pritatix.lang.Enum, IInaReqTemplateObject, IInaReqTemplate, IInaReqTemplateBase
+	public sealed class InaReqFactoryClientInfo : java.lang.Enum, IInaReqTemplateObject, IInaReqTemplate, IInaReqTemplateBase
 	{
 		// The single enum constant. It is assigned in the static constructor before valueArray is
 		// built, so valueArray always holds this exact instance.
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryClientInfo[] source = valueArray;
 			int length = source.Length;
 			dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryClientInfo[] copy = new dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryClientInfo[length];
-			pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 		
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		[global::IKVM.Attributes.LineNumberTableAttribute(1)]
 		public static dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryClientInfo valueOf(string name)
 		{
-			return (dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryClientInfo) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryClientInfo).TypeHandle), name);
+			return (dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryClientInfo) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryClientInfo).TypeHandle), name);
 		}
 		
 		// Untyped entry point for the template interface. The cast throws if the argument is not

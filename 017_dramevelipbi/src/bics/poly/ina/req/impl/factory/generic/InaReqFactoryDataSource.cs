@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 	[global::IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/generic/InaReqFactoryDataSource;>;Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/IInaReqTemplateObject<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaQueryId;>;")]
 	[global::IKVM.Attributes.Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateObject" })]
-	public sealed class InaReqFactoryDataSource : global::pritatix.lang.Enum, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateObject
+	public sealed class InaReqFactoryDataSource : global::java.lang.Enum, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateObject
 	{
 		internal static global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource instance;
 		public static global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource INSTANCE
@@ -102,7 +102,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			int length;
 			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[] array3 = new global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[length = array2.Length];
 			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource[] result = array3;
-			global::pritatix.lang.System2.arraycopy(array, start, array3, 0, length);
+			global::java.lang.System2.arraycopy(array, start, array3, 0, length);
 			return result;
 		}
 
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		public static global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource valueOf(global::System.String name)
 		{
 			// Throws for any name other than "INSTANCE", as the standard enum valueOf does.
-			return (global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource).TypeHandle), name);
+			return (global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactoryDataSource).TypeHandle), name);
 		}
 
 

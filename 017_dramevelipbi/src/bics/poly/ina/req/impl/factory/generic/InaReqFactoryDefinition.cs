@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
     /// Single-constant enum used as a stateless singleton that turns an IInaLayout into the
     /// "Definition" JSON object of a result-set request.
     /// </summary>
-    public sealed class InaReqFactoryDefinition : pritatix.lang.Enum, IInaReqTemplateObject
+    public sealed class InaReqFactoryDefinition : java.lang.Enum, IInaReqTemplateObject
     {
         internal static InaReqFactoryDefinition instance;
         
@@ -38,13 +38,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private pritatix.util.List getFilters(IInaLayout layout)
+        private java.util.List getFilters(IInaLayout layout)
         {
             // Sized to hold both lists exactly; dynamic filters go first and measure filters after
             // them, and both end up under the one dynamic-filter key.
-            pritatix.util.ArrayList filters = new pritatix.util.ArrayList(((pritatix.util.Collection)(layout.getDynamicFilters())).size() + ((pritatix.util.Collection)(layout.getMeasureFilters())).size());
-            ((pritatix.util.List)(filters)).addAll(((pritatix.util.Collection)(layout.getDynamicFilters())));
-            ((pritatix.util.List)(filters)).addAll(((pritatix.util.Collection)(layout.getMeasureFilters())));
+            java.util.ArrayList filters = new java.util.ArrayList(((java.util.Collection)(layout.getDynamicFilters())).size() + ((java.util.Collection)(layout.getMeasureFilters())).size());
+            ((java.util.List)(filters)).addAll(((java.util.Collection)(layout.getDynamicFilters())));
+            ((java.util.List)(filters)).addAll(((java.util.Collection)(layout.getMeasureFilters())));
             return filters;
         }
         
@@ -59,17 +59,17 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
             actionDescription.put("action", "MASS_DATA_ENTRY");
             // The action description is embedded as a JSON string, not as a nested object, so the
             // server receives it serialized.
-            extensions.put("ActionDescription", ((pritatix.lang.Object)(actionDescription)).ToString());
+            extensions.put("ActionDescription", ((java.lang.Object)(actionDescription)).ToString());
             return extensions;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private dramevel.ip.bi.bics.json.api.IJsonArray newValues(pritatix.util.List plannedValues)
+        private dramevel.ip.bi.bics.json.api.IJsonArray newValues(java.util.List plannedValues)
         {
             // One entry per planned value, in list order; an empty list yields an empty array,
             // though newJson never calls this with one.
             dramevel.ip.bi.bics.json.api.IJsonArray values = InaReqJsonServiceFactory.newJsonArray();
-            pritatix.util.Iterator iterator = plannedValues.iterator();
+            java.util.Iterator iterator = plannedValues.iterator();
             while (iterator.hasNext())
             {
                 IPolyPlannedValue plannedValue = ((IPolyPlannedValue)(iterator.next()));
@@ -87,14 +87,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
                     value.put("LockedCell", true);
                     if (plannedValue.getValue() != null)
                     {
-                        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Should not be able to both lock a cell and have a planned value on a cell."));
+                        throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Should not be able to both lock a cell and have a planned value on a cell."));
                     }
                 }
                 else
                 {
                     // Values are sent as strings; a null value on an unlocked cell is written
                     // through String.valueOf rather than omitted.
-                    value.put("NewValueAsString", pritatix.lang.String.valueOf(plannedValue.getValue()));
+                    value.put("NewValueAsString", java.lang.String.valueOf(plannedValue.getValue()));
                 }
                 values.put(value);
             }
@@ -110,29 +110,29 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
             definition.put(InaConventionsDefinition.RESULT_SET_FEATURE_REQUEST.getJsonName(), InaReqFactoryFeature.INSTANCE.newJson(layout.getCapabilities(), layout.getMaxDataCells()));
             // Merges dynamic and measure filters, so a layout with only measure filters still
             // produces the dynamic-filter section.
-            pritatix.util.List dynamicFilters = this.getFilters(layout);
+            java.util.List dynamicFilters = this.getFilters(layout);
             if (!dynamicFilters.isEmpty())
             {
                 definition.put(InaConventionsDynamicFilter.getInstance().getJsonName(), InaReqFactoryFilters.INSTANCE.newJson(dynamicFilters));
             }
-            pritatix.util.List fixedFilters = layout.getFixedFilters();
+            java.util.List fixedFilters = layout.getFixedFilters();
             if (!fixedFilters.isEmpty())
             {
                 definition.put(InaConventionsFixedFilter.getInstance().getJsonName(), InaReqFactoryFilters.INSTANCE.newJson(fixedFilters));
             }
-            pritatix.util.List variables = layout.getVariables();
+            java.util.List variables = layout.getVariables();
             if (!variables.isEmpty())
             {
                 definition.put(InaConventionsVariable.getJsonName(), InaReqFactoryVariables.INSTANCE.newJson(variables));
             }
             // newDeltaDrills builds a new list on each call, so this method calls it exactly once
             // per request.
-            pritatix.util.List deltaDrills = layout.newDeltaDrills();
+            java.util.List deltaDrills = layout.newDeltaDrills();
             if (!deltaDrills.isEmpty())
             {
                 definition.put(InaConventionsHierarchyNavigations.getInstance().getJsonName(), InaReqFactoryHierarchyNavigations.INSTANCE.newJson(deltaDrills));
             }
-            pritatix.util.List sortings = layout.getDataCellSortings();
+            java.util.List sortings = layout.getDataCellSortings();
             // Sortings are the only list here that is checked for null; the other getters are
             // dereferenced directly.
             if (sortings != null && !sortings.isEmpty())
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
                 definition.put(InaConventionsDefinition.SORT.getJsonName(), InaReqFactorySort.INSTANCE.newJson(sortings));
             }
             definition.put(InaConventionsDimensions.getInstance().getJsonName(), InaReqFactoryDimensions.INSTANCE.newJson(layout));
-            pritatix.util.List plannedValues = layout.getPlannedValues();
+            java.util.List plannedValues = layout.getPlannedValues();
             // Planning extensions can be present without any new values, for example when only
             // data-entry support information is shown.
             if (!plannedValues.isEmpty() || layout.showDataEntrySupportInformation())
@@ -172,14 +172,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
             InaReqFactoryDefinition[] source = enumValues;
             int length = source.Length;
             InaReqFactoryDefinition[] copy = new InaReqFactoryDefinition[length];
-            pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+            java.lang.System2.arraycopy(source, 0, copy, 0, length);
             return copy;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static InaReqFactoryDefinition valueOf(string s)
         {
-            return ((InaReqFactoryDefinition)(pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryDefinition).TypeHandle), s)));
+            return ((InaReqFactoryDefinition)(java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryDefinition).TypeHandle), s)));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -24,7 +24,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		"/bics/poly/ina/req/impl/api/IInaLayout;>;")]
 	[Implements(new string[] {
 			"dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateArray"})]
-	public sealed class InaReqFactoryDimensions : pritatix.lang.Enum, IInaReqTemplateArray, IInaReqTemplate, IInaReqTemplateBase
+	public sealed class InaReqFactoryDimensions : java.lang.Enum, IInaReqTemplateArray, IInaReqTemplate, IInaReqTemplateBase
 	{
 		internal static InaReqFactoryDimensions instance;
 		
@@ -46,12 +46,12 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			IJsonArray dimensions = InaReqJsonServiceFactory.newJsonArray();
 			// Sortings are indexed by dimension id once, so each dimension gets its sorting by
 			// lookup; a dimension without one gets null and no sort order.
-			pritatix.util.Map memberSortMap = newMemberSortMap(layout.getMemberSortings());
+			java.util.Map memberSortMap = newMemberSortMap(layout.getMemberSortings());
 			// Dimensions are emitted axis by axis in PolyAxis.values() order, then in layout order
 			// within each axis, so array order follows that sequence.
 			foreach (PolyAxis axis in PolyAxis.values())
 			{
-				pritatix.util.Iterator iterator = layout.getDimensions(axis).iterator();
+				java.util.Iterator iterator = layout.getDimensions(axis).iterator();
 				while (iterator.hasNext())
 				{
 					IInaDimension dimension = (IInaDimension)iterator.next();
@@ -72,14 +72,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		}
 		
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;)Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSortingMember;>;")]
-		private pritatix.util.Map newMemberSortMap(pritatix.util.List memberSortings)
+		private java.util.Map newMemberSortMap(java.util.List memberSortings)
 		{
 			if (memberSortings == null)
 			{
-				return pritatix.util.Collections.emptyMap();
+				return java.util.Collections.emptyMap();
 			}
-			pritatix.util.Map memberSortMap = new pritatix.util.HashMap(memberSortings.size());
-			pritatix.util.Iterator iterator = memberSortings.iterator();
+			java.util.Map memberSortMap = new java.util.HashMap(memberSortings.size());
+			java.util.Iterator iterator = memberSortings.iterator();
 			while (iterator.hasNext())
 			{
 				IInaSortingMember sortingMember = (IInaSortingMember)iterator.next();
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			IJsonObject json = InaReqJsonServiceFactory.newJsonObject();
 			json.put("Axis", InaRequestAxis.of(axis).getKey());
 			json.put("Name", dimension.getId());
-			pritatix.lang.Integer maxMembers = dimension.getMaxMembers();
+			java.lang.Integer maxMembers = dimension.getMaxMembers();
 			if (maxMembers != null)
 			{
 				json.put("Top", maxMembers.intValue());
@@ -103,17 +103,17 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 				IJsonArray members = InaReqFactoryCalculation.INSTANCE.newJson(((IInaMeasureStructure)dimension).newRuntimeMeasures());
 				json.put(InaConventionsMembers.getInstance().getJsonName(), members);
 			}
-			pritatix.util.List presentations = dimension.getPresentations();
-			pritatix.util.List attributeNames = dimension.getAttributeNames();
+			java.util.List presentations = dimension.getPresentations();
+			java.util.List attributeNames = dimension.getAttributeNames();
 			// Presentations come before attribute names, so they lead the emitted attribute list;
 			// duplicates across the two lists are emitted twice.
-			pritatix.util.List attributes = new pritatix.util.ArrayList(presentations.size() + attributeNames.size());
+			java.util.List attributes = new java.util.ArrayList(presentations.size() + attributeNames.size());
 			attributes.addAll(presentations);
 			attributes.addAll(attributeNames);
 			if (!attributes.isEmpty())
 			{
 				IJsonArray attributesJson = InaReqJsonServiceFactory.newJsonArray();
-				pritatix.util.Iterator iterator = attributes.iterator();
+				java.util.Iterator iterator = attributes.iterator();
 				while (iterator.hasNext())
 				{
 					string attributeName = (string)iterator.next();
@@ -233,14 +233,14 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			{
 				switchMap[InaResultMemberAlignment.BOTTOM.ordinal()] = 2;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			try
 			{
 				switchMap[InaResultMemberAlignment.TOP.ordinal()] = 1;
 			}
-			catch (pritatix.lang.NoSuchFieldError)
+			catch (java.lang.NoSuchFieldError)
 			{
 			}
 			return resultMemberAlignmentSwitchMap = switchMap;
@@ -256,13 +256,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		{
 			// Returns a copy so callers cannot alter the shared values array.
 			InaReqFactoryDimensions[] copy = new InaReqFactoryDimensions[enumValues.Length];
-			pritatix.lang.System2.arraycopy(enumValues, 0, copy, 0, copy.Length);
+			java.lang.System2.arraycopy(enumValues, 0, copy, 0, copy.Length);
 			return copy;
 		}
 		
 		public static InaReqFactoryDimensions valueOf(string s)
 		{
-			return (InaReqFactoryDimensions)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryDimensions).TypeHandle), s);
+			return (InaReqFactoryDimensions)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryDimensions).TypeHandle), s);
 		}
 		
 		[ComponentModel.EditorBrowsable(ComponentModel.EditorBrowsableState.Never)]

@@ -5,9 +5,9 @@ using IKVM.Attributes;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.req.api.type;
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/generic/InaReqFactoryFeature;>;" +
 		"Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/IInaReqTemplateBase;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Enum)]
-	public sealed class InaReqFactoryFeature : pritatix.lang.Enum, IInaReqTemplateBase
+	public sealed class InaReqFactoryFeature : java.lang.Enum, IInaReqTemplateBase
 	{
 		public static InaReqFactoryFeature INSTANCE
 		{
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		[LineNumberTable((ushort)1)]
 		public static InaReqFactoryFeature valueOf(String s)
 		{
-			return (InaReqFactoryFeature)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaReqFactoryFeature).TypeHandle), s);
+			return (InaReqFactoryFeature)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaReqFactoryFeature).TypeHandle), s);
 		}
 
 		internal static InaReqFactoryFeature instance;

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using ikvm.runtime;
 
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.@generic
 	/// </summary>
 	[Modifiers(IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Super | IKVM.Attributes.Modifiers.Enum)]
 	[SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/generic/InaReqFactoryFilters;>;")]
-	internal sealed class InaReqFactoryFilters : pritatix.lang.Enum
+	internal sealed class InaReqFactoryFilters : java.lang.Enum
 	{
 		[Modifiers(IKVM.Attributes.Modifiers.Static | IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Final | IKVM.Attributes.Modifiers.Enum)]
 		public static InaReqFactoryFilters INSTANCE;
@@ -230,7 +230,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.@generic
                         return JdbcDateHandler.INSTANCE.toJdbcTimeFormat((Date)obj);
 				}
 			}
-			return pritatix.lang.String.valueOf(obj);
+			return java.lang.String.valueOf(obj);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.@generic
 		[LineNumberTable(1)]
 		public static InaReqFactoryFilters valueOf(string name)
 		{
-			return (InaReqFactoryFilters)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaReqFactoryFilters).TypeHandle), name);
+			return (InaReqFactoryFilters)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(InaReqFactoryFilters).TypeHandle), name);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
               "ray<Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/IInaDeltaDrill;" +
               ">;>;")]
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateArray" })]
-    public sealed class InaReqFactoryHierarchyNavigations : pritatix.lang.Enum, IInaReqTemplateArray, IInaReqTemplate, IInaReqTemplateBase
+    public sealed class InaReqFactoryHierarchyNavigations : java.lang.Enum, IInaReqTemplateArray, IInaReqTemplate, IInaReqTemplateBase
     {
         // Set once by the static constructor. INSTANCE reads it.
         internal static InaReqFactoryHierarchyNavigations instance;
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
             var array3 = new InaReqFactoryHierarchyNavigations[length = array2.Length];
             var result = array3;
 
-            pritatix.lang.System2.arraycopy(array, start, array3, 0, length);
+            java.lang.System2.arraycopy(array, start, array3, 0, length);
 
             return result;
         }
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         [LineNumberTable(1)]
         public static InaReqFactoryHierarchyNavigations valueOf(string s)
         {
-            return (InaReqFactoryHierarchyNavigations)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryHierarchyNavigations).TypeHandle), s);
+            return (InaReqFactoryHierarchyNavigations)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryHierarchyNavigations).TypeHandle), s);
         }
 
         // Untyped entry point of the template interface. The argument must be a List of

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
     using IJsonArray = dramevel.ip.bi.bics.json.api.IJsonArray;
     using IJsonObject = dramevel.ip.bi.bics.json.api.IJsonObject;
 
-	public sealed class InaReqFactoryMemberSort : pritatix.lang.Enum, IInaReqTemplateArray
+	public sealed class InaReqFactoryMemberSort : java.lang.Enum, IInaReqTemplateArray
     {
 		internal static InaReqFactoryMemberSort instance = new InaReqFactoryMemberSort("INSTANCE", 0);
 
@@ -36,11 +36,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         /// presentation gives MemberKey and a text presentation gives MemberText. With no
         /// presentation, no direction but a dimension id, it gives Filter.
         /// </summary>
-        public IJsonArray newJson(pritatix.util.List memberSortings)
+        public IJsonArray newJson(java.util.List memberSortings)
         {
             IJsonArray json = InaReqJsonServiceFactory.newJsonArray();
 
-            for (pritatix.util.Iterator i = memberSortings.iterator(); i.hasNext();)
+            for (java.util.Iterator i = memberSortings.iterator(); i.hasNext();)
             {
                 IInaSortingMember sorting = (IInaSortingMember)i.next();
                 string type = "";
@@ -86,19 +86,19 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         {
             // Returns a copy so that callers cannot change the shared array.
             InaReqFactoryMemberSort[] copy = new InaReqFactoryMemberSort[allValues.Length];
-            pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
+            java.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
             return copy;
         }
 
         public static InaReqFactoryMemberSort valueOf(string s)
         {
-            return (InaReqFactoryMemberSort) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof (InaReqFactoryMemberSort).TypeHandle), s);
+            return (InaReqFactoryMemberSort) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof (InaReqFactoryMemberSort).TypeHandle), s);
         }
 
         [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
         public object newJson(object o)
         {
-            return newJson((pritatix.util.List)o);
+            return newJson((java.util.List)o);
         }
 	}
 }

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
  "ataCell;>;>;")]
 	[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateArray" })]
-	public sealed class InaReqFactorySort : pritatix.lang.Enum, dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateArray
+	public sealed class InaReqFactorySort : java.lang.Enum, dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqTemplateArray
 	{
 		internal static global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactorySort
 			 instance;
@@ -38,11 +38,11 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 161, 134, 152, 134, 127, 5, 127, 3, 119, 159, 0, 103, 178, 135, 135, 115, 115, 147, 138, 142, 232, 39, 235, 92 })]
 		[global::IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/sorting/IInaSorti" +
  "ngDataCell;>;)Lcom/sap/ip/bi/bics/json/api/IJsonArray;")]
-		public dramevel.ip.bi.bics.json.api.IJsonArray newJson(pritatix.util.List sortList)
+		public dramevel.ip.bi.bics.json.api.IJsonArray newJson(java.util.List sortList)
 		{
 			dramevel.ip.bi.bics.json.api.IJsonArray jsonSortArr = dramevel.ip.bi.bics.poly.ina.req.impl.service.InaReqJsonServiceFactory
 				.newJsonArray();
-			for (pritatix.util.Iterator iterator = sortList.iterator(); iterator
+			for (java.util.Iterator iterator = sortList.iterator(); iterator
 				.hasNext(); )
 			{
 				dramevel.ip.bi.bics.poly.ina.req.impl.api.sorting.IInaSortingDataCell sort = (dramevel.ip.bi.bics.poly.ina.req.impl.api.sorting.IInaSortingDataCell
@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactorySort[] copy = 
 				new dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactorySort[source.Length]
 				;
-			pritatix.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
+			java.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
 			return copy;
 		}
 
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 			 valueOf(string s)
 		{
 			return ((
-				dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactorySort)pritatix.lang.Enum
+				dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactorySort)java.lang.Enum
 				.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic.InaReqFactorySort
 				).TypeHandle), s));
 		}
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 		[global::IKVM.Attributes.LineNumberTable(1)]
 		public object newJson(object o)
 		{
-			return this.newJson((pritatix.util.List)o);
+			return this.newJson((java.util.List)o);
 		}
 
 		[global::System.Serializable()]

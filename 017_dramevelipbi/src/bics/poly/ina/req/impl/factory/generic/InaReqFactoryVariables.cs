@@ -5,11 +5,11 @@ using dramevel.ip.bi.bics.poly.ina.req.impl.factory;
 using dramevel.ip.bi.bics.poly.ina.req.impl.service;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
 {
-    public sealed class InaReqFactoryVariables : pritatix.lang.Enum, IInaReqTemplateArray, IInaReqTemplate, IInaReqTemplateBase
+    public sealed class InaReqFactoryVariables : java.lang.Enum, IInaReqTemplateArray, IInaReqTemplate, IInaReqTemplateBase
     {
         private static readonly InaReqFactoryVariables instance = new InaReqFactoryVariables("INSTANCE", 0);
 
@@ -83,13 +83,13 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic
         public static InaReqFactoryVariables[] values()
         {
             InaReqFactoryVariables[] copy = new InaReqFactoryVariables[allValues.Length];
-            pritatix.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
+            java.lang.System2.arraycopy(allValues, 0, copy, 0, allValues.Length);
             return copy;
         }
 
         public static InaReqFactoryVariables valueOf(string name)
         {
-            return (InaReqFactoryVariables)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryVariables).TypeHandle), name);
+            return (InaReqFactoryVariables)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqFactoryVariables).TypeHandle), name);
         }
 
     }

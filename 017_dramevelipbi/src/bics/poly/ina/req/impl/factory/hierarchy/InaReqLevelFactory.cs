@@ -1,8 +1,8 @@
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.hierarchy
 {
 	using IKVM.Attributes;
-	using pritatix;
-	using pritatix.lang;
+	using java;
+	using java.lang;
 	using dramevel.ip.bi.bics.poly.ina.req.impl.factory;
 	using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 	using dramevel.ip.bi.bics.json.api;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.hierarchy
 	[Implements(new string[] {"dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqRootFactory"})]
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/hierarchy/InaReqLevelFactory;>;Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/IInaReqRootFactory;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Enum)]
-	public sealed class InaReqLevelFactory : pritatix.lang.Enum, IInaReqRootFactory, IInaReqTemplateObject, IInaReqTemplate, IInaReqTemplateBase
+	public sealed class InaReqLevelFactory : java.lang.Enum, IInaReqRootFactory, IInaReqTemplateObject, IInaReqTemplate, IInaReqTemplateBase
 	{
 		[System.Serializable]
 		[HideFromJava]
@@ -174,7 +174,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.hierarchy
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static InaReqLevelFactory valueOf(string s)
 		{
-			return (InaReqLevelFactory)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqLevelFactory).TypeHandle), s);
+			return (InaReqLevelFactory)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqLevelFactory).TypeHandle), s);
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Never)]

@@ -1,4 +1,3 @@
-using java = pritatix;
 using System;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;

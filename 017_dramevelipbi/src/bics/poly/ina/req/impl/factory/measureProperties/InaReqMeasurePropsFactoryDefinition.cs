@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
 	/// It is a singleton.
 	/// 
 	/// </summary>
-	internal sealed class InaReqMeasurePropsFactoryDefinition : pritatix.lang.Enum
+	internal sealed class InaReqMeasurePropsFactoryDefinition : java.lang.Enum
 	{
 		/// 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
 		{
 			// Lookup is by the exact name given to the constructor, so only "INSTANCE" resolves;
 			// any other name is rejected by the base Enum.valueOf.
-			return (InaReqMeasurePropsFactoryDefinition)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqMeasurePropsFactoryDefinition).TypeHandle), name);
+			return (InaReqMeasurePropsFactoryDefinition)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqMeasurePropsFactoryDefinition).TypeHandle), name);
 		}
 	}
 

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
 	/// The class is a helper class to produce a JSON array holding dimensions which will be displayed on
 	/// the rows axis in Fast Navi.</summary>
 	[IKVM.Attributes.Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/measureProperties/InaReqMeasurePropsFactoryDimensions;>;")]
-	internal sealed class InaReqMeasurePropsFactoryDimensions : pritatix.lang.Enum
+	internal sealed class InaReqMeasurePropsFactoryDimensions : java.lang.Enum
 	{
 		/// <summary>
 		/// Resolves the single constant by name; any name other than "INSTANCE" is rejected by the
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static InaReqMeasurePropsFactoryDimensions valueOf(string name)
 		{
-			return (InaReqMeasurePropsFactoryDimensions)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqMeasurePropsFactoryDimensions).TypeHandle), name);
+			return (InaReqMeasurePropsFactoryDimensions)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqMeasurePropsFactoryDimensions).TypeHandle), name);
 		}
 
 		/// <summary>

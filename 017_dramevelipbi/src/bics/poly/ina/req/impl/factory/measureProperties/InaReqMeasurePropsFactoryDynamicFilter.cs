@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
 	/// A single-value enum whose one instance builds the dynamic filter that selects by schema name
 	/// and object name.
 	/// </summary>
-	internal sealed class InaReqMeasurePropsFactoryDynamicFilter : pritatix.lang.Enum
+	internal sealed class InaReqMeasurePropsFactoryDynamicFilter : java.lang.Enum
 	{
 		/// <summary>
 		/// Builds one equality condition of the form {"MemberOperand": {"AttributeName",
@@ -62,7 +62,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
 		{
 			InaReqMeasurePropsFactoryDynamicFilter[] source = InaReqMeasurePropsFactoryDynamicFilter.allValues;
 			InaReqMeasurePropsFactoryDynamicFilter[] result = new InaReqMeasurePropsFactoryDynamicFilter[source.Length];
-			pritatix.lang.System2.arraycopy(source, 0, result, 0, source.Length);
+			java.lang.System2.arraycopy(source, 0, result, 0, source.Length);
 			return result;
 		}
 		
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
 		
 		public static InaReqMeasurePropsFactoryDynamicFilter valueOf(string name)
 		{
-			return (InaReqMeasurePropsFactoryDynamicFilter)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqMeasurePropsFactoryDynamicFilter).TypeHandle), name);
+			return (InaReqMeasurePropsFactoryDynamicFilter)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqMeasurePropsFactoryDynamicFilter).TypeHandle), name);
 		}
 		
 		public static InaReqMeasurePropsFactoryDynamicFilter INSTANCE;

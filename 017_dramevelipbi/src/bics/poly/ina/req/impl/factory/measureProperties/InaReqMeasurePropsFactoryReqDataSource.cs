@@ -1,11 +1,10 @@
 using IKVM.Attributes;
-using java = pritatix.lang;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
 {
     [Modifiers(Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/factory/measureProperties/InaReqMeasurePropsFactoryReqDataSource;>;")]
-    sealed class InaReqMeasurePropsFactoryReqDataSource : java.Enum
+    sealed class InaReqMeasurePropsFactoryReqDataSource : java.lang.Enum
     {
         [Modifiers(Modifiers.Public | Modifiers.Static | Modifiers.Final | Modifiers.Enum)]
         public static InaReqMeasurePropsFactoryReqDataSource INSTANCE;
@@ -44,7 +43,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.measureProperties
         [LineNumberTable(1)]
         public static InaReqMeasurePropsFactoryReqDataSource valueOf(string name)
         {
-            return (InaReqMeasurePropsFactoryReqDataSource)java.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqMeasurePropsFactoryReqDataSource).TypeHandle), name);
+            return (InaReqMeasurePropsFactoryReqDataSource)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaReqMeasurePropsFactoryReqDataSource).TypeHandle), name);
         }
     }
 }

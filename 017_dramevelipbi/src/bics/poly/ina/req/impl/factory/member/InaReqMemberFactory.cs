@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.convention;
@@ -22,7 +22,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.member
 	{
 		"dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqRootFactory"
 	})]
-	public sealed class InaReqMemberFactory : global::pritatix.lang.Enum, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqRootFactory, IInaReqTemplateObject, IInaReqTemplate, IInaReqTemplateBase
+	public sealed class InaReqMemberFactory : global::java.lang.Enum, global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.IInaReqRootFactory, IInaReqTemplateObject, IInaReqTemplate, IInaReqTemplateBase
 	{
 		internal static global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory instance;
 
@@ -117,7 +117,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.member
 		{
 			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory[] source = global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory.enumValues;
 			global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory[] copy = new global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory[source.Length];
-			global::pritatix.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
+			global::java.lang.System2.arraycopy(source, 0, copy, 0, source.Length);
 			return copy;
 		}
 
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.member
 		[LineNumberTable(1)]
 		public static global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory valueOf(string name)
         {
-            return (global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory).TypeHandle), name);
+            return (global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.req.impl.factory.member.InaReqMemberFactory).TypeHandle), name);
         }
 
 		// Untyped bridge for the generic factory interface; a wrong argument type fails the cast.

@@ -3,9 +3,9 @@
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.factory.resultset
 {
 	using System.ComponentModel;
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 	using dramevel.ip.bi.bics.json.api;
 	using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 	using dramevel.ip.bi.bics.poly.ina.req.impl.factory;

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
     /// Request-side wrapper pairing a runtime formula with its exception aggregation.
     /// </summary>
     [ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormula" })]
-    public class InaFormula : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormula, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaMeasure
+    public class InaFormula : java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormula, dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaMeasure
     {
         [ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
         private dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.IPolyFormulaRuntime polyFormula;

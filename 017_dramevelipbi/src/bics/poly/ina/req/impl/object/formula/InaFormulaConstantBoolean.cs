@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula {
 	
 	using LineNumberTableAttribute = IKVM.Attributes.LineNumberTableAttribute;
 
-	using pritatix.lang;
+	using java.lang;
 
 	using dramevel.ip.bi.bics.poly.ina.req.impl.type;
 

@@ -4,7 +4,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 	using IInaFormulaObject = dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject;
 	using InaFormulaConstantType = dramevel.ip.bi.bics.poly.ina.req.impl.type.InaFormulaConstantType;
 
-	internal abstract class AbstractInaFormulaConstant : pritatix.lang.Object, IInaFormulaConstant, IInaFormulaObject
+	internal abstract class AbstractInaFormulaConstant : java.lang.Object, IInaFormulaConstant, IInaFormulaObject
 	{
 		private object value;
 
@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 		public override string ToString()
 		{
 			// A null value renders as an empty string rather than throwing.
-			return value != null ? ((pritatix.lang.Object)value).ToString() : "";
+			return value != null ? ((java.lang.Object)value).ToString() : "";
 		}
 	}
 
@@ -32,7 +32,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 	/// </summary>
 	internal sealed class InaFormulaConstantDouble : AbstractInaFormulaConstant
 	{
-		internal InaFormulaConstantDouble(double value) : base(pritatix.lang.Double.valueOf(value))
+		internal InaFormulaConstantDouble(double value) : base(java.lang.Double.valueOf(value))
 		{
 		}
 

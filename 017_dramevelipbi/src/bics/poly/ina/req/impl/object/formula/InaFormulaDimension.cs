@@ -1,10 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using ikvm.@internal;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
-using pritatix.io;
+using java;
+using java.lang;
+using java.util;
+using java.io;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.query;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 	/// Formula operand that refers to a dimension by id only.
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaQueryObject" })]
-	public class InaFormulaDimension : pritatix.lang.Object, IInaFormulaQueryObject, IInaFormulaObject, IInaIdentifiable
+	public class InaFormulaDimension : java.lang.Object, IInaFormulaQueryObject, IInaFormulaObject, IInaIdentifiable
 	{
 		[LineNumberTable(new byte[]
 		{

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 {
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/req/impl/object/formula/InaFormulaFactory;>;")]
     [Modifiers(Modifiers.Public | Modifiers.Super | Modifiers.Final | Modifiers.Enum)]
-    public sealed class InaFormulaFactory : pritatix.lang.Enum
+    public sealed class InaFormulaFactory : java.lang.Enum
     {
         internal static dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaFactory instance;
 
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             // returned silently as null.
             if (!(castSource is dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject) && castSource != null)
             {
-                throw new pritatix.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject");
+                throw new java.lang.IncompatibleClassChangeError("dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject");
             }
 
             return result;
@@ -86,8 +86,8 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
         {
             // Operands are converted recursively in their original order, because the order is
             // significant for subtraction and division.
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList();
-            pritatix.util.Iterator iterator = polyOperator.getOperands().iterator();
+            java.util.ArrayList arrayList = new java.util.ArrayList();
+            java.util.Iterator iterator = polyOperator.getOperands().iterator();
             while (iterator.hasNext())
             {
                 dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject polyFormulaObject = 
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
         [LineNumberTable(new byte[] { 41, 102, 104, 104, 110 })]
         private dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaOperator newFormulaOperatorWrappingConstant(dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaOperandConstant operandConstant)
         {
-            pritatix.util.ArrayList arguments = new pritatix.util.ArrayList();
+            java.util.ArrayList arguments = new java.util.ArrayList();
             dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaConstant inaFormulaConstant = newFormulaConstant(operandConstant);
             arguments.add((object)inaFormulaConstant);
             // Pairs the constant with a neutral partner (0 for numbers, true for booleans) so the
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             }
 
             // Any other operand kind is not supported.
-            throw (Exception)pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+            throw (Exception)java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -187,7 +187,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 
             // Both rewritten types read exactly the first two arguments; fewer than two throws
             // from get, and any further ones are ignored by share and by the ABSOLUTE divisor.
-            pritatix.util.List arguments6 = inaOperator.getArguments();
+            java.util.List arguments6 = inaOperator.getArguments();
             dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject firstArgument = 
                 (dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaObject)(object)arguments6.get(0);
             
@@ -197,9 +197,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             // The divisor is the absolute value of the second argument, so the sign of the result
             // follows the numerator only.
             dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaOperator inaFormulaOperator = 
-                new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaOperator(pritatix.util.Collections.singletonList((object)inaFormulaObject), dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType.ABSOLUTE);
+                new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaOperator(java.util.Collections.singletonList((object)inaFormulaObject), dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType.ABSOLUTE);
             
-            pritatix.util.ArrayList arrayList = new pritatix.util.ArrayList(2);
+            java.util.ArrayList arrayList = new java.util.ArrayList(2);
             // Percent share gives a / |b| * 100; for example a=25, b=-200 gives -12.5.
             if (inaOperator.getOperatorType() == dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType.PERCENT_SHARE)
             {
@@ -220,7 +220,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaOperator inaFormulaOperator3 = 
                 new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaOperator(arrayList, dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType.DIVISION);
             
-            pritatix.util.ArrayList arguments = new pritatix.util.ArrayList(2);
+            java.util.ArrayList arguments = new java.util.ArrayList(2);
             arguments.add((object)inaFormulaOperator3);
             // Multiplies by 100 to turn the ratio into a percentage.
             arguments.add((object)new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaConstantDouble(100.0));
@@ -239,16 +239,16 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 
             // Every number is widened to double; any value that is neither a number nor a boolean
             // is rejected.
-            if (polyValue is pritatix.lang.Number)
+            if (polyValue is java.lang.Number)
             {
-                return new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaConstantDouble(((pritatix.lang.Number)polyValue).doubleValue());
+                return new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaConstantDouble(((java.lang.Number)polyValue).doubleValue());
             }
-            else if (polyValue is pritatix.lang.Boolean)
+            else if (polyValue is java.lang.Boolean)
             {
-                return new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaConstantBoolean((pritatix.lang.Boolean)polyValue);
+                return new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaConstantBoolean((java.lang.Boolean)polyValue);
             }
 
-            throw (Exception)pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+            throw (Exception)java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -265,9 +265,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 
                 case 2:
                     // true is the neutral partner for AND.
-                    return new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaConstantBoolean(pritatix.lang.Boolean.TRUE);
+                    return new dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaConstantBoolean(java.lang.Boolean.TRUE);
                 default:
-                    throw (Exception)pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+                    throw (Exception)java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
             }
         }
 
@@ -285,7 +285,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
                 case 2:
                     return dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type.InaFormulaOperatorType.AND;
                 default:
-                    throw (Exception)pritatix.lang.Throwable.__unmap((Exception)new pritatix.lang.UnsupportedOperationException());
+                    throw (Exception)java.lang.Throwable.__unmap((Exception)new java.lang.UnsupportedOperationException());
             }
         }
 
@@ -309,7 +309,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             {
                 array[dramevel.ip.bi.bics.poly.ina.req.impl.type.InaFormulaConstantType.BOOLEAN.ordinal()] = 2;
             }
-            catch (pritatix.lang.NoSuchFieldError)
+            catch (java.lang.NoSuchFieldError)
             {
             }
 
@@ -317,7 +317,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             {
                 array[dramevel.ip.bi.bics.poly.ina.req.impl.type.InaFormulaConstantType.DOUBLE.ordinal()] = 1;
             }
-            catch (pritatix.lang.NoSuchFieldError)
+            catch (java.lang.NoSuchFieldError)
             {
             }
 
@@ -342,7 +342,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
             // A copy is returned so that callers cannot change the shared values array.
             InaFormulaFactory[] array2 = new InaFormulaFactory[length = array.Length];
             InaFormulaFactory[] result = array2;
-            pritatix.lang.System2.arraycopy((object)array, start, (object)array2, 0, length);
+            java.lang.System2.arraycopy((object)array, start, (object)array2, 0, length);
             return result;
         }
 
@@ -350,7 +350,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
         [LineNumberTable(1)]
         public static InaFormulaFactory valueOf(string name)
         {
-            return (dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaFactory)(object)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaFactory).TypeHandle), name);
+            return (dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaFactory)(object)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula.InaFormulaFactory).TypeHandle), name);
         }
 
         [Serializable]

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula
 	/// call, not stored.
 	/// </summary>
 	[Implements(new string[] {"dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaQueryObject"})]
-	public class InaFormulaMeasure : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaQueryObject
+	public class InaFormulaMeasure : java.lang.Object, dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaQueryObject
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.ina.req.impl.api.IInaMeasure measure;

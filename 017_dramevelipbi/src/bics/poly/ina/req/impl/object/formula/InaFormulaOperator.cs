@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.poly.ina.@internal.reqresp.type;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api.formula;
 
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.formula{
 /// Immutable formula node made of an operator type and its ordered argument list.
 /// </summary>
 [Implements(new string[]{"dramevel.ip.bi.bics.poly.ina.req.impl.api.formula.IInaFormulaOperator"})]
-public class InaFormulaOperator : pritatix.lang.Object, IInaFormulaOperator
+public class InaFormulaOperator : java.lang.Object, IInaFormulaOperator
 {
 	[Modifiers(Modifiers.Private | Modifiers.Final)]
 	[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/ina/req/impl/api/formula/IInaFormulaObject;>;")]

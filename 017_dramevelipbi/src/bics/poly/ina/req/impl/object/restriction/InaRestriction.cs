@@ -1,5 +1,5 @@
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api;
 using dramevel.ip.bi.bics.poly.ina.req.impl.factory.generic;

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.variable
 {
     [Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.req.impl.api.variable.IInaVariable" })]
-    public abstract class AbstractInaVariable : pritatix.lang.Object, IInaVariable
+    public abstract class AbstractInaVariable : java.lang.Object, IInaVariable
     {
         // The ID is fixed at construction and also serves as the string form. It is not checked
         // for null.
@@ -39,7 +39,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.variable
         /// 
         /// @see java.lang.Object#toString()
         /// </summary>
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {

@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.variable
         // getValue(), so both return the same store.
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1)]
-        [NameSig("getValue", "()Lbali.lang.Object;")]
+        [NameSig("getValue", "()Ljava.lang.Object;")]
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         object IInaVariableWithValue.getValue()

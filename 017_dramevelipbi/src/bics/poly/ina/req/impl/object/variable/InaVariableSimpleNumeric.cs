@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.ina.req.impl.api.variable;
 
 namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.variable
@@ -23,9 +23,9 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.variable
 		#region IInaVariableSimpleNumeric Members
 
 		[LineNumberTable(16), MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.lang.Double getValue()
+		public virtual java.lang.Double getValue()
 		{
-			return pritatix.lang.Double.valueOf(this.value);
+			return java.lang.Double.valueOf(this.value);
 		}
 		#endregion
 
@@ -33,7 +33,7 @@ namespace dramevel.ip.bi.bics.poly.ina.req.impl.@object.variable
 
 		// Bridge for the object-typed getValue of IInaVariableWithValue; it returns the same boxed
 		// Double as the typed getter.
-		[LineNumberTable(1), NameSig("getValue", "()Lbali.lang.Object;"), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), MethodImpl(MethodImplOptions.NoInlining)]
+		[LineNumberTable(1), NameSig("getValue", "()Ljava.lang.Object;"), EditorBrowsable(EditorBrowsableState.Never), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual object getValueAsObject()
 		{
 			return this.getValue();

@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention
 {
-	public class InaConventionsCapabilities : global::pritatix.lang.Object
+	public class InaConventionsCapabilities : global::java.lang.Object
 	{
 		public const string CAPABILITY = "Capability";
 

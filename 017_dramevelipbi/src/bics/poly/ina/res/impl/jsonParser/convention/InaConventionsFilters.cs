@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention
     /// Key names for filter objects in the query protocol's JSON. The strings must match the
     /// protocol's spelling exactly, including case.
     /// </summary>
-    public abstract class InaConventionsFilters : pritatix.lang.Object
+    public abstract class InaConventionsFilters : java.lang.Object
     {
         public const String DYNAMIC_FILTER = "DynamicFilter";
 

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention
 	/// Field-name constants for the analytics protocol; the string values are matched against the
 	/// protocol exactly and are case sensitive.
 	/// </summary>
-	public abstract class InaConventionsGeneral : pritatix.lang.Object
+	public abstract class InaConventionsGeneral : java.lang.Object
 	{
 		public const string NAME = "Name";
 		public const string DESCRIPTION = "Description";

@@ -2,7 +2,7 @@ using System;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention
 {
-	public class InaConventionsMeasureProperties : pritatix.lang.Object
+	public class InaConventionsMeasureProperties : java.lang.Object
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]

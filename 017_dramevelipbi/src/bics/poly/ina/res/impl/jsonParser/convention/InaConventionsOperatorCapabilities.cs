@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention
 	/// <summary>
 	/// Operator and value-kind strings used by the operator capability conventions.
 	/// </summary>
-	public class InaConventionsOperatorCapabilities : global::pritatix.lang.Object
+	public class InaConventionsOperatorCapabilities : global::java.lang.Object
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InaConventionsOperatorCapabilities() : base()

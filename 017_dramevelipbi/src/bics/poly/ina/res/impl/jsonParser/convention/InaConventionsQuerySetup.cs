@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention
 	/// <summary>
 	/// Field names for reading the query setup part of a response.
 	/// </summary>
-	public class InaConventionsQuerySetup : pritatix.lang.Object
+	public class InaConventionsQuerySetup : java.lang.Object
 	{
 		/// <summary>
 		/// The amount semantic type is exposed as an object through a property rather than as a

@@ -51,7 +51,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention {
 	 *  }
 	 * }
 	 */
-	public class InaConventionsQuerySetupHierarchy : pritatix.lang.Object {
+	public class InaConventionsQuerySetupHierarchy : java.lang.Object {
 			public InaConventionsQuerySetupHierarchy(){}
 	
 		/// <summary>

@@ -3,13 +3,13 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention {
 /// <summary>
 /// Key names used in the JSON query result response.
 /// </summary>
-public class InaConventionsResponse : pritatix.lang.Object {
+public class InaConventionsResponse : java.lang.Object {
     public const String GRIDS = "Grids";
     public const String DIMENSIONS = "Dimensions";
     public const String CELL_ARRAY_SIZES = "CellArraySizes";

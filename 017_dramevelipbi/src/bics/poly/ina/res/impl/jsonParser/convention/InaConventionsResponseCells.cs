@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention
 	/// <summary>
 	/// Key names used inside the "Cells" object of an analytics protocol response.
 	/// </summary>
-	public class InaConventionsResponseCells : pritatix.lang.Object
+	public class InaConventionsResponseCells : java.lang.Object
 	{
 		public const string UNITS = "Units";
 		

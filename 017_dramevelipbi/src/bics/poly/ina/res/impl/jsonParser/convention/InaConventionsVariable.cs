@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.jsonParser.convention
 {
-    using pritatix.lang;
+    using java.lang;
     using IKVM.Runtime;
 
     /// <summary>

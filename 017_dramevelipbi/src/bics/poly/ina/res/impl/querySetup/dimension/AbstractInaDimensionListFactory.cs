@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.conn.api.factory;
@@ -13,7 +13,7 @@ using IKVM.Attributes;
 /// Builds the dimensions described in a query-setup response; subclasses decide which dimensions to
 /// skip.
 /// </summary>
-public abstract class AbstractInaDimensionListFactory : pritatix.lang.Object
+public abstract class AbstractInaDimensionListFactory : java.lang.Object
 {
     internal IJsonObject con;
 

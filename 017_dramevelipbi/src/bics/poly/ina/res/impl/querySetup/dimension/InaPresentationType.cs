@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension
 	[global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/querySetup/dimension/InaPresentatio" +
 		"nType;>;")]
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Final | global::IKVM.Attributes.Modifiers.Super | global::IKVM.Attributes.Modifiers.Enum)]
-	public sealed class InaPresentationType : global::pritatix.lang.Enum
+	public sealed class InaPresentationType : global::java.lang.Enum
 	{
 		internal static global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension.InaPresentationType hierarchyTextType;
 		internal static global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension.InaPresentationType undefinedType;
@@ -65,7 +65,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension
 				{
 					// The candidate's own name is the receiver, so a null argument simply fails to
 					// match and ends up as UNDEFINED.
-					if (pritatix.lang.String.instancehelper_equals(type.inaName, (object)inaName))
+					if (java.lang.String.instancehelper_equals(type.inaName, (object)inaName))
 					{
 						return type;
 					}
@@ -207,7 +207,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension
 			global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension.InaPresentationType[] types = allTypes;
 			int length = types.Length;
 			dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension.InaPresentationType[] copy = new dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension.InaPresentationType[length];
-			pritatix.lang.System2.arraycopy((object)types, 0, (object)copy, 0, length);
+			java.lang.System2.arraycopy((object)types, 0, (object)copy, 0, length);
 			return copy;
 		}
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 148, 124, 124, 124, 124, 124, 124, 124, 124, 124, 125, 125, 249, 52 })]
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension
 		[global::IKVM.Attributes.LineNumberTableAttribute((ushort)1)]
 		public static global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension.InaPresentationType valueOf(string s)
 		{
-			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension.InaPresentationType)(object)global::pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaPresentationType).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.dimension.InaPresentationType)(object)global::java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaPresentationType).TypeHandle), s);
 		}
 		[global::System.Serializable]
 		[global::IKVM.Attributes.HideFromJavaAttribute]

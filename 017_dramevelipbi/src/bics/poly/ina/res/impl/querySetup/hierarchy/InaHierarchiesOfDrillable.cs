@@ -1,7 +1,7 @@
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy;
 using dramevel.ip.bi.bics.poly.ina.res.api;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.hierarchy
 {
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.hierarchy
 	/// matches).
 	/// </summary>
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.ina.res.api.IInaHierarchiesOfDrillable" })]
-	public class InaHierarchiesOfDrillable : pritatix.lang.Object, IInaHierarchiesOfDrillable
+	public class InaHierarchiesOfDrillable : java.lang.Object, IInaHierarchiesOfDrillable
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IPolyHierarchy defaultHierarchy;

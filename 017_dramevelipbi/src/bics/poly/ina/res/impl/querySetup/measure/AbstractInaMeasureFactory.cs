@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy;
@@ -19,7 +19,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 	/// Base for turning measure metadata into measures plus reserved names; subclasses supply the
 	/// per-index key, texts, property key, internal id and optional parent/level data.
 	/// </summary>
-	public abstract class AbstractInaMeasureFactory : pritatix.lang.Object
+	public abstract class AbstractInaMeasureFactory : java.lang.Object
 	{
 		internal IInaMeasureStructureProperties structurePropertiesValue;
 
@@ -128,7 +128,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 				// instead of yielding a measure without type or unit.
 				if (property == null)
 				{
-					throw new InaRuntimeException(new pritatix.lang.StringBuilder("No properties found for measure with id '").append(getMeasurePropertiesKey(key, i)).append("'").ToString());
+					throw new InaRuntimeException(new java.lang.StringBuilder("No properties found for measure with id '").append(getMeasurePropertiesKey(key, i)).append("'").ToString());
 				}
 				string internalId = getInternalId(property, i);
 				PolyValueType valueType = property.getValueType();
@@ -166,7 +166,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 				Integer integer = (Integer)iterator.next();
 				// Builds [structure id].[default hierarchy id].&[C4A#CALCn]; this needs a default
 				// hierarchy, unlike the constructor, which accepts none.
-				string reservedName = new pritatix.lang.StringBuilder("[").append(measureStructureProperties.getId()).append("].[").append(measureStructureProperties.getHierarchies().getDefaultHierarchy().getId()).append("].&[").append("C4A#CALC").append((object)integer).append("]").ToString();
+				string reservedName = new java.lang.StringBuilder("[").append(measureStructureProperties.getId()).append("].[").append(measureStructureProperties.getHierarchies().getDefaultHierarchy().getId()).append("].&[").append("C4A#CALC").append((object)integer).append("]").ToString();
 				// Appending in sorted order keeps the names in ascending number order; numbers need
 				// not start at 0 or be free of gaps.
 				arrayList.add(reservedName);

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.ina.res.api;
 
@@ -41,7 +41,7 @@ private IJsonObject getMeasureStruct(IJsonObject measureResponse)
 		i++;
 	}
 	// Reached when no dimension is a measure dimension; the message includes the whole response.
-	throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException(new pritatix.lang.StringBuilder("Could not find the measures structure in the response: ").append(measureResponse).ToString()));
+	throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException(new java.lang.StringBuilder("Could not find the measures structure in the response: ").append(measureResponse).ToString()));
 }
 
 [LineNumberTable(new byte[]
@@ -90,7 +90,7 @@ internal override string getMeasurePropertiesKey(string measureId, int idx)
 	InaCubeMeasureFactory _this = this;
 	// The field read is the structure id followed by ".ID", so a structure id "M" reads the
 	// integer "M.ID", and 5 comes back as "5".
-	return pritatix.lang.String.valueOf(this.members.getJSONObject(idx).getInt(new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)_this.measureStructureProperties.getId())).append(".ID").ToString()));
+	return java.lang.String.valueOf(this.members.getJSONObject(idx).getInt(new java.lang.StringBuilder(java.lang.String.valueOf((object)_this.measureStructureProperties.getId())).append(".ID").ToString()));
 }
 
 [LineNumberTable(50), MethodImpl(MethodImplOptions.NoInlining)]
@@ -110,7 +110,7 @@ internal override bool hasParentIndices()
 [LineNumberTable(60), MethodImpl(MethodImplOptions.NoInlining)]
 internal override int getParentIndex(int idx)
 {
-	throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Cube response does not contain ParentIndexes values"));
+	throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException("Cube response does not contain ParentIndexes values"));
 }
 
 internal override int getDisplayLevel(int idx)

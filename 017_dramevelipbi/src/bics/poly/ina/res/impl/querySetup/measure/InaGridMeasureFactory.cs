@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
             // With no id presentation there is no id column, and getInternalId falls back to the
             // measure properties.
             return
-                new global::pritatix.lang.Boolean(idPresentation == null ? true : false).booleanValue()
+                new global::java.lang.Boolean(idPresentation == null ? true : false).booleanValue()
                     ? null
                     : jsonDimension.getJSONObjectWithEntry("Name", idPresentation.getId()).getJSONArray("Values");
         }
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
             // QueryDataCellReferences is optional in the Cells object; when it is absent,
             // getMeasurePropertiesKey uses the fully qualified key.
             return
-                new global::pritatix.lang.Boolean(!gridJson.getJSONObject("Cells").has("QueryDataCellReferences")
+                new global::java.lang.Boolean(!gridJson.getJSONObject("Cells").has("QueryDataCellReferences")
                                              ? false
                                              : true).booleanValue()
                        ? gridJson.getJSONObject("Cells").getJSONObject("QueryDataCellReferences").getJSONArray("Values")
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
             // An empty text falls back to the key, so a member with key "K1" and text "" shows
             // "K1".
             return
-                new global::pritatix.lang.Boolean(pritatix.lang.String.instancehelper_isEmpty(texts.getString(ordinal))
+                new global::java.lang.Boolean(java.lang.String.instancehelper_isEmpty(texts.getString(ordinal))
                                              ? false
                                              : true).booleanValue()
                        ? texts.getString(ordinal)

@@ -5,7 +5,7 @@ using dramevel.ip.bi.bics.poly.api.util;
 using dramevel.ip.bi.bics.poly.ina.res.api;
 using dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.hierarchy;
 using dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation;
-using pritatix.lang;
+using java.lang;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 {
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 	/// The Ina measure structure independent properties hold all the configurable settings which are valid
 	/// across all related measure structure.
 	/// </remarks>
-	public class InaMeasureStructureProperties : pritatix.lang.Object, IInaMeasureStructureProperties
+	public class InaMeasureStructureProperties : java.lang.Object, IInaMeasureStructureProperties
 	{
 		/// <summary>The id of this (measure) structure</summary>
 		private readonly string id;

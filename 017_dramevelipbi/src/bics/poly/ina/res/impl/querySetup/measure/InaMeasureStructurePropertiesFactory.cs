@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 {
 	[Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/querySetup/measure/InaMeasureStructurePropertiesFactory;>;")]
 	[Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-	public sealed class InaMeasureStructurePropertiesFactory : pritatix.lang.Enum
+	public sealed class InaMeasureStructurePropertiesFactory : java.lang.Enum
 	{
 		internal static InaMeasureStructurePropertiesFactory instance;
 
@@ -116,7 +116,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 			InaMeasureStructurePropertiesFactory[] source = allValues;
 			int length = source.Length;
 			InaMeasureStructurePropertiesFactory[] copy = new InaMeasureStructurePropertiesFactory[length];
-			pritatix.lang.System2.arraycopy(source, 0, copy, 0, length);
+			java.lang.System2.arraycopy(source, 0, copy, 0, length);
 			return copy;
 		}
 
@@ -124,7 +124,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 		[LineNumberTable(1)]
 		public static InaMeasureStructurePropertiesFactory valueOf(string s)
 		{
-			return (InaMeasureStructurePropertiesFactory)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMeasureStructurePropertiesFactory).TypeHandle), s);
+			return (InaMeasureStructurePropertiesFactory)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaMeasureStructurePropertiesFactory).TypeHandle), s);
 		}
 
 		[Serializable]

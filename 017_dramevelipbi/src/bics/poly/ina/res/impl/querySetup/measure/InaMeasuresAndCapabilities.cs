@@ -1,10 +1,10 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.capabilities.query;
 using dramevel.ip.bi.bics.poly.api.response.querySetup;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure
 {
-	public class InaMeasuresAndCapabilities : pritatix.lang.Object, IPolyMeasuresAndCapabilities
+	public class InaMeasuresAndCapabilities : java.lang.Object, IPolyMeasuresAndCapabilities
 	{
 		private List measures;
 

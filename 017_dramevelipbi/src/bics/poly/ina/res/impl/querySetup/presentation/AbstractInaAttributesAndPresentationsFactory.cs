@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 	/// JSON serialization ("oj") of a variant of a dimension.
 	/// </p>
 	/// </summary>
-	public abstract class AbstractInaAttributesAndPresentationsFactory : pritatix.lang.Object {
+	public abstract class AbstractInaAttributesAndPresentationsFactory : java.lang.Object {
 		internal IJsonObject oj;
 
 		public AbstractInaAttributesAndPresentationsFactory(IJsonObject drillable) {
@@ -40,17 +40,17 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 
 			// atributes may depend on other attirbutes (src/target)
 			// to allow references, we store all attribute types in a map
-			pritatix.util.Map presentationTypesByName = new pritatix.util.HashMap();
+			java.util.Map presentationTypesByName = new java.util.HashMap();
 
 			IJsonArray defaultResultSetPresentationsJa = AttributeHierarchyDefaultResultSetAttributes;
 
 			// Drillable should be in OJ format so that getJSONArray() should return array of
 			// objects that describe each attribute
-			pritatix.util.Iterator iter = JsonUtils.asJsonObjectIterable(oj.getJSONArray("Attributes")).iterator();
+			java.util.Iterator iter = JsonUtils.asJsonObjectIterable(oj.getJSONArray("Attributes")).iterator();
 			while (iter.hasNext()) {
 				IJsonObject attributeDescriptor = (IJsonObject) iter.next();
 
-				AttributeInfo attributeInfo = CreateAttributeInfo(attributeDescriptor, pritatix.util.Collections.emptyMap());
+				AttributeInfo attributeInfo = CreateAttributeInfo(attributeDescriptor, java.util.Collections.emptyMap());
 
 				// This records every attribute's Poly presentation type by name, including
 				// attributes that are not presentations, so that hierarchy children can resolve
@@ -87,7 +87,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 
 			// handle specified defaults for result set, this (obviously) overrides
 			// the automatically defined once by creation of attributes
-			pritatix.util.Iterator c = JsonUtils.asStringIterable(defaultResultSetPresentationsJa).iterator();
+			java.util.Iterator c = JsonUtils.asStringIterable(defaultResultSetPresentationsJa).iterator();
 			while (c.hasNext()) {
 				string defaultPresentationName = (string) c.next();
 
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 		/// <param name="defaultResultSetPresentations"> </param>
 		/// <param name="defaultPresentationType"> the presentation type to use for this
 		/// attributes' default presentation </param>
-		protected internal abstract IPolyAttribute createAttribute(string attributeKey, string attributeText, PolyValueType attributeDataType, pritatix.util.List attributePresentations, pritatix.util.List defaultResultSetPresentations, PolyPresentationType defaultPresentationType);
+		protected internal abstract IPolyAttribute createAttribute(string attributeKey, string attributeText, PolyValueType attributeDataType, java.util.List attributePresentations, java.util.List defaultResultSetPresentations, PolyPresentationType defaultPresentationType);
 
 		/// <summary>
 		/// Queries the ancillary factory - shall never be null.
@@ -159,7 +159,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 		/// pass gives an empty map because no types are known yet, and the hierarchy pass gives the
 		/// map filled by the first pass.
 		/// </summary>
-		private AttributeInfo CreateAttributeInfo(IJsonObject attributeDescriptor, pritatix.util.Map presentationTypesByName) {
+		private AttributeInfo CreateAttributeInfo(IJsonObject attributeDescriptor, java.util.Map presentationTypesByName) {
 			return new AttributeInfo(drillable, attributeDescriptor, getAncillaryFactory(), presentationTypesByName);
 		}
 
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 			}
 		}
 
-		private void AddAttributeIfCreated(pritatix.util.List attributes, AttributeInfo attributeInfo) {
+		private void AddAttributeIfCreated(java.util.List attributes, AttributeInfo attributeInfo) {
 			// The subclass may return null to decline an attribute. In that case nothing is added.
 			IPolyAttribute attribute = createAttribute(attributeInfo);
 			if (attribute != null)
@@ -206,8 +206,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 		/// </summary>
 		private void handleDefaultResultSetPresentation(string defaultPresentationName, InaAttributesAndPresentationsOfDrillable attributesAndPresentations) {
 			{
-				pritatix.util.List currentDefaultPresentations = attributesAndPresentations.getDefaultResultSetPresentations();
-				pritatix.util.Iterator iter = attributesAndPresentations.getDimensionPresentations().iterator();
+				java.util.List currentDefaultPresentations = attributesAndPresentations.getDefaultResultSetPresentations();
+				java.util.Iterator iter = attributesAndPresentations.getDimensionPresentations().iterator();
 				while (iter.hasNext()) {
 					IPolyPresentation presentation = (IPolyPresentation) iter.next();
 					if (string.Equals(presentation.getId(), defaultPresentationName)) {
@@ -237,7 +237,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 					}
 				}
 				else {
-					throw new pritatix.lang.IllegalStateException();
+					throw new java.lang.IllegalStateException();
 				}
 			}
 		}
@@ -345,7 +345,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 			return !a.has(b) ? null : a.getJSONArray(b);
 		}
 
-		internal sealed class AttributeInfo : pritatix.lang.Object {
+		internal sealed class AttributeInfo : java.lang.Object {
 			private readonly IPolyInfoObjectAncillaryFactory ancillaryFactory;
 			private readonly IJsonObject drillable;
 			internal readonly InaPresentationType presentationType;
@@ -353,8 +353,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 			private readonly string text;
 			private readonly PolyValueType dataType;
 			private readonly PolyPresentationType defaultTextPresentationType;
-			private readonly pritatix.util.List presentations;
-			private readonly pritatix.util.List defaultResultSetPresentations;
+			private readonly java.util.List presentations;
+			private readonly java.util.List defaultResultSetPresentations;
 
 			public bool isPresentation() {
 				// presentationType is null, not UNDEFINED, when the descriptor has no
@@ -366,7 +366,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 				}
 			}
 
-			public AttributeInfo(IJsonObject drillable, IJsonObject jsonObject, IPolyInfoObjectAncillaryFactory ancillaryFactory, pritatix.util.Map defaultTextPresentationTypeMap) {
+			public AttributeInfo(IJsonObject drillable, IJsonObject jsonObject, IPolyInfoObjectAncillaryFactory ancillaryFactory, java.util.Map defaultTextPresentationTypeMap) {
 				this.ancillaryFactory = ancillaryFactory;
 				this.drillable = drillable;
 				string presentationType = getStringOrNull(jsonObject, "PresentationType");
@@ -399,11 +399,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 				return dataType != null ? dataType : PolyValueType.STRING;
 			}
 
-			public pritatix.util.List getPresentations() {
+			public java.util.List getPresentations() {
 				return presentations;
 			}
 
-			public pritatix.util.List getDefaultResultSetPresentations() {
+			public java.util.List getDefaultResultSetPresentations() {
 				return defaultResultSetPresentations;
 			}
 
@@ -416,13 +416,13 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 				return jsonObject.has(name) ? jsonObject.getString(name) : null;
 			}
 
-			private pritatix.util.List parsePresentations(IJsonObject jsonObject, pritatix.util.Map defaultTextPresentationTypeMap, string defaultKeyAttr) {
-				pritatix.lang.Iterable presentationKeyIterable = JsonUtils.asStringIterable(GetJsonArrayOrNull(jsonObject, "AttributeNames"));
+			private java.util.List parsePresentations(IJsonObject jsonObject, java.util.Map defaultTextPresentationTypeMap, string defaultKeyAttr) {
+				java.lang.Iterable presentationKeyIterable = JsonUtils.asStringIterable(GetJsonArrayOrNull(jsonObject, "AttributeNames"));
 				return parsePresentations(presentationKeyIterable, defaultTextPresentationTypeMap, defaultKeyAttr);
 			}
 
-			private pritatix.util.List parseDefaultResultSetPresentations(IJsonObject jsonObject, pritatix.util.Map defaultTextPresentationTypeMap, string defaultKeyAttr) {
-				pritatix.lang.Iterable presentationKeyIterable = JsonUtils.asStringIterable(GetJsonArrayOrNull(jsonObject, "DefaultResultSetAttributes"));
+			private java.util.List parseDefaultResultSetPresentations(IJsonObject jsonObject, java.util.Map defaultTextPresentationTypeMap, string defaultKeyAttr) {
+				java.lang.Iterable presentationKeyIterable = JsonUtils.asStringIterable(GetJsonArrayOrNull(jsonObject, "DefaultResultSetAttributes"));
 				return parsePresentations(presentationKeyIterable, defaultTextPresentationTypeMap, defaultKeyAttr);
 			}
 
@@ -439,11 +439,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 				}
 			}
 
-			private bool contains(pritatix.lang.Iterable stringIterable, string str) {
+			private bool contains(java.lang.Iterable stringIterable, string str) {
 				if (stringIterable == null) {
 					return false;
 				}
-				pritatix.util.Iterator iterator = stringIterable.iterator();
+				java.util.Iterator iterator = stringIterable.iterator();
 				while (iterator.hasNext()) {
 					string eachStr = (string) iterator.next();
 					// This is a null-aware comparison, so a null entry matches a null key.
@@ -454,9 +454,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 				return false;
 			}
 
-			private pritatix.util.List parsePresentations(pritatix.lang.Iterable presentationKeyIterable, pritatix.util.Map defaultTextPresentationTypeMap, string defaultKeyAttr) {
-				pritatix.util.ArrayList presentations = new pritatix.util.ArrayList();
-				pritatix.util.Iterator iterator = presentationKeyIterable.iterator();
+			private java.util.List parsePresentations(java.lang.Iterable presentationKeyIterable, java.util.Map defaultTextPresentationTypeMap, string defaultKeyAttr) {
+				java.util.ArrayList presentations = new java.util.ArrayList();
+				java.util.Iterator iterator = presentationKeyIterable.iterator();
 				while (iterator.hasNext()) {
 					string eachPresentationKey = (string) iterator.next();
 					// A name equal to the descriptor's DefaultKeyAttribute is forced to KEY. Any
@@ -478,7 +478,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation {
 			}
 
 			public override string ToString() {
-				return (new pritatix.lang.StringBuilder("AttributeInfo [key=")).append(key).append(", text=").append(text).append(", dataType=").append((object) dataType).append("]").ToString();
+				return (new java.lang.StringBuilder("AttributeInfo [key=")).append(key).append(", text=").append(text).append(", dataType=").append((object) dataType).append("]").ToString();
 			}
 		}
 	}

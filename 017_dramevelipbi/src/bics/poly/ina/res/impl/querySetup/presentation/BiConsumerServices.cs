@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation
 		}
 		
 		[Signature("(Ljava/lang/String;Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/api/types/PolyValueType;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;)TAttributeT;")]
-		protected internal override dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute createAttribute(string key, string text, dramevel.ip.bi.bics.poly.api.types.PolyValueType dataType, pritatix.util.List presentations, pritatix.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType)
+		protected internal override dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyAttribute createAttribute(string key, string text, dramevel.ip.bi.bics.poly.api.types.PolyValueType dataType, java.util.List presentations, java.util.List resultSetPresentations, dramevel.ip.bi.bics.poly.api.types.PolyPresentationType defaultTextPresentationType)
 		{
 			// Returns null for every call, so callers in the base factory get no attribute objects
 			// for measures.
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation
 			// For measures, the dimension presentations are also added to the hierarchy
 			// presentations. This step must come after the base object has filled its dimension
 			// presentations.
-			a.getHierarchyPresentations().addAll((pritatix.util.Collection)(pritatix.util.List)a.getDimensionPresentations());
+			a.getHierarchyPresentations().addAll((java.util.Collection)(java.util.List)a.getDimensionPresentations());
 			return a;
 		}
 	}
@@ -81,7 +81,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.designtime.model.cube
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.currency
 {
 	[Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit", "dramevel.ip.bi.base.application.base.impl.IDestructible" })]
-	public abstract class RsCurrencyUnitBase : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit, dramevel.ip.bi.@base.application.@base.impl.IDestructible
+	public abstract class RsCurrencyUnitBase : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit, dramevel.ip.bi.@base.application.@base.impl.IDestructible
 	{
 		private bool formatted;
 		
@@ -298,7 +298,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 		}
 		
 		[LineNumberTable(312)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			string formatted = getFormatted();
@@ -308,7 +308,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 		
 		[InnerClass(null, Modifiers.Static)]
 		[SourceFile("RsCurrencyUnitBase.java")]
-		internal sealed class FractionStrings : pritatix.lang.Object
+		internal sealed class FractionStrings : java.lang.Object
 		{
 			
 			internal dramevel.ip.bi.util.builder.bi.BiStringBuilder numerator;
@@ -351,7 +351,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 					// power 1, "m" and "s", give "ms".
 					if (numerator == null)
 					{
-						numerator = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNotReusable(Util.getClassFromTypeHandle(typeof(RsCurrencyUnitBase).TypeHandle), new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(unit.getText())).append("^").append(power).ToString());
+						numerator = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNotReusable(Util.getClassFromTypeHandle(typeof(RsCurrencyUnitBase).TypeHandle), new java.lang.StringBuilder(java.lang.String.valueOf(unit.getText())).append("^").append(power).ToString());
 					}
 					else
 					{
@@ -373,7 +373,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 				{
 					if (denominator == null)
 					{
-						denominator = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNotReusable(Util.getClassFromTypeHandle(typeof(RsCurrencyUnitBase).TypeHandle), new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(unit.getText())).append("^").append(-power).ToString());
+						denominator = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNotReusable(Util.getClassFromTypeHandle(typeof(RsCurrencyUnitBase).TypeHandle), new java.lang.StringBuilder(java.lang.String.valueOf(unit.getText())).append("^").append(-power).ToString());
 					}
 					else
 					{
@@ -421,7 +421,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 			}
 			
 			[LineNumberTable(137)]
-			[NameSig("toString", "()Lbali.lang.String;")]
+			[NameSig("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
 				return this.getString(false);
@@ -444,7 +444,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 				}
 				if (numerator != null && denominator != null)
 				{
-					return new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf(numerator.resolve())).append(" / ").append(denominator.resolve()).ToString();
+					return new java.lang.StringBuilder(java.lang.String.valueOf(numerator.resolve())).append(" / ").append(denominator.resolve()).ToString();
 				}
 				if (numerator != null)
 				{
@@ -454,9 +454,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.curre
 				// text shown after a number, "1 / h" otherwise.
 				if (dividingLineAfter)
 				{
-					return new pritatix.lang.StringBuilder("/ ").append(denominator.resolve()).ToString();
+					return new java.lang.StringBuilder("/ ").append(denominator.resolve()).ToString();
 				}
-				return new pritatix.lang.StringBuilder("1 / ").append(denominator.resolve()).ToString();
+				return new java.lang.StringBuilder("1 / ").append(denominator.resolve()).ToString();
 			}
 		}
 	}

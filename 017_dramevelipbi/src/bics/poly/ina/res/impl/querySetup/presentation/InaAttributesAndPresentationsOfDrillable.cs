@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.ina.res.api;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.presentation
 	{
 		"dramevel.ip.bi.bics.poly.ina.res.api.IInaAttributesAndPresentationsOfDrillable"
 	})]
-	public class InaAttributesAndPresentationsOfDrillable : pritatix.lang.Object, IInaAttributesAndPresentationsOfDrillable
+	public class InaAttributesAndPresentationsOfDrillable : java.lang.Object, IInaAttributesAndPresentationsOfDrillable
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/api/query/infoObject/presentation/IPolyPresentation;>;")]

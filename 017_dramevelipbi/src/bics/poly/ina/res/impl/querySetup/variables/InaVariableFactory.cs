@@ -16,16 +16,16 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 187, 113, 112, 136, 108, 102, 103, 105, 115, 108, 165, 127, 15, 110, 110, 110, 120, 110, 127, 6, 104, 108, 99, 113, 99, 101, 163, 120, 99, 127, 6, 116, 138, 108, 159, 20, 108, 120, 103, 99, 127, 6, 115, 120, 110, 110, 104, 117, 127, 6, 103, 103, 127, 3, 110, 110, 104, 113, 17, 209, 103, 111, 175, 127, 6, 127, 10, 127, 6, 250, 44, 244, 87, 127, 6, 103, 113, 110, 113, 110, 118, 110, 113, 110, 104, 107, 113, 103, 229, 60, 241, 74, 159, 0, 107, 109, 101, 107, 120, 110, 113, 142, 201, 103, 144, 108, 110, 127, 20, 101, 255, 18, 159, 150, 240, 160, 110 })]
 		[global::IKVM.Attributes.Signature("<T::Lcom/sap/ip/bi/bics/poly/api/query/variable/IPolyVariable;>(Lcom/sap/ip/bi/bics/poly/api/factory/additionalObjects/IPolyVariableFactory<TT;" + ">;Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnDimensionFactory<+Lcom/sap/ip/bi/bi" + "cs/poly/api/query/infoObject/IPolyDimension;+Lcom/sap/ip/bi/bics/poly/api/query/infoOb" + "ject/IPolyAttribute;>;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObj" + "ect/IPolyDimension;>;)Ljava/util/List<+TT;>;")]
-		public virtual pritatix.util.List newVariables(dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyVariableFactory variableFactory, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory dimensionFactory, pritatix.util.List dimensions)
+		public virtual java.util.List newVariables(dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyVariableFactory variableFactory, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory dimensionFactory, java.util.List dimensions)
 		{
 			global::dramevel.ip.bi.bics.json.api.IJsonObject cube = this.querySetupResponse.getJSONObject("Cube");
 			// A reply with no "Variables" key yields an empty list instead of an error.
 			if (!cube.has("Variables"))
 			{
-				return pritatix.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
 			global::dramevel.ip.bi.bics.json.api.IJsonArray variableArray = cube.getJSONArray("Variables");
-			pritatix.util.List result = new pritatix.util.ArrayList();
+			java.util.List result = new java.util.ArrayList();
 			for (int index = 0; index < variableArray.length(); index++)
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonObject variable = variableArray.getJSONObject(index);
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 				{
 					string dimensionIdOfVariable = variable.getJSONObject("DimensionReference").getString
 						("Name");
-					pritatix.util.List selection = new pritatix.util.ArrayList();
+					java.util.List selection = new java.util.ArrayList();
 					string fieldName = null;
 					dramevel.ip.bi.bics.json.api.IJsonObject values = !variable.has("Values") ? null : variable.getJSONObject
 						("Values");
@@ -115,8 +115,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 								("Elements").getJSONObject(indexSelection);
 							string lowValue = !selectionJson.has("Low") ? null : selectionJson.getString("Low"
 								);
-							pritatix.util.List supplementaryKeyValues = new pritatix.util.ArrayList();
-							pritatix.util.List supplementaryKeyIds = new pritatix.util.ArrayList();
+							java.util.List supplementaryKeyValues = new java.util.ArrayList();
+							java.util.List supplementaryKeyIds = new java.util.ArrayList();
 							// Supplements are read only when the element has LowSupplements and
 							// the operand has SupplementsFieldNames; the two arrays are paired by
 							// index, so the field-name array must be at least as long as the
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 							}
 						}
 					}
-					pritatix.util.List capabilities = this.getCapabilities(filterCapability
+					java.util.List capabilities = this.getCapabilities(filterCapability
 						, multipleValues, subType == global::dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType
 						.NODE);
 					global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension;
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 					// and that stops the whole parse.
 					if (dimension == null)
 					{
-						throw new pritatix.lang.IllegalStateException("Dimension not Found");
+						throw new java.lang.IllegalStateException("Dimension not Found");
 					}
 					if (subType == dramevel.ip.bi.bics.poly.api.types.PolyVariableSubType.HIERARCHY)
 					{
@@ -248,7 +248,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 		/// absent or the array is empty.
 		/// </summary>
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 160, 69, 112, 130, 108 })]
-		private pritatix.lang.Double getDefaultVariableOfNumericValue(dramevel.ip.bi.bics.json.api.IJsonObject
+		private java.lang.Double getDefaultVariableOfNumericValue(dramevel.ip.bi.bics.json.api.IJsonObject
 			 variable)
 		{
 			if (!variable.has("SimpleNumericValues"))
@@ -257,7 +257,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 			}
 			dramevel.ip.bi.bics.json.api.IJsonArray simpleNumericValuesArray = variable.getJSONArray
 				("SimpleNumericValues");
-			return simpleNumericValuesArray.length() != 0 ? pritatix.lang.Double.valueOf(simpleNumericValuesArray.getDouble
+			return simpleNumericValuesArray.length() != 0 ? java.lang.Double.valueOf(simpleNumericValuesArray.getDouble
 				(0)) : null;
 		}
 
@@ -266,8 +266,8 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
  "tring;Ljava/util/List<Ljava/lang/String;>;)Lcom/sap/ip/bi/bics/poly/api/query/variab" +
  "le/IPolyVariableValue;")]
 		private dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariableValue createPolyVariableValue(string
-			 lowValue, pritatix.util.List supplementaryKeyValues, string highValue, 
-			bool isExcluding, string comparison, pritatix.util.List supplementaryKeyIds
+			 lowValue, java.util.List supplementaryKeyValues, string highValue, 
+			bool isExcluding, string comparison, java.util.List supplementaryKeyIds
 			)
 		{
 			return new global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables.InaVariableFactory_1
@@ -281,10 +281,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 		/// </summary>
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 159, 101, 102, 102, 102, 140, 102, 140, 112, 108, 117, 108, 117, 140 })]
 		[global::IKVM.Attributes.Signature("(Ljava/lang/String;ZZ)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/a" + "pi/types/PolyVariableSelectionCapability;>;")]
-		private pritatix.util.List getCapabilities(string capability, bool multipleValues
+		private java.util.List getCapabilities(string capability, bool multipleValues
 			, bool nodeSelection)
 		{
-			pritatix.util.List results = new pritatix.util.ArrayList();
+			java.util.List results = new java.util.ArrayList();
 			if (multipleValues)
 			{
 				results.add(dramevel.ip.bi.bics.poly.api.types.PolyVariableSelectionCapability
@@ -331,7 +331,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
  "ility;>;)TDimensionT;")]
 		private global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension newDimension
 			(dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory dimensionFactory, string 
-			dimensionId, pritatix.util.List capabilities)
+			dimensionId, java.util.List capabilities)
 		{
 			global::dramevel.ip.bi.bics.json.api.IJsonArray dimensionArray = this.querySetupResponse.getJSONObject
 				("Cube").getJSONArray("Dimensions");
@@ -357,9 +357,9 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 		[global::IKVM.Attributes.Signature("(Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/infoObjec" +
  "t/IPolyDimension;>;)Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;")]
 		private dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension getDimension
-			(string dimensionId, pritatix.util.List dimensions)
+			(string dimensionId, java.util.List dimensions)
 		{
-			for (pritatix.util.Iterator iterator = dimensions.iterator(); iterator
+			for (java.util.Iterator iterator = dimensions.iterator(); iterator
 				.hasNext(); )
 			{
 				dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension = (dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension
@@ -389,10 +389,10 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
  "/poly/conn/api/factory/IConnDimensionFactory<+Lcom/sap/ip/bi/bics/poly/api/query/in" +
  "foObject/IPolyDimension;+Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute" +
  ";>;)Ljava/util/List<+TT;>;")]
-		public virtual pritatix.util.List newVariables(dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyVariableFactory variableFactory, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory dimensionFactory)
+		public virtual java.util.List newVariables(dramevel.ip.bi.bics.poly.api.factory.additionalObjects.IPolyVariableFactory variableFactory, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDimensionFactory dimensionFactory)
 		{
 			return this.newVariables(variableFactory, dimensionFactory
-				, pritatix.util.Collections.EMPTY_LIST);
+				, java.util.Collections.EMPTY_LIST);
 		}
 
 		/// <summary>

@@ -11,14 +11,14 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 	/// returned as given, including null lists.
 	/// </summary>
 	[Modifiers(Modifiers.Synchronized), InnerClass(null, 0), Implements(new string[]{"dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariableValue"}), EnclosingMethod("dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables.InaVariableFactory", "createPolyVariableValue", "(Ljava.lang.String;Ljava.util.List;Ljava.lang.String;ZLjava.lang.String;Ljava.util.List;)Ldramevel.ip.bi.bics.poly.api.query.variable.IPolyVariableValue;"), SourceFile("InaVariableFactory.java")]
-	internal sealed class InaVariableFactory_1 : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariableValue
+	internal sealed class InaVariableFactory_1 : java.lang.Object, dramevel.ip.bi.bics.poly.api.query.variable.IPolyVariableValue
 	{
 		[Modifiers(Modifiers.Final | Modifiers.Synthetic)]
 		internal InaVariableFactory outer;
 		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
 		private string lowValue;
 		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
-		private pritatix.util.List lowSupplements;
+		private java.util.List lowSupplements;
 		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
 		private string highValue;
 		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
@@ -26,11 +26,11 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
 		private string comparisonOperator;
 		[Modifiers(Modifiers.Private | Modifiers.Final | Modifiers.Synthetic)]
-		private pritatix.util.List supplementsFieldNames;
+		private java.util.List supplementsFieldNames;
 
 		[LineNumberTable(192)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal InaVariableFactory_1(InaVariableFactory outer, string lowValue, pritatix.util.List lowSupplements, string highValue, bool excluding, string comparisonOperator, pritatix.util.List supplementsFieldNames)
+		internal InaVariableFactory_1(InaVariableFactory outer, string lowValue, java.util.List lowSupplements, string highValue, bool excluding, string comparisonOperator, java.util.List supplementsFieldNames)
 		{
 			// The flag round-trips the bool through an int; the stored value always equals the
 			// argument.
@@ -50,7 +50,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 		}
 
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		public pritatix.util.List getLowSupplements()
+		public java.util.List getLowSupplements()
 		{
 			return lowSupplements;
 		}
@@ -71,17 +71,17 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public dramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator getComparisonOperator()
 		{
-			if (pritatix.lang.String.instancehelper_equals(comparisonOperator, "EQUAL"))
+			if (java.lang.String.instancehelper_equals(comparisonOperator, "EQUAL"))
 			{
 				return dramevel.ip.bi.bics.poly.api.types.PolyFilterCompareOperator.EQUAL;
 			}
-			if (pritatix.lang.String.instancehelper_equals(comparisonOperator, "BETWEEN"))
+			if (java.lang.String.instancehelper_equals(comparisonOperator, "BETWEEN"))
 			{
 				return dramevel.ip.bi.bics.poly.api.types.PolyFilterRangeOperator.BETWEEN;
 			}
 			// "MATCH" maps to the pattern operator, not a compare operator, so callers must not
 			// assume a compare type here.
-			if (pritatix.lang.String.instancehelper_equals(comparisonOperator, "MATCH"))
+			if (java.lang.String.instancehelper_equals(comparisonOperator, "MATCH"))
 			{
 				return dramevel.ip.bi.bics.poly.api.types.PolyFilterPatternOperator.PATTERN;
 			}
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.variables
 		}
 
 		[Signature("()Ljava/util/List<Ljava/lang/String;>;")]
-		public pritatix.util.List getSupplementsFieldNames()
+		public java.util.List getSupplementsFieldNames()
 		{
 			return supplementsFieldNames;
 		}

@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory {
         /// IPolyQueryId subtype.
         /// </summary>
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryId;>;)Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnQueryIdFactory;")]
-        global::dramevel.ip.bi.bics.poly.conn.api.factory.IConnQueryIdFactory newQueryIdFactory(global::pritatix.util.List l);
+        global::dramevel.ip.bi.bics.poly.conn.api.factory.IConnQueryIdFactory newQueryIdFactory(global::java.util.List l);
         
         /// <summary>
         /// Allocates a jagged array whose rows are AttributeMemberT arrays, because generic arrays

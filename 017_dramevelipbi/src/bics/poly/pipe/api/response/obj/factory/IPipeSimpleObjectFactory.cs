@@ -15,22 +15,22 @@ namespace dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory {
         // members. The list element type is bounded by IPolyAttributeMember, so the list may hold
         // any of its subtypes.
         [global::IKVM.Attributes.SignatureAttribute("(TDimensionT;Ljava/lang/Object;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;)TMemberT;")]
-        global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, object o, string s1, string s2, global::pritatix.util.List l);
+        global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, object o, string s1, string s2, global::java.util.List l);
         
         // Long form with six strings. The strings are positional, so callers must keep the same
         // order in both overloads.
         [global::IKVM.Attributes.SignatureAttribute("(TDimensionT;Ljava/lang/Object;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;)TMemberT;")]
-        global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, object o, string s1, string s2, string s3, string s4, string s5, string s6, global::pritatix.util.List l);
+        global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newMember(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, object o, string s1, string s2, string s3, string s4, string s5, string s6, global::java.util.List l);
         
         // Creates a hierarchy node. It takes the hierarchy, a parent MemberT, a flag and two ints;
         // the parent must be of the same MemberT type as the result.
         [global::IKVM.Attributes.SignatureAttribute("(TDimensionT;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;TMemberT;ZII)TMemberT;")]
-        global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, global::pritatix.util.List l, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2);
+        global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, global::java.util.List l, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2);
         
         // Same as the shorter newNode but with eight strings instead of four. All other parameters
         // keep their order.
         [global::IKVM.Attributes.SignatureAttribute("(TDimensionT;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>;Lcom/sap/ip/bi/bics/poly/api/query/infoObject/hierarchy/IPolyHierarchy;TMemberT;ZII)TMemberT;")]
-        global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, string s5, string s6, string s7, string s8, global::pritatix.util.List l, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2);
+        global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember newNode(global::dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension ipd, string s1, string s2, string s3, string s4, string s5, string s6, string s7, string s8, global::java.util.List l, global::dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy.IPolyHierarchy iph, global::dramevel.ip.bi.bics.poly.api.query.member.drillable.IPolyDrillableMember ipdm, bool b, int i1, int i2);
         
         // Minimal attribute member: the attribute plus the key object.
         [global::IKVM.Attributes.SignatureAttribute("(TAttributeT;Ljava/lang/Object;)TAttributeMemberT;")]

@@ -14,6 +14,6 @@ namespace dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory {
         /// tuple layout the cells are read against.
         /// </summary>
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxisMapList<+Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;>;)Ljava/util/List<TT;>;")]
-        global::pritatix.util.List newDataCellList(global::dramevel.ip.bi.bics.poly.api.util.PolyAxisMapList paml);
+        global::java.util.List newDataCellList(global::dramevel.ip.bi.bics.poly.api.util.PolyAxisMapList paml);
     }
 }

@@ -6,7 +6,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
 	/// built with.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.conn.api.factory.IConnPresentationFactory" })]
-	public abstract class AbstractPipeMemberFactory : pritatix.lang.Object, dramevel.ip.bi.bics.poly.conn.api.factory.IConnPresentationFactory
+	public abstract class AbstractPipeMemberFactory : java.lang.Object, dramevel.ip.bi.bics.poly.conn.api.factory.IConnPresentationFactory
 	{
 		
 		internal dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties m_properties;
@@ -36,14 +36,14 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
 		public virtual dramevel.ip.bi.bics.poly.api.types.PolyPresentationType getPresentationType(string id)
 		{
 			// Presentations are read fresh on each call, so changes to the properties are seen.
-			pritatix.util.List presentations = this.properties.getPresentations();
-			pritatix.util.Iterator iterator = presentations.iterator();
+			java.util.List presentations = this.properties.getPresentations();
+			java.util.Iterator iterator = presentations.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation presentation = (dramevel.ip.bi.bics.poly.api.query.infoObject.presentation.IPolyPresentation) iterator.next();
 				// The first presentation whose id equals the given id wins. An id with no match
 				// yields null.
-				if (pritatix.lang.String.instancehelper_equals(presentation.getId(), id))
+				if (java.lang.String.instancehelper_equals(presentation.getId(), id))
 				{
 					return presentation.getPresentationType();
 				}

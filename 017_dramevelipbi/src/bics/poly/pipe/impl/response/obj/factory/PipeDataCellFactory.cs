@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
     {
         "dramevel.ip.bi.bics.poly.conn.api.factory.IConnDataCellFactory"
     })]
-    public class PipeDataCellFactory : pritatix.lang.Object, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDataCellFactory
+    public class PipeDataCellFactory : java.lang.Object, dramevel.ip.bi.bics.poly.conn.api.factory.IConnDataCellFactory
     {
         private dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure measure;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using pritatix;
+using java;
 
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
@@ -29,7 +29,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
 /// </summary>
 [Implements(new string[] {"dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory.IPipeObjectFactory"})]
 [Signature("<MeasureT::Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;DimensionT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;MemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;AttributeT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;AttributeMemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;TupleT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;DataCellT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyDataCell;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/pipe/api/response/obj/factory/IPipeObjectFactory<TMeasureT;TDimensionT;TMemberT;TAttributeT;TAttributeMemberT;TTupleT;TDataCellT;>;")]
-public class PipeFactoryOfObjectFactories : pritatix.lang.Object, IPipeObjectFactory
+public class PipeFactoryOfObjectFactories : java.lang.Object, IPipeObjectFactory
 {
     // Set once in the constructor and never replaced. Every helper factory and both allocation
     // methods read through this field, so they all share one instance.
@@ -89,7 +89,7 @@ public class PipeFactoryOfObjectFactories : pritatix.lang.Object, IPipeObjectFac
     [MethodImpl(MethodImplOptions.NoInlining)]
     [Signature("(Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/IPolyQueryId;>;)Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnQueryIdFactory;")]
     [LineNumberTable(54)]
-    public virtual IConnQueryIdFactory newQueryIdFactory(pritatix.util.List existingQueryIds)
+    public virtual IConnQueryIdFactory newQueryIdFactory(java.util.List existingQueryIds)
 	{
 		// The list of existing query IDs is handed to the new factory as given. It is not copied
 		// here.

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
 	using IConnMemberFactoryForAttributes = dramevel.ip.bi.bics.poly.conn.api.factory.IConnMemberFactoryForAttributes;
 	using IPipeSimpleObjectFactory = dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory.IPipeSimpleObjectFactory;
 	using IKVM.Attributes;
-	using pritatix.lang;
+	using java.lang;
 
 	/// <summary>
 	/// Builds attribute members for the one attribute given at construction; the simple pipe

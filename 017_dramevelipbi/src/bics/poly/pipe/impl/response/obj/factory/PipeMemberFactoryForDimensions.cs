@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
 {
-	using pritatix.util;
+	using java.util;
 	using System.Runtime.CompilerServices;
 
 	using dramevel.ip.bi.bics.poly.api;

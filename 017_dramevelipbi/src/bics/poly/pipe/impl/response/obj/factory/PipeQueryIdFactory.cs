@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 using dramevel.ip.bi.bics.poly.api.query;
 using dramevel.ip.bi.bics.poly.conn.api.factory;

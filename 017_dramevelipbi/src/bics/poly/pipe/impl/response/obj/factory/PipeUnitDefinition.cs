@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
 	/// default formatting numbers.
 	/// </summary>
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] { "dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition" })]
-	public class PipeUnitDefinition : global::pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition
+	public class PipeUnitDefinition : global::java.lang.Object, dramevel.ip.bi.bics.poly.api.query.member.measure.preexisting.IPolyUnitDefinition
 	{
 		[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.api.types.PolyUnitType type;
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 11, 112, 134 })]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// PERCENT units always print as "%" whatever their text. Every other type prints its

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.obj.factory {
 	using PolyUnitPosition = dramevel.ip.bi.bics.poly.api.types.PolyUnitPosition;
 	using PolyUnitType = dramevel.ip.bi.bics.poly.api.types.PolyUnitType;
 	using IConnUnitFactory = dramevel.ip.bi.bics.poly.conn.api.factory.IConnUnitFactory;
-	using Enum = pritatix.lang.Enum;
+	using Enum = java.lang.Enum;
 	using System;
 	using System.Runtime.CompilerServices;
 	using HideFromJavaAttribute = IKVM.Attributes.HideFromJavaAttribute;

@@ -1,8 +1,8 @@
 using System.Runtime.CompilerServices;
 
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.api.response.member;
@@ -72,7 +72,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.collection
 		}
 
 		[IKVM.Attributes.LineNumberTable(46), MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return members.ToString();

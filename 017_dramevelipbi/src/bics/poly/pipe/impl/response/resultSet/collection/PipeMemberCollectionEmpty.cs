@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.collection {
     /// Member collection for a result set with no members. Lookups return null or empty lists for
     /// any axis and index, and only the state is kept.
     /// </summary>
-    public class PipeMemberCollectionEmpty : pritatix.lang.Object, dramevel.ip.bi.bics.poly.api.response.member.IPolyMemberCollection {
+    public class PipeMemberCollectionEmpty : java.lang.Object, dramevel.ip.bi.bics.poly.api.response.member.IPolyMemberCollection {
         private dramevel.ip.bi.bics.poly.api.response.resultSet.PolyResultSetState state;
 
         private PipeMemberCollectionEmpty(dramevel.ip.bi.bics.poly.api.response.resultSet.PolyResultSetState state) {
@@ -23,12 +23,12 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.collection {
             return null;
         }
 
-        public virtual pritatix.util.List getRootNodes(dramevel.ip.bi.bics.poly.api.util.PolyAxis axis, int charIndex) {
-            return pritatix.util.Collections.emptyList();
+        public virtual java.util.List getRootNodes(dramevel.ip.bi.bics.poly.api.util.PolyAxis axis, int charIndex) {
+            return java.util.Collections.emptyList();
         }
 
-        public virtual pritatix.util.List getMemberList(dramevel.ip.bi.bics.poly.api.util.PolyAxis axis, int charIndex) {
-            return pritatix.util.Collections.emptyList();
+        public virtual java.util.List getMemberList(dramevel.ip.bi.bics.poly.api.util.PolyAxis axis, int charIndex) {
+            return java.util.Collections.emptyList();
         }
 
         public override string ToString() {

@@ -9,21 +9,21 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 	using IConnDataValueAxis = dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnDataValueAxis;
 	using PolyAxis = dramevel.ip.bi.bics.poly.api.util.PolyAxis;
 	using PolyAxisMapList = dramevel.ip.bi.bics.poly.api.util.PolyAxisMapList;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collections = pritatix.util.Collections;
+	using ArrayList = java.util.ArrayList;
+	using Collections = java.util.Collections;
 	using IPipeMeasurePositionOnAxis = dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositionOnAxis;
 	using IPipeMeasurePositionSingleBackgroundFilter = dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositionSingleBackgroundFilter;
 	using IPipeMeasurePositioning = dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositioning;
 	using IPipeObjectFactory = dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory.IPipeObjectFactory;
 	using IPipeDataCellListFactory = dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory.IPipeDataCellListFactory;
-	using Object = pritatix.lang.Object;
+	using Object = java.lang.Object;
 
 	using IPolyMeasure = dramevel.ip.bi.bics.poly.api.query.member.measure.IPolyMeasure;
 	using IPolyTuple = dramevel.ip.bi.bics.poly.api.resultSet.IPolyTuple;
 
 	using MethodImpl = System.Runtime.CompilerServices.MethodImplAttribute;
 	using MethodImplOptions = System.Runtime.CompilerServices.MethodImplOptions;
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	using Modifiers = IKVM.Attributes.Modifiers;
 
 	[SignatureAttribute("<DimensionT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;MemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;AttributeT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;AttributeMemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;TupleT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;DataCellT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyDataCell;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/pipe/api/response/resultSet/factory/IPipeDataCellListFactory<TDataCellT;>;")]

@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 {
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 	using System.Runtime.CompilerServices;
 
 	using dramevel.ip.bi.bics.poly.api;

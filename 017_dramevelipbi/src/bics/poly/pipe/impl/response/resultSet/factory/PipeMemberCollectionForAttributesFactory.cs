@@ -3,7 +3,7 @@ using IKVM.Attributes;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.presentation;
@@ -30,14 +30,14 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 	{
 		"dramevel.ip.bi.bics.poly.conn.api.factory.IConnMemberFactoryForAttributeMembers"
 	})]
-	public class PipeMemberCollectionForAttributesFactory : pritatix.lang.Object, dramevel.ip.bi.bics.poly.conn.api.factory.IConnMemberFactoryForAttributeMembers
+	public class PipeMemberCollectionForAttributesFactory : java.lang.Object, dramevel.ip.bi.bics.poly.conn.api.factory.IConnMemberFactoryForAttributeMembers
 	{
 		// Gathers the values of every presentation of one attribute for a single row, then builds
 		// the member from them.
 		[Signature("<AttributeMemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;>Ljava/lang/Object;")]
 		[SourceFile("PipeMemberCollectionForAttributesFactory.java")]
 		[InnerClass(null, Modifiers.Private | Modifiers.Static)]
-		internal sealed class MemberBuilder : pritatix.lang.Object
+		internal sealed class MemberBuilder : java.lang.Object
 		{
 			[Signature("Lcom/sap/ip/bi/bics/poly/conn/api/factory/IConnMemberFactoryForAttributes<TAttributeMemberT;>;")] 
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -45,14 +45,14 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 
 			[Signature("Ljava/util/Map<Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;Ljava/lang/Object;>;")] 
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
-			private pritatix.util.Map presentationToAttributeMemberValue;
+			private java.util.Map presentationToAttributeMemberValue;
 
 			[Modifiers(Modifiers.Private | Modifiers.Final)] 
 			private int memberIndex;
 
 			[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;>;")] 
 			[Modifiers(Modifiers.Private | Modifiers.Final)]
-			private pritatix.util.Map idToPolyPresentation;
+			private java.util.Map idToPolyPresentation;
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[LineNumberTable(new byte[] { 98, 103, 114, 102, 134, 109, 110 })]
@@ -100,10 +100,10 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 			public MemberBuilder(
 				dramevel.ip.bi.bics.poly.conn.api.factory.IConnMemberFactoryForAttributes attributeMemberFactory,
 				int memberIndex,
-				pritatix.util.Map idToPolyPresentation)
+				java.util.Map idToPolyPresentation)
 			{
 				this.attributeMemberFactory = attributeMemberFactory;
-				this.presentationToAttributeMemberValue = new pritatix.util.HashMap();
+				this.presentationToAttributeMemberValue = new java.util.HashMap();
 				this.memberIndex = memberIndex;
 				this.idToPolyPresentation = idToPolyPresentation;
 			}
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/conn/api/response/resultSet/IConnRsAttribute;>;")] 
-		private pritatix.util.List attributesOrPresentations;
+		private java.util.List attributesOrPresentations;
 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Lcom/sap/ip/bi/bics/poly/pipe/api/response/obj/factory/IPipeObjectFactory<+Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;TDimensionT;+Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;TAttributeT;TAttributeMemberT;+Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;+Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyDataCell;>;")] 
@@ -123,13 +123,13 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 
 		[Signature("Ljava/util/Map<Ljava/lang/String;TAttributeT;>;")] 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.Map presentationIdToAttribute;
+		private java.util.Map presentationIdToAttribute;
 
 		// Presentation id to presentation type, filled once in the constructor and shared by every
 		// builder.
 		[Signature("Ljava/util/Map<Ljava/lang/String;Lcom/sap/ip/bi/bics/poly/api/types/PolyPresentationType;>;")] 
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
-		private pritatix.util.Map presentationIdToType;
+		private java.util.Map presentationIdToType;
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(new byte[]
@@ -149,12 +149,12 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 			41, 102, 120, 119, 102, 115, 103, 106, 143, 232, 56, 232, 75
 		})]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/conn/api/response/resultSet/IConnRsAttribute;>;I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/pipe/impl/response/resultSet/factory/PipeMemberCollectionForAttributesFactory$MemberBuilder<TAttributeMemberT;>;>;")]
-		private pritatix.util.List createAttributesForPresentations(pritatix.util.List _presentations, int memberIndex)
+		private java.util.List createAttributesForPresentations(java.util.List _presentations, int memberIndex)
 		{
 			// Insertion-ordered map keyed by attribute id: presentations of one attribute fall
 			// into one builder, and members keep the order in which each attribute first appears.
-			pritatix.util.LinkedHashMap attributeBuilderByIdMap = new pritatix.util.LinkedHashMap();
-			pritatix.util.Iterator conceptPresentationIterator = _presentations.iterator();
+			java.util.LinkedHashMap attributeBuilderByIdMap = new java.util.LinkedHashMap();
+			java.util.Iterator conceptPresentationIterator = _presentations.iterator();
 			while (conceptPresentationIterator.hasNext())
 			{
 				IConnRsAttribute conceptPresentation = (IConnRsAttribute)conceptPresentationIterator.next();
@@ -172,7 +172,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 					attributeBuilder.addPresentation(conceptPresentation);
 				}
 			}
-			return new pritatix.util.ArrayList(attributeBuilderByIdMap.values());
+			return new java.util.ArrayList(attributeBuilderByIdMap.values());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -181,14 +181,14 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 			57, 108, 120, 45, 200
 		})]
 		[Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/poly/pipe/impl/response/resultSet/factory/PipeMemberCollectionForAttributesFactory$MemberBuilder<TAttributeMemberT;>;>;)Ljava/util/List<TAttributeMemberT;>;")] 
-		private pritatix.util.List toAttributeMembers(pritatix.util.List attributeBuilders)
+		private java.util.List toAttributeMembers(java.util.List attributeBuilders)
 		{
-			pritatix.util.ArrayList members = new pritatix.util.ArrayList(attributeBuilders.size());
-			pritatix.util.Iterator builderIterator = attributeBuilders.iterator();
+			java.util.ArrayList members = new java.util.ArrayList(attributeBuilders.size());
+			java.util.Iterator builderIterator = attributeBuilders.iterator();
 			while (builderIterator.hasNext())
 			{
 				MemberBuilder attributeBuilder = (MemberBuilder)builderIterator.next();
-				((pritatix.util.List)members).@add(attributeBuilder.toAttributeMember());
+				((java.util.List)members).@add(attributeBuilder.toAttributeMember());
 			}
 			return members;
 		}
@@ -201,18 +201,18 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 			102, 127, 1, 105, 111, 245, 61, 233, 61, 232, 74
 		})]
 		public PipeMemberCollectionForAttributesFactory(dramevel.ip.bi.bics.poly.api.query.infoObject.IPolyDimension dimension,
-		                                                pritatix.util.List attributes,
+		                                                java.util.List attributes,
 		                                                dramevel.ip.bi.bics.poly.pipe.api.response.obj.factory.IPipeObjectFactory factory,
 		                                                dramevel.ip.bi.bics.poly.api.request.@base.IPolyDrillableProperties properties)
 		{
 			this.dimension = dimension;
 			this.attributesOrPresentations = attributes;
 			this.factory = factory;
-			this.presentationIdToAttribute = new pritatix.util.HashMap();
-			this.presentationIdToType = new pritatix.util.HashMap();
+			this.presentationIdToAttribute = new java.util.HashMap();
+			this.presentationIdToType = new java.util.HashMap();
 			// Builds both lookup maps from the drillable properties; attributes without properties
 			// add no entries.
-			pritatix.util.Iterator iter = properties.getAttributes().iterator();
+			java.util.Iterator iter = properties.getAttributes().iterator();
 			while(iter.hasNext())
 			{
 				IPolyAttribute attr = (IPolyAttribute)iter.next();
@@ -221,7 +221,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 				{
 					continue;
 				}
-				pritatix.util.Iterator presentationIter = attrProps.getPresentations().iterator();
+				java.util.Iterator presentationIter = attrProps.getPresentations().iterator();
 				while(presentationIter.hasNext())
 				{
 					IPolyPresentation pres = (IPolyPresentation)presentationIter.next();
@@ -241,17 +241,17 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 			101, 107, 104, 238, 55, 232, 77, 144, 169
 		})]
 		[Signature("(I)Ljava/util/List<TAttributeMemberT;>;")] 
-		public virtual pritatix.util.List newAttributeMemberList(int memberIndex)
+		public virtual java.util.List newAttributeMemberList(int memberIndex)
 		{
 			// With no attribute columns, the shared empty list is returned without building
 			// anything.
 			if (this.attributesOrPresentations.size() == 0)
 			{
-				return pritatix.util.Collections.emptyList();
+				return java.util.Collections.emptyList();
 			}
-			pritatix.util.List attributeBuilders = new pritatix.util.ArrayList();
-			pritatix.util.ArrayList iteratedConceptPresentations = new pritatix.util.ArrayList();
-			pritatix.util.Iterator conceptPresentationIterator = this.attributesOrPresentations.iterator();
+			java.util.List attributeBuilders = new java.util.ArrayList();
+			java.util.ArrayList iteratedConceptPresentations = new java.util.ArrayList();
+			java.util.Iterator conceptPresentationIterator = this.attributesOrPresentations.iterator();
 			while (conceptPresentationIterator.hasNext())
 			{
 				IConnRsAttribute conceptPresentation = (IConnRsAttribute)conceptPresentationIterator.next();
@@ -260,7 +260,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 				IPolyAttribute attribute = this.dimension.getAttribute(conceptPresentation.getName());
 				if (attribute == null)
 				{
-					((pritatix.util.List)iteratedConceptPresentations).@add(conceptPresentation);
+					((java.util.List)iteratedConceptPresentations).@add(conceptPresentation);
 				}
 				else
 				{					

@@ -32,10 +32,10 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 	/// 
 	///  - for tuples that are enriched with added measure members
 	/// 
-	/// Not a registered bali service.
+	/// Not a registered java service.
 	/// 
 	/// </summary>
-	public class PipeResultSetFactory : pritatix.lang.Object, IPipeResultSetFactory
+	public class PipeResultSetFactory : java.lang.Object, IPipeResultSetFactory
 	{
 
 
@@ -64,15 +64,15 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getSourcesWithDuplicateMeasures()
+		public virtual java.util.List getSourcesWithDuplicateMeasures()
 		{
-			pritatix.util.List secondaries = polyRequest.getQueryComposition().getSecondaryQueries();
+			java.util.List secondaries = polyRequest.getQueryComposition().getSecondaryQueries();
 
 			// Capacity is one more than the secondaries because the primary query is added after
 			// them.
-			pritatix.util.List tmp = new pritatix.util.ArrayList(secondaries.size() + 1);
+			java.util.List tmp = new java.util.ArrayList(secondaries.size() + 1);
 
-			pritatix.util.Iterator iterator = secondaries.iterator();
+			java.util.Iterator iterator = secondaries.iterator();
 			while (iterator.hasNext())
 			{
 				IPolyQueryId id = (IPolyQueryId) iterator.next();
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 			// be kept.
 			PolyAxisMapList tupleMap = tupleCollectionFactory.newTupleCollection(members);
 
-			pritatix.util.List dataCells = dataCellListFactory.newDataCellList(tupleMap);
+			java.util.List dataCells = dataCellListFactory.newDataCellList(tupleMap);
 
 			// All measures might have been moved to axis. Still, axis empty placeholders are possible.
 			if (members.isEmpty() && dataCells.isEmpty())

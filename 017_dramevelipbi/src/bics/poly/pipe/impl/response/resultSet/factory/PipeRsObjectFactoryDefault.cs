@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 	/// factory again.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.poly.pipe.api.IPipeRsObjFactoryContainer" }), IKVM.Attributes.Signature("<MeasureT::Lcom/sap/ip/bi/bics/poly/api/query/member/measure/IPolyMeasure;DimensionT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyDimension;MemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;AttributeT::Lcom/sap/ip/bi/bics/poly/api/query/infoObject/IPolyAttribute;AttributeMemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/attribute/IPolyAttributeMember;TupleT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyTuple;DataCellT::Lcom/sap/ip/bi/bics/poly/api/resultSet/IPolyDataCell;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/pipe/api/IPipeRsObjFactoryContainer<TMeasureT;TDimensionT;TMemberT;TAttributeT;TAttributeMemberT;TTupleT;TDataCellT;>;")]
-	public class PipeRsObjectFactoryDefault : pritatix.lang.Object, dramevel.ip.bi.bics.poly.pipe.api.IPipeRsObjFactoryContainer
+	public class PipeRsObjectFactoryDefault : java.lang.Object, dramevel.ip.bi.bics.poly.pipe.api.IPipeRsObjFactoryContainer
 	{
 		[IKVM.Attributes.Signature("Lcom/sap/ip/bi/bics/poly/pipe/api/response/resultSet/factory/IPipeResultSetFactory<TDimensionT;TMemberT;TAttributeT;TAttributeMemberT;TTupleT;TDataCellT;>;"), IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory.IPipeResultSetFactory rsFactory;

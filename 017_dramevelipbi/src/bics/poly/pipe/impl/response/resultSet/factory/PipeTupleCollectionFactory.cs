@@ -10,8 +10,8 @@ using System.Diagnostics.CodeAnalysis;
 using dramevel.ip.bi.bics.poly.api.factory;
 using dramevel.ip.bi.bics.poly.api.response.member;
 using dramevel.ip.bi.bics.poly.api.resultSet;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory
 {
 	/// <summary>

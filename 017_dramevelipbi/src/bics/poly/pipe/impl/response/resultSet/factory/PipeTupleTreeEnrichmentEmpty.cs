@@ -4,8 +4,8 @@ using IKVM.Runtime;
 using ikvm.@internal;
 using ikvm.runtime;
 
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory.tupleTree;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory

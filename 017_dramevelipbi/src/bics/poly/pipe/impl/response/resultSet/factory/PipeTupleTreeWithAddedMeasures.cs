@@ -1,5 +1,5 @@
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory {
-    public class PipeTupleTreeWithAddedMeasures : pritatix.lang.Object, dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory.tupleTree.IPipeTupleTreeEnrichment {
+    public class PipeTupleTreeWithAddedMeasures : java.lang.Object, dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory.tupleTree.IPipeTupleTreeEnrichment {
         private readonly dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositionOnAxis measurePositioning;
 
         public PipeTupleTreeWithAddedMeasures(dramevel.ip.bi.bics.poly.pipe.api.response.IPipeMeasurePositionOnAxis measurePositioning) {

@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 
 using dramevel.ip.bi.bics.poly.api.request.resultSet;
 using dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function;

@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 	using PolySelectionType = dramevel.ip.bi.bics.poly.api.types.PolySelectionType;
 	using IKVM.Attributes;
 	using System.ComponentModel;
-	using pritatix;
+	using java;
 
 	/// <summary>
 	/// Range filter with an operator, start and end values, and a selection type for each end.
@@ -94,7 +94,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 			{
 				return false;
 			}
-			if (getClass() != pritatix.lang.Object.instancehelper_getClass(obj))
+			if (getClass() != java.lang.Object.instancehelper_getClass(obj))
 			{
 				return false;
 			}
@@ -154,10 +154,10 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 			return base.equals(obj);
 		}
 
-		[LineNumberTable(121), NameSig("toString", "()Lbali.lang.String;")]
+		[LineNumberTable(121), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			return new pritatix.lang.StringBuilder().append(this.getOperator()).append(" ").append(this.getStart()).append(" ").append(this.getEnd()).ToString();
+			return new java.lang.StringBuilder().append(this.getOperator()).append(" ").append(this.getStart()).append(" ").append(this.getEnd()).ToString();
 		}
 
 		[LineNumberTable(1), NameSig("getOperator", "()Ldramevel.ip.bi.bics.poly.api.types.IPolyFilterOperator;"), Modifiers(Modifiers.Public | Modifiers.Synthetic | Modifiers.Bridge), EditorBrowsable(EditorBrowsableState.Never)]

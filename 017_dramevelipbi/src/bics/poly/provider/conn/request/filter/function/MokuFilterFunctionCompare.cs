@@ -66,7 +66,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
                 return false;
             }
             // Exact runtime class must match, so subclasses never compare equal to this class.
-            if ((object)this.getClass() != (object)global::pritatix.lang.Object.instancehelper_getClass(obj))
+            if ((object)this.getClass() != (object)global::java.lang.Object.instancehelper_getClass(obj))
             {
                 return false;
             }
@@ -104,11 +104,11 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(90)]
-        [global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             // Display text is the operator, a space, then the value, without the selection type.
-            global::pritatix.lang.StringBuilder sb = new global::pritatix.lang.StringBuilder();
+            global::java.lang.StringBuilder sb = new global::java.lang.StringBuilder();
             sb.append((object)this.getOperator());
             sb.append(" ");
             sb.append(this.getValue());

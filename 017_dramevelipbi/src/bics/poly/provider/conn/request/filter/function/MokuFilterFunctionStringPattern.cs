@@ -5,9 +5,9 @@ using IKVM.Attributes;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 {
 	[Implements(new string[]
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 					{
 						return false;
 					}
-					if (stringSnippet.getValue() != null && !pritatix.lang.String.instancehelper_equals(stringSnippet.getValue(), stringSnippet2.getValue()))
+					if (stringSnippet.getValue() != null && !java.lang.String.instancehelper_equals(stringSnippet.getValue(), stringSnippet2.getValue()))
 					{
 						return false;
 					}
@@ -177,7 +177,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 				return false;
 			}
 			// Requires the exact same runtime class, so subclasses never equal this class.
-			if ((object)base.getClass() != (object)pritatix.lang.Object.instancehelper_getClass(obj))
+			if ((object)base.getClass() != (object)java.lang.Object.instancehelper_getClass(obj))
 			{
 				return false;
 			}
@@ -211,7 +211,7 @@ namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.function
 			return (object)this.polyOperator == (object)mokuFilterFunctionStringPattern.polyOperator && base.equals(obj);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(122), NameSig("toString", "()Lbali.lang.String;")]
+		[MethodImpl(MethodImplOptions.NoInlining), LineNumberTable(122), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			return this.getOperator().ToString();

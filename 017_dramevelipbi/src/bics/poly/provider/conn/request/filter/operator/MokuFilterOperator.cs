@@ -1,12 +1,12 @@
 namespace dramevel.ip.bi.bics.poly.provider.conn.request.filter.@operator
 {
-    using pritatix.lang;
+    using java.lang;
     using dramevel.ip.bi.bics.dataaccess.@base.constants;
     using dramevel.ip.bi.bics.poly.api.types;
     using IKVM.Attributes;
     using System;
     using System.Runtime.CompilerServices;
-    using Enum = pritatix.lang.Enum;
+    using Enum = java.lang.Enum;
 
     /// <summary>
     /// Enum of filter operators, each tying one poly filter operator to its number operator and

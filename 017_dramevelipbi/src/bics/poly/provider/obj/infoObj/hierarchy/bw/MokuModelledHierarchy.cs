@@ -11,17 +11,17 @@ using global::System.ComponentModel;
 /// the server on first use.
 /// </summary>
 public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
-  private global::pritatix.util.List hierarchyLevels;
+  private global::java.util.List hierarchyLevels;
 
   // Fetched from the server on first use, then cached.
-  private global::pritatix.util.List nodeTypes;
+  private global::java.util.List nodeTypes;
 
 
   /// <summary>
   /// Node types are fetched once and cached, so later calls make no server request.
   /// </summary>
   [LineNumberTable(new byte[] { 159, 182, 107, 167, 109, 140 }), MethodImpl(MethodImplOptions.NoInlining)]
-  public override global::pritatix.util.List getNodeTypes()
+  public override global::java.util.List getNodeTypes()
   {
     if ((object) nodeTypes != null)
       return nodeTypes;
@@ -29,7 +29,7 @@ public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
     // to produce the response.
     MokuNodeTypeRequestManager requestManager = MokuNodeTypeRequestManager.newInstance(this.qv, this);
     MokuNodeTypeResponseManager responseManager = MokuNodeTypeResponseManager.newInstance(requestManager.fetchRequest());
-    global::pritatix.util.List result = this.newNodeTypes(responseManager.newNodeTypeCompoundIds());
+    global::java.util.List result = this.newNodeTypes(responseManager.newNodeTypeCompoundIds());
     nodeTypes = result;
     return result;
   }
@@ -39,24 +39,24 @@ public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
   /// identifiers that yield no prefix are dropped.
   /// </summary>
   [LineNumberTable(new byte[] { 1, 102, 102, 120, 105, 116, 133, 113, (byte) 233, 58, (byte) 232, 72 }), MethodImpl(MethodImplOptions.NoInlining)]
-  private global::pritatix.util.List newNodeTypes(global::pritatix.util.List nodeTypeIds)
+  private global::java.util.List newNodeTypes(global::java.util.List nodeTypeIds)
   {
-    global::pritatix.util.HashSet hashSet = new global::pritatix.util.HashSet();
-    global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList();
-    global::pritatix.util.Iterator iterator = nodeTypeIds.iterator();
+    global::java.util.HashSet hashSet = new global::java.util.HashSet();
+    global::java.util.ArrayList arrayList = new global::java.util.ArrayList();
+    global::java.util.Iterator iterator = nodeTypeIds.iterator();
     while (iterator.hasNext())
     {
       string str = (string) iterator.next();
       string s = this.newNodeTypeIdFrom(str);
       // The set makes sure each prefix is added once; for example "A!1", "A!2" and "B!1" give the
       // node types A and B.
-      if (s != null && !((global::pritatix.util.Set) hashSet).contains((object) s))
+      if (s != null && !((global::java.util.Set) hashSet).contains((object) s))
       {
-        ((global::pritatix.util.List) arrayList).@add((object) new MokuModelledNodeType(s, s, this));
-        ((global::pritatix.util.Set) hashSet).@add((object) s);
+        ((global::java.util.List) arrayList).@add((object) new MokuModelledNodeType(s, s, this));
+        ((global::java.util.Set) hashSet).@add((object) s);
       }
     }
-    return (global::pritatix.util.List) arrayList;
+    return (global::java.util.List) arrayList;
   }
 
   /// <summary>
@@ -66,11 +66,11 @@ public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
   [LineNumberTable(new byte[] { 15, 108, 104, 130, 100, 107, 130 })]
   public virtual string newNodeTypeIdFrom(string internalId)
   {
-    string[] strArray = global::pritatix.lang.String.instancehelper_split(internalId, "!");
+    string[] strArray = global::java.lang.String.instancehelper_split(internalId, "!");
     if (strArray.Length != 2)
       return null;
     string nodeTypeId = strArray[0];
-    if (global::pritatix.lang.String.instancehelper_isEmpty(nodeTypeId))
+    if (global::java.lang.String.instancehelper_isEmpty(nodeTypeId))
       return null;
     return nodeTypeId;
   }
@@ -82,23 +82,23 @@ public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
   [LineNumberTable(new byte[] { 159, 172, 125, 113, 2, 232, 69 }), MethodImpl(MethodImplOptions.NoInlining)]
   public override global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType getNodeType(string name)
   {
-    global::pritatix.util.Iterator iterator = this.getNodeTypes().iterator();
+    global::java.util.Iterator iterator = this.getNodeTypes().iterator();
     while (iterator.hasNext())
     {
       MokuModelledNodeType mokuModelledNodeType = (MokuModelledNodeType) iterator.next();
-      if (global::pritatix.lang.String.instancehelper_equals(mokuModelledNodeType.getName(), (object) name))
+      if (global::java.lang.String.instancehelper_equals(mokuModelledNodeType.getName(), (object) name))
         return mokuModelledNodeType;
     }
     return null;
   }
 
   [LineNumberTable(new byte[] { 159, 163, 113, 114, 121, 56, 168 }), MethodImpl(MethodImplOptions.NoInlining)]
-  public MokuModelledHierarchy(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, string id, string text, int initialDrillLevel, global::pritatix.util.List hierarchyLevels, global::pritatix.util.List presentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
+  public MokuModelledHierarchy(global::dramevel.ip.bi.bics.poly.provider.qv.IMokuQueryView qv, string id, string text, int initialDrillLevel, global::java.util.List hierarchyLevels, global::java.util.List presentations, global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType defaultTextPresentationType)
     : base(qv, id, text, initialDrillLevel, presentations, defaultTextPresentationType)
   {
     // Each candidate is turned into a level bound to this hierarchy, in the order given.
-    this.hierarchyLevels = new global::pritatix.util.ArrayList(hierarchyLevels.size());
-    global::pritatix.util.Iterator iterator = hierarchyLevels.iterator();
+    this.hierarchyLevels = new global::java.util.ArrayList(hierarchyLevels.size());
+    global::java.util.Iterator iterator = hierarchyLevels.iterator();
     while (iterator.hasNext())
       this.hierarchyLevels.@add((object) (MokuModelledLevel) (object) ((MokuLevelCandidate) iterator.next()).newHierarchyLevel(this));
   }
@@ -108,7 +108,7 @@ public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
     return false;
   }
 
-  protected internal override global::pritatix.util.List getMokuLevels()
+  protected internal override global::java.util.List getMokuLevels()
   {
     return this.hierarchyLevels;
   }
@@ -128,7 +128,7 @@ public class MokuModelledHierarchy : AbstractMokuHierarchyForDimension {
     return mokuPresentation;
   }
 
-  [EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable((ushort) 1), NameSig("getNodeType", "(Lbali.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType;")]
+  [EditorBrowsable(EditorBrowsableState.Never), MethodImpl(MethodImplOptions.NoInlining), LineNumberTable((ushort) 1), NameSig("getNodeType", "(Ljava.lang.String;)Ldramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType;")]
   public virtual global::dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType __n874e40f1dde533ea75099b91(string obj0)
   {
     return this.getNodeType(obj0);

@@ -4,9 +4,9 @@ using ikvm.runtime;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.poly.api.id;
 using dramevel.ip.bi.bics.poly.api.query.infoObject.hierarchy;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 {
@@ -30,10 +30,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		
 		/// <summary>Modelled levels have no nodes; returns an empty list.</summary>
 		[LineNumberTable(20)]
-		public override pritatix.util.List getNodes()
+		public override java.util.List getNodes()
 		{
 			// Always returns the shared immutable empty list. Callers must not add to it.
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		/// <summary>Not supported for modelled levels</summary>
@@ -42,7 +42,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		{
 			// Callers must not ask a modelled level for its node type. This always throws
 			// UnsupportedOperationException.
-			throw Throwable.__unmap(new pritatix.lang.UnsupportedOperationException("Modelled levels do not have an associated node type"));
+			throw Throwable.__unmap(new java.lang.UnsupportedOperationException("Modelled levels do not have an associated node type"));
 		}
 		
 		#endregion

@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 	[global::IKVM.Attributes.ImplementsAttribute(new string[] {
 		"dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuNodeType",
 		"dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport"})]
-	public partial class MokuModelledNodeType : global::pritatix.lang.Object, IMokuNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport
+	public partial class MokuModelledNodeType : global::java.lang.Object, IMokuNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy.IProviderQvNodeType, dramevel.ip.bi.bics.dataaccess.provider.queryview.IProviderQvInfoObject, dramevel.ip.bi.bics.dataaccess.provider.selector.IProviderInfoObject, dramevel.ip.bi.bics.dataaccess.provider.metadata.IProviderMdInfoObject, dramevel.ip.bi.@base.application.@base.IObject, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy.IProviderNodeType, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdMemberAccessSupport, dramevel.ip.bi.bics.dataaccess.provider.@base.IProviderCapability, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.IProviderQvPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport, dramevel.ip.bi.bics.dataaccess.provider.metadata.optional.IProviderMdPresentationSupport
 	{
 		private dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy hierarchy;
 
@@ -107,21 +107,21 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 			"l/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			160, 137, 102, 120, 108, 8, 232, 69})]
-		private global::pritatix.util.List filterSupportedPresentations(global::pritatix.util.List presentations)
+		private global::java.util.List filterSupportedPresentations(global::java.util.List presentations)
 		{
 			// Returns a new list in the input order and leaves the input list untouched.
 			// Duplicates are kept, and an empty input gives an empty list.
-			global::pritatix.util.ArrayList supportedPresentations = new global::pritatix.util.ArrayList();
-			global::pritatix.util.Iterator iterator = presentations.iterator();
+			global::java.util.ArrayList supportedPresentations = new global::java.util.ArrayList();
+			global::java.util.Iterator iterator = presentations.iterator();
 			while(iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation = (global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation)(object)iterator.next();
 				if(this.supported(presentation))
 				{
-					((global::pritatix.util.List)supportedPresentations).add((object)presentation);
+					((global::java.util.List)supportedPresentations).add((object)presentation);
 				}
 			}
-			return (global::pritatix.util.List)supportedPresentations;
+			return (global::java.util.List)supportedPresentations;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -214,9 +214,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(118)]
-		public virtual global::pritatix.util.List getSupportedCapabilities()
+		public virtual global::java.util.List getSupportedCapabilities()
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getSupportedCapabilities();
+			return (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getSupportedCapabilities();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -232,60 +232,60 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(133)]
-		public virtual global::pritatix.util.List getMembers(global::pritatix.util.List names)
+		public virtual global::java.util.List getMembers(global::java.util.List names)
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((global::pritatix.util.List)names);
+			return (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((global::java.util.List)names);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(138)]
-		public virtual global::pritatix.util.List getMembers()
+		public virtual global::java.util.List getMembers()
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers();
+			return (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers();
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(143)]
-		public virtual global::pritatix.util.List getMembers(int maxMembers)
+		public virtual global::java.util.List getMembers(int maxMembers)
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((int)maxMembers);
+			return (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((int)maxMembers);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			108, 103})]
-		public virtual global::pritatix.util.List getMembers(IProviderComponent selection)
+		public virtual global::java.util.List getMembers(IProviderComponent selection)
 		{
 			// The literal member is upgraded first so that the hierarchy receives a member bound
 			// to this node type. Swapping the order would pass the raw literal through.
 			this.upscaleLiteralMemberSelection((IProviderComponent)selection);
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderComponent)selection);
+			return (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderComponent)selection);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			114, 103})]
-		public virtual global::pritatix.util.List getMembers(IProviderComponent selection, int maxMembers)
+		public virtual global::java.util.List getMembers(IProviderComponent selection, int maxMembers)
 		{
 			// Same ordering rule as the single-argument selection overload.
 			this.upscaleLiteralMemberSelection((IProviderComponent)selection);
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderComponent)selection, (int)maxMembers);
+			return (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderComponent)selection, (int)maxMembers);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(170)]
-		public virtual global::pritatix.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection)
+		public virtual global::java.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection)
 		{
 			// Neither the space restriction nor the search selection is upgraded here. Literal
 			// members in them reach the hierarchy unchanged.
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderSelection)spaceRestriction, (IProviderComponent)searchSelection);
+			return (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderSelection)spaceRestriction, (IProviderComponent)searchSelection);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(175)]
-		public virtual global::pritatix.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection, int maxMembers)
+		public virtual global::java.util.List getMembers(IProviderSelection spaceRestriction, IProviderComponent searchSelection, int maxMembers)
 		{
-			return (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderSelection)spaceRestriction, (IProviderComponent)searchSelection, (int)maxMembers);
+			return (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getMembers((IProviderSelection)spaceRestriction, (IProviderComponent)searchSelection, (int)maxMembers);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -319,13 +319,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(202)]
-		public virtual global::pritatix.util.List getMemberAccessPresentations()
+		public virtual global::java.util.List getMemberAccessPresentations()
 		{
 			// Member access offers only the key and text presentations that the drillable also
 			// offers.
-			global::pritatix.util.List memberAccessPresentations = (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getMemberAccessPresentations();
-			global::pritatix.util.List filteredList = (global::pritatix.util.List)this.filterSupportedPresentations((global::pritatix.util.List)memberAccessPresentations);
-			return (global::pritatix.util.List)filteredList;
+			global::java.util.List memberAccessPresentations = (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getMemberAccessPresentations();
+			global::java.util.List filteredList = (global::java.util.List)this.filterSupportedPresentations((global::java.util.List)memberAccessPresentations);
+			return (global::java.util.List)filteredList;
 		}
 
 		// Passes through to the drillable without filtering, so presentations this node type does
@@ -335,9 +335,9 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		[global::IKVM.Attributes.SignatureAttribute("(Ljava/util/Collection<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;)V")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			160, 93, 113})]
-		public virtual void retrievePresentations(global::pritatix.util.Collection presentations)
+		public virtual void retrievePresentations(global::java.util.Collection presentations)
 		{
-			((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable()).retrievePresentations((global::pritatix.util.Collection)presentations);
+			((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable()).retrievePresentations((global::java.util.Collection)presentations);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -346,19 +346,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 			"foObjectMember;>;)V")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			160, 98, 114})]
-		public virtual void retrievePresentations(global::pritatix.util.Collection presentations, global::pritatix.util.Collection members)
+		public virtual void retrievePresentations(global::java.util.Collection presentations, global::java.util.Collection members)
 		{
-			((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable()).retrievePresentations((global::pritatix.util.Collection)presentations, (global::pritatix.util.Collection)members);
+			((dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderPresentationSupport)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable()).retrievePresentations((global::java.util.Collection)presentations, (global::java.util.Collection)members);
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(217)]
-		public virtual global::pritatix.util.List getPresentations()
+		public virtual global::java.util.List getPresentations()
 		{
 			// Same filter as member access. For example, a drillable list of KEY, a text
 			// presentation and one other presentation yields KEY and the text presentation.
-			return (global::pritatix.util.List)this.filterSupportedPresentations((global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getPresentations());
+			return (global::java.util.List)this.filterSupportedPresentations((global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getPresentations());
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -386,16 +386,16 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 		[global::IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/base/constants/Presentation;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] {
 			160, 123, 113, 139, 130, 104, 139, 140})]
-		public virtual global::pritatix.util.List getResultSetPresentations()
+		public virtual global::java.util.List getResultSetPresentations()
 		{
 			// An empty list from the drillable is returned as it is, not as a copy, so no TEXT
 			// fallback applies to it.
-			global::pritatix.util.List resultSetPresentations = (global::pritatix.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getResultSetPresentations();
+			global::java.util.List resultSetPresentations = (global::java.util.List)((dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw.MokuModelledHierarchy)this.getHierarchy()).getDrillable().getResultSetPresentations();
 			if(resultSetPresentations.isEmpty())
 			{
-				return (global::pritatix.util.List)resultSetPresentations;
+				return (global::java.util.List)resultSetPresentations;
 			}
-			global::pritatix.util.List filteredList = (global::pritatix.util.List)this.filterSupportedPresentations((global::pritatix.util.List)resultSetPresentations);
+			global::java.util.List filteredList = (global::java.util.List)this.filterSupportedPresentations((global::java.util.List)resultSetPresentations);
 			// If the drillable lists presentations but none is key or text, TEXT is added so the
 			// result set still has something to show. For example, a list holding only non-key,
 			// non-text presentations becomes a list holding TEXT.
@@ -403,7 +403,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 			{
 				filteredList.add((object)dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.TEXT);
 			}
-			return (global::pritatix.util.List)filteredList;
+			return (global::java.util.List)filteredList;
 		}
 
 		// Both interface views return the same hierarchy instance as getHierarchy.

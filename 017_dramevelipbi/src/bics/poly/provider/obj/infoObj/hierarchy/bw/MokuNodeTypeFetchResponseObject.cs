@@ -1,15 +1,15 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 {
 	/// <summary>
 	/// Carries the dimension members returned for a node type fetch.
 	/// </summary>
-	public class MokuNodeTypeFetchResponseObject : pritatix.lang.Object
+	public class MokuNodeTypeFetchResponseObject : java.lang.Object
 	{
 		 [ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
 		[SignatureAttribute("Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/memb" +

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.provider.conn.request.member;
 using dramevel.ip.bi.bics.poly.provider.conn.request.dimensionProperties;
 using dramevel.ip.bi.bics.poly.provider.qv;
@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
     /// <summary>
     /// Fetches the node types of one hierarchy by submitting a member request against it.
     /// </summary>
-    public class MokuNodeTypeRequestManager : pritatix.lang.Object
+    public class MokuNodeTypeRequestManager : java.lang.Object
     {
         private IMokuQueryView qv;
 

@@ -2,13 +2,13 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 {
 	using System.Runtime.CompilerServices;
 
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	using SignatureAttribute = IKVM.Attributes.SignatureAttribute;
 
 	/// <summary>
 	/// @since  7.5.7 The request managers serve as an easy to use accessor to the response.
 	/// </summary>
-	public class MokuNodeTypeResponseManager : pritatix.lang.Object
+	public class MokuNodeTypeResponseManager : java.lang.Object
 	{
 		/// <summary>
 		/// The list is kept as passed in, not copied, so changes to the response's member list show

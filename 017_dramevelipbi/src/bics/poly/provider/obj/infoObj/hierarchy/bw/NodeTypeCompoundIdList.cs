@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw
 	/// Read-only live view over the manager's members list, exposing each member's stored node type
 	/// id without copying.
 	/// </summary>
-	internal sealed class NodeTypeCompoundIdList : pritatix.util.AbstractList
+	internal sealed class NodeTypeCompoundIdList : java.util.AbstractList
 	{
 		private readonly MokuNodeTypeResponseManager outerInstance;
 

@@ -7,7 +7,7 @@ using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.formula;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element;
 using dramevel.ip.bi.bics.poly.provider.qv;
-using pritatix.util;
+using java.util;
 using IKVM.Attributes;
 using System.ComponentModel;
 
@@ -52,7 +52,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.counter
 		// A counter's root element is fixed by the constructor, so replacing it is rejected.
 		public override void setRootElement(IProviderQvFormulaElement element)
 		{
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 		// A counter refers to no measures or formulas, so both reference sets are empty and
 		// immutable.

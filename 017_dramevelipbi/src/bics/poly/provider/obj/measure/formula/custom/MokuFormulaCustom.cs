@@ -6,8 +6,8 @@ using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object;
 using dramevel.ip.bi.bics.poly.api.types;
 using dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom {

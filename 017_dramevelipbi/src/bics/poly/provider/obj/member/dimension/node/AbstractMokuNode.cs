@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -21,7 +21,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 	/// </summary>
 	[Signature("<T::Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuNode;>Ljava/lang/Object;Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuNode;")]
 	[Implements(new string[] { "dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode" })]
-	public abstract class AbstractMokuNode : pritatix.lang.Object, IMokuNode, IProviderNode, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IProviderInfoObjectMemberBase, INode, IPolyDrillableMemberNode
+	public abstract class AbstractMokuNode : java.lang.Object, IMokuNode, IProviderNode, IProviderCharacteristicMember, IProviderInfoObjectMember, IObject, IProviderInfoObjectMemberBase, INode, IPolyDrillableMemberNode
 	{
 		[Signature("TT;")]
 		protected internal IMokuNode node;

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
     [IKVM.Attributes.Signature("<T::Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuNode;>Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/AbstractMokuNodeCommonScaffold<TT;>;")]
     public abstract class AbstractMokuNodeCommon : dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.AbstractMokuNodeCommonScaffold
     {
-        internal pritatix.util.List childNodes;
+        internal java.util.List childNodes;
         
         [IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
         [IKVM.Attributes.Signature("TT;")]
@@ -14,7 +14,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
         internal string nodeInternalId;
 
         [IKVM.Attributes.Signature("(I)Ljava/util/List<TT;>;")]
-        public abstract pritatix.util.List getChildren(int i);
+        public abstract java.util.List getChildren(int i);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(32)]
@@ -42,11 +42,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
         }
 
         [IKVM.Attributes.Signature("()Ljava/util/List<TT;>;")]
-        public virtual pritatix.util.List getChildren() {
+        public virtual java.util.List getChildren() {
             dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.AbstractMokuNodeCommon abstractMokuNodeCommon = this;
             // Returns the live child list, not a copy, so additions by the caller show up in later
             // calls to isLeaf and getDrillState.
-            pritatix.util.List result = abstractMokuNodeCommon.children;
+            java.util.List result = abstractMokuNodeCommon.children;
             return result;
         }
 
@@ -74,7 +74,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
             return dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState.EXPANDED;
         }
         
-        protected internal pritatix.util.List children {
+        protected internal java.util.List children {
             [IKVM.Attributes.HideFromJava]
             [IKVM.Attributes.Signature("Ljava/util/List<TT;>;")]
             get {
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
         public AbstractMokuNodeCommon(dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode parent, string internalId) {
             // Every node starts with an empty, non-null child list, so getChildren().isEmpty()
             // never meets null.
-            childNodes = new pritatix.util.LinkedList();
+            childNodes = new java.util.LinkedList();
             this.parent = (dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.IMokuNode) parent;
             nodeInternalId = internalId;
         }

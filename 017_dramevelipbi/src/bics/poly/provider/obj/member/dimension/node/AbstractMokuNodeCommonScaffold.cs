@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
     /// the level, the parent and leaf status.
     /// </summary>
     [IKVM.Attributes.Signature("<T::Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuNode;>Ljava/lang/Object;")]
-    public abstract class AbstractMokuNodeCommonScaffold : pritatix.lang.Object
+    public abstract class AbstractMokuNodeCommonScaffold : java.lang.Object
     {
         public abstract int getLevelNumber();
         

@@ -2,7 +2,7 @@ using IKVM.Attributes;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 {

@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/MokuLeafState;>;"),
 		Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)
 	]
-	public sealed class MokuLeafState : pritatix.lang.Enum
+	public sealed class MokuLeafState : java.lang.Enum
 	{
 		public static MokuLeafState LEAF 
 		{ 
@@ -90,7 +90,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 			int length;
 			MokuLeafState[] objArray6 = new MokuLeafState[length = objArr.Length];
 			MokuLeafState[] objArray7 = objArray6;
-			pritatix.lang.System2.arraycopy(objArray, start, objArray6, 0, length);
+			java.lang.System2.arraycopy(objArray, start, objArray6, 0, length);
 			return objArray7;
 		}
 
@@ -98,7 +98,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static MokuLeafState valueOf(string s)
 		{
-			return (MokuLeafState)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuLeafState).TypeHandle), s);
+			return (MokuLeafState)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(MokuLeafState).TypeHandle), s);
 		}
 
 		[

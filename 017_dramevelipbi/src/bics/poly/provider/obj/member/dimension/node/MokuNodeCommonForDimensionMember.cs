@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 {
 	using IKVM.Attributes;
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 	using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
 	using dramevel.ip.bi.bics.dataaccess.provider.selector;
 	using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.bw;
@@ -97,7 +97,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 				IMokuDimensionMemberNode iMokuDimensionMemberNode = (IMokuDimensionMemberNode)next;
 				// A node counts as a child only when its parent's stored object, its internal id,
 				// equals this node's id. Nodes with no parent are skipped.
-				if (iMokuDimensionMemberNode.getParent() != null && ((pritatix.lang.Object)iMokuDimensionMemberNode.getParent().getStoredObject()).Equals((object)moku.internalId))
+				if (iMokuDimensionMemberNode.getParent() != null && ((java.lang.Object)iMokuDimensionMemberNode.getParent().getStoredObject()).Equals((object)moku.internalId))
 				{
 					moku.children.add(iMokuDimensionMemberNode);
 				}

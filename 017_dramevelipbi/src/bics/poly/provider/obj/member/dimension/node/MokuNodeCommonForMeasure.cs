@@ -35,12 +35,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [IKVM.Attributes.LineNumberTable(new byte[] {1, 103, 136, 103, 135})]
         [IKVM.Attributes.Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasureNode;>;")]
-        public override pritatix.util.List getChildren(int drillLevel) {
+        public override java.util.List getChildren(int drillLevel) {
             dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.MokuNodeCommonForMeasure mokuNodeCommonForMeasure = this;
             // Drill levels of zero or below yield an immutable empty list.
             if (drillLevel < 1)
             {
-                return pritatix.util.Collections.emptyList();
+                return java.util.Collections.emptyList();
             }
             // Level 1 returns the direct children as the live list. Any deeper level throws
             // UnsupportedOperationException.
@@ -48,7 +48,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
             {
                 return mokuNodeCommonForMeasure.children;
             }
-            throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException("Not yet implemented!"));
+            throw java.lang.Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException("Not yet implemented!"));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

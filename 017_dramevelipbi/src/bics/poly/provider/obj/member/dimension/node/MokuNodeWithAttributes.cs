@@ -13,11 +13,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		// The attribute members as given to the constructor; the list is not copied.
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		[Signature("Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;>;")]
-		private pritatix.util.List attributeMembers;
+		private java.util.List attributeMembers;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("(Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuHierarchy;Lcom/sap/ip/bi/bics/poly/provider/obj/member/value/IMokuMemberValue;Ljava/lang/String;Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;>;Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;Lcom/sap/ip/bi/bics/poly/provider/obj/infoObj/hierarchy/IMokuLevel;IZ)V")]
-		protected internal MokuNodeWithAttributes(dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, string internalId, pritatix.util.List attributeMembers, IMokuDimensionMemberNode parent, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel level, int displayLevel, bool isLeaf) : base(hierarchy, memberValue, internalId, parent, level, displayLevel, isLeaf)
+		protected internal MokuNodeWithAttributes(dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuHierarchy hierarchy, dramevel.ip.bi.bics.poly.provider.obj.member.value.IMokuMemberValue memberValue, string internalId, java.util.List attributeMembers, IMokuDimensionMemberNode parent, dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy.IMokuLevel level, int displayLevel, bool isLeaf) : base(hierarchy, memberValue, internalId, parent, level, displayLevel, isLeaf)
 		{
 			this.attributeMembers = attributeMembers;
 		}
@@ -30,11 +30,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		[LineNumberTable(new byte[] { 159, 164, 125, 113, 2, 232, 69 })]
 		public override IMokuAttributeMember getAttributeMember(dramevel.ip.bi.bics.dataaccess.provider.selector.optional.IProviderAttribute attribute)
 		{
-			pritatix.util.Iterator iterator = attributeMembers.iterator();
+			java.util.Iterator iterator = attributeMembers.iterator();
 			while (iterator.hasNext())
 			{
 				IMokuAttributeMember iMokuAttributeMember = (IMokuAttributeMember)(object)iterator.next();
-				if (((pritatix.lang.Object)iMokuAttributeMember.getInfoObject()).Equals((object)attribute))
+				if (((java.lang.Object)iMokuAttributeMember.getInfoObject()).Equals((object)attribute))
 				{
 					return iMokuAttributeMember;
 				}
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
 		// Returns the stored list itself, so callers that change it change this node's attributes.
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IMokuAttributeMember;>;")]
 		#pragma warning disable 109
-		public override pritatix.util.List getAttributeMembers()
+		public override java.util.List getAttributeMembers()
 		{
 			return this.attributeMembers;
 		}

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
     {
         // Unlike INode, the signature has no wildcard. Elements are IMokuDimensionMemberNode.
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimensionMemberNode;>;")]
-        pritatix.util.List getChildren();
+        java.util.List getChildren();
 
         // Narrows INode's parent type. A root node's return value is not fixed by the contract
         // shown here.

@@ -11,6 +11,6 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node
         /// A wildcard list of IMokuNode. Treat it as read-only.
         /// </summary>
         [IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuNode;>;")]
-        pritatix.util.List getChildren();
+        java.util.List getChildren();
     }
 }

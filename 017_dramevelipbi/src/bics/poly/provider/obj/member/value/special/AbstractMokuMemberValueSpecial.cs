@@ -3,8 +3,8 @@ using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.poly.api.query.member;
 using dramevel.ip.bi.bics.poly.provider.obj.member.value;
 using dramevel.ip.bi.bics.poly.provider.obj.member.value.special;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using ikvm.runtime;
 

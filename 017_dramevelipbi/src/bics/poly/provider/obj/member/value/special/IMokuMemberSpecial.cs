@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IMokuMember = dramevel.ip.bi.bics.poly.provider.obj.member.IMokuMember;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.value.special

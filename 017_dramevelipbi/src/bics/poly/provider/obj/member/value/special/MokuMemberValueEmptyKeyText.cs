@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.poly.provider.obj.member.value;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.value.special

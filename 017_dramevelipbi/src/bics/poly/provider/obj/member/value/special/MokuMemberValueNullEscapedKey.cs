@@ -1,5 +1,5 @@
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.poly.provider.obj.member.value.special;
 using dramevel.ip.bi.bics.poly.provider.type;

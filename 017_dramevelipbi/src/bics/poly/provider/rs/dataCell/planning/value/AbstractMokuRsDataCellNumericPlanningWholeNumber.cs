@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 
 #pragma warning disable 1591
 
@@ -35,11 +35,11 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 		public override long getInt()
 		{
 			var abstractMokuRsDataCellNumericPlanningWholeNumber = this;
-			if (abstractMokuRsDataCellNumericPlanningWholeNumber.value is pritatix.lang.Integer)
+			if (abstractMokuRsDataCellNumericPlanningWholeNumber.value is java.lang.Integer)
 			{
-				return ((pritatix.lang.Integer)abstractMokuRsDataCellNumericPlanningWholeNumber.value).intValue();
+				return ((java.lang.Integer)abstractMokuRsDataCellNumericPlanningWholeNumber.value).intValue();
 			}
-			return ((pritatix.lang.Long)abstractMokuRsDataCellNumericPlanningWholeNumber.value).longValue();
+			return ((java.lang.Long)abstractMokuRsDataCellNumericPlanningWholeNumber.value).longValue();
 		}
 	}
 }

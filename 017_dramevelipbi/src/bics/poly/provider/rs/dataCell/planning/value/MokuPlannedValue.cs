@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 	{
 		"dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value.IMokuPlannedValue"
 	})]
-	public class MokuPlannedValue : pritatix.lang.Object, dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value.IMokuPlannedValue, dramevel.ip.bi.bics.poly.api.request.resultSet.planning.IPolyPlannedValue
+	public class MokuPlannedValue : java.lang.Object, dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value.IMokuPlannedValue, dramevel.ip.bi.bics.poly.api.request.resultSet.planning.IPolyPlannedValue
 	{
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private int x;
@@ -24,12 +24,12 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.provider.rs.IMokuResultSet rs;
 		[IKVM.Attributes.Signature("Ljava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;"), IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.List messages;
+		private java.util.List messages;
 		// Finds where this cell's tuple on one axis sits in the new result set, or returns null
 		// when it cannot be placed. Example: the old row tuple at y = 2 found at position 5 of the
 		// new rows gives 5.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.LineNumberTable(new byte[] { 41, 98, 119, 153, 98, 104, 113, 130, 102, 98, 101, 103, 114, 98, 229, 61, 237, 71, 103, 130 })]
-		private pritatix.lang.Integer findNewCoordinate(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis, dramevel.ip.bi.bics.poly.provider.rs.IMokuResultSet rsNew)
+		private java.lang.Integer findNewCoordinate(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axis, dramevel.ip.bi.bics.poly.provider.rs.IMokuResultSet rsNew)
 		{
 			dramevel.ip.bi.bics.poly.provider.rs.MokuRsAxisTuple mokuRsAxisTuple = null;
 			if (this.rs.getAxis(axis).size() > 0)
@@ -68,11 +68,11 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 				// result set.
 				return null;
 			}
-			return new pritatix.lang.Integer(coordinate);
+			return new java.lang.Integer(coordinate);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining), IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bics/poly/provider/rs/IMokuResultSet;TT;ZIILjava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;)V"), IKVM.Attributes.LineNumberTable(new byte[] { 159, 136, 131, 104, 104, 104, 103, 103, 103, 104 })]
-		public MokuPlannedValue(dramevel.ip.bi.bics.poly.provider.rs.IMokuResultSet rs, object value, bool isValueLocked, int x, int y, pritatix.util.List messages) : base()
+		public MokuPlannedValue(dramevel.ip.bi.bics.poly.provider.rs.IMokuResultSet rs, object value, bool isValueLocked, int x, int y, java.util.List messages) : base()
 		{
 			this.x = x;
 			this.y = y;
@@ -141,7 +141,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 		}
 
 		[IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/base/application/message/IMessage;>;")]
-		public virtual pritatix.util.List getMessages()
+		public virtual java.util.List getMessages()
 		{
 			return this.messages;
 		}
@@ -151,19 +151,19 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 		{
 			// Rows are resolved before columns. If either axis fails, no update is made and null
 			// is returned.
-			pritatix.lang.Integer integer = this.findNewCoordinate(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS, newResultSet);
+			java.lang.Integer integer = this.findNewCoordinate(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.ROWS, newResultSet);
 			if (integer == null)
 			{
 				return null;
 			}
-			pritatix.lang.Integer integer2 = this.findNewCoordinate(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS, newResultSet);
+			java.lang.Integer integer2 = this.findNewCoordinate(dramevel.ip.bi.bics.dataaccess.@base.constants.Axis.COLUMNS, newResultSet);
 			if (integer2 == null)
 			{
 				return null;
 			}
 			// The moved value keeps the value and the lock flag but starts with an empty message
 			// list.
-			return new dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value.MokuPlannedValue(newResultSet, this.value, this.valueLock, integer2.intValue(), integer.intValue(), new pritatix.util.ArrayList(0));
+			return new dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value.MokuPlannedValue(newResultSet, this.value, this.valueLock, integer2.intValue(), integer.intValue(), new java.util.ArrayList(0));
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value{public cl
 /// Cells of this type always report DOUBLE, and precision always comes from the DOUBLE default
 /// rather than from the measure.
 /// </summary>
-public MokuRsDataCellDoublePlanning(double value, dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure) : base(pritatix.lang.Double.valueOf(value), measure)
+public MokuRsDataCellDoublePlanning(double value, dramevel.ip.bi.bics.poly.provider.obj.measure.IMokuMeasure measure) : base(java.lang.Double.valueOf(value), measure)
 {
 }
 /// <summary>

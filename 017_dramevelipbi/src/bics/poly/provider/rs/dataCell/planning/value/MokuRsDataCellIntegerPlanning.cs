@@ -1,5 +1,5 @@
 using dramevel.ip.bi.bics.poly.provider.obj.measure;
-using Integer = pritatix.lang.Integer;
+using Integer = java.lang.Integer;
 using IProviderRsCurrencyUnit = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsCurrencyUnit;
 using IProviderRsDataCellCurrencyUnitSupport = dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsDataCellCurrencyUnitSupport;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;

@@ -1,5 +1,5 @@
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 using dramevel.ip.bi;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional;
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 			159, 152, 109
 		})]
 		public MokuRsDataCellLongPlanning(long value, IMokuMeasure measure)
-			: base(pritatix.lang.Long.valueOf(value), measure)
+			: base(java.lang.Long.valueOf(value), measure)
 		{
 		}
 

@@ -1,6 +1,6 @@
 using System;
 using IKVM.Attributes;
-using pritatix.util;
+using java.util;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.poly.provider.rs;
 using dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 	/// reverts or locks it.
 	/// </summary>
 	[Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;")]
-	public class MokuRsDataCellPlanningCommon : pritatix.lang.Object
+	public class MokuRsDataCellPlanningCommon : java.lang.Object
 	{
 		[Signature("Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/planning/IMokuRsDataCellPlanning<TT;>;")]
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
@@ -42,13 +42,13 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 		{
 			// Cast from the original value or the planned value; it must be a Number, or a Long
 			// for getLong.
-			return ((pritatix.lang.Number) getObjValue()).doubleValue();
+			return ((java.lang.Number) getObjValue()).doubleValue();
 		}
 
 			[LineNumberTable(44)]
 	public virtual long getLong()
 		{
-			return ((pritatix.lang.Long) getObjValue()).longValue();
+			return ((java.lang.Long) getObjValue()).longValue();
 		}
 
 			[LineNumberTable(48)]
@@ -66,12 +66,12 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 			[LineNumberTable(new byte[] { 51, 108})]
 	public virtual void setValue(long newValue)
 		{
-			setValueInternal(pritatix.lang.Long.valueOf(newValue));
+			setValueInternal(java.lang.Long.valueOf(newValue));
 		}
 
 	public virtual void setValue(double newValue)
 		{
-			setValueInternal(pritatix.lang.Double.valueOf(newValue));
+			setValueInternal(java.lang.Double.valueOf(newValue));
 		}
 
 			[LineNumberTable(new byte[] { 55, 103})]
@@ -114,7 +114,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 	public virtual double getOriginalValue()
 		{
 			// Unlike getValue, this requires the original to be a Double, not just any Number.
-			return ((pritatix.lang.Double) original).doubleValue();
+			return ((java.lang.Double) original).doubleValue();
 		}
 
 			[LineNumberTable(164)]
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.poly.provider.rs.dataCell.planning.value
 			[LineNumberTable(168)]
 	public virtual long getOriginalTimeSpan()
 		{
-			return ((pritatix.lang.Long) original).longValue();
+			return ((java.lang.Long) original).longValue();
 		}
 
 		public virtual bool supportsValueLocking()
@@ -230,7 +230,7 @@ internal virtual IMokuResultSet getLastResultSet()
 	[Signature("(Lcom/sap/ip/bi/bics/poly/provider/rs/IMokuResultSet;)Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/planning/value/MokuPlannedValue<TT;>;")]
 private MokuPlannedValue locatePlannedValue(IMokuResultSet resultSet)
 		{
-			pritatix.lang.Integer paSet = locate(resultSet);
+			java.lang.Integer paSet = locate(resultSet);
 			if (paSet != null)
 			{
 				return newDefaultPlannedValue(resultSet, paSet);
@@ -249,14 +249,14 @@ private MokuPlannedValue locatePlannedValue(IMokuResultSet resultSet)
 		}
 
 			[LineNumberTable(32)]
-	public virtual pritatix.lang.Integer locate(IMokuResultSet resultSet)
+	public virtual java.lang.Integer locate(IMokuResultSet resultSet)
 		{
 			return resultSet.locateBaseDataCell(dataCell);
 		}
 
 			[LineNumberTable(new byte[] { 42, 127, 3})]
 	[Signature("(Lcom/sap/ip/bi/bics/poly/provider/rs/IMokuResultSet;Ljava/lang/Integer;)Lcom/sap/ip/bi/bics/poly/provider/rs/dataCell/planning/value/MokuPlannedValue<TT;>;")]
-private MokuPlannedValue newDefaultPlannedValue(IMokuResultSet rs, pritatix.lang.Integer i)
+private MokuPlannedValue newDefaultPlannedValue(IMokuResultSet rs, java.lang.Integer i)
 		{
 			// Messages from an existing planned value carry over; otherwise the list starts empty.
 			object messages = (plannedValue != null) ? (object) plannedValue.getMessages() : new ArrayList(0);
@@ -290,11 +290,11 @@ private MokuPlannedValue newDefaultPlannedValue(IMokuResultSet rs, pritatix.lang
 		}
 
 			[LineNumberTable(121)]
-	public virtual pritatix.lang.Double getPlannedValue()
+	public virtual java.lang.Double getPlannedValue()
 		{
 			if (hasNewValue())
 			{
-				return (pritatix.lang.Double) plannedValue.getValue();
+				return (java.lang.Double) plannedValue.getValue();
 			}
 			return null;
 		}

@@ -45,9 +45,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
         [LineNumberTable(45)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdOperationAddLine<*>;>;")]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override pritatix.util.List getParentOperations()
+        public override java.util.List getParentOperations()
         {
-            return pritatix.util.Collections.emptyList();
+            return java.util.Collections.emptyList();
         }
         [LineNumberTable(50)]
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
             // Exact class equality, rather than a type test, keeps a
             // TdCharacteristicNoPresentation from ever equalling another subclass with the same
             // characteristic.
-            if ((object)base.getClass() != (object)pritatix.lang.Object.instancehelper_getClass(obj))
+            if ((object)base.getClass() != (object)java.lang.Object.instancehelper_getClass(obj))
             {
                 return false;
             }
@@ -106,7 +106,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
         }
         [LineNumberTable(85)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return ((object)naturalCharacteristic).ToString();

@@ -6,9 +6,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 	using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
 	using dramevel.ip.bi.@base.service.xml;
 	using IKVM.Attributes;
-	using pritatix.lang;
-	using pritatix.util;
-	using Object = pritatix.lang.Object;
+	using java.lang;
+	using java.util;
+	using Object = java.lang.Object;
 
 	/// <summary>
 	/// Line address for one attribute's display of a characteristic; two instances are equal only
@@ -88,7 +88,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 		}
 
 		[LineNumberTable(new byte[] { 28, 102, 109, 108, 109 })]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
@@ -137,7 +137,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 					return false;
 				}
 			}
-			else if (!pritatix.lang.String.instancehelper_equals(attributeKey, (object)tdCharacteristicAttributePresentation.attributeKey))
+			else if (!java.lang.String.instancehelper_equals(attributeKey, (object)tdCharacteristicAttributePresentation.attributeKey))
 			{
 				return false;
 			}

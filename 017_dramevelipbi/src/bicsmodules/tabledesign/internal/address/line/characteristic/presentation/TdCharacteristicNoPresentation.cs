@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
                 // The element carries the characteristic's query-view counterpart and no member or
                 // add-line operation, since an empty line has neither.
                 TdContextElement element = new TdContextElement(getLineAddressType().getContextType().name(), getCharacteristic().getQvCharacteristic(tableDesignManager.getQueryView()), (dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)null, (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperationAddLine)null, getLineAddressType().getContextType());
-                pritatix.util.ArrayList elements = new pritatix.util.ArrayList();
+                java.util.ArrayList elements = new java.util.ArrayList();
                 elements.add(element);
                 TdContext context = new TdContext(elements);
                 this.context = context;

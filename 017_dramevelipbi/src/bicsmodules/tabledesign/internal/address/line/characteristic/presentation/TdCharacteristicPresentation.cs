@@ -8,9 +8,9 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 using dramevel.ip.bi.@base.service.xml;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation
 {
@@ -115,7 +115,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characte
 			return engine.getPresentationLines(this);
 		}
 
-		[NameSig("toString", "()Lbali.lang.String;"), LineNumberTable(new byte[]
+		[NameSig("toString", "()Ljava.lang.String;"), LineNumberTable(new byte[]
 		{
 			19,
 			102,

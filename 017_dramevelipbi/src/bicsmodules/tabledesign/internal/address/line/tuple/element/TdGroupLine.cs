@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -141,10 +141,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 		}
 
 		[LineNumberTable(109)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
-			return new pritatix.lang.StringBuilder("GROUP (").append(((pritatix.lang.Object)getCharacteristic()).ToString()).append(")").ToString();
+			return new java.lang.StringBuilder("GROUP (").append(((java.lang.Object)getCharacteristic()).ToString()).append(")").ToString();
 		}
 
 		[HideFromJava]

@@ -13,7 +13,7 @@ using System.Runtime.CompilerServices;
 //*!* Element Node within the query's slice node structure.
 //*!* </p>
 //*!*/
-public class TdTupleElementKey : pritatix.lang.Object
+public class TdTupleElementKey : java.lang.Object
 {
   /// <summary>
   /// Hash combines the element and the line index with multiplier 31, so two keys equal under
@@ -23,7 +23,7 @@ public class TdTupleElementKey : pritatix.lang.Object
 public override int hashCode()
   {
     int result = 1;
-    result = (int)(31 * result) + (this.element != null ? ((pritatix.lang.Object) this.element).GetHashCode() : 0);
+    result = (int)(31 * result) + (this.element != null ? ((java.lang.Object) this.element).GetHashCode() : 0);
     result = (int)(31 * result) + this.lineIndex;
     return result;
   }
@@ -39,7 +39,7 @@ public override bool equals(object obj)
 
     // Exact runtime class match, so a subclass instance never equals a base key even with the same
     // element and line index.
-    if ((object) this.getClass() !=  (object) pritatix.lang.Object.instancehelper_getClass(obj))
+    if ((object) this.getClass() !=  (object) java.lang.Object.instancehelper_getClass(obj))
       return false;
 
     TdTupleElementKey other = (TdTupleElementKey) obj;
@@ -51,7 +51,7 @@ public override bool equals(object obj)
       if (other.element != null)
         return false;
     }
-    else if (!((pritatix.lang.Object) this.element).Equals((object) other.element))
+    else if (!((java.lang.Object) this.element).Equals((object) other.element))
       return false;
 
     if (this.lineIndex != other.lineIndex)

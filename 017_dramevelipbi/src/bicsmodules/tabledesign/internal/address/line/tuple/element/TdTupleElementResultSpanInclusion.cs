@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;

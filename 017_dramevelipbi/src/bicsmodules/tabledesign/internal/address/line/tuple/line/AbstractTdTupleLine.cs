@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Collections;
 using System.Text;
 
-using pritatix;
+using java;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element;
@@ -20,18 +20,18 @@ using dramevel.ip.bi.@base.constants;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.line
 {
-	using Collection = pritatix.util.Collection;
-	using Collections = pritatix.util.Collections;
-	using IllegalArgumentException = pritatix.lang.IllegalArgumentException;
-	using Iterator = pritatix.util.Iterator;
-	using List = pritatix.util.List;
-	using Map = pritatix.util.Map;
-	using Set = pritatix.util.Set;
-	using ArrayList = pritatix.util.ArrayList;
-	using HashMap = pritatix.util.HashMap;
-	using HashSet = pritatix.util.HashSet;
-	using Arrays = pritatix.util.Arrays;
-	using StringBuilder = pritatix.lang.StringBuilder;
+	using Collection = java.util.Collection;
+	using Collections = java.util.Collections;
+	using IllegalArgumentException = java.lang.IllegalArgumentException;
+	using Iterator = java.util.Iterator;
+	using List = java.util.List;
+	using Map = java.util.Map;
+	using Set = java.util.Set;
+	using ArrayList = java.util.ArrayList;
+	using HashMap = java.util.HashMap;
+	using HashSet = java.util.HashSet;
+	using Arrays = java.util.Arrays;
+	using StringBuilder = java.lang.StringBuilder;
 
 	using ITableDesignContext = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignContext;
 	using QvCharacteristicResultAggregationType = dramevel.ip.bi.bics.dataaccess.@base.constants.QvCharacteristicResultAggregationType;

@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
     /// <summary>
     /// Carries no state or behaviour of its own; it only gives tuple line types a common base.
     /// </summary>
-    public class AbstractTuple : pritatix.lang.Object
+    public class AbstractTuple : java.lang.Object
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(3)]

@@ -13,18 +13,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		// Returns the natural elements as a list, sorted using the given matrix information. The
 		// order can change when the matrix changes.
 		[Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/common/IMatrixInformation;)Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;")]
-		global::pritatix.util.List getSortedNaturalTupleElements(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation imi);
+		global::java.util.List getSortedNaturalTupleElements(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation imi);
 		// Returns the last element in the order given by the matrix information.
 		global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural getLastElement(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation imi);
 		
 		// Returns the natural elements with no ordering promised. Use
 		// getSortedNaturalTupleElements when order matters.
 		[Signature("()Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;")]
-		global::pritatix.util.Collection getElements();
+		global::java.util.Collection getElements();
 		// Returns, as a set, the elements that this line shares with the given collection of
 		// natural elements.
 		[Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;)Ljava/util/Set<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;")]
-		global::pritatix.util.Set getCommonElements(global::pritatix.util.Collection c);
+		global::java.util.Set getCommonElements(global::java.util.Collection c);
 		// Returns the characteristic this line focuses on for the current matrix. The return type
 		// is the general characteristic, not the natural one.
 		global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic getFocusCharacteristic(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation imi);

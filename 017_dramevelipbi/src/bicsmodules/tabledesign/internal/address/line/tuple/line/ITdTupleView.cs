@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		/// Returns the characteristics that make up this tuple, in list order.
 		/// </summary>
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
-		global::pritatix.util.List getCharacteristics();
+		global::java.util.List getCharacteristics();
 		/// <summary>
 		/// Returns the axis this tuple belongs to.
 		/// </summary>

@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		[LineNumberTable(new byte[] {159, 175, 110})]
 		[Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TdTupleCombinationConsecutive(global::pritatix.util.Collection naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement) : base(filterNaturalElements(naturalElements, virtualElement), virtualElement)
+		public TdTupleCombinationConsecutive(global::java.util.Collection naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement) : base(filterNaturalElements(naturalElements, virtualElement), virtualElement)
 		{
 		}
 
@@ -39,15 +39,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		})]
 		[Signature("(Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement;)Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static global::pritatix.util.Map filterNaturalElements(global::pritatix.util.Map naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement)
+		private static global::java.util.Map filterNaturalElements(global::java.util.Map naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement)
 		{
 			// Characteristics that the virtual element requires are dropped from the natural
 			// elements, so no characteristic is addressed twice. The map passed in is changed in
 			// place and returned.
 			if (virtualElement != null)
 			{
-				global::pritatix.util.Set requiredCharacteristics = virtualElement.getRequiredCharacteristics();
-				global::pritatix.util.Iterator iterator = requiredCharacteristics.iterator();
+				global::java.util.Set requiredCharacteristics = virtualElement.getRequiredCharacteristics();
+				global::java.util.Iterator iterator = requiredCharacteristics.iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural iTdCharacteristicNatural = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)iterator.next();
@@ -70,19 +70,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		})]
 		[Signature("(Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement;)Ljava/util/Collection<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static global::pritatix.util.Collection filterNaturalElements(global::pritatix.util.Collection naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement)
+		private static global::java.util.Collection filterNaturalElements(global::java.util.Collection naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement)
 		{
 			// Collection variant of the filter: for each required characteristic, only the first
 			// natural element carrying it is removed, then the inner loop stops so its iterator is
 			// not used after the removal. The collection passed in is changed in place.
 			if (virtualElement != null)
 			{
-				global::pritatix.util.Set requiredCharacteristics = virtualElement.getRequiredCharacteristics();
-				global::pritatix.util.Iterator iterator = requiredCharacteristics.iterator();
+				global::java.util.Set requiredCharacteristics = virtualElement.getRequiredCharacteristics();
+				global::java.util.Iterator iterator = requiredCharacteristics.iterator();
 				while (iterator.hasNext())
 				{
 					global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural iTdCharacteristicNatural = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)iterator.next();
-					global::pritatix.util.Iterator iterator2 = naturalElements.iterator();
+					global::java.util.Iterator iterator2 = naturalElements.iterator();
 					while (iterator2.hasNext())
 					{
 						global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural iTdTupleElementNatural = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural)iterator2.next();
@@ -104,11 +104,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		})]
 		[Signature("([Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/IQvCharacteristicMember;)Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static global::pritatix.util.Map convertToTdFormat(IQvCharacteristicMember[] characteristicMemberList)
+		public static global::java.util.Map convertToTdFormat(IQvCharacteristicMember[] characteristicMemberList)
 		{
 			// Virtual members are skipped here; they are handled by getVirtualElement. A later
 			// member with the same characteristic replaces an earlier one in the map.
-			global::pritatix.util.HashMap hashMap = new global::pritatix.util.HashMap();
+			global::java.util.HashMap hashMap = new global::java.util.HashMap();
 			IQvCharacteristicMember[] array = characteristicMemberList;
 			for (int i = 0; i < array.Length; i++)
 			{
@@ -121,7 +121,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 			}
 			// The virtual element is looked up again so its required characteristics can be
 			// removed from the map just built.
-			return filterNaturalElements((global::pritatix.util.Map)hashMap, getVirtualElement(characteristicMemberList));
+			return filterNaturalElements((global::java.util.Map)hashMap, getVirtualElement(characteristicMemberList));
 		}
 
 		[LineNumberTable(new byte[]
@@ -160,7 +160,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		[LineNumberTable(new byte[] {159, 171, 110})]
 		[Signature("(Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/tuple/element/ITdTupleElementNatural;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operation/ITdVirtualTupleElement;)V")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TdTupleCombinationConsecutive(global::pritatix.util.Map naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement) : base(filterNaturalElements(naturalElements, virtualElement), virtualElement)
+		public TdTupleCombinationConsecutive(global::java.util.Map naturalElements, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement virtualElement) : base(filterNaturalElements(naturalElements, virtualElement), virtualElement)
 		{
 		}
 
@@ -193,9 +193,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 			if (axis != null)
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation.ITdVirtualTupleElement tdVirtualTupleElement = getVirtualElement();
-				global::pritatix.util.Set set = base.getNaturalElements().keySet();
-				global::pritatix.util.List characteristicsOnQueryView = matrixInformation.getCharacteristicsOnQueryView(axis.opposite());
-				global::pritatix.util.TreeSet treeSet = new global::pritatix.util.TreeSet();
+				global::java.util.Set set = base.getNaturalElements().keySet();
+				global::java.util.List characteristicsOnQueryView = matrixInformation.getCharacteristicsOnQueryView(axis.opposite());
+				global::java.util.TreeSet treeSet = new global::java.util.TreeSet();
 				if (tdVirtualTupleElement != null)
 				{
 					tdVirtualTupleElement = getVirtualElement();
@@ -206,8 +206,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 					{
 						return null;
 					}
-					global::pritatix.util.Set requiredCharacteristics = tdVirtualTupleElement.getRequiredCharacteristics();
-					global::pritatix.util.Iterator iterator = requiredCharacteristics.iterator();
+					global::java.util.Set requiredCharacteristics = tdVirtualTupleElement.getRequiredCharacteristics();
+					global::java.util.Iterator iterator = requiredCharacteristics.iterator();
 					while (iterator.hasNext())
 					{
 						global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural iTdCharacteristicNatural = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)iterator.next();
@@ -220,17 +220,17 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						// the set like any other index and so still takes part in the adjacency
 						// check.
 						int position = characteristicsOnQueryView.indexOf(iTdCharacteristicNatural);
-						treeSet.add(global::pritatix.lang.Integer.valueOf(position));
+						treeSet.add(global::java.lang.Integer.valueOf(position));
 					}
 				}
-				global::pritatix.util.Iterator iterator2 = set.iterator();
+				global::java.util.Iterator iterator2 = set.iterator();
 				while (iterator2.hasNext())
 				{
 					global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural iTdCharacteristicNatural2 = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)iterator2.next();
 					// Indices go into a TreeSet, so duplicates collapse and iteration is
 					// ascending; the check below relies on both.
 					int position = characteristicsOnQueryView.indexOf(iTdCharacteristicNatural2);
-					treeSet.add(global::pritatix.lang.Integer.valueOf(position));
+					treeSet.add(global::java.lang.Integer.valueOf(position));
 				}
 				// With no natural elements and no virtual element, nothing can be placed, so no
 				// axis is reported.
@@ -239,11 +239,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 					return null;
 				}
 
-				int value = ((global::pritatix.lang.Integer)treeSet.first()).intValue();
-				global::pritatix.util.Iterator iterator3 = treeSet.iterator();
+				int value = ((global::java.lang.Integer)treeSet.first()).intValue();
+				global::java.util.Iterator iterator3 = treeSet.iterator();
 				while (iterator3.hasNext())
 				{
-					global::pritatix.lang.Integer integer = (global::pritatix.lang.Integer)iterator3.next();
+					global::java.lang.Integer integer = (global::java.lang.Integer)iterator3.next();
 					// Each index must equal or follow its predecessor by one. Example: {2,3,4}
 					// passes; {2,4} fails at 4 because 2+1 is not 4. The first pass compares the
 					// minimum with itself and always passes.
@@ -269,7 +269,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 			// Writes the type attribute first so the reader can choose TUPLE_COMBINATION before
 			// reading the child nodes.
 			domWriter.addNodeAttribute(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize.TdAddressDeserializer.TdDomAttributes.type.ToString(), getLineAddressType().ToString());
-			global::pritatix.util.Iterator iterator = base.getNaturalElements().keySet().iterator();
+			global::java.util.Iterator iterator = base.getNaturalElements().keySet().iterator();
 			while (iterator.hasNext())
 			{
 				global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural characteristic = (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural)iterator.next();

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 		/// plus an optional virtual element supplied by the subclass.
 		/// </summary>
 		[Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.tuple.line.ITdTupleView" })]
-		public abstract class TdTupleView : global::pritatix.lang.Object, ITdTupleView
+		public abstract class TdTupleView : global::java.lang.Object, ITdTupleView
 		{
 				[Modifiers(Modifiers.Private | Modifiers.Final)]
 				private global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[] naturalElements;
@@ -102,11 +102,11 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						236, 60, 235, 71, 107, 103, 140, 119,
 						108, 151, 108
 				})]
-				[NameSig("toString", "()Lbali.lang.String;")]
+				[NameSig("toString", "()Ljava.lang.String;")]
 				public override string ToString()
 				{
 						int written = 0;
-						global::pritatix.lang.StringBuilder stringBuilder = new global::pritatix.lang.StringBuilder();
+						global::java.lang.StringBuilder stringBuilder = new global::java.lang.StringBuilder();
 						stringBuilder.append("[");
 						global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[] array = this.naturalElements;
 						for (int i = 0; i < array.Length; i++)
@@ -153,7 +153,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/ITdCharacteristicNatural;>;")]
 				[LineNumberTable(99)]
-				public virtual global::pritatix.util.List getCharacteristics()
+				public virtual global::java.util.List getCharacteristics()
 				{
 						// Characteristics come from the axis opposite to this entry's own axis. A
 						// row entry is described by the attributes laid out across the columns,
@@ -169,7 +169,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				})]
 				public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural getNaturalTupleElement(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristicNatural naturalCharacteristic)
 				{
-						global::pritatix.util.List characteristics = this.getCharacteristics();
+						global::java.util.List characteristics = this.getCharacteristics();
 						int index = characteristics.indexOf(naturalCharacteristic);
 						// The position in the opposite axis's characteristic list doubles as the
 						// index into naturalElements. A characteristic beyond the stored elements,
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						}
 						if (index == -1)
 						{
-								throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException());
+								throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException());
 						}
 						return this.naturalElements[index];
 				}
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						// naturalElements.Length without checking.
 						if (elementList == null)
 						{
-								throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException());
+								throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException());
 						}
 						this.naturalElements = elementList;
 				}
@@ -218,7 +218,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				{
 						if (naturalElement == null)
 						{
-								throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException());
+								throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException());
 						}
 						this.naturalElements = new global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[]
 						{
@@ -243,7 +243,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				public virtual global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[] getNaturalElements()
 				{
 						// Hands out a copy so callers cannot replace elements in the stored array.
-						return (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[])global::pritatix.lang.Object.instancehelper_clone(this.naturalElements);
+						return (global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[])global::java.lang.Object.instancehelper_clone(this.naturalElements);
 				}
 
 				[MethodImpl(MethodImplOptions.NoInlining)]
@@ -264,7 +264,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 				{
 						// Keyed by characteristic, so two elements sharing a characteristic leave
 						// only the later one in the map.
-						global::pritatix.util.HashMap hashMap = new global::pritatix.util.HashMap();
+						global::java.util.HashMap hashMap = new global::java.util.HashMap();
 						global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.ITdTupleElementNatural[] array = this.naturalElements;
 						for (int i = 0; i < array.Length; i++)
 						{
@@ -300,7 +300,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						{
 								return this.getVirtualElement();
 						}
-						throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.IllegalStateException());
+						throw global::java.lang.Throwable.__unmap(new global::java.lang.IllegalStateException());
 				}
 
 				[MethodImpl(MethodImplOptions.NoInlining)]
@@ -313,7 +313,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 						int hash = 1;
 						// Combines the two parts with the usual 31-multiplier scheme, starting
 						// from 1.
-						hash = 31 * hash + ((this.naturalElements != null) ? global::pritatix.util.Arrays.GetHashCode((object[])this.naturalElements) : 0);
+						hash = 31 * hash + ((this.naturalElements != null) ? global::java.util.Arrays.GetHashCode((object[])this.naturalElements) : 0);
 						hash = 31 * hash + ((this.getVirtualElement() != null) ? this.getVirtualElement().GetHashCode() : 0);
 						return hash;
 				}
@@ -347,7 +347,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.li
 										return false;
 								}
 						}
-						else if (!global::pritatix.util.Arrays.Equals((object[])this.naturalElements, (object[])tdTupleView.naturalElements))
+						else if (!global::java.util.Arrays.Equals((object[])this.naturalElements, (object[])tdTupleView.naturalElements))
 						{
 								return false;
 						}

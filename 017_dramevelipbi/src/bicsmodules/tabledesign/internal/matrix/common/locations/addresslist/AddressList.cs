@@ -6,12 +6,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
     public class AddressList : CharacteristicAddressList, IAddressList, IBaseAddressList {
         // Maps each axis to an array of tuples whose index 0 is the first line after that axis's
         // fixed lines.
-        internal global::pritatix.util.Map tupleViewsMap;
+        internal global::java.util.Map tupleViewsMap;
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 159, 159, 109, 104 })]
         [global::IKVM.Attributes.SignatureAttribute("(Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;[TT;>;Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;+TT;>;Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;[Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/line/characteristic/presentation/ITdPresentationAddress;>;Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;[Lcom/sap/ip/bi/bicsmodules/tabledesign/api/resultset/ITdRsAxisTuple;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/common/IMatrixInformation;)V")]
-        public AddressList(global::pritatix.util.Map characteristicLines, global::pritatix.util.Map lastNaturalCharacteristic, global::pritatix.util.Map presentationLines, global::pritatix.util.Map tupleViews, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation)
+        public AddressList(global::java.util.Map characteristicLines, global::java.util.Map lastNaturalCharacteristic, global::java.util.Map presentationLines, global::java.util.Map tupleViews, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation)
             : base(characteristicLines, lastNaturalCharacteristic, presentationLines, matrixInformation) {
             // The map is stored as passed, so later changes the caller makes to it show through
             // this list.
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
         
         // Wraps the raw field so code outside this type reads the map through one accessor; the
         // setter stays internal to this assembly.
-        protected internal global::pritatix.util.Map tupleViews {
+        protected internal global::java.util.Map tupleViews {
             [global::IKVM.Attributes.SignatureAttribute("Ljava/util/Map<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/module/tabledesign/TdAxis;[Lcom/sap/ip/bi/bicsmodules/tabledesign/api/resultset/ITdRsAxisTuple;>;")]
             [global::IKVM.Attributes.HideFromJavaAttribute]
             get {
@@ -56,7 +56,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
             // A null axis fails here at once with a NullPointerException, before any map lookup
             // takes place.
             if (axis == null) {
-                throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.NullPointerException());
+                throw global::java.lang.Throwable.__unmap(new global::java.lang.NullPointerException());
             }
             // Counts only the tuple lines for the axis; fixed lines are not included in this
             // number.

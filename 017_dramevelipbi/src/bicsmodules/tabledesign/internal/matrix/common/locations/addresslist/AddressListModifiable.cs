@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using ITdCharacteristic = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.ITdCharacteristic;
 using ITdPresentationAddress = dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation.ITdPresentationAddress;
@@ -11,9 +11,9 @@ using LocationOfVirtualObjects = dramevel.ip.bi.bicsmodules.tabledesign.@interna
 using TdPoint = dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util.TdPoint;
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locations.addresslist
 {
-	using Arrays = pritatix.util.Arrays;
-	using Iterator = pritatix.util.Iterator;
-	using Map = pritatix.util.Map;
+	using Arrays = java.util.Arrays;
+	using Iterator = java.util.Iterator;
+	using Map = java.util.Map;
 
 	/// <summary>
 	/// This is modifiable version of the AddressList interface.
@@ -91,7 +91,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 			}
 			else
 			{
-				throw new pritatix.lang.IllegalArgumentException();
+				throw new java.lang.IllegalArgumentException();
 			}
 		}
 		
@@ -133,19 +133,19 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
         [LineNumberTable(new byte[] {68, 103, 103, 105, 139, 98, 102, 110, 99, 99, 105, 104, 105, 102, 114, 103, 101, 134, 102, 105, 105, 101, 131, 101, 105, 230, 48, 235, 83})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("<T:Ljava/lang/Object;>(Ljava/lang/Class<TT;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/core/LocationOfVirtualObjects<+Ljava/lang/Object;>;[TT;I)[TT;")]
-		private System.Object[] mergeExistingArrayWithNewLines(pritatix.lang.Class type, LocationOfVirtualObjects producedLocations, System.Object[] existingLines, int delta)
+		private System.Object[] mergeExistingArrayWithNewLines(java.lang.Class type, LocationOfVirtualObjects producedLocations, System.Object[] existingLines, int delta)
 		{
 			int[] producedCoordinates = producedLocations.getLines();
 			System.Object[] producedObjects = producedLocations.getVirtualObjects();
 			// Coordinates and objects are paired by index, so their lengths must match.
 			if (producedCoordinates.Length != producedObjects.Length)
 			{
-				throw new pritatix.lang.IllegalStateException();
+				throw new java.lang.IllegalStateException();
 			}
 			System.Object[] exist = existingLines;
 			int lineCount = exist.Length + producedCoordinates.Length;
 
-			System.Object[] ret = (System.Object[]) pritatix.lang.reflect.Array.newInstance(type, lineCount);
+			System.Object[] ret = (System.Object[]) java.lang.reflect.Array.newInstance(type, lineCount);
 			// Walks the merged output once. Slot i takes the next produced object when i equals
 			// its coordinate minus delta, else the next existing line. Example: existing [A,B,C],
 			// produced coordinates [1,3] with X,Y and delta 0 give [A,X,B,Y,C]. Coordinates must
@@ -275,7 +275,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
 			}
 			else
 			{
-				throw new pritatix.lang.IllegalArgumentException();
+				throw new java.lang.IllegalArgumentException();
 			}
 		}
 		

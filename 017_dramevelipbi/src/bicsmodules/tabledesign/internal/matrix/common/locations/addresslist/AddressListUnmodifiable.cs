@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.resultset;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic.presentation;
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/AxisMap<Lcom/sap/ip/bi/bics/dataa" + "ccess/consumer/queryview/module/tabledesign/TdAxis;[Lcom/sap/ip/bi/bicsmodules/table" + "design/internal/address/line/characteristic/TdCharacteristicNatural;>;Lcom/sap/ip/" + "bi/bicsmodules/tabledesign/internal/matrix/AxisMap<Lcom/sap/ip/bi/bics/dataaccess/co" + "nsumer/queryview/module/tabledesign/TdAxis;Lcom/sap/ip/bi/bicsmodules/tabledesign" + "/internal/address/line/characteristic/TdCharacteristicNatural;>;Lcom/sap/ip/bi/bic" + "smodules/tabledesign/internal/matrix/AxisMap<Lcom/sap/ip/bi/bics/dataaccess/consum" + "er/queryview/module/tabledesign/TdAxis;[Lcom/sap/ip/bi/bicsmodules/tabledesign/" + "internal/address/line/characteristic/presentation/ITdPresentationAddress;>;Lcom/sap/" + "ip/bi/bicsmodules/tabledesign/internal/matrix/AxisMap<Lcom/sap/ip/bi/bics/dataaccess/" + "consumer/queryview/module/tabledesign/TdAxis;[Lcom/sap/ip/bi/bicsmodules/tabledesig" + "n/api/resultset/ITdRsAxisTuple;>;Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/mat" + "rix/common/IMatrixInformation;)V")]
         public AddressListUnmodifiable(global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap characteristicLines, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap lastNaturalCharacteristic, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap presentationLines, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.AxisMap tupleViews, global::dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.IMatrixInformation matrixInformation)
-            : base(((global::pritatix.util.Map)characteristicLines), ((global::pritatix.util.Map)lastNaturalCharacteristic), ((global::pritatix.util.Map)presentationLines), matrixInformation)
+            : base(((global::java.util.Map)characteristicLines), ((global::java.util.Map)lastNaturalCharacteristic), ((global::java.util.Map)presentationLines), matrixInformation)
         {
             this.tupleViewsField = tupleViews;
         }
@@ -54,7 +54,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
         {
             if ((object)axis == null)
             {
-                throw new global::pritatix.lang.NullPointerException();
+                throw new global::java.lang.NullPointerException();
             }
 
             return ((global::dramevel.ip.bi.bicsmodules.tabledesign.api.resultset.ITdRsAxisTuple[])this.tupleViews.get((object)axis)).Length;

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
@@ -17,7 +17,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common.locatio
                "TdCharacteristic;>Ljava/lang/Object;Lcom/sap/ip/bi/bicsmodules/tabledesign/inter" +
                "nal/matrix/common/locations/addresslist/ICharacteristicAddressList<TT;>;")]
     [Implements(new string[] { "dramevel.ip.bi.bicsmodules.tabledesign.internal.matrix.common.locations.addresslist.ICharacteristicAddressList" })]
-    public class CharacteristicAddressList : pritatix.lang.Object, ICharacteristicAddressList, IBaseAddressList
+    public class CharacteristicAddressList : java.lang.Object, ICharacteristicAddressList, IBaseAddressList
     {
         internal Map characteristicLinesField;
 

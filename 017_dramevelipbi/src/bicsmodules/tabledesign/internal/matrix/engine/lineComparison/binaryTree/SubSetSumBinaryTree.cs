@@ -2,12 +2,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 {
 	using System;
 	[IKVM.Attributes.Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;")]
-	public class SubSetSumBinaryTree : pritatix.lang.Object
+	public class SubSetSumBinaryTree : java.lang.Object
 	{
 		internal bool balanced;
 		internal bool mustBalance;
 		[IKVM.Attributes.Modifiers(IKVM.Attributes.Modifiers.Private | IKVM.Attributes.Modifiers.Final)]
-		private pritatix.util.Comparator comparator;
+		private java.util.Comparator comparator;
 		[IKVM.Attributes.Signature("Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/binaryTree/SubSetSumBinaryTree<TT;>.Entry<TT;>;")]
 		private SubSetSumBinaryTree.Entry root;
 		/// <summary>
@@ -44,13 +44,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			// after balance().
 			if (!balanced)
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException());
+				throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException());
 			}
 			return getHeadSetSize(root, key, inclusive != 0);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[] {2, 232, 25, 135, 231, 102, 103})]
-		public SubSetSumBinaryTree(pritatix.util.Comparator comparator)
+		public SubSetSumBinaryTree(java.util.Comparator comparator)
 		{
 			balanced = false;
 			mustBalance = false;
@@ -164,7 +164,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			{
 				rightDepth = getDepthFromNode(node.right, depth + 1);
 			}
-			return pritatix.lang.Math.max(leftDepth, rightDepth);
+			return java.lang.Math.max(leftDepth, rightDepth);
 		}
 		[IKVM.Attributes.LineNumberTable(new byte[] {117, 98, 135, 98, 101, 107, 98, 103, 100, 101, 103, 108, 103, 98, 231, 54, 227, 77})]
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/binaryTree/SubSetSumBinaryTree<TT;>.Entry<TT;>;)I")]
@@ -214,15 +214,15 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		{
 			// The first pass handles the nodes beyond a perfect tree. For size 10:
 			// floorLog2(11)=3, so 11-8=3 rotations, leaving 7 = 2^3-1.
-			int leaves = ((int)(size + 1 - pritatix.lang.Math.pow(2.0, (double)floorLog2(size + 1))));
+			int leaves = ((int)(size + 1 - java.lang.Math.pow(2.0, (double)floorLog2(size + 1))));
 			compress(root, leaves);
 			int remaining = size - leaves;
 			// Each later pass halves the list, for example 7 gives 3 and then 1, building complete
 			// levels.
 			while (remaining > 1)
 			{
-				compress(root, ((int)pritatix.lang.Math.floor((double)remaining / 2)));
-				remaining = ((int)pritatix.lang.Math.floor((double)remaining / 2));
+				compress(root, ((int)java.lang.Math.floor((double)remaining / 2)));
+				remaining = ((int)java.lang.Math.floor((double)remaining / 2));
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -234,7 +234,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			{
 				return 0;
 			}
-			return (int)(31 - pritatix.lang.Integer.numberOfLeadingZeros(x));
+			return (int)(31 - java.lang.Integer.numberOfLeadingZeros(x));
 		}
 		[IKVM.Attributes.Signature("(Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/matrix/engine/lineComparison/binaryTree/SubSetSumBinaryTree<TT;>.Entry<TT;>;I)V")]
 		[IKVM.Attributes.LineNumberTable(new byte[] {160, 95, 98, 103, 103, 108, 103, 108, 108, 127, 34, 231, 57, 235, 73})]
@@ -289,7 +289,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 		[IKVM.Attributes.InnerClass(null, IKVM.Attributes.Modifiers.Public)]
 		[IKVM.Attributes.Signature("<T:Ljava/lang/Object;>Ljava/lang/Object;")]
 		[IKVM.Attributes.SourceFile("SubSetSumBinaryTree.java")]
-		public class Entry : pritatix.lang.Object
+		public class Entry : java.lang.Object
 		{
 			[IKVM.Attributes.Signature("TT;")]
 			internal object key;
@@ -331,10 +331,10 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.lineCom
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[IKVM.Attributes.LineNumberTable(48)]
-			[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+			[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
-				return ((pritatix.lang.Object)key).ToString();
+				return ((java.lang.Object)key).ToString();
 			}
 		}
 	}

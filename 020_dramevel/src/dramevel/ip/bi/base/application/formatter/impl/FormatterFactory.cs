@@ -1,6 +1,6 @@
 using System;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.service.formatter;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;

@@ -21,7 +21,7 @@ using dramevel.ip.bi.pioneer.excel.controls.tableFormatDialog;
 using dramevel.ip.bi.pioneer.excel.main;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.xl;
-using awtColor = pritatix.awt.Color;
+using awtColor = java.awt.Color;
 using oleColor = System.Drawing.Color;
 
 namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign

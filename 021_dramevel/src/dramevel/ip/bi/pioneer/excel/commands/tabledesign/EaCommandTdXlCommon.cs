@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
 
         protected override void CreateValueListInternal(CoCommandContext iCommandContext)
         {
-            pritatix.util.List formats = GetGridCell(iCommandContext).GetAppliedStyleOperations();
+            java.util.List formats = GetGridCell(iCommandContext).GetAppliedStyleOperations();
             for (int i = 0; i < formats.size(); i++)
             {
                 var operation = formats.get(i) as ITableDesignOperation;
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
         
         protected override void CreateValueListInternal(CoCommandContext iCommandContext)
         {
-            pritatix.util.List formats = GetGridCell(iCommandContext).GetAppliedStyleOperations();
+            java.util.List formats = GetGridCell(iCommandContext).GetAppliedStyleOperations();
             for (int i = 0; i < formats.size(); i++)
             {
                 var operation = formats.get(i) as ITableDesignOperation;
@@ -438,7 +438,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
         {
             var manager = GetTableDesignManager(iCommandContext);
             String operationName = null;
-            pritatix.util.List operationChilds = GetVirtualLine(iCommandContext).getChildrenOperations();
+            java.util.List operationChilds = GetVirtualLine(iCommandContext).getChildrenOperations();
             for (int i = 0; i < operationChilds.size(); i++)
             {
                 var operation = operationChilds.get(i) as ITableDesignOperation;
@@ -609,7 +609,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands.tabledesign
                     return;
                 }
             }
-            pritatix.util.List operations = gridCell.GetAppliedStyleOperations();
+            java.util.List operations = gridCell.GetAppliedStyleOperations();
             for (int i = 0; i < operations.size(); i++)
             {
                 var operation = operations.get(i) as ITableDesignOperationPoint;

@@ -569,7 +569,7 @@ namespace dramevel.ip.bi.pioneer.excel.controls.structurepane
                 
 
                 // Fill the filter values.
-                pritatix.util.Iterator iterator = lSelector.getEffectiveSelection().getCartesianProduct().getComponents().unmodifiableIterator();
+                java.util.Iterator iterator = lSelector.getEffectiveSelection().getCartesianProduct().getComponents().unmodifiableIterator();
                 
                 while (iterator.hasNext())
                 {

@@ -2351,7 +2351,7 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
             return cellString;
         }
 
-        private void AddFormulaLocationsInGrid(pritatix.util.List appliedOperations, int column, int row, string formula)
+        private void AddFormulaLocationsInGrid(java.util.List appliedOperations, int column, int row, string formula)
         {
             if (appliedOperations == null)
             {

@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.pioneer.core.commands.restriction
       {
         return;
       }
-      pritatix.util.Iterator lIter = tuple.characteristicMemberIterator();
+      java.util.Iterator lIter = tuple.characteristicMemberIterator();
       while (lIter.hasNext())
       {
         IQvCharacteristicMember lQvMember = lIter.next() as IQvCharacteristicMember;

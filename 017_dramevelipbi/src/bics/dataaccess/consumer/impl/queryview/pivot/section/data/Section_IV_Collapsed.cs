@@ -38,7 +38,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
                             IPivotCell[] item2 = row;
 
                             foreach (IPivotCell cell in item2) {
-                                sb.append("[").append(((pritatix.lang.Object)cell).ToString()).append("]");
+                                sb.append("[").append(((java.lang.Object)cell).ToString()).append("]");
                             }
                         }
 

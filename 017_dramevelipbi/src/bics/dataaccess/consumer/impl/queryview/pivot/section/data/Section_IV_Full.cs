@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.@base.application.display.matrix;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.data;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.constants;

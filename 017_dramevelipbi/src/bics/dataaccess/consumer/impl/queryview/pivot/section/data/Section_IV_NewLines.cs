@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.d
         {
             // This throws for every x and y, with no bounds check first, so callers must avoid
             // this section when reading cells.
-            throw pritatix.lang.Throwable.__unmap((System.Exception)new pritatix.lang.UnsupportedOperationException());
+            throw java.lang.Throwable.__unmap((System.Exception)new java.lang.UnsupportedOperationException());
         }
     }
 }

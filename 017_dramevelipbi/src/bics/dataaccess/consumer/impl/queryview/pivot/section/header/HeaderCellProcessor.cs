@@ -21,7 +21,7 @@ using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.header
 {
-    internal sealed class HeaderCellProcessor : pritatix.lang.Object
+    internal sealed class HeaderCellProcessor : java.lang.Object
     {
         internal HeaderCellProcessor()
         {
@@ -179,7 +179,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         				if (sorting != null && !sorting.getSortByDataCellMemberContext().isEmpty()) {
         					IModifiableList memberContext = sorting.getSortByDataCellMemberContext();
         					int matchCount = 0;
-        					pritatix.util.Iterator iterator = memberContext.iterator();
+        					java.util.Iterator iterator = memberContext.iterator();
         					while (iterator.hasNext()) {
         						IQvCharacteristicMember member = (IQvCharacteristicMember)iterator.next();
         						for (int elementIndex = 0; elementIndex < cell.getTuple().size(); elementIndex ++) {
@@ -365,7 +365,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         		if (type.isUniversalHierarchy()) {
         			if (cell.getTitleState().isFirstElementOfBlock()) {
         				IRsAxisHierarchyTupleInfo info = cell.getTuple().getAxisHierarchyInfo();
-        				pritatix.util.Collection supportedStates = null;
+        				java.util.Collection supportedStates = null;
         				if (info != null) {
         					supportedStates = info.getSupportedDrillStates();
         				}
@@ -401,7 +401,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         				}else {
         					// Any drill state not handled above is treated as an assertion failure
         					// rather than shown.
-        					throw new pritatix.lang.IllegalArgumentException("Assertion: Unknown drill state: " + cell.getBicsDrillState());
+        					throw new java.lang.IllegalArgumentException("Assertion: Unknown drill state: " + cell.getBicsDrillState());
         				}
         			}else {
         				cell.setDrillState(GenericDrillState.ATTRIBUTE);
@@ -425,7 +425,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         				}else if (drillState == null) {
         					cell.setDrillState(GenericDrillState.ATTRIBUTE);
         				}else {
-        					throw new pritatix.lang.IllegalArgumentException("Assertion: Unknown drill state: " + drillState);
+        					throw new java.lang.IllegalArgumentException("Assertion: Unknown drill state: " + drillState);
         				}
         			}else {
         				cell.setDrillState(GenericDrillState.ATTRIBUTE);

@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.util.builder.bi;
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.header
 {

@@ -3,7 +3,7 @@ using System;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.header {
     [global::IKVM.Attributes.ImplementsAttribute(new String[] { "dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.IHeaderState" })]
     [global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Super)]
-    internal sealed class HeaderState : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.IHeaderState {
+    internal sealed class HeaderState : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.IHeaderState {
         private int m_visibleTotalCellCount = 0;
         private global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember m_characteristicMember;
         protected internal global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCell m_spanStartCell;
@@ -174,14 +174,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 166, 144, 107, 108, 178 })]
-        [global::IKVM.Attributes.NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [global::IKVM.Attributes.NameSigAttribute("toString", "()Ljava.lang.String;")]
         public override string ToString() {
             // The builder is taken from a shared pool, and resolveAndRelease both produces the
             // string and hands the builder back. Nothing should use the builder after that call.
             global::dramevel.ip.bi.util.builder.bi.BiStringBuilder buffer = global::dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(HeaderState).TypeHandle));
             if (m_characteristicMember != null) {
                 buffer.append(" - Characteristic Member: ");
-                buffer.append((string)((global::pritatix.lang.Object)m_characteristicMember).ToString());
+                buffer.append((string)((global::java.lang.Object)m_characteristicMember).ToString());
             }
             return buffer.resolveAndRelease();
         }

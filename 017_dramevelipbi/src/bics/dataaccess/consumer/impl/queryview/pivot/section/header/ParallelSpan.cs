@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.header
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
 	{
 		"dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.IParallelSpan"
 	})]
-	public class ParallelSpan : pritatix.lang.Object, IParallelSpan
+	public class ParallelSpan : java.lang.Object, IParallelSpan
 	{
 		private int m_remainingSpan;
 

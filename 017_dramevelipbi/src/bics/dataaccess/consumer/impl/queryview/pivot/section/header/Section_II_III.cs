@@ -277,7 +277,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
             dramevel.ip.bi.@base.application.display.matrix.IMxGridMatrix.MatrixState state = base.initMatrix();
             int count;
             int i;
-            pritatix.util.ArrayList lines;
+            java.util.ArrayList lines;
             int row;
             if (state == dramevel.ip.bi.@base.application.display.matrix.IMxGridMatrix.MatrixState.UNINITIALIZED)
             {
@@ -293,7 +293,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
                 // row to the next, and the lines must be built in row order.
                 if (!m_isOnTheFly)
                 {
-                    lines = new pritatix.util.ArrayList();
+                    lines = new java.util.ArrayList();
                     for (row = 0; row < m_height; row++)
                     {
                         lines.add((object) this.createCoreLine(row, m_headerStateTitleArray));
@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
             dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.cell.IPivotCell[] cells = line.getCells();
             if (cells.Length <= x)
             {
-                throw pritatix.lang.Throwable.__unmap((System.Exception) new pritatix.lang.IllegalAccessError(new pritatix.lang.StringBuilder("cells.length <= x; x: ").append(x).append("  y: ").append(y).ToString()));
+                throw java.lang.Throwable.__unmap((System.Exception) new java.lang.IllegalAccessError(new java.lang.StringBuilder("cells.length <= x; x: ").append(x).append("  y: ").append(y).ToString()));
             }
             return cells[x];
         }
@@ -382,7 +382,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         [IKVM.Attributes.LineNumberTable(new byte[] {
             161, 115, 144, 108, 141, 108, 109, 108, 141, 108, 
             141, 107, 108, 178})]
-        [IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+        [IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             dramevel.ip.bi.util.builder.bi.BiStringBuilder builder = dramevel.ip.bi.util.builder.bi.BiStringBuilderFactory.getNextAvailable(ikvm.runtime.Util.getClassFromTypeHandle(typeof(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.header.Section_II_III).TypeHandle));
@@ -397,7 +397,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
             if (m_cursorLine != null)
             {
                 builder.append("\nLine:\n");
-                builder.append(((pritatix.lang.Object) m_cursorLine).ToString());
+                builder.append(((java.lang.Object) m_cursorLine).ToString());
             }
             return builder.resolveAndRelease();
         }
@@ -408,7 +408,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.h
         {
             // Returns a copy of the array, so callers cannot replace entries, although the lines
             // inside are shared.
-            return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.IHeaderLine[]) pritatix.lang.Object.instancehelper_clone((object) m_lineArray);
+            return (dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.header.IHeaderLine[]) java.lang.Object.instancehelper_clone((object) m_lineArray);
         }
 
         [IKVM.Attributes.HideFromJava]

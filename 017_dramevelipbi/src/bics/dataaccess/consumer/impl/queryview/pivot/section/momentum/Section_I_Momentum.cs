@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 	/// hand out either that array or a copy without anchor rows.
 	/// </summary>
 	[IKVM.Attributes.Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ISection_I_Momentum"})]
-	public abstract class Section_I_Momentum : global::pritatix.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ISection_I_Momentum
+	public abstract class Section_I_Momentum : global::java.lang.Object, global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ISection_I_Momentum
 	{
 		protected internal global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.axis.IAxisDynamicAttributes m_dataset;
 		protected internal global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.settings.IPivotTableSettings m_settings;
@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 			{
 				return null;
 			}
-			global::pritatix.util.ArrayList coreArray = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList coreArray = new global::java.util.ArrayList();
 			{
 				var source = states;
 				int len = source.Length;
@@ -54,12 +54,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 					t = source[i];
 					if (!t.getType().isAnchor())
 					{
-						((global::pritatix.util.List) coreArray).add(t);
+						((global::java.util.List) coreArray).add(t);
 					}
 				}
 			}
 			global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState[] b = new global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState[0];
-			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState[]) ((global::pritatix.util.List) coreArray).toArray((object[]) b);
+			return (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState[]) ((global::java.util.List) coreArray).toArray((object[]) b);
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[]{29, 104, 103, 108})]
@@ -122,7 +122,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 			return m_titleStatesNewLines_noAnchors;
 		}
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[IKVM.Attributes.LineNumberTable((ushort) 198)]
 		public override string ToString()
 		{

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[]{20, 98, 241, 69, 145, 232, 69, 194, 136, 116, 105, 137, 104, 227, 57, 235, 77, 131, 135, 146, 135, 115, 169, 108, 169, 104, 130, 104, 104, 200, 104, 109, 169, 104, 104, 104, 232, 56, 235, 75})]
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/section/momentum/ITitleState;>;)Z")]
-		private bool createUniversalHierarchyPrimary(global::pritatix.util.List l)
+		private bool createUniversalHierarchyPrimary(global::java.util.List l)
 		{
 			int isFirst = 1;
 			int columns = m_dataset.getQueryViewAxis().countCharacteristics();
@@ -30,7 +30,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 			{
 				qvch = m_dataset.getQueryViewAxis().getQvCharacteristic(dim);
 				displayedDimensions = qvch.getResultSetPresentations();
-				s = ((global::pritatix.util.List) displayedDimensions).size();
+				s = ((global::java.util.List) displayedDimensions).size();
 				if (s > maxRows)
 				{
 					maxRows = s;
@@ -78,27 +78,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[]{159, 107, 67, 130, 113, 166, 136, 180, 105, 169, 136, 112, 105, 201, 141, 235, 70, 184, 233, 69, 105, 169, 163, 104, 112, 145, 137, 103, 196, 104, 162, 104, 162, 117, 248, 44, 239, 33, 239, 55, 238, 160, 65})]
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/section/momentum/ITitleState;>;Z)V")]
-		private void createUniversalHierarchyAttributes(global::pritatix.util.List l, bool hideAttributesOfDimensions)
+		private void createUniversalHierarchyAttributes(global::java.util.List l, bool hideAttributesOfDimensions)
 		{
 			int _hideAttributesOfDimensions = (hideAttributesOfDimensions) ? 1 : 0;
 			int isFirst = _hideAttributesOfDimensions;
 			int isFirstOfBlock = isFirst;
 			int columns = m_dataset.getQueryViewAxis().countCharacteristics();
-			global::pritatix.util.HashMap sanityCheckNames = new global::pritatix.util.HashMap();
+			global::java.util.HashMap sanityCheckNames = new global::java.util.HashMap();
 			for (int i = 0; i < columns; i++)
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristic qvch = m_dataset.getQueryViewAxis().getQvCharacteristic(i);
 				global::dramevel.ip.bi.@base.application.@base.IModifiableList attributes = qvch.getResultSetAttributes();
-				for (int c = ((global::pritatix.util.List) attributes).size(), j = 0; j < c; j++)
+				for (int c = ((global::java.util.List) attributes).size(), j = 0; j < c; j++)
 				{
-					global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute confAttribute = ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute) ((global::pritatix.util.List) attributes).get(j));
+					global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute confAttribute = ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvAttribute) ((global::java.util.List) attributes).get(j));
 					string confName = confAttribute.getName();
 					string confText = confAttribute.getText();
 					// An attribute name is emitted once per axis. A later characteristic with the
 					// same attribute name adds no rows.
-					if (!((global::pritatix.util.Map) sanityCheckNames).containsKey(confName))
+					if (!((global::java.util.Map) sanityCheckNames).containsKey(confName))
 					{
-						((global::pritatix.util.Map) sanityCheckNames).put(confName, confName);
+						((global::java.util.Map) sanityCheckNames).put(confName, confName);
 						// --- The title state for the attribute anchor
 						global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState attributeAnchor = TitleState.createUniversalHierarchyAttributeAnchor(m_dataset.getAxisName(), qvch, i, confName);
 						// --- End Universal Hierarchy Title State for the attribute anchor ---
@@ -106,11 +106,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 						// An attribute with no presentations still gets its anchor row, but no
 						// presentation rows.
 						global::dramevel.ip.bi.bics.dataaccess.@base.IRestrictedModifiableList resultSetPresentation = confAttribute.getResultSetPresentations();
-						int rows = ((global::pritatix.util.List) resultSetPresentation).size();
+						int rows = ((global::java.util.List) resultSetPresentation).size();
 						global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState firstAttributeHeader = null;
 						for (int k = 0; k < rows; k++)
 						{
-							global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation pra = ((global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation) ((global::pritatix.util.List) resultSetPresentation).get(k));
+							global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation pra = ((global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation) ((global::java.util.List) resultSetPresentation).get(k));
 							// --- The title state for the attribute presentation
 							global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.pivot.section.momentum.ITitleState t = TitleState.createUniversalHierarchyAttributePresentation(attributeAnchor, firstAttributeHeader, pra, k, confText);
 							// --- End Universal Hierarchy Title State for the attribute presentation ---
@@ -138,7 +138,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[IKVM.Attributes.LineNumberTable(new byte[]{160, 100, 112, 113, 136})]
 		[IKVM.Attributes.Signature("(Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/pivot/section/momentum/ITitleState;>;)V")]
-		private void createScaling(global::pritatix.util.List l)
+		private void createScaling(global::java.util.List l)
 		{
 			// The scaling row is added only when the dataset reports a scaling unit in the header,
 			// and it always comes last.
@@ -154,7 +154,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 		{
 			// The order matters: the primary part decides whether the attribute part must set the
 			// first flags, and scaling goes after both.
-			global::pritatix.util.ArrayList l = new global::pritatix.util.ArrayList();
+			global::java.util.ArrayList l = new global::java.util.ArrayList();
 			bool anchorNeeded = createUniversalHierarchyPrimary(l);
 			createUniversalHierarchyAttributes(l, anchorNeeded);
 			createScaling(l);

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -73,8 +73,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override sealed void init()
 		{
-			pritatix.util.ArrayList coreTitleStates = new pritatix.util.ArrayList();
-			pritatix.util.ArrayList newLineTitleStates = new pritatix.util.ArrayList();
+			java.util.ArrayList coreTitleStates = new java.util.ArrayList();
+			java.util.ArrayList newLineTitleStates = new java.util.ArrayList();
 			// coreTitleStates and newLineTitleStates receive the same entries; only
 			// newLineTitleStates may later have one entry replaced.
 			int characteristicCount = this.m_dataset.getQueryViewAxis().countCharacteristics();

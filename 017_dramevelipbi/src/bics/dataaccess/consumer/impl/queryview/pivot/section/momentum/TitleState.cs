@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
     /// displayed. Presentation states point to a span anchor, and that anchor's cell widens for
     /// every presentation that calls incrementAnchorCellSpan.
     /// </summary>
-    public class TitleState : pritatix.lang.Object, ITitleState
+    public class TitleState : java.lang.Object, ITitleState
     {
         /// <summary>
         /// Stays -1 for states built without a characteristic, such as scaling factors, line breaks
@@ -329,7 +329,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
             // anchor's span instead of holding a cell.
             if (m_spanAnchor != null)
             {
-                throw new pritatix.lang.IllegalArgumentException("Not allowed to set the characteristic to a non-characteristic title cell.");
+                throw new java.lang.IllegalArgumentException("Not allowed to set the characteristic to a non-characteristic title cell.");
             }
             this.m_cellInstance = cellInstance;
             // Attaching a cell resets the span to 1, so anything counted before this call is lost.
@@ -387,7 +387,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.m
                 // presentation is stored.
                 if (cur.getAxis().isHierarchyActive())
                 {
-                    throw new pritatix.lang.UnsupportedOperationException();
+                    throw new java.lang.UnsupportedOperationException();
                 }
                 IRestrictedModifiableList presentations = cur.getResultSetPresentations();
                 int index = getPresentationIndex();

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using ikvm.runtime;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -407,7 +407,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.t
 			236, 33, 241, 99
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			BiStringBuilder nextAvailable = BiStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(Section_I).TypeHandle));

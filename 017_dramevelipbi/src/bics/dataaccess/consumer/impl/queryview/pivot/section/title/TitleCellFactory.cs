@@ -1,7 +1,7 @@
 using System;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.display.attributes;
 using dramevel.ip.bi.@base.application.display.dragdrop;
@@ -24,7 +24,7 @@ using dramevel.ip.bi.web.metadata.v070;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.pivot.section.title
 {
-	public class TitleCellFactory : pritatix.lang.Object
+	public class TitleCellFactory : java.lang.Object
 	{
 		/// <summary>
 		/// Builds one title cell. A null state, a scaling-factor state or a non-presentation state

@@ -1,6 +1,6 @@
 using System;
 using ikvm.runtime;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.legacy
 {
@@ -67,14 +67,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 			{
 				return false;
 			}
-			int newSize = ((global::pritatix.util.List) axisTuples).size();
-			int oldSize = ((global::pritatix.util.List) axisTuples_OLD).size();
+			int newSize = ((global::java.util.List) axisTuples).size();
+			int oldSize = ((global::java.util.List) axisTuples_OLD).size();
 			if (newSize != oldSize)
 			{
 				return false;
 			}
-			global::pritatix.util.Iterator newIterator = axisTuples.getList().iterator();
-			global::pritatix.util.Iterator oldIterator = axisTuples_OLD.getList().iterator();
+			global::java.util.Iterator newIterator = axisTuples.getList().iterator();
+			global::java.util.Iterator oldIterator = axisTuples_OLD.getList().iterator();
 			while (newIterator.hasNext())
 			{
 				global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase newTuple = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase) newIterator.next();
@@ -85,14 +85,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 				{
 					return false;
 				}
-				global::pritatix.util.List newElements = newTuple.getProviderObject().getElements();
-				global::pritatix.util.List oldElements = oldTuple.getProviderObject().getElements();
+				global::java.util.List newElements = newTuple.getProviderObject().getElements();
+				global::java.util.List oldElements = oldTuple.getProviderObject().getElements();
 				if (newElements.size() != oldElements.size())
 				{
 					return false;
 				}
-				global::pritatix.util.Iterator newElementIterator = newElements.iterator();
-				global::pritatix.util.Iterator oldElementIterator = oldElements.iterator();
+				global::java.util.Iterator newElementIterator = newElements.iterator();
+				global::java.util.Iterator oldElementIterator = oldElements.iterator();
 				while (newElementIterator.hasNext())
 				{
 					global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement newElement = (global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.IProviderRsAxisTupleElement) newElementIterator.next();
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 					{
 						return false;
 					}
-					if (!((global::pritatix.lang.Object) newElement.getCharacteristicMember()).Equals(oldElement.getCharacteristicMember()))
+					if (!((global::java.lang.Object) newElement.getCharacteristicMember()).Equals(oldElement.getCharacteristicMember()))
 					{
 						return false;
 					}
@@ -142,14 +142,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 			{
 				return 0;
 			}
-			return ((global::pritatix.util.List) axisTuples).size();
+			return ((global::java.util.List) axisTuples).size();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 238, 114 })]
 		public override global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase getTuple(int index)
 		{
-			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase tuple = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase) ((global::pritatix.util.List) axisTuples).get(index);
+			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase tuple = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase) ((global::java.util.List) axisTuples).get(index);
 
 			return tuple;
 		}
@@ -211,10 +211,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 			rsMinGroupLevel = -1;
 			rsMaxGroupLevel = getAxis().countNonStructures();
 			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple previousTuple = null;
-			global::pritatix.util.Iterator tupleIterator = null;
+			global::java.util.Iterator tupleIterator = null;
 			int tupleCount = 0;
 			global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsIteratorForTuplesSupport iteratorSupport;
-			global::pritatix.util.List providerTuples;
+			global::java.util.List providerTuples;
 			// Providers offering range iteration are read through a 0..count-1 range; with no
 			// tuples no iterator is requested, since the range would end at -1.
 			if (m_providerRsAxis is global::dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset.optional.IProviderRsIteratorForTuplesSupport)
@@ -286,7 +286,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 			// RuntimeException is thrown.
 			if (axisTuples != null)
 			{
-				throw global::pritatix.lang.Throwable.__unmap(new global::pritatix.lang.RuntimeException());
+				throw global::java.lang.Throwable.__unmap(new global::java.lang.RuntimeException());
 			}
 			axisTuples = global::dramevel.ip.bi.@base.application.@base.impl.NonSortingModifiableList.createNonSortingModifiableList(getSessionAnchor(), 1);
 			tupleLine = new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleLine(getSessionAnchor(), 1);
@@ -312,7 +312,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 			int count = shift.Length;
 			// Works on a copy of the tuples, because the loop overwrites list slots that later
 			// iterations still need to read.
-			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple[] tuples = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple[]) ((object[]) ((global::pritatix.util.List) axisTuples).toArray((object[]) new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple[count]));
+			global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple[] tuples = (global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple[]) ((object[]) ((global::java.util.List) axisTuples).toArray((object[]) new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple[count]));
 			setLocked(false);
 			for (int index = 0; index < count; index++)
 			{
@@ -344,12 +344,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 })]
 		internal protected override void insertSlots(int insertPosition, int newTuplesSize)
 		{
-			((global::pritatix.util.List) axisTuples).addAll(insertPosition, (global::pritatix.util.Collection) global::pritatix.util.Arrays.asList((object[]) new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple[newTuplesSize]));
+			((global::java.util.List) axisTuples).addAll(insertPosition, (global::java.util.Collection) global::java.util.Arrays.asList((object[]) new global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTuple[newTuplesSize]));
 			// Only the tuples after the new slots are renumbered; the new slots are still null and
 			// are skipped.
 			for (int index = insertPosition + newTuplesSize, total = size(); index < total; index++)
 			{
-				((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase) ((global::pritatix.util.List) axisTuples).get(index)).setIndexOnAxis(index);
+				((global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.RsAxisTupleBase) ((global::java.util.List) axisTuples).get(index)).setIndexOnAxis(index);
 			}
 			// The axis name is compared by reference to the ROWS constant; any other axis adds
 			// columns.
@@ -388,19 +388,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis.
 		[global::IKVM.Attributes.SignatureAttribute("(I)Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/" +
 			"tuples/RsAxisTupleBase;>;")]
 		[global::IKVM.Attributes.LineNumberTableAttribute(new byte[] { 160, 208, 107, 130 })]
-		public override global::pritatix.util.Iterator getTuplesIterator(int startPosition)
+		public override global::java.util.Iterator getTuplesIterator(int startPosition)
 		{
 			// Returns null rather than an empty iterator when no tuple list exists.
 			if (axisTuples == null)
 			{
 				return null;
 			}
-			object listIterator = ((global::pritatix.util.List) axisTuples).listIterator(startPosition);
+			object listIterator = ((global::java.util.List) axisTuples).listIterator(startPosition);
 
-			global::pritatix.util.Iterator iterator = listIterator as global::pritatix.util.Iterator;
-			if (!(listIterator is global::pritatix.util.Iterator) && listIterator != null)
+			global::java.util.Iterator iterator = listIterator as global::java.util.Iterator;
+			if (!(listIterator is global::java.util.Iterator) && listIterator != null)
 			{
-				throw new global::pritatix.lang.IncompatibleClassChangeError("bali.util.Iterator");
+				throw new global::java.lang.IncompatibleClassChangeError("java.util.Iterator");
 			}
 			return iterator;
 		}

@@ -1,5 +1,5 @@
 using System;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
@@ -409,7 +409,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 						else
 						{
 							int[] indices = calculationBand.getIndices(dataCell);
-							pritatix.lang.System2.arraycopy(indices, 0, this.indices, position, indices.Length);
+							java.lang.System2.arraycopy(indices, 0, this.indices, position, indices.Length);
 							position += indices.Length;
 						}
 					}

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator;
@@ -157,12 +157,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		}
 
 		[LineNumberTable(139), MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Example: characteristic "0CALMONTH" with aggregation name "SUM" gives "0CALMONTH
 			// SUM".
-			return new StringBuilder(pritatix.lang.String.valueOf((object)characteristic.getName())).append(" ").append(aggregation.getName()).ToString();
+			return new StringBuilder(java.lang.String.valueOf((object)characteristic.getName())).append(" ").append(aggregation.getName()).ToString();
 		}
 
 

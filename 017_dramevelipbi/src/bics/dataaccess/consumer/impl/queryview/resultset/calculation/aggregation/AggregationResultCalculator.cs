@@ -6,7 +6,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculati
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-using pritatix.lang;
+using java.lang;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.aggregation
@@ -20,7 +20,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		"dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.ICalculator"
 	})]
 	[Modifiers(Modifiers.Super)]
-	internal sealed class AggregationResultCalculator : pritatix.lang.Object, ICalculator
+	internal sealed class AggregationResultCalculator : java.lang.Object, ICalculator
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]

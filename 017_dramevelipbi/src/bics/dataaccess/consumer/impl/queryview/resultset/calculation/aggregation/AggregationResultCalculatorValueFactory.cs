@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
     [ImplementsAttribute(new string[]
     {
         "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.IListCalculationValueFactory"})]
-    internal sealed class AggregationResultCalculatorValueFactory : pritatix.lang.Object, IListCalculationValueFactory
+    internal sealed class AggregationResultCalculatorValueFactory : java.lang.Object, IListCalculationValueFactory
     {
         internal AggregationResultCalculatorValueFactory()
         {

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
@@ -105,7 +105,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 
         [InnerClass(null, Modifiers.Static)]
         [SourceFile("AverageCalculator.java")]
-        internal sealed partial class StateContainer : pritatix.lang.Object
+        internal sealed partial class StateContainer : java.lang.Object
         {
             internal double sum;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 	/// <summary>
 	/// Base for list calculators, and holds the factory that creates result values.
 	/// </summary>
-	public abstract class BaseCalculator : pritatix.lang.Object
+	public abstract class BaseCalculator : java.lang.Object
 	{
 		protected internal IListCalculationValueFactory valueFactory;
 

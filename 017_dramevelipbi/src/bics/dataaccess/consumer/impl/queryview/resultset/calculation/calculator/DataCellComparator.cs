@@ -1,8 +1,8 @@
 using System;
 using IKVM.Attributes;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
 using ikvm.runtime;
 
@@ -11,12 +11,12 @@ using ikvm.runtime;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator
 {
 	[Implements(new string[] {
-		"bali.util.Comparator"
+		"java.util.Comparator"
 	})]
 	[SourceFile("BaseCalculator.java")]
 	[Signature("Ljava/lang/Object;Ljava/util/Comparator<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/IRsDataCellBase;>;")]
 	[Modifiers(Modifiers.Super)]
-	internal sealed partial class DataCellComparator : pritatix.lang.Object, Comparator
+	internal sealed partial class DataCellComparator : java.lang.Object, Comparator
 	{
 		[LineNumberTable(67)]
 		internal DataCellComparator()

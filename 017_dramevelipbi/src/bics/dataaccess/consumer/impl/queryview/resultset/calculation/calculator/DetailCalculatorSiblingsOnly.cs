@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;

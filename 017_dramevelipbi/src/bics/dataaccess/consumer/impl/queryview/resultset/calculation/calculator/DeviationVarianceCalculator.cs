@@ -1,4 +1,4 @@
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
 

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using IKVM.Attributes;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -1,12 +1,11 @@
 using System;
-using java = pritatix;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator
 {
     /// <summary>
     /// Hides a value: every computed cell becomes NO_PRESENTATION, so nothing is shown for it.
     /// </summary>
-    public class HideCalculator : java::lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IResultValueCalculator
+    public class HideCalculator : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.IResultValueCalculator
     {
         private dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.IListCalculationValueFactory valueFactory;
 

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
     using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
     using ikvm.@internal;
-    using pritatix;
+    using java;
     using dramevel.ip.bi.@base.application.@base;
     
     /// <summary>

@@ -7,11 +7,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 	using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 	using ResultSet = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
 	using dramevel.ip.bi.@base.application.@base;
-	using ArrayList = pritatix.util.ArrayList;
-	using Collections = pritatix.util.Collections;
-	using Comparator = pritatix.util.Comparator;
-	using Date = pritatix.util.Date;
-	using List = pritatix.util.List;
+	using ArrayList = java.util.ArrayList;
+	using Collections = java.util.Collections;
+	using Comparator = java.util.Comparator;
+	using Date = java.util.Date;
+	using List = java.util.List;
 	using ImplementsAttribute = global::IKVM.Attributes.ImplementsAttribute;
 	using LineNumberTableAttribute = global::IKVM.Attributes.LineNumberTableAttribute;
 	using SignatureAttribute = global::IKVM.Attributes.SignatureAttribute;

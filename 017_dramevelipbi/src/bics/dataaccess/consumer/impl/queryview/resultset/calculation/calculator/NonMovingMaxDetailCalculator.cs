@@ -4,8 +4,8 @@ using IKVM.Attributes;
 
 using ikvm.runtime;
 
-using pritatix;
-using pritatix.lang;
+using java;
+using java.lang;
 
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator;

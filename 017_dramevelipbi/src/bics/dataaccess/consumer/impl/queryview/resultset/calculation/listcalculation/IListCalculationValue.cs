@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 		int getDefaultDecimalPlaces();
 		int getDefaultScalingFactor();
 		void setValue(double d);
-		void setDate(pritatix.util.Date d);
+		void setDate(java.util.Date d);
 		void setTimeSpan(long l);
 		void setNumericalPrecision(int i);
 		void setCurrencyUnit(dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsCurrencyUnit ircu);

@@ -47,7 +47,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                 // A null element passes the null check above and stops here without recursing.
                 if (element != null && element.hasChildren())
                 {
-                    global::pritatix.util.Iterator iterator = element.getChildrenExt();
+                    global::java.util.Iterator iterator = element.getChildrenExt();
                     while (iterator.hasNext())
                     {
                         global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement rsAxisTupleElement = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)(object)iterator.next();
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             if (this.resultTuple == null)
             {
                 this.resultTuple = resultTuple;
-                global::pritatix.util.Iterator iterator = element.getChildrenExt();
+                global::java.util.Iterator iterator = element.getChildrenExt();
                 while (iterator.hasNext())
                 {
                     addElement((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)(object)iterator.next());
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                 // band and clears them here, so subObjects must be replaced next or this band
                 // would lose its content.
                 ListCalculationBand listCalculationBand = new ListCalculationBand(this);
-                subObjects = new global::pritatix.util.ArrayList(2);
+                subObjects = new global::java.util.ArrayList(2);
                 subObjects.add((object)listCalculationBand);
                 // The second band owns the new result element's children and its result tuple.
                 // This band ends up holding exactly these two bands.
@@ -137,9 +137,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             // size.
             if (subObjects == null)
             {
-                subObjects = new global::pritatix.util.ArrayList(20);
+                subObjects = new global::java.util.ArrayList(20);
             }
-            global::pritatix.util.Iterator iterator = element.getChildrenExt();
+            global::java.util.Iterator iterator = element.getChildrenExt();
             // The next roots are either an iterator over further roots or a single element. Which
             // one it is decides the branch taken below.
             object roots = nextObjectRoots(element);
@@ -149,10 +149,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                 subObjects.add((object)listCalculationBand);
                 // There are more roots left, so the child band computes details only and a second
                 // band over the remaining roots is added next to it.
-                if (roots != null && !(roots is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement) && ((global::pritatix.util.Iterator)roots).hasNext())
+                if (roots != null && !(roots is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement) && ((global::java.util.Iterator)roots).hasNext())
                 {
                     listCalculationBand.setUseForResultCalculation(false);
-                    ListCalculationBand listCalculationBand2 = new ListCalculationBand(element, (global::pritatix.util.Iterator)roots, calculator);
+                    ListCalculationBand listCalculationBand2 = new ListCalculationBand(element, (global::java.util.Iterator)roots, calculator);
                     subObjects.add((object)listCalculationBand2);
                 }
                 else if (roots is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)
@@ -173,7 +173,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                 checkLeafElement(rsAxisTupleElement);
                 subObjects.add((object)rsAxisTupleElement.getFirstTuple());
             }
-            else if (roots == null || !((global::pritatix.util.Iterator)roots).hasNext())
+            else if (roots == null || !((global::java.util.Iterator)roots).hasNext())
             {
                 checkLeafElement(element);
                 if (resultTuple == null)
@@ -190,7 +190,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                         {
                             // A band with no children: the element is kept as a band rather than a
                             // bare tuple.
-                            subObjects.add((object)new ListCalculationBand(element, (global::pritatix.util.Iterator)null, calculator));
+                            subObjects.add((object)new ListCalculationBand(element, (global::java.util.Iterator)null, calculator));
                             return;
                         }
                         subObjects.add((object)element.getFirstTuple());
@@ -204,7 +204,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                 global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQueryView queryView = element.getCharacteristicMember().getQueryView();
                 // nextObjectRoots is called again to get a fresh iterator, so the next() call
                 // below does not use up roots, which is handed to the new band later.
-                global::pritatix.util.Iterator iterator2 = (global::pritatix.util.Iterator)nextObjectRoots(element);
+                global::java.util.Iterator iterator2 = (global::java.util.Iterator)nextObjectRoots(element);
                 object child = (object)iterator2.next();
                 if (child is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement && ((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)child).getCharacteristicMember() is global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)
                 {
@@ -216,13 +216,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                         global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell dataCell = queryView.getDataCell((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvStructureMember)(object)((global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)child).getCharacteristicMember());
                         if ((object)dataCell == (object)calculator.getDataCell())
                         {
-                            subObjects.add((object)new ListCalculationBand(element, (global::pritatix.util.Iterator)roots, calculator));
+                            subObjects.add((object)new ListCalculationBand(element, (global::java.util.Iterator)roots, calculator));
                         }
                     }
                 }
                 else
                 {
-                    subObjects.add((object)new ListCalculationBand(element, (global::pritatix.util.Iterator)roots, calculator));
+                    subObjects.add((object)new ListCalculationBand(element, (global::java.util.Iterator)roots, calculator));
                 }
             }
         }
@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             35, 232, 6, 135, 231, 121, 103, 103, 102, 101, 
             108, 108, 231, 61, 232, 70
         })]
-        protected internal ListCalculationBand(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement focusElement, global::pritatix.util.Iterator children, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.ResultSetCalculator resultSetCalculator)
+        protected internal ListCalculationBand(global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement focusElement, global::java.util.Iterator children, global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.ResultSetCalculator resultSetCalculator)
             : base()
         {
             // The usage flags start true and are set before the children are added, because
@@ -274,7 +274,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             useForDetailsCalculation = true;
             useForResultCalculation = true;
             subObjects = band.subObjects;
-            band.subObjects = (global::pritatix.util.ArrayList)null;
+            band.subObjects = (global::java.util.ArrayList)null;
             resultTuple = band.getResultTuple();
             band.resultTuple = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple)null;
         }
@@ -327,7 +327,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                 }
                 else
                 {
-                    global::pritatix.util.Iterator rootsIterator = rsAxis.getRootsIterator();
+                    global::java.util.Iterator rootsIterator = rsAxis.getRootsIterator();
                     while (rootsIterator.hasNext())
                     {
                         global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement rsAxisTupleElement = (global::dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)(object)rootsIterator.next();

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset;
@@ -9,15 +9,15 @@ using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
 using dramevel.ip.bi.bics.exceptions;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation
 {
 	
 [Implements(new string[]{"dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator.ICalculator"})]
-internal sealed class ListCalculationDetailCalculator : global::pritatix.lang.Object, ICalculator
+internal sealed class ListCalculationDetailCalculator : global::java.lang.Object, ICalculator
 {
     
     
@@ -545,7 +545,7 @@ internal sealed class ListCalculationDetailCalculator : global::pritatix.lang.Ob
         else
         {
             global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-            throw Throwable.__unmap((global::System.Exception) new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(new global::pritatix.lang.StringBuilder("Unsupported detail calculation operator: ").append(detailCalc.getName()).ToString()));
+            throw Throwable.__unmap((global::System.Exception) new global::dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException(new global::java.lang.StringBuilder("Unsupported detail calculation operator: ").append(detailCalc.getName()).ToString()));
         }
         // These values are read once from the chosen calculator, so later calls never query it
         // again.

@@ -1,9 +1,9 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation {
     using System.Runtime.CompilerServices;
-    using pritatix.util;
+    using java.util;
     using static dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet;
     using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
-    using pritatix;
+    using java;
     using dramevel.ip.bi.@base.application.@base;
     using IKVM.Attributes;
     
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
     [ImplementsAttribute(new string[] {
             "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcul" +
                 "ation.listcalculation.IListCalculationValue"})]
-    public class ListCalculationValue : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.IListCalculationValue, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues {
+    public class ListCalculationValue : java.lang.Object, dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation.IListCalculationValue, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues {
         
         // The exception state reported by getValueException is refined from this field only when
         // it is NORMAL or ZERO; any other state is returned unchanged.
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
         
         private bool dataCellScalingAndDecimals;
         
-        private pritatix.util.Date calculatedDate;
+        private java.util.Date calculatedDate;
         
         private long calculatedTime;
         
@@ -96,7 +96,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
                         // such as 3E-12 left by a calculation reports ZERO rather than NORMAL.
                         // LONG values also land here and are judged by calculatedValue, not
                         // calculatedLong.
-                        if (pritatix.lang.Math.abs(this.calculatedValue) < 1E-11) {
+                        if (java.lang.Math.abs(this.calculatedValue) < 1E-11) {
                             return dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.ZERO;
                         }
                     }
@@ -147,7 +147,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             }
             else {
                 dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid value type."));
+                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid value type."));
             }
         }
         
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             }
             else {
                 dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-                throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid value type."));
+                throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Invalid value type."));
             }
         }
         
@@ -323,7 +323,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
             this.defaultDecimalPlaces = -1;
             this.defaultScalingFactor = -1;
             if ((object)value.calculatedDate != (object)null) {
-                this.calculatedDate = new pritatix.util.Date(value.calculatedDate.getTime());
+                this.calculatedDate = new java.util.Date(value.calculatedDate.getTime());
             }
             this.calculatedTime = value.calculatedTime;
             this.calculatedValue = ((double)(value.calculatedValue));

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix;
+using java;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.calculator;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calculation.listcalculation
@@ -180,15 +180,15 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			61, 12, 236, 61, 235, 61, 235, 80
 		})]
 		[Signature("(Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/calculation/calculator/ICalculator;Ljava/util/List<Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/calculation/CalculationBand;>;>;Ljava/util/List<Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/calculation/CalculationBand;>;>;)V")]
-		internal virtual void calculateBands(ICalculator calculator, global::pritatix.util.List columnsLevelList, global::pritatix.util.List rowsLevelList)
+		internal virtual void calculateBands(ICalculator calculator, global::java.util.List columnsLevelList, global::java.util.List rowsLevelList)
 		{
 			// Rows are visited from the deepest level back to level 0, and columns likewise inside
 			// each row level. Example: 3 row levels and 2 column levels give the pairs (2,1),
 			// (2,0), (1,1) and so on down to (0,0).
 			ListCalculator listCalculator = this;
-			global::pritatix.util.List list = columnsLevelList;
+			global::java.util.List list = columnsLevelList;
 			int num = list.size();
-			global::pritatix.util.List list2 = rowsLevelList;
+			global::java.util.List list2 = rowsLevelList;
 			int num2 = list2.size();
 			if (calculator is ListCalculationDetailCalculator)
 			{
@@ -200,11 +200,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 			}
 			for (int num3 = num2 - 1; num3 >= 0; num3 += -1)
 			{
-				global::pritatix.util.List list3 = (global::pritatix.util.List)list2.get(num3);
+				global::java.util.List list3 = (global::java.util.List)list2.get(num3);
 				int num4 = list3.size();
 				for (int num5 = num - 1; num5 >= 0; num5 += -1)
 				{
-					global::pritatix.util.List list4 = (global::pritatix.util.List)list.get(num5);
+					global::java.util.List list4 = (global::java.util.List)list.get(num5);
 					int num6 = list4.size();
 					for (int i = 0; i < num4; i++)
 					{
@@ -272,13 +272,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 					ListCalculationBand listCalculationBand = new ListCalculationBand(listCalculator.resultSet.getRowsAxis(), this);
 					ListCalculationBand.fileFormatVersion();
 					ListCalculationBand listCalculationBand2 = new ListCalculationBand(listCalculator.resultSet.getColumnsAxis(), this);
-					global::pritatix.util.ArrayList arrayList = new global::pritatix.util.ArrayList(20);
+					global::java.util.ArrayList arrayList = new global::java.util.ArrayList(20);
 					// Level 0 is given its own list up front, and getSubBandsPerLevel fills in the
 					// levels below it.
-					arrayList.@add(new global::pritatix.util.ArrayList(1));
+					arrayList.@add(new global::java.util.ArrayList(1));
 					listCalculationBand2.getSubBandsPerLevel(0, arrayList);
-					global::pritatix.util.ArrayList arrayList2 = new global::pritatix.util.ArrayList(20);
-					arrayList2.@add(new global::pritatix.util.ArrayList(1));
+					global::java.util.ArrayList arrayList2 = new global::java.util.ArrayList(20);
+					arrayList2.@add(new global::java.util.ArrayList(1));
 					listCalculationBand.getSubBandsPerLevel(0, arrayList2);
 					if (num == 0 && this.detailCalculation != dramevel.ip.bi.bics.dataaccess.@base.constants.DataCell.DetailCalculation.NONE)
 					{
@@ -310,7 +310,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.calcu
 				{
 					// A single NO_PRESENTATION value is shared by every cell that gets hidden.
 					ListCalculationValue nextValue = new ListCalculationValue(this, dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException.NO_PRESENTATION, true);
-					global::pritatix.util.Iterator dataCellsIterator = listCalculator.resultSet.getDataCellsIterator();
+					global::java.util.Iterator dataCellsIterator = listCalculator.resultSet.getDataCellsIterator();
 					while (dataCellsIterator.hasNext())
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal iRsDataCellInternal = (dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal)dataCellsIterator.next();

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.message;
 using dramevel.ip.bi.@base.application.rri;
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         // Values worked out by setInitialValues, and the formatted text built from them.
         private double calculatedValue;
 
-        private global::pritatix.util.Date calculatedDate;
+        private global::java.util.Date calculatedDate;
 
         private long calculatedTimeSpan;
 
@@ -566,7 +566,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             161, 77, 127, 12, 203, 107, 171, 123, 119, 101,
             172, 103, 103, 104, 103, 107
         })]
-        public override void setValue(global::pritatix.util.Date newValue)
+        public override void setValue(global::java.util.Date newValue)
         {
             if (!isDataEntryEnabled() || (getValueType() != ValueType.CALENDAR_DAY && getValueType() != ValueType.DATE_TIME))
             {
@@ -1063,7 +1063,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         {
             161, 147, 123, 174, 127, 12, 167
         })]
-        public override global::pritatix.util.Date getDate()
+        public override global::java.util.Date getDate()
         {
             if (listCalculationValue != null && listCalculationValue.isCompleted())
             {
@@ -1082,7 +1082,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         {
             161, 189, 118, 167
         })]
-        public override global::pritatix.util.Date getBaseDateValue()
+        public override global::java.util.Date getBaseDateValue()
         {
             if (isDataEntryEnabled() && hasNewValue())
             {
@@ -1192,7 +1192,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         {
             162, 17, 107, 174
         })]
-        public override global::pritatix.util.Date getOriginalDate()
+        public override global::java.util.Date getOriginalDate()
         {
             if (providerDataEntrySupport == null)
             {
@@ -1474,7 +1474,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
         [EditorBrowsable(EditorBrowsableState.Never)]
-        [NameSig("getProviderObject", "()Lbali.lang.Object;")]
+        [NameSig("getProviderObject", "()Ljava.lang.Object;")]
         [LineNumberTable(1)]
         public virtual object __nc20b234f0110dca289c14e27()
         {

@@ -26,13 +26,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 	
 	using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
 	
-	using Date = pritatix.util.Date;
+	using Date = java.util.Date;
 	
-	using List = pritatix.util.List;
+	using List = java.util.List;
 	
-	using Collections = pritatix.util.Collections;
+	using Collections = java.util.Collections;
 	
-	using Iterator = pritatix.util.Iterator;
+	using Iterator = java.util.Iterator;
 	
 	/// <summary>
 	/// Implements values/content cells of aggregations
@@ -207,19 +207,19 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		/// value.
 		/// </summary>
 		public override void setValue(double newValue) {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override void setValue(Date newValue) {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override void setValue(long newValue) {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override bool setValue(string newValue) {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override string getInvalidValue() {
@@ -228,7 +228,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		}
 
 		public override void resetValue() {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override bool supportsValueLocking() {
@@ -236,7 +236,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		}
 
 		public override void setValueLock(bool @lock) {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override bool isValueLocked() {
@@ -280,11 +280,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 		}
 
 		public override bool setInputString(string @string) {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override bool validateInputString(string @string) {
-			throw new pritatix.lang.UnsupportedOperationException();
+			throw new java.lang.UnsupportedOperationException();
 		}
 
 		public override bool isRRISender() {

@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 	/// Data cell formatter which encapsulates the
 	/// method getFormattedValue.
 	/// </summary>
-	public sealed partial class RsDataCellFormatter : global::pritatix.lang.Object, IRsDataCellFormatter
+	public sealed partial class RsDataCellFormatter : global::java.lang.Object, IRsDataCellFormatter
 	{
 		/// <summary>
 		/// Sets the minimum and maximum fraction digits to the same count, so values always show
@@ -60,14 +60,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
 				if (scaling > 0 && currencyUnit == null)
 				{
-					return (new global::pritatix.lang.StringBuilder("* ").append(numberFormatter.format(powerOf10(scaling)))).ToString();
+					return (new global::java.lang.StringBuilder("* ").append(numberFormatter.format(powerOf10(scaling)))).ToString();
 				}
 
 				else
 				{
 					if (scaling > 0 && currencyUnit != null)
 					{
-						return (new global::pritatix.lang.StringBuilder("* ").append(numberFormatter.format(powerOf10(scaling))).append(" ").append(currencyUnit.getFormatted())).ToString();
+						return (new global::java.lang.StringBuilder("* ").append(numberFormatter.format(powerOf10(scaling))).append(" ").append(currencyUnit.getFormatted())).ToString();
 					}
 
 					else
@@ -129,7 +129,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 				return 1000000000d;
 
 			default:
-				return global::pritatix.lang.Math.pow(10d, power);
+				return global::java.lang.Math.pow(10d, power);
 			}
 		}
 		/// <summary>
@@ -151,11 +151,11 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 				global::dramevel.ip.bi.@base.application.@base.SignPresentation signPresentation = resultSet.getQueryView().getSignPresentation();
 				if (signPresentation == global::dramevel.ip.bi.@base.application.@base.SignPresentation.BRACKETS)
 				{
-					return (new global::pritatix.lang.StringBuilder("(")).append(numberFormatter.format(-value)).append(")").ToString();
+					return (new global::java.lang.StringBuilder("(")).append(numberFormatter.format(-value)).append(")").ToString();
 				}
 				if (signPresentation == global::dramevel.ip.bi.@base.application.@base.SignPresentation.AFTER_NUMBER)
 				{
-					return (new global::pritatix.lang.StringBuilder(numberFormatter.format(-value))).append("-").ToString();
+					return (new global::java.lang.StringBuilder(numberFormatter.format(-value))).append("-").ToString();
 				}
 			}
 			return numberFormatter.format(value);
@@ -175,7 +175,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 			// Brackets mark virtual entries, but only around a non-empty value.
 			if (dataCell.getHasVirtualEntry() && valueString != null && valueString.Length > 0)
 			{
-				return (new global::pritatix.lang.StringBuilder("[").append(valueString).append("]")).ToString();
+				return (new global::java.lang.StringBuilder("[").append(valueString).append("]")).ToString();
 			}
 
 			else
@@ -252,7 +252,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
 							// A "1 /" prefix is moved away, and the formatted currencies become
 							// the suffix instead.
-							if (global::pritatix.lang.String.instancehelper_startsWith(prefix, "1 /"))
+							if (global::java.lang.String.instancehelper_startsWith(prefix, "1 /"))
 							{
 
 								prefix = "";
@@ -281,29 +281,29 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
 							// Joins the prefix, value and suffix with single spaces and skips the
 							// empty parts. For example, "$" and "5" give "$ 5".
-							if (!global::pritatix.lang.String.instancehelper_equals(prefix, ""))
+							if (!global::java.lang.String.instancehelper_equals(prefix, ""))
 							{
-								if (!global::pritatix.lang.String.instancehelper_equals(suffix, ""))
+								if (!global::java.lang.String.instancehelper_equals(suffix, ""))
 								{
-									formattedValue = (new global::pritatix.lang.StringBuilder(value != null ? (new global::pritatix.lang.StringBuilder(prefix)).append(" ").append(value).ToString() : prefix)).append(" ").append(suffix).ToString();
+									formattedValue = (new global::java.lang.StringBuilder(value != null ? (new global::java.lang.StringBuilder(prefix)).append(" ").append(value).ToString() : prefix)).append(" ").append(suffix).ToString();
 								}
 
 								else
 								{
-									formattedValue = value != null ? (new global::pritatix.lang.StringBuilder(prefix)).append(" ").append(value).ToString() : prefix;
+									formattedValue = value != null ? (new global::java.lang.StringBuilder(prefix)).append(" ").append(value).ToString() : prefix;
 								}
 							}
 
 							else
 							{
-								if (global::pritatix.lang.String.instancehelper_equals(suffix, ""))
+								if (global::java.lang.String.instancehelper_equals(suffix, ""))
 								{
 									formattedValue = value != null ? value : "";
 								}
 
 								else
 								{
-									formattedValue = value != null ? (new global::pritatix.lang.StringBuilder(value)).append(" ").append(suffix).ToString() : suffix;
+									formattedValue = value != null ? (new global::java.lang.StringBuilder(value)).append(" ").append(suffix).ToString() : suffix;
 								}
 							}
 
@@ -316,14 +316,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
 						// The percent sign is added only when the text is non-empty, so an empty
 						// cell stays empty.
-						if (appendUnit != 0 && valueType == ValueType.PERCENT && global::pritatix.lang.String.instancehelper_length(formattedValue) != 0)
+						if (appendUnit != 0 && valueType == ValueType.PERCENT && global::java.lang.String.instancehelper_length(formattedValue) != 0)
 						{
-							formattedValue = (new global::pritatix.lang.StringBuilder(formattedValue)).append(" %").ToString();
+							formattedValue = (new global::java.lang.StringBuilder(formattedValue)).append(" %").ToString();
 						}
 
 						if (dataCell.getHasVirtualEntry())
 						{
-							return (new global::pritatix.lang.StringBuilder("[").append(formattedValue).append("]")).ToString();
+							return (new global::java.lang.StringBuilder("[").append(formattedValue).append("]")).ToString();
 						}
 
 						else

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
     {
         "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal"
     })]
-    public abstract partial class RsDataCellBase : pritatix.lang.Object, IRsDataCellInternal, IRsDataCellBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, pritatix.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues, dramevel.ip.bi.@base.application.@base.impl.IDestructible, IObjectProviderAccess, System.IComparable
+    public abstract partial class RsDataCellBase : java.lang.Object, IRsDataCellInternal, IRsDataCellBase, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvContext, dramevel.ip.bi.bics.dataaccess.consumer.selector.IContext, dramevel.ip.bi.bics.dataaccess.consumer.km.IDocumentsEnabled, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAlertContext, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataEntry, dramevel.ip.bi.@base.application.@base.IInputEnabled, dramevel.ip.bi.@base.application.rri.ISender, java.lang.Comparable, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellFormattingSource, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellCoreValues, dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCellBaseValues, dramevel.ip.bi.@base.application.@base.impl.IDestructible, IObjectProviderAccess, System.IComparable
     {
         // Calling it runs the static initialization of the class first.
         public static void czk()
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         public abstract bool isDataEntryEnabled();
 
         [HideFromReflection]
-        public abstract pritatix.util.List getInvalidValueMessages();
+        public abstract java.util.List getInvalidValueMessages();
 
         [HideFromReflection]
         public abstract dramevel.ip.bi.@base.application.@base.ValueType getBaseValueType();
@@ -59,7 +59,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         public abstract dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException getBaseValueException();
 
         [HideFromReflection]
-        public abstract pritatix.util.Date getBaseDateValue();
+        public abstract java.util.Date getBaseDateValue();
 
         [HideFromReflection]
         public abstract long getBaseTimeSpan();
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         public abstract bool isRRISender();
 
         [HideFromReflection]
-        public abstract pritatix.util.List getRRIReceivers();
+        public abstract java.util.List getRRIReceivers();
 
         [HideFromReflection]
         public abstract bool isGenericRRISender();
@@ -113,7 +113,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         public abstract long getLong();
 
         [HideFromReflection]
-        public abstract pritatix.util.Date getDate();
+        public abstract java.util.Date getDate();
 
         [HideFromReflection]
         public abstract long getTimeSpan();
@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         public abstract double getOriginalValue();
 
         [HideFromReflection]
-        public abstract pritatix.util.Date getOriginalDate();
+        public abstract java.util.Date getOriginalDate();
 
         [HideFromReflection]
         public abstract long getOriginalTimeSpan();
@@ -149,7 +149,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         }
 
         [HideFromReflection]
-        public abstract void setValue(pritatix.util.Date p0);
+        public abstract void setValue(java.util.Date p0);
 
         [HideFromReflection]
         public abstract void setValue(long p0);
@@ -254,7 +254,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                 case 9:
                     return 1.0E9;
                 default:
-                    return global::pritatix.lang.Math.pow(10.0, (double)power);
+                    return global::java.lang.Math.pow(10.0, (double)power);
             }
         }
 
@@ -303,13 +303,13 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                     // text.
                     if (scaling > 0 && currencyUnit == null)
                     {
-                        result = new pritatix.lang.StringBuilder("* ").append(((dramevel.ip.bi.@base.service.formatter.INumberFormatter)decimalFormat).format(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell.RsDataCellBase.powerOf10(scaling))).ToString();
+                        result = new java.lang.StringBuilder("* ").append(((dramevel.ip.bi.@base.service.formatter.INumberFormatter)decimalFormat).format(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell.RsDataCellBase.powerOf10(scaling))).ToString();
                     }
                     else
                     {
                         if (scaling > 0 && currencyUnit != null)
                         {
-                            result = new pritatix.lang.StringBuilder("* ")
+                            result = new java.lang.StringBuilder("* ")
                             .append(((dramevel.ip.bi.@base.service.formatter.INumberFormatter)decimalFormat).format(dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell.RsDataCellBase.powerOf10(scaling))).append(" ")
                             .append(currencyUnit.getFormatted())
                             .ToString();
@@ -336,7 +336,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         [Modifiers(Modifiers.Abstract)]
         internal virtual string getBaseStringValue()
         {
-            throw new pritatix.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell.RsDataCellBase.getBaseStringValue()Lbali.lang.String;");
+            throw new java.lang.AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.cell.RsDataCellBase.getBaseStringValue()Ljava.lang.String;");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -402,7 +402,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         }
                         // A prefix starting with "1 /" marks a ratio unit; the prefix is dropped
                         // and the formatted currencies are shown after the number instead.
-                        if (global::pritatix.lang.String.instancehelper_startsWith(prefix, "1 /"))
+                        if (global::java.lang.String.instancehelper_startsWith(prefix, "1 /"))
                         {
                             prefix = "";
                             suffix = baseCurrencyUnit.getFormattedCurrencies();
@@ -425,27 +425,27 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                         // Prefix and suffix are joined with single spaces around the number; when
                         // the number is suppressed only the unit text remains, for example prefix
                         // and suffix with one space between them.
-                        if (!global::pritatix.lang.String.instancehelper_equals(prefix, "") && !global::pritatix.lang.String.instancehelper_equals(suffix, ""))
+                        if (!global::java.lang.String.instancehelper_equals(prefix, "") && !global::java.lang.String.instancehelper_equals(suffix, ""))
                         {
                             string prefixed;
                             bool flag7 = valueString != null;
                             if (flag7)
                             {
-                                prefixed = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)prefix)).append(" ").append(valueString).ToString();
+                                prefixed = new java.lang.StringBuilder(java.lang.String.valueOf((object)prefix)).append(" ").append(valueString).ToString();
                             }
                             else
                             {
                                 prefixed = prefix;
                             }
-                            value2 = new pritatix.lang.StringBuilder(
-                            global::pritatix.lang.String.valueOf((object)prefixed))
+                            value2 = new java.lang.StringBuilder(
+                            global::java.lang.String.valueOf((object)prefixed))
                             .append(" ")
                             .append(suffix)
                             .ToString();
                         }
                         else
                         {
-                            if (global::pritatix.lang.String.instancehelper_equals(prefix, "") && global::pritatix.lang.String.instancehelper_equals(suffix, ""))
+                            if (global::java.lang.String.instancehelper_equals(prefix, "") && global::java.lang.String.instancehelper_equals(suffix, ""))
                             {
                                 bool flag7 = valueString != null;
                                 if (flag7)
@@ -459,12 +459,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                             }
                             else
                             {
-                                if (!global::pritatix.lang.String.instancehelper_equals(prefix, ""))
+                                if (!global::java.lang.String.instancehelper_equals(prefix, ""))
                                 {
                                     bool flag7 = valueString != null;
                                     if (flag7)
                                     {
-                                        value2 = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)prefix)).append(" ").append(valueString).ToString();
+                                        value2 = new java.lang.StringBuilder(java.lang.String.valueOf((object)prefix)).append(" ").append(valueString).ToString();
                                     }
                                     else
                                     {
@@ -476,8 +476,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                                     bool flag7 = valueString != null;
                                     if (flag7)
                                     {
-                                        value2 = new pritatix.lang.StringBuilder(
-                                        global::pritatix.lang.String.valueOf((object)valueString))
+                                        value2 = new java.lang.StringBuilder(
+                                        global::java.lang.String.valueOf((object)valueString))
                                         .append(" ")
                                         .append(suffix)
                                         .ToString();
@@ -499,7 +499,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                     // only when the cell is not mixed.
                     if (flag5 && baseValueType == dramevel.ip.bi.@base.application.@base.ValueType.PERCENT)
                     {
-                        formatted = new pritatix.lang.StringBuilder(pritatix.lang.String.valueOf((object)formatted)).append(" %").ToString();
+                        formatted = new java.lang.StringBuilder(java.lang.String.valueOf((object)formatted)).append(" %").ToString();
                     }
                     result = formatted;
                 }
@@ -593,7 +593,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             {
                 if (this.alertThresholds == null)
                 {
-                    this.alertThresholds = new pritatix.util.ArrayList(4);
+                    this.alertThresholds = new java.util.ArrayList(4);
                     this.alertThresholds.add(this.maxAlertThreshold);
                 }
                 this.alertThresholds.add(threshold);
@@ -651,7 +651,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
-        public virtual pritatix.util.List getAlertThresholds()
+        public virtual java.util.List getAlertThresholds()
         {
             // A single threshold is only held in maxAlertThreshold, so the list is built lazily
             // here to return it; with none set the shared empty read-only list is returned and
@@ -662,14 +662,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
                 {
                     return RsDataCellBase.emptyUnmodifiableList;
                 }
-                this.alertThresholds = new pritatix.util.ArrayList(1);
+                this.alertThresholds = new java.util.ArrayList(1);
                 this.alertThresholds.add(this.maxAlertThreshold);
             }
             // The read-only view is cached and wraps the live list, so thresholds added later
             // through setAlertThreshold show up in a view already handed out.
             if (this.unmodifiableAlertThreshold == null)
             {
-                this.unmodifiableAlertThreshold = pritatix.util.Collections.unmodifiableList(this.alertThresholds);
+                this.unmodifiableAlertThreshold = java.util.Collections.unmodifiableList(this.alertThresholds);
             }
             return this.unmodifiableAlertThreshold;
         }
@@ -677,7 +677,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual bool setInputString(string @string, bool autoCorrect)
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -722,7 +722,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         [LineNumberTable(375)]
         public override string ToString()
         {
@@ -883,7 +883,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
             return this.compareTo((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell)o);
         }
 
-        internal static pritatix.util.List emptyUnmodifiableListValue;
+        internal static java.util.List emptyUnmodifiableListValue;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal RsDataCellBase()
@@ -899,10 +899,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         protected internal dramevel.ip.bi.bics.dataaccess.consumer.queryview.exception.IQvThreshold maxAlertThreshold;
 
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
-        protected internal pritatix.util.List alertThresholds;
+        protected internal java.util.List alertThresholds;
 
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]
-        protected internal pritatix.util.List unmodifiableAlertThreshold;
+        protected internal java.util.List unmodifiableAlertThreshold;
 
         // The query view cell is resolved once here and cached, so getDataCell can skip the
         // storage lookup; setup must run before any method that uses resultSet.
@@ -934,10 +934,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datac
         static RsDataCellBase()
         {
             // One shared read-only empty list serves every cell that has no alert thresholds.
-            RsDataCellBase.emptyUnmodifiableListValue = pritatix.util.Collections.unmodifiableList(new pritatix.util.ArrayList(0));
+            RsDataCellBase.emptyUnmodifiableListValue = java.util.Collections.unmodifiableList(new java.util.ArrayList(0));
         }
 
-        protected internal static pritatix.util.List emptyUnmodifiableList
+        protected internal static java.util.List emptyUnmodifiableList
         {
             [HideFromJava]
             [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/exception/IQvThreshold;>;")]

@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
-using pritatix.util;
-using pritatix.lang;
+using java.util;
+using java.lang;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.application.message;
@@ -24,8 +24,8 @@ using dramevel.ip.bi.bics.exceptions;
 using dramevel.ip.bi.km.@base;
 using dramevel.ip.bi.util.builder.bi;
 using dramevel.ip.bi.util.memory;
-using Arrays = pritatix.util.Arrays;
-using Boolean = pritatix.lang.Boolean;
+using Arrays = java.util.Arrays;
+using Boolean = java.lang.Boolean;
 using ValueException = dramevel.ip.bi.bics.dataaccess.@base.constants.ResultSet.ValueException;
 using EventTypes = dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes;
 

@@ -3,14 +3,14 @@
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matrix.impl
 {
 	using System.ComponentModel;
-	using pritatix;
-	using pritatix.lang;
-	using pritatix.util;
+	using java;
+	using java.lang;
+	using java.util;
 	using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells;
 	using IKVM.Attributes;
 
 	[SignatureAttribute("Ljava/lang/Object;Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/r" + "esultset/datacells/IRsDataCellInternal;>;")]
-	[ImplementsAttribute(new string[] {"bali.util.Iterator"})]
+	[ImplementsAttribute(new string[] {"java.util.Iterator"})]
 	public class RsDataCellIterator : Object, Iterator
 	{
 		[ModifiersAttribute(Modifiers.Private | Modifiers.Final)]
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 			throw new UnsupportedOperationException();
 		}
 
-		[NameSigAttribute("next", "()Lbali.lang.Object;")]
+		[NameSigAttribute("next", "()Ljava.lang.Object;")]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[ModifiersAttribute(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[LineNumberTable(1)]

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells;
 using dramevel.ip.bi.bics.exceptions;
 
@@ -33,12 +33,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
             if (columns < this.startX + this.sizeX)
             {
                 BicsBaseRuntimeException.triggerStaticInitialization();
-                throw new BicsBaseRuntimeException("InvalidDataCellWindow", new object[] { pritatix.lang.Integer.valueOf(columns), pritatix.lang.Integer.valueOf(this.startX + this.sizeX) });
+                throw new BicsBaseRuntimeException("InvalidDataCellWindow", new object[] { java.lang.Integer.valueOf(columns), java.lang.Integer.valueOf(this.startX + this.sizeX) });
             }
             if (rows < this.startY + this.sizeY)
             {
                 BicsBaseRuntimeException.triggerStaticInitialization();
-                throw new BicsBaseRuntimeException("InvalidDataCellWindowHeight", new object[] { pritatix.lang.Integer.valueOf(rows), pritatix.lang.Integer.valueOf(this.startY + this.sizeY) });
+                throw new BicsBaseRuntimeException("InvalidDataCellWindowHeight", new object[] { java.lang.Integer.valueOf(rows), java.lang.Integer.valueOf(this.startY + this.sizeY) });
             }
         }
 
@@ -77,7 +77,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 
         public virtual void remove()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
     }
 }

@@ -2,8 +2,8 @@ using System;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using Array = System.Array;
 using StringBuilder = System.Text.StringBuilder;
 using Console = System.Console;
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 	/// Base for data matrices stored row by row: cell (column, row) sits at flat index column + row
 	/// * getDataCountColumn(). Subclasses supply the two counts and the two-argument cell lookup.
 	/// </summary>
-	public abstract class RsDataMatrix : pritatix.lang.Object, IRsMatrixData
+	public abstract class RsDataMatrix : java.lang.Object, IRsMatrixData
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[LineNumberTable(14)]

@@ -1,9 +1,9 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using ikvm.runtime;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.util.builder.bi;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matrix.impl
@@ -242,7 +242,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
             240,
             79
         })]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             // The builder comes from a pool, and resolveAndRelease returns it to the pool, so it

@@ -2,8 +2,8 @@ using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using Array = System.Array;
 using StringBuilder = System.Text.StringBuilder;
 using Console = System.Console;

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 	using dramevel.ip.bi.util.builder.bi;
 	using IKVM.Attributes;
 	using System.Runtime.CompilerServices;
-	using pritatix.lang;
+	using java.lang;
 	using ikvm.runtime;
 
 	/// <summary>
@@ -140,7 +140,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 			140
 		})]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			BiStringBuilder stringBuilder = BiStringBuilderFactory.getNextAvailable(Util.getClassFromTypeHandle(typeof(RsPosition).TypeHandle));

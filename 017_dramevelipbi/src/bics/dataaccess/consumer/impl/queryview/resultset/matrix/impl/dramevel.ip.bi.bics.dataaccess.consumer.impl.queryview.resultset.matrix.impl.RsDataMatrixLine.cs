@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.matri
 	/// at.
 	/// </summary>
 	[global::IKVM.Attributes.ModifiersAttribute(global::IKVM.Attributes.Modifiers.Super)]
-	internal sealed class RsDataMatrixLine : pritatix.lang.Object {
+	internal sealed class RsDataMatrixLine : java.lang.Object {
 		internal dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.datacells.IRsDataCellInternal[] m_cells;
 		internal int m_level;
 		

@@ -1,6 +1,6 @@
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.exceptions;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset;
@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements
 {
-	[Implements(new string[] { "bali.util.Iterator" })]
+	[Implements(new string[] { "java.util.Iterator" })]
 	[Signature("Ljava/lang/Object;Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 	public partial class ElementChildrenIterator : Object, Iterator
 	{

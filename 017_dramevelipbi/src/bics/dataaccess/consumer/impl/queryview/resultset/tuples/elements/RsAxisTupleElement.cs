@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.exceptions;
@@ -1018,7 +1018,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override string ToString()
         {
             return new StringBuilder(String.valueOf(getCharacteristicMember().getName())).append("(").append(getCharacteristicMember().getText()).append(")").ToString();

@@ -3,9 +3,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 	using global::System.ComponentModel;
 	using global::System.Runtime.CompilerServices;
 	using global::IKVM.Attributes;
-	using global::pritatix;
-	using global::pritatix.lang;
-	using global::pritatix.util;
+	using global::java;
+	using global::java.lang;
+	using global::java.util;
 	using global::dramevel.ip.bi.bics.dataaccess.@base.constants;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.axis;
 	using global::dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples;
@@ -195,7 +195,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		internal virtual List getParents()
 		{
 			throw new AbstractMethodError("dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.Rs" + 
-	"AxisTupleElementBase.getParents()Lbali.util.List;");
+	"AxisTupleElementBase.getParents()Ljava.util.List;");
 		}
 
 		[LineNumberTable(310)]
@@ -290,7 +290,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		{
 			114, 103
 		})]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			IQvCharacteristicMember characteristicMember = getCharacteristicMember();
@@ -605,7 +605,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[LineNumberTable(1)]
 		[Modifiers(Modifiers.Public | Modifiers.Bridge | Modifiers.Synthetic)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[NameSig("getProviderObject", "()Lbali.lang.Object;")]
+		[NameSig("getProviderObject", "()Ljava.lang.Object;")]
 		public virtual object __nc20b234f0110dca289c14e27() => 
 			this.getProviderObject();
 

@@ -44,7 +44,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			else
 			{
 				dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException.cvh();
-				throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("No Provider Data Entry Support!"));
+				throw java.lang.Throwable.__unmap(new dramevel.ip.bi.@base.application.exceptions.ApplicationProgramErrorException("No Provider Data Entry Support!"));
 			}
 			// The member from the provider is cached as the starting value. Later edits replace it
 			// here and in the provider together.
@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			// Only input-ready elements may change their member.
 			if (!this.isDataEntryEnabled())
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			// Value checks on this line's input-ready cells are reset before the member changes,
 			// so old check results are not kept for the new combination.
@@ -222,10 +222,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 					{
 						dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members.IComponentList componentList = rsAxisTupleElementBase.getCharacteristic().createSelectionComponentList();
 						componentList.addMember(rsAxisTupleElementBase.getCharacteristicMember());
-						((pritatix.util.List)members).add(componentList);
+						((java.util.List)members).add(componentList);
 					}
 				}
-				pritatix.util.List members2 = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)this.getCharacteristic()).getMembers(selection, singleMember);
+				java.util.List members2 = ((dramevel.ip.bi.bics.dataaccess.consumer.selector.IInfoObjectMemberAccessor)this.getCharacteristic()).getMembers(selection, singleMember);
 				// Only a unique match is accepted. No match or several matches leave the result
 				// null.
 				if (members2.size() == 1)
@@ -301,14 +301,14 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[LineNumberTable(177)]
 		public override RsAxisTupleElementBase getFirstChild()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(182)]
 		public override RsAxisTupleElementBase getLastChild()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		/// <summary>
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override RsAxisTupleElementBase getParent()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -370,49 +370,49 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState getDrillState()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(106)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int getDisplayLevel()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(114)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.Collection getSupportedDrillStates()
+		public override java.util.Collection getSupportedDrillStates()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(122)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void setDrillState(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(131)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void setDrillState(dramevel.ip.bi.bics.dataaccess.@base.constants.Hierarchy.DrillState drillState, bool notifyCondensationElement)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(139)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void drillToLevel(int level)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(147)]
 		public override void resetDisplayLevel()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		/// <summary>
@@ -430,9 +430,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[LineNumberTable(172)]
 		[Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/elements/RsAxisTupleElementBase;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal override pritatix.util.List getParents()
+		internal override java.util.List getParents()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTuple getLastTuple()
@@ -448,68 +448,68 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[LineNumberTable(208)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.Iterator getChildren()
+		public override java.util.Iterator getChildren()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Signature("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[LineNumberTable(213)]
-		public override pritatix.util.Iterator getChildrenExt()
+		public override java.util.Iterator getChildrenExt()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(221)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.List getChildrenList()
+		public override java.util.List getChildrenList()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(229)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.List getNextObjectRootsList()
+		public override java.util.List getNextObjectRootsList()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(237)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement getPreviousObjectElement()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[Signature("()Ljava/util/Iterator<Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[LineNumberTable(242)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.Iterator getNextObjectRoots()
+		public override java.util.Iterator getNextObjectRoots()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[Signature("()Ljava/util/Iterator<+Lcom/sap/ip/bi/bics/dataaccess/consumer/queryview/resultset/IRsAxisTupleElement;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(247)]
-		public override pritatix.util.Iterator getNextObjectRootsExt()
+		public override java.util.Iterator getNextObjectRootsExt()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(255)]
 		public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement getFirstDescendant()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(263)]
 		public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement getLastDescendant()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(271)]
@@ -564,8 +564,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			if (characteristicMember == null)
 			{
 				dramevel.ip.bi.bics.dataaccess.@base.constants.Axis axisName = this.m_tuple.getAxis().getAxis().getAxisName();
-				pritatix.util.Set changedAndNotInitialDataCells = this.m_tuple.getResultSet().getChangedAndNotInitialDataCells();
-				pritatix.util.Iterator iterator = changedAndNotInitialDataCells.iterator();
+				java.util.Set changedAndNotInitialDataCells = this.m_tuple.getResultSet().getChangedAndNotInitialDataCells();
+				java.util.Iterator iterator = changedAndNotInitialDataCells.iterator();
 				while (iterator.hasNext())
 				{
 					dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell rsDataCell = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsDataCell)iterator.next();
@@ -592,7 +592,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(331)]
-		public override pritatix.util.List getInvalidValueMessages()
+		public override java.util.List getInvalidValueMessages()
 		{
 			return this.providerDataEntrySupport.getInvalidValueMessages();
 		}
@@ -634,7 +634,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool setInputString(string @string, bool autoCorrect)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(new byte[]
@@ -709,7 +709,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			}
 			// Non-empty text is first matched to an existing member. If nothing matches, it is
 			// taken as a literal display key.
-			if (@string != null && pritatix.lang.String.instancehelper_length(@string) != 0)
+			if (@string != null && java.lang.String.instancehelper_length(@string) != 0)
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember qvCharacteristicMember = this.searchMember(@string, true);
 				if (qvCharacteristicMember != null)
@@ -725,7 +725,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				literalMember.setValue(dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY, @string);
 				// Returns false when the same literal is already set, so nothing is reported as
 				// changed.
-				if (!((pritatix.lang.Object)literalMember).Equals(characteristicMember))
+				if (!((java.lang.Object)literalMember).Equals(characteristicMember))
 				{
 					this.setCharacteristicMember((dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember)literalMember);
 					return true;
@@ -795,7 +795,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		{
 			if (!this.isDataEntryEnabled())
 			{
-				throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 			}
 			dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvCharacteristicMember characteristicMember = this.getCharacteristicMember();
 			if (member != null)
@@ -833,21 +833,21 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override dramevel.ip.bi.bics.dataaccess.consumer.queryview.IQvDataCell getSortingDataCell()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[LineNumberTable(607)]
 		public override bool hasChildren()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		[LineNumberTable(615)]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void applyDefaultDrillDown()
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public override bool supportsDefaultDrillDown()
@@ -860,7 +860,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		public override void focusDrillDown()
 		{
 			dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-			throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Focus drill down for input-ready tuple element not supported!"));
+			throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Focus drill down for input-ready tuple element not supported!"));
 		}
 
 		[LineNumberTable(640)]
@@ -868,7 +868,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		public override void focusDrillUp()
 		{
 			dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException.fly();
-			throw pritatix.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Focus drill up for input-ready tuple element not supported!"));
+			throw java.lang.Throwable.__unmap(new dramevel.ip.bi.bics.exceptions.BicsProgrammErrorException("Focus drill up for input-ready tuple element not supported!"));
 		}
 
 		public override bool supportsFocusDrillDown()
@@ -885,7 +885,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void drillToNextDrillPathLevel(bool keepOnAxis)
 		{
-			throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException());
+			throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
 		}
 
 		public override bool supportsDrillToNextDrillPathLevel()

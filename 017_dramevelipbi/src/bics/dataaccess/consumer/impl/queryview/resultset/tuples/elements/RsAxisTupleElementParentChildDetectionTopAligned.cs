@@ -14,10 +14,10 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 	internal sealed class RsAxisTupleElementParentChildDetectionTopAligned : RsAxisTupleElementParentChildDetection
 	{
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/elements/RsAxisTupleElement;>;")]
-		internal pritatix.util.List firstElement;
+		internal java.util.List firstElement;
 
 		[Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/elements/RsAxisTupleElement;>;")]
-		internal pritatix.util.List lastElement;
+		internal java.util.List lastElement;
 
 		/// <summary>
 		/// Index of the deepest open level, or -1 when nothing is open. It equals the list size
@@ -39,9 +39,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 		internal RsAxisTupleElementParentChildDetectionTopAligned(IRsAxisTupleElementParentChildDetection originalParentChildDetection)
 			: base(originalParentChildDetection)
 		{
-			firstElement = new pritatix.util.ArrayList();
+			firstElement = new java.util.ArrayList();
 
-			lastElement = new pritatix.util.ArrayList();
+			lastElement = new java.util.ArrayList();
 
 			elementsLevel = -1;
 
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 			if (focusLevel < 0)
 			{
 				BicsProgrammErrorException.fly();
-				throw pritatix.lang.Throwable.__unmap(new BicsProgrammErrorException("Focus level negative: " + focusLevel));
+				throw java.lang.Throwable.__unmap(new BicsProgrammErrorException("Focus level negative: " + focusLevel));
 			}
 			for (int i = elementsLevel; i > focusLevel; i--)
 			{
@@ -109,7 +109,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 				if (level - 1 != elementsLevel)
 				{
 					BicsProgrammErrorException.fly();
-					throw pritatix.lang.Throwable.__unmap(new BicsProgrammErrorException("Invalid new element, level to high: " + level + " but expected " + (elementsLevel + 1)));
+					throw java.lang.Throwable.__unmap(new BicsProgrammErrorException("Invalid new element, level to high: " + level + " but expected " + (elementsLevel + 1)));
 				}
 				firstElement.add(tupleElement);
 

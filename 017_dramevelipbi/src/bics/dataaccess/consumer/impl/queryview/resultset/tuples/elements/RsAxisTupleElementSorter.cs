@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 	{
         private int focusElementIndex;
 		
-		private void  applySorting(pritatix.util.List a)
+		private void  applySorting(java.util.List a)
 		{
 		}
 
@@ -16,7 +16,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         /// out in list order. The first block starts at the lowest first index of the group, and
         /// each later block starts right after the previous one.
         /// </summary>
-        private void setShifts(int[] shift, pritatix.util.List elements)
+        private void setShifts(int[] shift, java.util.List elements)
         {
             int elementsCount = elements.size();
             int[] firstElementIndexes = new int[elementsCount];
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
             this.focusElementIndex = focusElementIndex;
 		}
 
-        public virtual void  sortElements(int[] shift, pritatix.util.List elements)
+        public virtual void  sortElements(int[] shift, java.util.List elements)
         {
             // An empty, null or single-element list leaves both the shifts and the notifications
             // untouched.

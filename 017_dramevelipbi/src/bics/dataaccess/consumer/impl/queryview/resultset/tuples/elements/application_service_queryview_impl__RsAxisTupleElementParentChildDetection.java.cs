@@ -7,7 +7,7 @@ using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.hierarchy;
 namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements
 {
     [Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuples.elements.IRsAxisTupleElementParentChildDetection" })]
-public abstract partial class RsAxisTupleElementParentChildDetection : pritatix.lang.Object, IRsAxisTupleElementParentChildDetection, dramevel.ip.bi.@base.application.@base.impl.IDestructible{
+public abstract partial class RsAxisTupleElementParentChildDetection : java.lang.Object, IRsAxisTupleElementParentChildDetection, dramevel.ip.bi.@base.application.@base.impl.IDestructible{
     [Modifiers(Modifiers.Private | Modifiers.Final)]
     private IRsAxisTupleElementParentChildDetection subDetector;
 
@@ -52,7 +52,7 @@ public abstract partial class RsAxisTupleElementParentChildDetection : pritatix.
     private  bool groupLevelHasResult;
     //f&r Zuordnungsgruppen zu Ergebnissetzeilen
     [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/elements/RsAxisTupleElement;>;")]
-    private pritatix.util.List resultElements;
+    private java.util.List resultElements;
 
     private RsAxisTupleElement previousElement;
 
@@ -99,7 +99,7 @@ public abstract partial class RsAxisTupleElementParentChildDetection : pritatix.
                 othersConditionResultElement=newElement;
             } else if((object)mt==(object)MemberType.RESULT){
                 if(resultElements==null)
-                    resultElements=new pritatix.util.ArrayList();
+                    resultElements=new java.util.ArrayList();
                 resultElements.add(newElement);
             }
             return;
@@ -176,7 +176,7 @@ public abstract partial class RsAxisTupleElementParentChildDetection : pritatix.
                 othersConditionResultElement.setNodeChildTupleRange(othersConditionResultElement,othersConditionResultElement);
             }
         } else if(resultElements!=null) {
-            pritatix.util.Iterator itr=resultElements.iterator();
+            java.util.Iterator itr=resultElements.iterator();
             while(itr.hasNext()){
                 RsAxisTupleElement ce=(RsAxisTupleElement)(object)itr.next();
 

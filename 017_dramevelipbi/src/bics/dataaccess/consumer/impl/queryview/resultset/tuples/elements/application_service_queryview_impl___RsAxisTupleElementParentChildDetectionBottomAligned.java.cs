@@ -16,9 +16,9 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
 
 
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/elements/RsAxisTupleElement;>;")]
-        internal pritatix.util.List firstElement;
+        internal java.util.List firstElement;
         [Signature("Ljava/util/List<Lcom/sap/ip/bi/bics/dataaccess/consumer/impl/queryview/resultset/tuples/elements/RsAxisTupleElement;>;")]
-        internal pritatix.util.List lastElement;
+        internal java.util.List lastElement;
         /// <summary>
         /// Index of the deepest open level; -1 means nothing is open.
         /// </summary>
@@ -26,8 +26,8 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview.resultset.tuple
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal  RsAxisTupleElementParentChildDetectionBottomAligned(IRsAxisTupleElementParentChildDetection root) : base(root)
         {
-            this.firstElement=new pritatix.util.ArrayList();
-            this.lastElement=new pritatix.util.ArrayList();
+            this.firstElement=new java.util.ArrayList();
+            this.lastElement=new java.util.ArrayList();
             elementsLevel=-1;
         }
         /// <summary>

@@ -3,7 +3,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
 	
 	using IKVM.Attributes;
 	
-	using pritatix;
+	using java;
 	
 	
 	/// <summary>

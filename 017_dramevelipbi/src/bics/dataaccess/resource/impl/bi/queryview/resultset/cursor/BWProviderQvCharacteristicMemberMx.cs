@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cursor {
     using System.Runtime.CompilerServices;
     using IKVM.Attributes;
-    using pritatix;
+    using java;
 
     public class BWProviderQvCharacteristicMemberMx : dramevel.ip.bi.bics.dataaccess.model.resultset.cursor.provider.impl.ProviderQvCharacteristicMemberMx
     {
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
                     // not supported. The whole refresh fails instead of storing a truncated text.
                     if (m_memberPresentationAccessor.getContinueValue())
                     {
-                        throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException(
+                        throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException(
                             "Presentation text was escaped. Open an OSS ticket with the query, component BICS"));
                     }
 
@@ -211,8 +211,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
                 {
                     // A SID with no structure member means the result set and the structure
                     // disagree, so this stops with an error rather than leaving a stale member.
-                    throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalStateException(
-                        new pritatix.lang.StringBuilder("No structure member found for sid: ").append(m_sid).ToString()));
+                    throw java.lang.Throwable.__unmap(new java.lang.IllegalStateException(
+                        new java.lang.StringBuilder("No structure member found for sid: ").append(m_sid).ToString()));
                 }
 
                 string memberName = m_providerMember.getName();

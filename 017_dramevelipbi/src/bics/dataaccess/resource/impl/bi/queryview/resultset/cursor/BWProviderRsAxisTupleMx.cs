@@ -67,7 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.cu
 			IRsAxisTupleMx rsAxisTupleMx = getTuple();
 			((IRsAxisTupleBase)rsAxisTupleMx).getQueryView();
 			m_qvAxis = rsAxisTupleMx.getAxis().getAxis();
-			m_qvCharacteristics = (IQvCharacteristic[])((pritatix.util.List)m_qvAxis.getCharacteristics())
+			m_qvCharacteristics = (IQvCharacteristic[])((java.util.List)m_qvAxis.getCharacteristics())
 				.toArray(new IQvCharacteristic[0]);
 			m_providerCharacteristics = (IProviderQvCharacteristic[])m_providerAxisMx.getProviderAxis
 				().getCharacteristics().toArray(new IProviderQvCharacteristic[0]);

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fi
     /// structure, it reads only the structures passed to each getter; built from a table, it can
     /// also read the table's current row.
     /// </summary>
-    public class DataCellAccessor : pritatix.lang.Object
+    public class DataCellAccessor : java.lang.Object
     {
         /// <summary> Set the table index for this DataCellAccessor. This Method must be called
         /// before getting values out of a table. 
@@ -34,7 +34,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fi
         {
             // The table is cast to a list to get its row count; this depends on the table object
             // also implementing that list type.
-            return ((pritatix.util.List) m_table).size();
+            return ((java.util.List) m_table).size();
         }
 
         /// <summary> Get the current row from the given IRfcStructure

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using IKVM.Attributes;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fieldaccessors
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview.resultset.fi
 	/// Reads one tuple-element row from a remote table through field accessors that are resolved
 	/// once by column name.
 	/// </summary>
-	public class TupleElementAccessor : pritatix.lang.Object
+	public class TupleElementAccessor : java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private IRfcTable m_table;

@@ -1,6 +1,6 @@
 using System.ComponentModel;
-using pritatix;
-using pritatix.util;
+using java;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;

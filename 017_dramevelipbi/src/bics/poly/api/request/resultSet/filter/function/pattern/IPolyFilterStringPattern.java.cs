@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.api.request.resultSet.filter.function.pattern
 		// The Java signature declares a list of Snippet subtypes, so callers may see StringSnippet
 		// and other Snippet kinds mixed in one sequence.
 		[Signature("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/api/request/resultSet/filter/function/pattern/IPolyFilterStringPattern$Snippet;>;")]
-		pritatix.util.List getPatternSequence();
+		java.util.List getPatternSequence();
 
 		// The operator applies to the whole pattern sequence, not to single snippets.
 		dramevel.ip.bi.bics.poly.api.types.PolyFilterPatternOperator getOperator();

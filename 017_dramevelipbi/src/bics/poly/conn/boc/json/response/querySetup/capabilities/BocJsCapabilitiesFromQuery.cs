@@ -8,8 +8,8 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.capabilitie
 	using dramevel.ip.bi.bics.poly.api.capabilities.query;
 	using dramevel.ip.bi.bics.poly.boc.sac.api;
 
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 
 
 	/// <summary>

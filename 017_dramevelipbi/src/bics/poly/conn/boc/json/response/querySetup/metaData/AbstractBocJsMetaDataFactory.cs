@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.metaData
 	/// <summary>
 	/// Builds query metadata from a model; subclasses supply the instance fields.
 	/// </summary>
-	public abstract class AbstractBocJsMetaDataFactory : global::pritatix.lang.Object
+	public abstract class AbstractBocJsMetaDataFactory : global::java.lang.Object
 	{
 		
 		private global::dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelMetadata modelDetail;
@@ -16,9 +16,9 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.metaData
 
 		protected internal abstract string getCreatedBy();
 
-		protected internal abstract global::pritatix.util.Date getCreatedOn();
+		protected internal abstract global::java.util.Date getCreatedOn();
 
-		protected internal abstract global::pritatix.util.Date getUpdatedOn();
+		protected internal abstract global::java.util.Date getUpdatedOn();
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AbstractBocJsMetaDataFactory(global::dramevel.ip.bi.bics.poly.boc.sac.api.ISacModelMetadata modelDetail)

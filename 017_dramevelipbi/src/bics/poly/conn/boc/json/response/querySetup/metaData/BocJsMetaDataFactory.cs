@@ -9,10 +9,10 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.metaData
 	public class BocJsMetaDataFactory : global::dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.metaData.AbstractBocJsMetaDataFactory
 	{
 		
-		private global::pritatix.util.Date createdOn;
+		private global::java.util.Date createdOn;
 
 		
-		private global::pritatix.util.Date updatedOn;
+		private global::java.util.Date updatedOn;
 
 		
 		private global::dramevel.ip.bi.bics.json.api.IJsonObject cube;
@@ -40,12 +40,12 @@ namespace dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.metaData
 			return this.cube.getString("InstanceId");
 		}
 
-		protected internal override global::pritatix.util.Date getCreatedOn()
+		protected internal override global::java.util.Date getCreatedOn()
 		{
 			return this.createdOn;
 		}
 
-		protected internal override global::pritatix.util.Date getUpdatedOn()
+		protected internal override global::java.util.Date getUpdatedOn()
 		{
 			return this.updatedOn;
 		}

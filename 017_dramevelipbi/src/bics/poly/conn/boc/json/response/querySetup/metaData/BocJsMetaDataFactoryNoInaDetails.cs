@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.boc.sac.api;
 
 namespace dramevel.ip.bi.bics.poly.conn.boc.json.response.querySetup.metaData {

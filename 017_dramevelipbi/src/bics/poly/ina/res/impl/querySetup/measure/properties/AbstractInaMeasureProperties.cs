@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties
 	/// measure is a currency or a percentage.
 	/// </summary>
 	[Implements(new string[]{"dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasureProperties"})]
-	public abstract class AbstractInaMeasureProperties : pritatix.lang.Object, IInaMeasureProperties
+	public abstract class AbstractInaMeasureProperties : java.lang.Object, IInaMeasureProperties
 	{
 		public virtual string getSemanticType()
 		{

@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties
 	[global::IKVM.Attributes.SignatureAttribute("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/querySetup/measure/properties/InaCubeMeasurePropertiesFactory" +
 		";>;")]
 	[global::IKVM.Attributes.ModifiersAttribute((global::IKVM.Attributes.Modifiers)16433)]
-	public sealed class InaCubeMeasurePropertiesFactory : global::pritatix.lang.Enum
+	public sealed class InaCubeMeasurePropertiesFactory : global::java.lang.Enum
 	{
 		
 		[global::System.Serializable]
@@ -72,12 +72,12 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties
 			69 })]
 		[global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/json/api/IJsonArray;)Ljava/util/HashMap<Ljava/lang/String;Lcom/s" +
 			"ap/ip/bi/bics/poly/ina/res/api/IInaMeasureProperties;>;")]
-		private global::pritatix.util.HashMap measuresToProperties(global::dramevel.ip.bi.bics.json.api.IJsonArray measures)
+		private global::java.util.HashMap measuresToProperties(global::dramevel.ip.bi.bics.json.api.IJsonArray measures)
 		{
 			// The map is presized to the number of cells; with zero cells the result is an empty
 			// map, never null.
 			int count = measures.length();
-			global::pritatix.util.HashMap properties = new global::pritatix.util.HashMap(count);
+			global::java.util.HashMap properties = new global::java.util.HashMap(count);
 			for (int index = 0; index < count; index++)
 			{
 				global::dramevel.ip.bi.bics.json.api.IJsonObject measure = measures.getJSONObject(index);
@@ -126,7 +126,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties
 			// Returns a copy so callers cannot replace the shared INSTANCE entry in s_values.
 			dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory[] copy = new dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory[length = sourceRef.Length];
 			dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory[] result = copy;
-			pritatix.lang.System2.arraycopy((object)source, start, (object)copy, 0, length);
+			java.lang.System2.arraycopy((object)source, start, (object)copy, 0, length);
 			return result;
 		}
 		
@@ -134,7 +134,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties
 		[global::IKVM.Attributes.LineNumberTable(1)]
 		public static dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory valueOf(string s)
 		{
-			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory)(object)global::pritatix.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory).TypeHandle), s);
+			return (global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory)(object)global::java.lang.Enum.valueOf(global::ikvm.runtime.Util.getClassFromTypeHandle(typeof(global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory).TypeHandle), s);
 		}
 		
 		internal static global::dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties.InaCubeMeasurePropertiesFactory s_instance;

@@ -12,7 +12,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties {
     /// </summary>
     [Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/ina/res/impl/querySetup/measure/properties/InaGridMeasurePropertiesFactory;>;")]
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
-    public sealed class InaGridMeasurePropertiesFactory : pritatix.lang.Enum {
+    public sealed class InaGridMeasurePropertiesFactory : java.lang.Enum {
         internal static InaGridMeasurePropertiesFactory instance;
 
         [Modifiers(Modifiers.Private | Modifiers.Static | Modifiers.Final | Modifiers.Synthetic)]
@@ -64,7 +64,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties {
             // skipped and the collection is empty.
             int rows = rowAxis.getInt("TupleCount");
             // Keyed by member name, so a repeated name keeps only the last row.
-            pritatix.util.HashMap properties = new pritatix.util.HashMap(rows);
+            java.util.HashMap properties = new java.util.HashMap(rows);
             IHanaList memberNames = newHanaList(tuples, rows, InaMeasurePropertyType.MEMBER_NAME);
             IHanaList semanticTypes = newHanaList(tuples, rows, InaMeasurePropertyType.SEMANTIC_TYPE);
             IHanaList measurePrecision = newHanaList(tuples, rows, InaMeasurePropertyType.NUMERIC_SHIFT);
@@ -84,14 +84,14 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties {
             // Returns a copy so callers cannot change the enum's own array.
             int length = valuesArray.Length;
             InaGridMeasurePropertiesFactory[] copy = new InaGridMeasurePropertiesFactory[length];
-            pritatix.lang.System2.arraycopy(valuesArray, 0, copy, 0, length);
+            java.lang.System2.arraycopy(valuesArray, 0, copy, 0, length);
             return copy;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [LineNumberTable(1)]
         public static InaGridMeasurePropertiesFactory valueOf(string s) {
-            return (InaGridMeasurePropertiesFactory)pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaGridMeasurePropertiesFactory).TypeHandle), s);
+            return (InaGridMeasurePropertiesFactory)java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(InaGridMeasurePropertiesFactory).TypeHandle), s);
         }
     }
 }

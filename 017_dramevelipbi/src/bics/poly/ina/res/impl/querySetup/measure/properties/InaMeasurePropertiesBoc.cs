@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool isCurrency()
 		{
-			return pritatix.lang.String.instancehelper_equals(getSemanticType(), InaConventionsQuerySetup.AMOUNT_SEMANTIC_TYPE);
+			return java.lang.String.instancehelper_equals(getSemanticType(), InaConventionsQuerySetup.AMOUNT_SEMANTIC_TYPE);
 		}
 		
 		/// <summary>

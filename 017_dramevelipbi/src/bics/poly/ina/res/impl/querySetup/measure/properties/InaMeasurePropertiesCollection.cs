@@ -1,8 +1,8 @@
-using pritatix.util;
+using java.util;
 
 namespace dramevel.ip.bi.bics.poly.ina.res.impl.querySetup.measure.properties
 {
-	public class InaMeasurePropertiesCollection : pritatix.lang.Object, dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasurePropertiesCollection
+	public class InaMeasurePropertiesCollection : java.lang.Object, dramevel.ip.bi.bics.poly.ina.res.api.IInaMeasurePropertiesCollection
 	{
 		private readonly Map properties;
 

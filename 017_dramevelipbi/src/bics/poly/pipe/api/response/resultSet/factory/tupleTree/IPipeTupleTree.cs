@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory.tupleTree
         /// Inserts measure members on an axis at index i. This changes the depth of that axis.
         /// </summary>
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;ILjava/util/List<+Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillableMember;>;)V")]
-        void insertMeasureStructure(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis pa, int i, global::pritatix.util.List l);
+        void insertMeasureStructure(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis pa, int i, global::java.util.List l);
         
         int getDepth(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis pa);
         
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory.tupleTree
         /// Returns the nodes of one axis. The caller receives them as an Iterable.
         /// </summary>
         [global::IKVM.Attributes.SignatureAttribute("(Lcom/sap/ip/bi/bics/poly/api/util/PolyAxis;)Ljava/lang/Iterable<Lcom/sap/ip/bi/bics/poly/pipe/api/response/resultSet/factory/tupleTree/IPipeTupleTreeNode;>;")]
-        global::pritatix.lang.Iterable get(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis pa);
+        global::java.lang.Iterable get(global::dramevel.ip.bi.bics.poly.api.util.PolyAxis pa);
         
         /// <summary>
         /// Adds one member per level at position i. The array's length is expected to match the

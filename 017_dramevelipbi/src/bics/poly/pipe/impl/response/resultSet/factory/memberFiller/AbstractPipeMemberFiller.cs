@@ -1,7 +1,7 @@
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.memberFiller
 {
-	using pritatix.lang;
-	using pritatix.util;
+	using java.lang;
+	using java.util;
 	using dramevel.ip.bi.bics.poly.api.response.member;
 	using dramevel.ip.bi.bics.poly.api.response.resultSet;
 	using dramevel.ip.bi.bics.poly.api.util;

@@ -1,4 +1,4 @@
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.util;
 using dramevel.ip.bi.bics.poly.api.response.member;
 using dramevel.ip.bi.bics.poly.api.response.resultSet;

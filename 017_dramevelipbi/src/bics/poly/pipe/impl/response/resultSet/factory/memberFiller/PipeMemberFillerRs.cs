@@ -1,6 +1,6 @@
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.memberFiller
 {
-	using pritatix.lang;
+	using java.lang;
 	using dramevel.ip.bi.bics.poly.api.response.member;
 	using dramevel.ip.bi.bics.poly.api.response.resultSet;
 	using dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.collection;

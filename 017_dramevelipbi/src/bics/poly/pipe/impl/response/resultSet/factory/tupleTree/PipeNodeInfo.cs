@@ -4,7 +4,6 @@ using ikvm.@internal;
 using ikvm.runtime;
 using IKVM.Attributes;
 using IKVM.Internal;
-using java = pritatix;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTree
 {
@@ -46,7 +45,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 		}
 
 		[LineNumberTable(29)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.poly.api.query.member.drillable;
 using dramevel.ip.bi.bics.poly.pipe.api.response.resultSet.factory.tupleTree;
 using IKVM.Attributes;
@@ -13,7 +13,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 	/// </summary>
 	[Implements(new string[]
 	{
-		"bali.lang.Iterable"
+		"java.lang.Iterable"
 	})]
 	[Signature("<MemberT::Lcom/sap/ip/bi/bics/poly/api/query/member/drillable/IPolyDrillable" + "Member;>Ljava/lang/Object;Ljava/lang/Iterable<Lcom/sap/ip/bi/bics/poly/pipe/api/resp" + "onse/resultSet/factory/tupleTree/IPipeTupleTreeNode;>;")]
 	[SourceFile("PipeTupleTree.java")]
@@ -26,7 +26,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 		[InnerClass(null, Modifiers.Private)]
 		[Implements(new string[]
 		{
-			"bali.util.Iterator"
+			"java.util.Iterator"
 		})]
 		internal sealed class TreeIterator : Object, Iterator
 		{
@@ -224,7 +224,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[LineNumberTable(89)]
-			[NameSig("toString", "()Lbali.lang.String;")]
+			[NameSig("toString", "()Ljava.lang.String;")]
 			public override string ToString()
 			{
 				return toString("", true);
@@ -539,7 +539,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[LineNumberTable(195)]
 		public override string ToString()
 		{

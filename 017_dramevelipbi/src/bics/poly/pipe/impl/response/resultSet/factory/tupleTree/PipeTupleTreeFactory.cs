@@ -5,7 +5,7 @@ using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTree
 {
-	public class PipeTupleTreeFactory : pritatix.lang.Object
+	public class PipeTupleTreeFactory : java.lang.Object
 	{
 		[Modifiers(Modifiers.Private | Modifiers.Final)]
 		private dramevel.ip.bi.bics.poly.conn.api.response.resultSet.IConnResultResponse response;
@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual PipeMembersInTupleTree newTupleTree(dramevel.ip.bi.bics.poly.api.response.member.IPolyMemberCollection memberCollection)
 		{
-			pritatix.util.HashMap treesByAxis = new pritatix.util.HashMap();
+			java.util.HashMap treesByAxis = new java.util.HashMap();
 			dramevel.ip.bi.bics.poly.api.util.PolyAxis[] axes = dramevel.ip.bi.bics.poly.api.util.PolyAxis.values();
 			for (int axisIndex = 0; axisIndex < axes.Length; axisIndex++)
 			{
@@ -78,7 +78,7 @@ namespace dramevel.ip.bi.bics.poly.pipe.impl.response.resultSet.factory.tupleTre
 						{
 							if (filler.getDepth() + 1 < level)
 							{
-								throw new pritatix.lang.IllegalStateException("Previous Node should have been gone down!");
+								throw new java.lang.IllegalStateException("Previous Node should have been gone down!");
 							}
 							filler.goDownLastPut();
 						}

@@ -1,10 +1,10 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
@@ -60,7 +60,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 		}
 
 		[LineNumberTable(47)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
@@ -101,7 +101,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 			}
 			// A date value maps to a calendar day, so the time of day is not represented in the
 			// type.
-			if (getPolyValue() is pritatix.util.Date)
+			if (getPolyValue() is java.util.Date)
 			{
 				return ValueType.CALENDAR_DAY;
 			}

@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
 using dramevel.ip.bi.bics.poly.api.query.infoObject;
 using dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object;
@@ -27,7 +27,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
     /// formulas, and it always carries the default unit definition.
     /// </summary>
     [Implements(new String[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaCharacteristic", "dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element.IMokuFormulaElement", "dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.object.IPolyFormulaOperandDimension" })]
-    public class MokuFormulaDimension : pritatix.lang.Object, IProviderQvFormulaCharacteristic, IProviderQvFormulaElement, IMokuFormulaElement, IMokuFormulaBase, IPolyFormulaObject, IPolyFormulaOperandDimension, IPolyFormulaOperand
+    public class MokuFormulaDimension : java.lang.Object, IProviderQvFormulaCharacteristic, IProviderQvFormulaElement, IMokuFormulaElement, IMokuFormulaBase, IPolyFormulaObject, IPolyFormulaOperandDimension, IPolyFormulaOperand
     {
         // Stays null until setCharacteristic is called. Until then isValid returns false and
         // ToString throws.
@@ -83,12 +83,12 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 
         [LineNumberTable(50)]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSig("toString", "()Lbali.lang.String;")]
+        [NameSig("toString", "()Ljava.lang.String;")]
         public override String ToString()
         {
             // The text is the dimension's own text, with no prefix, so it cannot be told apart
             // from the dimension when printed.
-            return ((pritatix.lang.Object)dimension).ToString();
+            return ((java.lang.Object)dimension).ToString();
         }
 
         [LineNumberTable(55)]
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
         [EditorBrowsable(EditorBrowsableState.Never)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [ModifiersAttribute(IKVM.Attributes.Modifiers.Synthetic | IKVM.Attributes.Modifiers.Bridge | IKVM.Attributes.Modifiers.Public)]
-        [NameSig("getPolyValue", "()Lbali.lang.Object;")]
+        [NameSig("getPolyValue", "()Ljava.lang.Object;")]
         object IPolyFormulaOperand.getPolyValue()
         {
             // Bridge for callers that use the untyped operand interface.

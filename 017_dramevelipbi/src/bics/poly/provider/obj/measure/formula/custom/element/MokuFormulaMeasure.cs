@@ -1,10 +1,10 @@
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
 using IKVM.Runtime;
-using pritatix;
-using pritatix.io;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.io;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula;
@@ -93,7 +93,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 		}
 
 		[LineNumberTable(62)]
-		[NameSig("toString", "()Lbali.lang.String;")]
+		[NameSig("toString", "()Ljava.lang.String;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{

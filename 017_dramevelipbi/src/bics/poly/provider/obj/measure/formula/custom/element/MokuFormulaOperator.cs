@@ -9,7 +9,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 	/// operand elements, and derives validity, references and unit from those operands.
 	/// </summary>
 	[global::IKVM.Attributes.Implements(new string[] { "dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaOperator", "dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element.IMokuFormulaElement", "dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.operator.IPolyFormulaOperator" })]
-	public class MokuFormulaOperator : pritatix.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaOperator, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaElement, IMokuFormulaElement, IMokuFormulaBase, dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject, dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator
+	public class MokuFormulaOperator : java.lang.Object, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaOperator, dramevel.ip.bi.bics.dataaccess.provider.queryview.optional.formula.IProviderQvFormulaElement, IMokuFormulaElement, IMokuFormulaBase, dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@object.IPolyFormulaObject, dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator
 	{
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Private | global::IKVM.Attributes.Modifiers.Final)]
 		[global::IKVM.Attributes.Signature("Lcom/sap/ip/bi/base/application/base/IModifiableList<Lcom/sap/ip/bi/bics/poly/provider/obj/measur" +
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		[global::IKVM.Attributes.NameSig("toString", "()Lbali.lang.String;")]
+		[global::IKVM.Attributes.NameSig("toString", "()Ljava.lang.String;")]
 		[global::IKVM.Attributes.LineNumberTable(71)]
 		public override string ToString()
 		{
@@ -69,7 +69,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 		{
 			// An empty operand list counts as valid, and the first invalid operand stops the
 			// check.
-			pritatix.util.Iterator iterator = ((pritatix.util.List)operands).iterator();
+			java.util.Iterator iterator = ((java.util.List)operands).iterator();
 			while (iterator.hasNext())
 			{
 				IMokuFormulaElement operand = (IMokuFormulaElement)iterator.next();
@@ -93,15 +93,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 26, 102, 125, 45, 168 })]
 		[global::IKVM.Attributes.Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/IMokuMeasure;>;")]
-		public virtual pritatix.util.Set getReferencedPreExistingMeasures()
+		public virtual java.util.Set getReferencedPreExistingMeasures()
 		{
 			// A set, so a measure used by several operands appears only once.
-			pritatix.util.HashSet preExistingMeasures = new pritatix.util.HashSet();
-			pritatix.util.Iterator iterator = ((pritatix.util.List)operands).iterator();
+			java.util.HashSet preExistingMeasures = new java.util.HashSet();
+			java.util.Iterator iterator = ((java.util.List)operands).iterator();
 			while (iterator.hasNext())
 			{
 				IMokuFormulaElement operand = (IMokuFormulaElement)iterator.next();
-				((pritatix.util.Set)preExistingMeasures).addAll((pritatix.util.Collection)operand.getReferencedPreExistingMeasures());
+				((java.util.Set)preExistingMeasures).addAll((java.util.Collection)operand.getReferencedPreExistingMeasures());
 			}
 			return preExistingMeasures;
 		}
@@ -110,15 +110,15 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 		[global::IKVM.Attributes.Signature("()Ljava/util/Set<Lcom/sap/ip/bi/bics/poly/provider/obj/measure/formula/IMokuFormula;" +
 			">;")]
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 35, 102, 125, 45, 168 })]
-		public virtual pritatix.util.Set getReferencedFormulas()
+		public virtual java.util.Set getReferencedFormulas()
 		{
 			// A set, so a formula used by several operands appears only once.
-			pritatix.util.HashSet formulas = new pritatix.util.HashSet();
-			pritatix.util.Iterator iterator = ((pritatix.util.List)operands).iterator();
+			java.util.HashSet formulas = new java.util.HashSet();
+			java.util.Iterator iterator = ((java.util.List)operands).iterator();
 			while (iterator.hasNext())
 			{
 				IMokuFormulaElement operand = (IMokuFormulaElement)iterator.next();
-				((pritatix.util.Set)formulas).addAll((pritatix.util.Collection)operand.getReferencedFormulas());
+				((java.util.Set)formulas).addAll((java.util.Collection)operand.getReferencedFormulas());
 			}
 			return formulas;
 		}
@@ -135,7 +135,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 			// goes back to 0.
 			int mixed = 0;
 			dramevel.ip.bi.bics.poly.provider.obj.measure.unit.IMokuUnitDefinition prev = null;
-			pritatix.util.Iterator iterator = ((pritatix.util.List)operands).iterator();
+			java.util.Iterator iterator = ((java.util.List)operands).iterator();
 			while (iterator.hasNext())
 			{
 				IMokuFormulaElement operand = (IMokuFormulaElement)iterator.next();
@@ -174,10 +174,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[global::IKVM.Attributes.NameSig("getOperands", "()Lbali.util.List;")]
+		[global::IKVM.Attributes.NameSig("getOperands", "()Ljava.util.List;")]
 		[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Bridge | global::IKVM.Attributes.Modifiers.Synthetic)]
 		[global::IKVM.Attributes.LineNumberTable(1)]
-		public virtual pritatix.util.List __n13a1584be561b0df1f5cf837()
+		public virtual java.util.List __n13a1584be561b0df1f5cf837()
 		{
 			// Bridge from the raw list signature to the typed operand list, and it returns the
 			// same list instance.
@@ -185,7 +185,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.measure.formula.custom.element
 		}
 
 		[global::IKVM.Attributes.HideFromJava]
-		pritatix.util.List dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator.getOperands()
+		java.util.List dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator.IPolyFormulaOperator.getOperands()
 		{
 			return __n13a1584be561b0df1f5cf837();
 		}

@@ -3,7 +3,7 @@ using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension;
-using pritatix.util;
+using java.util;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation;

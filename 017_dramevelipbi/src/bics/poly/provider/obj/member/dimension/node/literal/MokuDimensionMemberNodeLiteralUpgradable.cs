@@ -304,7 +304,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal {
 		[IKVM.Attributes.LineNumberTable((ushort)150), IKVM.Attributes.SignatureAttribute("()Ljava/util/List<+Lcom/sap/ip/bi/bics/poly/provider/obj/member/attribute/IM" +
 		"okuAttributeMember;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public virtual pritatix.util.List getAttributeMembers() {
+		public virtual java.util.List getAttributeMembers() {
 			return tryToUpgrade().getAttributeMembers();
 		}
 		
@@ -337,7 +337,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal {
 		[IKVM.Attributes.LineNumberTable((ushort)182), IKVM.Attributes.SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/no" +
 		"de/IMokuDimensionMemberNode;>;")]
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public override pritatix.util.List getChildren() {
+		public override java.util.List getChildren() {
 			return ((IMokuDimensionMemberNode)node).getChildren();
 		}
 		

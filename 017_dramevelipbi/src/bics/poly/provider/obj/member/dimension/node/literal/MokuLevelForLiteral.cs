@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
 	/// Level shown for a node that may still be a literal. Every query goes through the node's
 	/// upgrade attempt, so the answers change once the node resolves to a real member.
 	/// </summary>
-	public class MokuLevelForLiteral : pritatix.lang.Object, IMokuLevel, IProviderLevel, IPolyHierarchyLevel, IPolyIdentifiable
+	public class MokuLevelForLiteral : java.lang.Object, IMokuLevel, IProviderLevel, IPolyHierarchyLevel, IPolyIdentifiable
 	{
 		private readonly IMokuHierarchy hierarchy;
 
@@ -41,10 +41,10 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
 			return hierarchy;
 		}
 
-		public virtual pritatix.util.List getNodes()
+		public virtual java.util.List getNodes()
 		{
 			// A literal level never owns nodes.
-			return pritatix.util.Collections.emptyList();
+			return java.util.Collections.emptyList();
 		}
 
 		public virtual int getLevelNumber()

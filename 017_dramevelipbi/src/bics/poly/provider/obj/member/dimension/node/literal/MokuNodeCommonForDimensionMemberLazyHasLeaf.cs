@@ -1,12 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using pritatix.lang;
+using java.lang;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.poly.provider.obj.infoObj.hierarchy;
 using dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node;
 using dramevel.ip.bi.bics.poly.provider.obj.member.literal;
-using pritatix;
+using java;
 
 namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
 {
@@ -34,14 +34,14 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
   [IKVM.Attributes.LineNumberTable(new byte[] {159, 186, 108, 107, 130})]
   [IKVM.Attributes.Signature("()Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimension" +
    "MemberNode;>;")]
-  public virtual pritatix.util.List getChildren()
+  public virtual java.util.List getChildren()
   {
    // If upgrading still yields a literal member, no real hierarchy node exists and null is
    // returned instead of children.
    IMokuDimensionMemberNode mokuDimensionMemberNode = this.upgradableNode.tryToUpgrade();
    if (mokuDimensionMemberNode is IMokuLiteralMember)
    {
-    return (pritatix.util.List) null;
+    return (java.util.List) null;
    }
    return mokuDimensionMemberNode.getChildren();
   }
@@ -85,19 +85,19 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.dimension.node.literal
   [IKVM.Attributes.LineNumberTable(new byte[] {159, 176, 103, 136, 103, 137})]
   [IKVM.Attributes.Signature("(I)Ljava/util/List<Lcom/sap/ip/bi/bics/poly/provider/obj/member/dimension/node/IMokuDimens" +
    "ionMemberNode;>;")]
-  public virtual pritatix.util.List getChildren(int drillLevel)
+  public virtual java.util.List getChildren(int drillLevel)
   {
    // Zero or negative drill levels return an empty list; level 1 means direct children; deeper
    // levels throw.
    if (drillLevel < 1)
    {
-    return (pritatix.util.List) pritatix.util.Collections.emptyList();
+    return (java.util.List) java.util.Collections.emptyList();
    }
    if (drillLevel == 1)
    {
     return this.getChildren();
    }
-   throw Throwable.__unmap((System.Exception) new pritatix.lang.UnsupportedOperationException("Not yet implemented!"));
+   throw Throwable.__unmap((System.Exception) new java.lang.UnsupportedOperationException("Not yet implemented!"));
   }
 
   [IKVM.Attributes.LineNumberTable(new byte[] {2, 107, 134})]

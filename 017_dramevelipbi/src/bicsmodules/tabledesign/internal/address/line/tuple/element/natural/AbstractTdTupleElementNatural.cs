@@ -1,7 +1,7 @@
 using System;
 using IKVM.Attributes;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
@@ -255,7 +255,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 					return false;
 				}
 			}
-			else if (!(pritatix.lang.String.instancehelper_equals(this.getKey(), abstractTdTupleElementNatural.getKey())))
+			else if (!(java.lang.String.instancehelper_equals(this.getKey(), abstractTdTupleElementNatural.getKey())))
 			{
 				return false;
 			}

@@ -1,4 +1,4 @@
-using pritatix;
+using java;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.characteristic;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural

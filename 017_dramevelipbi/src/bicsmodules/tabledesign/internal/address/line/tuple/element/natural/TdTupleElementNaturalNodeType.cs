@@ -1,5 +1,5 @@
 using System;
-using pritatix;
+using java;
 using IKVM.Attributes;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural
@@ -7,7 +7,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
     [ImplementsAttribute(new string[]
     {
         "dramevel.ip.bi.bicsmodules.tabledesign.internal.address.line.tuple.element.natural.ITdTupleElementNaturalNodeType"})]
-    public class TdTupleElementNaturalNodeType : pritatix.lang.Object, ITdTupleElementNaturalNodeType
+    public class TdTupleElementNaturalNodeType : java.lang.Object, ITdTupleElementNaturalNodeType
     {
         private string nodeTypeName;
 
@@ -28,7 +28,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         {
             if (nodeTypeName == null)
             {
-                throw pritatix.lang.Throwable.__unmap(new pritatix.lang.IllegalArgumentException());
+                throw java.lang.Throwable.__unmap(new java.lang.IllegalArgumentException());
             }
             this.nodeTypeName = nodeTypeName;
         }
@@ -63,7 +63,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
             }
             // Exact class match is required. A subclass instance, such as the leaf type, never
             // equals this one even when the names match.
-            if ((object)this.getClass() != (object)pritatix.lang.Object.instancehelper_getClass(obj))
+            if ((object)this.getClass() != (object)java.lang.Object.instancehelper_getClass(obj))
             {
                 return false;
             }
@@ -75,7 +75,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
                     return false;
                 }
             }
-            else if (!pritatix.lang.String.instancehelper_equals(this.nodeTypeName, (object)td_TupleElementNaturalNodeType.nodeTypeName))
+            else if (!java.lang.String.instancehelper_equals(this.nodeTypeName, (object)td_TupleElementNaturalNodeType.nodeTypeName))
             {
                 return false;
             }

@@ -5,7 +5,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 	/// <summary>
 	/// Enum with one value that marks the leaf node type of a natural tuple element.
 	/// </summary>
-	public sealed class TdTupleElementNaturalNodeTypeLeaf : pritatix.lang.Enum, ITdTupleElementNaturalNodeType
+	public sealed class TdTupleElementNaturalNodeTypeLeaf : java.lang.Enum, ITdTupleElementNaturalNodeType
 	{
 		[Serializable]
 		public enum __Enum
@@ -36,7 +36,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 
 		public static TdTupleElementNaturalNodeTypeLeaf valueOf(string s)
 		{
-			return (TdTupleElementNaturalNodeTypeLeaf) (object) pritatix.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleElementNaturalNodeTypeLeaf).TypeHandle), s);
+			return (TdTupleElementNaturalNodeTypeLeaf) (object) java.lang.Enum.valueOf(ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdTupleElementNaturalNodeTypeLeaf).TypeHandle), s);
 		}
 
 		public string getNodeTypeName()

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using BaliLangObject=pritatix.lang.Object;
-using BaliString=pritatix.lang.String;
+using JavaLangObject=java.lang.Object;
+using JavaString=java.lang.String;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bicsmodules.tabledesign.api.manager;
@@ -60,18 +60,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
             }
             // Thrown as a mapped NullPointerException, which keeps the Java-style exception type
             // for callers.
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.NullPointerException());
+            throw java.lang.Throwable.__unmap(new java.lang.NullPointerException());
         }
         
         // Methods
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [NameSigAttribute("toString", "()Lbali.lang.String;")]
+        [NameSigAttribute("toString", "()Ljava.lang.String;")]
         [LineNumberTable(151)]
         public override string ToString()
         {
             // Gives text like "PLANNING (<characteristic>)". getContext uses this text, so
             // changing the format changes context names.
-            return new pritatix.lang.StringBuilder("PLANNING (").append(baseFunctionality.getCharacteristic().ToString()).append
+            return new java.lang.StringBuilder("PLANNING (").append(baseFunctionality.getCharacteristic().ToString()).append
                 (")").ToString();
         }
         
@@ -107,7 +107,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         {
             TdContextElement a = new TdContextElement(ToString(), null, null, null, getLineAddressType
                 ().getContextType());
-            pritatix.util.ArrayList b = new pritatix.util.ArrayList();
+            java.util.ArrayList b = new java.util.ArrayList();
             b.add((object)a);
             return new TdContext(b);
         }
@@ -131,7 +131,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         [LineNumberTable(49)]
         public override void serializeAddress(IDomWriter domWriter)
         {
-            throw pritatix.lang.Throwable.__unmap(new pritatix.lang.UnsupportedOperationException
+            throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException
                 ("Serialization not implemented yet"));
         }
         
@@ -181,7 +181,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         [SignatureAttribute("()Ljava/util/List<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/operatio" +
             "n/ITdOperationAddLine<*>;>;")]
         [LineNumberTable(95)]
-        public override pritatix.util.List getParentOperations()
+        public override java.util.List getParentOperations()
         {
             return baseFunctionality.getParentOperations();
         }
@@ -272,9 +272,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
         [SignatureAttribute("()Ljava/util/Map<Lcom/sap/ip/bi/bicsmodules/tabledesign/internal/address/l" +
             "ine/characteristic/ITdCharacteristicNatural;Lcom/sap/ip/bi/bicsmodules/tabledes" +
             "ign/internal/address/line/tuple/element/ITdTupleElementNatural;>;")]
-        public virtual pritatix.util.Map getNaturalElements()
+        public virtual java.util.Map getNaturalElements()
         {
-            pritatix.util.HashMap a = new pritatix.util.HashMap();
+            java.util.HashMap a = new java.util.HashMap();
             a.put((Object)baseFunctionality.getCharacteristic(), (Object)this);
             return a;
         }

@@ -16,9 +16,9 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.common;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.engine.core;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using dramevel.ip.bi.@base.service.xml;
-using pritatix;
-using pritatix.lang;
-using pritatix.util;
+using java;
+using java.lang;
+using java.util;
 using System.ComponentModel;
 
 namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.element.natural
@@ -83,13 +83,13 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line.tuple.el
 			return this.type;
 		}
 
-		[LineNumberTable(233), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Lbali.lang.String;")]
+		[LineNumberTable(233), MethodImpl(MethodImplOptions.NoInlining), NameSig("toString", "()Ljava.lang.String;")]
 		public override string ToString()
 		{
 			// Produces e.g. the upper-cased aggregation name followed by the characteristic in
 			// parentheses; this string is also the label of the context element built in
 			// getContext.
-			return new StringBuilder(pritatix.lang.String.valueOf(pritatix.lang.String.instancehelper_toUpperCase(this.getResultType().getName()))).append(" (").append(this.baseFunctionality.getCharacteristic()).append(")").ToString();
+			return new StringBuilder(java.lang.String.valueOf(java.lang.String.instancehelper_toUpperCase(this.getResultType().getName()))).append(" (").append(this.baseFunctionality.getCharacteristic()).append(")").ToString();
 		}
 
 		[LineNumberTable(new byte[] { 127, 109 }), MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,7 +2,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
 {
     using System;
 
-    using pritatix;
+    using java;
 
     using dramevel.ip.bi.@base.service.formatter;
 
@@ -10,7 +10,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
     /// Yes/no values are written as "True"/"False"; parsing takes either case and any other text
     /// throws ParseException.
     /// </summary>
-    public class BooleanFormatter : pritatix.lang.Object, IBooleanFormatter
+    public class BooleanFormatter : java.lang.Object, IBooleanFormatter
     {
         public string formatObject(object o)
         {

@@ -6,11 +6,11 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
     using System.Linq;
     using System.Text.RegularExpressions;
 
-    using pritatix;
+    using java;
 
     using dramevel.ip.bi.@base.service.formatter;
 
-    public class CalendarDayFormatter : pritatix.lang.Object, ICalendarDayFormatter
+    public class CalendarDayFormatter : java.lang.Object, ICalendarDayFormatter
     {
         public string DateFormatMask
         {
@@ -95,7 +95,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
             return false;
         }
 
-        public string format(pritatix.util.Date d)
+        public string format(java.util.Date d)
         {
             string formattedDate = null;
 
@@ -119,7 +119,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
             return formattedDate;
         }
 
-        public pritatix.util.Date parse(string s)
+        public java.util.Date parse(string s)
         {
             try
             {
@@ -136,7 +136,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
                 }
 
                 parsedDate = DateTime.ParseExact(s, this.mAcceptedDateFormats, null, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
-                pritatix.util.Date d = new pritatix.util.Date();
+                java.util.Date d = new java.util.Date();
                 d.FromUtcDateTime(parsedDate);
 
                 return d;
@@ -156,7 +156,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
 
         public string formatObject(object o)
         {
-            return this.format((pritatix.util.Date)o);
+            return this.format((java.util.Date)o);
         }
 
         public object parseObject(string s)

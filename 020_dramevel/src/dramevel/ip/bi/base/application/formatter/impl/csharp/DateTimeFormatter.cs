@@ -2,26 +2,26 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
 {
     using System;
 
-    using pritatix;
+    using java;
 
     using dramevel.ip.bi.@base.service.formatter;
 
-    public class DateTimeFormatter : pritatix.lang.Object, IDateTimeFormatter
+    public class DateTimeFormatter : java.lang.Object, IDateTimeFormatter
     {
         private string mDateTimeFormatMask = null;
 
-        private pritatix.util.Locale mLocale = null;
+        private java.util.Locale mLocale = null;
 
-        private pritatix.util.TimeZone mTimeZone = null;
+        private java.util.TimeZone mTimeZone = null;
 
-        public DateTimeFormatter(string dateTimeFormatMask, pritatix.util.Locale locale, pritatix.util.TimeZone timeZone)
+        public DateTimeFormatter(string dateTimeFormatMask, java.util.Locale locale, java.util.TimeZone timeZone)
         {
             this.mDateTimeFormatMask = dateTimeFormatMask;
             this.mTimeZone = timeZone;
             this.mLocale = locale;
         }
 
-        public string format(pritatix.util.Date d)
+        public string format(java.util.Date d)
         {
             DateTime dateTimeValue = d.ToDateTime();
             // The time zone is matched by its ID text; only "UTC" converts the value, and every
@@ -33,12 +33,12 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
             return dateTimeValue.ToString(this.mDateTimeFormatMask, mLocale.ToCultureInfo(true));
         }
 
-        public pritatix.util.Date parse(string s)
+        public java.util.Date parse(string s)
         {
             // Parsing never looks at the time zone, so format and parse are not exact inverses
             // when the zone is "UTC".
             DateTime parsedDate = DateTime.ParseExact(s, this.mDateTimeFormatMask, this.mLocale.ToCultureInfo(true).DateTimeFormat);
-            pritatix.util.Date d = new pritatix.util.Date();
+            java.util.Date d = new java.util.Date();
             d.FromDateTime(parsedDate);
 
             return d;
@@ -46,7 +46,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
 
         public string formatObject(object o)
         {
-            return this.format((pritatix.util.Date)o);
+            return this.format((java.util.Date)o);
         }
 
         public object parseObject(string s)

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Text;
 
-using pritatix;
+using java;
 
 using dramevel.ip.bi.@base.service.formatter;
 
@@ -37,7 +37,7 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
         }
     }
 
-    public class NumberFormatter : pritatix.lang.Object, INumberFormatterBase
+    public class NumberFormatter : java.lang.Object, INumberFormatterBase
     {
         private @base.ValueType valueType;
 
@@ -234,13 +234,13 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
         /// </summary>
         public string formatObject(object o)
         {
-            if (o is pritatix.lang.Long || o is pritatix.lang.Integer)
+            if (o is java.lang.Long || o is java.lang.Integer)
             {
-                return this.format(((pritatix.lang.Number)o).longValue());
+                return this.format(((java.lang.Number)o).longValue());
             }
-            if (o is pritatix.lang.Double)
+            if (o is java.lang.Double)
             {
-                return this.format(((pritatix.lang.Double)o).doubleValue());
+                return this.format(((java.lang.Double)o).doubleValue());
             }
             return null;
         }
@@ -249,11 +249,11 @@ namespace dramevel.ip.bi.@base.application.formatter.impl.csharp
         {
             if (this.valueType == @base.ValueType.INTEGER)
             {
-                return new pritatix.lang.Long(parseInteger(source));
+                return new java.lang.Long(parseInteger(source));
             }
             else
             {
-                return new pritatix.lang.Double(parseDouble(source));
+                return new java.lang.Double(parseDouble(source));
             }
         }
 

@@ -2,8 +2,8 @@ using System;
 using System.Globalization;
 using System.Text;
 using StringBuilder = System.Text.StringBuilder;
-using pritatix.lang;
-using pritatix.util;
+using java.lang;
+using java.util;
 using dramevel.ip.bi.@base.service.formatter;
 
 namespace dramevel.ip.bi.@base.application.formatter.impl.csharp

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using IKVM.Attributes;
-using pritatix.lang;
+using java.lang;
 using ikvm.runtime;
 
 namespace dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@operator {
@@ -11,7 +11,7 @@ namespace dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@ope
     /// ordinal order through values() and looked up by name through valueOf.
     /// </summary>
     [Modifiers(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum), Signature("Ljava/lang/Enum<Lcom/sap/ip/bi/bics/poly/api/query/member/measure/runtime/formula/operator/PolyFormulaOperatorType;>;")]
-    public sealed class PolyFormulaOperatorType : pritatix.lang.Enum {
+    public sealed class PolyFormulaOperatorType : java.lang.Enum {
         /// <summary>
         /// Each public property returns the single shared instance held in the matching field. It
         /// returns the same object on every call and never a new one.
@@ -533,7 +533,7 @@ namespace dramevel.ip.bi.bics.poly.api.query.member.measure.runtime.formula.@ope
         public static PolyFormulaOperatorType valueOf(string s) {
             // The class object is obtained from this type's handle, so the base lookup searches
             // only the constants of PolyFormulaOperatorType.
-            return (PolyFormulaOperatorType)pritatix.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolyFormulaOperatorType).TypeHandle), s);
+            return (PolyFormulaOperatorType)java.lang.Enum.valueOf(Util.getClassFromTypeHandle(typeof(PolyFormulaOperatorType).TypeHandle), s);
         }
 
         /// <summary>

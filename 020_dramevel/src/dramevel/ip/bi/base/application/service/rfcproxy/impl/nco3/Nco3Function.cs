@@ -281,7 +281,7 @@ public class Nco3Function :
   /// </summary>
   public override string getStateXml(long mode)
   {
-    pritatix.lang.StringBuffer stringBuffer = new pritatix.lang.StringBuffer("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n");
+    java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n");
     stringBuffer.append("<FUNCTION name=\"" + this.getName() + "\">\n");
     if (this.rfcProxy != null)
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using pritatix.globals;
-using BaliBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
+using java.globals;
+using JavaBicsImpl.dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.application.service.rfcproxy.@base;
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.objectfactory.objecttypeaccess;
@@ -55,7 +55,7 @@ public class Nco3Proxy :
       }
       catch (Exception ex)
       {
-        throw new BIBaseRuntimeException((pritatix.lang.Exception) new pritatix.lang.RuntimeException($"Oha!: {ex.ToString()}"));
+        throw new BIBaseRuntimeException((java.lang.Exception) new java.lang.RuntimeException($"Oha!: {ex.ToString()}"));
       }
     }
     else
@@ -108,7 +108,7 @@ public class Nco3Proxy :
     }
     catch (Exception ex)
     {
-      throw new pritatix.lang.Exception(ex.Message);
+      throw new java.lang.Exception(ex.Message);
     }
   }
 
@@ -184,13 +184,13 @@ public class Nco3Proxy :
         // Only listed long-running queries can be cancelled; cancelling destroys the session and
         // raises Nco3CancelException.
         if (Nco3Proxy.CancelableFunctionList.Contains(str))
-          BaliGlobals.Instance.RunCancelableAction("Executing server function \"" + str + "\"", (ExecuteFunction) (() => ncoFunction.Invoke(this.ncoClient)), (ExecuteFunction) (() =>
+          JavaGlobals.Instance.RunCancelableAction("Executing server function \"" + str + "\"", (ExecuteFunction) (() => ncoFunction.Invoke(this.ncoClient)), (ExecuteFunction) (() =>
           {
             RfcProxyGlobals.Nco3SessionProvider.DestroySession(sessionId);
             throw new Nco3CancelException("NCo was canceled.");
           }));
         else
-          BaliGlobals.Instance.RunCancelableAction("Executing server function \"" + str + "\"", (ExecuteFunction) (() => ncoFunction.Invoke(this.ncoClient)), (ExecuteFunction) null);
+          JavaGlobals.Instance.RunCancelableAction("Executing server function \"" + str + "\"", (ExecuteFunction) (() => ncoFunction.Invoke(this.ncoClient)), (ExecuteFunction) null);
       }
     }
     catch (RfcBaseException ex)
@@ -206,7 +206,7 @@ public class Nco3Proxy :
     catch (Exception ex)
     {
       this.OnRfcErrorOccurred(ex);
-      pritatix.lang.Exception exception;
+      java.lang.Exception exception;
       // Wrapped failures are unwrapped; an RFC failure inside is rethrown as is, anything else
       // becomes a localized call exception naming function and system.
       if ((ex as AggregateException)?.GetBaseException() != null)
@@ -214,11 +214,11 @@ public class Nco3Proxy :
         Exception baseException = ex.GetBaseException();
         if (baseException is RfcBaseException)
           throw baseException;
-        exception = new pritatix.lang.LocalizedMessageException(baseException.Message, baseException.ToString());
+        exception = new java.lang.LocalizedMessageException(baseException.Message, baseException.ToString());
       }
       else
-        exception = new pritatix.lang.Exception(ex.ToString());
-      throw new BIBaseRuntimeException(pritatix.lang.Object.instancehelper_getClass((object) new Localization()), "call_exception", new object[2]
+        exception = new java.lang.Exception(ex.ToString());
+      throw new BIBaseRuntimeException(java.lang.Object.instancehelper_getClass((object) new Localization()), "call_exception", new object[2]
       {
         (object) ncoFunction.Metadata.Name,
         (object) this.systemAlias

@@ -7,7 +7,7 @@ using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
 using dramevel.ip.bi.@base.application.service.validator;
-using pritatix.io;
+using java.io;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
 {

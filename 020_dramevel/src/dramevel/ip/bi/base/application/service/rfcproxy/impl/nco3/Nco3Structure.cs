@@ -147,7 +147,7 @@ public class Nco3Structure : dramevel.ip.bi.@base.application.service.rfcproxy.I
   /// <summary>
   /// Dates are read as "yyyyMMdd" or "yyyy-MM-dd"; an initial date gives null.
   /// </summary>
-  public virtual pritatix.util.Date getCalendarDay(string name)
+  public virtual java.util.Date getCalendarDay(string name)
   {
     return TimeUtils.stringToCalendarDay(this.getString(name).Replace("-", ""));
   }
@@ -156,14 +156,14 @@ public class Nco3Structure : dramevel.ip.bi.@base.application.service.rfcproxy.I
   /// The day is taken in GMT so it does not shift with the local zone; null writes the initial
   /// date.
   /// </summary>
-  public virtual void set(string name, pritatix.util.Date value)
+  public virtual void set(string name, java.util.Date value)
   {
     if (value == null)
     {
       this.set(name, "00000000");
       return;
     }
-    pritatix.util.Calendar calendar = pritatix.util.Calendar.getInstance(TimeUtils.gmtTimeZone);
+    java.util.Calendar calendar = java.util.Calendar.getInstance(TimeUtils.gmtTimeZone);
     calendar.setTime(value);
     this.set(name, TimeUtils.getDateForYMD(calendar.get(1), calendar.get(2) + 1, calendar.get(5)));
   }
@@ -242,9 +242,9 @@ public class Nco3Structure : dramevel.ip.bi.@base.application.service.rfcproxy.I
 
   public virtual void set(IRfcFieldAccessor accessor, char[] value) => this.set(this.nameAt(accessor), value);
 
-  public virtual pritatix.util.Date getCalendarDay(IRfcFieldAccessor accessor) => this.getCalendarDay(this.nameAt(accessor));
+  public virtual java.util.Date getCalendarDay(IRfcFieldAccessor accessor) => this.getCalendarDay(this.nameAt(accessor));
 
-  public virtual void set(IRfcFieldAccessor accessor, pritatix.util.Date value) => this.set(this.nameAt(accessor), value);
+  public virtual void set(IRfcFieldAccessor accessor, java.util.Date value) => this.set(this.nameAt(accessor), value);
 
   public virtual long getTimeSpan(IRfcFieldAccessor accessor) => this.getTimeSpan(this.nameAt(accessor));
 
@@ -326,7 +326,7 @@ public class Nco3Structure : dramevel.ip.bi.@base.application.service.rfcproxy.I
     return output.ToString();
   }
 
-  public virtual void getStateXml(pritatix.io.OutputStream outputStream, long mode)
+  public virtual void getStateXml(java.io.OutputStream outputStream, long mode)
   {
     throw new BIBaseRuntimeException("Not Supported.");
   }
@@ -337,7 +337,7 @@ public class Nco3Structure : dramevel.ip.bi.@base.application.service.rfcproxy.I
 
   public virtual void setStateByXml(IDomReader domReader) => throw new BIBaseRuntimeException("Not Supported.");
 
-  public virtual void setStateByXml(pritatix.io.InputStream inputStream) => throw new BIBaseRuntimeException("Not Supported.");
+  public virtual void setStateByXml(java.io.InputStream inputStream) => throw new BIBaseRuntimeException("Not Supported.");
 
   public virtual void setStateByXml(string xml) => throw new BIBaseRuntimeException("Not Supported.");
 }

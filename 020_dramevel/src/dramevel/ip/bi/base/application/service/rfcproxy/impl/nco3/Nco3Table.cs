@@ -3,9 +3,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
     using System;
     using System.Text;
 
-    using pritatix;
+    using java;
 
-    using pritatix.globals;
+    using java.globals;
 
     using dramevel.ip.bi.@base.application.service.rfcproxy.@base;
     using dramevel.ip.bi.@base.application.service.validator;
@@ -46,9 +46,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             if (this.currentRow < 0 || this.currentRow >= this.size())
             {
                 if (this.currentRow < 0)
-                    throw new pritatix.lang.IndexOutOfBoundsException("Current row: " + this.currentRow + " < 0");
+                    throw new java.lang.IndexOutOfBoundsException("Current row: " + this.currentRow + " < 0");
                 else
-                    throw new pritatix.lang.IndexOutOfBoundsException("Current row >= size: " + this.currentRow + " >= " + this.size());
+                    throw new java.lang.IndexOutOfBoundsException("Current row >= size: " + this.currentRow + " >= " + this.size());
             }
             else
             {
@@ -73,7 +73,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
         }
 
@@ -191,7 +191,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
         /// next() returns the row that moved into the freed slot.
         /// </summary>
         private class
-        RowIterator : pritatix.util.Iterator
+        RowIterator : java.util.Iterator
         {
             private int index = -1;
             private bool removed = false;
@@ -258,7 +258,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
         }
         /// <summary>
@@ -295,7 +295,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
         }
 
@@ -324,7 +324,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
         }
 
@@ -353,7 +353,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
         }
 
@@ -395,7 +395,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
         }
 
@@ -418,7 +418,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                throw new pritatix.lang.IndexOutOfBoundsException();
+                throw new java.lang.IndexOutOfBoundsException();
             }
         }
 
@@ -510,7 +510,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
                 return false;
             }
         }
-        public bool addAll(int index, pritatix.util.Collection c)
+        public bool addAll(int index, java.util.Collection c)
         {
             if (c.isEmpty())
             {
@@ -518,7 +518,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                pritatix.util.Iterator iter = c.iterator();
+                java.util.Iterator iter = c.iterator();
                 while (iter.hasNext())
                 {
                     // Each element goes at the next position so the collection keeps its order.
@@ -528,7 +528,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
                 return true;
             }
         }
-        public bool addAll(pritatix.util.Collection c)
+        public bool addAll(java.util.Collection c)
         {
             if (c.isEmpty())
             {
@@ -536,7 +536,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                pritatix.util.Iterator iter = c.iterator();
+                java.util.Iterator iter = c.iterator();
                 while (iter.hasNext())
                 {
                     this.add(iter.next());
@@ -544,9 +544,9 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
                 return true;
             }
         }
-        public bool containsAll(pritatix.util.Collection c)
+        public bool containsAll(java.util.Collection c)
         {
-            pritatix.util.Iterator iter = c.iterator();
+            java.util.Iterator iter = c.iterator();
             while (iter.hasNext())
             {
                 if (!this.contains(iter.next()))
@@ -556,7 +556,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             return true;
         }
-        public bool removeAll(pritatix.util.Collection c)
+        public bool removeAll(java.util.Collection c)
         {
             if (c.isEmpty())
             {
@@ -564,7 +564,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                pritatix.util.Iterator iter = c.iterator();
+                java.util.Iterator iter = c.iterator();
                 while (iter.hasNext())
                 {
                     this.remove(iter.next());
@@ -572,25 +572,25 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
                 return true;
             }
         }
-        public bool retainAll(pritatix.util.Collection c)
+        public bool retainAll(java.util.Collection c)
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
-        public pritatix.util.Iterator iterator()
+        public java.util.Iterator iterator()
         {
             return new RowIterator(this);
         }
-        public pritatix.util.List subList(int fromIndex, int toIndex)
+        public java.util.List subList(int fromIndex, int toIndex)
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
-        public pritatix.util.ListIterator listIterator()
+        public java.util.ListIterator listIterator()
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
-        public pritatix.util.ListIterator listIterator(int index)
+        public java.util.ListIterator listIterator(int index)
         {
-            throw new pritatix.lang.UnsupportedOperationException();
+            throw new java.lang.UnsupportedOperationException();
         }
         /// <summary>
         /// Out-of-range indexes are ignored without error, and null is always returned instead of
@@ -613,7 +613,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
             }
             else
             {
-                throw new pritatix.lang.UnsupportedOperationException();
+                throw new java.lang.UnsupportedOperationException();
             }
         }
 
@@ -833,7 +833,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
                 }
                 else
                 {
-                    throw new pritatix.lang.UnsupportedOperationException();
+                    throw new java.lang.UnsupportedOperationException();
                 }
             }
 
@@ -845,7 +845,7 @@ namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3
                 }
                 else
                 {
-                    throw new pritatix.lang.UnsupportedOperationException();
+                    throw new java.lang.UnsupportedOperationException();
                 }
             }
 

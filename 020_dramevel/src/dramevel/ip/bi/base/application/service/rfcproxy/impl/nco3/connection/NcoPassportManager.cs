@@ -1,4 +1,4 @@
-using pritatix.globals;
+using java.globals;
 using SAP.Middleware.Connector;
 
 namespace dramevel.ip.bi.@base.application.service.rfcproxy.impl.nco3.connection

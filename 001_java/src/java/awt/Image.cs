@@ -1,0 +1,12 @@
+namespace java.awt
+{
+    /// <summary>
+    /// Lives in namespace java.awt despite its folder; holds no image data.
+    /// </summary>
+    public abstract class Image : lang.Object
+    {
+        protected Image()
+        {
+        }
+    }
+}

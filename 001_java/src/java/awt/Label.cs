@@ -1,0 +1,12 @@
+namespace java.awt
+{
+    /// <summary>
+    /// Subclasses Component directly; stores no text and has no other members.
+    /// </summary>
+    public class Label : Component
+    {
+        public Label()
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace java.awt
+{
+    public interface LayoutManager
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace java.awt
+{
+    /// <summary>
+    /// Concrete, unlike Component, so it can be instantiated; it holds no text.
+    /// </summary>
+    public class TextComponent : Component, io.Serializable
+    {
+        public TextComponent()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace java.io
+{
+    public interface FileFilter
+    {
+        bool accept(File pathname);
+    }
+}

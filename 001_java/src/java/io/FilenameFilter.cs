@@ -1,0 +1,7 @@
+namespace java.io
+{
+    public interface FilenameFilter
+    {
+        bool accept(File dir, string name);
+    }
+}

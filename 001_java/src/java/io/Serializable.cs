@@ -1,0 +1,6 @@
+namespace java.io
+{
+    public interface Serializable
+    {
+    }
+}

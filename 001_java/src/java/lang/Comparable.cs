@@ -1,0 +1,7 @@
+namespace java.lang
+{
+    public interface Comparable
+    {
+        int compareTo(object o);
+    }
+}

@@ -1,0 +1,7 @@
+namespace java.lang
+{
+    public interface Iterable
+    {
+        java.util.Iterator iterator();
+    }
+}

@@ -1,0 +1,9 @@
+namespace java.lang
+{
+    public class NegativeArraySizeException : RuntimeException
+    {
+        public NegativeArraySizeException() { }
+
+        public NegativeArraySizeException(string s) : base(s) { }
+    }
+}

@@ -1,0 +1,9 @@
+namespace java.lang
+{
+    public class NoSuchFieldException : Exception
+    {
+        public NoSuchFieldException() { }
+
+        public NoSuchFieldException(string s) : base(s) { }
+    }
+}

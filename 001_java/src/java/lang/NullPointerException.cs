@@ -1,0 +1,9 @@
+namespace java.lang
+{
+    public class NullPointerException : RuntimeException
+    {
+        public NullPointerException() { }
+
+        public NullPointerException(string s) : base(s) { }
+    }
+}

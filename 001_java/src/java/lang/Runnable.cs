@@ -1,0 +1,7 @@
+namespace java.lang
+{
+    public interface Runnable
+    {
+        void run();
+    }
+}

@@ -1,0 +1,10 @@
+namespace java.net
+{
+	public interface SocketImplFactory
+	{
+		SocketImpl createSocketImpl();
+	}
+	public interface SocketOptions
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using x = java;
+
+namespace java.nio {
+	/// <summary>
+	/// Has only a parameterless constructor and carries no message.
+	/// </summary>
+	public class BufferUnderflowException : x.lang.RuntimeException {
+		public BufferUnderflowException() {
+		}
+	}
+}

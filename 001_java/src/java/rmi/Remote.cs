@@ -1,0 +1,6 @@
+namespace java.rmi
+{
+    public interface Remote
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace java.security
+{
+    public interface PrivilegedAction
+    {
+        object run();
+    }
+}

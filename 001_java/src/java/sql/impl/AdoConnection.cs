@@ -1,0 +1,226 @@
+using System;
+using System.Data.Odbc;
+
+namespace java.sql.impl
+{
+	/// <summary>
+	/// A connection that wraps an ODBC connection and opens it as soon as it is built.
+	/// </summary>
+	public class AdoConnection : Connection
+	{
+		internal String mConnectionString;
+		internal OdbcConnection mConnection;
+		
+		
+		/// <summary>
+		/// The string is passed to ODBC as is. If Open fails, the exception reaches the caller, and
+		/// the OdbcConnection created here is not closed by this code.
+		/// </summary>
+		internal AdoConnection(String fullconnectstring )
+		{
+			mConnectionString=fullconnectstring;
+			
+			mConnection=new OdbcConnection(fullconnectstring);
+			mConnection.Open();
+		}
+		
+		/// <summary>
+		/// Exposes the underlying connection so that other code can build commands on it.
+		/// </summary>
+		public OdbcConnection OdbcConnection 
+		{  
+			get 
+			{
+				return mConnection;
+			}
+		}
+		
+		/// <summary>
+		/// Statement creation, transaction control and metadata all throw; only close does any
+		/// work.
+		/// </summary>
+		public  Statement createStatement()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  PreparedStatement   prepareStatement (string sql)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+	
+		public CallableStatement prepareCall (string sql)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  string nativeSQL (string sql)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void setAutoCommit(bool autoCommit)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  bool getAutoCommit()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void commit()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void rollback()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		/// <summary>
+		/// Close on an OdbcConnection can be called more than once without error.
+		/// </summary>
+		public void close()
+		{
+			mConnection.Close();
+		}
+		
+		public  bool isClosed()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  DatabaseMetaData getMetaData()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void setReadOnly(bool readOnly)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  bool isReadOnly()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void setCatalog(string catalog)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  string getCatalog()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void setTransactionIsolation(int level)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  int getTransactionIsolation()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  SQLWarning getWarnings()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void clearWarnings()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  Statement createStatement(int resultSetType, int resultSetConcurrency)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  PreparedStatement   prepareStatement (string sql, int resultSetType, int resultSetConcurrency)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  CallableStatement prepareCall (string sql, int resultSetType, int resultSetConcurrency)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  java.util.Map getTypeMap()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void setTypeMap(java.util.Map map)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void setHoldability(int holdability)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  int getHoldability()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  Savepoint setSavepoint()
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  Savepoint setSavepoint(string name)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void rollback(Savepoint savepoint)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  void releaseSavepoint(Savepoint savepoint)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  Statement createStatement(int resultSetType, int resultSetConcurrency, int resultSetHoldability)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  PreparedStatement   prepareStatement (string sql, int resultSetType, int resultSetConcurrency, int        resultSetHoldability)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  CallableStatement prepareCall (string sql, int resultSetType, int resultSetConcurrency, int resultSetHoldability)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  PreparedStatement   prepareStatement (string sql, int autoGeneratedKeys)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  PreparedStatement   prepareStatement (string sql, int[] columnIndexes)
+		{
+			throw new System.NotImplementedException ();
+		}
+		
+		public  PreparedStatement   prepareStatement (string sql, string[] columnNames)
+		{
+			throw new System.NotImplementedException ();
+		}
+	}
+}

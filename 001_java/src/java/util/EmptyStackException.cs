@@ -1,0 +1,7 @@
+namespace java.util
+{
+    public class EmptyStackException : java.lang.RuntimeException
+    {
+        public EmptyStackException() { }
+    }
+}

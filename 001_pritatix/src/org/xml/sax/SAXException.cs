@@ -1,9 +1,0 @@
-namespace org.xml.sax
-{
-    public class SAXException : pritatix.lang.Exception
-    {
-        public SAXException() { }
-
-        public SAXException(string message) : base(message) { }
-    }
-}

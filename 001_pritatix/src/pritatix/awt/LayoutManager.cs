@@ -1,6 +1,0 @@
-namespace pritatix.awt
-{
-    public interface LayoutManager
-    {
-    }
-}

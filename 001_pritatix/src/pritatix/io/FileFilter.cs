@@ -1,7 +1,0 @@
-namespace pritatix.io
-{
-    public interface FileFilter
-    {
-        bool accept(File pathname);
-    }
-}

@@ -1,9 +1,0 @@
-namespace pritatix.io
-{
-    public class FileNotFoundException : IOException
-    {
-        public FileNotFoundException() { }
-
-        public FileNotFoundException(string s) : base(s) { }
-    }
-}

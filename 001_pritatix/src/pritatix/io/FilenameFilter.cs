@@ -1,7 +1,0 @@
-namespace pritatix.io
-{
-    public interface FilenameFilter
-    {
-        bool accept(File dir, string name);
-    }
-}

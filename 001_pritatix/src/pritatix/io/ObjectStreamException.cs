@@ -1,9 +1,0 @@
-namespace pritatix.io
-{
-    public abstract class ObjectStreamException : IOException
-    {
-        protected ObjectStreamException() { }
-
-        protected ObjectStreamException(string message) : base(message) { }
-    }
-}

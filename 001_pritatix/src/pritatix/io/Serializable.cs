@@ -1,6 +1,0 @@
-namespace pritatix.io
-{
-    public interface Serializable
-    {
-    }
-}

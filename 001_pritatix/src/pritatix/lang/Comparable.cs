@@ -1,7 +1,0 @@
-namespace pritatix.lang
-{
-    public interface Comparable
-    {
-        int compareTo(object o);
-    }
-}

@@ -1,9 +1,0 @@
-namespace pritatix.lang
-{
-    public class NegativeArraySizeException : RuntimeException
-    {
-        public NegativeArraySizeException() { }
-
-        public NegativeArraySizeException(string s) : base(s) { }
-    }
-}

@@ -1,9 +1,0 @@
-namespace pritatix.lang
-{
-    public class NoClassDefFoundError : LinkageError
-    {
-        public NoClassDefFoundError() { }
-
-        public NoClassDefFoundError(string s) : base(s) { }
-    }
-}

@@ -1,9 +1,0 @@
-namespace pritatix.lang
-{
-    public class NoSuchFieldError : IncompatibleClassChangeError
-    {
-        public NoSuchFieldError() { }
-
-        public NoSuchFieldError(string s) : base(s) { }
-    }
-}

@@ -1,9 +1,0 @@
-namespace pritatix.lang
-{
-    public class NoSuchFieldException : Exception
-    {
-        public NoSuchFieldException() { }
-
-        public NoSuchFieldException(string s) : base(s) { }
-    }
-}

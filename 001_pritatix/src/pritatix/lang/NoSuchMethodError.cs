@@ -1,9 +1,0 @@
-namespace pritatix.lang
-{
-    public class NoSuchMethodError : IncompatibleClassChangeError
-    {
-        public NoSuchMethodError() { }
-
-        public NoSuchMethodError(string s) : base(s) { }
-    }
-}

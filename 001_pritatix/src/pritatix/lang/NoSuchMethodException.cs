@@ -1,9 +1,0 @@
-namespace pritatix.lang
-{
-    public class NoSuchMethodException : Exception
-    {
-        public NoSuchMethodException() { }
-
-        public NoSuchMethodException(string s) : base(s) { }
-    }
-}

@@ -1,9 +1,0 @@
-namespace pritatix.lang
-{
-    public class OutOfMemoryError : VirtualMachineError
-    {
-        public OutOfMemoryError() { }
-
-        public OutOfMemoryError(string s) : base(s) { }
-    }
-}

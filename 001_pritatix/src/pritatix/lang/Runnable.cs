@@ -1,7 +1,0 @@
-namespace pritatix.lang
-{
-    public interface Runnable
-    {
-        void run();
-    }
-}

@@ -1,6 +1,0 @@
-namespace pritatix.rmi
-{
-    public interface Remote
-    {
-    }
-}

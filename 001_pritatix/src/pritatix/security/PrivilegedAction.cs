@@ -1,7 +1,0 @@
-namespace pritatix.security
-{
-    public interface PrivilegedAction
-    {
-        object run();
-    }
-}

@@ -1,7 +1,0 @@
-namespace pritatix.util
-{
-    public class EmptyStackException : pritatix.lang.RuntimeException
-    {
-        public EmptyStackException() { }
-    }
-}

@@ -1,9 +1,0 @@
-namespace pritatix.util
-{
-    /// <summary>
-    /// Marks lists whose elements are reached by index in constant time.
-    /// </summary>
-    public interface RandomAccess
-    {
-    }
-}
