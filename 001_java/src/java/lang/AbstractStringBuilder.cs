@@ -43,7 +43,7 @@ namespace java.lang
 			}
 		}
 
-		internal virtual void expandCapacity(int num1)
+		internal virtual void expandCapacity(int minimumCapacity)
 		{
 			// Grows to (old length + 1) * 2, so the first growth from an empty array gives 2, and
 			// 10 chars grow to 22; a larger requested minimum wins.
@@ -54,9 +54,9 @@ namespace java.lang
 			{
 				newCapacity = int.MaxValue; 
 			}
-			else if(num1 > newCapacity)
+			else if(minimumCapacity > newCapacity)
 			{
-				newCapacity = num1;
+				newCapacity = minimumCapacity;
 			}
 
 			value = java.util.Arrays.copyOf(value, newCapacity);
@@ -135,9 +135,9 @@ namespace java.lang
 
 		public virtual int codePointBefore(int index)
 		{
-			int num1 = index - 1;
+			int checkedIndex = index - 1;
             // The checked position is index - 1, but the exception reports the original index.
-            if ((num1 < 0) || (num1 >= count))
+            if ((checkedIndex < 0) || (checkedIndex >= count))
             {
                 throw new StringIndexOutOfBoundsException(index);
             }
@@ -202,29 +202,29 @@ namespace java.lang
             return this.append(String.valueOf(obj));
         }
 
-		public virtual AbstractStringBuilder append(System.String text1)
+		public virtual AbstractStringBuilder append(System.String str)
 		{
 			// A null string is appended as the four chars "null".
-			if(text1 is null)
+			if(str is null)
 			{
-				text1 = "null";
+				str = "null";
 			}
 	
-			int num1 = text1.Length;
+			int length = str.Length;
 			// An empty string leaves both capacity and count untouched.
-			if(num1 != 0)
+			if(length != 0)
 			{
-				int num2 = count + num1;
+				int newCount = count + length;
 				
-				if(num2 > value.Length)
+				if(newCount > value.Length)
 				{
-					expandCapacity(num2);
+					expandCapacity(newCount);
 				}
 
-				// Capacity is ensured before the copy, so value has room for count + num1 chars.
-				String.instancehelper_getChars(text1, 0, num1, value, count);
+				// Capacity is ensured before the copy, so value has room for count + length chars.
+				String.instancehelper_getChars(str, 0, length, value, count);
 				
-				count = num2;
+				count = newCount;
 			}
 
 			return this;
@@ -238,17 +238,17 @@ namespace java.lang
 				return this.append("null");
 			}
 
-			int num1 = sb.length();
-			int num2 = count + num1;
+			int length = sb.length();
+			int newCount = count + length;
 			
-			if(num2 > value.Length)
+			if(newCount > value.Length)
 			{
-				expandCapacity(num2);
+				expandCapacity(newCount);
 			}
 
-			sb.getChars(0, num1, value, count);
+			sb.getChars(0, length, value, count);
 
-			count = num2;
+			count = newCount;
 
 			return this;
 		}
@@ -266,16 +266,16 @@ namespace java.lang
 		public virtual AbstractStringBuilder append(char[] str)
 		{
 			// A null array fails here when its Length is read, before any change to the buffer.
-			int num1 = count + str.Length;
+			int newCount = count + str.Length;
 			
-			if(num1 > value.Length)
+			if(newCount > value.Length)
 			{
-				expandCapacity(num1);
+				expandCapacity(newCount);
 			}
 			
 			System2.arraycopy(str, 0, value, count, str.Length);
 
-			count = num1;
+			count = newCount;
 
 			return this;
 		}
@@ -284,16 +284,16 @@ namespace java.lang
 		{
 			// offset and len are not checked here; a bad range surfaces from the array copy after
 			// capacity may already have grown, while count stays unchanged.
-			int num1 = count + len;
+			int newCount = count + len;
 			
-			if(num1 > value.Length)
+			if(newCount > value.Length)
 			{
-				expandCapacity(num1);
+				expandCapacity(newCount);
 			}
 
 			System2.arraycopy(str, offset, value, count, len);
 
-			count = num1;
+			count = newCount;
 
 			return this;
 		}
@@ -303,11 +303,11 @@ namespace java.lang
  			if(b)
 			{
 				// Room for the 4 chars of "true" is ensured before the unchecked indexed writes.
-				int num1 = count + 4;
+				int newCount = count + 4;
 				
-				if(num1 > value.Length)
+				if(newCount > value.Length)
 				{
-					expandCapacity(num1);
+					expandCapacity(newCount);
 				}
 				
 				value[count++] = 't';
@@ -318,11 +318,11 @@ namespace java.lang
 			else
 			{
 				// "false" needs 5 chars, one more than "true".
-				int num1 = count + 5;
+				int newCount = count + 5;
 				
-				if(num1 > value.Length)
+				if(newCount > value.Length)
 				{
-					expandCapacity(num1);
+					expandCapacity(newCount);
 				}
 				
 				value[count++] = 'f';
@@ -337,11 +337,11 @@ namespace java.lang
 
 		public virtual AbstractStringBuilder append(char c)
 		{
-			int num1 = count + 1;
+			int newCount = count + 1;
 			
-			if(num1 > value.Length)
+			if(newCount > value.Length)
 			{
-				expandCapacity(num1);
+				expandCapacity(newCount);
 			}
 
 			value[count++] = c;
@@ -404,15 +404,15 @@ namespace java.lang
                 throw new StringIndexOutOfBoundsException();
             }
 
-            int num1 = end - start;
+            int removed = end - start;
             
-			if (num1 > 0)
+			if (removed > 0)
 			{
 				// Shifts the tail left over the removed range; on "hello" delete(1, 3) copies "lo"
 				// to index 1, giving "hlo".
-				System2.arraycopy(value, start + num1, value, start, count - end);
+				System2.arraycopy(value, start + removed, value, start, count - end);
 
-				count -= num1;
+				count -= removed;
 			}
 
             return this;
@@ -464,23 +464,23 @@ namespace java.lang
                 end = count;
             }
 
-            int num1 = str.Length;
+            int strLength = str.Length;
             // New length = old length + inserted length - replaced length; replacing [1, 3) of
             // "hello" with "XYZ" gives 5 + 3 - 2 = 6.
-            int num2 = count + num1 - (end - start);
+            int newCount = count + strLength - (end - start);
 
-            if (num2 > value.Length)
+            if (newCount > value.Length)
             {
-                this.expandCapacity(num2);
+                this.expandCapacity(newCount);
             }
 
             // The tail is moved to its final place before the new text is written, so the new text
             // does not overwrite chars still to be moved.
-            System2.arraycopy(value, end, value, start + num1, this.count - end);
+            System2.arraycopy(value, end, value, start + strLength, this.count - end);
  
 			String.instancehelper_getChars(str.ToString(), 0, str.Length, value, start);
 
-			count = num2;
+			count = newCount;
 
             return this;
         }
