@@ -36,12 +36,12 @@ namespace java.lang
 		static LibraryVMInterfaceImpl()
 		{
 			Type type = Type.GetType(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".lang.Class");
-			ParameterModifier[] array = null;
+			ParameterModifier[] modifiers = null;
 			Type[] types = new Type[0];
 			System.Reflection.Binder binder = null;
 			// Asks for the non-public parameterless instance constructor, so newClass can build
 			// Class objects from outside.
-			classConstructor = type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, binder, types, array);
+			classConstructor = type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, binder, types, modifiers);
 			classTypeWrapperField = type.GetField("typeWrapper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 			classProtectionDomainField = type.GetField("pd", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 			classLoaderWrapperField = Type.GetType(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".lang.ClassLoader").GetField("wrapper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
@@ -82,86 +82,86 @@ namespace java.lang
 		/// Only the eight primitive types are boxed; any other value, null included, throws
 		/// IllegalArgumentException.
 		/// </summary>
-		public object box(object obj1)
+		public object box(object obj)
 		{
-			if (obj1 is byte)
+			if (obj is byte)
 			{
-				byte b = (byte)obj1;
-				return new java.lang.Byte(b);
+				byte byteValue = (byte)obj;
+				return new java.lang.Byte(byteValue);
 			}
-			if (obj1 is bool)
+			if (obj is bool)
 			{
-				bool b2 = (bool)obj1;
-				return new java.lang.Boolean(b2);
+				bool boolValue = (bool)obj;
+				return new java.lang.Boolean(boolValue);
 			}
-			if (obj1 is short)
+			if (obj is short)
 			{
-				short s = (short)obj1;
-				return new java.lang.Short(s);
+				short shortValue = (short)obj;
+				return new java.lang.Short(shortValue);
 			}
-			if (obj1 is char)
+			if (obj is char)
 			{
-				char c = (char)obj1;
-				return new java.lang.Character(c);
+				char charValue = (char)obj;
+				return new java.lang.Character(charValue);
 			}
-			if (obj1 is int)
+			if (obj is int)
 			{
-				int value = (int)obj1;
-				return new java.lang.Integer(value);
+				int intValue = (int)obj;
+				return new java.lang.Integer(intValue);
 			}
-			if (obj1 is float)
+			if (obj is float)
 			{
-				float value2 = (float)obj1;
-				return new java.lang.Float(value2);
+				float floatValue = (float)obj;
+				return new java.lang.Float(floatValue);
 			}
-			if (obj1 is long)
+			if (obj is long)
 			{
-				long value3 = (long)obj1;
-				return new java.lang.Long(value3);
+				long longValue = (long)obj;
+				return new java.lang.Long(longValue);
 			}
-			if (obj1 is double)
+			if (obj is double)
 			{
-				double value4 = (double)obj1;
-				return new java.lang.Double(value4);
+				double doubleValue = (double)obj;
+				return new java.lang.Double(doubleValue);
 			}
 			throw new java.lang.IllegalArgumentException();
 		}
 
-		public object unbox(object obj1)
+		public object unbox(object obj)
 		{
-			if (obj1 is java.lang.Byte)
+			if (obj is java.lang.Byte)
 			{
 				// The double cast keeps the signed byte's bit pattern in the unsigned .NET byte,
 				// so -1 unboxes to 255.
-				return (byte)(sbyte)((java.lang.Byte)obj1).byteValue();
+				return (byte)(sbyte)((java.lang.Byte)obj).byteValue();
 			}
-			if (obj1 is java.lang.Boolean)
+			if (obj is java.lang.Boolean)
 			{
-				return ((java.lang.Boolean)obj1).booleanValue();
+				return ((java.lang.Boolean)obj).booleanValue();
 			}
-			if (obj1 is java.lang.Short)
+			if (obj is java.lang.Short)
 			{
-				return ((java.lang.Short)obj1).shortValue();
+				return ((java.lang.Short)obj).shortValue();
 			}
-			if (obj1 is java.lang.Character)
+			if (obj is java.lang.Character)
 			{
-				return ((java.lang.Character)obj1).charValue();
+				return ((java.lang.Character)obj).charValue();
 			}
-			if (obj1 is java.lang.Integer)
+			if (obj is java.lang.Integer)
 			{
-				return ((java.lang.Integer)obj1).intValue();
+				return ((java.lang.Integer)obj).intValue();
 			}
-			if (obj1 is java.lang.Float)
+			if (obj is java.lang.Float)
 			{
-				return (float)((java.lang.Float)obj1).floatValue();
+				return ((java.lang.Float)obj).floatValue();
 			}
-			if (obj1 is java.lang.Long)
+			if (obj is java.lang.Long)
 			{
-				return ((java.lang.Long)obj1).longValue();
+				return ((java.lang.Long)obj).longValue();
 			}
-			if (obj1 is java.lang.Double)
+			if (obj is java.lang.Double)
 			{
-				return (double)((java.lang.Double)obj1).doubleValue();
+				return ((java.lang.Double)obj).doubleValue();
 			}
 			// Null and values that are not boxed primitives are rejected just as in box.
 			throw new java.lang.IllegalArgumentException();
@@ -183,10 +183,10 @@ namespace java.lang
 			throw new Java.runtime.MethodNotImplementedException("The method or operation is not implemented.");
 		}
 
-		public void setProperties(System.Collections.Hashtable hashtable1)
+		public void setProperties(System.Collections.Hashtable properties)
 		{
 			// Keeps the reference rather than a copy; it is read once by initProperties.
-			props = hashtable1;
+			props = properties;
 		}
 
 		/// <summary>
@@ -214,20 +214,20 @@ namespace java.lang
 			return new ikvm.runtime.AssemblyClassLoader(assembly);
 		}
 
-		public void initProperties(java.util.Properties properties1)
+		public void initProperties(java.util.Properties properties)
 		{
 			char[] separator = new char[1] { '-' };
 			// A culture name like "en-US" gives "en" and "US"; the invariant culture's empty name
 			// leaves user.language empty.
-			string[] array = System.Globalization.CultureInfo.CurrentCulture.Name.Split(separator);
-			properties1.setProperty("user.language", array[0]);
-			properties1.setProperty("user.country", (array.Length > 1) ? array[1] : "");
-			properties1.setProperty("user.variant", (array.Length > 2) ? array[2] : "");
-			properties1.setProperty("sun.cpu.endian", BitConverter.IsLittleEndian ? "little" : "big");
-			properties1.setProperty("file.encoding.pkg", "sun.io");
-			properties1.setProperty("user.timezone", "");
-			properties1.setProperty("sun.os.patch.level", "");
-			properties1.setProperty("java.vm.info", "compiled mode");
+			string[] cultureParts = System.Globalization.CultureInfo.CurrentCulture.Name.Split(separator);
+			properties.setProperty("user.language", cultureParts[0]);
+			properties.setProperty("user.country", (cultureParts.Length > 1) ? cultureParts[1] : "");
+			properties.setProperty("user.variant", (cultureParts.Length > 2) ? cultureParts[2] : "");
+			properties.setProperty("sun.cpu.endian", BitConverter.IsLittleEndian ? "little" : "big");
+			properties.setProperty("file.encoding.pkg", "sun.io");
+			properties.setProperty("user.timezone", "");
+			properties.setProperty("sun.os.patch.level", "");
+			properties.setProperty("java.vm.info", "compiled mode");
 			// A config error skips the app settings but still copies the stored properties below.
 			try
 			{
@@ -239,12 +239,12 @@ namespace java.lang
 					{
 						break;
 					}
-					string text = (string)enumerator.Current;
+					string key = (string)enumerator.Current;
 					// Only keys with the "ikvm:" prefix are used; the 5-character prefix is
 					// removed, so "ikvm:a.b" sets "a.b".
-					if (String.instancehelper_startsWith(text, "ikvm:"))
+					if (String.instancehelper_startsWith(key, "ikvm:"))
 					{
-						properties1.setProperty(String.instancehelper_substring(text, 5), appSettings[text]);
+						properties.setProperty(String.instancehelper_substring(key, 5), appSettings[key]);
 					}
 				}
 			}
@@ -257,12 +257,12 @@ namespace java.lang
 				return;
 			}
 			// These are copied after the app settings, so they overwrite any key given in both.
-			IEnumerator enumerator2 = ((IEnumerable)props).GetEnumerator();
-			while (enumerator2.MoveNext())
+			IEnumerator propsEnumerator = ((IEnumerable)props).GetEnumerator();
+			while (propsEnumerator.MoveNext())
 			{
-				DictionaryEntry val = (DictionaryEntry)enumerator2.Current;
+				DictionaryEntry entry = (DictionaryEntry)propsEnumerator.Current;
 				// Each key and value must be a string, or the cast throws.
-				properties1.setProperty((string)val.Key, (string)val.Value);
+				properties.setProperty((string)entry.Key, (string)entry.Value);
 			}
 			// Cleared so a later call does not copy the same entries again.
 			props = null;
