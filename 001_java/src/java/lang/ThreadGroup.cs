@@ -594,16 +594,16 @@ namespace java.lang
             return ExceptionHelper.getMessage(@this);
         }
 
-        public static System.Exception __map(System.Exception exception1, bool flag1)
+        public static System.Exception __map(System.Exception exception, bool remap)
         {
-            return ExceptionHelper.MapExceptionFast(exception1, flag1);
+            return ExceptionHelper.MapExceptionFast(exception, remap);
         }
 
         // Maps the exception and returns it when it is of the given type, otherwise null.
-        public static System.Exception __map(System.Exception exception1, System.Type type1, bool flag1)
+        public static System.Exception __map(System.Exception exception, System.Type type, bool remap)
         {
-            System.Exception mapped = __map(exception1, flag1);
-            return type1.IsInstanceOfType(mapped) ? mapped : null;
+            System.Exception mapped = __map(exception, remap);
+            return type.IsInstanceOfType(mapped) ? mapped : null;
         }
 
         public static void __suppressFillInStackTrace()
@@ -611,16 +611,16 @@ namespace java.lang
             suppressFillInStackTrace = true;
         }
 
-        public static System.Exception __unmap(System.Exception exception1)
+        public static System.Exception __unmap(System.Exception exception)
         {
-            return ExceptionHelper.UnmapException(exception1);
+            return ExceptionHelper.UnmapException(exception);
         }
 
         // True only for CLR exceptions that are not Throwable subclasses, meaning the ones that
         // need mapping.
-        public static bool __instanceof(object obj1)
+        public static bool __instanceof(object obj)
         {
-            return obj1 is Exception && !(obj1 is java.lang.Throwable);
+            return obj is Exception && !(obj is java.lang.Throwable);
         }
 
         protected internal virtual object clone()
@@ -635,14 +635,14 @@ namespace java.lang
 
         [IKVM.Attributes.NameSig("equals", "(Ljava.lang.Object;)Z")]
         [IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public)]
-        public override bool Equals(object obj1)
+        public override bool Equals(object obj)
         {
-            return base.Equals(obj1);
+            return base.Equals(obj);
         }
 
-        public static bool Equals(object obj1, object obj2)
+        public static bool Equals(object objA, object objB)
         {
-            return object.Equals(obj1, obj2);
+            return object.Equals(objA, objB);
         }
 
         public new System.Exception GetBaseException()
@@ -662,9 +662,9 @@ namespace java.lang
             return null;
         }
 
-        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info1, System.Runtime.Serialization.StreamingContext context1)
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
         {
-            base.GetObjectData(info1, context1);
+            base.GetObjectData(info, context);
         }
 
         public new System.Type GetType()
@@ -726,19 +726,19 @@ namespace java.lang
         public static void notify(System.Exception @this)
         {
             @this.ToString();
-            System.Threading.Monitor.Pulse((object)@this);
+            System.Threading.Monitor.Pulse(@this);
         }
 
         public static void notifyAll(System.Exception @this)
         {
             @this.ToString();
-            System.Threading.Monitor.PulseAll((object)@this);
+            System.Threading.Monitor.PulseAll(@this);
         }
 
-        private static void readObject(System.Exception @this, java.io.ObjectInputStream stream1)
+        private static void readObject(System.Exception @this, java.io.ObjectInputStream stream)
         {
             @this.ToString();
-            ExceptionHelper.readObject((Throwable)(System.Exception)@this, stream1);
+            ExceptionHelper.readObject((Throwable)@this, stream);
         }
 
         public static string toString(System.Exception @this)
@@ -769,52 +769,52 @@ namespace java.lang
             @this.ToString();
         }
 
-        private static void writeObject(Exception @this, java.io.ObjectOutputStream stream1)
+        private static void writeObject(Exception @this, java.io.ObjectOutputStream stream)
         {
             @this.ToString();
-            ExceptionHelper.writeObject(@this, stream1);
+            ExceptionHelper.writeObject(@this, stream);
         }
 
         public void notify()
         {
-            System.Threading.Monitor.Pulse((object)this);
+            System.Threading.Monitor.Pulse(this);
         }
 
         public void notifyAll()
         {
-            System.Threading.Monitor.PulseAll((object)this);
+            System.Threading.Monitor.PulseAll(this);
         }
 
-        private void readObject(java.io.ObjectInputStream stream1)
+        private void readObject(java.io.ObjectInputStream stream)
         {
-            ExceptionHelper.readObject(this, stream1);
+            ExceptionHelper.readObject(this, stream);
         }
 
-        public static bool ReferenceEquals(object obj1, object obj2)
+        public static bool ReferenceEquals(object objA, object objB)
         {
-            return (object) obj1 == obj2;
+            return objA == objB;
         }
 
         // A timeout and nanos of zero are passed through to objectWait, where the usual monitor
         // semantics treat them as waiting with no time limit.
         public void wait()
         {
-            IKVM.NativeCode.java.lang.Thread.objectWait((object) this, 0L, 0);
+            IKVM.NativeCode.java.lang.Thread.objectWait(this, 0L, 0);
         }
 
         public void wait(long timeout)
         {
-            IKVM.NativeCode.java.lang.Thread.objectWait((object) this, timeout, 0);
+            IKVM.NativeCode.java.lang.Thread.objectWait(this, timeout, 0);
         }
 
         public void wait(long timeout, int nanos)
         {
-            IKVM.NativeCode.java.lang.Thread.objectWait((object) this, timeout, nanos);
+            IKVM.NativeCode.java.lang.Thread.objectWait(this, timeout, nanos);
         }
 
-        private void writeObject(java.io.ObjectOutputStream stream1)
+        private void writeObject(java.io.ObjectOutputStream stream)
         {
-            ExceptionHelper.writeObject(this, stream1);
+            ExceptionHelper.writeObject(this, stream);
         }
     }
 
