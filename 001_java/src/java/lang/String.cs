@@ -40,11 +40,11 @@ namespace java.lang {
 
             public static readonly Comparator CASE_INSENSITIVE_ORDER;
 
-            public static bool ReferenceEquals(object obj1, object obj2)
+            public static bool ReferenceEquals(object objA, object objB)
             {
                 // Both operands are typed object, so == compares references and never string
                 // contents.
-                return obj1 == obj2;
+                return objA == objB;
             }
 
             public byte[] getBytes()
@@ -52,14 +52,14 @@ namespace java.lang {
                 return System.Text.Encoding.Default.GetBytes("");
             }
 
-            internal static int instancehelper_hashCode(string text1)
+            internal static int instancehelper_hashCode(string thisInstance)
             {
                 throw new MethodNotImplementedException(StringConstants.NAMESPACEPREFIX + ".lang.String", "instancehelper_hashCode(string)");
             }
 
-            public bool equals(Object obj1)
+            public bool equals(Object obj)
             {
-                return Equals(obj1);
+                return Equals(obj);
             }
 
             public static string copyValueOf(char[] data)
@@ -76,11 +76,11 @@ namespace java.lang {
                 return new string(data, offset, count);
             }
 
-            public static bool equals(Object obj1, Object obj2)
+            public static bool equals(Object objA, Object objB)
             {
                 // object.Equals returns true when both are null, false when only one is null, and
                 // otherwise calls the first argument's Equals.
-                return object.Equals(obj1, obj2);
+                return object.Equals(objA, objB);
             }
 
             public static string format(string format, params object[] args)
@@ -88,9 +88,9 @@ namespace java.lang {
                 return StringHelper.format(format, args);
             }
 
-            internal static int lastIndexOf(char[] chArray1, int num1, int num2, char[] chArray2, int num3, int num4, int num5)
+            internal static int lastIndexOf(char[] source, int sourceOffset, int sourceCount, char[] target, int targetOffset, int targetCount, int fromIndex)
             {
-                return StringHelper.lastIndexOf(chArray1, num1, num2, chArray2, num3, num4, num5);
+                return StringHelper.lastIndexOf(source, sourceOffset, sourceCount, target, targetOffset, targetCount, fromIndex);
             }
 
             [Modifiers(Modifiers.Public)]
@@ -684,9 +684,9 @@ namespace java.lang {
 
             [NameSig("<init>", "(II[C)V")]
             [Modifiers(Modifiers.Public)]
-            internal static string newhelper(int num1, int num2, char[] chArray1)
+            internal static string newhelper(int offset, int count, char[] value)
             {
-                return StringHelper.NewString(num1, num2, chArray1);
+                return StringHelper.NewString(offset, count, value);
             }
 
             public static string valueOf(int i)
