@@ -122,12 +122,12 @@ namespace java.lang
 
 		public static bool getBoolean(System.String name)
 		{
-			bool flag = false;
+			bool result = false;
 
 			try
 			{
 				// A missing property arrives as null here, and toBoolean returns false for it.
-				flag = toBoolean(System2.getProperty(name));
+				result = toBoolean(System2.getProperty(name));
 			}
 			catch(IllegalArgumentException)
 			{
@@ -136,7 +136,7 @@ namespace java.lang
 			{
 			}
 
-			return flag;
+			return result;
 		}
 
 		public static bool parseBoolean(System.String s)
@@ -150,10 +150,10 @@ namespace java.lang
 			return false;
 		}
 
-		private static bool toBoolean(System.String text1)
+		private static bool toBoolean(System.String value)
 		{
-			return (text1 != null) &&
-					text1.ToUpper().Equals("TRUE");
+			return (value != null) &&
+					value.ToUpper().Equals("TRUE");
 		}	
 	}
 }

@@ -456,8 +456,7 @@ namespace java.lang
 
         private bool checkName(string name)
 		{
-			bool flag = true;
-			return flag;
+			return true;
 		}
 
 		private Class findBootstrapClass(string name)

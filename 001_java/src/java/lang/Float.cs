@@ -151,20 +151,20 @@ namespace java.lang
 
 [IKVM.Attributes.NameSigAttribute("equals", "(Ljava.lang.Object;)Z")][IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public)]
         public override bool Equals(object obj) {
-            bool flag = false;
+            bool equal = false;
             if (obj != null && obj is Float)
             {
                 Float otherFloat = (Float)obj;
                 if (Single.IsNaN(this.mFloat) && Single.IsNaN(otherFloat.floatValue()))
                 {
-                    flag = true;
+                    equal = true;
                 }
                 else if (this.mFloat.Equals(otherFloat.floatValue()))
                 {
-                    flag = true;
+                    equal = true;
                 }
             }
-            return flag;
+            return equal;
         }
 
         /// <summary>

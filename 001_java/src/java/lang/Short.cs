@@ -127,17 +127,17 @@ public sealed class Short : Number, Comparable, System.IComparable {
     public static short parseShort(string s, int radix) {
         int i = Integer.parseInt(s, radix);
         // Same round-trip range check as decode, so 40000 parsed in radix 10 throws.
-        short num = (short)i;
-        if ((int)num != i)
+        short value = (short)i;
+        if (value != i)
             throw new NumberFormatException();
-        return num;
+        return value;
     }
 
     public static short reverseBytes(short s) {
         // Swaps the two bytes, for example 0x1234 becomes 0x3412; the mask keeps only the moved
         // low byte.
-        int num = (int)s >> 8 & 0xff;
-        return (short)((int)s << 8 & 65280 | num);
+        int highByte = s >> 8 & 0xff;
+        return (short)(s << 8 & 65280 | highByte);
     }
 
     public override short shortValue() {
