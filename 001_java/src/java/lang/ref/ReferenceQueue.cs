@@ -25,26 +25,26 @@ namespace java.lang.@ref
         internal object strongRef;
         internal System.WeakReference weakRef;
 
-        internal Reference(object obj1)
-            : this(obj1, null)
+        internal Reference(object referent)
+            : this(referent, null)
         {
         }
 
-        internal Reference(object obj1, ReferenceQueue lrefqueue)
+        internal Reference(object referent, ReferenceQueue lrefqueue)
         {
             // A null queue is swapped for the shared NULL queue, so queue is never null after
             // construction.
             this.queue = lrefqueue != null ? lrefqueue : ReferenceQueue.NULL;
 
-            if (obj1 != null)
+            if (referent != null)
             {
-                if (obj1 is Class)
+                if (referent is Class)
                 {
-                    strongRef = obj1;
+                    strongRef = referent;
                 }
                 else
                 {
-                    weakRef = new System.WeakReference(obj1, this is PhantomReference);
+                    weakRef = new System.WeakReference(referent, this is PhantomReference);
                 }
             }
         }

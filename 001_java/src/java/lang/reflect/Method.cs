@@ -77,9 +77,9 @@ namespace java.lang.reflect
             return (Class[])exceptionTypes.Clone();
         }
 
-        public override bool Equals(object obj1)
+        public override bool Equals(object obj)
         {
-            return base.Equals(obj1);
+            return base.Equals(obj);
         }
         public override int GetHashCode()
         {
@@ -129,7 +129,7 @@ namespace java.lang.reflect
 
         public object invoke(object obj, params object[] args)
         {
-            object obj2;
+            object result;
             // The call is allowed when override is set or when the quick member access check
             // passes for this class and modifiers.
             if (@override || Reflection.quickCheckMemberAccess(clazz, modifiers))
@@ -146,7 +146,7 @@ namespace java.lang.reflect
                 }
                 try
                 {
-                    obj2 = methodAccessor.invoke(obj, args);
+                    result = methodAccessor.invoke(obj, args);
                 }
                 catch (NullReferenceException ex)
                 {
@@ -154,16 +154,16 @@ namespace java.lang.reflect
                     // NullPointerException carrying the original text.
                     throw new NullPointerException(ex.ToString());
                 }
-                catch (System.Exception ex2)
+                catch (System.Exception ex)
                 {
-                    throw ex2;
+                    throw ex;
                 }
             }
             else
             {
                 throw new System.Exception();
             }
-            return obj2;
+            return result;
         }
         /// <summary>
         /// The copy shares this method's arrays and current accessor and keeps this method as its
