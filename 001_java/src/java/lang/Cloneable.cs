@@ -37,9 +37,9 @@ namespace java.lang
         }
 
         [HideFromJava]
-        public override bool Equals(object obj1)
+        public override bool Equals(object obj)
         {
-            return (this.__ref == obj1);
+            return (this.__ref == obj);
         }
 
         [HideFromJava]

@@ -168,7 +168,7 @@ namespace java.net
 			throw new UnknownHostException("unknown host!");
 		}
 
-        public override bool Equals(object obj1) 
+        public override bool Equals(object obj) 
         {
 			throw new MethodNotImplementedException(StringConstants.NAMESPACEPREFIX + ".net.InetAddress", "equals");
         }

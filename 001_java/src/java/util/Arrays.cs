@@ -390,7 +390,7 @@ namespace java.util
 			throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.Arrays", "deepEquals(object)");
 		}
 
-		public static bool deepEquals(object[] v1, object[] v2) {
+		public static bool deepEquals(object[] a1, object[] a2) {
 			throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.Arrays", "deepEquals(object,object)");
 		}
 
@@ -442,9 +442,9 @@ namespace java.util
 			}
 			for (int i = 0; i < a.Length; i++)
 			{
-				object obj = a[i];
-				object obj2 = a2[i];
-				if (((obj != null) ? obj.Equals(obj2) : (obj == obj2)) == false)
+				object left = a[i];
+				object right = a2[i];
+				if (((left != null) ? left.Equals(right) : (left == right)) == false)
 				{
 					return false;
 				}

@@ -206,21 +206,21 @@ namespace java.util
 			return mhash;
 		}
 		
-		public override System.Boolean Equals(System.Object obj1)
+		public override System.Boolean Equals(System.Object obj)
 		{
-			if (obj1 == null)
+			if (obj == null)
 			{
 				return false;
 			}
-			if (this == obj1)
+			if (this == obj)
 			{
 				return true;
 			}
-			if (!(obj1 is UUID))
+			if (!(obj is UUID))
 			{
 				return false;
 			}
-			UUID comp = (UUID) obj1;
+			UUID comp = (UUID) obj;
 			// Equality uses the two bit fields only, so it matches CompareTo and the cached hash.
 			return ((leastSigBits == comp.leastSigBits) && (mostSigBits == comp.mostSigBits));
 		}

@@ -12,7 +12,7 @@ namespace java.lang.annotation
     [ModifiersAttribute(Modifiers.Public | Modifiers.Final | Modifiers.Super | Modifiers.Enum)]
     public sealed class RetentionPolicy : Enum
     {
-        private RetentionPolicy(string text1, int num1) : base(text1, num1)
+        private RetentionPolicy(string name, int ordinal) : base(name, ordinal)
         { GC.KeepAlive(this); }
 
         public static RetentionPolicy valueOf(string name)
