@@ -925,11 +925,11 @@ namespace java.lang {
                 methods[Length++] = method;
             }
 
-            internal void addAll(Method[] methodArray1)
+            internal void addAll(Method[] methodsToAdd)
             {
-                for (int i = 0; i < methodArray1.Length; i++)
+                for (int i = 0; i < methodsToAdd.Length; i++)
                 {
-                    @add(methodArray1[i]);
+                    @add(methodsToAdd[i]);
                 }
             }
 
@@ -941,11 +941,11 @@ namespace java.lang {
                 }
             }
 
-            internal void addAllIfNotPresent(MethodArray array1)
+            internal void addAllIfNotPresent(MethodArray methodsToAdd)
             {
-                for (int i = 0; i < array1.length(); i++)
+                for (int i = 0; i < methodsToAdd.length(); i++)
                 {
-                    Method tmp = array1.@get(i);
+                    Method tmp = methodsToAdd.@get(i);
                     if (tmp != null)
                     {
                         addIfNotPresent(tmp);
@@ -957,17 +957,17 @@ namespace java.lang {
             /// Linear scan per call. A duplicate is the same reference or an Equals match, and null
             /// slots are ignored.
             /// </summary>
-            internal void addIfNotPresent(Method method1)
+            internal void addIfNotPresent(Method method)
             {
                 for (int i = 0; i < Length; i++)
                 {
                     Method m = methods[i];
-                    if (object.ReferenceEquals(m, method1) || m != null && m.Equals(method1))
+                    if (object.ReferenceEquals(m, method) || m != null && m.Equals(method))
                     {
                         return;
                     }
                 }
-                @add(method1);
+                @add(method);
             }
 
             /// <summary>

@@ -78,20 +78,20 @@ namespace java.lang
         }
 
         [HideFromJava]
-        public static bool operator ==(Cloneable cloneable1, Cloneable cloneable2)
+        public static bool operator ==(Cloneable left, Cloneable right)
         {
-            return (cloneable1.__ref == cloneable2.__ref);
+            return (left.__ref == right.__ref);
         }
 
-        public static implicit operator Cloneable(Array array1)
+        public static implicit operator Cloneable(Array array)
         {
-            return new Cloneable { __ref = array1 };
+            return new Cloneable { __ref = array };
         }
 
         [HideFromJava]
-        public static bool operator !=(Cloneable cloneable1, Cloneable cloneable2)
+        public static bool operator !=(Cloneable left, Cloneable right)
         {
-            return (cloneable1.__ref != cloneable2.__ref);
+            return (left.__ref != right.__ref);
         }
 
         [HideFromJava]
