@@ -81,11 +81,11 @@ namespace java.util
             bool equal = false;
             if (o is List)
             {
-                List lt = (List)o;
-                if (lt.size() == this.size())
+                List otherList = (List)o;
+                if (otherList.size() == this.size())
                 {
                     Iterator it = this.iterator();
-                    Iterator lt1 = lt.iterator();
+                    Iterator otherIt = otherList.iterator();
                     equal = true;
 
                     object o1, o2;
@@ -94,9 +94,9 @@ namespace java.util
                     // every pass.
                     while ((it.hasNext()) & equal)
                     {
-                        if (lt1.hasNext())
+                        if (otherIt.hasNext())
                         {
-                            o1 = lt1.next();
+                            o1 = otherIt.next();
                             o2 = it.next();
                             if (o1 == null)
                             {

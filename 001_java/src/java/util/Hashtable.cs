@@ -419,33 +419,33 @@ namespace java.util
 				[NameSig("equals", "(Ljava.lang.Object;)Z")]
 				public override bool Equals(Object obj)
 				{
-					bool reval = false;
+					bool equal = false;
 					MapEntry entry = obj as MapEntry;
 					if (entry != null)
 					{
-						bool tempBool1;
+						bool keysEqual;
 						if (entry.getKey() == null)
 						{
-							tempBool1 = getKey() == null;
+							keysEqual = getKey() == null;
 						}
 						else
 						{
-							tempBool1 = entry.getKey().Equals(getKey());
+							keysEqual = entry.getKey().Equals(getKey());
 						}
-						bool tempBool2;
+						bool valuesEqual;
 						if (entry.getValue() == null)
 						{
-							tempBool2 = getValue() == null;
+							valuesEqual = getValue() == null;
 						}
 						else
 						{
-							tempBool2 = entry.getValue().Equals(getValue());
+							valuesEqual = entry.getValue().Equals(getValue());
 						}
 						// Two entries are equal only when both keys and both values match, with
 						// null equal only to null.
-						reval = tempBool1 & tempBool2;
+						equal = keysEqual & valuesEqual;
 					}
-					return reval;
+					return equal;
 				}
 
 				[Modifiers(Modifiers.Public)]

@@ -88,15 +88,15 @@ namespace java.util
 
             public override int GetHashCode()
             {
-                int urgh = 0;
-                int urgh2 = 0;
+                int keyHash = 0;
+                int valueHash = 0;
                 if (mKey != null)
                 {
-                    urgh = mKey.GetHashCode();
+                    keyHash = mKey.GetHashCode();
                 }
                 if (mValue != null)
                 {
-                    urgh2 = mValue.GetHashCode();
+                    valueHash = mValue.GetHashCode();
                 }
                 return base.GetHashCode();
             }
