@@ -352,9 +352,9 @@ namespace java.lang
             tlMap.mMap[this] = value;
         }
 
-        internal virtual ThreadLocal.ThreadLocalMap getMap(Thread thread1)
+        internal virtual ThreadLocal.ThreadLocalMap getMap(Thread thread)
         {
-            return thread1.threadLocals;
+            return thread.threadLocals;
         }
     }
 

@@ -167,15 +167,15 @@ namespace java.util
 			// <time_low>-<time_mid>-<time_hi_and_version>
 
 			// Make it fixed length (if necessary)
-			System.String hexString = Long.toHexString(mostSigBits);
-			if (hexString.Length < 16)
+			System.String mostSigHex = Long.toHexString(mostSigBits);
+			if (mostSigHex.Length < 16)
 			{
-				for (int i = 0, diff = 16 - hexString.Length; i < diff; ++i)
+				for (int i = 0, diff = 16 - mostSigHex.Length; i < diff; ++i)
 				{
 					builder.append('0');
 				}
 			}
-			builder.append(hexString);
+			builder.append(mostSigHex);
 
 			// Add the hyphens
 			builder.insert(8, '-');
@@ -184,15 +184,15 @@ namespace java.util
 			builder.append('-');
 
 			// Make the least significant part fixed length (if necessary)
-			System.String hexString2 = Long.toHexString(leastSigBits);
-			if (hexString2.Length < 16)
+			System.String leastSigHex = Long.toHexString(leastSigBits);
+			if (leastSigHex.Length < 16)
 			{
-				for (int i = 0, diff = 16 - hexString2.Length; i < diff; ++i)
+				for (int i = 0, diff = 16 - leastSigHex.Length; i < diff; ++i)
 				{
 					builder.append('0');
 				}
 			}
-			builder.append(hexString2);
+			builder.append(leastSigHex);
 
 			// Insert the last hyphen
 			builder.insert(23, '-');

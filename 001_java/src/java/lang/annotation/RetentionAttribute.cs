@@ -19,9 +19,9 @@ namespace java.lang.annotation
         // The base class is given the Retention interface's class, so this attribute is handled as
         // that annotation type.
         private RetentionAttribute() : base(IKVM.Runtime.ByteCodeHelper.GetClassFromTypeHandle(typeof(Retention).TypeHandle)) { }
-        public RetentionAttribute(object[] objArray1) : this()
+        public RetentionAttribute(object[] definition) : this()
         {
-            setDefinition(objArray1);
+            setDefinition(definition);
         }
 
         // Hidden from Java callers. It sets "value" from the .NET enum form.
