@@ -603,15 +603,15 @@ namespace java.lang
             // Out-of-range offsets give false rather than an exception.
             if (toffset < 0 || ooffset < 0 || ((toffset + len) > _this.Length) || ((ooffset + len) > other.Length))
                 return false;
-            string str1 = _this.Substring(toffset, len);
-            string str2 = other.Substring(ooffset, len);
+            string region = _this.Substring(toffset, len);
+            string otherRegion = other.Substring(ooffset, len);
             if (ignoreCase)
             {
                 // Uses the same upper-then-lower folding as compareToIgnoreCase.
-                str1 = str1.ToUpper().ToLower();
-                str2 = str2.ToUpper().ToLower();
+                region = region.ToUpper().ToLower();
+                otherRegion = otherRegion.ToUpper().ToLower();
             }
-            return str1.Equals(str2);
+            return region.Equals(otherRegion);
         }
 
         public static string concat(string _this, string str)
@@ -709,18 +709,18 @@ namespace java.lang
 
         public static string replace(string _this, CharSequence target, CharSequence replacement)
         {
-            string s1 = target.ToString();
-            string s2 = replacement.ToString(); ;
-            return _this.Replace(s1, s2);
+            string targetString = target.ToString();
+            string replacementString = replacement.ToString(); ;
+            return _this.Replace(targetString, replacementString);
         }
 
         public static string replace(string _this, StringBuffer target, StringBuffer replacement)
         {
             if (target == null || replacement == null)
                 throw new NullPointerException("target or replacement is null!");
-            string s1 = target.ToString();
-            string s2 = replacement.ToString(); ;
-            return _this.Replace(s1, s2);
+            string targetString = target.ToString();
+            string replacementString = replacement.ToString(); ;
+            return _this.Replace(targetString, replacementString);
         }
 
         public static string replaceAll(string _this, string regex, string replacement)
