@@ -9,30 +9,30 @@ namespace junit.framework
     /// </summary>
     public class Assert
     {
-        public static void assertEquals(bool iToCompare1, bool iToCompare2)
+        public static void assertEquals(bool iExpected, bool iActual)
         {
             // The overloads without a message pass "", so failure text starts with " expected=".
-            assertEquals("", iToCompare1, iToCompare2);
+            assertEquals("", iExpected, iActual);
         }
 
-        public static void assertEquals(byte iToCompare1, byte iToCompare2)
+        public static void assertEquals(byte iExpected, byte iActual)
         {
-            assertEquals("", iToCompare1, iToCompare2);
+            assertEquals("", iExpected, iActual);
         }
 
-        public static void assertEquals(char iToCompare1, char iToCompare2)
+        public static void assertEquals(char iExpected, char iActual)
         {
-            assertEquals("", iToCompare1, iToCompare2);
+            assertEquals("", iExpected, iActual);
         }
 
-        public static void assertEquals(double iToCompare1, double iToCompare2, double iDelta)
+        public static void assertEquals(double iExpected, double iActual, double iDelta)
         {
-            assertEquals("", iToCompare1, iToCompare2, iDelta);
+            assertEquals("", iExpected, iActual, iDelta);
         }
 
-        public static void assertEquals(float iToCompare1, float iToCompare2, float iDelta)
+        public static void assertEquals(float iExpected, float iActual, float iDelta)
         {
-            assertEquals("", iToCompare1, iToCompare2, iDelta);
+            assertEquals("", iExpected, iActual, iDelta);
         }
 
         public static void assertEquals(int iExpected, int iActual)
@@ -40,14 +40,14 @@ namespace junit.framework
             assertEquals("", iExpected, iActual);
         }
 
-        public static void assertEquals(long iToCompare1, long iToCompare2)
+        public static void assertEquals(long iExpected, long iActual)
         {
-            assertEquals("", iToCompare1, iToCompare2);
+            assertEquals("", iExpected, iActual);
         }
 
-        public static void assertEquals(object iToCompare1, object iToCompare2)
+        public static void assertEquals(object iExpected, object iActual)
         {
-            assertEquals("", iToCompare1, iToCompare2);
+            assertEquals("", iExpected, iActual);
         }
 
         public static void assertEquals(short iExpected, short iActual)
@@ -55,52 +55,52 @@ namespace junit.framework
             assertEquals("", iExpected, iActual);
         }
 
-        public static void assertEquals(string iMessage, bool iToCompare1, bool iToCompare2)
+        public static void assertEquals(string iMessage, bool iExpected, bool iActual)
         {
             // The primitive overloads box their values and compare them with Equals through the
             // object overload.
-            assertEquals(iMessage, (object)java.lang.Boolean.valueOf(iToCompare1), (object)java.lang.Boolean.valueOf(iToCompare2));
+            assertEquals(iMessage, (object)java.lang.Boolean.valueOf(iExpected), (object)java.lang.Boolean.valueOf(iActual));
         }
 
-        public static void assertEquals(string iMessage, byte iToCompare1, byte iToCompare2)
+        public static void assertEquals(string iMessage, byte iExpected, byte iActual)
         {
-            assertEquals(iMessage, (object)java.lang.Byte.valueOf(iToCompare1), (object)java.lang.Byte.valueOf(iToCompare2));
+            assertEquals(iMessage, (object)java.lang.Byte.valueOf(iExpected), (object)java.lang.Byte.valueOf(iActual));
         }
 
-        public static void assertEquals(string iMessage, char iToCompare1, char iToCompare2)
+        public static void assertEquals(string iMessage, char iExpected, char iActual)
         {
-            assertEquals(iMessage, (object)Character.valueOf(iToCompare1), (object)Character.valueOf(iToCompare2));
+            assertEquals(iMessage, (object)Character.valueOf(iExpected), (object)Character.valueOf(iActual));
         }
 
-        public static void assertEquals(string iMessage, double iToCompare1, double iToCompare2, double iDelta)
+        public static void assertEquals(string iMessage, double iExpected, double iActual, double iDelta)
         {
             // Exact equality is checked first, so equal infinities pass even though their
             // difference is NaN.
-            if (iToCompare1 == iToCompare2)
+            if (iExpected == iActual)
             {
                 return;
             }
             // The check is inclusive: 1.0 against 1.1 with delta 0.1 passes only if the computed
             // difference is at most 0.1, and rounding can push it over. A NaN difference always
             // fails.
-            if (java.lang.Math.abs(iToCompare1 - iToCompare2) <= iDelta)
+            if (java.lang.Math.abs(iExpected - iActual) <= iDelta)
             {
                 return;
             }
-            fail(iMessage + " expected=" + iToCompare1 + " actual=" + iToCompare2 + " iDelta=" + iDelta);
+            fail(iMessage + " expected=" + iExpected + " actual=" + iActual + " iDelta=" + iDelta);
         }
 
-        public static void assertEquals(string iMessage, float iToCompare1, float iToCompare2, float iDelta)
+        public static void assertEquals(string iMessage, float iExpected, float iActual, float iDelta)
         {
-            if (iToCompare1 == iToCompare2)
+            if (iExpected == iActual)
             {
                 return;
             }
-            if (java.lang.Math.abs(iToCompare1 - iToCompare2) <= iDelta)
+            if (java.lang.Math.abs(iExpected - iActual) <= iDelta)
             {
                 return;
             }
-            fail(iMessage + " expected=" + iToCompare1 + " actual=" + iToCompare2 + " iDelta=" + iDelta);
+            fail(iMessage + " expected=" + iExpected + " actual=" + iActual + " iDelta=" + iDelta);
         }
 
         public static void assertEquals(string iMessage, int iExpected, int iActual)
@@ -111,33 +111,33 @@ namespace junit.framework
             }
         }
 
-        public static void assertEquals(string iMessage, long iToCompare1, long iToCompare2)
+        public static void assertEquals(string iMessage, long iExpected, long iActual)
         {
-            assertEquals(iMessage, (object)new Long(iToCompare1), (object)new Long(iToCompare2));
+            assertEquals(iMessage, (object)new Long(iExpected), (object)new Long(iActual));
         }
 
-        public static void assertEquals(string iMessage, object iToCompare1, object iToCompare2)
+        public static void assertEquals(string iMessage, object iExpected, object iActual)
         {
             // Two nulls are equal; a null expected value against a non-null actual value fails.
-            if (iToCompare1 == null && iToCompare2 == null)
+            if (iExpected == null && iActual == null)
             {
                 return;
             }
-            if (iToCompare1 != null && iToCompare1.Equals(iToCompare2))
+            if (iExpected != null && iExpected.Equals(iActual))
             {
                 return;
             }
-            fail(iMessage + " expected=" + iToCompare1 + " actual=" + iToCompare2);
+            fail(iMessage + " expected=" + iExpected + " actual=" + iActual);
         }
 
-        public static void assertEquals(string iMessage, short iToCompare1, short iToCompare2)
+        public static void assertEquals(string iMessage, short iExpected, short iActual)
         {
-            assertEquals(iMessage, (object)Short.valueOf(iToCompare1), (object)Short.valueOf(iToCompare2));
+            assertEquals(iMessage, (object)Short.valueOf(iExpected), (object)Short.valueOf(iActual));
         }
 
-        public static void assertEquals(string iToCompare1, string iToCompare2)
+        public static void assertEquals(string iExpected, string iActual)
         {
-            assertEquals("", iToCompare1, iToCompare2);
+            assertEquals("", iExpected, iActual);
         }
 
         public static void assertEquals(string iMessage, string iExpected, string iActual)
@@ -166,15 +166,15 @@ namespace junit.framework
             assertTrue(iMessage, iObject != null);
         }
 
-        public static void assertNotSame(object iToCompare1, object iToCompare2)
+        public static void assertNotSame(object iExpected, object iActual)
         {
-            assertNotSame(null, iToCompare1, iToCompare2);
+            assertNotSame(null, iExpected, iActual);
         }
 
-        public static void assertNotSame(string iMessage, object iToCompare1, object iToCompare2)
+        public static void assertNotSame(string iMessage, object iExpected, object iActual)
         {
             // Compares references, not Equals; boxed values are distinct references here.
-            if (iToCompare1 == iToCompare2)
+            if (iExpected == iActual)
             {
                 // A null message is replaced with "" so the failure text does not start with
                 // "null".
@@ -196,14 +196,14 @@ namespace junit.framework
             assertTrue(iMessage, iObject == null);
         }
 
-        public static void assertSame(object iToCompare1, object iToCompare2)
+        public static void assertSame(object iExpected, object iActual)
         {
-            assertSame(null, iToCompare1, iToCompare2);
+            assertSame(null, iExpected, iActual);
         }
 
-        public static void assertSame(string iMessage, object iToCompare1, object iToCompare2)
+        public static void assertSame(string iMessage, object iExpected, object iActual)
         {
-            if (iToCompare1 != iToCompare2)
+            if (iExpected != iActual)
             {
                 if (iMessage == null)
                 {
