@@ -90,10 +90,10 @@ public sealed class Short : Number, Comparable, System.IComparable {
         int i = Integer.decode(nm).intValue();
         // Values out of range are rejected: 40000 narrows to -25536, the round trip does not
         // match, and NumberFormatException is thrown.
-        short num = (short)i;
-        if ((int)num != i)
+        short value = (short)i;
+        if (value != i)
             throw new NumberFormatException();
-        return Short.valueOf(num);
+        return Short.valueOf(value);
     }
 
     public override double doubleValue() {

@@ -174,10 +174,10 @@ namespace java.util
 			Iterator it = c.iterator();
 			while (it.hasNext())
 			{
-				object obj = (object) it.next();
+				object element = it.next();
 				// The non-short-circuit | makes add run for every element; the result is true if
 				// any one add changed the set.
-				ret = (this.add(obj)) | ret;				
+				ret = (this.add(element)) | ret;				
 			}
 			return ret;
 		}

@@ -238,34 +238,34 @@ namespace junit.framework
 
         public static void failNotEquals(string iMessage, object iExpected, object iActual)
         {
-            string text = "";
+            string prefix = "";
             if (iMessage != null)
             {
-                text = iMessage + " ";
+                prefix = iMessage + " ";
             }
             // Unlike the assertEquals failures, these helpers add a space only when a message is
             // given.
-            fail(text + "expected :<" + iExpected + "> was not:<" + iActual + ">");
+            fail(prefix + "expected :<" + iExpected + "> was not:<" + iActual + ">");
         }
 
         public static void failNotSame(string iMessage, object iExpected, object iActual)
         {
-            string text = "";
+            string prefix = "";
             if (iMessage != null)
             {
-                text = iMessage + " ";
+                prefix = iMessage + " ";
             }
-            fail(text + "expected same:<" + iExpected + "> was not:<" + iActual + ">");
+            fail(prefix + "expected same:<" + iExpected + "> was not:<" + iActual + ">");
         }
 
         public static void failSame(string iMessage)
         {
-            string text = "";
+            string prefix = "";
             if (iMessage != null)
             {
-                text = iMessage + " ";
+                prefix = iMessage + " ";
             }
-            fail(text + "expected not same");
+            fail(prefix + "expected not same");
         }
     }
 }
