@@ -56,9 +56,9 @@ namespace sun.reflect
             return ((global::sun.reflect.ConstructorAccessor)(global::IKVM.NativeCode.sun.reflect.ReflectionFactory.newConstructorAccessor0(this, constructor)));
         }
         
-        public virtual global::java.lang.reflect.Field copyField(global::java.lang.reflect.Field arg)
+        public virtual global::java.lang.reflect.Field copyField(global::java.lang.reflect.Field field)
         {
-            return global::sun.reflect.ReflectionFactory.langReflectAccess().copyField(arg);
+            return global::sun.reflect.ReflectionFactory.langReflectAccess().copyField(field);
         }
         
         /// <summary>
@@ -80,9 +80,9 @@ namespace sun.reflect
             return global::sun.reflect.ReflectionFactory.langReflectAccess().copyMethod(method);
         }
         
-        public virtual global::java.lang.reflect.Constructor copyConstructor(global::java.lang.reflect.Constructor arg)
+        public virtual global::java.lang.reflect.Constructor copyConstructor(global::java.lang.reflect.Constructor constructor)
         {
-            return global::sun.reflect.ReflectionFactory.langReflectAccess().copyConstructor(arg);
+            return global::sun.reflect.ReflectionFactory.langReflectAccess().copyConstructor(constructor);
         }
         
         public virtual global::java.lang.reflect.Constructor[] copyConstructors(global::java.lang.reflect.Constructor[] cs)

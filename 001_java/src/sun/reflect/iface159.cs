@@ -23,10 +23,10 @@ namespace sun.reflect
 
 		java.lang.reflect.Constructor newConstructor(java.lang.Class declaringClass, java.lang.Class[] parameterTypes, java.lang.Class[] checkedExceptions, int modifiers, int slot, string signature, byte[] annotations, byte[] parameterAnnotations);
 
-		java.lang.reflect.Field copyField(java.lang.reflect.Field arg);
+		java.lang.reflect.Field copyField(java.lang.reflect.Field field);
 
-		java.lang.reflect.Method copyMethod(java.lang.reflect.Method arg);
+		java.lang.reflect.Method copyMethod(java.lang.reflect.Method method);
 
-		java.lang.reflect.Constructor copyConstructor(java.lang.reflect.Constructor arg);
+		java.lang.reflect.Constructor copyConstructor(java.lang.reflect.Constructor constructor);
 	}
 }

@@ -15,10 +15,10 @@ namespace java.lang.reflect
         public Constructor newConstructor(Class declaringClass, Class[] parameterTypes, Class[] checkedExceptions, int modifiers, int slot, string signature, byte[] annotations, byte[] parameterAnnotations)
             => new Constructor(declaringClass, parameterTypes, checkedExceptions, modifiers, slot, signature, annotations, parameterAnnotations);
 
-        public Field copyField(Field arg) => arg.copy();
+        public Field copyField(Field field) => field.copy();
 
-        public Method copyMethod(Method arg) => arg.copy();
+        public Method copyMethod(Method method) => method.copy();
 
-        public Constructor copyConstructor(Constructor arg) => arg.copy();
+        public Constructor copyConstructor(Constructor constructor) => constructor.copy();
     }
 }
