@@ -178,12 +178,12 @@ namespace ikvm.runtime
 			Assembly[] assemblies = FindResourceAssemblies(assembly, name, false);
 			if (assemblies != null)
 			{
-				Vector v = new Vector();
+				Vector urls = new Vector();
 				for (int i = 0; i < assemblies.Length; i++)
 				{
-					v.addElement(makeIkvmresURL(assemblies[i], name));
+					urls.addElement(makeIkvmresURL(assemblies[i], name));
 				}
-				return v.elements();
+				return urls.elements();
 			}
 			else
 			{

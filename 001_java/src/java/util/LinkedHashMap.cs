@@ -278,8 +278,8 @@ namespace java.util
                 /// </summary>
                 public object next()
                 {
-                    var obj = mLinkedListIterator.next() as KeyValuePair;
-                    nextKey = obj.getKey();
+                    var pair = mLinkedListIterator.next() as KeyValuePair;
+                    nextKey = pair.getKey();
                     return nextKey;
                 }
 
@@ -356,9 +356,9 @@ namespace java.util
                 /// </summary>
                 public object next()
                 {
-                    var obj = mLinkedListIterator.next() as KeyValuePair;
-                    mNextKey = obj.getKey();
-                    return obj.getValue();
+                    var pair = mLinkedListIterator.next() as KeyValuePair;
+                    mNextKey = pair.getKey();
+                    return pair.getValue();
 
                 }
 
