@@ -67,14 +67,14 @@ namespace java.util
             Iterator lt = entrySet().iterator();
             while (!found && lt.hasNext())
             {
-                object v = ((MapEntry)lt.next()).getValue();
-                if (v == null)
+                object entryValue = ((MapEntry)lt.next()).getValue();
+                if (entryValue == null)
                 {
                     found = (value == null);
                 }
                 else
                 {
-                    found = v.Equals(value);
+                    found = entryValue.Equals(value);
                 }
             }
 

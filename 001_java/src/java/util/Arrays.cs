@@ -386,7 +386,7 @@ namespace java.util
 			return true;
 		}
 
-		public static int deepHashCode(object[] v) {
+		public static int deepHashCode(object[] a) {
 			throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.Arrays", "deepEquals(object)");
 		}
 
@@ -908,136 +908,136 @@ namespace java.util
 		/// </summary>
 		[IKVM.Attributes.NameSig("hashCode", "([J)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(long[] v)
+		public static int GetHashCode(long[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("hashCode", "([I)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(int[] v)
+		public static int GetHashCode(int[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("hashCode", "([S)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(short[] v)
+		public static int GetHashCode(short[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("hashCode", "([C)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(char[] v)
+		public static int GetHashCode(char[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("hashCode", "([B)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(byte[] v)
+		public static int GetHashCode(byte[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("hashCode", "([Z)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(bool[] v)
+		public static int GetHashCode(bool[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("hashCode", "([F)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(float[] v)
+		public static int GetHashCode(float[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("hashCode", "([D)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(double[] v)
+		public static int GetHashCode(double[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("hashCode", "([Ljava.lang.Object;)I")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static int GetHashCode(object[] v)
+		public static int GetHashCode(object[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return 0;
 			}
 			// For Class[] each pass overwrites hash, so the result is the hash of the last
 			// element. An empty array gives 0.
-			if (v is java.lang.Class[])
+			if (a is java.lang.Class[])
 			{
-				if (v.Length == 0)
+				if (a.Length == 0)
 				{
 					return 0;
 				}
 				int hash = 0;
-				for (int i = 0; i < v.Length; i++)
+				for (int i = 0; i < a.Length; i++)
 				{
-					hash = ((java.lang.Class)v[i]).GetHashCode();
+					hash = ((java.lang.Class)a[i]).GetHashCode();
 				}
 				return hash;
 			}
-			return v.GetHashCode();
+			return a.GetHashCode();
 		}
 
 		[IKVM.Attributes.NameSig("toString", "([Z)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(bool[] v)
+		public static string ToString(bool[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			// Output looks like "[1, 2, 3]". An empty array gives "[]" and a null array gives the
 			// text "null".
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
 					stringBuilder.append(", ");
 				}
-				stringBuilder.append(v[i]);
+				stringBuilder.append(a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
@@ -1045,14 +1045,14 @@ namespace java.util
 
 		[IKVM.Attributes.NameSig("toString", "([B)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(byte[] v)
+		public static string ToString(byte[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
@@ -1060,7 +1060,7 @@ namespace java.util
 				}
 				// byte and short are widened to int before appending, so they print as numbers and
 				// not through another overload.
-				stringBuilder.append((int)v[i]);
+				stringBuilder.append((int)a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
@@ -1068,20 +1068,20 @@ namespace java.util
 
 		[IKVM.Attributes.NameSig("toString", "([C)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(char[] v)
+		public static string ToString(char[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
 					stringBuilder.append(", ");
 				}
-				stringBuilder.append(v[i]);
+				stringBuilder.append(a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
@@ -1089,20 +1089,20 @@ namespace java.util
 
 		[IKVM.Attributes.NameSig("toString", "([S)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(short[] v)
+		public static string ToString(short[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
 					stringBuilder.append(", ");
 				}
-				stringBuilder.append((int)v[i]);
+				stringBuilder.append((int)a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
@@ -1110,20 +1110,20 @@ namespace java.util
 
 		[IKVM.Attributes.NameSig("toString", "([I)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(int[] v)
+		public static string ToString(int[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
 					stringBuilder.append(", ");
 				}
-				stringBuilder.append(v[i]);
+				stringBuilder.append(a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
@@ -1131,20 +1131,20 @@ namespace java.util
 
 		[IKVM.Attributes.NameSig("toString", "([J)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(long[] v)
+		public static string ToString(long[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
 					stringBuilder.append(", ");
 				}
-				stringBuilder.append(v[i]);
+				stringBuilder.append(a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
@@ -1152,20 +1152,20 @@ namespace java.util
 
 		[IKVM.Attributes.NameSig("toString", "([F)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(float[] v)
+		public static string ToString(float[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
 					stringBuilder.append(", ");
 				}
-				stringBuilder.append(v[i]);
+				stringBuilder.append(a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
@@ -1173,20 +1173,20 @@ namespace java.util
 
 		[IKVM.Attributes.NameSig("toString", "([D)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(double[] v)
+		public static string ToString(double[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
 					stringBuilder.append(", ");
 				}
-				stringBuilder.append(v[i]);
+				stringBuilder.append(a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
@@ -1194,26 +1194,26 @@ namespace java.util
 
 		[IKVM.Attributes.NameSig("toString", "([Ljava.lang.Object;)Ljava.lang.String;")]
 		[IKVM.Attributes.ModifiersAttribute(IKVM.Attributes.Modifiers.Public | IKVM.Attributes.Modifiers.Static)]
-		public static string ToString(object[] v)
+		public static string ToString(object[] a)
 		{
-			if (v == null)
+			if (a == null)
 			{
 				return "null";
 			}
 			java.lang.StringBuilder stringBuilder = new java.lang.StringBuilder("[");
-			for (int i = 0; i < v.Length; i++)
+			for (int i = 0; i < a.Length; i++)
 			{
 				if (i > 0)
 				{
 					stringBuilder.append(", ");
 				}
-				stringBuilder.append(v[i]);
+				stringBuilder.append(a[i]);
 			}
 			stringBuilder.append("]");
 			return stringBuilder.ToString();
 		}
 
-		public static string deepToString(object[] v) {
+		public static string deepToString(object[] a) {
 			throw new MethodNotImplementedException(IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".util.Arrays", "deepToString(object)");
 		}
 
