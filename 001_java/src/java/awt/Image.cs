@@ -1,7 +1,7 @@
 namespace java.awt
 {
     /// <summary>
-    /// Lives in namespace java.awt despite its folder; holds no image data.
+    /// Holds no image data.
     /// </summary>
     public abstract class Image : lang.Object
     {
