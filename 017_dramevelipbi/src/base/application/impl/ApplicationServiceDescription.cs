@@ -272,7 +272,6 @@ namespace dramevel.ip.bi.@base.application.impl
 
 		public void setDebugMode(bool state)
 		{
-			// The round trip through an int stores exactly the given flag.
 			debugMode = state;
 		}
 

@@ -40,9 +40,6 @@ namespace dramevel.ip.bi.bics.objectservices.consumer.impl
 			m_objectType = objectType;
 		}
 
-		/// <summary>
-		/// The flag goes through an int and back, and the result always equals isFolder.
-		/// </summary>
 		public virtual void setFolder(bool isFolder)
 		{
 			m_IsFolder = isFolder;

@@ -381,9 +381,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void setHasDocIconsMetaData(bool hasDocIcons)
 		{
-			// Round-trips the flag through an int: true becomes 1 and back to true, false becomes
-			// 0 and back to false. The value passed on always equals the argument. The same
-			// pattern repeats in every boolean setter below.
 			settings.setHasDocIconsMetaData(hasDocIcons);
 		}
 

@@ -492,8 +492,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[LineNumberTable(355)]
 		public override bool setInputString(string @string, bool isStrictEarlyCorrection)
 		{
-			// The flag goes through an int and back, so the value passed on is the same as the one
-			// received.
 			return ((IInputEnabled)this.getBaseTupleElement()).setInputString(@string, isStrictEarlyCorrection);
 		}
 
@@ -644,8 +642,6 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.resultset
 		[LineNumberTable(new byte[] {159, 23, 131, 108})]
 		public override void drillToNextDrillPathLevel(bool keepOnAxis)
 		{
-			// The flag goes through an int and back, so the value passed on is the same as the one
-			// received.
 			this.getBaseTupleElement().drillToNextDrillPathLevel(keepOnAxis);
 		}
 
