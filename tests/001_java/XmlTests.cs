@@ -1,4 +1,5 @@
 using org.w3c.dom;
+using org.w3c.dom.impl;
 using javax.xml.parsers;
 using javax.xml.transform;
 using javax.xml.transform.dom;
@@ -57,6 +58,14 @@ namespace Program.Tests.Java
             root.appendChild(document.createElement("item"));
             Assert.Equal(2, items.getLength());
             Assert.Equal("item", items.item(1).getNodeName());
+        }
+
+        [Fact]
+        public void ADocumentAnswersItsLastChild()
+        {
+            NodeImpl document = (NodeImpl)Parse("<!-- saved --><state><item/></state>");
+            Assert.Equal("state", document.getLastChild().getNodeName());
+            Assert.Null(((NodeImpl)DocumentBuilderFactory.newInstance().newDocumentBuilder().newDocument()).getLastChild());
         }
     }
 }

@@ -207,18 +207,19 @@ namespace org.w3c.dom.impl
             }
         }
 
-        // Like getFirstChild but with no document branch, so calling it on a DocumentImpl hits its
-        // null JavaXMLNode.
+        // Like getFirstChild: a document wrapper reads its children from JavaXMLDoc and wraps them
+        // as elements.
         public virtual Node getLastChild()
         {
-            if (this.JavaXMLNode.LastChild == null)
+            System.Xml.XmlNode lastChild = (this.JavaXMLNode ?? this.JavaXMLDoc).LastChild;
+            if (lastChild == null)
             {
                 return null;
             }
 
             if (locallastChild == null)
             {
-                locallastChild = this.createNode(this.JavaXMLNode.LastChild);
+                locallastChild = this is DocumentImpl ? new ElementImpl(lastChild) : this.createNode(lastChild);
             }
 
             return locallastChild;
