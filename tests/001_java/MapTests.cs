@@ -121,13 +121,29 @@ namespace Program.Tests.Java
         [Fact]
         public void ReplacingAValueKeepsAnOpenIteratorValid()
         {
-            foreach (Map map in new Map[] { new HashMap(), new Hashtable(), new TreeMap() })
+            foreach (Map map in new Map[] { new HashMap(), new Hashtable(), new TreeMap(), new IdentityHashMap() })
             {
                 foreach (string key in new[] { "a", "b" }) map.put(key, "old");
                 Iterator keys = map.keySet().iterator();
                 while (keys.hasNext())
                 {
                     map.put(keys.next(), "new");
+                }
+                Assert.Equal("new", map.get("a"));
+                Assert.Equal("new", map.get("b"));
+            }
+        }
+
+        [Fact]
+        public void SettingAnEntryValueKeepsTheEntryIteratorValid()
+        {
+            foreach (Map map in new Map[] { new HashMap(), new TreeMap(), new IdentityHashMap() })
+            {
+                foreach (string key in new[] { "a", "b" }) map.put(key, "old");
+                Iterator entries = map.entrySet().iterator();
+                while (entries.hasNext())
+                {
+                    ((MapEntry)entries.next()).setValue("new");
                 }
                 Assert.Equal("new", map.get("a"));
                 Assert.Equal("new", map.get("b"));

@@ -160,6 +160,11 @@ namespace java
 		public override object put(object key, object value)
 		{
 			object old;
+			// Only a new key is a structural change; replacing a value keeps open iterators valid.
+			if (!this.containsKey(key))
+			{
+				mModCount++;
+			}
 			if (key == null)
 			{
 				// Reads the old value before overwriting, so a first put of the null key returns
@@ -173,7 +178,6 @@ namespace java
 				old = mHashtable[key];
 				mHashtable[key] = value;
 			}
-			mModCount++;
 			return old;
 		}
 
@@ -508,8 +512,8 @@ namespace java
 						// Read through the map before put replaces it, so the prior value can be
 						// returned.
 						object old = mHashMap.@get(this.getKey());
-						// Goes through put, so mModCount changes and any other open iterator then
-						// throws.
+						// Goes through put, which replaces the value of an existing key without
+						// changing mModCount, so open iterators stay valid.
 						mHashMap.put(mKey, value);
 						return old;
 					}
