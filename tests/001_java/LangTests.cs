@@ -31,6 +31,19 @@ namespace Program.Tests.Java
             public static Level[] values() => new[] { LOW, HIGH };
         }
 
+        public sealed class Greeter : Object
+        {
+            public string greet(CharSequence name) => "Hello " + name.ToString();
+        }
+
+        [Fact]
+        public void AStringReachesAMethodThatTakesACharSequence()
+        {
+            Class greeter = ikvm.runtime.Util.getClassFromTypeHandle(typeof(Greeter).TypeHandle);
+            java.lang.reflect.Method greet = greeter.getMethod("greet", ikvm.runtime.Util.getClassFromTypeHandle(typeof(CharSequence).TypeHandle));
+            Assert.Equal("Hello Ann", greet.invoke(new Greeter(), "Ann"));
+        }
+
         [Fact]
         public void AJavaStyleKeyIsFoundInAMap()
         {

@@ -197,9 +197,9 @@ namespace java.lang.reflect
                 for (var i = 0; i < args.Length; i++)
                 {
                     var pType = ((IKVM.Internal.TypeWrapper)this.parameterTypes[i].typeWrapper).Name;
-                    if (args[i] is string && pType == IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".lang.CharSequenceInterface")
+                    if (args[i] is string && pType == IKVM.Internal.StringConstants.NAMESPACEPREFIX + ".lang.CharSequence")
                     {
-                        args[i] = (CharSequence)default;
+                        args[i] = CharSequence.Cast(args[i]);
                     }
                 }
             }
