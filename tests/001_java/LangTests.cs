@@ -89,6 +89,15 @@ namespace Program.Tests.Java
         }
 
         [Fact]
+        public void AnSqlWarningAnswersTheStateAndVendorCodeItWasGiven()
+        {
+            java.sql.SQLWarning warning = new java.sql.SQLWarning("truncated", "01004", 7);
+            Assert.Equal("01004", warning.getSQLState());
+            Assert.Equal(7, warning.getErrorCode());
+            Assert.Equal("01004", new java.sql.SQLWarning("truncated", "01004").getSQLState());
+        }
+
+        [Fact]
         public void AWeakReferenceYieldsItsLiveReferent()
         {
             object referent = new object();

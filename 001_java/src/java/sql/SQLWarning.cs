@@ -1,8 +1,8 @@
 namespace java.sql
 {
 	/// <summary>
-	/// Keeps its own SQLState, vendor code and warning chain, separate from the ones in the base
-	/// SQLException.
+	/// Keeps its own warning chain, separate from the exception chain of the base SQLException,
+	/// which answers for the SQLState and vendor code.
 	/// </summary>
 	public class SQLWarning:SQLException
 	{
@@ -22,17 +22,13 @@ namespace java.sql
 			vendorCode  = 0;
 		}
 		
-		public SQLWarning(string reason, string SQLState):base(reason)
+		public SQLWarning(string reason, string SQLState):base(reason, SQLState)
 		{
 			this.SQLState = SQLState;
 			vendorCode  = 0;
 		}
 		
-		/// <summary>
-		/// Only the reason reaches the base class, so the base getSQLState and getErrorCode return
-		/// null and 0.
-		/// </summary>
-		public SQLWarning(string reason, string SQLState, int vendorCode):base(reason)
+		public SQLWarning(string reason, string SQLState, int vendorCode):base(reason, SQLState, vendorCode)
 		{
 			this.SQLState = SQLState;
 			this.vendorCode = vendorCode;
