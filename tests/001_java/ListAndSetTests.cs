@@ -15,6 +15,25 @@ namespace Program.Tests.Java
             return list;
         }
 
+        // Reports one element fewer than its iterator yields, as a collection that grew while read.
+        private sealed class UnderCounted : AbstractCollection
+        {
+            private readonly ArrayList items;
+
+            public UnderCounted(ArrayList items) { this.items = items; }
+
+            public override Iterator iterator() => items.iterator();
+
+            public override int size() => items.size() - 1;
+        }
+
+        [Fact]
+        public void ToArrayKeepsTheElementsBeyondTheReportedSize()
+        {
+            object[] array = new UnderCounted(ListOf("a", "b", "c", "d")).toArray(new object[3]);
+            Assert.Equal(new object[] { "a", "b", "c", "d" }, array);
+        }
+
         [Fact]
         public void ArrayListKeepsTheOrderOfAddsAndInserts()
         {

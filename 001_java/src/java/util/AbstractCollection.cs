@@ -259,8 +259,7 @@ namespace java.util
                     }
                     array = java.util.Arrays.copyOf(array, k);
                 }
-                ++i;
-                array[i] = it.next();
+                array[i++] = it.next();
             }
             if (i == array.Length)
             {
