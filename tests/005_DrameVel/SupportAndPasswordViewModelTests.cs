@@ -16,18 +16,28 @@ namespace Program.Tests.CoreExt
         }
 
         /// <summary>
-        /// Keeps the support file mode that the dialog writes; it offers no plug-in settings.
+        /// Keeps the support file mode that the dialog writes; it offers no plug-in settings, only
+        /// the framework settings given to it.
         /// </summary>
         private class SupportServiceWithoutSettings : ISupportService
         {
             public SupportFileMode FileMode;
+            public IReadOnlyCollection<ISupportSettingWrap> FrameworkSettings;
             public SupportMode GetSupportMode() => SupportMode.None;
             public void SetSupportMode(SupportMode mode) { }
             public SupportFileMode GetSupportFileMode() => FileMode;
             public void SetSupportFileMode(SupportFileMode fileMode) => FileMode = fileMode;
-            public IReadOnlyCollection<ISupportSettingWrap> GetSupportSettings(AdvancedSupportCapables plugin) => null;
+            public IReadOnlyCollection<ISupportSettingWrap> GetSupportSettings(AdvancedSupportCapables plugin) => plugin == AdvancedSupportCapables.Cof ? FrameworkSettings : null;
             public Dictionary<string, object> GetSettingTargetValues(AdvancedSupportCapables capable, SupportMode mode) => null;
             public LogLevel GetActiveLogLevel() => default(LogLevel);
+        }
+
+        private class Setting : ISupportSettingWrap
+        {
+            public string Name { get; set; }
+            public object Value { get; set; }
+            public Type SettingType => typeof(bool);
+            public string UiText => Name;
         }
 
         [Fact]
@@ -60,6 +70,25 @@ namespace Program.Tests.CoreExt
             viewModel.SupportChecked = true;
             viewModel.OkCommand.Execute(null);
             Assert.Equal(SupportFileMode.Custom, service.FileMode);
+        }
+
+        [Fact]
+        public void CustomizedSupportKeepsTheFrameworkSettingsThroughOk()
+        {
+            var profiling = new Setting { Name = "ClientProfiling", Value = true };
+            var tracing = new Setting { Name = "HttpSessionTracingEnabled", Value = true };
+            var service = new SupportServiceWithoutSettings
+            {
+                FileMode = SupportFileMode.Custom,
+                FrameworkSettings = new[] { profiling, new Setting { Name = "AllowHttpSessionTracing", Value = false }, tracing }
+            };
+            var viewModel = new AdvancedSupportViewModel();
+            viewModel.Initialize(service);
+            Assert.True(viewModel.HttpSessionTracingDisabledByAdmin);
+
+            viewModel.OkCommand.Execute(null);
+            Assert.Equal(true, profiling.Value);
+            Assert.Equal(true, tracing.Value);
         }
 
         [Fact]

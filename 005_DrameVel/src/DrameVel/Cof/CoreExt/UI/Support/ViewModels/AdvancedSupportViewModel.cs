@@ -423,12 +423,40 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
         #region General
         /// <summary>
         /// Reads the current support file mode and the framework settings into the checkboxes.
-        /// Unsupported leaves every severity option unchecked and selects Customized. Any other
-        /// mode selects Standard and derives the profiling radios.
+        /// The framework settings are read in every mode. Unsupported leaves Support and the
+        /// profiling radios unchecked and selects Customized. Any other mode selects Standard and
+        /// derives the profiling radios.
         /// </summary>
         private void InitializeGeneral()
         {
             SupportFileMode mode = _supportService.GetSupportFileMode();
+            var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.Cof);
+
+            bool clientProfiling = false;
+            if (settings != null)
+            {
+                foreach (var item in settings)
+                {
+                    switch (item.Name)
+                    {
+                        case ClientProfiling:
+                            clientProfiling = (bool) item.Value;
+                            break;
+                        case AllowHttpSessionTracingName :
+                            // The stored flag means "allowed", so it is negated here. These
+                            // casts assume the service delivers bool values and throw
+                            // InvalidCastException otherwise.
+                            HttpSessionTracingDisabledByAdmin = !((bool) item.Value);
+                            break;
+                        case HttpSessionTracingModeName:
+                            HttpSessionTracingEnabled = (bool)item.Value;
+                            break;
+                    }
+                    if (item.Name == ClientProfiling) clientProfiling = (bool)item.Value;
+                }
+            }
+
+            ProfilingChecked = clientProfiling;
             if (mode == SupportFileMode.Custom)
             {
                 CustomizedLogSeverity = true;
@@ -436,36 +464,9 @@ namespace DrameVel.Cof.CoreExt.UI.Support.ViewModels
             }
             else
             {
-                var settings = _supportService.GetSupportSettings(AdvancedSupportCapables.Cof);
-
-                bool clientProfiling = false;
-                if (settings != null)
-                {
-                    foreach (var item in settings)
-                    {
-                        switch (item.Name)
-                        {
-                            case ClientProfiling:
-                                clientProfiling = (bool) item.Value;
-                                break;
-                            case AllowHttpSessionTracingName :
-                                // The stored flag means "allowed", so it is negated here. These
-                                // casts assume the service delivers bool values and throw
-                                // InvalidCastException otherwise.
-                                HttpSessionTracingDisabledByAdmin = !((bool) item.Value);
-                                break;
-                            case HttpSessionTracingModeName:
-                                HttpSessionTracingEnabled = (bool)item.Value;
-                                break;
-                        }
-                        if (item.Name == ClientProfiling) clientProfiling = (bool)item.Value;
-                    }
-                }
-
                 StandardChecked = true;
                 SupportChecked = (mode == SupportFileMode.Support || mode == SupportFileMode.SupportAndProfiling);
 
-                ProfilingChecked = clientProfiling;
                 // StandardProfiling and ModifiedSupport are the two modes that GetSupportFileMode
                 // produces when standard profiling is on. When client profiling is on but the mode
                 // is neither, the dialog shows Modified Profiling. When profiling is off, Standard
