@@ -24,7 +24,7 @@ namespace Program.Tests.CoreExt
         /// Records one command with an RFC call inside it, as the profiling service and its
         /// default listener do while the add-in runs.
         /// </summary>
-        private static IListenerNode ProfileOneStep()
+        private static IListenerNode ProfileOneStep(string rfcMessage = "RFC: BICS_GET_RESULT (Q7X, 100) Bytes sent/rec 120/4500 ms")
         {
             CoreStart.Run();
             var service = new ProfilingService { ClientProfilingSetting = new SupportConfiguration().ClientProfiling };
@@ -34,7 +34,7 @@ namespace Program.Tests.CoreExt
             var mainThread = new Thread(() =>
             {
                 using (service.Start(listener, ProfilingTimeType.CommandExecution, "Refresh"))
-                using (service.Start(listener, ProfilingTimeType.Rfc, "RFC: BICS_GET_RESULT (Q7X, 100) Bytes sent/rec 120/4500 ms"))
+                using (service.Start(listener, ProfilingTimeType.Rfc, rfcMessage))
                 {
                     Thread.Sleep(20);
                 }
@@ -61,6 +61,16 @@ namespace Program.Tests.CoreExt
             Assert.Equal("4500", rfc.GetAttribute("bytesReceived"));
             Assert.Equal("Q7X", rfc.GetAttribute("systemId"));
             Assert.Equal("BICS_GET_RESULT", ((XmlElement)rfc.ParentNode).GetAttribute("description"));
+        }
+
+        [Fact]
+        public void RfcPayloadAtTheEndOfTheMessageIsRead()
+        {
+            var report = Report(ProfileOneStep("RFC: BICS_GET_RESULT (Q7X, 100) Bytes sent/rec 120/4500"));
+
+            var rfc = (XmlElement)report.SelectSingleNode("/profilingRoot/step/step/rfc");
+            Assert.Equal("120", rfc.GetAttribute("bytesSent"));
+            Assert.Equal("4500", rfc.GetAttribute("bytesReceived"));
         }
 
         [Fact]

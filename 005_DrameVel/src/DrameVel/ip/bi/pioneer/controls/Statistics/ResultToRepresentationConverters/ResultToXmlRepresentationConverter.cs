@@ -171,9 +171,9 @@ namespace dramevel.ip.bi.pioneer.controls.Statistics.ResultToRepresentationConve
                         // Uses the last occurrence of the marker. For "...Bytes sent/rec 120/4500
                         // ms" this yields "120/4500".
                         int beginIndex = messageText.LastIndexOf("Bytes sent/rec ") + "Bytes sent/rec ".Length;
-                        // IndexOf returns -1 when no space follows the numbers; the length is then
-                        // negative and Substring throws.
+                        // When no space follows the numbers, they run to the end of the text.
                         int endIndex = messageText.IndexOf(' ', beginIndex);
+                        if (endIndex < 0) endIndex = messageText.Length;
                         String[] bytes = messageText.Substring(beginIndex, endIndex - beginIndex).Split('/');
                         // Payload and system id attributes are added only when exactly one '/'
                         // splits the extracted token.
