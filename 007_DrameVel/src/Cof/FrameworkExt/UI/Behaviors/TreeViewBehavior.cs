@@ -50,12 +50,9 @@ namespace DrameVel.Cof.FrameworkExt.UI.Behaviors
 
         private void OnSelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> args)
         {
-            // Container selections are not written back, so a bound data item is never replaced by
-            // its TreeViewItem.
-            if (!(args.NewValue is TreeViewItem))
-            {
-                SelectedTreeViewItem = args.NewValue;
-            }
+            // Every selection is written back, the TreeViewItem of a tree built from containers
+            // as well as the data item of a bound tree.
+            SelectedTreeViewItem = args.NewValue;
         }
     }
 }
