@@ -74,9 +74,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                    
 					wAny = base.ExecuteCommand();
                    
-                    // Forced to true once an active application exists, regardless of what the
-                    // base save returned; only the catch paths leave it false.
-                    wAny = true;
+                    // The base result is kept, so a base save that returns false counts as failure here.
                 }
 			}
 			catch (CrBoeException ex)
