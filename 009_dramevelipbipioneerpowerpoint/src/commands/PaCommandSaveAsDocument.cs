@@ -77,8 +77,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                     }
                 }
 
-                // Any path that gets here returns true, even when the base save returned false.
-                lRetVal = true;
+                // The base result is kept, so a base save that returns false counts as failure here.
             }
             catch (core.boe.CrBoeException e)
             {
