@@ -100,6 +100,7 @@ namespace dramevel.ip.bi.pioneer.powerpoint.commands
                     return false;
                 }
                 ((CrSession)PaSession.Instance).Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, "OLAP connection information was updated during save."));
+                lRetVal = true;
             }
             catch (Exception ex)
             {
