@@ -122,15 +122,15 @@ namespace DrameVel.Cof.ApplicationBuilder.ViewModel
             // SelectedCofElement is replaced by the view model created in the target group.
             var ce = SelectedCofElement.CofElement;
             var selectedCofElement = SelectedCofElement;
-            selectedCofElement.Parent.DeleteControl(selectedCofElement);
-            SelectedCofElement = targetGroupVm.AddNewControl(ce);
 
-            // The view model tree is updated before the model. If the model move fails, the method
-            // returns early and skips the slave moves and the expand and selection refresh below.
+            // The model move runs first; if it fails, the view model tree is left untouched.
             if (!parent.MoveChildControlToGroup(elementId, TabItemRootViewModel.CofElement, targetGroupVm.CofElement))
             {
                 return;
             }
+
+            selectedCofElement.Parent.DeleteControl(selectedCofElement);
+            SelectedCofElement = targetGroupVm.AddNewControl(ce);
 
             List<string> slaves;
             // Slave controls are looked up through the new view model's id and moved with the same
