@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using BusinessObjects.DSWS.Session;
 using dramevel.ip.bi.pioneer.common.Configuration;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.common.commands;
@@ -112,6 +113,15 @@ namespace Program.Tests.BiDSWS
 
             Assert.Equal("<BICS_VIEW>second</BICS_VIEW>", view.QueryView);
             sessionService.Close();
+        }
+
+        [Fact]
+        public void TheSessionInfoTextNamesTheSessionButNotItsLogonToken()
+        {
+            var info = new CrSessionInfoWrap(new SessionInfo { SessionID = "session-7", DefaultToken = "token-of-analyst", UserCUID = "user-7" });
+
+            Assert.Contains("session-7", info.ToString());
+            Assert.DoesNotContain("token-of-analyst", info.ToString());
         }
 
         [Fact]

@@ -40,7 +40,7 @@ namespace dramevel.ip.bi.pioneer.core.boe
             }
             else
             {
-                // Formatting with this calls ToString, which includes the default token in the
+                // Formatting with this calls ToString, which leaves the default token out of the
                 // debug log.
                 CoLogger.Write(string.Format("Set successfully session info: {0}", this), CoLogger.Severity.Verbose);
             }
@@ -123,9 +123,9 @@ namespace dramevel.ip.bi.pioneer.core.boe
         public override string ToString()
         {
             // Reads through the null-safe properties, so this works even when no session info is
-            // set.
-            return string.Format("SessionId: {0}, UserCuid: {1}, DefaultToken: {2}, Timeout: {3}, PVLocale: {4}, MustChangePassword: {5}",
-                                 SessionId, UserCuid, DefaultToken, TimeOut, PvLocale, MustChangePassword);
+            // set. The default token is a logon credential and stays out of this text.
+            return string.Format("SessionId: {0}, UserCuid: {1}, Timeout: {2}, PVLocale: {3}, MustChangePassword: {4}",
+                                 SessionId, UserCuid, TimeOut, PvLocale, MustChangePassword);
         }
     }
 }
