@@ -123,6 +123,28 @@ namespace Program.Tests.BiCommon
         }
 
         [Fact]
+        public void AProxyPasswordIsSavedEncryptedAndOneSavedInClearTextStillReads()
+        {
+            var stored = new CoHttpSystemInfo("http://hana.example.test:8000") { SystemId = "HANA", ProxyServer = "proxy.example.test", ProxyServerUser = "analyst", ProxyServerPassword = "proxy-pw" };
+            var xml = new StringBuilder();
+            using (var writer = XmlWriter.Create(xml))
+            {
+                stored.Serialize(writer);
+            }
+            var document = new XmlDocument();
+            document.LoadXml(xml.ToString());
+            var read = new CoHttpSystemInfo();
+
+            Assert.DoesNotContain("proxy-pw", xml.ToString());
+            Assert.True(read.Deserialize(document.DocumentElement));
+            Assert.Equal("proxy-pw", read.ProxyServerPassword);
+
+            document.LoadXml("<SystemInfo><SystemId>HANA</SystemId><HostName>hana.example.test</HostName><ProxyServerPassword>saved-pw</ProxyServerPassword></SystemInfo>");
+            Assert.True(read.Deserialize(document.DocumentElement));
+            Assert.Equal("saved-pw", read.ProxyServerPassword);
+        }
+
+        [Fact]
         public void NamesWithNumbersSortByTheValueOfTheNumbers()
         {
             var names = new[] { "Sheet 10b", "Sheet 9c", "Sheet 100a", "Sheet 9b" };

@@ -3,6 +3,7 @@ using System;
 using System.Xml;
 using dramevel.ip.bi.pioneer.common.utils;
 using dramevel.ip.bi.pioneer.common.Logging;
+using dramevel.ip.bi.pioneer.common.Credentials.Sac;
 using System.Linq;
 using DrameVel.Cof.FrameworkExt.Extensions;
 
@@ -210,7 +211,9 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
             writer.WriteElementStringIfNotEmpty("ProxyServer", ProxyServer);
             writer.WriteElementStringIfNotEmpty("ProxyServerPort", ProxyServerPort);
             writer.WriteElementStringIfNotEmpty("ProxyServerUser", ProxyServerUser);
-            writer.WriteElementStringIfNotEmpty("ProxyServerPassword", ProxyServerPassword);
+            // The proxy password is written encrypted for the current user, under its own element,
+            // so files that hold it in clear text under ProxyServerPassword still load.
+            writer.WriteElementStringIfNotEmpty("EncryptedProxyServerPassword", new CryptoString(ProxyServerPassword).GetEncryptedValue());
             writer.WriteElementStringIfNotEmpty("Language", Language);
             // This is always written, even for None, because the enum never has an empty text
             // form. "G" writes the member name, which the reader parses back.
@@ -252,7 +255,8 @@ namespace dramevel.ip.bi.pioneer.common.connectivity.sytemInfos
             ProxyServer = systemInfoNode.XMLSelectSingleNodeAndReturnInnerText("ProxyServer");
             ProxyServerPort = systemInfoNode.XMLSelectSingleNodeAndReturnInnerText("ProxyServerPort");
             ProxyServerUser = systemInfoNode.XMLSelectSingleNodeAndReturnInnerText("ProxyServerUser");
-            ProxyServerPassword = systemInfoNode.XMLSelectSingleNodeAndReturnInnerText("ProxyServerPassword");
+            var encryptedProxyServerPassword = systemInfoNode.XMLSelectSingleNodeAndReturnInnerText("EncryptedProxyServerPassword");
+            ProxyServerPassword = string.IsNullOrEmpty(encryptedProxyServerPassword) ? systemInfoNode.XMLSelectSingleNodeAndReturnInnerText("ProxyServerPassword") : new CryptoString(encryptedProxyServerPassword, false, true).Value;
             Language = systemInfoNode.XMLSelectSingleNodeAndReturnInnerText("Language");
 
             // (MIG760) add AuthenticationType parameter to HTTP system type
