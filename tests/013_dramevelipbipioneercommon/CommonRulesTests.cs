@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -11,6 +12,7 @@ using dramevel.ip.bi.pioneer.common.Connectivity.Comparison;
 using dramevel.ip.bi.pioneer.common.Connectivity.Transport;
 using dramevel.ip.bi.pioneer.common.Credentials.Sac;
 using dramevel.ip.bi.pioneer.common.connectivity;
+using dramevel.ip.bi.pioneer.common.connectivity.interfaces;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.common.messagehandling;
 using dramevel.ip.bi.pioneer.common.utils.Comparers;
@@ -101,6 +103,19 @@ namespace Program.Tests.BiCommon
             Assert.True(local.IsEqual(sameRoute));
             Assert.True(local.IsEqual(fromWorkbook));
             Assert.False(local.IsEqual(null));
+        }
+
+        [Fact]
+        public void OneSourceOrDocumentOfOneSystemIsOneRecentEntryWhateverTheSystemsRuntimeId()
+        {
+            var assembly = typeof(CoDataSourceInfo).Assembly;
+            var sources = (IEqualityComparer<IDataSourceInfo>)Activator.CreateInstance(assembly.GetType("dramevel.ip.bi.pioneer.common.Connectivity.RecentListDataSourceInfoComparer"), true);
+            var documents = (IEqualityComparer<CoRecentDocumentInfo>)Activator.CreateInstance(assembly.GetType("dramevel.ip.bi.pioneer.common.Connectivity.RecentListDocumentInfoComparer"), true);
+            var first = new CoHttpSystemInfo { SystemId = "Q1", RuntimeId = "Q1_1" };
+            var second = new CoHttpSystemInfo { SystemId = "Q1", RuntimeId = "Q1_2" };
+
+            Assert.Single(new IDataSourceInfo[] { new CoDataSourceInfo("DS_1") { SystemInfo = first }, new CoDataSourceInfo("DS_1") { SystemInfo = second } }.Distinct(sources));
+            Assert.Single(new[] { new CoRecentDocumentInfo("doc-1", "Sales", first), new CoRecentDocumentInfo("doc-1", "Sales", second) }.Distinct(documents));
         }
 
         [Fact]

@@ -55,10 +55,11 @@ namespace dramevel.ip.bi.pioneer.common.Connectivity
             unchecked
             {
                 // Every field used here is also compared in Equals. The concrete type is left out,
-                // which only adds collisions.
+                // which only adds collisions; of the system info only its id counts, as the system
+                // info's own hash is its runtime id, which Equals ignores.
                 var hashCode = obj.Id != null ? obj.Id.GetHashCode() : 0;
                 hashCode = (hashCode * 397) ^ obj.IsFormulaDriven.GetHashCode();
-                hashCode = (hashCode * 397) ^ (obj.SystemInfo != null ? obj.SystemInfo.GetHashCode() : 0);
+                hashCode = (hashCode * 397) ^ (obj.SystemInfo?.SystemId != null ? obj.SystemInfo.SystemId.GetHashCode() : 0);
                 hashCode = (hashCode * 397) ^ (obj.Type != null ? obj.Type.GetHashCode() : 0);
                 return hashCode;
             }

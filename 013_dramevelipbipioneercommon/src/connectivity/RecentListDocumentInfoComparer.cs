@@ -41,10 +41,9 @@ namespace dramevel.ip.bi.pioneer.common.Connectivity
             unchecked
             {
                 int hashCode = obj.DocumentId != null ? obj.DocumentId.GetHashCode() : 0;
-                // This hash uses SystemInfo.GetHashCode, which for CoSystemInfo hashes RuntimeId,
-                // while Equals compares SystemId, name and type. Equal entries hash the same only
-                // when their system infos' hashes also agree.
-                hashCode = (hashCode * 397) ^ (obj.SystemInfo != null ? obj.SystemInfo.GetHashCode() : 0);
+                // Of the system info only its SystemId is hashed, which Equals compares too; the
+                // system info's own hash is its RuntimeId, which Equals ignores.
+                hashCode = (hashCode * 397) ^ (obj.SystemInfo?.SystemId != null ? obj.SystemInfo.SystemId.GetHashCode() : 0);
                 return hashCode;
             }
         }
