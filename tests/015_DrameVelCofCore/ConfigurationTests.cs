@@ -117,6 +117,33 @@ namespace Program.Tests.Core
             Assert.All(hidden, setting => Assert.False(setting.ReadInformation.IsSettingVisibleInConfigurationUi));
         }
 
+        [Fact]
+        public void AMissingConfiguredUserProfileDirectoryIsCreatedAndListedLast()
+        {
+            var factory = ConfigurationGlobals.Factory;
+            var userDirectory = Path.Combine(_folder, "User Interface");
+            try
+            {
+                var settings = new Factory();
+                settings.SetAppDataConfigFolderPath(_folder);
+                settings.SetLocalAppDataConfigFolderPath(_folder);
+                settings.SetProgramDataConfigFolderPath(_folder);
+                ConfigurationGlobals.Factory = settings;
+                var setting = AppBuilderConfiguration.AppBuilderUserProfileDirectory;
+                setting.UpdateConfigurationLevelToReadFrom(ConfigurationLevel.Roaming);
+                setting.Value = userDirectory;
+
+                var paths = AppBuilderConfiguration.AppBuilderUserProfilePaths;
+
+                Assert.Equal(userDirectory, paths[paths.Count - 1]);
+                Assert.True(Directory.Exists(userDirectory));
+            }
+            finally
+            {
+                ConfigurationGlobals.Factory = factory;
+            }
+        }
+
         /// <summary>
         /// A second instance of the configuration service, as a new start of the program has.
         /// </summary>

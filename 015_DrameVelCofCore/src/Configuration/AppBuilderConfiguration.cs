@@ -35,15 +35,13 @@ namespace DrameVel.Cof.Core.Configuration
           profilePaths.Add(AppBuilderCompanyProfileDirectory.Value);
         }
 
-        // When the configured user directory is missing, DefaultUserProfileDirectory is the one
-        // created, not the configured path.
+        // A missing configured user directory is created, so the path returned for it exists.
         if (!Directory.Exists(AppBuilderUserProfileDirectory.Value))
         {
-          Directory.CreateDirectory(DefaultUserProfileDirectory);
+          Directory.CreateDirectory(AppBuilderUserProfileDirectory.Value);
         }
 
-        // The user directory is added whether or not it exists afterwards, so the list always
-        // holds at least one entry.
+        // The user directory is always added, so the list always holds at least one entry.
         profilePaths.Add(AppBuilderUserProfileDirectory.Value);
         return profilePaths;
       }
