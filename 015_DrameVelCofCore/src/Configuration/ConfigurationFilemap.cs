@@ -82,8 +82,8 @@ namespace DrameVel.Cof.Core.Configuration
         /// <exception cref="System.NotSupportedException"></exception>
         public string GetFilePathForConfigurationLevel(ConfigurationLevel level)
         {
-            // ApplicationData uses the machine-wide file, AppDomain the roaming user file and
-            // AccountData the local user file.
+            // Machine uses the machine-wide file, Roaming the roaming user file and Local the
+            // local user file.
             switch (level)
             {
                 case ConfigurationLevel.Machine:
