@@ -4,6 +4,7 @@ using System.Linq;
 using DrameVel.Cof.Core.Excel;
 using DrameVel.Cof.Core.Excel.Protection;
 using DrameVel.Cof.Core.Main;
+using DrameVel.Cof.Core.Main.Factories;
 using DrameVel.Cof.Interfaces.Excel.Protection;
 using Microsoft.Office.Interop.Excel;
 using Xunit;
@@ -67,6 +68,79 @@ namespace Program.Tests.Core
         public void ASheetWithoutSavedProtectionHasAnEmptyConfiguration()
         {
             Assert.Null(new CofWorksheet(new Sheet(255).Worksheet, null, null, null).Configuration.ProtectionConfiguration);
+        }
+
+        [Fact]
+        public void AWorkbookWithSavedProtectionIsWrittenAsAProtectedDocument()
+        {
+            var book = new Book();
+            var factory = new CofWorkbookFactory(null, null);
+            var saved = (CofWorkbook)factory.CreateCofWorkbook("saved");
+            saved.Workbook = book.Workbook;
+            saved.Configuration.ProtectionConfiguration = new CofProtectionConfiguration(ProtectionTypeEnum.WorkbookProtection, "secret", SheetProtectionOption.None);
+            saved.SaveConfiguration();
+
+            var read = (CofWorkbook)factory.CreateCofWorkbook("read");
+            read.Workbook = book.Workbook;
+
+            Assert.Equal(3, read.CalculateDocumentVersion());
+        }
+
+        /// <summary>
+        /// A workbook of the spreadsheet host with no sheets, whose custom XML parts are kept by
+        /// namespace.
+        /// </summary>
+        private class Book
+        {
+            public List<KeyValuePair<string, string>> Parts { get; } = new List<KeyValuePair<string, string>>();
+
+            public Workbook Workbook => InterfaceFake<Workbook>.Of(this);
+
+            public Sheets Worksheets => InterfaceFake<Sheets>.Of(new List<object>());
+            public Microsoft.Office.Core.CustomXMLParts CustomXMLParts => InterfaceFake<Microsoft.Office.Core.CustomXMLParts>.Of(new XmlParts(this, null));
+
+            private class XmlParts
+            {
+                private readonly Book _book;
+                private readonly string _namespace;
+
+                public XmlParts(Book book, string ns)
+                {
+                    _book = book;
+                    _namespace = ns;
+                }
+
+                private List<KeyValuePair<string, string>> Selected => _book.Parts.Where(part => part.Key == _namespace).ToList();
+
+                public int Count => Selected.Count;
+                public Microsoft.Office.Core.CustomXMLPart this[object index] => Part(Selected[(int)index - 1]);
+                public Microsoft.Office.Core.CustomXMLParts SelectByNamespace(string ns) => InterfaceFake<Microsoft.Office.Core.CustomXMLParts>.Of(new XmlParts(_book, ns));
+                public IEnumerator GetEnumerator() => Selected.Select(Part).GetEnumerator();
+
+                public Microsoft.Office.Core.CustomXMLPart Add(string xml)
+                {
+                    var part = new KeyValuePair<string, string>(_namespace, xml);
+                    _book.Parts.Add(part);
+                    return Part(part);
+                }
+
+                private Microsoft.Office.Core.CustomXMLPart Part(KeyValuePair<string, string> part) => InterfaceFake<Microsoft.Office.Core.CustomXMLPart>.Of(new XmlPart(_book, part));
+            }
+
+            private class XmlPart
+            {
+                private readonly Book _book;
+                private readonly KeyValuePair<string, string> _part;
+
+                public XmlPart(Book book, KeyValuePair<string, string> part)
+                {
+                    _book = book;
+                    _part = part;
+                }
+
+                public string XML => _part.Value;
+                public void Delete() => _book.Parts.Remove(_part);
+            }
         }
 
         /// <summary>

@@ -302,7 +302,7 @@ namespace DrameVel.Cof.Core.Excel
         {
             // if configuration at workbook level exists && it has protection mode != protection mode none
 
-            if(_configuration != null && _configuration.ProtectionConfiguration != null && _configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.NoProtection)
+            if(Configuration != null && Configuration.ProtectionConfiguration != null && Configuration.ProtectionConfiguration.ProtectionType != ProtectionTypeEnum.NoProtection)
             {
                 return 3;
             }
