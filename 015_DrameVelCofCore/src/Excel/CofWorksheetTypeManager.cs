@@ -43,7 +43,7 @@ namespace DrameVel.Cof.Core.Excel
         }
 
         /// <summary>
-        /// Returns every registered type whose CanTransitionTo accepts the given one; the list is
+        /// Returns every registered type that the given one's CanTransitionTo accepts; the list is
         /// empty, never null, when none match.
         /// </summary>
         public IList<ICofWorksheetType> GetTransitionnableWorksheetTypes(ICofWorksheetType iWorksheetType)
@@ -53,8 +53,8 @@ namespace DrameVel.Cof.Core.Excel
                 throw new ArgumentNullException("iWorksheetType");
             }
 
-            // Find all worksheet types that can transition to the given one
-            return _worksheetTypesById.Values.Where(cofWorksheetType => cofWorksheetType.CanTransitionTo(iWorksheetType)).ToList();
+            // Find all worksheet types the given one can transition to
+            return _worksheetTypesById.Values.Where(cofWorksheetType => iWorksheetType.CanTransitionTo(cofWorksheetType)).ToList();
         }
 
         public void RegisterWorksheetType(ICofWorksheetType iType, IExcelPlugin iOwner)
