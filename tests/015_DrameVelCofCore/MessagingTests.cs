@@ -17,5 +17,19 @@ namespace Program.Tests.Core
             Assert.Equal("Check the bali settings", added.Single().Text);
             Assert.Null(added.Single().DetailText);
         }
+
+        [Fact]
+        public void ContextsStartedOneAfterTheOtherInsideAContextAreNestedUnderIt()
+        {
+            var messaging = new Messaging(null, null);
+            var outer = messaging.StartMessageContext("Refresh all");
+
+            messaging.StartMessageContext("Refresh the first query");
+            messaging.EndMessageContext();
+            var second = messaging.StartMessageContext("Refresh the second query");
+
+            Assert.Same(outer, second.Parent);
+            Assert.Equal(1, second.GetLevel());
+        }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 
+using DrameVel.Cof.Framework.Utils.Collections;
+
 using DrameVel.Cof.Interfaces.Messaging;
 
 namespace DrameVel.Cof.Core.Messaging
@@ -80,10 +82,9 @@ namespace DrameVel.Cof.Core.Messaging
             }
         }
         /// <summary>
-        /// Children are keys of a SortedDictionary, so MessageContext must be comparable or adding
-        /// a child throws.
+        /// Children are kept in the order they were started.
         /// </summary>
-        internal SortedDictionary<MessageContext, MessageContext> ChildContextDictionary
+        internal OrderedDictionary<MessageContext, MessageContext> ChildContextDictionary
         {
             get
             {
@@ -121,7 +122,7 @@ namespace DrameVel.Cof.Core.Messaging
         private String mText;
 
         private MessageContext mParentContext;
-        private SortedDictionary<MessageContext, MessageContext> mChildContextDictionary = new SortedDictionary<MessageContext, MessageContext>();
+        private OrderedDictionary<MessageContext, MessageContext> mChildContextDictionary = new OrderedDictionary<MessageContext, MessageContext>();
 
         private List<IMessage> mMessages = new List<IMessage>();
 
