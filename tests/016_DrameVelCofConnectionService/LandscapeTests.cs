@@ -269,6 +269,16 @@ namespace Program.Tests.ConnectionService
         }
 
         [Fact]
+        public void ACopyOfAnHttpDestinationKeepsItsSystemAndLanguage()
+        {
+            var copy = (IHttpDestination)new HttpDestination("h3") { Name = "Planning", SystemId = "BWP", Language = "DE" }.Clone();
+
+            Assert.Equal("BWP", copy.SystemId);
+            Assert.Equal("DE", copy.Language);
+            Assert.Equal("Planning", copy.Name);
+        }
+
+        [Fact]
         public void CoreCreatesTheConnectionServiceAndTheApplicationBuilderFromTheDllsBesideIt()
         {
             using (var container = new CofServiceContainer())

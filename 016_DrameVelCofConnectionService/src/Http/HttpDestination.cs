@@ -122,7 +122,7 @@ namespace DrameVel.Cof.ConnectionService.Http
         public object Clone()
         {
             // This is a shallow copy: MessageServer, Protocol and AuthenticationType are shared
-            // with the original, and Language and SystemId are not copied.
+            // with the original.
             HttpDestination clone = new HttpDestination(this.Uuid)
             {
                 Name = Name,
@@ -135,6 +135,8 @@ namespace DrameVel.Cof.ConnectionService.Http
                 ServerTypes = this.ServerTypes,
                 Protocol = this.Protocol,
                 AuthenticationType = this.AuthenticationType,
+                SystemId = this.SystemId,
+                Language = this.Language,
             };
             return clone;
         }
