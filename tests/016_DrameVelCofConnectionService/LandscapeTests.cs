@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using DrameVel.Cof.ConnectionService.BusinessWarehouse.SapLogonIniParsing;
 using DrameVel.Cof.ConnectionService.Http;
 using DrameVel.Cof.ConnectionService.SAPUILandscape;
@@ -99,6 +102,26 @@ namespace Program.Tests.ConnectionService
         private static IDestinationProvider Provider(Service service, IProtocol protocol, int index = 0)
         {
             return service.GetDestinationProviders().Where(p => p.Protocols.Contains(protocol)).ElementAt(index);
+        }
+
+        /// <summary>An object of one of the service's own interfaces whose methods answer by their name.</summary>
+        private sealed class Stand : RealProxy
+        {
+            private readonly Func<string, object> _answer;
+
+            private Stand(Type type, Func<string, object> answer) : base(type) { _answer = answer; }
+
+            public static object Of(string interfaceName, Func<string, object> answer)
+            {
+                var type = typeof(Service).Assembly.GetType("DrameVel.Cof.ConnectionService.BusinessWarehouse.Interfaces." + interfaceName, true);
+                return new Stand(type, answer).GetTransparentProxy();
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                return new ReturnMessage(_answer(call.MethodName), null, 0, call.LogicalCallContext, call);
+            }
         }
 
         [Fact]
@@ -265,6 +288,31 @@ namespace Program.Tests.ConnectionService
 
                 Assert.True(pooled.IsConnected);
                 Assert.True(manager.IsConnected(destination));
+            }
+        }
+
+        /// <summary>
+        /// Each failed ping gets a reaction that names another application server, so every try
+        /// fails anew and no try is left after the fourth.
+        /// </summary>
+        [Fact]
+        public void FourFailedPingsWithChangedParametersFailTheConnect()
+        {
+            using (var service = new Service())
+            {
+                var destination = Provider(service, Protocol.Rfc, 1).GetDestinations()[0];
+                var manager = (IBwConnectionManager)service.GetConnectionManager(Protocol.Rfc);
+                IBwConnection connection = PooledConnection(manager, manager.CreateSession(destination, "Tests", "BWP-1"));
+                var tries = 0;
+                var reaction = Stand.Of("IBwErrorReaction", _ => new Dictionary<string, string> { ["ASHOST"] = "host" + ++tries });
+                connection.GetType().BaseType.GetField("_errorHandler", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(connection, Stand.Of("IBwErrorHandler", name => name == "GetErrorReaction" ? reaction : null));
+
+                var exception = Assert.Throws<ConnectionException>(() => connection.Connect(service.GetAuthentication(destination, "USER", "secret")));
+
+                Assert.Equal(4, tries);
+                Assert.IsType<RfcCommunicationException>(exception.InnerException);
+                Assert.False(connection.IsConnected);
             }
         }
 

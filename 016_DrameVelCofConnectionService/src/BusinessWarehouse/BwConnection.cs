@@ -43,7 +43,8 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
 
 		/// <summary>
 		/// Pings up to four times. After each failure the error handler returns parameter changes,
-		/// they are applied, and the destination is rebuilt before the next try.
+		/// they are applied, and the destination is rebuilt before the next try. Throws when no try
+		/// succeeds.
 		/// </summary>
 		public override void Connect(IAuthentication authentication)
 		{
@@ -60,6 +61,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
 			var tryCount = 0;
 			var processedExceptions = new HashSet<int>();
 			BwConfigParameters rfcConfigParams = null;
+			Exception exception = null;
 			try
 			{
 				rfcConfigParams = InitNcoParameters(authentication);
@@ -67,7 +69,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
 				do
 				{
 					rfcDestination = GetDestination(rfcConfigParams) ?? throw new InvalidOperationException("Could not get a valid NCO RFC destination.");
-					if (TryPingDestination(rfcDestination, out var exception))
+					if (TryPingDestination(rfcDestination, out exception))
 					{
 						if (exception == null)
 						{
@@ -96,6 +98,11 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
 					// changed parameters.
 					EndContext(rfcDestination, removeDestination: true);
 				} while (++tryCount < 4);
+				// The fourth failed try leaves no connection: this fails with the last error as cause.
+				if (tryCount == 4)
+				{
+					throw new ConnectionException("Could not establish the RFC connection after four tries.", exception);
+				}
 			}
 			catch
 			{
