@@ -316,6 +316,27 @@ namespace Program.Tests.ConnectionService
             }
         }
 
+        /// <summary>A session whose connection could not be made is asked for again, not kept empty.</summary>
+        [Fact]
+        public void ASessionWithoutAConnectionGetsANewTryOnTheNextCall()
+        {
+            using (var service = new Service())
+            {
+                var destination = Provider(service, Protocol.Rfc, 1).GetDestinations()[0];
+                var manager = (IBwConnectionManager)service.GetConnectionManager(Protocol.Rfc);
+                var session = manager.CreateSession(destination, "Tests", "BWP-1");
+                var created = 0;
+                var factory = Stand.Of("IBwConnectionFactory", _ => { created++; return null; });
+                var poolType = typeof(Service).Assembly.GetType("DrameVel.Cof.ConnectionService.BusinessWarehouse.BwConnectionPool", true);
+                var pool = Activator.CreateInstance(poolType, new[] { factory, destination });
+
+                Assert.Null(poolType.GetMethod("GetConnection").Invoke(pool, new object[] { session }));
+                Assert.Null(poolType.GetMethod("GetConnection").Invoke(pool, new object[] { session }));
+
+                Assert.Equal(2, created);
+            }
+        }
+
         [Fact]
         public void ACopyOfAnHttpDestinationKeepsItsSystemAndLanguage()
         {

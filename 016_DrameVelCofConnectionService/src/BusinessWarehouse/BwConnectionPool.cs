@@ -78,8 +78,7 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
                 else
                 {
                     TraceLog.Warn(FrameworkLogCategory.Default, "Connection is null");
-                    // A stored null entry blocks the session; it is returned as null rather than
-                    // replaced.
+                    // The pool stores no null entry, so this is not reached.
                     return null;
                 }
             }
@@ -119,10 +118,11 @@ namespace DrameVel.Cof.ConnectionService.BusinessWarehouse
             if (connection != null)
             {
                 connection.Closed += Connection_Closed;
+                // Add throws if the session id is already present; only reached after the id was
+                // removed or never stored. A session left without a connection gets no entry, so
+                // the next call tries again.
+                _connections.Add(context.SessionId, connection);
             }
-            // Add throws if the session id is already present; only reached after the id was
-            // removed or never stored.
-            _connections.Add(context.SessionId, connection);
             return connection;
         }
 
