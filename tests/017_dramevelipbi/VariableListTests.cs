@@ -1,3 +1,4 @@
+using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variableprocessor.impl;
 using Xunit;
 
@@ -20,6 +21,12 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal(((java.util.Collection)first).GetHashCode(), ((java.util.List)second).GetHashCode());
             second.add("0MATERIAL");
             Assert.False(((java.util.Collection)first).Equals(second));
+        }
+
+        [Fact]
+        public void TheSubmitBaseEventTypeIsAVariableEvent()
+        {
+            Assert.True(IVariableProcessor.VARIABLES_SUBMIT_BASE.isDescendant(IVariableProcessor.VARIABLES_BASE));
         }
     }
 }

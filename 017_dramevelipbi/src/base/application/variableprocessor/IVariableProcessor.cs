@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor
 
         /// <summary>
         /// Base type for variable non-input enabled boolean event. The value of the event is either true or false. </summary>
-        static readonly EventType VARIABLES_SUBMIT_BASE;
+        static readonly EventType VARIABLES_SUBMIT_BASE = VARIABLES_BASE.createChild("VARIABLES_SUBMIT_BASE");
 
         /// <summary>
         /// This EventType is fired before the variable values are submitted.
