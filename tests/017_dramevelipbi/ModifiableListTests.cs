@@ -53,5 +53,11 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal(1, HeardFromTheElementOfANestedList(() => new ModifiableList(), e => ((ModifiableList)e).raiseEvent(EventTypes.STATE_CHANGED)));
             Assert.Equal(1, HeardFromTheElementOfANestedList(() => new NonSortingModifiableList(), e => ((NonSortingModifiableList)e).raiseEvent(EventTypes.STATE_CHANGED)));
         }
+
+        [Fact]
+        public void TheSharedEmptyRegistrationsOfTheEventSourceHelperHoldNone()
+        {
+            Assert.True(IEventSourceHelper.__Fields.EMPTY.isEmpty());
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace dramevel.ip.bi.@base.@event
     /// </summary>
     public interface IEventSourceHelper
     {
-        public static readonly IEventRegistrationEnumeration EMPTY;
+        public static readonly IEventRegistrationEnumeration EMPTY = EventSourceHelper.EMPTY;
 
         void raiseEvent(IEvent ie);
 
