@@ -5,6 +5,7 @@ using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
 using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
+using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.selection.members;
@@ -152,6 +153,12 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Null(strict.get());
             Assert.Equal(Presentation.KEY, ((ILiteralMember)lenient.get()).getPresentation());
             Assert.Equal("UPPER99", lenient.get().getValue(Presentation.KEY));
+        }
+
+        [Fact]
+        public void TheTransientHierarchyRepositoryChangeHasItsEventType()
+        {
+            Assert.Equal("transient_hierarchy_repository_changed", ITransientHierarchyRepository.__Fields.TRANSIENT_HIERARCHY_REPOSITORY_CHANGED.ToString());
         }
     }
 }

@@ -18,7 +18,7 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies
 	{
 		// Event type that listeners on this repository receive. From C# it is read through the
 		// nested __Fields class below.
-		public static readonly dramevel.ip.bi.@base.@event.EventType TRANSIENT_HIERARCHY_REPOSITORY_CHANGED;
+		public static readonly dramevel.ip.bi.@base.@event.EventType TRANSIENT_HIERARCHY_REPOSITORY_CHANGED = dramevel.ip.bi.@base.@event.EventType.create("TRANSIENT_HIERARCHY_REPOSITORY_CHANGED");
 
 		dramevel.ip.bi.@base.service.xml.IDomReader getTransientHierarchy(string s1, string s2);
 
