@@ -8,6 +8,7 @@ using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.provider.queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview.resultset;
 using dramevel.ip.bi.bics.dataaccess.provider.selector;
+using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
 using dramevel.ip.bi.@base.application.@base;
 using Xunit;
 
@@ -57,6 +58,13 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal("LOWERCASE", Member(overall, 0).getInfoObject().getName());
             Assert.Equal("UPPERCASE", Member(overall, 1).getInfoObject().getName());
             Assert.Equal("RESULT", ((IObject)Member(overall, 1)).getName());
+        }
+
+        [Fact]
+        public void ConditionResultMembersAreToldByTheQueryViewMemberTypes()
+        {
+            Assert.Same(MemberType.CONDITION_RESULT, IQvCharacteristicMember.TYPE_CONDITION_RESULT);
+            Assert.Same(IQvCharacteristicMember.TYPE_CONDITION_OTHERS_RESULT, new ProviderCharacteristicMember(2000000502, null).getType());
         }
 
         [Fact]

@@ -20,12 +20,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.queryview
 		/// <summary>
 		/// The condition result member. This is the characteristic member used for showing results in characteristics used in conditions with exception handling inside conditions..
 		/// </summary>
-		static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType TYPE_CONDITION_RESULT;
+		static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType TYPE_CONDITION_RESULT = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.CONDITION_RESULT;
 
 		/// <summary>
 		/// The member type for condition's "others" result. This type of member is used for condition/exception "others" results.
 		/// </summary>
-		static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType TYPE_CONDITION_OTHERS_RESULT;
+		static readonly dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType TYPE_CONDITION_OTHERS_RESULT = dramevel.ip.bi.bics.dataaccess.@base.constants.MemberType.CONDITION_OTHERS_RESULT;
 
 
 		/// <summary>
