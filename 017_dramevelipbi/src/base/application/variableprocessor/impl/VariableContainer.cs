@@ -150,6 +150,9 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
             if (!forceRedoMerge) {
                 return;
             }
+            // The flag is cleared before the rebuild, so a listener of the setup-change events
+            // raised during it reads the lists without starting a rebuild of its own.
+            forceRedoMerge = false;
             // Listeners on the old flat entries are removed before the lists are dropped.
             // Otherwise each rebuild would leave stale registrations, and events would arrive more
             // than once.
@@ -178,9 +181,7 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.impl {
                     addVariableNoFillOrder((IVariableBase)component);
                 }
             }
-            // The flag is cleared only after the rebuild, and the setup-change event is raised
-            // after that, so listeners see finished lists.
-            forceRedoMerge = false;
+            // The setup-change event is raised after the rebuild, so listeners see finished lists.
             raiseEvent(IVariableProcessor.VARIABLE_SETUP_CHANGE);
         }
     
