@@ -1,6 +1,8 @@
+using System.Linq;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.variableprocessor;
 using dramevel.ip.bi.@base.application.variableprocessor.impl;
+using dramevel.ip.bi.@base.application.variableprocessor.variants;
 using dramevel.ip.bi.@base.application.variables;
 using dramevel.ip.bi.@base.@event;
 using Xunit;
@@ -30,6 +32,14 @@ namespace Program.Tests.Dramevelipbi017
         public void TheSubmitBaseEventTypeIsAVariableEvent()
         {
             Assert.True(IVariableProcessor.VARIABLES_SUBMIT_BASE.isDescendant(IVariableProcessor.VARIABLES_BASE));
+        }
+
+        [Fact]
+        public void EachVariantContextTypeHasACodeOfItsOwn()
+        {
+            string[] codes = VariantContextType.getAllConstants().Select(type => type.getCode()).ToArray();
+
+            Assert.Equal(codes.Length, codes.Distinct().Count());
         }
 
         private sealed class TextVariable

@@ -54,10 +54,8 @@ namespace dramevel.ip.bi.@base.application.variableprocessor.variants
       [LineNumberTable(new byte[] {159, 160, 181, 245, 70, 181, 181, 181, 181, 181, 181})]
       static VariantContextType()
             {
-            // QUERY_VIEW and SELECTOR share the code "01", so codes do not identify a type
-            // uniquely; look types up by name.
             VariantContextType.queryView = new VariantContextType("QUERY_VIEW", "01", false);
-            VariantContextType.selector = new VariantContextType("SELECTOR", "01", false);
+            VariantContextType.selector = new VariantContextType("SELECTOR", "02", false);
             VariantContextType.biWebApplication = new VariantContextType("BI_WEB_APPLICATION", "03", false);
             VariantContextType.planningSequence = new VariantContextType("PLANNING_SEQUENCE", "04", false);
             VariantContextType.planningFunction = new VariantContextType("PLANNING_FUNCTION", "05", false);
