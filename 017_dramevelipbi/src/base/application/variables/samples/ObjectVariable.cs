@@ -63,7 +63,11 @@ namespace dramevel.ip.bi.@base.application.variables.samples
 			// in the value list.
 			if (value == null || ((List)values).contains((object)value))
 			{
-				selected = value;
+				if (selected != value)
+				{
+					selected = value;
+					raiseChanged();
+				}
 			}
 			else
 			{
