@@ -1,10 +1,12 @@
+using dramevel.ip.bi.@base.service.cache.impl;
 using dramevel.ip.bi.util;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
 {
     /// <summary>
-    /// The query engine's helpers for stored day strings, ordered storages and number entities.
+    /// The query engine's helpers for stored day strings, ordered storages and number entities;
+    /// its cache.
     /// </summary>
     public class UtilTests
     {
@@ -43,6 +45,23 @@ namespace Program.Tests.Dramevelipbi017
         public void TextAroundAMarkerThatIsNoEntityIsKept()
         {
             Assert.Equal("Q&#x; 5 &#A; A", StringUtils.unEscapeUnicodeNumberEntities("Q&#x; 5 &#A; &#65;"));
+        }
+
+        [Fact]
+        public void RemovingByAttributesDropsOnlyTheEntriesThatHaveThem()
+        {
+            var cache = new DefaultCache();
+            var january = new java.util.HashMap();
+            january.put("MONTH", "01");
+            var february = new java.util.HashMap();
+            february.put("MONTH", "02");
+            cache.put("SALES", new[] { "0CALMONTH", "01" }, "January", january);
+            cache.put("SALES", new[] { "0CALMONTH", "02" }, "February", february);
+
+            cache.remove("SALES", january);
+
+            Assert.Null(cache.get("SALES", new[] { "0CALMONTH", "01" }));
+            Assert.Equal("February", cache.get("SALES", new[] { "0CALMONTH", "02" }));
         }
     }
 }

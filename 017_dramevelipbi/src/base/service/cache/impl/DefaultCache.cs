@@ -22,8 +22,8 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 	public class DefaultCache : JavaLangObject, ICache, ICoreService
 	{
 		/// <summary>
-		/// One shared key object is reused for every lookup and put, so each use sets its elements
-		/// and calls the map under the lock on this instance.
+		/// One shared key object is reused for every lookup, so each use sets its elements and
+		/// calls the map under the lock on this instance.
 		/// </summary>
 		private DefaultCache.KeyObject keyObject;
 		private JavaUtilMap regions;
@@ -154,10 +154,9 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 			Monitor.Enter(lockObject = this);
 			try
 			{
-				this.keyObject.setKeyElements(keys);
-				// The shared key object itself is stored as the map key, so the next
-				// setKeyElements or setCombinedKey call also changes the key of this stored entry.
-				region.put(this.keyObject, new DefaultCache.CacheEntry(@object, attributes));
+				DefaultCache.KeyObject key = new DefaultCache.KeyObject();
+				key.setKeyElements(keys);
+				region.put(key, new DefaultCache.CacheEntry(@object, attributes));
 			}
 			finally
 			{
@@ -183,8 +182,9 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 			Monitor.Enter(lockObject = this);
 			try
 			{
-				this.keyObject.setCombinedKey(combinedKey);
-				region.put(this.keyObject, new DefaultCache.CacheEntry(@object, attributes));
+				DefaultCache.KeyObject key = new DefaultCache.KeyObject();
+				key.setCombinedKey(combinedKey);
+				region.put(key, new DefaultCache.CacheEntry(@object, attributes));
 			}
 			finally
 			{
@@ -379,9 +379,9 @@ namespace dramevel.ip.bi.@base.service.cache.impl
 					return equal != 0;
 				}
 				
-				// In combined-key mode the key is compared against the other object directly as a
-				// string.
-				return JavaLangString.instancehelper_equals(this.combinedKey, obj);
+				// In combined-key mode the key is compared against the other key's string, or against
+				// the other object directly as a string.
+				return JavaLangString.instancehelper_equals(this.combinedKey, (obj is DefaultCache.KeyObject) ? ((DefaultCache.KeyObject)obj).combinedKey : obj);
 			}
 		}
 	}
