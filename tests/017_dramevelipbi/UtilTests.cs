@@ -1,4 +1,5 @@
 using dramevel.ip.bi.@base.service.cache.impl;
+using dramevel.ip.bi.@base.service.formatter.impl;
 using dramevel.ip.bi.util;
 using Xunit;
 
@@ -6,7 +7,7 @@ namespace Program.Tests.Dramevelipbi017
 {
     /// <summary>
     /// The query engine's helpers for stored day strings, ordered storages and number entities;
-    /// its cache.
+    /// its cache and its time span formatter.
     /// </summary>
     public class UtilTests
     {
@@ -62,6 +63,21 @@ namespace Program.Tests.Dramevelipbi017
 
             Assert.Null(cache.get("SALES", new[] { "0CALMONTH", "01" }));
             Assert.Equal("February", cache.get("SALES", new[] { "0CALMONTH", "02" }));
+        }
+
+        [Fact]
+        public void ATimeSpanOfADayOrMoreShowsItsTotalHours()
+        {
+            var description = new FormatterFactoryObjectDescriptionExt();
+            description.setNumberDecimalSymbol('.');
+            description.setNumberGroupingSymbol(',');
+            description.setTimeFormatMask("HH:mm:ss");
+            description.setLocale(java.util.Locale.US);
+            var factory = new FormatterFactory();
+            factory.initialization(description);
+
+            // 26 hours, 2 minutes and 3 seconds.
+            Assert.Equal("26:02:03", factory.createTimeSpanFormatter().formatObject(new java.lang.Long(93723000L)));
         }
     }
 }

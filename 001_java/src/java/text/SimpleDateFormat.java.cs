@@ -125,7 +125,7 @@ namespace java.text
 
 		public override StringBuffer format(Date date, StringBuffer toAppendTo, FieldPosition fieldPosition)
 		{
-			throw new Java.runtime.MethodNotImplementedException("The method or operation is not implemented.");
+			return toAppendTo.append(format(date));
 		}
 
 		public override string format(Date date)

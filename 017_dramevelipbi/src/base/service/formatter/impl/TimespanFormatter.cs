@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			{
 				timeContainer.setTime(time);
 			}
-			return formatter.format(timeContainer);
+			return formatter.format(timeContainer, new java.lang.StringBuffer(), new java.text.FieldPosition(0)).ToString();
 		}
 
 		/// <exception cref="ParseException"> </exception>
@@ -192,7 +192,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				parseMask.put(Integer.valueOf(sIndex), SECONDS);
 			}
 			this.parseMask = (Integer[]) parseMask.values().toArray(new Integer[0]);
-			this.formatter = new SimpleDateFormatAnonymousInnerClassHelper(this, dateTimeMask, locale);
+			this.formatter = new TimespanDateFormat(this, dateTimeMask, locale);
 			Calendar cal = Calendar.getInstance(FormatterFactory.gmtTimeZone);
 			cal.set(Calendar.DST_OFFSET, 0);
 			formatter.setCalendar(cal);
