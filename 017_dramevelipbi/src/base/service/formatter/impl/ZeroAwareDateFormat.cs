@@ -111,7 +111,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 				if (this.dateTimeFormatter.emptyDateTime == null)
 				{
 					this.dateTimeFormatter.emptyDateTime = this.dateTimeFormatter.dateFormatMask;
-					this.dateTimeFormatter.emptyDateTime = java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(this.dateTimeFormatter.emptyDateTime, 'd', '0'), 'M', '0'), 'y', '0'), 's', '0'), 'm', '0'), 'h', '0');
+					this.dateTimeFormatter.emptyDateTime = java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(java.lang.String.instancehelper_replace(this.dateTimeFormatter.emptyDateTime, 'd', '0'), 'M', '0'), 'y', '0'), 's', '0'), 'm', '0'), 'h', '0'), 'H', '0'), 'S', '0');
 				}
 				// This returns a new buffer and ignores toAppendTo and fieldPosition.
 				return new StringBuffer(this.dateTimeFormatter.emptyDateTime);
