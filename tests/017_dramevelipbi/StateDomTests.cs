@@ -1,5 +1,8 @@
 using dramevel.ip.bi.@base.exception;
 using dramevel.ip.bi.@base.service.xml;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.@base;
+using dramevel.ip.bi.bics.dataaccess.consumer.metadata;
+using dramevel.ip.bi.bics.dataaccess.consumer.metadata.transienthierarchies;
 using dramevel.ip.bi.bics.dataaccess.consumer.selector.stateconverter;
 using Xunit;
 
@@ -84,6 +87,47 @@ namespace Program.Tests.Dramevelipbi017
             reader.childrenCompleted();
             Assert.True(reader.next());
             Assert.Equal("OTHER", reader.getAttributeString("name"));
+        }
+
+        // A conditional transient hierarchy with no conditions, standing for its own characteristic too.
+        private sealed class ConditionalHierarchy
+        {
+            public string getName() => "H1";
+            public string getText() => null;
+            public IMdCharacteristic getMdCharacteristic() => InterfaceFake<IMdCharacteristic>.Of(this);
+            public ITransientHierarchyDefinition getTransientHierarchyDefinition() => InterfaceFake<IConditionalTransientHierarchyDefinition>.Of(this);
+            public TransientHierarchyDefinitionType getTransientHierarchyDefinitionType() => TransientHierarchyDefinitionType.CONDITIONAL;
+            public string getSourceHierarchyName() => "SOURCE";
+            public java.util.List getConditions() => new java.util.ArrayList();
+        }
+
+        [Fact]
+        public void AConditionalTransientHierarchyIsWrittenWithinItsOwnNode()
+        {
+            IDomWriter writer = DomReaderWriterFactory.createDomWriter("STATE");
+            writer.addNode("TRANSIENT_HIERARCHY");
+            new StateDomSerializer().serializeTransientHierarchy(InterfaceFake<ITransientHierarchy>.Of(new ConditionalHierarchy()), writer, 0L);
+            writer.nodeCompleted();
+            writer.addElement("NEXT", "x");
+            var output = new java.io.ByteArrayOutputStream();
+            writer.writeXml(output, 3);
+
+            IDomReader reader = DomReaderWriterFactory.createDomReader(output.ToString("UTF-8"), "STATE");
+            reader.firstChild();
+            Assert.Equal("TRANSIENT_HIERARCHY", reader.getName());
+            reader.firstChild();
+            Assert.Equal("TRANSIENT_HIERARCHY_DEFINITION", reader.getName());
+            reader.firstChild();
+            Assert.Equal("SOURCE_HIERARCHY_NAME", reader.getName());
+            Assert.True(reader.next());
+            Assert.Equal("CONDITIONS", reader.getName());
+            Assert.False(reader.next());
+            reader.childrenCompleted();
+            Assert.False(reader.next());
+            reader.childrenCompleted();
+            Assert.True(reader.next());
+            Assert.Equal("NEXT", reader.getName());
+            Assert.False(reader.next());
         }
 
         [Fact]

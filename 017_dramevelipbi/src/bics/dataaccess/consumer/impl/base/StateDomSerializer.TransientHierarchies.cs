@@ -75,8 +75,7 @@ public partial class StateDomSerializer : java.lang.Object, IStateDomSerializer
 		 string sourceHierarchyName = hierarchyDefinition.getSourceHierarchyName();
 		writer.addElement("SOURCE_HIERARCHY_NAME", sourceHierarchyName);
 
-		// The CONDITIONS node is opened whatever the conditions are. Its nodeCompleted inside the
-		// null check and the one at the end must stay balanced with the addNode calls.
+		// The CONDITIONS node is opened whatever the conditions are, and completed once at the end.
 		writer.addNode("CONDITIONS");
 		if (null != hierarchyDefinition.getConditions())
 		{
@@ -111,7 +110,6 @@ public partial class StateDomSerializer : java.lang.Object, IStateDomSerializer
 				writer.addElement("TRANSIENT_HIERARCHY_CONDITION_ONLY_LEAVES", condition.isRestrictedToLeaves());
 				writer.nodeCompleted();
 			}
-			writer.nodeCompleted();
 		}
 		writer.nodeCompleted();
 	}
