@@ -1,6 +1,7 @@
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.command;
+using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.connection.impl;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
@@ -70,6 +71,37 @@ namespace Program.Tests.Dramevelipbi017
 
             Assert.True(((ModifiableList)queryView.getRowsAxis().getCharacteristics()).getRaiseEvents());
             Assert.True(((ModifiableList)queryView.getColumnsAxis().getCharacteristics()).getRaiseEvents());
+        }
+
+        private sealed class StructureCounter : java.lang.Object, IEventListener
+        {
+            public IQvAxis Axis;
+            public int Counted = -1;
+
+            public void onEvent(IEvent ie)
+            {
+                if (Counted == -1)
+                {
+                    Counted = Axis.countStructures();
+                }
+            }
+        }
+
+        // The sample's key figure structure is its eighth characteristic, in the columns. The
+        // axis is told of the change as its characteristics list tells it.
+        [Fact]
+        public void AStructureMovedOntoAnAxisIsCountedWhenTheAxisAnnouncesTheChange()
+        {
+            IQueryView queryView = OpenSampleQueryView();
+            IQvAxis rows = queryView.getRowsAxis();
+            Assert.Equal(0, rows.countStructures());
+            var counter = new StructureCounter { Axis = rows };
+            ((IEventSource)rows).registerEventListener(EventTypes.STATE_CHANGED, counter);
+
+            rows.getCharacteristics().add(queryView.getCharacteristics().get(7));
+            ((IEventListener)rows).onEvent(EventFactory.createEvent(EventTypes.LIST_CHANGED, (IEventSource)rows.getCharacteristics()));
+
+            Assert.Equal(1, counter.Counted);
         }
 
         [Fact]

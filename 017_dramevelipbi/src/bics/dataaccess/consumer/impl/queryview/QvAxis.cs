@@ -514,12 +514,12 @@ namespace dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview
 		{
 			if (@event.getType() == global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.LIST_CHANGED)
 			{
-				raiseEvent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
 				// The cached structure count is cleared on every characteristics list change,
-				// because that change may move structures onto or off this axis. STATE_CHANGED
-				// goes out first, so a listener that calls countStructures during that event still
-				// gets the old cached value.
+				// because that change may move structures onto or off this axis. It is cleared
+				// before STATE_CHANGED goes out, so a listener that calls countStructures during
+				// that event gets the new count.
 				structureCount = -1;
+				raiseEvent(global::dramevel.ip.bi.bics.dataaccess.@base.constants.EventTypes.STATE_CHANGED);
 			}
 			else
 			{
