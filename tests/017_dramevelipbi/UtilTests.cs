@@ -7,7 +7,7 @@ namespace Program.Tests.Dramevelipbi017
 {
     /// <summary>
     /// The query engine's helpers for stored day strings, ordered storages and number entities;
-    /// its cache and its time span formatter.
+    /// its cache and its date and time span formatters.
     /// </summary>
     public class UtilTests
     {
@@ -78,6 +78,19 @@ namespace Program.Tests.Dramevelipbi017
 
             // 26 hours, 2 minutes and 3 seconds.
             Assert.Equal("26:02:03", factory.createTimeSpanFormatter().formatObject(new java.lang.Long(93723000L)));
+        }
+
+        [Fact]
+        public void AnEmptyDateShowsItsMaskWithZeros()
+        {
+            var description = new FormatterFactoryObjectDescriptionExt();
+            description.setDateTimeFormatMask("dd.MM.yyyy HH:mm:ss.SSS");
+            description.setLocale(java.util.Locale.US);
+            description.setTimeZone(java.util.TimeZone.getTimeZone("GMT"));
+            var factory = new FormatterFactory();
+            factory.initialization(description);
+
+            Assert.Equal("00.00.0000 00:00:00.000", factory.createDateTimeFormatter().format(null));
         }
     }
 }

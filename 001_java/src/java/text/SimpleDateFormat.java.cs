@@ -125,11 +125,6 @@ namespace java.text
 
 		public override StringBuffer format(Date date, StringBuffer toAppendTo, FieldPosition fieldPosition)
 		{
-			return toAppendTo.append(format(date));
-		}
-
-		public override string format(Date date)
-		{
 			if (date == null)
 			{
 				throw new NullPointerException("The specified date is null.");
@@ -137,7 +132,13 @@ namespace java.text
 
 			// Formats the UTC value of the date with the stored .NET pattern and the locale's
 			// date/time format info.
-			return date.ToUtcDateTime().ToString(pattern, locale.ToCultureInfo(true).DateTimeFormat);
+			return toAppendTo.append(date.ToUtcDateTime().ToString(pattern, locale.ToCultureInfo(true).DateTimeFormat));
+		}
+
+		// Goes through the three-argument format, so a subclass that overrides it formats here too.
+		public override string format(Date date)
+		{
+			return format(date, new StringBuffer(), new FieldPosition(0)).ToString();
 		}
 
 		public virtual AttributedCharacterIterator formatToCharacterIterator(object obj)

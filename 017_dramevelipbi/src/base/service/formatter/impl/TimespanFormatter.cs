@@ -49,7 +49,7 @@ namespace dramevel.ip.bi.@base.service.formatter.impl
 			{
 				timeContainer.setTime(time);
 			}
-			return formatter.format(timeContainer, new java.lang.StringBuffer(), new java.text.FieldPosition(0)).ToString();
+			return formatter.format(timeContainer);
 		}
 
 		/// <exception cref="ParseException"> </exception>
