@@ -9,6 +9,7 @@ using DrameVel.Cof.ConnectionService.BusinessWarehouse.SapLogonIniParsing;
 using DrameVel.Cof.ConnectionService.Http;
 using DrameVel.Cof.ConnectionService.SAPUILandscape;
 using DrameVel.Cof.ConnectionService.SAPUILandscape.V2;
+using DrameVel.Cof.ConnectionService.ViewModel.Model;
 using DrameVel.Cof.Core.Main;
 using DrameVel.Cof.Interfaces.ApplicationBuilder;
 using DrameVel.Cof.Interfaces.Connection;
@@ -345,6 +346,21 @@ namespace Program.Tests.ConnectionService
             Assert.Equal("BWP", copy.SystemId);
             Assert.Equal("DE", copy.Language);
             Assert.Equal("Planning", copy.Name);
+        }
+
+        [Fact]
+        public void AnEditOfAListedConnectionThatIsNotSavedLeavesItAsItWas()
+        {
+            var listed = new HttpDestination("h1") { Name = "Planning", Host = "planning.example.test", Port = 8000 };
+            var edit = new SAPUILandscapeEditViewModel(listed, _ => { });
+
+            edit.Destination.Name = "Reporting";
+            edit.Destination.Host = "reporting.example.test";
+            edit.SchemeIndex = 1;
+
+            Assert.Equal("Planning", listed.Name);
+            Assert.Equal("planning.example.test", listed.Host);
+            Assert.Equal(HttpScheme.Http, listed.Scheme);
         }
 
         [Fact]

@@ -30,19 +30,21 @@ namespace DrameVel.Cof.ConnectionService.ViewModel.Model
         private Action<HttpDestination> _saveCallback;
         private string _title;
         private HttpDestination _destination;
+        private HttpDestination _listedDestination;
         private string _system;
         private bool _systemIsReadOnly;
 
         public SAPUILandscapeEditViewModel(IDestination destination, Action<HttpDestination> saveCallback)
         {
-            // An existing HTTP destination is edited in place, so changes hit that object even if
-            // the user cancels.
+            // An existing HTTP destination is edited as a copy, so the listed object changes only
+            // when the user saves.
             if (destination is HttpDestination)
             {
                 _mode = Mode.Update;
                 Title = LocalisationGlobals.CofTexts.GetLocalizedText("tit.EditConnection", "Edit Connection");
 
-                Destination = destination as HttpDestination;
+                _listedDestination = destination as HttpDestination;
+                Destination = _listedDestination.Clone() as HttpDestination;
                 // Connections based on a message server keep that server's name read-only.
                 if (Destination.MessageServer != null)
                 {
@@ -141,6 +143,17 @@ namespace DrameVel.Cof.ConnectionService.ViewModel.Model
                 }
 
                 _saveCallback.Invoke(Destination);
+
+                // Once saved, the listed object takes the fields that the landscape stores.
+                if (_listedDestination != null)
+                {
+                    _listedDestination.Name = Destination.Name;
+                    _listedDestination.Description = Destination.Description;
+                    _listedDestination.Scheme = Destination.Scheme;
+                    _listedDestination.Host = Destination.Host;
+                    _listedDestination.Port = Destination.Port;
+                    _listedDestination.Msid = Destination.Msid;
+                }
 
                 // and close
                 var page = parameter as Page;

@@ -255,8 +255,8 @@ namespace DrameVel.Cof.ConnectionService.ViewModel.Model
         }
 
         /// <summary>
-        /// The edited object is already in the list, so only the manager is updated and the view is
-        /// not rebuilt.
+        /// The edit page copies the saved fields into the listed object, so only the manager is
+        /// updated and the view is not rebuilt.
         /// </summary>
         private void SaveUpdatedDestinationCallback(HttpDestination destination)
         {
