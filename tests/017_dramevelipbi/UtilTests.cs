@@ -1,3 +1,4 @@
+using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.cache.impl;
 using dramevel.ip.bi.@base.service.formatter.impl;
 using dramevel.ip.bi.util;
@@ -7,7 +8,8 @@ namespace Program.Tests.Dramevelipbi017
 {
     /// <summary>
     /// The query engine's helpers for stored day strings, ordered storages and number entities;
-    /// its cache and its date and time span formatters.
+    /// its cache, its date and time span formatters, and its constants and versions as lookups and
+    /// hash sets take them.
     /// </summary>
     public class UtilTests
     {
@@ -91,6 +93,12 @@ namespace Program.Tests.Dramevelipbi017
             factory.initialization(description);
 
             Assert.Equal("00.00.0000 00:00:00.000", factory.createDateTimeFormatter().format(null));
+        }
+
+        [Fact]
+        public void AServiceCreationResultIsFoundByTheNameOfItsConstant()
+        {
+            Assert.Same(ServiceCreationResult.NO_APPLICABLE_PREPARATION, ServiceCreationResult.get("NO_APPLICABLE_PREPARATION"));
         }
     }
 }

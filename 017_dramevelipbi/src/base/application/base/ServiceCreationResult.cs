@@ -35,7 +35,7 @@ namespace dramevel.ip.bi.@base.application.@base
 		/// Indicates that there is no preparation that is 
 		/// applicable for the given preparation criterion.
 		/// </summary>
-		public static ServiceCreationResult NO_APPLICABLE_PREPARATION { get; } = new ServiceCreationResult("PREPARATION", "no_applicable_imp");
+		public static ServiceCreationResult NO_APPLICABLE_PREPARATION { get; } = new ServiceCreationResult("NO_APPLICABLE_PREPARATION", "no_applicable_imp");
 
 		/// <summary>
 		/// An exception has occurred during the creation of the service.
@@ -87,8 +87,8 @@ namespace dramevel.ip.bi.@base.application.@base
 		[LineNumberTable(39)]
 		public static ServiceCreationResult get(string name)
 		{
-			// Lookup is by the name given to the constructor, such as "PREPARATION", not by the
-			// field name.
+			// Lookup is by the name given to the constructor, which is the field's name, such as
+			// "NO_APPLICABLE_PREPARATION".
 			return (ServiceCreationResult) instances.get(name);
 		}
 
