@@ -59,5 +59,26 @@ namespace Program.Tests.Dramevelipbi017
         {
             Assert.True(IEventSourceHelper.__Fields.EMPTY.isEmpty());
         }
+
+        [Fact]
+        public void ARangeRemovedFromAListIsAnnouncedAndNoLongerPassesOnItsStateChanges()
+        {
+            ModifiableList list = new ModifiableList(), removed = new ModifiableList();
+            list.add(removed);
+            list.add(new ModifiableList());
+            var changed = new Listener();
+            var stateChanged = new Listener();
+            list.registerEventListener(IUnmodifiableList.LIST_CHANGED, changed);
+            list.registerListObjectStateChangedListener(stateChanged);
+
+            list.remove(0, 0);
+            removed.raiseEvent(EventTypes.STATE_CHANGED);
+
+            Assert.Equal(1, list.size());
+            Assert.Equal(1, changed.Heard);
+            Assert.Equal(0, stateChanged.Heard);
+            list.setLocked(true);
+            Assert.Throws<java.lang.UnsupportedOperationException>(() => list.remove(0, 0));
+        }
     }
 }

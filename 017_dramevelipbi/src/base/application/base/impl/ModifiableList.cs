@@ -411,9 +411,18 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 		[global::IKVM.Attributes.LineNumberTable(new byte[] { 161, 171, 102, 103, 116 })]
 		public virtual void remove(int first, int last)
 		{
+			if (m_locked)
+			{
+				throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
+			}
 			applyAutoSort();
+			for (int i = first; i <= last; i++)
+			{
+				elementUnregisterStateChanged(get(i));
+			}
 			m_objectSortRequired = true;
 			m_list.subList(first, last + 1).clear();
+			raiseChangedEvent();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
