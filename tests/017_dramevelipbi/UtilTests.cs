@@ -3,6 +3,7 @@ using dramevel.ip.bi.@base.service.cache.impl;
 using dramevel.ip.bi.@base.service.formatter.impl;
 using dramevel.ip.bi.util;
 using Xunit;
+using Version = dramevel.ip.bi.@base.application.service.version.impl.Version;
 
 namespace Program.Tests.Dramevelipbi017
 {
@@ -99,6 +100,16 @@ namespace Program.Tests.Dramevelipbi017
         public void AServiceCreationResultIsFoundByTheNameOfItsConstant()
         {
             Assert.Same(ServiceCreationResult.NO_APPLICABLE_PREPARATION, ServiceCreationResult.get("NO_APPLICABLE_PREPARATION"));
+        }
+
+        [Fact]
+        public void VersionsOfOneReleaseAndPatchLevelAreOneEntryOfAHashSet()
+        {
+            var versions = new java.util.HashSet();
+            versions.add(new Version("750", "0010", "BW", "SP 10", true));
+            versions.add(new Version("750", "0010", "BW/4HANA", null, true));
+
+            Assert.Equal(1, versions.size());
         }
     }
 }

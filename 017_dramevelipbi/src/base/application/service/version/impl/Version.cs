@@ -92,13 +92,11 @@ namespace dramevel.ip.bi.@base.application.service.version.impl
 			145})]
 		public override int hashCode()
 		{
-			// This uses the usual 17/37 scheme, and null fields add 0. For example, with all four
-			// fields null the result is 17·37⁴ = 31,860,737.
+			// This uses the usual 17/37 scheme over the two fields that equals compares, and null
+			// fields add 0. For example, with both fields null the result is 17·37² = 23,273.
 			int result = 17;
 			result = 37 * result + (this.release == null ? 0 : this.release.GetHashCode());
 			result = 37 * result + (this.patchLevel == null ? 0 : this.patchLevel.GetHashCode());
-			result = 37 * result + (this.description == null ? 0 : this.description.GetHashCode());
-			result = 37 * result + (this.additionalInfo == null ? 0 : this.additionalInfo.GetHashCode());
 			return result;
 		}
 		
