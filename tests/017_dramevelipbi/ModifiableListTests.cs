@@ -63,21 +63,27 @@ namespace Program.Tests.Dramevelipbi017
         [Fact]
         public void ARangeRemovedFromAListIsAnnouncedAndNoLongerPassesOnItsStateChanges()
         {
-            ModifiableList list = new ModifiableList(), removed = new ModifiableList();
+            RangeRemoval(() => new ModifiableList(), e => ((ModifiableList)e).raiseEvent(EventTypes.STATE_CHANGED), l => ((ModifiableList)l).setLocked(true));
+            RangeRemoval(() => new NonSortingModifiableList(), e => ((NonSortingModifiableList)e).raiseEvent(EventTypes.STATE_CHANGED), l => ((NonSortingModifiableList)l).setLocked(true));
+        }
+
+        private static void RangeRemoval(Func<IModifiableList> create, Action<IModifiableList> raiseStateChanged, Action<IModifiableList> setLocked)
+        {
+            IModifiableList list = create(), removed = create();
             list.add(removed);
-            list.add(new ModifiableList());
+            list.add(create());
             var changed = new Listener();
             var stateChanged = new Listener();
-            list.registerEventListener(IUnmodifiableList.LIST_CHANGED, changed);
-            list.registerListObjectStateChangedListener(stateChanged);
+            ((IEventSource)list).registerEventListener(IUnmodifiableList.LIST_CHANGED, changed);
+            ((IUnmodifiableList)list).registerListObjectStateChangedListener(stateChanged);
 
             list.remove(0, 0);
-            removed.raiseEvent(EventTypes.STATE_CHANGED);
+            raiseStateChanged(removed);
 
-            Assert.Equal(1, list.size());
+            Assert.Equal(1, ((IUnmodifiableList)list).size());
             Assert.Equal(1, changed.Heard);
             Assert.Equal(0, stateChanged.Heard);
-            list.setLocked(true);
+            setLocked(list);
             Assert.Throws<java.lang.UnsupportedOperationException>(() => list.remove(0, 0));
         }
     }

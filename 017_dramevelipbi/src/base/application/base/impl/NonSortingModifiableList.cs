@@ -492,7 +492,16 @@ namespace dramevel.ip.bi.@base.application.@base.impl
 
         public virtual void remove(int first, int last)
         {
+            if (this.m_locked)
+            {
+                throw java.lang.Throwable.__unmap(new java.lang.UnsupportedOperationException());
+            }
+            for (int i = first; i <= last; i++)
+            {
+                this.elementUnregisterStateChanged(this.get(i));
+            }
             this.m_list.subList(first, last + 1).clear();
+            this.raiseChangedEvent();
         }
 
         public virtual bool remove(string name)
