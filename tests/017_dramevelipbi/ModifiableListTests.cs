@@ -78,11 +78,12 @@ namespace Program.Tests.Dramevelipbi017
             ((IUnmodifiableList)list).registerListObjectStateChangedListener(stateChanged);
 
             list.remove(0, 0);
+            int heardOfTheRemoval = stateChanged.Heard;
             raiseStateChanged(removed);
 
             Assert.Equal(1, ((IUnmodifiableList)list).size());
             Assert.Equal(1, changed.Heard);
-            Assert.Equal(0, stateChanged.Heard);
+            Assert.Equal(heardOfTheRemoval, stateChanged.Heard);
             setLocked(list);
             Assert.Throws<java.lang.UnsupportedOperationException>(() => list.remove(0, 0));
         }

@@ -88,7 +88,7 @@ namespace Program.Tests.Dramevelipbi017
         }
 
         // The sample's key figure structure is its eighth characteristic, in the columns. The
-        // axis is told of the change as its characteristics list tells it.
+        // axis hears of the change from its characteristics list.
         [Fact]
         public void AStructureMovedOntoAnAxisIsCountedWhenTheAxisAnnouncesTheChange()
         {
@@ -99,7 +99,6 @@ namespace Program.Tests.Dramevelipbi017
             ((IEventSource)rows).registerEventListener(EventTypes.STATE_CHANGED, counter);
 
             rows.getCharacteristics().add(queryView.getCharacteristics().get(7));
-            ((IEventListener)rows).onEvent(EventFactory.createEvent(EventTypes.LIST_CHANGED, (IEventSource)rows.getCharacteristics()));
 
             Assert.Equal(1, counter.Counted);
         }

@@ -15,7 +15,7 @@ namespace dramevel.ip.bi.@base.application.@base
 		/// <summary> This event will be communicated if the Object inside IUnmodifiableList is changed
 		/// 
 		/// </summary>
-		public static readonly EventType LIST_CHANGED = EventType.create("ListChanged");
+		public static readonly EventType LIST_CHANGED = EventTypes.LIST_CHANGED;
 		
 		/// <summary> Returns the element at the specified position in this list. </summary>
 		/// <param name="index">index of element to return.
