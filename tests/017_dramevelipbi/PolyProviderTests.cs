@@ -4,8 +4,18 @@ using dramevel.ip.bi.@base.application.@base.impl;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.session;
 using Axis = dramevel.ip.bi.bics.dataaccess.@base.constants.Axis;
+using Presentation = dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation;
+using RangeOperator = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator;
+using ValueType = dramevel.ip.bi.@base.application.@base.ValueType;
+using dramevel.ip.bi.bics.poly.api.capabilities.connectionType;
 using ComponentType = dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.ComponentType;
+using dramevel.ip.bi.bics.poly.api.types;
+using dramevel.ip.bi.bics.poly.provider.factory;
 using dramevel.ip.bi.bics.poly.provider.feat.selection;
+using dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension;
+using dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation;
+using dramevel.ip.bi.bics.poly.provider.obj.member.dimension;
+using dramevel.ip.bi.bics.poly.provider.type;
 using dramevel.ip.bi.bics.poly.provider.obj.member;
 using dramevel.ip.bi.bics.poly.provider.qv;
 using dramevel.ip.bi.bics.poly.provider.qv.variables;
@@ -117,6 +127,36 @@ namespace Program.Tests.Dramevelipbi017
             MokuPlannedValue moved = planned.newUpdate(InterfaceFake<IMokuResultSet>.Of(newRs));
             Assert.Equal(1, moved.getX());
             Assert.Equal(0, moved.getY());
+        }
+
+        private static readonly MokuPresentation KeyPresentation = new MokuPresentation("KEY", MokuPresentationType.KEY);
+
+        /// <summary>A dimension of string members on a query view without string ranges.</summary>
+        private sealed class Dimension
+        {
+            public readonly IMokuDimension Proxy;
+            public Dimension() => Proxy = InterfaceFake<IMokuDimension>.Of(this);
+            public override bool Equals(object other) => ReferenceEquals(other, Proxy);
+            public override int GetHashCode() => 1;
+            public IMokuQueryView getQueryView() => InterfaceFake<IMokuQueryView>.Of(this);
+            public IPolyCapabilitiesStatic getStaticCapabilities() => InterfaceFake<IPolyCapabilitiesStatic>.Of(this);
+            public IPolyCapabilitiesStaticSelection getSelectionCapabilities() => InterfaceFake<IPolyCapabilitiesStaticSelection>.Of(this);
+            public bool supportsStringRangeSelection() => false;
+            public ValueType getMemberValueType() => ValueType.STRING;
+            public ISessionAnchor getSessionAnchor()
+            {
+                ApplicationFactory.initializeOfficeLayer();
+                return ((ISessionBoundObject)ApplicationFactory.createApplicationServiceDescription()).getSessionAnchor();
+            }
+        }
+
+        [Fact]
+        public void AnExcludingEqualFilterExcludesItsValue()
+        {
+            IMokuComponent component = MokuComponentFactory.INSTANCE.newComponent(new Dimension().Proxy, "A", null, null, null, PolyFilterCompareOperator.EQUAL, true, KeyPresentation);
+            Assert.True(component.isExclude());
+            Assert.Equal(RangeOperator.EQUAL, ((MokuRange)component).getOperator());
+            Assert.Equal("A", ((MokuRange)component).getLow().getName());
         }
     }
 }

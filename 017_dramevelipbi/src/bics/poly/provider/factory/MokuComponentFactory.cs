@@ -26,13 +26,12 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
             }
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension imokuDimension = (dramevel.ip.bi.bics.poly.provider.obj.infoObj.dimension.IMokuDimension) polyDimension;
             dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation imokuPresentation = (dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation) polyPresentation;
-            // Only the EQUAL compare operator yields a single member; every other operator,
-            // including unrecognised ones, falls through to a range built from both low and high
-            // values.
-            if (polyOperator == (object) dramevel.ip.bi.bics.poly.api.types.PolyFilterCompareOperator.EQUAL) {
+            // Only an including EQUAL compare operator yields a single member; every other
+            // operator, including unrecognised ones, and an excluding EQUAL fall through to a range
+            // built from both low and high values.
+            if (polyOperator == (object) dramevel.ip.bi.bics.poly.api.types.PolyFilterCompareOperator.EQUAL && excluding == 0) {
                 dramevel.ip.bi.bics.poly.provider.feat.selection.MokuSingleMember imokuSingleMember = new dramevel.ip.bi.bics.poly.provider.feat.selection.MokuSingleMember((dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable) imokuDimension);
-                // The high value, high selection type and exclusion flag are ignored here, so an
-                // excluding EQUAL filter still produces an including single member.
+                // The high value and high selection type are ignored here.
                 imokuSingleMember.set(newMemberInstance(imokuDimension, lowValue, lowSelectionType, (dramevel.ip.bi.bics.poly.provider.obj.infoObj.presentation.IMokuPresentation) polyPresentation));
                 return imokuSingleMember;
             }
@@ -78,12 +77,14 @@ namespace dramevel.ip.bi.bics.poly.provider.factory {
             dramevel.ip.bi.bics.poly.provider.feat.selection.MokuRange mokuRange = new dramevel.ip.bi.bics.poly.provider.feat.selection.MokuRange((dramevel.ip.bi.bics.poly.provider.obj.infoObj.drillable.IMokuDrillable) IMokuDimension);
             mokuRange.setLow(newMemberInstance(IMokuDimension, lowValue, lowSelectionType, IMokuPresentation));
             mokuRange.setHigh(newMemberInstance(IMokuDimension, highValue, highSelectionType, IMokuPresentation));
-            // Only BETWEEN and PATTERN set an operator; any other operator leaves the range at the
-            // operator MokuRange starts with.
+            // Only BETWEEN, PATTERN and EQUAL set an operator; any other operator leaves the range
+            // at the operator MokuRange starts with.
             if (@operator == (object) dramevel.ip.bi.bics.poly.api.types.PolyFilterRangeOperator.BETWEEN) {
                 mokuRange.setOperator(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.BETWEEN);
             } else if (@operator == (object) dramevel.ip.bi.bics.poly.api.types.PolyFilterPatternOperator.PATTERN) {
                 mokuRange.setOperator(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.CONTAINS_PATTERN);
+            } else if (@operator == (object) dramevel.ip.bi.bics.poly.api.types.PolyFilterCompareOperator.EQUAL) {
+                mokuRange.setOperator(dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.EQUAL);
             }
             // The sign is set only when excluding; otherwise the range keeps the sign MokuRange
             // starts with.
