@@ -158,5 +158,19 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal(RangeOperator.EQUAL, ((MokuRange)component).getOperator());
             Assert.Equal("A", ((MokuRange)component).getLow().getName());
         }
+
+        [Fact]
+        public void LiteralsOfOneValueInDifferentKeyPresentationsFindEachOtherInAHashSet()
+        {
+            IMokuDimension dimension = new Dimension().Proxy;
+            IMokuDimensionMemberLiteral key = MokuDimensionMemberLiteralUpgradeable.newInstance(dimension, null);
+            key.setValue(Presentation.KEY, "A");
+            IMokuDimensionMemberLiteral displayKey = MokuDimensionMemberLiteralUpgradeable.newInstance(dimension, null);
+            displayKey.setValue(Presentation.DISPLAY_KEY, "A");
+            var set = new HashSet();
+            set.add(key);
+
+            Assert.True(set.contains(displayKey));
+        }
     }
 }

@@ -200,7 +200,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 			return this.getPresentable().getMokuPresentation(global::dramevel.ip.bi.bics.poly.provider.type.MokuPresentationType.of(this.getPresentation()));
 		}
 		
-		// Presentation and text change together; the hash code depends on both, so changing them
+		// Presentation and text change together; the hash code depends on the text, so changing it
 		// while the member sits in a hashed collection leaves it in the wrong bucket.
 		public virtual void setValue(global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation presentation, string value) {
 			this.presentation = presentation;
@@ -325,13 +325,11 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 			160, 157, 98, 127, 3, 127, 3, 127, 3, 127, 
 			3})]
 		public  override int hashCode() {
-			// Combines hierarchy, info object, presentation and value with the usual 31-multiplier
-			// scheme; null fields add 0. Int arithmetic wraps on overflow, which is harmless for a
-			// hash.
+			// Combines info object and value, the fields that equals compares, with the usual
+			// 31-multiplier scheme; null fields add 0. Int arithmetic wraps on overflow, which is
+			// harmless for a hash.
 			int result = 1;
-			result = ((31 * result) + ((this.hierarchy == null) ? 0 : this.hierarchy.GetHashCode()));
 			result = ((31 * result) + ((this.infoObject == null) ? 0 : this.infoObject.GetHashCode()));
-			result = ((31 * result) + ((this.presentation == null) ? 0 : this.presentation.GetHashCode()));
 			result = ((31 * result) + ((this.value == null) ? 0 : this.value.GetHashCode()));
 			return result;
 		}
@@ -363,8 +361,7 @@ namespace dramevel.ip.bi.bics.poly.provider.obj.member.literal {
 			else if (((this.presentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.DISPLAY_KEY) || (this.presentation == global::dramevel.ip.bi.bics.dataaccess.@base.constants.Presentation.KEY))) {
 				memValue = mem.getName();
 			}
-			// The hierarchy and presentation are not compared, although both feed the hash code,
-			// so two equal objects may hash differently.
+			// The hierarchy and presentation are not compared, and neither feeds the hash code.
 			if ((this.infoObject == null)) {
 				if ((memInfoObj != null)) {
 					return false;
