@@ -3,6 +3,9 @@ using dramevel.ip.bi.@base.service.connection.impl;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
+using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
+using dramevel.ip.bi.@base.application.service;
+using dramevel.ip.bi.@base.application.service.rfcproxy;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
@@ -42,6 +45,33 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Throws<java.lang.UnsupportedOperationException>(() => sorting.setSortByMembersPresentation(characteristic, Presentation.LONG_TEXT));
 
             Assert.Equal(before, sorting.getType());
+        }
+
+        /// <summary>The system service of a BW provider, its application and an attribute's metadata row.</summary>
+        public class AttributeSource
+        {
+            public IApplication getApplication() => InterfaceFake<IApplication>.Of(this);
+            public dramevel.ip.bi.@base.application.statistic.IStatisticManager getStatisticManager() => null;
+            public dramevel.ip.bi.@base.application.environment.IPropertiesAccess getProperties() => InterfaceFake<dramevel.ip.bi.@base.application.environment.IPropertiesAccess>.Of(this);
+            public bool getBooleanValue(object parameter) => false;
+            public int getIntegerValue(object parameter, int defaultValue) => defaultValue;
+            public bool getBoolean(string name) => false;
+            public bool hasField(string name) => false;
+            public int getInt(string name) => 1;
+            public string getString(string name) => null;
+        }
+
+        [Fact]
+        public void AnAttributeMemberWhoseKeyIsNotReadYetIsFoundAndRemovedFromAList()
+        {
+            var source = new AttributeSource();
+            var attribute = new ProviderAttribute(InterfaceFake<ISystemService>.Of(source), InterfaceFake<IRfcStructure>.Of(source), null, null, 0);
+            var member = new ProviderAttributeMember(7, attribute);
+            var list = new java.util.ArrayList();
+            list.add(member);
+
+            Assert.True(list.contains(member));
+            Assert.True(list.remove(member));
         }
     }
 }

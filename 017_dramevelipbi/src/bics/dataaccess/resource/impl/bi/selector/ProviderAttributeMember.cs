@@ -89,8 +89,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 			{
 				return false;
 			}
-			// A member without a name never equals anything, not even itself.
-			if (getName() == null || member.getName() == null)
+			// A member without a name equals only itself.
+			if (!object.ReferenceEquals(obj, this) && (getName() == null || member.getName() == null))
 			{
 				return false;
 			}
