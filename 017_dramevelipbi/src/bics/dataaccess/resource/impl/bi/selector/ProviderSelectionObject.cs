@@ -343,8 +343,8 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector
 						{
 							tag = reader.getString();
 						}
+						reader.childrenCompleted();
 					}
-					reader.childrenCompleted();
 					rfcDocumentApplication = function.getImportingParameters().getStructure("I_QUERY_DOC_APPL_ID");
 					rfcDocumentApplication.set("APPL_ID", applicationId);
 					// An empty application id is always sent as not used, whatever the saved flag
