@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.constants;
+using dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions;
 using dramevel.ip.bi.bics.http.api;
 using dramevel.ip.bi.bics.json.api;
 using dramevel.ip.bi.bics.poly.api.connection.resource;
@@ -14,6 +16,8 @@ using dramevel.ip.bi.bics.poly.ina.@base.impl.connection;
 using dramevel.ip.bi.bics.poly.ina.req.api.type;
 using dramevel.ip.bi.bics.poly.ina.res.impl.resultSet;
 using dramevel.ip.bi.bics.poly.ina.res.impl.service;
+using dramevel.ip.bi.bics.service.generic;
+using dramevel.ip.bi.bics.service.model.impl.request;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -176,6 +180,70 @@ namespace Program.Tests.Dramevelipbi017
             finally
             {
                 BoclyConnectionFactory.INSTANCE.setJsonService(Json);
+            }
+        }
+
+        [Fact]
+        public void ARequestIsCancelledWhileTheCancelOfAnotherIsStillRunning()
+        {
+            dramevel.ip.bi.@base.application.ApplicationFactory.initializeOfficeLayer();
+            var description = dramevel.ip.bi.@base.application.ApplicationFactory.createApplicationServiceDescription();
+            description.setLocale(java.util.Locale.ENGLISH);
+            var application = (dramevel.ip.bi.@base.application.IApplication)dramevel.ip.bi.@base.application.ApplicationFactory.createApplication(description);
+            // The requests build their JSON with the JSON service that the analysis core names.
+            var json = new java.util.Properties();
+            json.setProperty("OBJECT_TYPE.JSON_SERVICE", dramevel.ip.bi.pioneer.core.main.Utils.ApplicationProperties.BicsDefaultProperties.getProperty("OBJECT_TYPE.JSON_SERVICE"));
+            dramevel.ip.bi.@base.service.objectfactory.ObjectFactoryService.getInstanceBase().addMappings(json, true);
+            var inCancel = new System.Threading.ManualResetEventSlim();
+            var release = new System.Threading.ManualResetEventSlim();
+            // The first request's cancel is still running (its handler waits) when the second one's arrives.
+            var first = System.Threading.Tasks.Task.Run(() => Assert.Throws<INAProcessingCancelledException>(() =>
+                new CloseRequest(new CancellingConnection(), application).postRequest(new WaitingHandler(inCancel, release))));
+            try
+            {
+                Assert.True(inCancel.Wait(10000));
+                var second = System.Threading.Tasks.Task.Run(() => Assert.Throws<INAProcessingCancelledException>(() =>
+                    new CloseRequest(new CancellingConnection(), application).postRequest(new ExecutionCancellationHandler())));
+                Assert.True(second.Wait(5000));
+            }
+            finally
+            {
+                release.Set();
+            }
+            Assert.True(first.Wait(10000));
+        }
+
+        /// <summary>A connection whose user cancels each request as soon as it is sent.</summary>
+        private sealed class CancellingConnection : java.lang.Object, IHttpCancellableConnection
+        {
+            public string postRequest(RequestUrl url, string json, string purpose, java.util.concurrent.Callable cancel) => cancel.call().ToString();
+            public bool supportsServerCapability(INAServerCapability capability) => false;
+            public string getLanguage() => "EN";
+            public string postRequest(RequestUrl url, string json) => throw new NotSupportedException();
+            public string postRequest(RequestUrl url, string json, string purpose) => throw new NotSupportedException();
+            public string getServer() => "server";
+            public IHttpConnection.SystemType getSystemType() => IHttpConnection.SystemType.CLASSIC;
+            public string getRequest() => throw new NotSupportedException();
+            public bool closeConnection() => true;
+            public void setConnectionContainer(dramevel.ip.bi.@base.service.connection.IConnectionContainer container) { }
+            public void setServerPath(IHttpConnection.HttpMethod method, string path) { }
+        }
+
+        /// <summary>A cancellation handler that holds the cancel until it is released.</summary>
+        private sealed class WaitingHandler : ExecutionCancellationHandler
+        {
+            private readonly System.Threading.ManualResetEventSlim inCancel, release;
+            public WaitingHandler(System.Threading.ManualResetEventSlim inCancel, System.Threading.ManualResetEventSlim release)
+            {
+                this.inCancel = inCancel;
+                this.release = release;
+            }
+
+            public override void cancel()
+            {
+                inCancel.Set();
+                release.Wait(10000);
+                base.cancel();
             }
         }
 

@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         public dramevel.ip.bi.bics.json.api.IJsonObject postRequest(dramevel.ip.bi.bics.service.generic.ExecutionCancellationHandler cancellationHandler) {
             // Each post resets the state to OPEN. The state then moves to SEND before the
             // connection call and to EXECUTED after an uncancelled response.
-            lock(executionState) {
+            lock(this) {
                 executionState = INARequest.ExecutionState.OPEN;
             }
 
@@ -161,7 +161,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
 
             string jsonResponse = "";
             try {
-                lock(executionState) {
+                lock(this) {
                     executionState = INARequest.ExecutionState.SEND;
                 }
 
@@ -188,7 +188,7 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
                     return null;
                 }
 
-                lock(executionState) {
+                lock(this) {
                     executionState = INARequest.ExecutionState.EXECUTED;
                 }
 

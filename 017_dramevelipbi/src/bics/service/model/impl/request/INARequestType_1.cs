@@ -27,9 +27,9 @@ namespace dramevel.ip.bi.bics.service.model.impl.request {
         })]
         [IKVM.Attributes.ThrowsAttribute(new string[]{"dramevel.ip.bi.bics.dataaccess.resource.impl.ina.exceptions.INAProcessingCancelledException"})]
         public java.lang.Boolean call() {
-            // Locks on the current state object so that checking and changing the state happen as
-            // one step. Any other code that changes the state has to lock on the same object.
-            lock (request.executionState) {
+            // Locks on the request so that checking and changing the state happen as one step.
+            // Any other code that changes the state has to lock on the same request.
+            lock (request) {
                 // Only a request in the SEND state can be cancelled. In any other state, including
                 // one that is already cancelled, this throws.
                 if (request.executionState != INARequest.ExecutionState.SEND)
