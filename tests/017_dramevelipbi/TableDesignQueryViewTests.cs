@@ -249,5 +249,17 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal(1, point.getX());
             Assert.Equal(1, point.getY());
         }
+
+        // The header cell of Double, (0, 0), addressed on the grid of the table design matrix.
+        [Fact]
+        public void APointOnAGridIsBuiltWithPresentationOnlyWhenAskedFor()
+        {
+            var tdm = (TableDesignManager)TableDesignOf(OpenSampleQueryView(CreateApplication()));
+            var grid = (dramevel.ip.bi.@base.application.display.matrix.IMxGridMatrix)tdm.getMatrix();
+            var addresses = tdm.getAddressManager();
+
+            Assert.Equal("[DOUBLE, KEY_FIGURE_STRUCTURE]", ((TableDesignSemanticPointModifiable)addresses.getPoint(0, 0, grid)).getAddress().ToString());
+            Assert.Equal("[DOUBLE, KEY_FIGURE_STRUCTURE/TEXT]", ((TableDesignSemanticPointModifiable)addresses.getPoint(0, 0, grid, true)).getAddress().ToString());
+        }
     }
 }

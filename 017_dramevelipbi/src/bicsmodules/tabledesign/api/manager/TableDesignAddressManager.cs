@@ -125,7 +125,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 			TdPoint pointInternal = this.tableDesignManager.getMatrixInformation().getPointInternal(matrix, x, y);
 			x = pointInternal.getX();
 			y = pointInternal.getY();
-			return TableDesignSemanticPointModifiable.getInstance(this.tableDesignManager, x, y, false, true);
+			return TableDesignSemanticPointModifiable.getInstance(this.tableDesignManager, x, y, false, withPresentation);
 		}
 
 		public virtual TableDesignSemanticPointModifiable getPoint(int x, int y, bool withPresentation)
