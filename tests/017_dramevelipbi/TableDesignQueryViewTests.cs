@@ -261,5 +261,22 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Equal("[DOUBLE, KEY_FIGURE_STRUCTURE]", ((TableDesignSemanticPointModifiable)addresses.getPoint(0, 0, grid)).getAddress().ToString());
             Assert.Equal("[DOUBLE, KEY_FIGURE_STRUCTURE/TEXT]", ((TableDesignSemanticPointModifiable)addresses.getPoint(0, 0, grid, true)).getAddress().ToString());
         }
+
+        // Two header lines added to the design, then handed again to a collection of operations.
+        [Fact]
+        public void AddingSeveralOperationsSkipsOnlyThoseAlreadyThere()
+        {
+            ITableDesignAddressManager addresses = TableDesignOf(OpenSampleQueryView(CreateApplication())).getAddressManager();
+            ITableDesignOperation rows = addresses.addHeaderLine(TdAxis.ROWS), columns = addresses.addHeaderLine(TdAxis.COLUMNS);
+
+            var operations = new dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollectionSilent();
+            operations.add(rows);
+            Assert.True(operations.addAll(java.util.Arrays.asList(new object[] { rows, columns })));
+            Assert.Equal(2, operations.size());
+
+            var repeated = new dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollectionSilent();
+            Assert.True(repeated.addAll(java.util.Arrays.asList(new object[] { columns, columns })));
+            Assert.Equal(1, repeated.size());
+        }
     }
 }

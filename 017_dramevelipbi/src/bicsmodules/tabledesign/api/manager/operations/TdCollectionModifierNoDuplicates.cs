@@ -122,18 +122,16 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations
 		public override bool addAll(java.util.Collection a)
 		{
 			TdCollectionModifierNoDuplicates local = this;
+			bool added = false;
 			java.util.Iterator iterator = a.iterator();
 			while (iterator.hasNext())
 			{
 				dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation item = (dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.ITableDesignOperation)(object)iterator.next();
-				if (local.operationCollection.contains(item))
-				{
-					return false;
-				}
+				// Each operation goes through add, so one already present, in the collection or
+				// earlier in the argument, is skipped and the others are still added.
+				added = local.@add(item) || added;
 			}
-			// Duplicates within the argument itself are not checked here, only against existing
-			// contents.
-			return local.operationCollection.addAll(a);
+			return added;
 		}
 
 		[LineNumberTable(82), SignatureAttribute("(Ljava/util/Collection<*>;)Z"), MethodImpl(MethodImplOptions.NoInlining)]
