@@ -1,3 +1,4 @@
+using System.Linq;
 using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.@event;
 using dramevel.ip.bi.@base.service.connection.impl;
@@ -277,6 +278,24 @@ namespace Program.Tests.Dramevelipbi017
             var repeated = new dramevel.ip.bi.bicsmodules.tabledesign.api.manager.operations.TdOperationCollectionSilent();
             Assert.True(repeated.addAll(java.util.Arrays.asList(new object[] { columns, columns })));
             Assert.Equal(1, repeated.size());
+        }
+
+        // Lowercase String on the rows: its first member, lower1, crossed with the key figure Integer.
+        [Fact]
+        public void ATupleCombinationOfNaturalMembersAloneNamesThoseMembers()
+        {
+            IQueryView queryView = OpenSampleQueryView(CreateApplication());
+            queryView.getRowsAxis().getCharacteristics().add(queryView.getCharacteristics().get(4));
+            var tdm = (TableDesignManager)TableDesignOf(queryView);
+            tdm.getMatrix();
+            var lower1 = ((dramevel.ip.bi.bics.dataaccess.consumer.queryview.resultset.IRsAxisTupleElement)queryView.getResultSet().getRowsAxis().getTuple(0).getElement(0)).getCharacteristicMember();
+            var members = java.util.Arrays.asList(new object[] { lower1, KeyFigure(queryView, "INTEGER") });
+
+            foreach (var type in new[] { TableDesignSemanticTupleType.TUPLE_COMBINATION_EXACT, TableDesignSemanticTupleType.TUPLE_COMBINATION, TableDesignSemanticTupleType.TUPLE_COMBINATION_CONSECUTIVE })
+            {
+                string address = tdm.getAddressManager().createTupleCombination(type, members).getAddress().ToString();
+                Assert.Equal(new[] { "INTEGER", "lower1" }, address.Trim('[', ']').Split(new[] { ", " }, System.StringSplitOptions.None).OrderBy(name => name, System.StringComparer.Ordinal));
+            }
         }
     }
 }

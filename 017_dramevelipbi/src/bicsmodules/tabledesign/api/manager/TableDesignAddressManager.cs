@@ -310,18 +310,18 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 				arrayList4.add(AbstractTdTupleElementNatural.getInstance(characteristicMember));
 			}
 			// The natural consecutive type uses only the natural elements. The other three types
-			// also take the first virtual element.
+			// also take the first virtual element, or none when all members are natural.
 			TableDesignSemanticLine result;
 			if (tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION_EXACT))
 			{
-				TdTupleLine value2 = new TdTupleLine(arrayList4, (ITdVirtualTupleElement)arrayList3.get(0));
+				TdTupleLine value2 = new TdTupleLine(arrayList4, arrayList3.isEmpty() ? null : (ITdVirtualTupleElement)arrayList3.get(0));
 				result = new TableDesignSemanticLine(this.tableDesignManager, value2);
 			}
 			else
 			{
 				if (tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION_CONSECUTIVE))
 				{
-					TdTupleCombinationConsecutive value3 = new TdTupleCombinationConsecutive(arrayList4, (ITdVirtualTupleElement)arrayList3.get(0));
+					TdTupleCombinationConsecutive value3 = new TdTupleCombinationConsecutive(arrayList4, arrayList3.isEmpty() ? null : (ITdVirtualTupleElement)arrayList3.get(0));
 					result = new TableDesignSemanticLine(this.tableDesignManager, value3);
 				}
 				else
@@ -335,7 +335,7 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.api.manager
 					{
 						if (tupleType.Equals(TableDesignSemanticTupleType.TUPLE_COMBINATION))
 						{
-							TdTupleCombination value5 = new TdTupleCombination(arrayList4, (ITdVirtualTupleElement)arrayList3.get(0));
+							TdTupleCombination value5 = new TdTupleCombination(arrayList4, arrayList3.isEmpty() ? null : (ITdVirtualTupleElement)arrayList3.get(0));
 							result = new TableDesignSemanticLine(this.tableDesignManager, value5);
 						}
 						else
