@@ -16,6 +16,7 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using Xunit;
 
@@ -206,6 +207,26 @@ namespace Program.Tests.Dramevelipbi017
             var tuple = new TdTupleLine(Elements(month, AbstractTdTupleElementNatural.getInstance("202401", null, true, month)), null);
             string xml = WriteAddress(tuple).Replace("type=\"TUPLE_ELEMENT\"", "type=\"HEADERLINE\"");
             Assert.Throws<java.lang.UnsupportedOperationException>(() => ReadLine(xml));
+        }
+
+        // A removal through the map or its entry iterator takes out the axis just returned and
+        // leaves the other one to come next.
+        [Fact]
+        public void AnAxisRemovedFromAnAxisMapIsGoneAndTheOtherAxisStays()
+        {
+            var map = new AxisMap();
+            map.put(TdAxis.ROWS, "rows");
+            map.put(TdAxis.COLUMNS, "columns");
+            Assert.Equal("rows", map.remove(TdAxis.ROWS));
+            Assert.Null(map.get(TdAxis.ROWS));
+            Assert.Equal("columns", map.get(TdAxis.COLUMNS));
+            map.put(TdAxis.ROWS, "rows");
+            java.util.Iterator entries = map.entrySet().iterator();
+            entries.next();
+            entries.remove();
+            Assert.Same(TdAxis.COLUMNS, ((java.util.MapEntry)entries.next()).getKey());
+            Assert.Equal(1, map.size());
+            Assert.Equal("columns", map.get(TdAxis.COLUMNS));
         }
 
         [Fact]

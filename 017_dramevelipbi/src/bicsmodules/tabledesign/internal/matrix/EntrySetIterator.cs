@@ -41,10 +41,12 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
                   this.index = null;
                }
 
-               return AxisMap.EntrySet.getMap(this.entrySet).getEntry(TdAxis.ROWS);
+               this.value = AxisMap.EntrySet.getMap(this.entrySet).getEntry(TdAxis.ROWS);
+               return (MapEntry) this.value;
             } else {
                this.index = null;
-               return AxisMap.EntrySet.getMap(this.entrySet).getEntry(TdAxis.COLUMNS);
+               this.value = AxisMap.EntrySet.getMap(this.entrySet).getEntry(TdAxis.COLUMNS);
+               return (MapEntry) this.value;
             }
          }
       }
@@ -58,10 +60,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix {
       }
 
       public void remove() {
-         // Removes the entry that would be returned next, not the one last returned by next, and
-         // does nothing once the iteration is finished.
-         if (this.index != null) {
-            this.entrySet.remove(this.index);
+         // Removes the entry last returned by next, and does nothing before the first next.
+         if (this.value != null) {
+            this.entrySet.remove(this.value);
          }
       }
    }
