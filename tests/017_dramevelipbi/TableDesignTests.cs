@@ -87,6 +87,20 @@ namespace Program.Tests.Dramevelipbi017
             Assert.Contains("<LINE_ADDRESS_NUMBER>2</LINE_ADDRESS_NUMBER>", xml);
         }
 
+        // A general point on a static cell's two lines is written as another kind, so a set
+        // keeps both.
+        [Fact]
+        public void AStaticCellAndAGeneralPointOnItsLinesStayTwo()
+        {
+            TdStaticPointAddress cell = TdStaticPointAddress.getInstance(2, 5);
+            var point = new TdPointAddress(cell.getPrimaryLine(null), cell.getSecondaryLine(null));
+            Assert.NotEqual(WriteAddress(cell), WriteAddress(point));
+            var points = new java.util.HashSet();
+            points.add(cell);
+            points.add(point);
+            Assert.Equal(2, points.size());
+        }
+
         [Fact]
         public void ADataCellReadsBackEqualToTheOneWritten()
         {

@@ -139,9 +139,9 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point
 			{
 				return false;
 			};
-			// Any subclass compares equal to another holding the same two lines, so a static point
-			// and another point kind with equal lines are equal.
-			if(!(obj is dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.point.AbstractTdPointAddress))
+			// Only a point of the same class is equal, so a static point and another point kind
+			// with equal lines differ.
+			if(this.getClass() != global::java.lang.Object.instancehelper_getClass(obj))
 			{
 				return false;
 			};
