@@ -2,17 +2,20 @@ using dramevel.ip.bi.@base.application;
 using dramevel.ip.bi.@base.service.connection.impl;
 using dramevel.ip.bi.@base.service.session;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
+using dramevel.ip.bi.bics.dataaccess.consumer.impl.queryview;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.selector;
 using dramevel.ip.bi.@base.application.service;
 using dramevel.ip.bi.@base.application.service.rfcproxy;
+using dramevel.ip.bi.bics.dataaccess.consumer.selector;
+using dramevel.ip.bi.bics.dataaccess.provider.selector.optional;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
 {
     /// <summary>
-    /// A characteristic's member sorting, on a query view that an application opens over the
-    /// relational sample source.
+    /// A characteristic's member sorting and member access, on a query view that an application
+    /// opens over the relational sample source.
     /// </summary>
     public class SelectorCharacteristicTests
     {
@@ -72,6 +75,19 @@ namespace Program.Tests.Dramevelipbi017
 
             Assert.True(list.contains(member));
             Assert.True(list.remove(member));
+        }
+
+        [Fact]
+        public void InPostedValuesModeWithNoRestrictingSelectionTheProviderGivesEveryMember()
+        {
+            IQvCharacteristic characteristic = OpenSampleCharacteristic();
+            ((IInfoObjectMemberAccessor)characteristic).setMemberAccessMode(dramevel.ip.bi.bics.dataaccess.consumer.impl.selector.AccessMode.MODE_POSTED_VALUES);
+            var provider = (IProviderMemberAccessSupport)((IObjectProviderAccess)characteristic).getProviderObject();
+
+            int all = provider.getMembers(0).size();
+
+            Assert.NotEqual(0, all);
+            Assert.Equal(all, provider.getMembers().size());
         }
     }
 }

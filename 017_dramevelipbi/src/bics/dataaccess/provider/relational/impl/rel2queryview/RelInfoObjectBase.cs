@@ -329,8 +329,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                         }
                     }
                     // With no restricting selection, or an empty result, posted-values mode falls
-                    // back to every cached member. The no-argument getMembers returns an empty
-                    // list in this case instead.
+                    // back to every cached member.
                     return membersList;
                 case 1:
                     // The size test uses the map while the slice comes from the list; both are
@@ -545,8 +544,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                 queryView.readMembers(this, null, null);
                 hasAllMembers = true;
             }
-            // Unlike getMembers(int), this overload applies no limit and returns an empty list in
-            // posted-values mode when nothing in the current result is restricted.
+            // Unlike getMembers(int), this overload applies no limit.
             switch (getAccessModeOrdinals()[getMemberAccessMode().ordinal()]) {
                 case 2:
                     if (!(this is RelStructure)) {
@@ -555,7 +553,7 @@ namespace dramevel.ip.bi.bics.dataaccess.provider.relational.impl.rel2queryview 
                                     && !componentMembers.isEmpty())) {
                             return componentMembers;
                         }
-                        return global::java.util.Collections.emptyList();
+                        return membersList;
                     }
                     return membersList;
                 case 1:
