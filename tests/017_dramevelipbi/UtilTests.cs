@@ -2,6 +2,7 @@ using dramevel.ip.bi.@base.application.@base;
 using dramevel.ip.bi.@base.service.cache.impl;
 using dramevel.ip.bi.@base.service.formatter.impl;
 using dramevel.ip.bi.util;
+using dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base;
 using Xunit;
 using Version = dramevel.ip.bi.@base.application.service.version.impl.Version;
 
@@ -81,6 +82,15 @@ namespace Program.Tests.Dramevelipbi017
 
             // 26 hours, 2 minutes and 3 seconds.
             Assert.Equal("26:02:03", factory.createTimeSpanFormatter().formatObject(new java.lang.Long(93723000L)));
+        }
+
+        [Fact]
+        public void ATimeSpanOfSixtyHoursOrMoreKeepsItsHoursInTheBackendsHhmmssForm()
+        {
+            // 61 hours, 2 minutes and 3 seconds.
+            long span = 219723000L;
+            Assert.Equal(610203, RsbolConverter.timeSpanToInt(span));
+            Assert.Equal(span, RsbolConverter.intToTimeSpan(RsbolConverter.timeSpanToInt(span)));
         }
 
         [Fact]

@@ -266,8 +266,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			if(millis==0) return 0;
 			long minutes=millis/60;
 			long hours=minutes/60;
-			// Hours are kept modulo 60, so 61 hours encodes as 1.
-			hours=hours%60;
 			minutes=minutes%60;
 			millis=millis%60;
 			return (int)(hours*10000+minutes*100+millis);
