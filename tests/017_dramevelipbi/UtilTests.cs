@@ -91,6 +91,8 @@ namespace Program.Tests.Dramevelipbi017
             long span = 219723000L;
             Assert.Equal(610203, RsbolConverter.timeSpanToInt(span));
             Assert.Equal(span, RsbolConverter.intToTimeSpan(RsbolConverter.timeSpanToInt(span)));
+            // 700 hours, past what milliseconds in an int hold.
+            Assert.Equal(2520000000L, RsbolConverter.intToTimeSpan(7000000));
         }
 
         [Fact]

@@ -67,8 +67,7 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.@base
 			int hours=intValue/10000;
 			int minutes=(intValue-hours*10000)/100;
 			int seconds=intValue%100;
-			// Evaluated in int before widening, so spans above roughly 596 hours overflow.
-			return ((hours*60+minutes)*60+seconds)*1000;
+			return ((hours*60+minutes)*60+seconds)*1000L;
 		}
 		
 		public static Presentation PresentationRsbolToBics(int presentation)
