@@ -85,12 +85,11 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.designtime.selection
 				}
 				else
 				{
-					// NOT_EQUAL, NOT_BETWEEN and NOT_CONTAINS_PATTERN return without error but are
-					// kept only in the field, not in OPERATOR; getOperator prefers the field, so
-					// the two can disagree. Any other operator throws after the field has already
-					// changed.
+					// NOT_EQUAL, NOT_BETWEEN and NOT_CONTAINS_PATTERN are stored as NE, NB and NP.
+					// Any other operator throws after the field has already changed.
 					if (@operator == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_EQUAL || @operator == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_BETWEEN || @operator == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_CONTAINS_PATTERN)
 					{
+						state.set("OPERATOR", @operator == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_EQUAL ? "NE" : @operator == dramevel.ip.bi.bics.dataaccess.@base.constants.Selection.RangeOperator.NOT_BETWEEN ? "NB" : "NP");
 						return;
 					}
 					dramevel.ip.bi.bics.dataaccess.resource.impl.bi.exceptions.BicsResourceBwRuntimeException.hst();
