@@ -189,8 +189,6 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
         })]
         public virtual IProviderQvStructureMember getStructureMember(IProviderQvStructure structure)
         {
-            // The second member is checked only when the first exists, so a cell with just the
-            // second member always returns null here.
             bool hasMember1 = this.structureMember_1 != null;
             if (hasMember1)
             {
@@ -201,14 +199,14 @@ namespace dramevel.ip.bi.bics.dataaccess.resource.impl.bi.queryview
                 {
                     return this.structureMember_1;
                 }
-                bool hasMember2 = this.structureMember_2 != null;
-                if (hasMember2)
+            }
+            bool hasMember2 = this.structureMember_2 != null;
+            if (hasMember2)
+            {
+                bool isMember2 = this.structureMember_2.getInfoObject() == structure;
+                if (isMember2)
                 {
-                    bool isMember2 = this.structureMember_2.getInfoObject() == structure;
-                    if (isMember2)
-                    {
-                        return this.structureMember_2;
-                    }
+                    return this.structureMember_2;
                 }
             }
             return null;
