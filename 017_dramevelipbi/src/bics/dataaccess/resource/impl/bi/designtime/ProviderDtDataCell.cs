@@ -120,12 +120,10 @@ internal sealed partial class ProviderDtDataCell : java.lang.Object, IProviderDt
             {
                  return structureMember1;
             }
-            // The second member is only checked when the first is non-null, so a cell with just
-            // structureMember2 set always returns null here.
-            if (structureMember2 != null && structureMember2.getInfoObject() == (object) providerDtStructure)
-            {
-                 return structureMember2;
-            }
+        }
+        if (structureMember2 != null && structureMember2.getInfoObject() == (object) providerDtStructure)
+        {
+             return structureMember2;
         }
         return null;
     }
