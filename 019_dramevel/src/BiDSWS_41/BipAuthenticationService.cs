@@ -73,7 +73,7 @@ namespace BiDSWS_41
                     var openIdLogonTokenUrl = GetRestLogonLogoffUrl(boeSystemInfo, OpenIDLogonTokenEndPoint);
                     _logonToken = GetOpenIdLogonToken(this.OpenIdBrowserLogonUrl, openIdLogonTokenUrl, sessionPrivateKey);
                     LogonToken = _logonToken;
-                    LogonTokenRetrieved = true;
+                    LogonTokenRetrieved = !string.IsNullOrWhiteSpace(_logonToken);
                 }
             }
         }
@@ -140,8 +140,8 @@ namespace BiDSWS_41
                     break;
                 }
             }
-            // Returns an empty string on timeout; the caller still sets LogonTokenRetrieved to
-            // true in that case.
+            // Returns an empty string on timeout; the caller then leaves LogonTokenRetrieved
+            // false.
             return logonToken;
         }
 
