@@ -1,12 +1,18 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using BiExcelBase.formulas;
+using BiExcelBase.views.grid;
 using dramevel.ip.bi.formulas;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.excel.models;
+using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.utils.DateTimeFormatConverter;
 using DrameVel.Cof.Core.Main;
+using DrameVel.Cof.FrameworkExt.XLFormulaParser;
 using Xunit;
 
 namespace Program.Tests.BiExcelBase
@@ -141,6 +147,28 @@ namespace Program.Tests.BiExcelBase
 
             Assert.Equal(new EaUdfIsValidMember("DS_1", "Region", "South", null), south);
             Assert.NotEqual(new EaUdfIsValidMember("DS_1", "Region", "West", null), south);
+        }
+
+        /// <summary>A crosstab as far as a formula of its table design asks it for its cell's range.</summary>
+        public class FormulaGrid
+        {
+            public EaRange GetRangeFromCoordinates(int row, int column) => null;
+        }
+
+        [Fact]
+        public void RangeReferencesOfAFormulaKeepOtherWorkbooksWhenAskedAfterTheyWereLeftOut()
+        {
+            SpreadsheetSession.Start();
+            var model = new EaModelWbApplication(null);
+            var grid = InterfaceFake<IEaItemGrid>.Of(new FormulaGrid());
+            var formulas = new Dictionary<ICrModel, IEnumerable<GridFormula>>
+            {
+                { model, new[] { new GridFormula("TD_1", 0, 0, grid, "=A1+'[Book.xlsx]Data'!B2") } }
+            };
+            var extractor = new FormulasRangeReferencesExtractor(new AdvancedExcelFormulaParser());
+
+            Assert.Single(extractor.ExtractRanges(formulas).Single().Value);
+            Assert.Equal(2, extractor.ExtractRanges(formulas, false).Single().Value.Count);
         }
 
         /// <summary>

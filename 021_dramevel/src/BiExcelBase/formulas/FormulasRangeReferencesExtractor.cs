@@ -19,8 +19,8 @@ namespace BiExcelBase.formulas
         private readonly IFormulaRangeReferencesParser _parser;
 
         /// <summary>
-        /// The cache key holds the formula text but not the exclusion flag. A later call with a
-        /// different excludeRangesFromExternalWorkbooks therefore gets the first call's result.
+        /// The cache key holds the formula text but not the exclusion flag, so the cache keeps all
+        /// references and each call leaves out those of other workbooks as its flag asks.
         /// </summary>
         private readonly Dictionary<KeyValuePair<ICrModel, string>, IReadOnlyList<FormulaRangeReference>> _referencesCache =
             new Dictionary<KeyValuePair<ICrModel, string>, IReadOnlyList<FormulaRangeReference>>();
@@ -49,14 +49,14 @@ namespace BiExcelBase.formulas
                         if (!_referencesCache.TryGetValue(cacheKey, out rangesReferencedByFormula))
                         {
                             rangesReferencedByFormula = _parser.ExtractRangesFromFormula(gridFormula.Formula);
-                            if (excludeRangesFromExternalWorkbooks)
-                            {
-                                // References with an empty workbook name are the ones kept, so
-                                // only ranges in the current workbook remain.
-                                rangesReferencedByFormula = rangesReferencedByFormula
-                                    .Where(r => string.IsNullOrEmpty(r.Workbook)).ToList();
-                            }
                             _referencesCache.Add(cacheKey, rangesReferencedByFormula);
+                        }
+                        if (excludeRangesFromExternalWorkbooks)
+                        {
+                            // References with an empty workbook name are the ones kept, so
+                            // only ranges in the current workbook remain.
+                            rangesReferencedByFormula = rangesReferencedByFormula
+                                .Where(r => string.IsNullOrEmpty(r.Workbook)).ToList();
                         }
                     }
                     catch (Exception e)
