@@ -8,6 +8,7 @@ using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.common.connectivity.sytemInfos;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.utils;
 using dramevel.ip.bi.pioneer.excel.models;
 using dramevel.ip.bi.pioneer.excel.utils;
 using dramevel.ip.bi.pioneer.excel.utils.DateTimeFormatConverter;
@@ -147,6 +148,16 @@ namespace Program.Tests.BiExcelBase
 
             Assert.Equal(new EaUdfIsValidMember("DS_1", "Region", "South", null), south);
             Assert.NotEqual(new EaUdfIsValidMember("DS_1", "Region", "West", null), south);
+        }
+
+        [Fact]
+        public void GetInfoLabelGivesItsLabelAsAString()
+        {
+            var formula = new EaUdfGetInfoLabel("DataSourceName");
+
+            formula.GetValue();
+
+            Assert.Equal(CreValueType.String, formula.GetValueType());
         }
 
         /// <summary>A crosstab as far as a formula of its table design asks it for its cell's range.</summary>

@@ -102,7 +102,7 @@ public class EaUdfGetInfoLabel : EaUdfBase
                 // otherwise name a CreInfoFieldType member.
                 CreInfoFieldType aInfoFieldType = (CreInfoFieldType) Enum.Parse(typeof(CreInfoFieldType), mPropertyName.StringValue, true);
                 CurrentValue = CrInfoField.GetLabel(aInfoFieldType);
-                ValueType = CreValueType.Array;
+                ValueType = CreValueType.String;
             }
             catch (Exception)
             {
