@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using dramevel.ip.bi.analysis.api.main;
+using dramevel.ip.bi.formulas;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
 using dramevel.ip.bi.pioneer.core.utils;
@@ -96,6 +97,43 @@ namespace Program.Tests.BiExcelBase
             }
 
             Assert.Equal(new[] { "'Book1.xlsx'!PromptsMacro" }, excel.Macros);
+        }
+
+        /// <summary>A macro that reads a prompt's value of a data source as the first prompts are due.</summary>
+        public class VariableMacro
+        {
+            public object Value { get; private set; }
+
+            public object Run(object macro, object arg1 = null, object arg2 = null, object arg3 = null, object arg4 = null, object arg5 = null)
+            {
+                Value = new EaUdfGetBWVariableInfo("DS_9", "VAR_1", "Value").GetValue();
+                return true;
+            }
+        }
+
+        [Fact]
+        public void AVariableOfASourceTheWorkbookDoesNotHoldGivesValueErrorBeforeTheFirstPrompts()
+        {
+            SpreadsheetSession.Start();
+            var app = new EaModelWbApplication(null) { Workbook = new FakeWorkbook().AsWorkbook() };
+            app.AssignConnectivityContext(true);
+            app.RegisterCallback("BeforeFirstPromptsDisplay", "PromptsMacro");
+            var excel = new VariableMacro();
+            IXlApplication previous = EaSession.Instance.XlApplication;
+            CrModelApplication previousApp = CrSession.Instance.ActiveApplication;
+            EaSession.Instance.XlApplication = InterfaceFake<IXlApplication>.Of(excel);
+            CrSession.Instance.ActiveApplication = app;
+            try
+            {
+                app.AssignDpsCompletely(new List<string>(), CreWithVariablePrompt.No, false, out CrePromptShown _);
+            }
+            finally
+            {
+                EaSession.Instance.XlApplication = previous;
+                CrSession.Instance.ActiveApplication = previousApp;
+            }
+
+            Assert.Equal((int)EaXlOprErrValueEnum.ErrValue, Assert.IsType<EaExcelErrValue>(excel.Value).Value());
         }
     }
 }

@@ -154,11 +154,12 @@ namespace dramevel.ip.bi.formulas
             {
                 ICrDataProvider dp = null;
                 // During this callback the lookup skips the strict VerifyDp check and fetches the
-                // provider directly; CurrentValue is cleared so the error check below passes.
+                // provider directly; CurrentValue is cleared so the error check below passes, or
+                // is #VALUE! when no provider has the key, as VerifyDp gives then.
                 if (modelApplication.CallbackRunning == "BeforeFirstPromptsDisplay")
                 {
                     dp = GetModelWbApplication().DataProviderManager.GetDataProvider(_dpKey.DpKey);
-                    CurrentValue = null;
+                    CurrentValue = dp == null ? new EaExcelErrValue(EaXlOprErrValueEnum.ErrValue) : null;
                 }
                 else
                 {
