@@ -104,7 +104,7 @@ namespace dramevel.ip.bi.pioneer.excel.commands
                 ICrCommentBw crComment = eaItemGrid.DataProvider.Comments.FirstOrDefault(x => x is ICrCommentBw crCommentBw && crCommentBw.Row == row && crCommentBw.Column == column) as ICrCommentBw;
                 // The message says the comment was loaded with formatting and is shown as plain
                 // text, so saving the edit drops any formatting.
-                if (crComment?.MimeType == CrDocumentApplicationService.MimeType.TXT)
+                if (crComment?.MimeType == CrDocumentApplicationService.MimeType.HTML)
                 {
                     string message = CoLanguageOptions.GetLocalizedText("msg.CommentHtmlFormat", "The comment of cell '{0}' was loaded with formatted text. Plain text is displayed instead. When editing and saving any text formatting will be lost.", xlRange.Address);
                     EaSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Warning, message), null);
