@@ -1887,7 +1887,7 @@ namespace dramevel.ip.bi.pioneer.excel.main.xlcallback
                 return;
             }
 
-            var vendor = CrTypes.Instance.TryGetCrQvCharacteristic(commandContext.FirstView.ModelObject);
+            var vendor = CrTypes.Instance.TryGetCrQvCharacteristic(commandContext.FirstView?.ModelObject);
             bool dimSyncDependent = false;
             if (vendor != null)
             {
