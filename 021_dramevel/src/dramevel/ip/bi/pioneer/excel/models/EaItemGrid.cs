@@ -2034,7 +2034,7 @@ namespace dramevel.ip.bi.pioneer.excel.models
             SpecificLines.Clear();
         }
 
-        private void ValidateLines(IReadOnlyDictionary<int, List<INewLineCellInfo>> cellInfos, int line, int numberOfRows, ICollection<int> invalidLines, ICollection<int> validLines, bool cellsStrict)
+        private void ValidateLines(IReadOnlyDictionary<int, List<INewLineCellInfo>> cellInfos, int line, int numberOfRows, ICollection<int> validLines, ICollection<int> invalidLines, bool cellsStrict)
         {
             // Line indexes are grid rows. Subtracting the result row count gives the index in the
             // new-line grid. Lines without collected infos are skipped.
