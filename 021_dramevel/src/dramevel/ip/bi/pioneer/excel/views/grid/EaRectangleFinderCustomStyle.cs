@@ -21,12 +21,12 @@ namespace dramevel.ip.bi.pioneer.excel.views.grid
         }
 
         /// <summary>
-        /// Style numbers start at the list count, not at 1. With three styles, they get bytes 3, 4
-        /// and 5, and the render bytes must follow the same scheme.
+        /// Style numbers start at the list count, 1 after the empty style, so each style's byte is
+        /// its position in the list, as the render bytes give it.
         /// </summary>
         public void AddStyles(List<string> iCustomStyles)
         {
-            int styleOffset = iCustomStyles.Count;
+            int styleOffset = mXllRangesDefBytes.Count;
             for (int i = 0; i < iCustomStyles.Count; i++)
             {
                 // The cast to byte wraps once styleOffset plus i exceeds 255.
