@@ -1,5 +1,6 @@
 using dramevel.ip.bi.metadata;
 using dramevel.ip.bi.metadata.impl;
+using dramevel.ip.bi.web.metadata.v070;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
@@ -46,6 +47,12 @@ namespace Program.Tests.Dramevelipbi017
         public void AnItemWithoutParametersPassesWithoutAParameterList()
         {
             Assert.True(MdUtils.validateParameters(null, new MdItem((IMdModel)null), null, null));
+        }
+
+        [Fact]
+        public void ADistributionTypeIsFoundByItsNameInAnyCase()
+        {
+            Assert.Same(SharedMetadataParameter.DISTRIBUTION_TYPE_Value.F4_MAIL, SharedMetadataParameter.DISTRIBUTION_TYPE_Value.get("mail"));
         }
     }
 }

@@ -110,13 +110,13 @@ namespace dramevel.ip.bi.web.metadata.v070
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[global::IKVM.Attributes.LineNumberTable(new byte[] { 164, 124, 101, 97, 37, 37, 42 })]
 			[global::IKVM.Attributes.Modifiers(global::IKVM.Attributes.Modifiers.Public | global::IKVM.Attributes.Modifiers.Static | global::IKVM.Attributes.Modifiers.Final)]
-			public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.ACTION_TYPE_Value get(string name)
+			public static global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value get(string name)
 			{
 				object @object;
 				// The name is upper-cased with the English locale before lookup, so "mail", "Mail"
 				// and "MAIL" all find the same entry. An unknown name gives null.
 				@object = global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value.s_collection.get((object)global::java.lang.String.instancehelper_toUpperCase(name, global::java.util.Locale.ENGLISH));
-				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.ACTION_TYPE_Value)@object;
+				return (global::dramevel.ip.bi.web.metadata.v070.SharedMetadataParameter.DISTRIBUTION_TYPE_Value)@object;
 			}
 		}
 
