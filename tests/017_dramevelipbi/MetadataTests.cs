@@ -49,6 +49,16 @@ namespace Program.Tests.Dramevelipbi017
             Assert.True(MdUtils.validateParameters(null, new MdItem((IMdModel)null), null, null));
         }
 
+        // The selector view parameter offers selector views, a type of its own beside the
+        // selector's data provider.
+        [Fact]
+        public void TheSelectorViewParameterHelpsWithSelectorViews()
+        {
+            MdParameterF4Type f4 = SharedMetadataParameter.SELECTOR_VIEW.getF4Type();
+            Assert.NotSame(MdParameterF4Type.SELECTOR_DATAPROVIDER_REFERENCE, f4);
+            Assert.Equal("SELECTOR_VIEW_REFERENCE", f4.mapToConstant());
+        }
+
         [Fact]
         public void ADistributionTypeIsFoundByItsNameInAnyCase()
         {

@@ -131,10 +131,7 @@ namespace dramevel.ip.bi.metadata
             __SYSTEM_REFERENCE = create("SR", "SYSTEM_REFERENCE", true);
             __QUERY_REFERENCE = create("DQ_Q", true);
             __QUERY_VIEW_REFERENCE = create("DQ_V", true);
-            // "DS" is already registered above as SELECTOR_DATAPROVIDER_REFERENCE. This call
-            // therefore returns that same instance: its name "SELECTOR_VIEW_REFERENCE" is ignored,
-            // and both fields refer to one object.
-            __SELECTOR_VIEW_REFERENCE = create("DS", "SELECTOR_VIEW_REFERENCE", true);
+            __SELECTOR_VIEW_REFERENCE = create("DS_V", "SELECTOR_VIEW_REFERENCE", true);
             __INFOPROVIDER_REFERENCE = create("DQ_P", true);
             __COMMAND = create("CM", "COMMAND", true);
             __ESCAPED = create("ET", "ESCAPED", true);
