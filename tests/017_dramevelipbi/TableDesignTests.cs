@@ -3,6 +3,7 @@ using dramevel.ip.bi.@base.service.xml;
 using dramevel.ip.bi.bics.dataaccess.@base.constants;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.formula;
+using dramevel.ip.bi.bics.dataaccess.consumer.queryview.module.tabledesign.util;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.deserialize;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.address.line;
@@ -17,6 +18,8 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
 using Xunit;
 
@@ -315,6 +318,28 @@ namespace Program.Tests.Dramevelipbi017
                 }
                 return formula.Contains("|<") ? new Parsed(null, "no value") : new Parsed(formula, "variables");
             }
+        }
+
+        private sealed class OneCellGrid
+        {
+            public int getColumnCount() => 1;
+            public int getRowCount() => 1;
+        }
+
+        // A cell's text set twice: both operations stay applied, only the later one is in effect.
+        [Fact]
+        public void ACellsEffectiveOperationsLeaveOutThoseReplacedLater()
+        {
+            var tracker = new TdMxGridMatrixModificationTracker(InterfaceFake<ITdMatrixDimension>.Of(new OneCellGrid()));
+            java.lang.Class text = ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdCellText).TypeHandle);
+            var points = java.util.Collections.singletonList(new TdPoint(0, 0));
+            var first = new TdOperationCellObject(TdStaticPointAddress.getInstance(0, 0), text, new TdCellText("a"));
+            var second = new TdOperationCellObject(TdStaticPointAddress.getInstance(0, 0), text, new TdCellText("b"));
+            tracker.setCellObject(text, first, points);
+            tracker.setCellObject(text, second, points);
+            TdMxGridCell cell = tracker.getTdCell(0, 0, null);
+            Assert.Equal(new object[] { first, second }, cell.getAppliedOperations().toArray());
+            Assert.Equal(new object[] { second }, cell.getEffectiveOperations().toArray());
         }
 
         [Fact]

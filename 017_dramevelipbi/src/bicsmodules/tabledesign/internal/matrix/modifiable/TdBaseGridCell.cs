@@ -24,9 +24,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable
 		[global::IKVM.Attributes.LineNumberTable(42)]
 		public virtual global::java.util.List getEffectiveOperations()
 		{
-			// Returns the same applied operations as getAppliedOperations; both methods read one
-			// overlay list, so changing one without the other makes them disagree.
-			return overlay.getAppliedOperations();
+			// The applied operations less those replaced by a later one of the same type.
+			return overlay.getEffectiveOperations();
 		}
 		
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
