@@ -19,8 +19,10 @@ using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.parser;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.formulas.variable;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.lineextent;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.@object.text;
 using dramevel.ip.bi.bicsmodules.tabledesign.@internal.operation;
+using dramevel.ip.bi.bicsmodules.tabledesign.@internal.util.linecontainer;
 using Xunit;
 
 namespace Program.Tests.Dramevelipbi017
@@ -340,6 +342,21 @@ namespace Program.Tests.Dramevelipbi017
             TdMxGridCell cell = tracker.getTdCell(0, 0, null);
             Assert.Equal(new object[] { first, second }, cell.getAppliedOperations().toArray());
             Assert.Equal(new object[] { second }, cell.getEffectiveOperations().toArray());
+        }
+
+        // A row's extent set twice: only the later one is in effect.
+        [Fact]
+        public void ALinesEffectiveOperationsLeaveOutThoseReplacedLater()
+        {
+            var tracker = new TdMxGridMatrixModificationTracker(InterfaceFake<ITdMatrixDimension>.Of(new OneCellGrid()));
+            java.lang.Class extent = ikvm.runtime.Util.getClassFromTypeHandle(typeof(TdLineExtent).TypeHandle);
+            var first = new TdOperationLineObject(new TdHeaderLine(TdAxis.ROWS), extent, new TdLineExtent(10));
+            var second = new TdOperationLineObject(new TdHeaderLine(TdAxis.ROWS), extent, new TdLineExtent(20));
+            tracker.setLineObject(extent, first, new TdLineRangeContainer(0, TdAxis.ROWS));
+            tracker.setLineObject(extent, second, new TdLineRangeContainer(0, TdAxis.ROWS));
+            TdMxGridLine line = tracker.getTdLine(TdAxis.ROWS, 0, null);
+            Assert.Equal(new object[] { first, second }, line.getAppliedOperations().toArray());
+            Assert.Equal(new object[] { second }, line.getEffectiveOperations().toArray());
         }
 
         [Fact]

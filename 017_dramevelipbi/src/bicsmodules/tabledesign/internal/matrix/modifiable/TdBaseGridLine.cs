@@ -51,8 +51,8 @@ namespace dramevel.ip.bi.bicsmodules.tabledesign.@internal.matrix.modifiable {
             "ss/line/ITdLineAddress;*>;>;")]
         [IKVM.Attributes.LineNumberTableAttribute(36)]
         public virtual java.util.List getEffectiveOperations() {
-            // Currently returns the same list as getAppliedOperations.
-            return this.overlay.getAppliedOperations();
+            // The applied operations less those replaced by a later one of the same type.
+            return this.overlay.getEffectiveOperations();
         }
     }
 }
