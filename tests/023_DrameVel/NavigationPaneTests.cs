@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using dramevel.ip.bi.bics.dataaccess.consumer.queryview;
 using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.views;
+using dramevel.ip.bi.pioneer.controls.DragDropPane;
 using dramevel.ip.bi.pioneer.controls.NavigationPane;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.views;
 using Syncfusion.Windows.Forms.Tools;
 using Xunit;
 
@@ -38,6 +41,16 @@ namespace Program.Tests.BiControls
 
         private sealed class CommandManager : CoCommandManager
         {
+        }
+
+        /// <summary>
+        /// The sheet under the drag pane: every point lies in one cell, whose view is the test's.
+        /// </summary>
+        public sealed class Sheet
+        {
+            public ICoSelectable View;
+            public Rectangle CellBorderAt(int x, int y) => new Rectangle(0, 0, 20, 10);
+            public ICoSelectable ViewAt(int x, int y) => View;
         }
 
         private readonly CrQueryView _query = ControlsSession.OpenQuery();
@@ -151,6 +164,23 @@ namespace Program.Tests.BiControls
 
             Assert.Equal(DragDropEffects.Move | DragDropEffects.Scroll, tree.DropEffects(FromTree(CnNavigationPane.COLUMNS)));
             Assert.Equal(DragDropEffects.None, tree.DropEffects(FromTree(tree.ID)));
+        }
+
+        [Fact]
+        public void DraggingOverAViewThatTakesNoPasteRefusesTheDrop()
+        {
+            var processor = new CommandManager().MainCommandProcessor;
+            processor.EndInit();
+            var pane = new CnDragDropPane
+            {
+                CommandProcessor = processor,
+                GridMetadataProvider = InterfaceFake<ICrSheetMetadataProvider>.Of(new Sheet { View = new CrView() }),
+            };
+            var e = new DragEventArgs(null, 0, 5, 5, DragDropEffects.All, DragDropEffects.Copy);
+
+            pane.OnDragOver(pane.ItemPane, e);
+
+            Assert.Equal(DragDropEffects.None, e.Effect);
         }
     }
 }

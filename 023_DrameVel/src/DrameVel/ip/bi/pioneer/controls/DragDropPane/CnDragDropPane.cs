@@ -1233,10 +1233,10 @@ namespace dramevel.ip.bi.pioneer.controls.DragDropPane
                     //In BiDash mode, the service request call to determine the Paste Locations
                     // is quite time consuming. 
                     mCurrentView = mSheetMetadataProvider.ViewAt(e.X, e.Y);
-                    // With no view under the cursor, mCurrentView becomes null and the marker is
+                    // With no view under the cursor, or one that takes no paste, the marker is
                     // cleared in the else branch below. lAllowedPasteLocations keeps its old
                     // value.
-                    if (mCurrentView != null)
+                    if (mCurrentView is ICoPasteable)
                     {
                         CoPasteInfo lPasteInfo = new CoPasteInfo();
                         lPasteInfo.SourceContext = mCommandProcessor.CommandManager.Dragboard;
