@@ -97,6 +97,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     string folderName;
                     ICrPQuerytInfoObjectWrap infoWrap = null;
                     CoOpenTreeNode folderNode;
+                    CoOpenTreeNode existingObject = null;
                     if (save)
                     {
                         CoOpenTreeNode saveNode = _objectPath[_objectPath.Count - 1];
@@ -106,7 +107,6 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                         // With a one-element path the new object goes into the model's root
                         // folder.
                         folderNode = _objectPath.Count > 1 ? _objectPath[_objectPath.Count - 2] : model.GetRootFolder();
-                        CoOpenTreeNode existingObject = null;
                         string id = (model as IBoeBrowsingModel)?.GetObjectId(folderText, _appModel.Document.Extension, _objectPath);
 
                         List<CoOpenTreeNode> nodes = null;
@@ -149,22 +149,6 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                             return true;
                         }
 
-                        if (existingObject != null)
-                        {
-                            try
-                            {
-                                // SkipUpdate suppresses tree refreshes while the model changes;
-                                // the finally block resets it even when the delete throws, so the
-                                // tree is never left frozen.
-                                dialog.CurrentOpenTreeControl.SkipUpdate = true;
-                                model.DeleteNode(existingObject);
-                            }
-                            finally
-                            {
-                                dialog.CurrentOpenTreeControl.SkipUpdate = false;
-                            }
-                        }
-
                         try
                         {
                             dialog.CurrentOpenTreeControl.SkipUpdate = true;
@@ -204,6 +188,24 @@ namespace dramevel.ip.bi.pioneer.controls.commands
                     infoWrap.Description = _objectDescription;
 
                     boeHandler.Update(infoWrap);
+
+                    // A replaced view is deleted only once its replacement is written, so a failed
+                    // save keeps it.
+                    if (existingObject != null)
+                    {
+                        try
+                        {
+                            // SkipUpdate suppresses tree refreshes while the model changes;
+                            // the finally block resets it even when the delete throws, so the
+                            // tree is never left frozen.
+                            dialog.CurrentOpenTreeControl.SkipUpdate = true;
+                            model.DeleteNode(existingObject);
+                        }
+                        finally
+                        {
+                            dialog.CurrentOpenTreeControl.SkipUpdate = false;
+                        }
+                    }
 
                     var doneMessage = CoLanguageOptions.GetLocalizedText("msg.SaveAnalysisViewSucceeded", "Successfully saved Analysis View") + " " + _objectName;
                     CnSession.Instance.Messenger.Add(new CoMessengerConfig(CoeMessageType.Success, doneMessage));
