@@ -23,7 +23,7 @@ namespace dramevel.ip.bi.pioneer.controls.commands
         protected override void Init(string iName, int iIconId, string iText)
         {
             base.Init(iName, iIconId, iText);
-            // Targets the member axis, so added values go to the filter rather than rows or
+            // Targets the filter axis, so added values go to the filter rather than rows or
             // columns.
             this.pAxis = dramevel.ip.bi.pioneer.core.commands.CrCommandNavAdd.Axis.Filter;
         }
