@@ -108,6 +108,20 @@ namespace Program.Tests.BiCore
         }
 
         [Fact]
+        public void ACommandRunsToItsEndWhereNoOfficeApplicationProfilesIt()
+        {
+            var processor = NewProcessor();
+            processor.EndInit();
+            new ModelApplicationTests.HostApplication().AssignConnectivityContext();
+            CrCofGlobals.CofApplication = null;
+            int runs = ChangeCommand.Runs;
+
+            processor.DoExecuteCommand(processor.GetCommand("Change"), null);
+
+            Assert.Equal(runs + 1, ChangeCommand.Runs);
+        }
+
+        [Fact]
         public void ACommandIsDroppedWhileTheProcessorIsStillInitializing()
         {
             var processor = NewProcessor();

@@ -210,8 +210,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
                 }
             }
 
-            // Unlike the other calls, this assumes CofApplication is non-null.
-            using (CrCofGlobals.CofApplication.ProfilingService?.Start(this, ProfilingTimeType.Rendering, " Update UI"))
+            using (CrCofGlobals.CofApplication?.ProfilingService?.Start(this, ProfilingTimeType.Rendering, " Update UI"))
             {
                 base.OnProcessingFinished(eventArgs);
             }
