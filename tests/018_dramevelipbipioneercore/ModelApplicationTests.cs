@@ -14,6 +14,7 @@ using dramevel.ip.bi.pioneer.core.Connections.File.Csv;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.serializing;
 using dramevel.ip.bi.pioneer.core.ui;
@@ -65,6 +66,16 @@ namespace Program.Tests.BiCore
         internal class HostApplication : CrModelApplication
         {
             public override string[] GetRangeList(string startsWith) => new string[0];
+        }
+
+        /// <summary>
+        /// An item of the workbook, such as a crosstab.
+        /// </summary>
+        private sealed class Item : CrModelItem
+        {
+            public Item(ICrModel parent, string key) : base(parent, key)
+            {
+            }
         }
 
         /// <summary>
@@ -207,6 +218,26 @@ namespace Program.Tests.BiCore
             IVariableContainerBase container = ((ISelectorServiceDescriptionGeneric)copy.getServiceDescription()).getVariableContainer();
             Assert.NotNull(container);
             Assert.NotSame(((ISelectorServiceDescriptionGeneric)queryView.getServiceDescription()).getVariableContainer(), container);
+        }
+    
+        /// <summary>
+        /// A container that is deleted, as when the application restarts, deletes its items and
+        /// takes them out of the item manager.
+        /// </summary>
+        [Fact]
+        public void ADeletedContainerDeletesItsItemsAndTakesThemOutOfTheItemManager()
+        {
+            CrSession.SetInstance(new HostSession());
+            var application = new HostApplication();
+            application.AssignConnectivityContext();
+            CrItemManager items = application.ItemManager;
+            var container = new CrItemContainer(items, CrItemContainer.DEFAULT);
+            items.AddContainer(CrItemContainer.DEFAULT, container);
+            items.AddItem(new Item(items, "Crosstab1"), CrItemContainer.DEFAULT);
+
+            container.Delete();
+
+            Assert.Null(items.GetItem("Crosstab1"));
         }
     }
 }

@@ -40,11 +40,11 @@ namespace dramevel.ip.bi.pioneer.core.models.items
             // Release empties ItemList, so the items are deleted from the copy taken just before.
             if (!Deleted)
             {
-                Release();
-
                 // Item deletion can change the list, so iterating over a snapshot avoids modifying
                 // it during enumeration.
                 var loItemList = new List<CrModelItem>(ItemList);
+                Release();
+
                 foreach (var loItem in loItemList)
                 {
                     loItem.Delete();
