@@ -4,6 +4,7 @@ using dramevel.ip.bi.pioneer.common.commands;
 using dramevel.ip.bi.pioneer.common.main;
 using dramevel.ip.bi.pioneer.core.commands;
 using dramevel.ip.bi.pioneer.core.main;
+using dramevel.ip.bi.pioneer.core.pasting;
 using DrameVel.Cof.Core.Main;
 using Xunit;
 
@@ -80,6 +81,28 @@ namespace Program.Tests.BiCore
             }
         }
 
+        /// <summary>
+        /// The clipboard paste, without the base's subscription to the framework-wide event.
+        /// </summary>
+        [Serializable]
+        private sealed class PasteCommand : CrCommandClipboardPaste
+        {
+            public PasteCommand(CoCommandProcessor processor) : base(processor)
+            {
+            }
+
+            protected override void Init(string name, int iconId, string text)
+            {
+                Name = name;
+                Text = text;
+                IconId = iconId;
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+            }
+        }
+
         private static CoCommandProcessor NewProcessor()
         {
             var session = new ModelApplicationTests.HostSession();
@@ -119,6 +142,18 @@ namespace Program.Tests.BiCore
             processor.DoExecuteCommand(processor.GetCommand("Change"), null);
 
             Assert.Equal(runs + 1, ChangeCommand.Runs);
+        }
+
+        [Fact]
+        public void APasteCommandThatReadsTheClipboardIsClonedWithItsProvider()
+        {
+            var processor = NewProcessor();
+            var paste = new PasteCommand(processor) { SelectorPasteProvider = new CrWindowsClipboardManager() };
+            processor.AddCommand(paste);
+
+            var clone = (CrCommandClipboardPaste)processor.GetCommandClone(paste.Name);
+
+            Assert.IsType<CrWindowsClipboardManager>(clone.SelectorPasteProvider);
         }
 
         [Fact]

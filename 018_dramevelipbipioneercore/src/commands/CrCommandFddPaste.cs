@@ -19,6 +19,7 @@ namespace dramevel.ip.bi.pioneer.core.commands
   /// Clipboard manager that returns fixed text given at construction instead of reading the Windows
   /// clipboard.
   /// </summary>
+  [Serializable]
   public class CrFddClipboardManager : CrWindowsClipboardManager {
 
     string mText;

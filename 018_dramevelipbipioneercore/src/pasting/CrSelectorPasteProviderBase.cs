@@ -3,6 +3,7 @@ using dramevel.ip.bi.pioneer.core.selector;
 
 namespace dramevel.ip.bi.pioneer.core.pasting
 {
+    [Serializable]
     public abstract class CrSelectorPasteProviderBase : ICrSelectorPasteProvider
     {
         protected string _textFromSource;

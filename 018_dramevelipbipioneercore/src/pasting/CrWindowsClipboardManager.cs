@@ -17,6 +17,7 @@ namespace dramevel.ip.bi.pioneer.core.pasting
             string GetText();
         }
 
+        [Serializable]
         private class SystemWindowsFormsClipboardWrapper : IClipboard
         {
             private SystemWindowsFormsClipboardWrapper()
@@ -25,8 +26,8 @@ namespace dramevel.ip.bi.pioneer.core.pasting
             }
 
             /// <summary>
-            /// A single shared wrapper. The Windows Forms clipboard calls themselves expect an STA
-            /// thread.
+            /// A single shared wrapper; a deserialized provider holds a copy that calls the same
+            /// clipboard. The Windows Forms clipboard calls themselves expect an STA thread.
             /// </summary>
             private static SystemWindowsFormsClipboardWrapper _instance = new SystemWindowsFormsClipboardWrapper();
 
