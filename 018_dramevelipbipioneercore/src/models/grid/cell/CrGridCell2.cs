@@ -303,8 +303,9 @@ namespace dramevel.ip.bi.pioneer.core.models.grid.cell
                 throw new System.ArgumentException(String.Format("GridRow must be non negative but is {0}", lGridRow));
             }
             // Both bounds are checked before the new-line test, so an out-of-range row throws
-            // rather than being counted as a new line.
-            if (lGridRow >= lRowsCount)
+            // rather than being counted as a new line; with the new-lines service active, the new
+            // lines lie past the row count and have no upper bound here.
+            if (lGridRow >= lRowsCount && !CrNewLinesCheckService.IsNewLinesCheckServiceSupportedAndActive(Grid))
             {
                 throw new System.ArgumentException(String.Format("GridRow must not exceed total number of lines but is {0}", lGridRow));
             }
