@@ -14,6 +14,7 @@ using dramevel.ip.bi.pioneer.core.Connections.File.Csv;
 using dramevel.ip.bi.pioneer.common.connectivity;
 using dramevel.ip.bi.pioneer.core.main;
 using dramevel.ip.bi.pioneer.core.models;
+using dramevel.ip.bi.pioneer.core.models.DimensionSynchronization;
 using dramevel.ip.bi.pioneer.core.models.items;
 using dramevel.ip.bi.pioneer.core.selector;
 using dramevel.ip.bi.pioneer.core.serializing;
@@ -238,6 +239,25 @@ namespace Program.Tests.BiCore
             container.Delete();
 
             Assert.Null(items.GetItem("Crosstab1"));
+        }
+    
+        /// <summary>
+        /// Two queries of one HANA system, reached over HTTP, are one system: the dimension
+        /// synchronization links their dimensions even where it links none across systems.
+        /// </summary>
+        [Fact]
+        public void TheDimensionsOfTwoQueriesOfOneHanaSystemAreLinked()
+        {
+            var source = OpenCsvQuery();
+            var target = CrSession.Instance.ActiveApplication.DataProviderManager.CreateDataProvider("DS_2");
+            target.SetDataSourceInfo(new CoDataSourceInfo("sales.csv") { Name = "sales.csv", Type = "Cube", SystemInfo = source.DataSourceInfo.SystemInfo });
+            target.AssignQueryViewPrepare(false);
+            ((CoDataSourceInfo)source.DataSourceInfo).SystemInfo = new CoHttpSystemInfo("http://hana1:8000");
+            ((CoDataSourceInfo)target.DataSourceInfo).SystemInfo = new CoHttpSystemInfo("http://hana1:8000");
+
+            var match = new CrDimensionSyncHelper().GetMatchingCharacteristic(source.CrQueryView.GetCharacteristic("Region"), target);
+
+            Assert.Same(target, match?.DataProvider);
         }
     }
 }

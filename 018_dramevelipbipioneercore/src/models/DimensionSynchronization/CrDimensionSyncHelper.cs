@@ -132,12 +132,15 @@ namespace dramevel.ip.bi.pioneer.core.models.DimensionSynchronization
 
             switch (firstSystem.SystemType)
             {
-                // HANA shares the BW path, so both system infos must implement IBwSystemInfo.
-                case SystemType.BW_INA_SYSTEM:
+                // Both system infos must implement IBwSystemInfo.
                 case SystemType.BW_SYSTEM:
                     return IsCrossSystemBwConnection(
                         (IBwSystemInfo) firstSystem, (IBwSystemInfo) secondSystem);
+                // HANA and BW over HTTP compare host and port, so both system infos must
+                // implement IHttpSystemInfo.
+                case SystemType.BW_INA_SYSTEM:
                 case SystemType.HANA_SYSTEM:
+                case SystemType.HTTP:
                     return IsCrossSystemHanaConnection(
                         (IHttpSystemInfo) firstSystem, (IHttpSystemInfo) secondSystem);
                 case SystemType.BOC:
