@@ -162,7 +162,7 @@ namespace Program.Tests.BiExcelBase
         }
 
         /// <summary>A formula item as the formula manager places it where the formula stands.</summary>
-        private static EaUdfItem PlaceFormula(EaWorksheet sheet, EaRange range, string formula)
+        internal static EaUdfItem PlaceFormula(EaWorksheet sheet, EaRange range, string formula)
         {
             var item = new EaUdfItem(sheet.ModelWbApplication, EaUdfItem.CreateUDFKey(range))
             {

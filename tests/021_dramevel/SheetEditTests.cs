@@ -213,5 +213,34 @@ namespace Program.Tests.BiExcelBase
                 session.XllAddin = xll;
             }
         }
+
+        /// <summary>A sheet that is deleted deletes its formulas, which leave the workbook's items.</summary>
+        [Fact]
+        public void ADeletedSheetDeletesItsFormulas()
+        {
+            SpreadsheetSession.Start();
+            var sheet = new RedisplayTests.Sheet();
+            var app = new EaModelWbApplication(InterfaceFake<ICofWorkbook>.Of(new CofBook())) { Workbook = InterfaceFake<IWorkbook>.Of(new Book { ActiveSheet = sheet.AsWorksheet }) };
+            app.AssignConnectivityContext(true);
+            EaSession session = EaSession.Instance;
+            var (program, xll) = (session.XlApplication, session.XllAddin);
+            session.XlApplication = sheet.Application;
+            session.XllAddin = InterfaceFake<IEaXllAddin>.Of(new RedisplayTests.XllAddin());
+            try
+            {
+                EaWorksheet modelSheet = app.GetActiveSheet();
+                EaUdfItem formula = RedisplayTests.PlaceFormula(modelSheet, new EaRange(3, 1, 3, 1, modelSheet), "=1+2");
+                modelSheet.ToBeDeleted = true;
+
+                modelSheet.Delete();
+
+                Assert.Null(app.ItemManager.GetItem(formula.Key.StringValue));
+            }
+            finally
+            {
+                session.XlApplication = program;
+                session.XllAddin = xll;
+            }
+        }
     }
 }

@@ -310,13 +310,13 @@ namespace dramevel.ip.bi.pioneer.excel.models
         /// </summary>
         public override void Delete()
         {
-            // Delete runs only once. It releases the items and removes the sheet from the item
-            // manager before the base class deletes it.
+            // Delete runs only once. It removes the sheet from the item manager before the base
+            // class deletes its items; the sheet is released after that.
             if (Deleted == false)
             {
-                this.Release();
                 ((EaModelWbApplication)this.ModelApplication).ItemManager.RemoveContainer(this.mSheet);
                 base.Delete();
+                this.Release();
             }
         }
 
